@@ -1,0 +1,15 @@
+namespace QUALETRO.Types;
+
+public enum AACQualityLevel
+{
+    Level0 = 0,
+
+    Level1 = 1,
+
+    Level2 = 2,
+
+    /// <summary>
+    /// LevelUnknown is negative, away from the real levels.
+    /// </summary>
+    LevelUnknown = -1,
+}

@@ -1,0 +1,15 @@
+namespace QUALETRO.Types;
+
+public enum ConnectorTypeInfo
+{
+    /// <summary>
+    /// Numbered by position, with NONE last at 6.
+    /// </summary>
+    SDI1,
+    SDI2,
+    SDI3,
+    SDI4,
+    XLR,
+    TRS,
+    NONE,
+}

@@ -1,0 +1,19 @@
+namespace QUALETRO.Types;
+
+public enum ConnectorsType
+{
+    /// <summary>
+    /// Unknown is zero, the default value.
+    /// </summary>
+    Unknown = 0,
+
+    Sdi = 1,
+
+    AnalogAudio = 2,
+
+    DisplayPort = 3,
+
+    Genlock = 4,
+
+    LineOut = 5,
+}

@@ -1,0 +1,51 @@
+namespace QUALETRO.Types.Extensions
+{
+    /// <summary>
+    /// Tests bits of an int mask against AudioPairFlags, one method per pair. A mask of 0 reports
+    /// every pair as disabled.
+    /// </summary>
+    public static class AudioPairExtensions
+    {
+        public static bool IsFirstPairEnabled(this int value)
+        {
+            return IsPairEnabled(value, AudioPairFlags.AudioPair1);
+        }
+        public static bool Is2ndPairEnabled(this int value)
+        {
+            return IsPairEnabled(value, AudioPairFlags.AudioPair2);
+        }
+        public static bool Is3rdPairEnabled(this int value)
+        {
+            return IsPairEnabled(value, AudioPairFlags.AudioPair3);
+        }
+        public static bool Is4thPairEnabled(this int value)
+        {
+            return IsPairEnabled(value, AudioPairFlags.AudioPair4);
+        }
+        public static bool Is5thPairEnabled(this int value)
+        {
+            return IsPairEnabled(value, AudioPairFlags.AudioPair5);
+        }
+        public static bool Is6thPairEnabled(this int value)
+        {
+            return IsPairEnabled(value, AudioPairFlags.AudioPair6);
+        }
+        public static bool Is7thPairEnabled(this int value)
+        {
+            return IsPairEnabled(value, AudioPairFlags.AudioPair7);
+        }
+        public static bool Is8thPairEnabled(this int value)
+        {
+            return IsPairEnabled(value, AudioPairFlags.AudioPair8);
+        }
+
+        /// <summary>
+        /// True when any bit of flags is set in value. Bits that match no defined flag are ignored.
+        /// </summary>
+        private static bool IsPairEnabled(int value, AudioPairFlags flags)
+        {
+            var enabledFlags = (AudioPairFlags)value;
+            return (enabledFlags & flags) != 0;
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace QUALETRO.Types
+{
+    /// <summary>
+    /// Unique network interface IDs.
+    /// </summary>
+    public enum NetworkInterfaceId
+    {
+        /// <summary>
+        /// Unknown is 0, the default. Invalid is the last defined value.
+        /// </summary>
+        Unknown = 0,
+
+        Lan1 = 1,
+
+        Lan2 = 2,
+
+        Local = 3,
+
+        Invalid = 4
+    }
+}

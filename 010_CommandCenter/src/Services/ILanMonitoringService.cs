@@ -1,0 +1,7 @@
+namespace CommandCenter.Services
+{
+    public interface ILanMonitoringService
+    {
+        public void Start();
+    }
+}

@@ -1,0 +1,42 @@
+using System.Threading.Tasks;
+using CommandCenter.Data;
+using CommandCenter.ViewModels;
+using QUALETRO.Types;
+
+namespace CommandCenter.ViewModels
+{
+    /// <summary>
+    /// Tally view-model for a decoder, with eight input and four output enable flags.
+    /// </summary>
+    public interface IDecoderTallyViewModel : IBaseViewModel
+    {
+        bool Input1Enabled { get; set; }
+        bool Input2Enabled { get; set; }
+        bool Input3Enabled { get; set; }
+        bool Input4Enabled { get; set; }
+        bool Input5Enabled { get; set; }
+        bool Input6Enabled { get; set; }
+        bool Input7Enabled { get; set; }
+        bool Input8Enabled { get; set; }
+        bool Output1Enabled { get; set; }
+        bool Output2Enabled { get; set; }
+        bool Output3Enabled { get; set; }
+        bool Output4Enabled { get; set; }
+        bool IsLiveEnabled { get; set; }
+        string RemoteAddress { get; set; }
+        string CallbackAddress { get; set; }
+        /// <summary>
+        /// IsPaired is read-only; pairing changes only through RegisterTally and UnregisterTally.
+        /// </summary>
+        bool IsPaired { get; }
+        TallyMode SelectedTallyMode { get; set; }
+
+        /// <summary>
+        /// Each operation returns a Result rather than throwing, so the caller checks the outcome.
+        /// </summary>
+        Task<Result> RegisterTally();
+        Task<Result> UnregisterTally();
+        Task<Result> EnableLiveMode();
+        Task<Result> DisableLiveMode();
+    }
+}
