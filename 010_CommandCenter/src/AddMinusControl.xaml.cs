@@ -6,10 +6,8 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using VCCOMMAND = CommandCenter.CommandControl.CommandCenter;
 using CommandCenter.Toolkit;
 using CommandCenter.MB;
-using OSInfo;
 using System.Windows.Threading;
 using System.Globalization;
 

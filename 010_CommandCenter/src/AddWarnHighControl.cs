@@ -5,10 +5,8 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Effects;
 using System.Windows.Media.Imaging;
-using CommandCenter.ServiceCom;
 using CommandCenter.MB;
 using System.ServiceProcess;
-using MbAPI;
 using System.Globalization;
 
 namespace CommandCenter

@@ -6,7 +6,6 @@ using System.Windows.Input;
 using System.Threading;
 using System.Runtime.InteropServices;
 using CommandCenter.Advanced;
-using CommandCenter.Native;
 using CommandCenter.Class;
 using System.ServiceProcess;
 

@@ -9,7 +9,6 @@ using System.Windows.Documents;
 using System.Windows.Interop;
 using CommandCenter.MB;
 using CommandCenter.Toolkit;
-using CC_Lighting.ColorEffectSetting;
 using System.Collections.Generic;
 
 

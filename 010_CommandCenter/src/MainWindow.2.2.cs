@@ -1,11 +1,9 @@
 using System.Windows.Controls;
 using System.Windows.Media;
 using CommandCenter.MB;
-using CommandCenter.Properties;
 using System.Windows;
 using System.Windows.Media.Animation;
 using System.ServiceProcess;
-using GifImage;
 using System.Windows.Threading;
 using CommandCenter.Toolkit;
 namespace CommandCenter

@@ -13,7 +13,6 @@ using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.Data.SQLite;
 using CommandCenter;
-using OpenLibSys;
 using System.Windows.Threading;
 
 namespace CommandCenter

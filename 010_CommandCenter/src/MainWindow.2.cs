@@ -12,13 +12,10 @@ using System.Windows.Media.Animation;
 using System.Timers;
 using CommandCenter.MB;
 using CommandCenter.Toolkit;
-using CommandCenter.Toolkit.Security;
-using CommandCenter.Toolkit.Json;
 using System.Windows.Threading;
 using System.ServiceProcess;
 using System.Management;
 using System.Runtime.Remoting.Proxies;
-using CommandCenter.Pages;
 
 
 namespace CommandCenter

@@ -6,15 +6,10 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.IO;
 using CommandCenter.MB;
-using StickyWindow;
 using System.Management;
-using CommandCenter.Operation;
-using CommandCenter.SPD;
 using System.Management.Instrumentation;
 using CommandCenter.Advanced;
-using CommandCenter_Framework.Advanced;
 using Microsoft.Win32;
-using CommandCenter_Framework;
 
 
 namespace CommandCenter

@@ -12,21 +12,14 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 
 using CommandCenter.MB;
-using CommandCenter.Interface;
 using CommandCenter;
 using CommandCenter.Toolkit;
-using CommandCenter.System_Status;
-using CommandCenter.Log;
 using CommandCenter.Class;
-using CommandCenter.BootBoost.Class;
 using Button = System.Windows.Controls.Button;
 using Brushes = System.Windows.Media.Brushes;
-using CommandCenter.Drawer;
 using TextBox = System.Windows.Controls.TextBox;
 using System.Windows.Interop;
-using CommandCenter.Drawer.Class;
 using System.Windows.Controls.Primitives;
-using CommandCenter.FileImport;
 
 namespace CommandCenter
 {

@@ -2,13 +2,11 @@ using System;
 using System.Windows.Controls;
 using System.Windows.Media;
 using CommandCenter.MB;
-using CommandCenter.Properties;
 using System.Windows;
 using System.Windows.Media.Animation;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using System.ServiceProcess;
-using GifImage;
 using System.Windows.Threading;
 using CommandCenter.Toolkit;
 namespace CommandCenter

@@ -20,12 +20,7 @@ using System.Windows.Media.Effects;
 
 using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
-using Microsoft.Research.DynamicDataDisplay.Common;
 using Microsoft.Research.DynamicDataDisplay.Charts;
-using Microsoft.Research.DynamicDataDisplay.Filters;
-using Microsoft.Research.DynamicDataDisplay.Navigation;
-using Microsoft.Research.DynamicDataDisplay.Services;
-using Microsoft.Research.DynamicDataDisplay.RenderHandlers;
 using Microsoft.Research.DynamicDataDisplay.PointMarkers;
 using System.Data.SQLite;
 using GifImageLib;

@@ -1,9 +1,5 @@
-using CommandCenter.ADO;
 using CommandCenter.Class;
-using CommandCenter.CommandUserCtrl;
 using CommandCenter.Common;
-using CommandCenter.Model;
-using MessageBoxControl;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;

@@ -23,29 +23,19 @@ using System.Diagnostics;
 using System.Management;
 using System.Runtime.InteropServices;
 
-using StickyWindows;
 using System.Text;
 
-using CommandCenter.Pelravel_OSD;
-using CommandCenter.Pelravel_FanControl.UC;
 using System.IO.Pipes;
 
 
 using CommandCenter.Setting;
 
-using CommandCenter.Pelravel_FanControl;
 
-using CommandCenter.Pelravel_Profile;
 
-using CommandCenter.Pelravel_Pages;
-using CommandCenter.Pelravel_LED;
 using System.Reflection.Emit;
 
-using CommandCenter.Pelravel_CPU_GPU;
 using Microsoft.Win32;
-using CommandCenter.Method;
 using CommandCenter.Class;
-using CommandCenter.Lang;
 using System.Runtime.CompilerServices;
 
 namespace CommandCenter

@@ -10,7 +10,6 @@ using System.Windows.Media.Imaging;
 using System.Windows.Interop;
 using System.Windows.Threading;
 using System.IO.Ports;
-using GigabyteSwitchLib;
 using System.ServiceProcess;
 using System.ComponentModel;
 using System.Windows.Markup;
@@ -18,8 +17,6 @@ using System.Management;
 using System.Data.OleDb;
 using Microsoft.Win32;
 using System.Security.Principal;
-using System.Windows.Windows7.DockControl.Win;
-using Queue_System;
 namespace CommandCenter
 {
     /// <summary>

@@ -12,14 +12,8 @@ using System.Threading;
 using System.ServiceProcess;
 
 using VersionApp;
-using CommandCenter.MessageBox;
 using CommandCenter.Class;
-using CommandCenter.Messagelst;
 
-using MotherboardDll;
-using FanSpeedControl;
-using TemperatureHistory;
-using DynamicDataDisplay;
 namespace CommandCenter
 {
     /// <summary>

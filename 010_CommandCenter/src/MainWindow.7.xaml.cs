@@ -12,8 +12,6 @@ using System.Windows.Input;
 using Microsoft.Win32;
 using CommandCenter.Advanced;
 using CommandCenter.Class;
-using CommandCenter.Control;
-using CommandCenter.OSD_Mini;
 
 namespace CommandCenter
 {

@@ -33,19 +33,8 @@ using System.Xml.Serialization;
 using CommandCenter;
 using CommandCenter.Advanced;
 using CommandCenter.Common;
-using CommandCenter.Delegate;
 using CommandCenter.MB;
-using CommandCenter.Networking;
-using CommandCenter.Resource.Common;
-using CommandCenter.Resource.Item;
-using CommandCenter.Resource.ItemValue;
-using CommandCenter.Resource.Page;
-using CommandCenter.Toolkit.Item;
-using CommandCenter.Win32;
-using DynamicDataDisplay;
 using Microsoft.Win32;
-using MOTHERBOARD;
-using StickyWindows;
 using VersionApp;
 
 namespace CommandCenter

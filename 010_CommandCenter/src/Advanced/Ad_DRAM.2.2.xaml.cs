@@ -10,10 +10,6 @@ using Microsoft.Win32;
 
 using System.Security.Cryptography;
 
-using HardwareInformation;
-using BIOS_CORE.MODULE;
-using MAIN_INTEL_MODULE;
-using PCIE_MODULE;
 
 using System.Data.SQLite;
 using System.Management;
@@ -23,7 +19,6 @@ using System.Xml.XPath;
 using System.Globalization;
 
 using System.Security.Cryptography.X509Certificates;
-using CommandControl;
 
 namespace CommandCenter.Advanced
 {

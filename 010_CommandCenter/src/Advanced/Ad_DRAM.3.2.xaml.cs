@@ -19,8 +19,6 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 using GifImageLib;
 
-using GMA.Lib.ADL;
-using GMA.Lib.NVCTRL;
 using CommandCenter.MB;
 using System.Data.SQLite;
 

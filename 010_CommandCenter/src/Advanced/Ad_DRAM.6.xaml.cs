@@ -15,8 +15,6 @@ using System.ServiceProcess;//For XP
 
 //My Class
 using CommandCenter.MB;
-using CommandCenter.COOLTIME;
-using CommandCenter.LP;
 using CommandCenter.DDR.Timing;
 
 namespace CommandCenter.Advanced

@@ -12,7 +12,6 @@ using System.Threading;
 using System.Windows.Threading;
 using System.Management;
 using CommandCenter.Class;
-using CommandCenter.COMMON;
 using Microsoft.Win32;
 
 namespace CommandCenter.Advanced

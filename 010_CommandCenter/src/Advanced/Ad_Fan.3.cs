@@ -6,18 +6,14 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using System.Windows.Controls.Primitives;
-using System.Windows.Xps.Packaging;
 using System.Threading;
 using System.ServiceProcess;
 using System.Management;
 using Microsoft.Win32;
-using CommandCenter.ShareClass;
 using CommandCenter.Toolkit;
-using CommandCenter.ViewModel;
 using System.Resources;
 using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
-using Microsoft.Research.DynamicDataDisplay.ViewportRestrictions;
 using Timer = System.Windows.Forms.Timer;
 
 namespace CommandCenter.Advanced

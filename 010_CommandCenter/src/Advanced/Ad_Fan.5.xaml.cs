@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
-using StickyWindow;
 using System.Windows.Interop;
 using System.Drawing.Drawing2D;
 using System.IO;

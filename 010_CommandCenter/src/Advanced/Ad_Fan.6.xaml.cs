@@ -6,7 +6,6 @@ using System.Windows.Shapes;
 using CommandCenter.MB;
 using System.IO;
 using System.Windows.Threading;
-using CommandCenter.Language;
 
 using System.Windows.Controls.Primitives;
 

@@ -17,7 +17,6 @@ using CommandCenter;
 using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
 using Microsoft.Research.DynamicDataDisplay.PointMarkers;
-using CommandCenterSDKWarp;
 
 namespace CommandCenter.Advanced
 {

@@ -10,10 +10,8 @@ using System.Windows.Threading;
 using System.Collections.ObjectModel;
 using CommandCenter;
 using CommandCenter.Toolkit;
-using CommandCenter.Log;
 using CommandCenter.Class;
 
-using FourDimensionalChart_Namespace;
 
 using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.DataSources;

@@ -3,9 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
-using CommandCenter.FC;
 using CommandCenter.MB;
-using CommandCenter.Language;
 using CommandCenter.Setting;
 using System.Windows.Media.Animation;
 

@@ -4,8 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Windows.Media.Animation;
 using CommandCenter.Advanced;
-using CommandCenter.CommonModule;
-using CommandCenter.CommonModule.DequeClass;
 using Microsoft.Win32;
 
 namespace CommandCenter.Advanced

@@ -15,7 +15,6 @@ using System.Windows.Shapes;
 using System.Windows.Threading;
 using CommandCenter.MB;
 using System.Data.SQLite;
-using CommandCenter.MPower;
 
 namespace CommandCenter.Setting
 {

@@ -1,11 +1,8 @@
-using CommandCenter.Class.Common;
 using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Microsoft.Research.DynamicDataDisplay.ViewportConstraints;
-using DataAccess.Method;
 using System.Data.SQLite;
 using Microsoft.Research.DynamicDataDisplay.PointMarkers;
 using Microsoft.Research.DynamicDataDisplay;

@@ -1,4 +1,3 @@
-using CommandCenter.helpers;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -9,8 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
-using CommandCenter.MainInterFace;
-using CommandCenter.Translation;
 
 using Microsoft.Research.DynamicDataDisplay;
 using Microsoft.Research.DynamicDataDisplay.Charts;
@@ -19,7 +17,6 @@ using Microsoft.Research.DynamicDataDisplay.DataSources;
 using Microsoft.Research.DynamicDataDisplay.PointMarkers;
 
 using System.Windows.Media.Animation;
-using CommandCenter.SetProfile;
 
 
 namespace CommandCenter.Setting

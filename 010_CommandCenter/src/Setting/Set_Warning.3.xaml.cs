@@ -9,9 +9,6 @@ using System.Windows.Threading;
 using System.Windows.Interop;
 using System.Management;
 using CommandCenter.Toolkit;
-using CommandCenter.PELRAVEL_Class.ClassDatabase;
-using CommandCenter.Win32;
-using CommandCenter.PELRAVEL_Class.ClassVariable;
 
 namespace CommandCenter.Setting
 {

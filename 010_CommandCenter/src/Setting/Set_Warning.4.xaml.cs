@@ -10,9 +10,7 @@ using System.Security.Principal;
 using System.Reflection;
 using System;
 using System.ComponentModel;
-using MessageBox = HardCodes.MessageBox;
 
-using static CommandCenter.Toolkit.CreateFuncHelpers;
 
 namespace CommandCenter.Setting
 {

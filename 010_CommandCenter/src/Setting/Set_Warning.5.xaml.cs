@@ -1,4 +1,3 @@
-using COMMON;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -7,10 +7,7 @@ using System.Windows.Media.Imaging;
 using System.Windows.Input;
 using System.Linq;
 using Microsoft.Research.DynamicDataDisplay;
-using Microsoft.Research.DynamicDataDisplay.Common;
-using Microsoft.Research.DynamicDataDisplay.Common.Auxiliary;
 using Microsoft.Research.DynamicDataDisplay.DataSources;
-using Microsoft.Research.DynamicDataDisplay.Filters;
 
 namespace CommandCenter.Setting
 {

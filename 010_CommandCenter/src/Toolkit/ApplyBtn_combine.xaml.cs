@@ -3,10 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 
-using PowerOnDelay_;
-using BIOS_IO;
-using DEBUG_TOOL_SPACE;
-using SPECIALPOWERMODE;
 
 namespace CommandCenter.Toolkit
 {

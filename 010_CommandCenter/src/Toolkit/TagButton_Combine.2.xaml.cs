@@ -6,11 +6,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using System.Management;
 
-using CLP = CommandCenter.Language.Language;
-using CLH = CommandCenter.Language.Class_LanguageHandler;
 using CommandCenter.Class;
-using CommandCenter.Function;
-using CommandCenter.Windows;
 
 namespace CommandCenter.Toolkit
 {
