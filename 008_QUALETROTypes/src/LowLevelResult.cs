@@ -21,11 +21,11 @@ public class LowLevelResult : Result
     /// <param name="returnCode">Low level return code.</param>
     public LowLevelResult(LowLevelReturnCode returnCode)
     {
-        // Value is derived from ReturnCode: Success maps to Success, and every other code maps to
-        // Error.
+        // Value is derived from ReturnCode: Ok maps to Success, and every other code maps to
+        // LowLevelFailed.
         ReturnCode = returnCode;
 
-        Value = returnCode == LowLevelReturnCode.Success ? ResultValue.Success : ResultValue.Error;
+        Value = returnCode == LowLevelReturnCode.Ok ? ResultValue.Success : ResultValue.LowLevelFailed;
     }
 
     /// <summary>
@@ -37,7 +37,7 @@ public class LowLevelResult : Result
     {
         ReturnCode = returnCode;
 
-        Value = returnCode == LowLevelReturnCode.Success ? ResultValue.Success : ResultValue.Error;
+        Value = returnCode == LowLevelReturnCode.Ok ? ResultValue.Success : ResultValue.LowLevelFailed;
         Source = source;
     }
 

@@ -173,12 +173,12 @@ namespace QUALETRO.Types
                     : UnicastAddress == other.UnicastAddress;
             }
 
-            // Encryption is compared before being tested against AES.None, so both sides agree
+            // Encryption is compared before being tested against AES.NoAES, so both sides agree
             // whether Passphrase counts.
             if (equals && EnableSRT)
             {
                 equals = Encryption == other.Encryption && Latency == other.Latency;
-                if (equals && Encryption != AES.None)
+                if (equals && Encryption != AES.NoAES)
                 {
                     equals = Passphrase == other.Passphrase;
                 }
@@ -283,7 +283,7 @@ namespace QUALETRO.Types
             {
                 hashCode = (hashCode << 2 | hashCode >> 30) + Encryption.GetHashCode();
                 hashCode = (hashCode << 2 | hashCode >> 30) + Latency.GetHashCode();
-                hashCode = (hashCode << 2 | hashCode >> 30) + (Encryption != AES.None ? Passphrase.GetHashCode() : 0);
+                hashCode = (hashCode << 2 | hashCode >> 30) + (Encryption != AES.NoAES ? Passphrase.GetHashCode() : 0);
             }
             return hashCode;
         }
@@ -321,7 +321,7 @@ namespace QUALETRO.Types
             {
                 result += ", AES = " + Encryption.ToString();
                 result += ", Latency = " + Latency.ToString();
-                if (Encryption != AES.None)
+                if (Encryption != AES.NoAES)
                 {
                     result += ", Passphrase = " + Passphrase;
                 }
@@ -339,6 +339,26 @@ namespace QUALETRO.Types
             // Passes a fresh instance to the protected overload, so a derived class can supply its
             // own type and reuse the copying below.
             return DeepClone(new MPEG2TSSettings());
+        }
+
+        /// <summary>
+        /// Like RTPSettings.GetStreamURL: the destination address of the routing scheme and the
+        /// base port, with unitAddress not used. The scheme is srt when SRT is enabled, rtp for TS
+        /// over RTP and udp otherwise. Empty when the destination address is not set.
+        /// </summary>
+        public override string GetStreamURL(string unitAddress)
+        {
+            string address = RoutingScheme == RoutingScheme.Multicast
+                ? (IsNetworkInterfaceIPv6 ? IPv6MulticastAddress : MulticastAddress)
+                : (IsNetworkInterfaceIPv6 ? IPv6UnicastAddress : UnicastAddress);
+
+            if (string.IsNullOrWhiteSpace(address))
+            {
+                return string.Empty;
+            }
+
+            string scheme = EnableSRT ? "srt" : (TsOverRTP ? "rtp" : "udp");
+            return address.Contains(":") ? $"{scheme}://[{address}]:{BasePort}" : $"{scheme}://{address}:{BasePort}";
         }
 
         protected MPEG2TSSettings DeepClone(MPEG2TSSettings obj)

@@ -2213,19 +2213,19 @@ namespace QUALETRO.Types
                     var processor = module as AVProcessor;
                     var capture = module as VideoCapture;
 
-                    if (encoder != null && encoder.Settings.Video.PixelFormat != PixelFormat.YUV420p)
+                    if (encoder != null && encoder.Settings.Video.PixelFormat != PixelFormat.YUV420_8bits)
                     {
                         isValid = false;
                         violations.Add(new PipelineViolation(PipelineRule.ModuleBlockedBySubSystemID, module.ModuleID));
                     }
 
-                    if (processor != null && processor.Settings.PixelFormat != PixelFormat.YUV420p)
+                    if (processor != null && processor.Settings.PixelFormat != PixelFormat.YUV420_8bits)
                     {
                         isValid = false;
                         violations.Add(new PipelineViolation(PipelineRule.ModuleBlockedBySubSystemID, module.ModuleID));
                     }
 
-                    if (capture!= null && capture.Settings.PixelFormat != PixelFormat.YUV420p)
+                    if (capture!= null && capture.Settings.PixelFormat != PixelFormat.YUV420_8bits)
                     {
                         isValid = false;
                         violations.Add(new PipelineViolation(PipelineRule.ModuleBlockedBySubSystemID, module.ModuleID));

@@ -183,6 +183,22 @@ namespace QUALETRO.Types
         }
 
         /// <summary>
+        /// The stream is pushed to its destination, so the URL names the destination address of
+        /// the routing scheme and the base port; unitAddress is not used. IPv6 addresses are put in
+        /// brackets. Empty when the destination address is not set.
+        /// </summary>
+        public override string GetStreamURL(string unitAddress) {
+            string address = RoutingScheme == RoutingScheme.Multicast
+                ? (IsNetworkInterfaceIPv6 ? IPv6MulticastAddress : MulticastAddress)
+                : (IsNetworkInterfaceIPv6 ? IPv6UnicastAddress : UnicastAddress);
+
+            if (string.IsNullOrWhiteSpace(address))
+                return string.Empty;
+
+            return address.Contains(":") ? $"rtp://[{address}]:{BasePort}" : $"rtp://{address}:{BasePort}";
+        }
+
+        /// <summary>
         /// All four addresses are copied, including unused ones, so a clone that switches scheme or
         /// IP family keeps the earlier values.
         /// </summary>

@@ -5,7 +5,7 @@ namespace QUALETRO.Types
 {
     /// <summary>
     /// Result container that can be used to report an  <see cref="ResultValue"/> and a detail.
-    /// i.e. Value of <see cref="ResultValue.OK"/> with a detail of "Cue complete; live unit advanced to read/write cue index 1."
+    /// i.e. Value of <see cref="ResultValue.Success"/> with a detail of "Cue complete; live unit advanced to read/write cue index 1."
     /// </summary>
     /// <example>
     /// // Here are some examples of inheriting the Result model
@@ -19,7 +19,7 @@ namespace QUALETRO.Types
     ///     public SuccessfulResultModel()
     ///         : base()
     ///     {
-    ///         Value = ResultValue.OK;
+    ///         Value = ResultValue.Success;
     ///         CawsResult = 100;
     ///     }
     /// }
@@ -37,7 +37,7 @@ namespace QUALETRO.Types
     ///     public SourceResultModel()
     ///         : base()
     ///     {
-    ///         Value = ResultValue.OK;
+    ///         Value = ResultValue.Success;
     ///         CawsResult = 100;
     ///         Source = "Dummy";
     ///     }
@@ -51,7 +51,7 @@ namespace QUALETRO.Types
         /// </summary>
         /// <remarks>Success is defined as the result value being less than or equal to zero</remarks>
         [DataMember]
-        public virtual bool IsSuccess => Value <= ResultValue.OK;
+        public virtual bool IsSuccess => Value <= ResultValue.Success;
 
         /// <summary>
         /// The source of the result
@@ -146,9 +146,9 @@ namespace QUALETRO.Types
         /// </summary>
         public static implicit operator bool(Result result)
         {
-            // This lets a Result be tested directly in an if. IsSuccess is Value <= OK, so OK is
-            // the only defined value that converts to true. A null Result throws here instead of
-            // converting to false.
+            // This lets a Result be tested directly in an if. IsSuccess is Value <= Success, so
+            // Success and the negative Success* values convert to true. A null Result throws here
+            // instead of converting to false.
             return result.IsSuccess;
         }
 

@@ -180,7 +180,7 @@ namespace QUALETRO.Types
                         && SrtMode == other.SrtMode;
                 // With encryption off, the passphrase is ignored, so a stale passphrase does not
                 // make settings unequal.
-                if (equal && Encryption != AES.None)
+                if (equal && Encryption != AES.NoAES)
                 {
                     equal = equal && Passphrase == other.Passphrase;
                 }
@@ -277,7 +277,7 @@ namespace QUALETRO.Types
                 hash = (hash << 2 | hash >> 30) + ServiceName.GetHashCode();
                 hash = (hash << 2 | hash >> 30) + ServiceProvider.GetHashCode();
             }
-            if (Encryption != AES.None)
+            if (Encryption != AES.NoAES)
             {
                 hash = (hash << 2 | hash >> 30) + Passphrase.GetHashCode();
             }
@@ -318,7 +318,7 @@ namespace QUALETRO.Types
             settingsString += ", TTL = " + TimeToLive;
             settingsString += ", AES = " + Encryption;
             settingsString += ", Latency = " + Latency;
-            if (Encryption != AES.None)
+            if (Encryption != AES.NoAES)
             {
                 settingsString += ", Passphrase = ****";
             }

@@ -3,7 +3,6 @@ using ServiceStack.DataAnnotations;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Serialization;
-using QUALETRO.Types.Device;
 
 namespace QUALETRO.Types
 {

@@ -1,5 +1,4 @@
 using System;
-using QUALETRO.Types.Device;
 using System.Runtime.Serialization;
 
 namespace QUALETRO.Types

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System;
 using System.Linq;
-using QUALETRO.Types.Device;
 using System.Runtime.Serialization;
 
 namespace QUALETRO.Types

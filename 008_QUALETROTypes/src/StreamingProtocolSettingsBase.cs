@@ -132,7 +132,7 @@ namespace QUALETRO.Types
 		/// Same mapping as StreamerHelper.GetBaseSettings. A null module or an unlisted type gives
 		/// null.
 		/// </summary>
-		public static StreamingProtocolSettingsBase GetStreamBaseSettings(Types.Interfaces.IModule module)
+		public static StreamingProtocolSettingsBase GetStreamBaseSettings(IModule module)
 		{
 			var mpeg2TSProcessor = module as Streamer<MPEG2TSSettings>;
 			var srtProcessor = module as Streamer<SRTSettings>;

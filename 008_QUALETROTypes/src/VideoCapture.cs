@@ -1,5 +1,4 @@
 using QUALETRO.Types;
-using QUALETRO.Types.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -18,13 +18,13 @@ namespace QUALETRO.Types.Decoder
         public MarkMap MarkMap { get; set; }
 
         [DataMember(IsRequired = false)]
-        public Information Info { get; set; }
+        public ContextDetails.Information Info { get; set; }
         [DataMember(IsRequired = false)]
-        public Settings Settings { get; set; }
+        public ContextDetails.Settings Settings { get; set; }
         [DataMember(IsRequired = false)]
         public LogMessage[] NewLogs { get; set; }
         [DataMember]
-        public Statistics Statistics { get; set; }
+        public ContextDetails.Statistics Statistics { get; set; }
 
         #region Equality
 

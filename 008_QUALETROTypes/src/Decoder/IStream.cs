@@ -3,6 +3,13 @@ using System;
 namespace QUALETRO.Types.Decoder
 {
     /// <summary>
+    /// Marks a module that delivers a stream, so it may feed the input of a decoder.
+    /// </summary>
+    public interface IStream
+    {
+    }
+
+    /// <summary>
     /// Interface of decoder streams.
     /// </summary>
     public interface IStreamItem : IStream, IDeepCloneable
@@ -29,5 +36,12 @@ namespace QUALETRO.Types.Decoder
         string FriendlyName { get; }
 
         Uri Uri { get; }
+    }
+
+    /// <summary>
+    /// Content of a playlist item: a stream with its name and location that can be copied.
+    /// </summary>
+    public interface IStreamContent : IStreamIdentity, IDeepCloneable
+    {
     }
 }

@@ -6,7 +6,7 @@ using QUALETRO.Types;
 using System.Runtime.Serialization;
 using ServiceStack;
 
-using ImageFileFormat = Storm.SystemServices.ImageFileFormat;
+using ImageFileFormat = QUALETRO.Types.ImageFileFormat;
 
 namespace QUALETRO.Types.Decoder
 {

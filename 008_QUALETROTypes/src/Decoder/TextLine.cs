@@ -2,7 +2,6 @@ using ServiceStack;
 using System;
 using System.Linq;
 using System.Runtime.Serialization;
-using static QUALETRO.Utils;
 namespace QUALETRO.Types.Decoder
 {
     /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using ServiceStack;
-using static QUALETRO.Utils;
 namespace QUALETRO.Types.Decoder
 {
     /// <summary>

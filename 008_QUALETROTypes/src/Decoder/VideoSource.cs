@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using ServiceStack;
-using static QUALETRO.Utils;
 namespace QUALETRO.Types.Decoder
 {
     /// <summary>

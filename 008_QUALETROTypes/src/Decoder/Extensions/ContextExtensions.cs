@@ -105,7 +105,7 @@ public static class ContextExtensions
         {
             if (cache.Info == null)
             {
-                cache.Info = new Information();
+                cache.Info = new ContextDetails.Information();
             }
 
             action();
