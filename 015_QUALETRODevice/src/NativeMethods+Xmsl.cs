@@ -164,7 +164,11 @@ namespace QUALETRO.Device
 			XmslAudioFormat_16BitStereo88200Hz = 32,
 			XmslAudioFormat_16BitStereo96000Hz = 64,
 			XmslAudioFormat_16BitStereo176400Hz = 128,
-			XmslAudioFormat_16BitStereo192000Hz = 256
+			XmslAudioFormat_16BitStereo192000Hz = 256,
+			/// <summary>No audio is produced by the module.</summary>
+			NoAudio = XmslAudioFormat_None,
+			/// <summary>The module produces silence when its input has no audio.</summary>
+			Failsafe = 512
 		}
 
 		public enum Xmsl_AudioGlitchType
@@ -299,7 +303,8 @@ namespace QUALETRO.Device
 			Regular,
 			Bold,
 			Italic,
-			BoldItalic
+			BoldItalic,
+			XmslFontStyle_Regular = Regular
 		}
 
 		public enum Xmsl_ImageFileFormat
@@ -430,7 +435,9 @@ namespace QUALETRO.Device
 			XmslSrtMode_None,
 			XmslSrtMode_Listener,
 			XmslSrtMode_Caller,
-			XmslSrtMode_Rendezvous
+			XmslSrtMode_Rendezvous,
+			XmslSrt_ModeDefault = XmslSrtMode_None,
+			XmslSrtConnMode_Pull = XmslSrtMode_Caller
 		}
 
 		public enum Xmsl_SubDeviceType

@@ -1,0 +1,783 @@
+/*
+ * Stand-in for the video board's native XMSL / LBoard library (libxmsl.so), so that the device
+ * daemon (015) runs on a machine without the board. It is no video engine: it keeps the board's
+ * state in memory (modules, links, started sources, drawings, LCD text, LEDs, audio volumes and
+ * mutes, user IO) and answers from that state with the codes 015 checks.
+ *
+ * Environment:
+ *   XMSL_STATE_FILE  file rewritten with the whole state after every change (for a run or a test)
+ *   XMSL_BUTTONS     FIFO or file read line by line; each line presses and releases one front-panel
+ *                    button, given by number 0-5 or user IO id (e.g. 2048)
+ *   XMSL_SUBSYSTEM_ID  board subsystem id reported (default 0x0600102B, an 8-bit encoder)
+ *   XMSL_SERIAL      serial number reported (default "STANDIN0001")
+ *   XMSL_VIN_COUNT   video inputs with a 1920x1080p60 signal (default 2)
+ */
+#include <pthread.h>
+#include <stdint.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <time.h>
+#include <unistd.h>
+#include <sys/stat.h>
+
+typedef int BOOL;
+
+enum { RET_OK = 0, RET_FAIL = 1, RET_BAD_PARAMETER = 2, RET_INVALID_OPERATION = 5, RET_INPUT_PORT_NOT_AVAILABLE = 12,
+       RET_DEVICE_NOT_PRESENT = 16, RET_MODULE_INVALID = 21, RET_ENUMERATION_ENDED = 22, RET_INVALID_MODULE_CONNECTION = 28,
+       RET_INVALID_MODULE_STATE = 32, RET_INVALID_USER_IO = 35 };
+
+static const char *module_type_names[] = { "Src_Capture", "Src_NetClient", "Src_ReadFile", "Src_Drawing", "Dst_Display",
+    "Dst_NetServer", "Dst_WriteFile", "Dst_External", "Compositor", "Src_External", "Src_AudioCapture", "Dst_AudioPlayback",
+    "Dst_XWindow", "Src_XDisplay", "Src_ExternalAudio", "Dst_ExternalAudio" };
+enum { SRC_CAPTURE = 0, SRC_DRAWING = 3, DST_NETSERVER = 5, SRC_AUDIO_CAPTURE = 10 };
+enum { EVENT_NET_SERVER_READY = 2, EVENT_BUTTON_STATE_CHANGED = 11 };
+
+#pragma pack(push, 1)
+typedef struct { int32_t type; void *private_data; } module_param_hdr;
+#pragma pack(pop)
+typedef struct { uint32_t width, height; } xsize;
+typedef struct { int32_t x, y; } xpos;
+typedef struct { xpos pos; xsize size; } xrect;
+typedef struct { uint32_t num, den; } xrate;
+typedef struct { module_param_hdr hdr; uint32_t port_index; } port_param;    /* capture and audio capture */
+typedef struct { module_param_hdr hdr; xsize frame_size; } sized_param;    /* drawing, external */
+typedef struct { int32_t type; } link_param_hdr;
+typedef struct { uint16_t build; uint8_t minor, major; } xversion;
+typedef struct { int32_t sub_device_type; uint32_t id; char name[16]; } thermometer_info;
+typedef struct {
+    uint16_t device_id, vendor_id; uint32_t subsystem_id, asic_rev, pcb_rev;
+    char product_name[64], serial_number[64], pcb_number[64], firmware_version[64];
+    BOOL sys_proc_on_board, sys_proc_on_primary_bus, ext_proc_available;
+    uint32_t local_memory, system_memory, max_aperture, chip_count, chip_index;
+    char pins_release_date[12];
+    uint32_t vin_count, vin_passthrough_count, vout_count, onboard_vout_count, ain_count, aout_count, thermometer_count;
+    thermometer_info thermometers[8];
+} device_info;
+typedef struct { xsize frame_size; xrate frame_rate; BOOL interlaced; uint32_t pixel_clock, h_front, h_back, h_sync, v_front, v_back, v_sync;
+                 BOOL h_polarity, v_polarity; } video_parameters;
+typedef struct { uint32_t sample_rate, sample_size, channels; BOOL is_pcm; } audio_parameters;
+typedef struct { uint32_t size; char product_name[64], serial_number[64]; uint32_t flags, pins_release_date; } lboard_info;
+typedef struct { uint32_t volume; int32_t gain_db; BOOL muted; } volume_info;
+typedef struct { uint32_t index; char family[64]; int32_t style; } font_face;
+typedef struct { uint64_t time_usec, buffer_count, byte_count; } module_stats;
+typedef void (*event_cb)(void *session, int event, void *data, void *user_data);
+typedef struct { uint32_t active_params; event_cb callback; void *user_data; } session_param;
+typedef struct { int32_t button_id; BOOL pressed; uint64_t previous_duration_usec; } button_event;
+typedef struct { uint64_t module; BOOL ready; char url[512]; char sdp[2048]; } net_server_ready_event;
+
+#define MAX_MODULES 256
+#define MAX_LINKS 512
+#define AUDIO_PORTS 8
+#define USER_IOS 16
+
+typedef struct {
+    uint64_t handle; int type; uint32_t port; int started; double start_time;
+    xsize frame_size; int draw_count; char text[128]; int font;
+} module;
+typedef struct { int used; uint64_t src, dst; uint32_t input; int media; } module_link;
+
+static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
+static module modules[MAX_MODULES];
+static module_link links[MAX_LINKS];
+static uint64_t next_handle = 1;
+static int session_open;
+static session_param session;
+static char lcd_text[2][21];
+static int lcd_enabled;
+static struct { int id; uint32_t period, on_time; BOOL repeat; } leds[USER_IOS];
+static struct { uint32_t volume; BOOL muted; } audio_in[AUDIO_PORTS], audio_out[AUDIO_PORTS];
+static uint32_t custom_state[4];
+static double button_changed_at[6];
+
+static double now(void)
+{
+    struct timespec ts;
+    clock_gettime(CLOCK_MONOTONIC, &ts);
+    return ts.tv_sec + ts.tv_nsec / 1e9;
+}
+
+static uint32_t env_uint(const char *name, uint32_t fallback)
+{
+    const char *value = getenv(name);
+    return value && *value ? (uint32_t)strtoul(value, NULL, 0) : fallback;
+}
+
+static uint32_t vin_count(void) { return env_uint("XMSL_VIN_COUNT", 2); }
+
+/* Rewrites XMSL_STATE_FILE with the current state; the caller holds the lock. */
+static void dump_state(void)
+{
+    const char *path = getenv("XMSL_STATE_FILE");
+    if (!path || !*path)
+        return;
+    char tmp[4096];
+    snprintf(tmp, sizeof tmp, "%s.tmp", path);
+    FILE *f = fopen(tmp, "w");
+    if (!f)
+        return;
+    fprintf(f, "session %s\n", session_open ? "open" : "closed");
+    for (int i = 0; i < MAX_MODULES; i++)
+        if (modules[i].handle)
+            fprintf(f, "module %llu %s port=%u started=%d drawings=%d text=\"%s\"\n", (unsigned long long)modules[i].handle,
+                    module_type_names[modules[i].type], modules[i].port, modules[i].started, modules[i].draw_count, modules[i].text);
+    for (int i = 0; i < MAX_LINKS; i++)
+        if (links[i].used)
+            fprintf(f, "link %llu %llu input=%u %s\n", (unsigned long long)links[i].src, (unsigned long long)links[i].dst,
+                    links[i].input, links[i].media ? "video" : "audio");
+    fprintf(f, "lcd enabled=%d\nlcd0 %s\nlcd1 %s\n", lcd_enabled, lcd_text[0], lcd_text[1]);
+    for (int i = 0; i < USER_IOS; i++)
+        if (leds[i].period)
+            fprintf(f, "led %d period=%u on=%u repeat=%d\n", leds[i].id, leds[i].period, leds[i].on_time, leds[i].repeat);
+    for (int i = 0; i < AUDIO_PORTS; i++)
+        fprintf(f, "audio in %d volume=%u muted=%d out %d volume=%u muted=%d\n", i, audio_in[i].volume, audio_in[i].muted,
+                i, audio_out[i].volume, audio_out[i].muted);
+    fclose(f);
+    rename(tmp, path);
+}
+
+static module *find_module(uint64_t handle)
+{
+    for (int i = 0; handle && i < MAX_MODULES; i++)
+        if (modules[i].handle == handle)
+            return &modules[i];
+    return NULL;
+}
+
+static void raise_event(int event, void *data)
+{
+    if (session_open && session.callback)
+        session.callback(&session, event, data, session.user_data);
+}
+
+/* ---- session and device ---- */
+
+xversion Xmsl_GetVersion(void)
+{
+    xversion version = { 0, 74, 1 };
+    return version;
+}
+
+static void *button_reader(void *arg);
+
+int Xmsl_OpenSession(uint32_t device_index, session_param *param, void **session_handle)
+{
+    if (device_index != 0 || !param || !session_handle)
+        return RET_BAD_PARAMETER;
+    pthread_mutex_lock(&lock);
+    if (session_open) {
+        pthread_mutex_unlock(&lock);
+        return RET_FAIL;
+    }
+    session = *param;
+    session_open = 1;
+    for (int i = 0; i < AUDIO_PORTS; i++)
+        audio_in[i].volume = audio_out[i].volume = 50;
+    dump_state();
+    pthread_mutex_unlock(&lock);
+    static int reader_started;
+    if (!reader_started && getenv("XMSL_BUTTONS")) {
+        pthread_t thread;
+        reader_started = pthread_create(&thread, NULL, button_reader, NULL) == 0;
+        if (reader_started)
+            pthread_detach(thread);
+    }
+    *session_handle = &session;
+    return RET_OK;
+}
+
+int Xmsl_CloseSession(void *session_handle)
+{
+    if (session_handle != &session)
+        return RET_BAD_PARAMETER;
+    pthread_mutex_lock(&lock);
+    session_open = 0;
+    memset(modules, 0, sizeof modules);
+    memset(links, 0, sizeof links);
+    dump_state();
+    pthread_mutex_unlock(&lock);
+    return RET_OK;
+}
+
+int Xmsl_GetDeviceInfo(void *session_handle, device_info *info)
+{
+    if (session_handle != &session || !info)
+        return RET_BAD_PARAMETER;
+    memset(info, 0, sizeof *info);
+    info->device_id = 0x5330;
+    info->vendor_id = 0x102B;
+    info->subsystem_id = env_uint("XMSL_SUBSYSTEM_ID", 0x0600102B);
+    info->asic_rev = 1;
+    info->pcb_rev = 1;
+    snprintf(info->product_name, sizeof info->product_name, "XMSL stand-in board");
+    snprintf(info->serial_number, sizeof info->serial_number, "%s", getenv("XMSL_SERIAL") ? getenv("XMSL_SERIAL") : "STANDIN0001");
+    snprintf(info->pcb_number, sizeof info->pcb_number, "PCB-0000");
+    snprintf(info->firmware_version, sizeof info->firmware_version, "1.74.0");
+    info->sys_proc_on_board = 1;
+    info->local_memory = 2048;
+    info->system_memory = 4096;
+    info->chip_count = 1;
+    snprintf(info->pins_release_date, sizeof info->pins_release_date, "2020-01-01");
+    info->vin_count = vin_count();
+    info->vout_count = 1;
+    info->ain_count = 2;
+    info->aout_count = 2;
+    info->thermometer_count = 2;
+    for (uint32_t i = 0; i < info->thermometer_count; i++) {
+        info->thermometers[i].sub_device_type = i == 0 ? 1 : 2;
+        info->thermometers[i].id = i;
+        snprintf(info->thermometers[i].name, sizeof info->thermometers[i].name, i == 0 ? "Codec" : "FPGA");
+    }
+    return RET_OK;
+}
+
+/* The temperature follows the load: 40 C plus 1.5 C for each started module. */
+int Xmsl_GetThermometerValue(void *session_handle, uint32_t id, int32_t *milli_celsius)
+{
+    if (session_handle != &session || id >= 2 || !milli_celsius)
+        return RET_BAD_PARAMETER;
+    pthread_mutex_lock(&lock);
+    int started = 0;
+    for (int i = 0; i < MAX_MODULES; i++)
+        started += modules[i].handle && modules[i].started;
+    pthread_mutex_unlock(&lock);
+    *milli_celsius = 40000 + 1500 * started + 2000 * (int)id;
+    return RET_OK;
+}
+
+int Xmsl_GetVideoInputParameters(void *session_handle, uint32_t port, video_parameters *params)
+{
+    if (session_handle != &session || !params)
+        return RET_BAD_PARAMETER;
+    if (port >= vin_count())
+        return RET_INPUT_PORT_NOT_AVAILABLE;
+    memset(params, 0, sizeof *params);
+    params->frame_size.width = 1920;
+    params->frame_size.height = 1080;
+    params->frame_rate.num = 60000;
+    params->frame_rate.den = 1000;
+    params->pixel_clock = 148500000;
+    params->h_front = 88; params->h_back = 148; params->h_sync = 44;
+    params->v_front = 4; params->v_back = 36; params->v_sync = 5;
+    params->h_polarity = params->v_polarity = 1;
+    return RET_OK;
+}
+
+int Xmsl_GetAudioInputParameters(void *session_handle, uint32_t port, audio_parameters *params)
+{
+    if (session_handle != &session || !params)
+        return RET_BAD_PARAMETER;
+    if (port >= AUDIO_PORTS)
+        return RET_INPUT_PORT_NOT_AVAILABLE;
+    params->sample_rate = 48000;
+    params->sample_size = 16;
+    params->channels = 2;
+    params->is_pcm = 1;
+    return RET_OK;
+}
+
+/* Port 0 of each direction is the digital (embedded) audio, port 1 is analog; both take 48 kHz stereo. */
+int Xmsl_GetIoInfo(void *session_handle, int io_info_type, uint32_t port, int *io_type, int *formats)
+{
+    if (session_handle != &session || !io_type || !formats || port >= 2)
+        return RET_BAD_PARAMETER;
+    *io_type = port == 0 ? 0 : 1;
+    *formats = 16;
+    return RET_OK;
+}
+
+int Xmsl_GetAudioVolumeRange(void *session_handle, BOOL input, uint32_t port, uint32_t *min, uint32_t *max, int32_t *min_db, int32_t *max_db)
+{
+    if (session_handle != &session || port >= AUDIO_PORTS)
+        return RET_BAD_PARAMETER;
+    *min = 0;
+    *max = 100;
+    *min_db = input ? -2400 : -6000;
+    *max_db = input ? 2400 : 0;
+    return RET_OK;
+}
+
+static int lboard_device;
+
+int LBoard_OpenDevice(uint32_t index, void **device)
+{
+    if (index != 0 || !device)
+        return RET_DEVICE_NOT_PRESENT;
+    *device = &lboard_device;
+    return RET_OK;
+}
+
+int LBoard_CloseDevice(void *device) { return device == &lboard_device ? RET_OK : RET_BAD_PARAMETER; }
+
+int LBoard_GetBoardInformation(void *device, lboard_info *info)
+{
+    if (device != &lboard_device || !info || info->size < sizeof *info)
+        return RET_BAD_PARAMETER;
+    snprintf(info->product_name, sizeof info->product_name, "XMSL stand-in board");
+    snprintf(info->serial_number, sizeof info->serial_number, "%s", getenv("XMSL_SERIAL") ? getenv("XMSL_SERIAL") : "STANDIN0001");
+    info->flags = 0;
+    info->pins_release_date = (2020u << 16) | (1u << 8) | 1u;
+    return RET_OK;
+}
+
+/* Custom calls 1-3 (wake on LAN, power button, auto restart) keep the 32-bit state they are given. */
+int LBoard_CustomCall(void *device, uint32_t call_id, uint32_t *state, uint32_t size)
+{
+    if (device != &lboard_device || call_id < 1 || call_id > 3 || !state || size != sizeof(uint32_t))
+        return RET_BAD_PARAMETER;
+    pthread_mutex_lock(&lock);
+    custom_state[call_id] = *state;
+    pthread_mutex_unlock(&lock);
+    return RET_OK;
+}
+
+/* ---- modules ---- */
+
+int Xmsl_CreateModule(void *session_handle, const void *param, uint64_t *module_handle)
+{
+    if (session_handle != &session || !param || !module_handle)
+        return RET_BAD_PARAMETER;
+    const module_param_hdr *hdr = param;
+    if (hdr->type < 0 || hdr->type > 15)
+        return RET_BAD_PARAMETER;
+    if (hdr->type == SRC_CAPTURE && ((const port_param *)param)->port_index >= vin_count())
+        return RET_INPUT_PORT_NOT_AVAILABLE;
+    pthread_mutex_lock(&lock);
+    module *m = NULL;
+    for (int i = 0; !m && i < MAX_MODULES; i++)
+        if (!modules[i].handle)
+            m = &modules[i];
+    if (!m) {
+        pthread_mutex_unlock(&lock);
+        return 7; /* not enough memory */
+    }
+    memset(m, 0, sizeof *m);
+    m->handle = next_handle++;
+    m->type = hdr->type;
+    if (hdr->type == SRC_CAPTURE || hdr->type == SRC_AUDIO_CAPTURE)
+        m->port = ((const port_param *)param)->port_index;
+    if (hdr->type == SRC_DRAWING || hdr->type == 7 || hdr->type == 9)
+        m->frame_size = ((const sized_param *)param)->frame_size;
+    m->font = -1;
+    *module_handle = m->handle;
+    dump_state();
+    pthread_mutex_unlock(&lock);
+    return RET_OK;
+}
+
+int Xmsl_DestroyModule(uint64_t handle)
+{
+    pthread_mutex_lock(&lock);
+    module *m = find_module(handle);
+    int ret = RET_MODULE_INVALID;
+    if (m) {
+        for (int i = 0; i < MAX_LINKS; i++)
+            if (links[i].used && (links[i].src == handle || links[i].dst == handle))
+                links[i].used = 0;
+        memset(m, 0, sizeof *m);
+        ret = RET_OK;
+        dump_state();
+    }
+    pthread_mutex_unlock(&lock);
+    return ret;
+}
+
+int Xmsl_SetModuleParamEx(uint64_t handle, const int32_t *typed_param)
+{
+    pthread_mutex_lock(&lock);
+    module *m = find_module(handle);
+    int ret = !m ? RET_MODULE_INVALID : !typed_param || *typed_param != m->type ? RET_BAD_PARAMETER : RET_OK;
+    pthread_mutex_unlock(&lock);
+    return ret;
+}
+
+/* One entry point serves the video and the audio link overloads: the header tells them apart. */
+int Xmsl_ConnectModule(uint64_t src, uint64_t dst, uint32_t input, const link_param_hdr *param, void *reserved)
+{
+    if (!param)
+        return RET_BAD_PARAMETER;
+    pthread_mutex_lock(&lock);
+    int ret = RET_OK, first_input = 1;
+    module *destination = find_module(dst);
+    if (!find_module(src) || !destination || src == dst)
+        ret = RET_MODULE_INVALID;
+    for (int i = 0; ret == RET_OK && i < MAX_LINKS; i++)
+        if (links[i].used && links[i].dst == dst) {
+            first_input = 0;
+            if (links[i].input == input && links[i].media == param->type)
+                ret = RET_INVALID_MODULE_CONNECTION;
+        }
+    module_link *l = NULL;
+    for (int i = 0; ret == RET_OK && !l && i < MAX_LINKS; i++)
+        if (!links[i].used)
+            l = &links[i];
+    if (ret == RET_OK && !l)
+        ret = 7;
+    if (ret == RET_OK) {
+        l->used = 1;
+        l->src = src;
+        l->dst = dst;
+        l->input = input;
+        l->media = param->type;
+        dump_state();
+    }
+    int ready = ret == RET_OK && first_input && destination->type == DST_NETSERVER;
+    pthread_mutex_unlock(&lock);
+    if (ready) {
+        /* A net server is ready once it has its first input. */
+        net_server_ready_event event;
+        memset(&event, 0, sizeof event);
+        event.module = dst;
+        event.ready = 1;
+        snprintf(event.url, sizeof event.url, "rtsp://127.0.0.1/stream%llu", (unsigned long long)dst);
+        raise_event(EVENT_NET_SERVER_READY, &event);
+    }
+    return ret;
+}
+
+int Xmsl_DisconnectModule(uint64_t src, uint64_t dst, uint32_t input)
+{
+    pthread_mutex_lock(&lock);
+    int ret = RET_INVALID_MODULE_CONNECTION;
+    for (int i = 0; i < MAX_LINKS; i++)
+        if (links[i].used && links[i].src == src && links[i].dst == dst && links[i].input == input) {
+            links[i].used = 0;
+            ret = RET_OK;
+        }
+    if (ret == RET_OK)
+        dump_state();
+    pthread_mutex_unlock(&lock);
+    return ret;
+}
+
+static int set_started(uint64_t handle, int started)
+{
+    pthread_mutex_lock(&lock);
+    module *m = find_module(handle);
+    int ret = !m ? RET_MODULE_INVALID : m->started == started ? RET_INVALID_MODULE_STATE : RET_OK;
+    if (ret == RET_OK) {
+        m->started = started;
+        m->start_time = now();
+        dump_state();
+    }
+    pthread_mutex_unlock(&lock);
+    return ret;
+}
+
+int Xmsl_StartSource(uint64_t handle) { return set_started(handle, 1); }
+int Xmsl_StopSource(uint64_t handle) { return set_started(handle, 0); }
+
+/* The earliest start time of the started sources feeding a module, directly or not; 0 when none runs. */
+static double running_since(uint64_t handle, int depth)
+{
+    module *m = find_module(handle);
+    double since = m && m->started ? m->start_time : 0;
+    for (int i = 0; m && depth < 16 && i < MAX_LINKS; i++)
+        if (links[i].used && links[i].dst == handle) {
+            double s = running_since(links[i].src, depth + 1);
+            if (s > 0 && (since == 0 || s < since))
+                since = s;
+        }
+    return since;
+}
+
+/* Statistics are counted from the time the module's chain started: 60 buffers of 8 KiB a second. */
+int Xmsl_GetModuleStats(uint64_t handle, module_stats *stats)
+{
+    if (!stats)
+        return RET_BAD_PARAMETER;
+    pthread_mutex_lock(&lock);
+    int ret = find_module(handle) ? RET_OK : RET_MODULE_INVALID;
+    if (ret == RET_OK) {
+        memset(stats, 0, sizeof *stats);
+        double since = running_since(handle, 0);
+        if (since > 0) {
+            double elapsed = now() - since;
+            stats->time_usec = (uint64_t)(elapsed * 1e6);
+            stats->buffer_count = (uint64_t)(elapsed * 60);
+            stats->byte_count = stats->buffer_count * 8192;
+        }
+    }
+    pthread_mutex_unlock(&lock);
+    return ret;
+}
+
+int Xmsl_GetVideoFrameInfo(uint64_t handle, xsize *size, xrate *rate, int32_t *pixel_format)
+{
+    if (!size || !rate || !pixel_format)
+        return RET_BAD_PARAMETER;
+    pthread_mutex_lock(&lock);
+    module *m = find_module(handle);
+    int ret = m ? RET_OK : RET_MODULE_INVALID;
+    if (m) {
+        size->width = m->frame_size.width ? m->frame_size.width : 1920;
+        size->height = m->frame_size.height ? m->frame_size.height : 1080;
+        rate->num = 60000;
+        rate->den = 1000;
+        *pixel_format = 0;
+    }
+    pthread_mutex_unlock(&lock);
+    return ret;
+}
+
+int Xmsl_GetAudioParameters(uint64_t handle, audio_parameters *params)
+{
+    pthread_mutex_lock(&lock);
+    module *m = find_module(handle);
+    pthread_mutex_unlock(&lock);
+    if (!m)
+        return RET_MODULE_INVALID;
+    return Xmsl_GetAudioInputParameters(&session, 0, params);
+}
+
+/* The frame written is a grey image of the module's frame size, as a binary PGM file. */
+int Xmsl_WriteNextFrameToImageFile(uint64_t handle, const char *path, int format, BOOL wait)
+{
+    if (!path || format < 0)
+        return RET_BAD_PARAMETER;
+    pthread_mutex_lock(&lock);
+    module *m = find_module(handle);
+    uint32_t width = m && m->frame_size.width ? m->frame_size.width : 1920, height = m && m->frame_size.height ? m->frame_size.height : 1080;
+    pthread_mutex_unlock(&lock);
+    if (!m)
+        return RET_MODULE_INVALID;
+    FILE *f = fopen(path, "wb");
+    if (!f)
+        return 20; /* invalid file path */
+    fprintf(f, "P5 %u %u 255\n", width, height);
+    unsigned char row[4096];
+    memset(row, 128, sizeof row);
+    for (uint32_t y = 0; y < height; y++)
+        fwrite(row, 1, width < sizeof row ? width : sizeof row, f);
+    fclose(f);
+    return RET_OK;
+}
+
+/* Frames are written at once, so no write is ever waiting. */
+uint32_t Xmsl_GetWriteFrameWaitingCount(uint64_t handle) { return 0; }
+
+int Xmsl_GetXWindowScreenSize(uint32_t display, uint32_t screen, xsize *size)
+{
+    if (!size || display != 0 || screen != 0)
+        return RET_BAD_PARAMETER;
+    size->width = 1920;
+    size->height = 1080;
+    return RET_OK;
+}
+
+/* ---- drawing ---- */
+
+static int drawing(uint64_t handle, const char *text)
+{
+    pthread_mutex_lock(&lock);
+    module *m = find_module(handle);
+    int ret = !m ? RET_MODULE_INVALID : m->type != SRC_DRAWING ? RET_INVALID_OPERATION : RET_OK;
+    if (ret == RET_OK) {
+        m->draw_count++;
+        if (text)
+            snprintf(m->text, sizeof m->text, "%s", text);
+        dump_state();
+    }
+    pthread_mutex_unlock(&lock);
+    return ret;
+}
+
+int Xmsl_DrawSolidRectangle(uint64_t handle, const xrect *rect, const uint32_t *color)
+{
+    return rect && color ? drawing(handle, NULL) : RET_BAD_PARAMETER;
+}
+
+int Xmsl_DrawSolidRectangleEx(uint64_t handle, const xrect *rect, const uint32_t *color, const uint32_t *border)
+{
+    return rect && color && border ? drawing(handle, NULL) : RET_BAD_PARAMETER;
+}
+
+int Xmsl_DrawText(uint64_t handle, const char *text, uint32_t height, const xpos *pos, const uint32_t *color, const xrect *mask, BOOL antialias)
+{
+    return text && pos && color && mask && height ? drawing(handle, text) : RET_BAD_PARAMETER;
+}
+
+/* Glyphs are measured as half as wide as they are high. */
+int Xmsl_GetTextSize(uint64_t handle, const char *text, uint32_t height, xsize *size, xpos *text_offset, xpos *string_offset)
+{
+    if (!text || !size || !text_offset || !string_offset || !height)
+        return RET_BAD_PARAMETER;
+    pthread_mutex_lock(&lock);
+    module *m = find_module(handle);
+    pthread_mutex_unlock(&lock);
+    if (!m)
+        return RET_MODULE_INVALID;
+    size->width = (uint32_t)strlen(text) * height / 2;
+    size->height = height;
+    text_offset->x = 0;
+    text_offset->y = 0;
+    string_offset->x = 0;
+    string_offset->y = (int32_t)(height * 4 / 5);
+    return RET_OK;
+}
+
+static const struct { const char *family; int style; } fonts[] = { { "Sans", 1 }, { "Sans", 0 }, { "Mono", 0 } };
+
+int Xmsl_EnumerateFontFaces(uint64_t handle, uint32_t index, font_face *face)
+{
+    if (!face)
+        return RET_BAD_PARAMETER;
+    if (index >= sizeof fonts / sizeof fonts[0])
+        return RET_ENUMERATION_ENDED;
+    face->index = index;
+    snprintf(face->family, sizeof face->family, "%s", fonts[index].family);
+    face->style = fonts[index].style;
+    return RET_OK;
+}
+
+int Xmsl_SelectFontFace(uint64_t handle, const font_face *face)
+{
+    if (!face || face->index >= sizeof fonts / sizeof fonts[0])
+        return RET_BAD_PARAMETER;
+    pthread_mutex_lock(&lock);
+    module *m = find_module(handle);
+    if (m)
+        m->font = (int)face->index;
+    pthread_mutex_unlock(&lock);
+    return m ? RET_OK : RET_MODULE_INVALID;
+}
+
+int Xmsl_FlushDrawing(uint64_t handle) { return drawing(handle, NULL); }
+
+/* ---- audio ---- */
+
+int Xmsl_GetAudioVolume(void *session_handle, BOOL input, uint32_t port, volume_info *info)
+{
+    if (session_handle != &session || port >= AUDIO_PORTS || !info)
+        return RET_BAD_PARAMETER;
+    pthread_mutex_lock(&lock);
+    info->volume = input ? audio_in[port].volume : audio_out[port].volume;
+    info->muted = input ? audio_in[port].muted : audio_out[port].muted;
+    pthread_mutex_unlock(&lock);
+    /* 0-100 maps linearly onto the range given by Xmsl_GetAudioVolumeRange. */
+    info->gain_db = input ? -2400 + (int32_t)info->volume * 48 : -6000 + (int32_t)info->volume * 60;
+    return RET_OK;
+}
+
+int Xmsl_SetAudioVolume(void *session_handle, BOOL input, uint32_t port, uint32_t volume)
+{
+    if (session_handle != &session || port >= AUDIO_PORTS || volume > 100)
+        return RET_BAD_PARAMETER;
+    pthread_mutex_lock(&lock);
+    if (input)
+        audio_in[port].volume = volume;
+    else
+        audio_out[port].volume = volume;
+    dump_state();
+    pthread_mutex_unlock(&lock);
+    return RET_OK;
+}
+
+int Xmsl_MuteAudio(void *session_handle, BOOL input, uint32_t port, BOOL mute)
+{
+    if (session_handle != &session || port >= AUDIO_PORTS)
+        return RET_BAD_PARAMETER;
+    pthread_mutex_lock(&lock);
+    if (input)
+        audio_in[port].muted = mute != 0;
+    else
+        audio_out[port].muted = mute != 0;
+    dump_state();
+    pthread_mutex_unlock(&lock);
+    return RET_OK;
+}
+
+/* ---- user IO: LEDs 1024-1030, buttons 2048-2053, LCD 3072 ---- */
+
+int Xmsl_IsUserIoAvailable(void *session_handle, int id)
+{
+    if (session_handle != &session)
+        return RET_BAD_PARAMETER;
+    return (id >= 1024 && id <= 1030) || (id >= 2048 && id <= 2053) || id == 3072 ? RET_OK : RET_INVALID_USER_IO;
+}
+
+int Xmsl_EnableUserLcd(void *session_handle, int id, BOOL enable)
+{
+    if (session_handle != &session || id != 3072)
+        return RET_INVALID_USER_IO;
+    pthread_mutex_lock(&lock);
+    lcd_enabled = enable != 0;
+    dump_state();
+    pthread_mutex_unlock(&lock);
+    return RET_OK;
+}
+
+int Xmsl_SetUserLcdText(void *session_handle, int id, uint32_t line, const char *text, uint32_t length)
+{
+    if (session_handle != &session || id != 3072)
+        return RET_INVALID_USER_IO;
+    if (line > 1 || !text || length > 20)
+        return RET_BAD_PARAMETER;
+    pthread_mutex_lock(&lock);
+    memset(lcd_text[line], 0, sizeof lcd_text[line]);
+    memcpy(lcd_text[line], text, strnlen(text, length));
+    dump_state();
+    pthread_mutex_unlock(&lock);
+    return RET_OK;
+}
+
+int Xmsl_SetUserLedState(void *session_handle, int id, uint32_t period, uint32_t on_time, BOOL repeat)
+{
+    if (session_handle != &session || id < 1024 || id > 1030)
+        return RET_INVALID_USER_IO;
+    if (on_time > period)
+        return RET_BAD_PARAMETER;
+    pthread_mutex_lock(&lock);
+    int slot = id - 1024;
+    leds[slot].id = id;
+    leds[slot].period = period;
+    leds[slot].on_time = on_time;
+    leds[slot].repeat = repeat;
+    dump_state();
+    pthread_mutex_unlock(&lock);
+    return RET_OK;
+}
+
+/* ---- front-panel buttons ---- */
+
+static void press(int index)
+{
+    for (int pressed = 1; pressed >= 0; pressed--) {
+        double t = now();
+        button_event event = { 2048 + index, pressed, 0 };
+        event.previous_duration_usec = button_changed_at[index] > 0 ? (uint64_t)((t - button_changed_at[index]) * 1e6) : 0;
+        button_changed_at[index] = t;
+        raise_event(EVENT_BUTTON_STATE_CHANGED, &event);
+        usleep(50000);
+    }
+}
+
+static void *button_reader(void *arg)
+{
+    const char *path = getenv("XMSL_BUTTONS");
+    FILE *f = NULL;
+    for (;;) {
+        if (!f && !(f = fopen(path, "r"))) {   /* blocks on a FIFO until a writer opens it */
+            sleep(1);
+            continue;
+        }
+        char line[64];
+        if (fgets(line, sizeof line, f)) {
+            long value = strtol(line, NULL, 0);
+            int index = value >= 2048 ? (int)(value - 2048) : (int)value;
+            if (index >= 0 && index <= 5 && session_open)
+                press(index);
+            continue;
+        }
+        /* End of data: a FIFO is opened again for the next writer, a plain file is followed as it grows. */
+        struct stat st;
+        if (fstat(fileno(f), &st) == 0 && S_ISFIFO(st.st_mode)) {
+            fclose(f);
+            f = NULL;
+        } else {
+            clearerr(f);
+            usleep(100000);
+        }
+    }
+    return NULL;
+}
