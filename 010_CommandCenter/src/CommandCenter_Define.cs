@@ -15,13 +15,6 @@ namespace CommandCenter
 		USB
 	}
 
-	public enum Direct
-	{
-		none = 0,
-		forwork = 1,
-		back = 2
-	}
-
 	public enum GAMING_SERIES
 	{
 		MS_7821,

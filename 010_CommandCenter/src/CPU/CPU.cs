@@ -9,7 +9,7 @@ namespace CommandCenter.CPU
     /// unoverridden build leaves the passed list unchanged, and LockMailBox and BoolKsku report
     /// false.
     /// </summary>
-    class CPU
+    public class CPU
     {
         #region 構造函數
         public CPU()

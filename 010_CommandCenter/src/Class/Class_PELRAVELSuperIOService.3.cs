@@ -1,6 +1,4 @@
 using CommandCenter.Common;
-using CommandCenter.HWLibrary;
-using CommandCenter.logger;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;

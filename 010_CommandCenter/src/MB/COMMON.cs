@@ -1,9 +1,6 @@
 using CommandCenter.Common;
-using CommandCenter.PELRAVEL_BIOS;
-using CommandCenter.SPD;
 using CommandCenter.Toolkit;
 using System.ServiceProcess;
-using OpenLibSys;
 using System.Xml.Serialization;
 using CommandCenter.SharedMemory;
 using System.Management;

@@ -213,7 +213,7 @@ namespace CommandCenter.SharedMemory
 				}
 				double num = this.sMB.getCPUMutilper(true);
 				double num2 = 0.0;
-				if (!GlobalVariables.MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell") && !GlobalVariables.MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell_EP"))
+				if (!MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell") && !MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell_EP"))
 				{
                     // A set multiplier below the lowest table entry is treated as unset, and the
                     // first value from list2 is used instead.
@@ -252,7 +252,7 @@ namespace CommandCenter.SharedMemory
 					// On non-Haswell Intel parts, if ratio changes are not allowed from the OS,
 					// the current value is forced to the default entry returned by
 					// getVolDefault(5).
-					if (!GlobalVariables.MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell") && !GlobalVariables.MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell_EP"))
+					if (!MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell") && !MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell_EP"))
 					{
 						if (!flag)
 						{
@@ -270,7 +270,7 @@ namespace CommandCenter.SharedMemory
 					{
 						this.gpSharedBlock.CPURatio.SrcAlldata[i - 1] = (float)i;
 					}
-					if (!GlobalVariables.MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell") && !GlobalVariables.MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell_EP"))
+					if (!MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell") && !MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell_EP"))
 					{
 						this.gpSharedBlock.CPURatio.dwDefault = (uint)(this.sMB.vt.Multiplier[(int)this.sMB.getVolDefault(5)] - 1f);
 					}
@@ -357,7 +357,7 @@ namespace CommandCenter.SharedMemory
 						float num4 = 0;
 						if (this.sMB.SystemInfor(139, 0) == "")
 						{
-							if (GlobalVariables.MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell"))
+							if (MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell"))
 							{
 								List<string> list5 = new List<string>();
 								this.sMB.getVolCount(0, ref list5);

@@ -1,8 +1,6 @@
 using System;
-using CommandCenter.CPUID;
 using CommandCenter.MB;
 using CommandCenter.SharedMemory;
-using CoreFreq;
 
 namespace CommandCenter.SharedMemory
 {

@@ -1,11 +1,8 @@
 using System;
 using System.Windows;
 using CommandCenter.Class;
-using CommandCenter.Languages;
 using CommandCenter.MB;
-using CommandCenter.Page;
 using System.ServiceProcess;
-using CommandCenter.Theme;
 using System.Xml.XPath;
 using System.Net.NetworkInformation;
 

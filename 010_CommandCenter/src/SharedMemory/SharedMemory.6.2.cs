@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
-using dragonEVOFanControl;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;

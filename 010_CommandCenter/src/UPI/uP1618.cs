@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using CommandCenter.Class;
-using CommandCenter.Config;
 
 namespace CommandCenter.UPI
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using CommandCenter.Class;
-using CommandCenter.Config;
 
 namespace CommandCenter.UPI
 {

@@ -2,7 +2,7 @@ using System;
 
 namespace CommandCenter.DDR.Timing
 {
-    internal partial class DDRTIMING
+    public partial class DDRTIMING
     {
         /// <summary>
         /// Base addresses of the register areas for the two memory channels. They sit 0x400 (1024

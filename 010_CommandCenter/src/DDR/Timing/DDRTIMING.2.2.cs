@@ -6,7 +6,7 @@ using CommandCenter.Class;
 
 namespace CommandCenter.DDR.Timing
 {   
-    internal partial class DDRTIMING
+    public partial class DDRTIMING
     {
         ~DDRTIMING()
         {

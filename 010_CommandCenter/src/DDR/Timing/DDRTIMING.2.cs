@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using CommandCenter.Class;
-using CommandCenter.MSIBIOS;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.IO;
@@ -12,7 +11,6 @@ using System.Data.SQLite;
 using System.Linq;
 using System.Drawing;
 using System.Windows.Media.TextFormatting;
-using CommandCenter.MSIBIOS.Detail;
 using System.Windows.Media.Animation;
 using System.Windows.Media;
 using System.Collections;
@@ -20,10 +18,8 @@ using Brush = System.Windows.Media.Brush;
 using Brushes = System.Windows.Media.Brushes;
 using Color = System.Windows.Media.Color;
 using Control = System.Windows.Controls.Control;
-using CommandCenter.MSIBIOS.Upgrade;
 using System.Windows.Controls;
 using System.Windows.Input;
-using CommandCenter.PELRAVEL_Global;
 
 namespace CommandCenter.DDR.Timing
 {

@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 
 using CommandCenter.Class;
-using CommandCenter.DDR.Class;
 using ExtensionMethods;
 
 namespace CommandCenter.DDR.Timing

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CommandCenter.Data;
 
 namespace CommandCenter.DDR.Timing
 {

@@ -6,7 +6,6 @@ using System.ServiceProcess;
 using System.Management;
 using System.Threading;
 using System.Threading.Tasks;
-using CommandCenter.View;
 
 namespace CommandCenter.MB.AM4
 {

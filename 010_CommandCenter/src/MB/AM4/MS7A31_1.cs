@@ -1,7 +1,5 @@
 using CommandCenter.Class;
 using CommandCenter.UPI;
-using CommandCenter.VersionUpdate;
-using CommandCenterMB;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,7 +16,7 @@ namespace CommandCenter.MB.AM4
             base()
         {
             // strWindir is joined to the path with no separator added, so it must end with one.
-            read_INI = new Class_INI(this.MOTHERBOARD_VARIABLE.strWindir + @"PELRAVEL\Command Center\MSICTL.cfg");
+            read_INI = new Class_INI(MOTHERBOARD_VARIABLE.strWindir + @"PELRAVEL\Command Center\MSICTL.cfg");
             { System.Action<int> body = delegate (int i) { Class_LogMessage.WriteLog(string.Format("Motherboard check table : {0}", ((SYSTEMINFOR)i).ToString()), false); buildTable(i); };System.Threading.Tasks.Parallel.For(0, 32, body); } ;
             // Assigned after the tables are built; no table builder reaches ir35201, since
             // buildRefVolTable2 goes through pv3203 via getVol(9).
@@ -684,7 +682,7 @@ namespace CommandCenter.MB.AM4
                             if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                             {
 
-                                if (this.MOTHERBOARD_VARIABLE.bSupportRaven)
+                                if (MOTHERBOARD_VARIABLE.bSupportRaven)
                                 {
 
                                     // The BIOS is queried only on the first call. bFirstGetVol is

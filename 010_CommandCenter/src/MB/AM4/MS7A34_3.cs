@@ -10,7 +10,6 @@ using System.Windows.Documents;
 using System.Windows;
 using System.Threading;
 using System.Windows.Controls;
-using CommandCenter.MB.GenericData;
 
 namespace CommandCenter.MB.AM4
 {

@@ -104,7 +104,7 @@ namespace CommandCenter.MB.AM4
         public MS7A38_1()
         {
             byte Val;
-            this.read_INI = new Class_INI(CommandCenter.Global_Variable.MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\MSICTL.cfg");
+            this.read_INI = new Class_INI(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\MSICTL.cfg");
 
             int start = 0;
             int end = 32;
@@ -143,7 +143,7 @@ namespace CommandCenter.MB.AM4
         {
             int result = 0;
             uint cpu_type = 0, dram_b, dram_sts;
-            if (CommandCenter.Global_Variable.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol"))
+            if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol"))
             {
                 uint[] uInfo = new uint[4];
                 Class_MSICPUService.CPUID(ref uInfo, 0x01);
@@ -610,7 +610,7 @@ namespace CommandCenter.MB.AM4
                         // settings and all others report Auto (-1).
                         if (!this.read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
-                            if (CommandCenter.Global_Variable.MOTHERBOARD_VARIABLE.bSupportRaven)
+                            if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // Raven
                                 if (this.bFirstGetVol)
@@ -1226,7 +1226,7 @@ namespace CommandCenter.MB.AM4
             long uHighNegS3 = 150000;
 
 
-            if (CommandCenter.Global_Variable.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || CommandCenter.Global_Variable.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso"))
+            if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso"))
             {
                 SMBValPos = 1 * 5;
                 SMBValNeg = 1;
@@ -1526,8 +1526,8 @@ namespace CommandCenter.MB.AM4
                 case 4:
                     // CPU ratio is offered only on 64-bit Windows 10 or 7, and never with Bristol
                     // or an A320 board.
-                    if (CommandCenter.Global_Variable.MOTHERBOARD_VARIABLE.cs_OS.Contains("Windows 10 64-bit") || CommandCenter.Global_Variable.MOTHERBOARD_VARIABLE.cs_OS.Contains("Windows 7 64-bit"))
-                        result = (CommandCenter.Global_Variable.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || this.sMB.Contains("A320")) ? "" : "CPU Ratio";
+                    if (MOTHERBOARD_VARIABLE.cs_OS.Contains("Windows 10 64-bit") || MOTHERBOARD_VARIABLE.cs_OS.Contains("Windows 7 64-bit"))
+                        result = (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || this.sMB.Contains("A320")) ? "" : "CPU Ratio";
                     break;
                 case 6:
                     result = "CPU Core voltage";
@@ -1537,7 +1537,7 @@ namespace CommandCenter.MB.AM4
                     break;
                 case 8:
                 case 45:
-                    result = (CommandCenter.Global_Variable.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || CommandCenter.Global_Variable.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || CommandCenter.Global_Variable.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso")) ? "CPU VDDP voltage" : "";
+                    result = (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso")) ? "CPU VDDP voltage" : "";
                     break;
                 case 9:
                     result = "DRAM voltage";
@@ -1567,7 +1567,7 @@ namespace CommandCenter.MB.AM4
                     result = "1";
                     break;
                 case 77:
-                    result = (this.sMB.Contains("A320") || CommandCenter.Global_Variable.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol")) ? "" : "1";
+                    result = (this.sMB.Contains("A320") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol")) ? "" : "1";
                     break;
                 case 81:
                     result = "CPU";
@@ -1618,7 +1618,7 @@ namespace CommandCenter.MB.AM4
                     break;
                 case 8:
                 case 45:
-                    result = (CommandCenter.Global_Variable.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || CommandCenter.Global_Variable.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || CommandCenter.Global_Variable.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso")) ? (string)Application.Current.FindResource("m_CPUVDDP_V") : "";
+                    result = (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso")) ? (string)Application.Current.FindResource("m_CPUVDDP_V") : "";
                     break;
                 case 9:
                     result = (string)Application.Current.FindResource("m_DRAM_V");

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Linq;
-using CommandCenter.CPUControl;
 using CommandCenter.Class;
 using System.Windows;
 

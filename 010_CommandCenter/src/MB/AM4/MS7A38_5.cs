@@ -107,7 +107,7 @@ namespace CommandCenter.MB.AM4
         {
             // The "VOL"/"CPU" entry in this file switches getVol's Vcore source from BIOS data to
             // the regulator registers.
-            read_INI = new Class.Class_INI(MB.MOTHERBOARD_VARIABLE.strWindir + @"PELRAVEL\Command Center\MSICTL.cfg");
+            read_INI = new Class.Class_INI(MOTHERBOARD_VARIABLE.strWindir + @"PELRAVEL\Command Center\MSICTL.cfg");
             // Builds tables 0..31 concurrently. Each index fills its own lists, and DDRRef is
             // built only by index 0x11, so no two iterations write the same list. The fan entries
             // 0x21, 0x3B and 0x3C in buildTable lie outside this range and are not filled here.
@@ -142,7 +142,7 @@ namespace CommandCenter.MB.AM4
         public override float GetDRAMFrequency(ref double ratio, double blck)
         {
             int val = 0x0;
-            if (MB.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol"))
+            if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol"))
             {
                 uint[] flag = new uint[4];
                 Class.Class_MSICPUService.CPUID(ref flag, 1);
@@ -593,7 +593,7 @@ namespace CommandCenter.MB.AM4
                         // Raven support report Auto (-1).
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
-                            if (MB.MOTHERBOARD_VARIABLE.bSupportRaven)
+                            if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // The BIOS items are queried only while bFirstGetVol is true.
                                 // Later calls reuse m_Vol1.
@@ -1254,7 +1254,7 @@ namespace CommandCenter.MB.AM4
             long fVal_r1 = 105000;
             long fVal_r2 = 150000;
 
-            if (MB.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || MB.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso"))
+            if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso"))
             {
                 iStep = 5;
                 iStepl = 01;
@@ -1642,8 +1642,8 @@ namespace CommandCenter.MB.AM4
                 case (int)ITEM.MULTIPLIER:
                     // CPU Ratio is offered only on the two listed 64-bit OS strings, and not with
                     // Bristol CPUs or A320 boards.
-                    if (MB.MOTHERBOARD_VARIABLE.cs_OS.Contains("Windows 10 64-bit") || MB.MOTHERBOARD_VARIABLE.cs_OS.Contains("Windows 7 64-bit"))
-                        values = ((!MB.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol")) && (!this.sMB.Contains("A320"))) ? "CPU Ratio" : "";
+                    if (MOTHERBOARD_VARIABLE.cs_OS.Contains("Windows 10 64-bit") || MOTHERBOARD_VARIABLE.cs_OS.Contains("Windows 7 64-bit"))
+                        values = ((!MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol")) && (!this.sMB.Contains("A320"))) ? "CPU Ratio" : "";
                     break;
                 case (int)ITEM.FSB:
                     break;
@@ -1656,7 +1656,7 @@ namespace CommandCenter.MB.AM4
                     values = "CPU NB/Soc voltage";
                     break;
                 case (int)ITEM.VOL_DDR14S_1P:
-                    values = (MB.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || MB.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || MB.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso")) ? "CPU VDDP voltage" : "";
+                    values = (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso")) ? "CPU VDDP voltage" : "";
                     break;
                 case (int)ITEM.VOL_DDR14S_1:
                     values = "DRAM voltage";
@@ -1689,7 +1689,7 @@ namespace CommandCenter.MB.AM4
                     values = "CPU NB/Soc voltage";
                     break;
                 case (int)ITEM.VOL_VIN2:
-                    values = (MB.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || MB.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || MB.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso")) ? "CPU VDDP voltage" : "";
+                    values = (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso")) ? "CPU VDDP voltage" : "";
                     break;
                 case (int)ITEM.VOL_VIN4:
                     break;
@@ -1721,7 +1721,7 @@ namespace CommandCenter.MB.AM4
                     values = "1";
                     break;
                 case (int)ITEM.THERMAL_CHIPSET:
-                    values = !(this.sMB.Contains("A320") || MB.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol")) ? "1" : "";
+                    values = !(this.sMB.Contains("A320") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol")) ? "1" : "";
                     break;
                 case (int)ITEM.TEMP_SOURCE_DIODE:
                     break;
@@ -1785,7 +1785,7 @@ namespace CommandCenter.MB.AM4
                     values = (string)Application.Current.FindResource("m_CPUNB_Soc");
                     break;
                 case (int)ITEM.VOL_DDR14S_1P:
-                    values = (MB.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || MB.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || MB.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso")) ? (string)Application.Current.FindResource("m_CPUVDDP_V") : "";
+                    values = (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso")) ? (string)Application.Current.FindResource("m_CPUVDDP_V") : "";
                     break;
                 case (int)ITEM.VOL_DDR14S_1:
                     values = (string)Application.Current.FindResource("m_DRAM_V");
@@ -1815,7 +1815,7 @@ namespace CommandCenter.MB.AM4
                     values = (string)Application.Current.FindResource("m_CPUNB_Soc");
                     break;
                 case (int)ITEM.VOL_VIN2:
-                    values = (MB.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || MB.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || MB.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso")) ? (string)Application.Current.FindResource("m_CPUVDDP_V") : "";
+                    values = (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso")) ? (string)Application.Current.FindResource("m_CPUVDDP_V") : "";
                     break;
                 case (int)ITEM.VOL_VIN4:
                     break;

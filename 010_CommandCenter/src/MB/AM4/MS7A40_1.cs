@@ -8,7 +8,6 @@ using System.Threading;
 
 using CommandCenter.Class;
 using CommandCenter.CPU;
-using CommandCenter.x86_x64;
 using CommandCenter.UPI;
 
 namespace CommandCenter.MB.AM4

@@ -1,4 +1,3 @@
-using CommandCenter.Theme;
 using System;
 using System.Collections.Generic;
 using System.Linq;

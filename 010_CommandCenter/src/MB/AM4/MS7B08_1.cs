@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using CommandCenter.ClassService;
 using System.Windows;
 using System.Threading.Tasks;
 
@@ -1571,7 +1570,7 @@ namespace CommandCenter.MB.AM4
             long Lower = 1, Higher = 0x14, V_start = 85000, V_end = 104000, VID_Higher = 128, VID_Lower = 0xAD, V_Lower1 = 105000, V_Higher1 = 150000;
 
             // Only Raven and Picasso change the layout.
-            if (this.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || this.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso"))
+            if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso"))
             { //Ver 1.0
                 // Raven and Picasso layout. Codes 5..1 give 85000..89000 and codes 128..0xBC give
                 // 90000..150000, again in 1000 steps.
@@ -2272,8 +2271,8 @@ namespace CommandCenter.MB.AM4
                     {
                         // CPU ratio control is offered only on the two listed OS strings. On
                         // those, a Bristol CPU or an A320 board still gets "".
-                        if (this.MOTHERBOARD_VARIABLE.cs_OS.Contains("Windows 10 64-bit") || this.MOTHERBOARD_VARIABLE.cs_OS.Contains("Windows 7 64-bit"))
-                            msg = (this.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || this.sMB.Contains("A320")) ? "" : "CPU Ratio";
+                        if (MOTHERBOARD_VARIABLE.cs_OS.Contains("Windows 10 64-bit") || MOTHERBOARD_VARIABLE.cs_OS.Contains("Windows 7 64-bit"))
+                            msg = (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || this.sMB.Contains("A320")) ? "" : "CPU Ratio";
                         break;
                     } // end case
                 case (int)SYSTEMINFOR.CPU_Core_voltage:
@@ -2291,7 +2290,7 @@ namespace CommandCenter.MB.AM4
                     {
                         // The VDDP item exists only for Bristol, Raven and Picasso CPUs. This also
                         // decides whether Vol3 is built and read.
-                        msg = (this.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || this.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || this.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso")) ? "CPU VDDP voltage" : "";
+                        msg = (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso")) ? "CPU VDDP voltage" : "";
                         break;
                     } // end case
                 case (int)SYSTEMINFOR.DRAM_voltage:
@@ -2333,7 +2332,7 @@ namespace CommandCenter.MB.AM4
                 case (int)SYSTEMINFOR.VSEN2_2_9_SOC_0:
                     {
                         // Same CPU-name rule as the CPU_VDDP_voltage item.
-                        msg = (this.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || this.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || this.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso")) ? "CPU VDDP voltage" : "";
+                        msg = (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso")) ? "CPU VDDP voltage" : "";
                         break;
                     } // end case
                 case (int)SYSTEMINFOR.CPUFAN1:
@@ -2384,7 +2383,7 @@ namespace CommandCenter.MB.AM4
                 case (int)SYSTEMINFOR.OS_Ver:
                     {
                         // Returns "1" unless the board is an A320 or the CPU is a Bristol.
-                        msg = !(this.sMB.Contains("A320") || this.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol")) ? "1" : "";
+                        msg = !(this.sMB.Contains("A320") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol")) ? "1" : "";
                         break;
                     } //end case
                 case (int)SYSTEMINFOR.MB_ALC:
@@ -2470,7 +2469,7 @@ namespace CommandCenter.MB.AM4
                     msg = (string)Application.Current.FindResource("m_CPUNB_Soc");
                     break;
                 case (int)SYSTEMINFOR.CPU_VDDP_voltage: // VCore3                                        
-                    msg = (this.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || this.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || this.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso")) ? (string)Application.Current.FindResource("m_CPUVDDP_V") : "";
+                    msg = (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso")) ? (string)Application.Current.FindResource("m_CPUVDDP_V") : "";
                     break;
                 case (int)SYSTEMINFOR.DRAM_voltage: // VCore4                                        
                     msg = (string)Application.Current.FindResource("m_DRAM_V");
@@ -2511,7 +2510,7 @@ namespace CommandCenter.MB.AM4
                     break;
                 case (int)SYSTEMINFOR.VSEN2_2_9_SOC_0:
                     // The VDDP sensor label appears only for Bristol, Raven and Picasso CPUs.
-                    msg = (this.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || this.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || this.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso")) ? (string)Application.Current.FindResource("m_CPUVDDP_V") : "";
+                    msg = (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso")) ? (string)Application.Current.FindResource("m_CPUVDDP_V") : "";
                     break; //end case
                 #endregion
                 case (int)SYSTEMINFOR.CPUFAN1: //CPU Fan 1                    

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
-using CommandCenter.MSIBIOS;
 
 namespace CommandCenter.MB.AM4
 {

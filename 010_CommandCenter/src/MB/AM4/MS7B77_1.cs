@@ -6,10 +6,8 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
-using CommandCenter.LHM;
 using CommandCenter.MB;
 using CommandCenter.Class;
-using CommandCenter.Data;
 using CommandCenter.UPI;
 
 #endregion

@@ -6,9 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 
 using CommandCenter.Class;
-using CommandCenter.UI;
 using CommandCenter.UPI;
-using CommandCenter.Schedule;
 
 using System.Threading.Tasks;
 
@@ -201,7 +199,7 @@ namespace CommandCenter.MB.AM4
             int tRate = 0;
 
             // Bristol Ridge CPU
-            if (this.MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol"))
+            if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol"))
             {
                 uint[] m_CPUID = new uint[4];
                 Class_MSICPUService.CPUID(ref m_CPUID, 1);

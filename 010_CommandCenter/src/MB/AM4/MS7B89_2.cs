@@ -1,7 +1,4 @@
 using CommandCenter.Class;
-using CommandCenter.Class.DisplayDevice;
-using CommandCenter.MB.AM4.Resource;
-using DataProvider;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using CommandCenter.Class;
-using CommandCenter.Class.Service;
 using System.Windows;
 using System.Security.Principal;
 using System.Windows.Controls;

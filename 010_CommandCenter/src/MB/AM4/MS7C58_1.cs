@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using TaskSH;
 using Microsoft.Win32;
 using System.Threading;
 using System.Threading.Tasks;
 using CommandCenter.Class;
-using TreeHWMonitor;
 
 namespace CommandCenter.MB.AM4
 {

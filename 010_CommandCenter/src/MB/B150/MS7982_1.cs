@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using System.Linq;
 using System.Collections.Generic;
-using CommandCenter.Service;
 using CommandCenter.Class;
 
 namespace CommandCenter.MB.B150

@@ -6,11 +6,8 @@ using System.Threading.Tasks;
 using System.Management;
 
 using CommandCenter.MB;
-using CommandCenter.Device;
 using CommandCenter.Class;
-using CommandCenter.GV;
 
-using CommandCenterDll;
 
 namespace CommandCenter.MB.B150
 {

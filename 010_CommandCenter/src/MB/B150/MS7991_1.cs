@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using CommandCenter.MB.Model;
 using CommandCenter.Class;
 
 namespace CommandCenter.MB.B150

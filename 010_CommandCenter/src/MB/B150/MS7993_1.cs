@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 
 using CommandCenter.Class;
-using CommandCenter.Struct;
 
 using System.Windows;
 

@@ -5,8 +5,6 @@ using System.Threading.Tasks;
 using System.Collections.Concurrent;
 using System.Windows;
 using CommandCenter.Class;
-using CommandCenter.OC_Function.Service;
-using CommandCenter.Class.Service;
 
 namespace CommandCenter.MB.B150{
     /// <summary>
@@ -21,7 +19,7 @@ namespace CommandCenter.MB.B150{
         /// </summary>
         public MS7996_1()
         {
-            read_INI = new Class_INI(_MotherBoard.MOTHERBOARD_VARIABLE.strWindir + @"PELRAVEL\Command Center\MSICTL.cfg");
+            read_INI = new Class_INI(MOTHERBOARD_VARIABLE.strWindir + @"PELRAVEL\Command Center\MSICTL.cfg");
             // getVol and setVol pick the controller path for core and GT voltage from this flag.
             bSupportISL = isl95858.CheckSupport(0x80, 0);
 

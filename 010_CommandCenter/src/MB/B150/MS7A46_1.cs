@@ -1,8 +1,6 @@
 using CommandCenter.Class;
 using CommandCenter.CPU;
 using CommandCenter.MB.B150;
-using CommandCenter.ISL;
-using CommandCenter.ISL.B150;
 using System;
 using System.Collections.Generic;
 using System.Linq;

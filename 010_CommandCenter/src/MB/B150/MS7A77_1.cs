@@ -5,9 +5,7 @@ namespace CommandCenter.MB.B150
     using System.Linq;
     using System.Threading.Tasks;
     using CommandCenter.Class;
-    using CommandCenter.Local;
     using CommandCenter.MB;
-    using vt = MB.Variables.VariableTable_NA;
 
     internal class MS7A77_1 : Mainboard
     {

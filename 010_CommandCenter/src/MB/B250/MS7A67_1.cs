@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.ServiceProcess;
-using CpuFsbLib;
 using CommandCenter.Class;
 using System.Threading;
 using System.Threading.Tasks;
-using CommandCenter.HclLibrary;
 
 namespace CommandCenter.MB.B250
 {

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System.Windows;
 
 using CommandCenter.Class;
-using Intel.IO;
 using Microsoft.Win32;
 using System.Management;
 

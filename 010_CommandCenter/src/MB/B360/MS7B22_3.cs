@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CommandCenter.Lib;
 using CommandCenter.Class;
 using System.Threading.Tasks;
 using System.ServiceProcess;

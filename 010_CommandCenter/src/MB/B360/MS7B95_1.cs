@@ -1,10 +1,4 @@
 using CommandCenter.Class;
-using CommandCenter.LCD;
-using CommandCenter.MB.B360.CPU;
-using CommandCenter.OTGborad.Class;
-using CommandCenter.StickyWindows;
-using CommandCenter.TPMMain.Class;
-using CommandCenter.USB_LED.Class;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -7,9 +7,7 @@ using CommandCenter;
 using CommandCenter.CPU.Intel.HaswellCPU;
 using CommandCenter.CPU;
 using CommandCenter.Class;
-using CommandCenter.Database;
 using CommandCenter.DDR.Timing;
-using CommandCenter.Voltage;
 using CommandCenter.UPI;
 using ExtensionMethods;
 

@@ -260,7 +260,7 @@ namespace CommandCenter.MB.B85
             {
                 if (this.SystemInfor(i).ToUpper().IndexOf("VTT") > -1)
                 {
-                    this.getVol(i, out this.vtt, true);
+                    this.getVol(i, ref this.vtt, true);
                     this.vttVol = i;
                 }
             }
@@ -1054,7 +1054,7 @@ namespace CommandCenter.MB.B85
             return m_SYSFan5 = 0;
         }
 
-        public override float getVol(int Vol, out int pos1, bool bHWAction = false)
+        public override float getVol(int Vol, ref int pos1, bool bHWAction = false)
         {
             pos1 = 0;
             float volume = 0;
@@ -1614,7 +1614,7 @@ namespace CommandCenter.MB.B85
             return IsWarning;
         }
 
-        public override void getWarningLevel(int Vtype, out int minIndex, out int maxIndex)
+        public override void getWarningLevel(int Vtype, ref int minIndex, ref int maxIndex)
         {
             switch (Vtype)
             {
@@ -3677,19 +3677,19 @@ namespace CommandCenter.MB.B85
 
         //SCE
 
-        public override string GetBIOS(string ItemName, out bool HasItem)
+        public override string GetBIOS(string ItemName, ref bool HasItem)
         {
-            return Class_MSIBIOSDataService.GetBIOS(ref slTemp, ItemName, out HasItem);
+            return Class_MSIBIOSDataService.GetBIOS(ref slTemp, ItemName, ref HasItem);
         }
 
-        public override string GetBIOSB(string ItemName, string strbefore, out bool HasItem)
+        public override string GetBIOSB(string ItemName, string strbefore, ref bool HasItem)
         {
-            return Class_MSIBIOSDataService.GetBIOSB(ref slTemp, ItemName, strbefore, out HasItem);
+            return Class_MSIBIOSDataService.GetBIOSB(ref slTemp, ItemName, strbefore, ref HasItem);
         }
 
-        public override string GetBIOSC(out List<string> timing, string ItemName, string Title, out bool HasItem, string number = "", string Question = "")
+        public override string GetBIOSC(ref List<string> timing, string ItemName, string Title, ref bool HasItem, string number = "", string Question = "")
         {
-            return Class_MSIBIOSDataService.GetBIOSC(out timing, ItemName, Title, out HasItem, number, Question);
+            return Class_MSIBIOSDataService.GetBIOSC(ref timing, ItemName, Title, ref HasItem, number, Question);
         }
         /// <summary>設定BIOS的選項</summary>
         /// <param name="ItemName">選項名稱</param>

@@ -4,14 +4,8 @@ using System.Data.SqlClient;
 using System.Linq;
 
 using CommandCenter.Class;
-using CommandCenter.Models;
-using CommandCenter.Utilities;
-using StickyWindow.Classes;
-using CommandCenter.Classes;
-using DCTS.Coding.Common;
 using System.Threading.Tasks;
 using System.Windows;
-using CommandCenter.Common.Graphic;
 
 namespace CommandCenter.MB.C232
 {

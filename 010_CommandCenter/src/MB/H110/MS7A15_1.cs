@@ -8,13 +8,8 @@ using System.Windows.Controls;
 using System.Management;
 
 using CommandCenter;
-using CommandCenter.Pages.Controls;
 using CommandCenter.Class;
-using CommandCenter.TDP;
-using CommandCenter.Pages;
-using Devcorp.Controls.Design;
 
-using CommandCenter.Data;
 
 namespace CommandCenter.MB.H110
 {

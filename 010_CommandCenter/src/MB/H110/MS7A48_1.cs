@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using vt = CommandCenter.MB.VoltageBase;
 using CommandCenter.Class;
-using CommandCenter.MB.CPU;
 using System.Linq;
 namespace CommandCenter.MB.H110
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using CommandCenter.Properties;
 using System.Collections.Generic;
 using System.Security.AccessControl;
 using CommandCenter.Class;

@@ -109,7 +109,7 @@ namespace CommandCenter.MB.H310
 			switch (Vol)
 			{
 				case (int)SYSTEMINFOR.RINGRATIO:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.RINGRATIO) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.RINGRATIO) != "")
 					{
 						StrByte = read_INI.IniReadValue("VOL", "Ring");
 						// A ratio saved in the INI file under VOL/Ring takes priority over the
@@ -142,7 +142,7 @@ namespace CommandCenter.MB.H310
 					dataVal = pos1;
 					break;
 				case (int)SYSTEMINFOR.VOL1:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.VOL1) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOL1) != "")
 					{
 						// setVol writes "on" here once the utility has set the core voltage
 						// itself. After that, the BIOS value no longer reflects the setting and
@@ -186,7 +186,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_Vol1;
 					break;
 				case (int)SYSTEMINFOR.VOL2:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.VOL2) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOL2) != "")
 					{
 						// The register value times 100 gives table units. setVol divides by 100 on
 						// the way back.
@@ -197,7 +197,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_Vol2;
 					break;
 				case (int)SYSTEMINFOR.VOL3:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.VOL3) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOL3) != "")
 					{
 						Side = System.Convert.ToByte(Class_MSISMBService.ByteRead(
 							(byte)DEVICE_SLAVE_ADDRESS.VOL3_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL3_PORT));
@@ -214,7 +214,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_Vol3;
 					break;
 				case (int)SYSTEMINFOR.VOL4:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.VOL4) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOL4) != "")
 					{
 						Side = System.Convert.ToByte(Class_MSISMBService.ByteRead(
 							(byte)DEVICE_SLAVE_ADDRESS.VOL4_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL4_PORT));
@@ -227,7 +227,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_Vol4;
 					break;
 				case (int)SYSTEMINFOR.VOL5:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.VOL5) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOL5) != "")
 					{
 						Side = System.Convert.ToByte(Class_MSISMBService.ByteRead(
 							(byte)DEVICE_SLAVE_ADDRESS.VOL5_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL5_PORT));
@@ -240,7 +240,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_Vol5;
 					break;
 				case (int)SYSTEMINFOR.VOL6:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.VOL6) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOL6) != "")
 					{
 						Side = System.Convert.ToByte(Class_MSISMBService.ByteRead(
 							(byte)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL6_PORT));
@@ -253,7 +253,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_Vol6;
 					break;
 				case (int)SYSTEMINFOR.REFVOL1:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.REFVOL1) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.REFVOL1) != "")
 					{
 						Side = System.Convert.ToByte(Class_MSISMBService.ByteRead(
 							(byte)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT));
@@ -266,7 +266,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_RefVol1;
 					break;
 				case (int)SYSTEMINFOR.REFVOL2:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.REFVOL2) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.REFVOL2) != "")
 					{
 						Side = System.Convert.ToByte(Class_MSISMBService.ByteRead(
 							(byte)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT));
@@ -281,7 +281,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_RefVol2;
 					break;
 				case (int)SYSTEMINFOR.REFVOL3:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.REFVOL3) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.REFVOL3) != "")
 					{
 						Side = System.Convert.ToByte(Class_MSISMBService.ByteRead(
 							(byte)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT));
@@ -295,7 +295,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_RefVol3;
 					break;
 				case (int)SYSTEMINFOR.REFVOL4:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.REFVOL4) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.REFVOL4) != "")
 					{
 						Side = System.Convert.ToByte(Class_MSISMBService.ByteRead(
 							(byte)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL4_PORT));
@@ -308,7 +308,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_RefVol4;
 					break;
 				case (int)SYSTEMINFOR.REFVOL5:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.REFVOL5) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.REFVOL5) != "")
 					{
 						// Same rule as the core voltage: once setVol has written GPU "on", the
 						// BIOS value is skipped.
@@ -342,7 +342,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_RefVol5;
 					break;
 				case (int)SYSTEMINFOR.REFVOL6:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.REFVOL6) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.REFVOL6) != "")
 					{
 						Side = System.Convert.ToByte(Class_MSISMBService.ByteRead(
 							(byte)DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL6_PORT));
@@ -355,7 +355,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_RefVol6;
 					break;
 				case (int)SYSTEMINFOR.REFVOL7:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.REFVOL7) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.REFVOL7) != "")
 					{
 						Side = System.Convert.ToByte(Class_MSISMBService.ByteRead(
 							(byte)DEVICE_SLAVE_ADDRESS.REFVOL7_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL7_PORT));
@@ -370,7 +370,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_RefVol7;
 					break;
 				case (int)SYSTEMINFOR.REFVOL8:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.REFVOL8) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.REFVOL8) != "")
 					{
 						Side = System.Convert.ToByte(Class_MSISMBService.ByteRead(
 							(byte)DEVICE_SLAVE_ADDRESS.REFVOL8_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL8_PORT));
@@ -383,7 +383,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_RefVol8;
 					break;
 				case (int)SYSTEMINFOR.REFVOL9:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.REFVOL9) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.REFVOL9) != "")
 					{
 						Side = System.Convert.ToByte(Class_MSISMBService.ByteRead(
 							(byte)DEVICE_SLAVE_ADDRESS.REFVOL9_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL9_PORT));
@@ -396,7 +396,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_RefVol9;
 					break;
 				case (int)SYSTEMINFOR.REFVOL10:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.REFVOL10) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.REFVOL10) != "")
 					{
 						Side = System.Convert.ToByte(Class_MSISMBService.ByteRead(
 							(byte)DEVICE_SLAVE_ADDRESS.REFVOL10_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL10_PORT));
@@ -409,7 +409,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_RefVol10;
 					break;
 				case (int)SYSTEMINFOR.VOLOFFSET1:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.VOLOFFSET1) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOLOFFSET1) != "")
 					{
 						// Offset plane numbers are not in item order: VOLOFFSET2 uses 2 and
 						// VOLOFFSET3 uses 1. setVol uses the same pairing, and both must change
@@ -420,7 +420,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_VolOffset1;
 					break;
 				case (int)SYSTEMINFOR.VOLOFFSET2:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.VOLOFFSET2) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOLOFFSET2) != "")
 					{
 						m_VolOffset2 = getVolOffset(2);
 						pos1 = vt.VolOffset2.IndexOf((int)m_VolOffset2);
@@ -428,7 +428,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_VolOffset2;
 					break;
 				case (int)SYSTEMINFOR.VOLOFFSET3:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.VOLOFFSET3) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOLOFFSET3) != "")
 					{
 						m_VolOffset3 = getVolOffset(1);
 						pos1 = vt.VolOffset3.IndexOf((int)m_VolOffset3);
@@ -436,7 +436,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_VolOffset3;
 					break;
 				case (int)SYSTEMINFOR.VOLOFFSET4:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.VOLOFFSET4) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOLOFFSET4) != "")
 					{
 						m_VolOffset4 = getVolOffset(3);
 						pos1 = vt.VolOffset4.IndexOf((int)m_VolOffset4);
@@ -444,7 +444,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_VolOffset4;
 					break;
 				case (int)SYSTEMINFOR.VOLOFFSET5:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.VOLOFFSET5) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOLOFFSET5) != "")
 					{
 						m_VolOffset5 = getVolOffset(4);
 						pos1 = vt.VolOffset5.IndexOf((int)m_VolOffset5);
@@ -452,7 +452,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_VolOffset5;
 					break;
 				case (int)SYSTEMINFOR.VOLOFFSET6:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.VOLOFFSET6) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOLOFFSET6) != "")
 					{
 						m_VolOffset6 = getVolOffset(5);
 						pos1 = vt.VolOffset6.IndexOf((int)m_VolOffset6);
@@ -460,7 +460,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_VolOffset6;
 					break;
 				case (int)SYSTEMINFOR.HW_VOL1:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.HW_VOL1) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.HW_VOL1) != "")
 					{
 						// This reading gets a single attempt, with no retry.
 						m_HWVol1 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x8B);
@@ -468,7 +468,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_HWVol1 * 100;
 					break;
 				case (int)SYSTEMINFOR.HW_VOL2:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.HW_VOL2) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.HW_VOL2) != "")
 					{
 						// Retries while the reading is zero or negative, up to seven reads in all.
 						// After that, the last reading is kept even if it is not positive.
@@ -486,7 +486,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_HWVol2 * 100;
 					break;
 				case (int)SYSTEMINFOR.HW_VOL3:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.HW_VOL3) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.HW_VOL3) != "")
 					{
 						int nRetryCount = 0;
 						do
@@ -501,7 +501,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_HWVol3 * 100;
 					break;
 				case (int)SYSTEMINFOR.HW_VOL4:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.HW_VOL4) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.HW_VOL4) != "")
 					{
 						int nRetryCount = 0;
 						do
@@ -516,7 +516,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_HWVol4 * 100;
 					break;
 				case (int)SYSTEMINFOR.HW_VOL5:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.HW_VOL5) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.HW_VOL5) != "")
 					{
 						int nRetryCount = 0;
 						do
@@ -531,7 +531,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_HWVol5 * 100;
 					break;
 				case (int)SYSTEMINFOR.HW_VOL6:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.HW_VOL6) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.HW_VOL6) != "")
 					{
 						int nRetryCount = 0;
 						do
@@ -546,7 +546,7 @@ namespace CommandCenter.MB.H310
 					dataVal = m_HWVol6 * 100;
 					break;
 				case (int)SYSTEMINFOR.HW_VOL7:
-					if (bHWAction && SystemInfor(SYSTEMINFOR.HW_VOL7) != "")
+					if (bHWAction && SystemInfor((int)SYSTEMINFOR.HW_VOL7) != "")
 					{
 						int nRetryCount = 0;
 						do
@@ -584,7 +584,7 @@ namespace CommandCenter.MB.H310
 					defaultByteIndex = vt.Multiplier.IndexOf(nult);
 					break;
 				case (int)SYSTEMINFOR.GPURATIO:
-					if (SystemInfor(SYSTEMINFOR.USEGPURATIO) != "")
+					if (SystemInfor((int)SYSTEMINFOR.USEGPURATIO) != "")
 					{
 						int data = 0;
 						data = Class_PELRAVELCommService.readMemory(0xFEE01018);
@@ -1123,91 +1123,91 @@ namespace CommandCenter.MB.H310
 					this.CPU.BuildFSBTable(ref vt.FSB);
 					break;
 				case (int)SYSTEMINFOR.VOL1:
-					if (SystemInfor(SYSTEMINFOR.VOL1) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOL1) != "")
 						buildVolTable1();
 					break;
 				case (int)SYSTEMINFOR.VOL2:
-					if (SystemInfor(SYSTEMINFOR.VOL2) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOL2) != "")
 						buildVolTable2();
 					break;
 				case (int)SYSTEMINFOR.VOL3:
-					if (SystemInfor(SYSTEMINFOR.VOL3) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOL3) != "")
 						buildVolTable3();
 					break;
 				case (int)SYSTEMINFOR.VOL4:
-					if (SystemInfor(SYSTEMINFOR.VOL4) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOL4) != "")
 						buildVolTable4();
 					break;
 				case (int)SYSTEMINFOR.VOL5:
-					if (SystemInfor(SYSTEMINFOR.VOL5) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOL5) != "")
 						buildVolTable5();
 					break;
 				case (int)SYSTEMINFOR.VOL6:
-					if (SystemInfor(SYSTEMINFOR.VOL6) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOL6) != "")
 						buildVolTable6();
 					break;
 				case (int)SYSTEMINFOR.REFVOL1:
-					if (SystemInfor(SYSTEMINFOR.REFVOL1) != "")
+					if (SystemInfor((int)SYSTEMINFOR.REFVOL1) != "")
 						buildRefVolTable();
 					break;
 				case (int)SYSTEMINFOR.REFVOL2:
-					if (SystemInfor(SYSTEMINFOR.REFVOL2) != "")
+					if (SystemInfor((int)SYSTEMINFOR.REFVOL2) != "")
 						buildRefVolTable2();
 					break;
 				case (int)SYSTEMINFOR.REFVOL3:
-					if (SystemInfor(SYSTEMINFOR.REFVOL3) != "")
+					if (SystemInfor((int)SYSTEMINFOR.REFVOL3) != "")
 						buildRefVolTable3();
 					break;
 				case (int)SYSTEMINFOR.REFVOL4:
-					if (SystemInfor(SYSTEMINFOR.REFVOL4) != "")
+					if (SystemInfor((int)SYSTEMINFOR.REFVOL4) != "")
 						buildRefVolTable4();
 					break;
 				case (int)SYSTEMINFOR.REFVOL5:
-					if (SystemInfor(SYSTEMINFOR.REFVOL5) != "")
+					if (SystemInfor((int)SYSTEMINFOR.REFVOL5) != "")
 						buildRefVolTable5();
 					break;
 				case (int)SYSTEMINFOR.REFVOL6:
-					if (SystemInfor(SYSTEMINFOR.REFVOL6) != "")
+					if (SystemInfor((int)SYSTEMINFOR.REFVOL6) != "")
 						buildRefVolTable6();
 					break;
 				case (int)SYSTEMINFOR.REFVOL7:
-					if (SystemInfor(SYSTEMINFOR.REFVOL7) != "")
+					if (SystemInfor((int)SYSTEMINFOR.REFVOL7) != "")
 						buildRefVolTable7();
 					break;
 				case (int)SYSTEMINFOR.REFVOL8:
-					if (SystemInfor(SYSTEMINFOR.REFVOL8) != "")
+					if (SystemInfor((int)SYSTEMINFOR.REFVOL8) != "")
 						buildRefVolTable8();
 					break;
 				case (int)SYSTEMINFOR.REFVOL9:
-					if (SystemInfor(SYSTEMINFOR.REFVOL9) != "")
+					if (SystemInfor((int)SYSTEMINFOR.REFVOL9) != "")
 						buildRefVolTable9();
 					break;
 				case (int)SYSTEMINFOR.REFVOL10:
-					if (SystemInfor(SYSTEMINFOR.REFVOL10) != "")
+					if (SystemInfor((int)SYSTEMINFOR.REFVOL10) != "")
 						buildRefVolTable10();
 					break;
 				case (int)SYSTEMINFOR.VOLOFFSET1:
-					if (SystemInfor(SYSTEMINFOR.VOLOFFSET1) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOLOFFSET1) != "")
 						buildVolOffsetTable1();
 					break;
 				case (int)SYSTEMINFOR.VOLOFFSET2:
-					if (SystemInfor(SYSTEMINFOR.VOLOFFSET2) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOLOFFSET2) != "")
 						buildVolOffsetTable2();
 					break;
 				case (int)SYSTEMINFOR.VOLOFFSET3:
-					if (SystemInfor(SYSTEMINFOR.VOLOFFSET3) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOLOFFSET3) != "")
 						buildVolOffsetTable3();
 					break;
 				case (int)SYSTEMINFOR.VOLOFFSET4:
-					if (SystemInfor(SYSTEMINFOR.VOLOFFSET4) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOLOFFSET4) != "")
 						buildVolOffsetTable4();
 					break;
 				case (int)SYSTEMINFOR.VOLOFFSET5:
-					if (SystemInfor(SYSTEMINFOR.VOLOFFSET5) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOLOFFSET5) != "")
 						buildVolOffsetTable5();
 					break;
 				case (int)SYSTEMINFOR.VOLOFFSET6:
-					if (SystemInfor(SYSTEMINFOR.VOLOFFSET6) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOLOFFSET6) != "")
 						buildVolOffsetTable6();
 					break;
 				case (int)SYSTEMINFOR.SYSTEMP_2:
@@ -1406,11 +1406,11 @@ namespace CommandCenter.MB.H310
 			switch (Vol)
 			{
 				case (int)SYSTEMINFOR.RINGRATIO:
-					if (SystemInfor(SYSTEMINFOR.RINGRATIO) != "")
+					if (SystemInfor((int)SYSTEMINFOR.RINGRATIO) != "")
 						setRingMutilper(vt.RingRatio[pos]);
 					break;
 				case (int)SYSTEMINFOR.VOL1:
-					if (SystemInfor(SYSTEMINFOR.VOL1) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOL1) != "")
 					{
 						// The ring voltage is set to the same value as the core voltage.
 						setVol1((int)vt.Vol1[pos]);
@@ -1421,26 +1421,26 @@ namespace CommandCenter.MB.H310
 					}
 					break;
 				case (int)SYSTEMINFOR.VOL2:
-					if (SystemInfor(SYSTEMINFOR.VOL2) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOL2) != "")
 						pv3203.setVolReg(32, (int)vt.Vol2[pos] / 100);
 					break;
 				case (int)SYSTEMINFOR.VOL3:
-					if (SystemInfor(SYSTEMINFOR.VOL3) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOL3) != "")
 						Class_MSISMBService.ByteWrite(32, 2
 							, (vt.Vol3ToSMBVal[pos] == 128 ? 0 : vt.Vol3ToSMBVal[pos]));
 					break;
 				case (int)SYSTEMINFOR.VOL4:
-					if (SystemInfor(SYSTEMINFOR.VOL4) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOL4) != "")
 						Class_MSISMBService.ByteWrite(42, 2
 							, (vt.Vol4ToSMBVal[pos] == 128 ? 0 : vt.Vol4ToSMBVal[pos]));
 					break;
 				case (int)SYSTEMINFOR.VOL5:
-					if (SystemInfor(SYSTEMINFOR.VOL5) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOL5) != "")
 						Class_MSISMBService.ByteWrite(38, 3
 							, (vt.Vol5ToSMBVal[pos] == 128 ? 0 : vt.Vol5ToSMBVal[pos]));
 					break;
 				case (int)SYSTEMINFOR.VOL6:
-					if (SystemInfor(SYSTEMINFOR.VOL6) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOL6) != "")
 					{
 						int n = 0;
 						// Reads the current DRAM index, then moves toward pos by at most 5 list
@@ -1479,29 +1479,29 @@ namespace CommandCenter.MB.H310
 					// The GPIO output is set before the check, so it changes even when the item is
 					// not offered.
 					Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0, -1, -1, -1);
-					if (SystemInfor(SYSTEMINFOR.REFVOL1) != "")
+					if (SystemInfor((int)SYSTEMINFOR.REFVOL1) != "")
 						Class_MSISMBService.ByteWrite(40, 3
 							, (vt.DDRRefToSMBVal[pos] == 128 ? 0 : vt.DDRRefToSMBVal[pos]));
 					break;
 				case (int)SYSTEMINFOR.REFVOL2:
 					Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0, -1, -1, -1);
-					if (SystemInfor(SYSTEMINFOR.REFVOL2) != "")
+					if (SystemInfor((int)SYSTEMINFOR.REFVOL2) != "")
 						Class_MSISMBService.ByteWrite(40, 1
 							, (vt.DDRRef2ToSMBVal[pos] == 128 ? 0 : vt.DDRRef2ToSMBVal[pos]));
 					break;
 				case (int)SYSTEMINFOR.REFVOL3:
 					Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0, -1, -1, -1);
-					if (SystemInfor(SYSTEMINFOR.REFVOL3) != "")
+					if (SystemInfor((int)SYSTEMINFOR.REFVOL3) != "")
 						Class_MSISMBService.ByteWrite(40, 2
 							, (vt.DDRRef2ToSMBVal[pos] == 128 ? 0 : vt.DDRRef2ToSMBVal[pos]));
 					break;
 				case (int)SYSTEMINFOR.REFVOL4:
-					if (SystemInfor(SYSTEMINFOR.REFVOL4) != "")
+					if (SystemInfor((int)SYSTEMINFOR.REFVOL4) != "")
 						Class_MSISMBService.ByteWrite(42, 1
 							, (vt.DDRRef4ToSMBVal[pos] == 128 ? 0 : vt.DDRRef4ToSMBVal[pos]));
 					break;
 				case (int)SYSTEMINFOR.REFVOL5:
-					if (SystemInfor(SYSTEMINFOR.REFVOL5) != "")
+					if (SystemInfor((int)SYSTEMINFOR.REFVOL5) != "")
 					{
 						setGTVol((int)vt.DDRRef5[pos]);
 						// Marks the GT voltage as set here, so getVol skips the BIOS value.
@@ -1509,52 +1509,52 @@ namespace CommandCenter.MB.H310
 					}
 					break;
 				case (int)SYSTEMINFOR.REFVOL6:
-					if (SystemInfor(SYSTEMINFOR.REFVOL6) != "")
+					if (SystemInfor((int)SYSTEMINFOR.REFVOL6) != "")
 						Class_MSISMBService.ByteWrite(42, 3
 							, (vt.DDRRef6ToSMBVal[pos] == 128 ? 0 : vt.DDRRef6ToSMBVal[pos]));
 					break;
 				case (int)SYSTEMINFOR.REFVOL7:
-					if (SystemInfor(SYSTEMINFOR.REFVOL7) != "")
+					if (SystemInfor((int)SYSTEMINFOR.REFVOL7) != "")
 						Class_MSISMBService.ByteWrite(38, 2
 							, (vt.DDRRef7ToSMBVal[pos] == 128 ? 0 : vt.DDRRef7ToSMBVal[pos]));
 					break;
 				case (int)SYSTEMINFOR.REFVOL8:
-					if (SystemInfor(SYSTEMINFOR.REFVOL8) != "")
+					if (SystemInfor((int)SYSTEMINFOR.REFVOL8) != "")
 						Class_MSISMBService.ByteWrite(32, 3
 							, (vt.DDRRef8ToSMBVal[pos] == 128 ? 0 : vt.DDRRef8ToSMBVal[pos]));
 					break;
 				case (int)SYSTEMINFOR.REFVOL9:
-					if (SystemInfor(SYSTEMINFOR.REFVOL9) != "")
+					if (SystemInfor((int)SYSTEMINFOR.REFVOL9) != "")
 						Class_MSISMBService.ByteWrite(42, 3
 							, (vt.DDRRef9ToSMBVal[pos] == 128 ? 0 : vt.DDRRef9ToSMBVal[pos]));
 					break;
 				case (int)SYSTEMINFOR.REFVOL10:
-					if (SystemInfor(SYSTEMINFOR.REFVOL10) != "")
+					if (SystemInfor((int)SYSTEMINFOR.REFVOL10) != "")
 						Class_MSISMBService.ByteWrite(38, 1
 							, (vt.DDRRef10ToSMBVal[pos] == 128 ? 0 : vt.DDRRef10ToSMBVal[pos]));
 					break;
 				case (int)SYSTEMINFOR.VOLOFFSET1:
-					if (SystemInfor(SYSTEMINFOR.VOLOFFSET1) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOLOFFSET1) != "")
 						setVolOffset(0, (int)vt.VolOffset1[pos]);
 					break;
 				case (int)SYSTEMINFOR.VOLOFFSET2:
-					if (SystemInfor(SYSTEMINFOR.VOLOFFSET2) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOLOFFSET2) != "")
 						setVolOffset(2, (int)vt.VolOffset2[pos]);
 					break;
 				case (int)SYSTEMINFOR.VOLOFFSET3:
-					if (SystemInfor(SYSTEMINFOR.VOLOFFSET3) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOLOFFSET3) != "")
 						setVolOffset(1, (int)vt.VolOffset3[pos]);
 					break;
 				case (int)SYSTEMINFOR.VOLOFFSET4:
-					if (SystemInfor(SYSTEMINFOR.VOLOFFSET4) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOLOFFSET4) != "")
 						setVolOffset(3, (int)vt.VolOffset4[pos]);
 					break;
 				case (int)SYSTEMINFOR.VOLOFFSET5:
-					if (SystemInfor(SYSTEMINFOR.VOLOFFSET5) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOLOFFSET5) != "")
 						setVolOffset(4, (int)vt.VolOffset5[pos]);
 					break;
 				case (int)SYSTEMINFOR.VOLOFFSET6:
-					if (SystemInfor(SYSTEMINFOR.VOLOFFSET6) != "")
+					if (SystemInfor((int)SYSTEMINFOR.VOLOFFSET6) != "")
 						setVolOffset(5, (int)vt.VolOffset6[pos]);
 					break;
 			}
@@ -1563,10 +1563,10 @@ namespace CommandCenter.MB.H310
 		/// Returns an empty string for anything the board does not offer. Every build, read and
 		/// write path checks for "", so filling in a case enables that item everywhere.
 		/// </summary>
-		public override String SystemInfor(SYSTEMINFOR info, int index = 0)
+		public override String SystemInfor(int info, int index = 0)
 		{
 			string ret = "";
-			switch (info)
+			switch ((SYSTEMINFOR)info)
 			{
 				case SYSTEMINFOR.MB_VENDERF:
 					ret = "Intel";
@@ -1741,10 +1741,10 @@ namespace CommandCenter.MB.H310
 		/// FindResource throws if a key is missing from the application resources, and it needs a
 		/// running WPF Application.
 		/// </summary>
-		public override string OC_HW_Item(SYSTEMINFOR info)
+		public override string OC_HW_Item(int info)
 		{
 			string ret = "";
-			switch (info)
+			switch ((SYSTEMINFOR)info)
 			{
 				case SYSTEMINFOR.RINGRATIO:
 					ret = this.CPU.LockMailBox() ? "" : (String)Application.Current.FindResource("m_Ringratio");

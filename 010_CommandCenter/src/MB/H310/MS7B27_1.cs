@@ -3,11 +3,8 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using CommandCenter.Util;
-using CommandCenter.ViewDialog;
 using CommandCenter.Class;
 using System.Windows;
-using CommandCenter.Driver;
 
 namespace CommandCenter.MB.H310
 {

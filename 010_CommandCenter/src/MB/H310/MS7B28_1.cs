@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Win32;
-using CommandCenter.H310;
 using CommandCenter.Class;
 using System.Threading.Tasks;
 using System.Windows;

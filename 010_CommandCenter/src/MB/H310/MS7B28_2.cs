@@ -7,8 +7,6 @@ using System.Linq.Expressions;
 using System.Management;
 using System.Windows;
 using CommandCenter.Class;
-using PELRAVELControl;
-using Control = PELRAVELControl.Device.Control;
 
 namespace CommandCenter.MB.H310
 {

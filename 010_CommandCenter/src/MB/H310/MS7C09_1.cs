@@ -1,7 +1,6 @@
 namespace CommandCenter.MB.H310
 {
     using CommandCenter.Class;
-    using CommandCenter.GPUClock;
     using System;
     using System.Collections.Generic;
     using System.Linq;

@@ -5,11 +5,6 @@ using System.Management;
 using System.Net.NetworkInformation;
 using System.Threading.Tasks;
 using CommandCenter.Class;
-using CommandCenter.OverClockingFunction;
-using CommandCenter.SystemElement.MB_Setting;
-using CommandCenter.SystemElement.Monitor;
-using CommandCenter.Resources.String_Table;
-using CommandCenter.SystemElement.OverClock;
 
 namespace CommandCenter.MB.H310
 {

@@ -1,6 +1,4 @@
 using CommandCenter.Class;
-using CommandCenter.MB.Class;
-using CommandCenter.MB.H310.Class;
 using System;
 using System.Collections.Generic;
 using System.Linq;

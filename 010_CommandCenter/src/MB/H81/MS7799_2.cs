@@ -8,7 +8,7 @@ using CommandCenter.Class;
 using CommandCenter.CPU;
 using CommandCenter.UPI;
 using CommandCenter.DDR.Timing;
-using CommandCenter.ExtensionMethods;
+using ExtensionMethods;
 
 namespace CommandCenter.MB.H81
 {

@@ -10,11 +10,9 @@ using CommandCenter.CPU.AMD;
 using CommandCenter;
 using CommandCenter.Class;
 using CommandCenter.UPI;
-using CommandCenter.QSP;
 using CommandCenter.DDR;
 using System.Management;
 using System.Windows;
-using CommandCenter.Stress;
 using CommandCenter.DDR.Timing;
 using Microsoft.Win32;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using CommandCenter.Class;
-using CommandCenter.SmartDLL;
 using CommandCenter.CPU;
 
 namespace CommandCenter.MB.H81

@@ -13,10 +13,6 @@ using CommandCenter.CPU;
 using CommandCenter.UPI;
 using ExtensionMethods;
 using CommandCenter.Class;
-using CommandCenter.PS;
-using CommandCenter.SIO;
-using CommandCenter.Clock;
-using CommandCenter.BIOS;
 
 namespace CommandCenter.MB.H81
 {

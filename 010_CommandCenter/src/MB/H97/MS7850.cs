@@ -31,7 +31,7 @@ namespace CommandCenter.MB.H97
         private Class_MSIWMIService Cass_MSIWMIService = null;
         private Class_MSIDDRService Class_MSIDDRService = null;
         private DDRTIMING ddrtiming = null;
-        private CPU CPU = null;
+        private CommandCenter.CPU.CPU CPU = null;
         private CommandCenter.UPI.uP1618 uP1618 = null;
 
         /// <summary>

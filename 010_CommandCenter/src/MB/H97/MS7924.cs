@@ -5,11 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using CommandCenter.Class;
 using CommandCenter.MB;
-using CommandCenter.HM;
-using CommandCenter.FR;
-using CommandCenter.GF;
 using ExtensionMethods;
-using CommandCenter.Languages;
 
 namespace CommandCenter.MB.H97
 {

@@ -1,10 +1,5 @@
 using CommandCenter.Class;
-using CommandCenter.OC;
-using CommandCenter.UCPU;
-using CommandCenter.UMB;
 using CommandCenter.UPI;
-using CommandCenter.USIO;
-using CommandCenter.Windows;
 using System;
 using System.Collections.Generic;
 using System.Linq;

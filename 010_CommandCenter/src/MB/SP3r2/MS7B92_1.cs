@@ -1,4 +1,3 @@
-using CommandCenter.MB.Helpers;
 using CommandCenter.Class;
 
 using System;

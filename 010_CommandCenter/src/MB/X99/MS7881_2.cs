@@ -6,7 +6,6 @@ using CommandCenter.CPU.Intel;
 using CommandCenter.DDR.Timing;
 using CommandCenter.UPI;
 using System.Threading;
-using CommandCenter.CPU.Intel.IvyBridge;
 using ExtensionMethods;
 using System.Threading.Tasks;
 using CommandCenter.CPU;

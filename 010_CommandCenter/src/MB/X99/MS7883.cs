@@ -28,7 +28,7 @@ namespace CommandCenter.MB.X99
 
         private DDRTIMING ddrtiming = null;
 
-        private CPU.CPU CPU = null;
+        private CommandCenter.CPU.CPU CPU = null;
         private uP1618 uP1618 = null;
         private PV3203 pv3203 = null;
 

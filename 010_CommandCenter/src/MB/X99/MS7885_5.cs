@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.Threading;
-using CommandCenter.ExtensionMethods;
+using ExtensionMethods;
 
 namespace CommandCenter.MB.X99
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using WMI;
 using System.Windows;
 using System.Threading.Tasks;
 

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
-using CommandCenter.UI.Class;
 using System.Windows.Controls;
-using CommandCenter.UI.Windows;
 using CommandCenter.CPU;
 
 namespace CommandCenter.MB.X99

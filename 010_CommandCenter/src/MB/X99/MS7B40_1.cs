@@ -4,8 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using CommandCenter.CPU.LGA2011_3;
-using CommandCenter.CPU.LGA2066_1;
 
 #endregion
 

@@ -3,9 +3,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 using CommandCenter.Class;
-using MControl;
-using MICSLibrary;
-using SuperIOXLib;
 using System.Windows;
 using VersionApp;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using Microsoft.Win32.SafeHandles;
 using System.Management;
 using CommandCenter.Class;
-using CommandCenter.CPU.Class;
 using System.Threading.Tasks;
 
 namespace CommandCenter.MB.Z170

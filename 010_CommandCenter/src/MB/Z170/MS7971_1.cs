@@ -1,5 +1,4 @@
 using CommandCenter.Class;
-using CommandCenter.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;

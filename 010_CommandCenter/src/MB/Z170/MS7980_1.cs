@@ -5,7 +5,6 @@ using System.Linq;
 
 using CommandCenter.Class;
 using System.Management;
-using CPUID;
 
 namespace CommandCenter.MB.Z170
 {

@@ -6,8 +6,6 @@ using System.Management;
 using System.Threading.Tasks;
 
 using CommandCenter.Class;
-using CommandCenter.UserControls;
-using CommandCenter.Converter;
 
 namespace CommandCenter.MB.Z170
 {

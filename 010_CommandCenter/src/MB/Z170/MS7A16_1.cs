@@ -2,7 +2,7 @@ using CommandCenter.UPI;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using static CommandCenter.Mainboard;
+using static CommandCenter.MB.Mainboard;
 
 namespace CommandCenter.MB.Z170
 {

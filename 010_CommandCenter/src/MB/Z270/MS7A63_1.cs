@@ -1,5 +1,4 @@
 using CommandCenter.UPI;
-using CommandCenter.UPM;
 using System;
 using System.Collections.Generic;
 using System.Data.OleDb;

@@ -5,7 +5,6 @@ using System.Windows;
 using CommandCenter.UPI;
 using System.Threading;
 using System.Runtime.InteropServices;
-using CommandCenter.HW_IC;
 
 
 namespace CommandCenter.MB.Z270

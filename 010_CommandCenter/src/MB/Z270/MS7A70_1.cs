@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using CommandCenter.SubWindow;
-using PELRAVEL.Win64.API;
 using CommandCenter.MB.Z270;
 using CommandCenter.Class;
 

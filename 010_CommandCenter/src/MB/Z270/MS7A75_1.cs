@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CommandCenter.DesignClass;
 using System.Windows;
 using System.Threading.Tasks;
 

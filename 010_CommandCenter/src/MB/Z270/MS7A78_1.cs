@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Threading;
 using CommandCenter.UPI;
-using CommandCenter.SIO;
 
 namespace CommandCenter.MB.Z270
 {

@@ -1,6 +1,3 @@
-using CommandCenter.Class.BIOSData;
-using CommandCenter.Class.SMBIOS;
-using CommandCenter.Class.UBAdv;
 using CommandCenter.UPI;
 using System;
 using System.Collections.Generic;

@@ -8,11 +8,7 @@ using System.Windows;
 
 using CommandCenter.CPU.Intel;
 using CommandCenter.Class;
-using CommandCenter.Winring0;
-using CommandCenter.Pelravel.Command_Center;
-using CommandCenter.Mainboard.Intel;
 using CommandCenter.CPU;
-using CommandCenter.SuperIO;
 using System.Management;
 using CommandCenter.UPI;
 

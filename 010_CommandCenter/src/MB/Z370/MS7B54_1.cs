@@ -1,5 +1,3 @@
-using CommandCenter.SMBUS;
-using CommandCenter.VRMLib;
 using CommandCenter.Class;
 using CommandCenter.UPI;
 using System;

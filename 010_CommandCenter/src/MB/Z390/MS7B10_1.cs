@@ -1,6 +1,5 @@
 using CommandCenter.Class;
 using CommandCenter.CPU;
-using CommandCenter.EC;
 using CommandCenter.UPI;
 using System;
 using System.Collections.Generic;

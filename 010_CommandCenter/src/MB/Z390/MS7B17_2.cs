@@ -122,7 +122,7 @@ namespace CommandCenter.MB.Z390
                     Class_LogMessage.WriteLog(string.Format("Motherboard check table : {0}", (SYSTEMINFOR)i), false);
                     buildTable(i);
                 });
-            read_INI = new CommandCenter.Class.Class_INI(MB.Mainboard_Variable.MOTHERBOARD_VARIABLE.strWindir + @"PELRAVEL\Command Center\MSICTL.cfg");
+            read_INI = new CommandCenter.Class.Class_INI(MOTHERBOARD_VARIABLE.strWindir + @"PELRAVEL\Command Center\MSICTL.cfg");
 
             // buildTable runs for i = 0..31 on parallel threads, so only TAB_OC_VOL members below
             // 32 get a table, and no case can count on another case having finished first.
@@ -636,7 +636,7 @@ namespace CommandCenter.MB.Z390
                 case (int)TAB_OC_VOL.MCH_VOLTAGE:
                     {
                         // 130000 is at index 70 and 120000 is at index 60.
-                        result = vt.Vol5.IndexOf(MB.Mainboard_Variable.MOTHERBOARD_VARIABLE.bNewCPU ? 130000 : 120000);
+                        result = vt.Vol5.IndexOf(MOTHERBOARD_VARIABLE.bNewCPU ? 130000 : 120000);
                     }
                     break;
                 case (int)TAB_OC_VOL.DRAM_VOLTAGE:

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Threading.Tasks;
 using System.Linq;
-using static CommandCenter.MB.Z390.MOTHERBOARD_VARIABLE;
+using static CommandCenter.MOTHERBOARD_VARIABLE;
 using CommandCenter.UPI;
 
 namespace CommandCenter.MB.Z390

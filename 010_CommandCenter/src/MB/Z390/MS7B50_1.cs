@@ -1,11 +1,5 @@
 using CommandCenter.Class;
-using CommandCenter.Devices;
-using CommandCenter.INTEL;
-using CommandCenter.PELRAVEL;
-using CommandCenter.PELRAVEL.BIOS_Data;
-using CommandCenter.StructLib;
 using CommandCenter.UPI;
-using PELRAVEL.Service.VoltageTable;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Management;
 using System.Timers;
 using CommandCenter.UPI;
-using CommandCenter.XTU;
 using System.Threading.Tasks; 
 using System.ServiceProcess;
 

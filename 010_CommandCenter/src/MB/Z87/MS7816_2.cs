@@ -10,7 +10,6 @@ using System.Windows;
 using System.Threading;
 using System.Management;
 using CommandCenter.Class;
-using CommandCenter.Dictionary;
 using CommandCenter.DDR.Timing;
 using System.ServiceProcess;
 

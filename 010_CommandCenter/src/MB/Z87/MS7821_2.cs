@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using CommandCenter.MainForm.MB;
 
 
 namespace CommandCenter.MB.Z87

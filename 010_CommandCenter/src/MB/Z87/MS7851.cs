@@ -1,6 +1,5 @@
 using CommandCenter;
 using CommandCenter.Class;
-using CommandCenter.Worker;
 using System;
 using System.Linq;
 using System.Collections.Generic;

@@ -2,20 +2,13 @@ using System.Threading;
 using System.Threading.Tasks;
 using CommandCenter.Class;
 using CommandCenter.CPU;
-using CommandCenter.FORM;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CommandCenter.DS;
 using CommandCenter.UPI;
-using CommandCenter.Sensor;
 using System.Collections;
-using CommandCenter.LED;
-using CommandCenter.FORM.Function;
 using CommandCenter.DDR.Timing;
-using CommandCenter.ExtensionMethods;
-using CommandCenter.METRO;
-using CommandCenter.TextDisplay;
+using ExtensionMethods;
 
 namespace CommandCenter.MB.Z87
 {

@@ -3,18 +3,16 @@ using System.Windows;
 using System.Collections.Generic;
 using System.Linq;
 using CommandCenter.Class;
-using CommandCenter.ExtensionMethods;
+using ExtensionMethods;
 using CommandCenter.CPU.Intel.HaswellCPU;
 using CommandCenter.DDR.Timing;
 using CommandCenter.UPI;
 
 using System.Collections;
 using System.ServiceProcess;
-using CommandCenter.Util;
 using System.Threading;
 using System.Threading.Tasks;
 using CommandCenter;
-using PELRAVELControlCenter;
 
 namespace CommandCenter.MB.Z97
 {

@@ -6,7 +6,6 @@ using CommandCenter.CPU;
 using CommandCenter.DDR.Timing;
 using CommandCenter.MB;
 using CommandCenter.MB.Z97;
-using CommandCenter.UI;
 using CommandCenter.UPI;
 using ExtensionMethods;
 using System;

@@ -14,7 +14,6 @@ using System.Threading.Tasks;
 // DLL
 using CommandCenter;
 using CommandCenter.Class;
-using CommandCenter._1A_Follow.Class;
 
 // Extension
 using ExtensionMethods;

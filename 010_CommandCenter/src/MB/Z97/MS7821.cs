@@ -5,9 +5,7 @@ using CommandCenter.CPU;
 using System.Collections;
 using System.Windows.Forms;
 using CommandCenter.Class;
-using CommandCenter.Z97;
 using CommandCenter.CPU.Intel.HaswellCPU;
-using CommandCenter.CPU.Intel.HaswellRefreshCPU;
 using CommandCenter.UPI;
 
 namespace CommandCenter.MB.Z97

@@ -1,6 +1,4 @@
 using CommandCenter.CPU.Intel.HaswellCPU;
-using CommandCenter.DRAM;
-using CommandCenter.DRAM.DDR4;
 using CommandCenter.DDR;
 using CommandCenter.DDR.Timing;
 using CommandCenter.Class;

@@ -10,9 +10,7 @@ using CommandCenter.UPI;
 using CommandCenter.Class;
 using CommandCenter.DDR.Timing;
 using CommandCenter.CPU.Intel.HaswellCPU;
-using CommandCenter.CPU.Intel.IvyBridgeCPU;
 using CommandCenter.CPU.Intel.SandyBridgeCPU;
-using CommandCenter.CPU.Intel.Core2CPU;
 using System.Threading.Tasks;
 namespace CommandCenter.MB.Z97
 {

@@ -11,7 +11,6 @@ namespace CommandCenter.MB.Z97
     using System.Threading;
     using ExtensionMethods;
     using CommandCenter.CPU;
-    using Extension;
     using CommandCenter.DDR;
     using CommandCenter.UPI;
     using CommandCenter.Class;

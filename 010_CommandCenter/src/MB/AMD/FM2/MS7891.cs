@@ -3,17 +3,14 @@ using System.Collections;
 using System.Threading;
 using System.Windows;
 using ExtensionMethods;
-using VoltageTable;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using CommandCenter.ADL;
 using System.Management;
 using System.ServiceProcess;
 using System.Linq;
 using CommandCenter.Class;
 using System.Threading.Tasks;
 using Microsoft.Win32;
-using CommandCenter.ExtendedMethod;
 using System.Windows.Controls;
 
 namespace CommandCenter.MB.AMD.FM2

@@ -4,7 +4,6 @@ using CommandCenter.CPU.AMD.FM2.FM2CPU;
 using CommandCenter.UPI;
 using CommandCenter.DDR;
 using CommandCenter.DDR.Timing;
-using CommandCenter.Properties;
 using ExtensionMethods;
 using System;
 using System.Collections;

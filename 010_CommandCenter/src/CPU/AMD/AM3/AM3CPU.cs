@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+
+namespace CommandCenter.CPU.AMD.AM3.AM3CPU
+{
+    class AM3CPU : CPU
+    {
+        private Class.Class_MSICPUService Class_MSICPUService = null;
+
+        private Class.Class_PELRAVELCommService Class_PELRAVELCommService = null;
+
+        public AM3CPU(Class.Class_PELRAVELCommService PELRAVELCommService, Class.Class_MSICPUService MSICPUService, string MBID, string MBVer, string Chipset)
+        {
+            this.Class_PELRAVELCommService = PELRAVELCommService;
+            this.Class_MSICPUService = MSICPUService;
+        }
+    }
+}

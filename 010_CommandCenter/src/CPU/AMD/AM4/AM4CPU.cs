@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+
+namespace CommandCenter.CPU.AMD.AM4.AM4CPU
+{
+    class AM4CPU : CPU
+    {
+        private Class.Class_MSICPUService Class_MSICPUService = null;
+
+        private Class.Class_PELRAVELCommService Class_PELRAVELCommService = null;
+
+        public AM4CPU(Class.Class_PELRAVELCommService PELRAVELCommService, Class.Class_MSICPUService MSICPUService)
+        {
+            this.Class_PELRAVELCommService = PELRAVELCommService;
+            this.Class_MSICPUService = MSICPUService;
+        }
+    }
+}

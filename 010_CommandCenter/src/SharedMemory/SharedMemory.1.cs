@@ -1,0 +1,6 @@
+namespace CommandCenter.SharedMemory
+{
+    internal partial class SharedMemory
+    {
+    }
+}

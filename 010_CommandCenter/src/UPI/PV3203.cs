@@ -1,0 +1,8 @@
+using CommandCenter.Class;
+
+namespace CommandCenter.UPI
+{
+    public class PV3203
+    {
+    }
+}
