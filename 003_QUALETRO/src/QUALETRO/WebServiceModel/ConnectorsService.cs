@@ -3,7 +3,6 @@ using System.Runtime.Serialization;
 using ServiceStack;
 using QUALETRO.Types;
 using System.Collections.Generic;
-using Nito.AsyncEx;
 
 namespace QUALETRO.WebServiceModel
 {

@@ -62,7 +62,7 @@ namespace QUALETRO.WebServiceModel
 
 	public class ContextResponse
 	{
-		public Context Context { get; set; }
+		public QUALETRO.Types.Context Context { get; set; }
 		public Result Result { get; set; }
 	}
 
@@ -71,6 +71,11 @@ namespace QUALETRO.WebServiceModel
 	public class CreateLogPackageRequest : IReturn<CreateLogPackageResponse>
 	{
 		public LogFileType PackageType { get; set; }
+
+		/// <summary>
+		/// Password of the package; only a logs package is protected with it.
+		/// </summary>
+		public string PackagePassword { get; set; }
 	}
 
 	public class CreateLogPackageResponse

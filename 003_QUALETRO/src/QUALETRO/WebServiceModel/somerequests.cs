@@ -1,8 +1,6 @@
 using ServiceStack;
 using ServiceStack.DataAnnotations;
-using QUALETRO.Tools;
 using QUALETRO.Types;
-using QUALETRO.WebServiceModel.MethodFilter;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 

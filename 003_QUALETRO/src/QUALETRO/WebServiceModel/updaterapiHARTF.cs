@@ -1,4 +1,3 @@
-using Autofac;
 using ServiceStack;
 using ServiceStack.DataAnnotations;
 using QUALETRO.Types;
