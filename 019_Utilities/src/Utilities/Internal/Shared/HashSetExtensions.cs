@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Solnerel.Types;
+using QUALETRO.Types;
 
 namespace Utilities.Internal.Shared
 {
