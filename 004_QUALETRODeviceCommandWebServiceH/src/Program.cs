@@ -1,6 +1,6 @@
 using QUALETRO.Device.Command.ServiceInterface;
 using ServiceStack;
-using Solnerel.WebServiceModel;
+using QUALETRO.WebServiceModel;
 using System;
 using System.Threading;
 using Utilities.Device;

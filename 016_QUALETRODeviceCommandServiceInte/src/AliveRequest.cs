@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.Serialization;
-using Solnerel.WebServiceModel;
+using QUALETRO.WebServiceModel;
 using ServiceStack;
 using ServiceStack.DataAnnotations;
 

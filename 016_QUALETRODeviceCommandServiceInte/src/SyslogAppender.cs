@@ -1,5 +1,5 @@
 using System;
-using Solnerel.Types;
+using QUALETRO.Types;
 
 namespace QUALETRO.Device.Command.ServiceInterface
 {
