@@ -1,0 +1,27 @@
+// Built part of Advanced/Ad_DRAM.7.xaml.cs: that file stays out of the build because another piece holds some of its members; this copy keeps the rest of it unchanged.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows.Media.Animation;
+using System.Windows.Media.Imaging;
+using System.Threading;
+using System.Windows.Threading;
+using System.Management;
+using CommandCenter.Class;
+using Microsoft.Win32;
+
+namespace CommandCenter.Advanced
+{
+    /// <summary>
+    /// Interaction logic for Ad_DRAM.xaml
+    /// </summary>
+    public partial class Ad_DRAM : Window
+    {
+        private int iTWRRD = 0;
+    }
+}
