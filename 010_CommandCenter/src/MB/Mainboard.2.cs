@@ -60,6 +60,11 @@ namespace CommandCenter.MB
             sA68H,
             [sNBVender("A55")]
             sA55,
+            // item names the board files use
+            Total,
+            Z68MA,
+            to_H65M,
+            END
         }
         #endregion
 
@@ -108,7 +113,7 @@ namespace CommandCenter.MB
 
 
         public enum OC_MODE { OC_COOLING = 0, OC_DEFAULT = 1, OC_CHINEMA = 2, OC_GAME = 3, OC_S3 = 4 };
-        public enum GP_MODE { GP_DEFAULT = 0, GP_OPTIMIZED_SAVING = 1, GP_MAX_SAVING = 2 };
+        public enum GP_MODE { GP_DEFAULT = 0, GP_OPTIMIZED_SAVING = 1, GP_MAX_SAVING = 2, NORMAL, COOL_N_QUIET, EXTREME_PERFORMANCE, GP_Normal, GP_Mute, GP_Low, GP_UP, GP_DOWN };
         public enum PHASE_CTL { INTEL_SVID_MODE = 0, APS_MODE = 1, DISABLE_MODE = 2 };
         /// <summary>
         /// Values run upward from TOP = 0 in declaration order, so a member's number depends on

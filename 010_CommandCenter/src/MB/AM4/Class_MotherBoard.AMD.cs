@@ -2184,5 +2184,50 @@ namespace CommandCenter.MB.AM4
             return retVal;
         }
 
+        public enum COMPARETOTYPE
+        {
+            INT,
+            BOOL,
+            STRING,
+            FLOAT
+        }
+        public enum CHECKCMOSFUNC
+        {
+            GPU_BASE_CLK
+        }
+        public enum PLAYERINFOR
+        {
+            DDR_VREF_Vol3,
+            DDR_VREF_Vol4,
+            DDR_VREF_Vol5,
+            DDR_VREF_Vol6,
+            H_CPU_Voltage,
+            H_DRAM_Voltage,
+            H_CPU_NB_Soc_Voltage,
+            H_CPU_VDDP_Voltage,
+            H_DDR_VREF_A,
+            H_DDR_VTT_B,
+            H_PCH_IO_Voltage,
+            CPU_Ratio,
+            CPU_Vol,
+            NB_Soc_Vol,
+            CPU_VDDP_Vol,
+            DRAM_Vol,
+            VTT_VccST_Vol,
+            DDR_VREF_Vol,
+            DDR_VREF_Vol1,
+            DDR_VREF_Vol2,
+            FSB,
+            GPU_Ratio,
+            DDR_VREF_Vol7,
+            DDR_VREF_Vol8,
+            DDR_VREF_Vol9,
+            DDR_VREF_Vol10,
+            AUTO,
+            Level1,
+            Level2,
+            Level3,
+            GPU
+        }
     }
 }

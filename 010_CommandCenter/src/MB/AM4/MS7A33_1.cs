@@ -2066,5 +2066,110 @@ namespace CommandCenter.MB.AM4
             }
             return ret;
         }
+        public enum SMARTFAN_INFO
+        {
+            WorksheetCount,
+            FunctionItemAndID
+        }
+        public enum LAN_INFO
+        {
+            HaveLan,
+            LanMac1,
+            LanMac2
+        }
+        public enum OC_INFO
+        {
+            CPUv,
+            CPUNB,
+            SYSv,
+            SYSNB,
+            CPUVoltage,
+            CPUNBVoltage,
+            ChipsetVoltage,
+            MemeoryVoltage,
+            VCCSAVoltage,
+            VCCIOVoltage,
+            DramVPP,
+            DramCHAVREF,
+            DramCHBVREF,
+            DramCHC_VREF,
+            DramCHD_VREF,
+            DdrCtrlVREF,
+            DdrDataVREF,
+            BusFSBPercentage,
+            Voltage5v,
+            VoltageNB12v,
+            Voltage3_3v,
+            Voltage12v,
+            Fan1,
+            Fan2,
+            Fan3,
+            Fan4,
+            Fan5,
+            Fan6,
+            Fan7
+        }
+        public enum MISC_INFO
+        {
+            HaveOCProfile,
+            HaveFan,
+            HaveOC,
+            HaveAudioIO,
+            AudioIOModel,
+            AudioCodec,
+            HaveSmartFan3,
+            HaveM1,
+            HaveM2
+        }
+        public enum FAN_INFO
+        {
+            Fan1,
+            Fan2,
+            Fan3,
+            Fan4,
+            Fan5,
+            Fan6,
+            Fan7
+        }
+        public enum POWER_INFO
+        {
+            CPURatio,
+            iGPURatio,
+            FSB,
+            CPURatioVDFD,
+            FSBVDFD,
+            CPURatioPor,
+            Vol1,
+            Vol2,
+            Vol3,
+            Vol4,
+            Vol5,
+            Vol6,
+            Ref1,
+            Ref2,
+            Ref3,
+            Ref4,
+            Ref5,
+            Ref6,
+            Ref7,
+            HWVol1,
+            HWVol2,
+            HWVol3,
+            HWVol4,
+            HWVol5,
+            HWVol6,
+            HWVol7,
+            HWVol8,
+            FanThreshold
+        }
+        public enum BASIC_INFO
+        {
+            MBCode,
+            BrandCPU,
+            BrandChipset,
+            MBModel,
+            BrandSuperIO,
+            SuperIOModel
+        }
     }
 }

@@ -2351,5 +2351,9 @@ namespace CommandCenter.MB.AM4
 
             return result;
         }
+        public enum CMOS_ACTION
+        {
+            READ_GPU_Ratio
+        }
     }
 }

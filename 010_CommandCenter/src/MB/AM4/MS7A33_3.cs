@@ -2131,5 +2131,9 @@ namespace CommandCenter.MB.AM4
             }
             return result;
         }
+        public enum App
+        {
+            Current
+        }
     }
 }

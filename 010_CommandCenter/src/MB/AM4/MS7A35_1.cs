@@ -2075,5 +2075,65 @@ namespace CommandCenter.MB.AM4
             return ret;
         }
         #endregion
+        public enum BIOS_ITEM
+        {
+            AMD_GPU_CLK
+        }
+        public enum Zen_MemClk
+        {
+            mclk1000,
+            mclk1200,
+            mclk1400,
+            mclk1600,
+            mclk1800,
+            mclk2000,
+            mclk2050,
+            mclk2133,
+            mclk2150,
+            mclk2200,
+            mclk2250,
+            mclk2300,
+            mclk2350,
+            mclk2400,
+            mclk2450,
+            mclk2500,
+            mclk2550,
+            mclk2600,
+            mclk2650,
+            mclk2700,
+            mclk2750,
+            mclk2800,
+            mclk2850,
+            mclk2900,
+            mclk2950,
+            mclk3000,
+            mclk3050,
+            mclk3100,
+            mclk3150
+        }
+        public enum bristol_MemClk
+        {
+            mclk533,
+            mclk667,
+            mclk800,
+            mclk1067,
+            mclk1333,
+            mclk1600,
+            mclk1867,
+            mclk2133,
+            mclk2167,
+            mclk2400
+        }
+        public enum App
+        {
+            Current
+        }
+        public enum bristol_CPU_REV
+        {
+            A0,
+            A1,
+            B0,
+            B1
+        }
     }
 }

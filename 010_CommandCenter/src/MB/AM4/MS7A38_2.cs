@@ -1741,5 +1741,35 @@ namespace CommandCenter.MB.AM4
             }
             return info_out;
         }
+        public enum SAVE_OPTION_SETTING
+        {
+            GPU_RATIO
+        }
+        public enum BOARD_HWMONITOR_INDEX
+        {
+            GPU_RATIO,
+            GPU_FREQUENCY,
+            CPU_VOLTAGE,
+            CPU_NBVOLTAGE,
+            VDDP_VOLTAGE,
+            DRAM_VOLTAGE,
+            AUXVOLTAGE,
+            ONBOARD_VGA_VOLTAGE,
+            HW_MONI_CPU,
+            HW_MONI_DIMM_P1,
+            HW_MONI_CPU_NB,
+            HW_MONI_CPU_PCIE_VDDP,
+            HW_MONI_CPU_PCIE_VDDP_2
+        }
+        public enum HWMONITOR_MANUAL_CONTROL_INDEX
+        {
+            GPU_RATIO,
+            CPU_RATIO,
+            CLOCK_GEN,
+            CPU_VOLTAGE,
+            NB_VOLTAGE,
+            VDDP_VOLTAGE,
+            DRAM_VOLTAGE
+        }
     }
 }

@@ -114,7 +114,7 @@ namespace CommandCenter.MB.AM4
             // The log order is nondeterministic.
             System.Threading.Tasks.Parallel.For(0, 32, i =>
             {
-                Class.Class_LogMessage.WriteLog(string.Format("Motherboard check table : {0}", ((SYSTEMINFOR)i).ToString()), false);
+                Class_LogMessage.WriteLog(string.Format("Motherboard check table : {0}", ((SYSTEMINFOR)i).ToString()), false);
                 buildTable(i);
             });
 
@@ -635,19 +635,19 @@ namespace CommandCenter.MB.AM4
                                     if (D4 || D5 || D6 || D8 || X1 || X2 || X3)
                                     {
                                         if (!Q1.Equals("0") && !Q1.Equals("Auto"))
-                                            this.m_Vol1 = (long)Class.Class_LogMessage.StringToInt(Q1) * 10;
+                                            this.m_Vol1 = (long)Class_LogMessage.StringToInt(Q1) * 10;
                                         else if (!Q2.Equals("0") && !Q2.Equals("Auto"))
-                                            this.m_Vol1 = (long)Class.Class_LogMessage.StringToInt(Q2) * 10;
+                                            this.m_Vol1 = (long)Class_LogMessage.StringToInt(Q2) * 10;
                                         else if (!Q3.Equals("0") && !Q3.Equals("Auto"))
-                                            this.m_Vol1 = (long)Class.Class_LogMessage.StringToInt(Q3) * 10;
+                                            this.m_Vol1 = (long)Class_LogMessage.StringToInt(Q3) * 10;
                                         else if (!Q7.Equals("0") && !Q7.Equals("Auto"))
-                                            this.m_Vol1 = (long)Class.Class_LogMessage.StringToInt(Q7) * 10;
+                                            this.m_Vol1 = (long)Class_LogMessage.StringToInt(Q7) * 10;
                                         else if (!Q4.Equals("0") && !Q4.Equals("Auto"))
-                                            this.m_Vol1 = (long)Class.Class_LogMessage.StringToInt(Q4) * 10;
+                                            this.m_Vol1 = (long)Class_LogMessage.StringToInt(Q4) * 10;
                                         else if (!Q5.Equals("0") && !Q5.Equals("Auto"))
-                                            this.m_Vol1 = (long)Class.Class_LogMessage.StringToInt(Q5) * 10;
+                                            this.m_Vol1 = (long)Class_LogMessage.StringToInt(Q5) * 10;
                                         else if (!Q6.Equals("0") && !Q6.Equals("Auto"))
-                                            this.m_Vol1 = (long)Class.Class_LogMessage.StringToInt(Q6) * 10;
+                                            this.m_Vol1 = (long)Class_LogMessage.StringToInt(Q6) * 10;
                                         else
                                             this.m_Vol1 = 0;
                                     }
@@ -1860,6 +1860,60 @@ namespace CommandCenter.MB.AM4
                     break;
             }
             return values;
+        }
+        public enum ITEM
+        {
+            VOL_VCore,
+            VOL_VCCSA,
+            VOL_DDR14S_1P,
+            VOL_DDR14S_1,
+            VOL_Chipset,
+            VOL_VDDG_IOD_1,
+            VOL_REF14,
+            VOL_ALERT,
+            VOL_REFCA,
+            VOL_25Vsb,
+            VOL_20Ref,
+            VOL_15,
+            MB_CPU,
+            MB_BIOS,
+            MB_GPU,
+            MB_CHIPSET,
+            MB_SENSOR_PORT,
+            MB_SENSOR,
+            MULTIPLIER,
+            FSB,
+            MEMORY_SPEED,
+            VOL_VIN1,
+            VOL_12V,
+            VOL_VIN3,
+            VOL_VIN2,
+            VOL_VIN4,
+            VOL_VIN5,
+            FAN_SPEED_No1,
+            SPEED_FAN_CPU,
+            SPEED_FAN_CPU_OPT,
+            SPEED_FAN_SYS1,
+            SPEED_FAN_SYS2,
+            SPEED_FAN_SYS3,
+            SPEED_FAN_SYS4,
+            SPEED_FAN_SYS5,
+            THERMAL_CPU,
+            THERMAL_SYSTEM,
+            THERMAL_CHIPSET,
+            TEMP_SOURCE_DIODE,
+            TEMP_SYSTEM,
+            FAN_SPEED_No1_TITLE,
+            SPEED_FAN_CPU_TITLE,
+            SPEED_FAN_SYS1_TITLE,
+            INTEL_AUDIO_TITLE,
+            INTEL_AUDIO,
+            REALTEK_AUDIO_TITLE,
+            ST_USER_NAME,
+            MB_SMARTFAN_FUNCTION,
+            MB_BIOS_SUPPORT_DR,
+            MB_GPUEngine,
+            VOL_VIN6
         }
     }
 }

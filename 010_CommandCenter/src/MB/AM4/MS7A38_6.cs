@@ -1750,5 +1750,89 @@ namespace CommandCenter.MB.AM4
         }
 #endregion
         #endregion
+        public enum CMOS_FUNCTION
+        {
+            GPU_ENGINE_DATAINITAL
+        }
+        public enum SB_IB_type
+        {
+            RPMThreshold_SB_FAN_1,
+            FIXED_SB_FAN_1,
+            FIXED_PCH_FAN,
+            Amd_Project,
+            OC_Profile_Name,
+            OC_Version,
+            Bios_Oc_Menu_Name,
+            Bios_Oc_Menu_Name_Z,
+            Bios_Oc_Menu_Name_Detail,
+            Bios_Oc_Support_Init,
+            Bios_Oc_Function_Init,
+            Bios_Nb_Override_Vol,
+            Bios_Nb_Override_Vol_ab,
+            Bios_Nb_Override_Vol_cd,
+            Bios_Nb_Override_Vol_ef,
+            Bios_Core_Override_Vol,
+            Bios_Core_Override_Vol_ab,
+            Bios_Core_Override_Vol_cd,
+            Bios_Core_Override_Vol_ef,
+            Bios_Gfx_Override_Vol,
+            Bios_Gfx_Override_Vol_ab,
+            Bios_Gfx_Override_Vol_cd,
+            Bios_Gfx_Override_Vol_ef,
+            Bios_Dram_Override_Vol,
+            Bios_Dram_Override_Vol_ab,
+            Bios_Dram_Override_Vol_cd,
+            Bios_Dram_Override_Vol_ef,
+            Bios_SOC_Override_Vol,
+            Bios_SOC_Override_Vol_ab,
+            Bios_SOC_Override_Vol_cd,
+            Bios_SOC_Override_Vol_ef,
+            PowerLevelMode,
+            Global_CO_Magnitude,
+            Global_CO_Magnitude_1,
+            AUTO_SB_FAN_1,
+            AUTO_SB_FAN_2,
+            AUTO_SB_FAN_3,
+            AUTO_SB_FAN_4
+        }
+        public enum Vol_Type
+        {
+            Vol2,
+            VolIOD1,
+            VolIOD2,
+            VolSB,
+            VolGT,
+            DDRVref1,
+            DDRVref2,
+            DDRVref3,
+            DDRVref4,
+            DDRVref5,
+            DDRVref6,
+            FSB,
+            Vol1,
+            GPU,
+            CPUMult,
+            GPUCtrl1,
+            GPUCtrl2,
+            GPUCtrl3,
+            CPUCoreDelta,
+            NBDelta,
+            DDRDELTA,
+            GPUCoreDark,
+            AutoPhaseCore,
+            AutoPhaseNB,
+            AutoPhaseProCore,
+            AutoPhaseProNB,
+            DDR5Vref4,
+            DDR5Vref8,
+            DDRVref10,
+            HWMon1,
+            HWMon2,
+            HWMon3,
+            HWMon4,
+            HWMon5,
+            HWMon6,
+            HWMon7
+        }
     }
 }

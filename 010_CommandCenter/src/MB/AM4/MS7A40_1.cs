@@ -2042,5 +2042,49 @@ namespace CommandCenter.MB.AM4
             return cs_temp;
             #endregion
         }
+        public enum App
+        {
+            Current
+        }
+        public enum PCI_Function_OC_Item
+        {
+            VOL_CONTROL_1,
+            VOL_CONTROL_2,
+            VOL_CONTROL_3,
+            VOL_CONTROL_4,
+            VOL_CONTROL_5,
+            VOL_CONTROL_6,
+            VOL_CONTROL_REF1,
+            VOL_CONTROL_REF2,
+            VOL_CONTROL_REF3,
+            VOL_CONTROL_REF4,
+            VOL_CONTROL_REF5,
+            VOL_CONTROL_REF6,
+            VOL_CONTROL_REF7,
+            VOL_MONITOR_1,
+            VOL_MONITOR_2,
+            VOL_MONITOR_3,
+            VOL_MONITOR_4,
+            VOL_MONITOR_5,
+            VOL_MONITOR_6,
+            FAN_SPEED_CTRL_1,
+            FAN_SPEED_CTRL_2,
+            FAN_SPEED_CTRL_3,
+            FAN_SPEED_CTRL_4,
+            FAN_SPEED_CTRL_5,
+            FAN_SPEED_CTRL_6,
+            PWM_TEMP_MAPPING_NAME_1,
+            PWM_TEMP_MAPPING_NAME_7,
+            PWM_TEMP_MAPPING_NAME_2,
+            PWM_TEMP_MAPPING_NAME_20
+        }
+        public enum hw_nvoltage
+        {
+            hw_nVoltage_CPUVDD1p8,
+            hw_nVoltage_CPU,
+            hw_nVoltage_CPUVcore,
+            hw_nVoltage_DRAM,
+            hw_nVoltage_CPUVDDP
+        }
     }
 }

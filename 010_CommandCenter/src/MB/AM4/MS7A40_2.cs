@@ -1867,5 +1867,44 @@ namespace CommandCenter.MB.AM4
       RefVol10_Upper = 350000,
       RefVol10_Lower = 0
     };
+      public enum VOLT_TYPE
+      {
+          MC_VDDP,
+          VPP_2P5,
+          VDDCR_CPU,
+          CHA_A,
+          CHA_B,
+          CHB_A,
+          CHB_B,
+          MP_BIST,
+          ChaA_LP3_BIST,
+          ChaB_LP3_BIST,
+          BusSpeed,
+          NB_SOC,
+          VDDP_1p1,
+          DRAM,
+          Gain,
+          MainBoard,
+          FCLK,
+          TDC_LIMIT,
+          VCORE,
+          EDC_LIMIT,
+          PPT_LIMIT,
+          RAILS3V3,
+          U7IC,
+          GPU,
+          EC,
+          GPUTemp,
+          ChiVINOFF,
+          CPU_VCC,
+          CPU_NB_SOC,
+          CPU_NB_ISO,
+          CPU_1P8,
+          ChbVDDQ,
+          ChbVDDQ_1,
+          BIOSTYPE,
+          BIOSFLAG,
+          RAILS5V
+      }
   }
 }

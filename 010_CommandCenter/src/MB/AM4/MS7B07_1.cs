@@ -2050,5 +2050,9 @@ namespace CommandCenter.MB.AM4
             }
             return tip;
         }
+        public enum EN_CMOSINDEX
+        {
+            CMOS_GPURATIO
+        }
     }
 }

@@ -2281,5 +2281,9 @@ namespace CommandCenter.MB.AM4
         }
 
       
+        public enum App
+        {
+            Current
+        }
     }
 }

@@ -2705,5 +2705,9 @@ namespace CommandCenter.MB.AM4
             RefVol10_Upper = 350000,
             RefVol10_Lower = 0,
         }
+        public enum CMOS
+        {
+            GetGPUMultipliter
+        }
     }//end class
 } // end name space

@@ -1953,5 +1953,37 @@ namespace CommandCenter.MB.AM4
             return str;
         }
         #endregion
+        public enum HARDWARE_OBJECT
+        {
+            Vcore,
+            NB_Soc,
+            CPU_VDDP,
+            VDD18,
+            VDDP_Host,
+            Vdgfx,
+            DDR_A_VREF,
+            DDR_B_VREF,
+            DDR_C_VREF,
+            DDR_D_VREF,
+            DDR_VREF,
+            GFX,
+            CPU_Core_V,
+            CPU_NB_Soc,
+            CPU_NB_ACDC,
+            CPU_VDDP_Host,
+            CH_Fan1_Speed,
+            CPU_Fan1_Speed,
+            PUMP_Fan1_Speed,
+            SYS_Fan1_Speed,
+            SYS_Fan2_Speed,
+            SYS_Fan3_Speed,
+            SYS_Fan4_Speed,
+            PUMP_Fan2_Speed,
+            CPU_Temp,
+            PUMP_Temp,
+            SYS_Temp,
+            SYS2_Temp,
+            SYSTEM_Vol
+        }
     }
 }

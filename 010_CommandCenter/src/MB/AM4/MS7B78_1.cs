@@ -2007,5 +2007,9 @@ namespace CommandCenter.MB.AM4
 
             return str;
         }
+        public enum __CORES
+        {
+            CORE0
+        }
     }
 }

@@ -2085,5 +2085,13 @@ namespace CommandCenter.MB.AM4
             }
             return csTemp;
         }
+        public enum SIO_BLOCK4
+        {
+            SIODDRVTT,
+            SIOMIO,
+            SIORTVCC,
+            SIO2MIO,
+            SIONBVCC
+        }
     }
 }

@@ -2140,3 +2140,58 @@ namespace CommandCenter.MB.AM4
 
     }
 }
+
+namespace CommandCenter.Class
+{
+    public enum SELECT_ITEM
+    {
+        CPU1P8,
+        CPU_VDD,
+        CPU_NB,
+        DDR_VDD_1,
+        DDR_VDD_2,
+        P7V,
+        P3V,
+        CPUFREQ,
+        FSB,
+        CPU_VOLT,
+        NB_VOLT,
+        DRAM_CK,
+        DRAM_VOLT,
+        CLDO_VDDP_VOLT,
+        VDDG_IOD_VOLT,
+        DDR_VPP_1ST,
+        AB_VREF,
+        CD_VREF,
+        EF_VREF,
+        DQ_VOLT_B,
+        DQ_VOLT_A,
+        GPU_FREQ,
+        FAN_SPEED,
+        CFAN1,
+        CFAN2,
+        GPUFREQ,
+        CPU,
+        DDR_VREF,
+        CFAN3,
+        CFAN4,
+        CFAN5,
+        CFAN6,
+        CFAN7,
+        AUTO_TUNNING,
+        PERFORMANCE,
+        HWMON_VID,
+        GRAPH,
+        CPU2,
+        SYSTEM,
+        NB,
+        SYSTEM2,
+        SYSTEM3,
+        SYSTEM4,
+        DDR_VREF_3RD,
+        SYSTEM5,
+        DDR_VTT,
+        DRAM_VOLT_2N2T,
+        DRAM_VOLT_ADD
+    }
+}

@@ -1825,5 +1825,47 @@ namespace CommandCenter.MB.AM4
             }
             return result;
         }
+        public enum PARAMETER
+        {
+            VR48,
+            CPURatio,
+            CPUVol,
+            NB_SOCVol,
+            CPUVDDPVol,
+            DRAMVol,
+            PCHVol,
+            CPU1P8_Vol,
+            RefVol,
+            RefVol2,
+            RefVol3,
+            RefVol4,
+            RefVol6,
+            RefVol5,
+            CPU_BCLK,
+            FSB,
+            GPURatio,
+            CPU_FAN,
+            SYS_FAN1,
+            RefVol7,
+            RefVol8,
+            RefVol9,
+            RefVol10,
+            RAD_FAN1,
+            RAD_FAN2,
+            AMP_FAN1,
+            AIO_PUMP,
+            IGPUVol,
+            GPUFrequency,
+            CONVERT,
+            PROFILE,
+            PHASE,
+            DRAMFREQ,
+            VR42,
+            VR43,
+            VR44,
+            VR45,
+            VR46,
+            VR47
+        }
     }
 }

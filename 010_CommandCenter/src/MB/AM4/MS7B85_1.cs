@@ -97,7 +97,7 @@ namespace CommandCenter.MB.AM4
             // this loop.
             Parallel.For(0, 32, (i) =>
             {
-                Class.Class_LogMessage.WriteLog($"Motherboard check table : {((MB.Mainboard.SYSTEMINFOR)i).ToString()}");
+                Class_LogMessage.WriteLog($"Motherboard check table : {((MB.Mainboard.SYSTEMINFOR)i).ToString()}");
                 buildTable(i);
             });
 
@@ -1259,19 +1259,19 @@ namespace CommandCenter.MB.AM4
                                         // this order: the three core pages, then the four override
                                         // pages. If none qualifies, the result is 0.
                                         if (!sString.Equals("0") && !sString.Equals("Auto"))
-                                            m_Vol1 = (long)Class.Class_LogMessage.StringToInt(sString) * 10;
+                                            m_Vol1 = (long)Class_LogMessage.StringToInt(sString) * 10;
                                         else if (!sString2.Equals("0") && !sString2.Equals("Auto"))
-                                            m_Vol1 = (long)Class.Class_LogMessage.StringToInt(sString2) * 10;
+                                            m_Vol1 = (long)Class_LogMessage.StringToInt(sString2) * 10;
                                         else if (!sString3.Equals("0") && !sString3.Equals("Auto"))
-                                            m_Vol1 = (long)Class.Class_LogMessage.StringToInt(sString3) * 10;
+                                            m_Vol1 = (long)Class_LogMessage.StringToInt(sString3) * 10;
                                         else if (!sOverride.Equals("0") && !sOverride.Equals("Auto"))
-                                            m_Vol1 = (long)Class.Class_LogMessage.StringToInt(sOverride) * 10;
+                                            m_Vol1 = (long)Class_LogMessage.StringToInt(sOverride) * 10;
                                         else if (!sOverride2.Equals("0") && !sOverride2.Equals("Auto"))
-                                            m_Vol1 = (long)Class.Class_LogMessage.StringToInt(sOverride2) * 10;
+                                            m_Vol1 = (long)Class_LogMessage.StringToInt(sOverride2) * 10;
                                         else if (!sOverride3.Equals("0") && !sOverride3.Equals("Auto"))
-                                            m_Vol1 = (long)Class.Class_LogMessage.StringToInt(sOverride3) * 10;
+                                            m_Vol1 = (long)Class_LogMessage.StringToInt(sOverride3) * 10;
                                         else if (!sOverride4.Equals("0") && !sOverride4.Equals("Auto"))
-                                            m_Vol1 = (long)Class.Class_LogMessage.StringToInt(sOverride4) * 10;
+                                            m_Vol1 = (long)Class_LogMessage.StringToInt(sOverride4) * 10;
                                         else
                                             m_Vol1 = 0;
                                     }

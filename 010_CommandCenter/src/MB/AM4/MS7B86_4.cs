@@ -2071,5 +2071,55 @@ namespace CommandCenter.MB.AM4
             RefVol10_Lower = 0,
         }
 
+        public enum VOLTAGE_TYPE
+        {
+            Vol_CPU_Ratio_Setting,
+            Vol_CPU_Core_Setting,
+            Vol_CPU_NBC_Setting,
+            Vol_Vdd_Setting,
+            Vol_Vpcie_stby_Setting,
+            Vol_DRAM_Freq_Setting,
+            Vol_DRAM_Freq,
+            Vol_C1_tRFC_Setting,
+            Vol_C2_tRFC_Setting,
+            Vol_Ref,
+            Vol_C1_Ref,
+            Vol_CPU_NBC_Setting_Low_Batt,
+            Vol_C2_Ref,
+            Vol_CPU_BCLK_Setting,
+            Vol_CPU_NBC_Frequency,
+            Vol_Vcc18S_Setting,
+            Vol_iGPU_Frequency,
+            Vol_CPU_Frequency
+        }
+        public enum OC_HW_INFOR
+        {
+            SYSTEMINFOR_CPU_DETAIL_NB_CHB_VOLTAGE,
+            SYSTEMINFOR_FAN_SPEED_EX_Threshold,
+            SYSTEMINFOR_FAN_SPEED_CPU_Control,
+            SYSTEMINFOR_CPU_DETAIL_CPU_VOLTAGE,
+            SYSTEMINFOR_CPU_DETAIL_CPU_NB_VOLTAGE,
+            SYSTEMINFOR_CPU_DETAIL_DRAM_VOLTAGE,
+            SYSTEMINFOR_CPU_DETAIL_SOC_VOLTAGE,
+            SYSTEMINFOR_CPU_DETAIL_NB_CHA_VOLTAGE,
+            SYSTEMINFOR_CPU_DETAIL_NB_CHA_TI_VOLTAGE,
+            SYSTEMINFOR_FAN_SPEED_PUMP_Control,
+            SYSTEMINFOR_FAN_SPEED_SYS1_Control,
+            SYSTEMINFOR_FAN_SPEED_SYS2_Control,
+            SYSTEMINFOR_FAN_SPEED_SYS3_Control,
+            SYSTEMINFOR_FAN_SPEED_SYS4_Control,
+            SYSTEMINFOR_ADDPWM_Control,
+            SYSTEMINFOR_TEMPERATURE_AIO_PUMP,
+            SYSTEMINFOR_TEMPERATURE_CPU_HW,
+            SYSTEMINFOR_TEMPERATURE_CPU_HW_SSTBN,
+            SYSTEMINFOR_TEMPERATURE_SYSTEM,
+            SYSTEMINFOR_TEMPERATURE_MOTHERBOARD,
+            SYSTEMINFOR_TEMPERATURE_PCH,
+            SYSTEMINFOR_TEMPERATURE_PCH_SST,
+            SYSTEMINFOR_TEMPERATURE_PCH_DTS,
+            SYSTEMINFOR_REMAINING_TIME,
+            SYSTEMINFOR_TEST_TIME,
+            SYSTEMINFOR_DRAM_Frequency
+        }
     }
 }

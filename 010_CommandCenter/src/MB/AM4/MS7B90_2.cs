@@ -2192,5 +2192,21 @@ namespace CommandCenter.MB.AM4
             return strResult;
         }
 #endregion
+        public enum Cmd_Code
+        {
+            FSB_INDEX,
+            CPU_CORE_VOL_INDEX,
+            CPU_NB_VOL_INDEX,
+            CPU_SOC_VOL_INDEX,
+            CPU_AUXVDD_VOL_INDEX,
+            CPU_CLDO_VOL_INDEX,
+            CPU_VPDDG_VOL_INDEX,
+            DRAM_VREFDQ_VOL_INDEX,
+            DRAM_VREFCA_VOL_INDEX,
+            DIMM_VREFDQ_CHA_VOL_INDEX,
+            DRAM_VDDP_VOL_INDEX,
+            DRAM_VDDP2_VOL_INDEX,
+            DRAM_DIMMREF_VOL_INDEX
+        }
     }
 }

@@ -1681,5 +1681,17 @@ namespace CommandCenter.MB.AM4
 
       return str;
     }
+      public enum CMOS_Function
+      {
+          GPU_ENGINE
+      }
+      public enum CPU_TYPE
+      {
+          BristolRidge_B1,
+          BristolRidge_E1,
+          BristolRidge_C0,
+          BristolRidge_B2,
+          Unknow
+      }
   }
 }

@@ -1947,5 +1947,83 @@ namespace CommandCenter.MB.B150
             VolOffset6_Lower = 000000
         }
         #endregion VOLTAGE_THRESHOLD
+        public enum SYSTEM_INFOR_INDEX
+        {
+            FAN_CPU,
+            FAN_SYSTEM
+        }
+        public enum SYSTEM_INFOR_TYPE
+        {
+            SUPPORT_RING_RATIO,
+            CPU_MANU,
+            CPU_NAME,
+            MB_MANU,
+            MB_NAME,
+            SB_MANU,
+            SB_NAME,
+            SUPPORT_RATIO,
+            SUPPORT_GPU_RATIO,
+            SUPPORT_OC_MASK,
+            SUPPORT_FSB,
+            SUPPORT_RESET_DEFAULT,
+            SUPPORT_LED_MODE,
+            SM_BIOS_FATAN,
+            SM_BIOS_FATN_CTL,
+            SM_OC_FATN_CTL,
+            SM_BIOS_FATN_CTL1,
+            SM_BIOS_FATN_CTL2,
+            SM_OC_FATN_CTL1,
+            SM_OC_FATN_CTL2,
+            SUPPORT_GT_RATIO,
+            SUPPORT_90OFFSET,
+            SUPPORT_800SOFT_STR,
+            FAN_INFO,
+            LAN_MANU_INTEL,
+            LAN_MANU_REALTECK,
+            OC_V2,
+            SUPPORT_B150_UI
+        }
+        public enum VOLTAGE_INDEX
+        {
+            GPU_RATIO,
+            RING_RATIO,
+            RATIO,
+            FSB,
+            VOL1,
+            VOL2,
+            VOL3,
+            VOL4,
+            VOL5,
+            VOL6,
+            REFVOL1,
+            REFVOL2,
+            REFVOL3,
+            REFVOL4,
+            REFVOL5,
+            REFVOL6,
+            REFVOL7,
+            REFVOL8,
+            VOLOFFSET1,
+            VOLOFFSET2,
+            VOLOFFSET3,
+            VOLOFFSET4,
+            VOLOFFSET5,
+            VOLOFFSET6,
+            SM_BIOS_FATAN,
+            SM_BIOS_FATN_CTL,
+            SM_OC_FATN_CTL,
+            GPU_L3,
+            CLOCK_CHIP,
+            BILL,
+            SM_BIOS_PWM_UPPER,
+            SM_OC_PWM_UPPER,
+            HW_Vol1,
+            HW_Vol2,
+            HW_Vol3,
+            HW_Vol4,
+            HW_Vol5,
+            HW_Vol6,
+            HW_Vol7
+        }
     }
 }

@@ -2056,6 +2056,40 @@ namespace CommandCenter.MB.B150
         }
 
         #endregion
+        public enum VOLTAGE_INDEX
+        {
+            REFVOL4,
+            REFVOL5,
+            REFVOL6,
+            REFVOL7,
+            REFVOL8,
+            VOLOFFSET,
+            VOLOFFSET2,
+            VOLOFFSET3,
+            VOLOFFSET4,
+            VOLOFFSET5,
+            VOLOFFSET6,
+            GPU_RATIO,
+            RING_RATIO,
+            CPU_RATIO,
+            FSB,
+            VOL_1,
+            VOL_2,
+            VOL_3,
+            VOL_4,
+            VOL_5,
+            VOL_6,
+            REFVOL,
+            REFVOL2,
+            REFVOL3,
+            FAN_THRESHOLD,
+            FAN_STOP_DUTY,
+            FAN_START_DUTY,
+            FAN_START_TEMP,
+            FAN_FULL_SPEED,
+            FAN_STEP_UP_TIME,
+            FAN_STEP_DOWN_TIME
+        }
     }
 }
 #pragma warning restore 1591

@@ -1748,5 +1748,59 @@ namespace CommandCenter.MB.B150
             return re;
         }
 
+        public enum GPIO_ID
+        {
+            LDN_GPIO33
+        }
+        public enum GPIO_OPERATE
+        {
+            Output
+        }
+        public enum GPIO_VALUE
+        {
+            Low
+        }
+        public enum VOLTAGE_TYPE
+        {
+            V5,
+            V6,
+            V7,
+            V8,
+            V9,
+            V10,
+            V11,
+            V13,
+            V14,
+            V15,
+            V16,
+            V17,
+            V18,
+            V19,
+            V20,
+            V23,
+            V24,
+            V25,
+            V26,
+            V27,
+            V28,
+            V29,
+            V52,
+            V53,
+            V1,
+            V2,
+            V12,
+            V21,
+            V22,
+            V3,
+            V38,
+            V39,
+            V40,
+            V41,
+            V42,
+            V43,
+            V44,
+            V4,
+            V0
+        }
     }
 }

@@ -73,7 +73,7 @@ namespace CommandCenter.MB.B150
             // member with a higher value gets no table here.
             System.Threading.Tasks.Parallel.For(0, 28, i =>
             {
-                CommandCenter.Class.Class_LogMessage.WriteLog(string.Format("Motherboard-{0}", ((SYSTEMINFOR)i).ToString()),false);
+                Class_LogMessage.WriteLog(string.Format("Motherboard-{0}", ((SYSTEMINFOR)i).ToString()),false);
                 buildTable(i);
             });
         }
@@ -1794,6 +1794,15 @@ namespace CommandCenter.MB.B150
             }
             #endregion
             return ret;
+        }
+        public enum VolOffsetName
+        {
+            PCH,
+            ICPUCore_S3,
+            ICPUREF,
+            DRAM,
+            MC,
+            VCCIO
         }
     }
 }

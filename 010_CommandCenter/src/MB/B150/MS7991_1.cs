@@ -1680,5 +1680,42 @@ namespace CommandCenter.MB.B150
             VolOffset6_Upper    = 20000,
             VolOffset6_Lower    = 0,
         }
+        public enum BIOS_FUNCTION
+        {
+            GPU_MAX_FREQUENCY,
+            RING_RATIO,
+            FLAG_CPU_RATIO,
+            FSB_VALUE,
+            CPU_VOL1,
+            CPU_VOL2,
+            CPU_VOL3,
+            CPU_VOL4,
+            CPU_VOL5,
+            CPU_VOL6,
+            CPU_REFVOL1,
+            CPU_REFVOL2,
+            CPU_REFVOL3,
+            CPU_REFVOL4,
+            CPU_REFVOL5,
+            CPU_REFVOL6,
+            CPU_REFVOL7,
+            CPU_REFVOL8,
+            VOLTAGE_OFFSET1,
+            VOLTAGE_OFFSET2,
+            VOLTAGE_OFFSET3,
+            VOLTAGE_OFFSET4,
+            VOLTAGE_OFFSET5,
+            VOLTAGE_OFFSET6,
+            FAN_THRESHOLD,
+            CPU_FAN1,
+            CPU_FAN2,
+            HW_MONITOR1,
+            HW_MONITOR2,
+            HW_MONITOR3,
+            HW_MONITOR4,
+            HW_MONITOR5,
+            HW_MONITOR6,
+            HW_MONITOR7
+        }
     }
 }

@@ -2129,5 +2129,45 @@ namespace CommandCenter.MB.B150{
             VolOffset6_Lower = 0,
           
         };
+        public enum _MotherBoard
+        {
+            Class_MSISMBService,
+            Class_PELRAVELSuperIOService,
+            Class_PELRAVELCommService
+        }
+        public enum VOLTAGE_INDEX
+        {
+            VOLTAGE_INDEX_DRAM_VOLTAGE,
+            VOLTAGE_INDEX_RING_RATIO,
+            VOLTAGE_INDEX_VCCSA_VOLTAGE,
+            VOLTAGE_INDEX_CPU_CORE_VOLTAGE,
+            VOLTAGE_INDEX_GT_VOLTAGE,
+            VOLTAGE_INDEX_VCCIO_VOLTAGE,
+            VOLTAGE_INDEX_VCCST_VOLTAGE,
+            VOLTAGE_INDEX_DDR_VREF_A,
+            VOLTAGE_INDEX_DDR_VREF_B,
+            VOLTAGE_INDEX_DDR_VREF_B1,
+            VOLTAGE_INDEX_DDR_VREF_B2,
+            VOLTAGE_INDEX_VCCGT_RING,
+            VOLTAGE_INDEX_VCCGT_RING2,
+            VOLTAGE_INDEX_PCH_VCCIO,
+            VOLTAGE_INDEX_PCH_VCCSFR,
+            VOLTAGE_INDEX_CPU_CORE_VOLTAGE_OFFSET,
+            VOLTAGE_INDEX_VCCSA_VOLTAGE_OFFSET,
+            VOLTAGE_INDEX_GT_VOLTAGE_OFFSET,
+            VOLTAGE_INDEX_VCCIO_VOLTAGE_OFFSET,
+            VOLTAGE_INDEX_VCCST_VOLTAGE_OFFSET,
+            VOLTAGE_INDEX_DRAM_VOLTAGE_OFFSET,
+            MONITOR_VIN0,
+            MONITOR_VIN1,
+            MONITOR_VIN2,
+            MONITOR_VIN3,
+            MONITOR_VIN4,
+            MONITOR_VIN5,
+            MONITOR_VIN6,
+            VOLTAGE_INDEX_CPU_RATIO,
+            VOLTAGE_INDEX_GRAPHIC_RATIO,
+            VOLTAGE_INDEX_FSB
+        }
     }    
 }

@@ -1972,5 +1972,29 @@ namespace CommandCenter.MB.B150
 
             return rVal;
         }
+        public enum TYPE_VOLTAGE
+        {
+            CPU_ANALOG_IO_VOLTAGE,
+            IMC_VOLTAGE,
+            DRAM_VOLTAGE,
+            MEMORY_VREF,
+            MEMORY_VREF2,
+            MEMORY_VREF3,
+            MEMORY_VREF4,
+            IGPU_VOLTAGE,
+            PCH_IO_VOLTAGE,
+            PCH_1P05_VOLTAGE,
+            PCH_PLL1_VOLTAGE,
+            CPU_CORE_VOLTAGE_OFFSET,
+            CPU_AUXILIARY_VOLTAGE_OFFSET2,
+            CPU_ANALOG_IO_VOLTAGE_OFFSET,
+            IMC_VOLTAGE_OFFSET,
+            DRAM_VOLTAGE_OFFSET,
+            MEMORY_VREF_OFFSET,
+            FSB,
+            CPU_CORE_VOLTAGE,
+            CPU_AUXILIARY_VOLTAGE,
+            CPU_AUXILIARY_VOLTAGE2
+        }
     }
 }

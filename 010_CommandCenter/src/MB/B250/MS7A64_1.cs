@@ -1917,5 +1917,50 @@ namespace CommandCenter.MB.B250
             VolOffset6_Upper = 20000,
             VolOffset6_Lower = 0,
         }
+        public enum NUVOTON_PORT_ADDRESS
+        {
+            CHIP0_VREFIO_ENABLE,
+            CHIP0_VOLT0_VALUE,
+            CHIP0_VOLT2_VALUE,
+            CHIP0_VOLT7_VALUE,
+            CHIP0_VOLT5_VALUE,
+            CHIP0_VOLT4_VALUE
+        }
+        public enum COMPONENT
+        {
+            VOLT1,
+            VOLT5,
+            VOLT2,
+            RING,
+            VOLT0,
+            VOLT3,
+            VOLT4,
+            VOLT6,
+            VOLT7,
+            VOLT8,
+            VOLT9,
+            VOLT10,
+            VOLT11,
+            VOLT12,
+            VOLT13,
+            VOLT14,
+            VOLT15,
+            VOLT16,
+            VOLT17,
+            VOLT18,
+            VOLT19,
+            VOLT20,
+            VOLT21,
+            VOLT27,
+            VOLT28,
+            VOLT29,
+            VOLT30,
+            VOLT31,
+            VOLT32,
+            VOLT33,
+            CPU,
+            GPU,
+            FSB
+        }
     }
 }

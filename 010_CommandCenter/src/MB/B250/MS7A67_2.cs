@@ -2406,5 +2406,57 @@ namespace CommandCenter.MB.B250
 
             return itemName;
         }
+        public enum TEMP_OFFSET_SOURCE
+        {
+            SOURCE1,
+            SOURCE3,
+            SOURCE2,
+            SOURCE4,
+            SOURCE5,
+            SOURCE6
+        }
+        public enum MOTHERBOARD_TABLE
+        {
+            RefVol4,
+            RefVol5,
+            RefVol6,
+            RefVol7,
+            RefVol8,
+            VolOffset1,
+            VolOffset2,
+            VolOffset3,
+            VolOffset4,
+            VolOffset5,
+            VolOffset6,
+            FSB,
+            GPU,
+            Ring,
+            PCpu,
+            Vol1,
+            Vol2,
+            Vol3,
+            Vol4,
+            Vol5,
+            Vol6,
+            RefVol,
+            RefVol2,
+            RefVol3,
+            RefVol9,
+            RefVol10,
+            FThreshold,
+            CPUFanCtl1,
+            SYSFanCtl1,
+            RefVol11,
+            RefVol12,
+            RefVol13,
+            RefVol14,
+            Smart1,
+            Fan2,
+            CPUFanCtl2,
+            SYSFanCtl2,
+            RVol,
+            PVol,
+            GPUVol
+        }
     }
 }

@@ -2396,5 +2396,59 @@ namespace CommandCenter.MB.B250
 
 
         #endregion
+        public enum IO_PORT
+        {
+            PROTECTED_MAX1618_EN
+        }
+        public enum VALUE
+        {
+            GPIO_DISABLE
+        }
+        public enum VOLTAGE_ITEM
+        {
+            m_FSB,
+            m_Vol1,
+            m_Vol2,
+            m_Vol3,
+            m_Vol4,
+            m_Vol5,
+            m_Vol6,
+            m_RefVol1,
+            m_RefVol2,
+            m_RefVol3,
+            m_RefVol4,
+            m_RefVol5,
+            m_RefVol6,
+            m_RefVol7,
+            m_RefVol8,
+            m_VolOffset1,
+            m_VolOffset2,
+            m_VolOffset3,
+            m_VolOffset4,
+            m_VolOffset5,
+            m_VolOffset6,
+            m_GPURatio,
+            m_Ring,
+            m_Ratio,
+            m_RefVol9,
+            m_RefVol10,
+            m_fanspeed1,
+            m_IOTemp1,
+            m_cpu_fanspeed,
+            m_BeepSpeaker,
+            m_BeepTalk,
+            m_PowerMeter1,
+            m_PowerMeter2,
+            m_PowerMeter3,
+            m_PowerMeter4,
+            m_PowerMeter5,
+            m_HWMonitor_Vol1,
+            m_HWMonitor_Vol2,
+            m_HWMonitor_Vol3,
+            m_HWMonitor_Vol4,
+            m_HWMonitor_Vol5,
+            m_HWMonitor_Vol6,
+            m_HWMonitor_Vol7
+        }
     }
 }

@@ -2009,5 +2009,48 @@ namespace CommandCenter.MB.B360
             VolOffset5_Upper = 20000, VolOffset5_Lower = 0,//VolOffset5
             VolOffset6_Upper = 20000, VolOffset6_Lower = 0,//VolOffset6
         }
+        public enum VOLTAGE_TYPE
+        {
+            RingRatio,
+            CpuRatio,
+            FSB,
+            Vol1,
+            Vol2,
+            Vol3,
+            Vol4,
+            Vol5,
+            Vol6,
+            RefVol1,
+            RefVol2,
+            RefVol3,
+            RefVol4,
+            RefVol5,
+            RefVol6,
+            RefVol7,
+            RefVol8,
+            RefVol9,
+            RefVol10,
+            VolOffset1,
+            VolOffset2,
+            VolOffset3,
+            VolOffset4,
+            VolOffset5,
+            VolOffset6,
+            FanSpdThreshold,
+            FanControlCpu1,
+            FanControlPump1,
+            SuperIODefault,
+            SuperIOSetting,
+            OCDefault,
+            OCManual,
+            GPURatio,
+            HW_Vol1,
+            HW_Vol2,
+            HW_Vol3,
+            HW_Vol4,
+            HW_Vol5,
+            HW_Vol6,
+            HW_Vol7
+        }
     }
 }

@@ -2162,5 +2162,9 @@ namespace CommandCenter.MB.B360
 
             return sInformation;
         }
+        public enum VOLTAGE_ALL
+        {
+            Vol6
+        }
     }
 }

@@ -2046,5 +2046,44 @@ namespace CommandCenter.MB.B360
             return s;
         }
         #endregion
+        public enum OC_ITEM
+        {
+            VolOffset1,
+            VolOffset2,
+            VolOffset3,
+            VolOffset4,
+            VolOffset5,
+            VolOffset6,
+            GFXRatio,
+            Ring,
+            MaxRatio,
+            FSB,
+            CoreVol,
+            SA_V,
+            IO_V,
+            CPUIO_V,
+            CPUSA_V,
+            Vol6,
+            Vol7,
+            Vol8,
+            Vol9,
+            Vol10,
+            Vol11,
+            Vol12,
+            Vol13,
+            Vol14,
+            Vol15,
+            Vol16,
+            Thre_H,
+            Fan_PWM_Run,
+            Fan_PWM_Stop,
+            VCCIN,
+            VCCVR,
+            VCORE,
+            VCCSA,
+            VCCIO,
+            VCORE_1U,
+            VCCSA_1U
+        }
     }
 }

@@ -2193,5 +2193,79 @@ namespace CommandCenter.MB.B360
             }
             return retVal;
         }
+        public enum HARDWAREMONITOR
+        {
+            CPU_COREVOLTAGE_HW,
+            DRAM_VOLTAGE_HW,
+            CPU_CPU_SOC_HW,
+            SA_VOLTAGE_HW,
+            CPU_GT_SENSOR_HW,
+            PCH_VOLTAGE_HW,
+            DRAM_VTT_HW
+        }
+        public enum VOLTAGE_OFFSET
+        {
+            RING,
+            MAIN,
+            PLL,
+            PLL_OC,
+            GT,
+            DDR_VREF
+        }
+        public enum TWEAK_ITEMS
+        {
+            CPUCore,
+            CPU_INFORMATION,
+            SYSTEM_INFORMATION,
+            OFFSET
+        }
+        public enum FANCONTROL
+        {
+            FAN_QUIET_THRESHOLD,
+            CPU_FAN1,
+            CPU_FAN2,
+            FAN1_MODE,
+            FAN2_MODE,
+            SYS_FAN1,
+            SYS_FAN2
+        }
+        public enum CPU2_INFORMATION
+        {
+            CPU_PLL_OC_OFFSET,
+            CPU_PLL_OFFSET,
+            CPU_GT_OFFSET,
+            CPU_GT,
+            CPU_SAVOLTAGE,
+            CPU_IOVOLTAGE,
+            CPU_PLL_OC,
+            CPU_PLL
+        }
+        public enum CPU_INFORMATION
+        {
+            RING_OFFSET,
+            MAIN_POWER_OFFSET,
+            CPU_RATIO,
+            FSB,
+            CPU_RINGVOLTAGE
+        }
+        public enum PCH_INFORMATION
+        {
+            PCH_VCC,
+            PCH_IO,
+            PCH_INIT,
+            CPU_BRANDSTRING
+        }
+        public enum MEMORY_INFORMATION
+        {
+            MEM_SADDDR,
+            MEM_GTDDR,
+            MEM_ODP_VDDQ,
+            MEM_ODP_VTT,
+            MEM_DDR_VREF_OFFSET,
+            MEM_CONTROLLER_FREQ,
+            MEM_DDR_VREF,
+            MEM_VREFCA_AB,
+            MEM_VREFCA_BA
+        }
     }
 }

@@ -2109,5 +2109,74 @@ namespace CommandCenter.MB.B360
 			}
 			return result;
 		}
-	}
+     public enum TEMP
+     {
+         TEMP_CPU,
+         TEMP_SIO1,
+         TEMP_SIO2,
+         TEMP_SIO3,
+         TEMP_CPU_2,
+         TEMP_SYS,
+         TEMP_NB,
+         TEMP_PCH,
+         TEMP_VRMMOS1,
+         TEMP_VRMMOS2,
+         TEMP_TSI,
+         TEMP_CPU_TMIN,
+         TEMP_CPU_FIXED,
+         TEMP_PCH_1,
+         TEMP_CPU_2_1
+     }
+     public enum FANCONTROLINFOR
+     {
+         THRESHOLD,
+         FANINFOR1,
+         FANINFOR2,
+         FANINFOR3,
+         FANINFOR4,
+         FANINFOR5,
+         FANINFOR6,
+         FANINFOR7,
+         FANINFOR8,
+         MODE,
+         FANCONUT
+     }
+     public enum Voltage
+     {
+         VOLTAGE_REF4,
+         VOLTAGE_REF5,
+         VOLTAGE_REF6,
+         VOLTAGE_REF7,
+         VOLTAGE_REF8,
+         VOLTAGE_VOLOFFSET1,
+         VOLTAGE_VOLOFFSET2,
+         VOLTAGE_VOLOFFSET3,
+         VOLTAGE_VOLOFFSET4,
+         VOLTAGE_VOLOFFSET5,
+         VOLTAGE_VOLOFFSET6,
+         VOLTAGE_GPURATIO,
+         VOLTAGE_RING,
+         VOLTAGE_CPURATIO,
+         VOLTAGE_VCORE,
+         VOLTAGE_VBOOT,
+         VOLTAGE_PCH,
+         VOLTAGE_VAXG,
+         VOLTAGE_CPUIO,
+         VOLTAGE_DRAM,
+         VOLTAGE_REF1,
+         VOLTAGE_REF2,
+         VOLTAGE_REF3,
+         VOLTAGE_REF9,
+         VOLTAGE_REF10,
+         VOLTAGE_GPUVID,
+         VOLTAGE_REFERVCONTROL,
+         VOLTAGE_HW1,
+         VOLTAGE_HW2,
+         VOLTAGE_HW3,
+         VOLTAGE_HW4,
+         VOLTAGE_HW5,
+         VOLTAGE_HW6,
+         VOLTAGE_HW7
+     }
+ }
 }

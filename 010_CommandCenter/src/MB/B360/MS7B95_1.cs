@@ -2152,5 +2152,40 @@ namespace CommandCenter.MB.B360
             }
             return sResult;
         }
+        public enum VOLTAGE_INFO
+        {
+            Ring,
+            Vol1,
+            Vol2,
+            Vol3,
+            Vol4,
+            Vol5,
+            Vol6,
+            RefVol,
+            RefVol2,
+            RefVol3,
+            RefVol4,
+            RefVol5,
+            RefVol6,
+            RefVol7,
+            RefVol8,
+            RefVol9,
+            RefVol10,
+            VolOffset1,
+            VolOffset2,
+            VolOffset3,
+            VolOffset4,
+            VolOffset5,
+            VolOffset6,
+            HW_Monitor1,
+            HW_Monitor2,
+            HW_Monitor3,
+            HW_Monitor4,
+            HW_Monitor5,
+            HW_Monitor6,
+            HW_Monitor7,
+            CPURatio,
+            GPURatio
+        }
     }
 }

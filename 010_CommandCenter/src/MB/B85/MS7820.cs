@@ -3575,6 +3575,25 @@ namespace CommandCenter.MB.B85
         {
             return Class_MSIBIOSDataService.SetValue();
         }
+        public enum MSDATABASE
+        {
+            MEMORY
+        }
+        public enum MAILBOX
+        {
+            SET_VOLTAGE,
+            SET_VOLTAGE_OFFSET,
+            VOLTAGE,
+            VOLTAGE_OFFSET
+        }
+        public enum BitMapping
+        {
+            BIOS_TABLE
+        }
+        public enum HasChartSyntheticControlView
+        {
+            VOLTAGE_TYPE
+        }
     }
 
 }

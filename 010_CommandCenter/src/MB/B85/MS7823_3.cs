@@ -4189,5 +4189,14 @@ namespace CommandCenter.MB.B85
             internal const int HWMonitor3 = 0x08;
             internal const int HWMonitor4 = 0x01;
         }
+        public enum USER_SETTINGS
+        {
+            QFAN,
+            QFANSILENTMODE,
+            MULTIPLIER,
+            MEMORYMODE,
+            LOWVOLTAGE,
+            LOWVOLTAGE2
+        }
     }
 }

@@ -3729,5 +3729,31 @@ namespace CommandCenter.MB.B85
         {
             return Class_MSIBIOSDataService.SetValue();
         }
+        public enum NCT5533D
+        {
+            FAN3,
+            FAN1,
+            CPUVCORE2,
+            VIN_2_2,
+            VIN_1_1,
+            DRAM,
+            CPUVCORE,
+            VIN_2_1,
+            VBAT,
+            VGPU,
+            VIN_1_2,
+            FANCTL1,
+            FANCTL2,
+            FANSPEEDSettings,
+            FANSPEED_START_PWM_VALUE,
+            FANCTL3,
+            FANSPEED_MIN_PWM_VALUE,
+            FANSPEED_MAX_PWM_VALUE,
+            FANSPEED_LOW_TEMP,
+            FANSPEED_HIGH_TEMP,
+            FANSPEEDControlMode,
+            SYSTEMP,
+            FAN2
+        }
     }
 }

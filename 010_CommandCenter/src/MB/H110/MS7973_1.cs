@@ -2077,5 +2077,48 @@ namespace CommandCenter.MB.H110
             return val;
         }
         #endregion
+        public enum HW_MONITOR_REGISTER
+        {
+            HW_VOL1_166,
+            HW_VOL2_168,
+            HW_VOL3_169,
+            HW_VOL4_170,
+            HW_VOL5_171,
+            HW_VOL6_172,
+            HW_VOL7_174,
+            FAN_THRESHOLD,
+            HW_FANSPEED1_180,
+            HW_FANSPEED2_181,
+            HW_FANSPEED3_182,
+            HW_FANSPEED4_183,
+            HW_FANSPEED5_184
+        }
+        public enum VOLTAGE_TYPE
+        {
+            VOL_PCH,
+            VOL_DRAM,
+            DDR_VREF,
+            VOL_3_3905,
+            VOL_3_3920,
+            VOL_5V,
+            VOL_GT_VOL,
+            VOL_GT_SVID,
+            VOL_PCH_TERMINATION,
+            VOL_SYS_AGENT,
+            VOL_CPU_CORE_OFFSET,
+            VOL_GT_VOL_OFFSET,
+            VOL_IMC_OFFSET,
+            VOL_1_05_OFFSET,
+            VTT_RUN_OFFSET,
+            VOL_PCH_OFFSET,
+            VOL_CPU_CORE,
+            VOL_IMC,
+            VOL_1_05,
+            VTT_RUN,
+            RING_RATIO,
+            CPU_RATIO,
+            GPU_RATIO,
+            FSB
+        }
     }
 }

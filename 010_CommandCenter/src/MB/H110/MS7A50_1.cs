@@ -29,7 +29,7 @@ namespace CommandCenter.MB.H110
 
             Parallel.For(start, end, i =>
             {
-                Class.Class_LogMessage.WriteLog(string.Format("Motherboard-{0}", ((SYSTEMINFOR)i).ToString()));
+                Class_LogMessage.WriteLog(string.Format("Motherboard-{0}", ((SYSTEMINFOR)i).ToString()));
                 buildTable(i);
             });
             nSysFan1 = 0xC0;

@@ -1961,5 +1961,50 @@ namespace CommandCenter.MB.H110
             #endregion
             return result;
         }
+        public enum VTYPE
+        {
+            VolOffset5,
+            VolOffset6,
+            GT,
+            RingRatio,
+            Multiplier,
+            FSB,
+            Vol1,
+            Vol2,
+            Vol3,
+            Vol4,
+            Vol5,
+            Vol6,
+            RefVol1,
+            RefVol2,
+            RefVol3,
+            RefVol4,
+            RefVol5,
+            RefVol6,
+            RefVol7,
+            RefVol8,
+            VolOffset1,
+            VolOffset2,
+            VolOffset3,
+            VolOffset4,
+            Threshold,
+            FanCPUInput,
+            FanSYSInput,
+            dGT_Slider,
+            dMultiplier_Slider,
+            CoresInfo,
+            BUSMulitple,
+            CorsI,
+            CorsII,
+            CPUInfo,
+            CPUIConsumption,
+            CPU,
+            System,
+            PCH1_0,
+            DRAM,
+            BCKL,
+            PCH1_8,
+            VCCSA
+        }
     }
 }

@@ -2458,5 +2458,15 @@ namespace CommandCenter.MB.H310
 
             return ret;
         }
+        public enum REFCONSTANTS
+        {
+            HEX2DEC_REF129,
+            HEX2DEC_REF80,
+            HEX2DEC_REF100,
+            HEX2DEC_REF127,
+            HEX2DEC_REFx01,
+            HEX2DEC_REF128,
+            HEX2DEC_REFDF
+        }
     };
 };

@@ -2090,6 +2090,67 @@ namespace CommandCenter.MB.H310
 			}
 			return res;
 		}
-	}
+     public enum SYSTEM_INFO
+     {
+         PROC_VENDOR,
+         PROC_DESC,
+         MB_VENDOR,
+         MB_DESC,
+         CHIP_VENDOR,
+         CHIP_DESC
+     }
+     public enum ALLHARDWARE
+     {
+         V_Ring,
+         V_multiplier,
+         V_FSB,
+         V_CPU1,
+         V_DRAM,
+         V_SOC,
+         V_NB,
+         V_SA,
+         V_PCH,
+         V_DDR_REF,
+         V_DDR_REF2,
+         V_DDR_REF3,
+         V_DDR_REF4,
+         V_DDR_REF5,
+         V_DDR_REF6,
+         V_DDR_REF7,
+         V_DDR_REF8,
+         V_DDR_REF9,
+         V_DDR_REF10,
+         V_DRAM_OFFSET,
+         V_CPU_OFFSET,
+         V_GPU_OFFSET,
+         V_SOC_OFFSET,
+         V_NB_OFFSET,
+         V_SA_OFFSET,
+         V_GPU,
+         V_GPU_index,
+         V_GPU_TURBO,
+         V_GPU_TEMP,
+         V_SRAM_0,
+         V_SRAM_1,
+         V_SRAM_2,
+         V_SRAM_3,
+         V_SRAM_4,
+         V_SRAM_5,
+         V_SRAM_6,
+         STARTUP_SOUND,
+         ANTI_SPIKE,
+         V_COMBO_FSB,
+         V_HW_MONITOR,
+         V_HW_MONITOR2,
+         V_HW_MONITOR3,
+         V_HW_MONITOR4,
+         V_GPU_OC,
+         V_MEM_OC,
+         V_LIB,
+         V_SRAM_AUTO_7,
+         V_RANDOMIZER,
+         V_NIKOSHOT
+     }
+ }
 
 }

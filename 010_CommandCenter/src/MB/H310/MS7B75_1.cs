@@ -2168,5 +2168,29 @@ namespace CommandCenter.MB.H310
             return strReturn;
         }
 
+        public enum VTYPE
+        {
+            DDR_C,
+            DDR_D,
+            DDR_B,
+            pVol5_1,
+            DDR_F,
+            pVol6_1,
+            DDR_E,
+            VCCIN_AUX,
+            VCCIN_AUX_OC,
+            VCCSA,
+            VCC_IOC_CORE,
+            VCCSA_OC,
+            VCC_IOC_CORE_OC,
+            vFsb,
+            CPU,
+            Vgt,
+            SA,
+            pVol4,
+            pVol5,
+            pVol6,
+            DDR_A
+        }
     }
 }

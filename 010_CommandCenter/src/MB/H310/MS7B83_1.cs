@@ -2914,5 +2914,14 @@ namespace CommandCenter.MB.H310
             VolOffset6_Lower = 0
         };
         #endregion
+        public enum VOLOFFSET_TYPE
+        {
+            VddqControl,
+            DRAMCMDVoltage,
+            CPULLCVoltage,
+            MCCVoltage,
+            CWVVoltage,
+            RingDownBinVoltage
+        }
     }
 }

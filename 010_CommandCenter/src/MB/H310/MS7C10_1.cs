@@ -2356,5 +2356,9 @@ namespace CommandCenter.MB.H310
             }
             return ret;
         }
+        public enum MB_Index
+        {
+            Not_exist
+        }
     }
 }

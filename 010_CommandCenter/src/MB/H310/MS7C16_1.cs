@@ -2568,5 +2568,13 @@ namespace CommandCenter.MB.H310
             return msg;
         }
         #endregion
+        public enum App
+        {
+            Current
+        }
+        public enum FlagBit
+        {
+            B6
+        }
     }
 }

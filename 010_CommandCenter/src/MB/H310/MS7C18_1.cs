@@ -2774,5 +2774,27 @@ namespace CommandCenter.MB.H310
             VolOffset6_Upper = 20000,
             VolOffset6_Lower = 0,
         }
+        public enum SYSTEMINFOR_MONITOR
+        {
+            iFWTempVolCPUCore,
+            iFWTempVolCPUSocket,
+            iFWTempVolSYSTEM,
+            iFWTempVolNB,
+            iFWAudioCodecRealTK,
+            iFWAudioCodecADAO,
+            iFWAudioCodecRealVista
+        }
+        public enum SYSTEMINFOR_FAN_CONTROL
+        {
+            iFWFanTable,
+            iFWCPUFan1,
+            iFWCPUFan2,
+            iFWSYSFan1,
+            iFWSYSFan2,
+            iFWSYSFan3,
+            iFWSYSFan4,
+            iFWSYSFan5,
+            iFWSYSFan4Real
+        }
     }
 }

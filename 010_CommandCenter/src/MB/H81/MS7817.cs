@@ -3757,5 +3757,10 @@ namespace CommandCenter.MB.H81
         {
             return Class_MSIBIOSDataService.SetValue();
         }
+        public enum TIMING
+        {
+            VDDQ,
+            CKE_CTRL
+        }
     }
 }

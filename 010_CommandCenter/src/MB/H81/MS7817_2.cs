@@ -3769,5 +3769,14 @@ namespace CommandCenter.MB.H81
         {
             return Class_MSIBIOSDataService.SetValue();
         }
+        public enum _CMOS_FUNC_TYPE
+        {
+            C1E,
+            TURBOMODE,
+            CPU_RATIO,
+            PLLOVERRIDE,
+            PHASE_SHADOW_EN,
+            PHASE_SHADOW
+        }
     }
 }

@@ -4028,5 +4028,20 @@ namespace CommandCenter.MB.H81
         #endregion
         #endregion
 
+        public enum DDR_SECURE_TIMING
+        {
+            DDR_RAS_TO_CAS_DELAY,
+            DDR_MC_LOCK
+        }
+        public enum GPMODES
+        {
+            NV_SLI,
+            ATI_CROSSFIRE,
+            SINGLE_GRAPHIC_CARD,
+            PH_DOWN,
+            PH_OVER,
+            PH_DISABLE,
+            NV_SLI2
+        }
     }
 }

@@ -4049,5 +4049,31 @@ namespace CommandCenter.MB.H81
             return Class_MSIBIOSDataService.SetValue();
         }
 
+        public enum BitMap
+        {
+            SETTING_POS,
+            ALL_OFF,
+            ALL_DOWN,
+            ALL_UP,
+            ALL_DISABLE,
+            OTHER,
+            TARGET_X,
+            TARGET_Y,
+            CELL_SETTING,
+            CELL_SETTING_Y,
+            CELL_WIDTH,
+            CELL_HEIGHT,
+            TARGET_WIDTH,
+            TARGET_HEIGHT,
+            TOOLTIP,
+            SHOW_VALUE,
+            SHOW_LABEL
+        }
+        public enum GreenPowerMode
+        {
+            Default,
+            GreenMode,
+            SilentMode
+        }
     }
 }

@@ -3696,5 +3696,14 @@ namespace CommandCenter.MB.H81
         {
             return Class_MSIBIOSDataService.SetValue();
         }
+        public enum BIOSCMOSSETTING
+        {
+            PLLOVERRIDE,
+            CLOCK_SPREAD_SPECTRUM,
+            RATIOLIMIT,
+            PLLOVERRIDE_DETAIL,
+            CFGCMOSCLEAR,
+            SYSTM_COFIG_CHANGE_BIT
+        }
     }
 }

@@ -4188,5 +4188,16 @@ namespace CommandCenter.MB.H81
             return Class_MSIBIOSDataService.SetValue();
         }
         #endregion
+        public enum MainboardConst
+        {
+            GP_MODE,
+            GPIO_BIT,
+            AUTO_FLAG,
+            PHASE_WITH_SETTING_CONSTS,
+            GPIO,
+            CMOS_TYPE,
+            MAILBOX_COMMAND,
+            COREID
+        }
     }
 }

@@ -4020,5 +4020,65 @@ namespace CommandCenter.MB.H81
             return Class_MSIBIOSDataService.SetValue();
         }
         #endregion
+        public enum Temperature
+        {
+            CPUTEMP,
+            SYSTEMTEMP,
+            NORTHBRIDGETEMP,
+            CPUPKGTEMP,
+            TJMAXTEMP,
+            DRMOSTEMP1,
+            DRMOSTEMP2,
+            DRMOSTEMP3,
+            DRMOSTEMP4,
+            DRMOSTEMP5,
+            DRMOSTEMP6,
+            DRMOSTEMP7,
+            DRMOSTEMP8,
+            DRMOSTEMP9,
+            DRMOSTEMP10
+        }
+        public enum DDRINFORMATION
+        {
+            tRFC,
+            tCR
+        }
+        public enum CMOS_REG
+        {
+            MEMORY_DOSAGE,
+            IGPU_MULTIMONITOR,
+            CPU_MULTI,
+            FCLK_SELECT,
+            CPU_VDroop,
+            CPU_VDIMM_OV
+        }
+        public enum VoltType
+        {
+            FSB,
+            VCore,
+            VCCSA,
+            RING,
+            IGPU,
+            VCCST,
+            DRAM,
+            VREFCA,
+            VREFDQ_CHA,
+            VREFDQ_CHB,
+            VREF_DDR,
+            VREF_IGD,
+            VCCIN_VID,
+            VCORE_OFFSET,
+            IGPU_OFFSET,
+            RING_OFFSET,
+            VCCSA_OFFSET,
+            VCCST_OFFSET,
+            DRAM_OFFSET
+        }
+        public enum SYSTEM_AGENT_MB
+        {
+            VIDEO_BIOS_MESSAGE_ADDRESS,
+            VIDEO_BIOS_DEFAULT_MESSAGE_ADDRESS,
+            MC_BIOS_MESSAGE_ADDRESS
+        }
     }
 }

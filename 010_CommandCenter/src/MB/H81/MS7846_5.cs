@@ -3823,5 +3823,15 @@ namespace CommandCenter.MB.H81
         {
             return Class_MSIBIOSDataService.SetValue();
         }
+        public enum GP_GearMode
+        {
+            Fast_GP,
+            Lazy_GP,
+            Power_Save_Mode
+        }
+        public enum CommonUtility
+        {
+            RankComBoxTemm
+        }
     }
 }

@@ -282,7 +282,7 @@ namespace CommandCenter.MB.H97
             // value. Each ID fills a different list, so the builders do not share a target list.
             int start = 0, end = 61;
             // Logs the item ID as a SYSTEMINFOR name before building its table.
-            Action<int> action = (i) => { Class.Class_LogMessage.WriteLog(String.Format("Motherboard-{0}", (SYSTEMINFOR)i)); this.buildTable(i); };
+            Action<int> action = (i) => { Class_LogMessage.WriteLog(String.Format("Motherboard-{0}", (SYSTEMINFOR)i)); this.buildTable(i); };
             System.Threading.Tasks.Parallel.For(start, end, action);
 
             //. 2nd VTT

@@ -4122,6 +4122,12 @@ namespace CommandCenter.MB.Q87
         #endregion in OS
         #endregion CPU Related
         #endregion Function Mainboard
+        public enum Phase_Mode
+        {
+            PELRAVEL_TurboTwo_TM,
+            Extreme_Power_TM,
+            Cool_And_Quiet
+        }
     }
     #endregion MS-7830_2
 }

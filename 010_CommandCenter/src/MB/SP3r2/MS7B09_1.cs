@@ -2460,5 +2460,12 @@ namespace CommandCenter.MB.SP3r2
         }
 
 
+        public enum HARDWARE_MONITER
+        {
+            SYSTEM_12V,
+            SYSTEM_5V,
+            SYSTEM_3V,
+            SYSTEM_1_8V
+        }
     }
 }

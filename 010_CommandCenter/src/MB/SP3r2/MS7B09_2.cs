@@ -1991,5 +1991,9 @@ namespace CommandCenter.MB.SP3r2
             RefVol10_Lower = 0 * 100,
 
         }
+        public enum LAYER_VOLTAGE
+        {
+            IR35201
+        }
     }
 }

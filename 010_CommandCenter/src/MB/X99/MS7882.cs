@@ -4191,5 +4191,60 @@ namespace CommandCenter.MB.X99
         {
             return Class_MSIBIOSDataService.SetValue();
         }
+        public enum GPMODE
+        {
+            ENHANCE,
+            LiteBalance,
+            Speed
+        }
+        public enum FanDefaultValue
+        {
+            Fan1Control,
+            Fan2Control,
+            SYSFan1Control,
+            SYSFan2Control,
+            SYSFan3Control,
+            Fan1Temp2Speed,
+            Fan1Temp2HyStart,
+            Fan1Temp2HyEnd,
+            Fan1Temp2FullSpeed,
+            Fan1Temp2Start,
+            Fan1Temp2Low,
+            Fan1Temp2High,
+            Fan1Temp2Full,
+            Fan2Temp2Speed,
+            Fan2Temp2HyStart,
+            Fan2Temp2HyEnd,
+            Fan2Temp2FullSpeed,
+            Fan2Temp2Start,
+            Fan2Temp2Low,
+            Fan2Temp2High,
+            Fan2Temp2Full,
+            SYSFan1Temp2Speed,
+            SYSFan1Temp2HyStart,
+            SYSFan1Temp2HyEnd,
+            SYSFan1Temp2FullSpeed,
+            SYSFan1Temp2Start,
+            SYSFan1Temp2Low,
+            SYSFan1Temp2High,
+            SYSFan1Temp2Full,
+            SYSFan2Temp2Speed,
+            SYSFan2Temp2HyStart,
+            SYSFan2Temp2HyEnd,
+            SYSFan2Temp2FullSpeed,
+            SYSFan2Temp2Start,
+            SYSFan2Temp2Low,
+            SYSFan2Temp2High,
+            SYSFan2Temp2Full,
+            SYSFan3Temp2Speed,
+            SYSFan3Temp2HyStart,
+            SYSFan3Temp2HyEnd,
+            SYSFan3Temp2FullSpeed,
+            SYSFan3Temp2Start,
+            SYSFan3Temp2Low,
+            SYSFan3Temp2High,
+            SYSFan3Temp2Full,
+            Fan2Mode
+        }
     }
 }

@@ -288,7 +288,7 @@ namespace CommandCenter.MB.X99
             int iCount = 61;
             Action<int> body = (i) =>
             {
-                Class.Class_LogMessage.WriteLog(String.Format("Motherboard-{0}", ((SYSTEMINFOR)i).ToString()));
+                Class_LogMessage.WriteLog(String.Format("Motherboard-{0}", ((SYSTEMINFOR)i).ToString()));
                 buildTable(i);
             };
 

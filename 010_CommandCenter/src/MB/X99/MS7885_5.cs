@@ -4627,5 +4627,19 @@ namespace CommandCenter.MB.X99
         }
         #endregion
         #endregion
+        public enum MailBox_SubCPU
+        {
+            VOLTAGE_SUB0,
+            SVIDLIMIT_SUB0,
+            RING_VOLTAGE,
+            GPU_VOLTAGE
+        }
+        public enum MailBox_CPU
+        {
+            VCORE_VOLTAGE,
+            SVID_LIMIT,
+            GET_VCORE_VOLTAGE,
+            GET_SVID_LIMIT
+        }
     }
 }

@@ -1773,5 +1773,18 @@ namespace CommandCenter.MB.X99
             VolOffset6_Lower = 0,
         };
 
+        public enum HW_VOLTAGE_ID
+        {
+            p3V3,
+            p5Vdual,
+            p12V0,
+            VCCIN,
+            Vddr_Cd,
+            VtermCA,
+            VtermDB,
+            CPU_VccIO,
+            CPU_VccSA,
+            CPU_Core
+        }
     }
 }

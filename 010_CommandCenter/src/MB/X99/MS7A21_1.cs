@@ -2362,5 +2362,51 @@ namespace CommandCenter.MB.X99
             VolOffset6_Upper = 20000,
             VolOffset6_Lower = 0,
         }
+        public enum MAILBOXINFOR
+        {
+            SVID,
+            VCORE
+        }
+        public enum MS7A21_TABLE
+        {
+            FANTHRESHOLD,
+            FAN1_CTL,
+            FAN2_CTL,
+            FAN3_CTL,
+            FAN4_CTL,
+            FAN5_CTL,
+            FAN6_CTL,
+            FSB,
+            VOL1,
+            VOL2,
+            VOL3,
+            VOL4,
+            VOL5,
+            VOL6,
+            REFVOL1,
+            REFVOL2,
+            REFVOL3,
+            REFVOL4,
+            REFVOL5,
+            REFVOL6,
+            REFVOL7,
+            VOLTOFFSET1,
+            VOLTOFFSET2,
+            VOLTOFFSET3,
+            VOLTOFFSET4,
+            VOLTOFFSET5,
+            VOLTOFFSET6,
+            GPURatio,
+            RINGRATIO,
+            MULTIPLIER,
+            GPU_VOLT,
+            HWVOL1,
+            HWVOL2,
+            HWVOL3,
+            HWVOL4,
+            HWVOL5,
+            HWVOL6,
+            HWVOL7
+        }
     }
 }

@@ -2269,5 +2269,26 @@ namespace CommandCenter.MB.X99
             return val;
         }
         #endregion
+        public enum MSRAddress
+        {
+            MSR_IA32_PERF_STATUS
+        }
+        public enum HW_5659x1_REG
+        {
+            HW_MONITOR28,
+            HW_MONITOR21,
+            HW_MONITOR19,
+            HW_MONITOR22,
+            HW_MONITOR8,
+            HW_MONITOR29,
+            HW_MONITOR4,
+            HW_MONITOR5,
+            HW_MONITOR6,
+            HW_MONITOR23
+        }
+        public enum MB_X99
+        {
+            SYSTEMINFOR
+        }
     }
 }

@@ -3664,5 +3664,75 @@ namespace CommandCenter.MB.X99
             }
             return szSI;
         }
+        public enum PCIFREG
+        {
+            HASWELL_transMemCTL
+        }
+        public enum VOLTFREQTYPE
+        {
+            iRing_Ratio,
+            iCPU_Ratio,
+            iCPU_FSB
+        }
+        public enum outport
+        {
+            OffsetVCCINAUXV_addr,
+            OffsetCOREv2_addr,
+            OffsetRINGv_addr,
+            OffsetUNCOREv_addr,
+            OffsetIOv_addr,
+            OffsetST_addr
+        }
+        public enum COMMONFR
+        {
+            iHW_MB_IO_VOLT,
+            iHW_MB_DRAM_AB_VOLT,
+            iHW_MB_DRAM_CD_VOLT,
+            iHW_MB_SA_VOLT,
+            iHW_MB_RING_VOLT,
+            Ring_Ratio,
+            CPU_Ratio,
+            GT_Ratio,
+            MMIO_HASWELL_GT_RATIO,
+            VCCIN_Voltage,
+            CPU_Core_Voltage,
+            Ring_Voltage,
+            IO_Voltage,
+            DRAM_CH_A_B,
+            DRAM_CH_C_D,
+            CPUCHA_CHB_DRAM_VREF,
+            CPUCHC_CHD_DRAM_VREF,
+            CPUCHA_CHB_DRAM_VREF2,
+            CPUCHC_CHD_DRAM_VREF2,
+            GT_OL_DRAM_VREF,
+            PLL_DRAM_VREF,
+            PLL_OC_DRAM_VREF,
+            CPU_SA_Voltage,
+            PCH_Voltage,
+            CPUAUX_Voltage,
+            CPUVCCIN_Voltage_Offset,
+            CPU_Core_Voltage_Offset2,
+            Ring_Voltage_Offset,
+            Uncore_Voltage_Offset,
+            CPUIO_Voltage_Offset,
+            CPUST_Voltage_Offset,
+            CPU_FSB,
+            CPU_Fan_Threshold,
+            CPU_Fan_Ctl,
+            PUMP_Fan_Ctl,
+            SYS_Fan_Ctl,
+            SYS2_Fan_Ctl,
+            SYS3_Fan_Ctl,
+            SYS4_Fan_Ctl,
+            Bit1,
+            Bit0,
+            Bit7,
+            Bit6,
+            MMIO_HASWELL_DRAMCLK4,
+            Bit4,
+            Bit0toBit3,
+            iHW_MB_CPU_VOLT,
+            iHW_MB_VCCIN_VOLT
+        }
     }
 }

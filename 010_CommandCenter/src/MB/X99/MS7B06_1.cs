@@ -2993,5 +2993,15 @@ namespace CommandCenter.MB.X99
             }
             return str;
         }
+        public enum HWSTATUS
+        {
+            CPU_Core_Voltage,
+            CPU_Input_Voltage,
+            VCCSA,
+            DRAMCH_AB_Voltage,
+            PU_SA_Voltage,
+            PU_PCH_Voltage,
+            CPU_GT_Voltage
+        }
     }
 }

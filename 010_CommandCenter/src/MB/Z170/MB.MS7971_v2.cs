@@ -1852,5 +1852,22 @@ namespace CommandCenter.MB.Z170
             VolOffset6_Lower = 0,
 
         }
+        public enum NUVOTON_SIO_HW_MONITOR_REGISTER
+        {
+            volIN0,
+            volIN2,
+            volIN1,
+            volIN7,
+            volIN8
+        }
+        public enum OFFSET_VOLTAGE
+        {
+            Vcore,
+            SA,
+            DRAM,
+            VCCST,
+            VIO,
+            ICCLLC
+        }
     }
 }

@@ -1968,5 +1968,64 @@ namespace CommandCenter.MB.Z170
             }
             return sResult;
         }
+        public enum HWMONITOR_VOLTAGE
+        {
+            CPU_VCORE,
+            DIMM_1_2,
+            VCCIO_1_05,
+            VCCSA_1_05,
+            _3VDUAL,
+            VTT_1_05,
+            CPU_GT
+        }
+        public enum IGC_DRIVER_INFO
+        {
+            IGCVENDOR,
+            IGCBRAND,
+            MEVENDOR,
+            MEBRAND,
+            RVVENDOR,
+            RVBRAND
+        }
+        public enum CPU_FEATURE
+        {
+            BCLK,
+            MEM_SUB_TIMINGS,
+            XMP
+        }
+        public enum CPU_RATIO
+        {
+            RING_RATIO,
+            CPU_RATIO,
+            GT_RATIO,
+            GT_UNSLICE_RATIO
+        }
+        public enum CPU_VOLTAGE
+        {
+            SA_VOLTAGE,
+            IO_VOLTAGE,
+            PLL_OC_VOLTAGE,
+            VCCPLL,
+            GT_VOLTAGE,
+            VCCSA,
+            VCCVT,
+            GT_OC_VOLTAGE,
+            VCCPLL_OC,
+            GT_ICC_LOADLINE,
+            PCH_CORE,
+            VCORE_OFFSET1,
+            VCORE_OFFSET2,
+            VCORE_OFFSET3,
+            VCORE_OFFSET4,
+            VCORE_OFFSET5,
+            VCORE_OFFSET6,
+            GT_RATIO,
+            VCORE,
+            VCORE_OFFSET,
+            VCORE_ICC,
+            RING_RATIO,
+            DRAM_VOLTAGE,
+            CPU_RATIO
+        }
     }
 }

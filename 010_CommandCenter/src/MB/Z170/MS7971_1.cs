@@ -1796,5 +1796,9 @@ namespace CommandCenter.MB.Z170
             return csiVal;
         }
         #endregion
+        public enum MS7971_CFG
+        {
+            EnuVolOffsetType
+        }
     }
 }

@@ -2018,5 +2018,72 @@ namespace CommandCenter.MB.Z170
             }
             return strInfor;
         }
+        public enum VTIndex
+        {
+            _BIOS_Publish
+        }
+        public enum SysIndex
+        {
+            _IO_SB_VENDER,
+            _IO_SB_MODEL,
+            _IO_NB_VENDER,
+            _IO_NB_MODEL,
+            _IO_SIO_VENDER,
+            _IO_SIO_MODEL,
+            _BIOS_Security_Platform
+        }
+        public enum VoltageIndex
+        {
+            VCCSA_IO_OC,
+            VCCIO_OC,
+            VCCPLL_OC2,
+            RINGVOLTAGE_OC,
+            VCCSA_OC,
+            VCCIO_OC2,
+            GTV,
+            RINGVOLTAGE,
+            CPUV,
+            FSB_CLOCK,
+            VCORE1,
+            VCCSA,
+            VCCIO,
+            VCCPLL,
+            VCCPLL_OC,
+            VCCDDR,
+            VCCDDR_REF_CPU,
+            VCCDDR_VREFCA,
+            DRAM_VOLTAGE,
+            VCCST,
+            VCCGT,
+            VCCST_V6,
+            VCCPCH,
+            VCC1_8A,
+            FAN_CPU_SPEED_THRESHOLD,
+            FAN_CPU_FPC,
+            FAN_SYS_FPC,
+            GTV2,
+            CPUV2,
+            FSB_CLOCK2,
+            FSB_CLOCK3,
+            VCCDDR_VREF,
+            VCC_0_75V_DDR_REF_CPU,
+            VCC_1_35V_AUX_VBAT_DDR,
+            VCC_12V_DUAL,
+            VCCIO_CPU,
+            CPU_CORE,
+            VCCSA_CPU,
+            VCC_0_825_V_SYS_AGENT,
+            FAN_SYS1_FPC,
+            FAN_SYS2_FPC,
+            FAN_SYS3_FPC,
+            ETHERNET_CHIP,
+            ETHERNET_CHIP3,
+            ETHERNET_CHIP2,
+            FAN_CPU_FAN_TYPE,
+            FAN_SYS1_FAN_TYPE,
+            FAN_SYS2_FAN_TYPE,
+            Max_System_Power,
+            Audio_Renease
+        }
     }
 }

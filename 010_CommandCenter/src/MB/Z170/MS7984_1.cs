@@ -13,7 +13,7 @@ namespace CommandCenter.MB.Z170
             // writes, so any new case in buildTable should fill a list that no other case touches.
             System.Threading.Tasks.Parallel.For(0, (int)SYSTEMINFOR.VOL_ZR_A6, i =>
             {
-                Class.Class_LogMessage.WriteLog(string.Format("Motherboard-{0}", ((SYSTEMINFOR)i).ToString()), false);
+                Class_LogMessage.WriteLog(string.Format("Motherboard-{0}", ((SYSTEMINFOR)i).ToString()), false);
                 buildTable(i);
             });
             #endregion
@@ -62,7 +62,7 @@ namespace CommandCenter.MB.Z170
                             {
                                 try
                                 {
-                                    int tmpOffset = (int)Class.Class_LogMessage.StringToInt(strVid);
+                                    int tmpOffset = (int)Class_LogMessage.StringToInt(strVid);
                                     // A positive BIOS value is multiplied by 100 into table units:
                                     // 1200 becomes 120000, which is 1.2 V. Zero or a negative
                                     // value falls back to getVCoreOffset.

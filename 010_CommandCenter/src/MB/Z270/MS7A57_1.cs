@@ -43,7 +43,7 @@ namespace CommandCenter.MB.Z270
             System.Action<int> buildtable = i =>
             {
                 // The lambda runs on pool threads, so log lines do not come out in id order.
-                CommandCenter.Class.Class_LogMessage.WriteLog(string.Format("Motherboard check table : {0}",(Mainboard.SYSTEMINFOR)i),false);
+                Class_LogMessage.WriteLog(string.Format("Motherboard check table : {0}",(Mainboard.SYSTEMINFOR)i),false);
                 buildTable((int)i);
             };
 

@@ -178,7 +178,7 @@ namespace CommandCenter.MB.Z270
                                 {
                                     try
                                     {
-                                        fReturn = Class.Class_LogMessage.StringToInt(strReadValue);
+                                        fReturn = Class_LogMessage.StringToInt(strReadValue);
                                     }
                                     catch (Exception)
                                     {

@@ -1852,5 +1852,13 @@ namespace CommandCenter.MB.Z270
       }
       return sInfor;
     }
+      public enum SensorVoltage
+      {
+          GT,
+          DRAM2,
+          CPU_IO,
+          SA,
+          PCH
+      }
   }
 }

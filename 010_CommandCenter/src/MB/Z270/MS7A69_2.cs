@@ -2228,5 +2228,9 @@ namespace CommandCenter.MB.Z270
             return _sRes;
 
         }
+        public enum SYSTEM_INFORTAB
+        {
+            TAB_CPUTEMP
+        }
     }
 }

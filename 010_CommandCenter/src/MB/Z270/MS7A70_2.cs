@@ -2279,5 +2279,31 @@ namespace CommandCenter.MB.Z270
             }
             return strValue;
         }
+        public enum VOLINFO_INDEX
+        {
+            VOL_CPU_CORE,
+            VOL_SA,
+            VOL_IO,
+            VOL_PLLOC,
+            VOL_VCCST,
+            VOL_DRAM,
+            VOL_DRAM_VREF,
+            VOL_ME,
+            VOL_VCCH,
+            VOL_MCHO,
+            VOL_VDDQ,
+            VOL_V1P05,
+            VOL_PCHO,
+            VOL_1P8S,
+            VOL_VNN,
+            VOL_1P05M,
+            VOL_CPU_CORE_OFFSET,
+            VOL_SA_OFFSET,
+            VOL_IO_OFFSET,
+            VOL_PLLOC_OFFSET,
+            VOL_VCCST_OFFSET,
+            VOL_DRAM_OFFSET,
+            VOL_INT_FREQ
+        }
     }
 }

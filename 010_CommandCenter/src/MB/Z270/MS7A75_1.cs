@@ -2019,5 +2019,67 @@ namespace CommandCenter.MB.Z270
             return value;
         }
         #endregion
+        public enum Constant
+        {
+            K_100
+        }
+        public enum VOLTAGE_OC
+        {
+            VOL1,
+            VOL2,
+            VOL3,
+            VOL4,
+            VOL5,
+            VOL6,
+            REFVOL1,
+            REFVOL2,
+            REFVOL3,
+            REFVOL4,
+            REFVOL5,
+            REFVOL6,
+            REFVOL7,
+            REFVOL8,
+            REFVOL9,
+            REFVOL10,
+            VOLOFFSET1,
+            VOLOFFSET2,
+            VOLOFFSET3,
+            VOLOFFSET4,
+            VOLOFFSET5,
+            VOLOFFSET6,
+            RINGRATIOVOL,
+            CPURATIOVOL,
+            GPUFREQVOL,
+            GPUVOLTAGE,
+            BCLK0FSBVOL,
+            DRAMFREQ,
+            DRAMTIMING,
+            DDRVREFVOL,
+            HW_VOL_GT,
+            HW_VOL_DRAM,
+            HW_VOL_IO,
+            HW_VOL_SA,
+            HW_VOL_PCH,
+            HW_VOL_1PC,
+            HW_VOL_STPLL,
+            FAN_CPU1,
+            FAN_PUMP1,
+            FAN_SYS1,
+            FAN_SYS2,
+            FAN_SYS3,
+            FAN_SYS4,
+            FAN_RPM,
+            FAN_CPU1_CTL,
+            FAN_PUMP1_CTL,
+            FAN_SYS1_CTL,
+            FAN_SYS2_CTL,
+            FAN_SYS3_CTL,
+            FAN_SYS4_CTL,
+            QFAN_STATUS,
+            SMARTFAN,
+            GAMEBOOST,
+            OCGENIE,
+            BIOSSELECT
+        }
     }
 }

@@ -2178,5 +2178,41 @@ namespace CommandCenter.MB.Z270
             }
             return a;
         }
+        public enum DEGREE_OF_MONITOR
+        {
+            CPU_VTT_V,
+            CPU_GT_V,
+            PCH_V,
+            ST_PLL_V,
+            CPU_PLL_V,
+            VOL_OFFSET_1,
+            VOL_OFFSET_2,
+            VOL_OFFSET_3,
+            VOL_OFFSET_4,
+            VOL_OFFSET_5,
+            VOL_OFFSET_6,
+            DRAM_V,
+            RING_MUILTIPLIER,
+            CPU_CORE_V,
+            PLL_SA_V,
+            PLL_IO_V,
+            CPU_GT_IO_V,
+            PLL_OC_V,
+            DDR_VREF_V,
+            CH_A_VREF_V,
+            CH_B_VREF_V,
+            DMI_V,
+            DDR_DATA_REF_V,
+            HW_1,
+            HW_2,
+            HW_3,
+            HW_4,
+            HW_5,
+            HW_6,
+            HW_7,
+            CPU_MULTIPLIER,
+            GPU_MULTIPLIER,
+            FSB
+        }
     }
 }

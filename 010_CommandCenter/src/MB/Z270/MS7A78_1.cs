@@ -2156,5 +2156,9 @@ namespace CommandCenter.MB.Z270
             VolOffset6_Lower = 0
         }
 
+        public enum IAMain
+        {
+            UNIT
+        }
     }
 }

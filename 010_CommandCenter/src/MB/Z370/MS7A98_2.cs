@@ -69,7 +69,7 @@ namespace CommandCenter.MB.Z370
             int total = 32;
             Action<int> action = (i) =>
             {
-                Class_LogMessage.WriteLog(string.Format("Motherboard check table : {0}", ((CommandCenter.Class.Mainboard.SYSTEMINFOR)i).ToString()));
+                Class_LogMessage.WriteLog(string.Format("Motherboard check table : {0}", ((Mainboard.SYSTEMINFOR)i).ToString()));
                 buildTable(i);
             };
             // Ids 0 to 31 go to buildTable on worker threads in no set order. Each id is compared
@@ -2627,5 +2627,40 @@ namespace CommandCenter.MB.Z370
             VolOffset6_Lower = 0,
         }
 
+        public enum INFORMATION_ITEM
+        {
+            FSB,
+            VOL_CORE,
+            VOL_SA,
+            VOL_IO,
+            VOL_PLL,
+            VOL_PLL_OC,
+            VOL_DRAM,
+            VOL_REF_VPP_CPU,
+            VOL_REF_CPU_DQ_A,
+            VOL_REF_CPU_DQ_B,
+            VOL_REF,
+            VOL_GT,
+            VOL_RING_VCCIN_1,
+            VOL_RING_VCCIN_2,
+            VOL_RING_VCCIN_3,
+            VOL_OFFSET_CORE,
+            VOL_OFFSET_GT,
+            VOL_OFFSET_RING,
+            VOL_OFFSET_SA,
+            VOL_OFFSET_IO,
+            VOL_OFFSET_CLR_SA,
+            INTERNAL_GRAPHIC_CTL,
+            VOL_RING,
+            VOL_RING_VCCIN_4,
+            VOL_RING_VCCIN_5,
+            VOL_OFFSET_BCLK,
+            VOL_OFFSET_PCIE,
+            VOL_VIN5,
+            VOL_VIN6,
+            VOL_VCCIO,
+            VOL_VCCST,
+            VOL_PCH
+        }
     }
 }

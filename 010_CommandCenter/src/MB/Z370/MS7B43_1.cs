@@ -19,7 +19,7 @@ namespace CommandCenter.MB.Z370 {
             var i = 0;
             var j = 32;
             Action<int> act = (int iTemp) => {
-                Class.Class_LogMessage.WriteLog(string.Format("Motherboard check table : {0}", ((SYSTEMINFOR)iTemp).ToString()), false);
+                Class_LogMessage.WriteLog(string.Format("Motherboard check table : {0}", ((SYSTEMINFOR)iTemp).ToString()), false);
 
                 buildTable(iTemp);
             };
@@ -70,7 +70,7 @@ namespace CommandCenter.MB.Z370 {
                                         try {
                                             // A parse failure gives -1, which is then looked up in
                                             // RingRatio like any other ratio.
-                                            value = Class.Class_LogMessage.StringToInt(strTemp);
+                                            value = Class_LogMessage.StringToInt(strTemp);
                                         } catch (Exception) {
                                             value = -1;
                                         }

@@ -1973,5 +1973,41 @@ namespace CommandCenter.MB.Z370
 
             return fTemp;
         }
+        public enum VolType
+        {
+            GRATIO,
+            VOL6,
+            RING_RATIO,
+            VOL1,
+            VOL2,
+            VOL3,
+            VOL4,
+            VOL5,
+            REFVOL1,
+            REFVOL2,
+            REFVOL3,
+            REFVOL4,
+            REFVOL5,
+            REFVOL6,
+            REFVOL7,
+            REFVOL8,
+            REFVOL9,
+            REFVOL10,
+            VOLTAGEOFFSET1,
+            VOLTAGEOFFSET2,
+            VOLTAGEOFFSET3,
+            VOLTAGEOFFSET4,
+            VOLTAGEOFFSET5,
+            VOLTAGEOFFSET6,
+            VOLTAGEINFO1,
+            VOLTAGEINFO2,
+            VOLTAGEINFO3,
+            VOLTAGEINFO4,
+            VOLTAGEINFO5,
+            VOLTAGEINFO6,
+            VOLTAGEINFO7,
+            VRATIO,
+            FSB
+        }
     }
 }

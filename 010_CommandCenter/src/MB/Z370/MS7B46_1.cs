@@ -199,7 +199,7 @@ namespace CommandCenter.MB.Z370
                             {
                                 try
                                 {
-                                    result = (float)Class.Class_LogMessage.StringToInt(sTemp);
+                                    result = (float)Class_LogMessage.StringToInt(sTemp);
                                 }
                                 catch (Exception)
                                 {

@@ -183,10 +183,10 @@ namespace CommandCenter.MB.Z370
             pos1 = 0;
             switch (Vol)
             {
-                case (int)MB.SYSTEMINFOR.POS_RING:
+                case (int)SYSTEMINFOR.POS_RING:
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.POS_RING, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.POS_RING, 0) != "")
                         {
                             strBIOS = read_INI.IniReadValue("VOL", "Ring");
                             if (string.IsNullOrWhiteSpace(strBIOS))
@@ -226,11 +226,11 @@ namespace CommandCenter.MB.Z370
                     // pos1.
                     dRtn = pos1;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VCORE: //cpu voltage//
+                case (int)SYSTEMINFOR.POS_VCORE: //cpu voltage//
                     //CPU VOLTAGE//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.POS_VCORE, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.POS_VCORE, 0) != "")
                         {
                             m_Vol1 = up9506.getVCoreVoltage(0x8a);
                             // This snaps the regulator reading to the table entry for which
@@ -246,10 +246,10 @@ namespace CommandCenter.MB.Z370
 
                     break;
 
-                case (int)MB.SYSTEMINFOR.POS_SA: //SA voltage//
+                case (int)SYSTEMINFOR.POS_SA: //SA voltage//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.POS_SA, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.POS_SA, 0) != "")
                         {
                             // Register value 0 stands for table code 0x80 (105000). setVol writes
                             // 0 for that code and the SA table has no code 0, so the value is
@@ -266,10 +266,10 @@ namespace CommandCenter.MB.Z370
                     }
                     dRtn = m_Vol2;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_IO: //IO voltage//
+                case (int)SYSTEMINFOR.POS_IO: //IO voltage//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.POS_IO, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.POS_IO, 0) != "")
                         {
                             vref = Convert.ToByte(Class_MSISMBService.ByteRead(0x20, 0x02));
                             // This table keeps its step point as code 0 (95000) and has no 0x80,
@@ -285,11 +285,11 @@ namespace CommandCenter.MB.Z370
                     }
                     dRtn = m_Vol3;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_GT: //GT voltage//
+                case (int)SYSTEMINFOR.POS_GT: //GT voltage//
                     //GT VOLTAGE//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.POS_GT, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.POS_GT, 0) != "")
                         {
                             vref = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 0x02));
                             if (vref == 0x80)
@@ -303,10 +303,10 @@ namespace CommandCenter.MB.Z370
                     }
                     dRtn = m_Vol4;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_PLL_OC: //PLL_OC voltage//
+                case (int)SYSTEMINFOR.POS_PLL_OC: //PLL_OC voltage//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.POS_PLL_OC, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.POS_PLL_OC, 0) != "")
                         {
                             vref = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 0x03));
                             if (vref == 0x80)
@@ -320,10 +320,10 @@ namespace CommandCenter.MB.Z370
                     }
                     dRtn = m_Vol5;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DRAM: //DRAM voltage//
+                case (int)SYSTEMINFOR.POS_DRAM: //DRAM voltage//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.POS_DRAM, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.POS_DRAM, 0) != "")
                         {
                             vref = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 0x01));
                             if (vref == 0)
@@ -337,10 +337,10 @@ namespace CommandCenter.MB.Z370
                     }
                     dRtn = m_Vol6;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF: //DDR VREF voltage//
+                case (int)SYSTEMINFOR.POS_DDR_VREF: //DDR VREF voltage//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF, 0) != "")
                         {
                             vref = Convert.ToByte(Class_MSISMBService.ByteRead(0x28, 0x03));
                             if (vref == 0x80)
@@ -357,10 +357,10 @@ namespace CommandCenter.MB.Z370
 
 
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF2: //DDR VREF2 voltage//
+                case (int)SYSTEMINFOR.POS_DDR_VREF2: //DDR VREF2 voltage//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF2, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF2, 0) != "")
                         {
                             vref = Convert.ToByte(Class_MSISMBService.ByteRead(0x28, 0x01));
                             if (vref == 0)
@@ -376,10 +376,10 @@ namespace CommandCenter.MB.Z370
 
 
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF3: //DDR VREF3 voltage//
+                case (int)SYSTEMINFOR.POS_DDR_VREF3: //DDR VREF3 voltage//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF3, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF3, 0) != "")
                         {
                             vref = Convert.ToByte(Class_MSISMBService.ByteRead(0x28, 0x02));
                             if (vref == 0)
@@ -396,10 +396,10 @@ namespace CommandCenter.MB.Z370
                     dRtn = m_RefVol3;
 
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF4: //DDR VREF4 voltage//
+                case (int)SYSTEMINFOR.POS_DDR_VREF4: //DDR VREF4 voltage//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF4, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF4, 0) != "")
                         {
                             vref = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 0x01));
                             if (vref == 0x80)
@@ -413,10 +413,10 @@ namespace CommandCenter.MB.Z370
                     }
                     dRtn = m_RefVol4;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF5: //DDR VREF5 voltage//
+                case (int)SYSTEMINFOR.POS_DDR_VREF5: //DDR VREF5 voltage//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF5, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF5, 0) != "")
                         {
                             m_RefVol5 = up9506.getGPUVoltage(0x8a);
                             // GT voltage comes from up9506 at 0x8a and is snapped to the nearest
@@ -431,10 +431,10 @@ namespace CommandCenter.MB.Z370
 
                     dRtn = m_RefVol5;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF6: //DDR VREF6 voltage//
+                case (int)SYSTEMINFOR.POS_DDR_VREF6: //DDR VREF6 voltage//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF6, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF6, 0) != "")
                         {
                             vref = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 0x03));
                             if (vref == 0x80)
@@ -449,10 +449,10 @@ namespace CommandCenter.MB.Z370
 
                     dRtn = m_RefVol6;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF7: //DDR VREF7 voltage//
+                case (int)SYSTEMINFOR.POS_DDR_VREF7: //DDR VREF7 voltage//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF7, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF7, 0) != "")
                         {
                             vref = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 0x02));
                             if (vref == 0)
@@ -468,10 +468,10 @@ namespace CommandCenter.MB.Z370
 
                     dRtn = m_RefVol7;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF8: //DDR VREF8 voltage//
+                case (int)SYSTEMINFOR.POS_DDR_VREF8: //DDR VREF8 voltage//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF8, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF8, 0) != "")
                         {
                             vref = Convert.ToByte(Class_MSISMBService.ByteRead(0x20, 0x03));
                             if (vref == 0x80)
@@ -486,10 +486,10 @@ namespace CommandCenter.MB.Z370
 
                     dRtn = m_RefVol8;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF9: //DDR VREF9 voltage//
+                case (int)SYSTEMINFOR.POS_DDR_VREF9: //DDR VREF9 voltage//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF9, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF9, 0) != "")
                         {
                             vref = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 0x03));
                             if (vref == 0x80)
@@ -507,10 +507,10 @@ namespace CommandCenter.MB.Z370
 
                     dRtn = m_RefVol9;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF10: //DDR VREF10 voltage//
+                case (int)SYSTEMINFOR.POS_DDR_VREF10: //DDR VREF10 voltage//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF10, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF10, 0) != "")
                         {
                             // Same register pair as the DRAM voltage (0x26, 0x01).
                             vref = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 0x01));
@@ -526,10 +526,10 @@ namespace CommandCenter.MB.Z370
 
                     dRtn = m_RefVol10;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_CPU_CORE: //CPU Curve VOLTAGE//
+                case (int)SYSTEMINFOR.POS_VOL_OFS_CPU_CORE: //CPU Curve VOLTAGE//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.POS_VOL_OFS_CPU_CORE, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.POS_VOL_OFS_CPU_CORE, 0) != "")
                         {
                             // getVolOffset and setVolOffset take a regulator index that does not
                             // follow the control order: CPU core 0, IO 1, SA 2, GT 3, PLL OC 4,
@@ -544,10 +544,10 @@ namespace CommandCenter.MB.Z370
 
                     dRtn = m_VolOffset1;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_SA: //SA Curve VOLTAGE//
+                case (int)SYSTEMINFOR.POS_VOL_OFS_SA: //SA Curve VOLTAGE//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.POS_VOL_OFS_SA, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.POS_VOL_OFS_SA, 0) != "")
                         {
                             m_VolOffset2 = getVolOffset(2);
                             pos1 = vt.VolOffset2.IndexOf((long)m_VolOffset2);
@@ -556,10 +556,10 @@ namespace CommandCenter.MB.Z370
 
                     dRtn = m_VolOffset2;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_IO: //IO Curve VOLTAGE//
+                case (int)SYSTEMINFOR.POS_VOL_OFS_IO: //IO Curve VOLTAGE//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.POS_VOL_OFS_IO, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.POS_VOL_OFS_IO, 0) != "")
                         {
                             m_VolOffset3 = getVolOffset(1);
                             pos1 = vt.VolOffset3.IndexOf((long)m_VolOffset3);
@@ -568,10 +568,10 @@ namespace CommandCenter.MB.Z370
 
                     dRtn = m_VolOffset3;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_GT: //GT Curve VOLTAGE//
+                case (int)SYSTEMINFOR.POS_VOL_OFS_GT: //GT Curve VOLTAGE//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.POS_VOL_OFS_GT, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.POS_VOL_OFS_GT, 0) != "")
                         {
                             m_VolOffset4 = getVolOffset(3);
                             pos1 = vt.VolOffset4.IndexOf((long)m_VolOffset4);
@@ -580,10 +580,10 @@ namespace CommandCenter.MB.Z370
 
                     dRtn = m_VolOffset4;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_PLLOC: //PLLOC Curve VOLTAGE//
+                case (int)SYSTEMINFOR.POS_VOL_OFS_PLLOC: //PLLOC Curve VOLTAGE//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.POS_VOL_OFS_PLLOC, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.POS_VOL_OFS_PLLOC, 0) != "")
                         {
                             m_VolOffset5 = getVolOffset(4);
                             pos1 = vt.VolOffset5.IndexOf((long)m_VolOffset5); ;
@@ -592,10 +592,10 @@ namespace CommandCenter.MB.Z370
 
                     dRtn = m_VolOffset5;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_DRAM: //DRAM Curve VOLTAGE//
+                case (int)SYSTEMINFOR.POS_VOL_OFS_DRAM: //DRAM Curve VOLTAGE//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.POS_VOL_OFS_DRAM, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.POS_VOL_OFS_DRAM, 0) != "")
                         {
                             m_VolOffset6 = getVolOffset(5);
                             pos1 = vt.VolOffset6.IndexOf((long)m_VolOffset6);
@@ -604,10 +604,10 @@ namespace CommandCenter.MB.Z370
 
                     dRtn = m_VolOffset6;
                     break;
-                case (int)MB.SYSTEMINFOR.HW_CPU_GT_VOLTAGE: //CPU GT Monitor VOLTAGE//
+                case (int)SYSTEMINFOR.HW_CPU_GT_VOLTAGE: //CPU GT Monitor VOLTAGE//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.HW_CPU_GT_VOLTAGE, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.HW_CPU_GT_VOLTAGE, 0) != "")
                         {
                             // Read once, with no retry, unlike the other sensor cases.
                             m_HWVol1 = Class_PELRAVELSuperIOService.hw_GetnVolt(139);
@@ -617,10 +617,10 @@ namespace CommandCenter.MB.Z370
                     dRtn = m_HWVol1 * 100;
 
                     break;
-                case (int)MB.SYSTEMINFOR.HW_DRAM_VOLTAGE: //DRAM Monitor VOLTAGE//
+                case (int)SYSTEMINFOR.HW_DRAM_VOLTAGE: //DRAM Monitor VOLTAGE//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.HW_DRAM_VOLTAGE, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.HW_DRAM_VOLTAGE, 0) != "")
                         {
                             // This retries while the reading is zero or negative, with at most 7
                             // reads (n1 0 to 6). After that the last reading is kept even if it is
@@ -642,10 +642,10 @@ namespace CommandCenter.MB.Z370
                     dRtn = m_HWVol2 * 100;
 
                     break;
-                case (int)MB.SYSTEMINFOR.HW_CPU_IO_VOLTAGE: //CPU IO Monitor VOLTAGE//
+                case (int)SYSTEMINFOR.HW_CPU_IO_VOLTAGE: //CPU IO Monitor VOLTAGE//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.HW_CPU_IO_VOLTAGE, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.HW_CPU_IO_VOLTAGE, 0) != "")
                         {
                             do
                             {
@@ -662,10 +662,10 @@ namespace CommandCenter.MB.Z370
                     dRtn = m_HWVol3 * 100;
 
                     break;
-                case (int)MB.SYSTEMINFOR.HW_CPU_VID_VOLTAGE: //CPU Core Monitor VOLTAGE//
+                case (int)SYSTEMINFOR.HW_CPU_VID_VOLTAGE: //CPU Core Monitor VOLTAGE//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.HW_CPU_VID_VOLTAGE, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.HW_CPU_VID_VOLTAGE, 0) != "")
                         {
                             do
                             {
@@ -682,10 +682,10 @@ namespace CommandCenter.MB.Z370
                     dRtn = m_HWVol4 * 100;
 
                     break;
-                case (int)MB.SYSTEMINFOR.HW_CPU_PLL_VOLTAGE: //CPU PLL Monitor VOLTAGE//
+                case (int)SYSTEMINFOR.HW_CPU_PLL_VOLTAGE: //CPU PLL Monitor VOLTAGE//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.HW_CPU_PLL_VOLTAGE, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.HW_CPU_PLL_VOLTAGE, 0) != "")
                         {
                             do
                             {
@@ -702,10 +702,10 @@ namespace CommandCenter.MB.Z370
                     dRtn = m_HWVol5 * 100;
 
                     break;
-                case (int)MB.SYSTEMINFOR.HW_PCH_VOLTAGE: //PCH Monitor VOLTAGE//
+                case (int)SYSTEMINFOR.HW_PCH_VOLTAGE: //PCH Monitor VOLTAGE//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.HW_PCH_VOLTAGE, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.HW_PCH_VOLTAGE, 0) != "")
                         {
                             do
                             {
@@ -722,10 +722,10 @@ namespace CommandCenter.MB.Z370
                     dRtn = m_HWVol6 * 100;
 
                     break;
-                case (int)MB.SYSTEMINFOR.HW_CPU_VCC_1p8: //SYS VCCST Monitor VOLTAGE//
+                case (int)SYSTEMINFOR.HW_CPU_VCC_1p8: //SYS VCCST Monitor VOLTAGE//
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)MB.SYSTEMINFOR.HW_CPU_VCC_1p8, 0) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.HW_CPU_VCC_1p8, 0) != "")
                         {
                             do
                             {
@@ -884,82 +884,82 @@ namespace CommandCenter.MB.Z370
 
             switch (Vtype)
             {
-                case (int)MB.SYSTEMINFOR.POS_FSB: //fsb= clock2
+                case (int)SYSTEMINFOR.POS_FSB: //fsb= clock2
                     if (vt.FSB[pos] > (int)VOLTAGE_THRESHOLD.FSB_Upper || vt.FSB[pos] < (int)VOLTAGE_THRESHOLD.FSB_Lower)
                         value = true;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VCORE:
+                case (int)SYSTEMINFOR.POS_VCORE:
                     if (vt.Vol1[pos] >= (int)VOLTAGE_THRESHOLD.Vol1_Upper)
                         value = true;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_SA:
+                case (int)SYSTEMINFOR.POS_SA:
                     if (vt.Vol2[pos] >= (int)VOLTAGE_THRESHOLD.Vol2_Upper)
                         value = true;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_IO:
+                case (int)SYSTEMINFOR.POS_IO:
                     if (vt.Vol3[pos] >= (int)VOLTAGE_THRESHOLD.Vol3_Upper)
                         value = true;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_GT:
+                case (int)SYSTEMINFOR.POS_GT:
                     if (vt.Vol4[pos] >= (int)VOLTAGE_THRESHOLD.Vol4_Upper)
                         value = true;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_PLL_OC:
+                case (int)SYSTEMINFOR.POS_PLL_OC:
                     if (vt.Vol5[pos] >= (int)VOLTAGE_THRESHOLD.Vol5_Upper)
                         value = true;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DRAM:
+                case (int)SYSTEMINFOR.POS_DRAM:
                     if (vt.Vol6[pos] >= (int)VOLTAGE_THRESHOLD.Vol6_Upper)
                         value = true;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF:
+                case (int)SYSTEMINFOR.POS_DDR_VREF:
                     if (vt.DDRRef[pos] >= (int)VOLTAGE_THRESHOLD.RefVol_Upper)
                         value = true;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF2:
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF3:
+                case (int)SYSTEMINFOR.POS_DDR_VREF2:
+                case (int)SYSTEMINFOR.POS_DDR_VREF3:
                     if (vt.DDRRef2[pos] >= (int)VOLTAGE_THRESHOLD.RefVol2_Upper)
                         value = true;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF4:
+                case (int)SYSTEMINFOR.POS_DDR_VREF4:
                     if (vt.DDRRef4[pos] >= (int)VOLTAGE_THRESHOLD.RefVol4_Upper)
                         value = true;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF5:
+                case (int)SYSTEMINFOR.POS_DDR_VREF5:
                     if (vt.DDRRef5[pos] >= (int)VOLTAGE_THRESHOLD.RefVol5_Upper)
                         value = true;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF6:
+                case (int)SYSTEMINFOR.POS_DDR_VREF6:
                     if (vt.DDRRef6[pos] >= (int)VOLTAGE_THRESHOLD.RefVol6_Upper)
                         value = true;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF7:
+                case (int)SYSTEMINFOR.POS_DDR_VREF7:
                     if (vt.DDRRef7[pos] >= (int)VOLTAGE_THRESHOLD.RefVol7_Upper)
                         value = true;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF8:
+                case (int)SYSTEMINFOR.POS_DDR_VREF8:
                     if (vt.DDRRef8[pos] >= (int)VOLTAGE_THRESHOLD.RefVol8_Upper)
                         value = true;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_CPU_CORE:
+                case (int)SYSTEMINFOR.POS_VOL_OFS_CPU_CORE:
                     // VolOffset2 holds the same values as VolOffset1, 0..99000 in steps of 100,
                     // when both are built.
                     if (vt.VolOffset2[pos] >= (int)VOLTAGE_THRESHOLD.VolOffset1_Upper)
                         value = true;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_SA:
+                case (int)SYSTEMINFOR.POS_VOL_OFS_SA:
                     if (vt.VolOffset2[pos] >= (int)VOLTAGE_THRESHOLD.VolOffset2_Upper)
                         value = true;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_IO:
+                case (int)SYSTEMINFOR.POS_VOL_OFS_IO:
                     if (vt.VolOffset3[pos] >= (int)VOLTAGE_THRESHOLD.VolOffset3_Upper)
                         value = true;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_GT:
+                case (int)SYSTEMINFOR.POS_VOL_OFS_GT:
                 // GT, PLL OC and DRAM offsets share VolOffset4 and its 20000 limit. The VolOffset5
                 // and VolOffset6 limits are also 20000.
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_PLLOC:
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_DRAM:
+                case (int)SYSTEMINFOR.POS_VOL_OFS_PLLOC:
+                case (int)SYSTEMINFOR.POS_VOL_OFS_DRAM:
                     if (vt.VolOffset4[pos] >= (int)VOLTAGE_THRESHOLD.VolOffset4_Upper)
                         value = true;
                     break;
@@ -982,13 +982,13 @@ namespace CommandCenter.MB.Z370
 
             switch (Vtype)
             {
-                case (int)MB.SYSTEMINFOR.POS_FSB: //fsb thresholde 97-103
+                case (int)SYSTEMINFOR.POS_FSB: //fsb thresholde 97-103
                     // A limit is used only when it is an exact FSB entry. Otherwise the range
                     // falls back to the whole table.
                     minIndex = vt.FSB.IndexOf((float)VOLTAGE_THRESHOLD.FSB_Lower) > -1 ? vt.FSB.IndexOf((float)VOLTAGE_THRESHOLD.FSB_Lower) : 0;
                     maxIndex = vt.FSB.IndexOf((float)VOLTAGE_THRESHOLD.FSB_Upper) > -1 ? vt.FSB.IndexOf((float)VOLTAGE_THRESHOLD.FSB_Upper) : vt.FSB.Count - 1;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VCORE:
+                case (int)SYSTEMINFOR.POS_VCORE:
                     getMax = true;
 
                     strTemp = vt.Vol1.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol1_Upper, p)).First().ToString();
@@ -1002,7 +1002,7 @@ namespace CommandCenter.MB.Z370
 
                     minIndex = 0;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_SA:
+                case (int)SYSTEMINFOR.POS_SA:
                     getMax = true;
 
                     intTemp1 = (int)vt.Vol2.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol2_Upper, p)).First();
@@ -1015,7 +1015,7 @@ namespace CommandCenter.MB.Z370
 
                     minIndex = 0;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_IO://IO
+                case (int)SYSTEMINFOR.POS_IO://IO
                     getMax = true;
 
                     intTemp2 = (int)vt.Vol3.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol3_Upper, p)).First();
@@ -1028,7 +1028,7 @@ namespace CommandCenter.MB.Z370
 
                     minIndex = 0;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_GT:
+                case (int)SYSTEMINFOR.POS_GT:
                     getMax = true;
 
                     intTemp3 = (int)vt.Vol4.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol4_Upper, p)).First();
@@ -1041,7 +1041,7 @@ namespace CommandCenter.MB.Z370
 
                     minIndex = 0;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_PLL_OC:
+                case (int)SYSTEMINFOR.POS_PLL_OC:
                     getMax = true;
 
                     intTemp4 = (int)vt.Vol5.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol5_Upper, p)).First(); ;
@@ -1054,7 +1054,7 @@ namespace CommandCenter.MB.Z370
 
                     minIndex = 0;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DRAM:
+                case (int)SYSTEMINFOR.POS_DRAM:
                     getMax = true;
 
                     intTemp5 = (int)vt.Vol6.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol6_Upper, p)).First();
@@ -1067,7 +1067,7 @@ namespace CommandCenter.MB.Z370
 
                     minIndex = 0;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF:
+                case (int)SYSTEMINFOR.POS_DDR_VREF:
                     getMax = true;
 
                     intTemp6 = (int)vt.DDRRef.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol_Upper, p)).First();
@@ -1080,8 +1080,8 @@ namespace CommandCenter.MB.Z370
 
                     minIndex = 0;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF2:
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF3:
+                case (int)SYSTEMINFOR.POS_DDR_VREF2:
+                case (int)SYSTEMINFOR.POS_DDR_VREF3:
                     getMax = true;
 
                     intTemp7 = (int)vt.DDRRef2.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol2_Upper, p)).First();
@@ -1094,7 +1094,7 @@ namespace CommandCenter.MB.Z370
 
                     minIndex = 0;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF4:
+                case (int)SYSTEMINFOR.POS_DDR_VREF4:
                     getMax = true;
 
                     intTemp8 = (int)vt.DDRRef4.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol4_Upper, p)).First();
@@ -1110,7 +1110,7 @@ namespace CommandCenter.MB.Z370
 
 
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF5:
+                case (int)SYSTEMINFOR.POS_DDR_VREF5:
                     getMax = true;
 
                     intTemp9 = (int)vt.DDRRef5.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol5_Upper, p)).First();
@@ -1123,7 +1123,7 @@ namespace CommandCenter.MB.Z370
 
                     minIndex = 0;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF6:
+                case (int)SYSTEMINFOR.POS_DDR_VREF6:
                     getMax = true;
 
                     intTemp10 = (int)vt.DDRRef6.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol6_Upper, p)).First();
@@ -1136,7 +1136,7 @@ namespace CommandCenter.MB.Z370
 
                     minIndex = 0;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF7:
+                case (int)SYSTEMINFOR.POS_DDR_VREF7:
                     getMax = true;
 
                     intTemp11 = (int)vt.DDRRef7.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol7_Upper, p)).First();
@@ -1149,7 +1149,7 @@ namespace CommandCenter.MB.Z370
 
                     minIndex = 0;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF8:
+                case (int)SYSTEMINFOR.POS_DDR_VREF8:
                     getMax = true;
 
                     intTemp12 = (int)vt.DDRRef8.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol8_Upper, p)).First();
@@ -1162,8 +1162,8 @@ namespace CommandCenter.MB.Z370
 
                     minIndex = 0;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_CPU_CORE:
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_SA:
+                case (int)SYSTEMINFOR.POS_VOL_OFS_CPU_CORE:
+                case (int)SYSTEMINFOR.POS_VOL_OFS_SA:
                     getMax = true;
                     intTemp15 = (int)vt.VolOffset1.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.VolOffset1_Upper, p)).First();
                     // VolOffset1_Upper 5000 lands at index 50. Offsets fall back to the last
@@ -1176,7 +1176,7 @@ namespace CommandCenter.MB.Z370
                     getMax = false;
                     minIndex = 0;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_IO:
+                case (int)SYSTEMINFOR.POS_VOL_OFS_IO:
 
 
                     getMax = true;
@@ -1190,9 +1190,9 @@ namespace CommandCenter.MB.Z370
                     getMax = false;
                     minIndex = 0;
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_GT:
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_PLLOC:
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_DRAM:
+                case (int)SYSTEMINFOR.POS_VOL_OFS_GT:
+                case (int)SYSTEMINFOR.POS_VOL_OFS_PLLOC:
+                case (int)SYSTEMINFOR.POS_VOL_OFS_DRAM:
                     getMax = true;
                     // 20000 lands at index 200.
                     intTemp15 = (int)vt.VolOffset4.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.VolOffset4_Upper, p)).First();
@@ -1411,164 +1411,164 @@ namespace CommandCenter.MB.Z370
             // An item that is not offered keeps empty lists, so its IndexOf lookups return -1.
             switch (Vol)
             {
-                case (int)MB.SYSTEMINFOR.POS_GPU_RATIO:
+                case (int)SYSTEMINFOR.POS_GPU_RATIO:
                     // Ratio tables are filled only while empty. The FSB table is built on every
                     // call.
                     if (vt.GPURatio.Count == 0)
                         CPU.BuildGPURatioTable(ref vt.GPURatio);
                     break;
-                case (int)MB.SYSTEMINFOR.POS_RING:
+                case (int)SYSTEMINFOR.POS_RING:
                     if (vt.RingRatio.Count == 0)
                         CPU.BuildRingRatioTable(ref vt.RingRatio);
                     break;
-                case (int)MB.SYSTEMINFOR.POS_MULTIPLIER:
+                case (int)SYSTEMINFOR.POS_MULTIPLIER:
                     if (vt.Multiplier.Count == 0)
                         CPU.BuildCPURatioTable(ref vt.Multiplier, true);
                     break;
-                case (int)MB.SYSTEMINFOR.POS_FSB:
+                case (int)SYSTEMINFOR.POS_FSB:
                     CPU.BuildFSBTable(ref vt.FSB);
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VCORE: //VCCCPU
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_VCORE, 0) != "")
+                case (int)SYSTEMINFOR.POS_VCORE: //VCCCPU
+                    if (SystemInfor((int)SYSTEMINFOR.POS_VCORE, 0) != "")
                     {
                         buildVolTable1();
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_SA:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_SA, 0) != "")
+                case (int)SYSTEMINFOR.POS_SA:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_SA, 0) != "")
                     {
                         buildVolTable2();
 
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_IO:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_IO, 0) != "")
+                case (int)SYSTEMINFOR.POS_IO:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_IO, 0) != "")
                     {
                         buildVolTable3();
 
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_GT:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_GT, 0) != "")
+                case (int)SYSTEMINFOR.POS_GT:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_GT, 0) != "")
                     {
                         buildVolTable4();
 
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_PLL_OC:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_PLL_OC, 0) != "")
+                case (int)SYSTEMINFOR.POS_PLL_OC:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_PLL_OC, 0) != "")
                     {
                         buildVolTable5();
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DRAM:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_DRAM, 0) != "")
+                case (int)SYSTEMINFOR.POS_DRAM:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_DRAM, 0) != "")
                     {
                         buildVolTable6();
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF, 0) != "")
+                case (int)SYSTEMINFOR.POS_DDR_VREF:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF, 0) != "")
                     {
                         buildRefVolTable();
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF2:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF2, 0) != "")
+                case (int)SYSTEMINFOR.POS_DDR_VREF2:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF2, 0) != "")
                     {
                         buildRefVolTable2();
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF3:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF3, 0) != "")
+                case (int)SYSTEMINFOR.POS_DDR_VREF3:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF3, 0) != "")
                     {
                         buildRefVolTable3();
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF4:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF4, 0) != "")
+                case (int)SYSTEMINFOR.POS_DDR_VREF4:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF4, 0) != "")
                     {
                         buildRefVolTable4();
 
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF5:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF5, 0) != "")
+                case (int)SYSTEMINFOR.POS_DDR_VREF5:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF5, 0) != "")
                     {
                         buildRefVolTable5();
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF6:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF6, 0) != "")
+                case (int)SYSTEMINFOR.POS_DDR_VREF6:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF6, 0) != "")
                     {
                         buildRefVolTable6();
 
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF7:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF7, 0) != "")
+                case (int)SYSTEMINFOR.POS_DDR_VREF7:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF7, 0) != "")
                     {
                         buildRefVolTable7();
 
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF8:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF8, 0) != "")
+                case (int)SYSTEMINFOR.POS_DDR_VREF8:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF8, 0) != "")
                     {
                         buildRefVolTable8();
 
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF9:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF9, 0) != "")
+                case (int)SYSTEMINFOR.POS_DDR_VREF9:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF9, 0) != "")
                     {
                         buildRefVolTable9();
 
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF10:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF10, 0) != "")
+                case (int)SYSTEMINFOR.POS_DDR_VREF10:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF10, 0) != "")
                     {
                         buildRefVolTable10();
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_CPU_CORE:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_VOL_OFS_CPU_CORE, 0) != "")
+                case (int)SYSTEMINFOR.POS_VOL_OFS_CPU_CORE:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_VOL_OFS_CPU_CORE, 0) != "")
                     {
                         buildVolOffsetTable1();
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_SA:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_VOL_OFS_SA, 0) != "")
+                case (int)SYSTEMINFOR.POS_VOL_OFS_SA:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_VOL_OFS_SA, 0) != "")
                     {
                         buildVolOffsetTable2();
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_IO:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_VOL_OFS_IO, 0) != "")
+                case (int)SYSTEMINFOR.POS_VOL_OFS_IO:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_VOL_OFS_IO, 0) != "")
                     {
                         buildVolOffsetTable3();
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_GT:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_VOL_OFS_GT, 0) != "")
+                case (int)SYSTEMINFOR.POS_VOL_OFS_GT:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_VOL_OFS_GT, 0) != "")
                     {
                         buildVolOffsetTable4();
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_PLLOC:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_VOL_OFS_PLLOC, 0) != "")
+                case (int)SYSTEMINFOR.POS_VOL_OFS_PLLOC:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_VOL_OFS_PLLOC, 0) != "")
                     {
                         buildVolOffsetTable5();
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_DRAM:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_VOL_OFS_DRAM, 0) != "")
+                case (int)SYSTEMINFOR.POS_VOL_OFS_DRAM:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_VOL_OFS_DRAM, 0) != "")
                     {
                         buildVolOffsetTable6();
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_FANCTL_THRESHOLD:
+                case (int)SYSTEMINFOR.POS_FANCTL_THRESHOLD:
 
                     for (int x = 1; x <= 50; x++)
                     {
@@ -1578,8 +1578,8 @@ namespace CommandCenter.MB.Z370
                     }
 
                     break;
-                case (int)MB.SYSTEMINFOR.FAN_CONTROL:
-                case (int)MB.SYSTEMINFOR.FAN_CONTROL_2:
+                case (int)SYSTEMINFOR.FAN_CONTROL:
+                case (int)SYSTEMINFOR.FAN_CONTROL_2:
                     csFanCtl.Add("100");
                     csFanCtl.Add("75");
                     csFanCtl.Add("50");
@@ -1616,7 +1616,7 @@ namespace CommandCenter.MB.Z370
             int x = 0;
             // This reads the DRAM regulator so that this table can follow the DRAM voltage. It
             // depends on vt.Vol6 and on the DRAM read path in getVol.
-            getVol((int)MB.SYSTEMINFOR.POS_DRAM, ref x, true);
+            getVol((int)SYSTEMINFOR.POS_DRAM, ref x, true);
 
             // x is the DRAM index that getVol resolved, and half of that DRAM voltage becomes the
             // centre of this table. A negative x means the register value was not in the DRAM
@@ -1841,53 +1841,53 @@ namespace CommandCenter.MB.Z370
         {
             switch (Vol)
             {
-                case (int)MB.SYSTEMINFOR.POS_RING:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_RING, 0) != "")
+                case (int)SYSTEMINFOR.POS_RING:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_RING, 0) != "")
                     {
                         setRingMutilper(vt.RingRatio[pos]);
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VCORE:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_VCORE, 0) != "")
+                case (int)SYSTEMINFOR.POS_VCORE:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_VCORE, 0) != "")
                     {
                         int val = (int)vt.Vol1[pos];
                         // Index 0 passes the table's leading -1 to setVCore unchanged.
                         up9506.setVCore(0x8a, val);
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_SA:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_SA, 0) != "")
+                case (int)SYSTEMINFOR.POS_SA:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_SA, 0) != "")
                     {
                         // Code 0x80 is sent as 0. The matching read in getVol maps 0 back to 0x80
                         // for the tables that use it.
                         Class_MSISMBService.ByteWrite(0x20, 0x01, (vt.Vol2ToSMBVal[pos] == 0x80) ? 0 : vt.Vol2ToSMBVal[pos]);
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_IO:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_IO, 0) != "")
+                case (int)SYSTEMINFOR.POS_IO:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_IO, 0) != "")
                     {
                         Class_MSISMBService.ByteWrite(0x20, 0x02, (vt.Vol3ToSMBVal[pos] == 0x80) ? 0 : vt.Vol3ToSMBVal[pos]);
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_GT:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_GT, 0) != "")
+                case (int)SYSTEMINFOR.POS_GT:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_GT, 0) != "")
                     {
                         Class_MSISMBService.ByteWrite(0x2a, 0x02, (vt.Vol4ToSMBVal[pos] == 0x80) ? 0 : vt.Vol4ToSMBVal[pos]);
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_PLL_OC:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_PLL_OC, 0) != "")
+                case (int)SYSTEMINFOR.POS_PLL_OC:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_PLL_OC, 0) != "")
                     {
                         Class_MSISMBService.ByteWrite(0x26, 0x03, (vt.Vol5ToSMBVal[pos] == 0x80) ? 0 : vt.Vol5ToSMBVal[pos]);
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DRAM:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_DRAM, 0) != "")
+                case (int)SYSTEMINFOR.POS_DRAM:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_DRAM, 0) != "")
                     {
                         int j = 0;
 
                         // j starts as the table index that the DRAM regulator reports now.
-                        getVol((int)MB.SYSTEMINFOR.POS_DRAM, ref j, true);
+                        getVol((int)SYSTEMINFOR.POS_DRAM, ref j, true);
                         if (pos >= j)
                         {
                             while (true)
@@ -1917,108 +1917,108 @@ namespace CommandCenter.MB.Z370
                     }
                     break;
 
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF:
+                case (int)SYSTEMINFOR.POS_DDR_VREF:
                     // This GPIO output call runs before the support check, so it happens even when
                     // the item is not offered.
                     Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0, -1, -1, -1);
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF, 0) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF, 0) != "")
                     {
                         Class_MSISMBService.ByteWrite(0x28, 0x03, (vt.DDRRefToSMBVal[pos] == 0x80) ? 0 : vt.DDRRefToSMBVal[pos]);
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF2:
+                case (int)SYSTEMINFOR.POS_DDR_VREF2:
                     Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0, -1, -1, -1);
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF2, 0) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF2, 0) != "")
                     {
                         Class_MSISMBService.ByteWrite(0x28, 0x01, (vt.DDRRef2ToSMBVal[pos] == 0x80) ? 0 : vt.DDRRef2ToSMBVal[pos]);
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF3:
+                case (int)SYSTEMINFOR.POS_DDR_VREF3:
                     Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0, -1, -1, -1);
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF3, 0) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF3, 0) != "")
                     {
                         Class_MSISMBService.ByteWrite(0x28, 0x02, (vt.DDRRef2ToSMBVal[pos] == 0x80) ? 0 : vt.DDRRef2ToSMBVal[pos]);
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF4:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF4, 0) != "")
+                case (int)SYSTEMINFOR.POS_DDR_VREF4:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF4, 0) != "")
                     {
                         Class_MSISMBService.ByteWrite(0x2a, 0x01, (vt.DDRRef4ToSMBVal[pos] == 0x80) ? 0 : vt.DDRRef4ToSMBVal[pos]);
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF5:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF5, 0) != "")
+                case (int)SYSTEMINFOR.POS_DDR_VREF5:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF5, 0) != "")
                     {
                         int val = (int)vt.DDRRef5[pos];
                         // Index 0 passes the leading -1 of DDRRef5 unchanged.
                         up9506.setVccGT(0x8a, val);
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF6:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF6, 0) != "")
+                case (int)SYSTEMINFOR.POS_DDR_VREF6:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF6, 0) != "")
                     {
                         Class_MSISMBService.ByteWrite(0x2a, 0x03, (vt.DDRRef6ToSMBVal[pos] == 0x80) ? 0 : vt.DDRRef6ToSMBVal[pos]);
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF7:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF7, 0) != "")
+                case (int)SYSTEMINFOR.POS_DDR_VREF7:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF7, 0) != "")
                     {
                         Class_MSISMBService.ByteWrite(0x26, 0x02, (vt.DDRRef7ToSMBVal[pos] == 0x80) ? 0 : vt.DDRRef7ToSMBVal[pos]);
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF8:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF8, 0) != "")
+                case (int)SYSTEMINFOR.POS_DDR_VREF8:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF8, 0) != "")
                     {
                         Class_MSISMBService.ByteWrite(0x20, 0x03, (vt.DDRRef8ToSMBVal[pos] == 0x80) ? 0 : vt.DDRRef8ToSMBVal[pos]);
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF9:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF9, 0) != "")
+                case (int)SYSTEMINFOR.POS_DDR_VREF9:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF9, 0) != "")
                     {
                         Class_MSISMBService.ByteWrite(0x2a, 0x03, (vt.DDRRef9ToSMBVal[pos] == 0x80) ? 0 : vt.DDRRef9ToSMBVal[pos]);
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF10:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_DDR_VREF10, 0) != "")
+                case (int)SYSTEMINFOR.POS_DDR_VREF10:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_DDR_VREF10, 0) != "")
                     {
                         // This writes the register that the DRAM voltage case also writes.
                         Class_MSISMBService.ByteWrite(0x26, 0x01, (vt.DDRRef10ToSMBVal[pos] == 0x80) ? 0 : vt.DDRRef10ToSMBVal[pos]);
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_CPU_CORE:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_VOL_OFS_CPU_CORE, 0) != "")
+                case (int)SYSTEMINFOR.POS_VOL_OFS_CPU_CORE:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_VOL_OFS_CPU_CORE, 0) != "")
                     {
                         // Same index mapping as getVol: CPU core 0, SA 2, IO 1, GT 3, PLL OC 4,
                         // DRAM 5.
                         setVolOffset(0, (int)vt.VolOffset1[pos]);
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_SA:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_VOL_OFS_SA, 0) != "")
+                case (int)SYSTEMINFOR.POS_VOL_OFS_SA:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_VOL_OFS_SA, 0) != "")
                     {
                         setVolOffset(2, (int)vt.VolOffset2[pos]);
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_IO:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_VOL_OFS_IO, 0) != "")
+                case (int)SYSTEMINFOR.POS_VOL_OFS_IO:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_VOL_OFS_IO, 0) != "")
                     {
                         setVolOffset(1, (int)vt.VolOffset3[pos]);
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_GT:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_VOL_OFS_GT, 0) != "")
+                case (int)SYSTEMINFOR.POS_VOL_OFS_GT:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_VOL_OFS_GT, 0) != "")
                     {
                         setVolOffset(3, (int)vt.VolOffset4[pos]);
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_PLLOC:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_VOL_OFS_PLLOC, 0) != "")
+                case (int)SYSTEMINFOR.POS_VOL_OFS_PLLOC:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_VOL_OFS_PLLOC, 0) != "")
                     {
                         setVolOffset(4, (int)vt.VolOffset5[pos]);
                     }
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VOL_OFS_DRAM:
-                    if (SystemInfor((int)MB.SYSTEMINFOR.POS_VOL_OFS_DRAM, 0) != "")
+                case (int)SYSTEMINFOR.POS_VOL_OFS_DRAM:
+                    if (SystemInfor((int)SYSTEMINFOR.POS_VOL_OFS_DRAM, 0) != "")
                     {
                         setVolOffset(5, (int)vt.VolOffset6[pos]);
                     }
@@ -2055,7 +2055,7 @@ namespace CommandCenter.MB.Z370
                 case (int)SYSTEMINFOR.VENDOR_ID_BRAND3: //super io
                     output = GetSuperIO();
                     break;
-                case (int)MB.SYSTEMINFOR.POS_RING:
+                case (int)SYSTEMINFOR.POS_RING:
                     // Ring ratio is hidden while CPU.LockMailBox() is true. This also stops getVol
                     // and setVol for it, but its table is still built.
                     output = CPU.LockMailBox() ? "" : "Ring Ratio";
@@ -2067,7 +2067,7 @@ namespace CommandCenter.MB.Z370
                 case 2:
                     output = "1";
                     break;
-                case (int)MB.SYSTEMINFOR.POS_FSB:
+                case (int)SYSTEMINFOR.POS_FSB:
                     // "Z3" in the board name gates FSB, CPU core, GT (VREF5) and the special fan
                     // item.
                     output = (sMB.Contains("Z3") == true) ? "Base Clock (MHz)" : "";
@@ -2079,75 +2079,75 @@ namespace CommandCenter.MB.Z370
                 case (int)SYSTEMINFOR.POS_VCORE:
                     output = (sMB.Contains("Z3") == true) ? "CPU Core voltage" : "";
                     break;
-                case (int)MB.SYSTEMINFOR.POS_SA:
+                case (int)SYSTEMINFOR.POS_SA:
                     output = "SA voltage";
                     break;
-                case (int)MB.SYSTEMINFOR.POS_IO:
+                case (int)SYSTEMINFOR.POS_IO:
                     output = "IO voltage";
                     break;
-                case (int)MB.SYSTEMINFOR.POS_PLL_OC:
+                case (int)SYSTEMINFOR.POS_PLL_OC:
                     output = "PLL OC voltage";
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DRAM:
+                case (int)SYSTEMINFOR.POS_DRAM:
                     output = "DRAM voltage";
                     break;
                 case 16:
                     output = "DDR VREF";
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF5:
+                case (int)SYSTEMINFOR.POS_DDR_VREF5:
                     output = (sMB.Contains("Z3") == true) ? "GT voltage" : "";
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF7:
+                case (int)SYSTEMINFOR.POS_DDR_VREF7:
                     output = "PCH voltage";
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF8:
+                case (int)SYSTEMINFOR.POS_DDR_VREF8:
                     output = "ST PLL voltage";
                     break;
-                case (int)MB.SYSTEMINFOR.POS_FANCTL_THRESHOLD:
+                case (int)SYSTEMINFOR.POS_FANCTL_THRESHOLD:
                     output = "";
                     break;
 
-                case (int)MB.SYSTEMINFOR.HW_CPU_GT_VOLTAGE:
+                case (int)SYSTEMINFOR.HW_CPU_GT_VOLTAGE:
                     output = "GT voltage";
                     break;
-                case (int)MB.SYSTEMINFOR.HW_DRAM_VOLTAGE:
+                case (int)SYSTEMINFOR.HW_DRAM_VOLTAGE:
                     output = "DRAM voltage";
                     break;
-                case (int)MB.SYSTEMINFOR.HW_CPU_IO_VOLTAGE:
+                case (int)SYSTEMINFOR.HW_CPU_IO_VOLTAGE:
                     output = "CPU IO voltage";
                     break;
-                case (int)MB.SYSTEMINFOR.HW_CPU_VID_VOLTAGE:
+                case (int)SYSTEMINFOR.HW_CPU_VID_VOLTAGE:
                     output = "CPU SA voltage";
                     break;
-                case (int)MB.SYSTEMINFOR.HW_CPU_PLL_VOLTAGE:
+                case (int)SYSTEMINFOR.HW_CPU_PLL_VOLTAGE:
                     output = "PCH voltage";
                     break;
-                case (int)MB.SYSTEMINFOR.HW_PCH_VOLTAGE:
+                case (int)SYSTEMINFOR.HW_PCH_VOLTAGE:
                     output = "";
                     break;
-                case (int)MB.SYSTEMINFOR.HW_CPU_VCC_1p8:
+                case (int)SYSTEMINFOR.HW_CPU_VCC_1p8:
                     output = "";
                     break;
 
-                case (int)MB.SYSTEMINFOR.FAN_CONTROL:
+                case (int)SYSTEMINFOR.FAN_CONTROL:
                     output = "CPU fan 1";
                     break;
-                case (int)MB.SYSTEMINFOR.FAN_CONTROL_2:
+                case (int)SYSTEMINFOR.FAN_CONTROL_2:
                     output = "PUMP fan 1";
                     break;
-                case (int)MB.SYSTEMINFOR.FAN_CONTROL_3:
+                case (int)SYSTEMINFOR.FAN_CONTROL_3:
                     output = "SYS fan 1";
                     break;
-                case (int)MB.SYSTEMINFOR.FAN_CONTROL_4:
+                case (int)SYSTEMINFOR.FAN_CONTROL_4:
                     output = "SYS fan 2";
                     break;
-                case (int)MB.SYSTEMINFOR.FAN_CONTROL_5:
+                case (int)SYSTEMINFOR.FAN_CONTROL_5:
                     output = "";//others fan
                     break;
-                case (int)MB.SYSTEMINFOR.FAN_CONTROL_6:
+                case (int)SYSTEMINFOR.FAN_CONTROL_6:
                     output = "";//others fan
                     break;
-                case (int)MB.SYSTEMINFOR.FAN_CONTROL_7:
+                case (int)SYSTEMINFOR.FAN_CONTROL_7:
                     output = "";//others fan
                     break;
                 case 70:
@@ -2155,38 +2155,38 @@ namespace CommandCenter.MB.Z370
                     output = "1";
                     break;
 
-                case (int)MB.SYSTEMINFOR.FAN_CONTROL_SPEACTIVE:
+                case (int)SYSTEMINFOR.FAN_CONTROL_SPEACTIVE:
                     // Offered only on Z3 boards without bAIO.
                     output = (sMB.Contains("Z3") == true) ? ((MOTHERBOARD_VARIABLE.bAIO == true) ? "" : "1") : "";
                     break;
 
-                case (int)MB.SYSTEMINFOR.FAN_CONTROL_CPUSENSOR:
+                case (int)SYSTEMINFOR.FAN_CONTROL_CPUSENSOR:
                     output = "CPU";
                     break;
-                case (int)MB.SYSTEMINFOR.FAN_CONTROL_SYSSENSOR:
+                case (int)SYSTEMINFOR.FAN_CONTROL_SYSSENSOR:
                     output = "System";
                     break;
-                case (int)MB.SYSTEMINFOR.POS_VENDER_INTEL:
+                case (int)SYSTEMINFOR.POS_VENDER_INTEL:
                     output = "Intel";
                     break;
 
-                case (int)MB.SYSTEMINFOR.POS_VENDER_KERNAL:
+                case (int)SYSTEMINFOR.POS_VENDER_KERNAL:
                     output = "";
                     break;
 
-                case (int)MB.SYSTEMINFOR.POS_VENDER_REALTEK:
+                case (int)SYSTEMINFOR.POS_VENDER_REALTEK:
                     output = "Realtek";
                     break;
 
-                case (int)MB.SYSTEMINFOR.VOLOFFSET_READONLY2:
+                case (int)SYSTEMINFOR.VOLOFFSET_READONLY2:
                     output = "1";
                     break;
-                case (int)MB.SYSTEMINFOR.FAN_STATUS:
+                case (int)SYSTEMINFOR.FAN_STATUS:
                     byte fanWord = System.Convert.ToByte(Class_PELRAVELCommService.get_NewBios());
                     // "1" when bit 7 of the returned byte is set.
                     output = ((fanWord >> 7) == 0x01) ? "1" : "";
                     break;
-                case (int)MB.SYSTEMINFOR.POS_PIC: //boot logo
+                case (int)SYSTEMINFOR.POS_PIC: //boot logo
                     byte temp = System.Convert.ToByte(Class_PELRAVELCommService.get_NewFlag());
                     // Keeps only bit 6, so the shift gives 1 exactly when it is set.
                     temp = (byte)(temp & 0x40); //0100 0000
@@ -2209,84 +2209,84 @@ namespace CommandCenter.MB.Z370
             string output = "";
             switch (info)
             {
-                case (int)MB.SYSTEMINFOR.POS_RING:
+                case (int)SYSTEMINFOR.POS_RING:
                     output = CPU.LockMailBox() ? "" : (string)App.Current.FindResource("m_Ringratio");
                     break;
                 case (int)SYSTEMINFOR.POS_VCORE:
                     output = (sMB.Contains("Z3") == true) ? (string)App.Current.FindResource("m_CPUCore_V") : "";
                     break;
-                case (int)MB.SYSTEMINFOR.POS_SA:
+                case (int)SYSTEMINFOR.POS_SA:
                     output = (string)App.Current.FindResource("m_SA_V");
                     break;
 
-                case (int)MB.SYSTEMINFOR.POS_IO:
+                case (int)SYSTEMINFOR.POS_IO:
                     output = (string)App.Current.FindResource("m_IO_V");
                     break;
-                case (int)MB.SYSTEMINFOR.POS_PLL_OC:
+                case (int)SYSTEMINFOR.POS_PLL_OC:
                     output = (string)App.Current.FindResource("m_PLLOC_V");
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DRAM:
+                case (int)SYSTEMINFOR.POS_DRAM:
                     output = (string)App.Current.FindResource("m_DRAM_V");
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF5:
+                case (int)SYSTEMINFOR.POS_DDR_VREF5:
                     output = (sMB.Contains("Z3") == true) ? (string)App.Current.FindResource("m_GT_V") : "";
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF7:
+                case (int)SYSTEMINFOR.POS_DDR_VREF7:
                     output = (string)App.Current.FindResource("m_PCH_V");
                     break;
-                case (int)MB.SYSTEMINFOR.POS_DDR_VREF8:
+                case (int)SYSTEMINFOR.POS_DDR_VREF8:
                     output = (string)App.Current.FindResource("m_STPLL_V");
                     break;
-                case (int)MB.SYSTEMINFOR.HW_CPU_GT_VOLTAGE:
+                case (int)SYSTEMINFOR.HW_CPU_GT_VOLTAGE:
                     output = (string)App.Current.FindResource("m_GT_V");
                     break;
-                case (int)MB.SYSTEMINFOR.HW_DRAM_VOLTAGE:
+                case (int)SYSTEMINFOR.HW_DRAM_VOLTAGE:
                     output = (string)App.Current.FindResource("m_DRAM_V");
                     break;
-                case (int)MB.SYSTEMINFOR.HW_CPU_IO_VOLTAGE:
+                case (int)SYSTEMINFOR.HW_CPU_IO_VOLTAGE:
                     output = (string)App.Current.FindResource("m_IO_V");
                     break;
-                case (int)MB.SYSTEMINFOR.HW_CPU_VID_VOLTAGE:
+                case (int)SYSTEMINFOR.HW_CPU_VID_VOLTAGE:
                     output = (string)App.Current.FindResource("m_SA_V");
                     break;
-                case (int)MB.SYSTEMINFOR.HW_CPU_PLL_VOLTAGE:
+                case (int)SYSTEMINFOR.HW_CPU_PLL_VOLTAGE:
                     output = (string)App.Current.FindResource("m_PCH_V");
                     break;
-                case (int)MB.SYSTEMINFOR.HW_CPU_VCC_1p8:
+                case (int)SYSTEMINFOR.HW_CPU_VCC_1p8:
                     output = "";
                     break;
 
-                case (int)MB.SYSTEMINFOR.FAN_CONTROL:
+                case (int)SYSTEMINFOR.FAN_CONTROL:
                     output = "CPU fan 1";
                     break;
-                case (int)MB.SYSTEMINFOR.FAN_CONTROL_2:
+                case (int)SYSTEMINFOR.FAN_CONTROL_2:
                     output = "PUMP fan 1";
                     break;
-                case (int)MB.SYSTEMINFOR.FAN_CONTROL_3:
+                case (int)SYSTEMINFOR.FAN_CONTROL_3:
                     output = "SYS fan 1";
                     break;
-                case (int)MB.SYSTEMINFOR.FAN_CONTROL_4:
+                case (int)SYSTEMINFOR.FAN_CONTROL_4:
                     output = "SYS fan 2";
                     break;
-                case (int)MB.SYSTEMINFOR.FAN_CONTROL_5:
+                case (int)SYSTEMINFOR.FAN_CONTROL_5:
                     output = "";
                     break;
-                case (int)MB.SYSTEMINFOR.FAN_CONTROL_6:
+                case (int)SYSTEMINFOR.FAN_CONTROL_6:
                     output = "";
                     break;
-                case (int)MB.SYSTEMINFOR.FAN_CONTROL_7:
+                case (int)SYSTEMINFOR.FAN_CONTROL_7:
                     output = "";
                     break;
 
-                case (int)MB.SYSTEMINFOR.FAN_CONTROL_CPUSENSOR:
+                case (int)SYSTEMINFOR.FAN_CONTROL_CPUSENSOR:
                     output = (string)App.Current.FindResource("m_CPU");
                     break;
 
-                case (int)MB.SYSTEMINFOR.FAN_CONTROL_SYSSENSOR:
+                case (int)SYSTEMINFOR.FAN_CONTROL_SYSSENSOR:
                     output = (string)App.Current.FindResource("m_SYS");
                     break;
 
-                case (int)MB.SYSTEMINFOR.FAN_CONTROL_SPEACTIVE:
+                case (int)SYSTEMINFOR.FAN_CONTROL_SPEACTIVE:
                     output = "";
                     break;
 
@@ -2297,5 +2297,9 @@ namespace CommandCenter.MB.Z370
             return output;
         }
 
+        public enum App
+        {
+            Current
+        }
     }
 }

@@ -2809,5 +2809,87 @@ namespace CommandCenter.MB.Z390
             }
             return result;
         }
+        public enum HWTYPE
+        {
+            STEMP1,
+            STEMP2,
+            STEMP3,
+            STEMP4,
+            STEMP5,
+            STEMP6,
+            STEMP7,
+            STEMP8,
+            STEMP9,
+            STEMP10,
+            STEMP11,
+            VCPUTEMP,
+            VCPUTEMP_TJMAX
+        }
+        public enum WARNLEVEL
+        {
+            FSB,
+            Vol1,
+            Vol2,
+            Vol3,
+            Vol4,
+            Vol5,
+            Vol6,
+            Vol7,
+            Vol8,
+            Vol9,
+            Vol10,
+            RefVol,
+            RefVol2,
+            RefVol3,
+            RefVol4,
+            RefVol5,
+            RefVol6,
+            RefVol7,
+            RefVol8,
+            VolOffset1,
+            VolOffset2,
+            VolOffset3,
+            VolOffset4,
+            VolOffset5,
+            VolOffset6
+        }
+        public enum VOLTAGEINFO
+        {
+            PLL_V,
+            PLLOC_V,
+            DRAM_V,
+            VCCAPLL1_V,
+            VCCAPLLOC_V,
+            VCCAPLL2_V,
+            VCCAPLLOC2_V,
+            DRAM_REF,
+            DRAM_A_VREF,
+            DRAM_B_VREF,
+            ST_V,
+            GT_V,
+            STV6_V,
+            PCH_V,
+            IO_REF,
+            DMI_V,
+            VCCIO_V,
+            VOL_VOLOFFSET1,
+            VOL_VOLOFFSET2,
+            VOL_VOLOFFSET3,
+            VOL_VOLOFFSET4,
+            VOL_VOLOFFSET5,
+            VOL_VOLOFFSET6,
+            GPU_RATIO,
+            RING_RATIO,
+            CPU_V,
+            SA_V,
+            IO_V,
+            HWMONITOR1,
+            HWMONITOR2,
+            HWMONITOR3,
+            HWMONITOR4,
+            HWMONITOR5,
+            HWMONITOR6,
+            HWMONITOR7
+        }
     }
 }

@@ -2055,5 +2055,76 @@ namespace CommandCenter.MB.Z390
             }
             return result;
         }
+        public enum ENUM_MCU
+        {
+            MCU1,
+            MCU2
+        }
+        public enum ENUM_VOLT
+        {
+            CPU_SA,
+            DRAM,
+            DRAM_REF,
+            PCH
+        }
+        public enum ENUM_GPIO
+        {
+            Set1
+        }
+        public enum ENUM_GPIO_SETTING
+        {
+            RESET_PORT,
+            DDR_VREF
+        }
+        public enum ENUM_FAN
+        {
+            System,
+            System2,
+            System4
+        }
+        public enum ENUM_TMS
+        {
+            Sys,
+            TS1
+        }
+        public enum TAB_OC_VOL
+        {
+            REFANDOLOFFSET,
+            GPURATIO_,
+            RING_RATIO,
+            CPUMULTIPLIER,
+            FSB100,
+            CPUCORE_VOLTAGE,
+            CPUAUX_VOLTAGE,
+            CPUIO_VOLTAGE,
+            PLLOC_VOLTAGE,
+            MCH_VOLTAGE,
+            DRAM_VOLTAGE,
+            REG_DRAMREF_VOLTAGE,
+            NBCH_DRAMREF_VOLTAGE,
+            SA_DRAMREF_VOLTAGE,
+            CPU_DRAMREF_VOLTAGE,
+            GT_VOLTAGE,
+            NBSUS_DRAMREF_VOLTAGE,
+            PCH_VOLTAGE,
+            STPLL_VOLTAGE,
+            NBNS_VOLTAGE,
+            CAPB_VOLTAGE,
+            AUXVOLOFFSET,
+            MCHVOLOFFSET,
+            DRAMVOLOFFSET,
+            CPUIOOFFSET,
+            CPUSAOFFSET,
+            RPM_THRESHOLD,
+            HW_THERMISTOR1,
+            HW_THERMISTOR2,
+            CPUSVA_VOLTAGE,
+            CPUS_VOLTAGE,
+            CPUIO_HW_VOLTAGE,
+            CPUIO2_HW_VOLTAGE,
+            REG_DRAMREF_HW_VOLTAGE,
+            SOC_HW_VOLTAGE,
+            PCH_HW_VOLTAGE
+        }
     }
 }

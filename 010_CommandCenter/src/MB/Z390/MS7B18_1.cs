@@ -2356,5 +2356,41 @@ namespace CommandCenter.MB.Z390
             }
             return sysinfor;
         }
+        public enum ItemPos
+        {
+            DDRVREF,
+            DDRCTRLREF,
+            DDRDATAREF,
+            DDR0CKEVREF,
+            GT_V,
+            PCH_V,
+            MCXR_V,
+            VPPDDRAB_V,
+            CPUVTT_VOFF,
+            GT_VOFF,
+            PCH_VOFF,
+            PLLOC_VOFF,
+            DRAM_VOFF,
+            SA_VOFF,
+            RingRatio,
+            DRAM_V,
+            CPU_V,
+            SA_V,
+            IO_V,
+            VCCST_V,
+            PLLOC_V,
+            VDDQAB_V,
+            VPPDDRCD_V,
+            HW_Item_CPU_V,
+            HW_Item_DRAM_V,
+            HW_Item_DRAM_IO_V,
+            HW_Item_CPU_SA_V,
+            HW_Item_PCH_V,
+            HW_Item_CPU_NB_V,
+            HW_Item_SYSTEM_DRAM_V,
+            CPURatio,
+            GT_MULTI,
+            CPUOC
+        }
     }
 }

@@ -1912,5 +1912,44 @@ namespace CommandCenter.MB.Z390
             }
             return xlscell;
         }
+        public enum MOTHERBOARD_ITEM
+        {
+            GPURatio,
+            Ringratio,
+            CPURatio,
+            BaseClock,
+            CPUVcore,
+            CPUSA,
+            CPUIO,
+            PLLOverclockingVol,
+            DRAMReserve1Vol,
+            DRAMReserve2Vol,
+            DRAMRefVolCA,
+            DRAMRefVolCB,
+            DRAMRefVolB1,
+            DRAMRefVolB,
+            GPUVcore,
+            DRAMVoltage,
+            PCHVcore,
+            CPUSTPLL,
+            CPUIOA,
+            CPUIOD,
+            CPUVcore_offset,
+            PCHVcore_offset,
+            CPUSA_offset,
+            CPUIO_offset,
+            DRAM_offset,
+            DRAMReserve_offset,
+            FanThreshold,
+            CPU_FANLevel,
+            PUMP_FANLevel,
+            VCCIN,
+            HW_DRAM,
+            HW_CPUIO,
+            HW_CPUVCore,
+            HW_PCH,
+            HW_CPU_SA,
+            HW_IOA
+        }
     }
 }

@@ -2615,5 +2615,29 @@ namespace CommandCenter.MB.Z390
         }
 
 
+        public enum WARNING_LEVEL
+        {
+            REF_VOL7,
+            REF_VOL8,
+            VOLTAGE_OFFSET_SVID,
+            VOLTAGE_OFFSET_SA,
+            VOLTAGE_OFFSET_IO,
+            VOLTAGE_OFFSET_PLLOC,
+            VOLTAGE_OFFSET_DRAM,
+            VOLTAGE_OFFSET_ST,
+            FSB_FREQUENCY,
+            VOL_Vcore,
+            VOL_VccIO,
+            VOL_VccSA,
+            VOL_PLLOC,
+            VOL_CPUPLL,
+            VOL_DRAM,
+            REF_VOL1,
+            REF_VOL2,
+            REF_VOL3,
+            REF_VOL4,
+            REF_VOL5,
+            REF_VOL6
+        }
     }//end of class
 }//end of namespace

@@ -2153,5 +2153,56 @@ namespace CommandCenter.MB.Z390
             VolOffset6_Lower = 0
         }
         #endregion
+        public enum GPU_STEP
+        {
+            GPU_ITEM
+        }
+        public enum COOLER_CONTROL
+        {
+            CPU_Fan1_Full,
+            CPU_Fan2_Full,
+            SYS_Fan1_Full,
+            SYS_Fan2_Full,
+            CPU_Fan1_Smart,
+            CPU_Fan2_Smart,
+            SYS_Fan1_Smart,
+            SYS_Fan2_Smart
+        }
+        public enum VOLTAGE_SEGMENT
+        {
+            GPU,
+            VOL3,
+            VOL4,
+            BCLK,
+            VOL6,
+            VOL7,
+            VOL8,
+            VOL9,
+            VOL10,
+            VOL11,
+            REFVOL_1,
+            REFVOL_2,
+            REFVOL_3,
+            REFVOL_4,
+            REFVOL_5,
+            REFVOL_6,
+            REFVOL_7,
+            REFVOL_8,
+            REFVOL_9,
+            REFVOL_10,
+            VOLOFFSET_1,
+            VOLOFFSET_2,
+            VOLOFFSET_3,
+            VOLOFFSET_4,
+            VOLOFFSET_5,
+            VOLOFFSET_6,
+            HWVOL_1,
+            HWVOL_2,
+            HWVOL_3,
+            HWVOL_4,
+            HWVOL_5,
+            HWVOL_6,
+            HWVOL_7
+        }
     }
 }

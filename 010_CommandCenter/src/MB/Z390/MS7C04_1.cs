@@ -2488,5 +2488,44 @@ namespace CommandCenter.MB.Z390
             return ret;
         }
     #endregion
+        public enum OCHWITEM
+        {
+            OCHW_VCORE,
+            OCHW_SA,
+            OCHW_IO,
+            OCHW_ST,
+            OCHW_PLLOC,
+            OCHW_DRAM,
+            OCHW_DDR_VREF,
+            OCHW_DDR_VREF_CA,
+            OCHW_DDR_VREF_CB,
+            OCHW_DDR_VREF_CD,
+            OCHW_GT,
+            OCHW_ST_PLL,
+            OCHW_PCH,
+            OCHW_STPLL,
+            OCHW_VOLOFFSET,
+            OCHW_VOLOFFSET2,
+            OCHW_VOLOFFSET3,
+            OCHW_VOLOFFSET4,
+            OCHW_VOLOFFSET5,
+            OCHW_VOLOFFSET6,
+            OCHW_S_LDO,
+            OCHW_PLL_SFR,
+            OCHW_DRAM1_VOL,
+            OCHW_DRAM2_VOL,
+            OCHW_DRAM3_VOL,
+            OCHW_CPU_VOL,
+            OCHW_PCH_VOL,
+            OCHW_VTT_VOL,
+            OCHW_VSA_VOL
+        }
+        public enum BASICOVERCLOCKINGITEM
+        {
+            BASE_CLOCK,
+            GPU_RATIO,
+            RING_RATIO,
+            CPU_RATIO
+        }
     }
 }

@@ -3689,5 +3689,14 @@ namespace CommandCenter.MB.Z87
         {
             return Class_MSIBIOSDataService.SetValue();
         }
+        public enum CMOSSERVICES
+        {
+            CPU_VID,
+            CPU_FREQUENCY,
+            CPU_VTT,
+            PLL_OVERVOLTAGE,
+            ENABLE_MCH_1166,
+            CPU_MAX_NON_TURBO_RATIO
+        }
     }
 }

@@ -4180,5 +4180,18 @@ namespace CommandCenter.MB.Z87
 		{
 			return Class_MSIBIOSDataService.SetValue();
 		}
+        public enum CMOSFunc
+        {
+            CMOS_Memory_Frequency,
+            CMOS_DOCP_Function,
+            CMOS_BCLK,
+            CMOS_PLL_Override,
+            CMOS_PowerON_By_PCIE,
+            CMOS_BCLK_Multiper
+        }
+        public enum DynamicDataDisplay
+        {
+            DataSet
+        }
     }
 }

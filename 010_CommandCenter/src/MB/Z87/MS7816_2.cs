@@ -4348,5 +4348,12 @@ namespace CommandCenter.MB.Z87
             return Class_MSIBIOSDataService.SetValue();
 		}
 		#endregion
-	}
+        public enum CB_FANDUTYVALUE
+        {
+            FAN_DUTY_0,
+            FAN_DUTY_1,
+            FAN_DUTY_2,
+            FAN_DUTY_3
+        }
+    }
 }

@@ -4213,5 +4213,9 @@ namespace CommandCenter.MB.Z87
         #endregion
         #endregion
         #endregion
+        public enum TimingSlotCount
+        {
+            Slot_4
+        }
     }
 }

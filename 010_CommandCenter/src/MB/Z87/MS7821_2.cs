@@ -195,7 +195,7 @@ namespace CommandCenter.MB.Z87
       Parallel.For(j, c,
         (System.Int32 i) =>
         {
-          Class.Class_LogMessage.WriteLog(string.Format("Motherboard-{0}", ((Mainboard.SYSTEMINFOR)i).ToString()), false);
+          Class_LogMessage.WriteLog(string.Format("Motherboard-{0}", ((Mainboard.SYSTEMINFOR)i).ToString()), false);
           buildTable(i);
         }
       );
@@ -4189,5 +4189,77 @@ namespace CommandCenter.MB.Z87
     {
       return Class_MSIBIOSDataService.SetValue();
     }
+      public enum GreenPower
+      {
+          Performance,
+          BalanceHFMonitoring,
+          EcoMode
+      }
+      public enum DDRTIMING
+      {
+          TIMINGRANGE,
+          TCRC
+      }
+      public enum CMOS
+      {
+          GPUFrequency2,
+          GPUFrequency,
+          RingRatio,
+          Voltage1,
+          Voltage2,
+          Voltage3,
+          Voltage4,
+          Voltage5,
+          Voltage6,
+          DDRRef,
+          DDRRef2,
+          DDRRef3,
+          DDRRef4,
+          DDRRef5,
+          DDRRef6,
+          VolOffset1,
+          VolOffset2,
+          VolOffset3,
+          VolOffset4,
+          VolOffset5,
+          VolOffset6,
+          HWVOL1,
+          HWVOL2,
+          HWVOL3,
+          HWVOL4,
+          HWVOL5,
+          HWVOL6,
+          HWVOL7,
+          CPUMutilper,
+          FSB,
+          Phase1,
+          Phase2,
+          Phase3,
+          Phase4,
+          Phase5,
+          Phase6,
+          LED1,
+          LED2,
+          LED3,
+          LED4,
+          LED5,
+          LED6,
+          LED7,
+          Phase2AutoDisable,
+          LLC,
+          CPUC4,
+          Freq,
+          PLLOverrideBit,
+          DRAMControlDLLCalibration,
+          MemoryFrequency,
+          PLLOverride,
+          FanThreshold,
+          FanSpeed1,
+          FanSpeed2,
+          FanSpeed3,
+          FanSpeed4,
+          FanSpeed5,
+          FanSpeed6
+      }
   }
 }

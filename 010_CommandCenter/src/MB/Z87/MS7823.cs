@@ -4546,5 +4546,22 @@ namespace CommandCenter.MB.Z87
         }
         #endregion
         #endregion
+        public enum PHASE_LED_LOCATION
+        {
+            X,
+            Y,
+            Line,
+            RECX,
+            RECY,
+            Width,
+            Height
+        }
+        public enum BUTTON_STATUS
+        {
+            Click,
+            Down,
+            Over,
+            Disable
+        }
     }
 }

@@ -4477,5 +4477,27 @@ namespace CommandCenter.MB.Z87
             VolOffset6_Upper = 20000,
             VolOffset6_Lower = 0,
         }
+        public enum FUNCTYPE
+        {
+            CPU_PHASEMODE,
+            BCLK_TEST_PCI_FREQ,
+            PLL_OVERRIDE,
+            REDUCE_BOOT,
+            REALTIME_MMIO
+        }
+        public enum LANGUAGE
+        {
+            WIDTH,
+            DEFAULT,
+            DOWN,
+            UP,
+            DISABLE,
+            X,
+            Y,
+            HEIGHT,
+            FONT_SIZE,
+            WIDHT,
+            HEITH
+        }
     }
 }

@@ -3990,5 +3990,144 @@ namespace CommandCenter.MB.Z87
             return Class_MSIBIOSDataService.SetValue();
         }
 
+        public enum HWMON2
+        {
+            SYSTEM_TEMP
+        }
+        public enum GPIOPort
+        {
+            PIN37
+        }
+        public enum GPIOGroup
+        {
+            GPIO30
+        }
+        public enum addrCMOSConfig
+        {
+            CMOSConfig_A1,
+            CMOSConfig_A0
+        }
+        public enum addrCMOSOffset
+        {
+            CMOSOffset_A1,
+            CMOSOffset_A0
+        }
+        public enum GP_Option_Choice
+        {
+            GP_SILENT,
+            GP_PERFORMANCE,
+            GP_NORMAL
+        }
+        public enum FanReg
+        {
+            Mode,
+            CPU_fan1_mode,
+            CPU_fan2_mode,
+            Critical_temperature,
+            Fan_mode,
+            Target
+        }
+        public enum CURRENTBOARD
+        {
+            HASWELL
+        }
+        public enum HWMON1
+        {
+            VCCIN,
+            CC5V,
+            CC112,
+            CC5,
+            CCVSB,
+            VTT,
+            VBAT,
+            VCC33SB,
+            VDDIO,
+            CC12
+        }
+        public enum FanSensor
+        {
+            fan_cpu1,
+            fan_cpu2,
+            fan_hsw1,
+            fan_hsw2
+        }
+        public enum INFOR
+        {
+            FAN1_CONTROL,
+            FAN2_CONTROL,
+            FAN3_CONTROL,
+            FAN4_CONTROL,
+            FAN5_CONTROL,
+            FAN_CONTROL_4,
+            GPU_FREQ,
+            GPU_RATIO,
+            RING_RATIO,
+            CORE1_VID,
+            CORE2_CR_VID,
+            RING_VID,
+            SYSTEM_AGENT_VID,
+            GTCORE_VID,
+            DRAM_SVID,
+            DDR_VREF_CHA1,
+            DDR_VREF_CHA2,
+            DDR_VREF_CHB1,
+            DDR_VREF_CHB2,
+            DDR_VREF_GT5,
+            DDR_VREF_USER,
+            CORE1_VID_OFFSET,
+            CORE2_VID_OFFSET,
+            RING_VID_OFFSET,
+            SYSTEM_AGENT_VID_OFFSET,
+            GT_VID_OFFSET,
+            VTT_VID_OFFSET,
+            VCC_IN,
+            CPU_IO_VOLT,
+            DRAM_VOLT,
+            GT_VOLT,
+            VCH,
+            VTT_VID,
+            VBAT_VOLT,
+            CPU_RATIO,
+            PLLOVERRIDE,
+            BASE_CLOCK,
+            PHASE_CMC,
+            PHASE_DMOS2,
+            FanThreshold,
+            DDR_MBID,
+            CPU_ITEM_GROUP,
+            PHASE_DMOS3,
+            PHASE_DMOS4,
+            PHASE_DMOS5,
+            PHASE_DMOS6,
+            LED_CPU_PHASE,
+            LED_CPU_VRDY,
+            LED_MOSFET02,
+            LED_MOSFET035,
+            LED_MOSFET46,
+            LED_MOSFET710,
+            LED_ROG,
+            PHASE_svid,
+            EXTREME64_ENABLE,
+            XMP_ENABLE,
+            TDC,
+            VTT,
+            CPU_NAME,
+            C1E_SUPPORTCTL,
+            CPU_TEMP,
+            SYSTEM_TEMP,
+            NB_TEMP,
+            CPU_RAW_TEMP,
+            TJ_MAX_TEMP,
+            MOSFET_1_TEMP,
+            MOSFET_2_TEMP,
+            MOSFET_3_TEMP,
+            MOSFET_4_TEMP,
+            MOSFET_5_TEMP,
+            MOSFET_6_TEMP,
+            MOSFET_7_TEMP,
+            MOSFET_8_TEMP,
+            MOSFET_9_TEMP,
+            MOSFET_10_TEMP
+        }
     }
 }

@@ -4070,5 +4070,17 @@ namespace CommandCenter.MB.Z87
             V2 = 0x21,
             V3 = 0x22
         }
+        public enum DDR3_TIMING_DEF
+        {
+            DDR_NINFO_COMMAND_RATE
+        }
+    }
+}
+
+namespace CommandCenter.DDR.Timing
+{
+    public enum DDR_TYPE
+    {
+        DDR3
     }
 }

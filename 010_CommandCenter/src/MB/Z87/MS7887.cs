@@ -4508,5 +4508,33 @@ namespace CommandCenter.MB.Z87
             return Class_MSIBIOSDataService.SetValue();
             
         }
+        public enum PELRAVEL_TIMING
+        {
+            DRAM_REFERENCE_RATION
+        }
+        public enum PELRAVEL_FUNCTION
+        {
+            CMOS_CPU_CORE_OVERRIDE,
+            CMOS_CPU_GPU_OVERRIDE,
+            CMOS_CPU_RATIO,
+            CMOS_PLL_OVERRIDE,
+            CMOS_RING_CORE_OVERRIDE,
+            CMOS_PLL_OVERRIDE_MAX_RATIO
+        }
+        public enum STATUS
+        {
+            STPHASEY,
+            CHECKINFORTYPEDEFAULT,
+            CHECKINFORTYPE0,
+            CHECKINFORTYPE1,
+            CHECKINFORTYPE2,
+            STPHASE,
+            STPHASEX,
+            STPHASEX1,
+            STPHASEY1,
+            STPHASEW,
+            STPHASEZ,
+            STPHASEZ1
+        }
     }
 }

@@ -4696,5 +4696,9 @@ namespace CommandCenter.MB.Z97
             return Class_MSIBIOSDataService.SetValue();
         }
         #endregion
+        public enum Z97MB
+        {
+            GPMODE
+        }
     }
 }

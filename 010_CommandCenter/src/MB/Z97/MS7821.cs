@@ -3480,5 +3480,65 @@ namespace CommandCenter.MB.Z97
             VolOffset6_Upper = 20000,
             VolOffset6_Lower = 0,
         }
+        public enum PHASE_CN1
+        {
+            DEFAULT,
+            DOWN,
+            OVER,
+            DISABLE,
+            VALUE
+        }
+        public enum PHASE_CN2
+        {
+            W_PHASE,
+            DEFAULT_BMP,
+            DOWN,
+            OVER,
+            DISABLE,
+            H_EXP,
+            W_EXP,
+            ALL_WIDTH,
+            TEXT_MOVE,
+            T_POINT,
+            T_SPLIT
+        }
+        public enum HW_FANCTL
+        {
+            AUTO_FAN,
+            MAX_CPU_TEMP
+        }
+        public enum HW_FANCTL_DEFAULT_VALUE
+        {
+            CPU_FAN_DEFAULT,
+            CPU_2_FAN_DEFAULT,
+            SYSTEM_FAN1_DEFAULT,
+            SYSTEM_FAN2_DEFAULT,
+            SYSTEM_FAN3_DEFAULT,
+            AUTO_FAN_DEFAULT,
+            MAX_CPU_TEMP1
+        }
+        public enum FAN
+        {
+            CPU_FAN,
+            CPU_2_FAN,
+            SYSTEM_FAN1,
+            SYSTEM_FAN2,
+            SYSTEM_FAN3
+        }
+        public enum HW_MONITOR
+        {
+            CPUVIN,
+            DRAMVIN,
+            CPUIO_VIN,
+            CPUSA_VIN,
+            VCCIN_VIN,
+            CPURING_VIN,
+            PCH_VIN,
+            GPU_VIN,
+            CPU_VIN,
+            P33V_VIN,
+            P5V_VIN,
+            P12V_VIN
+        }
     }
 }

@@ -4429,5 +4429,10 @@ namespace CommandCenter.MB.Z97
             return Class_MSIBIOSDataService.SetValue();
         }
         #endregion
+        public enum DRAM_TIMING
+        {
+            BClock,
+            CH1
+        }
     }
 }

@@ -4334,5 +4334,10 @@ namespace CommandCenter.MB.Z97
             return Class_MSIBIOSDataService.SetValue();
         }
         #endregion
+        public enum Constant
+        {
+            TEMP_CHANNEL,
+            TIMING_SEG
+        }
     }
 }

@@ -4280,3 +4280,16 @@ namespace CommandCenter.MB.Z97
 
 
 }
+
+namespace CommandCenter.MB
+{
+    public enum CMOS_FUNCTION
+    {
+        VDDQ_UpSettings,
+        VDDQ_UpEN,
+        MEMEOK,
+        CPU_PLL,
+        GT_CacheHit_ASPM,
+        CPU_CACHE_HIT
+    }
+}

@@ -5033,5 +5033,38 @@ namespace CommandCenter.MB.Z97
         {
             return this.Class_MSIBIOSDataService.SetValue();
         }
+        public enum FREQUENCY
+        {
+            GPU_FRE,
+            GPU_RATIO,
+            RING_RATIO,
+            Vol1,
+            Vol2,
+            Vol3,
+            Vol4,
+            Vol5,
+            Vol6,
+            RefVol1,
+            RefVol2,
+            RefVol3,
+            RefVol4,
+            RefVol5,
+            RefVol6,
+            RefVol7,
+            VolOffset1,
+            VolOffset2,
+            VolOffset3,
+            VolOffset4,
+            VolOffset5,
+            VolOffset6,
+            HWVol1,
+            HWVol2,
+            HWVol3,
+            HWVol4,
+            HWVol5,
+            HWVol6,
+            HWVol7,
+            CPU_RATIO
+        }
     }
 }

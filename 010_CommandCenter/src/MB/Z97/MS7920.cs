@@ -4694,5 +4694,18 @@ namespace CommandCenter.MB.Z97
         }
         #endregion
 
+        public enum CMOSFUNCTION
+        {
+            CPU_PEG_VC_EN,
+            REINIT_PCIE,
+            PEG_VCORE,
+            PEG_VCORE_DIS,
+            CC_PEG_VC_EN,
+            BCLKVCORE_EN
+        }
+        public enum IOExtender
+        {
+            GPX7
+        }
     }
 }

@@ -4223,5 +4223,28 @@ namespace CommandCenter.MB.Z97
         }
 
         #endregion
+        public enum VOLTAGE_TYPE
+        {
+            VOLT_TYPE_FSB,
+            VOLT_TYPE_VCC,
+            VOLT_TYPE_VCORE,
+            VOLT_TYPE_VRING,
+            VOLT_TYPE_PCH1P05,
+            VOLT_TYPE_PCH1P5,
+            VOLT_TYPE_VDRAM,
+            VOLT_TYPE_VREF1,
+            VOLT_TYPE_VREF2,
+            VOLT_TYPE_VREF3,
+            VOLT_TYPE_VREF4,
+            VOLT_TYPE_VREF5,
+            VOLT_TYPE_VREF6,
+            VOLT_TYPE_VREF7,
+            VOLT_TYPE_ACCORE,
+            VOLT_TYPE_ACRING,
+            VOLT_TYPE_GT,
+            VOLT_TYPE_ACSA,
+            VOLT_TYPE_ACIOA,
+            VOLT_TYPE_ACIOD
+        }
     }
 }

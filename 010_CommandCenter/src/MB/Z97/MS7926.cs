@@ -4421,5 +4421,58 @@ namespace CommandCenter.MB.Z97
             return Class_MSIBIOSDataService.SetValue();
         }
 
+        public enum FunctionType
+        {
+            Spread_Spectrum,
+            VT_d,
+            CPUBCLKOSelect,
+            PLL_Override,
+            BOOT_VT_d
+        }
+        public enum VOLTABLE
+        {
+            RefVol4,
+            RefVol5,
+            RefVol6,
+            RefVol7,
+            VolOffset1,
+            VolOffset2,
+            VolOffset3,
+            VolOffset4,
+            VolOffset5,
+            VolOffset6,
+            FanThreshold,
+            CPUPhase,
+            CPUPhase2,
+            CPUPhase3,
+            CPUPhase4,
+            CPUPhase5,
+            CPUPhase6,
+            FanCtl_CPU1,
+            FanCtl_CPU2,
+            FanCtl_Sys1,
+            FanCtl_Sys2,
+            FanCtl_Sys3,
+            FanCtl_Sys4,
+            FSB1,
+            PEG,
+            RingRatio,
+            Vol1,
+            Vol2,
+            Vol3,
+            Vol4,
+            Vol5,
+            Vol6,
+            RefVol,
+            RefVol2,
+            RefVol3,
+            Multiplier,
+            FSB,
+            PLLOverride,
+            FSB2,
+            RefVol8,
+            RefVol9,
+            RefVol10
+        }
     }
 }

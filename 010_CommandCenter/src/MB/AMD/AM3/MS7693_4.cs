@@ -3316,5 +3316,16 @@ namespace CommandCenter.MB.AMD.AM3
         {
             return Class_MSIBIOSDataService.SetValue();
         }
+        public enum TIMING
+        {
+            AC_TIMING,
+            CPC
+        }
+        public enum Const
+        {
+            EZT,
+            Oc,
+            BOARD
+        }
     }
 }

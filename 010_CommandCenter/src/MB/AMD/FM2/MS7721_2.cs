@@ -3697,5 +3697,23 @@ namespace CommandCenter.MB.AMD.FM2
         {
             return Class_MSIBIOSDataService.SetValue();
         }
+        public enum Config
+        {
+            VType,
+            Fan,
+            Temp,
+            Phase,
+            Tag,
+            Index
+        }
+        public enum Default
+        {
+            CPURATIO,
+            CPU,
+            IGPUFREQ,
+            PLLOVERRIDE,
+            MISCCONTROL,
+            PLLEXTENDCFG
+        }
     }
 }

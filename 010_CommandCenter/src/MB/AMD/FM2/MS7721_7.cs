@@ -3315,5 +3315,18 @@ namespace CommandCenter.MB.AMD.FM2
             return Class_MSIBIOSDataService.SetValue();
         }
 
+        public enum HW_M_CMOS_NVM_INDEX
+        {
+            OFFSET231,
+            CMOS,
+            OFFSET170,
+            OFFSET175,
+            OFFSET216,
+            OFFSET236,
+            INDEX,
+            DATA_,
+            OFFSET237,
+            OFFSET229
+        }
     }
 }

@@ -3926,5 +3926,83 @@ namespace CommandCenter.MB.AMD.FM2
             return Class_MSIBIOSDataService.SetValue();
         }
         #endregion
+        public enum HardWareMoniter
+        {
+            MS7693_2
+        }
+        public enum SystemStatus
+        {
+            cpuvendor,
+            cpumodel,
+            Phasetitle,
+            Phasemodel,
+            hw1,
+            hw2,
+            Smartdebug,
+            A_Dot,
+            HWMonitoritem1,
+            HWMonitoritem2,
+            HWMonitoritem3,
+            HWMonitoritem4,
+            HWMonitoritem5,
+            TruepowerPic1,
+            TruepowerPic2,
+            TruepowerPic3,
+            TruepowerPic4,
+            TruepowerPic5,
+            TruepowerPic5_1,
+            TruepowerPic5_2,
+            TruepowerPic5_3,
+            TruepowerPic5_4,
+            Truepower_CPU_Icon_PLUS_1,
+            Truepower_CPU_Icon_MINUS_1,
+            Truepower_CPU_Icon_PLUS_2,
+            Truepower_CPU_Icon_MINUS_2,
+            Truepower_DrMOS_PLUS_1,
+            Truepower_DrMOS_MINUS_1,
+            Truepower_DrMOS_PLUS_2,
+            Truepower_DrMOS_MINUS_2,
+            Truepower_MOSFET_PLUS_1,
+            Truepower_MOSFET_MINUS_1,
+            Truepower_MOSFET_PLUS_2,
+            Truepower_MOSFET_MINUS_2,
+            Truepower_Soc_PLUS_1,
+            Truepower_Soc_MINUS_1,
+            Truepower_Soc_PLUS_2,
+            Truepower_Soc_MINUS_2,
+            TruepowerEfficiwntInclude1,
+            TruepowerEfficiwntInclude2,
+            TruepowerEfficiwntInclude3,
+            TruepowerIndicatorInclude1,
+            TruepowerIndicatorInclude2,
+            TruepowerIndicatorInclude3,
+            TruepowerPowerMeterInclude1,
+            TruepowerPowerMeterInclude2,
+            TruepowerPowerMeterInclude3,
+            Truepower3DVcoreInclude1,
+            Truepower3DVcoreInclude2,
+            Truepower3DVcoreInclude3,
+            SmartBoost,
+            PCHtitle,
+            PCH1,
+            PCH2,
+            StagingOnPcbButton,
+            CMOSMode,
+            Containers
+        }
+        public enum SiSoftware
+        {
+            SystemInfo
+        }
+        public enum HardWareMoniter_Define
+        {
+            MS7793F
+        }
+        public enum VioceTable
+        {
+            VoiceTableList,
+            FunctionType,
+            func_pll
+        }
     }
 }

@@ -3306,5 +3306,104 @@ namespace CommandCenter.MB.AMD.FM2
             return Class_MSIBIOSDataService.SetValue();
         }
         #endregion
+        public enum POST_CODE
+        {
+            FM2_POST_CODE,
+            A55_POST_CODE
+        }
+        public enum TemperatureType
+        {
+            NB_TEMPERATURE,
+            CPU_TEMPERATURE,
+            IGD_TEMPERATURE,
+            CORE_TEMPERATURE_POSTIVE,
+            CORE_TEMPERATURE_NEGTIVE,
+            VCORE_DR1_TEMPERATURE,
+            VCORE_DR2_TEMPERATURE,
+            VCORE_DR3_TEMPERATURE,
+            VCORE_DR4_TEMPERATURE,
+            VCORE_DR5_TEMPERATURE,
+            VCORE_DR6_TEMPERATURE,
+            VCORE_DR7_TEMPERATURE,
+            VCORE_DR8_TEMPERATURE,
+            VCORE_DR9_TEMPERATURE,
+            VCORE_DR10_TEMPERATURE
+        }
+        public enum FanRegType
+        {
+            CPU_CONTROLLER_SETTING,
+            LFF_CONTROLLER_SETTING,
+            RFF_CONTROLLER_SETTING,
+            CPU_MIN_RPM,
+            CPU_MAX_SETTING,
+            CPU_LOW_SETTING,
+            CPU_HIGH_SETTING,
+            LFF_MIN_RPM,
+            LFF_MAX_SETTING,
+            LFF_LOW_SETTING,
+            LFF_HIGH_SETTING,
+            RFF_MIN_RPM,
+            RFF_MAX_SETTING,
+            RFF_LOW_SETTING,
+            RFF_HIGH_SETTING,
+            INITIAL_FAN_CTRL
+        }
+        public enum HW_REG
+        {
+            CPUFan,
+            SYSFan1,
+            SYSFan2,
+            hw1_CPUFan,
+            hw1_SysFan1
+        }
+        public enum VoltInfoType
+        {
+            VCORE,
+            VDIMM,
+            VCCIN_AUX,
+            VTT,
+            VCC18,
+            GPU_VOL,
+            MC_VREF_A,
+            MC_VREF_B,
+            MC_VREF_C,
+            MC_VREF_D,
+            VDDQ,
+            MC_VREF_DG,
+            VCORE_RATIO,
+            FSB,
+            GPU_RATIO,
+            PLL
+        }
+        public enum CPUTypeValue
+        {
+            KaveriRootComplex,
+            KaveriRootComplexB,
+            KabiniRootComplexB,
+            KabiniRootComplex,
+            BeemaRootComplex
+        }
+        public enum CPUTypeCPUID
+        {
+            EAX
+        }
+        public enum FIGGERIT
+        {
+            BCLKWorkingTable,
+            MemFreqTable,
+            EnCPUOC,
+            PLLOverride,
+            VTTFunction,
+            AMDCPURATIO
+        }
+    }
+}
+
+namespace CommandCenter.MB
+{
+    public enum SettingInfoType
+    {
+        DRAM_SPD,
+        DRAM_DRAM_TIMING
     }
 }
