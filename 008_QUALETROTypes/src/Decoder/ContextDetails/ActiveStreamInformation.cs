@@ -39,7 +39,7 @@ public class ActiveStreamInformation : IDeepCloneable, IEquatable<ActiveStreamIn
     /// Two nulls are equal; a null and a non-null are never equal.
     /// </summary>
     public static bool operator ==(ActiveStreamInformation? left, ActiveStreamInformation? right) =>
-        left?.Equals(right) ?? right == null;
+        left?.Equals(right) ?? right is null;
     public static bool operator !=(ActiveStreamInformation? left, ActiveStreamInformation? right) => !(left == right);
 
     public bool Equals(ActiveStreamInformation? other)

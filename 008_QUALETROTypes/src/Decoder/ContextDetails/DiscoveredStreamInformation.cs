@@ -22,7 +22,7 @@ public class DiscoveredStreamInformation : IDeepCloneable, IEquatable<Discovered
     public int? FileSize { get; set; }
 
     public static bool operator ==(DiscoveredStreamInformation? left, DiscoveredStreamInformation? right) =>
-        left?.Equals(right) ?? right == null;
+        left?.Equals(right) ?? right is null;
     public static bool operator !=(DiscoveredStreamInformation? left, DiscoveredStreamInformation? right) => !(left == right);
 
     public bool Equals(DiscoveredStreamInformation? other)

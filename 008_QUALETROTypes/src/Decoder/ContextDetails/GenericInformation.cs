@@ -27,7 +27,7 @@ public class GenericInformation : IDeepCloneable, IEquatable<GenericInformation>
     public string? MasterHardwareAddress { get; set; }
 
     public static bool operator ==(GenericInformation? left, GenericInformation? right) =>
-        left?.Equals(right) ?? right == null;
+        left?.Equals(right) ?? right is null;
     public static bool operator !=(GenericInformation? left, GenericInformation? right) => !(left == right);
 
     public bool Equals(GenericInformation? other)

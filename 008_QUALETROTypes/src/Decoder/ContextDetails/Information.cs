@@ -27,7 +27,7 @@ public class Information : IEquatable<Information>, IDeepCloneable
     public StreamInformation StreamsInformation { get; set; }
 
     public static bool operator ==(Information? left, Information? right) =>
-        left?.Equals(right) ?? right == null;
+        left?.Equals(right) ?? right is null;
     public static bool operator !=(Information? left, Information? right) => !(left == right);
 
     public override bool Equals(object? obj) => Equals(obj as Information);

@@ -24,7 +24,7 @@ public class InformationVersions : IEquatable<InformationVersions>, IDeepCloneab
     public string PINSReleaseDate { get; set; }
 
     public static bool operator ==(InformationVersions? left, InformationVersions? right) =>
-        left?.Equals(right) ?? right == null;
+        left?.Equals(right) ?? right is null;
 
     public static bool operator !=(InformationVersions? left, InformationVersions? right) => !(left == right);
 

@@ -28,7 +28,7 @@ public class MarkMap : Dictionary<string, ulong>, IEquatable<MarkMap>, IDeepClon
     /// Two nulls are equal; a null and a non-null are never equal.
     /// </summary>
     public static bool operator ==(MarkMap? left, MarkMap? right) =>
-        left?.Equals(right) ?? right == null;
+        left?.Equals(right) ?? right is null;
     public static bool operator !=(MarkMap? left, MarkMap? right) => !(left == right);
     public static MarkMap DeepClone(Dictionary<string, ulong> dictionary)
     {

@@ -24,7 +24,7 @@ public class PipelineInformation : IPipelineInformation, IEquatable<PipelineInfo
     public int OutputCount { get; set; }
 
     public static bool operator ==(PipelineInformation? left, PipelineInformation? right) =>
-        left?.Equals(right) ?? right == null;
+        left?.Equals(right) ?? right is null;
     public static bool operator !=(PipelineInformation? left, PipelineInformation? right) => !(left == right);
 
     public bool Equals(PipelineInformation? other)
