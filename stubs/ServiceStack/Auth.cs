@@ -16,10 +16,6 @@ namespace ServiceStack
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Method, Inherited = true, AllowMultiple = false)]
     public class AuthenticateAttribute : Attribute
     {
-        public AuthenticateAttribute() { }
-        public AuthenticateAttribute(string provider) { Provider = provider; }
-        public string Provider { get; set; }
-
         /// <summary>Runs the providers that read credentials from the request, then checks the session, roles and permissions.</summary>
         internal static void Authorize(IRequest req, IResponse res, IList<AuthenticateAttribute> attributes)
         {
@@ -83,7 +79,6 @@ namespace ServiceStack
         public List<string> Permissions { get; set; } = new List<string>();
         public bool IsAuthenticated { get; set; }
         public bool FromToken { get; set; }
-        public DateTime CreatedAt { get; set; } = DateTime.UtcNow;
     }
 
     /// <summary>Turns on authentication: the session type, the providers and the /auth service.</summary>
@@ -122,32 +117,20 @@ namespace ServiceStack
         public ResponseStatus ResponseStatus { get; set; }
     }
 
-    public class AssignRoles : IReturn<AssignRolesResponse>
+    /// <summary>Role assignment request of the framework; this stand-in has no service for it.</summary>
+    public class AssignRoles
     {
         public string UserName { get; set; }
         public List<string> Permissions { get; set; }
         public List<string> Roles { get; set; }
     }
 
-    public class AssignRolesResponse
-    {
-        public List<string> AllRoles { get; set; }
-        public List<string> AllPermissions { get; set; }
-        public ResponseStatus ResponseStatus { get; set; }
-    }
-
-    public class UnAssignRoles : IReturn<UnAssignRolesResponse>
+    /// <summary>Role removal request of the framework; this stand-in has no service for it.</summary>
+    public class UnAssignRoles
     {
         public string UserName { get; set; }
         public List<string> Permissions { get; set; }
         public List<string> Roles { get; set; }
-    }
-
-    public class UnAssignRolesResponse
-    {
-        public List<string> AllRoles { get; set; }
-        public List<string> AllPermissions { get; set; }
-        public ResponseStatus ResponseStatus { get; set; }
     }
 
     /// <summary>Signs a session in through the provider the request names (the first one when it names none).</summary>

@@ -13,8 +13,6 @@ namespace ServiceStack
     {
         private readonly CookieContainer cookies = new CookieContainer();
 
-        public JsonServiceClient() { }
-
         public JsonServiceClient(string baseUri) { BaseUri = baseUri; }
 
         public string BaseUri { get; set; }
@@ -23,7 +21,6 @@ namespace ServiceStack
         public ICredentials Credentials { get; set; }
         public bool AlwaysSendBasicAuthHeader { get; set; }
         public IWebProxy Proxy { get; set; }
-        public TimeSpan? Timeout { get; set; }
         /// <summary>Called with each request before it is sent.</summary>
         public Action<HttpWebRequest> RequestFilter { get; set; }
 
@@ -75,10 +72,6 @@ namespace ServiceStack
             if (Proxy != null)
             {
                 request.Proxy = Proxy;
-            }
-            if (Timeout != null)
-            {
-                request.Timeout = (int)Timeout.Value.TotalMilliseconds;
             }
             if (basicAuth != null)
             {

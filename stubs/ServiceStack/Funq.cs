@@ -18,14 +18,12 @@ namespace Funq
         }
 
         /// <summary>Registers T as a singleton built from its largest constructor; public properties are filled from the container.</summary>
-        public void RegisterAutoWired<T>() => RegisterAutoWiredAs<T, T>();
-
-        public void RegisterAutoWiredAs<T, TAs>() where T : TAs
+        public void RegisterAutoWired<T>()
         {
             var instance = new Lazy<object>(() => CreateAutoWired(typeof(T)));
             lock (factories)
             {
-                factories[typeof(TAs)] = c => instance.Value;
+                factories[typeof(T)] = c => instance.Value;
             }
         }
 
@@ -34,7 +32,7 @@ namespace Funq
             var instance = TryResolve(typeof(T));
             if (instance == null)
             {
-                throw new ResolutionException(typeof(T));
+                throw new InvalidOperationException("Required dependency of type " + typeof(T).FullName + " could not be resolved.");
             }
             return (T)instance;
         }
@@ -75,11 +73,5 @@ namespace Funq
                 }
             }
         }
-    }
-
-    public class ResolutionException : Exception
-    {
-        public ResolutionException(Type missingServiceType)
-            : base("Required dependency of type " + missingServiceType.FullName + " could not be resolved.") { }
     }
 }

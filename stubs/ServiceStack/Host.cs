@@ -21,7 +21,6 @@ namespace ServiceStack
     public interface IAppHost
     {
         Container Container { get; }
-        HostConfig Config { get; }
         List<IPlugin> Plugins { get; }
         List<Action<IRequest, IResponse>> PreRequestFilters { get; }
         void RegisterService(Type serviceType);
@@ -111,7 +110,7 @@ namespace ServiceStack
             }
             foreach (var type in serviceAssemblies.SelectMany(a => a.GetTypes()))
             {
-                if (typeof(IService).IsAssignableFrom(type) && !type.IsAbstract && type != typeof(AuthenticateService))
+                if (typeof(IService).IsAssignableFrom(type) && !type.IsAbstract)
                 {
                     RegisterService(type);
                 }
@@ -327,32 +326,16 @@ namespace ServiceStack
             return best?.RequestType;
         }
 
-        /// <summary>The request DTO from the JSON (or form) body, then the query string, then the route variables.</summary>
+        /// <summary>The request DTO from the JSON body, then the query string, then the route variables.</summary>
         private static object CreateRequest(IRequest req, Type requestType, Dictionary<string, string> routeVariables)
         {
             object dto = null;
             var body = req.Verb == "GET" || req.Verb == "HEAD" ? null : req.GetRawBody();
-            var form = new Dictionary<string, string>();
             if (!string.IsNullOrWhiteSpace(body))
             {
-                if (req.ContentType != null && req.ContentType.StartsWith("application/x-www-form-urlencoded", StringComparison.OrdinalIgnoreCase))
-                {
-                    var values = System.Web.HttpUtility.ParseQueryString(body);
-                    foreach (string key in values.AllKeys.Where(k => k != null))
-                    {
-                        form[key] = values[key];
-                    }
-                }
-                else
-                {
-                    dto = JsonSerializer.DeserializeFromString(body, requestType);
-                }
+                dto = JsonSerializer.DeserializeFromString(body, requestType);
             }
             dto = dto ?? Activator.CreateInstance(requestType);
-            foreach (var pair in form)
-            {
-                SetMember(dto, pair.Key, pair.Value);
-            }
             foreach (string key in req.QueryString.AllKeys.Where(k => k != null))
             {
                 SetMember(dto, key, req.QueryString[key]);
@@ -423,11 +406,6 @@ namespace ServiceStack
             {
                 res.StatusCode = httpResult.Status;
                 res.StatusDescription = httpResult.StatusDescription ?? res.StatusDescription;
-                foreach (var header in httpResult.Headers)
-                {
-                    res.AddHeader(header.Key, header.Value);
-                }
-                res.ContentType = httpResult.ContentType;
                 body = httpResult.Response;
             }
             if (body == null && res.StatusCode == 200)

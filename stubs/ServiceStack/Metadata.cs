@@ -23,7 +23,6 @@ namespace ServiceStack
         public bool IsRequired { get; set; }
         public string ParameterType { get; set; }
         public string Route { get; set; }
-        public string Verb { get; set; }
         public bool AllowMultiple { get; set; }
         public string Format { get; set; }
     }
@@ -64,8 +63,7 @@ namespace ServiceStack
     [Flags]
     public enum Feature
     {
-        None = 0, Metadata = 1 << 0, PredefinedRoutes = 1 << 1, Json = 1 << 2, Html = 1 << 3, Razor = 1 << 4,
-        All = int.MaxValue,
+        None = 0, Metadata = 1, All = int.MaxValue,
     }
 
     /// <summary>Where a request may come from or be seen; only None is used (hide from metadata).</summary>
@@ -76,7 +74,6 @@ namespace ServiceStack
     public class RestrictAttribute : Attribute
     {
         public RequestAttributes VisibilityTo { get; set; } = RequestAttributes.Any;
-        public RequestAttributes AccessTo { get; set; } = RequestAttributes.Any;
     }
 
     /// <summary>Razor view to render an HTML answer with; this host answers JSON only.</summary>
@@ -96,19 +93,7 @@ namespace ServiceStack
     public interface IReturn { }
     public interface IReturn<T> : IReturn { }
     public interface IReturnVoid : IReturn { }
-    public interface IVerb { }
-    public interface IGet : IVerb { }
-    public interface IPost : IVerb { }
-    public interface IPut : IVerb { }
-    public interface IDelete : IVerb { }
-    public interface IPatch : IVerb { }
-
-    public class ResponseError
-    {
-        public string ErrorCode { get; set; }
-        public string FieldName { get; set; }
-        public string Message { get; set; }
-    }
+    public interface IPut { }
 
     public class ResponseStatus
     {
@@ -117,7 +102,6 @@ namespace ServiceStack
         public string ErrorCode { get; set; }
         public string Message { get; set; }
         public string StackTrace { get; set; }
-        public List<ResponseError> Errors { get; set; }
     }
 }
 

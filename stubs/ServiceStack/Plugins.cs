@@ -4,25 +4,20 @@ namespace ServiceStack
 {
     public class CorsFeature : IPlugin
     {
-        public const string DefaultMethods = "GET, POST, PUT, DELETE, OPTIONS";
-        public const string DefaultHeaders = "Content-Type";
-
         private readonly ICollection<string> allowOriginWhitelist;
         private readonly string allowedMethods;
         private readonly string allowedHeaders;
         private readonly bool allowCredentials;
-        private readonly string exposeHeaders;
         private readonly int? maxAge;
 
         /// <param name="allowOriginWhitelist">Origins that are echoed back as allowed; null allows none by itself.</param>
-        public CorsFeature(ICollection<string> allowOriginWhitelist, string allowedMethods = DefaultMethods, string allowedHeaders = DefaultHeaders,
-            bool allowCredentials = false, string exposeHeaders = null, int? maxAge = null)
+        public CorsFeature(ICollection<string> allowOriginWhitelist, string allowedMethods = "GET, POST, PUT, DELETE, OPTIONS",
+            string allowedHeaders = "Content-Type", bool allowCredentials = false, int? maxAge = null)
         {
             this.allowOriginWhitelist = allowOriginWhitelist;
             this.allowedMethods = allowedMethods;
             this.allowedHeaders = allowedHeaders;
             this.allowCredentials = allowCredentials;
-            this.exposeHeaders = exposeHeaders;
             this.maxAge = maxAge;
         }
 
@@ -38,10 +33,6 @@ namespace ServiceStack
             if (allowCredentials)
             {
                 res.AddHeader("Access-Control-Allow-Credentials", "true");
-            }
-            if (exposeHeaders != null)
-            {
-                res.AddHeader("Access-Control-Expose-Headers", exposeHeaders);
             }
             if (maxAge != null)
             {

@@ -17,7 +17,6 @@ namespace ServiceStack
     public interface IServiceBase : IRequiresRequest
     {
         T TryResolve<T>();
-        T ResolveService<T>() where T : class;
     }
 
     /// <summary>Base class of the web services: public methods Get/Post/Put/Delete/Patch/Any(RequestDto) answer requests.</summary>
@@ -33,10 +32,6 @@ namespace ServiceStack
 
         public virtual T TryResolve<T>() => HostContext.Container == null ? default(T) : HostContext.Container.TryResolve<T>();
 
-        public virtual T ResolveService<T>() where T : class => HostContext.ResolveService<T>(Request);
-
-        public virtual bool IsAuthenticated => Request.GetSession().IsAuthenticated;
-
         public virtual TUserSession SessionAs<TUserSession>() => Request.SessionAs<TUserSession>();
 
         public virtual void Dispose()
@@ -46,13 +41,9 @@ namespace ServiceStack
         }
     }
 
-    /// <summary>A response with its own HTTP status (and description) and headers.</summary>
+    /// <summary>A response with its own HTTP status (and description).</summary>
     public class HttpResult
     {
-        public HttpResult() : this(null, HttpStatusCode.OK) { }
-
-        public HttpResult(object response) : this(response, HttpStatusCode.OK) { }
-
         public HttpResult(object response, HttpStatusCode statusCode)
         {
             Response = response;
@@ -63,8 +54,6 @@ namespace ServiceStack
         public HttpStatusCode StatusCode { get; set; }
         public int Status { get => (int)StatusCode; set => StatusCode = (HttpStatusCode)value; }
         public string StatusDescription { get; set; }
-        public string ContentType { get; set; }
-        public Dictionary<string, string> Headers { get; } = new Dictionary<string, string>();
     }
 
     /// <summary>An exception that is answered with its HTTP status.</summary>
@@ -80,7 +69,6 @@ namespace ServiceStack
         }
 
         public HttpStatusCode StatusCode { get; set; }
-        public int Status => (int)StatusCode;
         public string StatusDescription { get; set; }
         public string ErrorCode { get; set; }
         public object Response { get; set; }

@@ -12,7 +12,6 @@ namespace ServiceStack.Web
     {
         string Verb { get; }
         string PathInfo { get; }
-        string AbsoluteUri { get; }
         string ContentType { get; }
         NameValueCollection Headers { get; }
         NameValueCollection QueryString { get; }
@@ -64,7 +63,6 @@ namespace ServiceStack.Host
 
         public string Verb => request.HttpMethod.ToUpperInvariant();
         public string PathInfo { get; }
-        public string AbsoluteUri => request.Url.AbsoluteUri;
         public string ContentType => request.ContentType;
         public NameValueCollection Headers => request.Headers;
         public NameValueCollection QueryString => request.QueryString;
