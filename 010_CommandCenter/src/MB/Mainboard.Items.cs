@@ -8,7 +8,7 @@ namespace CommandCenter.MB
     {
         public enum CMOSITEM
         {
-            PELRAVEL_SPEC_VOLTAGE_FOR_SIO,
+            PELRAVEL_SPEC_VOLTAGE_FOR_SIO = 29400000,
             MCH_PRM_POWER_Turbo_Mode,
             MCH_PRM_POWER_CPU_Voltage,
             MCH_PRM_POWER_PLLOverride,
@@ -18,7 +18,7 @@ namespace CommandCenter.MB
 
         public enum CMOS_FUNCTION
         {
-            Active_Processor_Core,
+            Active_Processor_Core = 31600000,
             VT_technology,
             CMOS_CMOS_Read_Write,
             PLL_Overridecs,
@@ -28,7 +28,7 @@ namespace CommandCenter.MB
 
         public enum COMMONFR
         {
-            R_NUVO_VSEN_IO,
+            R_NUVO_VSEN_IO = 30300000,
             R_NUVO_VSEN_DRAM_V1,
             R_NUVO_VSEN_CPU_GFX,
             R_NUVO_VSEN_CPU,
@@ -49,7 +49,7 @@ namespace CommandCenter.MB
 
         public enum EnumVol
         {
-            GPURatio,
+            GPURatio = 29000000,
             RingRatio,
             Multiplier,
             FSB,
@@ -82,7 +82,7 @@ namespace CommandCenter.MB
 
         public enum FAN_SPEED_CTL
         {
-            FAN_THRESHOLD_X,
+            FAN_THRESHOLD_X = 29600000,
             FAN_SPEED_SETTING_X,
             FAN_SPEED_SETTING_X_2,
             C_HW_SYSTEM_FAN1SPEED,
@@ -94,14 +94,14 @@ namespace CommandCenter.MB
 
         public enum FUNCTYPE
         {
-            HTSUPPORT,
+            HTSUPPORT = 31400000,
             CPU_PHASEMODE,
             BCLK_TEST_PCI_FREQ
         }
 
         public enum HWTEMP
         {
-            CPU,
+            CPU = 31700000,
             SYSTEM,
             MLA,
             CPU_T,
@@ -120,7 +120,7 @@ namespace CommandCenter.MB
 
         public enum INFOR
         {
-            CPU_BRAND,
+            CPU_BRAND = 30700000,
             MB_BRAND,
             CPU_DRIVER,
             MB_DRIVER,
@@ -128,46 +128,46 @@ namespace CommandCenter.MB
             SuperIO_BRAND
         }
 
-        public enum INFORMATIONT
+        public static class INFORMATIONT
         {
-            GPU,
-            RING,
-            CORE1,
-            VCORE,
-            VOL2,
-            VOL3,
-            VOL4,
-            VOL5,
-            VOL6,
-            REFVOL,
-            REFVOL2,
-            REFVOL3,
-            REFVOL4,
-            REFVOL5,
-            REFVOL6,
-            REFVOL7,
-            REFVOL8,
-            VOLOFFSET1,
-            VOLOFFSET2,
-            VOLOFFSET3,
-            VOLOFFSET4,
-            VOLOFFSET5,
-            VOLOFFSET6,
-            FANSPEED,
-            FSB,
-            HWVOL1,
-            HWVOL2,
-            HWVOL3,
-            HWVOL4,
-            HWVOL5,
-            HWVOL6,
-            HWVOL7,
-            VOL1
+            public const int GPU = 30500000;
+            public const int RING = 30500001;
+            public const int CORE1 = 30500002;
+            public const int VCORE = 30500003;
+            public const int VOL2 = 30500004;
+            public const int VOL3 = 30500005;
+            public const int VOL4 = 30500006;
+            public const int VOL5 = 30500007;
+            public const int VOL6 = 30500008;
+            public const int REFVOL = 30500009;
+            public const int REFVOL2 = 30500010;
+            public const int REFVOL3 = 30500011;
+            public const int REFVOL4 = 30500012;
+            public const int REFVOL5 = 30500013;
+            public const int REFVOL6 = 30500014;
+            public const int REFVOL7 = 30500015;
+            public const int REFVOL8 = 30500016;
+            public const int VOLOFFSET1 = 30500017;
+            public const int VOLOFFSET2 = 30500018;
+            public const int VOLOFFSET3 = 30500019;
+            public const int VOLOFFSET4 = 30500020;
+            public const int VOLOFFSET5 = 30500021;
+            public const int VOLOFFSET6 = 30500022;
+            public const int FANSPEED = 30500023;
+            public const int FSB = 30500024;
+            public const int HWVOL1 = 30500025;
+            public const int HWVOL2 = 30500026;
+            public const int HWVOL3 = 30500027;
+            public const int HWVOL4 = 30500028;
+            public const int HWVOL5 = 30500029;
+            public const int HWVOL6 = 30500030;
+            public const int HWVOL7 = 30500031;
+            public const int VOL1 = 30500032;
         }
 
         public enum LED_INDEX
         {
-            RIGHT2506,
+            RIGHT2506 = 31100000,
             NORMAL,
             DOWN,
             OVER,
@@ -198,7 +198,7 @@ namespace CommandCenter.MB
 
         public enum MB_INFOR
         {
-            X_POS,
+            X_POS = 31800000,
             DEFAULT,
             LED_DOWN,
             LED_OVER_CLOCK,
@@ -215,7 +215,7 @@ namespace CommandCenter.MB
 
         public enum MONITOR_SENSOR
         {
-            NUVOTON_VIRTUAL_SENSOR_CPUTIN,
+            NUVOTON_VIRTUAL_SENSOR_CPUTIN = 29700000,
             NUVOTON_VIRTUAL_SENSOR_SYSTIN,
             NUVOTON_VIRTUAL_SENSOR_AUXTIN2,
             NUVOTON_VIRTUAL_SENSOR_WMI,
@@ -228,17 +228,17 @@ namespace CommandCenter.MB
 
         public enum MSIOCTLACTION
         {
-            iGPU_Change
+            iGPU_Change = 28900000
         }
 
         public enum MainboardItem
         {
-            MOTHERBOARD_MAINBOARD_DDR_TIMING_DIC_UMOP
+            MOTHERBOARD_MAINBOARD_DDR_TIMING_DIC_UMOP = 31500000
         }
 
         public enum OPCODE
         {
-            VDDQ_GT_OC,
+            VDDQ_GT_OC = 30200000,
             VDDQ_PLLOC_OC,
             VDDQ_BLCK_OC,
             VDDQ_RING_OC,
@@ -298,13 +298,13 @@ namespace CommandCenter.MB
 
         public enum PHASE_COUNT
         {
-            ENABLED,
+            ENABLED = 31200000,
             AUTO
         }
 
         public enum POWERMODE
         {
-            NORMAL_MODE,
+            NORMAL_MODE = 29300000,
             POWER_SAVING_MODE,
             ECO_MODE,
             GPMODE_NORMAL,
@@ -312,40 +312,40 @@ namespace CommandCenter.MB
             GPMODE_ECO
         }
 
-        public enum SYSTEMINFORMATION
+        public static class SYSTEMINFORMATION
         {
-            FSB,
-            Vol1,
-            Vol2,
-            Vol3,
-            Vol4,
-            Vol5,
-            Vol6,
-            RefVol,
-            RefVol2,
-            RefVol3,
-            RefVol4,
-            RefVol5,
-            RefVol6,
-            RefVol7,
-            RefVol8,
-            Vol_Offset1,
-            Vol_Offset2,
-            Vol_Offset3,
-            Vol_Offset4,
-            Vol_Offset5,
-            Vol_Offset6
+            public const int FSB = 30600000;
+            public const int Vol1 = 30600001;
+            public const int Vol2 = 30600002;
+            public const int Vol3 = 30600003;
+            public const int Vol4 = 30600004;
+            public const int Vol5 = 30600005;
+            public const int Vol6 = 30600006;
+            public const int RefVol = 30600007;
+            public const int RefVol2 = 30600008;
+            public const int RefVol3 = 30600009;
+            public const int RefVol4 = 30600010;
+            public const int RefVol5 = 30600011;
+            public const int RefVol6 = 30600012;
+            public const int RefVol7 = 30600013;
+            public const int RefVol8 = 30600014;
+            public const int Vol_Offset1 = 30600015;
+            public const int Vol_Offset2 = 30600016;
+            public const int Vol_Offset3 = 30600017;
+            public const int Vol_Offset4 = 30600018;
+            public const int Vol_Offset5 = 30600019;
+            public const int Vol_Offset6 = 30600020;
         }
 
         public enum TIMING
         {
-            TREFI,
+            TREFI = 31300000,
             CHANNEL_SELECT
         }
 
         public enum VOLINFO_INDEX
         {
-            VOL_PLLOC,
+            VOL_PLLOC = 30900000,
             VOL_VCCST,
             VOL_DRAM,
             VOL_DRAM_VREF,
@@ -407,7 +407,7 @@ namespace CommandCenter.MB
 
         public enum VOLTAGE_ALL
         {
-            Vol2,
+            Vol2 = 29100000,
             Vol3,
             Vol4,
             Vol5,
@@ -446,7 +446,7 @@ namespace CommandCenter.MB
 
         public enum VOLTAGE_INFO
         {
-            Vol4,
+            Vol4 = 29200000,
             Vol5,
             Vol6,
             RefVol,
@@ -471,7 +471,7 @@ namespace CommandCenter.MB
 
         public enum VOLTAGE_ITEM
         {
-            IA_V_CPU,
+            IA_V_CPU = 29800000,
             SA_V_SEC,
             PCH_V_CPU,
             IO_V_SEC,
@@ -484,7 +484,7 @@ namespace CommandCenter.MB
 
         public enum VOLTAGE_OC
         {
-            GPURATIOVOL,
+            GPURATIOVOL = 31000000,
             RINGRATIOVOL,
             CPURATIOVOL,
             BCLK0FSBVOL,
@@ -524,7 +524,7 @@ namespace CommandCenter.MB
 
         public enum VOLTFREQTYPE
         {
-            iFSB,
+            iFSB = 30400000,
             iVol1,
             iVol2,
             iVol3,
@@ -567,7 +567,7 @@ namespace CommandCenter.MB
 
         public enum VREF
         {
-            DRAM_VREF_CHA_VCCSA,
+            DRAM_VREF_CHA_VCCSA = 29900000,
             DRAM_VREF_CPU_CHB_D2_2TVXX,
             DRAM_VREF_CPU_CHA_B_AD,
             DRAM_VREF_CPU_CHA_CHB,
@@ -581,7 +581,7 @@ namespace CommandCenter.MB
 
         public enum Vol
         {
-            Ring,
+            Ring = 30800000,
             CPU,
             FSB,
             CLLPLL,
@@ -626,7 +626,7 @@ namespace CommandCenter.MB
 
         public enum Voltage_Turning
         {
-            Voltage_Turning_CPU,
+            Voltage_Turning_CPU = 29500000,
             Voltage_Turning_SA,
             Voltage_Turning_PCH,
             Voltage_Turning_DDR,
@@ -663,7 +663,7 @@ namespace CommandCenter.MB
 
         public enum Voltage_Tweaking_Item
         {
-            PCH_OC_RATIO,
+            PCH_OC_RATIO = 30000000,
             VCORE_OC_RATIO,
             SA_VCSD_OFFSET,
             CPU_DDR_OFFSET,
@@ -675,7 +675,7 @@ namespace CommandCenter.MB
 
         public enum Voltage_Warning
         {
-            ITEM_FSB_WARNING,
+            ITEM_FSB_WARNING = 30100000,
             ITEM_CPUCORE_WARNING_UPPER,
             ITEM_SA_WARNING_UPPER,
             ITEM_DDR_ACD_WARNING_UPPER,

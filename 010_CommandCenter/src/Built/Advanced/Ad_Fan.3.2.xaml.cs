@@ -1,4 +1,4 @@
-// Built part of Advanced/Ad_Fan.3.2.xaml.cs: that file stays out of the build because another piece holds some of its members; this copy keeps the rest of it unchanged.
+// Built part of Advanced/Ad_Fan.3.2.xaml.cs: that file stays out of the build because another piece holds some of its members; this copy keeps the rest of it unchanged. The five element fields and the hand-kept InitializeComponent are left out: Ad_Fan.xaml generates them.
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -22,36 +22,8 @@ namespace CommandCenter.Advanced
     /// </summary>
     public partial class Ad_Fan : Window
     {
+
         #region layout
-        internal Canvas canvas_fan;
-        internal Image Image_bg;
-        internal Image Image_Icon;
-        internal Image Image_close;
-        internal Image Image_Hidden;
-
-        public void InitializeComponent()
-        {
-            NameScope.SetNameScope(this, new NameScope());
-
-            this.canvas_fan = new Canvas();
-            this.Image_bg = new Image();
-            this.Image_Icon = new Image();
-            this.Image_close = new Image();
-            this.Image_Hidden = new Image();
-
-            this.canvas_fan.Children.Add(this.Image_bg);
-            this.canvas_fan.Children.Add(this.Image_Icon);
-            this.canvas_fan.Children.Add(this.Image_close);
-            this.canvas_fan.Children.Add(this.Image_Hidden);
-
-            this.RegisterName("canvas_fan", this.canvas_fan);
-            this.RegisterName("Image_bg", this.Image_bg);
-            this.RegisterName("Image_Icon", this.Image_Icon);
-            this.RegisterName("Image_close", this.Image_close);
-            this.RegisterName("Image_Hidden", this.Image_Hidden);
-
-            this.Content = this.canvas_fan;
-        }
 
         #endregion
         #region protect

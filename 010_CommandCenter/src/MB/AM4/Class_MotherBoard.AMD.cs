@@ -2186,18 +2186,18 @@ namespace CommandCenter.MB.AM4
 
         public enum COMPARETOTYPE
         {
-            INT,
+            INT = 300000,
             BOOL,
             STRING,
             FLOAT
         }
         public enum CHECKCMOSFUNC
         {
-            GPU_BASE_CLK
+            GPU_BASE_CLK = 200000
         }
         public enum PLAYERINFOR
         {
-            DDR_VREF_Vol3,
+            DDR_VREF_Vol3 = 100000,
             DDR_VREF_Vol4,
             DDR_VREF_Vol5,
             DDR_VREF_Vol6,

@@ -2295,7 +2295,7 @@ namespace CommandCenter.MB.AM4
         private bool bBuildVol4 = false;
         public enum App
         {
-            Current
+            Current = 400000
         }
     }
 }

@@ -2068,18 +2068,18 @@ namespace CommandCenter.MB.AM4
         }
         public enum SMARTFAN_INFO
         {
-            WorksheetCount,
+            WorksheetCount = 1100000,
             FunctionItemAndID
         }
         public enum LAN_INFO
         {
-            HaveLan,
+            HaveLan = 1000000,
             LanMac1,
             LanMac2
         }
         public enum OC_INFO
         {
-            CPUv,
+            CPUv = 900000,
             CPUNB,
             SYSv,
             SYSNB,
@@ -2111,7 +2111,7 @@ namespace CommandCenter.MB.AM4
         }
         public enum MISC_INFO
         {
-            HaveOCProfile,
+            HaveOCProfile = 800000,
             HaveFan,
             HaveOC,
             HaveAudioIO,
@@ -2123,7 +2123,7 @@ namespace CommandCenter.MB.AM4
         }
         public enum FAN_INFO
         {
-            Fan1,
+            Fan1 = 700000,
             Fan2,
             Fan3,
             Fan4,
@@ -2133,7 +2133,7 @@ namespace CommandCenter.MB.AM4
         }
         public enum POWER_INFO
         {
-            CPURatio,
+            CPURatio = 600000,
             iGPURatio,
             FSB,
             CPURatioVDFD,
@@ -2164,7 +2164,7 @@ namespace CommandCenter.MB.AM4
         }
         public enum BASIC_INFO
         {
-            MBCode,
+            MBCode = 500000,
             BrandCPU,
             BrandChipset,
             MBModel,

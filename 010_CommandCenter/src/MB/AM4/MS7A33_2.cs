@@ -2353,7 +2353,7 @@ namespace CommandCenter.MB.AM4
         }
         public enum CMOS_ACTION
         {
-            READ_GPU_Ratio
+            READ_GPU_Ratio = 1200000
         }
     }
 }

@@ -2133,7 +2133,7 @@ namespace CommandCenter.MB.AM4
         }
         public enum App
         {
-            Current
+            Current = 1300000
         }
     }
 }

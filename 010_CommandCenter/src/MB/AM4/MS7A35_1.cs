@@ -2077,11 +2077,11 @@ namespace CommandCenter.MB.AM4
         #endregion
         public enum BIOS_ITEM
         {
-            AMD_GPU_CLK
+            AMD_GPU_CLK = 1800000
         }
         public enum Zen_MemClk
         {
-            mclk1000,
+            mclk1000 = 1700000,
             mclk1200,
             mclk1400,
             mclk1600,
@@ -2113,7 +2113,7 @@ namespace CommandCenter.MB.AM4
         }
         public enum bristol_MemClk
         {
-            mclk533,
+            mclk533 = 1600000,
             mclk667,
             mclk800,
             mclk1067,
@@ -2126,11 +2126,11 @@ namespace CommandCenter.MB.AM4
         }
         public enum App
         {
-            Current
+            Current = 1500000
         }
         public enum bristol_CPU_REV
         {
-            A0,
+            A0 = 1400000,
             A1,
             B0,
             B1

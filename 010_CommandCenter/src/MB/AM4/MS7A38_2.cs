@@ -1743,11 +1743,11 @@ namespace CommandCenter.MB.AM4
         }
         public enum SAVE_OPTION_SETTING
         {
-            GPU_RATIO
+            GPU_RATIO = 2100000
         }
         public enum BOARD_HWMONITOR_INDEX
         {
-            GPU_RATIO,
+            GPU_RATIO = 2000000,
             GPU_FREQUENCY,
             CPU_VOLTAGE,
             CPU_NBVOLTAGE,
@@ -1763,7 +1763,7 @@ namespace CommandCenter.MB.AM4
         }
         public enum HWMONITOR_MANUAL_CONTROL_INDEX
         {
-            GPU_RATIO,
+            GPU_RATIO = 1900000,
             CPU_RATIO,
             CLOCK_GEN,
             CPU_VOLTAGE,

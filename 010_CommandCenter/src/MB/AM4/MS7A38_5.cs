@@ -1863,7 +1863,7 @@ namespace CommandCenter.MB.AM4
         }
         public enum ITEM
         {
-            VOL_VCore,
+            VOL_VCore = 2200000,
             VOL_VCCSA,
             VOL_DDR14S_1P,
             VOL_DDR14S_1,

@@ -1752,11 +1752,11 @@ namespace CommandCenter.MB.AM4
         #endregion
         public enum CMOS_FUNCTION
         {
-            GPU_ENGINE_DATAINITAL
+            GPU_ENGINE_DATAINITAL = 2500000
         }
         public enum SB_IB_type
         {
-            RPMThreshold_SB_FAN_1,
+            RPMThreshold_SB_FAN_1 = 2400000,
             FIXED_SB_FAN_1,
             FIXED_PCH_FAN,
             Amd_Project,
@@ -1797,7 +1797,7 @@ namespace CommandCenter.MB.AM4
         }
         public enum Vol_Type
         {
-            Vol2,
+            Vol2 = 2300000,
             VolIOD1,
             VolIOD2,
             VolSB,

@@ -2044,11 +2044,11 @@ namespace CommandCenter.MB.AM4
         }
         public enum App
         {
-            Current
+            Current = 2800000
         }
         public enum PCI_Function_OC_Item
         {
-            VOL_CONTROL_1,
+            VOL_CONTROL_1 = 2700000,
             VOL_CONTROL_2,
             VOL_CONTROL_3,
             VOL_CONTROL_4,
@@ -2080,7 +2080,7 @@ namespace CommandCenter.MB.AM4
         }
         public enum hw_nvoltage
         {
-            hw_nVoltage_CPUVDD1p8,
+            hw_nVoltage_CPUVDD1p8 = 2600000,
             hw_nVoltage_CPU,
             hw_nVoltage_CPUVcore,
             hw_nVoltage_DRAM,

@@ -1869,7 +1869,7 @@ namespace CommandCenter.MB.AM4
     };
       public enum VOLT_TYPE
       {
-          MC_VDDP,
+          MC_VDDP = 2900000,
           VPP_2P5,
           VDDCR_CPU,
           CHA_A,

@@ -2052,7 +2052,7 @@ namespace CommandCenter.MB.AM4
         }
         public enum EN_CMOSINDEX
         {
-            CMOS_GPURATIO
+            CMOS_GPURATIO = 3000000
         }
     }
 }

@@ -2283,7 +2283,7 @@ namespace CommandCenter.MB.AM4
       
         public enum App
         {
-            Current
+            Current = 3100000
         }
     }
 }

@@ -2707,7 +2707,7 @@ namespace CommandCenter.MB.AM4
         }
         public enum CMOS
         {
-            GetGPUMultipliter
+            GetGPUMultipliter = 3200000
         }
     }//end class
 } // end name space

@@ -1955,7 +1955,7 @@ namespace CommandCenter.MB.AM4
         #endregion
         public enum HARDWARE_OBJECT
         {
-            Vcore,
+            Vcore = 3300000,
             NB_Soc,
             CPU_VDDP,
             VDD18,

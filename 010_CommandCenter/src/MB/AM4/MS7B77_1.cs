@@ -2285,7 +2285,7 @@ namespace CommandCenter.MB.AM4
         #endregion
         public enum SYSTEM_ITEM
         {
-            CPU2_Temp,
+            CPU2_Temp = 3500000,
             SYS_Temp,
             NB_Temp,
             SYS2_Temp,
@@ -2347,7 +2347,7 @@ namespace CommandCenter.MB.AM4
         }
         public enum VOL_ITEM
         {
-            CPU_V,
+            CPU_V = 3400000,
             NB_V,
             SOC_V,
             DRAM_V,

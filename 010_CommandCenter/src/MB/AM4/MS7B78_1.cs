@@ -2009,7 +2009,7 @@ namespace CommandCenter.MB.AM4
         }
         public enum __CORES
         {
-            CORE0
+            CORE0 = 3600000
         }
     }
 }

@@ -2145,7 +2145,7 @@ namespace CommandCenter.Class
 {
     public enum SELECT_ITEM
     {
-        CPU1P8,
+        CPU1P8 = 31900000,
         CPU_VDD,
         CPU_NB,
         DDR_VDD_1,

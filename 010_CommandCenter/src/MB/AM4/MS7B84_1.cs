@@ -1827,7 +1827,7 @@ namespace CommandCenter.MB.AM4
         }
         public enum PARAMETER
         {
-            VR48,
+            VR48 = 3800000,
             CPURatio,
             CPUVol,
             NB_SOCVol,

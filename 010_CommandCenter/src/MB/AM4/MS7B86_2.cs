@@ -2277,11 +2277,11 @@ namespace CommandCenter.MB.AM4
 
         public enum BIOS_FUNC_NODE
         {
-            GT_UPCLK_TXT
+            GT_UPCLK_TXT = 4200000
         }
         public enum TEMP_TYPE
         {
-            CPU,
+            CPU = 4100000,
             EXT1,
             System,
             NB,
@@ -2294,7 +2294,7 @@ namespace CommandCenter.MB.AM4
         }
         public enum COMMAND_Type
         {
-            DDRREF2V,
+            DDRREF2V = 4000000,
             DDRREF3V,
             DDRREF4V,
             DDRREF5V,
@@ -2380,7 +2380,7 @@ namespace CommandCenter.MB.AM4
         }
         public enum VOLTAGE_TYPE
         {
-            DDRRVolt2,
+            DDRRVolt2 = 3900000,
             DDRRVolt3,
             DDRRVolt4,
             DDRRVolt5,

@@ -2192,15 +2192,15 @@ namespace CommandCenter.MB.AM4
         }
         public enum CMOS_FUNC
         {
-            READ
+            READ = 4700000
         }
         public enum CPU_OC_ITEM
         {
-            ITEM_GPU_FREQUENCY
+            ITEM_GPU_FREQUENCY = 4600000
         }
         public enum TEMPERATURE_ITEM
         {
-            CPU,
+            CPU = 4500000,
             CPU2,
             SYS,
             NB,
@@ -2213,7 +2213,7 @@ namespace CommandCenter.MB.AM4
         }
         public enum SYSTEM_INFOR
         {
-            REF_VOL1_VALUE,
+            REF_VOL1_VALUE = 4400000,
             REF_VOL2_VALUE,
             REF_VOL3_VALUE,
             REF_VOL4_VALUE,
@@ -2274,7 +2274,7 @@ namespace CommandCenter.MB.AM4
         }
         public enum VOLT_ITEM
         {
-            REFVOL1,
+            REFVOL1 = 4300000,
             REFVOL2,
             REFVOL3,
             REFVOL4,

@@ -2073,7 +2073,7 @@ namespace CommandCenter.MB.AM4
 
         public enum VOLTAGE_TYPE
         {
-            Vol_CPU_Ratio_Setting,
+            Vol_CPU_Ratio_Setting = 4900000,
             Vol_CPU_Core_Setting,
             Vol_CPU_NBC_Setting,
             Vol_Vdd_Setting,
@@ -2094,7 +2094,7 @@ namespace CommandCenter.MB.AM4
         }
         public enum OC_HW_INFOR
         {
-            SYSTEMINFOR_CPU_DETAIL_NB_CHB_VOLTAGE,
+            SYSTEMINFOR_CPU_DETAIL_NB_CHB_VOLTAGE = 4800000,
             SYSTEMINFOR_FAN_SPEED_EX_Threshold,
             SYSTEMINFOR_FAN_SPEED_CPU_Control,
             SYSTEMINFOR_CPU_DETAIL_CPU_VOLTAGE,

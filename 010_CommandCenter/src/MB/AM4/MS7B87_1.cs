@@ -2102,91 +2102,91 @@ namespace CommandCenter.MB.AM4
             }
             return Item;
         }
-        public enum cMbCmd
+        public static class cMbCmd
         {
-            VOL_Status_CPUNBSOC,
-            VOL_Status_VDDP,
-            VOL_Status_DDRVTT,
-            VOL_Status_CPUVcore,
-            VOL_Status_GT,
-            DEF_MULTIPLER,
-            VOL_CPUVcore,
-            VOL_CPUNBVcore,
-            VOL_CPUVDDPVoltage,
-            VOL_DRAMVoltage,
-            VOL_VTT_VDDG_CCD_Voltage,
-            VOL_VTT_VDDG_IOD_Voltage,
-            VOL_VPP_MEM_CTRL_VOLTAGE,
-            VOL_MEM_CHA_A_VREF,
-            VOL_MEM_CHA_B_VREF,
-            VOL_TERMINATION_RESISTANCE,
-            VOL_MEM_CHB_A_VREF,
-            VOL_VDDNB_VDD_Voltage,
-            DEF_HCLK,
-            DEF_CPUVcore,
-            DEF_CPUNBVcore,
-            DEF_CPUVDDPVoltage,
-            DEF_DRAMVoltage,
-            DEF_VTT_VDDG_CCD_Voltage,
-            DEF_VTT_VDDG_IOD_Voltage,
-            DEF_VPP_MEM_CTRL_VOLTAGE,
-            DEF_MEM_CHA_A_VREF,
-            DEF_MEM_CHA_B_VREF,
-            DEF_TERMINATION_RESISTANCE,
-            DEF_VDDNB_VDD_Voltage,
-            DEF_MEM_CHD_A_VREF,
-            HW_ITEM_FanThreshold,
-            DEF_CPU_Y_Fan_Control,
-            DEF_CPU_Y_Fan_Speed,
-            DEF_CPU_Reference,
-            DEF_HCLK_Nosiy,
-            DEF_HCLK_Manual,
-            DEF_DIMM_Support,
-            VOL_REFERENCE,
-            VOL_Status_DDRVPP,
-            VOL_Status_DRAM,
-            DEF_SYS_1_Fan_Control,
-            DEF_SYS_2_Fan_Control,
-            DEF_SYS_3_Fan_Control,
-            DEF_SYS_4_Fan_Control,
-            DEF_SYS_5_Fan_Control,
-            DEF_Thermal_Critical,
-            DEF_CPU_SB_Key2,
-            DEF_LongRUN,
-            DEF_Option_II,
-            HW_TEMP_CPU,
-            HW_TEMP_T_JMax,
-            HW_TEMP_SYSTEM,
-            HW_TEMP_NB_SOC,
-            HW_TEMP_PCIE,
-            HW_TEMP_SECONDARY,
-            HW_TEMP_TERTIARY,
-            DEF_LAN_Chip,
-            DEF_LAN_2_Chip,
-            DEF_Audio_Chip,
-            DEF_theamGuardII_support,
-            DEF_CF_Value,
-            DEF_BasicIO_CF_Value,
-            DEF_Iecptal2,
-            DEF_Ecptal4,
-            DEF_Ecptal6,
-            DEF_Ecptal7A,
-            DEF_Ecptal7Aa,
-            DEF_Ecptal7Ao,
-            DEF_Ecptal8,
-            DEF_EOPTAI2AA,
-            DEF_EOPTAI2AC,
-            DEF_EOPTAI2AD,
-            DEF_EOPTAI2AE,
-            DEF_EOPTAI1C,
-            DEF_EOPTAI1E,
-            DEF_PCITAW,
-            DEF_PCITBW,
-            DEF_PCITEW,
-            DEF_MEM_CHB_A_VREF,
-            DEF_MEM_CHB_B_VREF,
-            DEF_MEM_CHC_A_VREF,
-            DEF_MEM_CHC_B_VREF
+            public const int VOL_Status_CPUNBSOC = 5000000;
+            public const int VOL_Status_VDDP = 5000001;
+            public const int VOL_Status_DDRVTT = 5000002;
+            public const int VOL_Status_CPUVcore = 5000003;
+            public const int VOL_Status_GT = 5000004;
+            public const int DEF_MULTIPLER = 5000005;
+            public const int VOL_CPUVcore = 5000006;
+            public const int VOL_CPUNBVcore = 5000007;
+            public const int VOL_CPUVDDPVoltage = 5000008;
+            public const int VOL_DRAMVoltage = 5000009;
+            public const int VOL_VTT_VDDG_CCD_Voltage = 5000010;
+            public const int VOL_VTT_VDDG_IOD_Voltage = 5000011;
+            public const int VOL_VPP_MEM_CTRL_VOLTAGE = 5000012;
+            public const int VOL_MEM_CHA_A_VREF = 5000013;
+            public const int VOL_MEM_CHA_B_VREF = 5000014;
+            public const int VOL_TERMINATION_RESISTANCE = 5000015;
+            public const int VOL_MEM_CHB_A_VREF = 5000016;
+            public const int VOL_VDDNB_VDD_Voltage = 5000017;
+            public const int DEF_HCLK = 5000018;
+            public const int DEF_CPUVcore = 5000019;
+            public const int DEF_CPUNBVcore = 5000020;
+            public const int DEF_CPUVDDPVoltage = 5000021;
+            public const int DEF_DRAMVoltage = 5000022;
+            public const int DEF_VTT_VDDG_CCD_Voltage = 5000023;
+            public const int DEF_VTT_VDDG_IOD_Voltage = 5000024;
+            public const int DEF_VPP_MEM_CTRL_VOLTAGE = 5000025;
+            public const int DEF_MEM_CHA_A_VREF = 5000026;
+            public const int DEF_MEM_CHA_B_VREF = 5000027;
+            public const int DEF_TERMINATION_RESISTANCE = 5000028;
+            public const int DEF_VDDNB_VDD_Voltage = 5000029;
+            public const int DEF_MEM_CHD_A_VREF = 5000030;
+            public const int HW_ITEM_FanThreshold = 5000031;
+            public const int DEF_CPU_Y_Fan_Control = 5000032;
+            public const int DEF_CPU_Y_Fan_Speed = 5000033;
+            public const int DEF_CPU_Reference = 5000034;
+            public const int DEF_HCLK_Nosiy = 5000035;
+            public const int DEF_HCLK_Manual = 5000036;
+            public const int DEF_DIMM_Support = 5000037;
+            public const int VOL_REFERENCE = 5000038;
+            public const int VOL_Status_DDRVPP = 5000039;
+            public const int VOL_Status_DRAM = 5000040;
+            public const int DEF_SYS_1_Fan_Control = 5000041;
+            public const int DEF_SYS_2_Fan_Control = 5000042;
+            public const int DEF_SYS_3_Fan_Control = 5000043;
+            public const int DEF_SYS_4_Fan_Control = 5000044;
+            public const int DEF_SYS_5_Fan_Control = 5000045;
+            public const int DEF_Thermal_Critical = 5000046;
+            public const int DEF_CPU_SB_Key2 = 5000047;
+            public const int DEF_LongRUN = 5000048;
+            public const int DEF_Option_II = 5000049;
+            public const int HW_TEMP_CPU = 5000050;
+            public const int HW_TEMP_T_JMax = 5000051;
+            public const int HW_TEMP_SYSTEM = 5000052;
+            public const int HW_TEMP_NB_SOC = 5000053;
+            public const int HW_TEMP_PCIE = 5000054;
+            public const int HW_TEMP_SECONDARY = 5000055;
+            public const int HW_TEMP_TERTIARY = 5000056;
+            public const int DEF_LAN_Chip = 5000057;
+            public const int DEF_LAN_2_Chip = 5000058;
+            public const int DEF_Audio_Chip = 5000059;
+            public const int DEF_theamGuardII_support = 5000060;
+            public const int DEF_CF_Value = 5000061;
+            public const int DEF_BasicIO_CF_Value = 5000062;
+            public const int DEF_Iecptal2 = 5000063;
+            public const int DEF_Ecptal4 = 5000064;
+            public const int DEF_Ecptal6 = 5000065;
+            public const int DEF_Ecptal7A = 5000066;
+            public const int DEF_Ecptal7Aa = 5000067;
+            public const int DEF_Ecptal7Ao = 5000068;
+            public const int DEF_Ecptal8 = 5000069;
+            public const int DEF_EOPTAI2AA = 5000070;
+            public const int DEF_EOPTAI2AC = 5000071;
+            public const int DEF_EOPTAI2AD = 5000072;
+            public const int DEF_EOPTAI2AE = 5000073;
+            public const int DEF_EOPTAI1C = 5000074;
+            public const int DEF_EOPTAI1E = 5000075;
+            public const int DEF_PCITAW = 5000076;
+            public const int DEF_PCITBW = 5000077;
+            public const int DEF_PCITEW = 5000078;
+            public const int DEF_MEM_CHB_A_VREF = 5000079;
+            public const int DEF_MEM_CHB_B_VREF = 5000080;
+            public const int DEF_MEM_CHC_A_VREF = 5000081;
+            public const int DEF_MEM_CHC_B_VREF = 5000082;
         }
     }
 }

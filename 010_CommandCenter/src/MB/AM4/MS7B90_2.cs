@@ -2194,7 +2194,7 @@ namespace CommandCenter.MB.AM4
 #endregion
         public enum Cmd_Code
         {
-            FSB_INDEX,
+            FSB_INDEX = 5100000,
             CPU_CORE_VOL_INDEX,
             CPU_NB_VOL_INDEX,
             CPU_SOC_VOL_INDEX,

@@ -1683,11 +1683,11 @@ namespace CommandCenter.MB.AM4
     }
       public enum CMOS_Function
       {
-          GPU_ENGINE
+          GPU_ENGINE = 5300000
       }
       public enum CPU_TYPE
       {
-          BristolRidge_B1,
+          BristolRidge_B1 = 5200000,
           BristolRidge_E1,
           BristolRidge_C0,
           BristolRidge_B2,

@@ -1949,12 +1949,12 @@ namespace CommandCenter.MB.B150
         #endregion VOLTAGE_THRESHOLD
         public enum SYSTEM_INFOR_INDEX
         {
-            FAN_CPU,
+            FAN_CPU = 9300000,
             FAN_SYSTEM
         }
         public enum SYSTEM_INFOR_TYPE
         {
-            SUPPORT_RING_RATIO,
+            SUPPORT_RING_RATIO = 9200000,
             CPU_MANU,
             CPU_NAME,
             MB_MANU,
@@ -1985,7 +1985,7 @@ namespace CommandCenter.MB.B150
         }
         public enum VOLTAGE_INDEX
         {
-            GPU_RATIO,
+            GPU_RATIO = 9100000,
             RING_RATIO,
             RATIO,
             FSB,

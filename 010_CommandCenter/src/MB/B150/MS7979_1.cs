@@ -2058,7 +2058,7 @@ namespace CommandCenter.MB.B150
         #endregion
         public enum VOLTAGE_INDEX
         {
-            REFVOL4,
+            REFVOL4 = 9400000,
             REFVOL5,
             REFVOL6,
             REFVOL7,

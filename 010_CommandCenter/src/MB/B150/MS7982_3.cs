@@ -1750,19 +1750,19 @@ namespace CommandCenter.MB.B150
 
         public enum GPIO_ID
         {
-            LDN_GPIO33
+            LDN_GPIO33 = 9800000
         }
         public enum GPIO_OPERATE
         {
-            Output
+            Output = 9700000
         }
         public enum GPIO_VALUE
         {
-            Low
+            Low = 9600000
         }
         public enum VOLTAGE_TYPE
         {
-            V5,
+            V5 = 9500000,
             V6,
             V7,
             V8,

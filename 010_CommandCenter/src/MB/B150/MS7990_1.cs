@@ -1797,7 +1797,7 @@ namespace CommandCenter.MB.B150
         }
         public enum VolOffsetName
         {
-            PCH,
+            PCH = 9900000,
             ICPUCore_S3,
             ICPUREF,
             DRAM,

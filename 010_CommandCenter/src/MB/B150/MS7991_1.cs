@@ -1682,7 +1682,7 @@ namespace CommandCenter.MB.B150
         }
         public enum BIOS_FUNCTION
         {
-            GPU_MAX_FREQUENCY,
+            GPU_MAX_FREQUENCY = 10000000,
             RING_RATIO,
             FLAG_CPU_RATIO,
             FSB_VALUE,

@@ -2131,13 +2131,13 @@ namespace CommandCenter.MB.B150{
         };
         public enum _MotherBoard
         {
-            Class_MSISMBService,
+            Class_MSISMBService = 10200000,
             Class_PELRAVELSuperIOService,
             Class_PELRAVELCommService
         }
         public enum VOLTAGE_INDEX
         {
-            VOLTAGE_INDEX_DRAM_VOLTAGE,
+            VOLTAGE_INDEX_DRAM_VOLTAGE = 10100000,
             VOLTAGE_INDEX_RING_RATIO,
             VOLTAGE_INDEX_VCCSA_VOLTAGE,
             VOLTAGE_INDEX_CPU_CORE_VOLTAGE,

@@ -1888,7 +1888,7 @@ namespace CommandCenter.MB.B150
         }
         public enum SI
         {
-            Vendor_CPU,
+            Vendor_CPU = 10400000,
             Vendor_CPU_Model,
             Vendor_LEC_CPU,
             Vendor_LEC_CPU_Model,
@@ -1949,7 +1949,7 @@ namespace CommandCenter.MB.B150
         }
         public enum VOL
         {
-            GPU,
+            GPU = 10300000,
             Ring_Ratio,
             CPU_Ratio,
             FSB,

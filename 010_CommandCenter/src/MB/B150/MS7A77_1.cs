@@ -1974,7 +1974,7 @@ namespace CommandCenter.MB.B150
         }
         public enum TYPE_VOLTAGE
         {
-            CPU_ANALOG_IO_VOLTAGE,
+            CPU_ANALOG_IO_VOLTAGE = 10500000,
             IMC_VOLTAGE,
             DRAM_VOLTAGE,
             MEMORY_VREF,

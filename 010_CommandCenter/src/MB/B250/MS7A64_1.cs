@@ -1919,7 +1919,7 @@ namespace CommandCenter.MB.B250
         }
         public enum NUVOTON_PORT_ADDRESS
         {
-            CHIP0_VREFIO_ENABLE,
+            CHIP0_VREFIO_ENABLE = 10700000,
             CHIP0_VOLT0_VALUE,
             CHIP0_VOLT2_VALUE,
             CHIP0_VOLT7_VALUE,
@@ -1928,7 +1928,7 @@ namespace CommandCenter.MB.B250
         }
         public enum COMPONENT
         {
-            VOLT1,
+            VOLT1 = 10600000,
             VOLT5,
             VOLT2,
             RING,

@@ -2072,7 +2072,7 @@ namespace CommandCenter.MB.B250
         #endregion
         public enum EnumVol
         {
-            RingRatio,
+            RingRatio = 10900000,
             PCHCore1_05V,
             CPUCoreV,
             CpuIOV,
@@ -2106,7 +2106,7 @@ namespace CommandCenter.MB.B250
         }
         public enum SINFO
         {
-            SINFO_CPU,
+            SINFO_CPU = 10800000,
             SINFO_CPUIO,
             SINFO_SFAStraps,
             SINFO_Ring,

@@ -2408,7 +2408,7 @@ namespace CommandCenter.MB.B250
         }
         public enum TEMP_OFFSET_SOURCE
         {
-            SOURCE1,
+            SOURCE1 = 11100000,
             SOURCE3,
             SOURCE2,
             SOURCE4,
@@ -2417,7 +2417,7 @@ namespace CommandCenter.MB.B250
         }
         public enum MOTHERBOARD_TABLE
         {
-            RefVol4,
+            RefVol4 = 11000000,
             RefVol5,
             RefVol6,
             RefVol7,

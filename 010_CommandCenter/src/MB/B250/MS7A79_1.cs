@@ -2398,15 +2398,15 @@ namespace CommandCenter.MB.B250
         #endregion
         public enum IO_PORT
         {
-            PROTECTED_MAX1618_EN
+            PROTECTED_MAX1618_EN = 11400000
         }
         public enum VALUE
         {
-            GPIO_DISABLE
+            GPIO_DISABLE = 11300000
         }
         public enum VOLTAGE_ITEM
         {
-            m_FSB,
+            m_FSB = 11200000,
             m_Vol1,
             m_Vol2,
             m_Vol3,

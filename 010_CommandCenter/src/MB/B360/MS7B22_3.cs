@@ -2011,7 +2011,7 @@ namespace CommandCenter.MB.B360
         }
         public enum VOLTAGE_TYPE
         {
-            RingRatio,
+            RingRatio = 11500000,
             CpuRatio,
             FSB,
             Vol1,

@@ -2164,7 +2164,7 @@ namespace CommandCenter.MB.B360
         }
         public enum VOLTAGE_ALL
         {
-            Vol6
+            Vol6 = 11600000
         }
     }
 }

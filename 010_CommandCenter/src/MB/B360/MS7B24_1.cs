@@ -2048,7 +2048,7 @@ namespace CommandCenter.MB.B360
         #endregion
         public enum OC_ITEM
         {
-            VolOffset1,
+            VolOffset1 = 11700000,
             VolOffset2,
             VolOffset3,
             VolOffset4,

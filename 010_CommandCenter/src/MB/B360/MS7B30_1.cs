@@ -2195,7 +2195,7 @@ namespace CommandCenter.MB.B360
         }
         public enum HARDWAREMONITOR
         {
-            CPU_COREVOLTAGE_HW,
+            CPU_COREVOLTAGE_HW = 12500000,
             DRAM_VOLTAGE_HW,
             CPU_CPU_SOC_HW,
             SA_VOLTAGE_HW,
@@ -2205,7 +2205,7 @@ namespace CommandCenter.MB.B360
         }
         public enum VOLTAGE_OFFSET
         {
-            RING,
+            RING = 12400000,
             MAIN,
             PLL,
             PLL_OC,
@@ -2214,14 +2214,14 @@ namespace CommandCenter.MB.B360
         }
         public enum TWEAK_ITEMS
         {
-            CPUCore,
+            CPUCore = 12300000,
             CPU_INFORMATION,
             SYSTEM_INFORMATION,
             OFFSET
         }
         public enum FANCONTROL
         {
-            FAN_QUIET_THRESHOLD,
+            FAN_QUIET_THRESHOLD = 12200000,
             CPU_FAN1,
             CPU_FAN2,
             FAN1_MODE,
@@ -2231,7 +2231,7 @@ namespace CommandCenter.MB.B360
         }
         public enum CPU2_INFORMATION
         {
-            CPU_PLL_OC_OFFSET,
+            CPU_PLL_OC_OFFSET = 12100000,
             CPU_PLL_OFFSET,
             CPU_GT_OFFSET,
             CPU_GT,
@@ -2242,7 +2242,7 @@ namespace CommandCenter.MB.B360
         }
         public enum CPU_INFORMATION
         {
-            RING_OFFSET,
+            RING_OFFSET = 12000000,
             MAIN_POWER_OFFSET,
             CPU_RATIO,
             FSB,
@@ -2250,14 +2250,14 @@ namespace CommandCenter.MB.B360
         }
         public enum PCH_INFORMATION
         {
-            PCH_VCC,
+            PCH_VCC = 11900000,
             PCH_IO,
             PCH_INIT,
             CPU_BRANDSTRING
         }
         public enum MEMORY_INFORMATION
         {
-            MEM_SADDDR,
+            MEM_SADDDR = 11800000,
             MEM_GTDDR,
             MEM_ODP_VDDQ,
             MEM_ODP_VTT,

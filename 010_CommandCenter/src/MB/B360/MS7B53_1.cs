@@ -2111,7 +2111,7 @@ namespace CommandCenter.MB.B360
 		}
      public enum TEMP
      {
-         TEMP_CPU,
+         TEMP_CPU = 12800000,
          TEMP_SIO1,
          TEMP_SIO2,
          TEMP_SIO3,
@@ -2129,7 +2129,7 @@ namespace CommandCenter.MB.B360
      }
      public enum FANCONTROLINFOR
      {
-         THRESHOLD,
+         THRESHOLD = 12700000,
          FANINFOR1,
          FANINFOR2,
          FANINFOR3,
@@ -2143,7 +2143,7 @@ namespace CommandCenter.MB.B360
      }
      public enum Voltage
      {
-         VOLTAGE_REF4,
+         VOLTAGE_REF4 = 12600000,
          VOLTAGE_REF5,
          VOLTAGE_REF6,
          VOLTAGE_REF7,

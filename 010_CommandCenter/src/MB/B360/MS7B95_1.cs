@@ -2154,7 +2154,7 @@ namespace CommandCenter.MB.B360
         }
         public enum VOLTAGE_INFO
         {
-            Ring,
+            Ring = 12900000,
             Vol1,
             Vol2,
             Vol3,

@@ -3577,22 +3577,22 @@ namespace CommandCenter.MB.B85
         }
         public enum MSDATABASE
         {
-            MEMORY
+            MEMORY = 13300000
         }
         public enum MAILBOX
         {
-            SET_VOLTAGE,
+            SET_VOLTAGE = 13200000,
             SET_VOLTAGE_OFFSET,
             VOLTAGE,
             VOLTAGE_OFFSET
         }
         public enum BitMapping
         {
-            BIOS_TABLE
+            BIOS_TABLE = 13100000
         }
         public enum HasChartSyntheticControlView
         {
-            VOLTAGE_TYPE
+            VOLTAGE_TYPE = 13000000
         }
     }
 

@@ -4191,7 +4191,7 @@ namespace CommandCenter.MB.B85
         }
         public enum USER_SETTINGS
         {
-            QFAN,
+            QFAN = 13400000,
             QFANSILENTMODE,
             MULTIPLIER,
             MEMORYMODE,

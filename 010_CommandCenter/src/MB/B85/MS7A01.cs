@@ -3731,7 +3731,7 @@ namespace CommandCenter.MB.B85
         }
         public enum NCT5533D
         {
-            FAN3,
+            FAN3 = 13500000,
             FAN1,
             CPUVCORE2,
             VIN_2_2,

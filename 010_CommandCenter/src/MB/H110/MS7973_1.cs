@@ -2079,7 +2079,7 @@ namespace CommandCenter.MB.H110
         #endregion
         public enum HW_MONITOR_REGISTER
         {
-            HW_VOL1_166,
+            HW_VOL1_166 = 13700000,
             HW_VOL2_168,
             HW_VOL3_169,
             HW_VOL4_170,
@@ -2095,7 +2095,7 @@ namespace CommandCenter.MB.H110
         }
         public enum VOLTAGE_TYPE
         {
-            VOL_PCH,
+            VOL_PCH = 13600000,
             VOL_DRAM,
             DDR_VREF,
             VOL_3_3905,

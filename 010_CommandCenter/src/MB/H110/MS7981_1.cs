@@ -2112,85 +2112,85 @@ namespace CommandCenter.MB.H110
             return result;
 
         }
-        public enum INFORMATION
+        public static class INFORMATION
         {
-            nVolOffset4,
-            nVolOffset5,
-            nVolOffset6,
-            FSB,
-            nVol6,
-            nVol7,
-            nVol8,
-            nVol9,
-            nVol10,
-            nVol11,
-            nRefVol1,
-            nRefVol2,
-            nRefVol3,
-            nRefVol4,
-            nRefVol5,
-            nRefVol6,
-            nRefVol7,
-            nRefVol8,
-            nVolOffset1,
-            nVolOffset2,
-            nVolOffset3,
-            nVol2,
-            nVol3,
-            nVol5,
-            Support_SET_CPU_VOLTAGE,
-            Support_SET_SA_VOLTAGE,
-            Support_SET_CPU_GT_VOLTAGE,
-            Support_SET_SKLH_VOLTAGE,
-            Support_SET_CPU_VoltageOffsetMode,
-            Support_AVX_VoltageOffset,
-            Support_SET_DDR_Voltage_Offset,
-            Support_SET_GT_Voltage_Offset,
-            nFanThreshold1,
-            nFanCtl1,
-            nFanCtl2,
-            Support_RingRatio,
-            HardwareICName,
-            MotherboardNameICName,
-            SouthBridgeICName,
-            SouthBridgeNameICName,
-            SuperIOICName,
-            SuperIONameICName,
-            SupportMultiple_CPU_Turbo_Ratio,
-            SupportCPU,
-            SupportGraphic,
-            Support_IA_CFG_OverCurrentProtection,
-            Support_IA_VR_Tdc_Setting,
-            Support_SET_DRAM_CONTROLLER_VOLTAGE,
-            Support_SET_SVID_MODE,
-            Support_SET_DRAM_VOLTAGE_OFFSET,
-            Support_SET_DRAM_VOLTAGE,
-            Support_SET_DDR_VREF,
-            Support_SET_DRAM_S3Holding,
-            Support_SET_DRAM_S4Holding,
-            Support_SET_12V_DUAL_CHANNEL_VOLTAGE,
-            Support_SET_12V_SINGLE_CHANNEL_VOLTAGE,
-            Support_SET_PCH_VOLTAGE,
-            Support_SET_PCH_DDR_VOLTAGE,
-            Support_SET_SA_VoltageOffsetMode,
-            Support_Monitor_CPU_CORE,
-            Support_Monitor_PCH_CORE,
-            Support_Monitor_CPU_GT,
-            Support_Monitor_DRAM,
-            Support_Monitor_By12V,
-            Support_Monitor_By5V,
-            Support_Monitor_By3V,
-            nMonitor1,
-            nMonitor2,
-            nMonitor3,
-            Support_I2C_Bridge_Over_SMBUS,
-            Support_Clock_Gen,
-            Support_HWMonitor,
-            HeatName1,
-            HeatName2,
-            HeatName3,
-            WAN,
-            LAN
+            public const int nVolOffset4 = 13800000;
+            public const int nVolOffset5 = 13800001;
+            public const int nVolOffset6 = 13800002;
+            public const int FSB = 13800003;
+            public const int nVol6 = 13800004;
+            public const int nVol7 = 13800005;
+            public const int nVol8 = 13800006;
+            public const int nVol9 = 13800007;
+            public const int nVol10 = 13800008;
+            public const int nVol11 = 13800009;
+            public const int nRefVol1 = 13800010;
+            public const int nRefVol2 = 13800011;
+            public const int nRefVol3 = 13800012;
+            public const int nRefVol4 = 13800013;
+            public const int nRefVol5 = 13800014;
+            public const int nRefVol6 = 13800015;
+            public const int nRefVol7 = 13800016;
+            public const int nRefVol8 = 13800017;
+            public const int nVolOffset1 = 13800018;
+            public const int nVolOffset2 = 13800019;
+            public const int nVolOffset3 = 13800020;
+            public const int nVol2 = 13800021;
+            public const int nVol3 = 13800022;
+            public const int nVol5 = 13800023;
+            public const int Support_SET_CPU_VOLTAGE = 13800024;
+            public const int Support_SET_SA_VOLTAGE = 13800025;
+            public const int Support_SET_CPU_GT_VOLTAGE = 13800026;
+            public const int Support_SET_SKLH_VOLTAGE = 13800027;
+            public const int Support_SET_CPU_VoltageOffsetMode = 13800028;
+            public const int Support_AVX_VoltageOffset = 13800029;
+            public const int Support_SET_DDR_Voltage_Offset = 13800030;
+            public const int Support_SET_GT_Voltage_Offset = 13800031;
+            public const int nFanThreshold1 = 13800032;
+            public const int nFanCtl1 = 13800033;
+            public const int nFanCtl2 = 13800034;
+            public const int Support_RingRatio = 13800035;
+            public const int HardwareICName = 13800036;
+            public const int MotherboardNameICName = 13800037;
+            public const int SouthBridgeICName = 13800038;
+            public const int SouthBridgeNameICName = 13800039;
+            public const int SuperIOICName = 13800040;
+            public const int SuperIONameICName = 13800041;
+            public const int SupportMultiple_CPU_Turbo_Ratio = 13800042;
+            public const int SupportCPU = 13800043;
+            public const int SupportGraphic = 13800044;
+            public const int Support_IA_CFG_OverCurrentProtection = 13800045;
+            public const int Support_IA_VR_Tdc_Setting = 13800046;
+            public const int Support_SET_DRAM_CONTROLLER_VOLTAGE = 13800047;
+            public const int Support_SET_SVID_MODE = 13800048;
+            public const int Support_SET_DRAM_VOLTAGE_OFFSET = 13800049;
+            public const int Support_SET_DRAM_VOLTAGE = 13800050;
+            public const int Support_SET_DDR_VREF = 13800051;
+            public const int Support_SET_DRAM_S3Holding = 13800052;
+            public const int Support_SET_DRAM_S4Holding = 13800053;
+            public const int Support_SET_12V_DUAL_CHANNEL_VOLTAGE = 13800054;
+            public const int Support_SET_12V_SINGLE_CHANNEL_VOLTAGE = 13800055;
+            public const int Support_SET_PCH_VOLTAGE = 13800056;
+            public const int Support_SET_PCH_DDR_VOLTAGE = 13800057;
+            public const int Support_SET_SA_VoltageOffsetMode = 13800058;
+            public const int Support_Monitor_CPU_CORE = 13800059;
+            public const int Support_Monitor_PCH_CORE = 13800060;
+            public const int Support_Monitor_CPU_GT = 13800061;
+            public const int Support_Monitor_DRAM = 13800062;
+            public const int Support_Monitor_By12V = 13800063;
+            public const int Support_Monitor_By5V = 13800064;
+            public const int Support_Monitor_By3V = 13800065;
+            public const int nMonitor1 = 13800066;
+            public const int nMonitor2 = 13800067;
+            public const int nMonitor3 = 13800068;
+            public const int Support_I2C_Bridge_Over_SMBUS = 13800069;
+            public const int Support_Clock_Gen = 13800070;
+            public const int Support_HWMonitor = 13800071;
+            public const int HeatName1 = 13800072;
+            public const int HeatName2 = 13800073;
+            public const int HeatName3 = 13800074;
+            public const int WAN = 13800075;
+            public const int LAN = 13800076;
         }
     }
     #endregion

@@ -1963,7 +1963,7 @@ namespace CommandCenter.MB.H110
         }
         public enum VTYPE
         {
-            VolOffset5,
+            VolOffset5 = 13900000,
             VolOffset6,
             GT,
             RingRatio,

@@ -2460,7 +2460,7 @@ namespace CommandCenter.MB.H310
         }
         public enum REFCONSTANTS
         {
-            HEX2DEC_REF129,
+            HEX2DEC_REF129 = 14000000,
             HEX2DEC_REF80,
             HEX2DEC_REF100,
             HEX2DEC_REF127,

@@ -2092,7 +2092,7 @@ namespace CommandCenter.MB.H310
 		}
      public enum SYSTEM_INFO
      {
-         PROC_VENDOR,
+         PROC_VENDOR = 14200000,
          PROC_DESC,
          MB_VENDOR,
          MB_DESC,
@@ -2101,7 +2101,7 @@ namespace CommandCenter.MB.H310
      }
      public enum ALLHARDWARE
      {
-         V_Ring,
+         V_Ring = 14100000,
          V_multiplier,
          V_FSB,
          V_CPU1,

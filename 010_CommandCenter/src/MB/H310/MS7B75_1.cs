@@ -2170,7 +2170,7 @@ namespace CommandCenter.MB.H310
 
         public enum VTYPE
         {
-            DDR_C,
+            DDR_C = 14300000,
             DDR_D,
             DDR_B,
             pVol5_1,

@@ -2916,7 +2916,7 @@ namespace CommandCenter.MB.H310
         #endregion
         public enum VOLOFFSET_TYPE
         {
-            VddqControl,
+            VddqControl = 14400000,
             DRAMCMDVoltage,
             CPULLCVoltage,
             MCCVoltage,

@@ -2358,7 +2358,7 @@ namespace CommandCenter.MB.H310
         }
         public enum MB_Index
         {
-            Not_exist
+            Not_exist = 14500000
         }
     }
 }

@@ -2570,11 +2570,11 @@ namespace CommandCenter.MB.H310
         #endregion
         public enum App
         {
-            Current
+            Current = 14700000
         }
         public enum FlagBit
         {
-            B6
+            B6 = 14600000
         }
     }
 }

@@ -2776,7 +2776,7 @@ namespace CommandCenter.MB.H310
         }
         public enum SYSTEMINFOR_MONITOR
         {
-            iFWTempVolCPUCore,
+            iFWTempVolCPUCore = 14900000,
             iFWTempVolCPUSocket,
             iFWTempVolSYSTEM,
             iFWTempVolNB,
@@ -2786,7 +2786,7 @@ namespace CommandCenter.MB.H310
         }
         public enum SYSTEMINFOR_FAN_CONTROL
         {
-            iFWFanTable,
+            iFWFanTable = 14800000,
             iFWCPUFan1,
             iFWCPUFan2,
             iFWSYSFan1,

@@ -2320,7 +2320,7 @@ namespace CommandCenter.MB.H370
         }
         public enum SENSOR_API
         {
-            CPUName,
+            CPUName = 15100000,
             MBName,
             ONBOARD,
             MOTHERBOARD_VENDOR,
@@ -2331,7 +2331,7 @@ namespace CommandCenter.MB.H370
         }
         public enum ITEM_NUMBER
         {
-            ST_PLL_Voltage,
+            ST_PLL_Voltage = 15000000,
             Vol_Offset1,
             Vol_Offset2,
             Vol_Offset3,

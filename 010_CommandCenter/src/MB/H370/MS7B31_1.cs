@@ -1928,7 +1928,7 @@ namespace CommandCenter.MB.H370
         #endregion
         public enum HW_EVENT_ACTIVE
         {
-            HW_VCCCORE,
+            HW_VCCCORE = 15300000,
             HW_VDIMM1,
             HW_VDIMM2,
             HW_VSA,
@@ -1936,7 +1936,7 @@ namespace CommandCenter.MB.H370
         }
         public enum SCROLLER_ITEM
         {
-            VOLOFFSET4,
+            VOLOFFSET4 = 15200000,
             VOLOFFSET5,
             VOLOFFSET6,
             GPURATIO,

@@ -3759,7 +3759,7 @@ namespace CommandCenter.MB.H81
         }
         public enum TIMING
         {
-            VDDQ,
+            VDDQ = 15400000,
             CKE_CTRL
         }
     }

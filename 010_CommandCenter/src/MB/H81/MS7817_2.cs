@@ -3771,7 +3771,7 @@ namespace CommandCenter.MB.H81
         }
         public enum _CMOS_FUNC_TYPE
         {
-            C1E,
+            C1E = 15500000,
             TURBOMODE,
             CPU_RATIO,
             PLLOVERRIDE,

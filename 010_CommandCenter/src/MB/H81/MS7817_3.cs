@@ -4030,12 +4030,12 @@ namespace CommandCenter.MB.H81
 
         public enum DDR_SECURE_TIMING
         {
-            DDR_RAS_TO_CAS_DELAY,
+            DDR_RAS_TO_CAS_DELAY = 15700000,
             DDR_MC_LOCK
         }
         public enum GPMODES
         {
-            NV_SLI,
+            NV_SLI = 15600000,
             ATI_CROSSFIRE,
             SINGLE_GRAPHIC_CARD,
             PH_DOWN,

@@ -4051,7 +4051,7 @@ namespace CommandCenter.MB.H81
 
         public enum BitMap
         {
-            SETTING_POS,
+            SETTING_POS = 15900000,
             ALL_OFF,
             ALL_DOWN,
             ALL_UP,
@@ -4071,7 +4071,7 @@ namespace CommandCenter.MB.H81
         }
         public enum GreenPowerMode
         {
-            Default,
+            Default = 15800000,
             GreenMode,
             SilentMode
         }

@@ -3698,7 +3698,7 @@ namespace CommandCenter.MB.H81
         }
         public enum BIOSCMOSSETTING
         {
-            PLLOVERRIDE,
+            PLLOVERRIDE = 16000000,
             CLOCK_SPREAD_SPECTRUM,
             RATIOLIMIT,
             PLLOVERRIDE_DETAIL,

@@ -4190,7 +4190,7 @@ namespace CommandCenter.MB.H81
         #endregion
         public enum MainboardConst
         {
-            GP_MODE,
+            GP_MODE = 16100000,
             GPIO_BIT,
             AUTO_FLAG,
             PHASE_WITH_SETTING_CONSTS,

@@ -4022,7 +4022,7 @@ namespace CommandCenter.MB.H81
         #endregion
         public enum Temperature
         {
-            CPUTEMP,
+            CPUTEMP = 16600000,
             SYSTEMTEMP,
             NORTHBRIDGETEMP,
             CPUPKGTEMP,
@@ -4040,12 +4040,12 @@ namespace CommandCenter.MB.H81
         }
         public enum DDRINFORMATION
         {
-            tRFC,
+            tRFC = 16500000,
             tCR
         }
         public enum CMOS_REG
         {
-            MEMORY_DOSAGE,
+            MEMORY_DOSAGE = 16400000,
             IGPU_MULTIMONITOR,
             CPU_MULTI,
             FCLK_SELECT,
@@ -4054,7 +4054,7 @@ namespace CommandCenter.MB.H81
         }
         public enum VoltType
         {
-            FSB,
+            FSB = 16300000,
             VCore,
             VCCSA,
             RING,
@@ -4076,7 +4076,7 @@ namespace CommandCenter.MB.H81
         }
         public enum SYSTEM_AGENT_MB
         {
-            VIDEO_BIOS_MESSAGE_ADDRESS,
+            VIDEO_BIOS_MESSAGE_ADDRESS = 16200000,
             VIDEO_BIOS_DEFAULT_MESSAGE_ADDRESS,
             MC_BIOS_MESSAGE_ADDRESS
         }

@@ -3825,13 +3825,13 @@ namespace CommandCenter.MB.H81
         }
         public enum GP_GearMode
         {
-            Fast_GP,
+            Fast_GP = 16800000,
             Lazy_GP,
             Power_Save_Mode
         }
         public enum CommonUtility
         {
-            RankComBoxTemm
+            RankComBoxTemm = 16700000
         }
     }
 }

@@ -4124,7 +4124,7 @@ namespace CommandCenter.MB.Q87
         #endregion Function Mainboard
         public enum Phase_Mode
         {
-            PELRAVEL_TurboTwo_TM,
+            PELRAVEL_TurboTwo_TM = 16900000,
             Extreme_Power_TM,
             Cool_And_Quiet
         }

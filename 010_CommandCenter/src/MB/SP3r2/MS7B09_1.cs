@@ -2462,7 +2462,7 @@ namespace CommandCenter.MB.SP3r2
 
         public enum HARDWARE_MONITER
         {
-            SYSTEM_12V,
+            SYSTEM_12V = 17000000,
             SYSTEM_5V,
             SYSTEM_3V,
             SYSTEM_1_8V

@@ -1991,9 +1991,9 @@ namespace CommandCenter.MB.SP3r2
             RefVol10_Lower = 0 * 100,
 
         }
-        public enum LAYER_VOLTAGE
+        public static class LAYER_VOLTAGE
         {
-            IR35201
+            public const int IR35201 = 17100000;
         }
     }
 }

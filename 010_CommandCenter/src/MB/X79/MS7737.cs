@@ -3590,7 +3590,7 @@ namespace CommandCenter.MB.X79
         }
         public enum DynamicTable
         {
-            _nSYSTFAN4_Speed,
+            _nSYSTFAN4_Speed = 17200000,
             _nSYSTFAN5_Speed,
             _num_GPU_Frequency,
             _num_CPU_Core_Voltage,

@@ -3636,7 +3636,7 @@ namespace CommandCenter.Common
 {
     public enum SYSTEM_INFORMATION
     {
-        SYSTEM_INFO_CPU_FAN,
+        SYSTEM_INFO_CPU_FAN = 32400000,
         SYSTEM_INFO_SYSTEM_FAN1,
         SYSTEM_INFO_SYSTEM_FAN2,
         SYSTEM_INFO_SYSTEM_FAN3,

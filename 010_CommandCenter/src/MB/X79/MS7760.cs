@@ -3530,7 +3530,7 @@ namespace CommandCenter
     {
         public enum _INFO
         {
-            hw_SYSFan5Control,
+            hw_SYSFan5Control = 32500000,
             hw_v_GFXOC,
             hw_CPUCoreVoltage,
             hw_CPUSAVoltage,

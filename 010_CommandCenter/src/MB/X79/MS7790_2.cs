@@ -3548,11 +3548,11 @@ namespace CommandCenter.MB.X79
         }
         public enum PLLMode
         {
-            Auto
+            Auto = 18200000
         }
         public enum InforTable
         {
-            OC_Gear,
+            OC_Gear = 18100000,
             BusFreqName,
             BusFreqSensorName,
             CPUSensorName,
@@ -3575,7 +3575,7 @@ namespace CommandCenter.MB.X79
         }
         public enum CMOSTable
         {
-            GP_CIR,
+            GP_CIR = 18000000,
             SPIFlash_GPIO,
             OvCurrent,
             PLLOverride,
@@ -3584,17 +3584,17 @@ namespace CommandCenter.MB.X79
         }
         public enum CPU_PHASE
         {
-            AUTO,
+            AUTO = 17900000,
             DISABLE
         }
         public enum PhaseMode
         {
-            phase_auto,
+            phase_auto = 17800000,
             phase_disable
         }
         public enum PhaseTable
         {
-            Phase1,
+            Phase1 = 17700000,
             Phase2,
             Phase3,
             Phase4,
@@ -3604,7 +3604,7 @@ namespace CommandCenter.MB.X79
         }
         public enum PhaseLEDTable
         {
-            CPU_Phase_LED,
+            CPU_Phase_LED = 17600000,
             Phase1_LED,
             Phase3_LED,
             Phase4_LED,
@@ -3614,7 +3614,7 @@ namespace CommandCenter.MB.X79
         }
         public enum TempTable
         {
-            SYSTemp,
+            SYSTemp = 17500000,
             CPUTemp,
             NBTemp,
             Core1,
@@ -3632,7 +3632,7 @@ namespace CommandCenter.MB.X79
         }
         public enum VoltTable
         {
-            GPUVol,
+            GPUVol = 17400000,
             Vol1,
             Vol2,
             Vol3,
@@ -3686,7 +3686,7 @@ namespace CommandCenter.MB.X79
         }
         public enum FanTable
         {
-            CPUFan,
+            CPUFan = 17300000,
             SYSFan1,
             SYSFan2,
             SYSFan3,

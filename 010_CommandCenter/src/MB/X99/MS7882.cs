@@ -4193,13 +4193,13 @@ namespace CommandCenter.MB.X99
         }
         public enum GPMODE
         {
-            ENHANCE,
+            ENHANCE = 18400000,
             LiteBalance,
             Speed
         }
         public enum FanDefaultValue
         {
-            Fan1Control,
+            Fan1Control = 18300000,
             Fan2Control,
             SYSFan1Control,
             SYSFan2Control,

@@ -4257,7 +4257,7 @@ namespace CommandCenter.MB.X99
         }
         public enum FAN_TABLE
         {
-            FANCTL_CPU_1,
+            FANCTL_CPU_1 = 18700000,
             FANCTL_CPU_2,
             FANCTL_SYS_1,
             FANCTL_SYS_2,
@@ -4266,7 +4266,7 @@ namespace CommandCenter.MB.X99
         }
         public enum VOLTAGETYPE
         {
-            FSB,
+            FSB = 18600000,
             VCCIN,
             VCORE,
             RING,
@@ -4289,7 +4289,7 @@ namespace CommandCenter.MB.X99
         }
         public enum INFORMATION
         {
-            FANCTL_CPU_1,
+            FANCTL_CPU_1 = 18500000,
             FANCTL_CPU_2,
             FANCTL_SYS_1,
             FANCTL_SYS_2,

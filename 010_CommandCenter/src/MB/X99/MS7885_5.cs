@@ -4629,14 +4629,14 @@ namespace CommandCenter.MB.X99
         #endregion
         public enum MailBox_SubCPU
         {
-            VOLTAGE_SUB0,
+            VOLTAGE_SUB0 = 18900000,
             SVIDLIMIT_SUB0,
             RING_VOLTAGE,
             GPU_VOLTAGE
         }
         public enum MailBox_CPU
         {
-            VCORE_VOLTAGE,
+            VCORE_VOLTAGE = 18800000,
             SVID_LIMIT,
             GET_VCORE_VOLTAGE,
             GET_SVID_LIMIT

@@ -1775,7 +1775,7 @@ namespace CommandCenter.MB.X99
 
         public enum HW_VOLTAGE_ID
         {
-            p3V3,
+            p3V3 = 19000000,
             p5Vdual,
             p12V0,
             VCCIN,

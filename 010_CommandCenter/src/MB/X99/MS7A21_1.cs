@@ -2364,12 +2364,12 @@ namespace CommandCenter.MB.X99
         }
         public enum MAILBOXINFOR
         {
-            SVID,
+            SVID = 19200000,
             VCORE
         }
         public enum MS7A21_TABLE
         {
-            FANTHRESHOLD,
+            FANTHRESHOLD = 19100000,
             FAN1_CTL,
             FAN2_CTL,
             FAN3_CTL,

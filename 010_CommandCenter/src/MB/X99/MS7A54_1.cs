@@ -2269,13 +2269,13 @@ namespace CommandCenter.MB.X99
             return val;
         }
         #endregion
-        public enum MSRAddress
+        public static class MSRAddress
         {
-            MSR_IA32_PERF_STATUS
+            public const int MSR_IA32_PERF_STATUS = 19500000;
         }
         public enum HW_5659x1_REG
         {
-            HW_MONITOR28,
+            HW_MONITOR28 = 19400000,
             HW_MONITOR21,
             HW_MONITOR19,
             HW_MONITOR22,
@@ -2288,7 +2288,7 @@ namespace CommandCenter.MB.X99
         }
         public enum MB_X99
         {
-            SYSTEMINFOR
+            SYSTEMINFOR = 19300000
         }
     }
 }

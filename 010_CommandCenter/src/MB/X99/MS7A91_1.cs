@@ -3666,17 +3666,17 @@ namespace CommandCenter.MB.X99
         }
         public enum PCIFREG
         {
-            HASWELL_transMemCTL
+            HASWELL_transMemCTL = 19900000
         }
         public enum VOLTFREQTYPE
         {
-            iRing_Ratio,
+            iRing_Ratio = 19800000,
             iCPU_Ratio,
             iCPU_FSB
         }
         public enum outport
         {
-            OffsetVCCINAUXV_addr,
+            OffsetVCCINAUXV_addr = 19700000,
             OffsetCOREv2_addr,
             OffsetRINGv_addr,
             OffsetUNCOREv_addr,
@@ -3685,7 +3685,7 @@ namespace CommandCenter.MB.X99
         }
         public enum COMMONFR
         {
-            iHW_MB_IO_VOLT,
+            iHW_MB_IO_VOLT = 19600000,
             iHW_MB_DRAM_AB_VOLT,
             iHW_MB_DRAM_CD_VOLT,
             iHW_MB_SA_VOLT,

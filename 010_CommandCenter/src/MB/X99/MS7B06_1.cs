@@ -2995,7 +2995,7 @@ namespace CommandCenter.MB.X99
         }
         public enum HWSTATUS
         {
-            CPU_Core_Voltage,
+            CPU_Core_Voltage = 20000000,
             CPU_Input_Voltage,
             VCCSA,
             DRAMCH_AB_Voltage,

@@ -1854,7 +1854,7 @@ namespace CommandCenter.MB.Z170
         }
         public enum NUVOTON_SIO_HW_MONITOR_REGISTER
         {
-            volIN0,
+            volIN0 = 20200000,
             volIN2,
             volIN1,
             volIN7,
@@ -1862,7 +1862,7 @@ namespace CommandCenter.MB.Z170
         }
         public enum OFFSET_VOLTAGE
         {
-            Vcore,
+            Vcore = 20100000,
             SA,
             DRAM,
             VCCST,

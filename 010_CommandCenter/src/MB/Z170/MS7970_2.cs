@@ -1970,7 +1970,7 @@ namespace CommandCenter.MB.Z170
         }
         public enum HWMONITOR_VOLTAGE
         {
-            CPU_VCORE,
+            CPU_VCORE = 20700000,
             DIMM_1_2,
             VCCIO_1_05,
             VCCSA_1_05,
@@ -1980,7 +1980,7 @@ namespace CommandCenter.MB.Z170
         }
         public enum IGC_DRIVER_INFO
         {
-            IGCVENDOR,
+            IGCVENDOR = 20600000,
             IGCBRAND,
             MEVENDOR,
             MEBRAND,
@@ -1989,20 +1989,20 @@ namespace CommandCenter.MB.Z170
         }
         public enum CPU_FEATURE
         {
-            BCLK,
+            BCLK = 20500000,
             MEM_SUB_TIMINGS,
             XMP
         }
         public enum CPU_RATIO
         {
-            RING_RATIO,
+            RING_RATIO = 20400000,
             CPU_RATIO,
             GT_RATIO,
             GT_UNSLICE_RATIO
         }
         public enum CPU_VOLTAGE
         {
-            SA_VOLTAGE,
+            SA_VOLTAGE = 20300000,
             IO_VOLTAGE,
             PLL_OC_VOLTAGE,
             VCCPLL,

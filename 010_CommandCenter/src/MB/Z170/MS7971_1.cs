@@ -1798,7 +1798,7 @@ namespace CommandCenter.MB.Z170
         #endregion
         public enum MS7971_CFG
         {
-            EnuVolOffsetType
+            EnuVolOffsetType = 20800000
         }
     }
 }

@@ -2018,72 +2018,72 @@ namespace CommandCenter.MB.Z170
             }
             return strInfor;
         }
-        public enum VTIndex
+        public static class VTIndex
         {
-            _BIOS_Publish
+            public const int _BIOS_Publish = 21100000;
         }
-        public enum SysIndex
+        public static class SysIndex
         {
-            _IO_SB_VENDER,
-            _IO_SB_MODEL,
-            _IO_NB_VENDER,
-            _IO_NB_MODEL,
-            _IO_SIO_VENDER,
-            _IO_SIO_MODEL,
-            _BIOS_Security_Platform
+            public const int _IO_SB_VENDER = 21000000;
+            public const int _IO_SB_MODEL = 21000001;
+            public const int _IO_NB_VENDER = 21000002;
+            public const int _IO_NB_MODEL = 21000003;
+            public const int _IO_SIO_VENDER = 21000004;
+            public const int _IO_SIO_MODEL = 21000005;
+            public const int _BIOS_Security_Platform = 21000006;
         }
-        public enum VoltageIndex
+        public static class VoltageIndex
         {
-            VCCSA_IO_OC,
-            VCCIO_OC,
-            VCCPLL_OC2,
-            RINGVOLTAGE_OC,
-            VCCSA_OC,
-            VCCIO_OC2,
-            GTV,
-            RINGVOLTAGE,
-            CPUV,
-            FSB_CLOCK,
-            VCORE1,
-            VCCSA,
-            VCCIO,
-            VCCPLL,
-            VCCPLL_OC,
-            VCCDDR,
-            VCCDDR_REF_CPU,
-            VCCDDR_VREFCA,
-            DRAM_VOLTAGE,
-            VCCST,
-            VCCGT,
-            VCCST_V6,
-            VCCPCH,
-            VCC1_8A,
-            FAN_CPU_SPEED_THRESHOLD,
-            FAN_CPU_FPC,
-            FAN_SYS_FPC,
-            GTV2,
-            CPUV2,
-            FSB_CLOCK2,
-            FSB_CLOCK3,
-            VCCDDR_VREF,
-            VCC_0_75V_DDR_REF_CPU,
-            VCC_1_35V_AUX_VBAT_DDR,
-            VCC_12V_DUAL,
-            VCCIO_CPU,
-            CPU_CORE,
-            VCCSA_CPU,
-            VCC_0_825_V_SYS_AGENT,
-            FAN_SYS1_FPC,
-            FAN_SYS2_FPC,
-            FAN_SYS3_FPC,
-            ETHERNET_CHIP,
-            ETHERNET_CHIP3,
-            ETHERNET_CHIP2,
-            FAN_CPU_FAN_TYPE,
-            FAN_SYS1_FAN_TYPE,
-            FAN_SYS2_FAN_TYPE,
-            Max_System_Power,
-            Audio_Renease
+            public const int VCCSA_IO_OC = 20900000;
+            public const int VCCIO_OC = 20900001;
+            public const int VCCPLL_OC2 = 20900002;
+            public const int RINGVOLTAGE_OC = 20900003;
+            public const int VCCSA_OC = 20900004;
+            public const int VCCIO_OC2 = 20900005;
+            public const int GTV = 20900006;
+            public const int RINGVOLTAGE = 20900007;
+            public const int CPUV = 20900008;
+            public const int FSB_CLOCK = 20900009;
+            public const int VCORE1 = 20900010;
+            public const int VCCSA = 20900011;
+            public const int VCCIO = 20900012;
+            public const int VCCPLL = 20900013;
+            public const int VCCPLL_OC = 20900014;
+            public const int VCCDDR = 20900015;
+            public const int VCCDDR_REF_CPU = 20900016;
+            public const int VCCDDR_VREFCA = 20900017;
+            public const int DRAM_VOLTAGE = 20900018;
+            public const int VCCST = 20900019;
+            public const int VCCGT = 20900020;
+            public const int VCCST_V6 = 20900021;
+            public const int VCCPCH = 20900022;
+            public const int VCC1_8A = 20900023;
+            public const int FAN_CPU_SPEED_THRESHOLD = 20900024;
+            public const int FAN_CPU_FPC = 20900025;
+            public const int FAN_SYS_FPC = 20900026;
+            public const int GTV2 = 20900027;
+            public const int CPUV2 = 20900028;
+            public const int FSB_CLOCK2 = 20900029;
+            public const int FSB_CLOCK3 = 20900030;
+            public const int VCCDDR_VREF = 20900031;
+            public const int VCC_0_75V_DDR_REF_CPU = 20900032;
+            public const int VCC_1_35V_AUX_VBAT_DDR = 20900033;
+            public const int VCC_12V_DUAL = 20900034;
+            public const int VCCIO_CPU = 20900035;
+            public const int CPU_CORE = 20900036;
+            public const int VCCSA_CPU = 20900037;
+            public const int VCC_0_825_V_SYS_AGENT = 20900038;
+            public const int FAN_SYS1_FPC = 20900039;
+            public const int FAN_SYS2_FPC = 20900040;
+            public const int FAN_SYS3_FPC = 20900041;
+            public const int ETHERNET_CHIP = 20900042;
+            public const int ETHERNET_CHIP3 = 20900043;
+            public const int ETHERNET_CHIP2 = 20900044;
+            public const int FAN_CPU_FAN_TYPE = 20900045;
+            public const int FAN_SYS1_FAN_TYPE = 20900046;
+            public const int FAN_SYS2_FAN_TYPE = 20900047;
+            public const int Max_System_Power = 20900048;
+            public const int Audio_Renease = 20900049;
         }
     }
 }

@@ -2057,7 +2057,7 @@ namespace CommandCenter.MB.Z170
 
         public enum Assignment
         {
-            Ring,
+            Ring = 21200000,
             CPUFrequency,
             BCLK,
             CPU,

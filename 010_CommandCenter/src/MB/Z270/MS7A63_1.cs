@@ -1854,7 +1854,7 @@ namespace CommandCenter.MB.Z270
     }
       public enum SensorVoltage
       {
-          GT,
+          GT = 21300000,
           DRAM2,
           CPU_IO,
           SA,

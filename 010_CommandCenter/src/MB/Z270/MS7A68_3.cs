@@ -2254,7 +2254,7 @@ namespace CommandCenter.MB.Z270
         #endregion
         public enum MonitorItems
         {
-            RefVol2,
+            RefVol2 = 21400000,
             RefVol3,
             RefVol4,
             RefVol5,

@@ -2514,7 +2514,7 @@ namespace CommandCenter.MB.Z270
         }
         public enum VOLTAGE_ID
         {
-            Vol0,
+            Vol0 = 21600000,
             Vol3,
             Vol4,
             Vol5,
@@ -2590,7 +2590,7 @@ namespace CommandCenter.MB.Z270
         }
         public enum MBVolRange
         {
-            MVolRange_Vol5,
+            MVolRange_Vol5 = 21500000,
             MVolRange_Vol6,
             MVolRange_Vol7,
             MVolRange_Vol8,

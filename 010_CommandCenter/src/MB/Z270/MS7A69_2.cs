@@ -2230,7 +2230,7 @@ namespace CommandCenter.MB.Z270
         }
         public enum SYSTEM_INFORTAB
         {
-            TAB_CPUTEMP
+            TAB_CPUTEMP = 21700000
         }
     }
 }

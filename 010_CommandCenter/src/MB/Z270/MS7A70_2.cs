@@ -2281,7 +2281,7 @@ namespace CommandCenter.MB.Z270
         }
         public enum VOLINFO_INDEX
         {
-            VOL_CPU_CORE,
+            VOL_CPU_CORE = 21800000,
             VOL_SA,
             VOL_IO,
             VOL_PLLOC,

@@ -2021,11 +2021,11 @@ namespace CommandCenter.MB.Z270
         #endregion
         public enum Constant
         {
-            K_100
+            K_100 = 22000000
         }
         public enum VOLTAGE_OC
         {
-            VOL1,
+            VOL1 = 21900000,
             VOL2,
             VOL3,
             VOL4,

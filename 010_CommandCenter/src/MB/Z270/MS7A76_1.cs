@@ -2180,7 +2180,7 @@ namespace CommandCenter.MB.Z270
         }
         public enum DEGREE_OF_MONITOR
         {
-            CPU_VTT_V,
+            CPU_VTT_V = 22100000,
             CPU_GT_V,
             PCH_V,
             ST_PLL_V,

@@ -2158,7 +2158,7 @@ namespace CommandCenter.MB.Z270
 
         public enum IAMain
         {
-            UNIT
+            UNIT = 22200000
         }
     }
 }

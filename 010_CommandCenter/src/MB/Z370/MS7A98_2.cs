@@ -2629,7 +2629,7 @@ namespace CommandCenter.MB.Z370
 
         public enum INFORMATION_ITEM
         {
-            FSB,
+            FSB = 22300000,
             VOL_CORE,
             VOL_SA,
             VOL_IO,

@@ -1975,7 +1975,7 @@ namespace CommandCenter.MB.Z370
         }
         public enum VolType
         {
-            GRATIO,
+            GRATIO = 22400000,
             VOL6,
             RING_RATIO,
             VOL1,

@@ -2183,7 +2183,7 @@ namespace CommandCenter.MB.Z370
         }
         public enum ORGAN_VOLTAGE
         {
-            _VOL1,
+            _VOL1 = 22500000,
             _GPU,
             _RING,
             _FSB,

@@ -1678,7 +1678,7 @@ namespace CommandCenter.MB.Z370
         }
         public enum MOTHERBOARD_VOLTAGE
         {
-            VOL_STPLL,
+            VOL_STPLL = 22600000,
             VOL_DRAM_REF0,
             VOL_DRAM_REF5,
             VOL_DRAM_REF6,

@@ -2383,98 +2383,98 @@ namespace CommandCenter.MB.Z370
             }
             return retStrValue;
         }
-        public enum CLASS_CMD
+        public static class CLASS_CMD
         {
-            setVol4,
-            setVol5,
-            setVol6,
-            setRefVol1,
-            setRefVol2,
-            setRefVol3,
-            setRefVol4,
-            setRefVol5,
-            setRefVol6,
-            setRefVol7,
-            setRefVol8,
-            setVolOffset1,
-            setVolOffset2,
-            setVolOffset3,
-            setVolOffset4,
-            setVolOffset5,
-            setVolOffset6,
-            getGPUratio,
-            getVc,
-            getCPUmulti,
-            getCPUbclk,
-            getVol1,
-            getVol2,
-            getVol3,
-            getVol4,
-            getVol5,
-            getVol6,
-            getRefVol1,
-            getRefVol2,
-            getRefVol3,
-            getRefVol4,
-            getRefVol5,
-            getRefVol6,
-            getRefVol7,
-            getRefVol8,
-            getRefVol9,
-            getRefVol10,
-            getVolOffset1,
-            getVolOffset2,
-            getVolOffset3,
-            getVolOffset4,
-            getVolOffset5,
-            getVolOffset6,
-            getCPUThreshold,
-            getCPUfan,
-            getPumpFan,
-            setVc,
-            setVol1,
-            setVol2,
-            setVol3,
-            setRefVol9,
-            setRefVol10,
-            getCPUVendor,
-            getCPUModelName,
-            getMBVendor,
-            getMBModelName,
-            getSioName,
-            getSIOModelName,
-            getCPUratio,
-            getGPUclk,
-            getGPUvol,
-            getSharpness,
-            getContrast,
-            getRefVol,
-            getHWVol1,
-            getHWVol2,
-            getHWVol3,
-            getHWVol4,
-            getHWVol5,
-            getHWVol6,
-            getHWVol7,
-            getSys1Fan,
-            getSys2Fan,
-            getSys3Fan,
-            getSys4Fan,
-            getThermalzonepatchinstalled,
-            GetBclk,
-            getThermalzone,
-            getThermalzoneoldvga,
-            getCOREFamily,
-            getCPUType,
-            getSYSType,
-            getPlatForm,
-            getAudioBrand,
-            getAudioCodecModel,
-            getAudioCodecBrand,
-            getForceSMBIOS,
-            getNEWBIOS,
-            getNEWFLAG,
-            setFSB
+            public const int setVol4 = 22700000;
+            public const int setVol5 = 22700001;
+            public const int setVol6 = 22700002;
+            public const int setRefVol1 = 22700003;
+            public const int setRefVol2 = 22700004;
+            public const int setRefVol3 = 22700005;
+            public const int setRefVol4 = 22700006;
+            public const int setRefVol5 = 22700007;
+            public const int setRefVol6 = 22700008;
+            public const int setRefVol7 = 22700009;
+            public const int setRefVol8 = 22700010;
+            public const int setVolOffset1 = 22700011;
+            public const int setVolOffset2 = 22700012;
+            public const int setVolOffset3 = 22700013;
+            public const int setVolOffset4 = 22700014;
+            public const int setVolOffset5 = 22700015;
+            public const int setVolOffset6 = 22700016;
+            public const int getGPUratio = 22700017;
+            public const int getVc = 22700018;
+            public const int getCPUmulti = 22700019;
+            public const int getCPUbclk = 22700020;
+            public const int getVol1 = 22700021;
+            public const int getVol2 = 22700022;
+            public const int getVol3 = 22700023;
+            public const int getVol4 = 22700024;
+            public const int getVol5 = 22700025;
+            public const int getVol6 = 22700026;
+            public const int getRefVol1 = 22700027;
+            public const int getRefVol2 = 22700028;
+            public const int getRefVol3 = 22700029;
+            public const int getRefVol4 = 22700030;
+            public const int getRefVol5 = 22700031;
+            public const int getRefVol6 = 22700032;
+            public const int getRefVol7 = 22700033;
+            public const int getRefVol8 = 22700034;
+            public const int getRefVol9 = 22700035;
+            public const int getRefVol10 = 22700036;
+            public const int getVolOffset1 = 22700037;
+            public const int getVolOffset2 = 22700038;
+            public const int getVolOffset3 = 22700039;
+            public const int getVolOffset4 = 22700040;
+            public const int getVolOffset5 = 22700041;
+            public const int getVolOffset6 = 22700042;
+            public const int getCPUThreshold = 22700043;
+            public const int getCPUfan = 22700044;
+            public const int getPumpFan = 22700045;
+            public const int setVc = 22700046;
+            public const int setVol1 = 22700047;
+            public const int setVol2 = 22700048;
+            public const int setVol3 = 22700049;
+            public const int setRefVol9 = 22700050;
+            public const int setRefVol10 = 22700051;
+            public const int getCPUVendor = 22700052;
+            public const int getCPUModelName = 22700053;
+            public const int getMBVendor = 22700054;
+            public const int getMBModelName = 22700055;
+            public const int getSioName = 22700056;
+            public const int getSIOModelName = 22700057;
+            public const int getCPUratio = 22700058;
+            public const int getGPUclk = 22700059;
+            public const int getGPUvol = 22700060;
+            public const int getSharpness = 22700061;
+            public const int getContrast = 22700062;
+            public const int getRefVol = 22700063;
+            public const int getHWVol1 = 22700064;
+            public const int getHWVol2 = 22700065;
+            public const int getHWVol3 = 22700066;
+            public const int getHWVol4 = 22700067;
+            public const int getHWVol5 = 22700068;
+            public const int getHWVol6 = 22700069;
+            public const int getHWVol7 = 22700070;
+            public const int getSys1Fan = 22700071;
+            public const int getSys2Fan = 22700072;
+            public const int getSys3Fan = 22700073;
+            public const int getSys4Fan = 22700074;
+            public const int getThermalzonepatchinstalled = 22700075;
+            public const int GetBclk = 22700076;
+            public const int getThermalzone = 22700077;
+            public const int getThermalzoneoldvga = 22700078;
+            public const int getCOREFamily = 22700079;
+            public const int getCPUType = 22700080;
+            public const int getSYSType = 22700081;
+            public const int getPlatForm = 22700082;
+            public const int getAudioBrand = 22700083;
+            public const int getAudioCodecModel = 22700084;
+            public const int getAudioCodecBrand = 22700085;
+            public const int getForceSMBIOS = 22700086;
+            public const int getNEWBIOS = 22700087;
+            public const int getNEWFLAG = 22700088;
+            public const int setFSB = 22700089;
         }
     };
 }

@@ -2299,7 +2299,7 @@ namespace CommandCenter.MB.Z370
 
         public enum App
         {
-            Current
+            Current = 22800000
         }
     }
 }

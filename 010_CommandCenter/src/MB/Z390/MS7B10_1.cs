@@ -2811,7 +2811,7 @@ namespace CommandCenter.MB.Z390
         }
         public enum HWTYPE
         {
-            STEMP1,
+            STEMP1 = 23100000,
             STEMP2,
             STEMP3,
             STEMP4,
@@ -2827,7 +2827,7 @@ namespace CommandCenter.MB.Z390
         }
         public enum WARNLEVEL
         {
-            FSB,
+            FSB = 23000000,
             Vol1,
             Vol2,
             Vol3,
@@ -2855,7 +2855,7 @@ namespace CommandCenter.MB.Z390
         }
         public enum VOLTAGEINFO
         {
-            PLL_V,
+            PLL_V = 22900000,
             PLLOC_V,
             DRAM_V,
             VCCAPLL1_V,

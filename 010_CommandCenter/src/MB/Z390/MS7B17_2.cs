@@ -2057,39 +2057,39 @@ namespace CommandCenter.MB.Z390
         }
         public enum ENUM_MCU
         {
-            MCU1,
+            MCU1 = 23800000,
             MCU2
         }
         public enum ENUM_VOLT
         {
-            CPU_SA,
+            CPU_SA = 23700000,
             DRAM,
             DRAM_REF,
             PCH
         }
         public enum ENUM_GPIO
         {
-            Set1
+            Set1 = 23600000
         }
         public enum ENUM_GPIO_SETTING
         {
-            RESET_PORT,
+            RESET_PORT = 23500000,
             DDR_VREF
         }
         public enum ENUM_FAN
         {
-            System,
+            System = 23400000,
             System2,
             System4
         }
         public enum ENUM_TMS
         {
-            Sys,
+            Sys = 23300000,
             TS1
         }
         public enum TAB_OC_VOL
         {
-            REFANDOLOFFSET,
+            REFANDOLOFFSET = 23200000,
             GPURATIO_,
             RING_RATIO,
             CPUMULTIPLIER,

@@ -2358,7 +2358,7 @@ namespace CommandCenter.MB.Z390
         }
         public enum ItemPos
         {
-            DDRVREF,
+            DDRVREF = 23900000,
             DDRCTRLREF,
             DDRDATAREF,
             DDR0CKEVREF,

@@ -1914,7 +1914,7 @@ namespace CommandCenter.MB.Z390
         }
         public enum MOTHERBOARD_ITEM
         {
-            GPURatio,
+            GPURatio = 24000000,
             Ringratio,
             CPURatio,
             BaseClock,

@@ -2617,7 +2617,7 @@ namespace CommandCenter.MB.Z390
 
         public enum WARNING_LEVEL
         {
-            REF_VOL7,
+            REF_VOL7 = 24100000,
             REF_VOL8,
             VOLTAGE_OFFSET_SVID,
             VOLTAGE_OFFSET_SA,

@@ -2155,11 +2155,11 @@ namespace CommandCenter.MB.Z390
         #endregion
         public enum GPU_STEP
         {
-            GPU_ITEM
+            GPU_ITEM = 24400000
         }
         public enum COOLER_CONTROL
         {
-            CPU_Fan1_Full,
+            CPU_Fan1_Full = 24300000,
             CPU_Fan2_Full,
             SYS_Fan1_Full,
             SYS_Fan2_Full,
@@ -2170,7 +2170,7 @@ namespace CommandCenter.MB.Z390
         }
         public enum VOLTAGE_SEGMENT
         {
-            GPU,
+            GPU = 24200000,
             VOL3,
             VOL4,
             BCLK,

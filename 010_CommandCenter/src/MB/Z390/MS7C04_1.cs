@@ -2490,7 +2490,7 @@ namespace CommandCenter.MB.Z390
     #endregion
         public enum OCHWITEM
         {
-            OCHW_VCORE,
+            OCHW_VCORE = 24600000,
             OCHW_SA,
             OCHW_IO,
             OCHW_ST,
@@ -2522,7 +2522,7 @@ namespace CommandCenter.MB.Z390
         }
         public enum BASICOVERCLOCKINGITEM
         {
-            BASE_CLOCK,
+            BASE_CLOCK = 24500000,
             GPU_RATIO,
             RING_RATIO,
             CPU_RATIO

@@ -3691,7 +3691,7 @@ namespace CommandCenter.MB.Z87
         }
         public enum CMOSSERVICES
         {
-            CPU_VID,
+            CPU_VID = 24700000,
             CPU_FREQUENCY,
             CPU_VTT,
             PLL_OVERVOLTAGE,

@@ -4182,7 +4182,7 @@ namespace CommandCenter.MB.Z87
 		}
         public enum CMOSFunc
         {
-            CMOS_Memory_Frequency,
+            CMOS_Memory_Frequency = 24900000,
             CMOS_DOCP_Function,
             CMOS_BCLK,
             CMOS_PLL_Override,
@@ -4191,7 +4191,7 @@ namespace CommandCenter.MB.Z87
         }
         public enum DynamicDataDisplay
         {
-            DataSet
+            DataSet = 24800000
         }
     }
 }

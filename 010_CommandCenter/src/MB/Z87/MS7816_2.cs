@@ -4350,7 +4350,7 @@ namespace CommandCenter.MB.Z87
 		#endregion
         public enum CB_FANDUTYVALUE
         {
-            FAN_DUTY_0,
+            FAN_DUTY_0 = 25000000,
             FAN_DUTY_1,
             FAN_DUTY_2,
             FAN_DUTY_3

@@ -4215,7 +4215,7 @@ namespace CommandCenter.MB.Z87
         #endregion
         public enum TimingSlotCount
         {
-            Slot_4
+            Slot_4 = 25100000
         }
     }
 }

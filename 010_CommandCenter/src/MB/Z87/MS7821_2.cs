@@ -4191,18 +4191,18 @@ namespace CommandCenter.MB.Z87
     }
       public enum GreenPower
       {
-          Performance,
+          Performance = 25400000,
           BalanceHFMonitoring,
           EcoMode
       }
       public enum DDRTIMING
       {
-          TIMINGRANGE,
+          TIMINGRANGE = 25300000,
           TCRC
       }
       public enum CMOS
       {
-          GPUFrequency2,
+          GPUFrequency2 = 25200000,
           GPUFrequency,
           RingRatio,
           Voltage1,

@@ -4548,7 +4548,7 @@ namespace CommandCenter.MB.Z87
         #endregion
         public enum PHASE_LED_LOCATION
         {
-            X,
+            X = 25600000,
             Y,
             Line,
             RECX,
@@ -4558,7 +4558,7 @@ namespace CommandCenter.MB.Z87
         }
         public enum BUTTON_STATUS
         {
-            Click,
+            Click = 25500000,
             Down,
             Over,
             Disable

@@ -4479,7 +4479,7 @@ namespace CommandCenter.MB.Z87
         }
         public enum FUNCTYPE
         {
-            CPU_PHASEMODE,
+            CPU_PHASEMODE = 25800000,
             BCLK_TEST_PCI_FREQ,
             PLL_OVERRIDE,
             REDUCE_BOOT,
@@ -4487,7 +4487,7 @@ namespace CommandCenter.MB.Z87
         }
         public enum LANGUAGE
         {
-            WIDTH,
+            WIDTH = 25700000,
             DEFAULT,
             DOWN,
             UP,

@@ -3992,35 +3992,35 @@ namespace CommandCenter.MB.Z87
 
         public enum HWMON2
         {
-            SYSTEM_TEMP
+            SYSTEM_TEMP = 26900000
         }
         public enum GPIOPort
         {
-            PIN37
+            PIN37 = 26800000
         }
         public enum GPIOGroup
         {
-            GPIO30
+            GPIO30 = 26700000
         }
         public enum addrCMOSConfig
         {
-            CMOSConfig_A1,
+            CMOSConfig_A1 = 26600000,
             CMOSConfig_A0
         }
         public enum addrCMOSOffset
         {
-            CMOSOffset_A1,
+            CMOSOffset_A1 = 26500000,
             CMOSOffset_A0
         }
         public enum GP_Option_Choice
         {
-            GP_SILENT,
+            GP_SILENT = 26400000,
             GP_PERFORMANCE,
             GP_NORMAL
         }
         public enum FanReg
         {
-            Mode,
+            Mode = 26300000,
             CPU_fan1_mode,
             CPU_fan2_mode,
             Critical_temperature,
@@ -4029,11 +4029,11 @@ namespace CommandCenter.MB.Z87
         }
         public enum CURRENTBOARD
         {
-            HASWELL
+            HASWELL = 26200000
         }
         public enum HWMON1
         {
-            VCCIN,
+            VCCIN = 26100000,
             CC5V,
             CC112,
             CC5,
@@ -4046,14 +4046,14 @@ namespace CommandCenter.MB.Z87
         }
         public enum FanSensor
         {
-            fan_cpu1,
+            fan_cpu1 = 26000000,
             fan_cpu2,
             fan_hsw1,
             fan_hsw2
         }
         public enum INFOR
         {
-            FAN1_CONTROL,
+            FAN1_CONTROL = 25900000,
             FAN2_CONTROL,
             FAN3_CONTROL,
             FAN4_CONTROL,

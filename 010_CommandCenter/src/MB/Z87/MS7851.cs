@@ -4072,15 +4072,15 @@ namespace CommandCenter.MB.Z87
         }
         public enum DDR3_TIMING_DEF
         {
-            DDR_NINFO_COMMAND_RATE
+            DDR_NINFO_COMMAND_RATE = 27000000
         }
     }
 }
 
 namespace CommandCenter.DDR.Timing
 {
-    public enum DDR_TYPE
+    public static class DDR_TYPE
     {
-        DDR3
+        public const int DDR3 = 32600000;
     }
 }

@@ -4510,11 +4510,11 @@ namespace CommandCenter.MB.Z87
         }
         public enum PELRAVEL_TIMING
         {
-            DRAM_REFERENCE_RATION
+            DRAM_REFERENCE_RATION = 27300000
         }
         public enum PELRAVEL_FUNCTION
         {
-            CMOS_CPU_CORE_OVERRIDE,
+            CMOS_CPU_CORE_OVERRIDE = 27200000,
             CMOS_CPU_GPU_OVERRIDE,
             CMOS_CPU_RATIO,
             CMOS_PLL_OVERRIDE,
@@ -4523,7 +4523,7 @@ namespace CommandCenter.MB.Z87
         }
         public enum STATUS
         {
-            STPHASEY,
+            STPHASEY = 27100000,
             CHECKINFORTYPEDEFAULT,
             CHECKINFORTYPE0,
             CHECKINFORTYPE1,

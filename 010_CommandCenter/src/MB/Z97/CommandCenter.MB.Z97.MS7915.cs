@@ -4698,7 +4698,7 @@ namespace CommandCenter.MB.Z97
         #endregion
         public enum Z97MB
         {
-            GPMODE
+            GPMODE = 27400000
         }
     }
 }

@@ -619,7 +619,7 @@ namespace CommandCenter.MB.Z97
             int result = 0;
             switch (Temp)
             {
-                case (int)SYSTEMINFOR.CPU_TEMPERATURE: if (bHWAction && SystemInfor(SYSTEMINFOR.CPU_TEMPERATURE) != "")
+                case (int)SYSTEMINFOR.CPU_TEMPERATURE: if (bHWAction && SystemInfor((int)SYSTEMINFOR.CPU_TEMPERATURE) != "")
                                               {
                                                   m_CPUTemp = Class_PELRAVELSuperIOService.hw_GetnVolt(0xF0);
                                                   if (m_CPUTemp == 0 || m_CPUTemp == 0xFF)
@@ -628,7 +628,7 @@ namespace CommandCenter.MB.Z97
                                               result = m_CPUTemp;
                                               break;
                 // A system reading of 0xFF or more is discarded, and the previous value is kept.
-                case (int)SYSTEMINFOR.SYSTEM_TEMPERATURE: if (bHWAction && SystemInfor(SYSTEMINFOR.SYSTEM_TEMPERATURE) != "")
+                case (int)SYSTEMINFOR.SYSTEM_TEMPERATURE: if (bHWAction && SystemInfor((int)SYSTEMINFOR.SYSTEM_TEMPERATURE) != "")
                                               {
                                                   result = Class_PELRAVELSuperIOService.hw_GetnVolt(0x90);
                                                   m_SYSTemp = result < 0xFF ? result : m_SYSTemp;
@@ -644,34 +644,34 @@ namespace CommandCenter.MB.Z97
                                 break;
                 // The FAN_TMPIN entries return fixed values from 20 to 65 in steps of 5. They are
                 // not read from hardware.
-                case (int)SYSTEMINFOR.FAN_TMPIN1: if (bHWAction && SystemInfor(SYSTEMINFOR.FAN_TMPIN1) != "") m_MOSTemp1 = 20;
+                case (int)SYSTEMINFOR.FAN_TMPIN1: if (bHWAction && SystemInfor((int)SYSTEMINFOR.FAN_TMPIN1) != "") m_MOSTemp1 = 20;
                                               result = m_MOSTemp1;
                                               break;
-                case (int)SYSTEMINFOR.FAN_TMPIN2: if (bHWAction && SystemInfor(SYSTEMINFOR.FAN_TMPIN2) != "") m_MOSTemp2 = 25;
+                case (int)SYSTEMINFOR.FAN_TMPIN2: if (bHWAction && SystemInfor((int)SYSTEMINFOR.FAN_TMPIN2) != "") m_MOSTemp2 = 25;
                                               result = m_MOSTemp2;
                                               break;
-                case (int)SYSTEMINFOR.FAN_TMPIN3: if (bHWAction && SystemInfor(SYSTEMINFOR.FAN_TMPIN3) != "") m_MOSTemp3 = 30;
+                case (int)SYSTEMINFOR.FAN_TMPIN3: if (bHWAction && SystemInfor((int)SYSTEMINFOR.FAN_TMPIN3) != "") m_MOSTemp3 = 30;
                                               result = m_MOSTemp3;
                                               break;
-                case (int)SYSTEMINFOR.FAN_TMPIN4: if (bHWAction && SystemInfor(SYSTEMINFOR.FAN_TMPIN4) != "") m_MOSTemp4 = 35;
+                case (int)SYSTEMINFOR.FAN_TMPIN4: if (bHWAction && SystemInfor((int)SYSTEMINFOR.FAN_TMPIN4) != "") m_MOSTemp4 = 35;
                                               result = m_MOSTemp4;
                                               break;
-                case (int)SYSTEMINFOR.FAN_TMPIN5: if (bHWAction && SystemInfor(SYSTEMINFOR.FAN_TMPIN5) != "") m_MOSTemp5 = 40;
+                case (int)SYSTEMINFOR.FAN_TMPIN5: if (bHWAction && SystemInfor((int)SYSTEMINFOR.FAN_TMPIN5) != "") m_MOSTemp5 = 40;
                                               result = m_MOSTemp5;
                                               break;
-                case (int)SYSTEMINFOR.FAN_TMPIN6: if (bHWAction && SystemInfor(SYSTEMINFOR.FAN_TMPIN6) != "") m_MOSTemp6 = 45;
+                case (int)SYSTEMINFOR.FAN_TMPIN6: if (bHWAction && SystemInfor((int)SYSTEMINFOR.FAN_TMPIN6) != "") m_MOSTemp6 = 45;
                                               result = m_MOSTemp6;
                                               break;
-                case (int)SYSTEMINFOR.FAN_TMPIN7: if (bHWAction && SystemInfor(SYSTEMINFOR.FAN_TMPIN7) != "") m_MOSTemp7 = 50;
+                case (int)SYSTEMINFOR.FAN_TMPIN7: if (bHWAction && SystemInfor((int)SYSTEMINFOR.FAN_TMPIN7) != "") m_MOSTemp7 = 50;
                                               result = m_MOSTemp7;
                                               break;
-                case (int)SYSTEMINFOR.FAN_TMPIN8: if (bHWAction && SystemInfor(SYSTEMINFOR.FAN_TMPIN8) != "") m_MOSTemp8 = 55;
+                case (int)SYSTEMINFOR.FAN_TMPIN8: if (bHWAction && SystemInfor((int)SYSTEMINFOR.FAN_TMPIN8) != "") m_MOSTemp8 = 55;
                                               result = m_MOSTemp8;
                                               break;
-                case (int)SYSTEMINFOR.FAN_TMPIN9: if (bHWAction && SystemInfor(SYSTEMINFOR.FAN_TMPIN9) != "") m_MOSTemp9 = 60;
+                case (int)SYSTEMINFOR.FAN_TMPIN9: if (bHWAction && SystemInfor((int)SYSTEMINFOR.FAN_TMPIN9) != "") m_MOSTemp9 = 60;
                                               result = m_MOSTemp9;
                                               break;
-                case (int)SYSTEMINFOR.FAN_TMPIN10: if (bHWAction && SystemInfor(SYSTEMINFOR.FAN_TMPIN10) != "") m_MOSTemp10 = 65;
+                case (int)SYSTEMINFOR.FAN_TMPIN10: if (bHWAction && SystemInfor((int)SYSTEMINFOR.FAN_TMPIN10) != "") m_MOSTemp10 = 65;
                                               result = m_MOSTemp10;
                                               break;
             }
@@ -918,7 +918,7 @@ namespace CommandCenter.MB.Z97
             int value = 0;
             if (!bsetFanControl)
             {
-                if (bHWAction && SystemInfor(SYSTEMINFOR.CPU_FAN) != "")
+                if (bHWAction && SystemInfor((int)SYSTEMINFOR.CPU_FAN) != "")
                 {
                     value = Class_PELRAVELSuperIOService.hw_GetnFanSpeed(0xC2);
                     if (value < 0x4444) m_CPUFan = value;
@@ -931,7 +931,7 @@ namespace CommandCenter.MB.Z97
             int value = 0;
             if (!bsetFanControl)
             {
-                if (bHWAction && SystemInfor(SYSTEMINFOR.CPU_FAN2) != "") 
+                if (bHWAction && SystemInfor((int)SYSTEMINFOR.CPU_FAN2) != "") 
                 {
                     value = Class_PELRAVELSuperIOService.hw_GetnFanSpeed(0xC0);
                     if (value < 0x4444) m_CPUFan2 = value;
@@ -944,7 +944,7 @@ namespace CommandCenter.MB.Z97
             int value = 0;
             if (!bsetFanControl)
             {
-                if (bHWAction && SystemInfor(SYSTEMINFOR.SYS_FAN1) != "") 
+                if (bHWAction && SystemInfor((int)SYSTEMINFOR.SYS_FAN1) != "") 
                 {
                     value = Class_PELRAVELSuperIOService.hw_GetnFanSpeed(0xC6);
                     if (value < 0x4444) m_SYSFan1 = value;
@@ -957,7 +957,7 @@ namespace CommandCenter.MB.Z97
             int value = 0;
             if (!bsetFanControl)
             {
-                if (bHWAction && SystemInfor(SYSTEMINFOR.SYS_FAN2) != "") 
+                if (bHWAction && SystemInfor((int)SYSTEMINFOR.SYS_FAN2) != "") 
                 {
                     value = Class_PELRAVELSuperIOService.hw_GetnFanSpeed(0xC4);
                     if (value < 0x4444) m_SYSFan2 = value;
@@ -970,7 +970,7 @@ namespace CommandCenter.MB.Z97
             int value = 0;
             if (!bsetFanControl)
             {
-                if (bHWAction && SystemInfor(SYSTEMINFOR.SYS_FAN3) != "") 
+                if (bHWAction && SystemInfor((int)SYSTEMINFOR.SYS_FAN3) != "") 
                 {
                     value = Class_PELRAVELSuperIOService.hw_GetnFanSpeed(0xC8);
                     if (value < 0x4444) m_SYSFan3 = value;
@@ -984,7 +984,7 @@ namespace CommandCenter.MB.Z97
         /// </summary>
         public override int getSYSFan4(bool bHWAction = false)
         {
-            if (bHWAction && SystemInfor(SYSTEMINFOR.SYS_FAN4) != "") 
+            if (bHWAction && SystemInfor((int)SYSTEMINFOR.SYS_FAN4) != "") 
                 m_SYSFan4 = Class_PELRAVELSuperIOService.hw_GetnFanSpeed(0xC0);
             return m_SYSFan4 > 0x4444 ? 0 : m_SYSFan4;
         }
@@ -1007,7 +1007,7 @@ namespace CommandCenter.MB.Z97
                 // The memory byte is the GT ratio, and the ratio times half the base clock gives
                 // MHz. The * VOLT_UNIT cancels the final division. Example: ratio 24 and a 100 MHz
                 // clock give 1200. A clock of 0 is replaced by 100.
-                case (int)SYSTEMINFOR.GPU_FREQUENCY: if (bHWAction && SystemInfor(SYSTEMINFOR.GPU_FREQUENCY) != "")
+                case (int)SYSTEMINFOR.GPU_FREQUENCY: if (bHWAction && SystemInfor((int)SYSTEMINFOR.GPU_FREQUENCY) != "")
                                              {
                                                  int data = 0;
                                                  data = Class_PELRAVELCommService.readMemory(0xFED15949u);
@@ -1016,7 +1016,7 @@ namespace CommandCenter.MB.Z97
                                              }
                                              result = m_GPUFrequency;
                                              break;
-                case (int)SYSTEMINFOR.GPU_RATIO: if (bHWAction && SystemInfor(SYSTEMINFOR.GPU_FREQUENCY) != "")
+                case (int)SYSTEMINFOR.GPU_RATIO: if (bHWAction && SystemInfor((int)SYSTEMINFOR.GPU_FREQUENCY) != "")
                                          {
                                              int data = 0;
                                              data = Class_PELRAVELCommService.readMemory(0xFED15949u);
@@ -1024,7 +1024,7 @@ namespace CommandCenter.MB.Z97
                                          }
                                          result = pos1;
                                          break;
-            case (int)SYSTEMINFOR.RING_RATIO: if (bHWAction && SystemInfor(SYSTEMINFOR.RING_RATIO) != "")
+            case (int)SYSTEMINFOR.RING_RATIO: if (bHWAction && SystemInfor((int)SYSTEMINFOR.RING_RATIO) != "")
                                       {
                                           float data = getRingsetMutilper(true);
                                           // A ring ratio of 0 or 80 is shown as "Auto", which is
@@ -1034,7 +1034,7 @@ namespace CommandCenter.MB.Z97
                                       }
                                       result = pos1;
                                       break;
-            case (int)SYSTEMINFOR.CPU_VCCIO_VOL: if (bHWAction && SystemInfor(SYSTEMINFOR.CPU_VCCIO_VOL) != "")
+            case (int)SYSTEMINFOR.CPU_VCCIO_VOL: if (bHWAction && SystemInfor((int)SYSTEMINFOR.CPU_VCCIO_VOL) != "")
                                           {
                                               m_Vol1 = getSVIDOffset();
                                               // Picks the table entry nearest to the mailbox
@@ -1045,7 +1045,7 @@ namespace CommandCenter.MB.Z97
                                           }
                                           result = m_Vol1;
                                           break;
-            case (int)SYSTEMINFOR.CPU_VCORE_VOL: if (bHWAction && SystemInfor(SYSTEMINFOR.CPU_VCORE_VOL) != "")
+            case (int)SYSTEMINFOR.CPU_VCORE_VOL: if (bHWAction && SystemInfor((int)SYSTEMINFOR.CPU_VCORE_VOL) != "")
                                          {
                                              // getVCoreVID returns 0 here, so this is the mailbox
                                              // value alone. It is -1 when Auto, and -1 is the Auto
@@ -1056,7 +1056,7 @@ namespace CommandCenter.MB.Z97
                                          }
                                          result = m_Vol2;
                                          break;
-            case (int)SYSTEMINFOR.RING_VOL: if (bHWAction && SystemInfor(SYSTEMINFOR.RING_VOL) != "")
+            case (int)SYSTEMINFOR.RING_VOL: if (bHWAction && SystemInfor((int)SYSTEMINFOR.RING_VOL) != "")
                                     {
                                         m_Vol3 = getRingOffset();
                                         pos1 = vt.Vol3.IndexOf((int)vt.Vol3.OrderBy(p => GetVoltageDiscount(m_Vol3, p)).First());
@@ -1064,7 +1064,7 @@ namespace CommandCenter.MB.Z97
                                     }
                                     result = m_Vol3;
                                     break;
-            case (int)SYSTEMINFOR.PCH10_VOL: if (bHWAction && SystemInfor(SYSTEMINFOR.PCH10_VOL) != "")
+            case (int)SYSTEMINFOR.PCH10_VOL: if (bHWAction && SystemInfor((int)SYSTEMINFOR.PCH10_VOL) != "")
                                      {
                                          // The voltage controller returns 0x40 for its default
                                          // code, and 0x40 is treated as 0. Code 0 is the first
@@ -1076,7 +1076,7 @@ namespace CommandCenter.MB.Z97
                                      }
                                      result = m_Vol4;
                                      break;
-            case (int)SYSTEMINFOR.PCH15_VOL: if (bHWAction && SystemInfor(SYSTEMINFOR.PCH15_VOL) != "")
+            case (int)SYSTEMINFOR.PCH15_VOL: if (bHWAction && SystemInfor((int)SYSTEMINFOR.PCH15_VOL) != "")
                                      {
                                          value = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL5_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL5_PORT));
                                          if (value == 0x40) value = 0;
@@ -1085,7 +1085,7 @@ namespace CommandCenter.MB.Z97
                                      }
                                      result = m_Vol5;
                                      break;
-            case (int)SYSTEMINFOR.DRAM_VOL: if (bHWAction && SystemInfor(SYSTEMINFOR.DRAM_VOL) != "")
+            case (int)SYSTEMINFOR.DRAM_VOL: if (bHWAction && SystemInfor((int)SYSTEMINFOR.DRAM_VOL) != "")
                                     {
                                         value = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL6_PORT));
                                         if (value == 0x40) value = 0;
@@ -1094,7 +1094,7 @@ namespace CommandCenter.MB.Z97
                                     }
                                     result = m_Vol6;
                                     break;
-            case (int)SYSTEMINFOR.CPU_VREF: if (bHWAction && SystemInfor(SYSTEMINFOR.CPU_VREF) != "")
+            case (int)SYSTEMINFOR.CPU_VREF: if (bHWAction && SystemInfor((int)SYSTEMINFOR.CPU_VREF) != "")
                                     {
                                         value = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT));
                                         if (value == 0x40) value = 0;
@@ -1103,7 +1103,7 @@ namespace CommandCenter.MB.Z97
                                     }
                                     result = m_RefVol1;
                                     break;
-            case (int)SYSTEMINFOR.PCH_VREF1: if (bHWAction && SystemInfor(SYSTEMINFOR.PCH_VREF1) != "")
+            case (int)SYSTEMINFOR.PCH_VREF1: if (bHWAction && SystemInfor((int)SYSTEMINFOR.PCH_VREF1) != "")
                                      {
                                          value = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT));
                                          if (value == 0x40) value = 0;
@@ -1112,7 +1112,7 @@ namespace CommandCenter.MB.Z97
                                      }
                                      result = m_RefVol2;
                                      break;
-            case (int)SYSTEMINFOR.PCH_VREF2: if (bHWAction && SystemInfor(SYSTEMINFOR.PCH_VREF2) != "")
+            case (int)SYSTEMINFOR.PCH_VREF2: if (bHWAction && SystemInfor((int)SYSTEMINFOR.PCH_VREF2) != "")
                                      {
                                          value = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT));
                                          if (value == 0x40) value = 0;
@@ -1121,7 +1121,7 @@ namespace CommandCenter.MB.Z97
                                      }
                                      result = m_RefVol3;
                                      break;
-            case (int)SYSTEMINFOR.DRAM_VREF: if (bHWAction && SystemInfor(SYSTEMINFOR.DRAM_VREF) != "")
+            case (int)SYSTEMINFOR.DRAM_VREF: if (bHWAction && SystemInfor((int)SYSTEMINFOR.DRAM_VREF) != "")
                                      {
                                          value = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL4_PORT));
                                          if (value == 0x40) value = 0;
@@ -1130,7 +1130,7 @@ namespace CommandCenter.MB.Z97
                                      }
                                      result = m_RefVol4;
                                      break;
-            case (int)SYSTEMINFOR.GPU_VOL: if (bHWAction && SystemInfor(SYSTEMINFOR.GPU_VOL) != "")
+            case (int)SYSTEMINFOR.GPU_VOL: if (bHWAction && SystemInfor((int)SYSTEMINFOR.GPU_VOL) != "")
                                    {
                                        m_RefVol5 = getGTOffset();
                                        pos1 = vt.DDRRef5.IndexOf((int)vt.DDRRef5.OrderBy(p => GetVoltageDiscount(m_RefVol5, p)).First());
@@ -1138,7 +1138,7 @@ namespace CommandCenter.MB.Z97
                                    }
                                    result = m_RefVol5;
                                    break;
-            case (int)SYSTEMINFOR.CPU_PLL_VOL: if (bHWAction && SystemInfor(SYSTEMINFOR.CPU_PLL_VOL) != "")
+            case (int)SYSTEMINFOR.CPU_PLL_VOL: if (bHWAction && SystemInfor((int)SYSTEMINFOR.CPU_PLL_VOL) != "")
                                        {
                                            // SMBus device 32, register 1. This is the same address
                                            // setVol writes for this item.
@@ -1148,7 +1148,7 @@ namespace CommandCenter.MB.Z97
                                        }
                                        result = m_RefVol6;
                                        break;
-            case (int)SYSTEMINFOR.TERMINATION_VOL: if (bHWAction && SystemInfor(SYSTEMINFOR.TERMINATION_VOL) != "")
+            case (int)SYSTEMINFOR.TERMINATION_VOL: if (bHWAction && SystemInfor((int)SYSTEMINFOR.TERMINATION_VOL) != "")
                                            {
                                                value = Convert.ToByte(Class_MSISMBService.ByteRead(32, 2));
                                                pos1 = vt.DDRRef7ToSMBVal.IndexOf((int)value);
@@ -1158,42 +1158,42 @@ namespace CommandCenter.MB.Z97
                                            break;
             // The offset tables hold only 0 to 99000. A negative or out-of-range reading gives
             // pos1 = -1, but the cached value is still updated.
-            case (int)SYSTEMINFOR.CPU_CORE_VOL_OFFSET: if (bHWAction && SystemInfor(SYSTEMINFOR.CPU_CORE_VOL_OFFSET) != "")
+            case (int)SYSTEMINFOR.CPU_CORE_VOL_OFFSET: if (bHWAction && SystemInfor((int)SYSTEMINFOR.CPU_CORE_VOL_OFFSET) != "")
                                                {
                                                    m_VolOffset1 =  getVolOffset(0);
                                                    pos1 = vt.VolOffset1.IndexOf((int)m_VolOffset1);
                                                }
                                                result = m_VolOffset1;
                                                break;
-            case (int)SYSTEMINFOR.RING_VOL_OFFSET: if (bHWAction && SystemInfor(SYSTEMINFOR.RING_VOL_OFFSET) != "")
+            case (int)SYSTEMINFOR.RING_VOL_OFFSET: if (bHWAction && SystemInfor((int)SYSTEMINFOR.RING_VOL_OFFSET) != "")
                                            {
                                                m_VolOffset2 = getVolOffset(0x2);
                                                pos1 = vt.VolOffset2.IndexOf((int)m_VolOffset2);
                                            }
                                            result = m_VolOffset2;
                                            break;
-            case (int)SYSTEMINFOR.GPU_VOL_OFFSET: if (bHWAction && SystemInfor(SYSTEMINFOR.GPU_VOL_OFFSET) != "")
+            case (int)SYSTEMINFOR.GPU_VOL_OFFSET: if (bHWAction && SystemInfor((int)SYSTEMINFOR.GPU_VOL_OFFSET) != "")
                                           {
                                               m_VolOffset3 = getVolOffset(0x1);
                                               pos1 = vt.VolOffset3.IndexOf((int)m_VolOffset3);
                                           }
                                           result = m_VolOffset3;
                                           break;
-            case (int)SYSTEMINFOR.SA_VOL_OFFSET: if (bHWAction && SystemInfor(SYSTEMINFOR.SA_VOL_OFFSET) != "")
+            case (int)SYSTEMINFOR.SA_VOL_OFFSET: if (bHWAction && SystemInfor((int)SYSTEMINFOR.SA_VOL_OFFSET) != "")
                                          {
                                              m_VolOffset4 = getVolOffset(0x3);
                                              pos1 = vt.VolOffset4.IndexOf((int)m_VolOffset4);
                                          }
                                          result = m_VolOffset4;
                                          break;
-            case (int)SYSTEMINFOR.IO_VOL_OFFSET: if (bHWAction && SystemInfor(SYSTEMINFOR.IO_VOL_OFFSET) != "")
+            case (int)SYSTEMINFOR.IO_VOL_OFFSET: if (bHWAction && SystemInfor((int)SYSTEMINFOR.IO_VOL_OFFSET) != "")
                                          {
                                              m_VolOffset5 = getVolOffset(0x4);
                                              pos1 = vt.VolOffset5.IndexOf((int)m_VolOffset5);
                                          }
                                          result = m_VolOffset5;
                                          break;
-            case (int)SYSTEMINFOR.DIGI_VOL_OFFSET: if (bHWAction && SystemInfor(SYSTEMINFOR.DIGI_VOL_OFFSET) != "")
+            case (int)SYSTEMINFOR.DIGI_VOL_OFFSET: if (bHWAction && SystemInfor((int)SYSTEMINFOR.DIGI_VOL_OFFSET) != "")
                                            {
                                                m_VolOffset6 = getVolOffset(0x5);
                                                pos1 = vt.VolOffset6.IndexOf((int)m_VolOffset6);
@@ -1202,13 +1202,13 @@ namespace CommandCenter.MB.Z97
                                            break;
             // hw_GetnVolt is taken to return mV. * 100 and / VOLT_UNIT give volts: 1200 becomes
             // 1.2.
-            case (int)SYSTEMINFOR.CPU_SENSOR_VOLT: if (bHWAction && SystemInfor(SYSTEMINFOR.CPU_SENSOR_VOLT) != "")
+            case (int)SYSTEMINFOR.CPU_SENSOR_VOLT: if (bHWAction && SystemInfor((int)SYSTEMINFOR.CPU_SENSOR_VOLT) != "")
                                            {
                                                m_HWVol1 = Class_PELRAVELSuperIOService.hw_GetnVolt((int)HW_MONITOR.CPUVIN);
                                            }
                                            result = m_HWVol1 * 100;
                                            break;
-            case (int)SYSTEMINFOR.DRAM_SENSOR_VOLT: if (bHWAction && SystemInfor(SYSTEMINFOR.DRAM_SENSOR_VOLT) != "")
+            case (int)SYSTEMINFOR.DRAM_SENSOR_VOLT: if (bHWAction && SystemInfor((int)SYSTEMINFOR.DRAM_SENSOR_VOLT) != "")
                                             {
                                                 // Rereads up to seven times while the reading is 0
                                                 // or negative, because a single read can come back
@@ -1227,7 +1227,7 @@ namespace CommandCenter.MB.Z97
                                             }
                                             result = m_HWVol2 * 100;
                                             break;
-            case (int)SYSTEMINFOR.CPUIO_SENSOR_VOLT: if (bHWAction && SystemInfor(SYSTEMINFOR.CPUIO_SENSOR_VOLT) != "")
+            case (int)SYSTEMINFOR.CPUIO_SENSOR_VOLT: if (bHWAction && SystemInfor((int)SYSTEMINFOR.CPUIO_SENSOR_VOLT) != "")
                                              {
                                                  int trycount = 0;
                                                  do
@@ -1240,7 +1240,7 @@ namespace CommandCenter.MB.Z97
                                              }
                                              result = m_HWVol3 * 100;
                                              break;
-            case (int)SYSTEMINFOR.CPUSA_SENSOR_VOLT: if (bHWAction && SystemInfor(SYSTEMINFOR.CPUSA_SENSOR_VOLT) != "")
+            case (int)SYSTEMINFOR.CPUSA_SENSOR_VOLT: if (bHWAction && SystemInfor((int)SYSTEMINFOR.CPUSA_SENSOR_VOLT) != "")
                                              {
                                                  int trycount = 0;
                                                  do
@@ -1253,7 +1253,7 @@ namespace CommandCenter.MB.Z97
                                              }
                                              result = m_HWVol4 * 100;
                                              break;
-            case (int)SYSTEMINFOR.VCCIN_SENSOR_VOLT: if (bHWAction && SystemInfor(SYSTEMINFOR.VCCIN_SENSOR_VOLT) != "")
+            case (int)SYSTEMINFOR.VCCIN_SENSOR_VOLT: if (bHWAction && SystemInfor((int)SYSTEMINFOR.VCCIN_SENSOR_VOLT) != "")
                                              {
                                                  int trycount = 0;
                                                  do
@@ -1268,7 +1268,7 @@ namespace CommandCenter.MB.Z97
                                              }
                                              result = m_HWVol5 * 100;
                                              break;
-            case (int)SYSTEMINFOR.CPURING_SENSOR_VOLT: if (bHWAction && SystemInfor(SYSTEMINFOR.CPURING_SENSOR_VOLT) != "")
+            case (int)SYSTEMINFOR.CPURING_SENSOR_VOLT: if (bHWAction && SystemInfor((int)SYSTEMINFOR.CPURING_SENSOR_VOLT) != "")
                                                {
                                                    int trycount = 0;
                                                    do
@@ -1281,7 +1281,7 @@ namespace CommandCenter.MB.Z97
                                                }
                                                result = m_HWVol6 * 100;
                                                break;
-            case (int)SYSTEMINFOR.PCH_SENSOR_VOLT: if (bHWAction && SystemInfor(SYSTEMINFOR.PCH_SENSOR_VOLT) != "")
+            case (int)SYSTEMINFOR.PCH_SENSOR_VOLT: if (bHWAction && SystemInfor((int)SYSTEMINFOR.PCH_SENSOR_VOLT) != "")
                                            {
                                                int trycount = 0;
                                                do
@@ -1322,7 +1322,7 @@ namespace CommandCenter.MB.Z97
                 Class_MSICPUService.getCPUMaxMinNonTurboRatio(ref value1, ref value2);
                 d_value = vt.Multiplier.IndexOf(value1);
                                                  break;
-                case (int)SYSTEMINFOR.GPU_RATIO: if (SystemInfor(SYSTEMINFOR.GPU_FREQUENCY) != "")
+                case (int)SYSTEMINFOR.GPU_RATIO: if (SystemInfor((int)SYSTEMINFOR.GPU_FREQUENCY) != "")
                                          {
                                              int data = 0;
                                              data = Class_PELRAVELCommService.readMemory(0xFED15998u);
@@ -1834,22 +1834,22 @@ namespace CommandCenter.MB.Z97
                 case (int)SYSTEMINFOR.CPU_RATIO:    if (vt.Multiplier.Count() == 0) this.CPU.BuildCPURatioTable(ref vt.Multiplier, true); break;
                 case (int)SYSTEMINFOR.BASE_CLOCK: this.CPU.BuildFSBTable(ref vt.FSB);
                                                     break;
-                case (int)SYSTEMINFOR.CPU_VCCIO_VOL: if (SystemInfor(SYSTEMINFOR.CPU_VCCIO_VOL) != "") buildVolTable1(); break;
-                case (int)SYSTEMINFOR.CPU_VCORE_VOL: if (SystemInfor(SYSTEMINFOR.CPU_VCORE_VOL) != "") buildVolTable2(); break;
-                case (int)SYSTEMINFOR.RING_VOL: if (SystemInfor(SYSTEMINFOR.RING_VOL) != "") buildVolTable3(); break;
-                case (int)SYSTEMINFOR.PCH10_VOL: if (SystemInfor(SYSTEMINFOR.PCH10_VOL) != "") buildVolTable4(); break;
-                case (int)SYSTEMINFOR.PCH15_VOL: if (SystemInfor(SYSTEMINFOR.PCH15_VOL) != "") buildVolTable5(); break;
-                case (int)SYSTEMINFOR.DRAM_VOL: if (SystemInfor(SYSTEMINFOR.DRAM_VOL) != "") buildVolTable6(); break;
-                case (int)SYSTEMINFOR.CPU_VREF: if (SystemInfor(SYSTEMINFOR.CPU_VREF) != "") buildRefVolTable(); break;
-                case (int)SYSTEMINFOR.GPU_VOL: if (SystemInfor(SYSTEMINFOR.GPU_VOL) != "") buildRefVolTable5(); break;
-                case (int)SYSTEMINFOR.CPU_PLL_VOL: if (SystemInfor(SYSTEMINFOR.CPU_PLL_VOL) != "") buildRefVolTable6(); break;
-                case (int)SYSTEMINFOR.TERMINATION_VOL: if (SystemInfor(SYSTEMINFOR.TERMINATION_VOL) != "") buildRefVolTable7(); break;
-                case (int)SYSTEMINFOR.CPU_CORE_VOL_OFFSET: if (SystemInfor(SYSTEMINFOR.CPU_CORE_VOL_OFFSET) != "") buildVolOffsetTable1(); break;
-                case (int)SYSTEMINFOR.RING_VOL_OFFSET: if (SystemInfor(SYSTEMINFOR.RING_VOL_OFFSET) != "") buildVolOffsetTable2(); break;
-                case (int)SYSTEMINFOR.GPU_VOL_OFFSET: if (SystemInfor(SYSTEMINFOR.GPU_VOL_OFFSET) != "") buildVolOffsetTable3(); break;
-                case (int)SYSTEMINFOR.SA_VOL_OFFSET: if (SystemInfor(SYSTEMINFOR.SA_VOL_OFFSET) != "") buildVolOffsetTable4(); break;
-                case (int)SYSTEMINFOR.IO_VOL_OFFSET: if (SystemInfor(SYSTEMINFOR.IO_VOL_OFFSET) != "") buildVolOffsetTable5(); break;
-                case (int)SYSTEMINFOR.DIGI_VOL_OFFSET: if (SystemInfor(SYSTEMINFOR.DIGI_VOL_OFFSET) != "") buildVolOffsetTable6(); break;
+                case (int)SYSTEMINFOR.CPU_VCCIO_VOL: if (SystemInfor((int)SYSTEMINFOR.CPU_VCCIO_VOL) != "") buildVolTable1(); break;
+                case (int)SYSTEMINFOR.CPU_VCORE_VOL: if (SystemInfor((int)SYSTEMINFOR.CPU_VCORE_VOL) != "") buildVolTable2(); break;
+                case (int)SYSTEMINFOR.RING_VOL: if (SystemInfor((int)SYSTEMINFOR.RING_VOL) != "") buildVolTable3(); break;
+                case (int)SYSTEMINFOR.PCH10_VOL: if (SystemInfor((int)SYSTEMINFOR.PCH10_VOL) != "") buildVolTable4(); break;
+                case (int)SYSTEMINFOR.PCH15_VOL: if (SystemInfor((int)SYSTEMINFOR.PCH15_VOL) != "") buildVolTable5(); break;
+                case (int)SYSTEMINFOR.DRAM_VOL: if (SystemInfor((int)SYSTEMINFOR.DRAM_VOL) != "") buildVolTable6(); break;
+                case (int)SYSTEMINFOR.CPU_VREF: if (SystemInfor((int)SYSTEMINFOR.CPU_VREF) != "") buildRefVolTable(); break;
+                case (int)SYSTEMINFOR.GPU_VOL: if (SystemInfor((int)SYSTEMINFOR.GPU_VOL) != "") buildRefVolTable5(); break;
+                case (int)SYSTEMINFOR.CPU_PLL_VOL: if (SystemInfor((int)SYSTEMINFOR.CPU_PLL_VOL) != "") buildRefVolTable6(); break;
+                case (int)SYSTEMINFOR.TERMINATION_VOL: if (SystemInfor((int)SYSTEMINFOR.TERMINATION_VOL) != "") buildRefVolTable7(); break;
+                case (int)SYSTEMINFOR.CPU_CORE_VOL_OFFSET: if (SystemInfor((int)SYSTEMINFOR.CPU_CORE_VOL_OFFSET) != "") buildVolOffsetTable1(); break;
+                case (int)SYSTEMINFOR.RING_VOL_OFFSET: if (SystemInfor((int)SYSTEMINFOR.RING_VOL_OFFSET) != "") buildVolOffsetTable2(); break;
+                case (int)SYSTEMINFOR.GPU_VOL_OFFSET: if (SystemInfor((int)SYSTEMINFOR.GPU_VOL_OFFSET) != "") buildVolOffsetTable3(); break;
+                case (int)SYSTEMINFOR.SA_VOL_OFFSET: if (SystemInfor((int)SYSTEMINFOR.SA_VOL_OFFSET) != "") buildVolOffsetTable4(); break;
+                case (int)SYSTEMINFOR.IO_VOL_OFFSET: if (SystemInfor((int)SYSTEMINFOR.IO_VOL_OFFSET) != "") buildVolOffsetTable5(); break;
+                case (int)SYSTEMINFOR.DIGI_VOL_OFFSET: if (SystemInfor((int)SYSTEMINFOR.DIGI_VOL_OFFSET) != "") buildVolOffsetTable6(); break;
                 case (int)SYSTEMINFOR.PHASE_CN1: csPhase1.Add("Auto");
                                                  csPhase1.Add("Disable");
                                                  break;
@@ -2499,28 +2499,28 @@ namespace CommandCenter.MB.Z97
         {
             switch (this.GPMode)
             {
-                case 0: if (SystemInfor(SYSTEMINFOR.PHASE_CN1) != "") setPhase((int)SYSTEMINFOR.PHASE_CN1, Convert.ToInt32(SystemInfor((int)SYSTEMINFOR.PHASE_LED_CN2, (int)PHASE_CN2.W_PHASE)));
-                    if (SystemInfor(SYSTEMINFOR.PHASE_CN2) != "") setPhase((int)SYSTEMINFOR.PHASE_CN2, 1);
-                    if (SystemInfor(SYSTEMINFOR.PHASE_CN3) != "") setPhase((int)SYSTEMINFOR.PHASE_CN3, 1);
-                    if (SystemInfor(SYSTEMINFOR.PHASE_CN4) != "") setPhase((int)SYSTEMINFOR.PHASE_CN4, 1);
-                    if (SystemInfor(SYSTEMINFOR.PHASE_CN5) != "") setPhase((int)SYSTEMINFOR.PHASE_CN5, 1);
-                    if (SystemInfor(SYSTEMINFOR.PHASE_CN6) != "") setPhase((int)SYSTEMINFOR.PHASE_CN6, 1);
+                case 0: if (SystemInfor((int)SYSTEMINFOR.PHASE_CN1) != "") setPhase((int)SYSTEMINFOR.PHASE_CN1, Convert.ToInt32(SystemInfor((int)SYSTEMINFOR.PHASE_LED_CN2, (int)PHASE_CN2.W_PHASE)));
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE_CN2) != "") setPhase((int)SYSTEMINFOR.PHASE_CN2, 1);
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE_CN3) != "") setPhase((int)SYSTEMINFOR.PHASE_CN3, 1);
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE_CN4) != "") setPhase((int)SYSTEMINFOR.PHASE_CN4, 1);
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE_CN5) != "") setPhase((int)SYSTEMINFOR.PHASE_CN5, 1);
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE_CN6) != "") setPhase((int)SYSTEMINFOR.PHASE_CN6, 1);
                     if (vttVol >= 0 && vtt >=0) setVol(vttVol, vtt);
                     break;
-                case 1: if (SystemInfor(SYSTEMINFOR.PHASE_CN1) != "") setPhase((int)SYSTEMINFOR.PHASE_CN1, 0);
-                    if (SystemInfor(SYSTEMINFOR.PHASE_CN2) != "") setPhase((int)SYSTEMINFOR.PHASE_CN2, 0);
-                    if (SystemInfor(SYSTEMINFOR.PHASE_CN3) != "") setPhase((int)SYSTEMINFOR.PHASE_CN3, 0);
-                    if (SystemInfor(SYSTEMINFOR.PHASE_CN4) != "") setPhase((int)SYSTEMINFOR.PHASE_CN4, 0);
-                    if (SystemInfor(SYSTEMINFOR.PHASE_CN5) != "") setPhase((int)SYSTEMINFOR.PHASE_CN5, 0);
-                    if (SystemInfor(SYSTEMINFOR.PHASE_CN6) != "") setPhase((int)SYSTEMINFOR.PHASE_CN6, 0);
+                case 1: if (SystemInfor((int)SYSTEMINFOR.PHASE_CN1) != "") setPhase((int)SYSTEMINFOR.PHASE_CN1, 0);
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE_CN2) != "") setPhase((int)SYSTEMINFOR.PHASE_CN2, 0);
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE_CN3) != "") setPhase((int)SYSTEMINFOR.PHASE_CN3, 0);
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE_CN4) != "") setPhase((int)SYSTEMINFOR.PHASE_CN4, 0);
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE_CN5) != "") setPhase((int)SYSTEMINFOR.PHASE_CN5, 0);
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE_CN6) != "") setPhase((int)SYSTEMINFOR.PHASE_CN6, 0);
                     if (vttVol >= 0 && vtt >= 0) setVol(vttVol, vtt);
                     break;
-                case 2: if (SystemInfor(SYSTEMINFOR.PHASE_CN1) != "") setPhase((int)SYSTEMINFOR.PHASE_CN1, 0);
-                    if (SystemInfor(SYSTEMINFOR.PHASE_CN2) != "") setPhase((int)SYSTEMINFOR.PHASE_CN2, 0);
-                    if (SystemInfor(SYSTEMINFOR.PHASE_CN3) != "") setPhase((int)SYSTEMINFOR.PHASE_CN3, 0);
-                    if (SystemInfor(SYSTEMINFOR.PHASE_CN4) != "") setPhase((int)SYSTEMINFOR.PHASE_CN4, 0);
-                    if (SystemInfor(SYSTEMINFOR.PHASE_CN5) != "") setPhase((int)SYSTEMINFOR.PHASE_CN5, 0);
-                    if (SystemInfor(SYSTEMINFOR.PHASE_CN6) != "") setPhase((int)SYSTEMINFOR.PHASE_CN6, 0);
+                case 2: if (SystemInfor((int)SYSTEMINFOR.PHASE_CN1) != "") setPhase((int)SYSTEMINFOR.PHASE_CN1, 0);
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE_CN2) != "") setPhase((int)SYSTEMINFOR.PHASE_CN2, 0);
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE_CN3) != "") setPhase((int)SYSTEMINFOR.PHASE_CN3, 0);
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE_CN4) != "") setPhase((int)SYSTEMINFOR.PHASE_CN4, 0);
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE_CN5) != "") setPhase((int)SYSTEMINFOR.PHASE_CN5, 0);
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE_CN6) != "") setPhase((int)SYSTEMINFOR.PHASE_CN6, 0);
                     if (vttVol >= 0 && vtt >= 1) setVol(vttVol, vtt - 1);
                     break;
             }
@@ -2583,44 +2583,44 @@ namespace CommandCenter.MB.Z97
             bool result = false;
             switch (LED)
             {
-                case (int)SYSTEMINFOR.PHASE_LED_CN1: if (bHWAction && SystemInfor(SYSTEMINFOR.PHASE_LED_CN1) != "")
+                case (int)SYSTEMINFOR.PHASE_LED_CN1: if (bHWAction && SystemInfor((int)SYSTEMINFOR.PHASE_LED_CN1) != "")
                     {
                         m_Led1 = true;
                     }
                     result = !m_Led1;
                     break;
-                case (int)SYSTEMINFOR.PHASE_LED_CN2: if (bHWAction && SystemInfor(SYSTEMINFOR.PHASE_LED_CN2) != "")
+                case (int)SYSTEMINFOR.PHASE_LED_CN2: if (bHWAction && SystemInfor((int)SYSTEMINFOR.PHASE_LED_CN2) != "")
                     {
                         Class_PELRAVELSuperIOService.hw_enableGPIO(5, 1);
                         m_Led2 = Convert.ToBoolean(Class_PELRAVELSuperIOService.hw_getOutputGPIO(5, 1));
                     }
                     result = !m_Led2;
                     break;
-                case (int)SYSTEMINFOR.PHASE_LED_CN3: if (bHWAction && SystemInfor(SYSTEMINFOR.PHASE_LED_CN3) != "")
+                case (int)SYSTEMINFOR.PHASE_LED_CN3: if (bHWAction && SystemInfor((int)SYSTEMINFOR.PHASE_LED_CN3) != "")
                     {
                         m_Led3 = true;
                     }
                     result = !m_Led3;
                     break;
-                case (int)SYSTEMINFOR.PHASE_LED_CN4: if (bHWAction && SystemInfor(SYSTEMINFOR.PHASE_LED_CN4) != "")
+                case (int)SYSTEMINFOR.PHASE_LED_CN4: if (bHWAction && SystemInfor((int)SYSTEMINFOR.PHASE_LED_CN4) != "")
                     {
                         m_Led4 = true;
                     }
                     result = !m_Led4;
                     break;
-                case (int)SYSTEMINFOR.PHASE_LED_CN5: if (bHWAction && SystemInfor(SYSTEMINFOR.PHASE_LED_CN5) != "")
+                case (int)SYSTEMINFOR.PHASE_LED_CN5: if (bHWAction && SystemInfor((int)SYSTEMINFOR.PHASE_LED_CN5) != "")
                     {
                         m_Led5 = true;
                     }
                     result = !m_Led5;
                     break;
-                case (int)SYSTEMINFOR.PHASE_LED_CN6: if (bHWAction && SystemInfor(SYSTEMINFOR.PHASE_LED_CN6) != "")
+                case (int)SYSTEMINFOR.PHASE_LED_CN6: if (bHWAction && SystemInfor((int)SYSTEMINFOR.PHASE_LED_CN6) != "")
                     {
                         m_Led6 = true;
                     }
                     result = !m_Led6;
                     break;
-                case (int)SYSTEMINFOR.PHASE_LED_CN7: if (bHWAction && SystemInfor(SYSTEMINFOR.PHASE_LED_CN7) != "")
+                case (int)SYSTEMINFOR.PHASE_LED_CN7: if (bHWAction && SystemInfor((int)SYSTEMINFOR.PHASE_LED_CN7) != "")
                     {
                         m_Led7 = true;
                     }
@@ -2633,30 +2633,30 @@ namespace CommandCenter.MB.Z97
         {
             switch (LED)
             {
-                case (int)SYSTEMINFOR.PHASE_LED_CN1: if (SystemInfor(SYSTEMINFOR.PHASE_LED_CN1) != "")
+                case (int)SYSTEMINFOR.PHASE_LED_CN1: if (SystemInfor((int)SYSTEMINFOR.PHASE_LED_CN1) != "")
                     {
                     }
                     break;
                 // The output is active-low: ON writes 0 to GPIO 5 pin 1.
-                case (int)SYSTEMINFOR.PHASE_LED_CN2: if (SystemInfor(SYSTEMINFOR.PHASE_LED_CN2) != "") Class_PELRAVELSuperIOService.hw_setOutputGPIO(5, 1, (ON == true ? (int)0x0 : (int)0x1), -1, -1, -1);
+                case (int)SYSTEMINFOR.PHASE_LED_CN2: if (SystemInfor((int)SYSTEMINFOR.PHASE_LED_CN2) != "") Class_PELRAVELSuperIOService.hw_setOutputGPIO(5, 1, (ON == true ? (int)0x0 : (int)0x1), -1, -1, -1);
                     break;
-                case (int)SYSTEMINFOR.PHASE_LED_CN3: if (SystemInfor(SYSTEMINFOR.PHASE_LED_CN3) != "")
+                case (int)SYSTEMINFOR.PHASE_LED_CN3: if (SystemInfor((int)SYSTEMINFOR.PHASE_LED_CN3) != "")
                     {
                     }
                     break;
-                case (int)SYSTEMINFOR.PHASE_LED_CN4: if (SystemInfor(SYSTEMINFOR.PHASE_LED_CN4) != "")
+                case (int)SYSTEMINFOR.PHASE_LED_CN4: if (SystemInfor((int)SYSTEMINFOR.PHASE_LED_CN4) != "")
                     {
                     }
                     break;
-                case (int)SYSTEMINFOR.PHASE_LED_CN5: if (SystemInfor(SYSTEMINFOR.PHASE_LED_CN5) != "")
+                case (int)SYSTEMINFOR.PHASE_LED_CN5: if (SystemInfor((int)SYSTEMINFOR.PHASE_LED_CN5) != "")
                     {
                     }
                     break;
-                case (int)SYSTEMINFOR.PHASE_LED_CN6: if (SystemInfor(SYSTEMINFOR.PHASE_LED_CN6) != "")
+                case (int)SYSTEMINFOR.PHASE_LED_CN6: if (SystemInfor((int)SYSTEMINFOR.PHASE_LED_CN6) != "")
                     {
                     }
                     break;
-                case (int)SYSTEMINFOR.PHASE_LED_CN7: if (SystemInfor(SYSTEMINFOR.PHASE_LED_CN7) != "")
+                case (int)SYSTEMINFOR.PHASE_LED_CN7: if (SystemInfor((int)SYSTEMINFOR.PHASE_LED_CN7) != "")
                     {
                     }
                     break;
@@ -2769,48 +2769,48 @@ namespace CommandCenter.MB.Z97
             {
                 case (int)SYSTEMINFOR.PHASE_CN1: if (bHWAction)
                     {
-                        if (SystemInfor(SYSTEMINFOR.PHASE_CN1) != "") m_Phase1 = getPhase1();
+                        if (SystemInfor((int)SYSTEMINFOR.PHASE_CN1) != "") m_Phase1 = getPhase1();
                     }
                     result = m_Phase1;
                     sPhase = Convert.ToString(result & 0xF) + " phase";
                     break;
                 case (int)SYSTEMINFOR.PHASE_CN2: if (bHWAction)
                     {
-                        if (SystemInfor(SYSTEMINFOR.PHASE_CN2) != "") m_Phase2 = getPhase2();
+                        if (SystemInfor((int)SYSTEMINFOR.PHASE_CN2) != "") m_Phase2 = getPhase2();
                     }
                     result = m_Phase2;
                     sPhase = csPhase2To6[result >> 4];
                     break;
                 case (int)SYSTEMINFOR.PHASE_CN3: if (bHWAction)
                     {
-                        if (SystemInfor(SYSTEMINFOR.PHASE_CN3) != "") m_Phase3 = getPhase3();
+                        if (SystemInfor((int)SYSTEMINFOR.PHASE_CN3) != "") m_Phase3 = getPhase3();
                     }
                     result = m_Phase3;
                     sPhase = csPhase2To6[result >> 4];
                     break;
                 case (int)SYSTEMINFOR.PHASE_CN4: if (bHWAction)
                     {
-                        if (SystemInfor(SYSTEMINFOR.PHASE_CN4) != "") m_Phase4 = getPhase4();
+                        if (SystemInfor((int)SYSTEMINFOR.PHASE_CN4) != "") m_Phase4 = getPhase4();
                     }
                     result = m_Phase4;
                     sPhase = csPhase2To6[result >> 4];
                     break;
                 case (int)SYSTEMINFOR.PHASE_CN5: if (bHWAction)
                     {
-                        if (SystemInfor(SYSTEMINFOR.PHASE_CN5) != "") m_Phase5 = getPhase5();
+                        if (SystemInfor((int)SYSTEMINFOR.PHASE_CN5) != "") m_Phase5 = getPhase5();
                     }
                     result = m_Phase5;
                     sPhase = csPhase2To6[result >> 4];
                     break;
                 case (int)SYSTEMINFOR.PHASE_CN6: if (bHWAction)
                     {
-                        if (SystemInfor(SYSTEMINFOR.PHASE_CN6) != "") m_Phase6 = getPhase6();
+                        if (SystemInfor((int)SYSTEMINFOR.PHASE_CN6) != "") m_Phase6 = getPhase6();
                     }
                     result = m_Phase6;
                     sPhase = csPhase2To6[result >> 4];
                     break;
                 case (int)SYSTEMINFOR.SVID_MODE:
-                    if (bHWAction && (SystemInfor(SYSTEMINFOR.PHASE_CN1) == "CPU Phase Mode" || SystemInfor(SYSTEMINFOR.PHASE_CN1) == "CPU Phase"))
+                    if (bHWAction && (SystemInfor((int)SYSTEMINFOR.PHASE_CN1) == "CPU Phase Mode" || SystemInfor((int)SYSTEMINFOR.PHASE_CN1) == "CPU Phase"))
                     {
                         // result is still 0 here, so SVID mode always reads as "Auto".
                         cnt = result;
@@ -2877,22 +2877,22 @@ namespace CommandCenter.MB.Z97
             switch (Phase)
             {
                 case (int)SYSTEMINFOR.PHASE_CN1:
-                    if (SystemInfor(SYSTEMINFOR.PHASE_CN1) != "") setPhase1(PhaseNum);
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE_CN1) != "") setPhase1(PhaseNum);
                     break;
                 case (int)SYSTEMINFOR.PHASE_CN2:
-                    if (SystemInfor(SYSTEMINFOR.PHASE_CN2) != "") setPhase2(PhaseNum);
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE_CN2) != "") setPhase2(PhaseNum);
                     break;
                 case (int)SYSTEMINFOR.PHASE_CN3:
-                    if (SystemInfor(SYSTEMINFOR.PHASE_CN3) != "") setPhase3(PhaseNum);
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE_CN3) != "") setPhase3(PhaseNum);
                     break;
                 case (int)SYSTEMINFOR.PHASE_CN4:
-                    if (SystemInfor(SYSTEMINFOR.PHASE_CN4) != "") setPhase4(PhaseNum);
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE_CN4) != "") setPhase4(PhaseNum);
                     break;
                 case (int)SYSTEMINFOR.PHASE_CN5:
-                    if (SystemInfor(SYSTEMINFOR.PHASE_CN5) != "") setPhase5(PhaseNum);
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE_CN5) != "") setPhase5(PhaseNum);
                     break;
                 case (int)SYSTEMINFOR.PHASE_CN6:
-                    if (SystemInfor(SYSTEMINFOR.PHASE_CN6) != "") setPhase6(PhaseNum);
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE_CN6) != "") setPhase6(PhaseNum);
                     break;
             }
         }
@@ -2990,7 +2990,7 @@ namespace CommandCenter.MB.Z97
             {
                 // The bit position depends on the chipset label: 1 for "P67" and 3 otherwise. Bit
                 // 2 is always set.
-                case 0: int bit10 = SystemInfor(SYSTEMINFOR.LINKCHANNELMODE).ToUpper() == "P67" ? 1 : 3;
+                case 0: int bit10 = SystemInfor((int)SYSTEMINFOR.LINKCHANNELMODE).ToUpper() == "P67" ? 1 : 3;
                                     int bit11 = 2;
                                     ct = (byte)Class_PELRAVELCommService.readCMOS(0x72, 0xE7);
                                     BitArray bits11 = new BitArray(new byte[] { ct });
@@ -3070,61 +3070,61 @@ namespace CommandCenter.MB.Z97
             switch (Vol)
             {
                 case (int)SYSTEMINFOR.RING_RATIO:
-                    if (SystemInfor(SYSTEMINFOR.RING_RATIO) != "") setRingMutilper(vt.RingRatio[pos]);
+                    if (SystemInfor((int)SYSTEMINFOR.RING_RATIO) != "") setRingMutilper(vt.RingRatio[pos]);
                     break;
                 case (int)SYSTEMINFOR.CPU_VCCIO_VOL:
-                    if (SystemInfor(SYSTEMINFOR.CPU_VCCIO_VOL) != "") setSVIDVol((int)vt.Vol1[pos]);
+                    if (SystemInfor((int)SYSTEMINFOR.CPU_VCCIO_VOL) != "") setSVIDVol((int)vt.Vol1[pos]);
                     break;
                 case (int)SYSTEMINFOR.CPU_VCORE_VOL:
-                    if (SystemInfor(SYSTEMINFOR.CPU_VCORE_VOL) != "") setVol1((int)vt.Vol2[pos]);
+                    if (SystemInfor((int)SYSTEMINFOR.CPU_VCORE_VOL) != "") setVol1((int)vt.Vol2[pos]);
                     break;
                 case (int)SYSTEMINFOR.RING_VOL:
-                    if (SystemInfor(SYSTEMINFOR.RING_VOL) != "") setRingVol((int)vt.Vol3[pos]);
+                    if (SystemInfor((int)SYSTEMINFOR.RING_VOL) != "") setRingVol((int)vt.Vol3[pos]);
                     break;
                 case (int)SYSTEMINFOR.PCH10_VOL:
-                    if (SystemInfor(SYSTEMINFOR.PCH10_VOL) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL4_PORT, vt.Vol4ToSMBVal[pos]);
+                    if (SystemInfor((int)SYSTEMINFOR.PCH10_VOL) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL4_PORT, vt.Vol4ToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.PCH15_VOL:
-                    if (SystemInfor(SYSTEMINFOR.PCH15_VOL) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL5_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL5_PORT, vt.Vol5ToSMBVal[pos]);
+                    if (SystemInfor((int)SYSTEMINFOR.PCH15_VOL) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL5_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL5_PORT, vt.Vol5ToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.DRAM_VOL:
-                    if (SystemInfor(SYSTEMINFOR.DRAM_VOL) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL6_PORT, vt.Vol6ToSMBVal[pos]);
+                    if (SystemInfor((int)SYSTEMINFOR.DRAM_VOL) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL6_PORT, vt.Vol6ToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.CPU_VREF:
                     // The GPIO is driven before the VREF write, even when the item has no label
                     // and nothing is written.
                     Class_PELRAVELSuperIOService.hw_Drive_enableGPIO(3, 5);
-                    if (SystemInfor(SYSTEMINFOR.CPU_VREF) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT, vt.DDRRefToSMBVal[pos]);
+                    if (SystemInfor((int)SYSTEMINFOR.CPU_VREF) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT, vt.DDRRefToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.PCH_VREF1:
                     Class_PELRAVELSuperIOService.hw_Drive_enableGPIO(3, 5);
-                    if (SystemInfor(SYSTEMINFOR.PCH_VREF1) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT, vt.DDRRefToSMBVal[pos]);
+                    if (SystemInfor((int)SYSTEMINFOR.PCH_VREF1) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT, vt.DDRRefToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.PCH_VREF2:
                     Class_PELRAVELSuperIOService.hw_Drive_enableGPIO(3, 5);
-                    if (SystemInfor(SYSTEMINFOR.PCH_VREF2) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT, vt.DDRRefToSMBVal[pos]);
+                    if (SystemInfor((int)SYSTEMINFOR.PCH_VREF2) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT, vt.DDRRefToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.DRAM_VREF:
                     Class_PELRAVELSuperIOService.hw_Drive_enableGPIO(3, 5);
-                    if (SystemInfor(SYSTEMINFOR.DRAM_VREF) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL4_PORT, vt.DDRRefToSMBVal[pos]);
+                    if (SystemInfor((int)SYSTEMINFOR.DRAM_VREF) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL4_PORT, vt.DDRRefToSMBVal[pos]);
                     break;
-                case (int)SYSTEMINFOR.GPU_VOL: if (SystemInfor(SYSTEMINFOR.GPU_VOL) != "") setGTVol((int)vt.DDRRef5[pos]);
+                case (int)SYSTEMINFOR.GPU_VOL: if (SystemInfor((int)SYSTEMINFOR.GPU_VOL) != "") setGTVol((int)vt.DDRRef5[pos]);
                     break;
-                case (int)SYSTEMINFOR.CPU_PLL_VOL: if (SystemInfor(SYSTEMINFOR.CPU_PLL_VOL) != "") Class_MSISMBService.ByteWrite(32, 1, vt.DDRRef6ToSMBVal[pos]);
+                case (int)SYSTEMINFOR.CPU_PLL_VOL: if (SystemInfor((int)SYSTEMINFOR.CPU_PLL_VOL) != "") Class_MSISMBService.ByteWrite(32, 1, vt.DDRRef6ToSMBVal[pos]);
                     break;
-                case (int)SYSTEMINFOR.TERMINATION_VOL: if (SystemInfor(SYSTEMINFOR.TERMINATION_VOL) != "") Class_MSISMBService.ByteWrite(32, 2, vt.DDRRef7ToSMBVal[pos]);
+                case (int)SYSTEMINFOR.TERMINATION_VOL: if (SystemInfor((int)SYSTEMINFOR.TERMINATION_VOL) != "") Class_MSISMBService.ByteWrite(32, 2, vt.DDRRef7ToSMBVal[pos]);
                     break;
-                case (int)SYSTEMINFOR.CPU_CORE_VOL_OFFSET: if (SystemInfor(SYSTEMINFOR.CPU_CORE_VOL_OFFSET) != "") setVolOffset(0x0, (int)vt.VolOffset1[pos]);
+                case (int)SYSTEMINFOR.CPU_CORE_VOL_OFFSET: if (SystemInfor((int)SYSTEMINFOR.CPU_CORE_VOL_OFFSET) != "") setVolOffset(0x0, (int)vt.VolOffset1[pos]);
                     break;
-                case (int)SYSTEMINFOR.RING_VOL_OFFSET: if (SystemInfor(SYSTEMINFOR.RING_VOL_OFFSET) != "") setVolOffset(0x2, (int)vt.VolOffset2[pos]);
+                case (int)SYSTEMINFOR.RING_VOL_OFFSET: if (SystemInfor((int)SYSTEMINFOR.RING_VOL_OFFSET) != "") setVolOffset(0x2, (int)vt.VolOffset2[pos]);
                     break;
-                case (int)SYSTEMINFOR.GPU_VOL_OFFSET: if (SystemInfor(SYSTEMINFOR.GPU_VOL_OFFSET) != "") setVolOffset(0x1, (int)vt.VolOffset3[pos]);
+                case (int)SYSTEMINFOR.GPU_VOL_OFFSET: if (SystemInfor((int)SYSTEMINFOR.GPU_VOL_OFFSET) != "") setVolOffset(0x1, (int)vt.VolOffset3[pos]);
                     break;
-                case (int)SYSTEMINFOR.SA_VOL_OFFSET: if (SystemInfor(SYSTEMINFOR.SA_VOL_OFFSET) != "") setVolOffset(0x3, (int)vt.VolOffset4[pos]);
+                case (int)SYSTEMINFOR.SA_VOL_OFFSET: if (SystemInfor((int)SYSTEMINFOR.SA_VOL_OFFSET) != "") setVolOffset(0x3, (int)vt.VolOffset4[pos]);
                     break;
-                case (int)SYSTEMINFOR.IO_VOL_OFFSET: if (SystemInfor(SYSTEMINFOR.IO_VOL_OFFSET) != "") setVolOffset(0x4, (int)vt.VolOffset5[pos]);
+                case (int)SYSTEMINFOR.IO_VOL_OFFSET: if (SystemInfor((int)SYSTEMINFOR.IO_VOL_OFFSET) != "") setVolOffset(0x4, (int)vt.VolOffset5[pos]);
                     break;
-                case (int)SYSTEMINFOR.DIGI_VOL_OFFSET: if (SystemInfor(SYSTEMINFOR.DIGI_VOL_OFFSET) != "") setVolOffset(0x5, (int)vt.VolOffset6[pos]);
+                case (int)SYSTEMINFOR.DIGI_VOL_OFFSET: if (SystemInfor((int)SYSTEMINFOR.DIGI_VOL_OFFSET) != "") setVolOffset(0x5, (int)vt.VolOffset6[pos]);
                     break;
             }
         }
@@ -3240,18 +3240,18 @@ namespace CommandCenter.MB.Z97
                         case (int)PHASE_CN1.DISABLE: value = "image2\\LED\\All\\All_Disable.bmp"; break;
                         // The connectors are counted, but value stays "".
                         case (int)PHASE_CN1.VALUE: int count = 0;
-                            if (SystemInfor(SYSTEMINFOR.PHASE_CN1, index) != "") count++;
-                            if (SystemInfor(SYSTEMINFOR.PHASE_CN2, index) != "") count++;
-                            if (SystemInfor(SYSTEMINFOR.PHASE_CN3, index) != "") count++;
-                            if (SystemInfor(SYSTEMINFOR.PHASE_CN4, index) != "") count++;
-                            if (SystemInfor(SYSTEMINFOR.PHASE_CN5, index) != "") count++;
-                            if (SystemInfor(SYSTEMINFOR.PHASE_CN6, index) != "") count++;
+                            if (SystemInfor((int)SYSTEMINFOR.PHASE_CN1, index) != "") count++;
+                            if (SystemInfor((int)SYSTEMINFOR.PHASE_CN2, index) != "") count++;
+                            if (SystemInfor((int)SYSTEMINFOR.PHASE_CN3, index) != "") count++;
+                            if (SystemInfor((int)SYSTEMINFOR.PHASE_CN4, index) != "") count++;
+                            if (SystemInfor((int)SYSTEMINFOR.PHASE_CN5, index) != "") count++;
+                            if (SystemInfor((int)SYSTEMINFOR.PHASE_CN6, index) != "") count++;
                             break;
                     } break;
                 case (int)SYSTEMINFOR.PHASE_LED_CN2: switch (index)
                     {
-                        default: value = SystemInfor(SYSTEMINFOR.PHASE_CN1, index) == "" ? "" : SystemInfor(SYSTEMINFOR.PHASE_CN1, index) + " LED"; break;
-                        case (int)PHASE_CN2.DEFAULT_BMP: if (SystemInfor(SYSTEMINFOR.PHASE_CN1, index) != "") value = "image2\\LED\\CPU Phase LED\\CPU Phase LED_Default.bmp"; break;
+                        default: value = SystemInfor((int)SYSTEMINFOR.PHASE_CN1, index) == "" ? "" : SystemInfor((int)SYSTEMINFOR.PHASE_CN1, index) + " LED"; break;
+                        case (int)PHASE_CN2.DEFAULT_BMP: if (SystemInfor((int)SYSTEMINFOR.PHASE_CN1, index) != "") value = "image2\\LED\\CPU Phase LED\\CPU Phase LED_Default.bmp"; break;
                         case (int)PHASE_CN2.DOWN: value = "image2\\LED\\CPU Phase LED\\CPU Phase LED_Down.bmp"; break;
                         case (int)PHASE_CN2.OVER: value = "image2\\LED\\CPU Phase LED\\CPU Phase LED_Over.bmp"; break;
                         case (int)PHASE_CN2.DISABLE: value = "image2\\LED\\CPU Phase LED\\CPU Phase LED_Disable.bmp"; break;
@@ -3264,8 +3264,8 @@ namespace CommandCenter.MB.Z97
                     break;
                 case (int)SYSTEMINFOR.PHASE_LED_CN3: switch (index)
                     {
-                        default: value = SystemInfor(SYSTEMINFOR.PHASE_CN2, index) == "" ? "" : SystemInfor(SYSTEMINFOR.PHASE_CN2, index) + " LED"; break;
-                        case (int)PHASE_CN2.DEFAULT_BMP: if (SystemInfor(SYSTEMINFOR.PHASE_CN2, index) != "") value = "image2\\LED\\drmos\\DrMOS LED_(default).bmp"; break;
+                        default: value = SystemInfor((int)SYSTEMINFOR.PHASE_CN2, index) == "" ? "" : SystemInfor((int)SYSTEMINFOR.PHASE_CN2, index) + " LED"; break;
+                        case (int)PHASE_CN2.DEFAULT_BMP: if (SystemInfor((int)SYSTEMINFOR.PHASE_CN2, index) != "") value = "image2\\LED\\drmos\\DrMOS LED_(default).bmp"; break;
                         case (int)PHASE_CN2.DOWN: value = "image2\\LED\\drmos\\DrMOS LED_(down).bmp"; break;
                         case (int)PHASE_CN2.OVER: value = "image2\\LED\\drmos\\DrMOS LED_(over).bmp"; break;
                         case (int)PHASE_CN2.DISABLE: value = "image2\\LED\\drmos\\DrMOS LED_(disable).bmp"; break;
@@ -3482,7 +3482,7 @@ namespace CommandCenter.MB.Z97
         }
         public enum PHASE_CN1
         {
-            DEFAULT,
+            DEFAULT = 28000000,
             DOWN,
             OVER,
             DISABLE,
@@ -3490,7 +3490,7 @@ namespace CommandCenter.MB.Z97
         }
         public enum PHASE_CN2
         {
-            W_PHASE,
+            W_PHASE = 27900000,
             DEFAULT_BMP,
             DOWN,
             OVER,
@@ -3504,12 +3504,12 @@ namespace CommandCenter.MB.Z97
         }
         public enum HW_FANCTL
         {
-            AUTO_FAN,
+            AUTO_FAN = 27800000,
             MAX_CPU_TEMP
         }
         public enum HW_FANCTL_DEFAULT_VALUE
         {
-            CPU_FAN_DEFAULT,
+            CPU_FAN_DEFAULT = 27700000,
             CPU_2_FAN_DEFAULT,
             SYSTEM_FAN1_DEFAULT,
             SYSTEM_FAN2_DEFAULT,
@@ -3519,7 +3519,7 @@ namespace CommandCenter.MB.Z97
         }
         public enum FAN
         {
-            CPU_FAN,
+            CPU_FAN = 27600000,
             CPU_2_FAN,
             SYSTEM_FAN1,
             SYSTEM_FAN2,
@@ -3527,7 +3527,7 @@ namespace CommandCenter.MB.Z97
         }
         public enum HW_MONITOR
         {
-            CPUVIN,
+            CPUVIN = 27500000,
             DRAMVIN,
             CPUIO_VIN,
             CPUSA_VIN,

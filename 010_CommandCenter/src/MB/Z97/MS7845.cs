@@ -4431,7 +4431,7 @@ namespace CommandCenter.MB.Z97
         #endregion
         public enum DRAM_TIMING
         {
-            BClock,
+            BClock = 28100000,
             CH1
         }
     }

@@ -4336,7 +4336,7 @@ namespace CommandCenter.MB.Z97
         #endregion
         public enum Constant
         {
-            TEMP_CHANNEL,
+            TEMP_CHANNEL = 28200000,
             TIMING_SEG
         }
     }

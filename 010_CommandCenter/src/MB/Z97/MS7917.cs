@@ -840,7 +840,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.CPUTMP:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.CPUTMP) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.CPUTMP) != "")
                     {
                         m_CPUTemp = this.Class_PELRAVELSuperIOService.hw_GetnVolt(0xF0);
                         if (m_CPUTemp == 0 || m_CPUTemp == 255)
@@ -852,7 +852,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.SYSTMP:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.SYSTMP) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.SYSTMP) != "")
                     {
                         int SystmpValue = this.Class_PELRAVELSuperIOService.hw_GetnVolt(0x90);
                         m_SYSTemp = SystmpValue < 255 ? SystmpValue : m_SYSTemp;
@@ -1213,7 +1213,7 @@ namespace CommandCenter.MB.Z97
             {
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.CPUFAN1) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.CPUFAN1) != "")
                     {
                         value = this.Class_PELRAVELSuperIOService.hw_GetnFanSpeed(0xC2);
                         m_CPUFan = value < 0x4444 ? value : m_CPUFan;
@@ -1230,7 +1230,7 @@ namespace CommandCenter.MB.Z97
             {
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.CPUFAN2) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.CPUFAN2) != "")
                     {
                         value = this.Class_PELRAVELSuperIOService.hw_GetnFanSpeed(0xC0);
                         m_CPUFan2 = value < 0x4444 ? value : m_CPUFan2;
@@ -1247,7 +1247,7 @@ namespace CommandCenter.MB.Z97
             {
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.SYSFAN1) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.SYSFAN1) != "")
                     {
                         value = this.Class_PELRAVELSuperIOService.hw_GetnFanSpeed(0xC6);
                         m_SYSFan1 = value < 0x4444 ? value : m_SYSFan1;
@@ -1264,7 +1264,7 @@ namespace CommandCenter.MB.Z97
             {
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.SYSFAN2) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.SYSFAN2) != "")
                     {
                         value = this.Class_PELRAVELSuperIOService.hw_GetnFanSpeed(0xC4);
                         m_SYSFan2 = value < 0x4444 ? value : m_SYSFan2;
@@ -1281,7 +1281,7 @@ namespace CommandCenter.MB.Z97
             {
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.SYSFAN3) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.SYSFAN3) != "")
                     {
                         value = this.Class_PELRAVELSuperIOService.hw_GetnFanSpeed(0xC8);
                         m_SYSFan3 = value < 0x4444 ? value : m_SYSFan3;
@@ -1299,7 +1299,7 @@ namespace CommandCenter.MB.Z97
         {
             if( bHWAction )
             {
-                if (SystemInfor(SYSTEMINFOR.SYSFAN4) != "")
+                if (SystemInfor((int)SYSTEMINFOR.SYSFAN4) != "")
                     m_SYSFan4 = this.Class_PELRAVELSuperIOService.hw_GetnFanSpeed(0xC0);
             }
             return m_SYSFan4 > 0x4444 ? 0 : m_SYSFan4;
@@ -1324,7 +1324,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.GPUFREQUENCY:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.GPUFREQUENCY) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.GPUFREQUENCY) != "")
                     {
                         int GPURatio = 0;
                         GPURatio = this.Class_PELRAVELCommService.readMemory(0xFED15949);
@@ -1339,7 +1339,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.GPURATIO:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.GPUFREQUENCY) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.GPUFREQUENCY) != "")
                     {
                         int GPURatio = 0;
                         GPURatio = this.Class_PELRAVELCommService.readMemory(0xFED15949);
@@ -1353,7 +1353,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.RINGRATIO:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.RINGRATIO) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.RINGRATIO) != "")
                     {
                         float coreRatio = getRingsetMutilper(true);
                         // Ring ratios of 0 and 80 both map to the -1 Auto entry of vt.RingRatio.
@@ -1366,7 +1366,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.VCORE:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.VCORE) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.VCORE) != "")
                     {
                         m_Vol1 = this.getSVIDOffset();
                         // Snap the mailbox voltage to the nearest Vol1 entry. pos1 is then its
@@ -1382,7 +1382,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.CPUCORE:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.CPUCORE) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.CPUCORE) != "")
                     {
                         m_Vol2 = (this.getVCoreVID() + this.getVCoreOffset());
                         // getVCoreVID returns 0, so this is the mailbox offset alone. When that
@@ -1397,7 +1397,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.RINGCORE:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.RINGCORE) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.RINGCORE) != "")
                     {
                         m_Vol3 = this.getRingOffset();
                         pos1 = vt.Vol3.IndexOf(vt.Vol3.OrderBy(p => GetVoltageDiscount(m_Vol3, p)).First());
@@ -1410,7 +1410,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.PCH10:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.PCH10) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PCH10) != "")
                     {
                         m_temp = System.Convert.ToByte(Class_MSISMBService.ByteRead(0x20, 1));
                         // A register reading of 0x40 is treated as code 0 before the table lookup.
@@ -1427,7 +1427,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.PCH15:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.PCH15) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PCH15) != "")
                     {
                         m_temp = System.Convert.ToByte(Class_MSISMBService.ByteRead(0x20, 2));
                         if (m_temp == 0x40) m_temp = 0x00;
@@ -1441,7 +1441,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.DRAM:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.DRAM) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.DRAM) != "")
                     {
                         m_temp = System.Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 1));
                         if (m_temp == 0x40) m_temp = 0x00;
@@ -1455,7 +1455,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.DDRREF:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.DDRREF) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.DDRREF) != "")
                     {
                         m_temp = System.Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 2));
                         if (m_temp == 0x40) m_temp = 0x00;
@@ -1469,7 +1469,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.DDRREF2:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.DDRREF2) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.DDRREF2) != "")
                     {
                         m_temp = System.Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 3));
                         if (m_temp == 0x40) m_temp = 0x00;
@@ -1483,7 +1483,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.DDRREF3:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.DDRREF3) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.DDRREF3) != "")
                     {
                         m_temp = System.Convert.ToByte(Class_MSISMBService.ByteRead(0x28, 1));
                         if (m_temp == 0x40) m_temp = 0x00;
@@ -1497,7 +1497,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.DDRREF4:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.DDRREF4) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.DDRREF4) != "")
                     {
                         m_temp = System.Convert.ToByte(Class_MSISMBService.ByteRead(0x28, 2));
                         if (m_temp == 0x40) m_temp = 0x00;
@@ -1511,7 +1511,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.CPUDGT:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.CPUDGT) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.CPUDGT) != "")
                     {
                         m_RefVol5 = this.getGTOffset();
                         pos1 = vt.DDRRef5.IndexOf(vt.DDRRef5.OrderBy(p => GetVoltageDiscount(m_RefVol5, p)).First());
@@ -1524,7 +1524,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.CPUDSA:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.CPUDSA) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.CPUDSA) != "")
                     {
                         // CPUDSA and CPUDIO read the same SMBus registers as PCH10 and PCH15 (0x20
                         // ports 1 and 2). Unlike those cases, 0x40 is not remapped here.
@@ -1539,7 +1539,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.CPUDIO:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.CPUDIO) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.CPUDIO) != "")
                     {
                         m_temp = System.Convert.ToByte(Class_MSISMBService.ByteRead(0x20, 2));
                         pos1 = vt.DDRRef7ToSMBVal.IndexOf(m_temp);
@@ -1552,7 +1552,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.VCOREOFFSET:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.VCOREOFFSET) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.VCOREOFFSET) != "")
                     {
                         m_VolOffset1 = this.getVolOffset(0);
                         pos1 = vt.VolOffset1.IndexOf(m_VolOffset1);
@@ -1563,7 +1563,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.SVIDOFFSET:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.SVIDOFFSET) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.SVIDOFFSET) != "")
                     {
                         m_VolOffset2 = this.getVolOffset(2);
                         pos1 = vt.VolOffset2.IndexOf(m_VolOffset2);
@@ -1574,7 +1574,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.CPUDGTOFFSET:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.CPUDGTOFFSET) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.CPUDGTOFFSET) != "")
                     {
                         m_VolOffset3 = this.getVolOffset(1);
                         pos1 = vt.VolOffset3.IndexOf(m_VolOffset3);
@@ -1585,7 +1585,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.CPUDSAOFFSET:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.CPUDSAOFFSET) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.CPUDSAOFFSET) != "")
                     {
                         m_VolOffset4 = this.getVolOffset(3);
                         pos1 = vt.VolOffset4.IndexOf(m_VolOffset4);
@@ -1596,7 +1596,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.CPUDIOOFFSET:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.CPUDIOOFFSET) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.CPUDIOOFFSET) != "")
                     {
                         m_VolOffset5 = this.getVolOffset(4);
                         pos1 = vt.VolOffset5.IndexOf(m_VolOffset5);
@@ -1607,7 +1607,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.CPUDIO2OFFSET:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.CPUDIO2OFFSET) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.CPUDIO2OFFSET) != "")
                     {
                         m_VolOffset6 = this.getVolOffset(5);
                         pos1 = vt.VolOffset6.IndexOf(m_VolOffset6);
@@ -1618,7 +1618,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.HW_VCORE:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.HW_VCORE) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.HW_VCORE) != "")
                         m_HWVol1 = this.Class_PELRAVELSuperIOService.hw_GetnVolt(0x8B);
                 }
                 // hw_GetnVolt is scaled by 100 and then divided by VOLT_UNIT at the end. A reading
@@ -1628,7 +1628,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.HW_CPU33:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.HW_CPU33) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.HW_CPU33) != "")
                     {
                         int CallCount = 0;
                         // Retries while the reading is zero or negative, up to 7 reads in total.
@@ -1649,7 +1649,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.HW_CPU5:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.HW_CPU5) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.HW_CPU5) != "")
                     {
                         int CallCount = 0;
                         do
@@ -1667,7 +1667,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.HW_CPUGT:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.HW_CPUGT) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.HW_CPUGT) != "")
                     {
                         int CallCount = 0;
                         do
@@ -1685,7 +1685,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.HW_CPUDRAM:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.HW_CPUDRAM) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.HW_CPUDRAM) != "")
                     {
                         int CallCount = 0;
                         do
@@ -1703,7 +1703,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.HW_CPUIO:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.HW_CPUIO) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.HW_CPUIO) != "")
                     {
                         int CallCount = 0;
                         do
@@ -1721,7 +1721,7 @@ namespace CommandCenter.MB.Z97
             case (int)SYSTEMINFOR.HW_VCOREIO:
                 if (bHWAction)
                 {
-                    if (SystemInfor(SYSTEMINFOR.HW_VCOREIO) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.HW_VCOREIO) != "")
                     {
                         int CallCount = 0;
                         do
@@ -1773,7 +1773,7 @@ namespace CommandCenter.MB.Z97
                 value = vt.Multiplier.IndexOf(ratio);
                 break;
             case (int)SYSTEMINFOR.GPURATIO:
-                if (SystemInfor(SYSTEMINFOR.GPUFREQUENCY) != "")
+                if (SystemInfor((int)SYSTEMINFOR.GPUFREQUENCY) != "")
                 {
                     int GPURatio = 0;
                     GPURatio = this.Class_PELRAVELCommService.readMemory(0xFED15998);
@@ -2353,52 +2353,52 @@ namespace CommandCenter.MB.Z97
                     this.CPU.BuildFSBTable(ref vt.FSB);
                     break;
                 case (int)SYSTEMINFOR.VCORE:
-                    if (SystemInfor(SYSTEMINFOR.VCORE) != "") buildVolTable1();
+                    if (SystemInfor((int)SYSTEMINFOR.VCORE) != "") buildVolTable1();
                     break;
                 case (int)SYSTEMINFOR.CPUCORE:
-                    if (SystemInfor(SYSTEMINFOR.CPUCORE) != "") buildVolTable2();
+                    if (SystemInfor((int)SYSTEMINFOR.CPUCORE) != "") buildVolTable2();
                     break;
                 case (int)SYSTEMINFOR.RINGCORE:
-                    if (SystemInfor(SYSTEMINFOR.RINGCORE) != "") buildVolTable3();
+                    if (SystemInfor((int)SYSTEMINFOR.RINGCORE) != "") buildVolTable3();
                     break;
                 case (int)SYSTEMINFOR.PCH10:
-                    if (SystemInfor(SYSTEMINFOR.PCH10) != "") buildVolTable4();
+                    if (SystemInfor((int)SYSTEMINFOR.PCH10) != "") buildVolTable4();
                     break;
                 case (int)SYSTEMINFOR.PCH15:
-                    if (SystemInfor(SYSTEMINFOR.PCH15) != "") buildVolTable5();
+                    if (SystemInfor((int)SYSTEMINFOR.PCH15) != "") buildVolTable5();
                     break;
                 case (int)SYSTEMINFOR.DRAM:
-                    if (SystemInfor(SYSTEMINFOR.DRAM) != "") buildVolTable6();
+                    if (SystemInfor((int)SYSTEMINFOR.DRAM) != "") buildVolTable6();
                     break;
                 case (int)SYSTEMINFOR.DDRREF:
-                    if (SystemInfor(SYSTEMINFOR.DDRREF) != "") buildRefVolTable();
+                    if (SystemInfor((int)SYSTEMINFOR.DDRREF) != "") buildRefVolTable();
                     break;
                 case (int)SYSTEMINFOR.CPUDGT:
-                    if (SystemInfor(SYSTEMINFOR.CPUDGT) != "") buildRefVolTable5();
+                    if (SystemInfor((int)SYSTEMINFOR.CPUDGT) != "") buildRefVolTable5();
                     break;
                 case (int)SYSTEMINFOR.CPUDSA:
-                    if (SystemInfor(SYSTEMINFOR.CPUDSA) != "") buildRefVolTable6();
+                    if (SystemInfor((int)SYSTEMINFOR.CPUDSA) != "") buildRefVolTable6();
                     break;
                 case (int)SYSTEMINFOR.CPUDIO:
-                    if (SystemInfor(SYSTEMINFOR.CPUDIO) != "") buildRefVolTable7();
+                    if (SystemInfor((int)SYSTEMINFOR.CPUDIO) != "") buildRefVolTable7();
                     break;
                 case (int)SYSTEMINFOR.VCOREOFFSET:
-                    if (SystemInfor(SYSTEMINFOR.VCOREOFFSET) != "") buildVolOffsetTable1();
+                    if (SystemInfor((int)SYSTEMINFOR.VCOREOFFSET) != "") buildVolOffsetTable1();
                     break;
                 case (int)SYSTEMINFOR.SVIDOFFSET:
-                    if (SystemInfor(SYSTEMINFOR.SVIDOFFSET) != "") buildVolOffsetTable2();
+                    if (SystemInfor((int)SYSTEMINFOR.SVIDOFFSET) != "") buildVolOffsetTable2();
                     break;
                 case (int)SYSTEMINFOR.CPUDGTOFFSET:
-                    if (SystemInfor(SYSTEMINFOR.CPUDGTOFFSET) != "") buildVolOffsetTable3();
+                    if (SystemInfor((int)SYSTEMINFOR.CPUDGTOFFSET) != "") buildVolOffsetTable3();
                     break;
                 case (int)SYSTEMINFOR.CPUDSAOFFSET:
-                    if (SystemInfor(SYSTEMINFOR.CPUDSAOFFSET) != "") buildVolOffsetTable4();
+                    if (SystemInfor((int)SYSTEMINFOR.CPUDSAOFFSET) != "") buildVolOffsetTable4();
                     break;
                 case (int)SYSTEMINFOR.CPUDIOOFFSET:
-                    if (SystemInfor(SYSTEMINFOR.CPUDIOOFFSET) != "") buildVolOffsetTable5();
+                    if (SystemInfor((int)SYSTEMINFOR.CPUDIOOFFSET) != "") buildVolOffsetTable5();
                     break;
                 case (int)SYSTEMINFOR.CPUDIO2OFFSET:
-                    if (SystemInfor(SYSTEMINFOR.CPUDIO2OFFSET) != "") buildVolOffsetTable6();
+                    if (SystemInfor((int)SYSTEMINFOR.CPUDIO2OFFSET) != "") buildVolOffsetTable6();
                     break;
                 case (int)SYSTEMINFOR.PHASE1:
                     csPhase1.Add("Auto");
@@ -3172,50 +3172,50 @@ namespace CommandCenter.MB.Z97
                 case 0:
                     //GreenPower ON
                     //開啟CPU phase讓其自動才有比較效果
-                    if (SystemInfor(SYSTEMINFOR.PHASE1) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE1) != "")
                         setPhase((int)SYSTEMINFOR.PHASE1, (int)Convert.ToDouble(SystemInfor((int)SYSTEMINFOR.LED21, 8)));
-                    if (SystemInfor(SYSTEMINFOR.PHASE2) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE2) != "")
                         setPhase((int)SYSTEMINFOR.PHASE2, 1);  //VCCIN Phase (關掉,省電)
-                    if (SystemInfor(SYSTEMINFOR.PHASE3) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE3) != "")
                         setPhase((int)SYSTEMINFOR.PHASE3, 1);  //CPU Phase (關掉,省電)
-                    if (SystemInfor(SYSTEMINFOR.PHASE4) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE4) != "")
                         setPhase((int)SYSTEMINFOR.PHASE4, 1);  //RING Phase (關掉,省電)
-                    if (SystemInfor(SYSTEMINFOR.PHASE5) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE5) != "")
                         setPhase((int)SYSTEMINFOR.PHASE5, 1);  //PCH Phase (關掉,省電)
-                    if (SystemInfor(SYSTEMINFOR.PHASE6) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE6) != "")
                         setPhase((int)SYSTEMINFOR.PHASE6, 1);  //DDR Phase (關掉,省電)
                     if ((vttVol >= 0) && (vtt >= 0))            //Fix green power VT ref voltage can not off issue.
                         setVol(vttVol, vtt);
                     break;
                 case 1:
                     //GreenPower OFF
-                    if (SystemInfor(SYSTEMINFOR.PHASE1) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE1) != "")
                         setPhase((int)SYSTEMINFOR.PHASE1, 0);  //LLC3 Phase Mode
-                    if (SystemInfor(SYSTEMINFOR.PHASE2) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE2) != "")
                         setPhase((int)SYSTEMINFOR.PHASE2, 0);  //VCCIN Phase Mode (20141102 patch PD93/94)
-                    if (SystemInfor(SYSTEMINFOR.PHASE3) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE3) != "")
                         setPhase((int)SYSTEMINFOR.PHASE3, 0);  //CPU Phase Mode (20141102 patch PD93/94)
-                    if (SystemInfor(SYSTEMINFOR.PHASE4) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE4) != "")
                         setPhase((int)SYSTEMINFOR.PHASE4, 0);  //RING Phase Mode (20141102 patch PD93/94)
-                    if (SystemInfor(SYSTEMINFOR.PHASE5) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE5) != "")
                         setPhase((int)SYSTEMINFOR.PHASE5, 0);  //PCH Phase Mode (20141102 patch PD93/94)
-                    if (SystemInfor(SYSTEMINFOR.PHASE6) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE6) != "")
                         setPhase((int)SYSTEMINFOR.PHASE6, 0);  //DDR Phase Mode (20141102 patch PD93/94)
                     if ((vttVol >= 0) && (vtt >= 0))            //Fix green power VT ref voltage can not off issue.
                         setVol(vttVol, vtt);
                     break;
                 case 2:
-                    if (SystemInfor(SYSTEMINFOR.PHASE1) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE1) != "")
                         setPhase((int)SYSTEMINFOR.PHASE1, 0);  //LLC3 Phase Mode
-                    if (SystemInfor(SYSTEMINFOR.PHASE2) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE2) != "")
                         setPhase((int)SYSTEMINFOR.PHASE2, 0);  //VCCIN Phase Mode (20141102 patch PD93/94)
-                    if (SystemInfor(SYSTEMINFOR.PHASE3) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE3) != "")
                         setPhase((int)SYSTEMINFOR.PHASE3, 0);  //CPU Phase Mode (20141102 patch PD93/94)
-                    if (SystemInfor(SYSTEMINFOR.PHASE4) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE4) != "")
                         setPhase((int)SYSTEMINFOR.PHASE4, 0);  //RING Phase Mode (20141102 patch PD93/94)
-                    if (SystemInfor(SYSTEMINFOR.PHASE5) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE5) != "")
                         setPhase((int)SYSTEMINFOR.PHASE5, 0);  //PCH Phase Mode (20141102 patch PD93/94)
-                    if (SystemInfor(SYSTEMINFOR.PHASE6) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE6) != "")
                         setPhase((int)SYSTEMINFOR.PHASE6, 0);  //DDR Phase Mode (20141102 patch PD93/94)
                     if ((vttVol >= 0) && (vtt >= 1))            //Fix green power VT ref voltage can not off issue.
                         setVol(vttVol, vtt-1);
@@ -3297,7 +3297,7 @@ namespace CommandCenter.MB.Z97
                 case (int)SYSTEMINFOR.LED1:
                     if (bHWAction)
                     {
-                        if (SystemInfor(SYSTEMINFOR.LED1) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.LED1) != "")
                         {
                             this.m_Led1 = true; //因為沒有按鈕所以都沒開
                         }
@@ -3307,7 +3307,7 @@ namespace CommandCenter.MB.Z97
                 case (int)SYSTEMINFOR.LED2:
                     if (bHWAction)
                     {
-                        if (SystemInfor(SYSTEMINFOR.LED2) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.LED2) != "")
                         {
                             Class_PELRAVELSuperIOService.hw_enableGPIO(5, 1);
                             this.m_Led2 = Convert.ToBoolean(Class_PELRAVELSuperIOService.hw_getOutputGPIO(5, 1));
@@ -3318,7 +3318,7 @@ namespace CommandCenter.MB.Z97
                 case (int)SYSTEMINFOR.LED3:
                     if (bHWAction)
                     {
-                        if (SystemInfor(SYSTEMINFOR.LED3) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.LED3) != "")
                         {
                             this.m_Led3 = true; //因為沒有按鈕所以都沒開                             
                         }
@@ -3328,7 +3328,7 @@ namespace CommandCenter.MB.Z97
                 case (int)SYSTEMINFOR.LED4:
                     if (bHWAction)
                     {
-                        if (SystemInfor(SYSTEMINFOR.LED4) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.LED4) != "")
                         {
                             this.m_Led4 = true; //因為沒有按鈕所以都沒開
                         }
@@ -3338,7 +3338,7 @@ namespace CommandCenter.MB.Z97
                 case (int)SYSTEMINFOR.LED5:
                     if (bHWAction)
                     {
-                        if (SystemInfor(SYSTEMINFOR.LED5) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.LED5) != "")
                         {
                             this.m_Led5 = true; //因為沒有按鈕所以都沒開
                         }
@@ -3348,7 +3348,7 @@ namespace CommandCenter.MB.Z97
                 case (int)SYSTEMINFOR.LED6:
                     if (bHWAction)
                     {
-                        if (SystemInfor(SYSTEMINFOR.LED6) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.LED6) != "")
                         {
                             this.m_Led6 = true; //因為沒有按鈕所以都沒開
                         }
@@ -3358,7 +3358,7 @@ namespace CommandCenter.MB.Z97
                 case (int)SYSTEMINFOR.LED7:
                     if (bHWAction)
                     {
-                        if (SystemInfor(SYSTEMINFOR.LED7) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.LED7) != "")
                         {
                             this.m_Led7 = true; //因為沒有按鈕所以都沒開
                         }
@@ -3376,36 +3376,36 @@ namespace CommandCenter.MB.Z97
             switch (intLED)
             {
                 case (int)SYSTEMINFOR.LED1:
-                    if (SystemInfor(SYSTEMINFOR.LED1) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.LED1) != "")
                     {
                     }
                     break;
                 case (int)SYSTEMINFOR.LED2:
-                    if (SystemInfor(SYSTEMINFOR.LED2) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.LED2) != "")
                         Class_PELRAVELSuperIOService.hw_setOutputGPIO(5, 1, ((ON == true) ? 0 : 1));
                     break;
                 case (int)SYSTEMINFOR.LED3:
-                    if (SystemInfor(SYSTEMINFOR.LED3) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.LED3) != "")
                     {
                     }
                     break;
                 case (int)SYSTEMINFOR.LED4:
-                    if (SystemInfor(SYSTEMINFOR.LED4) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.LED4) != "")
                     {
                     }
                     break;
                 case (int)SYSTEMINFOR.LED5:
-                    if (SystemInfor(SYSTEMINFOR.LED5) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.LED5) != "")
                     {//LED5	:	DRMOS 9
                     }
                     break;
                 case (int)SYSTEMINFOR.LED6:
-                    if (SystemInfor(SYSTEMINFOR.LED6) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.LED6) != "")
                     {//LED6	:	DRMOS 10
                     }
                     break;
                 case (int)SYSTEMINFOR.LED7:
-                    if (SystemInfor(SYSTEMINFOR.LED7) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.LED7) != "")
                     {//Boot Phase LED
                     }
                     break;
@@ -3516,7 +3516,7 @@ namespace CommandCenter.MB.Z97
                 case (int)SYSTEMINFOR.PHASE1:
                     if (bHWAction)
                     {
-                        if (SystemInfor(SYSTEMINFOR.PHASE1) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.PHASE1) != "")
                         {
                             this.m_Phase1 = getPhase1();
                         }
@@ -3527,7 +3527,7 @@ namespace CommandCenter.MB.Z97
                 case (int)SYSTEMINFOR.PHASE2:
                     if (bHWAction)
                     {
-                        if (SystemInfor(SYSTEMINFOR.PHASE2) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.PHASE2) != "")
                         {
                             this.m_Phase2 = getPhase2();
                         }
@@ -3540,7 +3540,7 @@ namespace CommandCenter.MB.Z97
                 case (int)SYSTEMINFOR.PHASE3:
                     if (bHWAction)
                     {
-                        if (SystemInfor(SYSTEMINFOR.PHASE3) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.PHASE3) != "")
                         {
                             this.m_Phase3 = getPhase3();
                         }
@@ -3551,7 +3551,7 @@ namespace CommandCenter.MB.Z97
                 case (int)SYSTEMINFOR.PHASE4:
                     if (bHWAction)
                     {
-                        if (SystemInfor(SYSTEMINFOR.PHASE4) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.PHASE4) != "")
                         {
                             this.m_Phase4 = getPhase4();
                         }
@@ -3562,7 +3562,7 @@ namespace CommandCenter.MB.Z97
                 case (int)SYSTEMINFOR.PHASE5:
                     if (bHWAction)
                     {
-                        if (SystemInfor(SYSTEMINFOR.PHASE5) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.PHASE5) != "")
                         {
                             this.m_Phase5 = getPhase5();
                         }
@@ -3573,7 +3573,7 @@ namespace CommandCenter.MB.Z97
                 case (int)SYSTEMINFOR.PHASE6:
                     if (bHWAction)
                     {
-                        if (SystemInfor(SYSTEMINFOR.PHASE6) != "")
+                        if (SystemInfor((int)SYSTEMINFOR.PHASE6) != "")
                         {
                             this.m_Phase6 = getPhase6();
                         }
@@ -3584,7 +3584,7 @@ namespace CommandCenter.MB.Z97
                 case (int)SYSTEMINFOR.SVID_MODE:
                     if (bHWAction)
                     {
-                        if (SystemInfor(SYSTEMINFOR.PHASE1).Equals("CPU Phase Mode") || SystemInfor(SYSTEMINFOR.PHASE1).Equals("CPU Phase"))
+                        if (SystemInfor((int)SYSTEMINFOR.PHASE1).Equals("CPU Phase Mode") || SystemInfor((int)SYSTEMINFOR.PHASE1).Equals("CPU Phase"))
                         {
                             intPhase = value;
 
@@ -3664,27 +3664,27 @@ namespace CommandCenter.MB.Z97
             switch (Phase)
             {
                 case (int)SYSTEMINFOR.PHASE1:
-                    if (SystemInfor(SYSTEMINFOR.PHASE1) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE1) != "")
                         setPhase1(PhaseNum);
                     break;
                 case (int)SYSTEMINFOR.PHASE2:
-                    if (SystemInfor(SYSTEMINFOR.PHASE2) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE2) != "")
                         setPhase2(PhaseNum);
                     break;
                 case (int)SYSTEMINFOR.PHASE3:
-                    if (SystemInfor(SYSTEMINFOR.PHASE3) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE3) != "")
                         setPhase3(PhaseNum);
                     break;
                 case (int)SYSTEMINFOR.PHASE4:
-                    if (SystemInfor(SYSTEMINFOR.PHASE4) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE4) != "")
                         setPhase4(PhaseNum);
                     break;
                 case (int)SYSTEMINFOR.PHASE5:
-                    if (SystemInfor(SYSTEMINFOR.PHASE5) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE5) != "")
                         setPhase5(PhaseNum);
                     break;
                 case (int)SYSTEMINFOR.PHASE6:
-                    if (SystemInfor(SYSTEMINFOR.PHASE6) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PHASE6) != "")
                         setPhase6(PhaseNum);
                     break;
             }
@@ -3843,7 +3843,7 @@ namespace CommandCenter.MB.Z97
             switch (intFucYpe)
             {
                 case (int)SYSTEMINFOR.RESET_CMOS:
-                    index = (SystemInfor(SYSTEMINFOR.CPU).ToUpper() == "P67" ? 1 : 3);
+                    index = (SystemInfor((int)SYSTEMINFOR.CPU).ToUpper() == "P67" ? 1 : 3);
                     index2 = 2;
                     temp = (byte)Class_PELRAVELCommService.readCMOS(0x72, 231);
                     ba = new BitArray(new byte[] { temp });
@@ -3966,90 +3966,90 @@ namespace CommandCenter.MB.Z97
             switch (Vol)
             {
                 case (int)SYSTEMINFOR.RINGRATIO:
-                    if (SystemInfor(SYSTEMINFOR.RINGRATIO) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.RINGRATIO) != "")
                         setRingMutilper(vt.RingRatio[pos]);
                     break;
                 case (int)SYSTEMINFOR.VCORE:
-                    if (SystemInfor(SYSTEMINFOR.VCORE) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.VCORE) != "")
                         setSVIDVol((int)vt.Vol1[pos]);
                     break;
                 case (int)SYSTEMINFOR.CPUCORE:
-                    if (SystemInfor(SYSTEMINFOR.CPUCORE) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.CPUCORE) != "")
                         setVol1((int)vt.Vol2[pos]);
                     break;
                 case (int)SYSTEMINFOR.RINGCORE:
-                    if (SystemInfor(SYSTEMINFOR.RINGCORE) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.RINGCORE) != "")
                         setRingVol((int)vt.Vol3[pos]);
                     break;
                 case (int)SYSTEMINFOR.PCH10:
-                    if (SystemInfor(SYSTEMINFOR.PCH10) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PCH10) != "")
                         Class_MSISMBService.ByteWrite(0x20, 0x01, vt.Vol4ToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.PCH15:
-                    if (SystemInfor(SYSTEMINFOR.PCH15) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.PCH15) != "")
                         Class_MSISMBService.ByteWrite(0x20, 0x02, vt.Vol5ToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.DRAM:
-                    if (SystemInfor(SYSTEMINFOR.DRAM) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.DRAM) != "")
                         Class_MSISMBService.ByteWrite(0x26, 0x01, vt.Vol6ToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.DDRREF:
                     // The GPIO is driven before the VREF write, for every DDRREF item, even when
                     // the item label is empty.
                     Class_PELRAVELSuperIOService.hw_Drive_enableGPIO(4, 1);
-                    if (SystemInfor(SYSTEMINFOR.DDRREF) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.DDRREF) != "")
                         Class_MSISMBService.ByteWrite(0x26, 0x02, vt.DDRRefToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.DDRREF2:
                     Class_PELRAVELSuperIOService.hw_Drive_enableGPIO(4, 1);
-                    if (SystemInfor(SYSTEMINFOR.DDRREF2) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.DDRREF2) != "")
                         Class_MSISMBService.ByteWrite(0x26, 0x03, vt.DDRRefToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.DDRREF3:
                     Class_PELRAVELSuperIOService.hw_Drive_enableGPIO(4, 1);
-                    if (SystemInfor(SYSTEMINFOR.DDRREF3) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.DDRREF3) != "")
                         Class_MSISMBService.ByteWrite(0x28, 0x01, vt.DDRRefToSMBVal[pos]);
 
                     break;
                 case (int)SYSTEMINFOR.DDRREF4:
                     Class_PELRAVELSuperIOService.hw_Drive_enableGPIO(4, 1);
-                    if (SystemInfor(SYSTEMINFOR.DDRREF4) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.DDRREF4) != "")
                         Class_MSISMBService.ByteWrite(0x28, 0x02, vt.DDRRefToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.CPUDGT:
-                    if (SystemInfor(SYSTEMINFOR.CPUDGT) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.CPUDGT) != "")
                         setGTVol((int)vt.DDRRef5[pos]);
                     break;
                 case (int)SYSTEMINFOR.CPUDSA:
-                    if (SystemInfor(SYSTEMINFOR.CPUDSA) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.CPUDSA) != "")
                         Class_MSISMBService.ByteWrite(0x20, 0x01, vt.DDRRef6ToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.CPUDIO:
-                    if (SystemInfor(SYSTEMINFOR.CPUDIO) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.CPUDIO) != "")
                         Class_MSISMBService.ByteWrite(0x20, 0x02, vt.DDRRef7ToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.VCOREOFFSET:
-                    if (SystemInfor(SYSTEMINFOR.VCOREOFFSET) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.VCOREOFFSET) != "")
                         setVolOffset(0, (int)vt.VolOffset1[pos]);
                     break;
                 case (int)SYSTEMINFOR.SVIDOFFSET:
-                    if (SystemInfor(SYSTEMINFOR.SVIDOFFSET) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.SVIDOFFSET) != "")
                         setVolOffset(2, (int)vt.VolOffset2[pos]);
                     break;
                 case (int)SYSTEMINFOR.CPUDGTOFFSET:
-                    if (SystemInfor(SYSTEMINFOR.CPUDGTOFFSET) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.CPUDGTOFFSET) != "")
                         setVolOffset(1, (int)vt.VolOffset3[pos]);
                     break;
                 case (int)SYSTEMINFOR.CPUDSAOFFSET:
-                    if (SystemInfor(SYSTEMINFOR.CPUDSAOFFSET) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.CPUDSAOFFSET) != "")
                         setVolOffset(3, (int)vt.VolOffset4[pos]);
                     break;
                 case (int)SYSTEMINFOR.CPUDIOOFFSET:
-                    if (SystemInfor(SYSTEMINFOR.CPUDIOOFFSET) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.CPUDIOOFFSET) != "")
                         setVolOffset(4, (int)vt.VolOffset5[pos]);
                     break;
                 case (int)SYSTEMINFOR.CPUDIO2OFFSET:
-                    if (SystemInfor(SYSTEMINFOR.CPUDIO2OFFSET) != "")
+                    if (SystemInfor((int)SYSTEMINFOR.CPUDIO2OFFSET) != "")
                         setVolOffset(5, (int)vt.VolOffset6[pos]);
                     break;
             }
@@ -4298,12 +4298,12 @@ namespace CommandCenter.MB.Z97
                             break;
                         default:
                             int i = 0;
-                            if (SystemInfor(SYSTEMINFOR.PHASE1, index) != "") i++;
-                            if (SystemInfor(SYSTEMINFOR.PHASE2, index) != "") i++;
-                            if (SystemInfor(SYSTEMINFOR.PHASE3, index) != "") i++;
-                            if (SystemInfor(SYSTEMINFOR.PHASE4, index) != "") i++;
-                            if (SystemInfor(SYSTEMINFOR.PHASE5, index) != "") i++;
-                            if (SystemInfor(SYSTEMINFOR.PHASE6, index) != "") i++;
+                            if (SystemInfor((int)SYSTEMINFOR.PHASE1, index) != "") i++;
+                            if (SystemInfor((int)SYSTEMINFOR.PHASE2, index) != "") i++;
+                            if (SystemInfor((int)SYSTEMINFOR.PHASE3, index) != "") i++;
+                            if (SystemInfor((int)SYSTEMINFOR.PHASE4, index) != "") i++;
+                            if (SystemInfor((int)SYSTEMINFOR.PHASE5, index) != "") i++;
+                            if (SystemInfor((int)SYSTEMINFOR.PHASE6, index) != "") i++;
                             break;
                     }
                     break;
@@ -4311,7 +4311,7 @@ namespace CommandCenter.MB.Z97
                     switch (index)
                     {
                         case 2:
-                            if (SystemInfor(SYSTEMINFOR.PHASE1, index) != "")
+                            if (SystemInfor((int)SYSTEMINFOR.PHASE1, index) != "")
                             {
                                 value = "image2\\LED\\CPU Phase LED\\CPU Phase LED_Default.bmp";
                             }
@@ -4341,7 +4341,7 @@ namespace CommandCenter.MB.Z97
                             value = "15";
                             break;
                         default:
-                            value = (SystemInfor(SYSTEMINFOR.PHASE1, index) == "" ? "" : SystemInfor(SYSTEMINFOR.PHASE1, index) + " LED");
+                            value = (SystemInfor((int)SYSTEMINFOR.PHASE1, index) == "" ? "" : SystemInfor((int)SYSTEMINFOR.PHASE1, index) + " LED");
                             break;
                     }
                     break;
@@ -4349,7 +4349,7 @@ namespace CommandCenter.MB.Z97
                     switch (index)
                     {
                         case 2:
-                            if (SystemInfor(SYSTEMINFOR.PHASE2, index) != "")
+                            if (SystemInfor((int)SYSTEMINFOR.PHASE2, index) != "")
                             {
                                 value = "image2\\LED\\drmos\\DrMOS LED_(default).bmp";
                             }
@@ -4385,7 +4385,7 @@ namespace CommandCenter.MB.Z97
                             value = "1";
                             break;
                         default:
-                            value = (SystemInfor(SYSTEMINFOR.PHASE2, index) == "" ? "" : SystemInfor(SYSTEMINFOR.PHASE2, index) + " LED");
+                            value = (SystemInfor((int)SYSTEMINFOR.PHASE2, index) == "" ? "" : SystemInfor((int)SYSTEMINFOR.PHASE2, index) + " LED");
                             break;
                     }
                     break;

@@ -4285,7 +4285,7 @@ namespace CommandCenter.MB
 {
     public enum CMOS_FUNCTION
     {
-        VDDQ_UpSettings,
+        VDDQ_UpSettings = 32700000,
         VDDQ_UpEN,
         MEMEOK,
         CPU_PLL,

@@ -5035,7 +5035,7 @@ namespace CommandCenter.MB.Z97
         }
         public enum FREQUENCY
         {
-            GPU_FRE,
+            GPU_FRE = 28300000,
             GPU_RATIO,
             RING_RATIO,
             Vol1,

@@ -4696,7 +4696,7 @@ namespace CommandCenter.MB.Z97
 
         public enum CMOSFUNCTION
         {
-            CPU_PEG_VC_EN,
+            CPU_PEG_VC_EN = 28500000,
             REINIT_PCIE,
             PEG_VCORE,
             PEG_VCORE_DIS,
@@ -4705,7 +4705,7 @@ namespace CommandCenter.MB.Z97
         }
         public enum IOExtender
         {
-            GPX7
+            GPX7 = 28400000
         }
     }
 }

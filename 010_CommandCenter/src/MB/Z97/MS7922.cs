@@ -4225,7 +4225,7 @@ namespace CommandCenter.MB.Z97
         #endregion
         public enum VOLTAGE_TYPE
         {
-            VOLT_TYPE_FSB,
+            VOLT_TYPE_FSB = 28600000,
             VOLT_TYPE_VCC,
             VOLT_TYPE_VCORE,
             VOLT_TYPE_VRING,

@@ -4423,7 +4423,7 @@ namespace CommandCenter.MB.Z97
 
         public enum FunctionType
         {
-            Spread_Spectrum,
+            Spread_Spectrum = 28800000,
             VT_d,
             CPUBCLKOSelect,
             PLL_Override,
@@ -4431,7 +4431,7 @@ namespace CommandCenter.MB.Z97
         }
         public enum VOLTABLE
         {
-            RefVol4,
+            RefVol4 = 28700000,
             RefVol5,
             RefVol6,
             RefVol7,

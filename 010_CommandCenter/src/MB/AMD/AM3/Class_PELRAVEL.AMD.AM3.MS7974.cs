@@ -2877,7 +2877,7 @@ namespace CommandCenter.MB.AMD.AM3
         #endregion
         public enum GALAXY
         {
-            POSZI,
+            POSZI = 5500000,
             DEFAULT,
             DOWN,
             OVER,
@@ -2889,7 +2889,7 @@ namespace CommandCenter.MB.AMD.AM3
         }
         public enum Command
         {
-            Vol_Vram,
+            Vol_Vram = 5400000,
             Vol_IGD,
             Vol_Vccst,
             DDR_VREF,

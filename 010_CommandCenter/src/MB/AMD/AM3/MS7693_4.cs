@@ -3318,12 +3318,12 @@ namespace CommandCenter.MB.AMD.AM3
         }
         public enum TIMING
         {
-            AC_TIMING,
+            AC_TIMING = 5700000,
             CPC
         }
         public enum Const
         {
-            EZT,
+            EZT = 5600000,
             Oc,
             BOARD
         }

@@ -3196,11 +3196,11 @@ namespace CommandCenter.MB.AMD.AM3
         #endregion
         public enum SYSTEM_MEMORY_OC_TIMING
         {
-            DRAM_TIMING_MODE
+            DRAM_TIMING_MODE = 6300000
         }
         public enum LED_INFO
         {
-            MaxPhase,
+            MaxPhase = 6200000,
             Default,
             Down,
             Over,
@@ -3214,7 +3214,7 @@ namespace CommandCenter.MB.AMD.AM3
         }
         public enum MB_HW_INFO
         {
-            HW_Fan1_Control,
+            HW_Fan1_Control = 6100000,
             HW_Fan2_Control,
             HW_Fan3_Control,
             HW_Fan4_Control,
@@ -3238,7 +3238,7 @@ namespace CommandCenter.MB.AMD.AM3
         }
         public enum DEVICE_INFO
         {
-            BuildP67PlatForm,
+            BuildP67PlatForm = 6000000,
             BuildVendor,
             ClockGenVendor,
             ClockGen,
@@ -3249,7 +3249,7 @@ namespace CommandCenter.MB.AMD.AM3
         }
         public enum COMMEND
         {
-            CMOS_INTEL_PLL,
+            CMOS_INTEL_PLL = 5900000,
             CMOS_INTEL_MULTIPER,
             CMOS_HT_MODE,
             CMOS_CPU_VR_MODE,
@@ -3258,7 +3258,7 @@ namespace CommandCenter.MB.AMD.AM3
         }
         public enum MB_TABLE_INFO
         {
-            HW_Fan5,
+            HW_Fan5 = 5800000,
             GPU_Frequency,
             Vol1,
             Vol2,

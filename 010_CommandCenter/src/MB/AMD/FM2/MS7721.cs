@@ -3312,12 +3312,12 @@ namespace CommandCenter.MB.AMD.FM2
 
         public enum eDDR_Timing
         {
-            DDR_TIMING_VDIMM,
+            DDR_TIMING_VDIMM = 6700000,
             DDR_TIMING_RAS
         }
         public enum eCMOS
         {
-            CPURatio,
+            CPURatio = 6600000,
             EIST,
             IGPU_Frequency,
             PLL_Override,
@@ -3326,7 +3326,7 @@ namespace CommandCenter.MB.AMD.FM2
         }
         public enum eSuperIoCmd
         {
-            hwmonitor,
+            hwmonitor = 6500000,
             Fan_Control,
             CPU_Ramp_Rate,
             Start_To_Full_Speed,
@@ -3343,7 +3343,7 @@ namespace CommandCenter.MB.AMD.FM2
         }
         public enum eItem
         {
-            CPU_PLL,
+            CPU_PLL = 6400000,
             CPU_NB_PLL,
             PCH_IO,
             PCH_PLL,

@@ -3699,7 +3699,7 @@ namespace CommandCenter.MB.AMD.FM2
         }
         public enum Config
         {
-            VType,
+            VType = 6900000,
             Fan,
             Temp,
             Phase,
@@ -3708,7 +3708,7 @@ namespace CommandCenter.MB.AMD.FM2
         }
         public enum Default
         {
-            CPURATIO,
+            CPURATIO = 6800000,
             CPU,
             IGPUFREQ,
             PLLOVERRIDE,

@@ -3471,11 +3471,11 @@ namespace CommandCenter.MB.AMD.FM2
         }
         public enum TYPE
         {
-            TYPE_SVID
+            TYPE_SVID = 7100000
         }
         public enum enumSYSTEM_INFO
         {
-            TEMP_SYSTEM,
+            TEMP_SYSTEM = 7000000,
             CHIPSET_MAKER,
             CHIPSET_NAME,
             CHIPSET_MONITOR_NAME,

@@ -3317,7 +3317,7 @@ namespace CommandCenter.MB.AMD.FM2
 
         public enum HW_M_CMOS_NVM_INDEX
         {
-            OFFSET231,
+            OFFSET231 = 7200000,
             CMOS,
             OFFSET170,
             OFFSET175,

@@ -4189,7 +4189,7 @@ namespace CommandCenter.Common
 {
     public enum SystemInfo
     {
-        C12,
+        C12 = 32000000,
         C14,
         C15,
         C16,
@@ -4315,7 +4315,7 @@ namespace CommandCenter
         public const int GPIO7_PORT = 3;
         public enum DEVICE_REG
         {
-            FAN1_STATUS_L,
+            FAN1_STATUS_L = 32100000,
             FAN2_STATUS_L,
             FAN3_STATUS_L,
             HW_FAN3_DATA,
@@ -4349,7 +4349,7 @@ namespace CommandCenter
         }
         public enum DEVICE_GPIO_BIT
         {
-            GPIO2_BIT1,
+            GPIO2_BIT1 = 32200000,
             GPIO1_BIT1,
             GPIO7_BIT5,
             GPIO7_BIT6,

@@ -3928,11 +3928,11 @@ namespace CommandCenter.MB.AMD.FM2
         #endregion
         public enum HardWareMoniter
         {
-            MS7693_2
+            MS7693_2 = 7700000
         }
         public enum SystemStatus
         {
-            cpuvendor,
+            cpuvendor = 7600000,
             cpumodel,
             Phasetitle,
             Phasemodel,
@@ -3992,15 +3992,15 @@ namespace CommandCenter.MB.AMD.FM2
         }
         public enum SiSoftware
         {
-            SystemInfo
+            SystemInfo = 7500000
         }
         public enum HardWareMoniter_Define
         {
-            MS7793F
+            MS7793F = 7400000
         }
         public enum VioceTable
         {
-            VoiceTableList,
+            VoiceTableList = 7300000,
             FunctionType,
             func_pll
         }

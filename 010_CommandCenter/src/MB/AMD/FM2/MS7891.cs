@@ -3565,12 +3565,12 @@ namespace CommandCenter.MB.AMD.FM2
         #endregion
         public enum VoltageTable
         {
-            VoltIndex,
+            VoltIndex = 7900000,
             VoltageTable
         }
         public enum VoltIndex
         {
-            Fan_SYS3,
+            Fan_SYS3 = 7800000,
             Fan_SYS4,
             Frequency_GPU,
             FUNC_CPUMULTER_2,

@@ -3131,12 +3131,12 @@ namespace CommandCenter.MB.AMD.FM2
         #endregion
         public enum PH_CFG_NUM
         {
-            VALUE_Max,
+            VALUE_Max = 8200000,
             VALUE_Auto
         }
         public enum M345_DefaultValue
         {
-            CPU_FAN_CTL,
+            CPU_FAN_CTL = 8100000,
             SYS_FAN1_CTL,
             SYS_FAN2_CTL,
             CPU_FAN_START_MINUS,
@@ -3155,7 +3155,7 @@ namespace CommandCenter.MB.AMD.FM2
         }
         public enum Type
         {
-            VCORE_OFFSET,
+            VCORE_OFFSET = 8000000,
             CPU_VDD,
             IGP_VID,
             DRAM_VOLT,

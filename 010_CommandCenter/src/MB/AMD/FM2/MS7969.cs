@@ -3308,12 +3308,12 @@ namespace CommandCenter.MB.AMD.FM2
         #endregion
         public enum POST_CODE
         {
-            FM2_POST_CODE,
+            FM2_POST_CODE = 9000000,
             A55_POST_CODE
         }
         public enum TemperatureType
         {
-            NB_TEMPERATURE,
+            NB_TEMPERATURE = 8900000,
             CPU_TEMPERATURE,
             IGD_TEMPERATURE,
             CORE_TEMPERATURE_POSTIVE,
@@ -3331,7 +3331,7 @@ namespace CommandCenter.MB.AMD.FM2
         }
         public enum FanRegType
         {
-            CPU_CONTROLLER_SETTING,
+            CPU_CONTROLLER_SETTING = 8800000,
             LFF_CONTROLLER_SETTING,
             RFF_CONTROLLER_SETTING,
             CPU_MIN_RPM,
@@ -3350,7 +3350,7 @@ namespace CommandCenter.MB.AMD.FM2
         }
         public enum HW_REG
         {
-            CPUFan,
+            CPUFan = 8700000,
             SYSFan1,
             SYSFan2,
             hw1_CPUFan,
@@ -3358,7 +3358,7 @@ namespace CommandCenter.MB.AMD.FM2
         }
         public enum VoltInfoType
         {
-            VCORE,
+            VCORE = 8600000,
             VDIMM,
             VCCIN_AUX,
             VTT,
@@ -3377,7 +3377,7 @@ namespace CommandCenter.MB.AMD.FM2
         }
         public enum CPUTypeValue
         {
-            KaveriRootComplex,
+            KaveriRootComplex = 8500000,
             KaveriRootComplexB,
             KabiniRootComplexB,
             KabiniRootComplex,
@@ -3385,11 +3385,11 @@ namespace CommandCenter.MB.AMD.FM2
         }
         public enum CPUTypeCPUID
         {
-            EAX
+            EAX = 8400000
         }
         public enum FIGGERIT
         {
-            BCLKWorkingTable,
+            BCLKWorkingTable = 8300000,
             MemFreqTable,
             EnCPUOC,
             PLLOverride,
@@ -3403,7 +3403,7 @@ namespace CommandCenter.MB
 {
     public enum SettingInfoType
     {
-        DRAM_SPD,
+        DRAM_SPD = 32300000,
         DRAM_DRAM_TIMING
     }
 }
