@@ -168,7 +168,7 @@ namespace DeviceTest
             // helper's name. Success requires the helper to run within the timeout, write nothing
             // to stderr, and print exactly three space-separated numbers: total, available free
             // and free bytes.
-            if (DeviceHelper.ExecuteProcess("/usr/local/QUALETRO/GetDriveInfo", " " + localPath, ProcessStartType.WaitForReply, out dump, true, out errorOutput, timeout, out exitCode, false) == true)
+            if (DeviceHelper.ExecuteProcess("/usr/local/QUALETRO/GetDriveInfo", " " + localPath, ProcessStartType.Synchronous, out dump, true, out errorOutput, timeout, out exitCode, false) == true)
             {
                 if( string.IsNullOrWhiteSpace( errorOutput ) && !string.IsNullOrWhiteSpace(dump) )
                 {

@@ -55,9 +55,9 @@ namespace QUALETRO.Device.Command.ServiceInterface
 					// The one-second delay lets the HTTP response go out before the reboot process
 					// starts.
 					await Task.Delay(1000).ConfigureAwait(false);
-					// NoWait means the task does not wait for the reboot process to finish.
+					// Async means the task does not wait for the reboot process to finish.
 					DeviceHelper.ExecuteProcess("/usr/local/bin/MtxReboot", string.Empty,
-						ProcessStartType.NoWait);
+						ProcessStartType.Async);
 				});
 			}
 			catch (Exception ex)
@@ -252,7 +252,7 @@ namespace QUALETRO.Device.Command.ServiceInterface
 			}
 			
 			// A non-zero exit code from the script is reported as an error.
-			if (DeviceHelper.ExecuteProcess(exe, arguments, ProcessStartType.WaitAndCheckReturnValue) != 0)
+			if (DeviceHelper.ExecuteProcess(exe, arguments, ProcessStartType.Synchronous) != 0)
 			{
 				response.Result = new Result(ResultValue.Error, "DeleteLogFiles", "Unable to delete log files and packages.");
 				return response;
@@ -355,7 +355,7 @@ namespace QUALETRO.Device.Command.ServiceInterface
 				archiveCommand += " " + QuoteArgument(packagePassword);
 			}
 
-			if (DeviceHelper.ExecuteProcess("/usr/local/bin/compress_logs.sh", archiveCommand, ProcessStartType.WaitAndCheckReturnValue, out stdOut, false, out stdErr) == 0)
+			if (DeviceHelper.ExecuteProcess("/usr/local/bin/compress_logs.sh", archiveCommand, ProcessStartType.Synchronous, out stdOut, false, out stdErr) == 0)
 			{
 				packageDetails.Result = new Result(ResultValue.NoError, logType + " package creation");
 				// The script prints the created file name on stdout; the trailing newline is
@@ -415,7 +415,7 @@ namespace QUALETRO.Device.Command.ServiceInterface
 				var controlString = AllowedDebugOptionCharsRegex.Replace(request.ControlString, string.Empty);
 
 				// The exit code is ignored. Only an exception leads to the error response.
-				DeviceHelper.ExecuteProcess("/usr/local/bin/configdebug.sh", controlString, ProcessStartType.WaitAndCheckReturnValue);
+				DeviceHelper.ExecuteProcess("/usr/local/bin/configdebug.sh", controlString, ProcessStartType.Synchronous);
 				Log.InfoRaw($"[Audit] Following debug options applied by user '{userName}' from {clientIP}:{Environment.NewLine}{request.ControlString}");
 				// The response echoes the control string only when it is not blank.
 				return new ConfigureDebugControlResponse { Result = string.IsNullOrWhiteSpace(request?.ControlString) ? new Result(ResultValue.NoError, nameof(Post)) : new Result(ResultValue.NoError, nameof(Post), request.ControlString) };
