@@ -120,7 +120,7 @@ namespace QUALETRO.Device.Remoting.Utils
                 Log.Fatal("Unhandled exception, not an exception type: " + e.ToString());
             // Runs the external sync command and waits for it, so log data written just before the
             // crash is flushed to disk.
-            DeviceHelper.ExecuteProcess("sync", string.Empty, ProcessStartType.Sequential);
+            DeviceHelper.ExecuteProcess("sync", string.Empty, ProcessStartType.Synchronous);
         }
 
     }

@@ -1,4 +1,3 @@
-using AppShared;
 using QUALETRO.Types;
 using Utilities.Device;
 

@@ -8,7 +8,6 @@ using System.Linq;
 
 using QUALETRO.Types;
 using QUALETRO.Types.Decoder;
-using QUALETRO.Types.Player;
 
 using Utilities.Device;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AppShared;
 using QUALETRO.Types;
 using Utilities.Device;
 using Utilities.Internal.Shared;

@@ -1,5 +1,4 @@
 using log4net;
-using QUALETRO.Device.Control;
 using QUALETRO.Device.Remoting;
 using QUALETRO.Device.Remoting.Types;
 using QUALETRO.Types;
@@ -261,7 +260,7 @@ namespace QUALETRO.Device
             string err;
             // Queries the service state synchronously. A false result covers both an inactive
             // service and one that could not be queried.
-            DeviceHelper.ExecuteProcess(ServiceControlCommand, @"show qualetro_remote-serial -p ActiveState", ProcessStartType.Wait, out strOut, false, out err);
+            DeviceHelper.ExecuteProcess(ServiceControlCommand, @"show qualetro_remote-serial -p ActiveState", ProcessStartType.Synchronous, out strOut, false, out err);
 
             return strOut.Contains("ActiveState=active");
         }

@@ -3,16 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using ServiceStack.Text;
-using CPUInterface;
 using Utilities.Device;
 using QUALETRO.Types;
 using System.Text;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography;
 using log4net;
-using Utilities.Licensing;
-using QUALETRO.Device.ActionButtonConfig;
-using TallaBex;
 using Utilities.Internal.Shared;
 
 namespace QUALETRO.Device

@@ -12,7 +12,6 @@ using System.Threading.Tasks;
 using Nito.AsyncEx;
 using QUALETRO.Types;
 using Utilities.Device;
-using QUALETRO.Utils;
 using OperationalStatus = QUALETRO.Types.OperationalStatus;
 
 namespace QUALETRO.Device
@@ -254,7 +253,7 @@ namespace QUALETRO.Device
 
                             startPos = 0;
                             leftToRight = true;
-                            LCDController.ForceTextToLCD(lowLevelFrontEnd.SessionHandle, lanMessage[0].ToString(), lanMessage[1].ToString());
+                            LCDDisplayer.ForceTextToLCD(lowLevelFrontEnd.SessionHandle, lanMessage[0].ToString(), lanMessage[1].ToString());
                             Thread.Sleep(1000);
                         }
                         else
@@ -272,7 +271,7 @@ namespace QUALETRO.Device
                         // accepted through IPv6 only.
                         lanMessage[1].Append(netIfInfos[0].Item4);
                     }
-                    LCDController.ForceTextToLCD(lowLevelFrontEnd.SessionHandle, lanMessage[0].ToString(), lanMessage[1].ToString());
+                    LCDDisplayer.ForceTextToLCD(lowLevelFrontEnd.SessionHandle, lanMessage[0].ToString(), lanMessage[1].ToString());
                 }
             }
             while (waitForNetworkAddress && !lanUp);

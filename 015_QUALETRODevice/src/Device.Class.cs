@@ -1,4 +1,3 @@
-using Microsoft.Extensions.DependencyInjection;
 using System;
 using System.Net.Http;
 using System.Runtime.InteropServices;

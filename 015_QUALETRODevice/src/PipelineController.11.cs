@@ -6,7 +6,6 @@ namespace QUALETRO.Device
 
 	using Nito.AsyncEx;
 
-	using src.Xmsl;
 
 	using QUALETRO.Types;
 

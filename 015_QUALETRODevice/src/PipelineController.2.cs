@@ -474,7 +474,7 @@ namespace QUALETRO.Device
                     // disk-full message and the native module is not created.
                     if ( driveInfo.AvailableFreeSpace < availableFreeSpaceForXMinutesRecordingNeeded )
                     {
-                        LCDController.ForceTextToLCD( this.lowLevelFrontEnd.SessionHandle, "Error on recorder", "Disk full" );
+                        LCDDisplayer.ForceTextToLCD( this.lowLevelFrontEnd.SessionHandle, "Error on recorder", "Disk full" );
                         return new LowLevelResult( LowLevelReturnCode.OutOfMemory,
                                                    "CreateThisXMSLRecorderModule",
                                                    "Xmsl_CreateModule() not called because the storage does not have enough space to record." );

@@ -7,7 +7,6 @@ using System.Text;
 using System.Runtime.InteropServices;
 using NativeMethods = QUALETRO.Device.NativeMethods;
 using LLException = QUALETRO.Device.LowLevelException;
-using Common.XSettings;
 using System.Threading;
 using System.Threading.Tasks;
 using Nito.AsyncEx;

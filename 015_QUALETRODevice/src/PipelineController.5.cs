@@ -14,7 +14,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
-using Utilities.Device.Cross;
 
 namespace QUALETRO.Device
 {

@@ -1,6 +1,5 @@
 using Nito.AsyncEx;
 using QUALETRO.Device.Remoting.Utils;
-using QUALETRO.Device.Services;
 using QUALETRO.Types;
 using System;
 using System.Collections.Generic;

@@ -5,6 +5,7 @@ using System.Text;
 using System.Threading.Tasks;
 
 using QUALETRO.Types;
+using Encoder = QUALETRO.Types.Encoder;
 
 using Utilities.Device;
 

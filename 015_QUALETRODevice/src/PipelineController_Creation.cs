@@ -1,5 +1,6 @@
 using Nito.AsyncEx;
 using QUALETRO.Types;
+using Encoder = QUALETRO.Types.Encoder;
 using System;
 using System.Collections.Generic;
 using System.Linq;

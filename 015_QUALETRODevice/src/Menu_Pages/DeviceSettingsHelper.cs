@@ -3,7 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using QUALETRO.Types;
 using QUALETRO.Types.Decoder;
-using Device;
+using static QUALETRO.Device.Device;
 
 
 namespace QUALETRO.Device.Menu_Pages

@@ -152,7 +152,7 @@ namespace QUALETRO.Device.Menu_Pages
                 // the user does not pull the stick too early.
                 if (e.Error == null)
                 {
-                    Utilities.Device.DeviceHelper.ExecuteProcess("sync", string.Empty, ProcessStartType.NORMAL);
+                    Utilities.Device.DeviceHelper.ExecuteProcess("sync", string.Empty, ProcessStartType.Synchronous);
                     page.DisplayStatusInformation("Copy done");
                 }
                 else

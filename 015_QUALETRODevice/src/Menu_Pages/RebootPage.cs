@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Utilities.Device;
-using Utilities.Logger;
 
 namespace QUALETRO.Device.Menu_Pages
 {
@@ -28,7 +27,7 @@ namespace QUALETRO.Device.Menu_Pages
                 Task.Run(async () =>
                 {
                     await Task.Delay(1000).ConfigureAwait(false);
-                    DeviceHelper.ExecuteProcess("/usr/local/bin/SolvitraReboot", string.Empty, ProcessStartType.Simple);
+                    DeviceHelper.ExecuteProcess("/usr/local/bin/SolvitraReboot", string.Empty, ProcessStartType.Synchronous);
                 });
             }
 
