@@ -20,7 +20,11 @@ namespace Utilities.Device
         /// <summary>
         /// Member name and line of the code that reads this property.
         /// </summary>
-        public LogLocation Location => new LogLocation(new StackFrame(1, true));
+        public LogLocation Location
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return new LogLocation(new StackFrame(1, true)); }
+        }
 
         public void Debug(string message, [CallerMemberName] string memberName = "", [CallerLineNumber] int lineNumber = 0)
             => log.Debug(Decorate(message, memberName, lineNumber));
