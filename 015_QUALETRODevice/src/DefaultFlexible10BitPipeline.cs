@@ -36,14 +36,14 @@ internal static class DefaultFlexible10BitPipeline
 
         // Only inputs whose AVSupport has the Av flag get a video and an audio capture on the same
         // port.
-        foreach ( InputInformation info in inputInformations.Where( i => i.AVSupport.HasFlag( AVCombination.Av ) ) )
+        foreach ( InputInformation info in inputInformations.Where( i => i.AVSupport.HasFlag( AVCombination.AudioAndVideo ) ) )
         {
             int portIndex = info.PortIndex;
 
             VideoCapture videoCapture = new VideoCapture { PortIndex = portIndex };
             videoCapture.Settings.UserAction = UserAction.Start;
             // Video is captured as 10-bit YCbCr 4:2:2.
-            videoCapture.Settings.PixelFormat = PixelFormat.YCbCr422_10bit;
+            videoCapture.Settings.PixelFormat = PixelFormat.YUV422_10bits;
 
             AudioCapture audioCapture = new AudioCapture { PortIndex = portIndex };
             audioCapture.Settings.UserAction = UserAction.Start;
@@ -63,7 +63,7 @@ internal static class DefaultFlexible10BitPipeline
             var vsource = new QUALETRO.Types.Decoder.VideoSource();
             var asource = new QUALETRO.Types.Decoder.AudioSource();
             var localVideoOut = new QUALETRO.Types.Decoder.LocalVideoOut { PortIndex = portIndex };
-            localVideoOut.Settings.ModeOperation = Types.Decoder.VideoOutModeOperation.FixedVideoOut;
+            localVideoOut.Settings.ModeOperation = Types.Decoder.VideoOutModeOperation.UseExplicitVideoParameters;
             // The video output is forced to 1080p60 whatever the incoming stream is.
             localVideoOut.Settings.ForcedVideoOutMode = "1080p60";
             localVideoOut.Settings.UserAction = UserAction.Start;
@@ -94,7 +94,7 @@ internal static class DefaultFlexible10BitPipeline
             if ( lowLevelFrontEnd.SupportedMicrophoneCaptureFormats.Length == 0 )
             {
                 // no preference
-                microphoneCapture.Settings.SamplingFormat = AudioSamplingFormat.Invalid;
+                microphoneCapture.Settings.SamplingFormat = AudioSamplingFormat.Unknown;
             }
             else
             {

@@ -49,7 +49,7 @@ internal static class DefaultFlexibleDecoderPipeline
             var vsource = new QUALETRO.Types.Decoder.VideoSource();
             var asource = new QUALETRO.Types.Decoder.AudioSource();
             var localVideoOut = new QUALETRO.Types.Decoder.LocalVideoOut { PortIndex = portIndex };
-            localVideoOut.Settings.ModeOperation = Types.Decoder.VideoOutModeOperation.FixedVideoOut;
+            localVideoOut.Settings.ModeOperation = Types.Decoder.VideoOutModeOperation.UseExplicitVideoParameters;
             // The video output is forced to 1080p60 whatever the incoming stream is.
             localVideoOut.Settings.ForcedVideoOutMode = "1080p60";
             localVideoOut.Settings.UserAction = UserAction.Start;
@@ -78,7 +78,7 @@ internal static class DefaultFlexibleDecoderPipeline
             if ( lowLevelFrontEnd.SupportedMicrophoneCaptureFormats.Length == 0 )
             {
                 // no preference
-                microphoneCapture.Settings.SamplingFormat = AudioSamplingFormat.Invalid;
+                microphoneCapture.Settings.SamplingFormat = AudioSamplingFormat.Unknown;
             }
             else
             {

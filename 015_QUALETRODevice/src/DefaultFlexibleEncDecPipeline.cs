@@ -42,7 +42,7 @@ namespace QUALETRO.Device
 
             Pipeline pipeline = new Pipeline();
 
-            foreach (OutputInformation outputInfo in outputInformations.Where(i => i.Type == ConnectorsType.VideoOut))
+            foreach (OutputInformation outputInfo in outputInformations.Where(i => i.Type == ConnectorsType.Sdi))
             {
                 int portIndex = outputInfo.PortIndex;
 
@@ -55,7 +55,7 @@ namespace QUALETRO.Device
                 AudioSource audioSource = new AudioSource();
                 LocalVideoOut localVideoOut = new LocalVideoOut();
                 localVideoOut.PortIndex = portIndex;
-                localVideoOut.Settings.ModeOperation = VideoOutModeOperation.UseForcedVideoOutMode;
+                localVideoOut.Settings.ModeOperation = VideoOutModeOperation.UseExplicitVideoParameters;
                 localVideoOut.Settings.ForcedVideoOutMode = "1080p60";
                 localVideoOut.Settings.UserAction = UserAction.Start;
                 LocalAudioOut localAudioOut = new LocalAudioOut();
@@ -78,13 +78,13 @@ namespace QUALETRO.Device
                 pipeline.Connect(audioSource, localAudioOut);
             }
 
-            foreach (InputInformation inputInfo in inputInformations.Where(i => i.AVSupport.HasFlag(AVCombination.VideoAudio)))
+            foreach (InputInformation inputInfo in inputInformations.Where(i => i.AVSupport.HasFlag(AVCombination.AudioAndVideo)))
             {
                 int portIndex = inputInfo.PortIndex;
 
                 VideoCapture videoCapture = new VideoCapture() { PortIndex = portIndex };
                 videoCapture.Settings.UserAction = UserAction.Start;
-                videoCapture.Settings.PixelFormat = PixelFormat.YCbCr422;
+                videoCapture.Settings.PixelFormat = PixelFormat.YUV422_8bits;
 
                 AudioCapture audioCapture = new AudioCapture() { PortIndex = portIndex };
                 audioCapture.Settings.UserAction = UserAction.Start;
@@ -115,7 +115,7 @@ namespace QUALETRO.Device
 
                 if (lowLevelFrontEnd.SupportedMicrophoneCaptureFormats.Length == 0)
                 {
-                    micCapture.Settings.SamplingFormat = AudioSamplingFormat.NotSet;
+                    micCapture.Settings.SamplingFormat = AudioSamplingFormat.Unknown;
                 }
                 else
                 {
@@ -126,7 +126,7 @@ namespace QUALETRO.Device
             }
 
             int outputPortIdx = 0;
-            foreach (OutputInformation outputInfo in outputInformations.Where(info => info.Type == ConnectorsType.AnalogAudioOut))
+            foreach (OutputInformation outputInfo in outputInformations.Where(info => info.Type == ConnectorsType.AnalogAudio))
             {
                 AnalogAudioOutput aao = new AnalogAudioOutput() { PortIndex = outputInfo.PortIndex };
                 pipeline.Modules.Add(aao);

@@ -45,9 +45,9 @@ namespace QUALETRO.Device
                 int portIndex = inputInformation.PortIndex;
 
                 VideoCapture videoCapture = new VideoCapture { PortIndex = portIndex };
-                videoCapture.Settings.UserAction = UserAction.Capture;
+                videoCapture.Settings.UserAction = UserAction.Start;
                 AudioCapture audioCapture = new AudioCapture { PortIndex = portIndex };
-                audioCapture.Settings.UserAction = UserAction.Capture;
+                audioCapture.Settings.UserAction = UserAction.Start;
 
                 VideoProcessor videoProcessor = new VideoProcessorSource {Settings = { SynchronizationGroupID = 0 }};
                 AudioProcessor audioProcessor = new AudioProcessorSource();

@@ -273,7 +273,7 @@ namespace QUALETRO.Device
             }
 
             // Without external storage support, this returns an error instead of throwing.
-            return new Result(ResultValue.Error, "Eject", "externalStorage is null");
+            return new Result(ResultValue.OperationFailed, "Eject", "externalStorage is null");
         }
 
         /// <summary>
@@ -290,7 +290,7 @@ namespace QUALETRO.Device
             // InputCount - 1. For example, with 2 inputs, index 2 is rejected.
             if (portIndex < 0 || portIndex >= this.information.InputCount)
             {
-                return new Result(ResultValue.InvalidParameter, "Device");
+                return new Result(ResultValue.InvalidParameters, "Device");
             }
 
             return this.pipelineController.GrapVideoInputFrame(portIndex, filePath, imageFileFormat);
@@ -354,7 +354,7 @@ namespace QUALETRO.Device
             this.DispatchSettingsChangedAutonomously();
 
             // Terminate xmsl connection on interface
-            NetworkInterfaceId id = NetworkInterfaceId.NoNetworkInterface;
+            NetworkInterfaceId id = NetworkInterfaceId.Unknown;
             // Finds the interface id whose mapped name matches the changed interface. When nothing
             // matches, id stays NoNetworkInterface and no reconnect is attempted.
             foreach (KeyValuePair<NetworkInterfaceId, string> p in this.interfaceMapping)
@@ -366,7 +366,7 @@ namespace QUALETRO.Device
                 }
             }
 
-            if (id != NetworkInterfaceId.NoNetworkInterface)
+            if (id != NetworkInterfaceId.Unknown)
             {
                 // Fire-and-forget: the disconnect and the reapply run off the event thread, and
                 // any exception they throw is not observed here. The order matters, because the

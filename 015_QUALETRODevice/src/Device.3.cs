@@ -254,33 +254,33 @@ namespace QUALETRO.Device
             // Only the first two adapters become ports. A third or later adapter is never mapped.
             if (addresses.Count > 0)
             {
-                ethernetInterface1 = new EthernetInterface(NetworkInterfaceId.Id0);
+                ethernetInterface1 = new EthernetInterface(NetworkInterfaceId.Lan1);
 
                 // An already known mapping for Id0 wins over the adapter found now, so a saved
                 // name is not overwritten.
-                if (!interfaceMapping.ContainsKey(NetworkInterfaceId.Id0))
+                if (!interfaceMapping.ContainsKey(NetworkInterfaceId.Lan1))
                 {
-                    interfaceMapping.Add(NetworkInterfaceId.Id0, addresses[0].Item1);
+                    interfaceMapping.Add(NetworkInterfaceId.Lan1, addresses[0].Item1);
                 }
 
                 if (!nameToId.ContainsKey(addresses[0].Item1))
                 {
-                    nameToId.Add(addresses[0].Item1, NetworkInterfaceId.Id0);
+                    nameToId.Add(addresses[0].Item1, NetworkInterfaceId.Lan1);
                 }
             }
 
             if (addresses.Count > 1)
             {
-                ethernetInterface2 = new EthernetInterface(NetworkInterfaceId.Id1);
+                ethernetInterface2 = new EthernetInterface(NetworkInterfaceId.Lan2);
 
-                if (!interfaceMapping.ContainsKey(NetworkInterfaceId.Id1))
+                if (!interfaceMapping.ContainsKey(NetworkInterfaceId.Lan2))
                 {
-                    interfaceMapping.Add(NetworkInterfaceId.Id1, addresses[1].Item1);
+                    interfaceMapping.Add(NetworkInterfaceId.Lan2, addresses[1].Item1);
                 }
 
                 if (!nameToId.ContainsKey(addresses[1].Item1))
                 {
-                    nameToId.Add(addresses[1].Item1, NetworkInterfaceId.Id1);
+                    nameToId.Add(addresses[1].Item1, NetworkInterfaceId.Lan2);
                 }
             }
 
@@ -293,7 +293,7 @@ namespace QUALETRO.Device
                 // matches no port, so those entries are skipped below.
                 if (!nameToId.TryGetValue(networkInterface.Ethernet.Interface, out interfaceId))
                 {
-                    interfaceId = NetworkInterfaceId.Id2;
+                    interfaceId = NetworkInterfaceId.Invalid;
                 }
 
                 if (ethernetInterface1 != null && interfaceId == ethernetInterface1.InterfaceID)
@@ -316,11 +316,11 @@ namespace QUALETRO.Device
                 // IpConfig stays Off only when both IPv4 and IPv6 methods equal OFFText.
                 if (networkInterface.IPV4.Method != OFFText && networkInterface.IPV6.Method == OFFText)
                 {
-                    currentEthInterface.IpConfig = IpConfig.IPv4Only;
+                    currentEthInterface.IpConfig = IpConfig.IPv4;
                 }
                 else if (networkInterface.IPV4.Method == OFFText && networkInterface.IPV6.Method != OFFText)
                 {
-                    currentEthInterface.IpConfig = IpConfig.IPv6Only;
+                    currentEthInterface.IpConfig = IpConfig.IPv6;
                 }
                 else if (networkInterface.IPV4.Method != OFFText && networkInterface.IPV6.Method != OFFText)
                 {
@@ -419,7 +419,7 @@ namespace QUALETRO.Device
         /// </summary>
         private static ActionButtonConfig.LEDState GetNewLEDState(UserAction userAction, ActionButtonConfig.LEDState currentLEDState)
         {
-            var newLEDState = (userAction == UserAction.Started) ? ActionButtonConfig.LEDState.On : ActionButtonConfig.LEDState.Off;
+            var newLEDState = (userAction == UserAction.Start) ? ActionButtonConfig.LEDState.On : ActionButtonConfig.LEDState.Off;
 
             if (currentLEDState != ActionButtonConfig.LEDState.Unspecified)
             {
@@ -469,7 +469,7 @@ namespace QUALETRO.Device
                 information.InputsInformation[index] = new InputInformation
                 {
                     PortIndex = index,
-                    AudioInputType = AudioSignalType.Silence,
+                    AudioInputType = AudioSignalType.Disabled,
                     SupportedAudioSamplingFormats = new AudioSamplingFormat[0]
                 };
                 // Analog inputs take precedence. A port listed as both analog and microphone is
@@ -477,14 +477,14 @@ namespace QUALETRO.Device
                 if (lowLevelFrontEnd.HasAnalogAudioInputs && lowLevelFrontEnd.AnalogAudioInputPortIndices.Contains(index))
                 {
                     information.InputsInformation[index].AVSupport = AVCombination.AudioAndVideo;
-                    information.InputsInformation[index].AudioInputType = AudioSignalType.Line;
+                    information.InputsInformation[index].AudioInputType = AudioSignalType.Analog;
                     information.InputsInformation[index].SupportedAudioSamplingFormats = new AudioSamplingFormat[1];
                     information.InputsInformation[index].SupportedAudioSamplingFormats[0] = NativeConverters.ToManaged(lowLevelFrontEnd.PreferredAnalogInputCaptureFormat);
                 }
                 else if (lowLevelFrontEnd.HasMicrophoneInput && index == lowLevelFrontEnd.MicrophoneInputPortIndex)
                 {
                     information.InputsInformation[index].AVSupport = AVCombination.AudioAndVideo;
-                    information.InputsInformation[index].AudioInputType = AudioSignalType.Line;
+                    information.InputsInformation[index].AudioInputType = AudioSignalType.Analog;
 
                     // A microphone port lists every supported capture format, in the front end's
                     // order.
@@ -526,7 +526,7 @@ namespace QUALETRO.Device
                     {
                         PortIndex = portIndex,
                         AVSupport = AVCombination.AudioAndVideo,
-                        AudioOutputType = AudioSignalType.Line
+                        AudioOutputType = AudioSignalType.Analog
                     };
 
                     if (lowLevelFrontEnd.VolumeRangesByOutputPortIndex.ContainsKey(portIndex))
@@ -595,7 +595,7 @@ namespace QUALETRO.Device
             // from the lease.
             if (interfaceToUpdate.IPv4Mode == IPv4Mode.DHCP)
             {
-                return new Result(ResultValue.NotPossibleBecauseCurrentStatus, functionName: nameof(SetDnsServers),
+                return new Result(ResultValue.OperationInvalid, functionName: nameof(SetDnsServers),
                     message: "Cannot set the DNS addresses when the mode is DHCP");
             }
 
@@ -610,16 +610,16 @@ namespace QUALETRO.Device
 
                 if (saveStatus)
                 {
-                    return new Result(ResultValue.OK, functionName: nameof(SetDnsServers),
+                    return new Result(ResultValue.Success, functionName: nameof(SetDnsServers),
                         message: "DNS server addresses set");
                 }
 
-                return new Result(ResultValue.Fail, functionName: nameof(SetDnsServers),
+                return new Result(ResultValue.OperationFailed, functionName: nameof(SetDnsServers),
                     message: "DNS server addresses failed");
             }
 
             // Reached only when the port has no mapped card interface.
-            return new Result(ResultValue.Fail, functionName: nameof(SetDnsServers),
+            return new Result(ResultValue.OperationFailed, functionName: nameof(SetDnsServers),
                 message: "DNS server addresses not set - unable to find " + cardInterface);
         }
 
@@ -673,7 +673,7 @@ namespace QUALETRO.Device
             // SetDnsServers.
             if (interfaceToUpdate.IPv6Mode == IPv6Mode.DHCP)
             {
-                return new Result(ResultValue.NotPossibleBecauseCurrentStatus, functionName: nameof(SetDnsServers),
+                return new Result(ResultValue.OperationInvalid, functionName: nameof(SetDnsServers),
                     message: "Cannot set the DNS addresses when the mode is DHCP");
             }
 
@@ -685,15 +685,15 @@ namespace QUALETRO.Device
 
                 if (saveStatus)
                 {
-                    return new Result(ResultValue.OK, functionName: nameof(SetDnsServers),
+                    return new Result(ResultValue.Success, functionName: nameof(SetDnsServers),
                         message: "DNS server addresses set");
                 }
 
-                return new Result(ResultValue.Fail, functionName: nameof(SetDnsServers),
+                return new Result(ResultValue.OperationFailed, functionName: nameof(SetDnsServers),
                     message: "DNS server addresses set failed");
             }
 
-            return new Result(ResultValue.Fail, functionName: nameof(SetDnsServers),
+            return new Result(ResultValue.OperationFailed, functionName: nameof(SetDnsServers),
                 message: "DNS server addresses not set - unable to find " + cardInterface);
         }
         #endregion

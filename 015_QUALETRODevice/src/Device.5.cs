@@ -296,7 +296,7 @@ namespace QUALETRO.Device
 
                     // Index 0 is LAN_1 and index 1 is LAN_2, because both lists come from the same
                     // ordered interface enumeration.
-                    this.information.EthernetInterface1 = new EthernetInterfaceInformation(NetworkInterfaceId.LAN_1, netIfInfos[0].Item1, netIfInfos[0].Item2, netIfInfos[0].Item3, netIfInfos[0].Item4, netIfInfos[0].Item5);
+                    this.information.EthernetInterface1 = new EthernetInterfaceInformation(NetworkInterfaceId.Lan1, netIfInfos[0].Item1, netIfInfos[0].Item2, netIfInfos[0].Item3, netIfInfos[0].Item4, netIfInfos[0].Item5);
                 }
 
                 if (sortedInterfaces.Count > 1)
@@ -311,7 +311,7 @@ namespace QUALETRO.Device
                         netIfInfos[1].Item5.Insert(0, deviceNetIfInfos[1].IPV6.Address);
                     }
 
-                    this.information.EthernetInterface2 = new EthernetInterfaceInformation(NetworkInterfaceId.LAN_2, netIfInfos[1].Item1, netIfInfos[1].Item2, netIfInfos[1].Item3, netIfInfos[1].Item4, netIfInfos[1].Item5);
+                    this.information.EthernetInterface2 = new EthernetInterfaceInformation(NetworkInterfaceId.Lan2, netIfInfos[1].Item1, netIfInfos[1].Item2, netIfInfos[1].Item3, netIfInfos[1].Item4, netIfInfos[1].Item5);
                 }
             }
 
@@ -494,7 +494,7 @@ namespace QUALETRO.Device
                     stringBuilder.AppendLine("tcpmode=server");
                 }
             }
-            else if (settings.Mode == RS232Mode.TcpServer)
+            else if (settings.Mode == RS232Mode.Tcp)
             {
                 stringBuilder.AppendLine("mode=tcp");
                 stringBuilder.AppendLine("tcpmode=server");
@@ -508,7 +508,7 @@ namespace QUALETRO.Device
             }
 
             if (settings.Mode == RS232Mode.Conduit && settings.TcpMode == RS232TcpMode.Client ||
-                settings.Mode == RS232Mode.TcpServer)
+                settings.Mode == RS232Mode.Tcp)
             {
                 // The enum values are written as their integer values, for example a baud value of
                 // 9600 becomes "baud=9600". The enum values must therefore equal the wire
@@ -519,10 +519,10 @@ namespace QUALETRO.Device
                 string parity;
                 switch (settings.Parity)
                 {
-                    case RS232ParityCheck.Even:
+                    case RS232ParityCheck.UseEven:
                         parity = "even";
                         break;
-                    case RS232ParityCheck.Odd:
+                    case RS232ParityCheck.UseOdd:
                         parity = "odd";
                         break;
                     default: //// None or undefined
@@ -532,7 +532,7 @@ namespace QUALETRO.Device
 
                 stringBuilder.AppendFormat("parity={0}{1}", parity, System.Environment.NewLine);
                 stringBuilder.AppendFormat("data={0}{1}", ((int)settings.DataBits).ToString(CultureInfo.InvariantCulture), System.Environment.NewLine);
-                stringBuilder.AppendFormat("flow={0}{1}", settings.FlowControl == RS232FlowControl.Hardware ? "hw" : "none", System.Environment.NewLine);
+                stringBuilder.AppendFormat("flow={0}{1}", settings.FlowControl == RS232FlowControl.UseRtsCts ? "hw" : "none", System.Environment.NewLine);
             }
 
             File.WriteAllText(Device.RS232ConfigFile, stringBuilder.ToString());
@@ -585,17 +585,17 @@ namespace QUALETRO.Device
                 if (this.lowLevelFrontEnd.DeviceInformation.m_uiSubSystemId == 0x0200102Bu ||
                     this.lowLevelFrontEnd.DeviceInformation.m_uiSubSystemId == 0x0201102Bu)
                 {
-                    this.AddActionButton(ActionButtonID.InsertCard, InterfaceHardwareID.BC_CARD_IN_INSERT_BUTTON, InterfaceHardwareID.BC_CARD_IN_INSERT_BUTTON_LED);
-                    this.AddActionButton(ActionButtonID.Source1, InterfaceHardwareID.BC_SOURCE_1_BUTTON, InterfaceHardwareID.BC_SOURCE_1_BUTTON_LED);
-                    this.AddActionButton(ActionButtonID.Source2, InterfaceHardwareID.BC_SOURCE_2_BUTTON, InterfaceHardwareID.BC_SOURCE_2_BUTTON_LED);
-                    this.AddActionButton(ActionButtonID.Source3, InterfaceHardwareID.BC_SOURCE_3_BUTTON, InterfaceHardwareID.BC_SOURCE_3_BUTTON_LED);
+                    this.AddActionButton(ActionButtonID.Button1, InterfaceHardwareID.Button0, InterfaceHardwareID.ButtonLED0);
+                    this.AddActionButton(ActionButtonID.Button2, InterfaceHardwareID.Button1, InterfaceHardwareID.ButtonLED1);
+                    this.AddActionButton(ActionButtonID.Button3, InterfaceHardwareID.Button2, InterfaceHardwareID.ButtonLED2);
+                    this.AddActionButton(ActionButtonID.Button4, InterfaceHardwareID.Button3, InterfaceHardwareID.ButtonLED3);
                 }
             }
         }
 
         private void AddActionButton(ActionButtonID actionButtonID, InterfaceHardwareID hardwareButtonID, InterfaceHardwareID hardwareButtonLEDID)
         {
-            if (NativeMethods.Xmsl_IsUserIoAvailable(this.lowLevelFrontEnd.SessionHandle, hardwareButtonID.ToNative()) == LowLevelReturnCode.OK)
+            if (NativeMethods.Xmsl_IsUserIoAvailable(this.lowLevelFrontEnd.SessionHandle, hardwareButtonID.ToNative()) == LowLevelReturnCode.Ok)
             {
                 this.actionButtonConfigList.Add(new ActionButtonConfig()
                 {
@@ -646,7 +646,7 @@ namespace QUALETRO.Device
                         {
                             if (videoCapture.Settings.UserAction == UserAction.Stop)
                             {
-                                newUserAction = UserAction.Play;
+                                newUserAction = UserAction.Start;
                             }
 
                             videoSettings.Add(videoCapture.Settings);
@@ -659,7 +659,7 @@ namespace QUALETRO.Device
                         {
                             if (audioCapture.Settings.UserAction == UserAction.Stop)
                             {
-                                newUserAction = UserAction.Play;
+                                newUserAction = UserAction.Start;
                             }
 
                             audioSettings.Add(audioCapture.Settings);
@@ -672,7 +672,7 @@ namespace QUALETRO.Device
                         {
                             if (recorder.Settings.UserAction == UserAction.Stop)
                             {
-                                newUserAction = UserAction.Play;
+                                newUserAction = UserAction.Start;
                             }
 
                             recorderSettings.Add(recorder.Settings);
@@ -686,7 +686,7 @@ namespace QUALETRO.Device
                         {
                             if (streamSettings.UserAction == UserAction.Stop)
                             {
-                                newUserAction = UserAction.Play;
+                                newUserAction = UserAction.Start;
                             }
 
                             streamingSettings.Add(streamSettings);
@@ -703,7 +703,7 @@ namespace QUALETRO.Device
                     {
                         if (previewSettings.UserAction == UserAction.Stop)
                         {
-                            newUserAction = UserAction.Play;
+                            newUserAction = UserAction.Start;
                         }
 
                         if (previewSettings.UserAction != newUserAction)

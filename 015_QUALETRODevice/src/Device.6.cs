@@ -24,6 +24,10 @@ namespace QUALETRO.Device
 		{
 			Maevex6150DualAppliance = 0x0201102b,
 			Maevex6150QuadAppliance = 0x0200102b,
+			MonarchEdgeEncoder8Bit = 0x0600102b,
+			MonarchEdgeEncoder10Bit = 0x0601102b,
+			MonarchEdgeDecoder = 0x0602102b,
+			MonarchEdgeEncoderDecoder = 0x0603102b,
 		}
 		private static readonly Log4netExt Log = new Log4netExt(LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType));
 		private static readonly Log4netExt LogAudit = new Log4netExt(LogManager.GetLogger("AuditLogger"));
@@ -133,14 +137,14 @@ namespace QUALETRO.Device
 				var videoCaptureCasted = videoCapture as VideoCapture;
 				// Every capture left undefined gets Button1. Despite the summary, it does not
 				// spread captures across the remaining buttons.
-				if (videoCaptureCasted.Settings.ActionButtonID == ActionButtonID.ButtonUndefined)
+				if (videoCaptureCasted.Settings.ActionButtonID == ActionButtonID.Invalid)
 					videoCaptureCasted.Settings.ActionButtonID = ActionButtonID.Button1;
 			}
 			// The variable name says video, but this loop handles audio captures.
 			foreach (var videoCapture in settings.Pipeline.Modules.Where(m => m is AudioCapture))
 			{
 				var videoCaptureCasted = videoCapture as AudioCapture;
-				if (videoCaptureCasted.Settings.ActionButtonID == ActionButtonID.ButtonUndefined)
+				if (videoCaptureCasted.Settings.ActionButtonID == ActionButtonID.Invalid)
 					videoCaptureCasted.Settings.ActionButtonID = ActionButtonID.Button1;
 			}
 		}
@@ -232,7 +236,7 @@ namespace QUALETRO.Device
 				rs232SerialPort = null;
 				result = new Result(ResultValue.Success, "SetRS232Settings");
 			}
-			if (settings.Enable && (settings.Mode == RS232Mode.Data || settings.Mode == RS232Mode.Control))
+			if (settings.Enable && (settings.Mode == RS232Mode.Conduit || settings.Mode == RS232Mode.Tcp))
 			{
 				// The stale status file is deleted first, so the poll below only sees a status
 				// written by the newly started process.
@@ -265,19 +269,19 @@ namespace QUALETRO.Device
 										case 0:        // No error.
 											break;
 										case 1:
-											result = new Result(ResultValue.Error_Rs232_BadModeSelection, "SetRS232SettingsAsync");
+											result = new Result(ResultValue.InvalidParameters, "SetRS232SettingsAsync");
 											break;
 										case 2:
-											result = new Result(ResultValue.Error_Rs232_BadBaudChoice, "SetRS232SettingsAsync");
+											result = new Result(ResultValue.InvalidParameters, "SetRS232SettingsAsync");
 											break;
 										case 3:
-											result = new Result(ResultValue.Error_Rs232_BadByteLength, "SetRS232SettingsAsync");
+											result = new Result(ResultValue.InvalidParameters, "SetRS232SettingsAsync");
 											break;
 										case 4:
-											result = new Result(ResultValue.Error_Rs232_BadStopbit, "SetRS232SettingsAsync");
+											result = new Result(ResultValue.InvalidParameters, "SetRS232SettingsAsync");
 											break;
 										case 5:
-											result = new Result(ResultValue.Error_Rs232_BadParity, "SetRS232SettingsAsync");
+											result = new Result(ResultValue.InvalidParameters, "SetRS232SettingsAsync");
 											break;
 										// Unlisted status codes are treated as success.
 										default:
@@ -296,7 +300,7 @@ namespace QUALETRO.Device
 				}
 				else
 				{
-					result = new Result(ResultValue.Error, "SetRS232SettingsAsync");
+					result = new Result(ResultValue.OperationFailed, "SetRS232SettingsAsync");
 				}
 			}
 			else if (await StopRS232ProcessAsync().ConfigureAwait(false))
@@ -305,7 +309,7 @@ namespace QUALETRO.Device
 			}
 			else
 			{
-				result = new Result(ResultValue.Error, "SetRS232Settings");
+				result = new Result(ResultValue.OperationFailed, "SetRS232Settings");
 			}
 
 			if (settings.Enable && settings.Mode == RS232Mode.Transparent)
@@ -332,7 +336,7 @@ namespace QUALETRO.Device
 				else
 				{
 					// If the thread fails to start, the port stays open and assigned.
-					result = new Result(ResultValue.Error_Rs232_CannotWriteFileFailure, "SetRS232Settings");
+					result = new Result(ResultValue.OperationFailed, "SetRS232Settings");
 				}
 			}
 

@@ -91,15 +91,15 @@ namespace QUALETRO.Device
                         }
                         catch (IOException e)
                         {
-                            results.Add(new Result(ResultValue.Failed, "SetSettingsAsync", e.ToString()));
+                            results.Add(new Result(ResultValue.OperationFailed, "SetSettingsAsync", e.ToString()));
                         }
                         catch (UnauthorizedAccessException e)
                         {
-                            results.Add(new Result(ResultValue.Failed, "SetSettingsAsync", e.ToString()));
+                            results.Add(new Result(ResultValue.OperationFailed, "SetSettingsAsync", e.ToString()));
                         }
                         catch (System.Security.SecurityException e)
                         {
-                            results.Add(new Result(ResultValue.SecurityException, "SetSettingsAsync", e.ToString()));
+                            results.Add(new Result(ResultValue.AuthenticationPermissionDenied, "SetSettingsAsync", e.ToString()));
                         }
                     }
                     else
@@ -129,15 +129,15 @@ namespace QUALETRO.Device
                             }
                             catch (IOException e)
                             {
-                                results.Add(new Result(ResultValue.Failed, "SetSettingsAsync", e.ToString()));
+                                results.Add(new Result(ResultValue.OperationFailed, "SetSettingsAsync", e.ToString()));
                             }
                             catch (UnauthorizedAccessException e)
                             {
-                                results.Add(new Result(ResultValue.Failed, "SetSettingsAsync", e.ToString()));
+                                results.Add(new Result(ResultValue.OperationFailed, "SetSettingsAsync", e.ToString()));
                             }
                             catch (System.Security.SecurityException e)
                             {
-                                results.Add(new Result(ResultValue.SecurityException, "SetSettingsAsync", e.ToString()));
+                                results.Add(new Result(ResultValue.AuthenticationPermissionDenied, "SetSettingsAsync", e.ToString()));
                             }
                         }
                         else
@@ -147,7 +147,7 @@ namespace QUALETRO.Device
                     }
                     else
                     {
-                        results.Add(new Result(ResultValue.ValueNotAccepted, "Apply.FriendlyName"));
+                        results.Add(new Result(ResultValue.InvalidParameters, "Apply.FriendlyName"));
                     }
                 }
 
@@ -247,7 +247,7 @@ namespace QUALETRO.Device
                     // A single PipelineSpecificationNoChanges result means nothing changed, so
                     // nothing needs saving. Any other count, e.g. two results where one is
                     // NoChanges, still marks the settings for saving.
-                    if (pipelineResult.Results.Count != 1 || pipelineResult.Results.Peek().Value != ResultValue.PipelineSpecificationNoChanges)
+                    if (pipelineResult.Results.Count != 1 || pipelineResult.Results.Peek().Value != ResultValue.SuccessNoChange)
                     {
                         saveSettings = true;
                     }
@@ -292,7 +292,7 @@ namespace QUALETRO.Device
                                     saveSettings = true;
                                     needReboot = true;
                                 }
-                                else if (updatedSettings.EthernetInterface1.IPv4Mode == IPv4Mode.Static)
+                                else if (updatedSettings.EthernetInterface1.IPv4Mode == IPv4Mode.Manual)
                                 {
                                     SetStaticIpAddress(updatedSettings.EthernetInterface1);
                                     saveSettings = true;
@@ -306,7 +306,7 @@ namespace QUALETRO.Device
                                 needReboot = true;
                             }
                         }
-                        else if (updatedSettings.EthernetInterface1.IPv4Mode == IPv4Mode.Static)
+                        else if (updatedSettings.EthernetInterface1.IPv4Mode == IPv4Mode.Manual)
                         {
                             if (updatedSettings.EthernetInterface1.Ipv4Address != settings.EthernetInterface1.Ipv4Address ||
                                 updatedSettings.EthernetInterface1.Ipv4NetMask != settings.EthernetInterface1.Ipv4NetMask ||
@@ -319,7 +319,7 @@ namespace QUALETRO.Device
                         }
                         // In static mode the DNS servers are always rewritten, even when the text
                         // is unchanged. The comparison ignores case.
-                        if (!string.Equals(updatedSettings.EthernetInterface1.DnsServers, settings.EthernetInterface1.DnsServers, StringComparison.InvariantCultureIgnoreCase) || updatedSettings.EthernetInterface1.IPv4Mode == IPv4Mode.Static)
+                        if (!string.Equals(updatedSettings.EthernetInterface1.DnsServers, settings.EthernetInterface1.DnsServers, StringComparison.InvariantCultureIgnoreCase) || updatedSettings.EthernetInterface1.IPv4Mode == IPv4Mode.Manual)
                         {
                             SetDnsServers(updatedSettings.EthernetInterface1);
                             saveSettings = true;
@@ -328,7 +328,7 @@ namespace QUALETRO.Device
                         {
                             if (updatedSettings.EthernetInterface1.IpConfig.HasFlag(IpConfig.IPv6))
                             {
-                                if (updatedSettings.EthernetInterface1.IPv6Mode == IPv6Mode.AUTO)
+                                if (updatedSettings.EthernetInterface1.IPv6Mode == IPv6Mode.DHCP)
                                 {
                                     // AUTO on an interface that already had IPv6 is applied now.
                                     // If IPv6 is being switched on, enabling is deferred to just
@@ -346,7 +346,7 @@ namespace QUALETRO.Device
                                         needReboot = true;
                                     }
                                 }
-                                else if (updatedSettings.EthernetInterface1.IPv6Mode == IPv6Mode.MANUAL)
+                                else if (updatedSettings.EthernetInterface1.IPv6Mode == IPv6Mode.Manual)
                                 {
                                     SetStaticIpv6Address(updatedSettings.EthernetInterface1);
                                     saveSettings = true;
@@ -361,7 +361,7 @@ namespace QUALETRO.Device
                                 needReboot = true;
                             }
                         }
-                        else if (updatedSettings.EthernetInterface1.IPv6Mode == IPv6Mode.MANUAL)
+                        else if (updatedSettings.EthernetInterface1.IPv6Mode == IPv6Mode.Manual)
                         {
                             if (updatedSettings.EthernetInterface1.Ipv6Address != settings.EthernetInterface1.Ipv6Address ||
                                 updatedSettings.EthernetInterface1.Ipv6NetPrefixLen != settings.EthernetInterface1.Ipv6NetPrefixLen ||
@@ -375,7 +375,7 @@ namespace QUALETRO.Device
 
                         // Manual IPv6 always rewrites its DNS servers, mirroring the IPv4 static
                         // rule above.
-                        if (!string.Equals(updatedSettings.EthernetInterface1.Ipv6DnsServers, settings.EthernetInterface1.Ipv6DnsServers, StringComparison.InvariantCultureIgnoreCase) || updatedSettings.EthernetInterface1.IPv6Mode == IPv6Mode.MANUAL)
+                        if (!string.Equals(updatedSettings.EthernetInterface1.Ipv6DnsServers, settings.EthernetInterface1.Ipv6DnsServers, StringComparison.InvariantCultureIgnoreCase) || updatedSettings.EthernetInterface1.IPv6Mode == IPv6Mode.Manual)
                         {
                             SetIpv6DnsServers(updatedSettings.EthernetInterface1);
                             saveSettings = true;
@@ -400,7 +400,7 @@ namespace QUALETRO.Device
                                     saveSettings = true;
                                     needReboot = true;
                                 }
-                                else if (updatedSettings.EthernetInterface2.IPv4Mode == IPv4Mode.Static)
+                                else if (updatedSettings.EthernetInterface2.IPv4Mode == IPv4Mode.Manual)
                                 {
                                     SetStaticIpAddress(updatedSettings.EthernetInterface2);
                                     saveSettings = true;
@@ -414,7 +414,7 @@ namespace QUALETRO.Device
                                 needReboot = true;
                             }
                         }
-                        else if (updatedSettings.EthernetInterface2.IPv4Mode == IPv4Mode.Static)
+                        else if (updatedSettings.EthernetInterface2.IPv4Mode == IPv4Mode.Manual)
                         {
                             if (updatedSettings.EthernetInterface2.Ipv4Address != settings.EthernetInterface2.Ipv4Address ||
                                 updatedSettings.EthernetInterface2.Ipv4NetMask != settings.EthernetInterface2.Ipv4NetMask ||
@@ -426,7 +426,7 @@ namespace QUALETRO.Device
                             }
                         }
 
-                        if (!string.Equals(updatedSettings.EthernetInterface2.DnsServers, settings.EthernetInterface2.DnsServers, StringComparison.InvariantCultureIgnoreCase) || updatedSettings.EthernetInterface2.IPv4Mode == IPv4Mode.Static)
+                        if (!string.Equals(updatedSettings.EthernetInterface2.DnsServers, settings.EthernetInterface2.DnsServers, StringComparison.InvariantCultureIgnoreCase) || updatedSettings.EthernetInterface2.IPv4Mode == IPv4Mode.Manual)
                         {
                             SetDnsServers(updatedSettings.EthernetInterface2);
                             saveSettings = true;
@@ -436,7 +436,7 @@ namespace QUALETRO.Device
                         {
                             if (updatedSettings.EthernetInterface2.IpConfig.HasFlag(IpConfig.IPv6))
                             {
-                                if (updatedSettings.EthernetInterface2.IPv6Mode == IPv6Mode.AUTO)
+                                if (updatedSettings.EthernetInterface2.IPv6Mode == IPv6Mode.DHCP)
                                 {
                                     if (settings.EthernetInterface2.IpConfig.HasFlag(IpConfig.IPv6))
                                     {
@@ -451,7 +451,7 @@ namespace QUALETRO.Device
                                         needReboot = true;
                                     }
                                 }
-                                else if (updatedSettings.EthernetInterface2.IPv6Mode == IPv6Mode.MANUAL)
+                                else if (updatedSettings.EthernetInterface2.IPv6Mode == IPv6Mode.Manual)
                                 {
                                     SetStaticIpv6Address(updatedSettings.EthernetInterface2);
                                     saveSettings = true;
@@ -465,7 +465,7 @@ namespace QUALETRO.Device
                                 needReboot = true;
                             }
                         }
-                        else if (updatedSettings.EthernetInterface2.IPv6Mode == IPv6Mode.MANUAL)
+                        else if (updatedSettings.EthernetInterface2.IPv6Mode == IPv6Mode.Manual)
                         {
                             if (updatedSettings.EthernetInterface2.Ipv6Address != settings.EthernetInterface2.Ipv6Address ||
                                 updatedSettings.EthernetInterface2.Ipv6NetPrefixLen != settings.EthernetInterface2.Ipv6NetPrefixLen ||
@@ -477,7 +477,7 @@ namespace QUALETRO.Device
                             }
                         }
 
-                        if (!string.Equals(updatedSettings.EthernetInterface2.Ipv6DnsServers, settings.EthernetInterface2.Ipv6DnsServers, StringComparison.InvariantCultureIgnoreCase) || updatedSettings.EthernetInterface2.IPv6Mode == IPv6Mode.MANUAL)
+                        if (!string.Equals(updatedSettings.EthernetInterface2.Ipv6DnsServers, settings.EthernetInterface2.Ipv6DnsServers, StringComparison.InvariantCultureIgnoreCase) || updatedSettings.EthernetInterface2.IPv6Mode == IPv6Mode.Manual)
                         {
                             SetIpv6DnsServers(updatedSettings.EthernetInterface2);
                             saveSettings = true;
@@ -504,7 +504,7 @@ namespace QUALETRO.Device
                     }
                     catch (ExternalProcessException e)
                     {
-                        results.Add(new Result(ResultValue.Failed, "Apply.TimeSettings.TimeZone", e.ToString()));
+                        results.Add(new Result(ResultValue.OperationFailed, "Apply.TimeSettings.TimeZone", e.ToString()));
                     }
                 }
 
@@ -528,13 +528,13 @@ namespace QUALETRO.Device
                         }
                         catch (ExternalProcessException e)
                         {
-                            results.Add(new Result(ResultValue.Failed, "Apply.TimeSettings.NTP", e.ToString()));
+                            results.Add(new Result(ResultValue.OperationFailed, "Apply.TimeSettings.NTP", e.ToString()));
                         }
                     }
                     else
                     {
                         settings.TimeSettings.NTPServerAddress = string.Empty;
-                        results.Add(new Result(ResultValue.NotAvailable, "Apply.TimeSettings.NTP", "/etc/systemd/timesyncd.conf not found."));
+                        results.Add(new Result(ResultValue.ResourceUnavailable, "Apply.TimeSettings.NTP", "/etc/systemd/timesyncd.conf not found."));
                     }
                 }
 
@@ -552,7 +552,7 @@ namespace QUALETRO.Device
                         }
                         else
                         {
-                            results.Add(new Result(ResultValue.Failed, "Apply.DisablePowerButton"));
+                            results.Add(new Result(ResultValue.OperationFailed, "Apply.DisablePowerButton"));
                         }
                     }
                 }
@@ -570,7 +570,7 @@ namespace QUALETRO.Device
                     }
                     else
                     {
-                        results.Add(new Result(ResultValue.Failed, "Apply.DisableAudio"));
+                        results.Add(new Result(ResultValue.OperationFailed, "Apply.DisableAudio"));
                     }
                 }
 
@@ -586,7 +586,7 @@ namespace QUALETRO.Device
                         }
                         else
                         {
-                            results.Add(new Result(ResultValue.Failed, "Apply.EnableWakeOnLan"));
+                            results.Add(new Result(ResultValue.OperationFailed, "Apply.EnableWakeOnLan"));
                         }
                     }
                 }
@@ -605,7 +605,7 @@ namespace QUALETRO.Device
                         }
                         catch 
                         {
-                            results.Add(new Result(ResultValue.Failed, "Apply.EnableHDCP"));
+                            results.Add(new Result(ResultValue.OperationFailed, "Apply.EnableHDCP"));
                         }
                     }
                 }
@@ -621,7 +621,7 @@ namespace QUALETRO.Device
                     }
                     else
                     {
-                        results.Add(new Result(ResultValue.Failed, "Apply.SetPowerRecoveryBehavior"));
+                        results.Add(new Result(ResultValue.OperationFailed, "Apply.SetPowerRecoveryBehavior"));
                     }
                 }
 
@@ -659,7 +659,7 @@ namespace QUALETRO.Device
                             }
                             else
                             {
-                                results.Add(new Result(ResultValue.Failed, "Apply.AllowForceReboot"));
+                                results.Add(new Result(ResultValue.OperationFailed, "Apply.AllowForceReboot"));
                             }
                         }
                         else
@@ -678,13 +678,13 @@ namespace QUALETRO.Device
                             }
                             else
                             {
-                                results.Add(new Result(ResultValue.Failed, "Apply.AllowForceReboot"));
+                                results.Add(new Result(ResultValue.OperationFailed, "Apply.AllowForceReboot"));
                             }
                         }
                     }
                     else
                     {
-                        results.Add(new Result(ResultValue.Failed, "Apply.AllowForceReboot"));
+                        results.Add(new Result(ResultValue.OperationFailed, "Apply.AllowForceReboot"));
                     }
                 }
 

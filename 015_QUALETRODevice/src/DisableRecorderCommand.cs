@@ -32,7 +32,7 @@ namespace QUALETRO.Device
                         if (recorder.ModuleID.ToString() == Parameter ||
                             recorder.Settings.FileNamePrefix == Parameter)
                         {
-                            recorder.Settings.UserAction = UserAction.Disabled;
+                            recorder.Settings.UserAction = UserAction.Stop;
                             handled = true;
                         }
                     }

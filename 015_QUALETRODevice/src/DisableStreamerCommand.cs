@@ -31,32 +31,32 @@ namespace QUALETRO.Device
                     {
                         if (module is Streamer<RTSPSettings> rsspStreamer)
                         {
-                            rsspStreamer.Settings.UserAction = UserAction.Disabled;
+                            rsspStreamer.Settings.UserAction = UserAction.Stop;
                             handled = true;
                         }
                         else if (module is Streamer<RTPSettings> rtpStreamer)
                         {
-                            rtpStreamer.Settings.UserAction = UserAction.Disabled;
+                            rtpStreamer.Settings.UserAction = UserAction.Stop;
                             handled = true;
                         }
                         else if (module is Streamer<MPEG2TSSettings> mpeg2Streamer)
                         {
-                            mpeg2Streamer.Settings.UserAction = UserAction.Disabled;
+                            mpeg2Streamer.Settings.UserAction = UserAction.Stop;
                             handled = true;
                         }
                         else if (module is Streamer<SRTSettings> srtStreamer)
                         {
-                            srtStreamer.Settings.UserAction = UserAction.Disabled;
+                            srtStreamer.Settings.UserAction = UserAction.Stop;
                             handled = true;
                         }
                         else if (module is Streamer<HLSSettings> hlsStreamer)
                         {
-                            hlsStreamer.Settings.UserAction = UserAction.Disabled;
+                            hlsStreamer.Settings.UserAction = UserAction.Stop;
                             handled = true;
                         }
                         else if (module is Streamer<RTMPSettings> rtmpStreamer)
                         {
-                            rtmpStreamer.Settings.UserAction = UserAction.Disabled;
+                            rtmpStreamer.Settings.UserAction = UserAction.Stop;
                             handled = true;
                         }
                         // Stops after the first module whose type was recognised; a matching GUID

@@ -53,17 +53,17 @@ namespace QUALETRO.Device
 		{
 			switch (type) {
 				case DriveType.Fixed:
-					return StorageType.HardDisk;
+					return StorageType.Fixed;
 				case DriveType.Network:
 					return StorageType.Network;
 				case DriveType.Removable:
-					return StorageType.External;
+					return StorageType.Removable;
 				case DriveType.NoRootDirectory:
 				case DriveType.Unknown:
 				case DriveType.CDRom:
 				case DriveType.Ram:
 				default:
-					return StorageType.Undefined;
+					return StorageType.Unknown;
 			}
 		}
 

@@ -31,7 +31,7 @@ namespace QUALETRO.Device
                         if (recorder.ModuleID.ToString() == Parameter ||
                             recorder.Settings.FileNamePrefix == Parameter)
                         {
-                            recorder.Settings.UserAction = UserAction.Enabled;
+                            recorder.Settings.UserAction = UserAction.Start;
                             handled = true;
                         }
                     }

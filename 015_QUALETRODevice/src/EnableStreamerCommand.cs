@@ -31,32 +31,32 @@ namespace QUALETRO.Device
                     {
                         if (module is Streamer<RTSPSettings> rsspStreamer)
                         {
-                            rsspStreamer.Settings.UserAction = UserAction.Enabled;
+                            rsspStreamer.Settings.UserAction = UserAction.Start;
                             handled = true;
                         }
                         else if (module is Streamer<RTPSettings> rtpStreamer)
                         {
-                            rtpStreamer.Settings.UserAction = UserAction.Enabled;
+                            rtpStreamer.Settings.UserAction = UserAction.Start;
                             handled = true;
                         }
                         else if (module is Streamer<MPEG2TSSettings> mpeg2Streamer)
                         {
-                            mpeg2Streamer.Settings.UserAction = UserAction.Enabled;
+                            mpeg2Streamer.Settings.UserAction = UserAction.Start;
                             handled = true;
                         }
                         else if (module is Streamer<SRTSettings> srtStreamer)
                         {
-                            srtStreamer.Settings.UserAction = UserAction.Enabled;
+                            srtStreamer.Settings.UserAction = UserAction.Start;
                             handled = true;
                         }
                         else if (module is Streamer<HLSSettings> hlsStreamer)
                         {
-                            hlsStreamer.Settings.UserAction = UserAction.Enabled;
+                            hlsStreamer.Settings.UserAction = UserAction.Start;
                             handled = true;
                         }
                         else if (module is Streamer<RTMPSettings> rtmpStreamer)
                         {
-                            rtmpStreamer.Settings.UserAction = UserAction.Enabled;
+                            rtmpStreamer.Settings.UserAction = UserAction.Start;
                             handled = true;
                         }
                         // Stops after the first recognised match; a streamer with a settings type

@@ -105,11 +105,11 @@ namespace QUALETRO.Device
             string path = GetLocalPathFromId(id);
             if (path == null)
             {
-                return new Result(ResultValue.NotPresentInCurrentConfiguration, "Eject", $"No drive {id}");
+                return new Result(ResultValue.OperationInvalid, "Eject", $"No drive {id}");
             }
             int exitCode = DeviceHelper.ExecuteProcess("umount", $"\"{path}\"", ProcessStartType.Sudo);
             Refresh();
-            return exitCode == 0 ? new Result(ResultValue.Success, "Eject") : new Result(ResultValue.Failed, "Eject", $"umount exited with {exitCode}");
+            return exitCode == 0 ? new Result(ResultValue.Success, "Eject") : new Result(ResultValue.OperationFailed, "Eject", $"umount exited with {exitCode}");
         }
 
         Dictionary<string, string> GetPaths()

@@ -45,8 +45,8 @@ namespace QUALETRO.Device
         }
 
         /// <summary>The buttons the device forwards to the menu.</summary>
-        public InterfaceHardwareID PageUpButtonID => InterfaceHardwareID.upArrow;
-        public InterfaceHardwareID PageDownButtonID => InterfaceHardwareID.downArrow;
+        public InterfaceHardwareID PageUpButtonID => InterfaceHardwareID.Button2;
+        public InterfaceHardwareID PageDownButtonID => InterfaceHardwareID.Button3;
 
         void MenuButtonStateChangedHandler(object sender, ButtonStateChangedEventArgs e)
         {
@@ -67,12 +67,12 @@ namespace QUALETRO.Device
             {
                 switch (buttonID)
                 {
-                    case InterfaceHardwareID.menu: currentPage = currentPage.MenuButton(); break;
-                    case InterfaceHardwareID.start: currentPage = currentPage.EnterButton(); break;
-                    case InterfaceHardwareID.upArrow: currentPage = currentPage.UpButton(); break;
-                    case InterfaceHardwareID.downArrow: currentPage = currentPage.DownButton(); break;
-                    case InterfaceHardwareID.leftArrow: currentPage = currentPage.LeftButton(); break;
-                    case InterfaceHardwareID.rightArrow: currentPage = currentPage.RightButton(); break;
+                    case InterfaceHardwareID.Button0: currentPage = currentPage.MenuButton(); break;
+                    case InterfaceHardwareID.Button1: currentPage = currentPage.EnterButton(); break;
+                    case InterfaceHardwareID.Button2: currentPage = currentPage.UpButton(); break;
+                    case InterfaceHardwareID.Button3: currentPage = currentPage.DownButton(); break;
+                    case InterfaceHardwareID.Button4: currentPage = currentPage.LeftButton(); break;
+                    case InterfaceHardwareID.Button5: currentPage = currentPage.RightButton(); break;
                     default: return;
                 }
                 Log.Debug($"[LCDController] {buttonID} -> {currentPage.Name}");

@@ -20,7 +20,7 @@ internal class LCDDisplayer
     public static void ForceTextToLCD( nint sessionHandle, string line1, string line2 )
     {
         // Unless the LCD user IO is available, nothing is written and the display is not enabled.
-        if ( NativeMethods.Xmsl_IsUserIoAvailable( sessionHandle, NativeConverters.ToNative( InterfaceHardwareID.UserLcd0 ) ) == LowLevelReturnCode.Success )
+        if ( NativeMethods.Xmsl_IsUserIoAvailable( sessionHandle, NativeConverters.ToNative( InterfaceHardwareID.LCD0 ) ) == LowLevelReturnCode.Ok )
         {
             // Each line is cut to the 20 characters a row holds, and a null line stays null. For
             // example, a 25-character line keeps its first 20.
@@ -40,7 +40,7 @@ internal class LCDDisplayer
                 lowLvlReturn = NativeMethods.Xmsl_SetUserLcdText( sessionHandle, NativeMethods.Xmsl_UserIoId.XmslUserIoId_Lcd0, 0, lines[ 0 ], ( uint )lines[ 0 ].Length );
                 // A failed write is only logged. The second row and the enable call are still
                 // attempted.
-                if ( lowLvlReturn != LowLevelReturnCode.Success )
+                if ( lowLvlReturn != LowLevelReturnCode.Ok )
                 {
                     Log.Error( $"ERROR! Xmsl_SetUserLcdText returned {lowLvlReturn}.", Log.Location.MemberName, Log.Location.LineNumber );
                 }
@@ -49,7 +49,7 @@ internal class LCDDisplayer
             if ( line2 is not null )
             {
                 lowLvlReturn = NativeMethods.Xmsl_SetUserLcdText( sessionHandle, NativeMethods.Xmsl_UserIoId.XmslUserIoId_Lcd0, 1, lines[ 1 ], ( uint )lines[ 1 ].Length );
-                if ( lowLvlReturn != LowLevelReturnCode.Success )
+                if ( lowLvlReturn != LowLevelReturnCode.Ok )
                 {
                     Log.Error( $"ERROR! Xmsl_SetUserLcdText returned {lowLvlReturn}.", Log.Location.MemberName, Log.Location.LineNumber );
                 }
@@ -57,7 +57,7 @@ internal class LCDDisplayer
 
             // The display is enabled after both rows are written, even if a write failed.
             lowLvlReturn = NativeMethods.Xmsl_EnableUserLcd( sessionHandle, NativeMethods.Xmsl_UserIoId.XmslUserIoId_Lcd0, true );
-            if ( lowLvlReturn != LowLevelReturnCode.Success )
+            if ( lowLvlReturn != LowLevelReturnCode.Ok )
             {
                 Log.Error( $"ERROR! Xmsl_EnableUserLcd returned {lowLvlReturn}.", Log.Location.MemberName, Log.Location.LineNumber );
             }

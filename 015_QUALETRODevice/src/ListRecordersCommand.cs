@@ -32,7 +32,7 @@ namespace QUALETRO.Device
                         SerialPort.Write($@"GUID: {recorder.ModuleID}, ");
                         // "Enabled," carries two spaces so it has the same width as "Disabled, "
                         // and the columns line up.
-                        SerialPort.Write(recorder.Settings.UserAction == UserAction.Enabled ? @"Enabled,  " : @"Disabled, ");
+                        SerialPort.Write(recorder.Settings.UserAction == UserAction.Start ? @"Enabled,  " : @"Disabled, ");
                         SerialPort.Write(recorder.Settings.RecordingPath + ", " + recorder.Settings.FileNamePrefix);
                         SerialPort.WriteLine($", {recorder.Settings.FileFormat}\r");
                     }

@@ -37,39 +37,39 @@ namespace QUALETRO.Device
                 if (module is Streamer<RTSPSettings> rsspStreamer)
                 {
                     SerialPort.Write($@"GUID: {rsspStreamer.ModuleID}, ");
-                    SerialPort.Write(rsspStreamer.Settings.UserAction == UserAction.Enabled ? EnabledText : DisabledText);
+                    SerialPort.Write(rsspStreamer.Settings.UserAction == UserAction.Start ? EnabledText : DisabledText);
                     SerialPort.Write(rsspStreamer.Settings.FriendlyName + @", rtsp://" + unitIPAddress.GetUnitAddress(rsspStreamer.Settings.NetworkInterface));
                     SerialPort.WriteLine($":{rsspStreamer.Settings.RTSPPort}/{rsspStreamer.Settings.PathSuffix}\r");
                 }
                 else if (module is Streamer<RTPSettings> rtpStreamer)
                 {
                     SerialPort.Write($@"GUID: {rtpStreamer.ModuleID}, ");
-                    SerialPort.Write(rtpStreamer.Settings.UserAction == UserAction.Enabled ? EnabledText : DisabledText);
+                    SerialPort.Write(rtpStreamer.Settings.UserAction == UserAction.Start ? EnabledText : DisabledText);
                     SerialPort.WriteLine(rtpStreamer.Settings.FriendlyName + "\r");
                 }
                 else if (module is Streamer<MPEG2TSSettings> mpeg2Streamer)
                 {
                     SerialPort.Write($@"GUID: {mpeg2Streamer.ModuleID}, ");
-                    SerialPort.Write(mpeg2Streamer.Settings.UserAction == UserAction.Enabled ? EnabledText : DisabledText);
+                    SerialPort.Write(mpeg2Streamer.Settings.UserAction == UserAction.Start ? EnabledText : DisabledText);
                     SerialPort.WriteLine(mpeg2Streamer.Settings.FriendlyName + "\r");
                 }
                 else if (module is Streamer<SRTSettings> srtStreamer)
                 {
                     SerialPort.Write($@"GUID: {srtStreamer.ModuleID}, ");
-                    SerialPort.Write(srtStreamer.Settings.UserAction == UserAction.Enabled ? EnabledText : DisabledText);
+                    SerialPort.Write(srtStreamer.Settings.UserAction == UserAction.Start ? EnabledText : DisabledText);
                     SerialPort.WriteLine(srtStreamer.Settings.FriendlyName + "\r");
                 }
                 else if (module is Streamer<HLSSettings> hlsStreamer)
                 {
                     SerialPort.Write($@"GUID: {hlsStreamer.ModuleID}, ");
-                    SerialPort.Write(hlsStreamer.Settings.UserAction == UserAction.Enabled ? EnabledText : DisabledText);
+                    SerialPort.Write(hlsStreamer.Settings.UserAction == UserAction.Start ? EnabledText : DisabledText);
                     SerialPort.Write(hlsStreamer.Settings.FriendlyName + @", http://" + unitIPAddress.GetUnitAddress(hlsStreamer.Settings.NetworkInterface));
                     SerialPort.WriteLine(@"/live/" + hlsStreamer.Settings.HlsMaster + "\r");
                 }
                 else if (module is Streamer<RTMPSettings> rtmpStreamer)
                 {
                     SerialPort.Write($@"GUID: {rtmpStreamer.ModuleID}, ");
-                    SerialPort.Write(rtmpStreamer.Settings.UserAction == UserAction.Enabled ? EnabledText : DisabledText);
+                    SerialPort.Write(rtmpStreamer.Settings.UserAction == UserAction.Start ? EnabledText : DisabledText);
                     SerialPort.WriteLine(rtmpStreamer.Settings.FriendlyName + "\r");
                 }
             }

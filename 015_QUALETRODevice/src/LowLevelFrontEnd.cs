@@ -48,9 +48,9 @@ namespace QUALETRO.Device
 
         public NativeMethods.Xmsl_DeviceInfo DeviceInformation { get; private set; }
 
-        public List<int> AnalogAudioInputPortIndices { get; } = new List<int>();
-        public List<int> AnalogAudioOutputPortIndices { get; } = new List<int>();
-        public bool HasAnalogAudioInputs => AnalogAudioInputPortIndices.Count > 0;
+        public int[] AnalogAudioInputPortIndices { get; private set; } = new int[0];
+        public int[] AnalogAudioOutputPortIndices { get; private set; } = new int[0];
+        public bool HasAnalogAudioInputs => AnalogAudioInputPortIndices.Length > 0;
 
         /// <summary>-1 when the board has no microphone input.</summary>
         public int MicrophoneInputPortIndex { get; private set; } = -1;
@@ -122,7 +122,7 @@ namespace QUALETRO.Device
                         out NativeMethods.Xmsl_AudioIoType ioType, out NativeMethods.Xmsl_AudioFormat formats) == LowLevelReturnCode.Ok
                     && ioType == NativeMethods.Xmsl_AudioIoType.XmslAudioIoType_Analog)
                 {
-                    AnalogAudioInputPortIndices.Add((int)port);
+                    AnalogAudioInputPortIndices = AnalogAudioInputPortIndices.Concat(new[] { (int)port }).ToArray();
                     PreferredAnalogInputCaptureFormat = HighestFormat(formats);
                     AddVolumeRange(true, port, GainRangesByInputPortIndex);
                 }
@@ -135,7 +135,7 @@ namespace QUALETRO.Device
                 {
                     if (ioType == NativeMethods.Xmsl_AudioIoType.XmslAudioIoType_Analog)
                     {
-                        AnalogAudioOutputPortIndices.Add((int)port);
+                        AnalogAudioOutputPortIndices = AnalogAudioOutputPortIndices.Concat(new[] { (int)port }).ToArray();
                         AddVolumeRange(false, port, VolumeRangesByOutputPortIndex);
                     }
                     else if (DisplayPortAudioPortIndex < 0)

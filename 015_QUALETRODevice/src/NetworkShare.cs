@@ -81,12 +81,12 @@ namespace QUALETRO.Device
 			if (string.IsNullOrWhiteSpace(networkPath))
 			{
 				Log.Error($"[NetworkShare/MountNetworkShare] Argument \"networkPath\" is null, empty or white spaces.");
-				return new Result(ResultValue.INVALID_PARAMETER, "RemoteStoragePath", "Invalid network share path.");
+				return new Result(ResultValue.InvalidParameters, "RemoteStoragePath", "Invalid network share path.");
 			}
 			if (string.IsNullOrWhiteSpace(localPath))
 			{
 				Log.Error($"[NetworkShare/MountNetworkShare] Argument \"localPath\" is null, empty or white spaces.");
-				return new Result(ResultValue.INVALID_PARAMETER, "RemoteStoragePath", "Invalid local path.");
+				return new Result(ResultValue.InvalidParameters, "RemoteStoragePath", "Invalid local path.");
 			}
 
 			var smbPath = UncPathHelper.ConvertWindowsFormatToSambaFormat(networkPath);
@@ -102,14 +102,14 @@ namespace QUALETRO.Device
 					return new Result((ResultValue)SuccessValue.SUCCESS_NO_CHANGE, "RemoteStoragePath", "Network share already mounted in local path.");
 				}
 				Log.Error($"[NetworkShare/MountNetworkShare] \"localPath\" ({localPath}) is already used to mount another network share ({existingMountPath}).");
-				return new Result(ResultValue.E_IN_USE, "RemoteStoragePath", "Local path already used to mount another network share.");
+				return new Result(ResultValue.ResourceUnavailable, "RemoteStoragePath", "Local path already used to mount another network share.");
 			}
 
 			// Verify path «localPath» exists.
 			if (!Directory.Exists(localPath))
 			{
 				Log.Error($"[NetworkShare/MountNetworkShare] \"localPath\" ({localPath}) does not exists.");
-				return new Result(ResultValue.E_IN_USE, "RemoteStoragePath", "Local path does not exist.");
+				return new Result(ResultValue.ResourceUnavailable, "RemoteStoragePath", "Local path does not exist.");
 			}
 
 			// Verify network target availability.
@@ -120,24 +120,24 @@ namespace QUALETRO.Device
 			switch (pingResult)
 			{
 				case LinuxPing.LinuxPingResultValue.DESTINATION_HOST_UNREACHABLE:
-					return new Result(ResultValue.E_PING_FAILED, "RemoteStoragePath", $"Unable to reach the host {networkTargetToPing}");
+					return new Result(ResultValue.ResourceUnavailable, "RemoteStoragePath", $"Unable to reach the host {networkTargetToPing}");
 				case LinuxPing.LinuxPingResultValue.UNKNOWN_HOST:
-					return new Result(ResultValue.E_PING_FAILED, "RemoteStoragePath", $"DNS look up failed for host {networkTargetToPing}");
+					return new Result(ResultValue.ResourceUnavailable, "RemoteStoragePath", $"DNS look up failed for host {networkTargetToPing}");
 				case LinuxPing.LinuxPingResultValue.NETWORK_UNREACHABLE:
-					return new Result(ResultValue.E_PING_FAILED, "RemoteStoragePath", $"No network while trying to reach {networkTargetToPing}");
+					return new Result(ResultValue.ResourceUnavailable, "RemoteStoragePath", $"No network while trying to reach {networkTargetToPing}");
 				case LinuxPing.LinuxPingResultValue.PING_TIMEOUT:
-					return new Result(ResultValue.E_PING_FAILED, "RemoteStoragePath", $"Timed out while trying reach the host {networkTargetToPing}");
+					return new Result(ResultValue.ResourceUnavailable, "RemoteStoragePath", $"Timed out while trying reach the host {networkTargetToPing}");
 				// The default label shares the PING_FAILED branch, so any result value not listed
 				// here is reported as a failed ping.
 				default:
 				case LinuxPing.LinuxPingResultValue.PING_FAILED:
-					return new Result(ResultValue.E_PING_FAILED, "RemoteStoragePath", $"Ping failed for an unknown reason trying to reach {networkTargetToPing}: pingResult = {pingResult}");
+					return new Result(ResultValue.ResourceUnavailable, "RemoteStoragePath", $"Ping failed for an unknown reason trying to reach {networkTargetToPing}: pingResult = {pingResult}");
 				case LinuxPing.LinuxPingResultValue.SUCCESS:
 					break;
 			}
 
 			// Construct «mount» command line.
-			var resultCode		= ResultValue.S_OK;
+			var resultCode		= ResultValue.Success;
 			var faultyCode		= "RemoteStorageCredentials";
 			var errorDescription= "Mount network share";
 			// Resulting arguments: -t cifs 'src' 'dst' -o [extra,]cache=none,user='u',pass='p'.
@@ -188,17 +188,17 @@ namespace QUALETRO.Device
 							// Check for common error type.
 							if (consoleError.Contains("mount error(2)"))
 							{
-								resultCode = ResultValue.E_REMOTE_PATHNAME_INVALID;
+								resultCode = ResultValue.InvalidParameters;
 								faultyCode = "RemoteStoragePath";
 							}
 							else if (consoleError.Contains("mount error(13)"))
 							{
-								resultCode = ResultValue.E_ACCESS_DENY;
+								resultCode = ResultValue.AuthenticationPermissionDenied;
 								faultyCode = "RemoteStoragePermission";
 							}
 							else
 							{
-								resultCode = ResultValue.E_MOUNT_FAILED;
+								resultCode = ResultValue.OperationFailed;
 							}
 
 							if (!string.IsNullOrWhiteSpace(consoleError))
@@ -219,7 +219,7 @@ namespace QUALETRO.Device
 					else
 					{
 						Log.Error($"[NetworkShare/MountNetworkShare] Mounting process timeout (\"networkPath\" ({networkPath}) inside \"localPath\" ({localPath})).");
-						resultCode			= ResultValue.E_TIMEOUT;
+						resultCode			= ResultValue.LowLevelTimeout;
 						errorDescription	= "Timeout";
 					}
 				}
@@ -229,7 +229,7 @@ namespace QUALETRO.Device
 
 		public static Result UnmountNetworkShare(string localPath)
 		{
-			ResultValue resultCode	= ResultValue.S_OK;
+			ResultValue resultCode	= ResultValue.Success;
 			string faultCode		= "RemoteStorageDisconnect";
 			string errorDescription = string.Empty;
 
@@ -240,7 +240,7 @@ namespace QUALETRO.Device
 			if (string.IsNullOrWhiteSpace(localPath))
 			{
 				Log.Error($"[NetworkShare/UnmountNetworkShare] Argument \"localPath\" is null, empty or white spaces.");
-				return new Result(ResultValue.INVALID_PARAMETER, faultCode, "Invalid local path.");
+				return new Result(ResultValue.InvalidParameters, faultCode, "Invalid local path.");
 			}
 
 			//
@@ -260,7 +260,7 @@ namespace QUALETRO.Device
 				if (exitCode != 0)
 				{
 					Log.Error($"[{nameof(NetworkShare)}/{nameof(UnmountNetworkShare)}] Unmounting \"{networkSharePath}\") from \"localPath\" ({localPath}) failed. Exit code = {exitCode}, Details = {consoleError}");
-					resultCode = ResultValue.E_UNMOUNT_FAILED;
+					resultCode = ResultValue.OperationFailed;
 					errorDescription = consoleError;
 				}
 			}
@@ -271,12 +271,12 @@ namespace QUALETRO.Device
 				if (IsLocalPathUsedByMountedNetworkShare(localPath, out var existingMountPath))
 				{
 					Log.Error($"[NetworkShare/UnmountNetworkShare] \"localPath\" ({localPath}) is still used to mount network share \"{existingMountPath}\". Unmounting failed.");
-					resultCode			= ResultValue.E_UNMOUNT_FAILED;
+					resultCode			= ResultValue.OperationFailed;
 					errorDescription	= "Timeout";
 				}
 			}
 
-			if (resultCode == ResultValue.S_OK)
+			if (resultCode == ResultValue.Success)
 			{
 				Log.Debug($"[NetworkShare/UnmountNetworkShare] Unmounting \"{networkSharePath}\" from \"localPath\" ({localPath}) succeed.");
 				return new Result(resultCode, faultCode);

@@ -43,10 +43,10 @@ namespace QUALETRO.Device
 			// the same file.
 			Stop();
 
-			if (sessionHandle == IntPtr.Zero || sourceModuleHandle == 0 || (imageFileFormat != ImageFileFormat.PNG && imageFileFormat != ImageFileFormat.BMP)
+			if (sessionHandle == IntPtr.Zero || sourceModuleHandle == 0 || (imageFileFormat != ImageFileFormat.PNG && imageFileFormat != ImageFileFormat.JPEG)
 				|| snapshotWidth == 0 || timePeriod.Milliseconds < 0)
 			{
-				return new Result(ResultValue.Failed_InvalidInput);
+				return new Result(ResultValue.InvalidParameters);
 			}
 
 			filePath = imageFilePath;
@@ -61,7 +61,7 @@ namespace QUALETRO.Device
 				sourceModuleHandle,
 				ref sourceFrameSize, ref sourceFrameRate, ref sourcePixelFormat);
 
-			if (lowLevelResult == LowLevelReturnCode.Success)
+			if (lowLevelResult == LowLevelReturnCode.Ok)
 			{
 				//Resize frame, keeping aspect ratio the same. (Don't exceed initial dimensions).
 				var frameWidth = Math.Min(snapshotWidth, sourceFrameSize.m_uiWidth);
@@ -90,7 +90,7 @@ namespace QUALETRO.Device
 				};
 				lowLevelResult = NativeMethods.Xmsl_CreateModule(sessionHandle, ref externalParam, out externalModuleHandle);
 
-				if (lowLevelResult == LowLevelReturnCode.Success)
+				if (lowLevelResult == LowLevelReturnCode.Ok)
 				{
 
 					//Connect to source module (video mode and frame rate fps divider are to allow slowing down the snapshot rate)
@@ -113,7 +113,7 @@ namespace QUALETRO.Device
 			// Logged on every path after validation, including failures from either native call.
 			Log.Info($"PeriodicSnapshot: Start({sourceModuleHandle}, {imageFilePath}, {imageFileFormat}, {snapshotWidth}, {timePeriod}) returned {lowLevelResult}.");
 
-			return new Result(lowLevelResult == LowLevelReturnCode.Success ? ResultValue.Success : ResultValue.Failed_LowLevel);
+			return new Result(lowLevelResult == LowLevelReturnCode.Ok ? ResultValue.Success : ResultValue.LowLevelFailed);
 		}
 
 		public void Stop()

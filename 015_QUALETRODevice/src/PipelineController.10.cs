@@ -41,7 +41,7 @@ namespace QUALETRO.Device
             if (processorSourceModule == null)
             {
                 Log.Error("processor source can't be null!", "DisconnectProcessorSource");
-                return new AggregateResult(ResultValue.E_InvalidArg, "DisconnectProcessorSource");
+                return new AggregateResult(ResultValue.InvalidParameters, "DisconnectProcessorSource");
             }
 
             var audioProcSource = processorSourceModule as AudioProcessorSource;
@@ -53,7 +53,7 @@ namespace QUALETRO.Device
                           $"{processorSourceModule.GetType().Name}, not " +
                           "an AudioProcessorSource or VideoProcessorSource as expected!",
                           "DisconnectProcessorSource");
-                return new AggregateResult(ResultValue.E_InvalidArg, "DisconnectProcessorSource");
+                return new AggregateResult(ResultValue.InvalidParameters, "DisconnectProcessorSource");
             }
 
             if (outModule.Out == null)
@@ -61,7 +61,7 @@ namespace QUALETRO.Device
                 var message = $"{processorSourceModule.GetType().Name} #{processorSourceModule.ModuleID} has no " +
                               "attached AVProcessor - was expecting a functional-only pipeline!";
                 Log.Error(message, "DisconnectProcessorSource");
-                return new AggregateResult(ResultValue.E_GeneralFailure, "DisconnectProcessorSource", message);
+                return new AggregateResult(ResultValue.OperationFailed, "DisconnectProcessorSource", message);
             }
 
             // Only an AVProcessor is accepted downstream, because the audio path walks its Outs to
@@ -73,7 +73,7 @@ namespace QUALETRO.Device
                               $"VideoProcessorSource #{processorSourceModule.ModuleID} - was expecting an " +
                               "AVProcessor!";
                 Log.Error(message, "DisconnectProcessorSource");
-                return new AggregateResult(ResultValue.E_GeneralFailure, "DisconnectProcessorSource", message);
+                return new AggregateResult(ResultValue.OperationFailed, "DisconnectProcessorSource", message);
             }
 
             if (inModule.In == null)
@@ -81,7 +81,7 @@ namespace QUALETRO.Device
                 var message = $"{processorSourceModule.GetType().Name} #{processorSourceModule.ModuleID} has no " +
                               "attached Capture module - was expecting a functional-only pipeline!";
                 Log.Error(message, "DisconnectProcessorSource");
-                return new AggregateResult(ResultValue.E_GeneralFailure, "DisconnectProcessorSource", message);
+                return new AggregateResult(ResultValue.OperationFailed, "DisconnectProcessorSource", message);
             }
 
             // The upstream module must be a capture module. Its ModuleID is the key for the audio
@@ -92,7 +92,7 @@ namespace QUALETRO.Device
                               $"{processorSourceModule.GetType().Name} #{processorSourceModule.ModuleID} - was expecting " +
                               "a Capture module!";
                 Log.Error(message, "DisconnectProcessorSource");
-                return new AggregateResult(ResultValue.E_GeneralFailure, "DisconnectProcessorSource", message);
+                return new AggregateResult(ResultValue.OperationFailed, "DisconnectProcessorSource", message);
             }
 
             var results = new List<Result>();
@@ -122,16 +122,16 @@ namespace QUALETRO.Device
                         // Break the connection
                         var retval = NativeMethods.Xmsl_DisconnectModule(
                                 c.SourceHandle, c.DestinationHandle, c.DestinationInputIndex);
-                        if (retval == LowLevelReturnCode.AllOK)
+                        if (retval == LowLevelReturnCode.Ok)
                         {
                             // Remove connection from list if successful
                             xmslConnections.RemoveAt(connectionCount);
                             var message = $"Disconnected compositor {videoXMSLModuleData.Handle} input " +
                                           $"#{c.DestinationInputIndex} from video capture {c.SourceHandle}";
                             Log.Info(message, "DisconnectProcessorSource");
-                            results.Add(new Result(ResultValue.S_OK, "DisconnectProcessorSource", message));
+                            results.Add(new Result(ResultValue.Success, "DisconnectProcessorSource", message));
                         }
-                        else if (retval == LowLevelReturnCode.InvalidHandle)
+                        else if (retval == LowLevelReturnCode.FailModuleInvalid)
                         {
                             var message =
                                 $"Xmsl_DisconnectModule() between video capture {c.SourceHandle} and compositor {c.DestinationHandle} " +
@@ -167,7 +167,7 @@ namespace QUALETRO.Device
                         {
                             var message = $"null module reference found at output of AVProcessor {avProcessor.ModuleID}";
                             Log.Error(message, "DisconnectProcessorSource");
-                            results.Add(new Result(ResultValue.E_GeneralFailure, "DisconnectProcessorSource", message));
+                            results.Add(new Result(ResultValue.OperationFailed, "DisconnectProcessorSource", message));
                             continue;
                         }
                         // I don't think there can ever be things in Outs other than streamers and recorders
@@ -198,15 +198,15 @@ namespace QUALETRO.Device
                                     {
                                         var c = xmslConnections[connectionCount];
                                         LowLevelReturnCode retvalDis = NativeMethods.Xmsl_DisconnectModule(c.SourceHandle, c.DestinationHandle, c.DestinationInputIndex);
-                                        if (retvalDis == LowLevelReturnCode.AllOK)
+                                        if (retvalDis == LowLevelReturnCode.Ok)
                                         {
                                             var message =
                                                 $"Disconnected {(ms is Recorder ? "FileWriter" : "NetServer")} {c.DestinationHandle} " +
                                                 $"from capture {c.SourceHandle}";
                                             Log.Info(message, "DisconnectProcessorSource");
-                                            results.Add(new Result(ResultValue.S_OK, "DisconnectProcessorSource", message));
+                                            results.Add(new Result(ResultValue.Success, "DisconnectProcessorSource", message));
                                         }
-                                        else if (retvalDis == LowLevelReturnCode.InvalidHandle)
+                                        else if (retvalDis == LowLevelReturnCode.FailModuleInvalid)
                                         {
                                             var message = $"Xmsl_DisconnectModule() between capture {c.SourceHandle} and " +
                                                           $"{(ms is Recorder ? "FileWriter" : "NetServer")} {c.DestinationHandle} " +
@@ -238,14 +238,14 @@ namespace QUALETRO.Device
                                     var message = $"Xmsl_DisconnectModule() of {ms.GetType().Name} {ms.ModuleID} " +
                                                   "unnecessary since it's not actually connected";
                                     Log.Info(message, "DisconnectProcessorSource");
-                                    results.Add(new Result(ResultValue.S_FALSE, "DisconnectProcessorSource", message));
+                                    results.Add(new Result(ResultValue.SuccessNoChange, "DisconnectProcessorSource", message));
                                 }
                                 else if (StreamerHelper.IsAStreamerModule(ms) && IsStreamSourceAddressUnavailable(ms))
                                 {
                                     var message = $"Xmsl_DisconnectModule() of {ms.GetType().Name} {ms.ModuleID} " +
                                                   "unnecessary since it's not actually connected";
                                     Log.Info(message, "DisconnectProcessorSource");
-                                    results.Add(new Result(ResultValue.S_FALSE, "DisconnectProcessorSource", message));
+                                    results.Add(new Result(ResultValue.SuccessNoChange, "DisconnectProcessorSource", message));
                                 }
                                 else
                                 {
@@ -255,7 +255,7 @@ namespace QUALETRO.Device
                                                   $"{(ms is Recorder ? "FileWriter" : "NetServer")} module matching " +
                                                   $"{ms.GetType().Name} ID {ms.ModuleID}";
                                     Log.Error(message, "DisconnectProcessorSource");
-                                    results.Add(new Result(ResultValue.E_GeneralFailure, "DisconnectProcessorSource", message));
+                                    results.Add(new Result(ResultValue.OperationFailed, "DisconnectProcessorSource", message));
                                 }
                             }
                         }
@@ -264,7 +264,7 @@ namespace QUALETRO.Device
                             var message = $"{m.GetType().Name} {m.ModuleID} found at output of AVProcessor " +
                                           $"{avProcessor.ModuleID} - only encoders allowed there!";
                             Log.Error(message, "DisconnectProcessorSource");
-                            results.Add(new Result(ResultValue.E_GeneralFailure, "DisconnectProcessorSource", message));
+                            results.Add(new Result(ResultValue.OperationFailed, "DisconnectProcessorSource", message));
                         }
                     }
                 }
@@ -275,7 +275,7 @@ namespace QUALETRO.Device
                                   $"{inModule.In.ModuleID} is found in the XMSL module list. " +
                                   "Assuming no input signal or qaudio is disabled, thus no capture module instance";
                     Log.Info(message, "DisconnectProcessorSource");
-                    results.Add(new Result(ResultValue.S_FALSE, "DisconnectProcessorSource", message));
+                    results.Add(new Result(ResultValue.SuccessNoChange, "DisconnectProcessorSource", message));
                 }
             }
 
@@ -287,7 +287,7 @@ namespace QUALETRO.Device
             // single S_OK. Otherwise all results, successes included, are kept. An empty list, as
             // when no native work was needed, yields S_OK.
             return AggregateResult.AreAllSuccess(results) 
-                ? new AggregateResult(ResultValue.S_OK, "DisconnectProcessorSource")
+                ? new AggregateResult(ResultValue.Success, "DisconnectProcessorSource")
                 : new AggregateResult(results);
         }
 
@@ -303,7 +303,7 @@ namespace QUALETRO.Device
             }
 
             return AggregateResult.AreAllSuccess(results) ? 
-                new AggregateResult(ResultValue.S_OK, "DisconnectStreamersAndRecorders") : 
+                new AggregateResult(ResultValue.Success, "DisconnectStreamersAndRecorders") : 
                 new AggregateResult(results);
         }
 
@@ -316,7 +316,7 @@ namespace QUALETRO.Device
             if (module == null)
             {
                 Log.Error("Streamer/recorder can't be null!", "DisconnectStreamerOrRecorder");
-                return new Result(ResultValue.E_InvalidArg);
+                return new Result(ResultValue.InvalidParameters);
             }
 
             if (!(module is Recorder || StreamerHelper.IsAStreamerModule(module)))
@@ -324,7 +324,7 @@ namespace QUALETRO.Device
                 var message =
                     $"Passed-in module is {module.GetType().Name} - neither a streamer nor a recorder!";
                 Log.Error(message, "DisconnectStreamerOrRecorder");
-                return new Result(ResultValue.E_InvalidModuleType, "DisconnectStreamerOrRecorder", message);
+                return new Result(ResultValue.InvalidParameters, "DisconnectStreamerOrRecorder", message);
             }
 
             // The type check above admits only recorders and streamers, and both are assumed here
@@ -337,7 +337,7 @@ namespace QUALETRO.Device
                     $"{(module is Recorder ? "Recorder" : module.GetType().ToString())} #{inModule.ModuleID} isn't connected at " +
                     "its input - was expecting a functional-only pipeline!";
                 Log.Error(message, "DisconnectStreamerOrRecorder");
-                return new Result(ResultValue.E_GeneralFailure, "DisconnectStreamerOrRecorder", message);
+                return new Result(ResultValue.OperationFailed, "DisconnectStreamerOrRecorder", message);
             }
 
             if (!(inModule.In is Encoder))
@@ -346,7 +346,7 @@ namespace QUALETRO.Device
                     $"{inModule.In.GetType().Name} #{inModule.In.ModuleID} found upstream of " +
                     $"{inModule.GetType().Name} #{inModule.ModuleID} - was expecting an Encoder!";
                 Log.Error(message, "DisconnectStreamerOrRecorder");
-                return new Result(ResultValue.E_GeneralFailure, "DisconnectStreamerOrRecorder", message);
+                return new Result(ResultValue.OperationFailed, "DisconnectStreamerOrRecorder", message);
             }
 
             Result result = null;
@@ -372,7 +372,7 @@ namespace QUALETRO.Device
                     // The loop ends with one entry left behind.
                     var connection = xmslConnections[connectionIndex];
                     var retvalDis = NativeMethods.Xmsl_DisconnectModule(connection.SourceHandle, connection.DestinationHandle, connection.DestinationInputIndex);
-                    if (retvalDis == LowLevelReturnCode.AllOK)
+                    if (retvalDis == LowLevelReturnCode.Ok)
                     {
                         var message =
                             $"Disconnected {(inModule is Recorder ? "FileWriter" : "NetServer")} " +
@@ -382,7 +382,7 @@ namespace QUALETRO.Device
                         // result is overwritten on every pass, so the method reports only the
                         // outcome of the last connection it tried, not a combination of all of
                         // them.
-                        result = new Result(ResultValue.S_OK, "DisconnectStreamerOrRecorder", message);
+                        result = new Result(ResultValue.Success, "DisconnectStreamerOrRecorder", message);
                         xmslConnections.RemoveAt(connectionIndex);
                     }
                     else
@@ -408,7 +408,7 @@ namespace QUALETRO.Device
                     var message = $"Xmsl_DisconnectModule() of {inModule.GetType().Name} {inModule.ModuleID}: " +
                                   "no connection data found - streamers might all be stopped (i.e. not connected).";
                     Log.Info(message, "DisconnectStreamerOrRecorder");
-                    result = new Result(ResultValue.S_FALSE, "DisconnectStreamerOrRecorder", message);
+                    result = new Result(ResultValue.SuccessNoChange, "DisconnectStreamerOrRecorder", message);
                 }
             }
             else
@@ -431,21 +431,21 @@ namespace QUALETRO.Device
                     var message = $"No XMSL module handle known for pipeline {inModule.GetType().Name} " +
                                   $"#{inModule.ModuleID} because the module is stopped - this is expected";
                     Log.Info(message, "DisconnectStreamerOrRecorder");
-                    result = new Result(ResultValue.S_FALSE, "DisconnectStreamerOrRecorder", message);
+                    result = new Result(ResultValue.SuccessNoChange, "DisconnectStreamerOrRecorder", message);
                 }
                 else if (recorder != null && !IsRecorderFedAtInput(recorder))
                 {
                     var message = $"No XMSL module handle known for pipeline recorder #{recorder.ModuleID} " +
                                   $"because the module has no input feeding it - this is expected";
                     Log.Info(message, "DisconnectStreamerOrRecorder");
-                    result = new Result(ResultValue.S_FALSE, "DisconnectStreamerOrRecorder", message);
+                    result = new Result(ResultValue.SuccessNoChange, "DisconnectStreamerOrRecorder", message);
                 }
                 else
                 {
                     var message =
                         $"No XMSL module handle known for pipeline {inModule.GetType().Name} #{inModule.ModuleID}";
                     Log.Error(message, "DisconnectStreamerOrRecorder");
-                    result = new Result(ResultValue.E_GeneralFailure, "DisconnectStreamerOrRecorder", message);
+                    result = new Result(ResultValue.OperationFailed, "DisconnectStreamerOrRecorder", message);
                 }
             }
 
@@ -478,12 +478,12 @@ namespace QUALETRO.Device
                     var message = $"{module.GetType().Name} #{module.ModuleID} found in module list supposed to " +
                                   "contain only Analog Audio Output modules!";
                     Log.Error(message, "DisconnectAnalogAudioOutputs");
-                    results.Add(new Result(ResultValue.E_GeneralFailure, "DisconnectAnalogAudioOutputs", message));
+                    results.Add(new Result(ResultValue.OperationFailed, "DisconnectAnalogAudioOutputs", message));
                 }
             }
             
             return AggregateResult.AreAllSuccess(results) ? 
-                new AggregateResult(ResultValue.S_OK, "DisconnectAnalogAudioOutputs") : 
+                new AggregateResult(ResultValue.Success, "DisconnectAnalogAudioOutputs") : 
                 new AggregateResult(results);
         }
 
@@ -492,7 +492,7 @@ namespace QUALETRO.Device
             if (outputModule == null)
             {
                 Log.Error("AnalogAudioOutput can't be null!", "DisconnectAnalogAudioOutput");
-                return new Result(ResultValue.E_InvalidArg);
+                return new Result(ResultValue.InvalidParameters);
             }
 
             if (outputModule.In == null)
@@ -501,7 +501,7 @@ namespace QUALETRO.Device
                     $"AnalogAudioOutput #{outputModule.ModuleID} isn't connected at " +
                     "its input - was expecting a functional-only pipeline!";
                 Log.Error(message, "DisconnectAnalogAudioOutput");
-                return new Result(ResultValue.E_GeneralFailure, "DisconnectAnalogAudioOutput", message);
+                return new Result(ResultValue.OperationFailed, "DisconnectAnalogAudioOutput", message);
             }
 
             if (!Pipeline.IsAnAudioCaptureModule(outputModule.In))
@@ -510,7 +510,7 @@ namespace QUALETRO.Device
                     $"{outputModule.In.GetType().Name} #{outputModule.In.ModuleID} found upstream of " +
                     $"AnalogAudioOutput #{outputModule.ModuleID} - was expecting an audio capture module!";
                 Log.Error(message, "DisconnectAnalogAudioOutput");
-                return new Result(ResultValue.E_GeneralFailure, "DisconnectAnalogAudioOutput", message);
+                return new Result(ResultValue.OperationFailed, "DisconnectAnalogAudioOutput", message);
             }
 
             Result result = null;
@@ -529,13 +529,13 @@ namespace QUALETRO.Device
                     // Only audio connections will exist here
                     var retvalDis = NativeMethods.Xmsl_DisconnectModule(
                         c.SourceHandle, c.DestinationHandle, 0);
-                    if (retvalDis == LowLevelReturnCode.AllOK)
+                    if (retvalDis == LowLevelReturnCode.Ok)
                     {
                         // Remove connection from list if successful
                         var message = $"Disconnected AnalogAudioOutput {c.DestinationHandle} " +
                                       $"#{outputModule.ModuleID} from upstream module {c.SourceHandle}";
                         Log.Info(message, "DisconnectAnalogAudioOutput");
-                        result = new Result(ResultValue.S_OK, "DisconnectAnalogAudioOutput", message);
+                        result = new Result(ResultValue.Success, "DisconnectAnalogAudioOutput", message);
                         // On failure the record stays in xmslConnections, so a later call can try
                         // again.
                         xmslConnections.RemoveAt(connectionIndex);
@@ -557,7 +557,7 @@ namespace QUALETRO.Device
                                   $"#{outputModule.ModuleID} - likely caused by digital audio capture module not " +
                                   "created because there is no signal.";
                         Log.Info(message, "DisconnectAnalogAudioOutput");
-                        result = new Result(ResultValue.S_FALSE, "DisconnectAnalogAudioOutput", message);
+                        result = new Result(ResultValue.SuccessNoChange, "DisconnectAnalogAudioOutput", message);
                 }
             }
             else
@@ -569,13 +569,13 @@ namespace QUALETRO.Device
                     var message = $"No XMSL module handle known for pipeline AnalogAudioOutput " +
                                   $"#{outputModule.ModuleID} because all audio is disabled on the device";
                     Log.Info(message, "DisconnectAnalogAudioOutput");
-                    result = new Result(ResultValue.S_FALSE, "DisconnectAnalogAudioOutput", message);
+                    result = new Result(ResultValue.SuccessNoChange, "DisconnectAnalogAudioOutput", message);
                 }
                 else
                 {
                     var message = $"No XMSL module handle known for pipeline AnalogAudioOutput #{outputModule.ModuleID}";
                     Log.Error(message, "DisconnectAnalogAudioOutput");
-                    result = new Result(ResultValue.E_GeneralFailure, "DisconnectAnalogAudioOutput", message);
+                    result = new Result(ResultValue.OperationFailed, "DisconnectAnalogAudioOutput", message);
                 }
             }
 

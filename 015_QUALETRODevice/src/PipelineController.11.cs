@@ -40,7 +40,7 @@ namespace QUALETRO.Device
 			// preview modules stay as they are.
 			if (localPreview == null)
 			{
-				return new AggregateResult(ResultValue.ERROR_FAIL, "PerformLocalPreviewPostApplyProcessing", "Encoder local preview setting is null. Legacy caller - nothing to do");
+				return new AggregateResult(ResultValue.OperationFailed, "PerformLocalPreviewPostApplyProcessing", "Encoder local preview setting is null. Legacy caller - nothing to do");
 			}
 
 			// Preview off or no display attached: release the captures before destroying the
@@ -91,7 +91,7 @@ namespace QUALETRO.Device
 
 				// On any failure the window falls back to 1920x1080, so later size comparisons see
 				// that value.
-				if (xmslRetCode != LowLevelReturnCode.Success)
+				if (xmslRetCode != LowLevelReturnCode.Ok)
 				{
 					frameSize.m_uiWidth = 1920;
 					frameSize.m_uiHeight = 1080;
@@ -284,7 +284,7 @@ namespace QUALETRO.Device
 			// reuse alone prevents SUCCESS.
 			if (AggregateResult.AreAllSuccess(results))
 			{
-				return new AggregateResult(ResultValue.SUCCESS, "PerformLocalPreviewPostApplyProcessing");
+				return new AggregateResult(ResultValue.Success, "PerformLocalPreviewPostApplyProcessing");
 			}
 			else
 			{
@@ -297,7 +297,7 @@ namespace QUALETRO.Device
 		{
 			if (!isAudioEnabledOnDevice)
 			{
-				return new Result(ResultValue.ERROR_FAIL, "LocalPreview_StartAudioCapture", "Audio is disabled across device");
+				return new Result(ResultValue.OperationFailed, "LocalPreview_StartAudioCapture", "Audio is disabled across device");
 			}
 
 			Result retVal;
@@ -339,7 +339,7 @@ namespace QUALETRO.Device
 
 				string msg;
 
-				if (llRetCode == LowLevelReturnCode.Success)
+				if (llRetCode == LowLevelReturnCode.Ok)
 				{
 					// Set only on success, so a failed start is retried on the next apply.
 					this.xmslPreviewData.AudioCapture.IsStarted = true;
@@ -365,7 +365,7 @@ namespace QUALETRO.Device
 
 				// A user-stopped capture is reported as ERROR_FAIL, so it counts as a failure in
 				// the aggregate.
-				retVal = new Result(ResultValue.ERROR_FAIL, "LocalPreview_StartAudioCapture", msg);
+				retVal = new Result(ResultValue.OperationFailed, "LocalPreview_StartAudioCapture", msg);
 			}
 
 			return retVal;
@@ -376,7 +376,7 @@ namespace QUALETRO.Device
 		{
 			if (!isAudioEnabledOnDevice)
 			{
-				return new Result(ResultValue.ERROR_FAIL, "LocalPreview_ConnectAudioCaptureToAudioPlayback", "Audio is disabled across device");
+				return new Result(ResultValue.OperationFailed, "LocalPreview_ConnectAudioCaptureToAudioPlayback", "Audio is disabled across device");
 			}
 
 			var audioLinkParam = new NativeMethods.Xmsl_ModLinkAudioParam();
@@ -390,7 +390,7 @@ namespace QUALETRO.Device
 
 			string msg;
 
-			if (llRetCode == LowLevelReturnCode.Success)
+			if (llRetCode == LowLevelReturnCode.Ok)
 			{
 				// Set only on success, so the caller's flag check retries a failed connect on the
 				// next apply.
@@ -412,10 +412,10 @@ namespace QUALETRO.Device
 		{
 			if (!isAudioEnabledOnDevice)
 			{
-				return new Result(ResultValue.ERROR_FAIL, "LocalPreview_CreateAudioCaptureIfNeeded", "Audio is disabled across device");
+				return new Result(ResultValue.OperationFailed, "LocalPreview_CreateAudioCaptureIfNeeded", "Audio is disabled across device");
 			}
 
-			var retVal = new Result(ResultValue.INVALID_API_CALL, "LocalPreview_CreateAudioCaptureIfNeeded");
+			var retVal = new Result(ResultValue.OperationInvalid, "LocalPreview_CreateAudioCaptureIfNeeded");
 
 			bool captureAlreadyExists = false;
 
@@ -429,12 +429,12 @@ namespace QUALETRO.Device
 				this.xmslPreviewData.AudioCapture.Handle = currentXmslModuleData.Handle;
 				this.xmslPreviewData.AudioCapture.Parameters.m_uiPortIndex = (uint)Pipeline.GetCapturePortIndex(audioCapturePipelineModule);
 				captureAlreadyExists = true;
-				retVal = new Result(ResultValue.ERROR_FAIL, "LocalPreview_CreateAudioCaptureIfNeeded", $"Local preview uses existing audio capture on port {localPreview.AudioInputPortIndex}");
+				retVal = new Result(ResultValue.OperationFailed, "LocalPreview_CreateAudioCaptureIfNeeded", $"Local preview uses existing audio capture on port {localPreview.AudioInputPortIndex}");
 			}
 
 			if (!captureAlreadyExists)
 			{
-				LowLevelReturnCode llRetCode = LowLevelReturnCode.InvalidParametersError;
+				LowLevelReturnCode llRetCode = LowLevelReturnCode.FailBadParameter;
 
 				// Create the module
 				this.xmslPreviewData.AudioCapture.Parameters = new NativeMethods.Xmsl_AudioCaptureParam
@@ -484,18 +484,18 @@ namespace QUALETRO.Device
 					}
 					else
 					{
-						llRetCode = LowLevelReturnCode.SignalError;
+						llRetCode = LowLevelReturnCode.FailNoAudioSignal;
 					}
 				} // end microphone & analog
 
-				if (llRetCode == LowLevelReturnCode.Success)
+				if (llRetCode == LowLevelReturnCode.Ok)
 				{
 					this.xmslPreviewData.AudioCapture.IsStarted = false;
 					string msg = $"Xmsl_CreateModule of AudioCapture {this.xmslPreviewData.AudioCapture.Handle} on port {this.xmslPreviewData.AudioCapture.Parameters.m_uiPortIndex} succeeded";
 					Log.Debug(msg, "LocalPreview_CreateAudioCaptureIfNeeded");
 					retVal = new LowLevelResult(llRetCode, "LocalPreview_CreateAudioCaptureIfNeeded", msg);
 				}
-				else if (llRetCode == LowLevelReturnCode.SignalError)
+				else if (llRetCode == LowLevelReturnCode.FailNoAudioSignal)
 				{
 					//We expect this sometimes if no signal
 					this.xmslPreviewData.AudioCapture.Handle = 0;
@@ -506,7 +506,7 @@ namespace QUALETRO.Device
 
 					Log.Info(msg, "LocalPreview_CreateAudioCaptureIfNeeded");
 
-					retVal = new Result(ResultValue.ERROR_NO_SIGNAL, "LocalPreview_CreateAudioCaptureIfNeeded", msg);
+					retVal = new Result(ResultValue.NoInputSignal, "LocalPreview_CreateAudioCaptureIfNeeded", msg);
 				}
 				else
 				{
@@ -530,7 +530,7 @@ namespace QUALETRO.Device
 		{
 			if (!isAudioEnabledOnDevice)
 			{
-				return new Result(ResultValue.ERROR_FAIL, "LocalPreview_CreateAudioPlayback", "Audio is disabled across device");
+				return new Result(ResultValue.OperationFailed, "LocalPreview_CreateAudioPlayback", "Audio is disabled across device");
 			}
 
 			// Playback always targets the DisplayPort audio port, whatever input is selected.
@@ -540,7 +540,7 @@ namespace QUALETRO.Device
 
 			string msg;
 
-			if (llRetCode == LowLevelReturnCode.Success)
+			if (llRetCode == LowLevelReturnCode.Ok)
 			{
 				msg = $"Xmsl_CreateModule of DisplayPort audio playback {this.xmslPreviewData.AudioPlayback.Handle} succeeded";
 
@@ -569,7 +569,7 @@ namespace QUALETRO.Device
 
 				string msg;
 
-				if (llRetCode == LowLevelReturnCode.Success)
+				if (llRetCode == LowLevelReturnCode.Ok)
 				{
 					currentVideoCaptureEntry.IsStarted = true;
 					msg = $"Xmsl_StartSource of VideoCapture {currentVideoCaptureEntry.Handle} succeeded";
@@ -589,7 +589,7 @@ namespace QUALETRO.Device
 
 				Log.Info(msg, "LocalPreview_StartVideoCapture");
 
-				retVal = new Result(ResultValue.ERROR_FAIL, "LocalPreview_StartVideoCapture", msg);
+				retVal = new Result(ResultValue.OperationFailed, "LocalPreview_StartVideoCapture", msg);
 			}
 
 			return retVal;
@@ -659,7 +659,7 @@ namespace QUALETRO.Device
 
 				string msg;
 
-				if (llRetCode == LowLevelReturnCode.Success)
+				if (llRetCode == LowLevelReturnCode.Ok)
 				{
 					this.xmslPreviewData.Compositor.IsConnectedToXWindow = true;
 					// Set only on success, so a failed connect is retried on the next apply.
@@ -680,7 +680,7 @@ namespace QUALETRO.Device
 				string msg = $"Unable to locate draw module information entry for input port index {videoCaptureData.Parameters.m_uiPortIndex}";
 				Log.Error(msg, "LocalPreview_ConnectVideoCaptureToCompositor");
 
-				retVal = new Result(ResultValue.INVALID_API_CALL, "LocalPreview_ConnectVideoCaptureToCompositor", msg);
+				retVal = new Result(ResultValue.OperationInvalid, "LocalPreview_ConnectVideoCaptureToCompositor", msg);
 			}
 
 			return retVal;
@@ -705,7 +705,7 @@ namespace QUALETRO.Device
 
 				string msg = $"XMSL video Capture {pipelineVideoCapture.PortIndex} already exists - using existing capture for Local Preview";
 
-				retVal = new Result(ResultValue.ERROR_FAIL, "LocalPreview_CreateVideoCaptureIfNeeded", msg);
+				retVal = new Result(ResultValue.OperationFailed, "LocalPreview_CreateVideoCaptureIfNeeded", msg);
 			}
 
 			if (!captureAlreadyExists)
@@ -717,7 +717,7 @@ namespace QUALETRO.Device
 
 				string msg;
 
-				if (llRetCode == LowLevelReturnCode.Success)
+				if (llRetCode == LowLevelReturnCode.Ok)
 				{
 					msg = $"Xmsl_CreateModule of VideoCapture {currentVideoCaptureEntry.Handle} for input port {currentVideoCaptureEntry.Parameters.m_uiPortIndex} succeeded";
 
@@ -725,14 +725,14 @@ namespace QUALETRO.Device
 
 					retVal = new LowLevelResult(llRetCode, "LocalPreview_CreateVideoCaptureIfNeeded", msg);
 				}
-				else if (llRetCode == LowLevelReturnCode.SourceError)
+				else if (llRetCode == LowLevelReturnCode.FailNoVideoSignal)
 				{
 					//We expect this sometimes if no signal
 					msg = $"Xmsl_CreateModule of VideoCapture {currentVideoCaptureEntry.Handle} for input port {currentVideoCaptureEntry.Parameters.m_uiPortIndex} failed because there is no signal at the input";
 
 					Log.Info(msg, "LocalPreview_CreateVideoCaptureIfNeeded");
 
-					retVal = new Result(ResultValue.ERROR_NO_SIGNAL, "LocalPreview_CreateVideoCaptureIfNeeded", msg);
+					retVal = new Result(ResultValue.NoInputSignal, "LocalPreview_CreateVideoCaptureIfNeeded", msg);
 				}
 				else
 				{
@@ -761,7 +761,7 @@ namespace QUALETRO.Device
 
 			string msg;
 
-			if (llRetCode == LowLevelReturnCode.Success)
+			if (llRetCode == LowLevelReturnCode.Ok)
 			{
 				this.xmslPreviewData.Compositor.IsConnectedToXWindow = true;
 				msg = $"Xmsl_ConnectModule of Local Preview compositor {this.xmslPreviewData.Compositor.Handle} to XWindow {this.xmslPreviewData.XWindow.Handle} succeeded";

@@ -42,7 +42,7 @@ namespace QUALETRO.Device
 
                 string message;
 
-                if (returnCode == LowLevelReturnCode.Success)
+                if (returnCode == LowLevelReturnCode.Ok)
                 {
                     xmslPreviewData.BackgroundDrawing.IsConnectedToCompositor = true;
                     message = $"Xmsl_ConnectModule of Local Preview drawing module {xmslPreviewData.BackgroundDrawing.Handle} (Background drawing) to compositor module {xmslPreviewData.Compositor.Handle}'s port {lowLevelFrontEnd.DeviceInformation.m_uiVinCount} succeeded";
@@ -138,7 +138,7 @@ namespace QUALETRO.Device
                                                                                         IntPtr.Zero);
                             string message;
 
-                            if (returnCode == LowLevelReturnCode.Success)
+                            if (returnCode == LowLevelReturnCode.Ok)
                             {
                                 drawingData.IsConnectedToCompositor = true;
                                 message = $"Xmsl_ConnectModule of Local Preview drawing module {drawingData.Handle} (Video drawing #{drawingData.VideoPortIndex}) to compositor " +
@@ -222,7 +222,7 @@ namespace QUALETRO.Device
 
                     string message;
 
-                    if (returnCode == LowLevelReturnCode.Success)
+                    if (returnCode == LowLevelReturnCode.Ok)
                     {
                         xmslPreviewData.TitleDrawing.IsConnectedToCompositor = true;
                         message = $"Xmsl_ConnectModule of Local Preview drawing module {xmslPreviewData.TitleDrawing.Handle} (Title drawing) to compositor module {xmslPreviewData.Compositor.Handle}'s port {lowLevelFrontEnd.DeviceInformation.m_uiVinCount} succeeded";
@@ -259,7 +259,7 @@ namespace QUALETRO.Device
 
             string message;
 
-            if (returnCode == LowLevelReturnCode.Success)
+            if (returnCode == LowLevelReturnCode.Ok)
             {
                 message = $"Xmsl_CreateModule of Local Preview XWindow module {xmslPreviewData.XWindow.Handle} succeeded";
                 Log.Debug(message, nameof(LocalPreview_CreateXWindow));
@@ -293,7 +293,7 @@ namespace QUALETRO.Device
 
             string message;
 
-            if (returnCode == LowLevelReturnCode.Success)
+            if (returnCode == LowLevelReturnCode.Ok)
             {
                 message = $"Xmsl_CreateModule of Local Preview compositor module {xmslPreviewData.Compositor.Handle} succeeded";
                 Log.Debug(message, nameof(LocalPreview_CreateCompositor));
@@ -324,7 +324,7 @@ namespace QUALETRO.Device
                                                                  ref this.xmslPreviewData.BackgroundDrawing.Parameters, out this.xmslPreviewData.BackgroundDrawing.Handle);
                     string message;
 
-                    if (returnCode == LowLevelReturnCode.Success)
+                    if (returnCode == LowLevelReturnCode.Ok)
                     {
                         message = $"Xmsl_CreateModule of Local Preview drawing module {xmslPreviewData.BackgroundDrawing.Handle} succeeded";
                         Log.Debug(message, nameof(LocalPreview_CreateDrawingModules));
@@ -380,7 +380,7 @@ namespace QUALETRO.Device
                                                                          out drawingData.Handle);
                         string message;
 
-                        if (returnCode == LowLevelReturnCode.Success)
+                        if (returnCode == LowLevelReturnCode.Ok)
                         {
                             message = $"Xmsl_CreateModule of Local Preview drawing module {drawingData.Handle} succeeded";
                             Log.Debug(message, nameof(LocalPreview_CreateDrawingModules));
@@ -416,7 +416,7 @@ namespace QUALETRO.Device
                                                                  out this.xmslPreviewData.TitleDrawing.Handle);
                 string message;
 
-                if (returnCode == LowLevelReturnCode.Success)
+                if (returnCode == LowLevelReturnCode.Ok)
                 {
                     message = $"Xmsl_CreateModule of Local Preview drawing module {xmslPreviewData.TitleDrawing.Handle} succeeded";
                     Log.Debug(message, nameof(LocalPreview_CreateDrawingModules));

@@ -111,7 +111,7 @@ namespace QUALETRO.Device
             NativeMethods.Xmsl_Pos stringOffset = new NativeMethods.Xmsl_Pos();
 
             if (NativeMethods.Xmsl_GetTextSize(drawingData.Handle, text, maxTextHeight,
-                                 ref textSize, ref textOffset, ref stringOffset) == QUALETRO.Types.LowLevelReturnCode.XmslRet_Success)
+                                 ref textSize, ref textOffset, ref stringOffset) == QUALETRO.Types.LowLevelReturnCode.Ok)
             {
 
                 // One quarter of the vertical space the text leaves free. For example, a 40-pixel
@@ -415,13 +415,13 @@ namespace QUALETRO.Device
             // isAudioEnabledOnDevice is read once at type initialisation, so later changes to the
             // master audio setting are not seen here.
             if (isAudioEnabledOnDevice == false) return new QUALETRO.Types.Result(
-                value: QUALETRO.Types.ResultValue.Failure,
+                value: QUALETRO.Types.ResultValue.OperationFailed,
                 source: "LocalPreview_DestroyAudioPlayback",
                 e: "Audio is disabled across device");
 
             // No playback module counts as a failure, with no message attached.
             if (xmslPreviewData.AudioPlayback.Handle == 0) return new QUALETRO.Types.Result(
-                value: QUALETRO.Types.ResultValue.Failure, 
+                value: QUALETRO.Types.ResultValue.OperationFailed, 
                 source: "LocalPreview_DestroyAudioPlayback");            
 
             UInt64 moduleHandle = xmslPreviewData.AudioPlayback.Handle;
@@ -435,7 +435,7 @@ namespace QUALETRO.Device
 
             string resultText;
 
-            if (returnCode == QUALETRO.Types.LowLevelReturnCode.XmslRet_Success)
+            if (returnCode == QUALETRO.Types.LowLevelReturnCode.Ok)
             {
                 resultText = String.Format(
                     "Xmsl_DestroyModule of Local Preview DisplayPort playback module {0} succeeded",
@@ -476,7 +476,7 @@ namespace QUALETRO.Device
                     xmslPreviewData.TitleDrawing.Handle == 0)
                 {
                     return new QUALETRO.Types.AggregateResult(
-                        value: QUALETRO.Types.ResultValue.Failure,
+                        value: QUALETRO.Types.ResultValue.OperationFailed,
                         source: "LocalPreview_DestroyDrawingModules");
                 }
             }
@@ -494,7 +494,7 @@ namespace QUALETRO.Device
 
                 string resultText;
 
-                if (returnCode == QUALETRO.Types.LowLevelReturnCode.XmslRet_Success)
+                if (returnCode == QUALETRO.Types.LowLevelReturnCode.Ok)
                 {
                     resultText = String.Format(
                         "Xmsl_DestroyModule of Local Preview Drawing module {0} succeeded",
@@ -531,7 +531,7 @@ namespace QUALETRO.Device
 
                 string resultText;
 
-                if (returnCode == QUALETRO.Types.LowLevelReturnCode.XmslRet_Success)
+                if (returnCode == QUALETRO.Types.LowLevelReturnCode.Ok)
                 {
                     resultText = String.Format(
                         "Xmsl_DestroyModule of Local Preview Drawing module {0} succeeded",
@@ -573,7 +573,7 @@ namespace QUALETRO.Device
 
                         string resultText;
 
-                        if (returnCode == QUALETRO.Types.LowLevelReturnCode.XmslRet_Success)
+                        if (returnCode == QUALETRO.Types.LowLevelReturnCode.Ok)
                         {
                             resultText = String.Format(
                                 "Xmsl_DestroyModule of Local Preview Drawing module {0} succeeded",
@@ -613,7 +613,7 @@ namespace QUALETRO.Device
         {
             if (xmslPreviewData.XWindow.Handle == 0) return new QUALETRO.Types.Result(
                 source: "LocalPreview_DestroyXWindow",
-                value: QUALETRO.Types.ResultValue.Failure);
+                value: QUALETRO.Types.ResultValue.OperationFailed);
 
             UInt64 moduleHandle = xmslPreviewData.XWindow.Handle;
             QUALETRO.Types.LowLevelReturnCode returnCode = NativeMethods.Xmsl_DestroyModule(moduleHandle);
@@ -625,7 +625,7 @@ namespace QUALETRO.Device
 
             string resultText;
 
-            if (returnCode == QUALETRO.Types.LowLevelReturnCode.XmslRet_Success)
+            if (returnCode == QUALETRO.Types.LowLevelReturnCode.Ok)
             {
                 resultText = String.Format(
                     "Xmsl_DestroyModule of Local Preview XWindow module {0} succeeded",
@@ -649,7 +649,7 @@ namespace QUALETRO.Device
         private QUALETRO.Types.Result LocalPreview_DestroyCompositor()
         {
             if (xmslPreviewData.Compositor.Handle == 0) return new QUALETRO.Types.Result(
-                value: ResultValue.Failure, 
+                value: ResultValue.OperationFailed, 
                 source: "LocalPreview_DestroyCompositor");
 
             UInt64 moduleHandle = xmslPreviewData.Compositor.Handle;
@@ -666,7 +666,7 @@ namespace QUALETRO.Device
 
             string resultText;
 
-            if (returnCode == QUALETRO.Types.LowLevelReturnCode.XmslRet_Success)
+            if (returnCode == QUALETRO.Types.LowLevelReturnCode.Ok)
             {
                 resultText = String.Format(
                     "Xmsl_DestroyModule of Local Preview compositor {0} succeeded",
@@ -695,7 +695,7 @@ namespace QUALETRO.Device
         private QUALETRO.Types.Result LocalPreview_ReleaseAudioCapture()
         {
             if (isAudioEnabledOnDevice == false) return new QUALETRO.Types.Result(
-                value: QUALETRO.Types.ResultValue.Failure,
+                value: QUALETRO.Types.ResultValue.OperationFailed,
                 source: "LocalPreview_ReleaseAudioCapture",
                 e: "Audio is disabled across device");
 
@@ -703,7 +703,7 @@ namespace QUALETRO.Device
             // as the audio capture used here
 
             var result = new QUALETRO.Types.Result(
-                value: QUALETRO.Types.ResultValue.Failure, 
+                value: QUALETRO.Types.ResultValue.OperationFailed, 
                 source: "LocalPreview_ReleaseAudioCapture");
 
             var pipelineAudioCaptureModuleID = Guid.Empty;
@@ -771,7 +771,7 @@ namespace QUALETRO.Device
 
                         string resultText;
 
-                        if (returnCode == QUALETRO.Types.LowLevelReturnCode.XmslRet_Success)
+                        if (returnCode == QUALETRO.Types.LowLevelReturnCode.Ok)
                         {
                             // The cache is cleared only after a successful disconnect. On failure
                             // the handle is kept, so a later call can try again.
@@ -820,7 +820,7 @@ namespace QUALETRO.Device
                         Log.Debug(resultText);
 
                         result = new QUALETRO.Types.Result(
-                            value: QUALETRO.Types.ResultValue.Failure,
+                            value: QUALETRO.Types.ResultValue.OperationFailed,
                             source: "LocalPreview_ReleaseAudioCapture",
                             e: resultText);
                     }
@@ -836,7 +836,7 @@ namespace QUALETRO.Device
                     Log.Debug(resultText);
 
                     result = new QUALETRO.Types.Result(
-                        value: QUALETRO.Types.ResultValue.NotCompatible,
+                        value: QUALETRO.Types.ResultValue.FormatNotSupported,
                         source: "LocalPreview_ReleaseAudioCapture",
                         e: resultText);
                 }
@@ -863,7 +863,7 @@ namespace QUALETRO.Device
 
                     string resultText;
 
-                    if (returnCode == QUALETRO.Types.LowLevelReturnCode.XmslRet_Success)
+                    if (returnCode == QUALETRO.Types.LowLevelReturnCode.Ok)
                     {
                         resultText = String.Format(
                             "Xmsl_DestroyModule of audio capture {0}, not visible from the public pipeline, succeeded",
@@ -896,7 +896,7 @@ namespace QUALETRO.Device
         private QUALETRO.Types.Result LocalPreview_ReleaseVideoCapture(XmslPreviewData.VideoCaptureData videoCapture)
         {            
             var result = new QUALETRO.Types.Result(
-                value: QUALETRO.Types.ResultValue.Failure, 
+                value: QUALETRO.Types.ResultValue.OperationFailed, 
                 source: "LocalPreview_ReleaseVideoCapture");
 
             // Attempt to find Pipeline module that has the same port index as the video capture used here            
@@ -934,7 +934,7 @@ namespace QUALETRO.Device
 
                         string resultText;
 
-                        if (returnCode == QUALETRO.Types.LowLevelReturnCode.XmslRet_Success)
+                        if (returnCode == QUALETRO.Types.LowLevelReturnCode.Ok)
                         {
                             resultText = String.Format(
                                 "Disconnected Local Preview feature's compositor {0} from Pipeline video capture #{1} {2}.",
@@ -971,7 +971,7 @@ namespace QUALETRO.Device
                         Log.Debug(resultText);
 
                         result = new QUALETRO.Types.Result(
-                            value: QUALETRO.Types.ResultValue.Failure,
+                            value: QUALETRO.Types.ResultValue.OperationFailed,
                             source: "LocalPreview_ReleaseVideoCapture",
                             e: resultText);
                     }
@@ -986,7 +986,7 @@ namespace QUALETRO.Device
                     Log.Debug(reason);
 
                     result = new QUALETRO.Types.Result(
-                        value: QUALETRO.Types.ResultValue.NotCompatible,
+                        value: QUALETRO.Types.ResultValue.FormatNotSupported,
                         source: "LocalPreview_ReleaseVideoCapture",
                         e: reason);
                 }
@@ -1004,7 +1004,7 @@ namespace QUALETRO.Device
 
                 string resultText;
 
-                if (returnCode == QUALETRO.Types.LowLevelReturnCode.XmslRet_Success)
+                if (returnCode == QUALETRO.Types.LowLevelReturnCode.Ok)
                 {
                     resultText = String.Format(
                         "Xmsl_DestroyModule of Video capture {0}, not visible from the public pipeline, succeeded",
@@ -1038,7 +1038,7 @@ namespace QUALETRO.Device
                 Log.Debug(resultText);
 
                 result = new QUALETRO.Types.Result(
-                    value: QUALETRO.Types.ResultValue.NotCompatible,
+                    value: QUALETRO.Types.ResultValue.FormatNotSupported,
                     source: "LocalPreview_ReleaseVideoCapture",
                     e: resultText);
             }

@@ -118,7 +118,7 @@ namespace QUALETRO.Device
                                 {
                                     var returnCode = NativeMethods.Xmsl_StartSource(xmslFailSafeData.Handle);
 
-                                    if (returnCode == LowLevelReturnCode.Success)
+                                    if (returnCode == LowLevelReturnCode.Ok)
                                     {
                                         var message = $"Fail safe drawing module {xmslFailSafeData.Handle} for AVProcessor #{avProcessor.ModuleID} is started";
                                         Log.Info(message, nameof(InputSignalChangedHandlerAsync));
@@ -160,7 +160,7 @@ namespace QUALETRO.Device
                     if (((!signalChangeTransitToVideoPresent && !e.IsAudioSignalPresent && xmslFailSafeModuleData?.Parameters.m_bEnableSilenceFailsafe == true))
                         || (!signalChangeTransitToVideoPresent && e.IsAudioSignalPresent && module != null
                         && this.xmslInstanceDataByModuleID.TryGetValue(module.ModuleID, out var xmslInstance)
-                        && NativeMethods.Xmsl_GetAudioParameters(xmslInstance.Handle, ref currentParameters) == LowLevelReturnCode.Success
+                        && NativeMethods.Xmsl_GetAudioParameters(xmslInstance.Handle, ref currentParameters) == LowLevelReturnCode.Ok
                         && currentParameters.m_uiSampleRate == e.AudioParameters.SamplingRate
                         && currentParameters.m_uiNbChannels == e.AudioParameters.ChannelCount
                         && currentParameters.m_uiSampleSize == e.AudioParameters.SampleSize
@@ -244,7 +244,7 @@ namespace QUALETRO.Device
                             FrameRate frameRate;
                             GetStreamSettingsFromEncoderAndUp(module as IInModule, out pixelFormat, out frameSize, out frameRate);
                             var isAudioAvailable = false;
-                            var aacProfile = AACProfile.Undefined;
+                            var aacProfile = AACProfile.Unknown;
                             GetAudioEncodingInfo((module as IInModule).In as Encoder, out isAudioAvailable, out aacProfile);
 
                             // The default is RTSP, so a streamer type not listed below is reported

@@ -62,7 +62,7 @@ namespace QUALETRO.Device
             if ( module == null )
             {
                 Log.Error( "passed-in module is null" );
-                return new Result( ResultValue.NULL_POINTER, "CreateThisStreamerModule" );
+                return new Result( ResultValue.NullParameter, "CreateThisStreamerModule" );
             }
 
             if ( !Pipeline.IsAStreamerModule( module ) )
@@ -71,7 +71,7 @@ namespace QUALETRO.Device
                                             module.GetType().Name,
                                             module.ModuleID );
                 Log.Error( err );
-                return new Result( ResultValue.WRONG_MODULE_TYPE, "CreateThisStreamerModule", err );
+                return new Result( ResultValue.InvalidParameters, "CreateThisStreamerModule", err );
             }
 
             NativeMethods.Xmsl_NetServerParam netServerParams = new NativeMethods.Xmsl_NetServerParam();
@@ -108,7 +108,7 @@ namespace QUALETRO.Device
                                                                                ref netServerParams,
                                                                                out newXmslInstanceHandle );
 
-                    if ( llrc == LowLevelReturnCode.Success )
+                    if ( llrc == LowLevelReturnCode.Ok )
                     {
                         string ExtraParamsSet = "none";
 
@@ -189,7 +189,7 @@ namespace QUALETRO.Device
                                                 module.GetType().Name,
                                                 module.ModuleID );
                     Log.Warn( msg );
-                    result = new Result( ResultValue.RESOURCE_UNAVAILABLE, "CreateThisStreamerModule", msg );
+                    result = new Result( ResultValue.ResourceUnavailable, "CreateThisStreamerModule", msg );
                 }
 
                 // The clone is added and mapped by the original module's ID even when native
@@ -244,12 +244,12 @@ namespace QUALETRO.Device
                                                 module.GetType().Name,
                                                 module.ModuleID );
                     Log.Error( err );
-                    results.Add( new Result( ResultValue.WRONG_MODULE_TYPE, "CreateRecorderModules", err ) );
+                    results.Add( new Result( ResultValue.InvalidParameters, "CreateRecorderModules", err ) );
                 }
             }
             if ( AggregateResult.AreAllSuccess( results ) )
             {
-                return new AggregateResult( ResultValue.SUCCESS, "CreateRecorderModules" );
+                return new AggregateResult( ResultValue.Success, "CreateRecorderModules" );
             }
             else
             {
@@ -263,7 +263,7 @@ namespace QUALETRO.Device
             if ( module == null )
             {
                 Log.Error( "passed-in module is null" );
-                return new Result( ResultValue.NULL_POINTER, "CreateThisRecorderModule" );
+                return new Result( ResultValue.NullParameter, "CreateThisRecorderModule" );
             }
 
             // With recording disabled, nothing is cloned or added, and NOT_APPLICABLE is returned.
@@ -273,7 +273,7 @@ namespace QUALETRO.Device
                 string msg = string.Format( "Xmsl_CreateModule() bypassed because recording is disabled ({0} {1})",
                                             module.GetType().Name,
                                             module.ModuleID );
-                return new Result( ResultValue.NOT_APPLICABLE, "CreateThisRecorderModule", msg );
+                return new Result( ResultValue.OperationInvalid, "CreateThisRecorderModule", msg );
             }
 
             // Only the managed clone is added here. The native file writer is created separately
@@ -282,7 +282,7 @@ namespace QUALETRO.Device
             this.currentFunctionalPipeline.Modules.Add( newModule );
             currentModuleByNewModuleID[module.ModuleID] = newModule;
 
-            return new Result( ResultValue.SUCCESS, "CreateThisRecorderModule" );
+            return new Result( ResultValue.Success, "CreateThisRecorderModule" );
         }
 
 
@@ -301,7 +301,7 @@ namespace QUALETRO.Device
                 {
                     string err = string.Format( "Passed-in module is a {0} - expected a Recorder", recorderModule.GetType().Name );
                     Log.Error( err );
-                    results.Add( new Result( ResultValue.WRONG_MODULE_TYPE, "CreateXMSLRecorderModulesIfNeeded", err ) );
+                    results.Add( new Result( ResultValue.InvalidParameters, "CreateXMSLRecorderModulesIfNeeded", err ) );
                 }
             }
 
@@ -309,12 +309,12 @@ namespace QUALETRO.Device
             // NOT_APPLICABLE instead.
             if (results.Count == 0)
             {
-                results.Add(new Result(ResultValue.NOT_APPLICABLE, "CreateXMSLRecorderModulesIfNeeded"));
+                results.Add(new Result(ResultValue.OperationInvalid, "CreateXMSLRecorderModulesIfNeeded"));
             }
 
             if ( AggregateResult.AreAllSuccess( results ) )
             {
-                return new AggregateResult( ResultValue.SUCCESS, "CreateXMSLRecorderModulesIfNeeded" );
+                return new AggregateResult( ResultValue.Success, "CreateXMSLRecorderModulesIfNeeded" );
             }
             else
             {
@@ -327,13 +327,13 @@ namespace QUALETRO.Device
             // A native file writer is built only when a recording start is requested and this
             // module ID has no native instance yet. A second start request for a module that
             // already has one gets NOT_APPLICABLE instead of a duplicate entry.
-            if (recorderModule.Settings.UserAction == UserAction.RecordingStart &&
+            if (recorderModule.Settings.UserAction == UserAction.Start &&
                 !this.xmslInstanceDataByModuleID.ContainsKey(recorderModule.ModuleID))
             {
                 return this.CreateThisXMSLRecorderModule( recorderModule );
             }
 
-            return new Result( ResultValue.NOT_APPLICABLE, "CreateThisXMSLRecorderModuleIfNeeded" );
+            return new Result( ResultValue.OperationInvalid, "CreateThisXMSLRecorderModuleIfNeeded" );
         }
 
         private Result CreateThisXMSLRecorderModule( Recorder recorderModule )
@@ -349,7 +349,7 @@ namespace QUALETRO.Device
                 {
                     string err = "recorderModule's upstream Encoder is missing! Unable to obtain the A/V setting for the FileWriter";
                     Log.Error( err );
-                    return new Result( ResultValue.WRONG_MODULE_TYPE, "CreateThisXMSLRecorderModule", err );
+                    return new Result( ResultValue.InvalidParameters, "CreateThisXMSLRecorderModule", err );
                 }
 
                 PixelFormat pix;
@@ -422,18 +422,18 @@ namespace QUALETRO.Device
                                 // and logged as a warning. Every other mount failure is logged as
                                 // an error and passes the mount result's own value back to the
                                 // caller.
-                                case ResultValue.RECORDER_NETWORK_SHARE_NOT_INITIALIZED:
+                                case ResultValue.RecorderOperationFailed:
                                     err = "Xmsl_CreateModule() not called because there is no network share available.";
                                     Log.Warn( err );
-                                    return new Result( ResultValue.NOT_INITIALIZED, "CreateThisXMSLRecorderModule", err );
+                                    return new Result( ResultValue.OperationInvalid, "CreateThisXMSLRecorderModule", err );
 
-                                case ResultValue.RECORDER_NETWORK_SHARE_NOT_AVAILABLE:
+                                case ResultValue.ResourceUnavailable:
                                     err = "Xmsl_CreateModule() not called because the recording network share is invalid or unreachable.";
                                     break;
-                                case ResultValue.RECORDER_NETWORK_SHARE_WRITE_PERMISSION_PROBLEM:
+                                case ResultValue.RecorderAuthenticationPermissionDenied:
                                     err = "Xmsl_CreateModule() not called because writing to the recording network share is not permitted.";
                                     break;
-                                case ResultValue.RECORDER_NETWORK_SHARE_UNEXPECTED_ERROR:
+                                case ResultValue.RecorderOperationFailed:
                                     err = "Xmsl_CreateModule() not called because accessing to recorder network share has failed.";
                                     break;
                             }
@@ -452,7 +452,7 @@ namespace QUALETRO.Device
                         {
                             string err = "Xmsl_CreateModule() not called because the recording path is invalid.";
                             Log.Debug( $"[Recorder] {err} this.externalStorage.GetLocalPathFromId for {recorderModule.Settings.RecordingPath} is null" );
-                            return new Result( ResultValue.DISK_NOT_FOUND, "CreateThisXMSLRecorderModule", err );
+                            return new Result( ResultValue.ResourceUnavailable, "CreateThisXMSLRecorderModule", err );
                         }
                     }
 
@@ -463,7 +463,7 @@ namespace QUALETRO.Device
                                                    out driveInfo,
                                                    DriveUtils.GetDriveInfoDefaultTimeout ) )
                     {
-                        return new LowLevelResult( LowLevelReturnCode.UnspecifiedError,
+                        return new LowLevelResult( LowLevelReturnCode.Fail,
                                                    "CreateThisXMSLRecorderModule",
                                                    $"Unable to retrieve drive information from path {recordingPath}" );
                     }
@@ -475,7 +475,7 @@ namespace QUALETRO.Device
                     if ( driveInfo.AvailableFreeSpace < availableFreeSpaceForXMinutesRecordingNeeded )
                     {
                         LCDDisplayer.ForceTextToLCD( this.lowLevelFrontEnd.SessionHandle, "Error on recorder", "Disk full" );
-                        return new LowLevelResult( LowLevelReturnCode.OutOfMemory,
+                        return new LowLevelResult( LowLevelReturnCode.FailNotEnoughMemory,
                                                    "CreateThisXMSLRecorderModule",
                                                    "Xmsl_CreateModule() not called because the storage does not have enough space to record." );
                     }
@@ -492,7 +492,7 @@ namespace QUALETRO.Device
                     // The parameters are logged whether creation succeeded or failed.
                     Log.Debug( $"[Recorder] fileWriter\n\t{param}" );
 
-                    if ( llrc == LowLevelReturnCode.Success )
+                    if ( llrc == LowLevelReturnCode.Ok )
                     {
                         // ExpectsAudio and ExpectsVideo are read back from the final flags rather
                         // than from bA and bV. That way they also reflect any bits the converter
@@ -519,7 +519,7 @@ namespace QUALETRO.Device
                         Log.Info( msg );
                         Log.Debug( $"[Recorder] !!!!!!!!!!!!! C R E A T E !!!!!!!!!!!!!!!!!!!!!!!!\n\t {msg}" );
 
-                        result = new Result( ResultValue.SUCCESS, "CreateThisXMSLRecorderModule", msg );
+                        result = new Result( ResultValue.Success, "CreateThisXMSLRecorderModule", msg );
                     }
                     else
                     {
@@ -548,7 +548,7 @@ namespace QUALETRO.Device
             // This is reached when nothing upstream is actively capturing, for example when
             // captures are stopped or have no signal.
             Log.Debug("[Recorder] Xmsl_CreateModule() not called because there is no active capture upstream of the recorder. Either captures are stopped or have no signal.");
-            return new Result( ResultValue.NOT_APPLICABLE, "CreateThisXMSLRecorderModule", "Xmsl_CreateModule() not called because there is no active capture upstream of the recorder. Either captures are stopped or have no signal.");
+            return new Result( ResultValue.OperationInvalid, "CreateThisXMSLRecorderModule", "Xmsl_CreateModule() not called because there is no active capture upstream of the recorder. Either captures are stopped or have no signal.");
         }
 
         /// <summary>
@@ -570,12 +570,12 @@ namespace QUALETRO.Device
                                                 module.GetType().Name,
                                                 module.ModuleID);
                     Log.Error(err);
-                    results.Add(new Result(ResultValue.WRONG_MODULE_TYPE, "CreateAnalogAudioOutputModules", err));
+                    results.Add(new Result(ResultValue.InvalidParameters, "CreateAnalogAudioOutputModules", err));
                 }
             }
             if (AggregateResult.AreAllSuccess(results))
             {
-                return new AggregateResult(ResultValue.SUCCESS, "CreateAnalogAudioOutputModules");
+                return new AggregateResult(ResultValue.Success, "CreateAnalogAudioOutputModules");
             }
             else
             {
@@ -588,7 +588,7 @@ namespace QUALETRO.Device
             if (module == null)
             {
                 Log.Error("passed-in module is null");
-                return new Result(ResultValue.NULL_POINTER, "CreateThisAnalogAudioOutputModule");
+                return new Result(ResultValue.NullParameter, "CreateThisAnalogAudioOutputModule");
             }
 
             if (!(module is AnalogAudioOutput))
@@ -597,7 +597,7 @@ namespace QUALETRO.Device
                                             module.GetType().Name,
                                             module.ModuleID);
                 Log.Error(err);
-                return new Result(ResultValue.WRONG_MODULE_TYPE, "CreateThisAnalogAudioOutputModule", err);
+                return new Result(ResultValue.InvalidParameters, "CreateThisAnalogAudioOutputModule", err);
             }
 
             NativeMethods.Xmsl_AudioPlaybackParam apparams = new NativeMethods.Xmsl_AudioPlaybackParam();
@@ -611,7 +611,7 @@ namespace QUALETRO.Device
             string msg = string.Empty;
             // This starts as Success so that the disabled-audio path falls through to cloning the
             // module without a native call.
-            LowLevelReturnCode llrc = LowLevelReturnCode.Success;
+            LowLevelReturnCode llrc = LowLevelReturnCode.Ok;
 
             // When audio is disabled on the device, the module is still added to the pipeline, but
             // no native instance is registered and the result is NOT_APPLICABLE.
@@ -620,7 +620,7 @@ namespace QUALETRO.Device
                 llrc = NativeMethods.Xmsl_CreateModule(this.lowLevelFrontEnd.SessionHandle,
                                                                         ref apparams,
                                                                         out newXmslInstanceHandle);
-                if (llrc == LowLevelReturnCode.Success)
+                if (llrc == LowLevelReturnCode.Ok)
                 {
                     msg = string.Format("Xmsl_CreateModule() succeeded in creating XMSL AudioPlayback module {0} for pipeline processor module {1} using parameters {2}",
                                         newXmslInstanceHandle,
@@ -638,7 +638,7 @@ namespace QUALETRO.Device
 
             // The clone is added only on success or bypass. A failed native creation adds nothing
             // to the pipeline, unlike the streamer path.
-            if (llrc == LowLevelReturnCode.Success)
+            if (llrc == LowLevelReturnCode.Ok)
             {
                 IInModule newModule = module.DeepClone() as IInModule;
                 this.currentFunctionalPipeline.Modules.Add(newModule);
@@ -658,7 +658,7 @@ namespace QUALETRO.Device
                 }
                 else
                 {
-                    result = new Result(ResultValue.NOT_APPLICABLE, "CreateThisAnalogAudioOutputModule", "Audio is disabled");
+                    result = new Result(ResultValue.OperationInvalid, "CreateThisAnalogAudioOutputModule", "Audio is disabled");
                 }
              }
             else

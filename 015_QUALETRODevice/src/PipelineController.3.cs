@@ -19,14 +19,14 @@ namespace QUALETRO.Device
 				var message = string.Format("streamerModule parameter must be derived from the Streamer<T> class instead of {0}",
 						((object)streamerModule).GetType().Name);
 				Log.Error(message);
-				return new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.FAIL, nameof(ConvertStreamerParameters), message);
+				return new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.OperationFailed, nameof(ConvertStreamerParameters), message);
 			}
 			var streamerAVEncoder = streamerModule.In as QUALETRO.Types.Encoder;
 			if (streamerAVEncoder == null)
 			{
 				var message = "streamerModule's upstream Encoder is missing! Unable to obtain the A/V setting for the NetServer";
 				Log.Error(message);
-				return new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.FAIL, nameof(ConvertStreamerParameters), message);
+				return new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.OperationFailed, nameof(ConvertStreamerParameters), message);
 			}
 
 			QUALETRO.Types.PixelFormat pixelFormat;
@@ -38,7 +38,7 @@ namespace QUALETRO.Device
 
 			if (result.IsSuccess)
 			{
-				result = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.SUCCESS, nameof(ConvertStreamerParameters));
+				result = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.Success, nameof(ConvertStreamerParameters));
 				switch (streamerModule)
 				{
 					case QUALETRO.Types.Streamer<QUALETRO.Types.MPEG2TSSettings> mpeg2tsStreamer:
@@ -99,7 +99,7 @@ namespace QUALETRO.Device
 							string message = string.Format("streamer module specialized on unknown streamer setting type: {0}",
 									((object)streamerModule).GetType().GetGenericArguments()[0].ToString());
 							Log.Error(message);
-							result = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.FAIL, nameof(ConvertStreamerParameters), message);
+							result = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.OperationFailed, nameof(ConvertStreamerParameters), message);
 						}
 						break;
 				}
@@ -121,7 +121,7 @@ namespace QUALETRO.Device
 		{
 			switch (audioVideoCombination)
 			{
-				case QUALETRO.Types.AVCombination.AVOnly:
+				case QUALETRO.Types.AVCombination.AudioAndVideo:
 					{
 						// Determine whether audio needs to be enabled - requires both audio capture and video captures that feed into the 
 						// encoder upsteam of the streamer
@@ -143,9 +143,9 @@ namespace QUALETRO.Device
 						bool isAudioCaptureFormatCompatible = false, isAudioSignalPresent = false, isVideoSignalPresent = false;
 						// Any of the three capture kinds can turn on user action; the
 						// null-conditional checks let the other casts fall through as false.
-						bool isUserActionRequired = (firstUpstreamAudioCapture as AudioCapture)?.Settings?.UserAction == UserAction.Enabled
-							|| (firstUpstreamAudioCapture as AnalogAudioCapture)?.Settings?.UserAction == UserAction.Enabled
-							|| (firstUpstreamAudioCapture as MicrophoneCapture)?.Settings?.UserAction == UserAction.Enabled;
+						bool isUserActionRequired = (firstUpstreamAudioCapture as AudioCapture)?.Settings?.UserAction == UserAction.Start
+							|| (firstUpstreamAudioCapture as AnalogAudioCapture)?.Settings?.UserAction == UserAction.Start
+							|| (firstUpstreamAudioCapture as MicrophoneCapture)?.Settings?.UserAction == UserAction.Start;
 
 						// The signal table is read under the async lock so port lookups stay
 						// consistent while input signals change.
@@ -228,11 +228,11 @@ namespace QUALETRO.Device
 						}
 					}
 					break;
-				case QUALETRO.Types.AVCombination.AudioOnly:
+				case QUALETRO.Types.AVCombination.Audio:
 					enableAudioSetting = isAudioEnabledOnDevice;
 					enableVideoSetting = false;
 					break;
-				case QUALETRO.Types.AVCombination.VideoOnly:
+				case QUALETRO.Types.AVCombination.Video:
 					enableAudioSetting = false;
 					enableVideoSetting = true;
 					break;
@@ -240,11 +240,11 @@ namespace QUALETRO.Device
 					string message = String.Format("Encoder upstream of {0} {1} has its ContentTypeUsed set to an unsupported value: {2}",
 							((object)module).GetType().Name, module.ModuleID, audioVideoCombination);
 					Log.Error(message);
-					return new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.FAIL, nameof(UpdateModuleAudioVideoUsage), message);
+					return new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.OperationFailed, nameof(UpdateModuleAudioVideoUsage), message);
 			}
 			Log.Debug(string.Format("audioVideoCombination {0}, enableAudioSetting = {1}, enableVideoSetting = {2}",
 					audioVideoCombination, enableAudioSetting, enableVideoSetting));
-			return new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.SUCCESS, nameof(UpdateModuleAudioVideoUsage));
+			return new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.Success, nameof(UpdateModuleAudioVideoUsage));
 		}
 
 		// this method will use the supplied module to identify the upstream Encoder, and if unable to do so, a default set of values 
@@ -257,8 +257,8 @@ namespace QUALETRO.Device
 			// Result starts as SUCCESS and is only lowered, to WARNING when there is no input
 			// signal and to FAIL when the topology is unexpected. Every out value keeps a default
 			// (1920x1080, 60/1, YUVLegacy) so callers can still use them on a failed result.
-			QUALETRO.Types.Result result = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.SUCCESS, nameof(GetStreamSettingsFromEncoderAndUp));
-			pixelFormat = QUALETRO.Types.PixelFormat.YUVLegacy;
+			QUALETRO.Types.Result result = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.Success, nameof(GetStreamSettingsFromEncoderAndUp));
+			pixelFormat = QUALETRO.Types.PixelFormat.YUV420_8bits;
 			frameSize = new QUALETRO.Types.Size() { Width = 1920, Height = 1080 };
 			frameRate = new QUALETRO.Types.FrameRate() { Numerator = 60, Denominator = 1 };
 			bool hasFrameSize = false, hasPixelFormat = false, hasFrameRate = false;
@@ -348,7 +348,7 @@ namespace QUALETRO.Device
 											string message = String.Format("No signal at input of port {0} - Unable to determine the frame size for the streamer. Using 1920x1080.", 
 													videoCapture.PortIndex);
 											Log.Warn(message);
-											result = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.WARNING, nameof(GetStreamSettingsFromEncoderAndUp), message);
+											result = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.SuccessNoInput, nameof(GetStreamSettingsFromEncoderAndUp), message);
 										}
 									}
 									if (!hasFrameRate)
@@ -371,7 +371,7 @@ namespace QUALETRO.Device
 											string message = String.Format("No signal at input of port {0} - Unable to determine the frame rate for the streamer. Using 60 Hz.", 
 													videoCapture.PortIndex);
 											Log.Warn(message);
-											result = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.WARNING, nameof(GetStreamSettingsFromEncoderAndUp), message);
+											result = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.SuccessNoInput, nameof(GetStreamSettingsFromEncoderAndUp), message);
 										}
 									}
 								}
@@ -381,7 +381,7 @@ namespace QUALETRO.Device
 									string message = String.Format("VideoProcessorSource #{0} input is a {1} - expected a VideoCapture module! Unable to determine the pixel format and frame size for the streamer. Using 1920x1080, YUV420_8bits, 60 Hz.",
 											processor.ModuleID, vps.In.GetType().Name);
 									Log.Error(message);
-									result = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.FAIL, nameof(GetStreamSettingsFromEncoderAndUp), message);
+									result = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.OperationFailed, nameof(GetStreamSettingsFromEncoderAndUp), message);
 								}
 							}
 							else
@@ -390,7 +390,7 @@ namespace QUALETRO.Device
 								string message = String.Format("VideoProcessorSource #{0} has no Capture connected to it! Unable to determine the pixel format and frame size for the streamer. Using 1920x1080, YUV420_8bits, 60 Hz.",
 										processor.ModuleID);
 								Log.Error(message);
-								result = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.FAIL, nameof(GetStreamSettingsFromEncoderAndUp), message);
+								result = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.OperationFailed, nameof(GetStreamSettingsFromEncoderAndUp), message);
 							}
 						}
 						else
@@ -399,7 +399,7 @@ namespace QUALETRO.Device
 							string message = String.Format("AVProcessor #{0} has no VideoProcessorSource! Unable to determine the pixel format and frame size for the streamer. Using 1920x1080, YUV420_8bits, 60 Hz.",
 									processor.ModuleID);
 							Log.Error(message);
-							result = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.FAIL, nameof(GetStreamSettingsFromEncoderAndUp), message);
+							result = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.OperationFailed, nameof(GetStreamSettingsFromEncoderAndUp), message);
 						}
 					}
 				}
@@ -409,7 +409,7 @@ namespace QUALETRO.Device
 					string message = String.Format("Encoder #{0} not connected to an AVProcessor! Unable to determine the pixel format and frame size for the streamer. Using 1920x1080, YUV420_8bits, 60 Hz.",
 							encoder.ModuleID);
 					Log.Error(message);
-					result = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.FAIL, nameof(GetStreamSettingsFromEncoderAndUp), message);
+					result = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.OperationFailed, nameof(GetStreamSettingsFromEncoderAndUp), message);
 				}
 			}
 			else
@@ -418,7 +418,7 @@ namespace QUALETRO.Device
 				string message = String.Format("Streamer #{0} not connected to an Encoder! Unable to determine the pixel format and frame size for the streamer. Using 1920x1080, YUV420_8bits, 60 Hz.", 
 						module.ModuleID);
 				Log.Error(message);
-				result = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.FAIL, nameof(GetStreamSettingsFromEncoderAndUp), message);
+				result = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.OperationFailed, nameof(GetStreamSettingsFromEncoderAndUp), message);
 			}
 
 			return result;
@@ -493,7 +493,7 @@ namespace QUALETRO.Device
 			QUALETRO.Types.FrameRate frameRate;
 			bool encodeAudio = false;
 			//Set to UNKNOWN to represent No value
-			QUALETRO.Types.AACProfile aacProfile = QUALETRO.Types.AACProfile.UNKNOWN;
+			QUALETRO.Types.AACProfile aacProfile = QUALETRO.Types.AACProfile.Unknown;
 			QUALETRO.Types.StreamingProtocol protocol = QUALETRO.Types.StreamingProtocol.RTSP;
 			// The results are ignored; the announcement uses whatever values come back, defaults
 			// included.
@@ -538,7 +538,7 @@ namespace QUALETRO.Device
 			else if (module is QUALETRO.Types.Streamer<QUALETRO.Types.HLSSettings>)
 			{
 				QUALETRO.Types.Streamer<QUALETRO.Types.HLSSettings> hlsStreamer = module as QUALETRO.Types.Streamer<QUALETRO.Types.HLSSettings>;
-				protocol = QUALETRO.Types.StreamingProtocol.HTTP;
+				protocol = QUALETRO.Types.StreamingProtocol.HLS;
 				TryResolveStreamSourceHostname(module, ref localIPAddress);
 				url = hlsStreamer.Settings.GetStreamURL(localIPAddress);
 			}
@@ -564,7 +564,7 @@ namespace QUALETRO.Device
 			drawing.m_oFrameSize.m_uiHeight = 1;
 			QUALETRO.Types.LowLevelReturnCode xmslResult = NativeMethods.Xmsl_CreateModule(
 					lowLevelFrontEnd.SessionHandle, ref drawing, out xmslHandle);
-			if (xmslResult == QUALETRO.Types.LowLevelReturnCode.OK)
+			if (xmslResult == QUALETRO.Types.LowLevelReturnCode.Ok)
 			{
 				string message = String.Format("Xmsl_CreateModule() succeeded in creating XMSL drawing module {0} for compositor keep alive using parameters [{1}]", xmslHandle, drawing);
 				Log.Info(message);
@@ -588,7 +588,7 @@ namespace QUALETRO.Device
 				{
 					xmslResult = NativeMethods.Xmsl_ConnectModule(xmslHandle,
 							xmslCompositorData.Handle, 63, ref linkParams, IntPtr.Zero);
-					if (xmslResult == QUALETRO.Types.LowLevelReturnCode.OK)
+					if (xmslResult == QUALETRO.Types.LowLevelReturnCode.Ok)
 					{
 						message = String.Format("Xmsl_ConnectModule() succeeded in connecting fail safe drawing {0} and compositor {1} #{2} with using link parameters {3}",
 								xmslHandle, xmslCompositorData.Handle, processor.ModuleID, linkParams);
@@ -603,7 +603,7 @@ namespace QUALETRO.Device
 						if (upstreamCaptures.Count() > 0)
 						{
 							xmslResult = NativeMethods.Xmsl_StartSource(xmslHandle);
-							if (xmslResult == QUALETRO.Types.LowLevelReturnCode.OK)
+							if (xmslResult == QUALETRO.Types.LowLevelReturnCode.Ok)
 							{
 								message = String.Format("Fail safe drawing module {0} for compositor {1} #{2} is started",
 										xmslHandle, xmslCompositorData.Handle, processor.ModuleID);
@@ -639,7 +639,7 @@ namespace QUALETRO.Device
 
 				// SUCCESS is returned once the module is created even if connect or start failed;
 				// those failures appear only in the log.
-				return new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.SUCCESS, nameof(CreateAndLinkThisProcessorFailSafeModule), message);
+				return new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.Success, nameof(CreateAndLinkThisProcessorFailSafeModule), message);
 			}
 
 			string errorMessage = String.Format("Xmsl_CreateModule() failed to create XMSL drawing module with return code {0} using parameters [{1}]",

@@ -363,7 +363,7 @@ namespace QUALETRO.Device
                     {
                         NativeMethods.Xmsl_ModuleStats pStats = new NativeMethods.Xmsl_ModuleStats();
 
-                        if (NativeMethods.Xmsl_GetModuleStats(moduleData.Handle, ref pStats) == LowLevelReturnCode.Success)
+                        if (NativeMethods.Xmsl_GetModuleStats(moduleData.Handle, ref pStats) == LowLevelReturnCode.Ok)
                         {
                             idAndStats.Add(new QUALETRO.Types.ModuleStatistics()
                             {
@@ -558,7 +558,7 @@ namespace QUALETRO.Device
         /// <returns>0, on success.</returns>           
         public Result GrapVideoInputFrame(int portIndex, string filePath, ImageFileFormat imageFileFormat)
         {
-            ResultValue result = ResultValue.OK;
+            ResultValue result = ResultValue.Success;
             // This is a blocking lock, unlike the async getters. Calling it from a thread that
             // already holds pipelineChangeAsyncLock would deadlock, because AsyncLock is not
             // reentrant.
@@ -575,19 +575,19 @@ namespace QUALETRO.Device
                     {
                         // The native call grabs the next frame, not a buffered one, so it can wait
                         // for a frame to arrive while the pipeline lock is held.
-                        if (NativeMethods.Xmsl_WriteNextFrameToImageFile(videoCaptureData.Handle, filePath, imageFileFormat.ToNative(), true) == LowLevelReturnCode.Success)
-                            result = ResultValue.OK;
+                        if (NativeMethods.Xmsl_WriteNextFrameToImageFile(videoCaptureData.Handle, filePath, imageFileFormat.ToNative(), true) == LowLevelReturnCode.Ok)
+                            result = ResultValue.Success;
                         else
-                            result = ResultValue.GrabbingAFrameFailed;
+                            result = ResultValue.LowLevelFailed;
                     }
                     else
                     {
-                        result = ResultValue.VideoCaptureXmslCreationNotFound;
+                        result = ResultValue.LookupFailed;
                     }
                 }
                 else
                 {
-                    result = ResultValue.InexistentCaptureInGrapVideoInputFrame;
+                    result = ResultValue.LookupFailed;
                 }
             }
             return (new Result(result, "PipelineController"));
@@ -602,7 +602,7 @@ namespace QUALETRO.Device
         public Result SetUserAction(Guid moduleID, UserAction userAction)
         {
             bool found = false;
-            ResultValue outResultValue = ResultValue.OK;
+            ResultValue outResultValue = ResultValue.Success;
             // SetUserAction works on a deep clone so that currentFunctionalPipeline is not changed
             // until the whole pipeline has been re-applied. If the module is not found or apply is
             // skipped, the live pipeline stays untouched.
@@ -704,7 +704,7 @@ namespace QUALETRO.Device
             }
             else
             {
-                outResultValue = ResultValue.SettingsNotFound;
+                outResultValue = ResultValue.LookupFailed;
             }
             return new Result(outResultValue, "SetUserAction");            
         }
@@ -717,7 +717,7 @@ namespace QUALETRO.Device
         public Tuple<Result, UserAction> GetUserAction (Guid moduleID)
         {
             bool found = false;
-            ResultValue outResultValue = ResultValue.OK;
+            ResultValue outResultValue = ResultValue.Success;
             UserAction outUserAction = UserAction.Stop;
 
 
@@ -795,7 +795,7 @@ namespace QUALETRO.Device
 
             if (found == false)
             {
-                outResultValue = ResultValue.SettingsNotFound;
+                outResultValue = ResultValue.LookupFailed;
             }
 
             return new Tuple<Result, UserAction> (new Result(outResultValue, "GetUserAction"), outUserAction);

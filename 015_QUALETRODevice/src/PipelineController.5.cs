@@ -5,6 +5,7 @@ using ServiceStack.Text;
 using QUALETRO.Device.Remoting.Utils;
 using QUALETRO.Device.Utils;
 using QUALETRO.Types;
+using Utilities.Device;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -105,13 +106,13 @@ namespace QUALETRO.Device
             // reports NotPresent rather than BadArguments.
             if (!lowLevelFrontEnd.HasAnalogAudioInputs && !lowLevelFrontEnd.HasMicrophoneInput)
             {
-                return new Result(ResultValue.NotPresentInCurrentConfiguration, "SetInputGain", string.Format("Input {0} not present", portIndex));
+                return new Result(ResultValue.OperationInvalid, "SetInputGain", string.Format("Input {0} not present", portIndex));
             }
             // A port is valid if it is an analog input or the microphone input.
             if (!lowLevelFrontEnd.AnalogAudioInputPortIndices.Contains(portIndex) &&
                 lowLevelFrontEnd.MicrophoneInputPortIndex != portIndex)
             {
-                return new Result(ResultValue.BadArguments, "SetInputGain", string.Format("portIndex: {0}", portIndex));
+                return new Result(ResultValue.InvalidParameters, "SetInputGain", string.Format("portIndex: {0}", portIndex));
             }
 
             Tuple<int, int, double, double> minMaxIndBStepValues = null;
@@ -121,7 +122,7 @@ namespace QUALETRO.Device
             {
                 if (gain < minMaxIndBStepValues.Item1 || gain > minMaxIndBStepValues.Item2)
                 {
-                    return new Result(ResultValue.BadArguments, "SetInputGain", string.Format("gain: {0}, valid range: {1} {2}", gain, minMaxIndBStepValues.Item1, minMaxIndBStepValues.Item2));
+                    return new Result(ResultValue.InvalidParameters, "SetInputGain", string.Format("gain: {0}, valid range: {1} {2}", gain, minMaxIndBStepValues.Item1, minMaxIndBStepValues.Item2));
                 }
             }
 
@@ -133,12 +134,12 @@ namespace QUALETRO.Device
         {
             if (!lowLevelFrontEnd.HasAnalogAudioInputs && !lowLevelFrontEnd.HasMicrophoneInput)
             {
-                return new Result(ResultValue.NotPresentInCurrentConfiguration, "SetInputMute", "Input not present");
+                return new Result(ResultValue.OperationInvalid, "SetInputMute", "Input not present");
             }
             if (!lowLevelFrontEnd.AnalogAudioInputPortIndices.Contains(portIndex) &&
                 lowLevelFrontEnd.MicrophoneInputPortIndex != portIndex)
             {
-                return new Result(ResultValue.BadArguments, "SetInputMute", string.Format("portIndex: {0}", portIndex));
+                return new Result(ResultValue.InvalidParameters, "SetInputMute", string.Format("portIndex: {0}", portIndex));
             }
 
             return new LowLevelResult(NativeMethods.Xmsl_MuteAudio(lowLevelFrontEnd.SessionHandle, true, (uint)portIndex, enable), "SetInputMute");
@@ -153,12 +154,12 @@ namespace QUALETRO.Device
 
             if (!lowLevelFrontEnd.HasAnalogAudioInputs && !lowLevelFrontEnd.HasMicrophoneInput)
             {
-                return new Result(ResultValue.NotPresentInCurrentConfiguration, "GetInputGainAndMute", string.Format("Input {0} not present", portIndex));
+                return new Result(ResultValue.OperationInvalid, "GetInputGainAndMute", string.Format("Input {0} not present", portIndex));
             }
             if (!lowLevelFrontEnd.AnalogAudioInputPortIndices.Contains(portIndex) &&
                 lowLevelFrontEnd.MicrophoneInputPortIndex != portIndex)
             {
-                return new Result(ResultValue.BadArguments, "GetInputGainAndMute", string.Format("portIndex: {0}", portIndex));
+                return new Result(ResultValue.InvalidParameters, "GetInputGainAndMute", string.Format("portIndex: {0}", portIndex));
             }
 
             NativeMethods.Xmsl_AudioVolumeInfo vi = new NativeMethods.Xmsl_AudioVolumeInfo();
@@ -179,7 +180,7 @@ namespace QUALETRO.Device
             // Outputs have no presence check. An unknown port gives BadArguments.
             if (!lowLevelFrontEnd.AnalogAudioOutputPortIndices.Contains(portIndex))
             {
-                return new Result(ResultValue.BadArguments, "SetOutputVolume", string.Format("portIndex: {0}", portIndex));
+                return new Result(ResultValue.InvalidParameters, "SetOutputVolume", string.Format("portIndex: {0}", portIndex));
             }
 
             Tuple<int, int, double, double> minMaxIndBStepValues = null;
@@ -188,7 +189,7 @@ namespace QUALETRO.Device
             {
                 if (volume < minMaxIndBStepValues.Item1 || volume > minMaxIndBStepValues.Item2)
                 {
-                    return new Result(ResultValue.BadArguments, "SetOutputVolume", string.Format("volume: {0}, valid range {1} {2}", volume, minMaxIndBStepValues.Item1, minMaxIndBStepValues.Item2));
+                    return new Result(ResultValue.InvalidParameters, "SetOutputVolume", string.Format("volume: {0}, valid range {1} {2}", volume, minMaxIndBStepValues.Item1, minMaxIndBStepValues.Item2));
                 }
             }
 
@@ -200,7 +201,7 @@ namespace QUALETRO.Device
         {
             if (!lowLevelFrontEnd.AnalogAudioOutputPortIndices.Contains(portIndex))
             {
-                return new Result(ResultValue.BadArguments, "SetOutputMute", string.Format("portIndex: {0}", portIndex));
+                return new Result(ResultValue.InvalidParameters, "SetOutputMute", string.Format("portIndex: {0}", portIndex));
             }
 
             return new LowLevelResult(NativeMethods.Xmsl_MuteAudio(lowLevelFrontEnd.SessionHandle, false, (uint)portIndex, enable), "SetOutputMute");
@@ -214,7 +215,7 @@ namespace QUALETRO.Device
 
             if (!lowLevelFrontEnd.AnalogAudioOutputPortIndices.Contains(portIndex))
             {
-                return new Result(ResultValue.BadArguments, "GetOutputVolumeAndMute", string.Format("portIndex: {0}", portIndex));
+                return new Result(ResultValue.InvalidParameters, "GetOutputVolumeAndMute", string.Format("portIndex: {0}", portIndex));
             }
 
             NativeMethods.Xmsl_AudioVolumeInfo vi = new NativeMethods.Xmsl_AudioVolumeInfo();

@@ -78,7 +78,7 @@ namespace QUALETRO.Device
             // compares against these interfaces.
             if (pipeline == null)
             {
-                return new AggregateResult(ResultValue.FAIL_NULL, method);
+                return new AggregateResult(ResultValue.NullParameter, method);
             }
 
             Log.Info($"ApplyChangesInternal Begins");
@@ -171,7 +171,7 @@ namespace QUALETRO.Device
 								// lookup matters.
 								if (!DnsHostLookupHelper.TryGetHostAddressesIPv6(ipv6Address, out ipv6Addresses))
 								{
-									var failResult = new AggregateResult(ResultValue.FAIL_ADDRESS_LOOKUP_FAILURE, "ApplyChangesInternal", "DNS lookup failed for " + ipv6Address);
+									var failResult = new AggregateResult(ResultValue.LookupFailed, "ApplyChangesInternal", "DNS lookup failed for " + ipv6Address);
 									return failResult;
 								}
 							}
@@ -181,7 +181,7 @@ namespace QUALETRO.Device
 							// not a valid IP address, it's potentially a name to lookup
 							if (!IPAddressStringHelper.IsIPv4UnicastAddress(ipv4Address) && !DnsHostLookupHelper.TryGetHostAddressesIPv4(ipv4Address, out ipv6Addresses))
 							{
-								var failResult = new AggregateResult(ResultValue.FAIL_ADDRESS_LOOKUP_FAILURE, "ApplyChangesInternal", "DNS lookup failed for " + ipv4Address);
+								var failResult = new AggregateResult(ResultValue.LookupFailed, "ApplyChangesInternal", "DNS lookup failed for " + ipv4Address);
 								return failResult;
 							}
 						}
@@ -482,7 +482,7 @@ namespace QUALETRO.Device
 			// result is returned.
 			if (AggregateResult.AreAllSuccess(accumulatedResults))
             {
-                return new AggregateResult(ResultValue.SUCCESS, method);
+                return new AggregateResult(ResultValue.Success, method);
             }
             else
             {
@@ -551,7 +551,7 @@ namespace QUALETRO.Device
 
                             // A failed stop is logged only; the apply result is not affected.
                             var result = NativeMethods.Xmsl_StopSource(handle);
-                            if (result == LowLevelReturnCode.OK)
+                            if (result == LowLevelReturnCode.Ok)
                             {
                                 string meesage = $"Fail safe drawing module {handle} for AVProcessor #{avProcessor.ModuleID} is stopped";
                                 Log.Info(meesage);

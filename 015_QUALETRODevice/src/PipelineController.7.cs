@@ -34,7 +34,7 @@ namespace QUALETRO.Device
                     if (downstreamVideoCaptures.Count > 0)
                     {
                         LowLevelReturnCode returnCode = NativeMethods.Xmsl_StartSource(failSafeData.Handle);
-                        if (returnCode == LowLevelReturnCode.Success)
+                        if (returnCode == LowLevelReturnCode.Ok)
                         {
                             string message = $"Fail safe drawing module {failSafeData.Handle} for AVProcessor #{avProcessor.ModuleID} is started";
                             Log.Info(message);
@@ -48,7 +48,7 @@ namespace QUALETRO.Device
                     else
                     {
                         LowLevelReturnCode returnCode = NativeMethods.Xmsl_StopSource(failSafeData.Handle);
-                        if (returnCode == LowLevelReturnCode.Success)
+                        if (returnCode == LowLevelReturnCode.Ok)
                         {
                             string message = $"Fail safe drawing module {failSafeData.Handle} for AVProcessor #{avProcessor.ModuleID} is stopped";
                             Log.Info(message);

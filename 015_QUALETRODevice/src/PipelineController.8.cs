@@ -192,7 +192,7 @@ namespace QUALETRO.Device
 						returnCode = NativeMethods.Xmsl_StopSource ( moduleData.Handle );
 					}
 
-					if ( returnCode == LowLevelReturnCode.Success )
+					if ( returnCode == LowLevelReturnCode.Ok )
 					{
 						string msg = $"{module.GetType().Name} module #{module.ModuleID} {moduleData.Handle} is {(userAction == UserAction.Start?"started":"stopped")}";
 
@@ -220,7 +220,7 @@ namespace QUALETRO.Device
 
 					Log.Warn ( msg );
 
-					results.Add ( new Result ( ResultValue.VideoInputInvalid, functionName, msg ) );
+					results.Add ( new Result ( ResultValue.NoInputSignal, functionName, msg ) );
 				}
 			}
 
@@ -228,7 +228,7 @@ namespace QUALETRO.Device
 			// result.
 			if ( AggregateResult.AreAllSuccess ( results ) )
 			{
-				return new AggregateResult ( ResultValue.None, functionName );
+				return new AggregateResult ( ResultValue.SuccessNoChange, functionName );
 			}
 			else
 			{
@@ -363,12 +363,12 @@ namespace QUALETRO.Device
 				if ( streamerEntry.Key != Guid.Empty )
 				{
 					StreamingProtocol protocol = StreamingProtocol.RTSP;
-					PixelFormat pixelFormat = PixelFormat.Other;
+					PixelFormat pixelFormat = PixelFormat.Unknown;
 					// This placeholder is overwritten by GetStreamSettingsFromEncoderAndUp
 					// whenever the streamer is still in the pipeline.
 					FrameRate frameRate = new FrameRate() { Numerator = 60, Denominator = 1 };
 					bool isAudioPresent = false;
-					AACProfile audioProfile = AACProfile.Other;
+					AACProfile audioProfile = AACProfile.Unknown;
 					bool streamCredentialsExist = false;
 					var serverURL = e.ServerURL;
 
@@ -416,17 +416,17 @@ namespace QUALETRO.Device
 							}
 							else if ( streamer is Streamer<MPEG2TSSettings> )
 							{
-								protocol = StreamingProtocol.MpegTS;
+								protocol = StreamingProtocol.MPEG2TS;
 							}
 							else if ( streamer is Streamer<SRTSettings> )
 							{
-								protocol = StreamingProtocol.Srt;
+								protocol = StreamingProtocol.SRT;
 							}
 							else if ( streamer is Streamer<HLSSettings> )
 							{
 								var hls = streamer as Streamer<HLSSettings>;
 
-								protocol = StreamingProtocol.Hls;
+								protocol = StreamingProtocol.HLS;
 
 								string hostname = string.Empty;
 								TryResolveStreamSourceHostname ( streamer, ref hostname );
@@ -622,7 +622,7 @@ namespace QUALETRO.Device
 		private void GetAudioEncodingInfo( Encoder encoder, out bool isAudioPresent, out AACProfile audioProfile)
 		{
 			isAudioPresent = false;
-			audioProfile = AACProfile.Other;
+			audioProfile = AACProfile.Unknown;
 
 			if ( encoder != default ( Encoder ) )
 			{
@@ -683,7 +683,7 @@ namespace QUALETRO.Device
 
 			// Without an encoder the path is assumed to need both audio and video; an
 			// AnalogAudioOutput needs audio only.
-			AVCombination expectedMediaType = AVCombination.AVCapture;
+			AVCombination expectedMediaType = AVCombination.AudioAndVideo;
 
 			if ( module is AnalogAudioOutput )
 			{
@@ -695,7 +695,7 @@ namespace QUALETRO.Device
 				// used.
 				Encoder encoder = module as Encoder ?? GetUpstreamModuleOfType ( module, typeof ( Encoder ) ) as Encoder;
 
-				expectedMediaType = encoder?.Settings.ContentTypesUsed ?? AVCombination.AVCapture;
+				expectedMediaType = encoder?.Settings.ContentTypesUsed ?? AVCombination.AudioAndVideo;
 			}
 
 			List<IModule> rootModulesInSignalPath = new List<IModule> ();

@@ -359,7 +359,7 @@ namespace QUALETRO.Device
             // result. Otherwise all results are returned.
             if (QUALETRO.Types.AggregateResult.AreAllSuccess(results))
             {
-                return new QUALETRO.Types.AggregateResult(QUALETRO.Types.ResultValue.SUCCESS, "DestroyModules");
+                return new QUALETRO.Types.AggregateResult(QUALETRO.Types.ResultValue.Success, "DestroyModules");
             }
             return new QUALETRO.Types.AggregateResult(results);
         }
@@ -378,7 +378,7 @@ namespace QUALETRO.Device
 
         private QUALETRO.Types.Result DestroyXMSLModule(IModule module)
         {
-            QUALETRO.Types.Result destroyResult = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.SUCCESS, "DestroyXMSLModule");
+            QUALETRO.Types.Result destroyResult = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.Success, "DestroyXMSLModule");
 
             if (xmslInstanceDataByModuleID.TryGetValue(module.ModuleID, out XmslModuleData instance))
             {
@@ -393,7 +393,7 @@ namespace QUALETRO.Device
                 var moduleTypeName = GetXMSLModuleTypeFromPipelineModule(module.GetType());
                 var lowLevelCode =
                   NativeMethods.Xmsl_DestroyModule(instance.Handle);
-                if (lowLevelCode == LowLevelReturnCode.Success)
+                if (lowLevelCode == LowLevelReturnCode.Ok)
                 {
                     var successMsg =
                         String.Format("Destroyed {0} module {1}", moduleTypeName, instance.Handle);
@@ -402,7 +402,7 @@ namespace QUALETRO.Device
                         Log.Debug($"[Recorder] !!!!!!!!!!!!!D E S T R O Y !!!!!!!!!!!!!!!!!!!!!!!!\n\t{successMsg} {module.ModuleID}");
                     }
                     Log.Info(successMsg);
-                    destroyResult = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.SUCCESS, "DestroyXMSLModule", successMsg);
+                    destroyResult = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.Success, "DestroyXMSLModule", successMsg);
                 }
                 else
                 {
@@ -415,12 +415,12 @@ namespace QUALETRO.Device
                         // with this module's ID
                         if (xmslFailSafeByAVProcessorID.TryGetValue(module.ModuleID, out XmslModuleData failsafe))
                         {
-                            if (NativeMethods.Xmsl_DestroyModule(failsafe.Handle) == LowLevelReturnCode.Success)
+                            if (NativeMethods.Xmsl_DestroyModule(failsafe.Handle) == LowLevelReturnCode.Ok)
                             {
                                 var successMsg =
                                     String.Format("Destroyed fail safe of AVProcessor module {0}", module.ModuleID);
                                 Log.Info(successMsg);
-                                destroyResult = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.SUCCESS, "DestroyXMSLModule", successMsg);
+                                destroyResult = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.Success, "DestroyXMSLModule", successMsg);
                             }
                             else
                             {
@@ -434,7 +434,7 @@ namespace QUALETRO.Device
                         }
                     }
                     else if (Types.Pipeline.IsACaptureModule(module) &&
-                       lowLevelCode == LowLevelReturnCode.ERR_INVALID_HANDLE)
+                       lowLevelCode == LowLevelReturnCode.FailModuleInvalid)
                     {
                         var errorMsg = $"Xmsl_DestroyModule() of the {moduleTypeName} module {instance.Handle} failed because the module handle is not valid - assuming signal loss caused premature destruction.";
                         Log.Debug(errorMsg);
@@ -442,7 +442,7 @@ namespace QUALETRO.Device
                         {
                             Log.Debug($"[Recorder] \n\t{errorMsg}");
                         }
-                        destroyResult = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.TRYING_TO_DESTROY_A_BROKEN_PIPELINE, "DestroyXMSLModule", errorMsg);
+                        destroyResult = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.OperationInvalid, "DestroyXMSLModule", errorMsg);
                     }
                     else
                     {
@@ -496,7 +496,7 @@ namespace QUALETRO.Device
                     String.Format("No entry found for {0} #{1} - unable to retrieve XMSL handle - nothing to destroy",
                       module.GetType().Name, module.ModuleID);
                 Log.Warn(warnMsg);
-                destroyResult = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.TRYING_TO_DESTROY_A_BROKEN_PIPELINE, "DestroyXMSLModule", warnMsg);
+                destroyResult = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.OperationInvalid, "DestroyXMSLModule", warnMsg);
             }
 
             return destroyResult;
@@ -520,12 +520,12 @@ namespace QUALETRO.Device
                            module.GetType().Name, module.ModuleID);
                     Log.Error(errorMsg);
                     results.Add(
-                      new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.INVALID_PIPELINE_CONFIGURATION, "DisconnectProcessorSources", errorMsg));
+                      new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.PipelineRuleViolationFailure, "DisconnectProcessorSources", errorMsg));
                 }
             }
             if (QUALETRO.Types.AggregateResult.AreAllSuccess(results))
             {
-                return new QUALETRO.Types.AggregateResult(QUALETRO.Types.ResultValue.SUCCESS, "DisconnectProcessorSources");
+                return new QUALETRO.Types.AggregateResult(QUALETRO.Types.ResultValue.Success, "DisconnectProcessorSources");
             }
             else
             {

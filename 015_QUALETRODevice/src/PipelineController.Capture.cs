@@ -30,7 +30,7 @@ namespace QUALETRO.Device
             {
                 string outStr = $"{sourcePipelineModule.GetType().Name} not accepted as source pipeline module";
                 Log.Info(outStr, nameof(ConnectDownstreamXMSLModules));
-                return new AggregateResult(ResultValue.ERROR_InvalidState, nameof(ConnectDownstreamXMSLModules), outStr);
+                return new AggregateResult(ResultValue.OperationInvalid, nameof(ConnectDownstreamXMSLModules), outStr);
             }
 
             // Audio captures are not linked at all while audio is disabled on the device.
@@ -98,7 +98,7 @@ namespace QUALETRO.Device
                 {
                     string outStr = $"AVProcessor #{processor.ModuleID} output is null!";
                     Log.Error(outStr, nameof(ConnectDownstreamXMSLModules));
-                    aggregatedResult.Add(new Result(ResultValue.ERROR_ModuleCreation, nameof(ConnectDownstreamXMSLModules), outStr));
+                    aggregatedResult.Add(new Result(ResultValue.LowLevelFailed, nameof(ConnectDownstreamXMSLModules), outStr));
                     continue;
                 }
 
@@ -107,21 +107,21 @@ namespace QUALETRO.Device
                 {
                     string outStr = $"{sourceModule.GetType().Name} #{sourceModule.ModuleID} found attached to Processor #{processor.ModuleID} output which only accepts an Encoder module!";
                     Log.Error(outStr, nameof(ConnectDownstreamXMSLModules));
-                    aggregatedResult.Add(new Result(ResultValue.ERROR_ModuleCreation, nameof(ConnectDownstreamXMSLModules), outStr));
+                    aggregatedResult.Add(new Result(ResultValue.LowLevelFailed, nameof(ConnectDownstreamXMSLModules), outStr));
                     continue;
                 }
 
                 // An audio source has nothing to feed into a video-only encoder, and a video
                 // source nothing into an audio-only one, so all outputs of that encoder are
                 // skipped and the skip is reported.
-                if (encoder.Settings.ContentTypesUsed == AVCombination.VideoOnly && Pipeline.IsAnAudioCaptureModule(sourcePipelineModule))
+                if (encoder.Settings.ContentTypesUsed == AVCombination.Video && Pipeline.IsAnAudioCaptureModule(sourcePipelineModule))
                 {
                     string outStr = $"Trying to connect {sourcePipelineModule.GetType().Name} #{sourcePipelineModule.ModuleID} to modules downstream of Encoder {encoder.ModuleID}, but the encoder uses only Video. Skipping all connections downstream of this encoder...";
                     Log.Info(outStr, nameof(ConnectDownstreamXMSLModules));
                     aggregatedResult.Add(new Result((ResultValue)(-1), nameof(ConnectDownstreamXMSLModules), outStr));
                     continue;
                 }
-                else if (encoder.Settings.ContentTypesUsed == AVCombination.AudioOnly && !Pipeline.IsAnAudioCaptureModule(sourcePipelineModule))
+                else if (encoder.Settings.ContentTypesUsed == AVCombination.Audio && !Pipeline.IsAnAudioCaptureModule(sourcePipelineModule))
                 {
                     string outStr = $"Trying to connect {sourcePipelineModule.GetType().Name} #{sourcePipelineModule.ModuleID} to modules downstream of Encoder {encoder.ModuleID}, but the encoder uses only Audio. Skipping all connections downstream of this encoder...";
                     Log.Info(outStr, nameof(ConnectDownstreamXMSLModules));
@@ -135,7 +135,7 @@ namespace QUALETRO.Device
                     {
                         string outStr = $"AVEncoder #{encoder.ModuleID} has a null entry in its outputs!";
                         Log.Error(outStr, nameof(ConnectDownstreamXMSLModules));
-                        aggregatedResult.Add(new Result(ResultValue.ERROR_ModuleCreation, nameof(ConnectDownstreamXMSLModules), outStr));
+                        aggregatedResult.Add(new Result(ResultValue.LowLevelFailed, nameof(ConnectDownstreamXMSLModules), outStr));
                         continue;
                     }
 
@@ -145,7 +145,7 @@ namespace QUALETRO.Device
                         // A streamer is skipped when the user has stopped it, or, for HLS, when
                         // its ladder level is disabled; a null HLS setting does not count as
                         // disabled.
-                        if (streamingSettings?.UserAction == UserAction.STOP || StreamerHelper.GetHLSSettings(destinationModule)?.LadderLevelSettings.IsEnabled == false)
+                        if (streamingSettings?.UserAction == UserAction.Stop || StreamerHelper.GetHLSSettings(destinationModule)?.LadderLevelSettings.IsEnabled == false)
                         {
                             string outStr = $"{destinationModule.GetType().Name} #{destinationModule.ModuleID} is stopped - skipping connection.";
                             Log.Info(outStr, nameof(ConnectDownstreamXMSLModules));
@@ -271,11 +271,11 @@ namespace QUALETRO.Device
                     connectionResult = NativeMethods.Xmsl_ConnectModule(linkSourceHandle, destinationModuleData.Handle, destinationInputIndex, ref audioLinkParameters, IntPtr.Zero);
                 }
 
-                if (connectionResult == LowLevelReturnCode.XmslRet_OK)
+                if (connectionResult == LowLevelReturnCode.Ok)
                 {
                     string outStr = $"Xmsl_ConnectModule succeeded to connect {sourcePipelineModule.GetType().Name} {linkSourceHandle} #{sourcePipelineModule.ModuleID} -> {destinationModule.GetType().Name} {destinationModuleData.Handle} #{destinationModule.ModuleID} on port {destinationInputIndex} with link parameters [{(Pipeline.IsAnAudioCaptureModule(sourcePipelineModule) ? audioLinkParameters.ToString() : videoLinkParameters.ToString())}]";
                     Log.Info(outStr, nameof(ConnectDownstreamXMSLModules));
-                    aggregatedResult.Add(new Result(ResultValue.XmslRet_OK, nameof(ConnectDownstreamXMSLModules), outStr));
+                    aggregatedResult.Add(new Result(ResultValue.Success, nameof(ConnectDownstreamXMSLModules), outStr));
 
                     // The link is only recorded after a successful connect, so a failed attempt
                     // will be retried on the next call instead of being reported as already
@@ -305,7 +305,7 @@ namespace QUALETRO.Device
                     else if (destinationModule is Recorder) //Remote recording
                     {
                         var recorder = destinationModule as Recorder;
-                        if (recorder.Settings.UserAction == UserAction.STOP)
+                        if (recorder.Settings.UserAction == UserAction.Stop)
                         {
                             string logStr = @"XMSL Connection: Recorder not connected because the recorder is not started.";
                             Log.Info(logStr, nameof(ConnectDownstreamXMSLModules));
@@ -327,7 +327,7 @@ namespace QUALETRO.Device
                         {
                             string logStr = @"XMSL Connection: Recorder has no corresponding XMSL module handle - unable to connect to the remote recording location!";
                             Log.Info(logStr, nameof(ConnectDownstreamXMSLModules));
-                            aggregatedResult.Add(new Result(ResultValue.ERROR_RecordingLocation, nameof(ConnectDownstreamXMSLModules), logStr));
+                            aggregatedResult.Add(new Result(ResultValue.InvalidParameters, nameof(ConnectDownstreamXMSLModules), logStr));
                         }
                     }
                     else if (StreamerHelper.IsAStreamerModule(destinationModule) && IsStreamSourceAddressUnavailable(destinationModule))
@@ -340,14 +340,14 @@ namespace QUALETRO.Device
                     {
                         string outStr = $"{destinationModule.GetType().Name} #{destinationModule.ModuleID} has no corresponding XMSL module handle - unable to connect!";
                         Log.Error(outStr, nameof(ConnectDownstreamXMSLModules));
-                        aggregatedResult.Add(new Result(ResultValue.ERROR_ModuleCreation, nameof(ConnectDownstreamXMSLModules), outStr));
+                        aggregatedResult.Add(new Result(ResultValue.LowLevelFailed, nameof(ConnectDownstreamXMSLModules), outStr));
                     }
                 }
                 else
                 {
                     string outStr = $"{destinationModule.GetType().Name} #{destinationModule.ModuleID} found attached to Encoder #{encoder.ModuleID} output which only accepts Streamer<T> and Recorder module!";
                     Log.Error(outStr, nameof(ConnectDownstreamXMSLModules));
-                    aggregatedResult.Add(new Result(ResultValue.ERROR_ModuleCreation, nameof(ConnectDownstreamXMSLModules), outStr));
+                    aggregatedResult.Add(new Result(ResultValue.LowLevelFailed, nameof(ConnectDownstreamXMSLModules), outStr));
                     continue;
                 }
             }
@@ -357,7 +357,7 @@ namespace QUALETRO.Device
         // otherwise the full list is returned so each failure and skip stays visible.
         if (AggregateResult.AreAllSuccess(aggregatedResult))
         {
-            return new AggregateResult(ResultValue.XmslRet_OK, nameof(ConnectDownstreamXMSLModules));
+            return new AggregateResult(ResultValue.Success, nameof(ConnectDownstreamXMSLModules));
         }
         else
         {
@@ -560,13 +560,13 @@ namespace QUALETRO.Device
                 {
                     string outStr = $"{module.GetType().Name} #{module.ModuleID} found in module list supposed to contain only Capture modules!";
                     Log.Error(outStr, nameof(CreateCaptureModules));
-                    aggregatedResult.Add(new Result(ResultValue.ERROR_ModuleCreation, nameof(CreateCaptureModules), outStr));
+                    aggregatedResult.Add(new Result(ResultValue.LowLevelFailed, nameof(CreateCaptureModules), outStr));
                 }
             }
 
             if (AggregateResult.AreAllSuccess(aggregatedResult))
             {
-                return new AggregateResult(ResultValue.XmslRet_OK, nameof(CreateCaptureModules));
+                return new AggregateResult(ResultValue.Success, nameof(CreateCaptureModules));
             }
             else
             {
@@ -579,7 +579,7 @@ namespace QUALETRO.Device
             if (module == null)
             {
                 Log.Error("passed-in module is null", nameof(CreateThisCaptureModule));
-                return new Result(ResultValue.ERROR_NullParameter, nameof(CreateThisCaptureModule));
+                return new Result(ResultValue.NullParameter, nameof(CreateThisCaptureModule));
             }
             else if (module is AudioCapture && !isAudioEnabledOnDevice)
             {
@@ -616,7 +616,7 @@ namespace QUALETRO.Device
                 {
                     string outStr = $"Passed-in module is a {module.GetType().Name} - expected a Capture";
                     Log.Error(outStr, nameof(CreateXMSLCaptureModulesIfNeeded));
-                    aggregatedResult.Add(new Result(ResultValue.ERROR_ModuleCreation, nameof(CreateXMSLCaptureModulesIfNeeded), outStr));
+                    aggregatedResult.Add(new Result(ResultValue.LowLevelFailed, nameof(CreateXMSLCaptureModulesIfNeeded), outStr));
                 }
             }
 
@@ -629,7 +629,7 @@ namespace QUALETRO.Device
 
             if (AggregateResult.AreAllSuccess(aggregatedResult))
             {
-                return new AggregateResult(ResultValue.XmslRet_OK, nameof(CreateXMSLCaptureModulesIfNeeded));
+                return new AggregateResult(ResultValue.Success, nameof(CreateXMSLCaptureModulesIfNeeded));
             }
             else
             {

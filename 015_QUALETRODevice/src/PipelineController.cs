@@ -128,8 +128,8 @@ namespace QUALETRO.Device
                                 var encoderVideoMode = encoder.Settings.Video.RateControl.Mode;
                                 switch (encoderVideoMode)
                                 {
-                                    case VideoEncodingMode.MPEG4_ULL:
-                                    case VideoEncodingMode.H264_ULL:
+                                    case VideoEncodingMode.RateControlLowLatency:
+                                    case VideoEncodingMode.RateControlLowLatency:
                                         lowLatency = true;
 						                break;
                                 }
@@ -275,10 +275,10 @@ namespace QUALETRO.Device
             };
 
             var lowLevelResult = NativeMethods.Xmsl_CreateModule(lowLevelFrontEnd.SessionHandle, ref netServerParameters, out deviceNetChannelHandle);
-            if (lowLevelResult != LowLevelReturnCode.Success)
+            if (lowLevelResult != LowLevelReturnCode.Ok)
             {
                 Log.Debug("Could not create global NetChannel.");
-                result = new Result(ResultValue.Error, "Could not create global NetChannel.");
+                result = new Result(ResultValue.OperationFailed, "Could not create global NetChannel.");
             }
 
             // A null result means creation succeeded, so an empty Result is returned in that case.
@@ -377,47 +377,47 @@ namespace QUALETRO.Device
         {
             switch (audioSamplingFormat)
             {
-                case AudioSamplingFormat.Format22050Mono16:
+                case AudioSamplingFormat.SampleAt16BitStereo22050Hz:
                     samplingRate = 22050;
                     sampleSize = 16;
                     channelCount = 2;
                     break;
-                case AudioSamplingFormat.Format24000Mono16:
+                case AudioSamplingFormat.SampleAt16BitStereo24000Hz:
                     samplingRate = 24000;
                     sampleSize = 16;
                     channelCount = 2;
                     break;
-                case AudioSamplingFormat.Format32000Stereo16:
+                case AudioSamplingFormat.SampleAt16BitStereo32000Hz:
                     samplingRate = 32000;
                     sampleSize = 16;
                     channelCount = 2;
                     break;
-                case AudioSamplingFormat.Format44100Stereo16:
+                case AudioSamplingFormat.SampleAt16BitStereo44100Hz:
                     samplingRate = 44100;
                     sampleSize = 16;
                     channelCount = 2;
                     break;
-                case AudioSamplingFormat.Format48000Stereo16:
+                case AudioSamplingFormat.SampleAt16BitStereo48000Hz:
                     samplingRate = 48000;
                     sampleSize = 16;
                     channelCount = 2;
                     break;
-                case AudioSamplingFormat.Format88200Stereo16:
+                case AudioSamplingFormat.SampleAt16BitStereo88200Hz:
                     samplingRate = 88200;
                     sampleSize = 16;
                     channelCount = 2;
                     break;
-                case AudioSamplingFormat.Format96000Stereo16:
+                case AudioSamplingFormat.SampleAt16BitStereo96000Hz:
                     samplingRate = 96000;
                     sampleSize = 16;
                     channelCount = 2;
                     break;
-                case AudioSamplingFormat.Format176400Stereo16:
+                case AudioSamplingFormat.SampleAt16BitStereo176400Hz:
                     samplingRate = 176400;
                     sampleSize = 16;
                     channelCount = 2;
                     break;
-                case AudioSamplingFormat.Format192000Stereo16:
+                case AudioSamplingFormat.SampleAt16BitStereo192000Hz:
                     samplingRate = 192000;
                     sampleSize = 16;
                     channelCount = 2;
@@ -453,7 +453,7 @@ namespace QUALETRO.Device
 
                                 var info = $"Connection: null - > {targetModuleIn.GetType()} #{targetModuleIn.ModuleID} ";
                                 Log.Info(info);
-                                results.Add(new Result(ResultValue.OK, nameof(ConnectPipelineFollowingReference), info));
+                                results.Add(new Result(ResultValue.Success, nameof(ConnectPipelineFollowingReference), info));
                             }
                             else
                             {
@@ -463,7 +463,7 @@ namespace QUALETRO.Device
 
 							        var info = $"Connection: {targetModuleToConnect.GetType().Name} #{targetModuleToConnect.ModuleID} - > {targetModuleIn.GetType().Name} #{targetModuleIn.ModuleID}";
                                     Log.Info(info);
-                                    results.Add(new Result(ResultValue.OK, nameof(ConnectPipelineFollowingReference), info));
+                                    results.Add(new Result(ResultValue.Success, nameof(ConnectPipelineFollowingReference), info));
                                 }
                                 else if (moduleIn.In is AudioCapture && !isAudioEnabledOnDevice)
                                 {
@@ -474,7 +474,7 @@ namespace QUALETRO.Device
                                 {
                                     var info = $"{moduleIn.In.GetType().Name} #{moduleIn.In.ModuleID} is not present in the pipeline to modify but present at input of referenced module {moduleIn.ModuleID} - unable to edit connections!";
                                     Log.Error(info);
-                                    results.Add(new Result(ResultValue.ConfigRejected, nameof(ConnectPipelineFollowingReference), info));
+                                    results.Add(new Result(ResultValue.OperationFailed, nameof(ConnectPipelineFollowingReference), info));
                                 }
                             }
                         }
@@ -493,13 +493,13 @@ namespace QUALETRO.Device
 
                                     var info = $"Connection: {targetModuleToConnect.GetType().Name} #{targetModuleToConnect.ModuleID} - > {targetModuleIns.GetType().Name} #{targetModuleIns.ModuleID}";
                                     Log.Info(info);
-                                    results.Add(new Result(ResultValue.OK, $"{nameof(ConnectPipelineFollowingReference)}", info));
+                                    results.Add(new Result(ResultValue.Success, $"{nameof(ConnectPipelineFollowingReference)}", info));
                                 }
                                 else
                                 {
                                     var info = $"{moduleIn.GetType().Name} #{moduleIn.ModuleID} is not present in the pipeline to modify but present at input of referenced module {moduleIns.ModuleID} - unable to edit connections!";
                                     Log.Error(info);
-                                    results.Add(new Result(ResultValue.ConfigRejected, $"{nameof(ConnectPipelineFollowingReference)}", info));
+                                    results.Add(new Result(ResultValue.OperationFailed, $"{nameof(ConnectPipelineFollowingReference)}", info));
                                 }
                             }
                         }
@@ -514,7 +514,7 @@ namespace QUALETRO.Device
 
                                 var info = $"Connection: {targetModuleOut.GetType().Name} #{targetModuleOut.ModuleID} > - null";
                                 Log.Info(info);
-                                results.Add(new Result(ResultValue.OK, $"{nameof(ConnectPipelineFollowingReference)}", info));
+                                results.Add(new Result(ResultValue.Success, $"{nameof(ConnectPipelineFollowingReference)}", info));
                             }
                             else
                             {
@@ -524,13 +524,13 @@ namespace QUALETRO.Device
 
                                     var info = $"Connection: {targetModuleOut.GetType().Name} #{targetModuleOut.ModuleID} > - {targetModuleToConnect.GetType().Name} #{targetModuleToConnect.ModuleID}";
                                     Log.Info(info);
-                                    results.Add(new Result(ResultValue.OK, $"{nameof(ConnectPipelineFollowingReference)}", info));
+                                    results.Add(new Result(ResultValue.Success, $"{nameof(ConnectPipelineFollowingReference)}", info));
                                 }
                                 else if (!Pipeline.IsAStreamerModule(moduleOut as IModule))
                                 {
                                     var info = $"{moduleOut.Out.GetType().Name} #{moduleOut.Out.ModuleID} is not present in the pipeline to modify but present at output of referenced module {moduleOut.ModuleID} - unable to edit connections!";
                                     Log.Error(info);
-                                    results.Add(new Result(ResultValue.ConfigRejected, $"{nameof(ConnectPipelineFollowingReference)}", info));
+                                    results.Add(new Result(ResultValue.OperationFailed, $"{nameof(ConnectPipelineFollowingReference)}", info));
                                 }
                             }
                         }
@@ -547,7 +547,7 @@ namespace QUALETRO.Device
 
                                     var info = $"Connection: {targetModuleOuts.GetType().Name} #{targetModuleOuts.ModuleID} > - {targetModuleToConnect.GetType().Name} #{targetModuleToConnect.ModuleID}";
                                     Log.Info(info);
-                                    results.Add(new Result(ResultValue.OK, $"{nameof(ConnectPipelineFollowingReference)}", info));
+                                    results.Add(new Result(ResultValue.Success, $"{nameof(ConnectPipelineFollowingReference)}", info));
                                 }
                                 else
                                 {
@@ -558,7 +558,7 @@ namespace QUALETRO.Device
                                     {
                                         var info = $"{moduleOut.GetType().Name} #{moduleOut.ModuleID} is not present in the pipeline to modify but present at output of referenced module {moduleOuts.ModuleID} - unable to edit connections!";
                                         Log.Error(info);
-                                        results.Add(new Result(ResultValue.ConfigRejected, $"{nameof(ConnectPipelineFollowingReference)}", info));
+                                        results.Add(new Result(ResultValue.OperationFailed, $"{nameof(ConnectPipelineFollowingReference)}", info));
                                     }
                                 }
                             }
@@ -568,7 +568,7 @@ namespace QUALETRO.Device
                     {
                         var info = $"Module type mismatch: #{module.ModuleID} to modify is {targetModule.GetType().Name} while reference module is {module.GetType().Name} - unable to edit connections!";
                         Log.Error(info);
-                        results.Add(new Result(ResultValue.ConfigRejected, $"{nameof(ConnectPipelineFollowingReference)}", info));
+                        results.Add(new Result(ResultValue.OperationFailed, $"{nameof(ConnectPipelineFollowingReference)}", info));
                     }
                 }
                 else
@@ -582,14 +582,14 @@ namespace QUALETRO.Device
                     {
                         var info = $"{module.GetType().Name} #{module.ModuleID} is not present in the pipeline to modify - unable to edit connections!";
                         Log.Error(info);
-                        results.Add(new Result(ResultValue.ConfigRejected, $"{nameof(ConnectPipelineFollowingReference)}", info));
+                        results.Add(new Result(ResultValue.OperationFailed, $"{nameof(ConnectPipelineFollowingReference)}", info));
                     }
                 }
             }
 
             // Success collapses to a single OK result; otherwise every per-connection result,
             // including the OK ones, is returned.
-            return AggregateResult.AreAllSuccess(results) ? new AggregateResult(ResultValue.OK, nameof(ConnectPipelineFollowingReference)) : new AggregateResult(results);
+            return AggregateResult.AreAllSuccess(results) ? new AggregateResult(ResultValue.Success, nameof(ConnectPipelineFollowingReference)) : new AggregateResult(results);
         }
 
         /// <summary>
@@ -612,7 +612,7 @@ namespace QUALETRO.Device
                 results.AddRange(ConnectProcessorsToXMSLModulesDownstream(processors).Results);
             }
 
-            return AggregateResult.AreAllSuccess(results) ? new AggregateResult(ResultValue.OK, nameof(ConnectXMSLFollowingPipeline)) : new AggregateResult(results);
+            return AggregateResult.AreAllSuccess(results) ? new AggregateResult(ResultValue.Success, nameof(ConnectXMSLFollowingPipeline)) : new AggregateResult(results);
         }
 
         private AggregateResult ConnectCapturesToXMSLModulesDownstream(IEnumerable<IModule> modules)
@@ -641,10 +641,10 @@ namespace QUALETRO.Device
                 // break above.
                 var info = $"{module.GetType().Name} #{module.ModuleID} found in module list supposed to contain only Capture modules!";
                 Log.Error(info);
-                results.Add(new Result(ResultValue.ConfigRejected, $"{nameof(ConnectCapturesToXMSLModulesDownstream)}", info));
+                results.Add(new Result(ResultValue.OperationFailed, $"{nameof(ConnectCapturesToXMSLModulesDownstream)}", info));
             }
 
-            return AggregateResult.AreAllSuccess(results) ? new AggregateResult(ResultValue.OK, nameof(ConnectCapturesToXMSLModulesDownstream)) : new AggregateResult(results);
+            return AggregateResult.AreAllSuccess(results) ? new AggregateResult(ResultValue.Success, nameof(ConnectCapturesToXMSLModulesDownstream)) : new AggregateResult(results);
         }
     }
 }

@@ -39,14 +39,14 @@ namespace QUALETRO.Device
                 {
                     string errorMessage = string.Format("Passed-in module is a {0} - expected a Capture module type", captureModule.GetType().Name);
                     Log.Error(errorMessage, "CreateXMSLCaptureModuleIfNeeded");
-                    returnResult = new Result(ResultValue.Failure_InvalidModuleType, "CreateXMSLCaptureModuleIfNeeded", errorMessage);
+                    returnResult = new Result(ResultValue.InvalidParameters, "CreateXMSLCaptureModuleIfNeeded", errorMessage);
                 }
             }
             else
             {
                 string errorMessage = "Passed-in module is a null!";
                 Log.Error(errorMessage, "CreateXMSLCaptureModuleIfNeeded");
-                returnResult = new Result(ResultValue.Failure_InvalidModuleType, "CreateXMSLCaptureModuleIfNeeded", errorMessage);
+                returnResult = new Result(ResultValue.InvalidParameters, "CreateXMSLCaptureModuleIfNeeded", errorMessage);
             }
 
             return returnResult;
@@ -63,7 +63,7 @@ namespace QUALETRO.Device
             {
                 string errorMessage = "Passed-in module is a null!";
                 Log.Error(errorMessage, "CreateThisXMSLCaptureModule");
-                return new Result(ResultValue.Failure_InvalidModuleType, "CreateThisXMSLCaptureModule", errorMessage);
+                return new Result(ResultValue.InvalidParameters, "CreateThisXMSLCaptureModule", errorMessage);
             }
 
             // CURA-60020: Do not create audio module if audio is disabled
@@ -78,12 +78,12 @@ namespace QUALETRO.Device
             {
                 string errorMessage = string.Format("Passed-in module is a {0} - expected a Capture", captureModule.GetType().Name);
                 Log.Error(errorMessage, "CreateThisXMSLCaptureModule");
-                return new Result(ResultValue.Failure_InvalidModuleType, "CreateThisXMSLCaptureModule", errorMessage);
+                return new Result(ResultValue.InvalidParameters, "CreateThisXMSLCaptureModule", errorMessage);
             }
 
             string encoderParameterDescription = string.Empty;
             int inputPortIndex = -1;
-            LowLevelReturnCode result = LowLevelReturnCode.Failure;
+            LowLevelReturnCode result = LowLevelReturnCode.Fail;
             AudioParameters outputAudioParameters = null;
             UInt64 xmslModuleHandle = 0;
 
@@ -105,14 +105,14 @@ namespace QUALETRO.Device
                 else if (xmslVcData != null && xmslVcData.Parameters == videoCaptureParams)
                 {
                     xmslModuleHandle = xmslVcData.Handle;
-                    result = LowLevelReturnCode.Success;
+                    result = LowLevelReturnCode.Ok;
                     wasAlreadyConfigured = true;
                     // Is the VideoCapture module master or slave?
                     if (videoCaptureModule.Settings.UserAction == UserAction.Stop)
                     {
                         LowLevelReturnCode returnStop = NativeMethods.Xmsl_StopSource(xmslVcData.Handle);
                         xmslVcData.IsStarted = false;
-                        if (returnStop == LowLevelReturnCode.Success)
+                        if (returnStop == LowLevelReturnCode.Ok)
                         {
                             Log.Debug($"Xmsl_StopSource of video capture {xmslVcData.Handle} on " +
                                 $"input {xmslVcData.Parameters.m_uiPortIndex}, not visible from " +
@@ -135,7 +135,7 @@ namespace QUALETRO.Device
                     xmslVcData.Handle = 0;
                     xmslVcData.IsConnectedToCompositor = false;
                     xmslVcData.IsStarted = false;
-                    if (returnDestroy == LowLevelReturnCode.Success)
+                    if (returnDestroy == LowLevelReturnCode.Ok)
                     {
                         Log.Debug($"Xmsl_DestroyModule of video capture {xmslVcData.Handle} " +
                             $"on input {xmslVcData.Parameters.m_uiPortIndex}, not visible " +
@@ -158,7 +158,7 @@ namespace QUALETRO.Device
                         lowLevelFrontEnd.SessionHandle, ref videoCaptureParams, out xmslModuleHandle);
                 }
 
-                if (result == LowLevelReturnCode.Success)
+                if (result == LowLevelReturnCode.Ok)
                 {
                     // The handle may be reused from the preview capture, so a snapshot timer
                     // started earlier for that handle is disposed and removed first. Otherwise the
@@ -314,7 +314,7 @@ namespace QUALETRO.Device
                             if (xmslPreviewData.AudioCapture.Parameters == moduleParams)
                             {
                                 xmslModuleHandle = xmslPreviewData.AudioCapture.Handle;
-                                result = LowLevelReturnCode.Success;
+                                result = LowLevelReturnCode.Ok;
                                 wasAlreadyConfigured = true;
 
                                 // Is the AudioCapture module master or slave?
@@ -325,7 +325,7 @@ namespace QUALETRO.Device
                                 {
                                     LowLevelReturnCode returnStop = NativeMethods.Xmsl_StopSource(xmslPreviewData.AudioCapture.Handle);
                                     xmslPreviewData.AudioCapture.IsStarted = false;
-                                    if (returnStop == LowLevelReturnCode.Success)
+                                    if (returnStop == LowLevelReturnCode.Ok)
                                     {
                                         Log.Debug($"Xmsl_StopSource of audio capture {xmslPreviewData.AudioCapture.Handle}, " +
                                             $"not visible from the public pipeline, succeeded");
@@ -340,7 +340,7 @@ namespace QUALETRO.Device
                             else
                             {
                                 LowLevelReturnCode returnDestroy = NativeMethods.Xmsl_DestroyModule(xmslPreviewData.AudioCapture.Handle);
-                                if (returnDestroy == LowLevelReturnCode.Success)
+                                if (returnDestroy == LowLevelReturnCode.Ok)
                                 {
                                     Log.Debug($"Xmsl_DestroyModule of audio capture {xmslPreviewData.AudioCapture.Handle}, " +
                                         $"not visible from the public pipeline, succeeded");
@@ -383,12 +383,12 @@ namespace QUALETRO.Device
                     }
                     else
                     {
-                        result = LowLevelReturnCode.IncompatibleAudioInput;
+                        result = LowLevelReturnCode.FailUnsupportedFormat;
                     }
                 }
                 else
                 {
-                    result = LowLevelReturnCode.NoMatchingInput;
+                    result = LowLevelReturnCode.FailInputPortNotAvailable;
                 }
             }
 
@@ -396,7 +396,7 @@ namespace QUALETRO.Device
             // Module data is recorded only on success. This uses Add, so a module ID that is
             // already present throws. CreateXMSLCaptureModuleIfNeeded guards against that by
             // bypassing IDs it already knows.
-            if (result == LowLevelReturnCode.Success)
+            if (result == LowLevelReturnCode.Ok)
             {
                 xmslInstanceDataByModuleID.Add(captureModule.ModuleID, new XmslModuleData()
                 {
@@ -411,15 +411,15 @@ namespace QUALETRO.Device
 
                 return new Result(ResultValue.Success, "CreateThisXMSLCaptureModule", returnMessage);
             }
-            else if (result == LowLevelReturnCode.NoSignalDetected)
+            else if (result == LowLevelReturnCode.FailNoVideoSignal)
             {
                 string returnMessage = string.Format("Xmsl_CreateModule() failed to create the XMSL {0} module because there is no video signal on input port #{1}.",
                     captureModule.GetType().Name, inputPortIndex);
                 Log.Warn(returnMessage, "CreateThisXMSLCaptureModule");
 
-                return new Result(ResultValue.Failure_InputPortUnpopulated, "CreateThisXMSLCaptureModule", returnMessage);
+                return new Result(ResultValue.NoInputSignal, "CreateThisXMSLCaptureModule", returnMessage);
             }
-            else if (result == LowLevelReturnCode.NoMatchingInput)
+            else if (result == LowLevelReturnCode.FailInputPortNotAvailable)
             {
                 AudioCapture audioCaptureModuleForLog = captureModule as AudioCapture;
                 AnalogAudioCapture analogAudioCaptureModuleForLog = captureModule as AnalogAudioCapture;
@@ -446,20 +446,20 @@ namespace QUALETRO.Device
 
                 if (isMasterForLog)
                 {
-                    return new Result(ResultValue.Failure_InputPortUnpopulated, "CreateThisXMSLCaptureModule", returnMessage);
+                    return new Result(ResultValue.NoInputSignal, "CreateThisXMSLCaptureModule", returnMessage);
                 }
                 else
                 {
-                    return new Result(ResultValue.Failure_InputAudioSignalDisabled, "CreateThisXMSLCaptureModule", returnMessage);
+                    return new Result(ResultValue.NoInputSignal, "CreateThisXMSLCaptureModule", returnMessage);
                 }
             }
-            else if (result == LowLevelReturnCode.IncompatibleAudioInput)
+            else if (result == LowLevelReturnCode.FailUnsupportedFormat)
             {
                 string returnMessage = string.Format("Xmsl_CreateModule() failed to create the XMSL {0} module because the audio signal on input port #{1} is not compatible: [{2}].",
                     captureModule.GetType().Name, inputPortIndex, (outputAudioParameters != null ? outputAudioParameters.ToString() : "(no parameters found)"));
                 Log.Warn(returnMessage, "CreateThisXMSLCaptureModule");
 
-                return new Result(ResultValue.Failure_InputAudioSignalUnsupported, "CreateThisXMSLCaptureModule", returnMessage);
+                return new Result(ResultValue.FormatNotSupported, "CreateThisXMSLCaptureModule", returnMessage);
             }
             else
             {
@@ -499,7 +499,7 @@ namespace QUALETRO.Device
 
                     Log.Error(errorMessage, "CreateProcessorModules");
 
-                    results.Add(new Result(ResultValue.Failure_InvalidModuleType, "CreateProcessorModules", errorMessage));
+                    results.Add(new Result(ResultValue.InvalidParameters, "CreateProcessorModules", errorMessage));
                 }
             }
 
@@ -519,7 +519,7 @@ namespace QUALETRO.Device
             if (processor == null)
             {
                 Log.Error("passed-in module is null", "CreateThisProcessorModule");
-                return new Result(ResultValue.Failure_InvalidModuleData, "CreateThisProcessorModule");
+                return new Result(ResultValue.InternalDataIncorrect, "CreateThisProcessorModule");
             }
 
             // Only VideoProcessorSource inputs are counted. Audio or other inputs do not count
@@ -548,7 +548,7 @@ namespace QUALETRO.Device
                 var result = NativeMethods.Xmsl_CreateModule(
                     lowLevelFrontEnd.SessionHandle, ref moduleParams, out xmslModuleHandle);
 
-                if (result == LowLevelReturnCode.Success)
+                if (result == LowLevelReturnCode.Ok)
                 {
                     string returnMessage = $"Xmsl_CreateModule() succeeded in creating XMSL compositor module {xmslModuleHandle} for pipeline processor module {processor.ModuleID} using parameters [{moduleParams}]";
                     Log.Info(returnMessage, "CreateThisProcessorModule");
@@ -595,7 +595,7 @@ namespace QUALETRO.Device
                         module.GetType().Name, module.ModuleID);
                     Log.Error(errorMessage, "CreateEncoderModules");
 
-                    results.Add(new Result(ResultValue.Failure_InvalidModuleType, "CreateEncoderModules", errorMessage));
+                    results.Add(new Result(ResultValue.InvalidParameters, "CreateEncoderModules", errorMessage));
                 }
             }
 
@@ -614,7 +614,7 @@ namespace QUALETRO.Device
             if (module == null)
             {
                 Log.Error("passed-in module is null", "CreateThisEncoderModule");
-                return new Result(ResultValue.Failure_InvalidModuleData, "CreateThisEncoderModule");
+                return new Result(ResultValue.InternalDataIncorrect, "CreateThisEncoderModule");
             }
 
             // Encoders get no native module here. Only a deep copy is added to the functional
@@ -649,7 +649,7 @@ namespace QUALETRO.Device
                         module.GetType().Name, module.ModuleID);
                     Log.Error(errorMessage, "CreateStreamerModules");
 
-                    results.Add(new Result(ResultValue.Failure_InvalidModuleType, "CreateStreamerModules", errorMessage));
+                    results.Add(new Result(ResultValue.InvalidParameters, "CreateStreamerModules", errorMessage));
                 }
             }
 
@@ -678,11 +678,11 @@ namespace QUALETRO.Device
             streamSourceAddress = streamBaseSettings.StreamSourceAddress;
 
             EthernetInterfaceInformation netIf = null;
-            if (streamBaseSettings.NetworkInterface == NetworkInterfaceId.Interface1)
+            if (streamBaseSettings.NetworkInterface == NetworkInterfaceId.Lan1)
             {
                 netIf = ethernetInterface1;
             }
-            else if (streamBaseSettings.NetworkInterface == NetworkInterfaceId.Interface2)
+            else if (streamBaseSettings.NetworkInterface == NetworkInterfaceId.Lan2)
             {
                 netIf = ethernetInterface2;
             }

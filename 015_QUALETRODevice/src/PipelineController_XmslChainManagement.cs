@@ -221,7 +221,7 @@ namespace QUALETRO.Device
                                                     recordingSpaceNeeded[recorder.Settings.RecordingPath] = 0;
                                                 }
                                                 else if (NativeMethods.Xmsl_GetModuleStats(recorderRunning.Handle,
-                                                             ref stats) == LowLevelReturnCode.Success &&
+                                                             ref stats) == LowLevelReturnCode.Ok &&
                                                          stats.m_uiTimeUsec > 0)
                                                 {
                                                     // The per-recorder estimate is a fixed base plus 40

@@ -46,12 +46,12 @@ namespace QUALETRO.Device
             if (!IsNetworkRecordingPath(unixPath))
             {
                 Log.Error("[RecorderNetworkShare/Validate] Argument \"networkSharePath\" is not a valid network share path.");
-                return new Result(ResultValue.InvalidArgument, "Validate", $"Provided path \"{unixPath}\" is not a network share.");
+                return new Result(ResultValue.InvalidParameters, "Validate", $"Provided path \"{unixPath}\" is not a network share.");
             }
 
             lock (validationSyncLock)
             {
-                Result result = new Result(ResultValue.NetworkShareAccessFailure, "Validate");
+                Result result = new Result(ResultValue.OperationFailed, "Validate");
 
                 if (!Directory.Exists(ValidationFolderLocalPath))
                 {
@@ -91,7 +91,7 @@ namespace QUALETRO.Device
                             catch (Exception ex) when (ex is IOException || ex is System.Security.SecurityException)
                             {
                                 Log.Error("[RecorderNetworkShare/Validate] Write Failed : \"/media/net/validation/test\" can't be written.", ex);
-                                result = new Result(ResultValue.NetworkShareWritePermission, "ValidateNetworkShare", $"Unable to write in the network share \"{unixPath}\".");
+                                result = new Result(ResultValue.AuthenticationPermissionDenied, "ValidateNetworkShare", $"Unable to write in the network share \"{unixPath}\".");
                             }
                         }
                         else
@@ -101,17 +101,17 @@ namespace QUALETRO.Device
                             string resultString = "An unexpected reason caused the recorder network share to be unreachable.";
                             switch (mountResult.Value)
                             {
-                                case ResultValue.NoNetworkShare:
+                                case ResultValue.ResourceUnavailable:
                                     resultString = "There is no network share available.";
                                     Log.Warn(resultString);
-                                    return new Result(ResultValue.SuccessWithNoDataAction, "Validate", resultString);
-                                case ResultValue.NetworkShareInvalidOrUnreachable:
+                                    return new Result(ResultValue.SuccessNoChange, "Validate", resultString);
+                                case ResultValue.ResourceUnavailable:
                                     resultString = "The recording network share is invalid or unreachable.";
                                     break;
-                                case ResultValue.NetworkShareWritePermission:
+                                case ResultValue.AuthenticationPermissionDenied:
                                     resultString = "Writing to the recording network share is not permitted.";
                                     break;
-                                case ResultValue.NetworkShareAccessFailure:
+                                case ResultValue.OperationFailed:
                                     resultString = "Accessing to recorder network share has failed.";
                                     break;
                                 default:
@@ -125,7 +125,7 @@ namespace QUALETRO.Device
                     catch (Exception ex)
                     {
                         Log.Error("[RecorderNetworkShare/Validate] Mount Failed : \"/media/net/validation\" is not mounted.", ex);
-                        result = new Result(ResultValue.NetworkShareAccessFailure, "Validate", $"Unable to mount the network share {unixPath}");
+                        result = new Result(ResultValue.OperationFailed, "Validate", $"Unable to mount the network share {unixPath}");
                     }
                     finally
                     {
@@ -171,7 +171,7 @@ namespace QUALETRO.Device
                             }
                             else
                             {
-                                errors.Add(new Result(ResultValue.NetworkShareCannotRemoveCredentials, "UpdateCredentials", $"Cannot remove the credentials for {unixPath} because they are currently in use."));
+                                errors.Add(new Result(ResultValue.OperationFailed, "UpdateCredentials", $"Cannot remove the credentials for {unixPath} because they are currently in use."));
                             }
                         }
                         else if (item.Value != null)
@@ -195,7 +195,7 @@ namespace QUALETRO.Device
                     return new AggregateResult(ResultValue.Success, "UpdateCredentials", "Credentials are updated");
                 }
 
-                return new AggregateResult(ResultValue.Failure, "UpdateCredentials", "Credentials are null.");
+                return new AggregateResult(ResultValue.OperationFailed, "UpdateCredentials", "Credentials are null.");
             }
         }
 
@@ -294,7 +294,7 @@ namespace QUALETRO.Device
                         Log.Error($"[RecorderNetworkShare/Mount] Mounting \"{localNetworkShareRootPath}\" with \"{unixPath}\" failed.", ex);
                         System.Threading.Interlocked.Decrement(ref localRecordingPathIndex);
                         Directory.Delete(localNetworkShareRootPath);
-                        mountResultValue = ResultValue.NetworkShareAccessFailure;
+                        mountResultValue = ResultValue.OperationFailed;
                         result_details = ex.ToString();
                     }
                 }
@@ -312,7 +312,7 @@ namespace QUALETRO.Device
                         {
                             if (localPathFromNetworkShare[unixPath].ToUpperInvariant() == currentNetworkSharePath.ToUpperInvariant())
                             {
-                                mountResultValue = ResultValue.Failure;
+                                mountResultValue = ResultValue.OperationFailed;
                                 changed = true;
                             }
                             else
@@ -369,7 +369,7 @@ namespace QUALETRO.Device
                 if (!tokenNetworkShare.TryGetValue(token, out unixPath))
                 {
                     Log.Error(string.Format("[{0}/{1}] Fail to get network share path from token = {2}.", "RecorderNetworkShare", "Unmount", token));
-                    return new Result(ResultValue.NetworkShareTokenInvalid, result_source, result_details);
+                    return new Result(ResultValue.AuthenticationFailed, result_source, result_details);
                 }
 
                 // Remove token of list of token
@@ -380,7 +380,7 @@ namespace QUALETRO.Device
                 if (!networkShareToken.TryGetValue(unixPath, out tokensOfNetworkShare))
                 {
                     Log.Error($"[RecorderNetworkShare/Unmount] Fail to get tokens from network share path = \"{unixPath}\".");
-                    return new Result(ResultValue.NetworkShareTokenInvalid, result_source, result_details);
+                    return new Result(ResultValue.AuthenticationFailed, result_source, result_details);
                 }
                 tokensOfNetworkShare.Remove(token);
 
@@ -416,7 +416,7 @@ namespace QUALETRO.Device
                 {
                     // Will wait till the last one will be done to change it.
                     networkShareToken[unixPath] = tokensOfNetworkShare;
-                    unmountResultValue = ResultValue.Failure;
+                    unmountResultValue = ResultValue.OperationFailed;
                     result_details = "Network Share still in use.";
                 }
 

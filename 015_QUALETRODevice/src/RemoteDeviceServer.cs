@@ -100,7 +100,7 @@ namespace QUALETRO.Device
 				Log.Error(operationFailedMessage, ex);
 				// Failures go back as a RemotingError result with no settings instead of an
 				// exception crossing the remoting boundary.
-				result = new Tuple<AggregateResult, Settings>(new AggregateResult(ResultValue.RemotingError, nameof(RemoteDeviceServer), string.IsNullOrWhiteSpace(ex + "") ? "No Details" : ex + ""), null);
+				result = new Tuple<AggregateResult, Settings>(new AggregateResult(ResultValue.RemotingFailed, nameof(RemoteDeviceServer), string.IsNullOrWhiteSpace(ex + "") ? "No Details" : ex + ""), null);
 			}
 			return result;
 		}
@@ -117,7 +117,7 @@ namespace QUALETRO.Device
 				Log.Error(operationFailedMessage, ex);
 				// On failure the gain slot is 0 and the dynamic settings are null; callers must
 				// check the Result before using them.
-				return new Tuple<Result, int, DynamicSettings>(new Result(ResultValue.RemotingError, nameof(RemoteDeviceServer), string.IsNullOrWhiteSpace(ex + "") ? "No Details" : ex + ""), 0, null);
+				return new Tuple<Result, int, DynamicSettings>(new Result(ResultValue.RemotingFailed, nameof(RemoteDeviceServer), string.IsNullOrWhiteSpace(ex + "") ? "No Details" : ex + ""), 0, null);
 			}
 		}
 
@@ -131,7 +131,7 @@ namespace QUALETRO.Device
 			catch (Exception ex)
 			{
 				Log.Error(operationFailedMessage, ex);
-				return new Tuple<Result, bool, DynamicSettings>(new Result(ResultValue.RemotingError, nameof(RemoteDeviceServer), string.IsNullOrWhiteSpace(ex + "") ? "No Details" : ex + ""), false, null);
+				return new Tuple<Result, bool, DynamicSettings>(new Result(ResultValue.RemotingFailed, nameof(RemoteDeviceServer), string.IsNullOrWhiteSpace(ex + "") ? "No Details" : ex + ""), false, null);
 			}
 		}
 
@@ -145,7 +145,7 @@ namespace QUALETRO.Device
 			catch (Exception ex)
 			{
 				Log.Error(operationFailedMessage, ex);
-				return new Tuple<Result, int, DynamicSettings>(new Result(ResultValue.RemotingError, nameof(RemoteDeviceServer), string.IsNullOrWhiteSpace(ex + "") ? "No Details" : ex + ""), 0, null);
+				return new Tuple<Result, int, DynamicSettings>(new Result(ResultValue.RemotingFailed, nameof(RemoteDeviceServer), string.IsNullOrWhiteSpace(ex + "") ? "No Details" : ex + ""), 0, null);
 			}
 		}
 
@@ -159,7 +159,7 @@ namespace QUALETRO.Device
 			catch (Exception ex)
 			{
 				Log.Error(operationFailedMessage, ex);
-				return new Tuple<Result, bool, DynamicSettings>(new Result(ResultValue.RemotingError, nameof(RemoteDeviceServer), string.IsNullOrWhiteSpace(ex + "") ? "No Details" : ex + ""), false, null);
+				return new Tuple<Result, bool, DynamicSettings>(new Result(ResultValue.RemotingFailed, nameof(RemoteDeviceServer), string.IsNullOrWhiteSpace(ex + "") ? "No Details" : ex + ""), false, null);
 			}
 		}
 

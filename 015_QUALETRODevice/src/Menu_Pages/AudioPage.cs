@@ -9,7 +9,7 @@ namespace QUALETRO.Device.Menu_Pages
 	internal class AudioPage : MenuPage
 	{
 		private DeviceSettingsHelper settingsHelper = null;
-		private ConnectorTypeInfo outputConnectorType = ConnectorTypeInfo.SVS4K_ConnectorType_None;
+		private ConnectorTypeInfo outputConnectorType = ConnectorTypeInfo.NONE;
 
 		public AudioPage(string name, DeviceSettingsHelper deviceSettingsHelper, RefreshScreenDelegate refreshScreenDelegate, ConnectorTypeInfo connectorType)
 			: base(name)
@@ -100,7 +100,7 @@ namespace QUALETRO.Device.Menu_Pages
 		/// </summary>
 		public override bool IsCurrentOption()
 		{
-			ConnectorTypeInfo source = ConnectorTypeInfo.SVS4K_ConnectorType_None;
+			ConnectorTypeInfo source = ConnectorTypeInfo.NONE;
 			if ( ! GetSelectedOption(ref source))
 			{
 				return false;
@@ -115,7 +115,7 @@ namespace QUALETRO.Device.Menu_Pages
 
 		protected bool SetAudioSelection()
 		{
-			ConnectorTypeInfo source = ConnectorTypeInfo.SVS4K_ConnectorType_None;
+			ConnectorTypeInfo source = ConnectorTypeInfo.NONE;
 			if ( ! GetSelectedOption(ref source))
 			{
 				return false;
@@ -139,27 +139,27 @@ namespace QUALETRO.Device.Menu_Pages
 		{
 			if (currentChildNode.Name.Contains("SDI 1"))
 			{
-				source = ConnectorTypeInfo.SVS4K_ConnectorType_SDIOut1;
+				source = ConnectorTypeInfo.SDI1;
 			}
 			else if (currentChildNode.Name.Contains("SDI 2"))
 			{
-				source = ConnectorTypeInfo.SVS4K_ConnectorType_SDIOut2;
+				source = ConnectorTypeInfo.SDI2;
 			}
 			else if (currentChildNode.Name.Contains("SDI 3"))
 			{
-				source = ConnectorTypeInfo.SVS4K_ConnectorType_SDIOut3;
+				source = ConnectorTypeInfo.SDI3;
 			}
 			else if (currentChildNode.Name.Contains("SDI 4"))
 			{
-				source = ConnectorTypeInfo.SVS4K_ConnectorType_SDIOut4;
+				source = ConnectorTypeInfo.SDI4;
 			}
 			else if (currentChildNode.Name.Contains("Analog"))
 			{
-				source = ConnectorTypeInfo.SVS4K_ConnectorType_AnalogAudio;
+				source = ConnectorTypeInfo.XLR;
 			}
 			else if (currentChildNode.Name.Contains("None"))
 			{
-				source = ConnectorTypeInfo.SVS4K_ConnectorType_None;
+				source = ConnectorTypeInfo.NONE;
 			}
 			else
 			{

@@ -25,7 +25,7 @@ namespace QUALETRO.Device.Menu_Pages
         {
             // Edge Encoder 8 bit
             {
-                (SubSystemID.MonarchEdgeEncoder8Bit, PinIndex.Slot1),
+                (SubSystemID.MonarchEdgeEncoder8Bit, PinIndex.PinSetupDefault),
                 new Dictionary<ConnectorTypeInfo, (int inPort, int outPort)>()
                 {
                     {ConnectorTypeInfo.SDI1, (inPort: 0, outPort: -1)},
@@ -37,7 +37,7 @@ namespace QUALETRO.Device.Menu_Pages
                 }
             },
             {
-                (SubSystemID.MonarchEdgeEncoder10Bit, PinIndex.Slot2),
+                (SubSystemID.MonarchEdgeEncoder10Bit, PinIndex.PinSetupTwoTwo),
                 new Dictionary<ConnectorTypeInfo, (int inPort, int outPort)>()
                 {
                     {ConnectorTypeInfo.SDI1, (inPort: 0, outPort: -1)},
@@ -49,7 +49,7 @@ namespace QUALETRO.Device.Menu_Pages
                 }
             },
             {
-                (SubSystemID.MonarchEdgeEncoder10Bit, PinIndex.Slot5),
+                (SubSystemID.MonarchEdgeEncoder10Bit, PinIndex.PinSetupTwoTwoGenlockIn),
                 new Dictionary<ConnectorTypeInfo, (int inPort, int outPort)>()
                 {
                     {ConnectorTypeInfo.SDI1, (inPort: 0, outPort: -1)},
@@ -61,7 +61,7 @@ namespace QUALETRO.Device.Menu_Pages
                 }
             },
             {
-                (SubSystemID.MonarchEdgeEncoder10Bit, PinIndex.Slot3),
+                (SubSystemID.MonarchEdgeEncoder10Bit, PinIndex.PinSetupThreeOne),
                 new Dictionary<ConnectorTypeInfo, (int inPort, int outPort)>()
                 {
                     {ConnectorTypeInfo.SDI1, (inPort: 0, outPort: -1)},
@@ -73,7 +73,7 @@ namespace QUALETRO.Device.Menu_Pages
                 }
             },
             {
-                (SubSystemID.MonarchEdgeEncoder10Bit, PinIndex.Slot4),
+                (SubSystemID.MonarchEdgeEncoder10Bit, PinIndex.PinSetupThreeOneGenlockIn),
                 new Dictionary<ConnectorTypeInfo, (int inPort, int outPort)>()
                 {
                     {ConnectorTypeInfo.SDI1, (inPort: 0, outPort: -1)},
@@ -85,7 +85,7 @@ namespace QUALETRO.Device.Menu_Pages
                 }
             },
             {
-                (SubSystemID.MonarchEdgeEncoder10Bit, PinIndex.Slot1),
+                (SubSystemID.MonarchEdgeEncoder10Bit, PinIndex.PinSetupDefault),
                 new Dictionary<ConnectorTypeInfo, (int inPort, int outPort)>()
                 {
                     {ConnectorTypeInfo.SDI1, (inPort: 0, outPort: -1)},
@@ -99,7 +99,7 @@ namespace QUALETRO.Device.Menu_Pages
             // Edge Decoder
             // SubSystemID.MonarchEdgeDecoder
             {
-                (SubSystemID.MonarchEdgeDecoder, PinIndex.Slot1),
+                (SubSystemID.MonarchEdgeDecoder, PinIndex.PinSetupDefault),
                 new Dictionary<ConnectorTypeInfo, (int inPort, int outPort)>()
                 {
                     {ConnectorTypeInfo.SDI1, (inPort: -1, outPort: 0)},
@@ -112,7 +112,7 @@ namespace QUALETRO.Device.Menu_Pages
             },
             // SubSystemID.MonarchEdgeEncoderDecoder
             {
-                (SubSystemID.MonarchEdgeEncoderDecoder, PinIndex.Slot1),
+                (SubSystemID.MonarchEdgeEncoderDecoder, PinIndex.PinSetupDefault),
                 new Dictionary<ConnectorTypeInfo, (int inPort, int outPort)>()
                 {
                     {ConnectorTypeInfo.SDI1, (inPort: 0, outPort: 0)},
@@ -165,7 +165,7 @@ namespace QUALETRO.Device.Menu_Pages
         {
             // MUTE is the answer whenever no source can be traced, including when any lookup or
             // First() throws.
-            ConnectorTypeInfo analogOutputConnectorSource = ConnectorTypeInfo.MUTE;
+            ConnectorTypeInfo analogOutputConnectorSource = ConnectorTypeInfo.NONE;
 
             try
             {
@@ -221,13 +221,13 @@ namespace QUALETRO.Device.Menu_Pages
                 }
                 else
                 {
-                    analogOutputConnectorSource = ConnectorTypeInfo.MUTE;
+                    analogOutputConnectorSource = ConnectorTypeInfo.NONE;
                 }
             }
             catch(Exception e)
             {
                 Console.WriteLine(e.ToString());
-                analogOutputConnectorSource = ConnectorTypeInfo.MUTE;
+                analogOutputConnectorSource = ConnectorTypeInfo.NONE;
             }
             return analogOutputConnectorSource;
         }
@@ -356,7 +356,7 @@ namespace QUALETRO.Device.Menu_Pages
                         }
                     }
 
-                    if(newSource != ConnectorTypeInfo.MUTE)
+                    if(newSource != ConnectorTypeInfo.NONE)
                     {
                         // The source connector's inPort is used for both capture inputs and local
                         // outputs.
@@ -520,7 +520,7 @@ namespace QUALETRO.Device.Menu_Pages
             catch (Exception e)
             {
                 Console.WriteLine(e.ToString());
-                return ConnectorTypeInfo.MUTE;
+                return ConnectorTypeInfo.NONE;
             }
         }
 

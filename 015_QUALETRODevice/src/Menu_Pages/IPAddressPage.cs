@@ -30,7 +30,7 @@ namespace QUALETRO.Device.Menu_Pages
             // Fixed kernel interface names: enp2s0 maps to LAN2 and enp3s0 to LAN1.
             if (ipData.InterfaceName == "enp2s0")
             {
-                if (ethernetInformation.InterfaceId == NetworkInterfaceId.LAN2)
+                if (ethernetInformation.InterfaceId == NetworkInterfaceId.Lan2)
                 {
                     ethernetInformation.Ipv4Address = ipData.IPAddress;
 
@@ -38,28 +38,28 @@ namespace QUALETRO.Device.Menu_Pages
                     // from the event is still stored.
                     if (ipData.Operation == "ADD")
                     {
-                        this.ethernetInformation.OperationalStatus = OperationalStatus.UP;
+                        this.ethernetInformation.OperationalStatus = OperationalStatus.Up;
                     }
                     else
                     {
-                        this.ethernetInformation.OperationalStatus = OperationalStatus.DOWN;
+                        this.ethernetInformation.OperationalStatus = OperationalStatus.Down;
                     }
                     RefreshInformation();
                 }
             }
             if (ipData.InterfaceName == "enp3s0")
             {
-                if (ethernetInformation.InterfaceId == NetworkInterfaceId.LAN1)
+                if (ethernetInformation.InterfaceId == NetworkInterfaceId.Lan1)
                 {
                     ethernetInformation.Ipv4Address = ipData.IPAddress;
 
                     if (ipData.Operation == "ADD")
                     {
-                        this.ethernetInformation.OperationalStatus = OperationalStatus.UP;
+                        this.ethernetInformation.OperationalStatus = OperationalStatus.Up;
                     }
                     else
                     {
-                        this.ethernetInformation.OperationalStatus = OperationalStatus.DOWN;
+                        this.ethernetInformation.OperationalStatus = OperationalStatus.Down;
                     }
                     RefreshInformation();
                 }

@@ -16,12 +16,12 @@ namespace QUALETRO.Device.Menu_Pages
         /// </summary>
         public static int GetNumberOfSDIOutputConnector(Information boardInfo)
         {
-            return boardInfo.OutputsInformation.Where(o => o.Type == ConnectorsType.SDI).Count();
+            return boardInfo.OutputsInformation.Where(o => o.Type == ConnectorsType.Sdi).Count();
         }
 
         public static int GetNumberOfSDIInputConnector(Information boardInfo)
         {
-            return boardInfo.InputsInformation.Where(o => o.Type == ConnectorsType.SDI).Count();
+            return boardInfo.InputsInformation.Where(o => o.Type == ConnectorsType.Sdi).Count();
         }
         #endregion helpers
 
@@ -341,7 +341,7 @@ namespace QUALETRO.Device.Menu_Pages
 
                 if (menuAttributes.ShowXLROutSource())
                 {
-                    AudioPage audioOutput = new AudioPage("XLR Out Source", boardSettingsHelper, refreshScreen, ConnectorTypeInfo.AnalogInSDIOutCombo);
+                    AudioPage audioOutput = new AudioPage("XLR Out Source", boardSettingsHelper, refreshScreen, ConnectorTypeInfo.XLR);
                     audioSources.AddChild(audioOutput);
 
                     for (int index = 1; index <= GetNumberOfSDIInputConnector(boardInformation); index++)
@@ -366,7 +366,7 @@ namespace QUALETRO.Device.Menu_Pages
 
                 if (menuAttributes.ShowLineOutSource())
                 {
-                    AudioPage lineOutput = new AudioPage("Line Out Source", boardSettingsHelper, refreshScreen, ConnectorTypeInfo.AnalogOut);
+                    AudioPage lineOutput = new AudioPage("Line Out Source", boardSettingsHelper, refreshScreen, ConnectorTypeInfo.TRS);
                     audioSources.AddChild(lineOutput);
 
                     for (int index = 1; index <= GetNumberOfSDIInputConnector(boardInformation); index++)

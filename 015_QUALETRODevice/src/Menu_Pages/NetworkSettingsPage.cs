@@ -349,7 +349,7 @@ namespace QUALETRO.Device.Menu_Pages
                     break;
                 }
 
-                case IPv4Mode.STATIC:
+                case IPv4Mode.Manual:
                 {
                     currentSetting = IPSetting.STATIC;
                     success = true;
@@ -384,7 +384,7 @@ namespace QUALETRO.Device.Menu_Pages
         private bool SetStaticIP()
         {
             EthernetInterface settings = settingsHelper.GetEthernetInterfaceCopy(ethernetInterfaceID);
-            settings.IPv4Mode = IPv4Mode.STATIC;
+            settings.IPv4Mode = IPv4Mode.Manual;
             settings.Ipv4Address = NetworkSettingsHelper.RemoveLeadingZeros(this.staticIPAddress);
             settings.Ipv4NetMask = NetworkSettingsHelper.RemoveLeadingZeros(this.staticSubnetAddress);
             settings.Ipv4Gateway = NetworkSettingsHelper.RemoveLeadingZeros(this.staticGatewayAddress);
@@ -397,7 +397,7 @@ namespace QUALETRO.Device.Menu_Pages
         private bool SetTechSupportStaticIP()
         {
             EthernetInterface settings = settingsHelper.GetEthernetInterfaceCopy(ethernetInterfaceID);
-            settings.IPv4Mode = IPv4Mode.STATIC;
+            settings.IPv4Mode = IPv4Mode.Manual;
             // The option's name itself is used as the address, so support entries must be named
             // with the bare address.
             settings.Ipv4Address = this.currentChildNode.Name;

@@ -1,0 +1,309 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Ports;
+using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using Mono.Unix;
+using Mono.Unix.Native;
+using Nito.AsyncEx;
+using QUALETRO.Device.Remoting.Types;
+using QUALETRO.Device.Remoting.Utils;
+using QUALETRO.Device.Utils;
+using QUALETRO.Types;
+using Utilities.Device;
+using NetworkInterface = System.Net.NetworkInformation.NetworkInterface;
+
+namespace QUALETRO.Device
+{
+    /// <summary>
+    /// The device's state and its start: the singleton, the fields the other pieces share, the
+    /// constants of the files it reads and writes, and the wiring done by InitAsync.
+    /// </summary>
+    public partial class Device : IDevice
+    {
+        #region Constants
+
+        // The appliance's files; $QUALETRO_ROOT moves them under a test folder (Utilities.Device.DevicePaths).
+        internal static readonly string SettingsFile = DevicePaths.Map("/rw/config/DeviceSettings.json");
+        internal static readonly string DynamicSettingsFile = DevicePaths.Map("/rw/config/DeviceDynamicSettings.json");
+        internal static readonly string FriendlyNameAsHostnameFile = DevicePaths.Map("/rw/config/hostname");
+        internal static readonly string EDIDOverrideFileFormat = DevicePaths.Map("/rw/config/EDIDOverride{0}.bin");
+        internal static readonly string DisableEDIDPassThroughFile = DevicePaths.Map("/rw/config/DisableEDIDPassThrough");
+        internal static readonly string ResetOnLanFilePath = DevicePaths.Map("/rw/config/ResetOnLan");
+        internal static readonly string RS232ConfigFile = DevicePaths.Map("/rw/config/remote-serial.conf");
+        internal static readonly string RS232StatusCodeFile = DevicePaths.Map("/tmp/remote-serial.status");
+        internal const string RS232ErrorCode = "ErrorCode";
+        internal const string ServiceControlCommand = "systemctl";
+        internal static readonly string ApacheDocumentRoot = DevicePaths.Map("/var/run/apache2");
+        internal static readonly string HlsDocumentFolder = "live";
+        /// <summary>The method name of a network protocol that is switched off.</summary>
+        internal const string OFFText = "off";
+        /// <summary>A settings change still running after this long (ms) marks the device hung.</summary>
+        internal const int SetSettingsTimeout = 120000;
+        /// <summary>The statistics thread must come round within this time (ms), or the device is not alive.</summary>
+        internal const int ProcessingThreadTimeout = 30000;
+
+        #endregion
+
+        #region State
+
+        readonly object syncInformation = new object();
+        readonly object syncInitLog = new object();
+        readonly AsyncLock settingsAsyncLock = new AsyncLock();
+        Settings settings;
+        DynamicSettings dynamicSettings;
+        Information information = new Information();
+        LowLevelFrontEnd lowLevelFrontEnd;
+        PipelineController pipelineController;
+        ExternalStorage externalStorage;
+        RecorderNetworkShare recorderNetworkShare;
+        NetInterfaceMonitor netInterfaceMonitor;
+        LCDController lcdController;
+        SV2DeviceHDCPHelper sv2DeviceHDCPHelper;
+        CPUUsage statsCPUUsage;
+        SerialPort rs232SerialPort;
+        Thread rs232Thread;
+        CancellationTokenSource rs232CancelTokenSource;
+        System.Timers.Timer saveDynamicSettingsTimer;
+        Timer deviceThreadAliveTimer;
+        Timer setSettingsTimer;
+        CancellationTokenSource cancelSourceLogStatistics;
+        MemoryDataRing<LogMessage> initLogs = new MemoryDataRing<LogMessage>(1000);
+        long initLogIndex;
+        bool initLoggingInProgress = true;
+        bool initialized;
+        bool disposed;
+        bool deviceThreadAlive = true;
+        bool setSettingsHung;
+        Dictionary<NetworkInterfaceId, string> interfaceMapping = new Dictionary<NetworkInterfaceId, string>();
+        List<ActionButtonConfig> actionButtonConfigList = new List<ActionButtonConfig>();
+
+        #endregion
+
+        public static Device Instance => instance ?? (instance = new Device());
+
+        Device()
+        {
+        }
+
+        public event EventHandler<InfoChangedEventArgs> InfoChanged;
+        public event EventHandler<StatisticsCreatedEventArgs> StatisticsCreated;
+        public event EventHandler<SettingsChangedEventArgs> SettingsChangedAutonomously;
+        public event EventHandler<LogChangedEventArgs> LogChanged;
+
+        public Information Information => information;
+        public Settings Settings => settings;
+        public DynamicSettings DynamicSettings => dynamicSettings;
+        public Settings DefaultSettings { get; private set; }
+        public DynamicSettings DefaultDynamicSettings { get; private set; }
+        public object ExternalStorage => externalStorage;
+
+        /// <summary>
+        /// Opens the board, describes it, loads the saved settings (or the board's defaults), then
+        /// creates the pipeline, the storages, the LCD menu and the action buttons, and applies the
+        /// settings. The threads start with StartDeviceThread.
+        /// </summary>
+        public async Task<bool> InitAsync()
+        {
+            Log.Info("[Device/InitAsync] Opening the board...");
+            lowLevelFrontEnd = new LowLevelFrontEnd();
+            lowLevelFrontEnd.Open();
+            sv2DeviceHDCPHelper = new SV2DeviceHDCPHelper(lowLevelFrontEnd.BoardHandle);
+
+            var deviceInfo = lowLevelFrontEnd.DeviceInformation;
+            var persistentInfo = new DevicePersistentInfo();
+            lock (syncInformation)
+            {
+                information.SerialNumber = deviceInfo.m_szSerialNumber;
+                information.ProductName = deviceInfo.m_szProductName;
+                information.VendorID = deviceInfo.m_uiVendorId;
+                information.DeviceID = deviceInfo.m_uiDeviceId;
+                information.SubsystemID = (int)deviceInfo.m_uiSubSystemId;
+                information.PCBNumber = deviceInfo.m_szPcbNumber;
+                information.PCBRevision = deviceInfo.m_uiPcbRev.ToString();
+                information.FirmwareRevision = deviceInfo.m_szFirmwareVersion;
+                information.PINSReleaseDate = deviceInfo.m_szPinsReleaseDate;
+                information.LocalMemorySize = (int)deviceInfo.m_uiLocalMemorySize;
+                information.SystemMemorySize = (int)deviceInfo.m_uiSystemMemorySize;
+                information.MaximumApertureSize = (int)deviceInfo.m_uiMaxApertureSize;
+                information.InputCount = (int)deviceInfo.m_uiVinCount;
+                information.OutputCount = (int)deviceInfo.m_uiVoutCount;
+                information.InputsInformation = new InputInformation[deviceInfo.m_uiVinCount];
+                information.Components = UnitComponents.HasLowLevelFrontEnd | UnitComponents.HasEthernet
+                    | (sv2DeviceHDCPHelper.IsHDCPCapable ? UnitComponents.HasDeviceHDCPCapabilities : 0);
+                information.IsRecordingSupported = true;
+            }
+            InitFixedInputInfo();
+            InitNetworkInfo(false);
+
+            Log.Info("[Device/InitAsync] Creating the storages and the pipeline...");
+            externalStorage = new ExternalStorage();
+            recorderNetworkShare = new RecorderNetworkShare();
+            recorderNetworkShare.NetworkShareChanged += RecorderNetworkShareChangedHandler;
+            recorderNetworkShare.CredentialsChanged += RecorderNetworkShareCredentialsChangedHandler;
+            pipelineController = new PipelineController(lowLevelFrontEnd, recorderNetworkShare, externalStorage, new StreamCredentials(), this,
+                sv2DeviceHDCPHelper.IsHDCPEnabled);
+            pipelineController.NetServerStateChanged += NetServerStateChangedHandler;
+            pipelineController.StreamActionChanged += StreamActionChangedHandler;
+            pipelineController.InputSignalChanged += InputSignalChangedHandler;
+            pipelineController.RecorderStateChanged += RecorderStateChangedHandler;
+            pipelineController.AudioSettingsOverridden += AudioSettingsOverriddenHandler;
+            pipelineController.UpdateSettingsChangedAutonomously += UpdateSettingsChangedAutonomouslyHandlerAsync;
+            pipelineController.PassthroughChanged += PassthroughChangedHandler;
+
+            DefaultSettings = new Settings() { FriendlyName = information.ProductName, Pipeline = CreateDefaultPipeline() };
+            DefaultDynamicSettings = new DynamicSettings();
+            settings = File.Exists(SettingsFile) ? LoadSettings() : null;
+            if (settings == null)
+            {
+                Log.Info($"[Device/InitAsync] No settings in {SettingsFile}: the defaults are used");
+                settings = DefaultSettings.DeepClone() as Settings;
+                SaveSettings(settings);
+            }
+            dynamicSettings = File.Exists(DynamicSettingsFile) ? LoadDynamicSettings() : DefaultDynamicSettings.DeepClone() as DynamicSettings;
+            saveDynamicSettingsTimer = new System.Timers.Timer(1000) { AutoReset = false };
+            saveDynamicSettingsTimer.Elapsed += (sender, e) => SaveDynamicSettings(dynamicSettings);
+
+            EnsureCaptureModuleActionButtonsAreValid(settings);
+            UpgradeMpeg2TsSRTStreamToSRT(settings.Pipeline);
+            ValidatePipelineNetworkInterface(settings.Pipeline);
+
+            Log.Info("[Device/InitAsync] Applying the pipeline...");
+            var pipelineResult = await pipelineController.ApplyChangesAsync(settings.Pipeline, settings.LocalPreview, null, null,
+                information.IsRecordingSupported, settings.DisableRecording, information.EthernetInterface1, information.EthernetInterface2, false)
+                .ConfigureAwait(false);
+            if (!pipelineResult.IsSuccess)
+            {
+                Log.Warn("[Device/InitAsync] The saved pipeline could not be applied: " + pipelineResult);
+            }
+            ApplyDynamicSettings();
+
+            netInterfaceMonitor = new NetInterfaceMonitor();
+            netInterfaceMonitor.IPChanged += OnIPChange;
+            lcdController = new LCDController(lowLevelFrontEnd, settings, information, externalStorage, persistentInfo, pipelineController, this,
+                netInterfaceMonitor);
+            lowLevelFrontEnd.ButtonStateChanged += ButtonStateChangedHandler;
+            InitActionButton();
+            UpdateActionButtonLED();
+            UpdateStorageInfo();
+
+            if (settings.Rs232 != null && settings.Rs232.Enable)
+            {
+                await SetRS232SettingsAsync(settings.Rs232).ConfigureAwait(false);
+            }
+
+            initialized = true;
+            Log.Info("[Device/InitAsync] Done");
+            return true;
+        }
+
+        /// <summary>The default pipeline of the board's model.</summary>
+        Pipeline CreateDefaultPipeline()
+        {
+            switch ((SubSystemID)information.SubsystemID)
+            {
+                case SubSystemID.MonarchEdgeEncoder10Bit:
+                    return DefaultFlexible10BitPipeline.Create(information.InputsInformation, information.OutputsInformation, lowLevelFrontEnd);
+                case SubSystemID.MonarchEdgeDecoder:
+                    return DefaultFlexibleDecoderPipeline.Create(information.InputsInformation, information.OutputsInformation, lowLevelFrontEnd);
+                case SubSystemID.MonarchEdgeEncoderDecoder:
+                    return DefaultFlexibleEncDecPipeline.Create(information.InputsInformation, information.OutputsInformation, lowLevelFrontEnd);
+                default:
+                    return DefaultFlexiblePipeline.Create(information.InputsInformation, information.OutputsInformation, lowLevelFrontEnd);
+            }
+        }
+
+        /// <summary>
+        /// Starts the statistics thread, whose passes keep the device alive, and the timer that
+        /// marks a settings change as hung.
+        /// </summary>
+        public void StartDeviceThread()
+        {
+            if (cancelSourceLogStatistics != null)
+            {
+                return;
+            }
+            cancelSourceLogStatistics = new CancellationTokenSource();
+            deviceThreadAliveTimer = new Timer(_ => deviceThreadAlive = false, null, ProcessingThreadTimeout, Timeout.Infinite);
+            setSettingsTimer = new Timer(_ => setSettingsHung = true, null, Timeout.Infinite, Timeout.Infinite);
+            _ = StartStatisticsPollingAsync();
+        }
+
+        /// <summary>Waits for SIGUSR1 (storages changed) and the LCD off/on signals.</summary>
+        public Thread StartUnixSignalsHandlerThread()
+        {
+            var thread = new Thread(NetworkShareSignalObserver) { Name = "Device/UnixSignals", IsBackground = true };
+            thread.Start();
+            return thread;
+        }
+
+        public void DispatchLogChanged(string logMessage)
+        {
+            DispatchLogChanged(new LogMessage() { Message = logMessage, DateCreated = DateTime.Now });
+        }
+        #region IUnitNetwork
+
+        /// <summary>
+        /// LAN 1 and LAN 2 are the first and second wired interfaces by name (eth0, eth1...), Local is
+        /// the loopback.
+        /// </summary>
+        public Dictionary<NetworkInterfaceId, string> GetNetworkInterfaceId()
+        {
+            var interfaceNames = new Dictionary<NetworkInterfaceId, string>();
+            var ethernet = NetworkInterface.GetAllNetworkInterfaces()
+                .Where(n => n.NetworkInterfaceType == NetworkInterfaceType.Ethernet)
+                .Select(n => n.Name).OrderBy(n => n, StringComparer.Ordinal).ToList();
+            if (ethernet.Count > 0)
+            {
+                interfaceNames[NetworkInterfaceId.Lan1] = ethernet[0];
+            }
+            if (ethernet.Count > 1)
+            {
+                interfaceNames[NetworkInterfaceId.Lan2] = ethernet[1];
+            }
+            var loopback = NetworkInterface.GetAllNetworkInterfaces().FirstOrDefault(n => n.NetworkInterfaceType == NetworkInterfaceType.Loopback);
+            if (loopback != null)
+            {
+                interfaceNames[NetworkInterfaceId.Local] = loopback.Name;
+            }
+            return interfaceNames;
+        }
+
+        /// <summary>The first IPv4 address of the interface, or an empty string when it has none.</summary>
+        public string GetUnitAddress(NetworkInterfaceId interfaceId)
+        {
+            if (!GetNetworkInterfaceId().TryGetValue(interfaceId, out string name))
+            {
+                return string.Empty;
+            }
+            var networkInterface = NetworkInterface.GetAllNetworkInterfaces().FirstOrDefault(n => n.Name == name);
+            return networkInterface?.GetIPProperties().UnicastAddresses
+                .Select(a => a.Address).FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork)?.ToString() ?? string.Empty;
+        }
+
+        /// <summary>The name the DNS gives the interface's address, or the address itself when it has none.</summary>
+        public string GetFullyQualifiedDomainName(NetworkInterfaceId interfaceId)
+        {
+            string address = GetUnitAddress(interfaceId);
+            if (string.IsNullOrEmpty(address))
+            {
+                return string.Empty;
+            }
+            try
+            {
+                return Dns.GetHostEntry(address).HostName;
+            }
+            catch (SocketException)
+            {
+                return address;
+            }
+        }
+
+        #endregion
+    }
+}
