@@ -232,6 +232,7 @@ namespace QUALETRO.Device
             deviceThreadAliveTimer = new Timer(_ => deviceThreadAlive = false, null, ProcessingThreadTimeout, Timeout.Infinite);
             setSettingsTimer = new Timer(_ => setSettingsHung = true, null, Timeout.Infinite, Timeout.Infinite);
             _ = StartStatisticsPollingAsync();
+            StartUnixSignalsHandlerThread();
         }
 
         /// <summary>Waits for SIGUSR1 (storages changed) and the LCD off/on signals.</summary>
@@ -246,6 +247,81 @@ namespace QUALETRO.Device
         {
             DispatchLogChanged(new LogMessage() { Message = logMessage, DateCreated = DateTime.Now });
         }
+        public Task<Tuple<AggregateResult, Settings>> SetSettingsAsync(IDeviceSettings updatedSettings, SettingsExtraData extraData, string userName, string ipAddress)
+        {
+            return SetSettingsAsync((Settings)updatedSettings, extraData, userName, ipAddress);
+        }
+
+        public bool IsVideoSignalPresent(int portIndex)
+        {
+            lock (syncInformation)
+            {
+                return portIndex >= 0 && portIndex < (information.InputsInformation?.Length ?? 0)
+                    && (information.InputsInformation[portIndex]?.IsVideoSignalPresent ?? false);
+            }
+        }
+
+        /// <summary>Whether the stream with this module id is in the given connection state.</summary>
+        public bool IsConnectionState(Guid guid, ConnectionState connectionState)
+        {
+            lock (syncInformation)
+            {
+                return information.StreamsInformation != null && information.StreamsInformation.TryGetValue(guid, out StreamInformation stream)
+                    && stream?.ConnectionStateManager?.ConnectionState == connectionState;
+            }
+        }
+
+        /// <summary>0 is off, then fatal, error, warning, info, and 5 or more is debug.</summary>
+        public bool SetLogLevel(uint logLevel)
+        {
+            log4net.Core.Level[] levels = { log4net.Core.Level.Off, log4net.Core.Level.Fatal, log4net.Core.Level.Error, log4net.Core.Level.Warn,
+                log4net.Core.Level.Info, log4net.Core.Level.Debug };
+            var hierarchy = (log4net.Repository.Hierarchy.Hierarchy)log4net.LogManager.GetRepository(typeof(Device).Assembly);
+            hierarchy.Root.Level = levels[Math.Min(logLevel, (uint)levels.Length - 1)];
+            hierarchy.RaiseConfigurationChanged(EventArgs.Empty);
+            return true;
+        }
+
+        /// <summary>The latency measurements are made by the board; this board reports none.</summary>
+        public bool SetLatencyLogs(bool totalLatencyEnabled, bool videoEncoderLatencyEnabled, bool audioEncoderLatencyEnabled, bool videoDecoderLatencyEnabled, bool audioDecoderLatencyEnabled)
+        {
+            Log.Warn("[Device/SetLatencyLogs] The board has no latency statistics");
+            return false;
+        }
+
+        /// <summary>The board has no genlock input.</summary>
+        public bool SetBlackBurstSettings(GenlockSettings genlockSettings)
+        {
+            Log.Warn("[Device/SetBlackBurstSettings] The board has no genlock input");
+            return false;
+        }
+
+        /// <summary>Keeps the sync group settings with the dynamic settings.</summary>
+        public Tuple<Result, DynamicSettings> SetSyncSettings(SyncGroupDynamicSettings syncSettings)
+        {
+            dynamicSettings.SyncGroupSettings = syncSettings;
+            LazySaveDynamicSettings();
+            return new Tuple<Result, DynamicSettings>(new Result(ResultValue.Success, nameof(SetSyncSettings)), dynamicSettings.DeepClone() as DynamicSettings);
+        }
+
+        /// <summary>Tally lights are driven by an external tally controller, which this device has none of.</summary>
+        public Result SetTallyState(int index, bool enabled)
+        {
+            return new Result(ResultValue.NotAvailable, nameof(SetTallyState), "No tally controller");
+        }
+
+        public void StartTallyMonitorThread()
+        {
+            Log.Info("[Device/StartTallyMonitorThread] No tally controller to monitor");
+        }
+
+        /// <summary>The front panel shows the logo and the persistent information again.</summary>
+        public Result UpdateLogoInformation()
+        {
+            lcdController?.RefreshScreen();
+            return new Result(ResultValue.Success, nameof(UpdateLogoInformation));
+        }
+
         #region IUnitNetwork
 
         /// <summary>
