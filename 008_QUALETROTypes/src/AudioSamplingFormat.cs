@@ -18,4 +18,6 @@ public enum AudioSamplingFormat
     SampleAt16BitStereo192000Hz = 256,
     SampleAt16Bit8Ch48000Hz = 512,
     SampleAt16Bit16Ch48000Hz = 1024,
+    /// <summary>24-bit linear PCM, stereo, 48 kHz.</summary>
+    L24 = 2048,
 }

@@ -3,7 +3,7 @@ namespace QUALETRO.Types;
 public enum ConnectorTypeInfo
 {
     /// <summary>
-    /// Numbered by position, with NONE last at 6.
+    /// Numbered by position: NONE is 6; HDMI and IP, added after it, are 7 and 8.
     /// </summary>
     SDI1,
     SDI2,
@@ -12,4 +12,6 @@ public enum ConnectorTypeInfo
     XLR,
     TRS,
     NONE,
+    HDMI,
+    IP,
 }

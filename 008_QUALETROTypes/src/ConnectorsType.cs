@@ -16,4 +16,7 @@ public enum ConnectorsType
     Genlock = 4,
 
     LineOut = 5,
+
+    /// <summary>Network (RJ45) port; on a decoder it is the stream input.</summary>
+    Rj45 = 6,
 }

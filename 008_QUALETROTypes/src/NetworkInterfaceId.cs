@@ -6,7 +6,8 @@ namespace QUALETRO.Types
     public enum NetworkInterfaceId
     {
         /// <summary>
-        /// Unknown is 0, the default. Invalid is the last defined value.
+        /// Unknown is 0, the default. NetworkInterfaceAny, added after Invalid, lets a stream use
+        /// any interface.
         /// </summary>
         Unknown = 0,
 
@@ -16,6 +17,8 @@ namespace QUALETRO.Types
 
         Local = 3,
 
-        Invalid = 4
+        Invalid = 4,
+
+        NetworkInterfaceAny = 5
     }
 }

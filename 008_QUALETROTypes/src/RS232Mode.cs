@@ -18,6 +18,11 @@ namespace QUALETRO.Types
         /// <summary>
         /// RS232 port set up in transmission control protocol (TCP) mode.
         /// </summary>
-        Tcp
+        Tcp,
+
+        /// <summary>
+        /// RS232 port forwarded as is by the device process itself.
+        /// </summary>
+        Transparent
     }
 }

@@ -212,6 +212,12 @@ namespace QUALETRO.Types
         RecorderOperationFailed = 4007,
 
         /// <summary>
+        /// QUALETRO.Types.ResultValue.NetworkShareInvalidOrUnreachable
+        /// The network share path is invalid or its host can't be reached.
+        /// </summary>
+        NetworkShareInvalidOrUnreachable = 4008,
+
+        /// <summary>
         /// QUALETRO.Types.ResultValue.RemotingInitFailed
         /// SDK is unable to connect to the appropriate Monarch Edge on initialize
         /// </summary>

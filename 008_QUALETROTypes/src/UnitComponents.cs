@@ -32,5 +32,25 @@ namespace QUALETRO.Types
         /// Unit has physical buttons.
         /// </summary>
         HasPhysicalButtons = 0x8,
+
+        /// <summary>
+        /// Unit can protect its streams with HDCP.
+        /// </summary>
+        HasDeviceHDCPCapabilities = 0x10,
+
+        /// <summary>
+        /// Unit has ethernet ports.
+        /// </summary>
+        HasEthernet = 0x20,
+
+        /// <summary>
+        /// Unit has the low level front end (LCD, buttons and LEDs driven through the board library).
+        /// </summary>
+        HasLowLevelFrontEnd = 0x40,
+
+        /// <summary>
+        /// Unit has an RS232 port.
+        /// </summary>
+        RS232 = 0x80,
     }
 }

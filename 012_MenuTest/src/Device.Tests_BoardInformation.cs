@@ -20,7 +20,7 @@ namespace MenuTest
         /// <summary>
         /// Situation of the board in a multiple board set up
         /// </summary>
-        readonly PinIndex boardPinIndex = PinIndex.NoPin;
+        readonly PinIndex boardPinIndex = PinIndex.PinSetupDefault;
 
         /// <summary>
         /// Count of available input / output
@@ -47,14 +47,14 @@ namespace MenuTest
         /// return null, so add a row here before simulating a new board or pin.
         /// </summary>
         public static Dictionary<(QUALETRO.Device.Device.SubSystemID SubSystem,PinIndex Pin), IOInformation> BoardInformation = new Dictionary<(SubSystemID SubSystem, PinIndex Pin), IOInformation>() {
-            { (SubSystemID.SA_Main,PinIndex.NoPin) ,                new IOInformation{ VideoInputCount = 4,  VideoOutputCount = 0,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-Main
-            { (SubSystemID.SA_8_VY1_Card1,PinIndex.NoPin) ,         new IOInformation{ VideoInputCount = 4,  VideoOutputCount = 0,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: card 1
-            { (SubSystemID.SA_8_VY1_InputCard, PinIndex.NoPin),     new IOInformation{ VideoInputCount = 0,  VideoOutputCount = 4,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: Input Card
-            { (SubSystemID.SA_8_VY1_Card2,PinIndex.NoPin) ,         new IOInformation{ VideoInputCount = 1,  VideoOutputCount = 1,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: card 2
-            { (SubSystemID.SA_8_VY1_Card1,PinIndex.Pin1) ,          new IOInformation{ VideoInputCount = 2,  VideoOutputCount = 2,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: card 1 - Pin1
-            { (SubSystemID.SA_8_VY1_Card1, PinIndex.Pin4),          new IOInformation{ VideoInputCount = 2,  VideoOutputCount = 2,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: card 1 - Pin4
-            { (SubSystemID.SA_8_VY1_Card1,PinIndex.Pin2) ,          new IOInformation{ VideoInputCount = 3,  VideoOutputCount = 1,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: card 1 - Pin2
-            { (SubSystemID.SA_8_VY1_Card1,PinIndex.Pin3) ,          new IOInformation{ VideoInputCount = 3,  VideoOutputCount = 1,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }}     //SA-8-VY1: card 1 - Pin3
+            { (SubSystemID.SA_Main,PinIndex.PinSetupDefault) ,                new IOInformation{ VideoInputCount = 4,  VideoOutputCount = 0,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-Main
+            { (SubSystemID.SA_8_VY1_Card1,PinIndex.PinSetupDefault) ,         new IOInformation{ VideoInputCount = 4,  VideoOutputCount = 0,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: card 1
+            { (SubSystemID.SA_8_VY1_InputCard, PinIndex.PinSetupDefault),     new IOInformation{ VideoInputCount = 0,  VideoOutputCount = 4,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: Input Card
+            { (SubSystemID.SA_8_VY1_Card2,PinIndex.PinSetupDefault) ,         new IOInformation{ VideoInputCount = 1,  VideoOutputCount = 1,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: card 2
+            { (SubSystemID.SA_8_VY1_Card1,PinIndex.PinSetupTwoTwo) ,          new IOInformation{ VideoInputCount = 2,  VideoOutputCount = 2,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: card 1 - Pin1
+            { (SubSystemID.SA_8_VY1_Card1, PinIndex.PinSetupTwoTwoGenlockIn),          new IOInformation{ VideoInputCount = 2,  VideoOutputCount = 2,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: card 1 - Pin4
+            { (SubSystemID.SA_8_VY1_Card1,PinIndex.PinSetupThreeOne) ,          new IOInformation{ VideoInputCount = 3,  VideoOutputCount = 1,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: card 1 - Pin2
+            { (SubSystemID.SA_8_VY1_Card1,PinIndex.PinSetupThreeOneGenlockIn) ,          new IOInformation{ VideoInputCount = 3,  VideoOutputCount = 1,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }}     //SA-8-VY1: card 1 - Pin3
         };
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace MenuTest
         /// </summary>
         /// <param name="subSystemID">Board to build having its configuration simulated</param>
         /// <param name="PinIndex">Board situation in a multiple board set up</param>
-        public BoardInformationBuilder(QUALETRO.Device.Device.SubSystemID subSystemID, PinIndex PinIndex = PinIndex.NoPin)
+        public BoardInformationBuilder(QUALETRO.Device.Device.SubSystemID subSystemID, PinIndex PinIndex = PinIndex.PinSetupDefault)
         {
             // Stored once. Each read of Information builds a fresh object from these two values.
             boardName = subSystemID;
@@ -95,8 +95,8 @@ namespace MenuTest
                 // below turns that into a null result.
                 var boardInfo = BoardInformation[(boardName, boardPinIndex)];
 
-                var networkAdapterID1 = NetworkInterfaceId.Network1;
-                var networkAdapterID2 = NetworkInterfaceId.Network2;
+                var networkAdapterID1 = NetworkInterfaceId.Lan1;
+                var networkAdapterID2 = NetworkInterfaceId.Lan2;
 
                 theInformation.SubsystemID    = (int)boardName;
                 theInformation.PinIndex       = boardPinIndex;
@@ -111,10 +111,10 @@ namespace MenuTest
                 theInformation.MaximumApertureSize = 256;
                 theInformation.StoragesInformation = new StorageInformation[1];
                 // Exactly one storage entry, whatever the board type.
-                theInformation.StoragesInformation[0] = new StorageInformation("dummy", "dummy", "dummy", "dummy", "dummy", "dummy", StorageType.CFast, true, false, "Bus1Port1");
+                theInformation.StoragesInformation[0] = new StorageInformation("dummy", "dummy", "dummy", "dummy", "dummy", "dummy", StorageType.Fixed, true, false, "Bus1Port1");
                 theInformation.EthernetInterface1 = new EthernetInterfaceInformation(networkAdapterID1, "0020FC3237F8", "dummy", OperationalStatus.Up, "192.168.65.215");
                 // The second interface has the same MAC text as the first and an empty address.
-                theInformation.EthernetInterface2 = new EthernetInterfaceInformation(networkAdapterID2, "0020FC3237F8", "dummy", OperationalStatus.Connected, "");
+                theInformation.EthernetInterface2 = new EthernetInterfaceInformation(networkAdapterID2, "0020FC3237F8", "dummy", OperationalStatus.Up, "");
 
 
                 // Declared outside the loops because the audio loops keep counting from where the
@@ -134,7 +134,7 @@ namespace MenuTest
                     theInformation.InputsInformation[inputTravelRate] = new InputInformation()
                     {
                         PortIndex = inputTravelRate,
-                        Type = ConnectorsType.Video,
+                        Type = ConnectorsType.Sdi,
                         IsVideoSignalPresent = true,
                         IsAudioSignalPresent = true
                     };
@@ -152,7 +152,7 @@ namespace MenuTest
                     {
                         PortIndex = inputTravelRate++,
                         Type = ConnectorsType.AnalogAudio,
-                        AVSupport = AVCombination.OnAudio,
+                        AVSupport = AVCombination.Audio,
                         IsVideoSignalPresent = false,
                         IsAudioSignalPresent = true
                     };
@@ -173,7 +173,7 @@ namespace MenuTest
                     theInformation.OutputsInformation[outputTravelRate] = new OutputInformation()
                     {
                         PortIndex = outputTravelRate,
-                        Type = ConnectorsType.Video,
+                        Type = ConnectorsType.Sdi,
                         IsEnabled = true,
                     };
                 }

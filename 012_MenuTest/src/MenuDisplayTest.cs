@@ -53,7 +53,7 @@ namespace MenuTest
             VideoInputInfo vi = (VideoInputInfo)inputInfo;
 
             Information? boardInfo = new BoardInformationBuilder((SubSystemID)100667435, 
-                PinIndex.GPIO_0).Information;
+                PinIndex.PinSetupDefault).Information;
             Assert.IsNotNull(boardInfo);
 
             Pipeline? pipeline = null;
@@ -112,7 +112,7 @@ namespace MenuTest
             VideoInputInfo vi = (VideoInputInfo)inputInfo;
 
             Information? boardInfo = new BoardInformationBuilder((SubSystemID)100864043,
-                PinIndex.GPIO_0).Information;
+                PinIndex.PinSetupDefault).Information;
             Assert.IsNotNull(boardInfo);
 
             Pipeline? pipeline = null;
@@ -174,7 +174,7 @@ namespace MenuTest
         public void TestRootMenuDecoder()
         {
             Information? boardInfo = new BoardInformationBuilder((SubSystemID)100798507,
-                PinIndex.GPIO_0).Information;
+                PinIndex.PinSetupDefault).Information;
             Assert.IsNotNull(boardInfo);
 
             Pipeline? pipeline = null;
@@ -253,7 +253,7 @@ namespace MenuTest
             mockLowLevenFrontEnd.SetupGet(l => l.HasMicrophoneInput).Returns(false);
             mockLowLevenFrontEnd.SetupGet(l => l.AnalogAudioInputPortIndices).Returns(new int[1] { 0 });
             mockLowLevenFrontEnd.Setup(l => l.RetrieveThermometersAsync()).ReturnsAsync(new Tuple<Result, List<Thermometer>>(
-                new Result(ResultValue.Succeed), new List<Thermometer>() { th }));
+                new Result(ResultValue.Success), new List<Thermometer>() { th }));
 
             // The pipeline type is chosen from the subsystem ID. An ID that matches none of these
             // branches leaves the pipeline null, and the assert below fails.
@@ -293,7 +293,7 @@ namespace MenuTest
             mockDeviceSettgins.SetupGet(s => s.EthernetInterface1).Returns(
                 new EthernetInterface(boardInfo.EthernetInterface1.InterfaceId)
                 {
-                    IPv4Mode = IPv4Mode.IPStatic,
+                    IPv4Mode = IPv4Mode.Manual,
                     Ipv4Address = boardInfo.EthernetInterface1.Ipv4Address,
                     Ipv4Gateway = "192.168.0.1",
                     Ipv4NetMask = "255.255.255.255"
@@ -301,7 +301,7 @@ namespace MenuTest
             mockDeviceSettgins.SetupGet(s => s.EthernetInterface2).Returns(
                 new EthernetInterface(boardInfo.EthernetInterface2.InterfaceId)
                 {
-                    IPv4Mode = IPv4Mode.IPStatic,
+                    IPv4Mode = IPv4Mode.Manual,
                     Ipv4Address = boardInfo.EthernetInterface2.Ipv4Address,
                     Ipv4Gateway = "192.168.0.1",
                     Ipv4NetMask = "255.255.255.255"
@@ -322,7 +322,7 @@ namespace MenuTest
                 )).ReturnsAsync(
                 new Tuple<AggregateResult, Settings>(
                 new AggregateResult(new List<Result>() { new Result(
-                        ResultValue.Succeed,"MIG15")
+                        ResultValue.Success,"MIG15")
                     }), settings));
 
             // Setup Persistant info
@@ -342,7 +342,7 @@ namespace MenuTest
             // Entering Device Info shows the first child. After that, each right arrow moves one
             // information child forward. The order asserted here is the page order the menu has to
             // keep.
-            ButtonPressed(InterfaceHardwareID.start);
+            ButtonPressed(InterfaceHardwareID.Button1);
             Assert.AreEqual(
                 "Matrox Monarch EDGE", currentPage.GetActiveChildInformation()[0]);
             if (boardInfo.SubsystemID == (uint)100732971)
@@ -362,11 +362,11 @@ namespace MenuTest
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[1], "Encoder/Decoder");
             }
 
-            ButtonPressed(InterfaceHardwareID.rightArrow);
+            ButtonPressed(InterfaceHardwareID.Button5);
             Assert.AreEqual(currentPage.GetActiveChildInformation()[0], "Serial Number:");
             Assert.AreEqual(currentPage.GetActiveChildInformation()[1], "CC09924");
 
-            ButtonPressed(InterfaceHardwareID.rightArrow);
+            ButtonPressed(InterfaceHardwareID.Button5);
             Assert.AreEqual(currentPage.GetActiveChildInformation()[0], "LAN1 MAC Address:");
             StringBuilder sb = new StringBuilder(boardInfo.EthernetInterface1.PhysicalAddress, 17);
             // Inserting from the highest index down keeps the lower indices valid. A 12-character
@@ -375,23 +375,23 @@ namespace MenuTest
             sb.Insert(10, ":").Insert(8, ":").Insert(6, ":").Insert(4, ":").Insert(2, ":");
             Assert.AreEqual(currentPage.GetActiveChildInformation()[1], sb.ToString());
 
-            ButtonPressed(InterfaceHardwareID.rightArrow);
+            ButtonPressed(InterfaceHardwareID.Button5);
             Assert.AreEqual(currentPage.GetActiveChildInformation()[0], "LAN2 MAC Address:");
             StringBuilder sb2 = new StringBuilder(boardInfo.EthernetInterface2.PhysicalAddress, 17);
             sb2.Insert(10, ":").Insert(8, ":").Insert(6, ":").Insert(4, ":").Insert(2, ":");
             Assert.AreEqual(currentPage.GetActiveChildInformation()[1], sb2.ToString());
 
-            ButtonPressed(InterfaceHardwareID.rightArrow);
+            ButtonPressed(InterfaceHardwareID.Button5);
             Assert.AreEqual(currentPage.GetActiveChildInformation()[0], "LAN1 IPv4 Address:");
             Assert.AreEqual(currentPage.GetActiveChildInformation()[1], String.IsNullOrEmpty(
                 boardInfo.EthernetInterface1.Ipv4Address) ? "Not Connected." : boardInfo.EthernetInterface1.Ipv4Address);
 
-            ButtonPressed(InterfaceHardwareID.rightArrow);
+            ButtonPressed(InterfaceHardwareID.Button5);
             Assert.AreEqual(currentPage.GetActiveChildInformation()[0], "LAN2 IPv4 Address:");
             Assert.AreEqual(currentPage.GetActiveChildInformation()[1], String.IsNullOrEmpty(
                 boardInfo.EthernetInterface2.Ipv4Address) ? "Not Connected." : boardInfo.EthernetInterface2.Ipv4Address);
 
-            ButtonPressed(InterfaceHardwareID.rightArrow);
+            ButtonPressed(InterfaceHardwareID.Button5);
             // Encoder boards list four inputs, the decoder lists four SDI outputs, and the
             // encoder/decoder lists one of each before the temperature page. The 1920x1080@60Hz
             // text comes from the mocked VideoInputInfo.
@@ -400,49 +400,49 @@ namespace MenuTest
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[0], "Input #1:");
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[1], "1920x1080@60Hz | No Audio | Disabled.");
 
-                ButtonPressed(InterfaceHardwareID.rightArrow);
+                ButtonPressed(InterfaceHardwareID.Button5);
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[0], "Input #2:");
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[1], "1920x1080@60Hz | No Audio | Disabled.");
 
-                ButtonPressed(InterfaceHardwareID.rightArrow);
+                ButtonPressed(InterfaceHardwareID.Button5);
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[0], "Input #3:");
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[1], "1920x1080@60Hz | No Audio | Disabled.");
 
-                ButtonPressed(InterfaceHardwareID.rightArrow);
+                ButtonPressed(InterfaceHardwareID.Button5);
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[0], "Input #4:");
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[1], "1920x1080@60Hz | No Audio | Disabled.");
 
-                ButtonPressed(InterfaceHardwareID.rightArrow);
+                ButtonPressed(InterfaceHardwareID.Button5);
             }
             else if (boardInfo.SubsystemID == (uint)100798507)
             {
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[0], "SDI Output 1");
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[1], "Output Resolution on SDI : 1 is 1080P60");
 
-                ButtonPressed(InterfaceHardwareID.rightArrow);
+                ButtonPressed(InterfaceHardwareID.Button5);
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[0], "SDI Output 2");
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[1], "Output Resolution on SDI : 2 is 1080P60");
 
-                ButtonPressed(InterfaceHardwareID.rightArrow);
+                ButtonPressed(InterfaceHardwareID.Button5);
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[0], "SDI Output 3");
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[1], "Output Resolution on SDI : 3 is 1080P60");
 
-                ButtonPressed(InterfaceHardwareID.rightArrow);
+                ButtonPressed(InterfaceHardwareID.Button5);
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[0], "SDI Output 4");
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[1], "Output Resolution on SDI : 4 is 1080P60");
 
-                ButtonPressed(InterfaceHardwareID.rightArrow);
+                ButtonPressed(InterfaceHardwareID.Button5);
             }
             else if (boardInfo.SubsystemID == (uint)100864043)
             {
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[0], "Input #1:");
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[1], "1920x1080@60Hz | No Audio | Disabled.");
 
-                ButtonPressed(InterfaceHardwareID.rightArrow);
+                ButtonPressed(InterfaceHardwareID.Button5);
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[0], "SDI Output 1");
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[1], "Output Resolution on SDI : 1 is 1080P60");
 
-                ButtonPressed(InterfaceHardwareID.rightArrow);
+                ButtonPressed(InterfaceHardwareID.Button5);
             }
 
             Assert.AreEqual(currentPage.GetActiveChildInformation()[0], "Device Temperature:");
@@ -452,86 +452,86 @@ namespace MenuTest
 
             // Menu returns to the parent, and the right arrow then moves the root selection to
             // "Device Config.".
-            ButtonPressed(InterfaceHardwareID.menu); // Back to HW settings
-            ButtonPressed(InterfaceHardwareID.rightArrow);
+            ButtonPressed(InterfaceHardwareID.Button0); // Back to HW settings
+            ButtonPressed(InterfaceHardwareID.Button5);
             return true;
         }
         private bool TestNetworkSettings()
         {
-            ButtonPressed(InterfaceHardwareID.start);
+            ButtonPressed(InterfaceHardwareID.Button1);
 
             Assert.AreEqual(currentPage.ScreenInformation[0], "Device Config.");
             Assert.AreEqual(currentPage.ScreenInformation[1], "Network Settings");
-            ButtonPressed(InterfaceHardwareID.start);
+            ButtonPressed(InterfaceHardwareID.Button1);
 
             Assert.AreEqual(currentPage.ScreenInformation[0], "Network Settings");
             Assert.AreEqual(currentPage.ScreenInformation[1], "LAN 1");
-            ButtonPressed(InterfaceHardwareID.start);
+            ButtonPressed(InterfaceHardwareID.Button1);
 
             Assert.AreEqual(currentPage.ScreenInformation[0], "LAN 1");
             Assert.AreEqual(currentPage.ScreenInformation[1], "DHCP");
-            ButtonPressed(InterfaceHardwareID.start);
+            ButtonPressed(InterfaceHardwareID.Button1);
 
             // Entering DHCP goes straight to the MTU editor. The up arrow raises the digit under
             // the cursor, so "0000" becomes "1000".
             Assert.AreEqual(currentPage.ScreenInformation[0], "MTU");
             Assert.AreEqual(currentPage.ScreenInformation[1], "0000");
 
-            ButtonPressed(InterfaceHardwareID.upArrow);
+            ButtonPressed(InterfaceHardwareID.Button2);
             Assert.AreEqual(currentPage.ScreenInformation[1], "1000");
 
             // This leaves the MTU editor, and the down arrow switches the LAN 1 mode choice from
             // DHCP to Static.
-            ButtonPressed(InterfaceHardwareID.menu);
-            ButtonPressed(InterfaceHardwareID.downArrow);
+            ButtonPressed(InterfaceHardwareID.Button0);
+            ButtonPressed(InterfaceHardwareID.Button3);
             Assert.AreEqual(currentPage.ScreenInformation[1], "Static");
             // In Static mode, Enter steps through IP, subnet, gateway and DNS, then MTU, in this
             // fixed order.
-            ButtonPressed(InterfaceHardwareID.start);
+            ButtonPressed(InterfaceHardwareID.Button1);
 
             Assert.AreEqual(currentPage.ScreenInformation[0], "IP Address");
-            ButtonPressed(InterfaceHardwareID.start);
+            ButtonPressed(InterfaceHardwareID.Button1);
 
             Assert.AreEqual(currentPage.ScreenInformation[0], "Subnet Address");
-            ButtonPressed(InterfaceHardwareID.start);
+            ButtonPressed(InterfaceHardwareID.Button1);
 
             Assert.AreEqual(currentPage.ScreenInformation[0], "Gateway Address");
-            ButtonPressed(InterfaceHardwareID.start);
+            ButtonPressed(InterfaceHardwareID.Button1);
 
             Assert.AreEqual(currentPage.ScreenInformation[0], "DNS Address");
-            ButtonPressed(InterfaceHardwareID.start);
+            ButtonPressed(InterfaceHardwareID.Button1);
 
             Assert.AreEqual(currentPage.ScreenInformation[0], "MTU");
             Assert.AreEqual(currentPage.ScreenInformation[1], "0000");
 
-            ButtonPressed(InterfaceHardwareID.upArrow);
+            ButtonPressed(InterfaceHardwareID.Button2);
             Assert.AreEqual(currentPage.ScreenInformation[1], "1000");
-            ButtonPressed(InterfaceHardwareID.start);
+            ButtonPressed(InterfaceHardwareID.Button1);
 
-            ButtonPressed(InterfaceHardwareID.downArrow);
+            ButtonPressed(InterfaceHardwareID.Button3);
             // After MTU is confirmed, the down arrow shows the LAN 1 address that the menu
             // produces. The expected value depends on what the menu builds, not on the mocked
             // settings address.
             Assert.AreEqual(currentPage.ScreenInformation[1], "169.254.1.11");
-            ButtonPressed(InterfaceHardwareID.menu);
+            ButtonPressed(InterfaceHardwareID.Button0);
 
-            ButtonPressed(InterfaceHardwareID.rightArrow);
+            ButtonPressed(InterfaceHardwareID.Button5);
             Assert.AreEqual(currentPage.ScreenInformation[0], "Network Settings");
             Assert.AreEqual(currentPage.ScreenInformation[1], "LAN 2");
-            ButtonPressed(InterfaceHardwareID.start);
+            ButtonPressed(InterfaceHardwareID.Button1);
 
             Assert.AreEqual(currentPage.ScreenInformation[0], "LAN 2");
             Assert.AreEqual(currentPage.ScreenInformation[1], "DHCP");
-            ButtonPressed(InterfaceHardwareID.downArrow);
+            ButtonPressed(InterfaceHardwareID.Button3);
 
             Assert.AreEqual(currentPage.ScreenInformation[1], "Static");
-            ButtonPressed(InterfaceHardwareID.downArrow);
+            ButtonPressed(InterfaceHardwareID.Button3);
 
             Assert.AreEqual(currentPage.ScreenInformation[1], "169.254.1.12");
-            ButtonPressed(InterfaceHardwareID.menu);
+            ButtonPressed(InterfaceHardwareID.Button0);
 
             // Two menu presses back out of LAN 2 and Network Settings, returning to Device Config.
-            ButtonPressed(InterfaceHardwareID.menu); // Back to HW settings
+            ButtonPressed(InterfaceHardwareID.Button0); // Back to HW settings
 
             return true;
         }
@@ -554,41 +554,41 @@ namespace MenuTest
             // They come first and are numbered from 1, followed by Analog and then None.
             int sdiCount = MenuFactory.GetNumberOfSDIInputConnector(boardInfo);
 
-            ButtonPressed(InterfaceHardwareID.rightArrow);
+            ButtonPressed(InterfaceHardwareID.Button5);
             Assert.AreEqual(currentPage.ScreenInformation[0], "Device Config.");
             Assert.AreEqual(currentPage.ScreenInformation[1], "Audio Settings");
-            ButtonPressed(InterfaceHardwareID.start);
+            ButtonPressed(InterfaceHardwareID.Button1);
 
             Assert.AreEqual(currentPage.ScreenInformation[0], "Audio Settings");
             Assert.AreEqual(currentPage.ScreenInformation[1], "Line Out Source");
-            ButtonPressed(InterfaceHardwareID.start);
+            ButtonPressed(InterfaceHardwareID.Button1);
 
             // SDI 
             for (int k = 1; k <= sdiCount; k++)
             {
                 Assert.AreEqual(currentPage.ScreenInformation[0], "Line Out Source");
                 Assert.AreEqual(currentPage.ScreenInformation[1], $"SDI {k}");
-                ButtonPressed(InterfaceHardwareID.downArrow);
+                ButtonPressed(InterfaceHardwareID.Button3);
             }
             //Analog
             Assert.AreEqual(currentPage.ScreenInformation[1], "Analog");
-            ButtonPressed(InterfaceHardwareID.downArrow);
+            ButtonPressed(InterfaceHardwareID.Button3);
 
             // None
             Assert.AreEqual(currentPage.ScreenInformation[1], "None");
             // Two presses return from the source list to Device Config. The next test starts with
             // a right arrow from there.
-            ButtonPressed(InterfaceHardwareID.menu);
-            ButtonPressed(InterfaceHardwareID.menu);
+            ButtonPressed(InterfaceHardwareID.Button0);
+            ButtonPressed(InterfaceHardwareID.Button0);
 
             return true;
         }
         bool TestSDIOutSource(Information boardInfo)
         {
-            ButtonPressed(InterfaceHardwareID.rightArrow);
+            ButtonPressed(InterfaceHardwareID.Button5);
             Assert.AreEqual(currentPage.ScreenInformation[0], "Device Config.");
             Assert.AreEqual(currentPage.ScreenInformation[1], "SDI Out Source");
-            ButtonPressed(InterfaceHardwareID.start);
+            ButtonPressed(InterfaceHardwareID.Button1);
 
             // One SDI Out Source entry is expected for each SDI output connector. Each one offers
             // "(None)" and then the single added stream.
@@ -598,76 +598,76 @@ namespace MenuTest
             {
                 Assert.AreEqual(currentPage.ScreenInformation[0], "SDI Out Source");
                 Assert.AreEqual(currentPage.ScreenInformation[1], $"SDI {k}");
-                ButtonPressed(InterfaceHardwareID.start);
+                ButtonPressed(InterfaceHardwareID.Button1);
 
                 Assert.AreEqual(currentPage.ScreenInformation[0], $"SDI {k}");
                 Assert.AreEqual(currentPage.ScreenInformation[1], "(None)");
-                ButtonPressed(InterfaceHardwareID.downArrow);
+                ButtonPressed(InterfaceHardwareID.Button3);
 
                 Assert.AreEqual(currentPage.ScreenInformation[0], $"SDI {k}");
                 Assert.AreEqual(currentPage.ScreenInformation[1], "Stream1");
 
                 // Menu leaves the SDI k chooser, and the right arrow moves to SDI k+1 in the list.
-                ButtonPressed(InterfaceHardwareID.menu);
-                ButtonPressed(InterfaceHardwareID.rightArrow);
+                ButtonPressed(InterfaceHardwareID.Button0);
+                ButtonPressed(InterfaceHardwareID.Button5);
 
             }
             // This returns to Device Config so that the audio test's right arrow lands on Audio
             // Settings.
-            ButtonPressed(InterfaceHardwareID.menu); // Back to Dev config
+            ButtonPressed(InterfaceHardwareID.Button0); // Back to Dev config
             return true;
         }
         private bool TestMaintenanceMenu()
         {
-            ButtonPressed(InterfaceHardwareID.rightArrow);
+            ButtonPressed(InterfaceHardwareID.Button5);
             Assert.AreEqual(currentPage.ScreenInformation[0], "Device Config.");
             Assert.AreEqual(currentPage.ScreenInformation[1], "Maintenance");
-            ButtonPressed(InterfaceHardwareID.start);
+            ButtonPressed(InterfaceHardwareID.Button1);
 
             Assert.AreEqual(currentPage.ScreenInformation[0], "Maintenance");
             Assert.AreEqual(currentPage.ScreenInformation[1], "Reboot");
-            ButtonPressed(InterfaceHardwareID.start);
+            ButtonPressed(InterfaceHardwareID.Button1);
 
             Assert.AreEqual(currentPage.ScreenInformation[0], "Reboot");
             Assert.AreEqual(currentPage.ScreenInformation[1], "No");
-            ButtonPressed(InterfaceHardwareID.downArrow);
+            ButtonPressed(InterfaceHardwareID.Button3);
 
             Assert.AreEqual(currentPage.ScreenInformation[0], "Reboot");
             Assert.AreEqual(currentPage.ScreenInformation[1], "Yes");
-            ButtonPressed(InterfaceHardwareID.menu);
+            ButtonPressed(InterfaceHardwareID.Button0);
 
             Assert.AreEqual(currentPage.ScreenInformation[0], "Maintenance");
             Assert.AreEqual(currentPage.ScreenInformation[1], "Reboot");
             // The left arrow moves backwards through Maintenance: from Reboot to Manage logs, then
             // to Factory reset.
-            ButtonPressed(InterfaceHardwareID.leftArrow);
+            ButtonPressed(InterfaceHardwareID.Button4);
 
             Assert.AreEqual(currentPage.ScreenInformation[0], "Maintenance");
             Assert.AreEqual(currentPage.ScreenInformation[1], "Manage logs");
-            ButtonPressed(InterfaceHardwareID.start);
+            ButtonPressed(InterfaceHardwareID.Button1);
 
             Assert.AreEqual(currentPage.ScreenInformation[0], "Manage logs");
             Assert.AreEqual(currentPage.ScreenInformation[1], "Clear logs");
-            ButtonPressed(InterfaceHardwareID.downArrow);
+            ButtonPressed(InterfaceHardwareID.Button3);
 
             Assert.AreEqual(currentPage.ScreenInformation[1], "Save on USB 1");
-            ButtonPressed(InterfaceHardwareID.menu);
-            ButtonPressed(InterfaceHardwareID.leftArrow);
+            ButtonPressed(InterfaceHardwareID.Button0);
+            ButtonPressed(InterfaceHardwareID.Button4);
 
             Assert.AreEqual(currentPage.ScreenInformation[0], "Maintenance");
             Assert.AreEqual(currentPage.ScreenInformation[1], "Factory reset");
-            ButtonPressed(InterfaceHardwareID.start);
+            ButtonPressed(InterfaceHardwareID.Button1);
 
             Assert.AreEqual(currentPage.ScreenInformation[0], "Factory reset");
             Assert.AreEqual(currentPage.ScreenInformation[1], "No");
             // On Factory reset, the up arrow reaches "Yes" from "No", while on Reboot it was the
             // down arrow. Menu leaves both without confirming.
-            ButtonPressed(InterfaceHardwareID.upArrow);
+            ButtonPressed(InterfaceHardwareID.Button2);
 
             Assert.AreEqual(currentPage.ScreenInformation[1], "Yes");
-            ButtonPressed(InterfaceHardwareID.menu);
+            ButtonPressed(InterfaceHardwareID.Button0);
 
-            ButtonPressed(InterfaceHardwareID.menu); // Back to HW settings
+            ButtonPressed(InterfaceHardwareID.Button0); // Back to HW settings
 
             return true;
         }
@@ -807,27 +807,27 @@ namespace MenuTest
             MenuPage previousPage = currentPage;
             switch (buttonID)
             {
-                case InterfaceHardwareID.menu:
+                case InterfaceHardwareID.Button0:
                     currentPage = currentPage.MenuButton();
                     System.Console.Out.WriteLine("Menu button pressed");
                     break;
-                case InterfaceHardwareID.downArrow:
+                case InterfaceHardwareID.Button3:
                     currentPage = currentPage.DownButton();
                     System.Console.Out.WriteLine("Down button pressed");
                     break;
-                case InterfaceHardwareID.upArrow:
+                case InterfaceHardwareID.Button2:
                     currentPage = currentPage.UpButton();
                     System.Console.Out.WriteLine("Up button pressed");
                     break;
-                case InterfaceHardwareID.leftArrow:
+                case InterfaceHardwareID.Button4:
                     currentPage = currentPage.LeftButton();
                     System.Console.Out.WriteLine("Left button pressed");
                     break;
-                case InterfaceHardwareID.rightArrow:
+                case InterfaceHardwareID.Button5:
                     currentPage = currentPage.RightButton();
                     System.Console.Out.WriteLine("Right button pressed");
                     break;
-                case InterfaceHardwareID.start:
+                case InterfaceHardwareID.Button1:
                     currentPage = currentPage.EnterButton();
                     System.Console.Out.WriteLine("Enter button pressed");
                     break;

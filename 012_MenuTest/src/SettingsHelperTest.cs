@@ -110,7 +110,7 @@ public class SettingsHelperTest {
 		// so the expected source value counts up from 0.
 		foreach (IModule module in sources) {
 			testSettings.Pipeline.Connect(module, selectedOutput);
-			ConnectorTypeInfo source = settingsHelper.GetAnalogOutputSource(ConnectorTypeInfo.ANALOG_AUDIO0_OUTPUT);
+			ConnectorTypeInfo source = settingsHelper.GetAnalogOutputSource(ConnectorTypeInfo.XLR);
 			Assert.AreEqual(source, (ConnectorTypeInfo)sourceValue++);
 			// Disconnects before the next pass so that only one source feeds the output when it is
 			// queried.
@@ -123,7 +123,7 @@ public class SettingsHelperTest {
 		testSettings.Pipeline = new PipelineBuilder(SubSystemID.SubSys_CC09924_MK1, 0).Pipeline;
 		Assert.IsNotNull(testSettings.Pipeline);
 		settingsHelper = new DeviceSettingsHelper(testSettings, testInfo, null, null);
-		ConnectorTypeInfo source = settingsHelper.GetAnalogOutputSource(ConnectorTypeInfo.ANALOG_AUDIO0_OUTPUT);
+		ConnectorTypeInfo source = settingsHelper.GetAnalogOutputSource(ConnectorTypeInfo.XLR);
 		// With no source connected, the expected result is the last value of ConnectorTypeInfo.
 		Assert.AreEqual(source, (ConnectorTypeInfo)(Enum.GetValues<ConnectorTypeInfo>().Length - 1));
 	}

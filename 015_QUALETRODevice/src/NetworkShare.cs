@@ -114,24 +114,24 @@ namespace QUALETRO.Device
 
 			// Verify network target availability.
 			UncPathHelper.Extract(smbPath, out string networkTargetToPing, out _);
-			// The host is pinged before mounting, so an unreachable host returns E_PING_FAILED
+			// The host is pinged before mounting, so an unreachable host returns NetworkShareInvalidOrUnreachable
 			// instead of waiting out the mount timeouts.
 			var pingResult = LinuxPing.ConcurrentPing(networkTargetToPing, 2, TimeSpan.FromSeconds(15), TimeSpan.FromSeconds(1));
 			switch (pingResult)
 			{
 				case LinuxPing.LinuxPingResultValue.DESTINATION_HOST_UNREACHABLE:
-					return new Result(ResultValue.ResourceUnavailable, "RemoteStoragePath", $"Unable to reach the host {networkTargetToPing}");
+					return new Result(ResultValue.NetworkShareInvalidOrUnreachable, "RemoteStoragePath", $"Unable to reach the host {networkTargetToPing}");
 				case LinuxPing.LinuxPingResultValue.UNKNOWN_HOST:
-					return new Result(ResultValue.ResourceUnavailable, "RemoteStoragePath", $"DNS look up failed for host {networkTargetToPing}");
+					return new Result(ResultValue.NetworkShareInvalidOrUnreachable, "RemoteStoragePath", $"DNS look up failed for host {networkTargetToPing}");
 				case LinuxPing.LinuxPingResultValue.NETWORK_UNREACHABLE:
-					return new Result(ResultValue.ResourceUnavailable, "RemoteStoragePath", $"No network while trying to reach {networkTargetToPing}");
+					return new Result(ResultValue.NetworkShareInvalidOrUnreachable, "RemoteStoragePath", $"No network while trying to reach {networkTargetToPing}");
 				case LinuxPing.LinuxPingResultValue.PING_TIMEOUT:
-					return new Result(ResultValue.ResourceUnavailable, "RemoteStoragePath", $"Timed out while trying reach the host {networkTargetToPing}");
+					return new Result(ResultValue.NetworkShareInvalidOrUnreachable, "RemoteStoragePath", $"Timed out while trying reach the host {networkTargetToPing}");
 				// The default label shares the PING_FAILED branch, so any result value not listed
 				// here is reported as a failed ping.
 				default:
 				case LinuxPing.LinuxPingResultValue.PING_FAILED:
-					return new Result(ResultValue.ResourceUnavailable, "RemoteStoragePath", $"Ping failed for an unknown reason trying to reach {networkTargetToPing}: pingResult = {pingResult}");
+					return new Result(ResultValue.NetworkShareInvalidOrUnreachable, "RemoteStoragePath", $"Ping failed for an unknown reason trying to reach {networkTargetToPing}: pingResult = {pingResult}");
 				case LinuxPing.LinuxPingResultValue.SUCCESS:
 					break;
 			}
@@ -193,12 +193,12 @@ namespace QUALETRO.Device
 							}
 							else if (consoleError.Contains("mount error(13)"))
 							{
-								resultCode = ResultValue.AuthenticationPermissionDenied;
+								resultCode = ResultValue.RecorderAuthenticationPermissionDenied;
 								faultyCode = "RemoteStoragePermission";
 							}
 							else
 							{
-								resultCode = ResultValue.OperationFailed;
+								resultCode = ResultValue.RecorderOperationFailed;
 							}
 
 							if (!string.IsNullOrWhiteSpace(consoleError))

@@ -422,12 +422,12 @@ namespace QUALETRO.Device
                                 // and logged as a warning. Every other mount failure is logged as
                                 // an error and passes the mount result's own value back to the
                                 // caller.
-                                case ResultValue.RecorderOperationFailed:
+                                case ResultValue.ResourceUnavailable:
                                     err = "Xmsl_CreateModule() not called because there is no network share available.";
                                     Log.Warn( err );
                                     return new Result( ResultValue.OperationInvalid, "CreateThisXMSLRecorderModule", err );
 
-                                case ResultValue.ResourceUnavailable:
+                                case ResultValue.NetworkShareInvalidOrUnreachable:
                                     err = "Xmsl_CreateModule() not called because the recording network share is invalid or unreachable.";
                                     break;
                                 case ResultValue.RecorderAuthenticationPermissionDenied:

@@ -129,7 +129,6 @@ namespace QUALETRO.Device
                                 switch (encoderVideoMode)
                                 {
                                     case VideoEncodingMode.RateControlLowLatency:
-                                    case VideoEncodingMode.RateControlLowLatency:
                                         lowLatency = true;
 						                break;
                                 }

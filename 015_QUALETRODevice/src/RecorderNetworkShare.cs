@@ -105,13 +105,13 @@ namespace QUALETRO.Device
                                     resultString = "There is no network share available.";
                                     Log.Warn(resultString);
                                     return new Result(ResultValue.SuccessNoChange, "Validate", resultString);
-                                case ResultValue.ResourceUnavailable:
+                                case ResultValue.NetworkShareInvalidOrUnreachable:
                                     resultString = "The recording network share is invalid or unreachable.";
                                     break;
-                                case ResultValue.AuthenticationPermissionDenied:
+                                case ResultValue.RecorderAuthenticationPermissionDenied:
                                     resultString = "Writing to the recording network share is not permitted.";
                                     break;
-                                case ResultValue.OperationFailed:
+                                case ResultValue.RecorderOperationFailed:
                                     resultString = "Accessing to recorder network share has failed.";
                                     break;
                                 default:

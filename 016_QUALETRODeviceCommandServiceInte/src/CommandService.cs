@@ -63,10 +63,10 @@ namespace QUALETRO.Device.Command.ServiceInterface
 			catch (Exception ex)
 			{
 				Log.Error(ex, "[Reboot] reboot initialization failed. Reboot command processing threw an exception");
-				return new Result(ResultValue.Error, "Reboot");
+				return new Result(ResultValue.OperationFailed, "Reboot");
 			}
 
-			return new Result(ResultValue.NoError, "Reboot");
+			return new Result(ResultValue.Success, "Reboot");
 		}
 		#endregion
 		#region Syslog.Appender.xml post-process
@@ -136,12 +136,12 @@ namespace QUALETRO.Device.Command.ServiceInterface
 			// lists in step.
 			var processes = new[]
 			{
-				DeviceProcess.DeviceAPI,
-				DeviceProcess.DataAPI,
-				DeviceProcess.DeviceUpdate,
-				DeviceProcess.DataUpdate,
-				DeviceProcess.Command,
-				DeviceProcess.Value
+				DeviceProcess.DeviceWebService,
+				DeviceProcess.Device,
+				DeviceProcess.UpdaterWebService,
+				DeviceProcess.Upnp,
+				DeviceProcess.CommandWebService,
+				DeviceProcess.TcpServer
 			};
 			var configurations = new List<LocalSyslogConfiguration>();
 
@@ -169,12 +169,12 @@ namespace QUALETRO.Device.Command.ServiceInterface
 			var result = new GetAllRemoteSyslogConfigurationsResponse();
 			var processes = new[]
 			{
-				DeviceProcess.DeviceAPI,
-				DeviceProcess.DataAPI,
-				DeviceProcess.DeviceUpdate,
-				DeviceProcess.DataUpdate,
-				DeviceProcess.Command,
-				DeviceProcess.Value
+				DeviceProcess.DeviceWebService,
+				DeviceProcess.Device,
+				DeviceProcess.UpdaterWebService,
+				DeviceProcess.Upnp,
+				DeviceProcess.CommandWebService,
+				DeviceProcess.TcpServer
 			};
 			var configurations = new List<RemoteSyslogConfiguration>();
 
@@ -234,12 +234,12 @@ namespace QUALETRO.Device.Command.ServiceInterface
 
 			// Only these two criteria reach the script; anything else is rejected before a process
 			// runs.
-			if (request.Criteria == LogDeletionCriteria.All)
+			if (request.Criteria == LogDeletionCriteria.DeleteAllPackagesAndLogs)
 			{
 				Log.InfoRaw($"[Audit] Logs Deletion requested by {session.UserName} from {clientIP}.");
 				arguments = "delete_all";
 			}
-			else if (request.Criteria == LogDeletionCriteria.ExpiredOnly)
+			else if (request.Criteria == LogDeletionCriteria.DeleteExpiredPackages)
 			{
 				Log.InfoRaw($"[Audit] Expired Logs Deletion requested by {session.UserName} from {clientIP}.");
 				arguments = "delete_expired";
@@ -247,18 +247,18 @@ namespace QUALETRO.Device.Command.ServiceInterface
 			}
 			else
 			{
-				response.Result = new Result(ResultValue.BadRequest, "DeleteLogFiles", "Invalid deletion type");
+				response.Result = new Result(ResultValue.InvalidParameters, "DeleteLogFiles", "Invalid deletion type");
 				return response;
 			}
 			
 			// A non-zero exit code from the script is reported as an error.
 			if (DeviceHelper.ExecuteProcess(exe, arguments, ProcessStartType.Synchronous) != 0)
 			{
-				response.Result = new Result(ResultValue.Error, "DeleteLogFiles", "Unable to delete log files and packages.");
+				response.Result = new Result(ResultValue.OperationFailed, "DeleteLogFiles", "Unable to delete log files and packages.");
 				return response;
 			}
 
-			response.Result = new Result(ResultValue.NoError, "DeleteLogFiles");
+			response.Result = new Result(ResultValue.Success, "DeleteLogFiles");
 			return response;
 		}
 		#endregion
@@ -284,28 +284,28 @@ namespace QUALETRO.Device.Command.ServiceInterface
 			var authRepo = TryResolve<IUserAuthRepository>();
 			var userAuth = authRepo?.GetUserAuthByUserName(session.UserName);
 
-			if (request.PackageType.HasFlag(LogFileType.Logs))
+			if (request.PackageType.HasFlag(LogFileType.Log))
 			{
 				// A password is rejected only when Logs is the sole flag. With LogsOrAudits the
 				// password goes to the audits package.
-				if (!string.IsNullOrWhiteSpace(request.PackagePassword) && request.PackageType == LogFileType.Logs)
+				if (!string.IsNullOrWhiteSpace(request.PackagePassword) && request.PackageType == LogFileType.Log)
 				{
 					Log.InfoRaw($"[Audit] Logs Package Creation requested by {session.UserName} from {clientIP}, but {request.PackageType} does not accept package passwords - no package was generated.");
 					// Early returns send back a bare Result, not the response object, so packages
 					// already built in this call are left out of the reply.
-					return new Result(ResultValue.BadRequest, "Package creation", "Custom password not supported for : " + request.PackageType);
+					return new Result(ResultValue.InvalidParameters, "Package creation", "Custom password not supported for : " + request.PackageType);
 				}
 				Log.InfoRaw($"[Audit] Logs Package Creation requested by {session.UserName} from {clientIP}.");
 				response.PackagesDetails.Add(GeneratePackageLogsFile("logs", null));
 			}
 
-			//logPackageType.HasFlag(LogFileType.Audits) is True with Audits = 2, Logs = 1 and LogsOrAudits = 3
-			if (request.PackageType.HasFlag(LogFileType.Audits))
+			//logPackageType.HasFlag(LogFileType.Audit) is True with Audits = 2, Logs = 1 and LogsOrAudits = 3
+			if (request.PackageType.HasFlag(LogFileType.Audit))
 			{
 				if (userAuth == null)
 				{
 					Log.WarnRaw($"[Audit] Audits Package Creation denied to user '{session.UserName}' from {clientIP} - unknown user.");
-					return new Result(ResultValue.BadRequest, "Package creation", "User unknown : " + session.UserName);
+					return new Result(ResultValue.InvalidParameters, "Package creation", "User unknown : " + session.UserName);
 				}
 				else if (userAuth.Roles.Contains("Admin"))
 				{
@@ -315,7 +315,7 @@ namespace QUALETRO.Device.Command.ServiceInterface
 					{
 						var message = $"Empty custom password is not accepted for {request.PackageType} packages";
 						Log.InfoRaw($"[Audit] Audits Package Creation requested by user '{session.UserName}' from {clientIP}: {message}");
-						return new Result(ResultValue.BadRequest, "Package creation", message);
+						return new Result(ResultValue.InvalidParameters, "Package creation", message);
 					}
 					Log.WarnRaw($"[Audit] Audits Package Creation requested by user '{session.UserName}' from {clientIP}.");
 					response.PackagesDetails.Add(GeneratePackageLogsFile("audits", request.PackagePassword));
@@ -323,16 +323,16 @@ namespace QUALETRO.Device.Command.ServiceInterface
 				else
 				{
 					Log.WarnRaw($"[Audit] Audits Package Creation denied to user '{session.UserName}' from {clientIP} - user is not Admin.");
-					return new Result(ResultValue.BadRequest, "Package creation", "Audit retrieval is restricted to administrators");
+					return new Result(ResultValue.InvalidParameters, "Package creation", "Audit retrieval is restricted to administrators");
 				}
 			}
 			// With no Logs or Audits flag set, neither branch above ran and the response would be
 			// empty.
-			if ((request.PackageType & LogFileType.LogsOrAudits) == 0)
+			if ((request.PackageType & (LogFileType.Log | LogFileType.Audit)) == 0)
 			{
 				var message = "invalid log type specified: " + request.PackageType;
 				Log.InfoRaw($"[Audit] Package Creation requested by user '{session.UserName}' from {clientIP} - {message}.");
-				return new Result(ResultValue.BadRequest, "Package creation", message);
+				return new Result(ResultValue.InvalidParameters, "Package creation", message);
 			}
 
 			return response;
@@ -357,7 +357,7 @@ namespace QUALETRO.Device.Command.ServiceInterface
 
 			if (DeviceHelper.ExecuteProcess("/usr/local/bin/compress_logs.sh", archiveCommand, ProcessStartType.Synchronous, out stdOut, false, out stdErr) == 0)
 			{
-				packageDetails.Result = new Result(ResultValue.NoError, logType + " package creation");
+				packageDetails.Result = new Result(ResultValue.Success, logType + " package creation");
 				// The script prints the created file name on stdout; the trailing newline is
 				// trimmed.
 				var filename = stdOut.TrimEnd('\n');
@@ -378,12 +378,12 @@ namespace QUALETRO.Device.Command.ServiceInterface
 				}
 				else
 				{
-					packageDetails.Result = new Result(ResultValue.Error, logType + " package creation", " generation succeded but file doesn't exist");
+					packageDetails.Result = new Result(ResultValue.OperationFailed, logType + " package creation", " generation succeded but file doesn't exist");
 				}
 			}
 			else
 			{
-				packageDetails.Result = new Result(ResultValue.Error, nameof(GeneratePackageLogsFile), "Unable to create " + logType + " package.");
+				packageDetails.Result = new Result(ResultValue.OperationFailed, nameof(GeneratePackageLogsFile), "Unable to create " + logType + " package.");
 			}
 
 			return packageDetails;
@@ -418,13 +418,13 @@ namespace QUALETRO.Device.Command.ServiceInterface
 				DeviceHelper.ExecuteProcess("/usr/local/bin/configdebug.sh", controlString, ProcessStartType.Synchronous);
 				Log.InfoRaw($"[Audit] Following debug options applied by user '{userName}' from {clientIP}:{Environment.NewLine}{request.ControlString}");
 				// The response echoes the control string only when it is not blank.
-				return new ConfigureDebugControlResponse { Result = string.IsNullOrWhiteSpace(request?.ControlString) ? new Result(ResultValue.NoError, nameof(Post)) : new Result(ResultValue.NoError, nameof(Post), request.ControlString) };
+				return new ConfigureDebugControlResponse { Result = string.IsNullOrWhiteSpace(request?.ControlString) ? new Result(ResultValue.Success, nameof(Post)) : new Result(ResultValue.Success, nameof(Post), request.ControlString) };
 			}
 			catch (Exception ex)
 			{
 				Log.InfoRaw($"[Audit] User '{userName}' from {clientIP} requested the following debug option but execution failed:{Environment.NewLine}{request.ControlString}");
 				var message = $"Failed processing {nameof(ConfigureDebugControlRequest)} with ControlString = {request.ControlString} - exception: {ex.ToString()}";
-				return new ConfigureDebugControlResponse { Result = new Result(ResultValue.Error, nameof(Post), message) };
+				return new ConfigureDebugControlResponse { Result = new Result(ResultValue.OperationFailed, nameof(Post), message) };
 			}
 		}
 		#endregion

@@ -13,7 +13,7 @@ namespace QUALETRO.Device.Command.ServiceInterface
 			return new LocalSyslogConfiguration
 			{
 				Process = process,
-				Level = LogLevel.OFF
+				Level = LogLevel.Off
 			};
 		}
 
@@ -22,7 +22,7 @@ namespace QUALETRO.Device.Command.ServiceInterface
 			return new RemoteSyslogConfiguration
 			{
 				Process = process,
-				Level = LogLevel.OFF,
+				Level = LogLevel.Off,
 				Host = new Uri("http://127.0.0.1"),
 				Port = 514
 			};

@@ -57,7 +57,7 @@ namespace QUALETRO.Device.ServiceInterface
             {
                 switch (context.Info.InputsInformation[i].Type)
                 {
-                    case ConnectorsType.SDI:
+                    case ConnectorsType.Sdi:
                         response.SdiInputIndex.Add(context.Info.InputsInformation[i].PortIndex);
                         response.Links.Add(new RestResourceLink
                         {
@@ -65,7 +65,7 @@ namespace QUALETRO.Device.ServiceInterface
                             Href = "/api/" + request.Version + "/connectors/input/sdi/" + context.Info.InputsInformation[i].PortIndex
                         });
                         break;
-                    case ConnectorsType.GENLOCK:
+                    case ConnectorsType.Genlock:
                         response.GenlockInputIndex.Add(context.Info.InputsInformation[i].PortIndex);
                         response.Links.Add(new RestResourceLink
                         {
@@ -73,7 +73,7 @@ namespace QUALETRO.Device.ServiceInterface
                             Href = "/api/" + request.Version + "/connectors/input/genlock/" + context.Info.InputsInformation[i].PortIndex
                         });
                         break;
-                    case ConnectorsType.ANALOG_AUDIO:
+                    case ConnectorsType.AnalogAudio:
                         response.AnalogAudioInputIndex.Add(context.Info.InputsInformation[i].PortIndex);
                         response.Links.Add(new RestResourceLink
                         {
@@ -88,7 +88,7 @@ namespace QUALETRO.Device.ServiceInterface
             {
                 switch (outputInformation.Type)
                 {
-                    case ConnectorsType.SDI:
+                    case ConnectorsType.Sdi:
                         response.SdiOutputIndex.Add(outputInformation.PortIndex);
                         response.Links.Add(new RestResourceLink
                         {
@@ -96,7 +96,7 @@ namespace QUALETRO.Device.ServiceInterface
                             Href = "/api/" + request.Version + "/connectors/output/sdi/" + outputInformation.PortIndex
                         });
                         break;
-                    case ConnectorsType.GENLOCK:
+                    case ConnectorsType.Genlock:
                         response.GenlockOutputIndex.Add(outputInformation.PortIndex);
                         response.Links.Add(new RestResourceLink
                         {
@@ -104,7 +104,7 @@ namespace QUALETRO.Device.ServiceInterface
                             Href = "/api/" + request.Version + "/connectors/output/genlock/" + outputInformation.PortIndex
                         });
                         break;
-                    case ConnectorsType.ANALOG_AUDIO:
+                    case ConnectorsType.AnalogAudio:
                         response.AnalogAudioOutputIndex.Add(outputInformation.PortIndex);
                         response.Links.Add(new RestResourceLink
                         {
@@ -112,7 +112,7 @@ namespace QUALETRO.Device.ServiceInterface
                             Href = "/api/" + request.Version + "/connectors/output/analogAudio/" + outputInformation.PortIndex
                         });
                         break;
-                    case ConnectorsType.DISPLAY_PORT:
+                    case ConnectorsType.DisplayPort:
                         response.DisplayPortOutputIndex.Add(outputInformation.PortIndex);
                         response.Links.Add(new RestResourceLink
                         {
@@ -130,7 +130,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             // Every type-specific list is keyed by PortIndex, so the links use the device's port
             // numbers, not array positions.
-            response.Result = new AggregateResult(ResultValue.SV_OK, nameof(GetConnectorsResponse));
+            response.Result = new AggregateResult(ResultValue.Success, nameof(GetConnectorsResponse));
 
             Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
             return response;
@@ -156,7 +156,7 @@ namespace QUALETRO.Device.ServiceInterface
             {
                 switch (inputInformation.Type)
                 {
-                    case ConnectorsType.SDI:
+                    case ConnectorsType.Sdi:
                         response.SdiInputIndex.Add(inputInformation.PortIndex);
                         response.Links.Add(new RestResourceLink
                         {
@@ -164,7 +164,7 @@ namespace QUALETRO.Device.ServiceInterface
                             Href = "/api/" + request.Version + "/connectors/input/sdi/" + inputInformation.PortIndex
                         });
                         break;
-                    case ConnectorsType.GENLOCK:
+                    case ConnectorsType.Genlock:
                         response.GenlockInputIndex.Add(inputInformation.PortIndex);
                         response.Links.Add(new RestResourceLink
                         {
@@ -172,7 +172,7 @@ namespace QUALETRO.Device.ServiceInterface
                             Href = "/api/" + request.Version + "/connectors/input/genlock/" + inputInformation.PortIndex
                         });
                         break;
-                    case ConnectorsType.ANALOG_AUDIO:
+                    case ConnectorsType.AnalogAudio:
                         response.AnalogAudioInputIndex.Add(inputInformation.PortIndex);
                         response.Links.Add(new RestResourceLink
                         {
@@ -199,7 +199,7 @@ namespace QUALETRO.Device.ServiceInterface
                 Href = "/api/" + request.Version + "/connectors",
             });
 
-            response.Result = new AggregateResult(ResultValue.SV_OK, nameof(GetConnectorsResponse));
+            response.Result = new AggregateResult(ResultValue.Success, nameof(GetConnectorsResponse));
 
             Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
             return response;
@@ -225,7 +225,7 @@ namespace QUALETRO.Device.ServiceInterface
             {
                 switch (outputInformation.Type)
                 {
-                    case ConnectorsType.SDI:
+                    case ConnectorsType.Sdi:
                         response.SdiOutputIndex.Add(outputInformation.PortIndex);
                         response.Links.Add(new RestResourceLink
                         {
@@ -233,7 +233,7 @@ namespace QUALETRO.Device.ServiceInterface
                             Href = "/api/" + request.Version + "/connectors/output/sdi/" + outputInformation.PortIndex
                         });
                         break;
-                    case ConnectorsType.GENLOCK:
+                    case ConnectorsType.Genlock:
                         response.GenlockOutputIndex.Add(outputInformation.PortIndex);
                         response.Links.Add(new RestResourceLink
                         {
@@ -241,7 +241,7 @@ namespace QUALETRO.Device.ServiceInterface
                             Href = "/api/" + request.Version + "/connectors/output/genlock/" + outputInformation.PortIndex
                         });
                         break;
-                    case ConnectorsType.ANALOG_AUDIO:
+                    case ConnectorsType.AnalogAudio:
                         response.AnalogAudioOutputIndex.Add(outputInformation.PortIndex);
                         response.Links.Add(new RestResourceLink
                         {
@@ -249,7 +249,7 @@ namespace QUALETRO.Device.ServiceInterface
                             Href = "/api/" + request.Version + "/connectors/output/analogAudio/" + outputInformation.PortIndex
                         });
                         break;
-                    case ConnectorsType.DISPLAY_PORT:
+                    case ConnectorsType.DisplayPort:
                         response.DisplayPortOutputIndex.Add(outputInformation.PortIndex);
                         response.Links.Add(new RestResourceLink
                         {
@@ -265,7 +265,7 @@ namespace QUALETRO.Device.ServiceInterface
                 Href = "/api/" + request.Version,
             });
 
-            response.Result = new AggregateResult(ResultValue.SV_OK, nameof(GetConnectorsResponse));
+            response.Result = new AggregateResult(ResultValue.Success, nameof(GetConnectorsResponse));
 
             Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
             return response;
@@ -292,7 +292,7 @@ namespace QUALETRO.Device.ServiceInterface
             var index = 0;
             for (var i = 0; i < context.Info.InputCount; ++i, ++index)
             {
-                if (context.Info.InputsInformation[i].Type == ConnectorsType.GENLOCK)
+                if (context.Info.InputsInformation[i].Type == ConnectorsType.Genlock)
                 {
                     response.GenlockInputSettings = new GenlockInputInformation
                     {
@@ -330,13 +330,13 @@ namespace QUALETRO.Device.ServiceInterface
             // PortIndex is never compared with the entry.
             if (response.GenlockInputSettings == null && request.PortIndex != -1)
             {
-                response.Result = new AggregateResult(ResultValue.SV_INVALID_SV1_PORT_INDEX, nameof(GetGenlockInputConnectorsResponse), "Invalid or missing connectorID.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, nameof(GetGenlockInputConnectorsResponse), "Invalid or missing connectorID.");
 
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing connectorID." };
             }
 
-            response.Result = new AggregateResult(ResultValue.SV_OK, nameof(GetGenlockInputConnectorsResponse));
+            response.Result = new AggregateResult(ResultValue.Success, nameof(GetGenlockInputConnectorsResponse));
 
             Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
             return response;
@@ -363,7 +363,7 @@ namespace QUALETRO.Device.ServiceInterface
             var index = 0;
             for (var i = 0; i < context.Info.OutputCount; ++i, ++index)
             {
-                if (context.Info.OutputsInformation[i].Type == ConnectorsType.GENLOCK)
+                if (context.Info.OutputsInformation[i].Type == ConnectorsType.Genlock)
                 {
                     // Only the last genlock output found is returned, as a deep copy.
                     response.GenlockOutputInformation = context.Info.OutputsInformation[i].DeepClone() as GenlockOutputInformation;
@@ -381,13 +381,13 @@ namespace QUALETRO.Device.ServiceInterface
             // A specific port returns 404 only when the device has no genlock output.
             if (response.GenlockOutputInformation == null && request.PortIndex != -1)
             {
-                response.Result = new AggregateResult(ResultValue.SV_INVALID_SV1_PORT_INDEX, nameof(GetGenlockOutputConnectorsResponse), "Invalid or missing connectorID.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, nameof(GetGenlockOutputConnectorsResponse), "Invalid or missing connectorID.");
 
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing connectorID." };
             }
 
-            response.Result = new AggregateResult(ResultValue.SV_OK, nameof(GetGenlockOutputConnectorsResponse));
+            response.Result = new AggregateResult(ResultValue.Success, nameof(GetGenlockOutputConnectorsResponse));
 
             Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
             return response;
@@ -423,7 +423,7 @@ namespace QUALETRO.Device.ServiceInterface
             var index = 0;
             for (int i = 0; i < context.Info.InputCount; ++i, ++index)
             {
-                if (context.Info.InputsInformation[i].Type == ConnectorsType.SDI)
+                if (context.Info.InputsInformation[i].Type == ConnectorsType.Sdi)
                 {
                     var newConnector = new SdiInputConnectors();
                     newConnector.Direction = ConnectorsDirection.Input;
@@ -476,13 +476,13 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (response.Connectors.IsEmpty() && request.PortIndex != -1)
             {
-                response.Result = new AggregateResult(ResultValue.SV_INVALID_SV1_PORT_INDEX, nameof(GetSdiInputConnectorsResponse), "Invalid or missing connectorID.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, nameof(GetSdiInputConnectorsResponse), "Invalid or missing connectorID.");
 
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing connectorID." };
             }
 
-            response.Result = new AggregateResult(ResultValue.SV_OK, nameof(GetSdiInputConnectorsResponse));
+            response.Result = new AggregateResult(ResultValue.Success, nameof(GetSdiInputConnectorsResponse));
 
             Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
             return response;
@@ -517,7 +517,7 @@ namespace QUALETRO.Device.ServiceInterface
             var index = 0;
             for (int i = 0; i < context.Info.OutputCount; ++i, ++index)
             {
-                if (context.Info.OutputsInformation[i].Type == ConnectorsType.SDI)
+                if (context.Info.OutputsInformation[i].Type == ConnectorsType.Sdi)
                 {
                     var newConnector = new SdiOutputConnectors();
                     newConnector.Direction = ConnectorsDirection.Output;
@@ -587,13 +587,13 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (response.Connectors.IsEmpty() && request.PortIndex != -1)
             {
-                response.Result = new AggregateResult(ResultValue.SV_INVALID_SV1_PORT_INDEX, nameof(GetSdiOutputConnectorsResponse), "Invalid or missing connectorID.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, nameof(GetSdiOutputConnectorsResponse), "Invalid or missing connectorID.");
 
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing connectorID." };
             }
 
-            response.Result = new AggregateResult(ResultValue.SV_OK, nameof(GetSdiOutputConnectorsResponse));
+            response.Result = new AggregateResult(ResultValue.Success, nameof(GetSdiOutputConnectorsResponse));
 
             Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
             return response;
@@ -618,7 +618,7 @@ namespace QUALETRO.Device.ServiceInterface
             // message.
             if (context.Info.SubsystemID == 100798507)
             {
-                response.Result = new AggregateResult(ResultValue.SV_INVALID_SUBSYSTEM_FOR_COMMAND, nameof(GetDisplayPortConnectorsResponse), "API Not supported on a decoder device.");
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, nameof(GetDisplayPortConnectorsResponse), "API Not supported on a decoder device.");
 
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
@@ -626,7 +626,7 @@ namespace QUALETRO.Device.ServiceInterface
             var index = 0;
             for (int i = 0; i < context.Info.OutputCount; ++i, ++index)
             {
-                if (context.Info.OutputsInformation[i].Type == ConnectorsType.DISPLAY_PORT)
+                if (context.Info.OutputsInformation[i].Type == ConnectorsType.DisplayPort)
                 {
                     var newConnector = new DisplayPortConnectors();
                     newConnector.Direction = ConnectorsDirection.Output;
@@ -667,13 +667,13 @@ namespace QUALETRO.Device.ServiceInterface
             // not match returns 200 with an empty list.
             if (response.Connectors.IsEmpty() && request.PortIndex == -1)
             {
-                response.Result = new AggregateResult(ResultValue.SV_INVALID_SV1_PORT_INDEX, nameof(GetDisplayPortConnectorsResponse), "Invalid or missing connectorID.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, nameof(GetDisplayPortConnectorsResponse), "Invalid or missing connectorID.");
 
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing connectorID." };
             }
 
-            response.Result = new AggregateResult(ResultValue.SV_OK, nameof(GetDisplayPortConnectorsResponse));
+            response.Result = new AggregateResult(ResultValue.Success, nameof(GetDisplayPortConnectorsResponse));
 
             Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
             return response;
@@ -696,7 +696,7 @@ namespace QUALETRO.Device.ServiceInterface
             context.Info = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out var infoMark);
             if (context.Info.SubsystemID == 100798507)
             {
-                response.Result = new AggregateResult(ResultValue.SV_INVALID_SUBSYSTEM_FOR_COMMAND, nameof(GetAnalogAudioInputConnectorsResponse), "API Not supported on a decoder device.");
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, nameof(GetAnalogAudioInputConnectorsResponse), "API Not supported on a decoder device.");
 
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
@@ -704,7 +704,7 @@ namespace QUALETRO.Device.ServiceInterface
             var index = 0;
             for (int i = 0; i < context.Info.InputCount; ++i, ++index)
             {
-                if (context.Info.InputsInformation[i].Type == ConnectorsType.ANALOG_AUDIO)
+                if (context.Info.InputsInformation[i].Type == ConnectorsType.AnalogAudio)
                 {
                     var newConnector = new AnalogAudioConnectors();
                     newConnector.Direction = ConnectorsDirection.Input;
@@ -744,13 +744,13 @@ namespace QUALETRO.Device.ServiceInterface
             // Same rule as the display port list: only an empty "all ports" result returns 404.
             if (response.Connectors.IsEmpty() && request.PortIndex == -1)
             {
-                response.Result = new AggregateResult(ResultValue.SV_INVALID_SV1_PORT_INDEX, nameof(GetAnalogAudioInputConnectorsResponse), "Invalid or missing connectorID.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, nameof(GetAnalogAudioInputConnectorsResponse), "Invalid or missing connectorID.");
 
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing connectorID." };
             }
 
-            response.Result = new AggregateResult(ResultValue.SV_OK, nameof(GetAnalogAudioInputConnectorsResponse));
+            response.Result = new AggregateResult(ResultValue.Success, nameof(GetAnalogAudioInputConnectorsResponse));
 
             Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
             return response;
@@ -773,7 +773,7 @@ namespace QUALETRO.Device.ServiceInterface
             context.Info = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out var infoMark);
             if (context.Info.SubsystemID == 100798507)
             {
-                response.Result = new AggregateResult(ResultValue.SV_INVALID_SUBSYSTEM_FOR_COMMAND, nameof(GetAnalogAudioOutputConnectorsResponse), "API Not supported on a decoder device.");
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, nameof(GetAnalogAudioOutputConnectorsResponse), "API Not supported on a decoder device.");
 
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
@@ -781,7 +781,7 @@ namespace QUALETRO.Device.ServiceInterface
             var index = 0;
             for (int i = 0; i < context.Info.OutputCount; ++i, ++index)
             {
-                if (context.Info.OutputsInformation[i].Type == ConnectorsType.ANALOG_AUDIO)
+                if (context.Info.OutputsInformation[i].Type == ConnectorsType.AnalogAudio)
                 {
                     var newConnector = new AnalogAudioConnectors();
                     newConnector.Direction = ConnectorsDirection.Output;
@@ -821,13 +821,13 @@ namespace QUALETRO.Device.ServiceInterface
             // Same rule: only an empty "all ports" result returns 404.
             if (response.Connectors.IsEmpty() && request.PortIndex == -1)
             {
-                response.Result = new AggregateResult(ResultValue.SV_INVALID_SV1_PORT_INDEX, nameof(GetAnalogAudioOutputConnectorsResponse), "Invalid or missing connectorID.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, nameof(GetAnalogAudioOutputConnectorsResponse), "Invalid or missing connectorID.");
 
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing connectorID." };
             }
 
-            response.Result = new AggregateResult(ResultValue.SV_OK, nameof(GetAnalogAudioOutputConnectorsResponse));
+            response.Result = new AggregateResult(ResultValue.Success, nameof(GetAnalogAudioOutputConnectorsResponse));
 
             Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
             return response;
@@ -878,7 +878,7 @@ namespace QUALETRO.Device.ServiceInterface
                         SetFramerateFamily(ref settings, request.FramerateFamily);
                         break;
                     default:
-                        response.Result = new AggregateResult(ResultValue.SV_INVALID_PARAMETER_VALUE, "Invalid framerate family");
+                        response.Result = new AggregateResult(ResultValue.InvalidParameters, "Invalid framerate family");
                         Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
                         return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Invalid framerate family" };
                 }
@@ -886,7 +886,7 @@ namespace QUALETRO.Device.ServiceInterface
                 if (request.PendingChanges)
                 {
                     DeviceContextHelper.Instance.UpdateTempSettings(settings);
-                    response.Result = new AggregateResult(ResultValue.SV_OK, nameof(SetGenlockInputConnectorsRequest), "Temporary settings update");
+                    response.Result = new AggregateResult(ResultValue.Success, nameof(SetGenlockInputConnectorsRequest), "Temporary settings update");
                 }
                 else
                 {
@@ -896,7 +896,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.SV_INVALID_SUBSYSTEM_FOR_COMMAND, "Not implemented yet");
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "Not implemented yet");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotImplemented}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
                 return new HttpResult(response, HttpStatusCode.NotImplemented) { StatusDescription = "Invalid parameter(s)." };
             }
@@ -924,11 +924,11 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (success)
             {
-                response.Result = new AggregateResult(ResultValue.SV_OK, "Genlock set.");
+                response.Result = new AggregateResult(ResultValue.Success, "Genlock set.");
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.SV_INVALID_PARAMETER_VALUE, "Genlock resolution not supported.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "Genlock resolution not supported.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Genlock resolution not supported." };
             }
@@ -954,7 +954,7 @@ namespace QUALETRO.Device.ServiceInterface
             // Verify the friendlyName
             if (string.IsNullOrWhiteSpace(request.Connector.FriendlyName))
             {
-                response.Result = new AggregateResult(ResultValue.SV_INVALID_SUBSYSTEM_FOR_COMMAND, nameof(SetSdiInputConnectorsRequest),
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, nameof(SetSdiInputConnectorsRequest),
                                                       "The friendly name can't be empty.");
 
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.Gone}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
@@ -962,7 +962,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else if (request.Connector.FriendlyName.IndexOfAny(@"\:<>|*?/""".ToCharArray()) > -1)
             {
-                response.Result = new AggregateResult(ResultValue.SV_INVALID_SUBSYSTEM_FOR_COMMAND, nameof(SetSdiInputConnectorsRequest),
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, nameof(SetSdiInputConnectorsRequest),
                                                       "The friendly name contains one or more invalid characters.");
 
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.Gone}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
@@ -1005,7 +1005,7 @@ namespace QUALETRO.Device.ServiceInterface
             AncillaryCapture ancillaryCapture = videoCapture == null ? null : pipeline.Modules.FirstOrDefault(m => (m as AncillaryCapture)?.PortIndex == videoCapture.PortIndex) as AncillaryCapture;
             if (videoCapture == null || audioCapture == null)
             {
-                response.Result = new AggregateResult(ResultValue.SV_INVALID_SUBSYSTEM_FOR_COMMAND, nameof(SetSdiInputConnectorsRequest),
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, nameof(SetSdiInputConnectorsRequest),
                                                       $"The input port index is invalid");
 
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
@@ -1013,15 +1013,15 @@ namespace QUALETRO.Device.ServiceInterface
             }
             // Only Enabled↔Disabled transitions are toggled. Any other UserAction value is left
             // unchanged.
-            if (videoCapture.Settings.UserAction == UserAction.Enabled && !request.Connector.InputInfo.IsEnabled)
+            if (videoCapture.Settings.UserAction == UserAction.Start && !request.Connector.InputInfo.IsEnabled)
             {
                 update = true;
-                videoCapture.Settings.UserAction = UserAction.Disabled;
+                videoCapture.Settings.UserAction = UserAction.Stop;
             }
-            if (videoCapture.Settings.UserAction == UserAction.Disabled && request.Connector.InputInfo.IsEnabled)
+            if (videoCapture.Settings.UserAction == UserAction.Stop && request.Connector.InputInfo.IsEnabled)
             {
                 update = true;
-                videoCapture.Settings.UserAction = UserAction.Enabled;
+                videoCapture.Settings.UserAction = UserAction.Start;
             }
             if (!context.Settings.ConnectorIdentifiers.GetIdentifierForPort(videoCapture.PortIndex, true).Equals(request.Connector.FriendlyName))
             {
@@ -1042,7 +1042,7 @@ namespace QUALETRO.Device.ServiceInterface
                 if (HasInvalidDownstreamModules(audioCapture))
                 {
                     audioCapture.Settings.EnablePCMMode = false;
-                    response.Result = new AggregateResult(ResultValue.SV_INVALID_SUBSYSTEM_FOR_COMMAND, nameof(SetSdiInputConnectorsRequest),
+                    response.Result = new AggregateResult(ResultValue.OperationInvalid, nameof(SetSdiInputConnectorsRequest),
                                                       $"Audio capture has invalid downstream modules. Raw Capture cannot have Recording or streaming (RTSP, RTMP, RTP)");
 
                     Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
@@ -1066,7 +1066,7 @@ namespace QUALETRO.Device.ServiceInterface
                 if (request.PendingChanges)
                 {
                     DeviceContextHelper.Instance.UpdateTempSettings(context.Settings);
-                    response.Result = new AggregateResult(ResultValue.SV_OK, nameof(SetSdiInputConnectorsRequest), "Temporary settings update");
+                    response.Result = new AggregateResult(ResultValue.Success, nameof(SetSdiInputConnectorsRequest), "Temporary settings update");
                 }
                 else
                 {
@@ -1098,7 +1098,7 @@ namespace QUALETRO.Device.ServiceInterface
             // Verify the friendlyName
             if (string.IsNullOrWhiteSpace(request.Connector.FriendlyName))
             {
-                response.Result = new AggregateResult(ResultValue.SV_INVALID_SUBSYSTEM_FOR_COMMAND, nameof(SetSdiInputConnectorsRequest),
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, nameof(SetSdiInputConnectorsRequest),
                                                       "The friendly name can't be empty.");
 
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.Gone}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
@@ -1106,7 +1106,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else if (request.Connector.FriendlyName.IndexOfAny(@"\:<>|*?/""".ToCharArray()) > -1)
             {
-                response.Result = new AggregateResult(ResultValue.SV_INVALID_SUBSYSTEM_FOR_COMMAND, nameof(SetSdiInputConnectorsRequest),
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, nameof(SetSdiInputConnectorsRequest),
                                                       "The friendly name contains one or more invalid characters.");
 
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.Gone}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
@@ -1135,7 +1135,7 @@ namespace QUALETRO.Device.ServiceInterface
                     settings.Pipeline.FramerateFamily);
                 if (forcedMode == null)
                 {
-                    response.Result = new AggregateResult(ResultValue.SV_INVALID_RESOLUTION, nameof(SetSdiInputConnectorsRequest), "Invalid resolution");
+                    response.Result = new AggregateResult(ResultValue.FormatNotSupported, nameof(SetSdiInputConnectorsRequest), "Invalid resolution");
 
                     Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
                     return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Invalid resolution" };
@@ -1153,7 +1153,7 @@ namespace QUALETRO.Device.ServiceInterface
                 if (localAudioOut != null)
                 {
                     // Audio on the same port follows the video enable state.
-                    localAudioOut.Settings.Enable = request.Connector.OutputInfo.OutputSettings.UserAction == UserAction.Enabled;
+                    localAudioOut.Settings.Enable = request.Connector.OutputInfo.OutputSettings.UserAction == UserAction.Start;
                 }
 
                 // The Guid constructor throws on a malformed or null InputStreamGUID. Guid.Empty
@@ -1164,7 +1164,7 @@ namespace QUALETRO.Device.ServiceInterface
                 // inputStreamGuid == Guid.Empty means 'None' inputs. Do not report error for this case.
                 if (inputStream == null && inputStreamGuid != Guid.Empty)
                 {
-                    response.Result = new AggregateResult(ResultValue.SV_INVALID_RESOLUTION, nameof(SetSdiInputConnectorsRequest), "Input stream not found");
+                    response.Result = new AggregateResult(ResultValue.FormatNotSupported, nameof(SetSdiInputConnectorsRequest), "Input stream not found");
 
                     Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
                     return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Input stream not found" };
@@ -1226,7 +1226,7 @@ namespace QUALETRO.Device.ServiceInterface
                 // LocalAncillaryOut.
                 if (newNetReceiver is NetReceiver<NetReceiverSettingsSRT> || newNetReceiver is NetReceiver<NetReceiverSettingsMP2TS>)
                 {
-                    connectAncillaryData = localVideoOut.Settings.OutputMode == OutputCombination.VideoProgramWithAudioAndEmbeddedAncillary;
+                    connectAncillaryData = localVideoOut.Settings.OutputMode == OutputCombination.AudioVideoAndVanc;
                 }
                 // This will remove and add LocalAncillaryOut to pipeline modules based on settings since the upstream module has changed
                 ConnectAncillaryDataToOutput(newNetReceiver, connectAncillaryData, settings.Pipeline);
@@ -1235,7 +1235,7 @@ namespace QUALETRO.Device.ServiceInterface
                 if (request.PendingChanges)
                 {
                     DeviceContextHelper.Instance.UpdateTempSettings(settings);
-                    response.Result = new AggregateResult(ResultValue.SV_OK, nameof(SetSdiInputConnectorsRequest), "Temporary settings update");
+                    response.Result = new AggregateResult(ResultValue.Success, nameof(SetSdiInputConnectorsRequest), "Temporary settings update");
                 }
                 else
                 {
@@ -1245,7 +1245,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.SV_INVALID_RESOLUTION, nameof(SetSdiInputConnectorsRequest), "Invalid port index");
+                response.Result = new AggregateResult(ResultValue.FormatNotSupported, nameof(SetSdiInputConnectorsRequest), "Invalid port index");
 
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Invalid port index" };
@@ -1271,11 +1271,11 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (information.SubsystemID == 100798507)
             {
-                response.Result = new AggregateResult(ResultValue.SV_INVALID_SUBSYSTEM_FOR_COMMAND, nameof(SetDisplayPortConnectorsRequest), "API Not supported on a decoder device.");
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, nameof(SetDisplayPortConnectorsRequest), "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
             }
-            if (request.Connector.Direction == ConnectorsDirection.Output && request.Connector.Type == ConnectorsType.DISPLAY_PORT)
+            if (request.Connector.Direction == ConnectorsDirection.Output && request.Connector.Type == ConnectorsType.DisplayPort)
             {
                 Context context = new Context();
 
@@ -1327,7 +1327,7 @@ namespace QUALETRO.Device.ServiceInterface
                     if (request.PendingChanges)
                     {
                         DeviceContextHelper.Instance.UpdateTempSettings(context.Settings);
-                        response.Result = new AggregateResult(ResultValue.SV_OK, nameof(SetDisplayPortConnectorsResponse), "Temporary settings update");
+                        response.Result = new AggregateResult(ResultValue.Success, nameof(SetDisplayPortConnectorsResponse), "Temporary settings update");
                     }
                     else
                     {
@@ -1337,7 +1337,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.SV_INVALID_SUBSYSTEM_FOR_COMMAND, "Not implemented yet");
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "Not implemented yet");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotImplemented}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
                 return new HttpResult(response, HttpStatusCode.NotImplemented) { StatusDescription = "Not implemented yet." };
             }
@@ -1370,7 +1370,7 @@ namespace QUALETRO.Device.ServiceInterface
             Information information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out var infoMark).DeepClone() as Information;
             if (information.SubsystemID == 100798507)
             {
-                response.Result = new AggregateResult(ResultValue.SV_INVALID_SUBSYSTEM_FOR_COMMAND, nameof(SetAnalogAudioInputConnectorsRequest), "API Not supported on a decoder device.");
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, nameof(SetAnalogAudioInputConnectorsRequest), "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
             }
@@ -1398,7 +1398,7 @@ namespace QUALETRO.Device.ServiceInterface
             double maxGainInDecibel = 0d;
             for (int i = 0; i < context.Info.InputCount; ++i)
             {
-                if (context.Info.InputsInformation[i].Type == ConnectorsType.ANALOG_AUDIO && i == request.PortIndex)
+                if (context.Info.InputsInformation[i].Type == ConnectorsType.AnalogAudio && i == request.PortIndex)
                 {
                     // Gain limits come only from the input at position request.PortIndex, and only
                     // when it is analog audio. Otherwise the defaults min 1 and max 0 stay, which
@@ -1419,18 +1419,18 @@ namespace QUALETRO.Device.ServiceInterface
                 if (request.Connector.InputInfo.CurrentGainInDb < minGainInDecibel ||
                     request.Connector.InputInfo.CurrentGainInDb > maxGainInDecibel)
                 {
-                    response.Result = new AggregateResult(ResultValue.SV_INVALID_PARAMETER_VALUE, "Volume not within decibel limits.");
+                    response.Result = new AggregateResult(ResultValue.InvalidParameters, "Volume not within decibel limits.");
 
                     Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
                     return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Volume not within decibel limits." };
                 }
                 if (request.Connector.InputInfo.IsEnabled)
                 {
-                    analogAudio.Settings.UserAction = UserAction.Enabled;
+                    analogAudio.Settings.UserAction = UserAction.Start;
                 }
                 else
                 {
-                    analogAudio.Settings.UserAction = UserAction.Disabled;
+                    analogAudio.Settings.UserAction = UserAction.Stop;
                 }
 
                 // Update new settings
@@ -1464,7 +1464,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.SV_INVALID_PARAMETER_VALUE, "The port index doesn't match.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "The port index doesn't match.");
 
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "The port index doesn't match." };
@@ -1490,7 +1490,7 @@ namespace QUALETRO.Device.ServiceInterface
             Information information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out var infoMark).DeepClone() as Information;
             if (information.SubsystemID == 100798507)
             {
-                response.Result = new AggregateResult(ResultValue.SV_INVALID_SUBSYSTEM_FOR_COMMAND, nameof(SetAnalogAudioInputConnectorsRequest), "API Not supported on a decoder device.");
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, nameof(SetAnalogAudioInputConnectorsRequest), "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
             }
@@ -1540,7 +1540,7 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 else if (request.Connector.OutputInfo.AudioSourcePortIndex != -1)
                 {
-                    response.Result = new AggregateResult(ResultValue.SV_INVALID_PARAMETER_VALUE, "Invalid audio source port index.");
+                    response.Result = new AggregateResult(ResultValue.InvalidParameters, "Invalid audio source port index.");
 
                     Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
                     return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Invalid audio source port index." };
@@ -1550,7 +1550,7 @@ namespace QUALETRO.Device.ServiceInterface
                 if (request.PendingChanges)
                 {
                     DeviceContextHelper.Instance.UpdateTempSettings(context.Settings);
-                    response.Result = new AggregateResult(ResultValue.SV_OK, nameof(SetAnalogAudioInputConnectorsRequest), "Temporary settings update");
+                    response.Result = new AggregateResult(ResultValue.Success, nameof(SetAnalogAudioInputConnectorsRequest), "Temporary settings update");
                 }
                 else
                 {
@@ -1601,7 +1601,7 @@ namespace QUALETRO.Device.ServiceInterface
         public object Put(SetInputGainRequest request)
         {
             var response = new SetInputGainResponse();
-            Result result = new Result(ResultValue.SV_REQUEST_FAILED, nameof(SetInputGainRequest));
+            Result result = new Result(ResultValue.OperationFailed, nameof(SetInputGainRequest));
 
             // The retries flag never becomes true, so each attempt runs exactly once. Known device
             // exceptions become failure results, and anything else is logged and rethrown.
@@ -1631,18 +1631,18 @@ namespace QUALETRO.Device.ServiceInterface
                         Log.Error($"EnsureInitDone() failed while handling SetInputGainRequest.", "Put");
                         // This sets response.Result, but line 1564 overwrites it with the default
                         // SV_REQUEST_FAILED result.
-                        response.Result = new Result(ResultValue.SV_UNABLE_TO_CONTACT_SERVICE, nameof(SetInputGainRequest));
+                        response.Result = new Result(ResultValue.ResourceUnavailable, nameof(SetInputGainRequest));
                     }
 
                     retries = false;
                 }
                 catch (InvalidOperationException ex)
                 {
-                    result = new Result(ResultValue.SV_INVALID_SUBSYSTEM_FOR_COMMAND, nameof(SetInputGainRequest), ex.Message);
+                    result = new Result(ResultValue.OperationInvalid, nameof(SetInputGainRequest), ex.Message);
                 }
                 catch (ExternalProcessException ex)
                 {
-                    result = new Result(ResultValue.SV_REQUEST_FAILED, nameof(SetInputGainRequest), ex.Message);
+                    result = new Result(ResultValue.OperationFailed, nameof(SetInputGainRequest), ex.Message);
                 }
                 catch (Exception ex)
                 {
@@ -1664,7 +1664,7 @@ namespace QUALETRO.Device.ServiceInterface
         public object Put(SetInputMuteRequest request)
         {
             var response = new SetInputMuteResponse();
-            Result result = new Result(ResultValue.SV_REQUEST_FAILED, nameof(SetInputMuteRequest));
+            Result result = new Result(ResultValue.OperationFailed, nameof(SetInputMuteRequest));
 
             var retries = false;
             do
@@ -1686,18 +1686,18 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error($"EnsureInitDone() failed while handling SetInputMuteRequest.", "Put");
-                        response.Result = new Result(ResultValue.SV_UNABLE_TO_CONTACT_SERVICE, nameof(SetInputMuteRequest));
+                        response.Result = new Result(ResultValue.ResourceUnavailable, nameof(SetInputMuteRequest));
                     }
 
                     retries = false;
                 }
                 catch (InvalidOperationException ex)
                 {
-                    result = new Result(ResultValue.SV_INVALID_SUBSYSTEM_FOR_COMMAND, nameof(SetInputMuteRequest), ex.Message);
+                    result = new Result(ResultValue.OperationInvalid, nameof(SetInputMuteRequest), ex.Message);
                 }
                 catch (ExternalProcessException ex)
                 {
-                    result = new Result(ResultValue.SV_REQUEST_FAILED, nameof(SetInputMuteRequest), ex.Message);
+                    result = new Result(ResultValue.OperationFailed, nameof(SetInputMuteRequest), ex.Message);
                 }
                 catch (Exception ex)
                 {
@@ -1719,7 +1719,7 @@ namespace QUALETRO.Device.ServiceInterface
         public object Put(SetOutputVolumeRequest request)
         {
             var response = new SetOutputVolumeResponse();
-            Result result = new Result(ResultValue.SV_REQUEST_FAILED, nameof(SetOutputVolumeRequest));
+            Result result = new Result(ResultValue.OperationFailed, nameof(SetOutputVolumeRequest));
 
             var retries = false;
             do
@@ -1743,18 +1743,18 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error($"EnsureInitDone() failed while handling SetOutputVolumeRequest.", "Put");
-                        response.Result = new Result(ResultValue.SV_UNABLE_TO_CONTACT_SERVICE, nameof(SetOutputVolumeRequest));
+                        response.Result = new Result(ResultValue.ResourceUnavailable, nameof(SetOutputVolumeRequest));
                     }
 
                     retries = false;
                 }
                 catch (InvalidOperationException ex)
                 {
-                    result = new Result(ResultValue.SV_INVALID_SUBSYSTEM_FOR_COMMAND, nameof(SetOutputVolumeRequest), ex.Message);
+                    result = new Result(ResultValue.OperationInvalid, nameof(SetOutputVolumeRequest), ex.Message);
                 }
                 catch (ExternalProcessException ex)
                 {
-                    result = new Result(ResultValue.SV_REQUEST_FAILED, nameof(SetOutputVolumeRequest), ex.Message);
+                    result = new Result(ResultValue.OperationFailed, nameof(SetOutputVolumeRequest), ex.Message);
                 }
                 catch (Exception ex)
                 {
@@ -1776,7 +1776,7 @@ namespace QUALETRO.Device.ServiceInterface
         public object Put(SetOutputMuteRequest request)
         {
             var response = new SetOutputMuteResponse();
-            Result result = new Result(ResultValue.SV_REQUEST_FAILED, nameof(SetOutputMuteRequest));
+            Result result = new Result(ResultValue.OperationFailed, nameof(SetOutputMuteRequest));
 
             var retries = false;
             do
@@ -1799,18 +1799,18 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error($"EnsureInitDone() failed while handling SetOutputMuteRequest.", "Put");
-                        response.Result = new Result(ResultValue.SV_UNABLE_TO_CONTACT_SERVICE, nameof(SetOutputMuteRequest));
+                        response.Result = new Result(ResultValue.ResourceUnavailable, nameof(SetOutputMuteRequest));
                     }
 
                     retries = false;
                 }
                 catch (InvalidOperationException ex)
                 {
-                    result = new Result(ResultValue.SV_INVALID_SUBSYSTEM_FOR_COMMAND, nameof(SetOutputMuteRequest), ex.Message);
+                    result = new Result(ResultValue.OperationInvalid, nameof(SetOutputMuteRequest), ex.Message);
                 }
                 catch (ExternalProcessException ex)
                 {
-                    result = new Result(ResultValue.SV_REQUEST_FAILED, nameof(SetOutputMuteRequest), ex.Message);
+                    result = new Result(ResultValue.OperationFailed, nameof(SetOutputMuteRequest), ex.Message);
                 }
                 catch (Exception ex)
                 {
@@ -1855,7 +1855,7 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error($"EnsureInitDone() failed while handling {nameOfClass}.", "ApplyNewSettings");
-                        result = new AggregateResult(ResultValue.SV_UNABLE_TO_CONTACT_SERVICE, nameOfClass);
+                        result = new AggregateResult(ResultValue.ResourceUnavailable, nameOfClass);
                     }
 
                     retries = false;
@@ -2199,7 +2199,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else if (localAncillaryOut != null) // Were disconnecting and there's an output, disable 
             {
-                localAncillaryOut.Settings.UserAction = UserAction.Disabled;
+                localAncillaryOut.Settings.UserAction = UserAction.Stop;
             }
         }
 

@@ -167,7 +167,7 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error("EnsureInitDone() failed while handling SetSettingsRequest.");
-                        response.Result = new QUALETRO.Types.AggregateResult(ResultValue.ExternalProcessFailed, "SetSettingsRequest");
+                        response.Result = new QUALETRO.Types.AggregateResult(ResultValue.OperationFailed, "SetSettingsRequest");
                     }
                     // Reached after both the success path and the init-failure path. Either way no
                     // further attempt is made.
@@ -185,7 +185,7 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error("Second time a remoting exception occurs - aborting SetSettingsRequest!", remEx);
-                        response.Result = new QUALETRO.Types.AggregateResult(ResultValue.RemoteExceptionGeneric, "SetSettingsRequest", remEx.ToString());
+                        response.Result = new QUALETRO.Types.AggregateResult(ResultValue.RemotingFailed, "SetSettingsRequest", remEx.ToString());
                     }
                    
                 }
@@ -210,7 +210,7 @@ namespace QUALETRO.Device.ServiceInterface
         {            
             // This starts as ExecutionError, so the result stays an error unless SetTime
             // completes.
-            Result result = new Result(ResultValue.ExecutionError, "TimeRequest");
+            Result result = new Result(ResultValue.OperationFailed, "TimeRequest");
 
             bool retry = false;
             do
@@ -220,7 +220,7 @@ namespace QUALETRO.Device.ServiceInterface
                     // The time is set through DeviceTime rather than RemoteDevice, and
                     // EnsureInitDone is not checked first.
                     DeviceTime.SetTime(request.Time);
-                    result = new Result(ResultValue.Ok, "TimeRequest");
+                    result = new Result(ResultValue.Success, "TimeRequest");
                     retry = false;
                 }
                 catch (InvalidOperationException e)
@@ -228,11 +228,11 @@ namespace QUALETRO.Device.ServiceInterface
                     // InvalidOperationException is reported as UserCommandInErrorState, and
                     // ExternalProcessException as ExecutionError. Neither is logged, and the
                     // exception text goes back in the result.
-                    result = new Result(ResultValue.UserCommandInErrorState, "TimeRequest", e.ToString());
+                    result = new Result(ResultValue.OperationInvalid, "TimeRequest", e.ToString());
                 }
                 catch (ExternalProcessException e)
                 {
-                    result = new Result(ResultValue.ExecutionError, "TimeRequest", e.ToString());
+                    result = new Result(ResultValue.OperationFailed, "TimeRequest", e.ToString());
                 }
                 catch (System.Runtime.Remoting.RemotingException remEx)
                 {
@@ -244,7 +244,7 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error("Second time a remoting exception occurs - aborting TimeRequest!", remEx);
-                        result = new Result(ResultValue.RemoteExceptionGeneric, "TimeRequest", remEx.ToString());
+                        result = new Result(ResultValue.RemotingFailed, "TimeRequest", remEx.ToString());
                     }
                 }
                 catch (Exception e)
@@ -262,7 +262,7 @@ namespace QUALETRO.Device.ServiceInterface
         public object Put(SetInputGainRequest request)
         {           
             SetInputGainResponse response = new SetInputGainResponse();
-            QUALETRO.Types.Result result = new Result(ResultValue.ExecutionError, "SetInputGainRequest");
+            QUALETRO.Types.Result result = new Result(ResultValue.OperationFailed, "SetInputGainRequest");
 
             bool retry = false;
             do
@@ -290,16 +290,16 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error("EnsureInitDone() failed while handling SetInputGainRequest.");
-                        response.Result = new QUALETRO.Types.Result(ResultValue.ExternalProcessFailed, "SetInputGainRequest");
+                        response.Result = new QUALETRO.Types.Result(ResultValue.OperationFailed, "SetInputGainRequest");
                     }
                     retry = false;
                 }
                 catch (InvalidOperationException e) {
-                    result = new Result(ResultValue.UserCommandInErrorState, "SetInputGainRequest", e.ToString());
+                    result = new Result(ResultValue.OperationInvalid, "SetInputGainRequest", e.ToString());
                 }
                 catch (ExternalProcessException e)
                 {
-                    result = new Result(ResultValue.ExecutionError, "SetInputGainRequest", e.ToString());
+                    result = new Result(ResultValue.OperationFailed, "SetInputGainRequest", e.ToString());
                 }
                 catch (System.Runtime.Remoting.RemotingException remEx)
                 {
@@ -311,7 +311,7 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error("Second time a remoting exception occurs - aborting SetInputGainRequest!", remEx);
-                        response.Result = new QUALETRO.Types.Result(ResultValue.RemoteExceptionGeneric, "SetInputGainRequest", remEx.ToString());
+                        response.Result = new QUALETRO.Types.Result(ResultValue.RemotingFailed, "SetInputGainRequest", remEx.ToString());
                     }
                     
                 }
@@ -333,7 +333,7 @@ namespace QUALETRO.Device.ServiceInterface
         public object Put(SetInputMuteRequest request)
         {           
             SetInputMuteResponse response = new SetInputMuteResponse();
-            QUALETRO.Types.Result result = new Result(ResultValue.ExecutionError, "SetInputMuteRequest");
+            QUALETRO.Types.Result result = new Result(ResultValue.OperationFailed, "SetInputMuteRequest");
 
             bool retry = false;
             do
@@ -353,17 +353,17 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error("EnsureInitDone() failed while handling SetInputMuteRequest.");
-                        response.Result = new Result(ResultValue.ExternalProcessFailed, "SetInputMuteRequest");
+                        response.Result = new Result(ResultValue.OperationFailed, "SetInputMuteRequest");
                     }
                     retry = false;
                 }
                 catch (InvalidOperationException e)
                 {
-                    result = new Result(ResultValue.UserCommandInErrorState, "SetInputMuteRequest", e.ToString());
+                    result = new Result(ResultValue.OperationInvalid, "SetInputMuteRequest", e.ToString());
                 }
                 catch (ExternalProcessException e)
                 {
-                    result = new Result(ResultValue.ExecutionError, "SetInputMuteRequest", e.ToString());
+                    result = new Result(ResultValue.OperationFailed, "SetInputMuteRequest", e.ToString());
                 }
                 catch (System.Runtime.Remoting.RemotingException remEx)
                 {
@@ -375,7 +375,7 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error("Second time a remoting exception occurs - aborting SetInputMuteRequest!", remEx);
-                        response.Result = new AggregateResult(ResultValue.RemoteExceptionGeneric, "SetInputMuteRequest", remEx.ToString());
+                        response.Result = new AggregateResult(ResultValue.RemotingFailed, "SetInputMuteRequest", remEx.ToString());
                     }
                 }
                 catch (Exception e)
@@ -394,7 +394,7 @@ namespace QUALETRO.Device.ServiceInterface
         public object Put(SetOutputVolumeRequest request)
         {
             SetOutputVolumeResponse response = new SetOutputVolumeResponse();
-            QUALETRO.Types.Result result = new Result(ResultValue.ExecutionError, "SetOutputVolumeRequest");
+            QUALETRO.Types.Result result = new Result(ResultValue.OperationFailed, "SetOutputVolumeRequest");
 
             bool retry = false;
             do
@@ -416,17 +416,17 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error("EnsureInitDone() failed while handling SetOutputVolumeRequest.");
-                        response.Result = new Result(ResultValue.ExternalProcessFailed, "SetOutputVolumeRequest");
+                        response.Result = new Result(ResultValue.OperationFailed, "SetOutputVolumeRequest");
                     }
                     retry = false;
                 }
                 catch (InvalidOperationException e)
                 {
-                    result = new Result(ResultValue.UserCommandInErrorState, "SetOutputVolumeRequest", e.ToString());
+                    result = new Result(ResultValue.OperationInvalid, "SetOutputVolumeRequest", e.ToString());
                 }
                 catch (ExternalProcessException e)
                 {
-                    result = new Result(ResultValue.ExecutionError, "SetOutputVolumeRequest", e.ToString());
+                    result = new Result(ResultValue.OperationFailed, "SetOutputVolumeRequest", e.ToString());
                 }
                 catch (System.Runtime.Remoting.RemotingException remEx)
                 {
@@ -438,7 +438,7 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error("Second time a remoting exception occurs - aborting SetOutputVolumeRequest!", remEx);
-                        result = new Result(ResultValue.RemoteExceptionGeneric, "SetOutputVolumeRequest", remEx.ToString());
+                        result = new Result(ResultValue.RemotingFailed, "SetOutputVolumeRequest", remEx.ToString());
                     }
 
                 }
@@ -460,7 +460,7 @@ namespace QUALETRO.Device.ServiceInterface
         public object Put(SetOutputMuteRequest request)
         {            
             SetOutputMuteResponse response = new SetOutputMuteResponse();
-            QUALETRO.Types.Result result = new Result(ResultValue.ExecutionError, "SetOutputMuteRequest");
+            QUALETRO.Types.Result result = new Result(ResultValue.OperationFailed, "SetOutputMuteRequest");
 
             bool retry = false;
             do
@@ -481,17 +481,17 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error("EnsureInitDone() failed while handling SetOutputMuteRequest.");
-                        response.Result = new Result(ResultValue.ExternalProcessFailed, "SetOutputMuteRequest");
+                        response.Result = new Result(ResultValue.OperationFailed, "SetOutputMuteRequest");
                     }
                     retry = false;
                 }
                 catch (InvalidOperationException e)
                 {
-                    result = new Result(ResultValue.UserCommandInErrorState, "SetOutputMuteRequest", e.ToString());
+                    result = new Result(ResultValue.OperationInvalid, "SetOutputMuteRequest", e.ToString());
                 }
                 catch (ExternalProcessException e)
                 {
-                    result = new Result(ResultValue.ExecutionError, "SetOutputMuteRequest", e.ToString());
+                    result = new Result(ResultValue.OperationFailed, "SetOutputMuteRequest", e.ToString());
                 }
                 catch (System.Runtime.Remoting.RemotingException remEx)
                 {
@@ -503,7 +503,7 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error("Second time a remoting exception occurs - aborting SetOutputMuteRequest!", remEx);
-                        result = new Result(ResultValue.RemoteExceptionGeneric, "SetOutputMuteRequest", remEx.ToString());
+                        result = new Result(ResultValue.RemotingFailed, "SetOutputMuteRequest", remEx.ToString());
                     }
 
                 }
@@ -538,17 +538,17 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error("EnsureInitDone() failed while handling SetUserActionRequest.");
-                        response.Result = new Result(ResultValue.ExternalProcessFailed, "SetUserActionRequest");
+                        response.Result = new Result(ResultValue.OperationFailed, "SetUserActionRequest");
                     }
                     retry = false;
                 }
                 catch (InvalidOperationException e)
                 {
-                    response.Result = new Result(ResultValue.UserCommandInErrorState, "SetUserActionRequest", e.ToString());
+                    response.Result = new Result(ResultValue.OperationInvalid, "SetUserActionRequest", e.ToString());
                 }
                 catch (ExternalProcessException e)
                 {
-                    response.Result = new Result(ResultValue.ExecutionError, "SetUserActionRequest", e.ToString());
+                    response.Result = new Result(ResultValue.OperationFailed, "SetUserActionRequest", e.ToString());
                 }
                 catch (System.Runtime.Remoting.RemotingException remEx)
                 {
@@ -560,7 +560,7 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error("Second time a remoting exception occurs - aborting SetUserActionRequest!", remEx);
-                        response.Result = new Result(ResultValue.RemoteExceptionGeneric, "SetUserActionRequest", remEx.ToString());
+                        response.Result = new Result(ResultValue.RemotingFailed, "SetUserActionRequest", remEx.ToString());
                     }
 
                 }
@@ -600,18 +600,18 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error("EnsureInitDone() failed while handling GetUserActionStartedRequest.");
-                        response.Result = new Result(ResultValue.ExternalProcessFailed, "GetUserActionStartedRequest");
+                        response.Result = new Result(ResultValue.OperationFailed, "GetUserActionStartedRequest");
                     }
 
                     retry = false;
                 }
                 catch (InvalidOperationException e)
                 {
-                    response.Result = new Result(ResultValue.UserCommandInErrorState, "GetUserActionStartedRequest", e.ToString());
+                    response.Result = new Result(ResultValue.OperationInvalid, "GetUserActionStartedRequest", e.ToString());
                 }
                 catch (ExternalProcessException e)
                 {
-                    response.Result = new Result(ResultValue.ExecutionError, "GetUserActionStartedRequest", e.ToString());
+                    response.Result = new Result(ResultValue.OperationFailed, "GetUserActionStartedRequest", e.ToString());
                 }
                 catch (System.Runtime.Remoting.RemotingException remEx)
                 {
@@ -623,7 +623,7 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error("Second time a remoting exception occurs - aborting GetUserActionStartedRequest!", remEx);
-                        response.Result = new Result(ResultValue.RemoteExceptionGeneric, "GetUserActionStartedRequest", remEx.ToString());
+                        response.Result = new Result(ResultValue.RemotingFailed, "GetUserActionStartedRequest", remEx.ToString());
                     }
 
                 }
@@ -658,18 +658,18 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error("EnsureInitDone() failed while handling GetUserActionStoppedRequest.");
-                        response.Result = new Result(ResultValue.ExternalProcessFailed, "GetUserActionStoppedRequest");
+                        response.Result = new Result(ResultValue.OperationFailed, "GetUserActionStoppedRequest");
                     }
 
                     retry = false;
                 }
                 catch (InvalidOperationException e)
                 {
-                    response.Result = new Result(ResultValue.UserCommandInErrorState, "GetUserActionStoppedRequest", e.ToString());
+                    response.Result = new Result(ResultValue.OperationInvalid, "GetUserActionStoppedRequest", e.ToString());
                 }
                 catch (ExternalProcessException e)
                 {
-                    response.Result = new Result(ResultValue.ExecutionError, "GetUserActionStoppedRequest", e.ToString());
+                    response.Result = new Result(ResultValue.OperationFailed, "GetUserActionStoppedRequest", e.ToString());
                 }
                 catch (System.Runtime.Remoting.RemotingException remEx)
                 {
@@ -681,7 +681,7 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error("Second time a remoting exception occurs - aborting GetUserActionStoppedRequest!", remEx);
-                        response.Result = new Result(ResultValue.RemoteExceptionGeneric, "GetUserActionStoppedRequest", remEx.ToString());
+                        response.Result = new Result(ResultValue.RemotingFailed, "GetUserActionStoppedRequest", remEx.ToString());
                     }
 
                 }
@@ -718,18 +718,18 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error("EnsureInitDone() failed while handling GetUserActionModuleIDRequest.");
-                        response.Result = new Result(ResultValue.ExternalProcessFailed, "GetUserActionModuleIDRequest");
+                        response.Result = new Result(ResultValue.OperationFailed, "GetUserActionModuleIDRequest");
                     }
 
                     retry = false;
                 }
                 catch (InvalidOperationException e)
                 {
-                    response.Result = new Result(ResultValue.UserCommandInErrorState, "GetUserActionModuleIDRequest", e.ToString());
+                    response.Result = new Result(ResultValue.OperationInvalid, "GetUserActionModuleIDRequest", e.ToString());
                 }
                 catch (ExternalProcessException e)
                 {
-                    response.Result = new Result(ResultValue.ExecutionError, "GetUserActionModuleIDRequest", e.ToString());
+                    response.Result = new Result(ResultValue.OperationFailed, "GetUserActionModuleIDRequest", e.ToString());
                 }
                 catch (System.Runtime.Remoting.RemotingException remEx)
                 {
@@ -741,7 +741,7 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error("Second time a remoting exception occurs - aborting GetUserActionModuleIDRequest!", remEx);
-                        response.Result = new Result(ResultValue.RemoteExceptionGeneric, "GetUserActionModuleIDRequest", remEx.ToString());
+                        response.Result = new Result(ResultValue.RemotingFailed, "GetUserActionModuleIDRequest", remEx.ToString());
                     }
 
                 }
@@ -834,7 +834,7 @@ namespace QUALETRO.Device.ServiceInterface
         public object Post(EjectRequest request)
         {           
             EjectResponse response = new EjectResponse();
-            QUALETRO.Types.Result result = new Result(ResultValue.ExecutionError, "EjectRequest");
+            QUALETRO.Types.Result result = new Result(ResultValue.OperationFailed, "EjectRequest");
 
             bool retry = false;
             do
@@ -848,11 +848,11 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 catch (InvalidOperationException e)
                 {
-                    result = new Result(ResultValue.UserCommandInErrorState, "EjectRequest", e.ToString());
+                    result = new Result(ResultValue.OperationInvalid, "EjectRequest", e.ToString());
                 }
                 catch (ExternalProcessException e)
                 {
-                    result = new Result(ResultValue.ExecutionError, "EjectRequest", e.ToString());
+                    result = new Result(ResultValue.OperationFailed, "EjectRequest", e.ToString());
                 }
                 catch (System.Runtime.Remoting.RemotingException remEx)
                 {
@@ -864,7 +864,7 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error("Second time a remoting exception occurs - aborting EjectRequest!", remEx);
-                        result = new Result(ResultValue.RemoteExceptionGeneric, "EjectRequest", remEx.ToString());
+                        result = new Result(ResultValue.RemotingFailed, "EjectRequest", remEx.ToString());
                     }
 
                 }

@@ -41,7 +41,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (info.SubsystemID == (uint)SubSystemID.Decoder)
             {
-                response.Result = new AggregateResult(ResultValue.BadRequest, "GetEncodersResponse", "API Not supported on a decoder device.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetEncodersResponse", "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
             }
@@ -65,7 +65,7 @@ namespace QUALETRO.Device.ServiceInterface
             // be an AVProcessor here, unlike in Post.
             if (request.ProcessorGUID == Guid.Empty || processor == null)
             {
-                response.Result = new AggregateResult(ResultValue.MissingParameters, "GetEncodersResponse", "Invalid or missing processor GUID.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetEncodersResponse", "Invalid or missing processor GUID.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing processor GUID." };
             }
@@ -90,7 +90,7 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.MissingParameters, "GetEncodersResponse", "Invalid or missing encoder GUID.");
+                    response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetEncodersResponse", "Invalid or missing encoder GUID.");
                     Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing encoder GUID."};
                 }
@@ -122,7 +122,7 @@ namespace QUALETRO.Device.ServiceInterface
             // reported as 404 rather than as 200 with no items.
             if (response.Encoders.IsEmpty())
             {
-                response.Result = new AggregateResult(ResultValue.NotFound, "GetEncodersResponse", "Encoder not found");
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "GetEncodersResponse", "Encoder not found");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Encoder not found" };
             }
@@ -140,7 +140,7 @@ namespace QUALETRO.Device.ServiceInterface
             var info = DeviceContextHelper.Instance.GetInformation(0,0,out var infoMark).DeepClone() as Information;
             if (info.SubsystemID == (uint)SubSystemID.Decoder)
             {
-                response.Result = new AggregateResult(ResultValue.BadRequest, "AddEncodersRequest", "API Not supported on a decoder device.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "AddEncodersRequest", "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
             }
@@ -154,7 +154,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (request.EncoderSettings == null)
             {
-            response.Result = new AggregateResult(ResultValue.MissingParameters, "AddEncodersRequest", "Invalid encoder settings in the request.");
+            response.Result = new AggregateResult(ResultValue.InvalidParameters, "AddEncodersRequest", "Invalid encoder settings in the request.");
             Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Invalid encoder settings in the request." };
             }
@@ -182,20 +182,20 @@ namespace QUALETRO.Device.ServiceInterface
 
                 // On an 8-bit unit, the request is refused unless Video is present and its
                 // PixelFormat is exactly NotSupported. On other units this check never fires.
-                if ((request.EncoderSettings.Video is null || request.EncoderSettings.Video.PixelFormat != PixelFormat.NotSupported) && is8bit)
+                if ((request.EncoderSettings.Video is null || request.EncoderSettings.Video.PixelFormat != PixelFormat.Unknown) && is8bit)
                 {
                     string errorMessage = $"Cannot do {request.EncoderSettings.Video?.PixelFormat.ToString()} with a 8bit encoder.";
-                    response.Result = new AggregateResult(ResultValue.MissingParameters, "AddEncodersRequest", errorMessage);
+                    response.Result = new AggregateResult(ResultValue.InvalidParameters, "AddEncodersRequest", errorMessage);
                     Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.BadRequest) {StatusDescription = errorMessage };
                 }
 
                 // 10-bit profiles (HLG10, PQ10) are refused on 8-bit units even when the pixel
                 // format passed the check above.
-                if (request.EncoderSettings.Video is not null && (request.EncoderSettings.Video.Profile == VideoEncodingProfile.X265_HLG10 || request.EncoderSettings.Video.Profile == VideoEncodingProfile.X265_PQ10) && is8bit)
+                if (request.EncoderSettings.Video is not null && (request.EncoderSettings.Video.Profile == VideoEncodingProfile.High10 || request.EncoderSettings.Video.Profile == VideoEncodingProfile.High10) && is8bit)
                 {
                     string errorMessage = $"Cannot do {request.EncoderSettings.Video.Profile.ToString()} with a 8bit encoder.";
-                    response.Result = new AggregateResult(ResultValue.MissingParameters, "AddEncodersRequest", errorMessage);
+                    response.Result = new AggregateResult(ResultValue.InvalidParameters, "AddEncodersRequest", errorMessage);
                     Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = errorMessage };
                 }
@@ -206,11 +206,11 @@ namespace QUALETRO.Device.ServiceInterface
                 // HLG or Auto gives the HLG10 profile. S10 also matches this test, but the next
                 // check changes it, so S10 ends up with PQ10. Any other format keeps the client's
                 // profile.
-                if (!(((ModuleBase)encoder).Settings.Video.PixelFormat != PixelFormat.HLG && ((ModuleBase)encoder).Settings.Video.PixelFormat != PixelFormat.Auto)
-                    || ((ModuleBase)encoder).Settings.Video.PixelFormat == PixelFormat.S10)
-                    ((ModuleBase)encoder).Settings.Video.Profile = VideoEncodingProfile.X265_HLG10;
-                if (((ModuleBase)encoder).Settings.Video.PixelFormat == PixelFormat.S10)
-                    ((ModuleBase)encoder).Settings.Video.Profile = VideoEncodingProfile.X265_PQ10;
+                if (!(((ModuleBase)encoder).Settings.Video.PixelFormat != PixelFormat.YUV420_10bits && ((ModuleBase)encoder).Settings.Video.PixelFormat != PixelFormat.Unknown)
+                    || ((ModuleBase)encoder).Settings.Video.PixelFormat == PixelFormat.YUV420_10bits)
+                    ((ModuleBase)encoder).Settings.Video.Profile = VideoEncodingProfile.High10;
+                if (((ModuleBase)encoder).Settings.Video.PixelFormat == PixelFormat.YUV420_10bits)
+                    ((ModuleBase)encoder).Settings.Video.Profile = VideoEncodingProfile.High10;
 
                 ((ModuleBase)encoder).Settings.MasterEncoderModuleID = ((ModuleBase)encoder).ModuleID;
 
@@ -254,7 +254,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.MissingParameters, "AddEncodersRequest", "Invalid or missing processor GUID.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "AddEncodersRequest", "Invalid or missing processor GUID.");
 
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing processor GUID." };
@@ -308,14 +308,14 @@ namespace QUALETRO.Device.ServiceInterface
             var info = DeviceContextHelper.Instance.GetInformation(0, 0, out var infoMark).DeepClone() as Information;
             if (info.SubsystemID == (uint)SubSystemID.Decoder)
             {
-                response.Result = new AggregateResult(ResultValue.BadRequest, "SetEncoderRequest", "API Not supported on a decoder device.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "SetEncoderRequest", "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
             }
 
             var context = new Context();
             context.Info = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.SettingsMark, out var bootMark).DeepClone() as Information;
-            // Same 8-bit rule as in Post. On StreamerHEVC, anything but PixelFormat.NotSupported
+            // Same 8-bit rule as in Post. On StreamerHEVC, anything but PixelFormat.Unknown
             // is rejected.
             var is8bit = context.Info.SubsystemID == (uint)SubSystemID.StreamerHEVC;
             if (request.PendingChanges)
@@ -331,25 +331,25 @@ namespace QUALETRO.Device.ServiceInterface
             // A null Encoder, EncoderInfo or Settings gives 400 before the pipeline is touched.
             if (request.Encoder?.EncoderInfo?.Settings == null)
             {
-                response.Result = new AggregateResult(ResultValue.MissingParameters, "SetEncoderRequest", "The encoder to modify is invalid");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "SetEncoderRequest", "The encoder to modify is invalid");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Invalid encoder settings in the request." };
             }
 
             // A null Video makes the left side null, which differs from NotSupported. An 8-bit
             // unit therefore also rejects a request with no Video.
-            if (request.Encoder?.EncoderInfo?.Settings.Video?.PixelFormat != PixelFormat.NotSupported && is8bit)
+            if (request.Encoder?.EncoderInfo?.Settings.Video?.PixelFormat != PixelFormat.Unknown && is8bit)
             {
                 string errorMessage = $"Cannot do {request.Encoder?.EncoderInfo?.Settings.Video?.PixelFormat.ToString()} with a 8bit encoder.";
-                response.Result = new AggregateResult(ResultValue.MissingParameters, "AddEncodersRequest", errorMessage);
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "AddEncodersRequest", errorMessage);
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = errorMessage };
             }
 
-            if ((request.Encoder?.EncoderInfo?.Settings.Video?.Profile == VideoEncodingProfile.X265_HLG10 || request.Encoder?.EncoderInfo?.Settings.Video?.Profile == VideoEncodingProfile.X265_PQ10) && is8bit)
+            if ((request.Encoder?.EncoderInfo?.Settings.Video?.Profile == VideoEncodingProfile.High10 || request.Encoder?.EncoderInfo?.Settings.Video?.Profile == VideoEncodingProfile.High10) && is8bit)
             {
                 string errorMessage = $"Cannot do {request.Encoder?.EncoderInfo?.Settings.Video?.Profile.ToString()} with a 8bit encoder.";
-                response.Result = new AggregateResult(ResultValue.MissingParameters, "AddEncodersRequest", errorMessage);
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "AddEncodersRequest", errorMessage);
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = errorMessage };
             }
@@ -432,17 +432,17 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.MissingParameters, "SetEncoderRequest", "Invalid or missing processor GUID.");
+                    response.Result = new AggregateResult(ResultValue.InvalidParameters, "SetEncoderRequest", "Invalid or missing processor GUID.");
                 }
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.MissingParameters, "SetEncoderRequest", "Invalid or missing encoder GUID.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "SetEncoderRequest", "Invalid or missing encoder GUID.");
             }
 
             // Only MissingParameters maps to 404. Any other result, including a successful pending
             // update, is answered with 200.
-            if (response.Result.Value == ResultValue.MissingParameters)
+            if (response.Result.Value == ResultValue.InvalidParameters)
             {
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid parameter(s)." };
@@ -463,7 +463,7 @@ namespace QUALETRO.Device.ServiceInterface
             var info = DeviceContextHelper.Instance.GetInformation(0, 0, out var infoMark).DeepClone() as Information;
             if (info.SubsystemID == (uint)SubSystemID.Decoder)
             {
-                response.Result = new AggregateResult(ResultValue.BadRequest, "DeleteEncodersRequest", "API Not supported on a decoder device.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "DeleteEncodersRequest", "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
             }
@@ -507,12 +507,12 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.MissingParameters, "DeleteEncodersRequest", "Unknown processor GUID");
+                    response.Result = new AggregateResult(ResultValue.InvalidParameters, "DeleteEncodersRequest", "Unknown processor GUID");
                 }
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.MissingParameters, "DeleteEncodersRequest", "Unknown encoder GUID");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "DeleteEncodersRequest", "Unknown encoder GUID");
             }
 
             // A device result of CouldNotPerformParameters from ApplyNewSettings maps to 403. The
@@ -522,7 +522,7 @@ namespace QUALETRO.Device.ServiceInterface
                 Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.Forbidden}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.Forbidden) { StatusDescription = "Could not perform the delete operation." };
             }
-            else if (response.Result.Value == ResultValue.MissingParameters)
+            else if (response.Result.Value == ResultValue.InvalidParameters)
             {
                 Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid parameter(s)." };
@@ -572,7 +572,7 @@ namespace QUALETRO.Device.ServiceInterface
                     {
                         Log.Error("EnsureInitDone() failed while handling " + nameOfClass + ".", "ApplyNewSettings");
                         // Report error.
-                        result = new AggregateResult(ResultValue.RetryLater, nameOfClass);
+                        result = new AggregateResult(ResultValue.ResourceUnavailable, nameOfClass);
                     }
                     bRetry = false;
                 }

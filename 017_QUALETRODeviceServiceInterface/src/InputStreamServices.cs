@@ -37,9 +37,9 @@ namespace QUALETRO.Device.ServiceInterface
             // The same gate appears in every handler. It matches one SubsystemID on pin A only,
             // and the other SubsystemID on any pin, and answers 400 with
             // API_NOT_SUPPORTED_ON_DEVICE.
-            if (((information.SubsystemID == 0x0600102B) && (information.PinIndex == PinIndex.PinA)) || (information.SubsystemID == 0x0601102B))
+            if (((information.SubsystemID == 0x0600102B) && (information.PinIndex == PinIndex.PinSetupDefault)) || (information.SubsystemID == 0x0601102B))
             {
-                response.Result = new AggregateResult(ResultValue.API_NOT_SUPPORTED_ON_DEVICE, "GetInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "GetInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  { response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -82,7 +82,7 @@ namespace QUALETRO.Device.ServiceInterface
             // An empty list is reported as 400 "Input stream not found", not as an empty 200.
             if (response.InputStreams.IsEmpty())
             {
-                response.Result = new AggregateResult(ResultValue.P_INVALID, "GetInputStreamsRequest", "Input stream not found");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetInputStreamsRequest", "Input stream not found");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  { response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
 
                 return new HttpResult(response, HttpStatusCode.BadRequest)
@@ -91,7 +91,7 @@ namespace QUALETRO.Device.ServiceInterface
                 };
             }
 
-            response.Result = new AggregateResult(ResultValue.S_OK, "GetInputStreamsRequest");
+            response.Result = new AggregateResult(ResultValue.Success, "GetInputStreamsRequest");
             Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  { response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
             return response;
         }
@@ -110,9 +110,9 @@ namespace QUALETRO.Device.ServiceInterface
             SettingsExtraData extraData = new SettingsExtraData();
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
 
-            if (((information.SubsystemID == 0x0600102B) && (information.PinIndex == PinIndex.PinA)) || (information.SubsystemID == 0x0601102B))
+            if (((information.SubsystemID == 0x0600102B) && (information.PinIndex == PinIndex.PinSetupDefault)) || (information.SubsystemID == 0x0601102B))
             {
-                response.Result = new AggregateResult(ResultValue.API_NOT_SUPPORTED_ON_DEVICE, "DeleteInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "DeleteInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -159,7 +159,7 @@ namespace QUALETRO.Device.ServiceInterface
                 if (request.PendingChanges)
                 {
                     DeviceContextHelper.Instance.UpdateTempSettings(ctx.Settings);
-                    response.Result = new AggregateResult(ResultValue.S_OK, "DeleteInputStreamsRequest", "Temporary settings update");
+                    response.Result = new AggregateResult(ResultValue.Success, "DeleteInputStreamsRequest", "Temporary settings update");
                 }
                 else
                 {
@@ -172,12 +172,12 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.P_INVALID, "DeleteInputStreamsRequest", "Unknown input stream GUID");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "DeleteInputStreamsRequest", "Unknown input stream GUID");
             }
 
             // WICKED_SETTINGS from the device maps to 403 and P_INVALID maps to 404. Every other
             // result, including other apply failures, falls through to 200.
-            if (response.Result.Value == ResultValue.WICKED_SETTINGS)
+            if (response.Result.Value == ResultValue.InternalDataIncorrect)
             {
                 Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.Forbidden}, Description : {response.Result.Value}, Could not perform the delete operation.", true);
                 return new HttpResult(response, HttpStatusCode.Forbidden)
@@ -185,7 +185,7 @@ namespace QUALETRO.Device.ServiceInterface
                     StatusDescription = "Could not perform the delete operation."
                 };
             }
-            else if (response.Result.Value == ResultValue.P_INVALID)
+            else if (response.Result.Value == ResultValue.InvalidParameters)
             {
                 Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound)
@@ -210,9 +210,9 @@ namespace QUALETRO.Device.ServiceInterface
             Context ctx = new Context();
 
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinA))
+            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
             {
-                response.Result = new AggregateResult(ResultValue.API_NOT_SUPPORTED_ON_DEVICE, "GetRTSPInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "GetRTSPInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -252,7 +252,7 @@ namespace QUALETRO.Device.ServiceInterface
                     }
                     else
                     {
-                        response.Result = new AggregateResult(ResultValue.P_INVALID, "GetRTSPInputStreamsRequest", "Input stream is not of RTSP protocol.");
+                        response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetRTSPInputStreamsRequest", "Input stream is not of RTSP protocol.");
                         Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                         return new HttpResult(response, HttpStatusCode.BadRequest)
                         {
@@ -263,7 +263,7 @@ namespace QUALETRO.Device.ServiceInterface
                 else
                 {
                     // An unknown GUID gives P_INVALID, but the HTTP status is 404.
-                    response.Result = new AggregateResult(ResultValue.P_INVALID, "GetRTSPInputStreamsRequest", "Invalid or missing input stream GUID.");
+                    response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetRTSPInputStreamsRequest", "Invalid or missing input stream GUID.");
                     Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.NotFound)
                     {
@@ -297,7 +297,7 @@ namespace QUALETRO.Device.ServiceInterface
             // P_NOT_FOUND for the single-GUID case alone.
             if ((request.InputStreamGUID != System.Guid.Empty) && response.InputStreams.IsEmpty())
             {
-                response.Result = new AggregateResult(ResultValue.P_NOT_FOUND, "GetRTSPInputStreamsRequest", "Invalid or missing input stream GUID.");
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "GetRTSPInputStreamsRequest", "Invalid or missing input stream GUID.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound)
                 {
@@ -306,7 +306,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.S_OK, "GetRTSPInputStreamsRequest");
+                response.Result = new AggregateResult(ResultValue.Success, "GetRTSPInputStreamsRequest");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
                 return response;
             }
@@ -324,9 +324,9 @@ namespace QUALETRO.Device.ServiceInterface
             Context ctx = new Context();
 
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinA))
+            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
             {
-                response.Result = new AggregateResult(ResultValue.API_NOT_SUPPORTED_ON_DEVICE, "GetSRTInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "GetSRTInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -362,7 +362,7 @@ namespace QUALETRO.Device.ServiceInterface
                     }
                     else
                     {
-                        response.Result = new AggregateResult(ResultValue.P_INVALID, "GetSRTInputStreamsRequest", "Input stream is not of SRT protocol.");
+                        response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetSRTInputStreamsRequest", "Input stream is not of SRT protocol.");
                         Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                         return new HttpResult(response, HttpStatusCode.BadRequest)
                         {
@@ -372,7 +372,7 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.P_INVALID, "GetSRTInputStreamsRequest", "Invalid or missing input stream GUID.");
+                    response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetSRTInputStreamsRequest", "Invalid or missing input stream GUID.");
                     Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.NotFound)
                     {
@@ -402,7 +402,7 @@ namespace QUALETRO.Device.ServiceInterface
             
             if ((request.InputStreamGUID != System.Guid.Empty) && response.InputStreams.IsEmpty())
             {
-                response.Result = new AggregateResult(ResultValue.P_NOT_FOUND, "GetSRTInputStreamsRequest", "Invalid or missing input stream GUID.");
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "GetSRTInputStreamsRequest", "Invalid or missing input stream GUID.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound)
                 {
@@ -411,7 +411,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.S_OK, "GetSRTInputStreamsRequest");
+                response.Result = new AggregateResult(ResultValue.Success, "GetSRTInputStreamsRequest");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
                 return response;
             }
@@ -430,9 +430,9 @@ namespace QUALETRO.Device.ServiceInterface
 
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
 
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinA))
+            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
             {
-                response.Result = new AggregateResult(ResultValue.API_NOT_SUPPORTED_ON_DEVICE, "GetSRTInputStreamStatsRequest", "API Not supported on an encoder 8bits or 10bits device.");
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "GetSRTInputStreamStatsRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -492,7 +492,7 @@ namespace QUALETRO.Device.ServiceInterface
                         }
                         else
                         {
-                            response.Result = new AggregateResult(ResultValue.P_NOT_FOUND, "GetSRTInputStreamStatsRequest", "No statistics available in the context.");
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetSRTInputStreamStatsRequest", "No statistics available in the context.");
                             Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                             return new HttpResult(response, HttpStatusCode.NotFound)
                             {
@@ -502,7 +502,7 @@ namespace QUALETRO.Device.ServiceInterface
                     }
                     else
                     {
-                        response.Result = new AggregateResult(ResultValue.P_INVALID, "GetSRTInputStreamStatsRequest", "Input stream is not of SRT protocol.");
+                        response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetSRTInputStreamStatsRequest", "Input stream is not of SRT protocol.");
                         Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                         return new HttpResult(response, HttpStatusCode.BadRequest)
                         {
@@ -512,7 +512,7 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.P_INVALID, "GetSRTInputStreamStatsRequest", "Invalid or missing input stream GUID.");
+                    response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetSRTInputStreamStatsRequest", "Invalid or missing input stream GUID.");
                     Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.NotFound)
                     {
@@ -546,7 +546,7 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.P_NOT_FOUND, "GetSRTInputStreamStatsRequest", "No statistics available in the context.");
+                    response.Result = new AggregateResult(ResultValue.LookupFailed, "GetSRTInputStreamStatsRequest", "No statistics available in the context.");
                     Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.NotFound)
                     {
@@ -558,7 +558,7 @@ namespace QUALETRO.Device.ServiceInterface
             // A known SRT stream with no live statistics answers 204 with S_OK, not 404.
             if ((request.InputStreamGUID != System.Guid.Empty) && response.Statistics.IsEmpty())
             {
-                response.Result = new AggregateResult(ResultValue.S_OK, "GetSRTInputStreamStatsRequest", "No statitstics for that SRT input stream GUID.");
+                response.Result = new AggregateResult(ResultValue.Success, "GetSRTInputStreamStatsRequest", "No statitstics for that SRT input stream GUID.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NoContent}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NoContent)
                 {
@@ -567,7 +567,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.S_OK, "GetSRTInputStreamStatsRequest");
+                response.Result = new AggregateResult(ResultValue.Success, "GetSRTInputStreamStatsRequest");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
                 return response;
             }
@@ -584,9 +584,9 @@ namespace QUALETRO.Device.ServiceInterface
             Context ctx = new Context();
 
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinA))
+            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
             {
-                response.Result = new AggregateResult(ResultValue.API_NOT_SUPPORTED_ON_DEVICE, "GetMPEG2TSInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "GetMPEG2TSInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -622,7 +622,7 @@ namespace QUALETRO.Device.ServiceInterface
                     }
                     else
                     {
-                        response.Result = new AggregateResult(ResultValue.P_INVALID, "GetMPEG2TSInputStreamsRequest", "Input stream is not of MPEG2TS protocol.");
+                        response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetMPEG2TSInputStreamsRequest", "Input stream is not of MPEG2TS protocol.");
                         Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                         return new HttpResult(response, HttpStatusCode.BadRequest)
                         {
@@ -632,7 +632,7 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.P_INVALID, "GetMPEG2TSInputStreamsRequest", "Invalid or missing input stream GUID.");
+                    response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetMPEG2TSInputStreamsRequest", "Invalid or missing input stream GUID.");
                     Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.NotFound)
                     {
@@ -662,7 +662,7 @@ namespace QUALETRO.Device.ServiceInterface
             
             if ((request.InputStreamGUID != System.Guid.Empty) && response.InputStreams.IsEmpty())
             {
-                response.Result = new AggregateResult(ResultValue.P_NOT_FOUND, "GetMPEG2TSInputStreamsRequest", "Invalid or missing input stream GUID.");
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "GetMPEG2TSInputStreamsRequest", "Invalid or missing input stream GUID.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound)
                 {
@@ -671,7 +671,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.S_OK, "GetMPEG2TSInputStreamsRequest");
+                response.Result = new AggregateResult(ResultValue.Success, "GetMPEG2TSInputStreamsRequest");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
                 return response;
             }
@@ -689,9 +689,9 @@ namespace QUALETRO.Device.ServiceInterface
 
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
 
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinA))
+            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
             {
-                response.Result = new AggregateResult(ResultValue.API_NOT_SUPPORTED_ON_DEVICE, "GetRTPInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "GetRTPInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -727,7 +727,7 @@ namespace QUALETRO.Device.ServiceInterface
                     }
                     else
                     {
-                        response.Result = new AggregateResult(ResultValue.P_INVALID, "GetRTPInputStreamsRequest", "Input stream is not of RTP protocol.");
+                        response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetRTPInputStreamsRequest", "Input stream is not of RTP protocol.");
                         Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                         return new HttpResult(response, HttpStatusCode.BadRequest)
                         {
@@ -737,7 +737,7 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.P_INVALID, "GetRTPInputStreamsRequest", "Invalid or missing input stream GUID.");
+                    response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetRTPInputStreamsRequest", "Invalid or missing input stream GUID.");
                     Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.NotFound)
                     {
@@ -766,7 +766,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if ((request.InputStreamGUID != System.Guid.Empty) && response.InputStreams.IsEmpty())
             {
-                response.Result = new AggregateResult(ResultValue.P_NOT_FOUND, "GetRTPInputStreamsRequest", "Invalid or missing input stream GUID.");
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "GetRTPInputStreamsRequest", "Invalid or missing input stream GUID.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound)
                 {
@@ -775,7 +775,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.S_OK, "GetRTPInputStreamsRequest");
+                response.Result = new AggregateResult(ResultValue.Success, "GetRTPInputStreamsRequest");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
                 return response;
             }
@@ -794,9 +794,9 @@ namespace QUALETRO.Device.ServiceInterface
 
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
 
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinA))
+            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
             {
-                response.Result = new AggregateResult(ResultValue.API_NOT_SUPPORTED_ON_DEVICE, "AddMPEG2TSInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "AddMPEG2TSInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -850,7 +850,7 @@ namespace QUALETRO.Device.ServiceInterface
                 else
                 {
                     DeviceContextHelper.Instance.UpdateTempSettings(ctx.Settings);
-                    response.Result = new AggregateResult(ResultValue.S_OK, "AddMPEG2TSInputStreamsRequest", "Temporary settings update");
+                    response.Result = new AggregateResult(ResultValue.Success, "AddMPEG2TSInputStreamsRequest", "Temporary settings update");
                 }
 
                 // On success the GUID comes from the newly built module, which creates its own ID.
@@ -870,7 +870,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.P_INVALID, "AddMPEG2TSInputStreamsRequest", "The mpeg2ts input stream was not correctly created.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "AddMPEG2TSInputStreamsRequest", "The mpeg2ts input stream was not correctly created.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -892,9 +892,9 @@ namespace QUALETRO.Device.ServiceInterface
             AddRTPInputStreamsResponse response = new AddRTPInputStreamsResponse();
 
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinA))
+            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
             {
-                response.Result = new AggregateResult(ResultValue.API_NOT_SUPPORTED_ON_DEVICE, "AddRTPInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "AddRTPInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -939,7 +939,7 @@ namespace QUALETRO.Device.ServiceInterface
                 else
                 {
                     DeviceContextHelper.Instance.UpdateTempSettings(ctx.Settings);
-                    response.Result = new AggregateResult(ResultValue.S_OK, "AddRTPInputStreamsRequest", "Temporary settings update");
+                    response.Result = new AggregateResult(ResultValue.Success, "AddRTPInputStreamsRequest", "Temporary settings update");
                 }
 
                 if (response.Result.IsSuccess)
@@ -958,7 +958,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.P_INVALID, "AddRTPInputStreamsRequest", "The rtp input stream was not correctly created.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "AddRTPInputStreamsRequest", "The rtp input stream was not correctly created.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -980,9 +980,9 @@ namespace QUALETRO.Device.ServiceInterface
             AddRTSPInputStreamsResponse response = new AddRTSPInputStreamsResponse();
 
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinA))
+            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
             {
-                response.Result = new AggregateResult(ResultValue.API_NOT_SUPPORTED_ON_DEVICE, "AddRTSPInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "AddRTSPInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -1028,7 +1028,7 @@ namespace QUALETRO.Device.ServiceInterface
                 else
                 {
                     DeviceContextHelper.Instance.UpdateTempSettings(ctx.Settings);
-                    response.Result = new AggregateResult(ResultValue.S_OK, "AddRTSPInputStreamsRequest", "Temporary settings update");
+                    response.Result = new AggregateResult(ResultValue.Success, "AddRTSPInputStreamsRequest", "Temporary settings update");
                 }
 
                 if (response.Result.IsSuccess)
@@ -1047,7 +1047,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.P_INVALID, "AddRTSPInputStreamsRequest", "The rtsp input stream was not correctly created.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "AddRTSPInputStreamsRequest", "The rtsp input stream was not correctly created.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -1071,9 +1071,9 @@ namespace QUALETRO.Device.ServiceInterface
 
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
 
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinA))
+            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
             {
-                response.Result = new AggregateResult(ResultValue.API_NOT_SUPPORTED_ON_DEVICE, "AddSRTInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "AddSRTInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -1118,7 +1118,7 @@ namespace QUALETRO.Device.ServiceInterface
                     // On the apply path, an encrypted stream's passphrase travels in extraData
                     // under the module ID, with the base port as the user name. It is then blanked
                     // in the settings that are sent.
-                    if (((newModule as Streamer<SRTSettings>).Settings.Encryption != AES.DISABLED))
+                    if (((newModule as Streamer<SRTSettings>).Settings.Encryption != AES.NoAES))
                     {
                         extraData.RtmpStreamCredentials.Add(newModule.ModuleID.ToString(),
                             new Credentials()
@@ -1134,7 +1134,7 @@ namespace QUALETRO.Device.ServiceInterface
                 else
                 {
                     DeviceContextHelper.Instance.UpdateTempSettings(ctx.Settings);
-                    response.Result = new AggregateResult(ResultValue.S_OK, "AddSRTInputStreamsRequest", "Temporary settings update");
+                    response.Result = new AggregateResult(ResultValue.Success, "AddSRTInputStreamsRequest", "Temporary settings update");
                 }
 
                 if (response.Result.IsSuccess)
@@ -1153,7 +1153,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.P_INVALID, "AddSRTInputStreamsRequest", "The srt streamer was not correctly created.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "AddSRTInputStreamsRequest", "The srt streamer was not correctly created.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -1176,9 +1176,9 @@ namespace QUALETRO.Device.ServiceInterface
             SetMPEG2TSInputStreamResponse response = new SetMPEG2TSInputStreamResponse();
             Context ctx = new Context();
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinA))
+            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
             {
-                response.Result = new AggregateResult(ResultValue.API_NOT_SUPPORTED_ON_DEVICE, "SetMPEG2TSInputStreamRequest", "API Not supported on an encoder 8bits or 10bits device.");
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "SetMPEG2TSInputStreamRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -1201,7 +1201,7 @@ namespace QUALETRO.Device.ServiceInterface
             // and gives 400.
             if (request.InputStream?.StreamerInfo == null)
             {
-                response.Result = new AggregateResult(ResultValue.P_INVALID, "SetMPEG2TSInputStreamRequest", "Invalid mpeg2ts input stream settings in the request.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "SetMPEG2TSInputStreamRequest", "Invalid mpeg2ts input stream settings in the request.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -1231,7 +1231,7 @@ namespace QUALETRO.Device.ServiceInterface
                 if (request.PendingChanges)
                 {
                     DeviceContextHelper.Instance.UpdateTempSettings(ctx.Settings);
-                    response.Result = new AggregateResult(ResultValue.S_OK, "SetMPEG2TSInputStreamRequest", "Temporary settings update");
+                    response.Result = new AggregateResult(ResultValue.Success, "SetMPEG2TSInputStreamRequest", "Temporary settings update");
                 }
                 else
                 {
@@ -1241,12 +1241,12 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.P_INVALID, "SetMPEG2TSInputStreamRequest", "Invalid or missing input stream GUID.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "SetMPEG2TSInputStreamRequest", "Invalid or missing input stream GUID.");
             }
 
             // P_INVALID, including an unknown GUID, maps to 404. Any other non-OK apply result
             // maps to 400.
-            if (response.Result.Value == ResultValue.P_INVALID)
+            if (response.Result.Value == ResultValue.InvalidParameters)
             {
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound)
@@ -1254,7 +1254,7 @@ namespace QUALETRO.Device.ServiceInterface
                     StatusDescription = "Invalid parameter(s)."
                 };
             }
-            else if (response.Result.Value != ResultValue.S_OK)
+            else if (response.Result.Value != ResultValue.Success)
             {
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, Unable to update the mpeg2ts input stream in the pipeline.", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
@@ -1279,9 +1279,9 @@ namespace QUALETRO.Device.ServiceInterface
             Context ctx = new Context();
 
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinA))
+            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
             {
-                response.Result = new AggregateResult(ResultValue.API_NOT_SUPPORTED_ON_DEVICE, "SetRTPInputStreamRequest", "API Not supported on an encoder 8bits or 10bits device.");
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "SetRTPInputStreamRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -1304,7 +1304,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (request.InputStream?.StreamerInfo == null)
             {
-                response.Result = new AggregateResult(ResultValue.P_INVALID, "SetRTPInputStreamRequest", "Invalid rtp input stream settings in the request.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "SetRTPInputStreamRequest", "Invalid rtp input stream settings in the request.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -1329,7 +1329,7 @@ namespace QUALETRO.Device.ServiceInterface
                 if (request.PendingChanges)
                 {
                     DeviceContextHelper.Instance.UpdateTempSettings(ctx.Settings);
-                    response.Result = new AggregateResult(ResultValue.S_OK, "SetRTPInputStreamRequest", "Temporary settings update");
+                    response.Result = new AggregateResult(ResultValue.Success, "SetRTPInputStreamRequest", "Temporary settings update");
                 }
                 else
                 {
@@ -1339,10 +1339,10 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.P_INVALID, "SetRTPInputStreamRequest", "Invalid or missing input stream GUID.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "SetRTPInputStreamRequest", "Invalid or missing input stream GUID.");
             }
 
-            if (response.Result.Value == ResultValue.P_INVALID)
+            if (response.Result.Value == ResultValue.InvalidParameters)
             {
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound)
@@ -1350,7 +1350,7 @@ namespace QUALETRO.Device.ServiceInterface
                     StatusDescription = "Invalid parameter(s)."
                 };
             }
-            else if (response.Result.Value != ResultValue.S_OK)
+            else if (response.Result.Value != ResultValue.Success)
             {
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, Unable to update the rtp input stream in the pipeline.", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
@@ -1374,9 +1374,9 @@ namespace QUALETRO.Device.ServiceInterface
             SetRTSPInputStreamResponse response = new SetRTSPInputStreamResponse();
             Context ctx = new Context();
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinA))
+            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
             {
-                response.Result = new AggregateResult(ResultValue.API_NOT_SUPPORTED_ON_DEVICE, "SetRTSPInputStreamRequest", "API Not supported on an encoder 8bits or 10bits device.");
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "SetRTSPInputStreamRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -1399,7 +1399,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (request.InputStream?.StreamerInfo == null)
             {
-                response.Result = new AggregateResult(ResultValue.P_INVALID, "SetRTSPInputStreamRequest", "Invalid rtsp input stream settings in the request.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "SetRTSPInputStreamRequest", "Invalid rtsp input stream settings in the request.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -1425,7 +1425,7 @@ namespace QUALETRO.Device.ServiceInterface
                 if (request.PendingChanges)
                 {
                     DeviceContextHelper.Instance.UpdateTempSettings(ctx.Settings);
-                    response.Result = new AggregateResult(ResultValue.S_OK, "SetRTSPInputStreamRequest", "Temporary settings update");
+                    response.Result = new AggregateResult(ResultValue.Success, "SetRTSPInputStreamRequest", "Temporary settings update");
                 }
                 else
                 {
@@ -1435,11 +1435,11 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.P_INVALID, "SetRTSPInputStreamRequest", "Invalid or missing input stream GUID.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "SetRTSPInputStreamRequest", "Invalid or missing input stream GUID.");
 
             }
 
-            if (response.Result.Value == ResultValue.P_INVALID)
+            if (response.Result.Value == ResultValue.InvalidParameters)
             {
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound)
@@ -1447,7 +1447,7 @@ namespace QUALETRO.Device.ServiceInterface
                     StatusDescription = "Invalid parameter(s)."
                 };
             }
-            else if (response.Result.Value != ResultValue.S_OK)
+            else if (response.Result.Value != ResultValue.Success)
             {
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, Unable to update the rtsp input stream in the pipeline.", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
@@ -1474,9 +1474,9 @@ namespace QUALETRO.Device.ServiceInterface
 
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
 
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinA))
+            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
             {
-                response.Result = new AggregateResult(ResultValue.API_NOT_SUPPORTED_ON_DEVICE, "SetSRTInputStreamRequest", "API Not supported on an encoder 8bits or 10bits device.");
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "SetSRTInputStreamRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -1499,7 +1499,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (request.InputStream?.StreamerInfo == null)
             {
-                response.Result = new AggregateResult(ResultValue.P_INVALID, "SetSRTInputStreamRequest", "Invalid srt input stream settings in the request.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "SetSRTInputStreamRequest", "Invalid srt input stream settings in the request.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -1528,18 +1528,18 @@ namespace QUALETRO.Device.ServiceInterface
                 if (request.PendingChanges)
                 {
                     DeviceContextHelper.Instance.UpdateTempSettings(ctx.Settings);
-                    response.Result = new AggregateResult(ResultValue.S_OK, "SetSRTInputStreamRequest", "Temporary settings update");
+                    response.Result = new AggregateResult(ResultValue.Success, "SetSRTInputStreamRequest", "Temporary settings update");
                 }
                 else
                 {
                     // Turning encryption off sends a null credential to drop the stored one.
                     // Turning it on, or keeping it on, sends the new passphrase and blanks it in
                     // the settings.
-                    if (origStreamer != null && origStreamer.Settings.Encryption != AES.DISABLED && newStreamer.Settings.Encryption == AES.DISABLED)
+                    if (origStreamer != null && origStreamer.Settings.Encryption != AES.NoAES && newStreamer.Settings.Encryption == AES.NoAES)
                     {
                         extraData.RtmpStreamCredentials.Add(newStreamer.ModuleID.ToString(), null);
                     }
-                    else if (newStreamer.Settings.Encryption != AES.DISABLED)
+                    else if (newStreamer.Settings.Encryption != AES.NoAES)
                     {
                         extraData.RtmpStreamCredentials.Add(newStreamer.ModuleID.ToString(), new Credentials()
                         {
@@ -1554,10 +1554,10 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.P_INVALID, "SetSRTInputStreamRequest", "Invalid or missing input stream GUID.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "SetSRTInputStreamRequest", "Invalid or missing input stream GUID.");
             }
 
-            if (response.Result.Value == ResultValue.P_INVALID)
+            if (response.Result.Value == ResultValue.InvalidParameters)
             {
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound)
@@ -1565,7 +1565,7 @@ namespace QUALETRO.Device.ServiceInterface
                     StatusDescription = "Invalid parameter(s)."
                 };
             }
-            else if (response.Result.Value != ResultValue.S_OK)
+            else if (response.Result.Value != ResultValue.Success)
             {
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, Unable to update the srt input stream in the pipeline.", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
@@ -1609,7 +1609,7 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error("EnsureInitDone() failed while handling " + nameOfClass + ".");
-                        aggRes = new AggregateResult(ResultValue.N_NO_CONNECTION_TO_VIZEND, nameOfClass);
+                        aggRes = new AggregateResult(ResultValue.ResourceUnavailable, nameOfClass);
                     }
                     retry = false;
                 }

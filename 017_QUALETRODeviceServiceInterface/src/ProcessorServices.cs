@@ -41,7 +41,7 @@ namespace QUALETRO.Device.ServiceInterface
             //VxT2 does not have processor modules, return no action
             if (info!.SubsystemID == (int)SubSystemType.Decoder)
             {
-                response.Result = new AggregateResult(ResultValue.NoAction, "GetProcessorsRequest",
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "GetProcessorsRequest",
                     "API Not supported on a decoder device.");
                 Log.InfoFormat(
                     $"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}"
@@ -88,13 +88,13 @@ namespace QUALETRO.Device.ServiceInterface
                     switch (videoSources.Count())
                     {
                         case 1:
-                            processorToAdd.LayoutOption = ProcessorLayout.Simple;
+                            processorToAdd.LayoutOption = ProcessorLayout.SingleView;
                             break;
                         case 4:
-                            processorToAdd.LayoutOption = ProcessorLayout.Mosaic;
+                            processorToAdd.LayoutOption = ProcessorLayout.QuadView;
                             break;
                         default:
-                            processorToAdd.LayoutOption = ProcessorLayout.Undefined;
+                            processorToAdd.LayoutOption = ProcessorLayout.Unknown;
                             break;
                     }
 
@@ -148,13 +148,13 @@ namespace QUALETRO.Device.ServiceInterface
                         switch (videoSources.Count())
                         {
                             case 1:
-                                processorToAdd.LayoutOption = ProcessorLayout.Simple;
+                                processorToAdd.LayoutOption = ProcessorLayout.SingleView;
                                 break;
                             case 4:
-                                processorToAdd.LayoutOption = ProcessorLayout.Mosaic;
+                                processorToAdd.LayoutOption = ProcessorLayout.QuadView;
                                 break;
                             default:
-                                processorToAdd.LayoutOption = ProcessorLayout.Undefined;
+                                processorToAdd.LayoutOption = ProcessorLayout.Unknown;
                                 break;
                         }
 
@@ -179,7 +179,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (response.Processors.IsEmpty() && request.ProcessorGUID != Guid.Empty)
             {
-                response.Result = new AggregateResult(ResultValue.ComponentDoesNotExist, "GetProcessorsResponse",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "GetProcessorsResponse",
                     "Invalid or missing processor GUID.");
                 Log.InfoFormat(
                     $"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}"
@@ -212,7 +212,7 @@ namespace QUALETRO.Device.ServiceInterface
             //VxT2 does not have processor modules, return no action
             if (information!.SubsystemID == (int)SubSystemType.Decoder)
             {
-                response.Result = new AggregateResult(ResultValue.NoAction, "GetProcessorsInputsRequest",
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "GetProcessorsInputsRequest",
                     "API Not supported on a decoder device.");
                 Log.InfoFormat(
                     $"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}"
@@ -276,7 +276,7 @@ namespace QUALETRO.Device.ServiceInterface
                         else
                         {
                             var details = $"Processor input {request.InputIndex} not found ";
-                            response.Result = new AggregateResult(ResultValue.ComponentDoesNotExist,
+                            response.Result = new AggregateResult(ResultValue.LookupFailed,
                                 "GetConnectorsResponse", details);
                             Log.InfoFormat(
                                 $"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}"
@@ -293,7 +293,7 @@ namespace QUALETRO.Device.ServiceInterface
                     }
                     else
                     {
-                        response.Result = new AggregateResult(ResultValue.InvalidFunctionArgument,
+                        response.Result = new AggregateResult(ResultValue.InvalidParameters,
                             "GetConnectorsResponse",
                             "Invalid or missing connector port index.");
                         Log.InfoFormat(
@@ -374,7 +374,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.InvalidFunctionArgument, "GetConnectorsResponse",
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetConnectorsResponse",
                     "Invalid or missing processor GUID.");
                 Log.InfoFormat(
                     $"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}"
@@ -388,7 +388,7 @@ namespace QUALETRO.Device.ServiceInterface
             //if no video inputs exist in the processor, return an error
             if (response.VideoConnectors.IsEmpty())
             {
-                response.Result = new AggregateResult(ResultValue.ComponentDoesNotExist, "GetConnectorsResponse",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "GetConnectorsResponse",
                     "Processor video input not found");
                 Log.InfoFormat(
                     $"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}"
@@ -423,7 +423,7 @@ namespace QUALETRO.Device.ServiceInterface
             {
                 var details = "API Not supported on a decoder device.";
 
-                response.Result = new AggregateResult(ResultValue.NoAction,
+                response.Result = new AggregateResult(ResultValue.OperationInvalid,
                     "GetProcessorsInputsRequest", details);
                 Log.InfoFormat(
                     $"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}"
@@ -496,7 +496,7 @@ namespace QUALETRO.Device.ServiceInterface
                 else
                 {
                     string details = $"Index out of bounds, processor has {videoSources.Count} inputs";
-                    response.Result = new AggregateResult(ResultValue.ComponentDoesNotExist, "GetConnectorsResponse",
+                    response.Result = new AggregateResult(ResultValue.LookupFailed, "GetConnectorsResponse",
                         details);
                     Log.InfoFormat(
                         $"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}"
@@ -509,7 +509,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.InvalidFunctionArgument,
+                response.Result = new AggregateResult(ResultValue.InvalidParameters,
                     "GetConnectorsResponse",
                     "Invalid or missing processor GUID.");
                 Log.InfoFormat(
@@ -543,7 +543,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (info!.SubsystemID == (int)SubSystemType.Decoder)
             {
-                response.Result = new AggregateResult(ResultValue.NoAction, "AddProcessorsRequest",
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "AddProcessorsRequest",
                     "API Not supported on a decoder device.");
                 Log.InfoFormat(
                     $"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}"
@@ -556,9 +556,9 @@ namespace QUALETRO.Device.ServiceInterface
             }
 
             // XT gen 1 can't do Multiview because there are no resources on XT gen 1
-            if (info!.SubsystemID == (int)SubSystemType.S1 && request.ProcessorLayout != ProcessorLayout.Simple)
+            if (info!.SubsystemID == (int)SubSystemType.S1 && request.ProcessorLayout != ProcessorLayout.SingleView)
             {
-                response.Result = new AggregateResult(ResultValue.NoAction, "AddProcessorsRequest",
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "AddProcessorsRequest",
                     "ProcessorLayout not supported on a S1 device.");
                 Log.InfoFormat(
                     $"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}");
@@ -596,7 +596,7 @@ namespace QUALETRO.Device.ServiceInterface
             // if the settings is null for some reason
             if (request.ProcessorSettings == null)
             {
-                response.Result = new AggregateResult(ResultValue.InvalidFunctionArgument,
+                response.Result = new AggregateResult(ResultValue.InvalidParameters,
                     "CreateProcessorsResponse", "Invalid processor settings in the request.");
                 Log.InfoFormat(
                     $"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}");
@@ -607,11 +607,11 @@ namespace QUALETRO.Device.ServiceInterface
             }
 
             //if the XT2 is configured to do 8bit processing, an error must be sent
-            if (request.ProcessorSettings?.PixelFormat != PixelFormat.YCbCr && is8bitEncoder)
+            if (request.ProcessorSettings?.PixelFormat != PixelFormat.YUV420_8bits && is8bitEncoder)
             {
                 string details = $"Cannot do {request.ProcessorSettings.PixelFormat} with a 8bit encoder.";
 
-                response.Result = new AggregateResult(ResultValue.InvalidFunctionArgument,
+                response.Result = new AggregateResult(ResultValue.InvalidParameters,
                     "CreateProcessorsResponse", details);
                 Log.InfoFormat(
                     $"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}");
@@ -619,9 +619,9 @@ namespace QUALETRO.Device.ServiceInterface
             }
 
             //check if request has an array of video inputs, if not, create one
-            if (request.VideoPortIndexArray?.Count != 4 && request.ProcessorLayout == ProcessorLayout.Mosaic)
+            if (request.VideoPortIndexArray?.Count != 4 && request.ProcessorLayout == ProcessorLayout.QuadView)
             {
-                response.Result = new AggregateResult(ResultValue.InvalidFunctionArgument,
+                response.Result = new AggregateResult(ResultValue.InvalidParameters,
                     "CreateProcessorsResponse", "The video port index array is not set with 4 inputs.");
                 Log.InfoFormat(
                     $"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}");
@@ -631,7 +631,7 @@ namespace QUALETRO.Device.ServiceInterface
                 };
             }
 
-            if (request.VideoPortIndexArray == null && request.ProcessorLayout == ProcessorLayout.Simple)
+            if (request.VideoPortIndexArray == null && request.ProcessorLayout == ProcessorLayout.SingleView)
             {
                 request.VideoPortIndexArray = new List<int>();
                 request.VideoPortIndexArray.Add(request.VideoPortIndex);
@@ -640,7 +640,7 @@ namespace QUALETRO.Device.ServiceInterface
             //if the audio port index is not set, an error must be sent
             if (request.AudioPortIndex == -5)
             {
-                response.Result = new AggregateResult(ResultValue.InvalidFunctionArgument,
+                response.Result = new AggregateResult(ResultValue.InvalidParameters,
                     "CreateProcessorsResponse", "The audio port index is not set.");
                 Log.InfoFormat(
                     $"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}");
@@ -658,7 +658,7 @@ namespace QUALETRO.Device.ServiceInterface
                 //if the video capture is null, an error must be sent
                 if (videoCaptures == null)
                 {
-                    response.Result = new AggregateResult(ResultValue.InvalidFunctionArgument,
+                    response.Result = new AggregateResult(ResultValue.InvalidParameters,
                         "CreateProcessorsResponse", $"The video port {videoIndex} is not found.");
                     Log.InfoFormat(
                         $"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}");
@@ -677,7 +677,7 @@ namespace QUALETRO.Device.ServiceInterface
             //if the audio capture is null, an error must be sent
             if (audioCapture == null)
             {
-                response.Result = new AggregateResult(ResultValue.InvalidFunctionArgument,
+                response.Result = new AggregateResult(ResultValue.InvalidParameters,
                     "CreateProcessorsResponse", "The audio port is not found.");
                 Log.InfoFormat(
                     $"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}");
@@ -697,7 +697,7 @@ namespace QUALETRO.Device.ServiceInterface
                 if (processorModule.Settings.TestMode &&
                     processorModule.Settings.FollowSingleSourceSettings)
                 {
-                    response.Result = new AggregateResult(ResultValue.InvalidFunctionArgument,
+                    response.Result = new AggregateResult(ResultValue.InvalidParameters,
                         "AddProcessorsRequest", "Cannot enable FollowSingleSourceSettings and TestMode simultaniously.");
                     Log.InfoFormat(
                         $"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}");
@@ -751,10 +751,10 @@ namespace QUALETRO.Device.ServiceInterface
 
                 if (is8bitEncoder)
                 {
-                    encoderModule.Settings.Video.PixelFormat = PixelFormat.YCbCr;
+                    encoderModule.Settings.Video.PixelFormat = PixelFormat.YUV420_8bits;
                     //Default for the XT1
                     encoderModule.Settings.Video.UsePixelFormat = true;
-                    encoderModule.Settings.Video.Profile = VideoEncodingProfile.AVC;
+                    encoderModule.Settings.Video.Profile = VideoEncodingProfile.High;
                 }
                 else
                 {
@@ -774,15 +774,15 @@ namespace QUALETRO.Device.ServiceInterface
                     }
                 }
 
-                if (encoderModule.Settings.Video.PixelFormat == PixelFormat.Yuy2 ||
-                    encoderModule.Settings.Video.PixelFormat == PixelFormat.YCbCr422)
+                if (encoderModule.Settings.Video.PixelFormat == PixelFormat.YUV422_8bits ||
+                    encoderModule.Settings.Video.PixelFormat == PixelFormat.YUV422_8bits)
                 {
-                    encoderModule.Settings.Video.Profile = VideoEncodingProfile.AVCHigh422;
+                    encoderModule.Settings.Video.Profile = VideoEncodingProfile.High422;
                 }
 
-                if (encoderModule.Settings.Video.PixelFormat == PixelFormat.HDR10PQ)
+                if (encoderModule.Settings.Video.PixelFormat == PixelFormat.YUV420_10bits)
                 {
-                    encoderModule.Settings.Video.Profile = VideoEncodingProfile.HEVC;
+                    encoderModule.Settings.Video.Profile = VideoEncodingProfile.Main;
                 }
 
                 encoderModule.Settings.MasterEncoderModuleID = encoderModule.ModuleID;
@@ -818,7 +818,7 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.InvalidFunctionArgument,
+                    response.Result = new AggregateResult(ResultValue.InvalidParameters,
                         "AddProcessorsRequest", "The child encoder was not correctly created.");
                     Log.InfoFormat(
                         $"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}");
@@ -853,15 +853,15 @@ namespace QUALETRO.Device.ServiceInterface
                     //determine the layout based on the number of video sources
                     if (inputCount == 1)
                     {
-                        processor.LayoutOption = ProcessorLayout.Simple;
+                        processor.LayoutOption = ProcessorLayout.SingleView;
                     }
                     else if (inputCount == 4)
                     {
-                        processor.LayoutOption = ProcessorLayout.Mosaic;
+                        processor.LayoutOption = ProcessorLayout.QuadView;
                     }
                     else
                     {
-                        processor.LayoutOption = ProcessorLayout.Undefined;
+                        processor.LayoutOption = ProcessorLayout.Unknown;
                     }
 
                     response.Processor = processor;
@@ -871,7 +871,7 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.InvalidFunctionArgument,
+                    response.Result = new AggregateResult(ResultValue.InvalidParameters,
                         "AddProcessorsRequest", "The new processor creation failed.");
                     Log.InfoFormat(
                         $"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}");
@@ -883,7 +883,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.InvalidFunctionArgument,
+                response.Result = new AggregateResult(ResultValue.InvalidParameters,
                     "AddProcessorsRequest", "The new processor creation failed.");
                 Log.InfoFormat(
                     $"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}");
@@ -910,7 +910,7 @@ namespace QUALETRO.Device.ServiceInterface
             //VxT2 does not have processor modules, return no action
             if (info!.SubsystemID == (int)SubSystemType.Decoder)
             {
-                response.Result = new AggregateResult(ResultValue.NoAction, "SetProcessorsRequest",
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "SetProcessorsRequest",
                     "API Not supported on a decoder device.");
                 Log.InfoFormat(
                     $"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}");
@@ -922,9 +922,9 @@ namespace QUALETRO.Device.ServiceInterface
 
             // XT gen 1 can't do Multiview because there are no resources on XT gen 1
             else if (info!.SubsystemID == (int)SubSystemType.S1 &&
-                     request.ProcessorLayout != ProcessorLayout.Simple)
+                     request.ProcessorLayout != ProcessorLayout.SingleView)
             {
-                response.Result = new AggregateResult(ResultValue.NoAction, "AddProcessorsRequest",
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "AddProcessorsRequest",
                     "ProcessorLayout not supported on a S1 device.");
                 Log.InfoFormat(
                     $"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}");
@@ -936,9 +936,9 @@ namespace QUALETRO.Device.ServiceInterface
             }
 
             //check if request has an array of video inputs, if not, create one
-            if (request.VideoPortIndexArray?.Count != 4 && request.ProcessorLayout == ProcessorLayout.Mosaic)
+            if (request.VideoPortIndexArray?.Count != 4 && request.ProcessorLayout == ProcessorLayout.QuadView)
             {
-                response.Result = new AggregateResult(ResultValue.InvalidFunctionArgument,
+                response.Result = new AggregateResult(ResultValue.InvalidParameters,
                     "CreateProcessorsResponse", "The video port index array is not set with 4 inputs.");
                 Log.InfoFormat(
                     $"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}");
@@ -948,7 +948,7 @@ namespace QUALETRO.Device.ServiceInterface
                 };
             }
 
-            if (request.VideoPortIndexArray == null && request.ProcessorLayout == ProcessorLayout.Simple)
+            if (request.VideoPortIndexArray == null && request.ProcessorLayout == ProcessorLayout.SingleView)
             {
                 request.VideoPortIndexArray = new List<int>();
                 request.VideoPortIndexArray.Add(request.VideoPortIndex);
@@ -974,7 +974,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (request.Processor?.ProcessorInfo?.Settings == null)
             {
-                response.Result = new AggregateResult(ResultValue.InvalidFunctionArgument,
+                response.Result = new AggregateResult(ResultValue.InvalidParameters,
                     "SetProcessorsRequest", "The processor to modify is invalid");
                 Log.InfoFormat(
                     $"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}");
@@ -985,12 +985,12 @@ namespace QUALETRO.Device.ServiceInterface
             }
 
             //if the XT2 is configured to do 8bit processing, an error must be sent
-            if (request.Processor?.ProcessorInfo?.Settings.PixelFormat != PixelFormat.YCbCr && test)
+            if (request.Processor?.ProcessorInfo?.Settings.PixelFormat != PixelFormat.YUV420_8bits && test)
             {
                 string details =
                     $"Cannot do {request.Processor.ProcessorInfo.Settings.PixelFormat} with a 8bit encoder.";
 
-                response.Result = new AggregateResult(ResultValue.InvalidFunctionArgument,
+                response.Result = new AggregateResult(ResultValue.InvalidParameters,
                     "CreateProcessorsResponse", details);
                 Log.InfoFormat(
                     $"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}");
@@ -1005,7 +1005,7 @@ namespace QUALETRO.Device.ServiceInterface
             //if the audio port index is not set, an error must be sent
             if (request.AudioPortIndex == -5)
             {
-                response.Result = new AggregateResult(ResultValue.InvalidFunctionArgument,
+                response.Result = new AggregateResult(ResultValue.InvalidParameters,
                     "CreateProcessorsResponse", "The audio port index is not set.");
                 Log.InfoFormat(
                     $"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}");
@@ -1023,7 +1023,7 @@ namespace QUALETRO.Device.ServiceInterface
                 //if the video capture is null, an error must be sent
                 if (videoCaptures == null)
                 {
-                    response.Result = new AggregateResult(ResultValue.InvalidFunctionArgument,
+                    response.Result = new AggregateResult(ResultValue.InvalidParameters,
                         "CreateProcessorsResponse", $"The video port {videoIndex} is not found.");
                     Log.InfoFormat(
                         $"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}");
@@ -1042,7 +1042,7 @@ namespace QUALETRO.Device.ServiceInterface
             //if the audio capture is null, an error must be sent
             if (audioCapture == null)
             {
-                response.Result = new AggregateResult(ResultValue.InvalidFunctionArgument,
+                response.Result = new AggregateResult(ResultValue.InvalidParameters,
                     "CreateProcessorsResponse", "The audio port is not found.");
                 Log.InfoFormat(
                     $"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}");
@@ -1063,7 +1063,7 @@ namespace QUALETRO.Device.ServiceInterface
                     if (processor.Settings.TestMode &&
                         processor.Settings.FollowSingleSourceSettings)
                     {
-                        response.Result = new AggregateResult(ResultValue.InvalidFunctionArgument,
+                        response.Result = new AggregateResult(ResultValue.InvalidParameters,
                             "AddProcessorsRequest", "Cannot enable FollowSingleSourceSettings and TestMode simultaniously.");
                         Log.InfoFormat(
                             $"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}");
@@ -1174,7 +1174,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.InvalidFunctionArgument,
+                response.Result = new AggregateResult(ResultValue.InvalidParameters,
                     "SetProcessorsRequest", "Unknown processor GUID");
                 Log.InfoFormat(
                     $"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}");
@@ -1203,7 +1203,7 @@ namespace QUALETRO.Device.ServiceInterface
             //VxT2 does not have processor modules, return no action
             if (info!.SubsystemID == (int)SubSystemType.Decoder)
             {
-                response.Result = new AggregateResult(ResultValue.NoAction, "DeleteProcessorsRequest",
+                response.Result = new AggregateResult(ResultValue.OperationInvalid, "DeleteProcessorsRequest",
                     "API Not supported on a decoder device.");
                 Log.InfoFormat(
                     $"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}"
@@ -1276,7 +1276,7 @@ namespace QUALETRO.Device.ServiceInterface
                         "DeleteProcessorsRequest");
                 }
 
-                if (response.Result.Value == ResultValue.Failed_Unexpected_Error)
+                if (response.Result.Value == ResultValue.Fail_Unknown)
                 {
                     Log.InfoFormat(
                         $"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.Forbidden}, Description : {response.Result.Value}, Could not perform the delete operation."
@@ -1289,7 +1289,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.InvalidFunctionArgument,
+                response.Result = new AggregateResult(ResultValue.InvalidParameters,
                     "DeleteProcessorsRequest", "Unknown processor GUID");
                 Log.InfoFormat(
                     $"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}"
@@ -1331,7 +1331,7 @@ namespace QUALETRO.Device.ServiceInterface
                 else
                 {
                     Log.Error("EnsureInitDone() failed while handling " + nameOfClass + ".");
-                    result = new AggregateResult(ResultValue.Failed_Status_Not_Available, nameOfClass);
+                    result = new AggregateResult(ResultValue.ResourceUnavailable, nameOfClass);
                 }
             }
             catch (Exception ex)
@@ -1452,7 +1452,7 @@ namespace QUALETRO.Device.ServiceInterface
 
                     if (layout.LayoutID.Equals("2:HorizontalPortraitSources"))
                     {
-                        source.Settings.ScalingType = ScalingType.Auto;
+                        source.Settings.ScalingType = ScalingType.ScaleToFitAllContent;
                     }
 
                     //1 to 1 mode default , don't change custom parameters
@@ -1637,7 +1637,7 @@ namespace QUALETRO.Device.ServiceInterface
                     {
                         return l;
                     }
-                    else if (l.Items.Count == 4 && layout == ProcessorLayout.Mosaic)
+                    else if (l.Items.Count == 4 && layout == ProcessorLayout.QuadView)
                     {
                         return l;
                     }

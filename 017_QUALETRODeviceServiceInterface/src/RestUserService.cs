@@ -84,7 +84,7 @@ namespace QUALETRO.Device.ServiceInterface
                 // Check if the list of user is empty, in this case the user requested in the query is invalid.
                 if (response.Users.IsEmpty() && !string.IsNullOrEmpty(request.UserName))
                 {
-                    response.Result = new AggregateResult(ResultValue.APP_INVALID_OBJECT, "GetUsersResponse", "Invalid or missing username.");
+                    response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetUsersResponse", "Invalid or missing username.");
 
                     return new HttpResult(response, HttpStatusCode.NotFound)
                     {
@@ -130,7 +130,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (request.User == null)
             {
-                response.Result = new AggregateResult(new Result(ResultValue.APP_WRONG_PARAM, "AddUser", "User is empty."));
+                response.Result = new AggregateResult(new Result(ResultValue.InvalidParameters, "AddUser", "User is empty."));
 
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -140,7 +140,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (request.Password.Length < 6)
             {
-                response.Result = new AggregateResult(new Result(ResultValue.APP_WRONG_PARAM, "AddUser", "Password is too short."));
+                response.Result = new AggregateResult(new Result(ResultValue.InvalidParameters, "AddUser", "Password is too short."));
 
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -173,7 +173,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (request.User == null)
             {
-                response.Result = new AggregateResult(new Result(ResultValue.APP_WRONG_PARAM, "AddUser", "User is empty."));
+                response.Result = new AggregateResult(new Result(ResultValue.InvalidParameters, "AddUser", "User is empty."));
 
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -183,7 +183,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (request.Password.Length < 6)
             {
-                response.Result = new AggregateResult(new Result(ResultValue.APP_WRONG_PARAM, "AddUser", "Password is too short."));
+                response.Result = new AggregateResult(new Result(ResultValue.InvalidParameters, "AddUser", "Password is too short."));
 
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -246,7 +246,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (!isUserToDeleteFound)
             {
-                response.Result = new AggregateResult(ResultValue.APP_INVALID_OBJECT, "DeleteUsersResponse", "Invalid or missing username.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "DeleteUsersResponse", "Invalid or missing username.");
 
                 return new HttpResult(response, HttpStatusCode.NotFound)
                 {
@@ -296,7 +296,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (!isUserToDeleteFound)
             {
-                response.Result = new AggregateResult(ResultValue.APP_INVALID_OBJECT, "DeleteUsersResponse", "Invalid or missing username.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "DeleteUsersResponse", "Invalid or missing username.");
 
                 return new HttpResult(response, HttpStatusCode.NotFound)
                 {
@@ -322,7 +322,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (request.User == null)
             {
-                response.Result = new AggregateResult(new Result(ResultValue.APP_WRONG_PARAM, "EditUser", "User is empty."));
+                response.Result = new AggregateResult(new Result(ResultValue.InvalidParameters, "EditUser", "User is empty."));
 
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -332,7 +332,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (request.Password.Length < 6)
             {
-                response.Result = new AggregateResult(new Result(ResultValue.APP_WRONG_PARAM, "EditUser", "Password is too short."));
+                response.Result = new AggregateResult(new Result(ResultValue.InvalidParameters, "EditUser", "Password is too short."));
 
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -342,7 +342,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (!request.UserName.Equals(request.User.Name))
             {
-                response.Result = new AggregateResult(new Result(ResultValue.APP_WRONG_PARAM, "EditUser", "The username and the User object do not match."));
+                response.Result = new AggregateResult(new Result(ResultValue.InvalidParameters, "EditUser", "The username and the User object do not match."));
 
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -377,7 +377,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (request.User == null)
             {
-                response.Result = new AggregateResult(new Result(ResultValue.APP_WRONG_PARAM, "EditUser", "User is empty."));
+                response.Result = new AggregateResult(new Result(ResultValue.InvalidParameters, "EditUser", "User is empty."));
 
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -387,7 +387,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (request.Password.Length < 6)
             {
-                response.Result = new AggregateResult(new Result(ResultValue.APP_WRONG_PARAM, "EditUser", "Password is too short."));
+                response.Result = new AggregateResult(new Result(ResultValue.InvalidParameters, "EditUser", "Password is too short."));
 
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -397,7 +397,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (!request.UserName.Equals(request.User.Name))
             {
-                response.Result = new AggregateResult(new Result(ResultValue.APP_WRONG_PARAM, "EditUser", "The username and the User object do not match."));
+                response.Result = new AggregateResult(new Result(ResultValue.InvalidParameters, "EditUser", "The username and the User object do not match."));
 
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -467,11 +467,11 @@ namespace QUALETRO.Device.ServiceInterface
                 if (user.IsAdmin)
                 {
                     // If it's an admin, check that the admin has all the permissions.
-                    if (!user.Permissions.Contains(UserPermissions.canEditUserTable) ||
-                            !user.Permissions.Contains(UserPermissions.canEditLowVoltage) ||
-                                !user.Permissions.Contains(UserPermissions.canEditBG))
+                    if (!user.Permissions.Contains(UserPermissions.CanEditUserTable) ||
+                            !user.Permissions.Contains(UserPermissions.CanApply) ||
+                                !user.Permissions.Contains(UserPermissions.CanReboot))
                     {
-                        result = new Result(ResultValue.APP_WRONG_PARAM, "AddUser", "Admin must have all permissions.");
+                        result = new Result(ResultValue.InvalidParameters, "AddUser", "Admin must have all permissions.");
 
                         return result;
                     }
@@ -480,7 +480,7 @@ namespace QUALETRO.Device.ServiceInterface
                     bool isSessionAdmin = (session?.Roles?.Contains(RoleNames.Admin) ?? false) || (session?.Roles?.Contains("DefaultAdmin") ?? false);
                     if (!isSessionAdmin && !isLocal)
                     {
-                        result = new Result(ResultValue.APP_WRONG_PARAM, "AddUser", "Non admin user try to add admin user.");
+                        result = new Result(ResultValue.InvalidParameters, "AddUser", "Non admin user try to add admin user.");
 
                         return result;
                     }
@@ -526,25 +526,25 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 catch (ArgumentNullException)
                 {
-                    result = new Result(ResultValue.APP_NULL_PARAM, "AddUser", "User name or password is null");
+                    result = new Result(ResultValue.NullParameter, "AddUser", "User name or password is null");
 
                     return result;
                 }
                 catch (ArgumentException ex)
                 {
-                    result = new Result(ResultValue.APP_INVALID_OBJECT, "AddUser", string.Format("{0}: {1}", user.Name, ex.Message));
+                    result = new Result(ResultValue.InvalidParameters, "AddUser", string.Format("{0}: {1}", user.Name, ex.Message));
 
                     return result;
                 }
             }
             else
             {
-                result = new Result(ResultValue.APP_WRONG_PARAM, "AddUser", "User name already exists.");
+                result = new Result(ResultValue.InvalidParameters, "AddUser", "User name already exists.");
 
                 return result;
             }
 
-            result = new Result(ResultValue.OK, "AddUser");
+            result = new Result(ResultValue.Success, "AddUser");
 
             return result;
         }
@@ -558,7 +558,7 @@ namespace QUALETRO.Device.ServiceInterface
         {
             if (userToDelete == null)
             {
-                return new Result(ResultValue.APP_NULL_PARAM, "DeleteUser", "UserAuth to delete is null.");
+                return new Result(ResultValue.NullParameter, "DeleteUser", "UserAuth to delete is null.");
             }
 
             AuthUserSession session = SessionAs<AuthUserSession>();
@@ -585,12 +585,12 @@ namespace QUALETRO.Device.ServiceInterface
                         }
                         else
                         {
-                            return new Result(ResultValue.APP_ACCESS_DENIED, "DeleteUser", "Try to delete the last admin.");
+                            return new Result(ResultValue.AuthenticationPermissionDenied, "DeleteUser", "Try to delete the last admin.");
                         }
                     }
                     else
                     {
-                        return new Result(ResultValue.APP_ACCESS_DENIED, "DeleteUser", "Non admin user try to remove admin user.");
+                        return new Result(ResultValue.AuthenticationPermissionDenied, "DeleteUser", "Non admin user try to remove admin user.");
                     }
                 }
                 else
@@ -613,14 +613,14 @@ namespace QUALETRO.Device.ServiceInterface
                 Db.Close();
             }
 
-            return new Result(ResultValue.OK, "DeleteUser");
+            return new Result(ResultValue.Success, "DeleteUser");
         }
 
         private Result DeleteUserNonAdmin(UserAuth userToDelete)
         {
             if (userToDelete == null)
             {
-                return new Result(ResultValue.APP_NULL_PARAM, "DeleteUser", "UserAuth to delete is null.");
+                return new Result(ResultValue.NullParameter, "DeleteUser", "UserAuth to delete is null.");
             }
 
             try
@@ -642,7 +642,7 @@ namespace QUALETRO.Device.ServiceInterface
                 Db.Close();
             }
 
-            return new Result(ResultValue.OK, "DeleteUser");
+            return new Result(ResultValue.Success, "DeleteUser");
         }
 
         /// <summary>
@@ -699,7 +699,7 @@ namespace QUALETRO.Device.ServiceInterface
             IUserAuth userAuthFound = authRepo.GetUserAuthByUserName(user.Name);
             if (userAuthFound == null)
             {
-                return new Result(ResultValue.APP_INVALID_OBJECT, "EditUser", string.Format("User {0} to edit not found.", user.Name));
+                return new Result(ResultValue.InvalidParameters, "EditUser", string.Format("User {0} to edit not found.", user.Name));
             }
 
             bool changePermission = false;
@@ -718,7 +718,7 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         // Cannot remove the admin role for a non-admin user
-                        return new Result(ResultValue.APP_ACCESS_DENIED, "EditUser", "Non admin user tried to remove the admin role.");
+                        return new Result(ResultValue.AuthenticationPermissionDenied, "EditUser", "Non admin user tried to remove the admin role.");
                     }
                 }
             }
@@ -735,7 +735,7 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         // Cannot add admin role for no-admin user.
-                        return new Result(ResultValue.APP_ACCESS_DENIED, "EditUser", "Non admin user tried to add the admin role.");
+                        return new Result(ResultValue.AuthenticationPermissionDenied, "EditUser", "Non admin user tried to add the admin role.");
                     }
                 }
             }
@@ -769,7 +769,7 @@ namespace QUALETRO.Device.ServiceInterface
 
                 if (p.IsEmpty())
                 {
-                    return new Result(ResultValue.APP_WRONG_PARAM, "EditUser", "Invalid permission passed.");
+                    return new Result(ResultValue.InvalidParameters, "EditUser", "Invalid permission passed.");
                 }
 
                 if (!userAuthFound.Permissions.Contains(p))
@@ -782,11 +782,11 @@ namespace QUALETRO.Device.ServiceInterface
             // Mandatory to check that the new permissions still contains permission for admin.
             if (userAuthFound.Roles.Contains(RoleNames.Admin))
             {
-                if (!user.Permissions.Contains(UserPermissions.canEditUserTable) ||
-                        !user.Permissions.Contains(UserPermissions.canEditLowVoltage) ||
-                            !user.Permissions.Contains(UserPermissions.canEditBG))
+                if (!user.Permissions.Contains(UserPermissions.CanEditUserTable) ||
+                        !user.Permissions.Contains(UserPermissions.CanApply) ||
+                            !user.Permissions.Contains(UserPermissions.CanReboot))
                 {
-                    return new Result(ResultValue.APP_WRONG_PARAM, "EditUser", "Admin must have all permissions.");
+                    return new Result(ResultValue.InvalidParameters, "EditUser", "Admin must have all permissions.");
                 }
             }
 
@@ -800,7 +800,7 @@ namespace QUALETRO.Device.ServiceInterface
                 {
                     if (user.IsAdmin)
                     {
-                        return new Result(ResultValue.APP_WRONG_PARAM, "EditUser", "Non admin user try to change the password of an admin user.");
+                        return new Result(ResultValue.InvalidParameters, "EditUser", "Non admin user try to change the password of an admin user.");
                     }
                 }
 
@@ -813,7 +813,7 @@ namespace QUALETRO.Device.ServiceInterface
                 DeviceContextHelper deviceContextHelper = DeviceContextHelper.Instance;
                 deviceContextHelper.UserAccountMark++;
 
-                return new Result(ResultValue.OK, "EditUser");
+                return new Result(ResultValue.Success, "EditUser");
             }
             else if (changePermission)
             {
@@ -826,10 +826,10 @@ namespace QUALETRO.Device.ServiceInterface
                 DeviceContextHelper deviceContextHelper = DeviceContextHelper.Instance;
                 deviceContextHelper.UserAccountMark++;
 
-                return new Result(ResultValue.OK, "EditUser");
+                return new Result(ResultValue.Success, "EditUser");
             }
 
-            return new Result(ResultValue.UNDEFINED, "EditUser");
+            return new Result(ResultValue.Fail_Unknown, "EditUser");
         }
 
         /// <summary>
@@ -848,7 +848,7 @@ namespace QUALETRO.Device.ServiceInterface
             IUserAuth userAuthFound = authRepo.GetUserAuthByUserName(user.Name);
             if (userAuthFound == null)
             {
-                return new Result(ResultValue.APP_INVALID_OBJECT, "EditUser", string.Format("User {0} to edit not found.", user.Name));
+                return new Result(ResultValue.InvalidParameters, "EditUser", string.Format("User {0} to edit not found.", user.Name));
             }
 
             bool changePermission = false;
@@ -902,7 +902,7 @@ namespace QUALETRO.Device.ServiceInterface
 
                 if (p.IsEmpty())
                 {
-                    return new Result(ResultValue.APP_WRONG_PARAM, "EditUser", "Invalid permission passed.");
+                    return new Result(ResultValue.InvalidParameters, "EditUser", "Invalid permission passed.");
                 }
 
                 if (!userAuthFound.Permissions.Contains(p))
@@ -915,11 +915,11 @@ namespace QUALETRO.Device.ServiceInterface
             // Mandatory to check that the new permissions still contains permission for admin.
             if (userAuthFound.Roles.Contains(RoleNames.Admin))
             {
-                if (!user.Permissions.Contains(UserPermissions.canEditUserTable) ||
-                        !user.Permissions.Contains(UserPermissions.canEditLowVoltage) ||
-                            !user.Permissions.Contains(UserPermissions.canEditBG))
+                if (!user.Permissions.Contains(UserPermissions.CanEditUserTable) ||
+                        !user.Permissions.Contains(UserPermissions.CanApply) ||
+                            !user.Permissions.Contains(UserPermissions.CanReboot))
                 {
-                    return new Result(ResultValue.APP_WRONG_PARAM, "EditUser", "Admin must have all permissions.");
+                    return new Result(ResultValue.InvalidParameters, "EditUser", "Admin must have all permissions.");
                 }
             }
 
@@ -938,7 +938,7 @@ namespace QUALETRO.Device.ServiceInterface
                 DeviceContextHelper deviceContextHelper = DeviceContextHelper.Instance;
                 deviceContextHelper.UserAccountMark++;
 
-                return new Result(ResultValue.OK, "EditUser");
+                return new Result(ResultValue.Success, "EditUser");
             }
             else if (changePermission)
             {
@@ -951,10 +951,10 @@ namespace QUALETRO.Device.ServiceInterface
                 DeviceContextHelper deviceContextHelper = DeviceContextHelper.Instance;
                 deviceContextHelper.UserAccountMark++;
 
-                return new Result(ResultValue.OK, "EditUser");
+                return new Result(ResultValue.Success, "EditUser");
             }
 
-            return new Result(ResultValue.UNDEFINED, "EditUser");
+            return new Result(ResultValue.Fail_Unknown, "EditUser");
         }
     }
 }

@@ -124,7 +124,7 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error("EnsureInitDone() failed while handling " + nameOfClass + ".");
-                        aggrResult = new AggregateResult(QUALETRO.Types.ResultValue.St_UnknownError, nameOfClass);
+                        aggrResult = new AggregateResult(QUALETRO.Types.ResultValue.Fail_Unknown, nameOfClass);
                     }
                     retry = false;
                 }

@@ -29,7 +29,7 @@ namespace QUALETRO.Device.ServiceInterface
             // settings.
             if (information.SubsystemID == 0x0602102B)    // Decoder 
             {
-                response.Result = new AggregateResult(ResultValue.Unsuccessful, "GetStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "GetStreamersRequest",
                                    "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
@@ -56,7 +56,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (request.EncoderGUID == Guid.Empty || modules == null)
             {
-                response.Result = new AggregateResult(ResultValue.NoMatch, "GetStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "GetStreamersRequest",
                                   "Unknown encoder GUID");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing encoder GUID." };
@@ -107,13 +107,13 @@ namespace QUALETRO.Device.ServiceInterface
             // 200 when empty.
             if (response.Streamers.IsEmpty())
             {
-                response.Result = new AggregateResult(ResultValue.NoData, "GetStreamersRequest", "Streamer not found");
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "GetStreamersRequest", "Streamer not found");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Streamer not found" };
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.Successful, "GetStreamersRequest");
+                response.Result = new AggregateResult(ResultValue.Success, "GetStreamersRequest");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
                 return response;
             }
@@ -130,7 +130,7 @@ namespace QUALETRO.Device.ServiceInterface
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
             if (information.SubsystemID == 0x0602102B)    // Decoder 
             {
-                response.Result = new AggregateResult(ResultValue.Unsuccessful, "GetRTSPStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "GetRTSPStreamersRequest",
                                    "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
@@ -180,7 +180,7 @@ namespace QUALETRO.Device.ServiceInterface
                         }
                         else
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetRTSPStreamersRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetRTSPStreamersRequest",
                                 "Streamer is not of RTSP protocol.");
                             Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                             return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Streamer is not of RTSP protocol." };
@@ -192,17 +192,17 @@ namespace QUALETRO.Device.ServiceInterface
                         // otherwise whichever link failed.
                         if(moduleStreamer.In.ModuleID != moduleEncoder.ModuleID  && moduleEncoder.In.ModuleID != moduleProcessor.ModuleID)
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetRTSPStreamersRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetRTSPStreamersRequest",
                                 "Invalid or missing encoder and processor GUID.");
                         }
                         else if(moduleStreamer.In.ModuleID != moduleEncoder.ModuleID)
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetRTSPStreamersRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetRTSPStreamersRequest",
                                 "Invalid or missing encoder GUID.");
                         }
                         else if (moduleEncoder.In.ModuleID != moduleProcessor.ModuleID)
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetRTSPStreamersRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetRTSPStreamersRequest",
                                 "Invalid or missing processor GUID.");
                         }
                         Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -211,7 +211,7 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.NoMatch, "GetRTSPStreamersRequest",
+                    response.Result = new AggregateResult(ResultValue.LookupFailed, "GetRTSPStreamersRequest",
                         "Invalid or missing streamer GUID.");
                     Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing streamer GUID." };
@@ -261,14 +261,14 @@ namespace QUALETRO.Device.ServiceInterface
             // Only a single-streamer lookup that found nothing is 404.
             if(request.StreamerGUID != Guid.Empty && response.Streamers.IsEmpty())
             {
-                response.Result = new AggregateResult(ResultValue.NoData, "GetRTSPStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "GetRTSPStreamersRequest",
                     "Invalid or missing streamer GUID.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing streamer GUID." };
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.Successful, "GetRTSPStreamersRequest");
+                response.Result = new AggregateResult(ResultValue.Success, "GetRTSPStreamersRequest");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
                 return response;
             }
@@ -285,7 +285,7 @@ namespace QUALETRO.Device.ServiceInterface
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
             if (information.SubsystemID == 0x0602102B)    // Decoder 
             {
-                response.Result = new AggregateResult(ResultValue.Unsuccessful, "GetRTMPStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "GetRTMPStreamersRequest",
                                    "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
@@ -327,7 +327,7 @@ namespace QUALETRO.Device.ServiceInterface
                         }
                         else
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetRTMPStreamersRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetRTMPStreamersRequest",
                                 "Streamer is not of RTMP protocol");
                             Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                             return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Streamer is not of RTMP protocol." };
@@ -337,17 +337,17 @@ namespace QUALETRO.Device.ServiceInterface
                     {
                         if (moduleStreamer.In.ModuleID != moduleEncoder.ModuleID && moduleEncoder.In.ModuleID != moduleProcessor.ModuleID)
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetRTMPStreamersRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetRTMPStreamersRequest",
                                 "Invalid or missing encoder and processor GUID.");
                         }
                         else if (moduleStreamer.In.ModuleID != moduleEncoder.ModuleID)
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetRTMPStreamersRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetRTMPStreamersRequest",
                                 "Invalid or missing encoder GUID.");
                         }
                         else if (moduleEncoder.In.ModuleID != moduleProcessor.ModuleID)
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetRTMPStreamersRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetRTMPStreamersRequest",
                                 "Invalid or missing processor GUID.");
                         }
                         Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -356,7 +356,7 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.NoMatch, "GetRTMPStreamersRequest",
+                    response.Result = new AggregateResult(ResultValue.LookupFailed, "GetRTMPStreamersRequest",
                        "Invalid or missing streamer GUID.");
                     Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing streamer GUID." };
@@ -403,14 +403,14 @@ namespace QUALETRO.Device.ServiceInterface
             }
             if (request.StreamerGUID != Guid.Empty && response.Streamers.IsEmpty())
             {
-                response.Result = new AggregateResult(ResultValue.NoData, "GetRTMPStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "GetRTMPStreamersRequest",
                               "Invalid or missing streamer GUID.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing streamer GUID." };
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.Successful, "GetRTMPStreamersRequest");
+                response.Result = new AggregateResult(ResultValue.Success, "GetRTMPStreamersRequest");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
                 return response;
             }
@@ -427,7 +427,7 @@ namespace QUALETRO.Device.ServiceInterface
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
             if (information.SubsystemID == 0x0602102B)    // Decoder 
             {
-                response.Result = new AggregateResult(ResultValue.Unsuccessful, "GetMPEG2TSStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "GetMPEG2TSStreamersRequest",
                                    "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
@@ -469,7 +469,7 @@ namespace QUALETRO.Device.ServiceInterface
                         }
                         else
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetMPEG2TSStreamersRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetMPEG2TSStreamersRequest",
                                 "Streamer is not of MPEG2TS protocol");
                             Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                             return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Streamer is not of MPEG2TS protocol." };
@@ -479,17 +479,17 @@ namespace QUALETRO.Device.ServiceInterface
                     {
                         if (moduleStreamer.In.ModuleID != moduleEncoder.ModuleID && moduleEncoder.In.ModuleID != moduleProcessor.ModuleID)
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetMPEG2TSStreamersRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetMPEG2TSStreamersRequest",
                                 "Invalid or missing encoder and processor GUID.");
                         }
                         else if (moduleStreamer.In.ModuleID != moduleEncoder.ModuleID)
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetMPEG2TSStreamersRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetMPEG2TSStreamersRequest",
                                 "Invalid or missing encoder GUID.");
                         }
                         else if (moduleEncoder.In.ModuleID != moduleProcessor.ModuleID)
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetMPEG2TSStreamersRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetMPEG2TSStreamersRequest",
                                 "Invalid or missing processor GUID.");
                         }
                         Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -499,7 +499,7 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.NoMatch, "GetMPEG2TSStreamersRequest",
+                    response.Result = new AggregateResult(ResultValue.LookupFailed, "GetMPEG2TSStreamersRequest",
                       "Invalid or missing streamer GUID.");
                     Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing streamer GUID." };
@@ -546,14 +546,14 @@ namespace QUALETRO.Device.ServiceInterface
             }
             if (request.StreamerGUID != Guid.Empty && response.Streamers.IsEmpty())
             {
-                response.Result = new AggregateResult(ResultValue.NoData, "GetMPEG2TSStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "GetMPEG2TSStreamersRequest",
                               "Invalid or missing streamer GUID.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing streamer GUID." };
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.Successful, "GetMPEG2TSStreamersRequest");
+                response.Result = new AggregateResult(ResultValue.Success, "GetMPEG2TSStreamersRequest");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
                 return response;
             }
@@ -570,7 +570,7 @@ namespace QUALETRO.Device.ServiceInterface
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
             if (information.SubsystemID == 0x0602102B)    // Decoder 
             {
-                response.Result = new AggregateResult(ResultValue.Unsuccessful, "GetRTPStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "GetRTPStreamersRequest",
                                    "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
@@ -613,7 +613,7 @@ namespace QUALETRO.Device.ServiceInterface
                         }
                         else
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetRTPStreamersRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetRTPStreamersRequest",
                                 "Streamer is not of RTP protocol");
                             Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                             return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Streamer is not of RTP protocol." };
@@ -623,17 +623,17 @@ namespace QUALETRO.Device.ServiceInterface
                     {
                         if (moduleStreamer.In.ModuleID != moduleEncoder.ModuleID && moduleEncoder.In.ModuleID != moduleProcessor.ModuleID)
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetRTPStreamersRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetRTPStreamersRequest",
                                 "Invalid or missing encoder and processor GUID.");
                         }
                         else if (moduleStreamer.In.ModuleID != moduleEncoder.ModuleID)
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetRTPStreamersRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetRTPStreamersRequest",
                                 "Invalid or missing encoder GUID.");
                         }
                         else if (moduleEncoder.In.ModuleID != moduleProcessor.ModuleID)
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetRTPStreamersRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetRTPStreamersRequest",
                                 "Invalid or missing processor GUID.");
                         }
                         Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -642,7 +642,7 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.NoMatch, "GetRTPStreamersRequest",
+                    response.Result = new AggregateResult(ResultValue.LookupFailed, "GetRTPStreamersRequest",
                       "Invalid or missing streamer GUID.");
                     Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing streamer GUID." };
@@ -688,14 +688,14 @@ namespace QUALETRO.Device.ServiceInterface
             }
             if (request.StreamerGUID != Guid.Empty && response.Streamers.IsEmpty())
             {
-                response.Result = new AggregateResult(ResultValue.NoData, "GetRTPStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "GetRTPStreamersRequest",
                               "Invalid or missing streamer GUID.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing streamer GUID." };
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.Successful, "GetRTPStreamersRequest");
+                response.Result = new AggregateResult(ResultValue.Success, "GetRTPStreamersRequest");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
                 return response;
             }
@@ -712,7 +712,7 @@ namespace QUALETRO.Device.ServiceInterface
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
             if (information.SubsystemID == 0x0602102B)    // Decoder 
             {
-                response.Result = new AggregateResult(ResultValue.Unsuccessful, "GetSRTStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "GetSRTStreamersRequest",
                                    "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
@@ -755,7 +755,7 @@ namespace QUALETRO.Device.ServiceInterface
                         }
                         else
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetSRTStreamersRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetSRTStreamersRequest",
                                 "Streamer is not of SRT protocol");
                             Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                             return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Streamer is not of SRT protocol." };
@@ -765,17 +765,17 @@ namespace QUALETRO.Device.ServiceInterface
                     {
                         if (moduleStreamer.In.ModuleID != moduleEncoder.ModuleID && moduleEncoder.In.ModuleID != moduleProcessor.ModuleID)
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetSRTStreamersRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetSRTStreamersRequest",
                                 "Invalid or missing encoder and processor GUID.");
                         }
                         else if (moduleStreamer.In.ModuleID != moduleEncoder.ModuleID)
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetSRTStreamersRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetSRTStreamersRequest",
                                 "Invalid or missing encoder GUID.");
                         }
                         else if (moduleEncoder.In.ModuleID != moduleProcessor.ModuleID)
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetSRTStreamersRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetSRTStreamersRequest",
                                 "Invalid or missing processor GUID.");
                         }
                         Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -784,7 +784,7 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.NoMatch, "GetSRTStreamersRequest",
+                    response.Result = new AggregateResult(ResultValue.LookupFailed, "GetSRTStreamersRequest",
                       "Invalid or missing streamer GUID.");
                     Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing streamer GUID." };
@@ -830,14 +830,14 @@ namespace QUALETRO.Device.ServiceInterface
             }
             if (request.StreamerGUID != Guid.Empty && response.Streamers.IsEmpty())
             {
-                response.Result = new AggregateResult(ResultValue.NoData, "GetSRTStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "GetSRTStreamersRequest",
                               "Invalid or missing streamer GUID.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing streamer GUID." };
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.Successful, "GetSRTStreamersRequest");
+                response.Result = new AggregateResult(ResultValue.Success, "GetSRTStreamersRequest");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
                 return response;
             }
@@ -854,7 +854,7 @@ namespace QUALETRO.Device.ServiceInterface
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
             if (information.SubsystemID == 0x0602102B)    // Decoder 
             {
-                response.Result = new AggregateResult(ResultValue.Unsuccessful, "GetSRTStreamerStatsRequest",
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "GetSRTStreamerStatsRequest",
                                    "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
@@ -915,7 +915,7 @@ namespace QUALETRO.Device.ServiceInterface
                             }
                             else
                             {
-                                response.Result = new AggregateResult(ResultValue.NoData, "GetSRTStreamerStatsRequest",
+                                response.Result = new AggregateResult(ResultValue.LookupFailed, "GetSRTStreamerStatsRequest",
                               "No statistics available in the context.");
                                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "No statistics available in the context." };
@@ -923,7 +923,7 @@ namespace QUALETRO.Device.ServiceInterface
                         }
                         else
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetSRTStreamerStatsRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetSRTStreamerStatsRequest",
                                 "Streamer is not of SRT protocol");
                             Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                             return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Streamer is not of SRT protocol." };
@@ -933,17 +933,17 @@ namespace QUALETRO.Device.ServiceInterface
                     {
                         if (moduleStreamer.In.ModuleID != moduleEncoder.ModuleID && moduleEncoder.In.ModuleID != moduleProcessor.ModuleID)
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetSRTStreamerStatsRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetSRTStreamerStatsRequest",
                                 "Invalid or missing encoder and processor GUID.");
                         }
                         else if (moduleStreamer.In.ModuleID != moduleEncoder.ModuleID)
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetSRTStreamerStatsRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetSRTStreamerStatsRequest",
                                 "Invalid or missing encoder GUID.");
                         }
                         else if (moduleEncoder.In.ModuleID != moduleProcessor.ModuleID)
                         {
-                            response.Result = new AggregateResult(ResultValue.NoMatch, "GetSRTStreamerStatsRequest",
+                            response.Result = new AggregateResult(ResultValue.LookupFailed, "GetSRTStreamerStatsRequest",
                                 "Invalid or missing processor GUID.");
                         }
                         Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -952,7 +952,7 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.NoMatch, "GetSRTStreamerStatsRequest",
+                    response.Result = new AggregateResult(ResultValue.LookupFailed, "GetSRTStreamerStatsRequest",
                       "Invalid or missing streamer GUID.");
                     Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing streamer GUID." };
@@ -988,7 +988,7 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.NoData, "GetSRTStreamerStatsRequest",
+                    response.Result = new AggregateResult(ResultValue.LookupFailed, "GetSRTStreamerStatsRequest",
                               "No statistics available in the context.");
                     Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "No statistics available in the context." };
@@ -998,14 +998,14 @@ namespace QUALETRO.Device.ServiceInterface
             // error.
             if (request.StreamerGUID != Guid.Empty && response.Statistics.IsEmpty())
             {
-                response.Result = new AggregateResult(ResultValue.Successful, "GetSRTStreamerStatsRequest",
+                response.Result = new AggregateResult(ResultValue.Success, "GetSRTStreamerStatsRequest",
                               "No statitstics for that SRT stream GUID.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NoContent) { StatusDescription = "No statitstics for that SRT stream GUID." };
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.Successful, "GetSRTStreamerStatsRequest");
+                response.Result = new AggregateResult(ResultValue.Success, "GetSRTStreamerStatsRequest");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
                 return response;
             }
@@ -1021,7 +1021,7 @@ namespace QUALETRO.Device.ServiceInterface
             var information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
             if (information.SubsystemID == 0x0602102B) // Decoder 
             {
-                response.Result = new AggregateResult(ResultValue.Unsuccessful, "AddRTSPStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "AddRTSPStreamersRequest",
                                         "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
@@ -1090,7 +1090,7 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.NoMatch, "AddRTSPStreamersRequest",
+                    response.Result = new AggregateResult(ResultValue.LookupFailed, "AddRTSPStreamersRequest",
                                     "Invalid or missing processor GUID.");
                     Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing processor GUID." };
@@ -1098,7 +1098,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.NoMatch, "AddRTSPStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "AddRTSPStreamersRequest",
                                     "Invalid or missing encoder GUID.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing encoder GUID." };
@@ -1116,7 +1116,7 @@ namespace QUALETRO.Device.ServiceInterface
                 else
                 {
                     DeviceContextHelper.Instance.UpdateTempSettings(context.Settings);
-                    response.Result = new AggregateResult(ResultValue.Successful, "AddRTSPStreamersRequest",
+                    response.Result = new AggregateResult(ResultValue.Success, "AddRTSPStreamersRequest",
                                         "Temporary settings update");
                 }
 
@@ -1140,7 +1140,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.NoMatch, "AddRTSPStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "AddRTSPStreamersRequest",
                                         "The rtsp streamer was not correctly created.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "The rtsp streamer was not correctly created." };
@@ -1163,7 +1163,7 @@ namespace QUALETRO.Device.ServiceInterface
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
             if (information.SubsystemID == 0x0602102B) // Decoder 
             {
-                response.Result = new AggregateResult(ResultValue.Unsuccessful, "AddRTMPStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "AddRTMPStreamersRequest",
                                         "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
@@ -1218,7 +1218,7 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.NoMatch, "AddRTMPStreamersRequest",
+                    response.Result = new AggregateResult(ResultValue.LookupFailed, "AddRTMPStreamersRequest",
                                     "Invalid or missing processor GUID");
                     Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing processor GUID." };
@@ -1226,7 +1226,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.NoMatch, "AddRTMPStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "AddRTMPStreamersRequest",
                                     "Invalid or missing encoder GUID");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing encoder GUID." };
@@ -1241,7 +1241,7 @@ namespace QUALETRO.Device.ServiceInterface
                 else
                 {
                     DeviceContextHelper.Instance.UpdateTempSettings(context.Settings);
-                    response.Result = new AggregateResult(ResultValue.Successful, "AddRTMPStreamersRequest",
+                    response.Result = new AggregateResult(ResultValue.Success, "AddRTMPStreamersRequest",
                                         "Temporary settings update");
                 }
 
@@ -1264,7 +1264,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.NoMatch, "AddRTMPStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "AddRTMPStreamersRequest",
                                         "The rtmp streamer was not correctly created.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "The rtmp streamer was not correctly created." };
@@ -1286,7 +1286,7 @@ namespace QUALETRO.Device.ServiceInterface
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
             if (information.SubsystemID == 0x0602102B)  // Decoder 
             {
-                response.Result = new AggregateResult(ResultValue.Unsuccessful, "AddMPEG2TSStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "AddMPEG2TSStreamersRequest",
                                         "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
@@ -1328,7 +1328,7 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.NoMatch, "AddMPEG2TSStreamersRequest",
+                    response.Result = new AggregateResult(ResultValue.LookupFailed, "AddMPEG2TSStreamersRequest",
                                     "Invalid or missing processor GUID");
                     Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing processor GUID." };
@@ -1336,7 +1336,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.NoMatch, "AddMPEG2TSStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "AddMPEG2TSStreamersRequest",
                                     "Invalid or missing encoder GUID");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing encoder GUID." };
@@ -1355,7 +1355,7 @@ namespace QUALETRO.Device.ServiceInterface
                 else
                 {
                     DeviceContextHelper.Instance.UpdateTempSettings(context.Settings);
-                    response.Result = new AggregateResult(ResultValue.Successful, "AddMPEG2TSStreamersRequest",
+                    response.Result = new AggregateResult(ResultValue.Success, "AddMPEG2TSStreamersRequest",
                                         "Temporary settings update");
                 }
 
@@ -1378,7 +1378,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.NoMatch, "AddMPEG2TSStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "AddMPEG2TSStreamersRequest",
                                         "The mpeg2ts streamer was not correctly created.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "The mpeg2ts streamer was not correctly created." };
@@ -1400,7 +1400,7 @@ namespace QUALETRO.Device.ServiceInterface
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
             if (information.SubsystemID == 0x0602102B) // Decoder 
             {
-                response.Result = new AggregateResult(ResultValue.Unsuccessful, "AddRTPStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "AddRTPStreamersRequest",
                                         "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
@@ -1455,7 +1455,7 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.NoMatch, "AddRTPStreamersRequest",
+                    response.Result = new AggregateResult(ResultValue.LookupFailed, "AddRTPStreamersRequest",
                                     "Invalid or missing processor GUID");
                     Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing processor GUID." };
@@ -1463,7 +1463,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.NoMatch, "AddRTPStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "AddRTPStreamersRequest",
                                     "Invalid or missing encoder GUID");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing encoder GUID." };
@@ -1478,7 +1478,7 @@ namespace QUALETRO.Device.ServiceInterface
                 else
                 {
                     DeviceContextHelper.Instance.UpdateTempSettings(context.Settings);
-                    response.Result = new AggregateResult(ResultValue.Successful, "AddRTPStreamersRequest",
+                    response.Result = new AggregateResult(ResultValue.Success, "AddRTPStreamersRequest",
                                         "Temporary settings update");
                 }
 
@@ -1501,7 +1501,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.NoMatch, "AddRTPStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "AddRTPStreamersRequest",
                                         "The rtp streamer was not correctly created.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "The rtp streamer was not correctly created." };
@@ -1523,7 +1523,7 @@ namespace QUALETRO.Device.ServiceInterface
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
             if (information.SubsystemID == 0x0602102B) // Decoder 
             {
-                response.Result = new AggregateResult(ResultValue.Unsuccessful, "AddSRTStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "AddSRTStreamersRequest",
                                         "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
@@ -1565,7 +1565,7 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.NoMatch, "AddSRTStreamersRequest",
+                    response.Result = new AggregateResult(ResultValue.LookupFailed, "AddSRTStreamersRequest",
                                     "Invalid or missing processor GUID");
                     Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing processor GUID." };
@@ -1573,7 +1573,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.NoMatch, "AddSRTStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "AddSRTStreamersRequest",
                                     "Invalid or missing encoder GUID");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing encoder GUID." };
@@ -1590,7 +1590,7 @@ namespace QUALETRO.Device.ServiceInterface
                     // is then blanked in the settings so the stored pipeline carries an empty
                     // passphrase. This only happens on a real apply. Staged changes keep the
                     // passphrase in the temporary settings.
-                    if (streamer.Settings.Encryption != AES.None)
+                    if (streamer.Settings.Encryption != AES.NoAES)
                     {
                         extraData.RtmpStreamCredentials.Add(streamer.ModuleID.ToString(), new Credentials
                         {
@@ -1604,7 +1604,7 @@ namespace QUALETRO.Device.ServiceInterface
                 else
                 {
                     DeviceContextHelper.Instance.UpdateTempSettings(context.Settings);
-                    response.Result = new AggregateResult(ResultValue.Successful, "AddSRTStreamersRequest",
+                    response.Result = new AggregateResult(ResultValue.Success, "AddSRTStreamersRequest",
                                         "Temporary settings update");
                 }
 
@@ -1627,7 +1627,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.NoMatch, "AddSRTStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "AddSRTStreamersRequest",
                                         "The srt streamer was not correctly created.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "The srt streamer was not correctly created." };
@@ -1649,7 +1649,7 @@ namespace QUALETRO.Device.ServiceInterface
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
             if (information.SubsystemID == 0x0602102B) // Decoder 
             {
-                response.Result = new AggregateResult(ResultValue.Unsuccessful, "SetRTSPStreamerRequest",
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "SetRTSPStreamerRequest",
                                         "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
@@ -1670,7 +1670,7 @@ namespace QUALETRO.Device.ServiceInterface
             // Missing stream or settings gives 400 before any pipeline change.
             if (request.Stream?.StreamerInfo is null)
             {
-                response.Result = new AggregateResult(ResultValue.NoMatch, "SetRTSPStreamerRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "SetRTSPStreamerRequest",
                                         "Invalid rtsp streamer settings in the request.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Invalid rtsp streamer settings in the request." };
@@ -1705,7 +1705,7 @@ namespace QUALETRO.Device.ServiceInterface
                         if (request.PendingChanges)
                         {
                             DeviceContextHelper.Instance.UpdateTempSettings(context.Settings);
-                            response.Result = new AggregateResult(ResultValue.Successful, "SetRTSPStreamerRequest",
+                            response.Result = new AggregateResult(ResultValue.Success, "SetRTSPStreamerRequest",
                                                     "Temporary settings update");
                         }
                         else
@@ -1715,25 +1715,25 @@ namespace QUALETRO.Device.ServiceInterface
                     }
                     else
                     {
-                        response.Result = new AggregateResult(ResultValue.NoMatch, "SetRTSPStreamerRequest",
+                        response.Result = new AggregateResult(ResultValue.LookupFailed, "SetRTSPStreamerRequest",
                                             "Invalid or missing processor GUID.");
                     }
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.NoMatch, "SetRTSPStreamerRequest",
+                    response.Result = new AggregateResult(ResultValue.LookupFailed, "SetRTSPStreamerRequest",
                                             "Invalid or missing encoder GUID.");
                 }
             }
             else 
             {
-                response.Result = new AggregateResult(ResultValue.NoMatch, "SetRTSPStreamerRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "SetRTSPStreamerRequest",
                                         "Invalid or missing streamer GUID.");
             }
 
             // NoMatch from the lookups maps to 404. Any other non-zero result, which can only come
             // from the apply, maps to an error status. Zero is treated as success.
-            if (response.Result.Value == ResultValue.NoMatch)
+            if (response.Result.Value == ResultValue.LookupFailed)
             {
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid parameter(s)." };
@@ -1760,7 +1760,7 @@ namespace QUALETRO.Device.ServiceInterface
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
             if (information.SubsystemID == 0x0602102B) // Decoder 
             {
-                response.Result = new AggregateResult(ResultValue.Unsuccessful, "SetRTMPStreamerRequest",
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "SetRTMPStreamerRequest",
                                         "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
@@ -1780,7 +1780,7 @@ namespace QUALETRO.Device.ServiceInterface
             var pipeline = context.Settings.Pipeline;
             if (request.Stream?.StreamerInfo is null)
             {
-                response.Result = new AggregateResult(ResultValue.NoMatch, "SetRTMPStreamerRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "SetRTMPStreamerRequest",
                                         "Invalid rtmp streamer settings in the request.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Invalid rtmp streamer settings in the request." };
@@ -1808,7 +1808,7 @@ namespace QUALETRO.Device.ServiceInterface
                         if (request.PendingChanges)
                         {
                             DeviceContextHelper.Instance.UpdateTempSettings(context.Settings);
-                            response.Result = new AggregateResult(ResultValue.Successful, "SetRTMPStreamerRequest",
+                            response.Result = new AggregateResult(ResultValue.Success, "SetRTMPStreamerRequest",
                                                     "Temporary settings update");
                         }
                         else
@@ -1818,23 +1818,23 @@ namespace QUALETRO.Device.ServiceInterface
                     }
                     else
                     {
-                        response.Result = new AggregateResult(ResultValue.NoMatch, "SetRTMPStreamerRequest",
+                        response.Result = new AggregateResult(ResultValue.LookupFailed, "SetRTMPStreamerRequest",
                                             "Invalid or missing processor GUID");
                     }
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.NoMatch, "SetRTMPStreamerRequest",
+                    response.Result = new AggregateResult(ResultValue.LookupFailed, "SetRTMPStreamerRequest",
                                             "Invalid or missing encoder GUID");
                 }
             }
             else 
             {
-                response.Result = new AggregateResult(ResultValue.NoMatch, "SetRTMPStreamerRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "SetRTMPStreamerRequest",
                                         "Invalid or missing streamer GUID");
             }
 
-            if (response.Result.Value == ResultValue.NoMatch)
+            if (response.Result.Value == ResultValue.LookupFailed)
             {
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid parameter(s)." };
@@ -1861,7 +1861,7 @@ namespace QUALETRO.Device.ServiceInterface
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
             if (information.SubsystemID == 0x0602102B) // Decoder 
             {
-                response.Result = new AggregateResult(ResultValue.Unsuccessful, "SetMPEG2TSStreamerRequest",
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "SetMPEG2TSStreamerRequest",
                                         "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
@@ -1881,7 +1881,7 @@ namespace QUALETRO.Device.ServiceInterface
             var pipeline = context.Settings.Pipeline;
             if (request.Stream?.StreamerInfo is null)
             {
-                response.Result = new AggregateResult(ResultValue.NoMatch, "SetMPEG2TSStreamerRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "SetMPEG2TSStreamerRequest",
                                         "Invalid mpeg2ts streamer settings in the request.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Invalid mpeg2ts streamer settings in the request." };
@@ -1913,7 +1913,7 @@ namespace QUALETRO.Device.ServiceInterface
                         if (request.PendingChanges)
                         {
                             DeviceContextHelper.Instance.UpdateTempSettings(context.Settings);
-                            response.Result = new AggregateResult(ResultValue.Successful, "SetMPEG2TSStreamerRequest",
+                            response.Result = new AggregateResult(ResultValue.Success, "SetMPEG2TSStreamerRequest",
                                                     "Temporary settings update");
                         }
                         else
@@ -1923,23 +1923,23 @@ namespace QUALETRO.Device.ServiceInterface
                     }
                     else
                     {
-                        response.Result = new AggregateResult(ResultValue.NoMatch, "SetMPEG2TSStreamerRequest",
+                        response.Result = new AggregateResult(ResultValue.LookupFailed, "SetMPEG2TSStreamerRequest",
                                             "Invalid or missing processor GUID");
                     }
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.NoMatch, "SetMPEG2TSStreamerRequest",
+                    response.Result = new AggregateResult(ResultValue.LookupFailed, "SetMPEG2TSStreamerRequest",
                                             "Invalid or missing encoder GUID");
                 }
             }
             else 
             {
-                response.Result = new AggregateResult(ResultValue.NoMatch, "SetMPEG2TSStreamerRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "SetMPEG2TSStreamerRequest",
                                         "Invalid or missing streamer GUID");
             }
 
-            if (response.Result.Value == ResultValue.NoMatch)
+            if (response.Result.Value == ResultValue.LookupFailed)
             {
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid parameter(s)." };
@@ -1966,7 +1966,7 @@ namespace QUALETRO.Device.ServiceInterface
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
             if (information.SubsystemID == 0x0602102B) // Decoder 
             {
-                response.Result = new AggregateResult(ResultValue.Unsuccessful, "SetRTPStreamerRequest",
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "SetRTPStreamerRequest",
                                         "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
@@ -1986,7 +1986,7 @@ namespace QUALETRO.Device.ServiceInterface
             var pipeline = context.Settings.Pipeline;
             if (request.Stream?.StreamerInfo is null)
             {
-                response.Result = new AggregateResult(ResultValue.NoMatch, "SetRTPStreamerRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "SetRTPStreamerRequest",
                                         "Invalid rtp streamer settings in the request.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Invalid rtp streamer settings in the request." };
@@ -2014,7 +2014,7 @@ namespace QUALETRO.Device.ServiceInterface
                         if (request.PendingChanges)
                         {
                             DeviceContextHelper.Instance.UpdateTempSettings(context.Settings);
-                            response.Result = new AggregateResult(ResultValue.Successful, "SetRTPStreamerRequest",
+                            response.Result = new AggregateResult(ResultValue.Success, "SetRTPStreamerRequest",
                                                     "Temporary settings update");
                         }
                         else
@@ -2024,23 +2024,23 @@ namespace QUALETRO.Device.ServiceInterface
                     }
                     else
                     {
-                        response.Result = new AggregateResult(ResultValue.NoMatch, "SetRTPStreamerRequest",
+                        response.Result = new AggregateResult(ResultValue.LookupFailed, "SetRTPStreamerRequest",
                                             "Invalid or missing processor GUID");
                     }
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.NoMatch, "SetRTPStreamerRequest",
+                    response.Result = new AggregateResult(ResultValue.LookupFailed, "SetRTPStreamerRequest",
                                             "Invalid or missing encoder GUID");
                 }
             }
             else 
             {
-                response.Result = new AggregateResult(ResultValue.NoMatch, "SetRTPStreamerRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "SetRTPStreamerRequest",
                                         "Invalid or missing streamer GUID");
             }
 
-            if (response.Result.Value == ResultValue.NoMatch)
+            if (response.Result.Value == ResultValue.LookupFailed)
             {
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid parameter(s)." };
@@ -2066,7 +2066,7 @@ namespace QUALETRO.Device.ServiceInterface
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
             if (information.SubsystemID == 0x0602102B) // Decoder 
             {
-                response.Result = new AggregateResult(ResultValue.Unsuccessful, "SetSRTStreamerRequest",
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "SetSRTStreamerRequest",
                                         "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
@@ -2086,7 +2086,7 @@ namespace QUALETRO.Device.ServiceInterface
             var pipeline = context.Settings.Pipeline;
             if (request.Stream?.StreamerInfo is null)
             {
-                response.Result = new AggregateResult(ResultValue.NoMatch, "SetSRTStreamerRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "SetSRTStreamerRequest",
                                         "Invalid srt streamer settings in the request.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Invalid srt streamer settings in the request." };
@@ -2123,7 +2123,7 @@ namespace QUALETRO.Device.ServiceInterface
                         if (request.PendingChanges)
                         {
                             DeviceContextHelper.Instance.UpdateTempSettings(context.Settings);
-                            response.Result = new AggregateResult(ResultValue.Successful, "SetSRTStreamerRequest",
+                            response.Result = new AggregateResult(ResultValue.Success, "SetSRTStreamerRequest",
                                                     "Temporary settings update");
                         }
                         else
@@ -2134,11 +2134,11 @@ namespace QUALETRO.Device.ServiceInterface
                             // dropped. When encryption is on, the new passphrase is moved out as
                             // in Add. In this case the dictionary key is always the same ID,
                             // because the replacement keeps it.
-                            if (streamerModified.Settings.Encryption != AES.None && streamer.Settings.Encryption == AES.None)
+                            if (streamerModified.Settings.Encryption != AES.NoAES && streamer.Settings.Encryption == AES.NoAES)
                             {
                                 extraData.RtmpStreamCredentials.Add(streamer.ModuleID.ToString(), null);
                             }
-                            else if (streamer.Settings.Encryption != AES.None)
+                            else if (streamer.Settings.Encryption != AES.NoAES)
                             {
                                 extraData.RtmpStreamCredentials.Add(streamer.ModuleID.ToString(), new Credentials
                                 {
@@ -2152,23 +2152,23 @@ namespace QUALETRO.Device.ServiceInterface
                     }
                     else
                     {
-                        response.Result = new AggregateResult(ResultValue.NoMatch, "SetSRTStreamerRequest",
+                        response.Result = new AggregateResult(ResultValue.LookupFailed, "SetSRTStreamerRequest",
                                             "Invalid or missing processor GUID");
                     }
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.NoMatch, "SetSRTStreamerRequest",
+                    response.Result = new AggregateResult(ResultValue.LookupFailed, "SetSRTStreamerRequest",
                                             "Invalid or missing encoder GUID");
                 }
             }
             else 
             {
-                response.Result = new AggregateResult(ResultValue.NoMatch, "SetSRTStreamerRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "SetSRTStreamerRequest",
                                         "Invalid or missing streamer GUID");
             }
 
-            if (response.Result.Value == ResultValue.NoMatch)
+            if (response.Result.Value == ResultValue.LookupFailed)
             {
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid parameter(s)." };
@@ -2195,7 +2195,7 @@ namespace QUALETRO.Device.ServiceInterface
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
             if (information.SubsystemID == 0x0602102B) // Decoder 
             {
-                response.Result = new AggregateResult(ResultValue.Unsuccessful, "DeleteStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "DeleteStreamersRequest",
                                         "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
@@ -2230,7 +2230,7 @@ namespace QUALETRO.Device.ServiceInterface
                         if (request.PendingChanges)
                         {
                             DeviceContextHelper.Instance.UpdateTempSettings(context.Settings);
-                            response.Result = new AggregateResult(ResultValue.Successful, "DeleteStreamersRequest",
+                            response.Result = new AggregateResult(ResultValue.Success, "DeleteStreamersRequest",
                                                     "Temporary settings update");
                         }
                         else
@@ -2244,19 +2244,19 @@ namespace QUALETRO.Device.ServiceInterface
                     }
                     else
                     {
-                        response.Result = new AggregateResult(ResultValue.NoMatch, "DeleteStreamersRequest",
+                        response.Result = new AggregateResult(ResultValue.LookupFailed, "DeleteStreamersRequest",
                                             "Unknown parent processor GUID");
                     }
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.NoMatch, "DeleteStreamersRequest",
+                    response.Result = new AggregateResult(ResultValue.LookupFailed, "DeleteStreamersRequest",
                                             "Unknown parent encoder GUID");
                 }
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.NoMatch, "DeleteStreamersRequest",
+                response.Result = new AggregateResult(ResultValue.LookupFailed, "DeleteStreamersRequest",
                                         "Unknown streamer GUID");
             }
 
@@ -2268,7 +2268,7 @@ namespace QUALETRO.Device.ServiceInterface
                 Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.Forbidden}, Description : {response.Result.Value}, Could not perform the delete operation.", true);
                 return new HttpResult(response, HttpStatusCode.Forbidden) { StatusDescription = "Could not perform the delete operation." };
             }
-            else if (response.Result.Value == ResultValue.NoMatch)
+            else if (response.Result.Value == ResultValue.LookupFailed)
             {
                 Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid parameter(s)." };
@@ -2310,7 +2310,7 @@ namespace QUALETRO.Device.ServiceInterface
                 else
                 {
                     Log.Error($"EnsureInitDone() failed while handling {nameOfClass}.");
-                    result = new AggregateResult(ResultValue.RemotedError, nameOfClass);
+                    result = new AggregateResult(ResultValue.RemotingFailed, nameOfClass);
                 }
             }
             catch (Exception ex)

@@ -56,7 +56,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (settings!.TallySettings.IsEnabled)
             {
-                response.Result = new AggregateResult(ResultValue.Failure, "Tally is enabled");
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "Tally is enabled");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.Forbidden}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.Forbidden){StatusDescription = "Tally is enabled"};
             }
@@ -69,20 +69,20 @@ namespace QUALETRO.Device.ServiceInterface
                 case "Self":
                     break;
                 default:
-                    response.Result = new AggregateResult(ResultValue.Failure, "Cannot pair to unknown device.");
+                    response.Result = new AggregateResult(ResultValue.OperationFailed, "Cannot pair to unknown device.");
                     Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.BadRequest);
             }
 
             if (information.SubsystemID == 0x0602102B && request.DeviceType == "Decoder")
             {
-                response.Result = new AggregateResult(ResultValue.Failure, "Cannot pair two decoders together.");
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "Cannot pair two decoders together.");
 
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest);
             } else if ((information.SubsystemID == 0x0600102B || information.SubsystemID == 0x0601102B) && request.DeviceType == "Encoder")
             {
-                response.Result = new AggregateResult(ResultValue.Failure, "Cannot pair two encoders together.");
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "Cannot pair two encoders together.");
 
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest);
@@ -135,7 +135,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (settings!.TallySettings.Token != request.AuthToken)
             {
-                response.Result = new AggregateResult(ResultValue.TokenDoesNotMatch, "Invalid token");
+                response.Result = new AggregateResult(ResultValue.AuthenticationFailed, "Invalid token");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.Unauthorized}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.Unauthorized);
             }
@@ -158,13 +158,13 @@ namespace QUALETRO.Device.ServiceInterface
             {
                 if (string.IsNullOrEmpty(settings.TallySettings.RemoteAddress))
                 {
-                    response.Result = new AggregateResult(ResultValue.Failure, "Cannot enable live mode with no remote address set.");
+                    response.Result = new AggregateResult(ResultValue.OperationFailed, "Cannot enable live mode with no remote address set.");
                     Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.Forbidden}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.Forbidden);
                 }
                 else if (settings.TallySettings.IsLiveEnabled == request.IsEnabled)
                 {
-                    response.Result = new AggregateResult(ResultValue.NothingToChange, $"Nothing to change, Live mode is already : {(settings.TallySettings.IsLiveEnabled ? "Enabled" : "Disabled")}");
+                    response.Result = new AggregateResult(ResultValue.SuccessNoChange, $"Nothing to change, Live mode is already : {(settings.TallySettings.IsLiveEnabled ? "Enabled" : "Disabled")}");
                 }
             }
 
@@ -203,14 +203,14 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (request.AuthToken != settings!.TallySettings.Token)
             {
-                response.Result = new AggregateResult(ResultValue.TokenDoesNotMatch, "Token is invalid");
+                response.Result = new AggregateResult(ResultValue.AuthenticationFailed, "Token is invalid");
                 Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.Unauthorized}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.Unauthorized);
             }
 
             if (settings.TallySettings.IsLiveEnabled)
             {
-                response.Result = new AggregateResult(ResultValue.Failure, "Live mode is enabled");
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "Live mode is enabled");
                 Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.Forbidden}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.Forbidden);
             }
@@ -260,7 +260,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (request.AuthToken != settings!.TallySettings.Token && settings.TallySettings.IsLiveEnabled)
             {
-                response.Result = new AggregateResult(ResultValue.TokenDoesNotMatch, "Invalid token");
+                response.Result = new AggregateResult(ResultValue.AuthenticationFailed, "Invalid token");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.Unauthorized}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.Unauthorized);
             }
@@ -271,7 +271,7 @@ namespace QUALETRO.Device.ServiceInterface
                 request.Index > maxIndex)
             {
                 var details = $@"Index is invalid {request.Index}, Min value {minIndex}, max value {maxIndex}";
-                response.Result = new AggregateResult(ResultValue.IndexOutOfRange, details);
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, details);
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest);
             }
@@ -343,7 +343,7 @@ namespace QUALETRO.Device.ServiceInterface
                     else
                     {
                         Log.Error("EnsureInitDone() failed while handling " + nameOfClass + ".");
-                        result = new AggregateResult(ResultValue.InitFailed, nameOfClass);
+                        result = new AggregateResult(ResultValue.OperationFailed, nameOfClass);
                     }
                     retry = false;
                 }

@@ -41,13 +41,13 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
 
             if (info.SubsystemID == DecoderSubsystemID)
             {
-                response.Result = new AggregateResult(ResultValue.Failed, "GetRecorderResponse", "API Not supported on a decoder device.");
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "GetRecorderResponse", "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 ret = new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
             }
             else if (request.Version == "v1")
             {
-                response.Result = new AggregateResult(ResultValue.Failed, "GetRecorderResponse", "Use api version v1.1 for recorder functions.");
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "GetRecorderResponse", "Use api version v1.1 for recorder functions.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.Gone}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 ret = new HttpResult(response, HttpStatusCode.Gone) { StatusDescription = "Use api version v1.1 for recorder functions." };
             }
@@ -96,7 +96,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                             }
                             else
                             {
-                                response.Result = new AggregateResult(ResultValue.InvalidParameter, "GetRecorderResponse", "Module is not a recorder");
+                                response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetRecorderResponse", "Module is not a recorder");
                                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                                 ret = new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Module is not a recorder" };
                                 return ret;
@@ -109,15 +109,15 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                             // 404 in every case.
                             if ((module as IInModule).In.ModuleID != encoder?.ModuleID && (encoder as IInModule)?.In.ModuleID != processor?.ModuleID)
                             {
-                                response.Result = new AggregateResult(ResultValue.InvalidParameter, "GetRecorderResponse", "Invalid or missing encoder and processor GUID.");
+                                response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetRecorderResponse", "Invalid or missing encoder and processor GUID.");
                             }
                             else if ((module as IInModule).In.ModuleID != encoder?.ModuleID)
                             {
-                                response.Result = new AggregateResult(ResultValue.InvalidParameter, "GetRecorderResponse", "Invalid or missing encoder GUID.");
+                                response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetRecorderResponse", "Invalid or missing encoder GUID.");
                             }
                             else if ((encoder as IInModule)?.In.ModuleID != processor?.ModuleID)
                             {
-                                response.Result = new AggregateResult(ResultValue.InvalidParameter, "GetRecorderResponse", "Invalid or missing processor GUID.");
+                                response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetRecorderResponse", "Invalid or missing processor GUID.");
                             }
                             Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                             ret = new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid parameter(s)." };
@@ -128,7 +128,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                     {
                         // The message mentions a streamer, but the lookup is by RecorderGUID. The
                         // log line records 400 while the response carries 404.
-                        response.Result = new AggregateResult(ResultValue.InvalidParameter, "GetRecorderResponse", "Invalid or missing streamer GUID.");
+                        response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetRecorderResponse", "Invalid or missing streamer GUID.");
                         Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                         ret = new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing streamer GUID." };
                         return ret;
@@ -187,7 +187,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
 
             if (info.SubsystemID == DecoderSubsystemID)
             {
-                response.Result = new AggregateResult(ResultValue.Failed, "AddRecorderRequest", "API Not supported on a decoder device.");
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "AddRecorderRequest", "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
             }
@@ -237,14 +237,14 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.InvalidParameter, "AddRecorderRequest", "Invalid or missing processor GUID");
+                    response.Result = new AggregateResult(ResultValue.InvalidParameters, "AddRecorderRequest", "Invalid or missing processor GUID");
                     Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                     return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing processor GUID." };
                 }
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.InvalidParameter, "AddRecorderRequest", "Invalid or missing encoder GUID");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "AddRecorderRequest", "Invalid or missing encoder GUID");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid or missing encoder GUID." };
             }
@@ -262,7 +262,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                 else
                 {
                     DeviceContextHelper.Instance.UpdateTempSettings(context.Settings);
-                    response.Result = new AggregateResult(ResultValue.OK, "AddRecorderRequest", "Temporary settings update");
+                    response.Result = new AggregateResult(ResultValue.Success, "AddRecorderRequest", "Temporary settings update");
                 }
 
                 // The recorder is returned only on success, with 201. On failure the response has
@@ -279,7 +279,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.InvalidParameter, "AddRecorderRequest", "The recorder was not correctly created.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "AddRecorderRequest", "The recorder was not correctly created.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "The recorder was not correctly created" };
             }
@@ -302,7 +302,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
 
             if (info.SubsystemID == DecoderSubsystemID)
             {
-                response.Result = new AggregateResult(ResultValue.Failed, "UpdateRecorderRequest", "API Not supported on a decoder device.");
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "UpdateRecorderRequest", "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
             }
@@ -325,7 +325,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
             // the pipeline is touched.
             if (request.Recorder?.Settings == null)
             {
-                response.Result = new AggregateResult(ResultValue.InvalidParameter, "UpdateRecorderRequest", "Invalid recorder settings in the request.");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "UpdateRecorderRequest", "Invalid recorder settings in the request.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Invalid recorder settings in the request." };
             }
@@ -363,7 +363,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                         if (request.PendingChanges)
                         {
                             DeviceContextHelper.Instance.UpdateTempSettings(context.Settings);
-                            response.Result = new AggregateResult(ResultValue.OK, "UpdateRecorderRequest", "Temporary settings update");
+                            response.Result = new AggregateResult(ResultValue.Success, "UpdateRecorderRequest", "Temporary settings update");
                         }
                         else
                         {
@@ -372,26 +372,26 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                     }
                     else
                     {
-                        response.Result = new AggregateResult(ResultValue.InvalidParameter, "UpdateRecorderRequest", "Invalid or missing processor GUID");
+                        response.Result = new AggregateResult(ResultValue.InvalidParameters, "UpdateRecorderRequest", "Invalid or missing processor GUID");
                     }
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.InvalidParameter, "UpdateRecorderRequest", "Invalid or missing encoder GUID");
+                    response.Result = new AggregateResult(ResultValue.InvalidParameters, "UpdateRecorderRequest", "Invalid or missing encoder GUID");
                 }
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.InvalidParameter, "UpdateRecorderRequest", "Invalid or missing recorder GUID");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "UpdateRecorderRequest", "Invalid or missing recorder GUID");
             }
             // InvalidParameter maps to 400. Any other non-OK result, such as a device refusal or
             // an uninitialised device, maps to 500. The log line still records 400.
-            if (response.Result.Value == ResultValue.InvalidParameter)
+            if (response.Result.Value == ResultValue.InvalidParameters)
             {
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Invalid parameter(s)." };
             }
-            else if (response.Result.Value != ResultValue.OK)
+            else if (response.Result.Value != ResultValue.Success)
             {
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, Unable to update the recorder in the pipeline.", true);
                 return new HttpResult(response, HttpStatusCode.InternalServerError) { StatusDescription = "Unable to update the recorder in the pipeline." };
@@ -414,7 +414,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
 
             if (info.SubsystemID == DecoderSubsystemID)
             {
-                response.Result = new AggregateResult(ResultValue.Failed, "DeleteRecorderRequest", "API Not supported on a decoder device.");
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "DeleteRecorderRequest", "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
             }
@@ -450,7 +450,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                         if (request.PendingChanges)
                         {
                             DeviceContextHelper.Instance.UpdateTempSettings(context.Settings);
-                            response.Result = new AggregateResult(ResultValue.OK, "DeleteRecorderRequest", "Temporary settings update");
+                            response.Result = new AggregateResult(ResultValue.Success, "DeleteRecorderRequest", "Temporary settings update");
                         }
                         else
                         {
@@ -459,17 +459,17 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                     }
                     else
                     {
-                        response.Result = new AggregateResult(ResultValue.InvalidParameter, "DeleteRecorderRequest", "Unknown parent processor GUID");
+                        response.Result = new AggregateResult(ResultValue.InvalidParameters, "DeleteRecorderRequest", "Unknown parent processor GUID");
                     }
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.InvalidParameter, "DeleteRecorderRequest", "Unknown parent encoder GUID");
+                    response.Result = new AggregateResult(ResultValue.InvalidParameters, "DeleteRecorderRequest", "Unknown parent encoder GUID");
                 }
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.InvalidParameter, "DeleteRecorderRequest", "Unknown recorder GUID");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "DeleteRecorderRequest", "Unknown recorder GUID");
             }
 
             // This specific result value from the device maps to 403. It is tested before
@@ -479,7 +479,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                 Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.Forbidden}, Description : {response.Result.Value}, Could not perform the delete operation.", true);
                 return new HttpResult(response, HttpStatusCode.Forbidden) { StatusDescription = "Could not perform the delete operation." };
             }
-            else if (response.Result.Value == ResultValue.InvalidParameter)
+            else if (response.Result.Value == ResultValue.InvalidParameters)
             {
                 Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid parameter(s)." };
@@ -502,7 +502,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
 
             if (info.SubsystemID == DecoderSubsystemID)
             {
-                response.Result = new AggregateResult(ResultValue.Failed, "StartRecorderRequest", "API Not supported on a decoder device.");
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "StartRecorderRequest", "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
             }
@@ -536,7 +536,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                         // The recorder is cloned and only UserAction changes. The same ModuleID is
                         // swapped in so the id and links stay the same.
                         var newRecorder = (recorderModule as IDeepCloneable).DeepClone() as Recorder;
-                        newRecorder.Settings.UserAction = UserAction.Started;
+                        newRecorder.Settings.UserAction = UserAction.Start;
 
                         // Same disconnect, remove, add, connect order as the update path, so the
                         // encoder ends with a single output to this recorder.
@@ -548,7 +548,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                         if (request.PendingChanges)
                         {
                             DeviceContextHelper.Instance.UpdateTempSettings(context.Settings);
-                            response.Result = new AggregateResult(ResultValue.OK, "StartRecorderRequest", "Temporary settings update");
+                            response.Result = new AggregateResult(ResultValue.Success, "StartRecorderRequest", "Temporary settings update");
                         }
                         else
                         {
@@ -557,25 +557,25 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                     }
                     else
                     {
-                        response.Result = new AggregateResult(ResultValue.InvalidParameter, "StartRecorderRequest", "Invalid or missing processor GUID");
+                        response.Result = new AggregateResult(ResultValue.InvalidParameters, "StartRecorderRequest", "Invalid or missing processor GUID");
                     }
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.InvalidParameter, "StartRecorderRequest", "Invalid or missing encoder GUID");
+                    response.Result = new AggregateResult(ResultValue.InvalidParameters, "StartRecorderRequest", "Invalid or missing encoder GUID");
                 }
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.InvalidParameter, "StartRecorderRequest", "Invalid or missing recorder GUID");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "StartRecorderRequest", "Invalid or missing recorder GUID");
             }
             // For start and stop, parameter errors give 404 and other failures give 500.
-            if (response.Result.Value == ResultValue.InvalidParameter)
+            if (response.Result.Value == ResultValue.InvalidParameters)
             {
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid parameter(s)." };
             }
-            else if (response.Result.Value != ResultValue.OK)
+            else if (response.Result.Value != ResultValue.Success)
             {
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.InternalServerError}, Description : {response.Result.Value}, Unable to update the recorder in the pipeline.", true);
                 return new HttpResult(response, HttpStatusCode.InternalServerError) { StatusDescription = "Unable to update the recorder in the pipeline." };
@@ -598,7 +598,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
 
             if (info.SubsystemID == DecoderSubsystemID)
             {
-                response.Result = new AggregateResult(ResultValue.Failed, "StopRecorderRequest", "API Not supported on a decoder device.");
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "StopRecorderRequest", "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
             }
@@ -627,10 +627,10 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                 {
                     if (encoder.In.ModuleID == request.ProcessorGUID)
                     {
-                        // Mirror of the start path with UserAction.Stopped. The cloned recorder
+                        // Mirror of the start path with UserAction.Stop. The cloned recorder
                         // replaces the original under the same ModuleID.
                         var newRecorder = (recorderModule as Recorder).DeepClone() as Recorder;
-                        newRecorder.Settings.UserAction = UserAction.Stopped;
+                        newRecorder.Settings.UserAction = UserAction.Stop;
                         pipeline.Disconnect(encoder, recorderModule);
                         pipeline.Modules.Remove(recorderModule);
                         pipeline.Modules.Add(newRecorder);
@@ -639,7 +639,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                         if (request.PendingChanges)
                         {
                             DeviceContextHelper.Instance.UpdateTempSettings(context.Settings);
-                            response.Result = new AggregateResult(ResultValue.OK, "StopRecorderRequest", "Temporary settings update");
+                            response.Result = new AggregateResult(ResultValue.Success, "StopRecorderRequest", "Temporary settings update");
                         }
                         else
                         {
@@ -648,24 +648,24 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                     }
                     else
                     {
-                        response.Result = new AggregateResult(ResultValue.InvalidParameter, "StopRecorderRequest", "Invalid or missing processor GUID");
+                        response.Result = new AggregateResult(ResultValue.InvalidParameters, "StopRecorderRequest", "Invalid or missing processor GUID");
                     }
                 }
                 else
                 {
-                    response.Result = new AggregateResult(ResultValue.InvalidParameter, "StopRecorderRequest", "Invalid or missing encoder GUID");
+                    response.Result = new AggregateResult(ResultValue.InvalidParameters, "StopRecorderRequest", "Invalid or missing encoder GUID");
                 }
             }
             else
             {
-                response.Result = new AggregateResult(ResultValue.InvalidParameter, "StopRecorderRequest", "Invalid or missing recorder GUID");
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "StopRecorderRequest", "Invalid or missing recorder GUID");
             }
-            if (response.Result.Value == ResultValue.InvalidParameter)
+            if (response.Result.Value == ResultValue.InvalidParameters)
             {
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid parameter(s)." };
             }
-            else if (response.Result.Value != ResultValue.OK)
+            else if (response.Result.Value != ResultValue.Success)
             {
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.InternalServerError}, Description : {response.Result.Value}, Unable to update the recorder in the pipeline.", true);
                 return new HttpResult(response, HttpStatusCode.InternalServerError) { StatusDescription = "Unable to update the recorder in the pipeline." };
@@ -694,7 +694,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
 
             if (info.SubsystemID == DecoderSubsystemID)
             {
-                response.Result = new AggregateResult(ResultValue.Failed, "SetNetworkShareCredentialsRequest", "API Not supported on a decoder device.");
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "SetNetworkShareCredentialsRequest", "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
             }
@@ -738,7 +738,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
            
             if (info.SubsystemID == DecoderSubsystemID)
             {
-                response.Result = new AggregateResult(ResultValue.Failed, "GetRecordDestinationsRequest", "API Not supported on a decoder device.");
+                response.Result = new AggregateResult(ResultValue.OperationFailed, "GetRecordDestinationsRequest", "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "API Not supported on a decoder device." };
             }
@@ -790,7 +790,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                     else
                     {
                         Log.Error($"EnsureInitDone() failed while handling {nameOfClass}.");
-                        setSettingsResult = new AggregateResult(ResultValue.RealTimeRevisionFailed, nameOfClass);
+                        setSettingsResult = new AggregateResult(ResultValue.OperationFailed, nameOfClass);
                     }
                 }
                 catch (Exception ex)
