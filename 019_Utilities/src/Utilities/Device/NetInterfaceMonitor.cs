@@ -32,9 +32,9 @@ namespace Utilities.Device
 
     /// <summary>
     /// Raises IPChanged for every IPv4 address that is added to or removed from a network
-    /// interface while the monitor lives.
+    /// interface, from its creation until Stop.
     /// </summary>
-    public class NetInterfaceMonitor : IDisposable
+    public class NetInterfaceMonitor
     {
         private readonly object sync = new object();
         private HashSet<(string InterfaceName, string Address)> knownAddresses;
@@ -47,7 +47,7 @@ namespace Utilities.Device
             NetworkChange.NetworkAddressChanged += OnNetworkAddressChanged;
         }
 
-        public void Dispose()
+        public void Stop()
         {
             NetworkChange.NetworkAddressChanged -= OnNetworkAddressChanged;
         }

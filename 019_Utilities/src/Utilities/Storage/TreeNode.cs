@@ -1,12 +1,14 @@
+using System.Collections;
 using System.Collections.Generic;
 
 namespace Utilities.Storage
 {
     /// <summary>
     /// A node of a tree whose children are walked in a ring: a cursor marks one child, and the
-    /// next or previous child after the last or first wraps around.
+    /// next or previous child after the last or first wraps around. Enumerating a node gives the
+    /// node itself, then every node below it, depth first.
     /// </summary>
-    public class TreeNode
+    public class TreeNode : IEnumerable<TreeNode>
     {
         private int cursor;
 
@@ -54,5 +56,17 @@ namespace Utilities.Storage
             cursor = (cursor - 1 + Children.Count) % Children.Count;
             return Children[cursor];
         }
+
+        public IEnumerator<TreeNode> GetEnumerator()
+        {
+            yield return this;
+            foreach (var child in Children)
+            {
+                foreach (var node in child)
+                    yield return node;
+            }
+        }
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }
