@@ -49,10 +49,15 @@ namespace Utilities.Device
         {
             string zoneFile = Run("readlink", "-f " + DevicePaths.Map("/etc/localtime")).Trim();
             int zoneStart = zoneFile.IndexOf("zoneinfo/", StringComparison.Ordinal);
-            if (zoneStart >= 0
-                && Enum.TryParse(ToMemberName(zoneFile.Substring(zoneStart + "zoneinfo/".Length)), out DeviceTimeZone timeZone))
+            if (zoneStart >= 0)
             {
-                return timeZone;
+                // Zones such as UTC are files under Etc/ that the short name links to.
+                string zoneName = zoneFile.Substring(zoneStart + "zoneinfo/".Length);
+                if (Enum.TryParse(ToMemberName(zoneName), out DeviceTimeZone timeZone)
+                    || (zoneName.StartsWith("Etc/") && Enum.TryParse(ToMemberName(zoneName.Substring(4)), out timeZone)))
+                {
+                    return timeZone;
+                }
             }
 
             return DeviceTimeZone.Unknown;
