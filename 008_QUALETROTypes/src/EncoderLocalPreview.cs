@@ -44,8 +44,24 @@ namespace QUALETRO.Types
             BotRight
         }
 
+        public EncoderLocalPreview()
+        {
+        }
+
+        /// <summary>
+        /// A preview titled with the given text, such as the unit's serial number.
+        /// </summary>
+        public EncoderLocalPreview(string title)
+        {
+            Title = title;
+        }
+
         [DataMember]
         public bool IsEnabled { get; set; }
+
+        /// <summary>Action button that toggles the preview.</summary>
+        [DataMember]
+        public ActionButtonID ActionButtonID { get; set; } = ActionButtonID.None;
 
         [DataMember]
         public UserAction UserAction { get; set; }
@@ -105,7 +121,7 @@ namespace QUALETRO.Types
             if (GetType() != other.GetType())
                 return false;
 
-            return IsEnabled == other.IsEnabled && UserAction == other.UserAction && PreviewMode == other.PreviewMode &&
+            return IsEnabled == other.IsEnabled && ActionButtonID == other.ActionButtonID && UserAction == other.UserAction && PreviewMode == other.PreviewMode &&
                    IncludeAudio == other.IncludeAudio && AudioInputPortIndex == other.AudioInputPortIndex &&
                    Title == other.Title && TitlePosition == other.TitlePosition &&
                    VideoInputLegendPosition == other.VideoInputLegendPosition && CycleDuration == other.CycleDuration;
@@ -116,6 +132,7 @@ namespace QUALETRO.Types
             unchecked
             {
                 var hash = IsEnabled.GetHashCode();
+                hash = ((hash << 2) | (hash >> 30)) + ActionButtonID.GetHashCode();
                 hash = ((hash << 2) | (hash >> 30)) + UserAction.GetHashCode();
                 hash = ((hash << 2) | (hash >> 30)) + PreviewMode.GetHashCode();
                 hash = ((hash << 2) | (hash >> 30)) + IncludeAudio.GetHashCode();
@@ -134,6 +151,7 @@ namespace QUALETRO.Types
         public EncoderLocalPreview DeepClone(EncoderLocalPreview obj)
         {
             obj.IsEnabled = IsEnabled;
+            obj.ActionButtonID = ActionButtonID;
             obj.UserAction = UserAction;
             obj.PreviewMode = PreviewMode;
             obj.IncludeAudio = IncludeAudio;

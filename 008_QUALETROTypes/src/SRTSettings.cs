@@ -54,6 +54,12 @@ namespace QUALETRO.Types
         [DataMember]
         public string UnicastAddress { get; set; }
 
+        /// <summary>
+        /// Gets or sets IPv6 unicast address, used in place of UnicastAddress on an IPv6 interface.
+        /// </summary>
+        [DataMember(IsRequired = false)]
+        public string IPv6UnicastAddress { get; set; }
+
         [DataMember]
         public int TimeToLive { get; set; }
 
@@ -170,7 +176,8 @@ namespace QUALETRO.Types
             }
             else if (equal)
             {
-                equal = equal && UnicastAddress == other.UnicastAddress;
+                equal = equal && UnicastAddress == other.UnicastAddress
+                        && IPv6UnicastAddress == other.IPv6UnicastAddress;
             }
 
             if (equal)
@@ -258,6 +265,7 @@ namespace QUALETRO.Types
             else
             {
                 hash = (hash << 2 | hash >> 30) + (UnicastAddress?.GetHashCode() ?? 0);
+                hash = (hash << 2 | hash >> 30) + (IPv6UnicastAddress?.GetHashCode() ?? 0);
             }
 
             hash = (hash << 2 | hash >> 30) + Encryption.GetHashCode();
@@ -378,6 +386,7 @@ namespace QUALETRO.Types
             obj.RoutingScheme = RoutingScheme;
             obj.MulticastAddress = MulticastAddress;
             obj.UnicastAddress = UnicastAddress;
+            obj.IPv6UnicastAddress = IPv6UnicastAddress;
             obj.TimeToLive = TimeToLive;
             obj.Encryption = Encryption;
             obj.Latency = Latency;

@@ -20,6 +20,18 @@ namespace QUALETRO.Types
         [DataMember(IsRequired = false)]
         public bool AllowRecording { get; set; } = true;
 
+        /// <summary>
+        /// Streams are protected with HDCP when the unit supports it.
+        /// </summary>
+        [DataMember(IsRequired = false)]
+        public bool EnableHDCP { get; set; }
+
+        /// <summary>
+        /// The unit asks the DHCP server to register its friendly name as its hostname.
+        /// </summary>
+        [DataMember(IsRequired = false)]
+        public bool RequestFriendlyNameAsHostname { get; set; }
+
         public Settings()
         {
             Pipeline = new Pipeline();
@@ -166,6 +178,8 @@ namespace QUALETRO.Types
                 TallySettings == other.TallySettings &&
                 TimeSettings == other.TimeSettings &&
                 AllowRecording == other.AllowRecording &&
+                EnableHDCP == other.EnableHDCP &&
+                RequestFriendlyNameAsHostname == other.RequestFriendlyNameAsHostname &&
                 AllowForceReboot == other.AllowForceReboot &&
                 DisableAudio == other.DisableAudio &&
                 DisablePowerButton == other.DisablePowerButton &&
@@ -188,6 +202,8 @@ namespace QUALETRO.Types
             hash = unchecked(((hash << 2) | (hash >> 30)) + (Pipeline?.GetHashCode() ?? 0));
             hash = unchecked(((hash << 2) | (hash >> 30)) + (TimeSettings?.GetHashCode() ?? 0));
             hash = unchecked(((hash << 2) | (hash >> 30)) + AllowRecording.GetHashCode());
+            hash = unchecked(((hash << 2) | (hash >> 30)) + EnableHDCP.GetHashCode());
+            hash = unchecked(((hash << 2) | (hash >> 30)) + RequestFriendlyNameAsHostname.GetHashCode());
             hash = unchecked(((hash << 2) | (hash >> 30)) + AllowForceReboot.GetHashCode());
             hash = unchecked(((hash << 2) | (hash >> 30)) + DisableAudio.GetHashCode());
             hash = unchecked(((hash << 2) | (hash >> 30)) + DisablePowerButton.GetHashCode());
@@ -218,6 +234,8 @@ namespace QUALETRO.Types
             obj.TallySettings = TallySettings?.DeepClone() as TallySettings;
             obj.TimeSettings = TimeSettings?.DeepClone() as TimeSettings;
             obj.AllowRecording = AllowRecording;
+            obj.EnableHDCP = EnableHDCP;
+            obj.RequestFriendlyNameAsHostname = RequestFriendlyNameAsHostname;
             obj.AllowForceReboot = AllowForceReboot;
             obj.DisableAudio = DisableAudio;
             obj.DisablePowerButton = DisablePowerButton;

@@ -6,8 +6,8 @@ using System.Runtime.Serialization;
 namespace QUALETRO.Types
 {
     /// <summary>
-    /// Stored credentials keyed by string, kept separately for network shares and RTMP streams.
-    /// Both dictionaries start empty, not null.
+    /// Stored credentials keyed by string, kept separately for network shares, RTMP streams and
+    /// the other streams. All dictionaries start empty, not null.
     /// </summary>
     [Serializable]
     [DataContract]
@@ -17,6 +17,7 @@ namespace QUALETRO.Types
         {
             NetworkShareCredentials = new Dictionary<string, Credentials>();
             RtmpStreamCredentials = new Dictionary<string,Credentials>();
+            StreamCredentials = new Dictionary<string, Credentials>();
         }
 
         [DataMember]
@@ -24,6 +25,12 @@ namespace QUALETRO.Types
 
         [DataMember(IsRequired = false)]
         public Dictionary<string, Credentials> RtmpStreamCredentials { get; set; }
+
+        /// <summary>
+        /// Credentials of the streams other than RTMP, keyed like RtmpStreamCredentials.
+        /// </summary>
+        [DataMember(IsRequired = false)]
+        public Dictionary<string, Credentials> StreamCredentials { get; set; }
 
         /// <summary>
         /// A null left operand equals only a null right one. Everything else goes through Equals,
@@ -83,6 +90,18 @@ namespace QUALETRO.Types
                     equality = RtmpStreamCredentials == null && other.RtmpStreamCredentials == null;
                 }
             }
+
+            if (equality)
+            {
+                if (StreamCredentials != null && other.StreamCredentials != null)
+                {
+                    equality = StreamCredentials.SequenceEqual(other.StreamCredentials);
+                }
+                else
+                {
+                    equality = StreamCredentials == null && other.StreamCredentials == null;
+                }
+            }
             
             return equality;
         }
@@ -106,6 +125,14 @@ namespace QUALETRO.Types
             if (RtmpStreamCredentials!= null)
             {
                 foreach (KeyValuePair<string, Credentials> kvp in RtmpStreamCredentials)
+                {
+                    hash = unchecked(((hash << 2) | (hash >> 30)) + kvp.GetHashCode());
+                }
+            }
+
+            if (StreamCredentials != null)
+            {
+                foreach (KeyValuePair<string, Credentials> kvp in StreamCredentials)
                 {
                     hash = unchecked(((hash << 2) | (hash >> 30)) + kvp.GetHashCode());
                 }

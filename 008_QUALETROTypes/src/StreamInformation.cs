@@ -59,6 +59,13 @@ namespace QUALETRO.Types
         public int FrameRateDivider { get; set; }
 
         /// <summary>
+        /// The address the stream is sent from is not available on the unit, so the stream can't
+        /// run.
+        /// </summary>
+        [DataMember(IsRequired = false)]
+        public bool IsStreamSourceAddressUnavailable { get; set; }
+
+        /// <summary>
         /// Starts populated, so a fresh instance has something to compare, hash and clone. If set
         /// to null, it hashes as 0 and clones as null.
         /// </summary>
@@ -112,6 +119,7 @@ namespace QUALETRO.Types
                            IsProcessing == other.IsProcessing && FriendlyName == other.FriendlyName &&
                            Protocol == other.Protocol && VideoCharacteristics == other.VideoCharacteristics &&
                            FrameRateDivider == other.FrameRateDivider &&
+                           IsStreamSourceAddressUnavailable == other.IsStreamSourceAddressUnavailable &&
                            ConnectionStateManager == other.ConnectionStateManager;
 
             if (areEqual)
@@ -158,6 +166,7 @@ namespace QUALETRO.Types
                 hash = ((hash << 2) | (hash >> 30)) + AreCredentialsSet.GetHashCode();
                 hash = ((hash << 2) | (hash >> 30)) + IsVancPresent.GetHashCode();
                 hash = ((hash << 2) | (hash >> 30)) + FrameRateDivider.GetHashCode();
+                hash = ((hash << 2) | (hash >> 30)) + IsStreamSourceAddressUnavailable.GetHashCode();
 
                 // Mirrors Equals: the profile is hashed only when audio is present, so streams
                 // that differ only in an unused profile hash alike.
@@ -192,6 +201,7 @@ namespace QUALETRO.Types
             obj.AreCredentialsSet = AreCredentialsSet;
             obj.IsVancPresent = IsVancPresent;
             obj.FrameRateDivider = FrameRateDivider;
+            obj.IsStreamSourceAddressUnavailable = IsStreamSourceAddressUnavailable;
             obj.VideoCharacteristics = VideoCharacteristics?.DeepClone() as VideoCharacteristics;
             obj.ConnectionStateManager = ConnectionStateManager?.DeepClone() as ConnectionStateManager;
             return obj;

@@ -375,7 +375,7 @@ namespace QUALETRO.Device
                 Task.Run(async () =>
                 {
                     await this.pipelineController.DisconnectXmslNetServerOnInterfaceAsync(id).ConfigureAwait(false);
-                    await this.pipelineController.ApplyChangesAsync(this.settings.Pipeline, this.settings.LocalPreview, null, null, this.information.IsRecordingSupported, this.settings.DisableRecording, this.information.EthernetInterface1, this.information.EthernetInterface2, true).ConfigureAwait(false);
+                    await this.pipelineController.ApplyChangesAsync(this.settings.Pipeline, this.settings.LocalPreview, null, null, this.information.IsRecordingSupported, !this.settings.AllowRecording, this.information.EthernetInterface1, this.information.EthernetInterface2, true).ConfigureAwait(false);
                 });
             }
         }

@@ -149,10 +149,10 @@ namespace QUALETRO.Device
                     message.AppendLine(string.Format("[Audit]       To: {0}", settingsToUpdate.TimeSettings));
                 }
 
-                if (settingsToUpdate.DisableRecording != oldSettings.DisableRecording)
+                if (settingsToUpdate.AllowRecording != oldSettings.AllowRecording)
                 {
-                    successOrFailure = (settingsToUpdate.DisableRecording == newSettings.DisableRecording) ? ok : ko;
-                    message.AppendLine(string.Format("[Audit] DisableRecording changed with {0} : from: {1} to: {2}", successOrFailure, oldSettings.DisableRecording, settingsToUpdate.DisableRecording));
+                    successOrFailure = (settingsToUpdate.AllowRecording == newSettings.AllowRecording) ? ok : ko;
+                    message.AppendLine(string.Format("[Audit] AllowRecording changed with {0} : from: {1} to: {2}", successOrFailure, oldSettings.AllowRecording, settingsToUpdate.AllowRecording));
                 }
                 if (settingsToUpdate.AllowForceReboot != oldSettings.AllowForceReboot)
                 {

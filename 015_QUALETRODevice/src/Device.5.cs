@@ -751,7 +751,7 @@ namespace QUALETRO.Device
 
                     if (modified)
                     {
-                        var ar = await this.pipelineController.ApplyChangesAsync(pipeline, this.settings.LocalPreview, null, null, this.information.IsRecordingSupported, this.settings.DisableRecording, this.information.EthernetInterface1, this.information.EthernetInterface2, true).ConfigureAwait(continueOnCapturedContext: false);
+                        var ar = await this.pipelineController.ApplyChangesAsync(pipeline, this.settings.LocalPreview, null, null, this.information.IsRecordingSupported, !this.settings.AllowRecording, this.information.EthernetInterface1, this.information.EthernetInterface2, true).ConfigureAwait(continueOnCapturedContext: false);
                         if (ar.IsSuccess)
                         {
                             this.settings.Pipeline = pipeline.DeepClone() as Pipeline;

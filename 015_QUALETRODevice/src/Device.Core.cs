@@ -175,7 +175,7 @@ namespace QUALETRO.Device
 
             Log.Info("[Device/InitAsync] Applying the pipeline...");
             var pipelineResult = await pipelineController.ApplyChangesAsync(settings.Pipeline, settings.LocalPreview, null, null,
-                information.IsRecordingSupported, settings.DisableRecording, information.EthernetInterface1, information.EthernetInterface2, false)
+                information.IsRecordingSupported, !settings.AllowRecording, information.EthernetInterface1, information.EthernetInterface2, false)
                 .ConfigureAwait(false);
             if (!pipelineResult.IsSuccess)
             {

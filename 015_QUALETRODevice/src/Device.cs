@@ -231,7 +231,7 @@ namespace QUALETRO.Device
                     networkShareCredentials,
                     rtmpStreamCredentials,
                     information.IsRecordingSupported,
-                    updatedSettings.DisableRecording,
+                    !updatedSettings.AllowRecording,
                     information.EthernetInterface1,
                     information.EthernetInterface2,
                     false
@@ -625,9 +625,9 @@ namespace QUALETRO.Device
                     }
                 }
 
-                if (updatedSettings.DisableRecording != settings.DisableRecording)
+                if (updatedSettings.AllowRecording != settings.AllowRecording)
                 {
-                    settings.DisableRecording = updatedSettings.DisableRecording;
+                    settings.AllowRecording = updatedSettings.AllowRecording;
                     saveSettings = true;
                 }
 

@@ -147,7 +147,7 @@ namespace QUALETRO.Device
 						ipv6Address = srtStreamer.Settings.IPv6UnicastAddress;
 						isIPv6 = srtStreamer.Settings.IsNetworkInterfaceIPv6;
 
-						if (srtStreamer.Settings.SrtConnectionMode == SrtConnectionMode.Listener)
+						if (srtStreamer.Settings.SrtMode == SrtProtocolType.Listener)
 						{
 							// A listener-mode SRT streamer does not dial out, so its destination
 							// is replaced with loopback addresses, which pass the IP check below
@@ -269,7 +269,7 @@ namespace QUALETRO.Device
 
             // DISCONNECT Streamers and Recorders because they consume from Encoders here,
             // necessary to satisfy XMSL OUTPUT port locking somewhere way down the chain.
-            modificationResult = DisconnectStreamersAndRecorders(modulesToUpdate.Where(m => (m is Recorder || m.IsAStreamerModule())));
+            modificationResult = DisconnectStreamersAndRecorders(modulesToUpdate.Where(m => (m is Recorder || StreamerHelper.IsAStreamerModule(m))));
             // Streamers and recorders consume from encoders and must let go before encoders are
             // destroyed.
             accumulatedResults.AddRange(modificationResult.Results);
@@ -289,7 +289,7 @@ namespace QUALETRO.Device
             accumulatedResults.AddRange(modificationResult.Results);
 
             // destroy / remove captures
-            modificationResult = DestroyModules(modulesToDestroy.Where(m => m.IsACaptureModule()));
+            modificationResult = DestroyModules(modulesToDestroy.Where(m => Pipeline.IsACaptureModule(m)));
             accumulatedResults.AddRange(modificationResult.Results);
 
             // destroy / processor inputs
@@ -318,7 +318,7 @@ namespace QUALETRO.Device
             modificationResult = DestroyModules(toBeMadeEncoders);
             accumulatedResults.AddRange(modificationResult.Results);
 
-            var modulesToDestroyStreamers = modulesToDestroy.Where(m => m.IsAStreamerModule());
+            var modulesToDestroyStreamers = modulesToDestroy.Where(m => StreamerHelper.IsAStreamerModule(m));
             // dispatch StreamActionChanged event
             foreach (IModule module in modulesToDestroyStreamers)
             {
@@ -350,13 +350,13 @@ namespace QUALETRO.Device
             //      6g. CADs
 
             // create/configure captures
-            modificationResult = CreateCaptureModules(modulesToCreateASAP.Where(m => (m.IsACaptureModule())), matchedPipelineModuleByModuleID);
+            modificationResult = CreateCaptureModules(modulesToCreateASAP.Where(m => (Pipeline.IsACaptureModule(m))), matchedPipelineModuleByModuleID);
             accumulatedResults.AddRange(modificationResult.Results);
             Log.Debug($"Trying to create capture modules - signal might be present now...");
 
 			// Runs over every capture in the new pipeline, not only newly created ones, so
 			// existing captures also get XMSL modules where needed.
-			modificationResult = CreateXMSLCaptureModulesIfNeeded(newFunctionalPipeline.Modules.Where(m => m.IsACaptureModule()));
+			modificationResult = CreateXMSLCaptureModulesIfNeeded(newFunctionalPipeline.Modules.Where(m => Pipeline.IsACaptureModule(m)));
 			accumulatedResults.AddRange(modificationResult.Results);
 
 			// create processors, processor inputs and XMSL pulling
@@ -503,7 +503,7 @@ namespace QUALETRO.Device
                 // processor with input fail-safe enabled.
                 IModule failsafeProcessor = upstreamRootModules.FirstOrDefault(m => (m as AVProcessor)?.Settings?.InputFailSafe == true);
 
-                if (upstreamRootModules.FirstOrDefault(m => m.IsACaptureModule()) == null && failsafeProcessor == null)
+                if (upstreamRootModules.FirstOrDefault(m => Pipeline.IsACaptureModule(m)) == null && failsafeProcessor == null)
                 {
                     modulesToDestroyForCleanup.Add(module);
                 }

@@ -219,8 +219,8 @@ namespace QUALETRO.Device
                         if (modulesAreIdentical)
                         {
                             // Do extra check to restart SRT Listener module if IP address for connected device has changed.
-                            SrtConnectionMode connectionMode = originalStreamer.Settings.SrtConnectionMode;
-                            if (connectionMode == SrtConnectionMode.Caller || connectionMode == SrtConnectionMode.Rendezvous)
+                            SrtProtocolType connectionMode = originalStreamer.Settings.SrtMode;
+                            if (connectionMode == SrtProtocolType.Caller || connectionMode == SrtProtocolType.Rendezvous)
                             {
                                 string hostName = GetUnicastHostNameFromSrtSettings(originalStreamer);
                                 lock (ipInfoByHostNameLock)

@@ -145,7 +145,7 @@ namespace QUALETRO.Device
                         // A streamer is skipped when the user has stopped it, or, for HLS, when
                         // its ladder level is disabled; a null HLS setting does not count as
                         // disabled.
-                        if (streamingSettings?.UserAction == UserAction.Stop || StreamerHelper.GetHLSSettings(destinationModule)?.LadderLevelSettings.IsEnabled == false)
+                        if (streamingSettings?.UserAction == UserAction.Stop || (streamingSettings as HLSSettings)?.LadderLevelSettings.IsEnabled == false)
                         {
                             string outStr = $"{destinationModule.GetType().Name} #{destinationModule.ModuleID} is stopped - skipping connection.";
                             Log.Info(outStr, nameof(ConnectDownstreamXMSLModules));
@@ -317,7 +317,7 @@ namespace QUALETRO.Device
                             Log.Info(logStr, nameof(ConnectDownstreamXMSLModules));
                             aggregatedResult.Add(new Result((ResultValue)(-1), nameof(ConnectDownstreamXMSLModules), logStr)); // i.e.nothing to do, no source capture active
                         }
-                        else if (recoderIdsNetworkShareToken.ContainsKey(recorder.Settings.ModuleID))
+                        else if (recoderIdsNetworkShareToken.ContainsKey(recorder.ModuleID))
                         {
                             string logStr = @"XMSL Connection: Recorder not connected because there is no active capture.";
                             Log.Info(logStr, nameof(ConnectDownstreamXMSLModules));
@@ -505,7 +505,7 @@ namespace QUALETRO.Device
             string hostName = string.Empty;
             // A hostname is returned only for unicast routing; for any other scheme, or when
             // nothing resolves, an empty string is returned.
-            if (srtStreamer.Settings.RoutingScheme == RoutingScheme.UNICAST)
+            if (srtStreamer.Settings.RoutingScheme == RoutingScheme.Unicast)
             {
                 bool isSuccessful;
                 if (srtStreamer.Settings.IsNetworkInterfaceIPv6)

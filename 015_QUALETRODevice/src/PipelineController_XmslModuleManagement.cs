@@ -66,8 +66,8 @@ namespace QUALETRO.Device
                                     cancelToken.ThrowIfCancellationRequested();
                                     // Only Caller and Rendezvous modes dial out to a remote host,
                                     // so only they need the host name resolved.
-                                    if (streamer is {Settings: {SrtConnectionMode: SrtConnectionMode.Caller} } ||
-                                        streamer is {Settings: {SrtConnectionMode: SrtConnectionMode.Rendezvous}})
+                                    if (streamer is {Settings: {SrtMode: SrtProtocolType.Caller} } ||
+                                        streamer is {Settings: {SrtMode: SrtProtocolType.Rendezvous}})
                                     {
                                         if (streamer.Settings.UserAction == Types.UserAction.Start)
                                         {

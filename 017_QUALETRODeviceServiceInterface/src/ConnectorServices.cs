@@ -1306,12 +1306,12 @@ namespace QUALETRO.Device.ServiceInterface
                     update = true;
                     encoderLocalPreview.IsEnabled = request.Connector.OutputInfo.IsEnabled;
                 }
-                if (request.Connector.OutputInfo.AudioSourcePortIndex != encoderLocalPreview.AudioPortIndex)
+                if (request.Connector.OutputInfo.AudioSourcePortIndex != encoderLocalPreview.AudioInputPortIndex)
                 {
                     update = true;
-                    encoderLocalPreview.AudioPortIndex = request.Connector.OutputInfo.AudioSourcePortIndex;
+                    encoderLocalPreview.AudioInputPortIndex = request.Connector.OutputInfo.AudioSourcePortIndex;
                     // -1 turns audio off. Any other port turns it on.
-                    if (encoderLocalPreview.AudioPortIndex == -1)
+                    if (encoderLocalPreview.AudioInputPortIndex == -1)
                     {
                         encoderLocalPreview.IncludeAudio = false;
                     }

@@ -1625,9 +1625,9 @@ namespace QUALETRO.Device.ServiceInterface
                             var source = m as VideoProcessorSource;
                             if (leftTopReference == source!.Settings.DestinationRegion)
                             {
-                                if (!roleMatchingSet.Contains(source.Settings.ModuleID))
+                                if (!roleMatchingSet.Contains(source.ModuleID))
                                 {
-                                    roleMatchingSet.Add(source.Settings.ModuleID);
+                                    roleMatchingSet.Add(source.ModuleID);
                                 }
                             }
                         }

@@ -145,7 +145,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                         {
                             // Only direct outputs of the encoder that are Recorder modules are
                             // listed. Other module types on the same outputs are skipped.
-                            foreach (var encoderOut in (encoder as IOutModule).Outs)
+                            foreach (var encoderOut in (encoder as IOutModules).Outs)
                             {
                                 var modules = pipeline.Modules.Where(m => m.ModuleID == encoderOut.ModuleID);
                                 foreach (var module in modules)
