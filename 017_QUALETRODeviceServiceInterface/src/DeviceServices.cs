@@ -820,9 +820,7 @@ namespace QUALETRO.Device.ServiceInterface
             long settingsOut = 0;
             var settings = DeviceContextHelper.Instance.GetSettings(0, 0, out settingsOut);
 
-            // The cast requires the pipeline to be a PipelineBase. Any other type throws
-            // InvalidCastException out of this handler.
-            response.Modules = ((PipelineBase)settings.Pipeline).Modules;
+            response.Modules = settings.Pipeline.Modules;
 
             return response;
         }

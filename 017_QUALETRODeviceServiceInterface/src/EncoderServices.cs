@@ -16,7 +16,6 @@ using Utilities.Device;
 using Encoder = QUALETRO.Types.Encoder;
 using Encoders = QUALETRO.Types.Encoders;
 using IInModule = QUALETRO.Types.IInModule;
-using IModules = QUALETRO.Types.IModules;
 using ModuleBase = QUALETRO.Types.ModuleBase<QUALETRO.Types.EncoderSettings>;
 using RestResourceLink = QUALETRO.Types.RestResourceLink;
 
@@ -39,7 +38,7 @@ namespace QUALETRO.Device.ServiceInterface
             // for the decoder check. A decoder unit gets 400 before any settings are loaded.
             var info = DeviceContextHelper.Instance.GetInformation(0,0,out var infoMark).DeepClone() as Information;
 
-            if (info.SubsystemID == (uint)SubSystemID.Decoder)
+            if (info.SubsystemID == (uint)UnitSubSystemID.MonarchEdgeDecoder)
             {
                 response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetEncodersResponse", "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -138,7 +137,7 @@ namespace QUALETRO.Device.ServiceInterface
             Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] {request.ToSafeJson()} - {request.GetType().Name} performed");
             var response = new AddEncodersResponse();
             var info = DeviceContextHelper.Instance.GetInformation(0,0,out var infoMark).DeepClone() as Information;
-            if (info.SubsystemID == (uint)SubSystemID.Decoder)
+            if (info.SubsystemID == (uint)UnitSubSystemID.MonarchEdgeDecoder)
             {
                 response.Result = new AggregateResult(ResultValue.InvalidParameters, "AddEncodersRequest", "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -150,7 +149,7 @@ namespace QUALETRO.Device.ServiceInterface
             context.Info = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.SettingsMark, out var bootMark).DeepClone() as Information;
             // StreamerHEVC units are treated as 8-bit for the pixel format and profile checks
             // below.
-            var is8bit = context.Info.SubsystemID == (uint)SubSystemID.StreamerHEVC;
+            var is8bit = context.Info.SubsystemID == (uint)UnitSubSystemID.MonarchEdgeEncoder8Bit;
 
             if (request.EncoderSettings == null)
             {
@@ -306,7 +305,7 @@ namespace QUALETRO.Device.ServiceInterface
             Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] {request.ToSafeJson()} - {request.GetType().Name} performed");
             var response = new SetEncoderResponse();
             var info = DeviceContextHelper.Instance.GetInformation(0, 0, out var infoMark).DeepClone() as Information;
-            if (info.SubsystemID == (uint)SubSystemID.Decoder)
+            if (info.SubsystemID == (uint)UnitSubSystemID.MonarchEdgeDecoder)
             {
                 response.Result = new AggregateResult(ResultValue.InvalidParameters, "SetEncoderRequest", "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -317,7 +316,7 @@ namespace QUALETRO.Device.ServiceInterface
             context.Info = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.SettingsMark, out var bootMark).DeepClone() as Information;
             // Same 8-bit rule as in Post. On StreamerHEVC, anything but PixelFormat.Unknown
             // is rejected.
-            var is8bit = context.Info.SubsystemID == (uint)SubSystemID.StreamerHEVC;
+            var is8bit = context.Info.SubsystemID == (uint)UnitSubSystemID.MonarchEdgeEncoder8Bit;
             if (request.PendingChanges)
             {
                 context.Settings = DeviceContextHelper.Instance.GetTempSettings();
@@ -461,7 +460,7 @@ namespace QUALETRO.Device.ServiceInterface
             var response = new DeleteEncodersResponse();
             
             var info = DeviceContextHelper.Instance.GetInformation(0, 0, out var infoMark).DeepClone() as Information;
-            if (info.SubsystemID == (uint)SubSystemID.Decoder)
+            if (info.SubsystemID == (uint)UnitSubSystemID.MonarchEdgeDecoder)
             {
                 response.Result = new AggregateResult(ResultValue.InvalidParameters, "DeleteEncodersRequest", "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -515,9 +514,8 @@ namespace QUALETRO.Device.ServiceInterface
                 response.Result = new AggregateResult(ResultValue.InvalidParameters, "DeleteEncodersRequest", "Unknown encoder GUID");
             }
 
-            // A device result of CouldNotPerformParameters from ApplyNewSettings maps to 403. The
-            // two enums are compared as integers because they are different types.
-            if ((int)response.Result.Value == (int)WebServiceResultValue.CouldNotPerformParameters)
+            // A pipeline rule violation reported by ApplyNewSettings maps to 403.
+            if (response.Result.Value == ResultValue.PipelineRuleViolationFailure)
             {
                 Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.Forbidden}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.Forbidden) { StatusDescription = "Could not perform the delete operation." };

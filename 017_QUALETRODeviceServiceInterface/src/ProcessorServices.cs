@@ -39,7 +39,7 @@ namespace QUALETRO.Device.ServiceInterface
                 .DeepClone() as Information;
 
             //VxT2 does not have processor modules, return no action
-            if (info!.SubsystemID == (int)SubSystemType.Decoder)
+            if (info!.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, "GetProcessorsRequest",
                     "API Not supported on a decoder device.");
@@ -210,7 +210,7 @@ namespace QUALETRO.Device.ServiceInterface
                 .DeepClone() as Information;
 
             //VxT2 does not have processor modules, return no action
-            if (information!.SubsystemID == (int)SubSystemType.Decoder)
+            if (information!.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, "GetProcessorsInputsRequest",
                     "API Not supported on a decoder device.");
@@ -419,7 +419,7 @@ namespace QUALETRO.Device.ServiceInterface
                 .DeepClone() as Information;
 
             //VxT2 does not have processor modules, return no action
-            if (info!.SubsystemID == (int)SubSystemType.Decoder)
+            if (info!.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)
             {
                 var details = "API Not supported on a decoder device.";
 
@@ -541,7 +541,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             //VxT2 does not have processor modules, return no action
 
-            if (info!.SubsystemID == (int)SubSystemType.Decoder)
+            if (info!.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, "AddProcessorsRequest",
                     "API Not supported on a decoder device.");
@@ -556,7 +556,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
 
             // XT gen 1 can't do Multiview because there are no resources on XT gen 1
-            if (info!.SubsystemID == (int)SubSystemType.S1 && request.ProcessorLayout != ProcessorLayout.SingleView)
+            if (info!.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit && request.ProcessorLayout != ProcessorLayout.SingleView)
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, "AddProcessorsRequest",
                     "ProcessorLayout not supported on a S1 device.");
@@ -576,7 +576,7 @@ namespace QUALETRO.Device.ServiceInterface
             ctx.Info = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.SettingsMark, out bootMark)
                 .DeepClone() as Information;
 
-            bool is8bitEncoder = ctx.Info.SubsystemID == (int)SubSystemType.Xt2;
+            bool is8bitEncoder = ctx.Info.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit;
 
 
             if (request.PendingChanges)
@@ -908,7 +908,7 @@ namespace QUALETRO.Device.ServiceInterface
                 .DeepClone() as Information;
 
             //VxT2 does not have processor modules, return no action
-            if (info!.SubsystemID == (int)SubSystemType.Decoder)
+            if (info!.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, "SetProcessorsRequest",
                     "API Not supported on a decoder device.");
@@ -921,7 +921,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
 
             // XT gen 1 can't do Multiview because there are no resources on XT gen 1
-            else if (info!.SubsystemID == (int)SubSystemType.S1 &&
+            else if (info!.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit &&
                      request.ProcessorLayout != ProcessorLayout.SingleView)
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, "AddProcessorsRequest",
@@ -959,7 +959,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             ctx.Info = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.SettingsMark, out bootMark)
                 .DeepClone() as Information;
-            bool test = ctx.Info.SubsystemID == (int)SubSystemType.Xt2;
+            bool test = ctx.Info.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit;
 
             if (request.PendingChanges)
             {
@@ -1201,7 +1201,7 @@ namespace QUALETRO.Device.ServiceInterface
                 .DeepClone() as Information;
 
             //VxT2 does not have processor modules, return no action
-            if (info!.SubsystemID == (int)SubSystemType.Decoder)
+            if (info!.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, "DeleteProcessorsRequest",
                     "API Not supported on a decoder device.");

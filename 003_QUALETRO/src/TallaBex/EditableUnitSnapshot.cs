@@ -1,5 +1,4 @@
 using System;
-using Maevex.Types;
 using QUALETRO.Types;
 using TallaBex.Internal;
 

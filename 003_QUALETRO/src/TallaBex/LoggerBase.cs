@@ -49,6 +49,14 @@ namespace TallaBex
     }
 
     /// <summary>
+    /// Follows the process-wide LoggerManager.LogLevel, as the Debug methods do.
+    /// </summary>
+    public bool IsDebugEnabled
+    {
+      get => LoggerManager.LogLevel >= LogLevel.Debug;
+    }
+
+    /// <summary>
     /// Returns the name of the calling member, filled in by the compiler.
     /// </summary>
     public string GetCallSite([CallerMemberName] string callSite = "")

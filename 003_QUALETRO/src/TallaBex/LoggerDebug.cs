@@ -164,6 +164,7 @@ namespace TallaBex
     {
       // A null message is treated as empty text.
       string s = (message == null) ? string.Empty : message.ToString()! ;
+      System.Diagnostics.Debug.WriteLine(s);
     }
 
     private void Log(object message, Exception ex)
@@ -174,10 +175,12 @@ namespace TallaBex
       {
         s = s + Environment.NewLine + " exception: " + ex.Message;
       }
+      System.Diagnostics.Debug.WriteLine(s);
     }
 
     private void LogFormat(string format, params object[] args)
     {
+      System.Diagnostics.Debug.WriteLine(string.Format(format, args));
     }
     #endregion
   }

@@ -4,7 +4,7 @@ using System.Net.NetworkInformation;
 using System.Threading;
 using System.Threading.Tasks;
 using Autofac;
-using Maevex.Types;
+using QUALETRO.Types;
 using Maevex.WebServiceModel;
 using ServiceStack;
 using ServiceStack.Model;

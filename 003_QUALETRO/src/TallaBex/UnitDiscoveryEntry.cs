@@ -19,6 +19,11 @@ namespace TallaBex
       Uuid = uuid;
       Uri = uri;
     }
+
+    internal UnitDiscoveryEntry(Internal.UnitDiscoveryResult result)
+      : this(result.UnitTypeUrn, result.Uuid, result.Uri)
+    {
+    }
     #endregion
 
     #region Public Instance Fields

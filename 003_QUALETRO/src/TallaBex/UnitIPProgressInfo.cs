@@ -13,5 +13,13 @@ namespace TallaBex
 			CurrentScannedCount = currentScannedCount;
 			TotalScanCount = totalScanCount;
 		}
+
+		/// <summary>
+		/// Progress after the scan of one address: its place in the range against the range's size.
+		/// </summary>
+		internal UnitIPProgressInfo(Uri scannedUri, bool isOneOfSeveralUnitTypes, bool isScanSuccessful, IEnumerable<Uri> addressRange)
+			: this(addressRange.TakeWhile(uri => uri != scannedUri).Count() + 1, addressRange.Count())
+		{
+		}
 	}
 }

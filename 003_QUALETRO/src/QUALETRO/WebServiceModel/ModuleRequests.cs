@@ -63,6 +63,20 @@ namespace QUALETRO.WebServiceModel
 	}
 
 	/// <summary>
+	/// The pipeline modules that a user action can start or stop.
+	/// </summary>
+	[Route("/api/modules/startable", "GET")]
+	[Exclude(Feature.Metadata)]
+	public class GetStartableModulesInfoRequest : IReturn<GetStartableModulesInfoResponse>
+	{
+	}
+
+	public class GetStartableModulesInfoResponse
+	{
+		public List<Utilities.Device.StartableModuleInfo> StartableModulesInfo { get; set; }
+	}
+
+	/// <summary>
 	/// The modules of the device's current pipeline.
 	/// </summary>
 	[Route("/api/modules", "GET")]

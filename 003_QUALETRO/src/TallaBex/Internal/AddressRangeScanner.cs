@@ -1,6 +1,5 @@
 using Autofac;
 using Autofac.Features.OwnedInstances;
-using TallaBex.Entity;
 using System;
 using System.Collections.Generic;
 using System.Threading;

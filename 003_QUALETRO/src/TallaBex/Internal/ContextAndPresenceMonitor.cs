@@ -9,10 +9,8 @@ using Autofac;
 using Maevex.WebServiceModel;
 using Nito.AsyncEx;
 using ServiceStack;
-using QUALETRO.Protobuf;
 using QUALETRO.WebServiceModel;
 using QUALETRO.Types;
-using QUALETRO.Types.Hybrid;
 
 using ContextRequest = QUALETRO.WebServiceModel.ContextRequest;
 

@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 
 using Autofac;
 
-using Maevex.Types;
+using QUALETRO.Types;
 using Maevex.WebServiceModel;
 
 namespace TallaBex.Internal
@@ -51,7 +51,7 @@ namespace TallaBex.Internal
                 // refresh date & time and change general mark
                 if (context.General != null)
                 {
-                    context.General.Time = new SystemTime(DateTime.Now);
+                    context.General.UtcTime = new SystemTime(DateTime.UtcNow);
                     context.General.GeneralMark++;
                 }
             }

@@ -34,11 +34,7 @@ namespace TallaBex.Internal
                 return null;
             }
 
-            return new UnitPresenceEntry(
-                unitTypeUrn,
-                infoResponse.Info.CustomerTag,
-                infoResponse.Info.UnitUuid,
-                new MaevexContextRetriever(infoResponse.Info.UnitUuid, client));
+            return new UnitDiscoveryResult(unitTypeUrn, uri, infoResponse.Info.UnitUuid);
         }
     }
 }

@@ -20,5 +20,10 @@ namespace TallaBex.Internal
         public bool PresentOnNetwork { get; private set; }
         public Uri Uri { get; private set; }
         public string Uuid { get; private set; }
+
+        /// <summary>
+        /// The address the unit's information was read from.
+        /// </summary>
+        public Uri MachineInfoUrl => Uri;
     }
 }
