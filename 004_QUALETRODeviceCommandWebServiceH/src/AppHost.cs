@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using ServiceStack;
 using Funq;
-using ServiceStack.Validation;
 using ServiceStack.Api.OpenApi;
 using QUALETRO.Device.Command.ServiceInterface;
 using Solnerel.WebServiceHost.Utils;

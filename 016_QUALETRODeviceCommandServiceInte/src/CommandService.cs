@@ -56,7 +56,7 @@ namespace QUALETRO.Device.Command.ServiceInterface
 					// starts.
 					await Task.Delay(1000).ConfigureAwait(false);
 					// Async means the task does not wait for the reboot process to finish.
-					DeviceHelper.ExecuteProcess("/usr/local/bin/MtxReboot", string.Empty,
+					DeviceHelper.ExecuteProcess(DevicePaths.Map("/usr/local/bin/MtxReboot"), string.Empty,
 						ProcessStartType.Async);
 				});
 			}
@@ -197,10 +197,10 @@ namespace QUALETRO.Device.Command.ServiceInterface
 		{
 			// SubPath may contain "..", so only the fully resolved path is checked against the
 			// root.
-			var currentDirectory = Path.Combine("/usr/share/apache2/htdocs/files/", request.SubPath);
+			var currentDirectory = Path.Combine(DevicePaths.Map("/usr/share/apache2/htdocs/files/"), request.SubPath);
 			// The check is ordinal and case-sensitive. A resolved path equal to the root without
 			// its trailing slash fails it.
-			if (!Path.GetFullPath(currentDirectory).StartsWith("/usr/share/apache2/htdocs/files/", StringComparison.InvariantCulture))
+			if (!Path.GetFullPath(currentDirectory).StartsWith(DevicePaths.Map("/usr/share/apache2/htdocs/files/"), StringComparison.InvariantCulture))
 			{
 				throw HttpError.Unauthorized(currentDirectory);
 			}
@@ -230,7 +230,7 @@ namespace QUALETRO.Device.Command.ServiceInterface
 			var session = SessionAs<AuthUserSession>();
 			var arguments = string.Empty;
 
-			var exe = "/usr/local/bin/clean_logs.sh";
+			var exe = DevicePaths.Map("/usr/local/bin/clean_logs.sh");
 
 			// Only these two criteria reach the script; anything else is rejected before a process
 			// runs.
@@ -355,13 +355,13 @@ namespace QUALETRO.Device.Command.ServiceInterface
 				archiveCommand += " " + QuoteArgument(packagePassword);
 			}
 
-			if (DeviceHelper.ExecuteProcess("/usr/local/bin/compress_logs.sh", archiveCommand, ProcessStartType.Synchronous, out stdOut, false, out stdErr) == 0)
+			if (DeviceHelper.ExecuteProcess(DevicePaths.Map("/usr/local/bin/compress_logs.sh"), archiveCommand, ProcessStartType.Synchronous, out stdOut, false, out stdErr) == 0)
 			{
 				packageDetails.Result = new Result(ResultValue.Success, logType + " package creation");
 				// The script prints the created file name on stdout; the trailing newline is
 				// trimmed.
 				var filename = stdOut.TrimEnd('\n');
-				var fileInfo = new FileInfo(Path.Combine("/usr/share/apache2/htdocs/files/", logType, filename));
+				var fileInfo = new FileInfo(Path.Combine(DevicePaths.Map("/usr/share/apache2/htdocs/files/"), logType, filename));
 				// A zero exit code alone is not trusted. The file must also exist under the type's
 				// folder.
 				if (fileInfo.Exists)
@@ -415,7 +415,7 @@ namespace QUALETRO.Device.Command.ServiceInterface
 				var controlString = AllowedDebugOptionCharsRegex.Replace(request.ControlString, string.Empty);
 
 				// The exit code is ignored. Only an exception leads to the error response.
-				DeviceHelper.ExecuteProcess("/usr/local/bin/configdebug.sh", controlString, ProcessStartType.Synchronous);
+				DeviceHelper.ExecuteProcess(DevicePaths.Map("/usr/local/bin/configdebug.sh"), controlString, ProcessStartType.Synchronous);
 				Log.InfoRaw($"[Audit] Following debug options applied by user '{userName}' from {clientIP}:{Environment.NewLine}{request.ControlString}");
 				// The response echoes the control string only when it is not blank.
 				return new ConfigureDebugControlResponse { Result = string.IsNullOrWhiteSpace(request?.ControlString) ? new Result(ResultValue.Success, nameof(Post)) : new Result(ResultValue.Success, nameof(Post), request.ControlString) };

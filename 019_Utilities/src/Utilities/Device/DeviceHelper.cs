@@ -120,6 +120,17 @@ namespace Utilities.Device
             }
         }
 
+        /// <summary>
+        /// The accounts the device authorizes, each with its roles. The host that keeps the user
+        /// repository hands it in; without one the device authorizes no account.
+        /// </summary>
+        public static Func<IDictionary<string, List<string>>> AuthorizedAccounts { get; set; }
+
+        public static Dictionary<string, List<string>> GetRolesByAuthorizedAccount()
+        {
+            return new Dictionary<string, List<string>>(AuthorizedAccounts?.Invoke() ?? new Dictionary<string, List<string>>());
+        }
+
         private static ProcessStartInfo CreateStartInfo(string command, string arguments, ProcessStartType startType)
         {
             string fileName = command;

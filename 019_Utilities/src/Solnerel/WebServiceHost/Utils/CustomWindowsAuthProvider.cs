@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Utilities.Device;
 using Utilities.Internal.Shared;
-using ADHelper = Utilities.Internal.Shared.ADHelper;
+using ADHelper = Solnerel.WebServiceHost.Utils.ADHelper;
 
 namespace Solnerel.WebServiceHost.Utils
 {
