@@ -23,7 +23,6 @@ namespace PELRAVEL.CommandCenter.RemoteServer
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(120, 0);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "PELRAVELCommandCenterRemoteServer";
             this.ShowInTaskbar = false;
