@@ -52,7 +52,7 @@ namespace CommandCenter
                         // GetValue returns the display text and sets the integer through out. The
                         // text goes to the hardware, and the integer is what CurrentSetting stores
                         // for the change check.
-                        string RuturnValue = scrollnumber_Baseclk.GetValue(out value);
+                        string RuturnValue = scrollnumber_Baseclk.GetValue(ref value);
 
 
                         // The base clock is rewritten when the stored integer differs or when the
@@ -106,7 +106,7 @@ namespace CommandCenter
                         {
 
                             int value = 0;
-                            string RuturnValue = scrollnumber_Ratio.GetValue(out value);
+                            string RuturnValue = scrollnumber_Ratio.GetValue(ref value);
 
                             //SB IB
                             if (mb.sCPU.IndexOf("Sandy") > -1 || mb.sCPU.IndexOf("IvyBridge") > -1 || mb.SystemInfor(129, 0).IndexOf("X79") != -1)
@@ -868,7 +868,7 @@ namespace CommandCenter
                                 int value = 0;
                                 // For DRAM and GT voltage the control's integer is passed straight
                                 // to setVol as the index, with no list lookup.
-                                scrollnumber2_DRAM_Voltage.GetValue(out value);
+                                scrollnumber2_DRAM_Voltage.GetValue(ref value);
 
                                 if ((int)CurrentSetting[12] != value)
                                 {
@@ -896,7 +896,7 @@ namespace CommandCenter
                                 if (countnumber > 0)
                                 {
                                     int value = 0;
-                                    scrollnumber2_DRAM_2_Voltage.GetValue(out value);
+                                    scrollnumber2_DRAM_2_Voltage.GetValue(ref value);
 
                                     // CurrentSetting[13] is the C/D index and CurrentSetting[12]
                                     // is the A/B index. Each is only rewritten when it changed.
@@ -942,7 +942,7 @@ namespace CommandCenter
                         if (countnumber > 0)
                         {
                             int value = 0;
-                            scrollnumber2_DRAM_Voltage.GetValue(out value);
+                            scrollnumber2_DRAM_Voltage.GetValue(ref value);
 
                             if ((int)CurrentSetting[12] != value)
                             {
@@ -966,7 +966,7 @@ namespace CommandCenter
                             if (countnumber > 0)
                             {
                                 int value = 0;
-                                scrollnumber2_DRAM_2_Voltage.GetValue(out value);
+                                scrollnumber2_DRAM_2_Voltage.GetValue(ref value);
 
                                 if ((int)CurrentSetting[13] != value)
                                 {
@@ -990,7 +990,7 @@ namespace CommandCenter
                             if (mb.SystemInfor(1, 0).IndexOf("1") != -1)
                             {
                                 int value = 0;
-                                string RuturnValue = scrollnumber2_GPU_Frequency.GetValue(out value);
+                                string RuturnValue = scrollnumber2_GPU_Frequency.GetValue(ref value);
                                 // The displayed value is cast to byte for CMOS function 2. A
                                 // fractional part is truncated; a value outside 0 to 255 is
                                 // outside the range the byte can carry.
@@ -1027,7 +1027,7 @@ namespace CommandCenter
                             if (countnumber != -1)
                             {
                                 int value = 0;
-                                scrollnumber2_GPU_Voltage.GetValue(out value);
+                                scrollnumber2_GPU_Voltage.GetValue(ref value);
                                 // CurrentSetting[14] holds the GT voltage index.
                                 if ((int)CurrentSetting[14] != value)
                                 {
@@ -1062,7 +1062,7 @@ namespace CommandCenter
                         if (mb.SystemInfor(1, 0).IndexOf("1") != -1)
                         {
                             int value = 0;
-                            string RuturnValue = scrollnumber2_GPU_Frequency.GetValue(out value);
+                            string RuturnValue = scrollnumber2_GPU_Frequency.GetValue(ref value);
                             double dvalue = Convert.ToDouble(RuturnValue);
                             if ((int)CurrentSetting[15] != value)
                             {
@@ -1088,7 +1088,7 @@ namespace CommandCenter
                         if (countnumber != -1)
                         {
                             int value = 0;
-                            scrollnumber2_GPU_Voltage.GetValue(out value);
+                            scrollnumber2_GPU_Voltage.GetValue(ref value);
                             if ((int)CurrentSetting[14] != value)
                             {
                                 mb.setVol(countnumber, value);

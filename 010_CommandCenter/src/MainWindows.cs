@@ -442,7 +442,7 @@ namespace CommandCenter
                     }
                 }
                 //Timer Start
-                if (owner.CurrentPage == CurrentPageSource.eAddOn && owner.cpuFreq != null)
+                if (owner.CurrentPage == TagPage.CPU1 && owner.cpuFreq != null)
                 {
                     //notify the eAddOn
                     owner.cpuFreq.DT_AnimationCoreFreq_Action(true);

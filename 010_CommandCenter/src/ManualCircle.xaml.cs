@@ -21,7 +21,7 @@ namespace CommandCenter
         /// as scaled integers: the real value is the number divided by 10^iDotCount. For example,
         /// 1200 with iDotCount 3 means 1.2.
         /// </summary>
-        public ManualCircle(CommandCenter.MB.Mainboard _mb, int iStyle, int iMiniNumber, int iMaxNumber, int iDotCount, double _warningMin = 0, double _warningMax = 0, bool _bcpufan2 = false)
+        public ManualCircle(CommandCenter.MB.Mainboard _mb, int iStyle, int iMiniNumber = 0, int iMaxNumber = 0, int iDotCount = 0, double _warningMin = 0, double _warningMax = 0, bool _bcpufan2 = false)
         {
             this.mb = _mb;
             this.iStyle = iStyle;

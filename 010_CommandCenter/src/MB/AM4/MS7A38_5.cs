@@ -121,7 +121,7 @@ namespace CommandCenter.MB.AM4
 
             // Only the low nibble of the CPU fan mode is checked. Modes other than 0x2 and 0x8
             // leave nCPUtemp unchanged.
-            byte FanMode = (byte)Class.Class_PELRAVELSuperIOService.hw_getnFanMode(nCPUFan_Bank, 0);
+            byte FanMode = (byte)Class_PELRAVELSuperIOService.hw_getnFanMode(nCPUFan_Bank, 0);
             switch ((FanMode & 0x0F))
             {
                 case 0x2:
@@ -602,7 +602,7 @@ namespace CommandCenter.MB.AM4
                                     List<string> display_data = new List<string>();
                                     bool D4 = false, D5 = false, D6 = false, D8 = false, X1 = false, X2 = false, X3 = false;
                                     string Q1 = "0", Q2 = "0", Q3 = "0", Q7 = "0", Q4 = "0", Q5 = "0", Q6 = "0";
-                                    Q7 = Class.Class_MSIBIOSDataService.GetBIOSC(ref display_data, "Override CPU Core Voltage", "Overclocking", ref D8, "", "", 1);
+                                    Q7 = Class_MSIBIOSDataService.GetBIOSC(ref display_data, "Override CPU Core Voltage", "Overclocking", ref D8, "", "", 1);
                                     // Join with a timeout on the current thread simply blocks for
                                     // that time, so each BIOS query is spaced 50 ms apart (100 ms
                                     // in the other branch).
@@ -612,20 +612,20 @@ namespace CommandCenter.MB.AM4
                                     // not read keep "0" and are skipped below.
                                     if (D8)
                                     {
-                                        Q4 = Class.Class_MSIBIOSDataService.GetBIOSC(ref display_data, "Override CPU Core Voltage", "Overclocking", ref X1, "false", "false", 2);
+                                        Q4 = Class_MSIBIOSDataService.GetBIOSC(ref display_data, "Override CPU Core Voltage", "Overclocking", ref X1, "false", "false", 2);
                                         System.Threading.Thread.CurrentThread.Join(50);
-                                        Q5 = Class.Class_MSIBIOSDataService.GetBIOSC(ref display_data, "Override CPU Core Voltage", "Overclocking", ref X2, "false", "false", 3);
+                                        Q5 = Class_MSIBIOSDataService.GetBIOSC(ref display_data, "Override CPU Core Voltage", "Overclocking", ref X2, "false", "false", 3);
                                         System.Threading.Thread.CurrentThread.Join(50);
-                                        Q6 = Class.Class_MSIBIOSDataService.GetBIOSC(ref display_data, "Override CPU Core Voltage", "Overclocking", ref X3, "false", "false", 4);
+                                        Q6 = Class_MSIBIOSDataService.GetBIOSC(ref display_data, "Override CPU Core Voltage", "Overclocking", ref X3, "false", "false", 4);
                                     }
                                     else
                                     {
                                         //Q1, Q2, Q3
-                                        Q1 = Class.Class_MSIBIOSDataService.GetBIOSC(ref display_data, "CPU Core Voltage", "Overclocking", ref D4, "", "", 1);
+                                        Q1 = Class_MSIBIOSDataService.GetBIOSC(ref display_data, "CPU Core Voltage", "Overclocking", ref D4, "", "", 1);
                                         System.Threading.Thread.CurrentThread.Join(100);
-                                        Q2 = Class.Class_MSIBIOSDataService.GetBIOSC(ref display_data, "CPU Core Voltage", "Overclocking", ref D5, "false", "false", 2);
+                                        Q2 = Class_MSIBIOSDataService.GetBIOSC(ref display_data, "CPU Core Voltage", "Overclocking", ref D5, "false", "false", 2);
                                         System.Threading.Thread.CurrentThread.Join(100);
-                                        Q3 = Class.Class_MSIBIOSDataService.GetBIOSC(ref display_data, "CPU Core Voltage", "Overclocking", ref D6, "false", "false", 3);
+                                        Q3 = Class_MSIBIOSDataService.GetBIOSC(ref display_data, "CPU Core Voltage", "Overclocking", ref D6, "false", "false", 3);
                                         System.Threading.Thread.CurrentThread.Join(100);
                                     }
 
@@ -673,11 +673,11 @@ namespace CommandCenter.MB.AM4
                             // Bit 5 of register 0x00 is the manual flag set by SetVCore. When it
                             // is set, register 0x13 holds the code, which is looked up in
                             // Vol1ToSMBVal.
-                            vol = Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x40, 0x0));
+                            vol = Convert.ToByte(Class_MSISMBService.ByteRead(0x40, 0x0));
                             vol = (byte)(vol & 0x20);
                             if (vol >> 5 == 1)
                             {
-                                vol = Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x40, 0x13));
+                                vol = Convert.ToByte(Class_MSISMBService.ByteRead(0x40, 0x13));
                                 pos1 = vt.Vol1ToSMBVal.IndexOf(vol);
                                 if (pos1 >= 0 && pos1 < (int)vt.Vol1.Count<long>())
                                     this.m_Vol1 = vt.Vol1[pos1];
@@ -695,11 +695,11 @@ namespace CommandCenter.MB.AM4
                 case 0x07:
                     if (bHWAction && this.SystemInfor((int)ITEM.VOL_VCCSA) != "")
                     {
-                        vol = Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x40, 0x20));
+                        vol = Convert.ToByte(Class_MSISMBService.ByteRead(0x40, 0x20));
                         vol = (byte)(vol & 0x20);
                         if (vol >> 5 == 1)
                         {
-                            vol = Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x40, 0x32));
+                            vol = Convert.ToByte(Class_MSISMBService.ByteRead(0x40, 0x32));
                             pos1 = vt.Vol2ToSMBVal.IndexOf(vol);
                             if (pos1 >= 0 && pos1 < (int)vt.Vol2.Count<long>())
                                 this.m_Vol2 = vt.Vol2[pos1];
@@ -712,7 +712,7 @@ namespace CommandCenter.MB.AM4
                 case 0x08:
                     if (bHWAction && this.SystemInfor((int)ITEM.VOL_DDR14S_1P) != "")//DDR Pll Voltage (IMC) for Raven
                     {
-                        vol = Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x26, 0x01));
+                        vol = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 0x01));
                         // A raw 0 is read as 0x80, the default code of the high run.
                         if (vol == (byte)0x00)
                             vol = (byte)0x80;
@@ -725,7 +725,7 @@ namespace CommandCenter.MB.AM4
                 case 0x09:
                     if (bHWAction && this.SystemInfor((int)ITEM.VOL_DDR14S_1) != "")//DDR Pll Voltage (Channel AB) for Raven
                     {
-                        vol = Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x26, 0x03));
+                        vol = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 0x03));
                         if (vol == (byte)0x00)
                             vol = (byte)0x80;
                         pos1 = vt.Vol4ToSMBVal.IndexOf(vol);
@@ -737,7 +737,7 @@ namespace CommandCenter.MB.AM4
                 case 0x0A:
                     if (bHWAction && this.SystemInfor((int)ITEM.VOL_Chipset) != "")
                     {
-                        vol = Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x50, 0x02));
+                        vol = Convert.ToByte(Class_MSISMBService.ByteRead(0x50, 0x02));
                         // A raw 0x80 is read as 0x00 (120000), since 0x80 has no entry in this
                         // table.
                         if (vol == 0x80) vol = 0x0;
@@ -752,7 +752,7 @@ namespace CommandCenter.MB.AM4
                     {
                         // The returned index is used directly against Vol6. Out-of-range values
                         // leave m_Vol6 unchanged.
-                        pos1 = Class.Class_PELRAVELSuperIOService.hw_getVRAM();
+                        pos1 = Class_PELRAVELSuperIOService.hw_getVRAM();
                         if (pos1 >= 0 && pos1 < (int)vt.Vol6.Count<long>())
                             this.m_Vol6 = vt.Vol6[pos1];
                     }
@@ -761,7 +761,7 @@ namespace CommandCenter.MB.AM4
                 case 0x11:
                     if (bHWAction && this.SystemInfor((int)ITEM.VOL_REF14) != "")
                     {
-                        vol = Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x22, 0x02));
+                        vol = Convert.ToByte(Class_MSISMBService.ByteRead(0x22, 0x02));
                         // 0x40 has no table entry, so it is read as code 0x00 (75000).
                         if (vol == 0x40)
                             vol = 0x00;
@@ -774,7 +774,7 @@ namespace CommandCenter.MB.AM4
                 case 0x12:
                     if (bHWAction && this.SystemInfor((int)ITEM.VOL_REFCA) != "")
                     {
-                        vol = Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x22, 0x03));
+                        vol = Convert.ToByte(Class_MSISMBService.ByteRead(0x22, 0x03));
                         if (vol == 0x40)
                             vol = 0x00;
                         pos1 = vt.DDRRefToSMBVal.IndexOf(vol);
@@ -786,7 +786,7 @@ namespace CommandCenter.MB.AM4
                 case 0x13:
                     if (bHWAction && this.SystemInfor((int)ITEM.VOL_25Vsb) != "")
                     {
-                        vol = Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x24, 0x01));
+                        vol = Convert.ToByte(Class_MSISMBService.ByteRead(0x24, 0x01));
                         if (vol == 0x40)
                             vol = 0x00;
                         pos1 = vt.DDRRefToSMBVal.IndexOf(vol);
@@ -798,7 +798,7 @@ namespace CommandCenter.MB.AM4
                 case 0x14:
                     if (bHWAction && this.SystemInfor((int)ITEM.VOL_20Ref) != "")
                     {
-                        vol = Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x24, 0x02));
+                        vol = Convert.ToByte(Class_MSISMBService.ByteRead(0x24, 0x02));
                         if (vol == 0x40) vol = 0x00;
                         pos1 = vt.DDRRefToSMBVal.IndexOf(vol);
                         if (pos1 >= 0 && pos1 < (int)vt.DDRRef.Count<long>())
@@ -816,7 +816,7 @@ namespace CommandCenter.MB.AM4
                 case 0x16:
                     if (bHWAction && this.SystemInfor((int)ITEM.VOL_15) != "")
                     {
-                        vol = Convert.ToByte(Class.Class_MSISMBService.ByteRead(0xFF, 0xFF));
+                        vol = Convert.ToByte(Class_MSISMBService.ByteRead(0xFF, 0xFF));
                         if (vol == 0x40)
                             vol = 0x00;
                         pos1 = vt.DDRRefToSMBVal.IndexOf(vol);
@@ -829,7 +829,7 @@ namespace CommandCenter.MB.AM4
                     if (bHWAction && this.SystemInfor((int)ITEM.VOL_VIN1) != "")
                     {
                         // Read once with no retry, unlike the sensors below.
-                        this.m_HWVol1 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(0x8B /*139*/);
+                        this.m_HWVol1 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x8B /*139*/);
 
                     }
                     value = this.m_HWVol1 * 100;
@@ -844,7 +844,7 @@ namespace CommandCenter.MB.AM4
                         do
                         {
                             // This sensor's raw reading is doubled before scaling.
-                            this.m_HWVol2 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(0x8d) * 2; //141
+                            this.m_HWVol2 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x8d) * 2; //141
                             if (acc > 5)
                                 break;
                             acc++;
@@ -858,7 +858,7 @@ namespace CommandCenter.MB.AM4
                         int acc = 0;
                         do
                         {
-                            this.m_HWVol3 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(0x8C);
+                            this.m_HWVol3 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x8C);
                             if (acc > 5)
                                 break;
                             acc++;
@@ -872,7 +872,7 @@ namespace CommandCenter.MB.AM4
                         int acc = 0;
                         do
                         {
-                            this.m_HWVol4 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(0x8A);
+                            this.m_HWVol4 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x8A);
                             if (acc > 5)
                                 break;
                             acc++;
@@ -886,7 +886,7 @@ namespace CommandCenter.MB.AM4
                         int acc = 0;
                         do
                         {
-                            this.m_HWVol5 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(0x8C);
+                            this.m_HWVol5 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x8C);
                             if (acc > 5)
                                 break;
                             acc++;
@@ -900,7 +900,7 @@ namespace CommandCenter.MB.AM4
                         int acc = 0;
                         do
                         {
-                            this.m_HWVol6 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(0x86); //134
+                            this.m_HWVol6 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x86); //134
                             if (acc > 5)
                                 break;
                             acc++;
@@ -914,7 +914,7 @@ namespace CommandCenter.MB.AM4
                         int acc = 0;
                         do
                         {
-                            this.m_HWVol7 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(0x86);
+                            this.m_HWVol7 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x86);
                             if (acc > 5)
                                 break;
                             acc++;
@@ -1507,17 +1507,17 @@ namespace CommandCenter.MB.AM4
         /// </summary>
         public void SetVCore(int pos)
         {
-            Class.Class_MSISMBService.ByteWrite(0x40, 0x53, 0x5A);
-            byte vol = (byte)Class.Class_MSISMBService.ByteRead(0x40, 0x0);
+            Class_MSISMBService.ByteWrite(0x40, 0x53, 0x5A);
+            byte vol = (byte)Class_MSISMBService.ByteRead(0x40, 0x0);
             if (pos > 0)
                 vol |= 0x20;
             else
                 vol &= 0xDF;
-            Class.Class_MSISMBService.ByteWrite(0x40, 0x0, vol);
+            Class_MSISMBService.ByteWrite(0x40, 0x0, vol);
             // pos 0 is Auto, so the fixed code 0x58 is written instead of the table's 0xFF
             // placeholder. Any other pos must be a valid index into Vol1ToSMBVal.
-            Class.Class_MSISMBService.ByteWrite(0x40, 0x13, pos == 0 ? 0x58 : vt.Vol1ToSMBVal[pos]);
-            Class.Class_MSISMBService.ByteWrite(0x40, 0x53, 0xFF);
+            Class_MSISMBService.ByteWrite(0x40, 0x13, pos == 0 ? 0x58 : vt.Vol1ToSMBVal[pos]);
+            Class_MSISMBService.ByteWrite(0x40, 0x53, 0xFF);
         }
         /// <summary>
         /// Same sequence as SetVCore, using control register 0x20 and code register 0x32, which are
@@ -1525,15 +1525,15 @@ namespace CommandCenter.MB.AM4
         /// </summary>
         public void SetNBVol(int pos)
         {
-            Class.Class_MSISMBService.ByteWrite(0x40, 0x53, 0x5A);
-            byte vol = (byte)Class.Class_MSISMBService.ByteRead(0x40, 0x20);
+            Class_MSISMBService.ByteWrite(0x40, 0x53, 0x5A);
+            byte vol = (byte)Class_MSISMBService.ByteRead(0x40, 0x20);
             if (pos > 0)
                 vol |= 0x20;
             else
                 vol &= 0xDF;
-            Class.Class_MSISMBService.ByteWrite(0x40, 0x20, vol);
-            Class.Class_MSISMBService.ByteWrite(0x40, 0x32, pos == 0 ? 0x58 : vt.Vol2ToSMBVal[pos]);
-            Class.Class_MSISMBService.ByteWrite(0x40, 0x53, 0xFF);
+            Class_MSISMBService.ByteWrite(0x40, 0x20, vol);
+            Class_MSISMBService.ByteWrite(0x40, 0x32, pos == 0 ? 0x58 : vt.Vol2ToSMBVal[pos]);
+            Class_MSISMBService.ByteWrite(0x40, 0x53, 0xFF);
         }
 
         /// <summary>
@@ -1558,19 +1558,19 @@ namespace CommandCenter.MB.AM4
                 case 0x8://set VDDIO_MEM_S3
                     if (this.SystemInfor((int)ITEM.VOL_DDR14S_1P) != "")
                     {
-                        Class.Class_MSISMBService.ByteWrite(0x26, 0x01, vt.Vol3ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite(0x26, 0x01, vt.Vol3ToSMBVal[pos]);
                     }
                     break;
                 case 0x9://set VDD2 VDDQ_MEM
                     if (this.SystemInfor((int)ITEM.VOL_DDR14S_1) != "")
                     {
-                        Class.Class_MSISMBService.ByteWrite(0x26, 0x03, vt.Vol4ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite(0x26, 0x03, vt.Vol4ToSMBVal[pos]);
                     }
                     break;
                 case 0x0A://set VDDP
                     if (this.SystemInfor((int)ITEM.VOL_Chipset) != "")
                     {
-                        Class.Class_MSISMBService.ByteWrite(0x50, 0x02, vt.Vol5ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite(0x50, 0x02, vt.Vol5ToSMBVal[pos]);
                     }
                     break;
                 case 0x0B://set VDDG_IOD
@@ -1578,25 +1578,25 @@ namespace CommandCenter.MB.AM4
                 case 0x11://set REF14
                     if (this.SystemInfor((int)ITEM.VOL_REF14) != "")
                     {
-                        Class.Class_MSISMBService.ByteWrite(0x22, 0x02, vt.DDRRefToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite(0x22, 0x02, vt.DDRRefToSMBVal[pos]);
                     }
                     break;
                 case 0x12://set REFCA
                     if (this.SystemInfor((int)ITEM.VOL_REFCA) != "")
                     {
-                        Class.Class_MSISMBService.ByteWrite(0x22, 0x03, vt.DDRRefToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite(0x22, 0x03, vt.DDRRefToSMBVal[pos]);
                     }
                     break;
                 case 0x13://set 25Vsb
                     if (this.SystemInfor((int)ITEM.VOL_25Vsb) != "")
                     {
-                        Class.Class_MSISMBService.ByteWrite(0x24, 0x01, vt.DDRRefToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite(0x24, 0x01, vt.DDRRefToSMBVal[pos]);
                     }
                     break;
                 case 0x14://set 20Ref
                     if (this.SystemInfor((int)ITEM.VOL_20Ref) != "")
                     {
-                        Class.Class_MSISMBService.ByteWrite(0x24, 0x02, vt.DDRRefToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite(0x24, 0x02, vt.DDRRefToSMBVal[pos]);
                     }
                     break;
                 case 0x15://set Alert
@@ -1604,7 +1604,7 @@ namespace CommandCenter.MB.AM4
                 case 0x16://set 1_5
                     if (this.SystemInfor((int)ITEM.VOL_15) != "")
                     {
-                        Class.Class_MSISMBService.ByteWrite(0xFF, 0xFF, vt.DDRRefToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite(0xFF, 0xFF, vt.DDRRefToSMBVal[pos]);
                     }
                     break;
             }
@@ -1752,14 +1752,14 @@ namespace CommandCenter.MB.AM4
                     break;
                 case (int)ITEM.MB_BIOS_SUPPORT_DR:
                     {
-                        byte value = Convert.ToByte(Class.Class_PELRAVELCommService.get_NewBios());
+                        byte value = Convert.ToByte(Class_PELRAVELCommService.get_NewBios());
                         // Bit 7 of the BIOS flag byte decides support.
                         values = (value >> 7) == 0x1 ? "1" : "";
                     }
                     break;
                 case (int)ITEM.MB_GPUEngine:
                     {
-                        byte value = Convert.ToByte(Class.Class_PELRAVELCommService.get_NewFlag());
+                        byte value = Convert.ToByte(Class_PELRAVELCommService.get_NewFlag());
                         // Bit 6 of the flag byte decides GPU engine support.
                         value = (byte)(value & 0x40);
                         values = value >> 6 == 0x01 ? "1" : "";

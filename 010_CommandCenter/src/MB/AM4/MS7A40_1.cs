@@ -2086,5 +2086,9 @@ namespace CommandCenter.MB.AM4
             hw_nVoltage_DRAM,
             hw_nVoltage_CPUVDDP
         }
+        /// <summary>
+        /// Table entry shown as "Auto" (the -1 the base class shows as m_Auto).
+        /// </summary>
+        private const int AUTO_VALUE = -1;
     }
 }

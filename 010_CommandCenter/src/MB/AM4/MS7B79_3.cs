@@ -153,7 +153,7 @@ namespace CommandCenter.MB.AM4
 
             // The low nibble of the CPU fan mode picks the CPU temperature source. Values other
             // than 0x02 and 0x08 leave nCPUtemp as it was before this constructor ran.
-            byte get = (byte)Class.Class_PELRAVELSuperIOService.hw_getnFanMode(nCPUFan_Bank, 0);
+            byte get = (byte)Class_PELRAVELSuperIOService.hw_getnFanMode(nCPUFan_Bank, 0);
             var temp = (byte)(get & 0x0F);
             switch (temp)
             {
@@ -195,7 +195,7 @@ namespace CommandCenter.MB.AM4
                     {
                         if (SystemInfor((int)Class.SELECT_ITEM.CPU, 0) != "")
                         {
-                            m_CPUTemp = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(nCPUtemp);
+                            m_CPUTemp = Class_PELRAVELSuperIOService.hw_GetnVolt(nCPUtemp);
                             // 0 and 255 are treated as "no reading" and replaced with Tjmax minus
                             // the core temperature. The offsets below apply to that fallback value
                             // as well.
@@ -237,7 +237,7 @@ namespace CommandCenter.MB.AM4
                     {
                         if (SystemInfor((int)Class.SELECT_ITEM.CPU2, 0) != "")
                         {
-                            m_CPUTemp2 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(nCPUtemp2);
+                            m_CPUTemp2 = Class_PELRAVELSuperIOService.hw_GetnVolt(nCPUtemp2);
                             if (m_CPUTemp2 == 0 || m_CPUTemp2 == 255)
                                 m_CPUTemp2 = Class.Class_MSICPUService.getCPUCoreTempTjmax() - Class.Class_MSICPUService.getCPUCoreTemp();
                         }
@@ -250,7 +250,7 @@ namespace CommandCenter.MB.AM4
                     {
                         if (SystemInfor((int)Class.SELECT_ITEM.SYSTEM, 0) != "")
                         {
-                            ret = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(nSystemp);
+                            ret = Class_PELRAVELSuperIOService.hw_GetnVolt(nSystemp);
                             // A reading of 255 or more keeps the previous value. The same rule
                             // applies to the other board sensors below.
                             m_SYSTemp = (ret < 255) ? ret : m_SYSTemp;
@@ -264,7 +264,7 @@ namespace CommandCenter.MB.AM4
                     {
                         if (SystemInfor((int)Class.SELECT_ITEM.NB, 0) != "")
                         {
-                            ret = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(nNBtemp);
+                            ret = Class_PELRAVELSuperIOService.hw_GetnVolt(nNBtemp);
                             m_NBTemp = (ret < 255) ? ret : m_NBTemp;
                         }
                     }
@@ -276,7 +276,7 @@ namespace CommandCenter.MB.AM4
                     {
                         if (SystemInfor((int)Class.SELECT_ITEM.SYSTEM2, 0) != "")
                         {
-                            ret = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(nSystemp2);
+                            ret = Class_PELRAVELSuperIOService.hw_GetnVolt(nSystemp2);
                             m_SYSTemp2 = (ret < 255) ? ret : m_SYSTemp2;
                         }
                     }
@@ -290,7 +290,7 @@ namespace CommandCenter.MB.AM4
                         {
                             // SYSTEM3 and SYSTEM4 read channels 0 and 1 of hw7_GetTemperature
                             // rather than hw_GetnVolt.
-                            ret = Class.Class_PELRAVELSuperIOService.hw7_GetTemperature(0);
+                            ret = Class_PELRAVELSuperIOService.hw7_GetTemperature(0);
                             m_SYSTemp3 = (ret < 255) ? ret : m_SYSTemp3;
                         }
                     }
@@ -302,7 +302,7 @@ namespace CommandCenter.MB.AM4
                     {
                         if (SystemInfor((int)Class.SELECT_ITEM.SYSTEM4, 0) != "")
                         {
-                            ret = Class.Class_PELRAVELSuperIOService.hw7_GetTemperature(1);
+                            ret = Class_PELRAVELSuperIOService.hw7_GetTemperature(1);
                             m_SYSTemp4 = (ret < 255) ? ret : m_SYSTemp4;
                         }
                     }
@@ -314,7 +314,7 @@ namespace CommandCenter.MB.AM4
                     {
                         if (SystemInfor((int)Class.SELECT_ITEM.SYSTEM5, 0) != "")
                         {
-                            ret = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(nSystemp5);
+                            ret = Class_PELRAVELSuperIOService.hw_GetnVolt(nSystemp5);
                             m_SYSTemp5 = (ret < 255) ? ret : m_SYSTemp5;
                         }
                     }
@@ -806,11 +806,11 @@ namespace CommandCenter.MB.AM4
                             {
                                 // Bit 5 of register 0x00 on device 0x40 is the fixed/Auto flag
                                 // that SetVCore maintains. When it is clear, the value is Auto.
-                                tt = Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x40, 0x00));
+                                tt = Convert.ToByte(Class_MSISMBService.ByteRead(0x40, 0x00));
 
                                 if ((tt & 0x20) >> 5 == 1)
                                 {
-                                    tt = Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x40, (int)DEVICE_SLAVE_ADDRESS.VOL1_PORT));
+                                    tt = Convert.ToByte(Class_MSISMBService.ByteRead(0x40, (int)DEVICE_SLAVE_ADDRESS.VOL1_PORT));
                                     // pos1 is -1 when the code read is not listed, and m_Vol1 then
                                     // keeps its previous value.
                                     pos1 = vt.Vol1ToSMBVal.IndexOf(tt);
@@ -834,11 +834,11 @@ namespace CommandCenter.MB.AM4
                         {
                             // The NB regulator uses bit 5 of register 0x20 the same way, matching
                             // SetNBVol.
-                            tt = Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x40, 0x20));
+                            tt = Convert.ToByte(Class_MSISMBService.ByteRead(0x40, 0x20));
 
                             if ((tt & 0x20) >> 5 == 1)
                             {
-                                tt = Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x40, (int)DEVICE_SLAVE_ADDRESS.VOL2_PORT));
+                                tt = Convert.ToByte(Class_MSISMBService.ByteRead(0x40, (int)DEVICE_SLAVE_ADDRESS.VOL2_PORT));
                                 pos1 = vt.Vol2ToSMBVal.IndexOf(tt);
                                 if (pos1 >= 0 && pos1 < vt.Vol2.Count())
                                     m_Vol2 = vt.Vol2[pos1];
@@ -854,7 +854,7 @@ namespace CommandCenter.MB.AM4
                     {
                         if (SystemInfor((int)Class.SELECT_ITEM.DRAM_CK, 0) != "")
                         {
-                            tt = Convert.ToByte(Class.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL3_PORT));
+                            tt = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL3_PORT));
                             // A register value of 0x80 is looked up as code 0. That gives 105000,
                             // or 90000 with the Raven/Picasso table.
                             if (tt == 0x80)
@@ -871,7 +871,7 @@ namespace CommandCenter.MB.AM4
                     {
                         if (SystemInfor((int)Class.SELECT_ITEM.DRAM_VOLT, 0) != "")
                         {
-                            tt = Convert.ToByte(Class.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL4_PORT));
+                            tt = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL4_PORT));
 
                             // A zero register is looked up as 0x80, i.e. 121000, which is also the
                             // DRAM default in getVolDefault.
@@ -889,7 +889,7 @@ namespace CommandCenter.MB.AM4
                     {
                         if (SystemInfor((int)Class.SELECT_ITEM.CLDO_VDDP_VOLT, 0) != "")
                         {
-                            tt = Convert.ToByte(Class.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL5_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL5_PORT));
+                            tt = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL5_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL5_PORT));
                             // A value of 0x80 is looked up as code 0, which gives 120000, the
                             // default for this item.
                             if (tt == 0x80)
@@ -920,7 +920,7 @@ namespace CommandCenter.MB.AM4
                     {
                         if (SystemInfor((int)Class.SELECT_ITEM.DDR_VPP_1ST, 0) != "")
                         {
-                            tt = Convert.ToByte(Class.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT));
+                            tt = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT));
                             // A value of 0x80 is looked up as code 0, which gives 250000, the
                             // default in getVolDefault.
                             if (tt == 0x80)
@@ -937,7 +937,7 @@ namespace CommandCenter.MB.AM4
                     {
                         if (SystemInfor((int)Class.SELECT_ITEM.AB_VREF, 0) != "")
                         {
-                            tt = Convert.ToByte(Class.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT));
+                            tt = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT));
                             // A register value of 0 is read as code 0x80, the entry that holds
                             // half the DRAM voltage. setVol writes code 0x80 back as 0, so these
                             // two conversions must be changed together.
@@ -955,7 +955,7 @@ namespace CommandCenter.MB.AM4
                     {
                         if (SystemInfor((int)Class.SELECT_ITEM.CD_VREF, 0) != "")
                         {
-                            tt = Convert.ToByte(Class.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT));
+                            tt = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT));
                             if (tt == 0)
                                 tt = 0x80;
                             pos1 = vt.DDRRef2ToSMBVal.IndexOf(tt);
@@ -970,7 +970,7 @@ namespace CommandCenter.MB.AM4
                     {
                         if (SystemInfor((int)Class.SELECT_ITEM.EF_VREF, 0) != "")
                         {
-                            tt = Convert.ToByte(Class.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL4_PORT));
+                            tt = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL4_PORT));
                             // For this item 0x40, not 0x80, is the value looked up as code 0
                             // (250000).
                             if (tt == 0x40)
@@ -996,7 +996,7 @@ namespace CommandCenter.MB.AM4
                     {
                         if (SystemInfor((int)Class.SELECT_ITEM.DQ_VOLT_B, 0) != "")
                         {
-                            tt = Convert.ToByte(Class.Class_MSISMBService.ByteRead(0xFF, 0xFF));
+                            tt = Convert.ToByte(Class_MSISMBService.ByteRead(0xFF, 0xFF));
                             if (tt == 0x40)
                                 tt = 0;
                             pos1 = vt.DDRRefToSMBVal.IndexOf(tt);
@@ -1011,7 +1011,7 @@ namespace CommandCenter.MB.AM4
                     {
                         if (SystemInfor((int)Class.SELECT_ITEM.CPU1P8, 0) != "")
                         {
-                            m_HWVol1 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(139);
+                            m_HWVol1 = Class_PELRAVELSuperIOService.hw_GetnVolt(139);
                         }
                     }
                     HW_Vol = m_HWVol1 * 100.0f;
@@ -1027,7 +1027,7 @@ namespace CommandCenter.MB.AM4
                                 // Reads are retried while the result is 0 or below, at most seven
                                 // reads. A persistent zero is returned as it is. This item doubles
                                 // the raw reading.
-                                m_HWVol2 = (Class.Class_PELRAVELSuperIOService.hw_GetnVolt(141) * 2);
+                                m_HWVol2 = (Class_PELRAVELSuperIOService.hw_GetnVolt(141) * 2);
 
                                 if (i > 5)
                                 {
@@ -1050,7 +1050,7 @@ namespace CommandCenter.MB.AM4
                             int i = 0;
                             do
                             {
-                                m_HWVol3 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(140);
+                                m_HWVol3 = Class_PELRAVELSuperIOService.hw_GetnVolt(140);
 
                                 if (i > 5)
                                 {
@@ -1071,7 +1071,7 @@ namespace CommandCenter.MB.AM4
                             int i = 0;
                             do
                             {
-                                m_HWVol4 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(138);
+                                m_HWVol4 = Class_PELRAVELSuperIOService.hw_GetnVolt(138);
 
                                 if (i > 5)
                                 {
@@ -1092,7 +1092,7 @@ namespace CommandCenter.MB.AM4
                             int i = 0;
                             do
                             {
-                                m_HWVol5 = (Class.Class_PELRAVELSuperIOService.hw_GetnVolt(140) * 2);
+                                m_HWVol5 = (Class_PELRAVELSuperIOService.hw_GetnVolt(140) * 2);
 
                                 if (i > 5)
                                 {
@@ -1113,7 +1113,7 @@ namespace CommandCenter.MB.AM4
                             int i = 0;
                             do
                             {
-                                m_HWVol6 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(134);
+                                m_HWVol6 = Class_PELRAVELSuperIOService.hw_GetnVolt(134);
 
                                 if (i > 5)
                                 {
@@ -1134,7 +1134,7 @@ namespace CommandCenter.MB.AM4
                             int i = 0;
                             do
                             {
-                                m_HWVol7 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(134);
+                                m_HWVol7 = Class_PELRAVELSuperIOService.hw_GetnVolt(134);
 
                                 if (i > 5)
                                 {
@@ -1768,18 +1768,18 @@ namespace CommandCenter.MB.AM4
         {
             // Register 0x53 gets 0x5A before the update and 0xFF after it. Keep the mode-bit write
             // and the voltage-code write between these two.
-            Class.Class_MSISMBService.ByteWrite(0x40, 0x53, 0x5A);
-            byte tt = (byte) Class.Class_MSISMBService.ByteRead(0x40, 0x00);
+            Class_MSISMBService.ByteWrite(0x40, 0x53, 0x5A);
+            byte tt = (byte) Class_MSISMBService.ByteRead(0x40, 0x00);
             // Bit 5 (0x20) of register 0x00 is the flag getVol checks to tell a fixed value from
             // Auto. Index 0 is the Auto entry, so pos 0 clears the bit.
             if (pos > 0)
                 tt |= 0x20;
             else
                 tt &= 0xDF;
-            Class.Class_MSISMBService.ByteWrite(0x40, 0x00, tt);
+            Class_MSISMBService.ByteWrite(0x40, 0x00, tt);
             // Auto still writes a code, 0x58, which Vol1 maps to 100000.
-            Class.Class_MSISMBService.ByteWrite(0x40, (int)DEVICE_SLAVE_ADDRESS.VOL1_PORT, (pos == 0) ? 0x58 :  vt.Vol1ToSMBVal[pos]);
-            Class.Class_MSISMBService.ByteWrite(0x40, 0x53, 0xFF);                       
+            Class_MSISMBService.ByteWrite(0x40, (int)DEVICE_SLAVE_ADDRESS.VOL1_PORT, (pos == 0) ? 0x58 :  vt.Vol1ToSMBVal[pos]);
+            Class_MSISMBService.ByteWrite(0x40, 0x53, 0xFF);                       
         }
 
         /// <summary>
@@ -1788,15 +1788,15 @@ namespace CommandCenter.MB.AM4
         /// </summary>
         public void SetNBVol(int pos)
         {
-            Class.Class_MSISMBService.ByteWrite(0x40, 0x53, 0x5A);
-            byte tt = (byte)Class.Class_MSISMBService.ByteRead(0x40, 0x20);
+            Class_MSISMBService.ByteWrite(0x40, 0x53, 0x5A);
+            byte tt = (byte)Class_MSISMBService.ByteRead(0x40, 0x20);
             if (pos > 0)
                 tt |= 0x20;
             else
                 tt &= 0xDF;
-            Class.Class_MSISMBService.ByteWrite(0x40, 0x20, tt);
-            Class.Class_MSISMBService.ByteWrite(0x40, (int)DEVICE_SLAVE_ADDRESS.VOL2_PORT, (pos == 0) ? 0x58 :  vt.Vol2ToSMBVal[pos]);
-            Class.Class_MSISMBService.ByteWrite(0x40, 0x53, 0xFF);
+            Class_MSISMBService.ByteWrite(0x40, 0x20, tt);
+            Class_MSISMBService.ByteWrite(0x40, (int)DEVICE_SLAVE_ADDRESS.VOL2_PORT, (pos == 0) ? 0x58 :  vt.Vol2ToSMBVal[pos]);
+            Class_MSISMBService.ByteWrite(0x40, 0x53, 0xFF);
         }   
 
         public override void setVol(int Vol, int pos)
@@ -1817,17 +1817,17 @@ namespace CommandCenter.MB.AM4
                     break;
                 case ((int)Class.SELECT_ITEM.DRAM_CK):
                     {
-                        if (SystemInfor((int)Class.SELECT_ITEM.DRAM_CK, 0) != "") Class.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL3_PORT, vt.Vol3ToSMBVal[pos]);
+                        if (SystemInfor((int)Class.SELECT_ITEM.DRAM_CK, 0) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL3_PORT, vt.Vol3ToSMBVal[pos]);
                     }
                     break;
                 case ((int)Class.SELECT_ITEM.DRAM_VOLT):
                     {
-                        if (SystemInfor((int)Class.SELECT_ITEM.DRAM_VOLT, 0) != "") Class.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL4_PORT, vt.Vol4ToSMBVal[pos]);
+                        if (SystemInfor((int)Class.SELECT_ITEM.DRAM_VOLT, 0) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL4_PORT, vt.Vol4ToSMBVal[pos]);
                     }
                     break;
                 case ((int)Class.SELECT_ITEM.CLDO_VDDP_VOLT):
                     {
-                        if (SystemInfor((int)Class.SELECT_ITEM.CLDO_VDDP_VOLT, 0) != "") Class.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL5_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL5_PORT, vt.Vol5ToSMBVal[pos]);
+                        if (SystemInfor((int)Class.SELECT_ITEM.CLDO_VDDP_VOLT, 0) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL5_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL5_PORT, vt.Vol5ToSMBVal[pos]);
                     }
                     break;
                 case ((int)Class.SELECT_ITEM.VDDG_IOD_VOLT):
@@ -1837,26 +1837,26 @@ namespace CommandCenter.MB.AM4
                 case ((int)Class.SELECT_ITEM.DDR_VPP_1ST):
                     // The GPIO output is set before each DRAM-reference write. It is set even when
                     // the item has no label and the SMBus write is skipped.
-                    Class.Class_PELRAVELSuperIOService.hw_setOutputGPIO(0x01, 0x03, 0, -1, -1, -1);
-                    if (SystemInfor((int)Class.SELECT_ITEM.DDR_VPP_1ST, 0) != "") Class.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT, (vt.DDRRefToSMBVal[pos] == 0x80) ? 0 : vt.DDRRefToSMBVal[pos]);
+                    Class_PELRAVELSuperIOService.hw_setOutputGPIO(0x01, 0x03, 0, -1, -1, -1);
+                    if (SystemInfor((int)Class.SELECT_ITEM.DDR_VPP_1ST, 0) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT, (vt.DDRRefToSMBVal[pos] == 0x80) ? 0 : vt.DDRRefToSMBVal[pos]);
                     break;
                 case ((int)Class.SELECT_ITEM.AB_VREF)://DRAM channel A vref
-                    Class.Class_PELRAVELSuperIOService.hw_setOutputGPIO(0x01, 0x03, 0, -1, -1, -1);
+                    Class_PELRAVELSuperIOService.hw_setOutputGPIO(0x01, 0x03, 0, -1, -1, -1);
                     // This write sends code 0x80 as 0, mirroring the read in getVol that turns 0
                     // into 0x80. The CD_VREF case does the same.
-                    if (SystemInfor((int)Class.SELECT_ITEM.AB_VREF,0) != "") Class.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT, (vt.DDRRef2ToSMBVal[pos] == 0x80) ? 0 : vt.DDRRef2ToSMBVal[pos]);
+                    if (SystemInfor((int)Class.SELECT_ITEM.AB_VREF,0) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT, (vt.DDRRef2ToSMBVal[pos] == 0x80) ? 0 : vt.DDRRef2ToSMBVal[pos]);
                     break;
                 case ((int)Class.SELECT_ITEM.CD_VREF)://DRAM channel B vref
-                    Class.Class_PELRAVELSuperIOService.hw_setOutputGPIO(0x01, 0x03, 0, -1, -1, -1);
-                    if (SystemInfor((int)Class.SELECT_ITEM.CD_VREF, 0) != "") Class.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT, (vt.DDRRef2ToSMBVal[pos] == 0x80) ? 0 : vt.DDRRef2ToSMBVal[pos]);
+                    Class_PELRAVELSuperIOService.hw_setOutputGPIO(0x01, 0x03, 0, -1, -1, -1);
+                    if (SystemInfor((int)Class.SELECT_ITEM.CD_VREF, 0) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT, (vt.DDRRef2ToSMBVal[pos] == 0x80) ? 0 : vt.DDRRef2ToSMBVal[pos]);
                     break;
                 case ((int)Class.SELECT_ITEM.EF_VREF):
-                    if (SystemInfor((int)Class.SELECT_ITEM.EF_VREF, 0) != "") Class.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL4_PORT, vt.DDRRefToSMBVal[pos]);
+                    if (SystemInfor((int)Class.SELECT_ITEM.EF_VREF, 0) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL4_PORT, vt.DDRRefToSMBVal[pos]);
                     break;
                 case ((int)Class.SELECT_ITEM.DQ_VOLT_A):
                     break;
                 case ((int)Class.SELECT_ITEM.DQ_VOLT_B):
-                    if (SystemInfor((int)Class.SELECT_ITEM.DQ_VOLT_B, 0) != "") Class.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL6_PORT, vt.DDRRefToSMBVal[pos]);
+                    if (SystemInfor((int)Class.SELECT_ITEM.DQ_VOLT_B, 0) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL6_PORT, vt.DDRRefToSMBVal[pos]);
                     break;
             }
         }
@@ -2014,12 +2014,12 @@ namespace CommandCenter.MB.AM4
                     ret = "1";
                     break;
                 case 111:  // new bios
-                    temp = Convert.ToByte(Class.Class_PELRAVELCommService.get_NewBios());
+                    temp = Convert.ToByte(Class_PELRAVELCommService.get_NewBios());
                     // A "1" means bit 7 of the returned byte is set.
                     ret = (temp >> 7) == 0x01 ? "1" : "";
                     break;
                 case 110: // new Flag
-                    temp = Convert.ToByte(Class.Class_PELRAVELCommService.get_NewFlag());
+                    temp = Convert.ToByte(Class_PELRAVELCommService.get_NewFlag());
                     temp &= 0x40;
                     // A "1" means bit 6 of the returned byte is set.
                     ret = (temp >> 6) == 0x01 ? "1" : "";

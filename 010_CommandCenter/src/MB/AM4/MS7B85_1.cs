@@ -117,7 +117,7 @@ namespace CommandCenter.MB.AM4
             // The low nibble of the CPU fan mode chooses which Super I/O register the CPU
             // temperature comes from. Any value other than 0x02 or 0x08 leaves the register
             // already held in nCPUtemp.
-            byte nFanMode = (byte)Class.Class_PELRAVELSuperIOService.hw_getnFanMode(nCPUFan_Bank);
+            byte nFanMode = (byte)Class_PELRAVELSuperIOService.hw_getnFanMode(nCPUFan_Bank);
 
             switch ((byte)(nFanMode & 0x0F))
             {
@@ -350,7 +350,7 @@ namespace CommandCenter.MB.AM4
                     break;
                 case 111:
                     {
-                        byte bNewBios = System.Convert.ToByte(Class.Class_PELRAVELCommService.get_NewBios());
+                        byte bNewBios = System.Convert.ToByte(Class_PELRAVELCommService.get_NewBios());
 
                         // Only bit 7 of the BIOS byte decides this item.
                         if ((bNewBios >> 7) == 1)
@@ -361,7 +361,7 @@ namespace CommandCenter.MB.AM4
                     break;
                 case 110:
                     {
-                        byte bNewFlag = System.Convert.ToByte(Class.Class_PELRAVELCommService.get_NewFlag());
+                        byte bNewFlag = System.Convert.ToByte(Class_PELRAVELCommService.get_NewFlag());
                         // Masking with 64 keeps bit 6 alone, so the shift yields 1 exactly when
                         // that bit is set.
                         bNewFlag &= 64;
@@ -579,7 +579,7 @@ namespace CommandCenter.MB.AM4
                 case 81:
                     if (bHWAction && SystemInfor(81) != "")
                     {
-                        m_CPUTemp = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(nCPUtemp);
+                        m_CPUTemp = Class_PELRAVELSuperIOService.hw_GetnVolt(nCPUtemp);
 
                         // A sensor value of 0 or 255 counts as no reading. In that case the
                         // temperature is computed as Tjmax minus the value from the CPU service.
@@ -613,7 +613,7 @@ namespace CommandCenter.MB.AM4
                 case 93:
                     if (bHWAction && SystemInfor(93) != "")
                     {
-                        m_CPUTemp2 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(nCPUtemp2);
+                        m_CPUTemp2 = Class_PELRAVELSuperIOService.hw_GetnVolt(nCPUtemp2);
                         if (m_CPUTemp2 == 0 || m_CPUTemp2 == 255)
                             m_CPUTemp2 = Class.Class_MSICPUService.getCPUCoreTempTjmax() - Class.Class_MSICPUService.getCPUCoreTemp();
                     }
@@ -622,7 +622,7 @@ namespace CommandCenter.MB.AM4
                 case 82:
                     if (bHWAction && SystemInfor(82) != "")
                     {
-                        result = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(nSystemp);
+                        result = Class_PELRAVELSuperIOService.hw_GetnVolt(nSystemp);
                         // A reading of 255 or more keeps the previous cached value. The other
                         // sensor cases follow the same rule.
                         m_SYSTemp = ((result < 255) ? result : m_SYSTemp);
@@ -632,7 +632,7 @@ namespace CommandCenter.MB.AM4
                 case 83:
                     if (bHWAction && SystemInfor(83) != "")
                     {
-                        result = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(nNBtemp);
+                        result = Class_PELRAVELSuperIOService.hw_GetnVolt(nNBtemp);
                         m_NBTemp = ((result < 255) ? result : m_NBTemp);
                     }
                     result = m_NBTemp;
@@ -640,7 +640,7 @@ namespace CommandCenter.MB.AM4
                 case 84:
                     if (bHWAction && SystemInfor(84) != "")
                     {
-                        result = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(nSystemp2);
+                        result = Class_PELRAVELSuperIOService.hw_GetnVolt(nSystemp2);
                         m_SYSTemp2 = ((result < 255) ? result : m_SYSTemp2);
                     }
                     result = m_SYSTemp2;
@@ -648,7 +648,7 @@ namespace CommandCenter.MB.AM4
                 case 85:
                     if (bHWAction && SystemInfor(85) != "")
                     {
-                        result = Class.Class_PELRAVELSuperIOService.hw7_GetTemperature(0);
+                        result = Class_PELRAVELSuperIOService.hw7_GetTemperature(0);
                         m_SYSTemp3 = ((result < 255) ? result : m_SYSTemp3);
                     }
                     result = m_SYSTemp3;
@@ -656,7 +656,7 @@ namespace CommandCenter.MB.AM4
                 case 86:
                     if (bHWAction && SystemInfor(86) != "")
                     {
-                        result = Class.Class_PELRAVELSuperIOService.hw7_GetTemperature(1);
+                        result = Class_PELRAVELSuperIOService.hw7_GetTemperature(1);
                         m_SYSTemp4 = ((result < 255) ? result : m_SYSTemp4);
                     }
                     result = m_SYSTemp4;
@@ -664,7 +664,7 @@ namespace CommandCenter.MB.AM4
                 case 87:
                     if (bHWAction && SystemInfor(87) != "")
                     {
-                        result = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(nSystemp5);
+                        result = Class_PELRAVELSuperIOService.hw_GetnVolt(nSystemp5);
                         m_SYSTemp5 = ((result < 255) ? result : m_SYSTemp5);
                     }
                     result = m_SYSTemp5;
@@ -1229,7 +1229,7 @@ namespace CommandCenter.MB.AM4
                                     // The override item is queried first. The plain "CPU Core
                                     // Voltage" pages are only read when the override item reports
                                     // nothing.
-                                    sOverride = Class.Class_MSIBIOSDataService.GetBIOSC(ref options, "Override CPU Core Voltage", "Overclocking", ref bOverride, "", "", 1);
+                                    sOverride = Class_MSIBIOSDataService.GetBIOSC(ref options, "Override CPU Core Voltage", "Overclocking", ref bOverride, "", "", 1);
                                     // Join on the current thread with a timeout blocks that thread
                                     // for the given milliseconds. This puts 50 ms gaps between
                                     // BIOS queries here and 100 ms gaps in the other branch.
@@ -1237,19 +1237,19 @@ namespace CommandCenter.MB.AM4
 
                                     if (bOverride)
                                     {
-                                        sOverride2 = Class.Class_MSIBIOSDataService.GetBIOSC(ref options, "Override CPU Core Voltage", "Overclocking", ref bOverride2, "false", "false", 2);
+                                        sOverride2 = Class_MSIBIOSDataService.GetBIOSC(ref options, "Override CPU Core Voltage", "Overclocking", ref bOverride2, "false", "false", 2);
                                         Thread.CurrentThread.Join(50);
-                                        sOverride3 = Class.Class_MSIBIOSDataService.GetBIOSC(ref options, "Override CPU Core Voltage", "Overclocking", ref bOverride3, "false", "false", 3);
+                                        sOverride3 = Class_MSIBIOSDataService.GetBIOSC(ref options, "Override CPU Core Voltage", "Overclocking", ref bOverride3, "false", "false", 3);
                                         Thread.CurrentThread.Join(50);
-                                        sOverride4 = Class.Class_MSIBIOSDataService.GetBIOSC(ref options, "Override CPU Core Voltage", "Overclocking", ref bOverride4, "false", "false", 4);
+                                        sOverride4 = Class_MSIBIOSDataService.GetBIOSC(ref options, "Override CPU Core Voltage", "Overclocking", ref bOverride4, "false", "false", 4);
                                     }
                                     else
                                     {
-                                        sString = Class.Class_MSIBIOSDataService.GetBIOSC(ref options, "CPU Core Voltage", "Overclocking", ref bOn, "", "", 1);
+                                        sString = Class_MSIBIOSDataService.GetBIOSC(ref options, "CPU Core Voltage", "Overclocking", ref bOn, "", "", 1);
                                         Thread.CurrentThread.Join(100);
-                                        sString2 = Class.Class_MSIBIOSDataService.GetBIOSC(ref options, "CPU Core Voltage", "Overclocking", ref bOn2, "false", "false", 2);
+                                        sString2 = Class_MSIBIOSDataService.GetBIOSC(ref options, "CPU Core Voltage", "Overclocking", ref bOn2, "false", "false", 2);
                                         Thread.CurrentThread.Join(100);
-                                        sString3 = Class.Class_MSIBIOSDataService.GetBIOSC(ref options, "CPU Core Voltage", "Overclocking", ref bOn3, "false", "false", 3);
+                                        sString3 = Class_MSIBIOSDataService.GetBIOSC(ref options, "CPU Core Voltage", "Overclocking", ref bOn3, "false", "false", 3);
                                         Thread.CurrentThread.Join(100);
                                     }
 
@@ -1297,10 +1297,10 @@ namespace CommandCenter.MB.AM4
                             // Bit 5 (0x20) of register 0x00 on device 0x40 is the flag that
                             // SetVCore sets for a manual value. When it is clear, the reading is
                             // Auto (-1).
-                            HiByte = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x40, 0));
+                            HiByte = System.Convert.ToByte(Class_MSISMBService.ByteRead(0x40, 0));
                             if (((HiByte = ((byte)(HiByte & 0x20))) >> 5) == 0x01)
                             {
-                                HiByte = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x40, 0x13));
+                                HiByte = System.Convert.ToByte(Class_MSISMBService.ByteRead(0x40, 0x13));
                                 // If the chip code is not in the table, pos1 is -1 and m_Vol1
                                 // keeps its previous value.
                                 pos1 = vt.Vol1ToSMBVal.IndexOf(HiByte);
@@ -1319,10 +1319,10 @@ namespace CommandCenter.MB.AM4
                 case 7:
                     if (bHWAction && SystemInfor(7) != "")
                     {
-                        HiByte = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x40, 0x20));
+                        HiByte = System.Convert.ToByte(Class_MSISMBService.ByteRead(0x40, 0x20));
                         if (((HiByte = ((byte)(HiByte & 0x20))) >> 5) == 0x01)
                         {
-                            HiByte = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x40, 0x32));
+                            HiByte = System.Convert.ToByte(Class_MSISMBService.ByteRead(0x40, 0x32));
                             pos1 = vt.Vol2ToSMBVal.IndexOf(HiByte);
                             if (pos1 >= 0 && pos1 < vt.Vol2.Count())
                                 m_Vol2 = vt.Vol2[pos1];
@@ -1335,7 +1335,7 @@ namespace CommandCenter.MB.AM4
                 case 8:
                     if (bHWAction && SystemInfor(8) != "")
                     {
-                        HiByte = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x26, 0x01));
+                        HiByte = System.Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 0x01));
 
                         // The tables hold code 0 but not 0x80, so a chip reading of 0x80 is looked
                         // up as 0. Cases 10 and 17 follow the same rule.
@@ -1351,7 +1351,7 @@ namespace CommandCenter.MB.AM4
                 case 9:
                     if (bHWAction && SystemInfor(9) != "")
                     {
-                        HiByte = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x26, 0x03));
+                        HiByte = System.Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 0x03));
 
 
                         // The Vol4 codes contain 0x80 but not 0, so a reading of 0 is looked up as
@@ -1369,7 +1369,7 @@ namespace CommandCenter.MB.AM4
                 case 10:
                     if (bHWAction && SystemInfor(10) != "")
                     {
-                        HiByte = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x50, 0x02));
+                        HiByte = System.Convert.ToByte(Class_MSISMBService.ByteRead(0x50, 0x02));
 
 
                         if (HiByte == 0x80)
@@ -1387,7 +1387,7 @@ namespace CommandCenter.MB.AM4
                     {
                         // The VRAM position is used directly as an index into Vol6. That table has
                         // no code list.
-                        pos1 = Class.Class_PELRAVELSuperIOService.hw_getVRAM();
+                        pos1 = Class_PELRAVELSuperIOService.hw_getVRAM();
                         if (pos1 >= 0 && pos1 < vt.Vol6.Count())
                             m_Vol6 = vt.Vol6[pos1];
                     }
@@ -1397,7 +1397,7 @@ namespace CommandCenter.MB.AM4
                 case 17:
                     if (bHWAction && SystemInfor(17) != "")
                     {
-                        HiByte = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x28, 0x03));
+                        HiByte = System.Convert.ToByte(Class_MSISMBService.ByteRead(0x28, 0x03));
 
                         if (HiByte == 0x80)
                             HiByte = 0;
@@ -1411,7 +1411,7 @@ namespace CommandCenter.MB.AM4
                 case 18:
                     if (bHWAction && SystemInfor(18) != "")
                     {
-                        HiByte = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x28, 0x01));
+                        HiByte = System.Convert.ToByte(Class_MSISMBService.ByteRead(0x28, 0x01));
 
                         // The midpoint sits at code 0x80 in DDRRef2ToSMBVal, while the chip stores
                         // it as 0. setVol writes 0x80 as 0, so reading 0 back maps to 0x80 again.
@@ -1427,7 +1427,7 @@ namespace CommandCenter.MB.AM4
                 case 19:
                     if (bHWAction && SystemInfor(19) != "")
                     {
-                        HiByte = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x28, 0x02));
+                        HiByte = System.Convert.ToByte(Class_MSISMBService.ByteRead(0x28, 0x02));
 
                         if (HiByte == 0)
                             HiByte = 0x80;
@@ -1443,7 +1443,7 @@ namespace CommandCenter.MB.AM4
                     if (bHWAction && SystemInfor(20) != "")
                     {
 
-                        HiByte = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead(0x24, 0x02));
+                        HiByte = System.Convert.ToByte(Class_MSISMBService.ByteRead(0x24, 0x02));
 
                         if (HiByte == 0x40)
                             HiByte = 0;
@@ -1464,7 +1464,7 @@ namespace CommandCenter.MB.AM4
                 case 22:
                     if (bHWAction && SystemInfor(22) != "")
                     {
-                        HiByte = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead(0xFF, 0xFF));
+                        HiByte = System.Convert.ToByte(Class_MSISMBService.ByteRead(0xFF, 0xFF));
 
                         if (HiByte == 0x40)
                             HiByte = 0;
@@ -1482,7 +1482,7 @@ namespace CommandCenter.MB.AM4
                 case 42:
                     if (bHWAction && SystemInfor(42) != "")
                     {
-                        m_HWVol1 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(0x8B);
+                        m_HWVol1 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x8B);
                     }
                     result = m_HWVol1 * (float)100;
                     break;
@@ -1498,7 +1498,7 @@ namespace CommandCenter.MB.AM4
                         {
                             // The raw reading is doubled. Example: 600 becomes 1200, and 1200 ×
                             // 100 / 100000 = 1.2 V.
-                            m_HWVol2 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(141) * 2;
+                            m_HWVol2 = Class_PELRAVELSuperIOService.hw_GetnVolt(141) * 2;
                             if (acc > 5)
                             {
                                 break;
@@ -1518,7 +1518,7 @@ namespace CommandCenter.MB.AM4
 
                         do
                         {
-                            m_HWVol3 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(0x8C);
+                            m_HWVol3 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x8C);
 
                             if (acc > 5)
                             {
@@ -1536,7 +1536,7 @@ namespace CommandCenter.MB.AM4
 
                         do
                         {
-                            m_HWVol4 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(0x8A);
+                            m_HWVol4 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x8A);
                             if (acc > 5)
                             {
                                 break;
@@ -1553,7 +1553,7 @@ namespace CommandCenter.MB.AM4
                         int acc = 0;
                         do
                         {
-                            m_HWVol5 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(140) * 2;
+                            m_HWVol5 = Class_PELRAVELSuperIOService.hw_GetnVolt(140) * 2;
                             if (acc > 5)
                             {
                                 break;
@@ -1571,7 +1571,7 @@ namespace CommandCenter.MB.AM4
 
                         do
                         {
-                            m_HWVol6 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(0x86);
+                            m_HWVol6 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x86);
 
                             if (acc > 5)
                             {
@@ -1589,7 +1589,7 @@ namespace CommandCenter.MB.AM4
 
                         do
                         {
-                            m_HWVol7 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(0x86);
+                            m_HWVol7 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x86);
 
                             if (acc > 5)
                             {
@@ -2170,16 +2170,16 @@ namespace CommandCenter.MB.AM4
         {
             // The writes to 0x00 and 0x13 sit between 0x5A and 0xFF written to register 0x53.
             // SetNBVol uses the same bracket.
-            Class.Class_MSISMBService.ByteWrite(0x40, 0x53, 0x5A);
-            var data = (byte)Class.Class_MSISMBService.ByteRead(0x40, 0x0);
+            Class_MSISMBService.ByteWrite(0x40, 0x53, 0x5A);
+            var data = (byte)Class_MSISMBService.ByteRead(0x40, 0x0);
             if (pos > 0)
                 data |= 0x20;
             else
                 data &= 0xDF;
 
-            Class.Class_MSISMBService.ByteWrite(0x40, 0x0, data);
-            Class.Class_MSISMBService.ByteWrite(0x40, 0x13, pos == 0 ? 0x58 : vt.Vol1ToSMBVal[pos]);
-            Class.Class_MSISMBService.ByteWrite(0x40, 0x53, 0xFF);
+            Class_MSISMBService.ByteWrite(0x40, 0x0, data);
+            Class_MSISMBService.ByteWrite(0x40, 0x13, pos == 0 ? 0x58 : vt.Vol1ToSMBVal[pos]);
+            Class_MSISMBService.ByteWrite(0x40, 0x53, 0xFF);
         }
         /// <summary>
         /// Same sequence as SetVCore, applied to control register 0x20 and value register 0x32 on
@@ -2187,16 +2187,16 @@ namespace CommandCenter.MB.AM4
         /// </summary>
         public void SetNBVol(int pos)
         {
-            Class.Class_MSISMBService.ByteWrite(0x40, 0x53, 0x5A);
-            var data = (byte)Class.Class_MSISMBService.ByteRead(0x40, 0x20);
+            Class_MSISMBService.ByteWrite(0x40, 0x53, 0x5A);
+            var data = (byte)Class_MSISMBService.ByteRead(0x40, 0x20);
             if (pos > 0)
                 data |= 0x20;
             else
                 data &= 0xDF;
 
-            Class.Class_MSISMBService.ByteWrite(0x40, 0x20, data);
-            Class.Class_MSISMBService.ByteWrite(0x40, 0x32, pos == 0 ? 0x58 : vt.Vol2ToSMBVal[pos]);
-            Class.Class_MSISMBService.ByteWrite(0x40, 0x53, 0xFF);
+            Class_MSISMBService.ByteWrite(0x40, 0x20, data);
+            Class_MSISMBService.ByteWrite(0x40, 0x32, pos == 0 ? 0x58 : vt.Vol2ToSMBVal[pos]);
+            Class_MSISMBService.ByteWrite(0x40, 0x53, 0xFF);
         }
 
         /// <summary>
@@ -2229,46 +2229,46 @@ namespace CommandCenter.MB.AM4
                     break;
                 case 8:
                     if (SystemInfor(8) != "")
-                        Class.Class_MSISMBService.ByteWrite(0x26, 0x01, vt.Vol3ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite(0x26, 0x01, vt.Vol3ToSMBVal[pos]);
                     break;
                 case 9:
                     if (SystemInfor(9) != "")
-                        Class.Class_MSISMBService.ByteWrite(0x26, 0x03, vt.Vol4ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite(0x26, 0x03, vt.Vol4ToSMBVal[pos]);
                     break;
                 case 10:
                     if (SystemInfor(10) != "")
-                        Class.Class_MSISMBService.ByteWrite(0x50, 0x02, vt.Vol5ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite(0x50, 0x02, vt.Vol5ToSMBVal[pos]);
                     break;
                 case 11:
                     break;
                 case 17:
                     // The GPIO call runs even when SystemInfor turns off the write that follows.
                     // Cases 18 and 19 do the same.
-                    Class.Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0, -1, -1, -1);
+                    Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0, -1, -1, -1);
                     if (SystemInfor(17) != "")
-                        Class.Class_MSISMBService.ByteWrite(0x28, 0x03, vt.DDRRefToSMBVal[pos] == 0x80 ? 0 : vt.DDRRefToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite(0x28, 0x03, vt.DDRRefToSMBVal[pos] == 0x80 ? 0 : vt.DDRRefToSMBVal[pos]);
                     break;
                 case 18:
-                    Class.Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0, -1, -1, -1);
+                    Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0, -1, -1, -1);
                     // Code 0x80 in DDRRef2ToSMBVal is written as 0, the inverse of the read path
                     // mapping 0 to 0x80.
                     if (SystemInfor(18) != "")
-                        Class.Class_MSISMBService.ByteWrite(0x28, 0x01, vt.DDRRef2ToSMBVal[pos] == 0x80 ? 0 : vt.DDRRef2ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite(0x28, 0x01, vt.DDRRef2ToSMBVal[pos] == 0x80 ? 0 : vt.DDRRef2ToSMBVal[pos]);
                     break;
                 case 19:
-                    Class.Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0, -1, -1, -1);
+                    Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0, -1, -1, -1);
                     if (SystemInfor(19) != "")
-                        Class.Class_MSISMBService.ByteWrite(0x28, 0x02, vt.DDRRef2ToSMBVal[pos] == 0x80 ? 0 : vt.DDRRef2ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite(0x28, 0x02, vt.DDRRef2ToSMBVal[pos] == 0x80 ? 0 : vt.DDRRef2ToSMBVal[pos]);
                     break;
                 case 20:
                     if (SystemInfor(20) != "")
-                        Class.Class_MSISMBService.ByteWrite(0x24, 0x02, vt.DDRRefToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite(0x24, 0x02, vt.DDRRefToSMBVal[pos]);
                     break;
                 case 21:
                     break;
                 case 22:
                     if (SystemInfor(22) != "")
-                        Class.Class_MSISMBService.ByteWrite(0xFF, 0xFF, vt.DDRRefToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite(0xFF, 0xFF, vt.DDRRefToSMBVal[pos]);
                     break;
             }
         }

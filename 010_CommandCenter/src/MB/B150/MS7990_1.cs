@@ -617,7 +617,7 @@ namespace CommandCenter.MB.B150
                     {
                         // Reads the active GPU ratio from a fixed physical address. If that ratio
                         // isn't in GPURatio the result is -1.
-                        int nActiveRatio = Class.Class_PELRAVELCommService.readMemory(0xFED15998);
+                        int nActiveRatio = Class_PELRAVELCommService.readMemory(0xFED15998);
                         pos = Convert.ToDouble(vt.GPURatio.IndexOf(nActiveRatio));
                     }
                     break;

@@ -194,7 +194,7 @@ namespace CommandCenter.MB.B150
                             // instead of the firmware setting.
                             if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                             {
-                                key = Class.Class_MSIBIOSDataService.GetBIOSC(ref Keys, "CPU Core Voltage ", "Overclocking", ref found, "false");
+                                key = Class_MSIBIOSDataService.GetBIOSC(ref Keys, "CPU Core Voltage ", "Overclocking", ref found, "false");
                                 if (found)
                                 {
                                     try
@@ -362,7 +362,7 @@ namespace CommandCenter.MB.B150
                             // to getGTOffset.
                             if (!read_INI.IniReadValue("VOL", "GPU").Equals("on"))
                             {
-                                key = Class.Class_MSIBIOSDataService.GetBIOSC(ref Keys, "CPU GT Voltage ", "Overclocking", ref found, "false");
+                                key = Class_MSIBIOSDataService.GetBIOSC(ref Keys, "CPU GT Voltage ", "Overclocking", ref found, "false");
                                 if (found)
                                 {
                                     try

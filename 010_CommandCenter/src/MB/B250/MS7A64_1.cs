@@ -53,7 +53,7 @@ namespace CommandCenter.MB.B250
                         sTemp = read_INI.IniReadValue("VOL", "Ring");
                         if (String.IsNullOrWhiteSpace(sTemp))
                         {
-                            sTemp = Class.Class_MSIBIOSDataService.GetBIOS(ref pelravelErrList, "Ring Ratio", ref bResult);
+                            sTemp = Class_MSIBIOSDataService.GetBIOS(ref pelravelErrList, "Ring Ratio", ref bResult);
                             if (bResult)
                             {
                                 try{
@@ -81,9 +81,9 @@ namespace CommandCenter.MB.B250
                         // instead.
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
-                            sTemp = Class.Class_MSIBIOSDataService.GetBIOS(ref pelravelErrList, "CPU Core Voltage", ref bResult);
+                            sTemp = Class_MSIBIOSDataService.GetBIOS(ref pelravelErrList, "CPU Core Voltage", ref bResult);
                             if (!bResult)
-                                sTemp = Class.Class_MSIBIOSDataService.GetBIOSC(ref pelravelErrList, "CPU Core Voltage ", "Overclocking", ref bResult, "", "", 1);
+                                sTemp = Class_MSIBIOSDataService.GetBIOSC(ref pelravelErrList, "CPU Core Voltage ", "Overclocking", ref bResult, "", "", 1);
                             if (bResult)
                             {
                                 try{
@@ -229,9 +229,9 @@ namespace CommandCenter.MB.B250
                     {
                         if (!read_INI.IniReadValue("VOL", "GPU").Equals("on"))
                         {
-                            sTemp = Class.Class_MSIBIOSDataService.GetBIOS(ref pelravelErrList, "CPU GT Voltage", ref bResult);
+                            sTemp = Class_MSIBIOSDataService.GetBIOS(ref pelravelErrList, "CPU GT Voltage", ref bResult);
                             if (!bResult)
-                                sTemp = Class.Class_MSIBIOSDataService.GetBIOSC(ref pelravelErrList, "CPU GT Voltage ", "Overclocking", ref bResult, "false", "", 1);
+                                sTemp = Class_MSIBIOSDataService.GetBIOSC(ref pelravelErrList, "CPU GT Voltage ", "Overclocking", ref bResult, "false", "", 1);
                             if (bResult)
                             {
                                 try{

@@ -68,7 +68,7 @@ namespace CommandCenter.MB.B250
                         strTemp = read_INI.IniReadValue("VOL", "Ring");
                         if (string.IsNullOrWhiteSpace(strTemp))
                         {
-                            strTemp = Class.Class_MSIBIOSDataService.GetBIOS(ref retArray, "Ring Ratio", ref result);
+                            strTemp = Class_MSIBIOSDataService.GetBIOS(ref retArray, "Ring Ratio", ref result);
                             if (result)
                             {
                                 try {
@@ -100,9 +100,9 @@ namespace CommandCenter.MB.B250
                         {
                             // The BIOS setting is looked up by name first. If that fails, the
                             // second call searches with the other key and the Overclocking page.
-                            strTemp = Class.Class_MSIBIOSDataService.GetBIOS(ref retArray, "CPU Core Voltage", ref result);
+                            strTemp = Class_MSIBIOSDataService.GetBIOS(ref retArray, "CPU Core Voltage", ref result);
                             if (!result)
-                                strTemp = Class.Class_MSIBIOSDataService.GetBIOSC(ref retArray, "CPU Core Voltage ", "Overclocking", ref result, "", "", 1);
+                                strTemp = Class_MSIBIOSDataService.GetBIOSC(ref retArray, "CPU Core Voltage ", "Overclocking", ref result, "", "", 1);
 
                             if (result)
                             {
@@ -253,9 +253,9 @@ namespace CommandCenter.MB.B250
                         // REFVOL5.
                         if (!read_INI.IniReadValue("VOL", "GPU").Equals("on"))
                         {
-                            strTemp = Class.Class_MSIBIOSDataService.GetBIOS(ref retArray, "CPU GT Voltage", ref result);
+                            strTemp = Class_MSIBIOSDataService.GetBIOS(ref retArray, "CPU GT Voltage", ref result);
                             if (!result)
-                                strTemp = Class.Class_MSIBIOSDataService.GetBIOSC(ref retArray, "CPU GT Voltage ", "Overclocking", ref result, "false", "", 1);
+                                strTemp = Class_MSIBIOSDataService.GetBIOSC(ref retArray, "CPU GT Voltage ", "Overclocking", ref result, "false", "", 1);
 
                             if (result)
                             {

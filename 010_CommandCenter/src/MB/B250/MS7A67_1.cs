@@ -591,7 +591,7 @@ namespace CommandCenter.MB.B250
                     {
                         int reg = 0;
                         // rslt stays -1 when the value read is not in vt.GPURatio.
-                        reg = Class.Class_PELRAVELCommService.readMemory((uint)0xFED15998);
+                        reg = Class_PELRAVELCommService.readMemory((uint)0xFED15998);
                         rslt = Convert.ToDouble(vt.GPURatio.IndexOf(reg));
                     }
                     break;

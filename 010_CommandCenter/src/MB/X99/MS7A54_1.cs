@@ -2290,5 +2290,24 @@ namespace CommandCenter.MB.X99
         {
             SYSTEMINFOR = 19300000
         }
+        // item keys of this board
+        private const int VOL6 = 51000;
+        private const int VOL5 = 51001;
+        private const int DRAMREF1 = 51002;
+        private const int DRAMREF2 = 51003;
+        private const int DRAMREF3 = 51004;
+        private const int DRAMREF4 = 51005;
+        private const int DRAMREF5 = 51006;
+        private const int DRAMREF6 = 51007;
+        private const int DRAMREF7 = 51008;
+        private const int VOL1 = 51009;
+        private const int VOL2 = 51010;
+        private const int VOL3 = 51011;
+        private const int VOL4 = 51012;
+        private const int RINGVOLTAGE_MUTIPLIER = 51013;
+        private const int FSB_TABLE = 51014;
+        private const int GTVOLTAGE_MUTIPLIER = 51015;
+        private const int MUTIPLIER = 51016;
+        private const int GTVOLTAGE = 51017;
     }
 }

@@ -173,11 +173,11 @@ namespace CommandCenter.MB.Z170
 
         public override void setAutoFan()
         {
-            Class.Class_PELRAVELSuperIOService.hw_setnAutoFan4();
+            Class_PELRAVELSuperIOService.hw_setnAutoFan4();
         }
         public override bool setAutoFanEnd()
         {
-            return Class.Class_PELRAVELSuperIOService.hw_SetnAutoFanEnd4();
+            return Class_PELRAVELSuperIOService.hw_SetnAutoFanEnd4();
         }
 
         /// <summary>
@@ -287,7 +287,7 @@ namespace CommandCenter.MB.Z170
                     {
                         if (SystemInfor((int)Assignment.SA1, 0) != "")
                         {
-                            volSMBVal = Convert.ToByte(Class.Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.VOL2_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL2_PORT));
+                            volSMBVal = Convert.ToByte(Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.VOL2_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL2_PORT));
                             // The code 0x80 has no entry in these tables: the lower segment ends
                             // at 129 and the upper starts at 0. It is therefore read as 0, the
                             // default step. setVol maps 0x80 to 0 the same way when writing.
@@ -308,7 +308,7 @@ namespace CommandCenter.MB.Z170
                     {
                         if (SystemInfor((int)Assignment.SA2, 0) != "")
                         {
-                            volSMBVal = Convert.ToByte(Class.Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.VOL3_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL3_PORT));
+                            volSMBVal = Convert.ToByte(Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.VOL3_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL3_PORT));
                             if (volSMBVal == 0x80)
                                 volSMBVal = 0;
                             pos1 = vt.Vol3ToSMBVal.IndexOf(volSMBVal);
@@ -323,7 +323,7 @@ namespace CommandCenter.MB.Z170
                     {
                         if (SystemInfor((int)Assignment.System1, 0) != "")
                         {
-                            volSMBVal = Convert.ToByte(Class.Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.VOL4_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL4_PORT));
+                            volSMBVal = Convert.ToByte(Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.VOL4_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL4_PORT));
                             if (volSMBVal == 0x80)
                                 volSMBVal = 0;
                             pos1 = vt.Vol4ToSMBVal.IndexOf(volSMBVal);
@@ -338,7 +338,7 @@ namespace CommandCenter.MB.Z170
                     {
                         if (SystemInfor((int)Assignment.PLL, 0) != "")
                         {
-                            volSMBVal = Convert.ToByte(Class.Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.VOL5_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL5_PORT));
+                            volSMBVal = Convert.ToByte(Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.VOL5_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL5_PORT));
                             if (volSMBVal == 0x80)
                                 volSMBVal = 0;
                             pos1 = vt.Vol5ToSMBVal.IndexOf(volSMBVal);
@@ -353,7 +353,7 @@ namespace CommandCenter.MB.Z170
                     {
                         if (SystemInfor((int)Assignment.DRAM, 0) != "")
                         {   // Change Vdimm will cause a System reboot. 
-                            volSMBVal = Convert.ToByte(Class.Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL6_PORT));
+                            volSMBVal = Convert.ToByte(Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL6_PORT));
                             if (volSMBVal == 0x80)
                                 volSMBVal = 0;
                             pos1 = vt.Vol6ToSMBVal.IndexOf(volSMBVal);
@@ -369,7 +369,7 @@ namespace CommandCenter.MB.Z170
                     {
                         if (SystemInfor((int)Assignment.DDRREF1, 0) != "")
                         {
-                            volSMBVal = Convert.ToByte(Class.Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT));
+                            volSMBVal = Convert.ToByte(Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT));
                             if (volSMBVal == 0x80)
                                 volSMBVal = 0;
                             pos1 = vt.DDRRefToSMBVal.IndexOf(volSMBVal);
@@ -385,7 +385,7 @@ namespace CommandCenter.MB.Z170
                     {
                         if (SystemInfor((int)Assignment.DDRREF2Channel0, 0) != "")
                         {
-                            volSMBVal = Convert.ToByte(Class.Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT));
+                            volSMBVal = Convert.ToByte(Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT));
                             // This is the opposite of the other rails. The DDRRef2 codes run from
                             // count down to 1 and from 128 upward, so 0 has no entry and is read
                             // as 0x80, the step that holds the midpoint. setVol writes code 0x80
@@ -404,7 +404,7 @@ namespace CommandCenter.MB.Z170
                     {
                         if (SystemInfor((int)Assignment.DDRREF2Channel1, 0) != "")
                         {
-                            volSMBVal = Convert.ToByte(Class.Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT));
+                            volSMBVal = Convert.ToByte(Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT));
                             if (volSMBVal == 0x00)
                                 volSMBVal = 0x80;
                             // Channel 1 looks up codes and values in the DDRRef2 lists, the same
@@ -422,7 +422,7 @@ namespace CommandCenter.MB.Z170
                     {
                         if (SystemInfor((int)Assignment.DDRREF4, 0) != "")
                         {
-                            volSMBVal = Convert.ToByte(Class.Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL4_PORT));
+                            volSMBVal = Convert.ToByte(Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL4_PORT));
                             if (volSMBVal == 0x80)
                                 volSMBVal = 0;
                             pos1 = vt.DDRRef4ToSMBVal.IndexOf(volSMBVal);
@@ -489,7 +489,7 @@ namespace CommandCenter.MB.Z170
                     {
                         if (SystemInfor((int)Assignment.DDRREF6, 0) != "")
                         {
-                            volSMBVal = Convert.ToByte(Class.Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL6_PORT));
+                            volSMBVal = Convert.ToByte(Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL6_PORT));
                             if (volSMBVal == 0x80)
                                 volSMBVal = 0;
                             pos1 = vt.DDRRef6ToSMBVal.IndexOf(volSMBVal);
@@ -504,7 +504,7 @@ namespace CommandCenter.MB.Z170
                     {
                         if (SystemInfor((int)Assignment.DDRREF7, 0) != "")
                         {
-                            volSMBVal = Convert.ToByte(Class.Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.REFVOL7_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL7_PORT));
+                            volSMBVal = Convert.ToByte(Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.REFVOL7_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL7_PORT));
                             if (volSMBVal == 0x80)
                                 volSMBVal = 0;
                             pos1 = vt.DDRRef7ToSMBVal.IndexOf(volSMBVal);
@@ -519,7 +519,7 @@ namespace CommandCenter.MB.Z170
                     {
                         if (SystemInfor((int)Assignment.DDRREF8, 0) != "")
                         {
-                            volSMBVal = Convert.ToByte(Class.Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.REFVOL8_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL8_PORT));
+                            volSMBVal = Convert.ToByte(Class_MSISMBService.ByteRead((ushort)DEVICE_SLAVE_ADDRESS.REFVOL8_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL8_PORT));
                             if (volSMBVal == 0x80)
                                 volSMBVal = 0;
                             pos1 = vt.DDRRef8ToSMBVal.IndexOf(volSMBVal);
@@ -749,7 +749,7 @@ namespace CommandCenter.MB.Z170
                     int m = 0;
                     if (SystemInfor((int)Assignment.IGPUMutilper, 0) != "")
                     {
-                        m = Class.Class_PELRAVELCommService.readMemory(0xFED15998);
+                        m = Class_PELRAVELCommService.readMemory(0xFED15998);
                         i = Convert.ToDouble(vt.GPURatio.IndexOf(m));
                     }
                     break;
@@ -1691,22 +1691,22 @@ namespace CommandCenter.MB.Z170
 
                 case (int)Assignment.SA1:
                     if (SystemInfor((int)Assignment.SA1, 0) != "")
-                        Class.Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.VOL2_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL2_PORT, vt.Vol2ToSMBVal[pos] == 0x80 ? 0 : vt.Vol2ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.VOL2_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL2_PORT, vt.Vol2ToSMBVal[pos] == 0x80 ? 0 : vt.Vol2ToSMBVal[pos]);
                     break;
 
                 case (int)Assignment.SA2:
                     if (SystemInfor((int)Assignment.SA2, 0) != "")
-                        Class.Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.VOL3_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL3_PORT, vt.Vol3ToSMBVal[pos] == 0x80 ? 0 : vt.Vol3ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.VOL3_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL3_PORT, vt.Vol3ToSMBVal[pos] == 0x80 ? 0 : vt.Vol3ToSMBVal[pos]);
                     break;
 
                 case (int)Assignment.System1:
                     if (SystemInfor((int)Assignment.System1, 0) != "")
-                        Class.Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.VOL4_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL4_PORT, vt.Vol4ToSMBVal[pos] == 0x80 ? 0 : vt.Vol4ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.VOL4_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL4_PORT, vt.Vol4ToSMBVal[pos] == 0x80 ? 0 : vt.Vol4ToSMBVal[pos]);
                     break;
 
                 case (int)Assignment.PLL:
                     if (SystemInfor((int)Assignment.PLL, 0) != "")
-                        Class.Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.VOL5_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL5_PORT, vt.Vol5ToSMBVal[pos] == 0x80 ? 0 : vt.Vol5ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.VOL5_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL5_PORT, vt.Vol5ToSMBVal[pos] == 0x80 ? 0 : vt.Vol5ToSMBVal[pos]);
                     break;
 
                 case (int)Assignment.DRAM:
@@ -1726,7 +1726,7 @@ namespace CommandCenter.MB.Z170
                             for (; ; )
                             {
                                 oldPos = (pos > (oldPos + 5)) ? oldPos + 5 : pos;
-                                Class.Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL6_PORT, vt.Vol6ToSMBVal[oldPos] == 0x80 ? 0 : vt.Vol6ToSMBVal[oldPos]);
+                                Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL6_PORT, vt.Vol6ToSMBVal[oldPos] == 0x80 ? 0 : vt.Vol6ToSMBVal[oldPos]);
                                 if (pos == oldPos) break;
                             }
                         }
@@ -1735,7 +1735,7 @@ namespace CommandCenter.MB.Z170
                             for (; ; )
                             {
                                 oldPos = (pos < (oldPos - 5)) ? oldPos - 5 : pos;
-                                Class.Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL6_PORT, vt.Vol6ToSMBVal[oldPos] == 0x80 ? 0 : vt.Vol6ToSMBVal[oldPos]);
+                                Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL6_PORT, vt.Vol6ToSMBVal[oldPos] == 0x80 ? 0 : vt.Vol6ToSMBVal[oldPos]);
                                 if (pos == oldPos) break;
                             }
                         }
@@ -1746,26 +1746,26 @@ namespace CommandCenter.MB.Z170
                 case (int)Assignment.DDRREF1:
                     // The GPIO output is driven before the bus write, whether or not the item is
                     // offered.
-                    Class.Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0, -1, -1, -1);
+                    Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0, -1, -1, -1);
                     if (SystemInfor((int)Assignment.DDRREF1, 0) != "")
-                        Class.Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT, vt.DDRRefToSMBVal[pos] == 0x80 ? 0 : vt.DDRRefToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT, vt.DDRRefToSMBVal[pos] == 0x80 ? 0 : vt.DDRRefToSMBVal[pos]);
                     break;
 
                 case (int)Assignment.DDRREF2Channel0: //VORMASTERVOLTAGE
-                    Class.Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0, -1, -1, -1);
+                    Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0, -1, -1, -1);
                     if (SystemInfor((int)Assignment.DDRREF2Channel0, 0) != "")
-                        Class.Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT, vt.DDRRef2ToSMBVal[pos] == 0x80 ? 0 : vt.DDRRef2ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT, vt.DDRRef2ToSMBVal[pos] == 0x80 ? 0 : vt.DDRRef2ToSMBVal[pos]);
                     break;
 
                 case (int)Assignment.DDRREF2Channel1: //VDQML1
-                    Class.Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0, -1, -1, -1);
+                    Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0, -1, -1, -1);
                     if (SystemInfor((int)Assignment.DDRREF2Channel1, 0) != "")
-                        Class.Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT, vt.DDRRef2ToSMBVal[pos] == 0x80 ? 0 : vt.DDRRef2ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT, vt.DDRRef2ToSMBVal[pos] == 0x80 ? 0 : vt.DDRRef2ToSMBVal[pos]);
                     break;
 
                 case (int)Assignment.DDRREF4:  //VCCA term Voltage
                     if (SystemInfor((int)Assignment.DDRREF4, 0) != "")
-                        Class.Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL4_PORT, vt.DDRRef4ToSMBVal[pos] == 0x80 ? 0 : vt.DDRRef4ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL4_PORT, vt.DDRRef4ToSMBVal[pos] == 0x80 ? 0 : vt.DDRRef4ToSMBVal[pos]);
                     break;
 
                 case (int)Assignment.VGT:
@@ -1788,17 +1788,17 @@ namespace CommandCenter.MB.Z170
 
                 case (int)Assignment.DDRREF6:
                     if (SystemInfor((int)Assignment.DDRREF6, 0) != "")
-                        Class.Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL6_PORT, vt.DDRRef6ToSMBVal[pos] == 0x80 ? 0 : vt.DDRRef6ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL6_PORT, vt.DDRRef6ToSMBVal[pos] == 0x80 ? 0 : vt.DDRRef6ToSMBVal[pos]);
                     break;
 
                 case (int)Assignment.DDRREF7:
                     if (SystemInfor((int)Assignment.DDRREF7, 0) != "")
-                        Class.Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.REFVOL7_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL7_PORT, vt.DDRRef7ToSMBVal[pos] == 0x80 ? 0 : vt.DDRRef7ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.REFVOL7_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL7_PORT, vt.DDRRef7ToSMBVal[pos] == 0x80 ? 0 : vt.DDRRef7ToSMBVal[pos]);
                     break;
 
                 case (int)Assignment.DDRREF8:
                     if (SystemInfor((int)Assignment.DDRREF8, 0) != "")
-                        Class.Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.REFVOL8_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL8_PORT, vt.DDRRef8ToSMBVal[pos] == 0x80 ? 0 : vt.DDRRef8ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((ushort)DEVICE_SLAVE_ADDRESS.REFVOL8_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL8_PORT, vt.DDRRef8ToSMBVal[pos] == 0x80 ? 0 : vt.DDRRef8ToSMBVal[pos]);
                     break;
 
                 case (int)Assignment.CPU1: //0, 0

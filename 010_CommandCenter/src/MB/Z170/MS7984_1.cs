@@ -57,7 +57,7 @@ namespace CommandCenter.MB.Z170
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
                             #region "取得BIOS Offset Value"
-                            strVid = Class.Class_MSIBIOSDataService.GetBIOSC(ref _BIOS_Voltages, "CPU Core Voltage ", "Overclocking", ref bReadVid);
+                            strVid = Class_MSIBIOSDataService.GetBIOSC(ref _BIOS_Voltages, "CPU Core Voltage ", "Overclocking", ref bReadVid);
                             if (bReadVid)
                             {
                                 try
@@ -91,7 +91,7 @@ namespace CommandCenter.MB.Z170
                 case (int)SYSTEMINFOR.VOL_V1V1:
                     if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOL_V1V1) != "")
                     {
-                        tempVol = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL2_PORT));
+                        tempVol = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL2_PORT));
                         // This table's upper segment starts at register 128, which setVol writes
                         // as 0. A read 0 is turned back into 128 so IndexOf finds the entry.
                         tempVol = (tempVol == 0) ? (byte)128 : tempVol;
@@ -104,7 +104,7 @@ namespace CommandCenter.MB.Z170
                 case (int)SYSTEMINFOR.VOL_V2V2:
                     if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOL_V2V2) != "")
                     {
-                        tempVol = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL3_PORT));
+                        tempVol = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL3_PORT));
                         // This table has no 128 entry, and its upper segment starts at register 0.
                         // A read 128 is treated as 0, the table's base step.
                         tempVol = (tempVol == 128) ? (byte)0 : tempVol;
@@ -117,7 +117,7 @@ namespace CommandCenter.MB.Z170
                 case (int)SYSTEMINFOR.VOL_V3V3:
                     if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOL_V3V3) != "")
                     {
-                        tempVol = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL4_PORT));
+                        tempVol = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL4_PORT));
                         tempVol = (tempVol == 128) ? (byte)0 : tempVol;
                         pos1 = vt.Vol4ToSMBVal.IndexOf(tempVol);
                         if (pos1 >= 0 && pos1 < vt.Vol4.Count())
@@ -129,7 +129,7 @@ namespace CommandCenter.MB.Z170
                     if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOL_V4V4) != "")
                     {
                         //Adjust PLL OC Voltage.
-                        tempVol = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL5_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL5_PORT));
+                        tempVol = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL5_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL5_PORT));
                         tempVol = (tempVol == 128) ? (byte)0 : tempVol;
                         pos1 = vt.Vol5ToSMBVal.IndexOf(tempVol);
                         if (pos1 >= 0 && pos1 < vt.Vol5.Count())
@@ -140,7 +140,7 @@ namespace CommandCenter.MB.Z170
                 case (int)SYSTEMINFOR.VOL_V5V5:
                     if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOL_V5V5) != "")
                     {
-                        tempVol = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL6_PORT));
+                        tempVol = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL6_PORT));
                         tempVol = (tempVol == 0) ? (byte)128 : tempVol;
                         pos1 = vt.Vol6ToSMBVal.IndexOf(tempVol);
                         if (pos1 >= 0 && pos1 < vt.Vol6.Count())
@@ -151,7 +151,7 @@ namespace CommandCenter.MB.Z170
                 case (int)SYSTEMINFOR.VOL_REFCH_A:
                     if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOL_REFCH_A) != "")
                     {
-                        tempVol = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT));
+                        tempVol = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT));
                         tempVol = (tempVol == 128) ? (byte)0 : tempVol;
                         pos1 = vt.DDRRefToSMBVal.IndexOf(tempVol);
                         if (pos1 >= 0 && pos1 < vt.DDRRef.Count())
@@ -162,7 +162,7 @@ namespace CommandCenter.MB.Z170
                 case (int)SYSTEMINFOR.VOL_REFCH_A3:
                     if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOL_REFCH_A3) != "")
                     {
-                        tempVol = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT));
+                        tempVol = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT));
                         tempVol = (tempVol == 0) ? (byte)128 : tempVol;
                         pos1 = vt.DDRRef2ToSMBVal.IndexOf(tempVol);
                         if (pos1 >= 0 && pos1 < vt.DDRRef2.Count())
@@ -173,7 +173,7 @@ namespace CommandCenter.MB.Z170
                 case (int)SYSTEMINFOR.VOL_REFCH_B:
                     if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOL_REFCH_B) != "")
                     {
-                        tempVol = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT));
+                        tempVol = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT));
                         tempVol = (tempVol == 0) ? (byte)128 : tempVol;
                         pos1 = vt.DDRRef2ToSMBVal.IndexOf(tempVol);
                         if (pos1 >= 0 && pos1 < vt.DDRRef2.Count())
@@ -184,7 +184,7 @@ namespace CommandCenter.MB.Z170
                 case (int)SYSTEMINFOR.VOL_REFCH_B3:
                     if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOL_REFCH_B3) != "")
                     {
-                        tempVol = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL4_PORT));
+                        tempVol = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL4_PORT));
                         tempVol = (tempVol == 128) ? (byte)0 : tempVol;
                         pos1 = vt.DDRRef4ToSMBVal.IndexOf(tempVol);
                         if (pos1 >= 0 && pos1 < vt.DDRRef4.Count())
@@ -205,7 +205,7 @@ namespace CommandCenter.MB.Z170
                 case (int)SYSTEMINFOR.VOL_V7REF2:
                     if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOL_V7REF2) != "")
                     {
-                        tempVol = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL6_PORT));
+                        tempVol = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL6_PORT));
                         tempVol = (tempVol == 128) ? (byte)0 : tempVol;
                         pos1 = vt.DDRRef6ToSMBVal.IndexOf(tempVol);
                         if (pos1 >= 0 && pos1 < vt.DDRRef6.Count())
@@ -217,7 +217,7 @@ namespace CommandCenter.MB.Z170
                     if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOL_V7REF3) != "")
                     {
                         //Adjust PCH(VPP) Voltage.
-                        tempVol = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL7_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL7_PORT));
+                        tempVol = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL7_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL7_PORT));
                         tempVol = (tempVol == 128) ? (byte)0 : tempVol;
                         pos1 = vt.DDRRef7ToSMBVal.IndexOf(tempVol);
                         if (pos1 >= 0 && pos1 < vt.DDRRef7.Count())
@@ -229,7 +229,7 @@ namespace CommandCenter.MB.Z170
                     if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOL_V7REF5) != "")
                     {
                         //Adjust VCCST_PLL Voltage.
-                        tempVol = System.Convert.ToByte(Class.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL8_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL8_PORT));
+                        tempVol = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL8_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL8_PORT));
                         tempVol = (tempVol == 128) ? (byte)0 : tempVol;
                         pos1 = vt.DDRRef8ToSMBVal.IndexOf(tempVol);
                         if (pos1 >= 0 && pos1 < vt.DDRRef8.Count())
@@ -292,7 +292,7 @@ namespace CommandCenter.MB.Z170
                 case (int)SYSTEMINFOR.VOL_GT:
                     if (bHWAction && SystemInfor((int)SYSTEMINFOR.VOL_GT) != "")
                     {
-                        m_HWVol1 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(0x8B);
+                        m_HWVol1 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x8B);
                     }
                     // The monitor reading is scaled by 100 here and divided by 100000 at the
                     // return, so the caller gets hw_GetnVolt's value divided by 1000. This sensor
@@ -310,7 +310,7 @@ namespace CommandCenter.MB.Z170
                         {
                             // This channel's reading is doubled before scaling, as on the VCORE
                             // sense channel.
-                            m_HWVol2 = (Class.Class_PELRAVELSuperIOService.hw_GetnVolt(0x8D) * 2f);
+                            m_HWVol2 = (Class_PELRAVELSuperIOService.hw_GetnVolt(0x8D) * 2f);
                             if (i++ > 5)
                                 break;
                         } while (m_HWVol2 <= 0f);
@@ -323,7 +323,7 @@ namespace CommandCenter.MB.Z170
                         int i = 0;
                         do
                         {
-                            m_HWVol3 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(0x86);
+                            m_HWVol3 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x86);
                             if (i++ > 5)
                                 break;
                         } while (m_HWVol3 <= 0f);
@@ -336,7 +336,7 @@ namespace CommandCenter.MB.Z170
                         int i = 0;
                         do
                         {
-                            m_HWVol4 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(0x8A);
+                            m_HWVol4 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x8A);
                             if (i++ > 5)
                                 break;
                         } while (m_HWVol4 <= 0f);
@@ -349,7 +349,7 @@ namespace CommandCenter.MB.Z170
                         int i = 0;
                         do
                         {
-                            m_HWVol5 = (Class.Class_PELRAVELSuperIOService.hw_GetnVolt(0x80) * 2f);
+                            m_HWVol5 = (Class_PELRAVELSuperIOService.hw_GetnVolt(0x80) * 2f);
                             if (i++ > 5)
                                 break;
                         } while (m_HWVol5 <= 0f);
@@ -362,7 +362,7 @@ namespace CommandCenter.MB.Z170
                         int i = 0;
                         do
                         {
-                            m_HWVol6 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(0x86);
+                            m_HWVol6 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x86);
                             if (i++ > 5)
                                 break;
                         } while (m_HWVol6 <= 0f);
@@ -375,7 +375,7 @@ namespace CommandCenter.MB.Z170
                         int i = 0;
                         do
                         {
-                            m_HWVol7 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt(0x86);
+                            m_HWVol7 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x86);
                             if (i++ > 5)
                                 break;
                         } while (m_HWVol7 <= 0f);
@@ -425,7 +425,7 @@ namespace CommandCenter.MB.Z170
                     if (SystemInfor((int)SYSTEMINFOR.VOL_VGPU_RATIO) != "")
                     {
                         int raw = 0;
-                        raw = Class.Class_PELRAVELCommService.readMemory(0xFED15998);
+                        raw = Class_PELRAVELCommService.readMemory(0xFED15998);
                         tmp = System.Convert.ToDouble(vt.GPURatio.IndexOf(raw));
                     }
                     break;
@@ -1197,19 +1197,19 @@ namespace CommandCenter.MB.Z170
                     break;
                 case (int)SYSTEMINFOR.VOL_V1V1:
                     if (SystemInfor((int)SYSTEMINFOR.VOL_V1V1) != "")
-                        Class.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL2_PORT, (vt.Vol2ToSMBVal[pos] == 128) ? 0 : vt.Vol2ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL2_PORT, (vt.Vol2ToSMBVal[pos] == 128) ? 0 : vt.Vol2ToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.VOL_V2V2:
                     if (SystemInfor((int)SYSTEMINFOR.VOL_V2V2) != "")
-                        Class.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL3_PORT, (vt.Vol3ToSMBVal[pos] == 128) ? 0 : vt.Vol3ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL3_PORT, (vt.Vol3ToSMBVal[pos] == 128) ? 0 : vt.Vol3ToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.VOL_V3V3:
                     if (SystemInfor((int)SYSTEMINFOR.VOL_V3V3) != "")
-                        Class.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL4_PORT, (vt.Vol4ToSMBVal[pos] == 128) ? 0 : vt.Vol4ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL4_PORT, (vt.Vol4ToSMBVal[pos] == 128) ? 0 : vt.Vol4ToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.VOL_V4V4:
                     if (SystemInfor((int)SYSTEMINFOR.VOL_V4V4) != "")
-                        Class.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL5_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL5_PORT, (vt.Vol5ToSMBVal[pos] == 128) ? 0 : vt.Vol5ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL5_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL5_PORT, (vt.Vol5ToSMBVal[pos] == 128) ? 0 : vt.Vol5ToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.VOL_V5V5:
                     if (SystemInfor((int)SYSTEMINFOR.VOL_V5V5) != "")
@@ -1232,7 +1232,7 @@ namespace CommandCenter.MB.Z170
                                 // The table keeps 128 for the 1.20 V entry, but register 0 is what
                                 // gets written. getVol maps a read 0 back to 128, so both values
                                 // mean the same entry.
-                                Class.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL6_PORT, (vt.Vol6ToSMBVal[CurrentVal] == 128) ? 0 : vt.Vol6ToSMBVal[CurrentVal]);
+                                Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL6_PORT, (vt.Vol6ToSMBVal[CurrentVal] == 128) ? 0 : vt.Vol6ToSMBVal[CurrentVal]);
                             } while (pos != CurrentVal);
                         }
                         else
@@ -1242,7 +1242,7 @@ namespace CommandCenter.MB.Z170
                             do
                             {
                                 CurrentVal = ((pos < (CurrentVal - 5)) ? (CurrentVal - 5) : pos);
-                                Class.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL6_PORT, (vt.Vol6ToSMBVal[CurrentVal] == 128) ? 0 : vt.Vol6ToSMBVal[CurrentVal]);
+                                Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL6_PORT, (vt.Vol6ToSMBVal[CurrentVal] == 128) ? 0 : vt.Vol6ToSMBVal[CurrentVal]);
                             } while (pos != CurrentVal);
                         }
                     }
@@ -1250,23 +1250,23 @@ namespace CommandCenter.MB.Z170
                 case (int)SYSTEMINFOR.VOL_REFCH_A:
                     // The GPIO output is set before the visibility check, so it runs even when the
                     // item is hidden.
-                    Class.Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0);
+                    Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0);
                     if (SystemInfor((int)SYSTEMINFOR.VOL_REFCH_A) != "")
-                        Class.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT, (vt.DDRRefToSMBVal[pos] == 128) ? 0 : vt.DDRRefToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT, (vt.DDRRefToSMBVal[pos] == 128) ? 0 : vt.DDRRefToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.VOL_REFCH_A3:
-                    Class.Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0);
+                    Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0);
                     if (SystemInfor((int)SYSTEMINFOR.VOL_REFCH_A3) != "")
-                        Class.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT, (vt.DDRRef2ToSMBVal[pos] == 128) ? 0 : vt.DDRRef2ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT, (vt.DDRRef2ToSMBVal[pos] == 128) ? 0 : vt.DDRRef2ToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.VOL_REFCH_B:
-                    Class.Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0);
+                    Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 0);
                     if (SystemInfor((int)SYSTEMINFOR.VOL_REFCH_B) != "")
-                        Class.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT, (vt.DDRRef2ToSMBVal[pos] == 128) ? 0 : vt.DDRRef2ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT, (vt.DDRRef2ToSMBVal[pos] == 128) ? 0 : vt.DDRRef2ToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.VOL_REFCH_B3:
                     if (SystemInfor((int)SYSTEMINFOR.VOL_REFCH_B3) != "")
-                        Class.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL4_PORT, (vt.DDRRef4ToSMBVal[pos] == 128) ? 0 : vt.DDRRef4ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL4_PORT, (vt.DDRRef4ToSMBVal[pos] == 128) ? 0 : vt.DDRRef4ToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.VOL_REFCH_B4:
                     if (SystemInfor((int)SYSTEMINFOR.VOL_REFCH_B4) != "")
@@ -1274,15 +1274,15 @@ namespace CommandCenter.MB.Z170
                     break;
                 case (int)SYSTEMINFOR.VOL_V7REF2:
                     if (SystemInfor((int)SYSTEMINFOR.VOL_V7REF2) != "")
-                        Class.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL6_PORT, (vt.DDRRef6ToSMBVal[pos] == 128) ? 0 : vt.DDRRef6ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL6_PORT, (vt.DDRRef6ToSMBVal[pos] == 128) ? 0 : vt.DDRRef6ToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.VOL_V7REF3:
                     if (SystemInfor((int)SYSTEMINFOR.VOL_V7REF3) != "")
-                        Class.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL7_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL7_PORT, (vt.DDRRef7ToSMBVal[pos] == 128) ? 0 : vt.DDRRef7ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL7_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL7_PORT, (vt.DDRRef7ToSMBVal[pos] == 128) ? 0 : vt.DDRRef7ToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.VOL_V7REF5:
                     if (SystemInfor((int)SYSTEMINFOR.VOL_V7REF5) != "")
-                        Class.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL8_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL8_PORT, (vt.DDRRef8ToSMBVal[pos] == 128) ? 0 : vt.DDRRef8ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL8_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL8_PORT, (vt.DDRRef8ToSMBVal[pos] == 128) ? 0 : vt.DDRRef8ToSMBVal[pos]);
                     break;
                 case (int)SYSTEMINFOR.VOL_ZR_A1:
                     if (SystemInfor((int)SYSTEMINFOR.VOL_ZR_A1) != "")
@@ -1470,13 +1470,13 @@ namespace CommandCenter.MB.Z170
                     break;
                 #endregion
                 case (int)SYSTEMINFOR.NEW_BIOS:
-                    tmpFlag = System.Convert.ToByte(Class.Class_PELRAVELCommService.get_NewBios());
+                    tmpFlag = System.Convert.ToByte(Class_PELRAVELCommService.get_NewBios());
                     // tmpFlag is a byte, so shifting right by 7 leaves only bit 7. For example
                     // 0x80 gives "1" and 0x7F gives "".
                     ret = (tmpFlag >> 7 == 1) ? "1" : "";
                     break;
                 case (int)SYSTEMINFOR.NEW_FLAG:
-                    tmpFlag = System.Convert.ToByte(Class.Class_PELRAVELCommService.get_NewFlag());
+                    tmpFlag = System.Convert.ToByte(Class_PELRAVELCommService.get_NewFlag());
                     // Keeps bit 6 alone, so after the shift the test is true exactly when that bit
                     // is set. For example 0x40 or 0xC0 gives "1".
                     tmpFlag &= 64;

@@ -34,7 +34,7 @@ namespace CommandCenter.MB.Z270
             bGP80 = (Class_PELRAVELSuperIOService.hw_getGPIO(8, 0) == 0x1);
 
             //Separate get 200bclk form IC or GPP_G21
-            bSeparate = (false==CommandCenter.Class.Class_PELRAVELCommService.GetIntelGPIO(CommandCenter.Class.Class_PELRAVELCommService.GPP_G.G_21));
+            bSeparate = (false==Class_PELRAVELCommService.GetIntelGPIO(CommandCenter.Class.Class_PELRAVELCommService.GPP_G.G_21));
 
             // getVol and setVol use this for the core and GT rails.
             up9506 = new uP9506(Class_MSISMBService);
@@ -1982,11 +1982,11 @@ namespace CommandCenter.MB.Z270
                 case (int)SYSTEMINFOR.SHV_SKU:
                     // Bit 7 of the BIOS flag byte. Convert.ToByte throws if the value is outside 0
                     // to 255.
-                    data = Convert.ToByte(CommandCenter.Class.Class_PELRAVELCommService.get_NewBios());
+                    data = Convert.ToByte(Class_PELRAVELCommService.get_NewBios());
                     s = (((data >> 7) == 1) ? "1" : "");
                     break;
                 case (int)SYSTEMINFOR.AUDIO_ID:
-                    data = Convert.ToByte(CommandCenter.Class.Class_PELRAVELCommService.get_NewFlag());
+                    data = Convert.ToByte(Class_PELRAVELCommService.get_NewFlag());
                     // Only bit 6 is kept, so the shift yields 0 or 1.
                     data = (byte)(data & 0x40);
                     s = (((data >> 6) == 1) ? "1" : "");

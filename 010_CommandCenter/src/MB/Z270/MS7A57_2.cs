@@ -703,7 +703,7 @@ namespace CommandCenter.MB.Z270
                     if (SystemInfor(1) != "")
                     {
                         int v = 0;
-                        v = Class.Class_PELRAVELCommService.readMemory(0xFED15998);
+                        v = Class_PELRAVELCommService.readMemory(0xFED15998);
                         ret = Convert.ToDouble(vt.GPURatio.IndexOf(v));
                     }
                     break;
@@ -2163,7 +2163,7 @@ namespace CommandCenter.MB.Z270
                     ret = "1";
                     break;
                 case (int)SYSTEMINFOR.DUAL_BIOS_USING:
-                    byte fcb = Convert.ToByte(Class.Class_PELRAVELCommService.get_NewBios());
+                    byte fcb = Convert.ToByte(Class_PELRAVELCommService.get_NewBios());
                     // "1" when bit 7 of the get_NewBios byte is set.
                     ret = (((fcb >> 7) == 1) ? "1" : "");
                     break;

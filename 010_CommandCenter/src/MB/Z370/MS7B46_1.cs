@@ -194,7 +194,7 @@ namespace CommandCenter.MB.Z370
                         sTemp = read_INI.IniReadValue("VOL", "Ring");
                         if (string.IsNullOrWhiteSpace(sTemp))
                         {
-                            sTemp = CommandCenter.Class.Class_MSIBIOSDataService.GetBIOS(ref csTemp, "Ring Ratio", ref bTemp);
+                            sTemp = Class_MSIBIOSDataService.GetBIOS(ref csTemp, "Ring Ratio", ref bTemp);
                             if (bTemp)
                             {
                                 try
@@ -560,7 +560,7 @@ namespace CommandCenter.MB.Z370
                 case (int)SYSTEMINFOR.CPU_CORE_HW:
                     if (bHWAction && !SystemInfor((int)SYSTEMINFOR.CPU_CORE_HW).Equals(""))
                     {
-                        m_HWVol1 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt((int)Class.Class_PELRAVELSuperIOService.HWMON_INDEX.e_CPU);
+                        m_HWVol1 = Class_PELRAVELSuperIOService.hw_GetnVolt((int)Class.Class_PELRAVELSuperIOService.HWMON_INDEX.e_CPU);
                     }
                     // The monitor reading is multiplied by 100 and then divided by 100000 at the
                     // end, so a reading of 1200 returns 1.2.
@@ -576,7 +576,7 @@ namespace CommandCenter.MB.Z370
                         {
                             // This input is doubled before scaling, so a reading of 600 returns
                             // 1.2.
-                            m_HWVol2 = (Class.Class_PELRAVELSuperIOService.hw_GetnVolt((int)Class.Class_PELRAVELSuperIOService.HWMON_INDEX.e_GPU1) * 2);
+                            m_HWVol2 = (Class_PELRAVELSuperIOService.hw_GetnVolt((int)Class.Class_PELRAVELSuperIOService.HWMON_INDEX.e_GPU1) * 2);
                             if (i > 5)
                             {
                                 break;
@@ -597,7 +597,7 @@ namespace CommandCenter.MB.Z370
                     {
                         for (int i = 0; ; i++)
                         {
-                            m_HWVol3 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt((int)Class.Class_PELRAVELSuperIOService.HWMON_INDEX.e_DRAM);
+                            m_HWVol3 = Class_PELRAVELSuperIOService.hw_GetnVolt((int)Class.Class_PELRAVELSuperIOService.HWMON_INDEX.e_DRAM);
                             if (i > 5)
                             {
                                 break;
@@ -619,7 +619,7 @@ namespace CommandCenter.MB.Z370
 
                         for (int i = 0; ; i++)
                         {
-                            m_HWVol4 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt((int)Class.Class_PELRAVELSuperIOService.HWMON_INDEX.e_IO);
+                            m_HWVol4 = Class_PELRAVELSuperIOService.hw_GetnVolt((int)Class.Class_PELRAVELSuperIOService.HWMON_INDEX.e_IO);
                             if (i > 5)
                             {
                                 break;
@@ -640,7 +640,7 @@ namespace CommandCenter.MB.Z370
 
                         for (int i = 0; ; i++)
                         {
-                            m_HWVol5 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt((int)Class.Class_PELRAVELSuperIOService.HWMON_INDEX.e_MEM);
+                            m_HWVol5 = Class_PELRAVELSuperIOService.hw_GetnVolt((int)Class.Class_PELRAVELSuperIOService.HWMON_INDEX.e_MEM);
                             if (i > 5)
                             {
                                 break;
@@ -661,7 +661,7 @@ namespace CommandCenter.MB.Z370
                         for (int i = 0; ; i++)
                         {
                             // Reads the same e_DRAM channel as the DRAM_HW_VOLTAGE case.
-                            m_HWVol6 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt((int)Class.Class_PELRAVELSuperIOService.HWMON_INDEX.e_DRAM);
+                            m_HWVol6 = Class_PELRAVELSuperIOService.hw_GetnVolt((int)Class.Class_PELRAVELSuperIOService.HWMON_INDEX.e_DRAM);
                             if (i > 5)
                             {
                                 break;
@@ -681,7 +681,7 @@ namespace CommandCenter.MB.Z370
                     {
                         for (int i = 0; ; i++)
                         {
-                            m_HWVol7 = Class.Class_PELRAVELSuperIOService.hw_GetnVolt((int)Class.Class_PELRAVELSuperIOService.HWMON_INDEX.e_DRAM);
+                            m_HWVol7 = Class_PELRAVELSuperIOService.hw_GetnVolt((int)Class.Class_PELRAVELSuperIOService.HWMON_INDEX.e_DRAM);
                             if (i > 5)
                             {
                                 break;
@@ -727,7 +727,7 @@ namespace CommandCenter.MB.Z370
                     if (!SystemInfor((int)SYSTEMINFOR.GT_RATIO_OFFSET).Equals(""))
                     {
                         int igpu_ratio = 0;
-                        igpu_ratio = Class.Class_PELRAVELCommService.readMemory(0xFED15998);
+                        igpu_ratio = Class_PELRAVELCommService.readMemory(0xFED15998);
                         // The value read is looked up in the GPU ratio table as-is; a value not in
                         // the table gives -1.
                         m_idx = (double)vt.GPURatio.IndexOf(igpu_ratio);
@@ -1914,19 +1914,19 @@ namespace CommandCenter.MB.Z370
 
                 case (int)SYSTEMINFOR.DDR_VREF:
                     // This GPIO call runs whether or not the label check below passes.
-                    Class.Class_PELRAVELSuperIOService.hw_setOutputGPIO(0x01, 0x03, 0x00, -1, -1, -1);
+                    Class_PELRAVELSuperIOService.hw_setOutputGPIO(0x01, 0x03, 0x00, -1, -1, -1);
                     if (!SystemInfor((int)SYSTEMINFOR.DDR_VREF).Equals(""))
                         Class_MSISMBService.ByteWrite(0x28, 0x03, vt.DDRRefToSMBVal[pos] == 128 ? 0 : vt.DDRRefToSMBVal[pos]);
                     break;
 
                 case (int)SYSTEMINFOR.DDRChannelA_DQ_REF:
-                    Class.Class_PELRAVELSuperIOService.hw_setOutputGPIO(0x01, 0x03, 0x00, -1, -1, -1);
+                    Class_PELRAVELSuperIOService.hw_setOutputGPIO(0x01, 0x03, 0x00, -1, -1, -1);
                     if (!SystemInfor((int)SYSTEMINFOR.DDRChannelA_DQ_REF).Equals(""))
                         Class_MSISMBService.ByteWrite(0x28, 0x01, vt.DDRRef2ToSMBVal[pos] == 128 ? 0 : vt.DDRRef2ToSMBVal[pos]);
                     break;
 
                 case (int)SYSTEMINFOR.DDRChannelB_DQ_REF:
-                    Class.Class_PELRAVELSuperIOService.hw_setOutputGPIO(0x01, 0x03, 0x00, -1, -1, -1);
+                    Class_PELRAVELSuperIOService.hw_setOutputGPIO(0x01, 0x03, 0x00, -1, -1, -1);
                     if (!SystemInfor((int)SYSTEMINFOR.DDRChannelB_DQ_REF).Equals(""))
                         Class_MSISMBService.ByteWrite(0x28, 0x02, vt.DDRRef2ToSMBVal[pos] == 128 ? 0 : vt.DDRRef2ToSMBVal[pos]);
                     break;
@@ -2253,13 +2253,13 @@ namespace CommandCenter.MB.Z370
                     break;
 
                 case (int)SYSTEMINFOR.IS_NEW_BIOS:
-                    flag = Convert.ToByte(Class.Class_PELRAVELCommService.get_NewBios());
+                    flag = Convert.ToByte(Class_PELRAVELCommService.get_NewBios());
                     // Returns "1" only when bit 7 of the byte is set.
                     str = (flag >> 7) == 1 ? "1" : "";
                     break;
 
                 case (int)SYSTEMINFOR.ONOFF_NEW_FEAT:
-                    flag= Convert.ToByte(Class.Class_PELRAVELCommService.get_NewFlag());
+                    flag= Convert.ToByte(Class_PELRAVELCommService.get_NewFlag());
                     // Only bit 6 is kept, so the shift yields 1 exactly when that bit is set.
                     flag = (byte)(flag & 0x40);
                     str = (flag >> 6) == 1 ? "1" : "";

@@ -2196,25 +2196,25 @@ namespace CommandCenter.MB.Z87
             switch (Fan)
             {
                 case (int)SYSTEMINFOR.CPU_FAN1:
-                    fanmode = Class_PELRAVELSuperIOService.hw_getnFanControl((int)Class_PELRAVELSuperIOService.FAN_ADDRESS.FAN3, ref CPUFanSpeed);
+                    fanmode = Class_PELRAVELSuperIOService.hw_getnFanControl((int)Class.Class_PELRAVELSuperIOService.FAN_ADDRESS.FAN3, ref CPUFanSpeed);
                     break;
                 case (int)SYSTEMINFOR.CPU_FAN2:
-                    fanmode = Class_PELRAVELSuperIOService.hw_getnFanControl((int)Class_PELRAVELSuperIOService.FAN_ADDRESS.FAN1, ref CPUFanSpeed);
+                    fanmode = Class_PELRAVELSuperIOService.hw_getnFanControl((int)Class.Class_PELRAVELSuperIOService.FAN_ADDRESS.FAN1, ref CPUFanSpeed);
                     break;
                 case (int)SYSTEMINFOR.SYS_FAN1:
-                    fanmode = Class_PELRAVELSuperIOService.hw_getnFanControl((int)Class_PELRAVELSuperIOService.FAN_ADDRESS.FAN5, ref CPUFanSpeed);
+                    fanmode = Class_PELRAVELSuperIOService.hw_getnFanControl((int)Class.Class_PELRAVELSuperIOService.FAN_ADDRESS.FAN5, ref CPUFanSpeed);
                     break;
                 case (int)SYSTEMINFOR.SYS_FAN2:
-                    fanmode = Class_PELRAVELSuperIOService.hw_getnFanControl((int)Class_PELRAVELSuperIOService.FAN_ADDRESS.FAN7, ref CPUFanSpeed);
+                    fanmode = Class_PELRAVELSuperIOService.hw_getnFanControl((int)Class.Class_PELRAVELSuperIOService.FAN_ADDRESS.FAN7, ref CPUFanSpeed);
                     break;
                 case (int)SYSTEMINFOR.SYS_FAN3:
-                    fanmode = Class_PELRAVELSuperIOService.hw_getnFanControl((int)Class_PELRAVELSuperIOService.FAN_ADDRESS.FAN9, ref CPUFanSpeed);
+                    fanmode = Class_PELRAVELSuperIOService.hw_getnFanControl((int)Class.Class_PELRAVELSuperIOService.FAN_ADDRESS.FAN9, ref CPUFanSpeed);
                     break;
                 case (int)SYSTEMINFOR.OPT_FAN1:
-                    fanmode = Class_PELRAVELSuperIOService.hw2_getFanControl((int)Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL4, ref CPUFanSpeed);
+                    fanmode = Class_PELRAVELSuperIOService.hw2_getFanControl((int)Class.Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL4, ref CPUFanSpeed);
                     break;
                 case (int)SYSTEMINFOR.OPT_FAN2:
-                    fanmode = Class_PELRAVELSuperIOService.hw2_getFanControl((int)Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL5, ref CPUFanSpeed);
+                    fanmode = Class_PELRAVELSuperIOService.hw2_getFanControl((int)Class.Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL5, ref CPUFanSpeed);
                     break;
             }
             return fanmode;
@@ -2285,45 +2285,45 @@ namespace CommandCenter.MB.Z87
             switch (Fan)
             {
                 case (int)SYSTEMINFOR.CPU_FAN1:
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x02, (int)Class_PELRAVELSuperIOService.FAN_MODE.FAN_MODE_3, 0x42);
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x02, (int)Class_PELRAVELSuperIOService.FAN_REG.FAN_LOW_TEMP, 0x00);
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x02, (int)Class_PELRAVELSuperIOService.FAN_REG.FAN_HIGH_TEMP, 0x01);
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x02, (int)Class_PELRAVELSuperIOService.FAN_REG.FAN_FULL_SPEED, speed);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x02, (int)Class.Class_PELRAVELSuperIOService.FAN_MODE.FAN_MODE_3, 0x42);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x02, (int)Class.Class_PELRAVELSuperIOService.FAN_REG.FAN_LOW_TEMP, 0x00);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x02, (int)Class.Class_PELRAVELSuperIOService.FAN_REG.FAN_HIGH_TEMP, 0x01);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x02, (int)Class.Class_PELRAVELSuperIOService.FAN_REG.FAN_FULL_SPEED, speed);
                     Class_PELRAVELSuperIOService.hw_setFanTempControl(0x02, temp, temp, 32, 32, 32, 0x79);
                     break;
                 case (int)SYSTEMINFOR.CPU_FAN2:
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x01, (int)Class_PELRAVELSuperIOService.FAN_MODE.FAN_MODE_3, 0x42);
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x01, (int)Class_PELRAVELSuperIOService.FAN_REG.FAN_LOW_TEMP, 0x00);
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x01, (int)Class_PELRAVELSuperIOService.FAN_REG.FAN_HIGH_TEMP, 0x01);
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x01, (int)Class_PELRAVELSuperIOService.FAN_REG.FAN_FULL_SPEED, speed);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x01, (int)Class.Class_PELRAVELSuperIOService.FAN_MODE.FAN_MODE_3, 0x42);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x01, (int)Class.Class_PELRAVELSuperIOService.FAN_REG.FAN_LOW_TEMP, 0x00);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x01, (int)Class.Class_PELRAVELSuperIOService.FAN_REG.FAN_HIGH_TEMP, 0x01);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x01, (int)Class.Class_PELRAVELSuperIOService.FAN_REG.FAN_FULL_SPEED, speed);
                     Class_PELRAVELSuperIOService.hw_setFanTempControl(0x01, temp, temp, 32, 32, 32, 0x79);
                     break;
                 case (int)SYSTEMINFOR.SYS_FAN1:
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x03, (int)Class_PELRAVELSuperIOService.FAN_MODE.FAN_MODE_3, 0x40);
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x03, (int)Class_PELRAVELSuperIOService.FAN_REG.FAN_LOW_TEMP, 0x00);
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x03, (int)Class_PELRAVELSuperIOService.FAN_REG.FAN_HIGH_TEMP, 0x01);
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x03, (int)Class_PELRAVELSuperIOService.FAN_REG.FAN_FULL_SPEED, speed);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x03, (int)Class.Class_PELRAVELSuperIOService.FAN_MODE.FAN_MODE_3, 0x40);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x03, (int)Class.Class_PELRAVELSuperIOService.FAN_REG.FAN_LOW_TEMP, 0x00);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x03, (int)Class.Class_PELRAVELSuperIOService.FAN_REG.FAN_HIGH_TEMP, 0x01);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x03, (int)Class.Class_PELRAVELSuperIOService.FAN_REG.FAN_FULL_SPEED, speed);
                     Class_PELRAVELSuperIOService.hw_setFanTempControl(0x03, temp, temp, 32, 32, 32, 0x77);
                     break;
                 case (int)SYSTEMINFOR.SYS_FAN2:
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x08, (int)Class_PELRAVELSuperIOService.FAN_MODE.FAN_MODE_3, 0x40);
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x08, (int)Class_PELRAVELSuperIOService.FAN_REG.FAN_LOW_TEMP, 0x00);
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x08, (int)Class_PELRAVELSuperIOService.FAN_REG.FAN_HIGH_TEMP, 0x01);
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x08, (int)Class_PELRAVELSuperIOService.FAN_REG.FAN_FULL_SPEED, speed);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x08, (int)Class.Class_PELRAVELSuperIOService.FAN_MODE.FAN_MODE_3, 0x40);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x08, (int)Class.Class_PELRAVELSuperIOService.FAN_REG.FAN_LOW_TEMP, 0x00);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x08, (int)Class.Class_PELRAVELSuperIOService.FAN_REG.FAN_HIGH_TEMP, 0x01);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x08, (int)Class.Class_PELRAVELSuperIOService.FAN_REG.FAN_FULL_SPEED, speed);
                     Class_PELRAVELSuperIOService.hw_setFanTempControl(0x08, temp, temp, 32, 32, 32, 0x77);
                     break;
                 case (int)SYSTEMINFOR.SYS_FAN3:
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x09, (int)Class_PELRAVELSuperIOService.FAN_MODE.FAN_MODE_3, 0x40);
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x09, (int)Class_PELRAVELSuperIOService.FAN_REG.FAN_LOW_TEMP, 0x00);
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x09, (int)Class_PELRAVELSuperIOService.FAN_REG.FAN_HIGH_TEMP, 0x01);
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x09, (int)Class_PELRAVELSuperIOService.FAN_REG.FAN_FULL_SPEED, speed);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x09, (int)Class.Class_PELRAVELSuperIOService.FAN_MODE.FAN_MODE_3, 0x40);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x09, (int)Class.Class_PELRAVELSuperIOService.FAN_REG.FAN_LOW_TEMP, 0x00);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x09, (int)Class.Class_PELRAVELSuperIOService.FAN_REG.FAN_HIGH_TEMP, 0x01);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x09, (int)Class.Class_PELRAVELSuperIOService.FAN_REG.FAN_FULL_SPEED, speed);
                     Class_PELRAVELSuperIOService.hw_setFanTempControl(0x09, temp, temp, 32, 32, 32, 0x77);
                     break;
                 case (int)SYSTEMINFOR.OPT_FAN1:
-                    Class_PELRAVELSuperIOService.hw2_setSmartFanSpeed((int)Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL4, temp, temp, 1, 1, 1);
+                    Class_PELRAVELSuperIOService.hw2_setSmartFanSpeed((int)Class.Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL4, temp, temp, 1, 1, 1);
                     break;
                 case (int)SYSTEMINFOR.OPT_FAN2:
-                    Class_PELRAVELSuperIOService.hw2_setSmartFanSpeed((int)Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL5, temp, temp, 1, 1, 1);
+                    Class_PELRAVELSuperIOService.hw2_setSmartFanSpeed((int)Class.Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL5, temp, temp, 1, 1, 1);
                     break;
             }
 
@@ -2397,18 +2397,18 @@ namespace CommandCenter.MB.Z87
                     HighTemp  =(byte)Class_PELRAVELSuperIOService.hw_getnFanMode(0x09, 0x24);
                     break;
                 case (int)SYSTEMINFOR.OPT_FAN1:
-                    Class_PELRAVELSuperIOService.hw2_getFanSpeedControl((int)Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL4, ref speed1, ref speed2, ref sum1, ref sum2);
+                    Class_PELRAVELSuperIOService.hw2_getFanSpeedControl((int)Class.Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL4, ref speed1, ref speed2, ref sum1, ref sum2);
                     MinSpeed = (int)((((double)speed1 / 0xFF) * 1000 + 5) / 10);
                     MaxSpeed = (int)((((double)sum2 / 0xFF) * 1000 + 5) / 10);
-                    Class_PELRAVELSuperIOService.hw2_getFanTempControl((int)Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL4, ref temp1, ref temp2, ref ref1, ref ref2);
+                    Class_PELRAVELSuperIOService.hw2_getFanTempControl((int)Class.Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL4, ref temp1, ref temp2, ref ref1, ref ref2);
                     LowTemp = temp1;
                     HighTemp = ref2;
                     break;
                 case (int)SYSTEMINFOR.OPT_FAN2:
-                    Class_PELRAVELSuperIOService.hw2_getFanSpeedControl((int)Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL5, ref speed1, ref speed2, ref sum1, ref sum2);
+                    Class_PELRAVELSuperIOService.hw2_getFanSpeedControl((int)Class.Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL5, ref speed1, ref speed2, ref sum1, ref sum2);
                     MinSpeed = (int)((((double)speed1 / 0xFF) * 1000 + 5) / 10);
                     MaxSpeed = (int)((((double)sum2 / 0xFF) * 1000 + 5) / 10);
-                    Class_PELRAVELSuperIOService.hw2_getFanTempControl((int)Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL5, ref temp1, ref temp2, ref ref1, ref ref2);
+                    Class_PELRAVELSuperIOService.hw2_getFanTempControl((int)Class.Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL5, ref temp1, ref temp2, ref ref1, ref ref2);
                     LowTemp = temp1;
                     HighTemp = ref2;
                     break;
@@ -2435,10 +2435,10 @@ namespace CommandCenter.MB.Z87
                     Class_PELRAVELSuperIOService.hw_getnAutoFan2(0x09, ref MinSpeed, ref MaxSpeed);
                     break;
                 case (int)SYSTEMINFOR.OPT_FAN1:
-                    Class_PELRAVELSuperIOService.hw_getnAutoFan2((int)Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL4, ref MinSpeed, ref MaxSpeed);
+                    Class_PELRAVELSuperIOService.hw_getnAutoFan2((int)Class.Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL4, ref MinSpeed, ref MaxSpeed);
                     break;
                 case (int)SYSTEMINFOR.OPT_FAN2:
-                    Class_PELRAVELSuperIOService.hw_getnAutoFan2((int)Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL5, ref MinSpeed, ref MaxSpeed);
+                    Class_PELRAVELSuperIOService.hw_getnAutoFan2((int)Class.Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL5, ref MinSpeed, ref MaxSpeed);
                     break;
 
             }
@@ -2525,42 +2525,42 @@ namespace CommandCenter.MB.Z87
                     // The 150 ms pause separates the two writes to registers 0x35 and 0x36. Keep
                     // it between them.
                     System.Threading.Thread.CurrentThread.Join(150);
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x02, 0x36, (int)Class_PELRAVELSuperIOService.PROTECT_DUTY.FANDUTY_0);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x02, 0x36, (int)Class.Class_PELRAVELSuperIOService.PROTECT_DUTY.FANDUTY_0);
                     break;
                 case (int)SYSTEMINFOR.CPU_FAN2:
                     Class_PELRAVELSuperIOService.hw_setnFanMode(0x01, 0x02, 0x42);
                     Class_PELRAVELSuperIOService.hw_setFanTempControl(0x01, MinSpeed, MaxSpeed, LowTemp, LowTemp, HighTemp, 0x79);
                     Class_PELRAVELSuperIOService.hw_setnFanMode(0x01, 0x35, 0x65);
                     System.Threading.Thread.CurrentThread.Join(150);
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x01, 0x36, (int)Class_PELRAVELSuperIOService.PROTECT_DUTY.FANDUTY_0);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x01, 0x36, (int)Class.Class_PELRAVELSuperIOService.PROTECT_DUTY.FANDUTY_0);
                     break;
                 case (int)SYSTEMINFOR.SYS_FAN1:
                     Class_PELRAVELSuperIOService.hw_setnFanMode(0x03, 0x02, 0x40);
                     Class_PELRAVELSuperIOService.hw_setFanTempControl(0x03, MinSpeed, MaxSpeed, LowTemp, LowTemp, HighTemp, 0x77);
                     Class_PELRAVELSuperIOService.hw_setnFanMode(0x03, 0x35, 0x65);
                     System.Threading.Thread.CurrentThread.Join(150);
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x03, 0x36, (int)Class_PELRAVELSuperIOService.PROTECT_DUTY.FANDUTY_0);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x03, 0x36, (int)Class.Class_PELRAVELSuperIOService.PROTECT_DUTY.FANDUTY_0);
                     break;
                 case (int)SYSTEMINFOR.SYS_FAN2:
                     Class_PELRAVELSuperIOService.hw_setnFanMode(0x08, 0x02, 0x40);
                     Class_PELRAVELSuperIOService.hw_setFanTempControl(0x08, MinSpeed, MaxSpeed, LowTemp, LowTemp, HighTemp, 0x77);
                     Class_PELRAVELSuperIOService.hw_setnFanMode(0x08, 0x35, 0x65);
                     System.Threading.Thread.CurrentThread.Join(150);
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x08, 0x36, (int)Class_PELRAVELSuperIOService.PROTECT_DUTY.FANDUTY_0);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x08, 0x36, (int)Class.Class_PELRAVELSuperIOService.PROTECT_DUTY.FANDUTY_0);
                     break;
                 case (int)SYSTEMINFOR.SYS_FAN3:
                     Class_PELRAVELSuperIOService.hw_setnFanMode(0x09, 0x02, 0x40);
                     Class_PELRAVELSuperIOService.hw_setFanTempControl(0x09, MinSpeed, MaxSpeed, LowTemp, LowTemp, HighTemp, 0x77);
                     Class_PELRAVELSuperIOService.hw_setnFanMode(0x09, 0x35, 0x65);
                     System.Threading.Thread.CurrentThread.Join(150);
-                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x09, 0x36, (int)Class_PELRAVELSuperIOService.PROTECT_DUTY.FANDUTY_0);
+                    Class_PELRAVELSuperIOService.hw_setnFanMode(0x09, 0x36, (int)Class.Class_PELRAVELSuperIOService.PROTECT_DUTY.FANDUTY_0);
                     break;
                 case (int)SYSTEMINFOR.OPT_FAN1:
-                    Class_PELRAVELSuperIOService.hw2_setSmartFanSpeed((int)Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL4,
+                    Class_PELRAVELSuperIOService.hw2_setSmartFanSpeed((int)Class.Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL4,
                         MinSpeed, MaxSpeed, LowTemp, HighTemp, LowTemp);
                     break;
                 case (int)SYSTEMINFOR.OPT_FAN2:
-                    Class_PELRAVELSuperIOService.hw2_setSmartFanSpeed((int)Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL5,
+                    Class_PELRAVELSuperIOService.hw2_setSmartFanSpeed((int)Class.Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL5,
                         MinSpeed, MaxSpeed, LowTemp, HighTemp, LowTemp);
                     break;
             }
@@ -2620,12 +2620,12 @@ namespace CommandCenter.MB.Z87
                         return false;
                     break;
                 case (int)SYSTEMINFOR.OPT_FAN1:
-                    Class_PELRAVELSuperIOService.hw2_getFanTempControl((int)Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL4, ref temp1, ref temp2, ref ref1, ref ref2);
+                    Class_PELRAVELSuperIOService.hw2_getFanTempControl((int)Class.Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL4, ref temp1, ref temp2, ref ref1, ref ref2);
                     if (temp1 == 0x01)
                         return false;
                     break;
                 case (int)SYSTEMINFOR.OPT_FAN2:
-                    Class_PELRAVELSuperIOService.hw2_getFanTempControl((int)Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL5, ref temp1, ref temp2, ref ref1, ref ref2);
+                    Class_PELRAVELSuperIOService.hw2_getFanTempControl((int)Class.Class_PELRAVELSuperIOService.HW2_TEMP_ADDRESS.FANCTRL5, ref temp1, ref temp2, ref ref1, ref ref2);
                     if (temp1 == 0x01)
                         return false;
                     break;

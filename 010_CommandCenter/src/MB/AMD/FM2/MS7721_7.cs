@@ -211,7 +211,7 @@ namespace CommandCenter.MB.AMD.FM2
             Class_MSIDDRService = new Class.Class_MSIDDRService();
             Cass_MSIWMIService = new Class.Class_MSIWMIService();
             this.CPU = new CommandCenter.CPU.AMD.FM2.FM2CPU.FM2CPU(this.Class_PELRAVELCommService, this.Class_MSICPUService, "7721", "7", sMB);
-            this.ddrtiming = new CommandCenter.DDR.Timing.DDRTIMING(this.Class_PELRAVELCommService, this.Class_MSISMBService, this.Class_PELRAVELSuperIOService, this.Class_MSIBIOSDataService, SystemInfor((int)vt.SYS.INFO.DDR_VENDER), 2, false);
+            this.ddrtiming = new CommandCenter.DDR.Timing.DDRTIMING(this.Class_PELRAVELCommService, this.Class_MSISMBService, this.Class_PELRAVELSuperIOService, this.Class_MSIBIOSDataService, SystemInfor((int)SYS.INFO.DDR_VENDER), 2, false);
             this.uP1618 = new CommandCenter.UPI.uP1618(this.Class_MSISMBService, this.Class_PELRAVELSuperIOService);
 
             bool control = false;
@@ -234,7 +234,7 @@ namespace CommandCenter.MB.AMD.FM2
             });
             // This records the position and slot of whichever voltage SystemInfor names as VTT, so
             // that runGPMode can restore it later. Both stay at -1 when none matches.
-            for (int i = (int)vt.Volt.CPU_NB; i <= (int)vt.Volt.VTT; i++)
+            for (int i = (int)Volt.CPU_NB; i <= (int)Volt.VTT; i++)
             {
                 if (SystemInfor(i).ToUpper().IndexOf("VTT") > -1)
                 {
@@ -316,7 +316,7 @@ namespace CommandCenter.MB.AMD.FM2
 
         public override void GetTimingRange(int Timing, ref List<string> csItem, ref List<byte> bDIMM)
         {
-            if (Timing == (int)vt.DDRTool.Timing.DIMMFrequencyTarget || Timing == (int)vt.DDRTool.Timing.TestDIMM)
+            if (Timing == (int)DDRTool.Timing.DIMMFrequencyTarget || Timing == (int)DDRTool.Timing.TestDIMM)
                 this.ddrtiming.GetRange(Timing, ref csItem, ref bDIMM);
             else
                 Class_MSIDDRService.GetRange(Timing, ref csItem, ref bDIMM);
@@ -527,7 +527,7 @@ namespace CommandCenter.MB.AMD.FM2
             TurboRatioLimit.Clear();
             for (int i = 0; i < this.m_CoreNo; i++)
             {
-                TurboRatioLimit.Add(vt.Multiplier[(int)this.getVolDefault((int)vt.Volt.CPURatio)]);
+                TurboRatioLimit.Add(vt.Multiplier[(int)this.getVolDefault((int)Volt.CPURatio)]);
             }
         }
 
@@ -632,72 +632,72 @@ namespace CommandCenter.MB.AMD.FM2
             int ret = 0;
             switch (Temp)
             {
-                case (int)vt.Temp.CPU:
-                    if (bHWAction && SystemInfor((int)vt.Temp.CPU) != "")
+                case (int)Temp.CPU:
+                    if (bHWAction && SystemInfor((int)Temp.CPU) != "")
                         m_CPUTemp = Class_PELRAVELSuperIOService.hw_GetTemperature(0x72);
                     ret = m_CPUTemp;
                     break;
-                case (int)vt.Temp.SYSTEM:
-                    if (bHWAction && SystemInfor((int)vt.Temp.SYSTEM) != "")
+                case (int)Temp.SYSTEM:
+                    if (bHWAction && SystemInfor((int)Temp.SYSTEM) != "")
                         m_SYSTemp = Class_PELRAVELSuperIOService.hw_GetTemperature(0x76);
                     ret = m_SYSTemp;
                     break;
-                case (int)vt.Temp.NB:
+                case (int)Temp.NB:
                     ret = 0;
                     break;
-                case (int)vt.Temp.MB:
+                case (int)Temp.MB:
                     ret = Class_MSICPUService.getCPUCoreTemp();
                     break;
-                case (int)vt.Temp.MAX:
+                case (int)Temp.MAX:
                     ret = Class_MSICPUService.getCPUCoreTempTjmax();
                     break;
-                case (int)vt.Temp.DrMOS1:
-                    if (bHWAction && SystemInfor((int)vt.Temp.DrMOS1) != "")
+                case (int)Temp.DrMOS1:
+                    if (bHWAction && SystemInfor((int)Temp.DrMOS1) != "")
                         m_MOSTemp1 = 20;
                     ret = m_MOSTemp1;
                     break;
-                case (int)vt.Temp.DrMOS2:
-                    if (bHWAction && SystemInfor((int)vt.Temp.DrMOS2) != "")
+                case (int)Temp.DrMOS2:
+                    if (bHWAction && SystemInfor((int)Temp.DrMOS2) != "")
                         m_MOSTemp2 = 25;
                     ret = m_MOSTemp2;
                     break;
-                case (int)vt.Temp.DrMOS3:
-                    if (bHWAction && SystemInfor((int)vt.Temp.DrMOS3) != "")
+                case (int)Temp.DrMOS3:
+                    if (bHWAction && SystemInfor((int)Temp.DrMOS3) != "")
                         m_MOSTemp3 = 30;
                     ret = m_MOSTemp3;
                     break;
-                case (int)vt.Temp.DrMOS4:
-                    if (bHWAction && SystemInfor((int)vt.Temp.DrMOS4) != "")
+                case (int)Temp.DrMOS4:
+                    if (bHWAction && SystemInfor((int)Temp.DrMOS4) != "")
                         m_MOSTemp4 = 35;
                     ret = m_MOSTemp4;
                     break;
-                case (int)vt.Temp.DrMOS5:
-                    if (bHWAction && SystemInfor((int)vt.Temp.DrMOS5) != "")
+                case (int)Temp.DrMOS5:
+                    if (bHWAction && SystemInfor((int)Temp.DrMOS5) != "")
                         m_MOSTemp5 = 40;
                     ret = m_MOSTemp5;
                     break;
-                case (int)vt.Temp.DrMOS6:
-                    if (bHWAction && SystemInfor((int)vt.Temp.DrMOS6) != "")
+                case (int)Temp.DrMOS6:
+                    if (bHWAction && SystemInfor((int)Temp.DrMOS6) != "")
                         m_MOSTemp6 = 45;
                     ret = m_MOSTemp6;
                     break;
-                case (int)vt.Temp.DrMOS7:
-                    if (bHWAction && SystemInfor((int)vt.Temp.DrMOS7) != "")
+                case (int)Temp.DrMOS7:
+                    if (bHWAction && SystemInfor((int)Temp.DrMOS7) != "")
                         m_MOSTemp7 = 50;
                     ret = m_MOSTemp7;
                     break;
-                case (int)vt.Temp.DrMOS8:
-                    if (bHWAction && SystemInfor((int)vt.Temp.DrMOS8) != "")
+                case (int)Temp.DrMOS8:
+                    if (bHWAction && SystemInfor((int)Temp.DrMOS8) != "")
                         m_MOSTemp8 = 55;
                     ret = m_MOSTemp8;
                     break;
-                case (int)vt.Temp.DrMOS9:
-                    if (bHWAction && SystemInfor((int)vt.Temp.DrMOS9) != "")
+                case (int)Temp.DrMOS9:
+                    if (bHWAction && SystemInfor((int)Temp.DrMOS9) != "")
                         m_MOSTemp9 = 60;
                     ret = m_MOSTemp9;
                     break;
-                case (int)vt.Temp.DrMOS10:
-                    if (bHWAction && SystemInfor((int)vt.Temp.DrMOS10) != "")
+                case (int)Temp.DrMOS10:
+                    if (bHWAction && SystemInfor((int)Temp.DrMOS10) != "")
                         m_MOSTemp10 = 65;
                     ret = m_MOSTemp10;
                     break;
@@ -712,7 +712,7 @@ namespace CommandCenter.MB.AMD.FM2
             string Temp;
             switch (Vol)
             {
-                case (int)vt.Volt.GPURatio:
+                case (int)Volt.GPURatio:
                     nCount = vt.GPURatio.Count();
                     for (int i = 0; i < nCount; i++)
                     {
@@ -720,13 +720,13 @@ namespace CommandCenter.MB.AMD.FM2
                         csItem.Insert(i, Temp);
                     }
                     break;
-                case (int)vt.Volt.PLL:
+                case (int)Volt.PLL:
                     for (int i = 0; i < vt.PLLOverride.Count(); i++)
                     {
                         csItem.Insert(i, vt.PLLOverride[i]);
                     }
                     break;
-                case (int)vt.Volt.CPURatio:
+                case (int)Volt.CPURatio:
                     nCount = vt.Multiplier.Count();
                     for (int i = 0; i < nCount; i++)
                     {
@@ -734,7 +734,7 @@ namespace CommandCenter.MB.AMD.FM2
                         csItem.Insert(i, Temp);
                     }
                     break;
-                case (int)vt.Volt.CPUREFCLK:
+                case (int)Volt.CPUREFCLK:
                     nCount = vt.FSB.Count();
                     for (int i = 0; i < nCount; i++)
                     {
@@ -742,7 +742,7 @@ namespace CommandCenter.MB.AMD.FM2
                         csItem.Insert(i, Temp);
                     }
                     break;
-                case (int)vt.Volt.CPU_NB:
+                case (int)Volt.CPU_NB:
                     nCount = vt.Vol1.Count();
                     for (int i = 0; i < nCount; i++)
                     {
@@ -755,7 +755,7 @@ namespace CommandCenter.MB.AMD.FM2
                         csItem.Insert(i, Temp);
                     }
                     break;
-                case (int)vt.Volt.CPU:
+                case (int)Volt.CPU:
                     nCount = vt.Vol2.Count();
                     for (int i = 0; i < nCount; i++)
                     {
@@ -763,7 +763,7 @@ namespace CommandCenter.MB.AMD.FM2
                         csItem.Insert(i, Temp);
                     }
                     break;
-                case (int)vt.Volt.SYS:
+                case (int)Volt.SYS:
                     nCount = vt.Vol3.Count();
                     for (int i = 0; i < nCount; i++)
                     {
@@ -771,7 +771,7 @@ namespace CommandCenter.MB.AMD.FM2
                         csItem.Insert(i, Temp);
                     }
                     break;
-                case (int)vt.Volt.VDDG_CCD:
+                case (int)Volt.VDDG_CCD:
                     nCount = vt.Vol4.Count();
                     for (int i = 0; i < nCount; i++)
                     {
@@ -779,7 +779,7 @@ namespace CommandCenter.MB.AMD.FM2
                         csItem.Insert(i, Temp);
                     }
                     break;
-                case (int)vt.Volt.VDDP_1_8:
+                case (int)Volt.VDDP_1_8:
                     nCount = vt.Vol5.Count();
                     for (int i = 0; i < nCount; i++)
                     {
@@ -787,7 +787,7 @@ namespace CommandCenter.MB.AMD.FM2
                         csItem.Insert(i, Temp);
                     }
                     break;
-                case (int)vt.Volt.VTT:
+                case (int)Volt.VTT:
                     nCount = vt.Vol6.Count();
                     for (int i = 0; i < nCount; i++)
                     {
@@ -795,11 +795,11 @@ namespace CommandCenter.MB.AMD.FM2
                         csItem.Insert(i, Temp);
                     }
                     break;
-                case (int)vt.Volt.CPU_VSIN:
-                case (int)vt.Volt.ODT:        // VDDG_IOD  
-                case (int)vt.Volt.DRAMREF:
-                case (int)vt.Volt.GFX_VOL:
-                case (int)vt.Volt.DRAMREFCH2:
+                case (int)Volt.CPU_VSIN:
+                case (int)Volt.ODT:        // VDDG_IOD  
+                case (int)Volt.DRAMREF:
+                case (int)Volt.GFX_VOL:
+                case (int)Volt.DRAMREFCH2:
                     nCount = vt.DDRRef.Count();
                     for (int i = 0; i < nCount; i++)
                     {
@@ -807,7 +807,7 @@ namespace CommandCenter.MB.AMD.FM2
                         csItem.Insert(i, Temp);
                     }
                     break;
-                case (int)vt.Volt.DDRRefCH5:
+                case (int)Volt.DDRRefCH5:
                     nCount = vt.DDRRef5.Count();
                     for (int i = 0; i < nCount; i++)
                     {
@@ -818,24 +818,24 @@ namespace CommandCenter.MB.AMD.FM2
                         csItem.Insert(i, Temp);
                     }
                     break;
-                case (int)vt.Volt.FAN_Threshold:
+                case (int)Volt.FAN_Threshold:
                     for (int i = 0; i < csFanThreshold.Count(); i++) csItem.Insert(i, csFanThreshold[i]);
                     break;
-                case (int)vt.Volt.PhaseCPU:
+                case (int)Volt.PhaseCPU:
                     for (int i = 0; i < csPhase1.Count(); i++) csItem.Insert(i, csPhase1[i]);
                     break;
-                case (int)vt.Volt.DrMOSPhase:
-                case (int)vt.Volt.DrMOSPhaseCntl:
-                case (int)vt.Volt.DrMOSCurrentCntl:
-                case (int)vt.Volt.DrMOSLoadLine:
-                case (int)vt.Volt.DrMOSCurrent:
+                case (int)Volt.DrMOSPhase:
+                case (int)Volt.DrMOSPhaseCntl:
+                case (int)Volt.DrMOSCurrentCntl:
+                case (int)Volt.DrMOSLoadLine:
+                case (int)Volt.DrMOSCurrent:
                     for (int i = 0; i < csPhase2To6.Count(); i++) csItem.Insert(i, csPhase2To6[i]);
                     break;
-                case (int)vt.Volt.FanManual:
-                case (int)vt.SP1.CONTROL.SYSTEM1:
-                case (int)vt.SP1.CONTROL.SYSTEM2:
-                case (int)vt.SP3.CONTROL.CHIPSET:
-                case (int)vt.SP3.CONTROL.System2:
+                case (int)Volt.FanManual:
+                case (int)SP1.CONTROL.SYSTEM1:
+                case (int)SP1.CONTROL.SYSTEM2:
+                case (int)SP3.CONTROL.CHIPSET:
+                case (int)SP3.CONTROL.System2:
                     for (int i = 0; i < csFanCtl.Count(); i++) csItem.Insert(i, csFanCtl[i]);
                     break;
             }
@@ -873,31 +873,31 @@ namespace CommandCenter.MB.AMD.FM2
 
         public override int getCPUFan(bool bHWAction = false)
         {
-            if (bHWAction) if (SystemInfor((int)vt.Cooling.FAN_CPU) != "") m_CPUFan = Class_PELRAVELSuperIOService.hw_GetFanSpeed((int)vt.SP1.FAN.CPU);
+            if (bHWAction) if (SystemInfor((int)Cooling.FAN_CPU) != "") m_CPUFan = Class_PELRAVELSuperIOService.hw_GetFanSpeed((int)SP1.FAN.CPU);
             // 0xFFFF is the chip's no-reading value and is shown as 0 RPM.
             return m_CPUFan == 0xFFFF ? 0 : m_CPUFan;
         }
 
         public override int getSYSFan1(bool bHWAction = false)
         {
-            if (bHWAction) if (SystemInfor((int)vt.Cooling.FAN_SYS1) != "") m_SYSFan1 = Class_PELRAVELSuperIOService.hw_GetFanSpeed((int)vt.SP1.FAN.SYSTEM1);
+            if (bHWAction) if (SystemInfor((int)Cooling.FAN_SYS1) != "") m_SYSFan1 = Class_PELRAVELSuperIOService.hw_GetFanSpeed((int)SP1.FAN.SYSTEM1);
             return m_SYSFan1 == 0xFFFF ? 0 : m_SYSFan1;
         }
 
         public override int getSYSFan2(bool bHWAction = false)
         {
-            if (bHWAction) if (SystemInfor((int)vt.Cooling.FAN_SYS2) != "") m_SYSFan2 = Class_PELRAVELSuperIOService.hw_GetFanSpeed((int)vt.SP1.FAN.SYSTEM2);
+            if (bHWAction) if (SystemInfor((int)Cooling.FAN_SYS2) != "") m_SYSFan2 = Class_PELRAVELSuperIOService.hw_GetFanSpeed((int)SP1.FAN.SYSTEM2);
             return m_SYSFan2 == 0xFFFF ? 0 : m_SYSFan2;
         }
 
         public override int getSYSFan3(bool bHWAction = false)
         {
-            if (bHWAction) if (SystemInfor((int)vt.Cooling.FAN_SYS3) != "") m_SYSFan3 = Class_PELRAVELSuperIOService.hw1_GetFanSpeed(0x16);
+            if (bHWAction) if (SystemInfor((int)Cooling.FAN_SYS3) != "") m_SYSFan3 = Class_PELRAVELSuperIOService.hw1_GetFanSpeed(0x16);
             return m_SYSFan3 == 0xFFFF ? 0 : m_SYSFan3;
         }
         public override int getSYSFan4(bool bHWAction = false)
         {
-            if (bHWAction) if (SystemInfor((int)vt.Cooling.FAN_SYS4) != "") m_SYSFan4 = Class_PELRAVELSuperIOService.hw1_GetFanSpeed(0x18);
+            if (bHWAction) if (SystemInfor((int)Cooling.FAN_SYS4) != "") m_SYSFan4 = Class_PELRAVELSuperIOService.hw1_GetFanSpeed(0x18);
             return m_SYSFan4 == 0xFFFF ? 0 : m_SYSFan4;
         }
         public override int getSYSFan5(bool bHWAction = false)
@@ -912,13 +912,13 @@ namespace CommandCenter.MB.AMD.FM2
             byte Setting = 0;
             switch (Vol)
             {
-                case (int)vt.Volt.GPURatio:
-                    if (bHWAction && SystemInfor((int)vt.Volt.GPURatio) != "")
+                case (int)Volt.GPURatio:
+                    if (bHWAction && SystemInfor((int)Volt.GPURatio) != "")
                     {
                         try
                         {
                             string BIOS_GPUClock = "";
-                            int GPUClockMode = getCMOSFunc((int)vt.SP1.CMOS.GPUCLOCK_MODE, ref BIOS_GPUClock);
+                            int GPUClockMode = getCMOSFunc((int)SP1.CMOS.GPUCLOCK_MODE, ref BIOS_GPUClock);
                             BIOS_GPUClock = GPUEngine;
                             if (GPUClockMode != 0x7F && GPUClockMode > 0)
                             {
@@ -987,8 +987,8 @@ namespace CommandCenter.MB.AMD.FM2
                     }
                     m_Vol = m_GPUFrequency;
                     break;
-                case (int)vt.Volt.CPU_NB:
-                    if (bHWAction && SystemInfor((int)vt.Volt.CPU_NB) != "")
+                case (int)Volt.CPU_NB:
+                    if (bHWAction && SystemInfor((int)Volt.CPU_NB) != "")
                     {
                         Setting = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL1_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL1_PORT));
                         // The table built by buildVolTable1 starts at code 128, so a raw 0 is read
@@ -1000,8 +1000,8 @@ namespace CommandCenter.MB.AMD.FM2
                     }
                     m_Vol = m_Vol1;
                     break;
-                case (int)vt.Volt.CPU:
-                    if (bHWAction && SystemInfor((int)vt.Volt.CPU) != "")
+                case (int)Volt.CPU:
+                    if (bHWAction && SystemInfor((int)Volt.CPU) != "")
                     {
                         Setting = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL2_PORT));
                         // buildVolTable2 also starts at code 128, so a raw 0 is treated as 128.
@@ -1012,8 +1012,8 @@ namespace CommandCenter.MB.AMD.FM2
                     }
                     m_Vol = m_Vol2;
                     break;
-                case (int)vt.Volt.SYS:
-                    if (bHWAction && SystemInfor((int)vt.Volt.SYS) != "")
+                case (int)Volt.SYS:
+                    if (bHWAction && SystemInfor((int)Volt.SYS) != "")
                     {
                         Setting = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL3_PORT));
                         // Code 128 is not in the Vol3 table, which skips from 129 straight to 0.
@@ -1025,8 +1025,8 @@ namespace CommandCenter.MB.AMD.FM2
                     }
                     m_Vol = m_Vol3;
                     break;
-                case (int)vt.Volt.VDDG_CCD:
-                    if (bHWAction && SystemInfor((int)vt.Volt.VDDG_CCD) != "")
+                case (int)Volt.VDDG_CCD:
+                    if (bHWAction && SystemInfor((int)Volt.VDDG_CCD) != "")
                     {
                         bool l_gpio46 = Convert.ToBoolean(Class_PELRAVELSuperIOService.hw_getOutputGPIO(0x00, 0x01));
                         bool l_gpio53 = Convert.ToBoolean(Class_PELRAVELSuperIOService.hw_getOutputGPIO(0x00, 0x02));
@@ -1056,8 +1056,8 @@ namespace CommandCenter.MB.AMD.FM2
                     }
                     m_Vol = m_Vol4;
                     break;
-                case (int)vt.Volt.VDDP_1_8:
-                    if (bHWAction && SystemInfor((int)vt.Volt.VDDP_1_8) != "")
+                case (int)Volt.VDDP_1_8:
+                    if (bHWAction && SystemInfor((int)Volt.VDDP_1_8) != "")
                     {
                         Setting = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL5_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL5_PORT));
                         // Code 128 is not in the Vol5 table, so it is folded into 0, the default
@@ -1069,8 +1069,8 @@ namespace CommandCenter.MB.AMD.FM2
                     }
                     m_Vol = m_Vol5;
                     break;
-                case (int)vt.Volt.VTT:
-                    if (bHWAction && SystemInfor((int)vt.Volt.VTT) != "")
+                case (int)Volt.VTT:
+                    if (bHWAction && SystemInfor((int)Volt.VTT) != "")
                     {
                         // The Super I/O returns the index into the Vol6 table directly. An index
                         // outside the table leaves the previous m_Vol6 in place.
@@ -1079,8 +1079,8 @@ namespace CommandCenter.MB.AMD.FM2
                     }
                     m_Vol = m_Vol6;
                     break;
-                case (int)vt.Volt.CPU_VSIN:
-                    if (bHWAction && SystemInfor((int)vt.Volt.CPU_VSIN) != "")
+                case (int)Volt.CPU_VSIN:
+                    if (bHWAction && SystemInfor((int)Volt.CPU_VSIN) != "")
                     {
                         Setting = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT));
                         // Code 0x40 falls in the gap between the two ranges of buildRefVolTable,
@@ -1093,8 +1093,8 @@ namespace CommandCenter.MB.AMD.FM2
                     }
                     m_Vol = m_RefVol1;
                     break;
-                case (int)vt.Volt.GFX_VOL:
-                    if (bHWAction && SystemInfor((int)vt.Volt.GFX_VOL) != "")
+                case (int)Volt.GFX_VOL:
+                    if (bHWAction && SystemInfor((int)Volt.GFX_VOL) != "")
                     {
                         Setting = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT));
                         if (Setting == 0x40)
@@ -1105,8 +1105,8 @@ namespace CommandCenter.MB.AMD.FM2
                     }
                     m_Vol = m_RefVol2;
                     break;
-                case (int)vt.Volt.ODT:        // VDDG_IOD
-                    if (bHWAction && SystemInfor((int)vt.Volt.ODT) != "")
+                case (int)Volt.ODT:        // VDDG_IOD
+                    if (bHWAction && SystemInfor((int)Volt.ODT) != "")
                     {
                         Setting = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT));
                         if (Setting == 0x40)
@@ -1117,8 +1117,8 @@ namespace CommandCenter.MB.AMD.FM2
                     }
                     m_Vol = m_RefVol3;
                     break;
-                case (int)vt.Volt.DRAMREF:
-                    if (bHWAction && SystemInfor((int)vt.Volt.DRAMREF) != "")
+                case (int)Volt.DRAMREF:
+                    if (bHWAction && SystemInfor((int)Volt.DRAMREF) != "")
                     {
                         Setting = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL4_PORT));
                         if (Setting == 0x40)
@@ -1129,14 +1129,14 @@ namespace CommandCenter.MB.AMD.FM2
                     }
                     m_Vol = m_RefVol4;
                     break;
-                case (int)vt.Volt.DDRRefCH5:
-                    if (bHWAction && SystemInfor((int)vt.Volt.DDRRefCH5) != "")
+                case (int)Volt.DDRRefCH5:
+                    if (bHWAction && SystemInfor((int)Volt.DDRRefCH5) != "")
                     {
                     }
                     m_Vol = m_RefVol5;
                     break;
-                case (int)vt.Volt.DRAMREFCH2:
-                    if (bHWAction && SystemInfor((int)vt.Volt.DRAMREFCH2) != "")
+                case (int)Volt.DRAMREFCH2:
+                    if (bHWAction && SystemInfor((int)Volt.DRAMREFCH2) != "")
                     {
                         Setting = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL6_PORT));
                         if (Setting == 0x40)
@@ -1147,8 +1147,8 @@ namespace CommandCenter.MB.AMD.FM2
                     }
                     m_Vol = m_RefVol6;
                     break;
-                case (int)vt.Cooling.VCCSA:
-                    if (bHWAction && SystemInfor((int)vt.Cooling.VCCSA) != "")
+                case (int)Cooling.VCCSA:
+                    if (bHWAction && SystemInfor((int)Cooling.VCCSA) != "")
                     {
                         m_HWVol1 = Class_PELRAVELSuperIOService.hw_GetVolt(0x25);
                     }
@@ -1156,22 +1156,22 @@ namespace CommandCenter.MB.AMD.FM2
                     // divided by 1000 overall. A reading of 1200 is returned as 1.2.
                     m_Vol = m_HWVol1 * 100;
                     break;
-                case (int)vt.Cooling.VDIMM:
-                    if (bHWAction && SystemInfor((int)vt.Cooling.VDIMM) != "")
+                case (int)Cooling.VDIMM:
+                    if (bHWAction && SystemInfor((int)Cooling.VDIMM) != "")
                     {
                         m_HWVol2 = Class_PELRAVELSuperIOService.hw_GetVolt(0x22);
                     }
                     m_Vol = m_HWVol2 * 100;
                     break;
-                case (int)vt.Cooling.VCORE:
-                    if (bHWAction && SystemInfor((int)vt.Cooling.VCORE) != "")
+                case (int)Cooling.VCORE:
+                    if (bHWAction && SystemInfor((int)Cooling.VCORE) != "")
                     {
                         m_HWVol3 = Class_PELRAVELSuperIOService.hw_GetVolt(0x26);
                     }
                     m_Vol = m_HWVol3 * 100;
                     break;
-                case (int)vt.Cooling.V12:
-                    if (bHWAction && SystemInfor((int)vt.Cooling.V12) != "")
+                case (int)Cooling.V12:
+                    if (bHWAction && SystemInfor((int)Cooling.V12) != "")
                     {
                         // The raw reading is divided by 1000 and then multiplied by 995. 12060
                         // becomes 11999.7 here, and getVol returns about 12.0.
@@ -1190,9 +1190,9 @@ namespace CommandCenter.MB.AMD.FM2
             double ret = -1;
             switch (Vol)
             {
-                case (int)vt.Volt.CPURatio:
+                case (int)Volt.CPURatio:
                     string BIOS_MUL = "";
-                    byte MULVal = getCMOSFunc((int)vt.SP1.CMOS.CPU_ADVANCE_MULTIPLIER, ref BIOS_MUL);
+                    byte MULVal = getCMOSFunc((int)SP1.CMOS.CPU_ADVANCE_MULTIPLIER, ref BIOS_MUL);
                     // A CMOS multiplier above 60 is taken as not set, and the live multiplier is
                     // looked up instead. IndexOf returns -1 when the value is not in the table.
                     if (MULVal > 60)
@@ -1202,33 +1202,33 @@ namespace CommandCenter.MB.AMD.FM2
                     else
                         ret = vt.Multiplier.IndexOf(MULVal);
                     break;
-                case (int)vt.Volt.CPU_NB:
+                case (int)Volt.CPU_NB:
                     ret = vt.Vol1ToSMBVal.IndexOf(128);
                     break;
-                case (int)vt.Volt.CPU:
+                case (int)Volt.CPU:
                     ret = vt.Vol2ToSMBVal.IndexOf(128);
                     break;
-                case (int)vt.Volt.SYS:
+                case (int)Volt.SYS:
                     ret = vt.Vol3ToSMBVal.IndexOf(0);
                     break;
-                case (int)vt.Volt.VDDG_CCD:
+                case (int)Volt.VDDG_CCD:
                     // Index 1 holds 150000, so this returns 1.
                     ret = vt.Vol4.IndexOf(150000);
                     break;
-                case (int)vt.Volt.VDDP_1_8:
+                case (int)Volt.VDDP_1_8:
                     ret = vt.Vol5ToSMBVal.IndexOf(0);
                     break;
-                case (int)vt.Volt.VTT:
+                case (int)Volt.VTT:
                     ret = vt.Vol6.IndexOf(150000);
                     break;
-                case (int)vt.Volt.CPU_VSIN:
-                case (int)vt.Volt.ODT:
-                case (int)vt.Volt.DRAMREF:
-                case (int)vt.Volt.DRAMREFCH2:
-                case (int)vt.Volt.GFX_VOL:
+                case (int)Volt.CPU_VSIN:
+                case (int)Volt.ODT:
+                case (int)Volt.DRAMREF:
+                case (int)Volt.DRAMREFCH2:
+                case (int)Volt.GFX_VOL:
                     ret = vt.DDRRefToSMBVal.IndexOf(0);
                     break;
-                case (int)vt.Volt.DDRRefCH5:
+                case (int)Volt.DDRRefCH5:
                     ret = vt.DDRRef5ToSMBVal.IndexOf(0);
                     break;
             }
@@ -1240,47 +1240,47 @@ namespace CommandCenter.MB.AMD.FM2
             bool bwarning = false;
             switch (Vtype)
             {
-                case (int)vt.Volt.CPUREFCLK:
+                case (int)Volt.CPUREFCLK:
                     break;
-                case (int)vt.Volt.CPU_NB:
+                case (int)Volt.CPU_NB:
                     // An entry of -1 stands for "Auto", so the lower bound is only checked for
                     // positive entries.
                     if ((vt.Vol1[pos] > (int)VOLTAGE_THRESHOLD.Vol1_Upper) ||
                         ((vt.Vol1[pos] < (int)VOLTAGE_THRESHOLD.Vol1_Lower) && (vt.Vol1[pos] > 0)))
                         bwarning = true;
                     break;
-                case (int)vt.Volt.CPU:
+                case (int)Volt.CPU:
                     if (vt.Vol2[pos] > (int)VOLTAGE_THRESHOLD.Vol2_Upper)
                         bwarning = true;
                     break;
-                case (int)vt.Volt.SYS:
+                case (int)Volt.SYS:
                     if (vt.Vol3[pos] > (int)VOLTAGE_THRESHOLD.Vol3_Upper)
                         bwarning = true;
                     break;
-                case (int)vt.Volt.VDDG_CCD:
+                case (int)Volt.VDDG_CCD:
                     if (vt.Vol4[pos] > (int)VOLTAGE_THRESHOLD.Vol4_Upper)
                         bwarning = true;
                     break;
-                case (int)vt.Volt.VDDP_1_8:
+                case (int)Volt.VDDP_1_8:
                     if (vt.Vol5[pos] > (int)VOLTAGE_THRESHOLD.Vol5_Upper)
                         bwarning = true;
                     break;
-                case (int)vt.Volt.VTT:
+                case (int)Volt.VTT:
                     if (vt.Vol6[pos] > (int)VOLTAGE_THRESHOLD.Vol6_Upper)
                         bwarning = true;
                     break;
-                case (int)vt.Volt.CPU_VSIN:
-                case (int)vt.Volt.ODT:
-                case (int)vt.Volt.DRAMREF:
-                case (int)vt.Volt.GFX_VOL:
+                case (int)Volt.CPU_VSIN:
+                case (int)Volt.ODT:
+                case (int)Volt.DRAMREF:
+                case (int)Volt.GFX_VOL:
                     if (vt.DDRRef[pos] > (int)VOLTAGE_THRESHOLD.RefVol_Upper)
                         bwarning = true;
                     break;
-                case (int)vt.Volt.DDRRefCH5:
+                case (int)Volt.DDRRefCH5:
                     if (vt.DDRRef5[pos] > (int)VOLTAGE_THRESHOLD.RefVol_Upper)
                         bwarning = true;
                     break;
-                case (int)vt.Volt.DRAMREFCH2:
+                case (int)Volt.DRAMREFCH2:
                     bwarning = false;
                     break;
             }
@@ -1291,16 +1291,16 @@ namespace CommandCenter.MB.AMD.FM2
         {
             switch (Vtype)
             {
-                case (int)vt.Volt.CPUREFCLK:
+                case (int)Volt.CPUREFCLK:
                     minIndex = vt.FSB.IndexOf((int)VOLTAGE_THRESHOLD.FSB_Lower) > -1 ? vt.FSB.IndexOf((int)VOLTAGE_THRESHOLD.FSB_Lower) : 0;
                     maxIndex = vt.FSB.IndexOf((int)VOLTAGE_THRESHOLD.FSB_Upper) > -1 ? vt.FSB.IndexOf((int)VOLTAGE_THRESHOLD.FSB_Upper) : vt.FSB.Count - 1;
                     break;
-                case (int)vt.Volt.CPU_NB:
+                case (int)Volt.CPU_NB:
                     bool bup = true;
-                    int upIndex = (int)vt.Volt.CPU_NB;
+                    int upIndex = (int)Volt.CPU_NB;
                     int upNum = (int)VOLTAGE_THRESHOLD.Vol1_Upper;
                     bool blower = true;
-                    int lowerIndex = (int)vt.Volt.CPU_NB;
+                    int lowerIndex = (int)Volt.CPU_NB;
                     int lowerNum = (int)VOLTAGE_THRESHOLD.Vol1_Lower;
                     // GetVoltageDiscount is an absolute difference, so this picks the entry
                     // closest to the upper threshold. That entry's index becomes maxIndex, and the
@@ -1316,12 +1316,12 @@ namespace CommandCenter.MB.AMD.FM2
                     else
                         minIndex = 0;
                     break;
-                case (int)vt.Volt.CPU:
+                case (int)Volt.CPU:
                     bup = true;
-                    upIndex = (int)vt.Volt.CPU;
+                    upIndex = (int)Volt.CPU;
                     upNum = (int)VOLTAGE_THRESHOLD.Vol2_Upper;
                     blower = true;
-                    lowerIndex = (int)vt.Volt.CPU;
+                    lowerIndex = (int)Volt.CPU;
                     lowerNum = (int)VOLTAGE_THRESHOLD.Vol2_Lower;
                     int iMinVol2 = (int)vt.Vol2.OrderBy(p => GetVoltageDiscount(179510, p)).First();
                     if (vt.Vol2.IndexOf(iMinVol2) > -1)
@@ -1334,12 +1334,12 @@ namespace CommandCenter.MB.AMD.FM2
                     else
                         minIndex = 0;
                     break;
-                case (int)vt.Volt.SYS:
+                case (int)Volt.SYS:
                     bup = true;
-                    upIndex = (int)vt.Volt.SYS;
+                    upIndex = (int)Volt.SYS;
                     upNum = (int)VOLTAGE_THRESHOLD.Vol3_Upper;
                     blower = true;
-                    lowerIndex = (int)vt.Volt.SYS;
+                    lowerIndex = (int)Volt.SYS;
                     lowerNum = (int)VOLTAGE_THRESHOLD.Vol3_Lower;
                     int iMinVol3 = (int)vt.Vol3.OrderBy(p => GetVoltageDiscount(180700, p)).First();
                     if (vt.Vol3.IndexOf(iMinVol3) > -1)
@@ -1352,17 +1352,17 @@ namespace CommandCenter.MB.AMD.FM2
                     else
                         minIndex = 0;
                     break;
-                case (int)vt.Volt.VDDG_CCD:
+                case (int)Volt.VDDG_CCD:
                     maxIndex = 0;
                     minIndex = 0;
 
                     break;
-                case (int)vt.Volt.VDDP_1_8:
+                case (int)Volt.VDDP_1_8:
                     bup = true;
-                    upIndex = (int)vt.Volt.VDDP_1_8;
+                    upIndex = (int)Volt.VDDP_1_8;
                     upNum = (int)VOLTAGE_THRESHOLD.Vol5_Upper;
                     blower = true;
-                    lowerIndex = (int)vt.Volt.VDDP_1_8;
+                    lowerIndex = (int)Volt.VDDP_1_8;
                     lowerNum = (int)VOLTAGE_THRESHOLD.Vol5_Lower;
                     int iMinVol5 = (int)vt.Vol5.OrderBy(p => GetVoltageDiscount(180700, p)).First();
                     if (vt.Vol5.IndexOf(iMinVol5) > -1)
@@ -1375,12 +1375,12 @@ namespace CommandCenter.MB.AMD.FM2
                     else
                         minIndex = 0;
                     break;
-                case (int)vt.Volt.VTT:
+                case (int)Volt.VTT:
                     bup = true;
-                    upIndex = (int)vt.Volt.VTT;
+                    upIndex = (int)Volt.VTT;
                     upNum = (int)VOLTAGE_THRESHOLD.Vol6_Upper;
                     blower = true;
-                    lowerIndex = (int)vt.Volt.VTT;
+                    lowerIndex = (int)Volt.VTT;
                     lowerNum = (int)VOLTAGE_THRESHOLD.Vol6_Lower;
                     int iMinVol6 = (int)vt.Vol6.OrderBy(p => GetVoltageDiscount(247100, p)).First();
                     if (vt.Vol6.IndexOf(iMinVol6) > -1)
@@ -1393,15 +1393,15 @@ namespace CommandCenter.MB.AMD.FM2
                     else
                         minIndex = 0;
                     break;
-                case (int)vt.Volt.CPU_VSIN:
-                case (int)vt.Volt.ODT:          // VDDG_IOD
-                case (int)vt.Volt.DRAMREF:
-                case (int)vt.Volt.GFX_VOL:
+                case (int)Volt.CPU_VSIN:
+                case (int)Volt.ODT:          // VDDG_IOD
+                case (int)Volt.DRAMREF:
+                case (int)Volt.GFX_VOL:
                     bup = true;
-                    upIndex = (int)vt.Volt.CPU_VSIN;
+                    upIndex = (int)Volt.CPU_VSIN;
                     upNum = (int)VOLTAGE_THRESHOLD.RefVol_Upper;
                     blower = true;
-                    lowerIndex = (int)vt.Volt.CPU_VSIN;
+                    lowerIndex = (int)Volt.CPU_VSIN;
                     lowerNum = (int)VOLTAGE_THRESHOLD.RefVol_Lower;
                     int iMinVolRef = (int)vt.DDRRef.OrderBy(p => GetVoltageDiscount(990000, p)).First();
                     if (vt.DDRRef.IndexOf(iMinVolRef) > -1)
@@ -1414,12 +1414,12 @@ namespace CommandCenter.MB.AMD.FM2
                     else
                         minIndex = 0;
                     break;
-                case (int)vt.Volt.DDRRefCH5:
+                case (int)Volt.DDRRefCH5:
                     bup = true;
-                    upIndex = (int)vt.Volt.DDRRefCH5;
+                    upIndex = (int)Volt.DDRRefCH5;
                     upNum = (int)VOLTAGE_THRESHOLD.RefVol_Upper;
                     blower = true;
-                    lowerIndex = (int)vt.Volt.DDRRefCH5;
+                    lowerIndex = (int)Volt.DDRRefCH5;
                     lowerNum = (int)VOLTAGE_THRESHOLD.RefVol_Lower;
                     int iMinVolRef5 = (int)vt.DDRRef5.OrderBy(p => GetVoltageDiscount(990000, p)).First();
                     if (vt.DDRRef5.IndexOf(iMinVolRef5) > -1)
@@ -1616,60 +1616,60 @@ namespace CommandCenter.MB.AMD.FM2
         {
             switch (Vol)
             {
-                case (int)vt.Volt.GPURatio:
+                case (int)Volt.GPURatio:
                     this.CPU.BuildGPURatioTable(ref vt.GPURatio);
                     break;
-                case (int)vt.Volt.PLL:
+                case (int)Volt.PLL:
                     vt.PLLOverride.Add("Auto");
                     vt.PLLOverride.Add("Disabled");
                     vt.PLLOverride.Add("Enabled");
                     break;
-                case (int)vt.Volt.CPURatio:
-                    this.CPU.BuildCPURatioTable(ref vt.Multiplier, SystemInfor((int)vt.SYS.INFO.CPU_INFO).ToUpper() == "Z68");
+                case (int)Volt.CPURatio:
+                    this.CPU.BuildCPURatioTable(ref vt.Multiplier, SystemInfor((int)SYS.INFO.CPU_INFO).ToUpper() == "Z68");
                     break;
-                case (int)vt.Volt.CPUREFCLK:
+                case (int)Volt.CPUREFCLK:
                     this.CPU.BuildFSBTable(ref vt.FSB);
                     break;
-                case (int)vt.Volt.CPU_NB:
-                    if (SystemInfor((int)vt.Volt.CPU_NB) != "") buildVolTable1();
+                case (int)Volt.CPU_NB:
+                    if (SystemInfor((int)Volt.CPU_NB) != "") buildVolTable1();
                     break;
-                case (int)vt.Volt.CPU:
-                    if (SystemInfor((int)vt.Volt.CPU) != "") buildVolTable2();
+                case (int)Volt.CPU:
+                    if (SystemInfor((int)Volt.CPU) != "") buildVolTable2();
                     break;
-                case (int)vt.Volt.SYS:
-                    if (SystemInfor((int)vt.Volt.SYS) != "") buildVolTable3();
+                case (int)Volt.SYS:
+                    if (SystemInfor((int)Volt.SYS) != "") buildVolTable3();
                     break;
-                case (int)vt.Volt.VDDG_CCD:
-                    if (SystemInfor((int)vt.Volt.VDDG_CCD) != "") buildVolTable4();
+                case (int)Volt.VDDG_CCD:
+                    if (SystemInfor((int)Volt.VDDG_CCD) != "") buildVolTable4();
                     break;
-                case (int)vt.Volt.VDDP_1_8:
-                    if (SystemInfor((int)vt.Volt.VDDP_1_8) != "") buildVolTable5();
+                case (int)Volt.VDDP_1_8:
+                    if (SystemInfor((int)Volt.VDDP_1_8) != "") buildVolTable5();
                     break;
-                case (int)vt.Volt.VTT:
-                    if (SystemInfor((int)vt.Volt.VTT) != "") buildVolTable6();
+                case (int)Volt.VTT:
+                    if (SystemInfor((int)Volt.VTT) != "") buildVolTable6();
                     break;
-                case (int)vt.Volt.CPU_VSIN:
-                    if (SystemInfor((int)vt.Volt.CPU_VSIN) != "") buildRefVolTable();
+                case (int)Volt.CPU_VSIN:
+                    if (SystemInfor((int)Volt.CPU_VSIN) != "") buildRefVolTable();
                     break;
-                case (int)vt.Volt.DDRRefCH5:
-                    if (SystemInfor((int)vt.Volt.DDRRefCH5) != "") buildRefVolTable5();
+                case (int)Volt.DDRRefCH5:
+                    if (SystemInfor((int)Volt.DDRRefCH5) != "") buildRefVolTable5();
                     break;
-                case (int)vt.Volt.FAN_Threshold:
+                case (int)Volt.FAN_Threshold:
                     for (int i = 1; i <= 50; i++)
                     {
                         string Temp = i * 100 + " rpm";
                         csFanThreshold.Add(Temp);
                     }
                     break;
-                case (int)vt.Volt.PhaseCPU:
+                case (int)Volt.PhaseCPU:
                     csPhase1.Add("Auto");
                     csPhase1.Add("Disable");
                     break;
-                case (int)vt.Volt.DrMOSPhase:
+                case (int)Volt.DrMOSPhase:
                     csPhase2To6.Add("Auto");
                     csPhase2To6.Add("Disable");
                     break;
-                case (int)vt.Volt.FanManual:
+                case (int)Volt.FanManual:
                     csFanCtl.Add("100");
                     csFanCtl.Add("75");
                     csFanCtl.Add("50");
@@ -1715,19 +1715,19 @@ namespace CommandCenter.MB.AMD.FM2
             int pos = 0;
             switch (Fan)
             {
-                case (int)vt.SP1.CONTROL.CPU:
-                    pos = Class_PELRAVELSuperIOService.hw_getFanControl((int)vt.SP1.FAN.CPU_CONTROL, ref CPUFanSpeed);
+                case (int)SP1.CONTROL.CPU:
+                    pos = Class_PELRAVELSuperIOService.hw_getFanControl((int)SP1.FAN.CPU_CONTROL, ref CPUFanSpeed);
                     break;
-                case (int)vt.SP1.CONTROL.SYSTEM1:
-                    pos = Class_PELRAVELSuperIOService.hw_getFanControl((int)vt.SP1.FAN.SYSTEM_CONTROL1, ref CPUFanSpeed);
+                case (int)SP1.CONTROL.SYSTEM1:
+                    pos = Class_PELRAVELSuperIOService.hw_getFanControl((int)SP1.FAN.SYSTEM_CONTROL1, ref CPUFanSpeed);
                     break;
-                case (int)vt.SP1.CONTROL.SYSTEM2:
-                    pos = Class_PELRAVELSuperIOService.hw_getFanControl((int)vt.SP1.FAN.SYSTEM_CONTROL2, ref CPUFanSpeed);
+                case (int)SP1.CONTROL.SYSTEM2:
+                    pos = Class_PELRAVELSuperIOService.hw_getFanControl((int)SP1.FAN.SYSTEM_CONTROL2, ref CPUFanSpeed);
                     break;
-                case (int)vt.SP3.CONTROL.CHIPSET:
-                    pos = Class_PELRAVELSuperIOService.hw1_getFanControl((int)vt.SP3.FAN.CHIPSET_CONTROL, ref CPUFanSpeed);
+                case (int)SP3.CONTROL.CHIPSET:
+                    pos = Class_PELRAVELSuperIOService.hw1_getFanControl((int)SP3.FAN.CHIPSET_CONTROL, ref CPUFanSpeed);
                     break;
-                case (int)vt.SP3.CONTROL.System2:
+                case (int)SP3.CONTROL.System2:
                     pos = Class_PELRAVELSuperIOService.hw1_getFanControl((int)0x85, ref CPUFanSpeed);
                     break;
             }
@@ -1738,23 +1738,23 @@ namespace CommandCenter.MB.AMD.FM2
         {
             switch (FanControl)
             {
-                case (int)vt.SP1.AUTOFAN.CPU:
-                    Class_PELRAVELSuperIOService.hw_getAutoFan((int)vt.SP1.FAN.CPU_CONTROL, ref MinSpeed, ref MaxSpeed, false);
+                case (int)SP1.AUTOFAN.CPU:
+                    Class_PELRAVELSuperIOService.hw_getAutoFan((int)SP1.FAN.CPU_CONTROL, ref MinSpeed, ref MaxSpeed, false);
                     break;
-                case (int)vt.SP1.AUTOFAN.SYSTEM1:
-                    Class_PELRAVELSuperIOService.hw_getAutoFan((int)vt.SP1.FAN.SYSTEM_CONTROL1, ref MinSpeed, ref MaxSpeed, false);
+                case (int)SP1.AUTOFAN.SYSTEM1:
+                    Class_PELRAVELSuperIOService.hw_getAutoFan((int)SP1.FAN.SYSTEM_CONTROL1, ref MinSpeed, ref MaxSpeed, false);
                     break;
-                case (int)vt.SP1.AUTOFAN.SYSTEM2:
-                    Class_PELRAVELSuperIOService.hw_getAutoFan((int)vt.SP1.FAN.SYSTEM_CONTROL2, ref MinSpeed, ref MaxSpeed, false);
+                case (int)SP1.AUTOFAN.SYSTEM2:
+                    Class_PELRAVELSuperIOService.hw_getAutoFan((int)SP1.FAN.SYSTEM_CONTROL2, ref MinSpeed, ref MaxSpeed, false);
                     break;
-                case (int)vt.SP3.AUTOFAN.CHIPSET:
-                    Class_PELRAVELSuperIOService.hw_getAutoFan((int)vt.SP3.FAN.CHIPSET_CONTROL, ref MinSpeed, ref MaxSpeed, false);
+                case (int)SP3.AUTOFAN.CHIPSET:
+                    Class_PELRAVELSuperIOService.hw_getAutoFan((int)SP3.FAN.CHIPSET_CONTROL, ref MinSpeed, ref MaxSpeed, false);
                     break;
-                case (int)vt.SP3.AUTOFAN.System2:
+                case (int)SP3.AUTOFAN.System2:
                     Class_PELRAVELSuperIOService.hw_getAutoFan((int)0x85, ref MinSpeed, ref MaxSpeed, false);
                     break;
-                case (int)vt.SP3.AUTOFAN.System3:
-                    Class_PELRAVELSuperIOService.hw_getAutoFan((int)vt.SP3.FAN.CHIPSET_CONTROL, ref MinSpeed, ref MaxSpeed, true);
+                case (int)SP3.AUTOFAN.System3:
+                    Class_PELRAVELSuperIOService.hw_getAutoFan((int)SP3.FAN.CHIPSET_CONTROL, ref MinSpeed, ref MaxSpeed, true);
                     break;
             }
         }
@@ -1767,22 +1767,22 @@ namespace CommandCenter.MB.AMD.FM2
             int pos = 0;
             switch (Fan)
             {
-                case (int)vt.SP1.CONTROL.CPU:
+                case (int)SP1.CONTROL.CPU:
                     // Layout of DefaultValue as used here: [0] is the mode register, [1..4] the
                     // CPU min/max speed and low/high temperature, [5..8] SYSTEM1, [9..12] SYSTEM2,
                     // and [13..15] the duty positions of the three fans.
                     pos = DefaultValue[13];
                     break;
-                case (int)vt.SP1.CONTROL.SYSTEM1:
+                case (int)SP1.CONTROL.SYSTEM1:
                     pos = DefaultValue[14];
                     break;
-                case (int)vt.SP1.CONTROL.SYSTEM2:
+                case (int)SP1.CONTROL.SYSTEM2:
                     pos = DefaultValue[15];
                     break;
-                case (int)vt.SP3.CONTROL.CHIPSET:
+                case (int)SP3.CONTROL.CHIPSET:
                     pos = hw1DefaultValue[0];
                     break;
-                case (int)vt.SP3.CONTROL.System2:
+                case (int)SP3.CONTROL.System2:
                     pos = hw1DefaultValue[1];
                     break;
             }
@@ -1791,7 +1791,7 @@ namespace CommandCenter.MB.AMD.FM2
 
         public override void setAutoFan()
         {
-            Class_PELRAVELSuperIOService.hw_setAutoFan((int)vt.SP1.NUM_ADDR.CPU, 0x76, 0x76);
+            Class_PELRAVELSuperIOService.hw_setAutoFan((int)SP1.NUM_ADDR.CPU, 0x76, 0x76);
         }
 
         public override bool setAutoFanEnd()
@@ -1801,33 +1801,33 @@ namespace CommandCenter.MB.AMD.FM2
 
         public override void setFanControl(int Fan, int pos)
         {
-            byte Fan_Mode = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)vt.SP1.FAN.NUM_ADDR);
+            byte Fan_Mode = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)SP1.FAN.NUM_ADDR);
             switch (Fan)
             {
-                case (int)vt.SP1.CONTROL.CPU:
+                case (int)SP1.CONTROL.CPU:
                     // The mode register uses two bits per fan: CPU in bits 1:0, SYSTEM1 in bits
                     // 3:2 and SYSTEM2 in bits 5:4. Manual duty control writes 11, and temperature
                     // control (setFanTempControl) writes 01.
                     Fan_Mode &= 0xFC;
                     Fan_Mode |= 0x03;
-                    Class_PELRAVELSuperIOService.hw_setFanMode((int)vt.SP1.FAN.NUM_ADDR, Fan_Mode);
-                    Class_PELRAVELSuperIOService.hw_setFanControl((int)vt.SP1.FAN.CPU_CONTROL, pos);
+                    Class_PELRAVELSuperIOService.hw_setFanMode((int)SP1.FAN.NUM_ADDR, Fan_Mode);
+                    Class_PELRAVELSuperIOService.hw_setFanControl((int)SP1.FAN.CPU_CONTROL, pos);
                     break;
-                case (int)vt.SP1.CONTROL.SYSTEM1:
+                case (int)SP1.CONTROL.SYSTEM1:
                     Fan_Mode &= 0xF3;
                     Fan_Mode |= 0x0C;
-                    Class_PELRAVELSuperIOService.hw_setFanMode((int)vt.SP1.FAN.NUM_ADDR, Fan_Mode);
-                    Class_PELRAVELSuperIOService.hw_setFanControl((int)vt.SP1.FAN.SYSTEM_CONTROL1, pos);
+                    Class_PELRAVELSuperIOService.hw_setFanMode((int)SP1.FAN.NUM_ADDR, Fan_Mode);
+                    Class_PELRAVELSuperIOService.hw_setFanControl((int)SP1.FAN.SYSTEM_CONTROL1, pos);
                     break;
-                case (int)vt.SP1.CONTROL.SYSTEM2:
+                case (int)SP1.CONTROL.SYSTEM2:
                     Fan_Mode &= 0xCF;
                     Fan_Mode |= 0x30;
-                    Class_PELRAVELSuperIOService.hw_setFanMode((int)vt.SP1.FAN.NUM_ADDR, Fan_Mode);
-                    Class_PELRAVELSuperIOService.hw_setFanControl((int)vt.SP1.FAN.SYSTEM_CONTROL2, pos);
+                    Class_PELRAVELSuperIOService.hw_setFanMode((int)SP1.FAN.NUM_ADDR, Fan_Mode);
+                    Class_PELRAVELSuperIOService.hw_setFanControl((int)SP1.FAN.SYSTEM_CONTROL2, pos);
                     break;
-                case (int)vt.SP3.CONTROL.CHIPSET:
+                case (int)SP3.CONTROL.CHIPSET:
                     break;
-                case (int)vt.SP3.CONTROL.System2:
+                case (int)SP3.CONTROL.System2:
                     break;
             }
         }
@@ -1849,37 +1849,37 @@ namespace CommandCenter.MB.AMD.FM2
             int Null1 = 0, Null2 = 0, Null3 = 0, Null4 = 0, Null5 = 0;
             switch (FanControl)
             {
-                case (int)vt.SP1.TEMPCONTROL.CPU:
-                    byte Min = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)vt.SP1.FAN.CPU_MIN_SPEED);
+                case (int)SP1.TEMPCONTROL.CPU:
+                    byte Min = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)SP1.FAN.CPU_MIN_SPEED);
                     // This converts a 0..255 register to a percentage, rounded to the nearest
                     // whole. 128 gives (501.96 + 5) / 10, which is 50.
                     MinSpeed = (int)((((((Min / 255f) * 1000f) + 5f)) / 10f));
-                    Min = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)vt.SP1.FAN.CPU_MAX_SPEED);
+                    Min = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)SP1.FAN.CPU_MAX_SPEED);
                     MaxSpeed = (int)((((((Min / 255f) * 1000f) + 5f)) / 10f));
-                    LowTemp = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)vt.SP1.FAN.CPU_LOW_TEMP);
-                    HighTemp = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)vt.SP1.FAN.CPU_HIGH_TEMP);
+                    LowTemp = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)SP1.FAN.CPU_LOW_TEMP);
+                    HighTemp = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)SP1.FAN.CPU_HIGH_TEMP);
                     break;
-                case (int)vt.SP1.TEMPCONTROL.SYSTEM1:
-                    Min = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)vt.SP1.FAN.SYSTEM_MIN_SPEED1);
+                case (int)SP1.TEMPCONTROL.SYSTEM1:
+                    Min = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)SP1.FAN.SYSTEM_MIN_SPEED1);
                     MinSpeed = (int)((((((Min / 255f) * 1000f) + 5f)) / 10f));
-                    Min = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)vt.SP1.FAN.SYSTEM_MAX_SPEED1);
+                    Min = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)SP1.FAN.SYSTEM_MAX_SPEED1);
                     MaxSpeed = (int)((((((Min / 255f) * 1000f) + 5f)) / 10f));
-                    LowTemp = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)vt.SP1.FAN.SYSTEM_LOW_TEMP1);
-                    HighTemp = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)vt.SP1.FAN.SYSTEM_HIGH_TEMP1);
+                    LowTemp = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)SP1.FAN.SYSTEM_LOW_TEMP1);
+                    HighTemp = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)SP1.FAN.SYSTEM_HIGH_TEMP1);
                     break;
-                case (int)vt.SP1.TEMPCONTROL.SYSTEM2:
-                    Min = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)vt.SP1.FAN.SYSTEM_MIN_SPEED2);
+                case (int)SP1.TEMPCONTROL.SYSTEM2:
+                    Min = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)SP1.FAN.SYSTEM_MIN_SPEED2);
                     MinSpeed = (int)((((((Min / 255f) * 1000f) + 5f)) / 10f));
-                    Min = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)vt.SP1.FAN.SYSTEM_MAX_SPEED2);
+                    Min = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)SP1.FAN.SYSTEM_MAX_SPEED2);
                     MaxSpeed = (int)((((((Min / 255f) * 1000f) + 5f)) / 10f));
-                    LowTemp = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)vt.SP1.FAN.SYSTEM_LOW_TEMP2);
-                    HighTemp = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)vt.SP1.FAN.SYSTEM_HIGH_TEMP2);
+                    LowTemp = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)SP1.FAN.SYSTEM_LOW_TEMP2);
+                    HighTemp = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)SP1.FAN.SYSTEM_HIGH_TEMP2);
                     break;
-                case (int)vt.SP3.TEMPCONTROL.CHIPSET:
-                    Class_PELRAVELSuperIOService.hw1_getFanTempControl((int)vt.SP3.FAN.CHIPSET_CONTROL, ref HighTemp, ref Null1, ref Null2, ref LowTemp);
-                    Class_PELRAVELSuperIOService.hw1_getFanSpeedControl((int)vt.SP3.FAN.CHIPSET_CONTROL, ref MaxSpeed, ref Null3, ref Null4, ref Null5, ref MinSpeed);
+                case (int)SP3.TEMPCONTROL.CHIPSET:
+                    Class_PELRAVELSuperIOService.hw1_getFanTempControl((int)SP3.FAN.CHIPSET_CONTROL, ref HighTemp, ref Null1, ref Null2, ref LowTemp);
+                    Class_PELRAVELSuperIOService.hw1_getFanSpeedControl((int)SP3.FAN.CHIPSET_CONTROL, ref MaxSpeed, ref Null3, ref Null4, ref Null5, ref MinSpeed);
                     break;
-                case (int)vt.SP3.TEMPCONTROL.System2:
+                case (int)SP3.TEMPCONTROL.System2:
                     Class_PELRAVELSuperIOService.hw1_getFanTempControl((int)0x85, ref HighTemp, ref Null1, ref Null2, ref LowTemp);
                     Class_PELRAVELSuperIOService.hw1_getFanSpeedControl((int)0x85, ref MaxSpeed, ref Null3, ref Null4, ref Null5, ref MinSpeed);
                     break;
@@ -1891,7 +1891,7 @@ namespace CommandCenter.MB.AMD.FM2
             int Null1 = 0, Null2 = 0, Null3 = 0, Null4 = 0, Null5 = 0;
             switch (FanControl)
             {
-                case (int)vt.SP1.TEMPCONTROL.CPU:
+                case (int)SP1.TEMPCONTROL.CPU:
                     byte Min = (byte)DefaultValue[1];
                     MinSpeed = (int)((((((Min / 255f) * 1000f) + 5f)) / 10f));
                     Min = (byte)DefaultValue[2];
@@ -1899,7 +1899,7 @@ namespace CommandCenter.MB.AMD.FM2
                     LowTemp = (byte)DefaultValue[3];
                     HighTemp = (byte)DefaultValue[4];
                     break;
-                case (int)vt.SP1.TEMPCONTROL.SYSTEM1:
+                case (int)SP1.TEMPCONTROL.SYSTEM1:
                     Min = (byte)DefaultValue[5];
                     MinSpeed = (int)((((((Min / 255f) * 1000f) + 5f)) / 10f));
                     Min = (byte)DefaultValue[6];
@@ -1907,7 +1907,7 @@ namespace CommandCenter.MB.AMD.FM2
                     LowTemp = (byte)DefaultValue[7];
                     HighTemp = (byte)DefaultValue[8];
                     break;
-                case (int)vt.SP1.TEMPCONTROL.SYSTEM2:
+                case (int)SP1.TEMPCONTROL.SYSTEM2:
                     Min = (byte)DefaultValue[9];
                     MinSpeed = (int)((((((Min / 255f) * 1000f) + 5f)) / 10f));
                     Min = (byte)DefaultValue[10];
@@ -1915,11 +1915,11 @@ namespace CommandCenter.MB.AMD.FM2
                     LowTemp = (byte)DefaultValue[11];
                     HighTemp = (byte)DefaultValue[12];
                     break;
-                case (int)vt.SP3.TEMPCONTROL.CHIPSET:
-                    Class_PELRAVELSuperIOService.hw1_getFanTempControl((int)vt.SP3.FAN.CHIPSET_CONTROL, ref HighTemp, ref Null1, ref Null2, ref LowTemp);
-                    Class_PELRAVELSuperIOService.hw1_getFanSpeedControl((int)vt.SP3.FAN.CHIPSET_CONTROL, ref MaxSpeed, ref Null3, ref Null4, ref Null5, ref MinSpeed);
+                case (int)SP3.TEMPCONTROL.CHIPSET:
+                    Class_PELRAVELSuperIOService.hw1_getFanTempControl((int)SP3.FAN.CHIPSET_CONTROL, ref HighTemp, ref Null1, ref Null2, ref LowTemp);
+                    Class_PELRAVELSuperIOService.hw1_getFanSpeedControl((int)SP3.FAN.CHIPSET_CONTROL, ref MaxSpeed, ref Null3, ref Null4, ref Null5, ref MinSpeed);
                     break;
-                case (int)vt.SP3.TEMPCONTROL.System2:
+                case (int)SP3.TEMPCONTROL.System2:
                     Class_PELRAVELSuperIOService.hw1_getFanTempControl((int)0x85, ref HighTemp, ref Null1, ref Null2, ref LowTemp);
                     Class_PELRAVELSuperIOService.hw1_getFanSpeedControl((int)0x85, ref MaxSpeed, ref Null3, ref Null4, ref Null5, ref MinSpeed);
                     break;
@@ -1928,42 +1928,42 @@ namespace CommandCenter.MB.AMD.FM2
 
         public override void setFanTempControl(int FanControl, int MinSpeed, int MaxSpeed, int LowTemp, int HighTemp, bool HW2 = false)
         {
-            byte Fan_Mode = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)vt.SP1.FAN.NUM_ADDR);
+            byte Fan_Mode = (byte)Class_PELRAVELSuperIOService.hw_getFanMode((int)SP1.FAN.NUM_ADDR);
             switch (FanControl)
             {
-                case (int)vt.SP1.TEMPCONTROL.CPU:
+                case (int)SP1.TEMPCONTROL.CPU:
                     Fan_Mode &= 0xFC;
                     Fan_Mode |= 0x01;
-                    Class_PELRAVELSuperIOService.hw_setFanMode((int)vt.SP1.FAN.NUM_ADDR, Fan_Mode);
-                    Class_PELRAVELSuperIOService.hw_setFanTempControl((int)vt.SP1.FAN.CPU_CONTROL, MinSpeed, MaxSpeed, LowTemp, LowTemp, HighTemp, (int)vt.SP1.NUM_ADDR.CPU);
+                    Class_PELRAVELSuperIOService.hw_setFanMode((int)SP1.FAN.NUM_ADDR, Fan_Mode);
+                    Class_PELRAVELSuperIOService.hw_setFanTempControl((int)SP1.FAN.CPU_CONTROL, MinSpeed, MaxSpeed, LowTemp, LowTemp, HighTemp, (int)SP1.NUM_ADDR.CPU);
                     break;
-                case (int)vt.SP1.TEMPCONTROL.SYSTEM1:
+                case (int)SP1.TEMPCONTROL.SYSTEM1:
                     Fan_Mode &= 0xF3;
                     Fan_Mode |= 0x04;
-                    Class_PELRAVELSuperIOService.hw_setFanMode((int)vt.SP1.FAN.NUM_ADDR, Fan_Mode);
-                    Class_PELRAVELSuperIOService.hw_setFanTempControl((int)vt.SP1.FAN.SYSTEM_CONTROL1, MinSpeed, MaxSpeed, LowTemp, LowTemp, HighTemp, (int)vt.SP1.NUM_ADDR.CPU);
+                    Class_PELRAVELSuperIOService.hw_setFanMode((int)SP1.FAN.NUM_ADDR, Fan_Mode);
+                    Class_PELRAVELSuperIOService.hw_setFanTempControl((int)SP1.FAN.SYSTEM_CONTROL1, MinSpeed, MaxSpeed, LowTemp, LowTemp, HighTemp, (int)SP1.NUM_ADDR.CPU);
                     break;
-                case (int)vt.SP1.TEMPCONTROL.SYSTEM2:
+                case (int)SP1.TEMPCONTROL.SYSTEM2:
                     Fan_Mode &= 0xCF;
                     Fan_Mode |= 0x10;
-                    Class_PELRAVELSuperIOService.hw_setFanMode((int)vt.SP1.FAN.NUM_ADDR, Fan_Mode);
-                    Class_PELRAVELSuperIOService.hw_setFanTempControl((int)vt.SP1.FAN.SYSTEM_CONTROL2, MinSpeed, MaxSpeed, LowTemp, LowTemp, HighTemp, (int)vt.SP1.NUM_ADDR.CPU);
+                    Class_PELRAVELSuperIOService.hw_setFanMode((int)SP1.FAN.NUM_ADDR, Fan_Mode);
+                    Class_PELRAVELSuperIOService.hw_setFanTempControl((int)SP1.FAN.SYSTEM_CONTROL2, MinSpeed, MaxSpeed, LowTemp, LowTemp, HighTemp, (int)SP1.NUM_ADDR.CPU);
                     break;
-                case (int)vt.SP3.TEMPCONTROL.CHIPSET:
-                    Class_PELRAVELSuperIOService.hw1_setFanTempControl((int)vt.SP3.FAN.CHIPSET_CONTROL, HighTemp, LowTemp);
-                    Class_PELRAVELSuperIOService.hw1_setFanSpeedControl((int)vt.SP3.FAN.CHIPSET_CONTROL, MaxSpeed, MinSpeed);
+                case (int)SP3.TEMPCONTROL.CHIPSET:
+                    Class_PELRAVELSuperIOService.hw1_setFanTempControl((int)SP3.FAN.CHIPSET_CONTROL, HighTemp, LowTemp);
+                    Class_PELRAVELSuperIOService.hw1_setFanSpeedControl((int)SP3.FAN.CHIPSET_CONTROL, MaxSpeed, MinSpeed);
                     // The current system temperature is read from hardware so the curve starts at
                     // the matching speed.
-                    Class_PELRAVELSuperIOService.hw1_setSmartFanSpeed((int)vt.SP3.FAN.CHIPSET_CONTROL, MinSpeed, MaxSpeed, LowTemp, HighTemp, getTemp((int)vt.Temp.SYSTEM, true));
+                    Class_PELRAVELSuperIOService.hw1_setSmartFanSpeed((int)SP3.FAN.CHIPSET_CONTROL, MinSpeed, MaxSpeed, LowTemp, HighTemp, getTemp((int)Temp.SYSTEM, true));
                     // The mode of the second chip's fans is kept in the INI file, where
                     // GetDefaultFanMode reads it back.
                     read_INI.IniWriteValue("DefaultFanMode", "FAN3", "1");
 
                     break;
-                case (int)vt.SP3.TEMPCONTROL.System2:
+                case (int)SP3.TEMPCONTROL.System2:
                     Class_PELRAVELSuperIOService.hw1_setFanTempControl((int)0x85, HighTemp, LowTemp);
                     Class_PELRAVELSuperIOService.hw1_setFanSpeedControl((int)0x85, MaxSpeed, MinSpeed);
-                    Class_PELRAVELSuperIOService.hw1_setSmartFanSpeed((int)0x85, MinSpeed, MaxSpeed, LowTemp, HighTemp, getTemp((int)vt.Temp.SYSTEM, true));
+                    Class_PELRAVELSuperIOService.hw1_setSmartFanSpeed((int)0x85, MinSpeed, MaxSpeed, LowTemp, HighTemp, getTemp((int)Temp.SYSTEM, true));
 
                     read_INI.IniWriteValue("DefaultFanMode", "FAN4", "1");
                     break;
@@ -1973,18 +1973,18 @@ namespace CommandCenter.MB.AMD.FM2
         public override bool GetFanMode(int Fan)
         {
             int Fan_mode = 0;
-            Fan_mode = Class_PELRAVELSuperIOService.hw_getFanMode((int)vt.SP1.FAN.NUM_ADDR);
+            Fan_mode = Class_PELRAVELSuperIOService.hw_getFanMode((int)SP1.FAN.NUM_ADDR);
             switch (Fan)
             {
-                case (int)vt.SP1.CONTROL.CPU:
+                case (int)SP1.CONTROL.CPU:
                     // Only the 01 pattern, which is temperature control, counts as true. Fans not
                     // listed are always reported true.
                     if ((Fan_mode & 0x03) == 0x01) return true;
                     break;
-                case (int)vt.SP1.CONTROL.SYSTEM1:
+                case (int)SP1.CONTROL.SYSTEM1:
                     if (((Fan_mode & 0x0C) >> 2) == 0x01) return true;
                     break;
-                case (int)vt.SP1.CONTROL.SYSTEM2:
+                case (int)SP1.CONTROL.SYSTEM2:
                     if (((Fan_mode & 0x30) >> 4) == 0x01) return true;
                     break;
                 default:
@@ -2000,24 +2000,24 @@ namespace CommandCenter.MB.AMD.FM2
             Fan_mode = DefaultValue[0];
             switch (Fan)
             {
-                case (int)vt.SP1.DEFAULT.CPU:
+                case (int)SP1.DEFAULT.CPU:
                     if ((Fan_mode & 0x03) == 0x01) return true;
                     break;
-                case (int)vt.SP1.DEFAULT.SYSTEM1:
+                case (int)SP1.DEFAULT.SYSTEM1:
                     if (((Fan_mode & 0x0C) >> 2) == 0x01) return true;
                     break;
-                case (int)vt.SP1.DEFAULT.SYSTEM2:
+                case (int)SP1.DEFAULT.SYSTEM2:
                     if (((Fan_mode & 0x30) >> 4) == 0x01) return true;
                     break;
-                case (int)vt.SP3.DEFAULT.CHIPSET:
+                case (int)SP3.DEFAULT.CHIPSET:
                     keyvalue = read_INI.IniReadValue("DefaultFanMode", "FAN3");
                     if (keyvalue == "1") return true;
                     break;
-                case (int)vt.SP3.DEFAULT.System2:
+                case (int)SP3.DEFAULT.System2:
                     keyvalue = read_INI.IniReadValue("DefaultFanMode", "FAN4");
                     if (keyvalue == "1") return true;
                     break;
-                case (int)vt.SP3.DEFAULT.System3:
+                case (int)SP3.DEFAULT.System3:
                     keyvalue = read_INI.IniReadValue("DefaultFanMode", "FAN5");
                     if (keyvalue == "1") return true;
                     break;
@@ -2121,33 +2121,33 @@ namespace CommandCenter.MB.AMD.FM2
             switch (GPMode)
             {
                 case 0:
-                    if (SystemInfor((int)vt.SYS.INFO.PHASE_GENIE) != "")
-                        setPhase((int)vt.SYS.INFO.PHASE_GENIE, (int)Convert.ToDouble(SystemInfor((int)vt.SYS.INFO.PHASE_LED, 8)));
-                    if (SystemInfor((int)vt.SYS.INFO.GEN_V1) != "") setPhase((int)vt.SYS.INFO.GEN_V1, 1);
-                    if (SystemInfor((int)vt.SYS.INFO.GEN_V2) != "") setPhase((int)vt.SYS.INFO.GEN_V2, 1);
-                    if (SystemInfor((int)vt.SYS.INFO.GEN_V3) != "") setPhase((int)vt.SYS.INFO.GEN_V3, 1);
-                    if (SystemInfor((int)vt.SYS.INFO.GEN_V4) != "") setPhase((int)vt.SYS.INFO.GEN_V4, 1);
-                    if (SystemInfor((int)vt.SYS.INFO.GEN_V5) != "") setPhase((int)vt.SYS.INFO.GEN_V5, 1);
+                    if (SystemInfor((int)SYS.INFO.PHASE_GENIE) != "")
+                        setPhase((int)SYS.INFO.PHASE_GENIE, (int)Convert.ToDouble(SystemInfor((int)SYS.INFO.PHASE_LED, 8)));
+                    if (SystemInfor((int)SYS.INFO.GEN_V1) != "") setPhase((int)SYS.INFO.GEN_V1, 1);
+                    if (SystemInfor((int)SYS.INFO.GEN_V2) != "") setPhase((int)SYS.INFO.GEN_V2, 1);
+                    if (SystemInfor((int)SYS.INFO.GEN_V3) != "") setPhase((int)SYS.INFO.GEN_V3, 1);
+                    if (SystemInfor((int)SYS.INFO.GEN_V4) != "") setPhase((int)SYS.INFO.GEN_V4, 1);
+                    if (SystemInfor((int)SYS.INFO.GEN_V5) != "") setPhase((int)SYS.INFO.GEN_V5, 1);
                     if (vttVol >= 0 && vtt >= 0) setVol(vttVol, vtt);
                     break;
                 case 1:
-                    if (SystemInfor((int)vt.SYS.INFO.PHASE_GENIE) != "")
-                        setPhase((int)vt.SYS.INFO.PHASE_GENIE, 0);
-                    if (SystemInfor((int)vt.SYS.INFO.GEN_V1) != "") setPhase((int)vt.SYS.INFO.GEN_V1, 0);
-                    if (SystemInfor((int)vt.SYS.INFO.GEN_V2) != "") setPhase((int)vt.SYS.INFO.GEN_V2, 0);
-                    if (SystemInfor((int)vt.SYS.INFO.GEN_V3) != "") setPhase((int)vt.SYS.INFO.GEN_V3, 0);
-                    if (SystemInfor((int)vt.SYS.INFO.GEN_V4) != "") setPhase((int)vt.SYS.INFO.GEN_V4, 0);
-                    if (SystemInfor((int)vt.SYS.INFO.GEN_V5) != "") setPhase((int)vt.SYS.INFO.GEN_V5, 0);
+                    if (SystemInfor((int)SYS.INFO.PHASE_GENIE) != "")
+                        setPhase((int)SYS.INFO.PHASE_GENIE, 0);
+                    if (SystemInfor((int)SYS.INFO.GEN_V1) != "") setPhase((int)SYS.INFO.GEN_V1, 0);
+                    if (SystemInfor((int)SYS.INFO.GEN_V2) != "") setPhase((int)SYS.INFO.GEN_V2, 0);
+                    if (SystemInfor((int)SYS.INFO.GEN_V3) != "") setPhase((int)SYS.INFO.GEN_V3, 0);
+                    if (SystemInfor((int)SYS.INFO.GEN_V4) != "") setPhase((int)SYS.INFO.GEN_V4, 0);
+                    if (SystemInfor((int)SYS.INFO.GEN_V5) != "") setPhase((int)SYS.INFO.GEN_V5, 0);
                     if (vttVol >= 0 && vtt >= 0) setVol(vttVol, vtt);
                     break;
                 case 2:
-                    if (SystemInfor((int)vt.SYS.INFO.PHASE_GENIE) != "")
-                        setPhase((int)vt.SYS.INFO.PHASE_GENIE, 0);
-                    if (SystemInfor((int)vt.SYS.INFO.GEN_V1) != "") setPhase((int)vt.SYS.INFO.GEN_V1, 0);
-                    if (SystemInfor((int)vt.SYS.INFO.GEN_V2) != "") setPhase((int)vt.SYS.INFO.GEN_V2, 0);
-                    if (SystemInfor((int)vt.SYS.INFO.GEN_V3) != "") setPhase((int)vt.SYS.INFO.GEN_V3, 0);
-                    if (SystemInfor((int)vt.SYS.INFO.GEN_V4) != "") setPhase((int)vt.SYS.INFO.GEN_V4, 0);
-                    if (SystemInfor((int)vt.SYS.INFO.GEN_V5) != "") setPhase((int)vt.SYS.INFO.GEN_V5, 0);
+                    if (SystemInfor((int)SYS.INFO.PHASE_GENIE) != "")
+                        setPhase((int)SYS.INFO.PHASE_GENIE, 0);
+                    if (SystemInfor((int)SYS.INFO.GEN_V1) != "") setPhase((int)SYS.INFO.GEN_V1, 0);
+                    if (SystemInfor((int)SYS.INFO.GEN_V2) != "") setPhase((int)SYS.INFO.GEN_V2, 0);
+                    if (SystemInfor((int)SYS.INFO.GEN_V3) != "") setPhase((int)SYS.INFO.GEN_V3, 0);
+                    if (SystemInfor((int)SYS.INFO.GEN_V4) != "") setPhase((int)SYS.INFO.GEN_V4, 0);
+                    if (SystemInfor((int)SYS.INFO.GEN_V5) != "") setPhase((int)SYS.INFO.GEN_V5, 0);
                     // Mode 2 sets VTT one table step below the position captured at start-up. The
                     // check vtt >= 1 keeps the index from going below 0.
                     if (vttVol >= 0 && vtt >= 1) setVol(vttVol, vtt - 1);
@@ -2207,16 +2207,16 @@ namespace CommandCenter.MB.AMD.FM2
             bool bRet = false;
             switch (LED)
             {
-                case (int)vt.SYS.INFO.OVER_LED:
-                    if (bHWAction && SystemInfor((int)vt.SYS.INFO.OVER_LED) != "")
+                case (int)SYS.INFO.OVER_LED:
+                    if (bHWAction && SystemInfor((int)SYS.INFO.OVER_LED) != "")
                     {
                         m_Led1 = true;
                     }
                     bRet = !m_Led1;
                     // The returned LED state is the inverse of the stored flag.
                     break;
-                case (int)vt.SYS.INFO.PHASE_LED:
-                    if (bHWAction && SystemInfor((int)vt.SYS.INFO.PHASE_LED) != "")
+                case (int)SYS.INFO.PHASE_LED:
+                    if (bHWAction && SystemInfor((int)SYS.INFO.PHASE_LED) != "")
                     {
                         Class_PELRAVELSuperIOService.hw_enableGPIO(0x05, 0x01);
                         // GPIO 0x05 bit 1 is enabled before it is read. Output 0 means the LED is
@@ -2225,36 +2225,36 @@ namespace CommandCenter.MB.AMD.FM2
                     }
                     bRet = !m_Led2;
                     break;
-                case (int)vt.SYS.INFO.ENLARGE_OVER_LED:
-                    if (bHWAction && SystemInfor((int)vt.SYS.INFO.ENLARGE_OVER_LED) != "")
+                case (int)SYS.INFO.ENLARGE_OVER_LED:
+                    if (bHWAction && SystemInfor((int)SYS.INFO.ENLARGE_OVER_LED) != "")
                     {
                         m_Led3 = true;
                     }
                     bRet = !m_Led3;
                     break;
-                case (int)vt.SYS.INFO.ENLARGE_PHASE_LED:
-                    if (bHWAction && SystemInfor((int)vt.SYS.INFO.ENLARGE_PHASE_LED) != "")
+                case (int)SYS.INFO.ENLARGE_PHASE_LED:
+                    if (bHWAction && SystemInfor((int)SYS.INFO.ENLARGE_PHASE_LED) != "")
                     {
                         m_Led4 = true;
                     }
                     bRet = !m_Led4;
                     break;
-                case (int)vt.SYS.INFO.ENLARGE_DEBUG_LED:
-                    if (bHWAction && SystemInfor((int)vt.SYS.INFO.ENLARGE_DEBUG_LED) != "")
+                case (int)SYS.INFO.ENLARGE_DEBUG_LED:
+                    if (bHWAction && SystemInfor((int)SYS.INFO.ENLARGE_DEBUG_LED) != "")
                     {
                         m_Led5 = true;
                     }
                     bRet = !m_Led5;
                     break;
-                case (int)vt.SYS.INFO.ENLARGE_POWER_LED:
-                    if (bHWAction && SystemInfor((int)vt.SYS.INFO.ENLARGE_POWER_LED) != "")
+                case (int)SYS.INFO.ENLARGE_POWER_LED:
+                    if (bHWAction && SystemInfor((int)SYS.INFO.ENLARGE_POWER_LED) != "")
                     {
                         m_Led6 = true;
                     }
                     bRet = !m_Led6;
                     break;
-                case (int)vt.SYS.INFO.ENLARGE_LED:
-                    if (bHWAction && SystemInfor((int)vt.SYS.INFO.ENLARGE_LED) != "")
+                case (int)SYS.INFO.ENLARGE_LED:
+                    if (bHWAction && SystemInfor((int)SYS.INFO.ENLARGE_LED) != "")
                     {
                         m_Led7 = true;
                     }
@@ -2268,37 +2268,37 @@ namespace CommandCenter.MB.AMD.FM2
         {
             switch (LED)
             {
-                case (int)vt.SYS.INFO.OVER_LED:
-                    if (SystemInfor((int)vt.SYS.INFO.OVER_LED) != "")
+                case (int)SYS.INFO.OVER_LED:
+                    if (SystemInfor((int)SYS.INFO.OVER_LED) != "")
                     {
                     }
                     break;
-                case (int)vt.SYS.INFO.PHASE_LED:
-                    if (SystemInfor((int)vt.SYS.INFO.PHASE_LED) != "")
+                case (int)SYS.INFO.PHASE_LED:
+                    if (SystemInfor((int)SYS.INFO.PHASE_LED) != "")
                         Class_PELRAVELSuperIOService.hw_setOutputGPIO(0x05, 0x01, ON ? 0x00 : 0x01, -1, -1, -1);
                     break;
-                case (int)vt.SYS.INFO.ENLARGE_OVER_LED:
-                    if (SystemInfor((int)vt.SYS.INFO.ENLARGE_OVER_LED) != "")
+                case (int)SYS.INFO.ENLARGE_OVER_LED:
+                    if (SystemInfor((int)SYS.INFO.ENLARGE_OVER_LED) != "")
                     {
                     }
                     break;
-                case (int)vt.SYS.INFO.ENLARGE_PHASE_LED:
-                    if (SystemInfor((int)vt.SYS.INFO.ENLARGE_PHASE_LED) != "")
+                case (int)SYS.INFO.ENLARGE_PHASE_LED:
+                    if (SystemInfor((int)SYS.INFO.ENLARGE_PHASE_LED) != "")
                     {
                     }
                     break;
-                case (int)vt.SYS.INFO.ENLARGE_DEBUG_LED:
-                    if (SystemInfor((int)vt.SYS.INFO.ENLARGE_DEBUG_LED) != "")
+                case (int)SYS.INFO.ENLARGE_DEBUG_LED:
+                    if (SystemInfor((int)SYS.INFO.ENLARGE_DEBUG_LED) != "")
                     {
                     }
                     break;
-                case (int)vt.SYS.INFO.ENLARGE_POWER_LED:
-                    if (SystemInfor((int)vt.SYS.INFO.ENLARGE_POWER_LED) != "")
+                case (int)SYS.INFO.ENLARGE_POWER_LED:
+                    if (SystemInfor((int)SYS.INFO.ENLARGE_POWER_LED) != "")
                     {
                     }
                     break;
-                case (int)vt.SYS.INFO.ENLARGE_LED:
-                    if (SystemInfor((int)vt.SYS.INFO.ENLARGE_LED) != "")
+                case (int)SYS.INFO.ENLARGE_LED:
+                    if (SystemInfor((int)SYS.INFO.ENLARGE_LED) != "")
                     {
                     }
                     break;
@@ -2394,19 +2394,19 @@ namespace CommandCenter.MB.AMD.FM2
             int ret = 0;
             switch (Phase)
             {
-                case (int)vt.SYS.INFO.PHASE_GENIE:
+                case (int)SYS.INFO.PHASE_GENIE:
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)vt.SYS.INFO.PHASE_GENIE) != "")
+                        if (SystemInfor((int)SYS.INFO.PHASE_GENIE) != "")
                             m_Phase1 = getPhase1();
                     }
                     ret = m_Phase1;
                     sPhase = Convert.ToString(ret & 0x0F) + " phase";
                     break;
-                case (int)vt.SYS.INFO.GEN_V1:
+                case (int)SYS.INFO.GEN_V1:
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)vt.SYS.INFO.GEN_V1) != "")
+                        if (SystemInfor((int)SYS.INFO.GEN_V1) != "")
                             m_Phase1 = getPhase2();
                     }
                     ret = m_Phase2;
@@ -2414,44 +2414,44 @@ namespace CommandCenter.MB.AMD.FM2
                     // and "Disable".
                     sPhase = csPhase2To6[ret >> 4];
                     break;
-                case (int)vt.SYS.INFO.GEN_V2:
+                case (int)SYS.INFO.GEN_V2:
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)vt.SYS.INFO.GEN_V2) != "")
+                        if (SystemInfor((int)SYS.INFO.GEN_V2) != "")
                             m_Phase3 = getPhase3();
                     }
                     ret = m_Phase3;
                     sPhase = csPhase2To6[ret >> 4];
                     break;
-                case (int)vt.SYS.INFO.GEN_V3:
+                case (int)SYS.INFO.GEN_V3:
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)vt.SYS.INFO.GEN_V3) != "")
+                        if (SystemInfor((int)SYS.INFO.GEN_V3) != "")
                             m_Phase4 = getPhase4();
                     }
                     ret = m_Phase4;
                     sPhase = csPhase2To6[ret >> 4];
                     break;
-                case (int)vt.SYS.INFO.GEN_V4:
+                case (int)SYS.INFO.GEN_V4:
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)vt.SYS.INFO.GEN_V4) != "")
+                        if (SystemInfor((int)SYS.INFO.GEN_V4) != "")
                             m_Phase5 = getPhase5();
                     }
                     ret = m_Phase5;
                     sPhase = csPhase2To6[ret >> 4];
                     break;
-                case (int)vt.SYS.INFO.GEN_V5:
+                case (int)SYS.INFO.GEN_V5:
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)vt.SYS.INFO.GEN_V5) != "")
+                        if (SystemInfor((int)SYS.INFO.GEN_V5) != "")
                             m_Phase6 = getPhase6();
                     }
                     ret = m_Phase6;
                     sPhase = csPhase2To6[ret >> 4];
                     break;
-                case (int)vt.Misc.CPUVSEL2ENABLE:
-                    if (bHWAction && (SystemInfor((int)vt.SYS.INFO.PHASE_GENIE) == "CPU Phase Mode" || SystemInfor((int)vt.SYS.INFO.PHASE_GENIE) == "CPU Phase"))
+                case (int)Misc.CPUVSEL2ENABLE:
+                    if (bHWAction && (SystemInfor((int)SYS.INFO.PHASE_GENIE) == "CPU Phase Mode" || SystemInfor((int)SYS.INFO.PHASE_GENIE) == "CPU Phase"))
                     {
                         if (ret == 0)
                         {
@@ -2512,28 +2512,28 @@ namespace CommandCenter.MB.AMD.FM2
         {
             switch (Phase)
             {
-                case (int)vt.SYS.INFO.PHASE_GENIE:
-                    if (SystemInfor((int)vt.SYS.INFO.PHASE_GENIE) != "")
+                case (int)SYS.INFO.PHASE_GENIE:
+                    if (SystemInfor((int)SYS.INFO.PHASE_GENIE) != "")
                         setPhase1(PhaseNum);
                     break;
-                case (int)vt.SYS.INFO.GEN_V1:
-                    if (SystemInfor((int)vt.SYS.INFO.GEN_V1) != "")
+                case (int)SYS.INFO.GEN_V1:
+                    if (SystemInfor((int)SYS.INFO.GEN_V1) != "")
                         setPhase2(PhaseNum);
                     break;
-                case (int)vt.SYS.INFO.GEN_V2:
-                    if (SystemInfor((int)vt.SYS.INFO.GEN_V2) != "")
+                case (int)SYS.INFO.GEN_V2:
+                    if (SystemInfor((int)SYS.INFO.GEN_V2) != "")
                         setPhase3(PhaseNum);
                     break;
-                case (int)vt.SYS.INFO.GEN_V3:
-                    if (SystemInfor((int)vt.SYS.INFO.GEN_V3) != "")
+                case (int)SYS.INFO.GEN_V3:
+                    if (SystemInfor((int)SYS.INFO.GEN_V3) != "")
                         setPhase4(PhaseNum);
                     break;
-                case (int)vt.SYS.INFO.GEN_V4:
-                    if (SystemInfor((int)vt.SYS.INFO.GEN_V4) != "")
+                case (int)SYS.INFO.GEN_V4:
+                    if (SystemInfor((int)SYS.INFO.GEN_V4) != "")
                         setPhase5(PhaseNum);
                     break;
-                case (int)vt.SYS.INFO.GEN_V5:
-                    if (SystemInfor((int)vt.SYS.INFO.GEN_V5) != "")
+                case (int)SYS.INFO.GEN_V5:
+                    if (SystemInfor((int)SYS.INFO.GEN_V5) != "")
                         setPhase6(PhaseNum);
                     break;
             }
@@ -2565,8 +2565,8 @@ namespace CommandCenter.MB.AMD.FM2
             byte ret = 0;
             switch (FuncType)
             {
-                case (int)vt.SP1.CHECKBOX.CPU_VR_VOLTAGE:
-                    int Offset = ((SystemInfor((int)vt.SYS.INFO.CPU_INFO) == "P67") || SystemInfor((int)vt.SP1.CHECKBOX.LOADLINE) == "") ? (int)vt.SP1.CMOS.LOADLINE_MODE : (int)vt.SP1.CMOS.LOADLINE_MODE2;
+                case (int)SP1.CHECKBOX.CPU_VR_VOLTAGE:
+                    int Offset = ((SystemInfor((int)SYS.INFO.CPU_INFO) == "P67") || SystemInfor((int)SP1.CHECKBOX.LOADLINE) == "") ? (int)SP1.CMOS.LOADLINE_MODE : (int)SP1.CMOS.LOADLINE_MODE2;
                     // BitArray numbers bit 0 as the least significant bit of the byte, so Offset
                     // is a bit position inside CMOS byte 231.
                     byte temp = Convert.ToByte(Class_PELRAVELCommService.readCMOS((int)HW_M_CMOS_NVM_INDEX.CMOS, (int)HW_M_CMOS_NVM_INDEX.OFFSET231));
@@ -2575,17 +2575,17 @@ namespace CommandCenter.MB.AMD.FM2
                     int index = bits[Offset] ? 1 : 0;
                     ret = bits[Offset] ? (byte)1 : (byte)0;
                     break;
-                case (int)vt.SP1.CHECKBOX.CPU_OC_MODE:
+                case (int)SP1.CHECKBOX.CPU_OC_MODE:
                     ret = Convert.ToByte(Class_PELRAVELCommService.readCMOS((int)HW_M_CMOS_NVM_INDEX.CMOS, (int)HW_M_CMOS_NVM_INDEX.OFFSET170));
                     // Returns the low six bits shifted up by 0x10.
                     ret &= 0x3F;
                     ret += 0x10;
                     break;
-                case (int)vt.SP1.CHECKBOX.VCORE_TOLERANCE:
+                case (int)SP1.CHECKBOX.VCORE_TOLERANCE:
                     ret = Convert.ToByte(Class_PELRAVELCommService.readCMOS((int)HW_M_CMOS_NVM_INDEX.CMOS, (int)HW_M_CMOS_NVM_INDEX.OFFSET175));
                     ret &= 0x7F;
                     break;
-                case (int)vt.SP1.CHECKBOX.PLL_VOLTAGE:
+                case (int)SP1.CHECKBOX.PLL_VOLTAGE:
                     int Bits02 = 0x06;
                     int Bits01_07 = 0x07;
                     sFunc = vt.PLLOverride[0];
@@ -2595,7 +2595,7 @@ namespace CommandCenter.MB.AMD.FM2
                     ret = (byte)(temp >> Bits02);
                     if (ret < vt.PLLOverride.Count()) sFunc = vt.PLLOverride[ret];
                     break;
-                case (int)vt.SP1.CHECKBOX.COMPENSATION_CPU:
+                case (int)SP1.CHECKBOX.COMPENSATION_CPU:
                     int Bits01_05 = 7;
                     int Bits01_04 = 1;
                     temp = Convert.ToByte(Class_PELRAVELCommService.readCMOS((int)HW_M_CMOS_NVM_INDEX.CMOS, (int)HW_M_CMOS_NVM_INDEX.OFFSET236));
@@ -2614,8 +2614,8 @@ namespace CommandCenter.MB.AMD.FM2
             byte temp;
             switch (FuncType)
             {
-                case (int)vt.SP1.CHECKBOX.CPU_VR_VOLTAGE:
-                    int offset = (SystemInfor((int)vt.SYS.INFO.CPU_INFO).ToUpper() == "P67") ? (int)vt.SP1.CMOS.LOADLINE_MODE : (int)vt.SP1.CMOS.LOADLINE_MODE2;
+                case (int)SP1.CHECKBOX.CPU_VR_VOLTAGE:
+                    int offset = (SystemInfor((int)SYS.INFO.CPU_INFO).ToUpper() == "P67") ? (int)SP1.CMOS.LOADLINE_MODE : (int)SP1.CMOS.LOADLINE_MODE2;
                     int Offset01 = 0x02;
                     temp = (byte)Class_PELRAVELCommService.readCMOS((int)HW_M_CMOS_NVM_INDEX.CMOS, (int)HW_M_CMOS_NVM_INDEX.OFFSET231);
                     byte[] byBits = new byte[] { temp };
@@ -2628,7 +2628,7 @@ namespace CommandCenter.MB.AMD.FM2
                     bits.CopyTo(it, 0);
                     Class_PELRAVELCommService.writeCMOS((int)HW_M_CMOS_NVM_INDEX.CMOS, (int)HW_M_CMOS_NVM_INDEX.OFFSET231, it[0]);
                     break;
-                case (int)vt.SP1.CHECKBOX.CPU_OC_MODE:
+                case (int)SP1.CHECKBOX.CPU_OC_MODE:
                     int Bits02 = 0x04;
                     Offset01 = 0x05;
                     temp = (byte)Class_PELRAVELCommService.readCMOS((int)HW_M_CMOS_NVM_INDEX.CMOS, (int)HW_M_CMOS_NVM_INDEX.OFFSET236);
@@ -2642,7 +2642,7 @@ namespace CommandCenter.MB.AMD.FM2
                     Class_PELRAVELCommService.writeIOPort((int)HW_M_CMOS_NVM_INDEX.INDEX, (int)HW_M_CMOS_NVM_INDEX.DATA_);
                     break;
 
-                case (int)vt.SP1.CHECKBOX.VCORE_TOLERANCE:
+                case (int)SP1.CHECKBOX.VCORE_TOLERANCE:
                     Offset01 = 0x07;
                     int offset02 = 0x06;
                     int tolerance = (int)Convert.ToDouble(ValueToSet);
@@ -2652,7 +2652,7 @@ namespace CommandCenter.MB.AMD.FM2
                     Class_PELRAVELCommService.writeCMOS((int)HW_M_CMOS_NVM_INDEX.CMOS, (int)HW_M_CMOS_NVM_INDEX.OFFSET237, tolerance);
                     Class_PELRAVELCommService.writeIOPort((int)HW_M_CMOS_NVM_INDEX.INDEX, (int)HW_M_CMOS_NVM_INDEX.DATA_);
                     break;
-                case (int)vt.SP1.CHECKBOX.PLL_VOLTAGE:
+                case (int)SP1.CHECKBOX.PLL_VOLTAGE:
                     Bits02 = 0x06;
                     int Bits01_07 = 0x07;
                     temp = (byte)Class_PELRAVELCommService.readCMOS((int)HW_M_CMOS_NVM_INDEX.CMOS, (int)HW_M_CMOS_NVM_INDEX.OFFSET216);
@@ -2664,7 +2664,7 @@ namespace CommandCenter.MB.AMD.FM2
                     tolerance |= 1 << 0;//bit0 always set 1
                     Class_PELRAVELCommService.writeCMOS((int)HW_M_CMOS_NVM_INDEX.CMOS, (int)HW_M_CMOS_NVM_INDEX.OFFSET216, tolerance);
                     break;
-                case (int)vt.SP1.CHECKBOX.GPUCLOCK_MODE:
+                case (int)SP1.CHECKBOX.GPUCLOCK_MODE:
                     Offset01 = 0x07;
                     Bits01_07 = 0x06;
                     temp = (byte)Class_PELRAVELCommService.readCMOS((int)HW_M_CMOS_NVM_INDEX.CMOS, (int)HW_M_CMOS_NVM_INDEX.OFFSET229);
@@ -2678,7 +2678,7 @@ namespace CommandCenter.MB.AMD.FM2
                     bits.CopyTo(it, 0);
                     Class_PELRAVELCommService.writeCMOS((int)HW_M_CMOS_NVM_INDEX.CMOS, (int)HW_M_CMOS_NVM_INDEX.OFFSET229, it[0]);
                     break;
-                case (int)vt.SP1.CHECKBOX.COMPENSATION_CPU:
+                case (int)SP1.CHECKBOX.COMPENSATION_CPU:
                     int Bits01_04 = (int)0;
                     int Bits01_05 = (int)1;
                     int Bits01_02 = (int)2;
@@ -2705,19 +2705,19 @@ namespace CommandCenter.MB.AMD.FM2
             int t = Vol;
             switch (t)
             {
-                case (int)vt.Volt.CPU_NB:
+                case (int)Volt.CPU_NB:
                     // pos indexes the code list built with the voltage table, so it must come from
                     // the same table that getVolCount listed.
-                    if (SystemInfor((int)vt.Volt.CPU_NB) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL1_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL1_PORT, vt.Vol1ToSMBVal[pos]);
+                    if (SystemInfor((int)Volt.CPU_NB) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL1_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL1_PORT, vt.Vol1ToSMBVal[pos]);
                     break;
-                case (int)vt.Volt.CPU:
-                    if (SystemInfor((int)vt.Volt.CPU) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL2_PORT, vt.Vol2ToSMBVal[pos]);
+                case (int)Volt.CPU:
+                    if (SystemInfor((int)Volt.CPU) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL2_PORT, vt.Vol2ToSMBVal[pos]);
                     break;
-                case (int)vt.Volt.SYS:
-                    if (SystemInfor((int)vt.Volt.SYS) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL3_PORT, vt.Vol3ToSMBVal[pos]);
+                case (int)Volt.SYS:
+                    if (SystemInfor((int)Volt.SYS) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL3_PORT, vt.Vol3ToSMBVal[pos]);
                     break;
-                case (int)vt.Volt.VDDG_CCD:
-                    if (SystemInfor((int)vt.Volt.VDDG_CCD) != "")
+                case (int)Volt.VDDG_CCD:
+                    if (SystemInfor((int)Volt.VDDG_CCD) != "")
                     {
                         switch (pos)
                         {
@@ -2738,29 +2738,29 @@ namespace CommandCenter.MB.AMD.FM2
                         }
                     }
                     break;
-                case (int)vt.Volt.VDDP_1_8:
-                    if (SystemInfor((int)vt.Volt.VDDP_1_8) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL5_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL5_PORT, vt.Vol5ToSMBVal[pos]);
+                case (int)Volt.VDDP_1_8:
+                    if (SystemInfor((int)Volt.VDDP_1_8) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL5_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL5_PORT, vt.Vol5ToSMBVal[pos]);
                     break;
-                case (int)vt.Volt.VTT: // DDR
+                case (int)Volt.VTT: // DDR
                     break;
-                case (int)vt.Volt.CPU_VSIN:
-                    if (SystemInfor((int)vt.Volt.CPU_VSIN) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT, vt.DDRRefToSMBVal[pos]);
+                case (int)Volt.CPU_VSIN:
+                    if (SystemInfor((int)Volt.CPU_VSIN) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT, vt.DDRRefToSMBVal[pos]);
                     break;
-                case (int)vt.Volt.GFX_VOL:
-                    if (SystemInfor((int)vt.Volt.GFX_VOL) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT, vt.DDRRefToSMBVal[pos]);
+                case (int)Volt.GFX_VOL:
+                    if (SystemInfor((int)Volt.GFX_VOL) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT, vt.DDRRefToSMBVal[pos]);
                     break;
-                case (int)vt.Volt.ODT:    // VDDG_IOD
-                    if (SystemInfor((int)vt.Volt.ODT) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT, vt.DDRRefToSMBVal[pos]);
+                case (int)Volt.ODT:    // VDDG_IOD
+                    if (SystemInfor((int)Volt.ODT) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT, vt.DDRRefToSMBVal[pos]);
                     break;
-                case (int)vt.Volt.DRAMREF:
-                    if (SystemInfor((int)vt.Volt.DRAMREF) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL4_PORT, vt.DDRRefToSMBVal[pos]);
+                case (int)Volt.DRAMREF:
+                    if (SystemInfor((int)Volt.DRAMREF) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL4_PORT, vt.DDRRefToSMBVal[pos]);
                     break;
-                case (int)vt.Volt.DDRRefCH5:
-                    if (SystemInfor((int)vt.Volt.DDRRefCH5) != "") uP1618.setGPUVoltage((int)DEVICE_SLAVE_ADDRESS.VOL1_SLV, vt.DDRRef5[pos]);
+                case (int)Volt.DDRRefCH5:
+                    if (SystemInfor((int)Volt.DDRRefCH5) != "") uP1618.setGPUVoltage((int)DEVICE_SLAVE_ADDRESS.VOL1_SLV, vt.DDRRef5[pos]);
                     break;
 
-                case (int)vt.Volt.DRAMREFCH2:
-                    if (SystemInfor((int)vt.Volt.DRAMREFCH2) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL6_PORT, vt.DDRRefToSMBVal[pos]);
+                case (int)Volt.DRAMREFCH2:
+                    if (SystemInfor((int)Volt.DRAMREFCH2) != "") Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL6_PORT, vt.DDRRefToSMBVal[pos]);
                     break;
             }
         }
@@ -2779,46 +2779,46 @@ namespace CommandCenter.MB.AMD.FM2
             switch (info)
             {
                 #region SuperIO
-                case (int)vt.SP1.SYSINFO.INFO.CHIPSET_VENDOR:
+                case (int)SP1.SYSINFO.INFO.CHIPSET_VENDOR:
                     sRet = ("AMD");
                     break;
-                case (int)vt.SP1.SYSINFO.INFO.MAINBOARD_AUX_VENDOR:
+                case (int)SP1.SYSINFO.INFO.MAINBOARD_AUX_VENDOR:
                     sRet = (this.sMB);
                     break;
 
 
-                case (int)vt.SP1.SYSINFO.INFO.VGA_VENDOR:
+                case (int)SP1.SYSINFO.INFO.VGA_VENDOR:
                     sRet = ("AMD");
                     break;
 
-                case (int)vt.SP1.SYSINFO.INFO.SUPERIO_VENDOR:
+                case (int)SP1.SYSINFO.INFO.SUPERIO_VENDOR:
                     sRet = ("Fintek");
                     break;
-                case (int)vt.SP1.SYSINFO.INFO.SUPERIO_CHIP:
+                case (int)SP1.SYSINFO.INFO.SUPERIO_CHIP:
                     sRet = ("F71878AD");
                     break;
                 #endregion
                 // SP1
                 #region CPU Group
-                case (int)vt.Volt.PLL:
-                    sRet = (SystemInfor((int)vt.SYS.INFO.CPU_INFO) == "P67") ? ("PLL Voltage Override") : ("");
+                case (int)Volt.PLL:
+                    sRet = (SystemInfor((int)SYS.INFO.CPU_INFO) == "P67") ? ("PLL Voltage Override") : ("");
                     break;
-                case (int)vt.Volt.CPURatio:
+                case (int)Volt.CPURatio:
                     // The ratio item is hidden (empty) when the OS string contains "10".
                     if (Cass_MSIWMIService.get_OS().Contains("10"))
                         sRet = ("");
                     else
                         sRet = ("CPU Ratio");
                     break;
-                case (int)vt.Volt.GPURatio:
+                case (int)Volt.GPURatio:
                     sRet = "1";
                     break;
-                case (int)vt.Volt.PCIe:
+                case (int)Volt.PCIe:
                     break;
                 case 0x0087:// IGP Memory
                     sRet = "";
                     break;
-                case (int)vt.Volt.CPUREFCLK:
+                case (int)Volt.CPUREFCLK:
                     sRet = ("Base Clock (MHz)");
                     break;
                 case 0x0086:
@@ -2827,123 +2827,123 @@ namespace CommandCenter.MB.AMD.FM2
                 #endregion
                 // SP2
                 #region Mainboard Group
-                case (int)vt.Volt.CPU_NB:
+                case (int)Volt.CPU_NB:
                     sRet = "";
                     break;
-                case (int)vt.Volt.CPU:
+                case (int)Volt.CPU:
                     sRet = "";
                     break;
-                case (int)vt.Volt.VDDG_CCD:
+                case (int)Volt.VDDG_CCD:
                     sRet = "DRAM Voltage";
                     break;
-                case (int)vt.Volt.VTT: // DDR
+                case (int)Volt.VTT: // DDR
                     sRet = "";
                     break;
-                case (int)vt.Volt.CPU_VSIN:
+                case (int)Volt.CPU_VSIN:
                     sRet = "";
                     break;
-                case (int)vt.Volt.ODT:
+                case (int)Volt.ODT:
                     sRet = "";
                     break;
-                case (int)vt.Volt.DRAMREF:
+                case (int)Volt.DRAMREF:
                     sRet = "";
                     break;
-                case (int)vt.Volt.RefNB:
+                case (int)Volt.RefNB:
                     sRet = ("");
                     break;
-                case (int)vt.Volt.DDRRef:
+                case (int)Volt.DDRRef:
                     sRet = "DDR VREF";
                     break;
-                case (int)vt.Volt.CHIPSET_VOL:
+                case (int)Volt.CHIPSET_VOL:
                     sRet = ("");
                     break;
-                case (int)vt.Volt.CH5_REF:
+                case (int)Volt.CH5_REF:
                     sRet = ("");
                     break;
-                case (int)vt.Volt.GFX_VOL: // IGP Voltage
+                case (int)Volt.GFX_VOL: // IGP Voltage
                     sRet = "";
                     break;
-                case (int)vt.Volt.DRAMREFCH2:
+                case (int)Volt.DRAMREFCH2:
                     sRet = "";
                     break;
-                case (int)vt.Volt.DDRRefCH5:
+                case (int)Volt.DDRRefCH5:
                     sRet = "";
                     break;
-                case (int)vt.Volt.User:
+                case (int)Volt.User:
                     sRet = ("");
                     break;
-                case (int)vt.Volt.OFFIN:
+                case (int)Volt.OFFIN:
                     sRet = ("");
                     break;
-                case (int)vt.Volt.ONIN:
+                case (int)Volt.ONIN:
                     sRet = ("");
                     break;
 
                 #endregion
                 // SP3
                 #region Cooling Group
-                case (int)vt.Cooling.VCCSA:
+                case (int)Cooling.VCCSA:
                     sRet = "CPU-NB Voltage";
                     break;
-                case (int)vt.Cooling.VDIMM:
+                case (int)Cooling.VDIMM:
                     sRet = "DRAM Voltage";
                     break;
-                case (int)vt.Cooling.VCORE:
+                case (int)Cooling.VCORE:
                     sRet = ("");
                     break;
-                case (int)vt.Cooling.V12:
+                case (int)Cooling.V12:
                     sRet = ("");
                     break;
-                case (int)vt.Cooling.FAN_CPU:
+                case (int)Cooling.FAN_CPU:
                     sRet = ("CPU Fan");
                     break;
-                case (int)vt.Cooling.FAN_SYS1:
+                case (int)Cooling.FAN_SYS1:
                     sRet = ("System Fan 1");
                     break;
-                case (int)vt.Cooling.FAN_SYS2:
+                case (int)Cooling.FAN_SYS2:
                     sRet = "";
                     break;
-                case (int)vt.Cooling.FAN_SYS3:
+                case (int)Cooling.FAN_SYS3:
                     sRet = "";
                     break;
-                case (int)vt.Cooling.FAN_SYS4:
+                case (int)Cooling.FAN_SYS4:
                     sRet = "";
                     break;
 
-                case (int)vt.Cooling.TMPIN1:
+                case (int)Cooling.TMPIN1:
                     break;
-                case (int)vt.Cooling.TMPIN2:
+                case (int)Cooling.TMPIN2:
                     sRet = "";
                     break;
-                case (int)vt.Cooling.TMPIN3:
+                case (int)Cooling.TMPIN3:
                     break;
                 #endregion
-                case (int)vt.Misc.DRAM_TRAVERSE:
+                case (int)Misc.DRAM_TRAVERSE:
                     sRet = ("");
                     break;
-                case (int)vt.Cooling.MANUAL_CONTROL1:
+                case (int)Cooling.MANUAL_CONTROL1:
                     sRet = "";
                     break;
-                case (int)vt.Cooling.MANUAL_CONTROL2:
+                case (int)Cooling.MANUAL_CONTROL2:
                     sRet = "";
                     break;
-                case (int)vt.Cooling.MANUAL_CONTROL3:
+                case (int)Cooling.MANUAL_CONTROL3:
                     sRet = "";
                     break;
-                case (int)vt.Cooling.MANUAL_CONTROL4:
+                case (int)Cooling.MANUAL_CONTROL4:
                     sRet = "";
                     break;
-                case (int)vt.Cooling.MANUAL_CONTROL5:
+                case (int)Cooling.MANUAL_CONTROL5:
                     sRet = "";
                     break;
                 // SP4
                 #region Power Phase
-                case (int)vt.SYS.INFO.PHASE_GENIE:
+                case (int)SYS.INFO.PHASE_GENIE:
                     sRet = "";
                     break;
                 #endregion// SP5
                 #region LED
-                case (int)vt.SYS.INFO.OVER_LED:
+                case (int)SYS.INFO.OVER_LED:
                     if (index == 2)
                     {
                         sRet = "image2\\LED\\AllD\\All_Default.bmp";
@@ -2966,18 +2966,18 @@ namespace CommandCenter.MB.AMD.FM2
                     else
                     {
                         int count = 0;
-                        if (SystemInfor((int)vt.SYS.INFO.PHASE_GENIE, index) != "") count++;
-                        if (SystemInfor((int)vt.SYS.INFO.GEN_V1, index) != "") count++;
-                        if (SystemInfor((int)vt.SYS.INFO.GEN_V2, index) != "") count++;
-                        if (SystemInfor((int)vt.SYS.INFO.GEN_V3, index) != "") count++;
-                        if (SystemInfor((int)vt.SYS.INFO.GEN_V4, index) != "") count++;
-                        if (SystemInfor((int)vt.SYS.INFO.GEN_V5, index) != "") count++;
+                        if (SystemInfor((int)SYS.INFO.PHASE_GENIE, index) != "") count++;
+                        if (SystemInfor((int)SYS.INFO.GEN_V1, index) != "") count++;
+                        if (SystemInfor((int)SYS.INFO.GEN_V2, index) != "") count++;
+                        if (SystemInfor((int)SYS.INFO.GEN_V3, index) != "") count++;
+                        if (SystemInfor((int)SYS.INFO.GEN_V4, index) != "") count++;
+                        if (SystemInfor((int)SYS.INFO.GEN_V5, index) != "") count++;
                     }
                     break;
-                case (int)vt.SYS.INFO.PHASE_LED:
+                case (int)SYS.INFO.PHASE_LED:
                     if (index == 2)
                     {
-                        if (SystemInfor((int)vt.SYS.INFO.PHASE_GENIE, index) != "")
+                        if (SystemInfor((int)SYS.INFO.PHASE_GENIE, index) != "")
                             sRet = "image2\\LED\\CPU Phase LED\\CPU Phase LED_Default.bmp";
                     }
                     else if (index == 3)
@@ -3015,13 +3015,13 @@ namespace CommandCenter.MB.AMD.FM2
                     }
                     else
                     {
-                        sRet = (SystemInfor((int)vt.SYS.INFO.PHASE_GENIE, index) == "") ? "" : (SystemInfor((int)vt.SYS.INFO.PHASE_GENIE, index) + " LED");
+                        sRet = (SystemInfor((int)SYS.INFO.PHASE_GENIE, index) == "") ? "" : (SystemInfor((int)SYS.INFO.PHASE_GENIE, index) + " LED");
                     }
                     break;
-                case (int)vt.SYS.INFO.ENLARGE_OVER_LED:
+                case (int)SYS.INFO.ENLARGE_OVER_LED:
                     if (index == 2)
                     {
-                        if (SystemInfor((int)vt.SYS.INFO.GEN_V1, index) != "")
+                        if (SystemInfor((int)SYS.INFO.GEN_V1, index) != "")
                             sRet = "image2\\LED\\drmos\\DrMOS LED_(default).bmp";
                     }
                     else if (index == 3)
@@ -3066,10 +3066,10 @@ namespace CommandCenter.MB.AMD.FM2
                     }
                     else
                     {
-                        sRet = (SystemInfor((int)vt.SYS.INFO.GEN_V1, index) == "") ? "" : (SystemInfor((int)vt.SYS.INFO.GEN_V1, index) + " LED");
+                        sRet = (SystemInfor((int)SYS.INFO.GEN_V1, index) == "") ? "" : (SystemInfor((int)SYS.INFO.GEN_V1, index) + " LED");
                     }
                     break;
-                case (int)vt.SYS.INFO.N_CPU:
+                case (int)SYS.INFO.N_CPU:
                     if (index == 6)
                     {
                         sRet = "430";
@@ -3097,7 +3097,7 @@ namespace CommandCenter.MB.AMD.FM2
                         sRet = "1";
                     }
                     break;
-                case (int)vt.SYS.INFO.N_DDR2:
+                case (int)SYS.INFO.N_DDR2:
                     if (index == 6)
                     {
                         sRet = "589";
@@ -3111,7 +3111,7 @@ namespace CommandCenter.MB.AMD.FM2
                         sRet = "image2\\LED\\N_DDR2.bmp";
                     }
                     break;
-                case (int)vt.SYS.INFO.N_DDR3:
+                case (int)SYS.INFO.N_DDR3:
                     if (index == 6)
                     {
                         sRet = "630";
@@ -3125,7 +3125,7 @@ namespace CommandCenter.MB.AMD.FM2
                         sRet = "image2\\LED\\N_DDR2.bmp";
                     }
                     break;
-                case (int)vt.SYS.INFO.N_VGA:
+                case (int)SYS.INFO.N_VGA:
                     if (index == 6)
                     {
                         sRet = "686";
@@ -3140,103 +3140,103 @@ namespace CommandCenter.MB.AMD.FM2
                     }
                     break;
 
-                case (int)vt.SYS.INFO.N_TEST_POINT:
+                case (int)SYS.INFO.N_TEST_POINT:
                     sRet = "";
                     break;
 
-                case (int)vt.SYS.INFO.N_COM:
+                case (int)SYS.INFO.N_COM:
                     sRet = "";
                     break;
 
-                case (int)vt.SYS.INFO.N_RESET:
+                case (int)SYS.INFO.N_RESET:
                     sRet = "1";
                     break;
 
-                case (int)vt.SYS.INFO.N_CLRCMOS:
+                case (int)SYS.INFO.N_CLRCMOS:
                     sRet = "1";
                     break;
 
-                case (int)vt.SYS.INFO.ENLARGE_N_TEST_POINT:
+                case (int)SYS.INFO.ENLARGE_N_TEST_POINT:
                     sRet = "";
                     break;
-                case (int)vt.SYS.INFO.ENLARGE_N_COM:
+                case (int)SYS.INFO.ENLARGE_N_COM:
                     sRet = "1";
                     break;
 
-                case (int)vt.SYS.INFO.ENLARGE_N_RESET:
+                case (int)SYS.INFO.ENLARGE_N_RESET:
                     sRet = "1";
                     break;
 
-                case (int)vt.SYS.INFO.ENLARGE_N_CLRCMOS:
+                case (int)SYS.INFO.ENLARGE_N_CLRCMOS:
                     sRet = "1";
                     break;
                 #endregion
                 // Temp
                 #region Temp
-                case (int)vt.Temp.CPU:
+                case (int)Temp.CPU:
                     sRet = "CPU";
                     break;
-                case (int)vt.Temp.SYSTEM:
+                case (int)Temp.SYSTEM:
                     sRet = "System";
                     break;
-                case (int)vt.Temp.NB:
+                case (int)Temp.NB:
                     sRet =  "";
                     break;
-                case (int)vt.Temp.MB:
+                case (int)Temp.MB:
                     sRet = ("");
                     break;
-                case (int)vt.Temp.MAX:
+                case (int)Temp.MAX:
                     sRet = ("");
                     break;
-                case (int)vt.Temp.DrMOS1:
+                case (int)Temp.DrMOS1:
                     sRet = "";
                     break;
-                case (int)vt.Temp.DrMOS2:
+                case (int)Temp.DrMOS2:
                     sRet = "";
                     break;
-                case (int)vt.Temp.DrMOS3:
+                case (int)Temp.DrMOS3:
                     sRet = "";
                     break;
-                case (int)vt.Temp.DrMOS4:
+                case (int)Temp.DrMOS4:
                     sRet = "";
                     break;
-                case (int)vt.Temp.DrMOS5:
+                case (int)Temp.DrMOS5:
                     sRet = "";
                     break;
-                case (int)vt.Temp.DrMOS6:
+                case (int)Temp.DrMOS6:
                     sRet = "";
                     break;
-                case (int)vt.Temp.DrMOS7:
+                case (int)Temp.DrMOS7:
                     sRet = "";
                     break;
-                case (int)vt.Temp.DrMOS8:
+                case (int)Temp.DrMOS8:
                     sRet = "";
                     break;
-                case (int)vt.Temp.DrMOS9:
+                case (int)Temp.DrMOS9:
                     sRet = "";
                     break;
-                case (int)vt.Temp.DrMOS10:
+                case (int)Temp.DrMOS10:
                     sRet = "";
                     break;
-                case (int)vt.Temp.RCV:
-                case (int)vt.Temp.RCVR:
+                case (int)Temp.RCV:
+                case (int)Temp.RCVR:
                     sRet = "";
                     break;
-                case (int)vt.Temp.Diode:
+                case (int)Temp.Diode:
                     sRet = "";
                     break;
-                case (int)vt.Temp.VCAP:
+                case (int)Temp.VCAP:
                     sRet = "";
                     break;
                 #endregion
                 // Command Center
                 #region Command Center
-                case (int)vt.Chipset.VENDER:
+                case (int)Chipset.VENDER:
                     sRet = "Realtek";
                     break;
                 #endregion
                 #region Feature Ex.
-                case (int)vt.SYS.INFO.CPU_INFO:
+                case (int)SYS.INFO.CPU_INFO:
                     sRet = (this.sMB);
                     break;
                 #endregion
@@ -3246,18 +3246,18 @@ namespace CommandCenter.MB.AMD.FM2
                     break;
                 #endregion
                 #region
-                case (int)vt.SYS.INFO.OVER_LED_ENABLE:
+                case (int)SYS.INFO.OVER_LED_ENABLE:
                     sRet = "";
                     break;
                 #endregion
                 #region New Flag
-                case (int)vt.Misc.NewBios:// New Bios flag (0x8b)
+                case (int)Misc.NewBios:// New Bios flag (0x8b)
                     bRet = (byte)Convert.ToByte(Class_PELRAVELCommService.get_NewBios());
                     // The flag is the top bit of the byte.
                     sRet = ((bRet >> 7) == 1) ? ("1") : ("");
 
                     break;
-                case (int)vt.Misc.NewFlag:// New Bios flag (0x8b)
+                case (int)Misc.NewFlag:// New Bios flag (0x8b)
                     bRet = Convert.ToByte(Class_PELRAVELCommService.get_NewFlag());
                     // The flag is bit 6.
                     bRet = (byte)(bRet & 0x40);
@@ -3327,6 +3327,239 @@ namespace CommandCenter.MB.AMD.FM2
             DATA_,
             OFFSET237,
             OFFSET229
+        }
+        public static class DDRTool
+        {
+            public enum Timing
+            {
+                DIMMFrequencyTarget = 42000000,
+                TestDIMM
+            }
+        }
+        public static class SP3
+        {
+            public enum CONTROL
+            {
+                CHIPSET = 40700000,
+                System2
+            }
+            public enum FAN
+            {
+                CHIPSET_CONTROL = 40800000
+            }
+            public enum AUTOFAN
+            {
+                CHIPSET = 41000000,
+                System2,
+                System3
+            }
+            public enum TEMPCONTROL
+            {
+                CHIPSET = 41300000,
+                System2
+            }
+            public enum DEFAULT
+            {
+                CHIPSET = 41600000,
+                System2,
+                System3
+            }
+        }
+        public static class SYS
+        {
+            public enum INFO
+            {
+                CPU_INFO = 40400000,
+                PHASE_GENIE,
+                PHASE_LED,
+                GEN_V1,
+                GEN_V2,
+                GEN_V3,
+                GEN_V4,
+                GEN_V5,
+                DDR_VENDER,
+                OVER_LED,
+                ENLARGE_OVER_LED,
+                ENLARGE_PHASE_LED,
+                ENLARGE_DEBUG_LED,
+                ENLARGE_POWER_LED,
+                ENLARGE_LED,
+                N_CPU,
+                N_DDR2,
+                N_DDR3,
+                N_VGA,
+                N_TEST_POINT,
+                N_COM,
+                N_RESET,
+                N_CLRCMOS,
+                ENLARGE_N_TEST_POINT,
+                ENLARGE_N_COM,
+                ENLARGE_N_RESET,
+                ENLARGE_N_CLRCMOS,
+                OVER_LED_ENABLE
+            }
+        }
+        public static class SP1
+        {
+            public enum CMOS
+            {
+                CPU_ADVANCE_MULTIPLIER = 40300000,
+                LOADLINE_MODE,
+                LOADLINE_MODE2,
+                GPUCLOCK_MODE
+            }
+            public enum CONTROL
+            {
+                CPU = 40500000,
+                SYSTEM1,
+                SYSTEM2
+            }
+            public enum FAN
+            {
+                CPU_CONTROL = 40600000,
+                SYSTEM_CONTROL1,
+                SYSTEM_CONTROL2,
+                NUM_ADDR,
+                CPU_MIN_SPEED,
+                CPU_MAX_SPEED,
+                CPU_LOW_TEMP,
+                CPU_HIGH_TEMP,
+                SYSTEM_MIN_SPEED1,
+                SYSTEM_MAX_SPEED1,
+                SYSTEM_LOW_TEMP1,
+                SYSTEM_HIGH_TEMP1,
+                SYSTEM_MIN_SPEED2,
+                SYSTEM_MAX_SPEED2,
+                SYSTEM_LOW_TEMP2,
+                SYSTEM_HIGH_TEMP2,
+                CPU,
+                SYSTEM1,
+                SYSTEM2
+            }
+            public enum AUTOFAN
+            {
+                CPU = 40900000,
+                SYSTEM1,
+                SYSTEM2
+            }
+            public enum NUM_ADDR
+            {
+                CPU = 41100000
+            }
+            public enum TEMPCONTROL
+            {
+                CPU = 41200000,
+                SYSTEM1,
+                SYSTEM2
+            }
+            public enum DEFAULT
+            {
+                CPU = 41500000,
+                SYSTEM1,
+                SYSTEM2
+            }
+            public enum CHECKBOX
+            {
+                CPU_VR_VOLTAGE = 41800000,
+                LOADLINE,
+                CPU_OC_MODE,
+                VCORE_TOLERANCE,
+                PLL_VOLTAGE,
+                COMPENSATION_CPU,
+                GPUCLOCK_MODE
+            }
+            public enum SYSINFO
+            {
+                INFO = 41900000
+            }
+        }
+        public enum Chipset
+        {
+            VENDER = 42100000
+        }
+        public enum Misc
+        {
+            CPUVSEL2ENABLE = 41700000,
+            DRAM_TRAVERSE,
+            NewBios,
+            NewFlag
+        }
+        public enum Temp
+        {
+            SYSTEM = 41400000,
+            CPU,
+            NB,
+            MB,
+            MAX,
+            DrMOS1,
+            DrMOS2,
+            DrMOS3,
+            DrMOS4,
+            DrMOS5,
+            DrMOS6,
+            DrMOS7,
+            DrMOS8,
+            DrMOS9,
+            DrMOS10,
+            RCV,
+            RCVR,
+            Diode,
+            VCAP
+        }
+        public enum Cooling
+        {
+            VCCSA = 40200000,
+            VDIMM,
+            VCORE,
+            V12,
+            FAN_CPU,
+            FAN_SYS1,
+            FAN_SYS2,
+            FAN_SYS3,
+            FAN_SYS4,
+            TMPIN1,
+            TMPIN2,
+            TMPIN3,
+            MANUAL_CONTROL1,
+            MANUAL_CONTROL2,
+            MANUAL_CONTROL3,
+            MANUAL_CONTROL4,
+            MANUAL_CONTROL5
+        }
+        public enum Volt
+        {
+            CPU = 40100000,
+            SYS,
+            VDDG_CCD,
+            VDDP_1_8,
+            VTT,
+            CPU_VSIN,
+            GFX_VOL,
+            ODT,
+            DRAMREF,
+            DDRRefCH5,
+            DRAMREFCH2,
+            CPURatio,
+            CPU_NB,
+            CPUREFCLK,
+            GPURatio,
+            PLL,
+            FAN_Threshold,
+            PhaseCPU,
+            DrMOSPhase,
+            FanManual,
+            PCIe,
+            RefNB,
+            DDRRef,
+            CHIPSET_VOL,
+            CH5_REF,
+            User,
+            OFFIN,
+            ONIN,
+            DrMOSPhaseCntl,
+            DrMOSCurrentCntl,
+            DrMOSLoadLine,
+            DrMOSCurrent
         }
     }
 }
