@@ -595,8 +595,8 @@ namespace QUALETRO.Device
             // from the lease.
             if (interfaceToUpdate.IPv4Mode == IPv4Mode.DHCP)
             {
-                return new Result(ResultValue.OperationInvalid, functionName: nameof(SetDnsServers),
-                    message: "Cannot set the DNS addresses when the mode is DHCP");
+                return new Result(ResultValue.OperationInvalid, source: nameof(SetDnsServers),
+                    details: "Cannot set the DNS addresses when the mode is DHCP");
             }
 
             var interfaceId = GetNetworkInterfaceId();
@@ -610,17 +610,17 @@ namespace QUALETRO.Device
 
                 if (saveStatus)
                 {
-                    return new Result(ResultValue.Success, functionName: nameof(SetDnsServers),
-                        message: "DNS server addresses set");
+                    return new Result(ResultValue.Success, source: nameof(SetDnsServers),
+                        details: "DNS server addresses set");
                 }
 
-                return new Result(ResultValue.OperationFailed, functionName: nameof(SetDnsServers),
-                    message: "DNS server addresses failed");
+                return new Result(ResultValue.OperationFailed, source: nameof(SetDnsServers),
+                    details: "DNS server addresses failed");
             }
 
             // Reached only when the port has no mapped card interface.
-            return new Result(ResultValue.OperationFailed, functionName: nameof(SetDnsServers),
-                message: "DNS server addresses not set - unable to find " + cardInterface);
+            return new Result(ResultValue.OperationFailed, source: nameof(SetDnsServers),
+                details: "DNS server addresses not set - unable to find " + cardInterface);
         }
 
         private void DisableIpv6Address(EthernetInterface interfaceToUpdate)
@@ -673,8 +673,8 @@ namespace QUALETRO.Device
             // SetDnsServers.
             if (interfaceToUpdate.IPv6Mode == IPv6Mode.DHCP)
             {
-                return new Result(ResultValue.OperationInvalid, functionName: nameof(SetDnsServers),
-                    message: "Cannot set the DNS addresses when the mode is DHCP");
+                return new Result(ResultValue.OperationInvalid, source: nameof(SetDnsServers),
+                    details: "Cannot set the DNS addresses when the mode is DHCP");
             }
 
             var interfaceId = GetNetworkInterfaceId();
@@ -685,16 +685,16 @@ namespace QUALETRO.Device
 
                 if (saveStatus)
                 {
-                    return new Result(ResultValue.Success, functionName: nameof(SetDnsServers),
-                        message: "DNS server addresses set");
+                    return new Result(ResultValue.Success, source: nameof(SetDnsServers),
+                        details: "DNS server addresses set");
                 }
 
-                return new Result(ResultValue.OperationFailed, functionName: nameof(SetDnsServers),
-                    message: "DNS server addresses set failed");
+                return new Result(ResultValue.OperationFailed, source: nameof(SetDnsServers),
+                    details: "DNS server addresses set failed");
             }
 
-            return new Result(ResultValue.OperationFailed, functionName: nameof(SetDnsServers),
-                message: "DNS server addresses not set - unable to find " + cardInterface);
+            return new Result(ResultValue.OperationFailed, source: nameof(SetDnsServers),
+                details: "DNS server addresses not set - unable to find " + cardInterface);
         }
         #endregion
     }

@@ -245,7 +245,7 @@ namespace QUALETRO.Device
 
         public void DispatchLogChanged(string logMessage)
         {
-            DispatchLogChanged(new LogMessage() { Message = logMessage, DateCreated = DateTime.Now });
+            DispatchLogChanged(new LogMessage() { Message = logMessage, Time = DateTime.Now.ToString("o") });
         }
         public Task<Tuple<AggregateResult, Settings>> SetSettingsAsync(IDeviceSettings updatedSettings, SettingsExtraData extraData, string userName, string ipAddress)
         {
@@ -307,7 +307,7 @@ namespace QUALETRO.Device
         /// <summary>Tally lights are driven by an external tally controller, which this device has none of.</summary>
         public Result SetTallyState(int index, bool enabled)
         {
-            return new Result(ResultValue.NotAvailable, nameof(SetTallyState), "No tally controller");
+            return new Result(ResultValue.ResourceUnavailable, nameof(SetTallyState), "No tally controller");
         }
 
         public void StartTallyMonitorThread()

@@ -417,7 +417,7 @@ namespace QUALETRO.Device
             if (isAudioEnabledOnDevice == false) return new QUALETRO.Types.Result(
                 value: QUALETRO.Types.ResultValue.OperationFailed,
                 source: "LocalPreview_DestroyAudioPlayback",
-                e: "Audio is disabled across device");
+                details: "Audio is disabled across device");
 
             // No playback module counts as a failure, with no message attached.
             if (xmslPreviewData.AudioPlayback.Handle == 0) return new QUALETRO.Types.Result(
@@ -697,7 +697,7 @@ namespace QUALETRO.Device
             if (isAudioEnabledOnDevice == false) return new QUALETRO.Types.Result(
                 value: QUALETRO.Types.ResultValue.OperationFailed,
                 source: "LocalPreview_ReleaseAudioCapture",
-                e: "Audio is disabled across device");
+                details: "Audio is disabled across device");
 
             // First, attempt to find Pipeline module that has the same port index 
             // as the audio capture used here
@@ -804,7 +804,7 @@ namespace QUALETRO.Device
                         result = new QUALETRO.Types.LowLevelResult(
                             returnCode: returnCode,
                             source: "LocalPreview_ReleaseAudioCapture",
-                            e: resultText);
+                            details: resultText);
                     }
                     else
                     {
@@ -822,7 +822,7 @@ namespace QUALETRO.Device
                         result = new QUALETRO.Types.Result(
                             value: QUALETRO.Types.ResultValue.OperationFailed,
                             source: "LocalPreview_ReleaseAudioCapture",
-                            e: resultText);
+                            details: resultText);
                     }
                 }
                 else
@@ -838,7 +838,7 @@ namespace QUALETRO.Device
                     result = new QUALETRO.Types.Result(
                         value: QUALETRO.Types.ResultValue.FormatNotSupported,
                         source: "LocalPreview_ReleaseAudioCapture",
-                        e: resultText);
+                        details: resultText);
                 }
             }
 
@@ -973,7 +973,7 @@ namespace QUALETRO.Device
                         result = new QUALETRO.Types.Result(
                             value: QUALETRO.Types.ResultValue.OperationFailed,
                             source: "LocalPreview_ReleaseVideoCapture",
-                            e: resultText);
+                            details: resultText);
                     }
                 }
                 else
@@ -988,7 +988,7 @@ namespace QUALETRO.Device
                     result = new QUALETRO.Types.Result(
                         value: QUALETRO.Types.ResultValue.FormatNotSupported,
                         source: "LocalPreview_ReleaseVideoCapture",
-                        e: reason);
+                        details: reason);
                 }
             }
             else if (videoCapture.Handle != 0)
@@ -1040,7 +1040,7 @@ namespace QUALETRO.Device
                 result = new QUALETRO.Types.Result(
                     value: QUALETRO.Types.ResultValue.FormatNotSupported,
                     source: "LocalPreview_ReleaseVideoCapture",
-                    e: resultText);
+                    details: resultText);
             }
 
             return result;

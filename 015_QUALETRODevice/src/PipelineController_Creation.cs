@@ -639,7 +639,7 @@ namespace QUALETRO.Device
 
             foreach (IModule module in modules)
             {
-                if (module.IsAStreamerModule())
+                if (StreamerHelper.IsAStreamerModule(module))
                 {
                     results.Add(CreateThisStreamerModule(module, currentModuleByNewModuleID));
                 }
