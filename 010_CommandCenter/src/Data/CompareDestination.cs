@@ -17,7 +17,7 @@ namespace CommandCenter.Data
                 {
                     return string.Compare(item1.Id, item2.Id);
                 }
-                else if (item1.Type == StorageType.DltStorageType_Network) // Networked outputs are inherently less reliable and must therefore always come after local outputs.
+                else if (item1.Type == StorageType.Network) // Networked outputs are inherently less reliable and must therefore always come after local outputs.
                 {
                     return 1;
                 }

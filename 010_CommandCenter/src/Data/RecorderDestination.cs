@@ -88,7 +88,7 @@ namespace CommandCenter.Data
                 // The snapshot is assigned before Id because the Id setter re-evaluates the dirty
                 // state against it.
                 Id = networkPath;
-                Type = StorageType.NET;
+                Type = StorageType.Network;
                 Label = null;
             }
             else
@@ -96,7 +96,7 @@ namespace CommandCenter.Data
                 // USB paths are stored as given, without the slash and whitespace normalisation
                 // used for network paths.
                 Id = destination;
-                Type = StorageType.USB;
+                Type = StorageType.Removable;
                 Label = NotConnectedLabel;
             }
 
@@ -110,7 +110,7 @@ namespace CommandCenter.Data
 
         public RecorderDestination(StorageInformation information)
         {
-            if (type == StorageType.NET)
+            if (type == StorageType.Network)
             {
                 referenceNetworkCredentialsInfo = new NetworkCredentialsInfoBase
                 {
@@ -178,7 +178,7 @@ namespace CommandCenter.Data
                 }
             }
         }
-        private StorageType type = StorageType.USB;
+        private StorageType type = StorageType.Removable;
 
         public bool UserCreated {
             get {
@@ -457,14 +457,14 @@ namespace CommandCenter.Data
 
             // For USB, a report means the drive is present again, so it is marked connected and
             // takes the reported mount state. The network-only steps below are skipped.
-            if(Type == StorageType.USB)
+            if(Type == StorageType.Removable)
             {
                 IsConnected = true;
                 IsMounted = information.IsMounted;
                 return;
             }
 
-            if(Type == StorageType.NET)
+            if(Type == StorageType.Network)
             {
                 // This writes the field directly, so no PropertyChanged is raised for
                 // IsCredentialsEdited.
@@ -489,12 +489,12 @@ namespace CommandCenter.Data
         /// </summary>
         private static string CreateLabel(StorageInformation info)
         {
-            if (info.Type == StorageType.USB)
+            if (info.Type == StorageType.Removable)
             {
                 return $"{info.PartitionLabel} on {info.Model} {info.Vendor}";
             }
 
-            if (info.Type == StorageType.NET)
+            if (info.Type == StorageType.Network)
             {
                 return info.PartitionLabel;
             }

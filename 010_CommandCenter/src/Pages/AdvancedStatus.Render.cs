@@ -461,7 +461,7 @@ namespace CommandCenter.Pages
                         builder.AddMarkupContent(266, "\r\n                                                <br>");
                     }
                     // The encryption line is left out when AES is off.
-                    if (module.Settings.Encryption != AES.OFF)
+                    if (module.Settings.Encryption != AES.NoAES)
                     {
                         builder.OpenElement(267, "span");
                         builder.AddContent(268, "Encryption: ");
@@ -1374,7 +1374,7 @@ namespace CommandCenter.Pages
                         builder.CloseElement();
                         builder.AddMarkupContent(775, "\r\n                                                <br>");
                     }
-                    if (module.Settings.Encryption != AES.OFF)
+                    if (module.Settings.Encryption != AES.NoAES)
                     {
                         builder.OpenElement(776, "span");
                         builder.AddContent(777, "Encryption: ");
@@ -1511,7 +1511,7 @@ namespace CommandCenter.Pages
                 builder.OpenElement(866, "div");
                 builder.AddAttribute(867, "class", "accordion-body");
                 // ANC shows as enabled only for the Video_Audio_ANC output mode.
-                if (decOutputSettings.Settings.OutputMode == OutputCombination.Video_Audio_ANC)
+                if (decOutputSettings.Settings.OutputMode == OutputCombination.AudioVideoAndVanc)
                 {
                     builder.AddMarkupContent(868, "<span>ANC: Enabled</span>\r\n                                            <br>");
                 }

@@ -69,11 +69,11 @@ namespace CommandCenter.Pages
             {
                 switch (encoderViewModel.VideoEncodingMode)
                 {
-                    case QUALETRO.Types.VideoEncodingMode.LowLatency:
+                    case QUALETRO.Types.VideoEncodingMode.RateControlLowLatency:
                         {
                             return localizer["RateControlLowLatency"];
                         }
-                    case QUALETRO.Types.VideoEncodingMode.HighQuality:
+                    case QUALETRO.Types.VideoEncodingMode.RateControlHighQuality:
                         {
                             return localizer["RateControlHighQuality"];
                         }

@@ -81,8 +81,8 @@ namespace CommandCenter.Pages
                 return;
             }
 
-            var isAudioOnly = DerivedViewModel.ContentTypesUsage == AVCombination.AudioOnly;
-            var isVideoOnly = DerivedViewModel.ContentTypesUsage == AVCombination.VideoOnly;
+            var isAudioOnly = DerivedViewModel.ContentTypesUsage == AVCombination.Audio;
+            var isVideoOnly = DerivedViewModel.ContentTypesUsage == AVCombination.Video;
             // Frame size, scaling, pivot and flip are editable only when frame size is forced and
             // the content includes video.
             var frameSettingsDisabled = !DerivedViewModel.UseFrameSize || isAudioOnly;

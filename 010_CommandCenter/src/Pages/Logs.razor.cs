@@ -87,7 +87,7 @@ namespace CommandCenter.Pages
             {
                 __builder.OpenElement(5, "button");
                 __builder.AddAttribute(6, "class", "btn btn-primary text-white shadow rounded-3");
-                __builder.AddAttribute(7, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => StartDownloadAsync(LogFileType.Logs)));
+                __builder.AddAttribute(7, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => StartDownloadAsync(LogFileType.Log)));
                 __builder.AddContent(8, localizer["DownloadLogs"].Value);
                 __builder.CloseElement();
             }
@@ -147,7 +147,7 @@ namespace CommandCenter.Pages
             {
                 __builder.OpenElement(36, "button");
                 __builder.AddAttribute(37, "class", "btn btn-primary text-white shadow rounded-3");
-                __builder.AddAttribute(38, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => StartDownloadAsync(LogFileType.Audits)));
+                __builder.AddAttribute(38, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => StartDownloadAsync(LogFileType.Audit)));
                 __builder.AddContent(39, localizer["DownloadAudits"].Value);
                 __builder.CloseElement();
             }
@@ -205,7 +205,7 @@ namespace CommandCenter.Pages
         {
             if (confirmModal.Confirmation)
             {
-                await EraseLogs(LogFileType.Logs);
+                await EraseLogs(LogFileType.Log);
             }
         }
 
@@ -218,7 +218,7 @@ namespace CommandCenter.Pages
             // The flag is set before the await so the next render shows the cancel button while
             // the package is generated.
             cancelTokenSource = new CancellationTokenSource();
-            bool isAuditsPackage = packageType == LogFileType.Audits;
+            bool isAuditsPackage = packageType == LogFileType.Audit;
 
             if (isAuditsPackage)
             {
@@ -459,7 +459,7 @@ namespace CommandCenter.Pages
                 
                 if (System.IO.File.Exists(localPath))
                 {
-                    if (packageType == LogFileType.Logs)
+                    if (packageType == LogFileType.Log)
                     {
                         DisplayManual = true;
 
@@ -477,7 +477,7 @@ namespace CommandCenter.Pages
 
                         ManualDownload = url;
                     }
-                    else if (packageType == LogFileType.Audits)
+                    else if (packageType == LogFileType.Audit)
                     {
                         DisplayManualAudit = true;
 

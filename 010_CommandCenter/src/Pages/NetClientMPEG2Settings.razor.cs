@@ -34,11 +34,11 @@ namespace CommandCenter.Pages
             {
                 if (value == 0)
                 {
-                    DerivedViewModel.RoutingScheme = QUALETRO.Types.RoutingScheme.UNICAST;
+                    DerivedViewModel.RoutingScheme = QUALETRO.Types.RoutingScheme.Unicast;
                 }
                 else
                 {
-                    DerivedViewModel.RoutingScheme = QUALETRO.Types.RoutingScheme.MULTICAST;
+                    DerivedViewModel.RoutingScheme = QUALETRO.Types.RoutingScheme.Multicast;
                 }
             }
         }

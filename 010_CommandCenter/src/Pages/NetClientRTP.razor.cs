@@ -51,7 +51,7 @@ namespace CommandCenter.Pages
             get
             {
                 // Any scheme other than UNICAST shows the multicast address.
-                if (netClientViewModel.RoutingScheme != QUALETRO.Types.RoutingScheme.UNICAST)
+                if (netClientViewModel.RoutingScheme != QUALETRO.Types.RoutingScheme.Unicast)
                 {
                     return netClientViewModel.MulticastAddress;
                 }
@@ -69,7 +69,7 @@ namespace CommandCenter.Pages
         {
             get
             {
-                if (netClientViewModel.RoutingScheme == QUALETRO.Types.RoutingScheme.UNICAST)
+                if (netClientViewModel.RoutingScheme == QUALETRO.Types.RoutingScheme.Unicast)
                 {
                     return SharedLocalizer.GetLocalizedHtmlString("Unicast");
                 }

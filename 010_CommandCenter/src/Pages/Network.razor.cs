@@ -44,8 +44,8 @@ public partial class Network : MainBaseView, IDisposable
     {
         // Seeded from the view model so the radios show the current mode before any change event
         // arrives.
-        isEth2DHCPChecked = networkSettingsViewModel.EthInterface2Ipv4Mode == IPv4Mode.Dhcp;
-        isEth1DHCPChecked = networkSettingsViewModel.EthInterface1Ipv4Mode == IPv4Mode.Dhcp;
+        isEth2DHCPChecked = networkSettingsViewModel.EthInterface2Ipv4Mode == IPv4Mode.DHCP;
+        isEth1DHCPChecked = networkSettingsViewModel.EthInterface1Ipv4Mode == IPv4Mode.DHCP;
         networkSettingsViewModel.PropertyChanged += OnPropertyChangedHandler;
 
         await base.OnInitializedAsync();
@@ -57,8 +57,8 @@ public partial class Network : MainBaseView, IDisposable
         // is resynced and rendered through InvokeAsync.
         await InvokeAsync(() =>
         {
-            isEth2DHCPChecked = networkSettingsViewModel.EthInterface2Ipv4Mode == IPv4Mode.Dhcp;
-            isEth1DHCPChecked = networkSettingsViewModel.EthInterface1Ipv4Mode == IPv4Mode.Dhcp;
+            isEth2DHCPChecked = networkSettingsViewModel.EthInterface2Ipv4Mode == IPv4Mode.DHCP;
+            isEth1DHCPChecked = networkSettingsViewModel.EthInterface1Ipv4Mode == IPv4Mode.DHCP;
             StateHasChanged();
 
         });

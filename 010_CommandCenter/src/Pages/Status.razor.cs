@@ -194,7 +194,7 @@ namespace CommandCenter.Pages
                     var streamInformation = informationObserver.Information.StreamsInformation.GetValueOrDefault(moduleID);
                     if (streamInformation != null)
                     {
-                        if (streamInformation.Protocol.Equals(StreamingProtocol.Srt))
+                        if (streamInformation.Protocol.Equals(StreamingProtocol.SRT))
                         {
                             // Interlaced streams are halved, which treats each buffer as a field.
                             // Example: 1500 buffers in 30 s is 50, shown as 25.00. Only SRT
@@ -234,7 +234,7 @@ namespace CommandCenter.Pages
             string url = string.Empty;
            
             var streamInformation = informationObserver.Information.StreamsInformation.GetValueOrDefault(moduleID);
-            if (streamInformation != null && streamInformation.Protocol == StreamingProtocol.Rtsp)
+            if (streamInformation != null && streamInformation.Protocol == StreamingProtocol.RTSP)
             {
                 foreach (var rtsp in pipelineService.StreamersRTSP)
                 {
@@ -265,7 +265,7 @@ namespace CommandCenter.Pages
             var streamInformation = informationObserver.Information.StreamsInformation.GetValueOrDefault(moduleID);
             if (streamInformation != null)
             {
-                if (streamInformation.Protocol == StreamingProtocol.Srt)
+                if (streamInformation.Protocol == StreamingProtocol.SRT)
                 {
                     var fpsDivider = streamInformation.FrameRate.Denominator;
                     if (streamInformation.FrameRateDivider != 0)
@@ -297,7 +297,7 @@ namespace CommandCenter.Pages
                     // RtspUrl is cleared first so a non-RTSP row does not show the previous row's
                     // address.
                     RtspUrl = string.Empty;
-                    if (streamInformation.Protocol == StreamingProtocol.Rtsp)
+                    if (streamInformation.Protocol == StreamingProtocol.RTSP)
                     {
                         RtspUrl = streamInformation.StreamAddress;
                     }

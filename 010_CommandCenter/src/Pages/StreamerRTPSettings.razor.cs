@@ -437,49 +437,49 @@ namespace CommandCenter.Pages
         /// </summary>
         private QUALETRO.Types.AudioPairFlags AudioPair1Flag
         {
-            get { return QUALETRO.Types.AudioPairFlags.Pair1; }
+            get { return QUALETRO.Types.AudioPairFlags.AudioPair1; }
             set { DerivedViewModel.FirstAudioPairSelected = true; }
         }
 
         private QUALETRO.Types.AudioPairFlags AudioPair2Flag
         {
-            get { return QUALETRO.Types.AudioPairFlags.Pair2; }
+            get { return QUALETRO.Types.AudioPairFlags.AudioPair2; }
             set { DerivedViewModel.SecondAudioPairSelected = true; }
         }
 
         private QUALETRO.Types.AudioPairFlags AudioPair3Flag
         {
-            get { return QUALETRO.Types.AudioPairFlags.Pair3; }
+            get { return QUALETRO.Types.AudioPairFlags.AudioPair3; }
             set { DerivedViewModel.ThirdAudioPairSelected = true; }
         }
 
         private QUALETRO.Types.AudioPairFlags AudioPair4Flag
         {
-            get { return QUALETRO.Types.AudioPairFlags.Pair4; }
+            get { return QUALETRO.Types.AudioPairFlags.AudioPair4; }
             set { DerivedViewModel.FourthAudioPairSelected = true; }
         }
 
         private QUALETRO.Types.AudioPairFlags AudioPair5Flag
         {
-            get { return QUALETRO.Types.AudioPairFlags.Pair5; }
+            get { return QUALETRO.Types.AudioPairFlags.AudioPair5; }
             set { DerivedViewModel.FifthAudioPairSelected = true; }
         }
 
         private QUALETRO.Types.AudioPairFlags AudioPair6Flag
         {
-            get { return QUALETRO.Types.AudioPairFlags.Pair6; }
+            get { return QUALETRO.Types.AudioPairFlags.AudioPair6; }
             set { DerivedViewModel.SixthAudioPairSelected = true; }
         }
 
         private QUALETRO.Types.AudioPairFlags AudioPair7Flag
         {
-            get { return QUALETRO.Types.AudioPairFlags.Pair7; }
+            get { return QUALETRO.Types.AudioPairFlags.AudioPair7; }
             set { DerivedViewModel.SeventhAudioPairSelected = true; }
         }
 
         private QUALETRO.Types.AudioPairFlags AudioPair8Flag
         {
-            get { return QUALETRO.Types.AudioPairFlags.Pair8; }
+            get { return QUALETRO.Types.AudioPairFlags.AudioPair8; }
             set { DerivedViewModel.EightAudioPairSelected = true; }
         }
 

@@ -383,42 +383,42 @@ namespace CommandCenter.Pages
         /// </summary>
         private AudioPairFlags AudioPair1Flag
         {
-            get => AudioPairFlags.LeftRightPair1;
+            get => AudioPairFlags.AudioPair1;
             set => DerivedViewModel.FirstAudioPairSelected = true;
         }
         private AudioPairFlags AudioPair2Flag
         {
-            get => AudioPairFlags.LeftRightPair2;
+            get => AudioPairFlags.AudioPair2;
             set => DerivedViewModel.SecondAudioPairSelected = true;
         }
         private AudioPairFlags AudioPair3Flag
         {
-            get => AudioPairFlags.LeftRightPair3;
+            get => AudioPairFlags.AudioPair3;
             set => DerivedViewModel.ThirdAudioPairSelected = true;
         }
         private AudioPairFlags AudioPair4Flag
         {
-            get => AudioPairFlags.LeftRightPair4;
+            get => AudioPairFlags.AudioPair4;
             set => DerivedViewModel.FourthAudioPairSelected = true;
         }
         private AudioPairFlags AudioPair5Flag
         {
-            get => AudioPairFlags.LeftRightPair5;
+            get => AudioPairFlags.AudioPair5;
             set => DerivedViewModel.FifthAudioPairSelected = true;
         }
         private AudioPairFlags AudioPair6Flag
         {
-            get => AudioPairFlags.LeftRightPair6;
+            get => AudioPairFlags.AudioPair6;
             set => DerivedViewModel.SixthAudioPairSelected = true;
         }
         private AudioPairFlags AudioPair7Flag
         {
-            get => AudioPairFlags.LeftRightPair7;
+            get => AudioPairFlags.AudioPair7;
             set => DerivedViewModel.SeventhAudioPairSelected = true;
         }
         private AudioPairFlags AudioPair8Flag
         {
-            get => AudioPairFlags.LeftRightPair8;
+            get => AudioPairFlags.AudioPair8;
             set => DerivedViewModel.EightAudioPairSelected = true;
         }
         /// <summary>

@@ -73,19 +73,19 @@ namespace CommandCenter.Pages
             {
                 if (value == 0)
                 {
-                    DerivedViewModel.Encryption = AES.Unencrypted;
+                    DerivedViewModel.Encryption = AES.NoAES;
                 }
                 if (value == 16)
                 {
-                    DerivedViewModel.Encryption = AES.Bits128;
+                    DerivedViewModel.Encryption = AES.AES128;
                 }
                 if (value == 24)
                 {
-                    DerivedViewModel.Encryption = AES.Bits192;
+                    DerivedViewModel.Encryption = AES.AES192;
                 }
                 if (value == 32)
                 {
-                    DerivedViewModel.Encryption = AES.Bits256;
+                    DerivedViewModel.Encryption = AES.AES256;
                 }
             }
         }
@@ -146,7 +146,7 @@ namespace CommandCenter.Pages
             string resultString = string.Empty;
             // The hint shows only while a stored passphrase exists, encryption is on and nothing
             // has been typed. This tells the user the stored one is kept.
-            if (DerivedViewModel.CredentialsExist && DerivedViewModel.Encryption != AES.Unencrypted && String.IsNullOrEmpty(DerivedViewModel.Passphrase))
+            if (DerivedViewModel.CredentialsExist && DerivedViewModel.Encryption != AES.NoAES && String.IsNullOrEmpty(DerivedViewModel.Passphrase))
             {
                 resultString = localizer["PassphraseExist"];
             }

@@ -34,18 +34,18 @@ public class RecorderSettings : SettingsBaseView<RecorderViewModel>, IDisposable
     {
         get
         {
-            // True only for UserAction.Record. Unchecking always writes Idle, which replaces any
+            // True only for UserAction.Start. Unchecking always writes Idle, which replaces any
             // other action that was set before.
-            if (DerivedViewModel.UserAction != UserAction.Record)
+            if (DerivedViewModel.UserAction != UserAction.Start)
                 return false;
             return true;
         }
         set
         {
             if (value)
-                DerivedViewModel.UserAction = UserAction.Record;
+                DerivedViewModel.UserAction = UserAction.Start;
             else
-                DerivedViewModel.UserAction = UserAction.Idle;
+                DerivedViewModel.UserAction = UserAction.Stop;
         }
     }
 
@@ -332,7 +332,7 @@ public class RecorderSettings : SettingsBaseView<RecorderViewModel>, IDisposable
             builder.AddContent(142, caption);
             // The eject icon is only offered for USB storage. Network shares are managed through
             // the share dialogs instead.
-            if (current.Type == StorageType.Usb)
+            if (current.Type == StorageType.Removable)
             {
                 builder.OpenElement(143, "img");
                 builder.AddAttribute(144, "src", "edge/img/eject-fill.svg");
@@ -352,7 +352,7 @@ public class RecorderSettings : SettingsBaseView<RecorderViewModel>, IDisposable
         foreach (var recordingDst in DerivedViewModel.AvailableRecordingDestinations)
         {
             string label = DestinationLabel(recordingDst);
-            if (recordingDst.Type == StorageType.Usb)
+            if (recordingDst.Type == StorageType.Removable)
             {
                 builder.OpenElement(158, "li");
                 builder.AddAttribute(159, "class", "btn-sm");

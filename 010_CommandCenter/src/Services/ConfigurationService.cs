@@ -198,7 +198,7 @@ namespace CommandCenter.Services
                 Directory.CreateDirectory(UserDefinedConfigurationsPath);                
             }
 
-            var result = new Result(ResultValue.OK, "Load");
+            var result = new Result(ResultValue.Success, "Load");
             await Task.Yield();
             return result;
         }
@@ -249,7 +249,7 @@ namespace CommandCenter.Services
                 newConfig?.SavedSettings?.Pipeline?.UnfreezeFromSerialization();
             }
 
-            var result = new Result(ResultValue.OK, "Save");
+            var result = new Result(ResultValue.Success, "Save");
             await Task.Yield();
             return result;
         }
@@ -264,7 +264,7 @@ namespace CommandCenter.Services
                 UserDefined.RemoveAll(e => e.Name == configName);
                 File.Delete(config.FileName);
             }
-            var result = new Result(ResultValue.OK, "Delete");
+            var result = new Result(ResultValue.Success, "Delete");
             await Task.Yield();
             return result;
         }

@@ -524,7 +524,7 @@ namespace CommandCenter.Services
 			}
 
 			// Invalid input returns an error result instead of throwing.
-			return new AggregateResult(ResultValue.Error, "AddNewLogo", "Logo information are invalid.");
+			return new AggregateResult(ResultValue.OperationFailed, "AddNewLogo", "Logo information are invalid.");
 		}
 
 		/// <summary>
@@ -541,7 +541,7 @@ namespace CommandCenter.Services
 				return deleteLogoResponse.Result;
 			}
 
-			return new AggregateResult(ResultValue.Error, "RemoveLogo", "Logo information are invalid.");
+			return new AggregateResult(ResultValue.OperationFailed, "RemoveLogo", "Logo information are invalid.");
 		}
 
 		/// <inheritdoc />

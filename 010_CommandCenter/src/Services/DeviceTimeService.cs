@@ -428,7 +428,7 @@ namespace CommandCenter.Services
 					// DHCP counts as having DNS. Static mode counts only with a non-blank server
 					// list.
 					if (eth0.IPv4Mode == IPv4Mode.DHCP ||
-						(eth0.IPv4Mode == IPv4Mode.Static && !string.IsNullOrWhiteSpace(eth0.DnsServers)))
+						(eth0.IPv4Mode == IPv4Mode.Manual && !string.IsNullOrWhiteSpace(eth0.DnsServers)))
 					{
 						isSet = true;
 					}
@@ -437,7 +437,7 @@ namespace CommandCenter.Services
 				if (eth2 != null)
 				{
 					if (eth2.IPv4Mode == IPv4Mode.DHCP ||
-						(eth2.IPv4Mode == IPv4Mode.Static && !string.IsNullOrWhiteSpace(eth2.DnsServers)))
+						(eth2.IPv4Mode == IPv4Mode.Manual && !string.IsNullOrWhiteSpace(eth2.DnsServers)))
 					{
 						isSet = true;
 					}

@@ -189,8 +189,8 @@ namespace CommandCenter.Services
         /// </summary>
         public Dictionary<uint, EthernetInterfaceInformation> EthernetInterfaceInformation => new Dictionary<uint, EthernetInterfaceInformation>()
         {
-            { (uint)NetworkInterfaceId.LAN1, information.EthernetInterface1 },
-            { (uint)NetworkInterfaceId.LAN2, information.EthernetInterface2 },
+            { (uint)NetworkInterfaceId.Lan1, information.EthernetInterface1 },
+            { (uint)NetworkInterfaceId.Lan2, information.EthernetInterface2 },
         };
 
         public void Dispose()
@@ -237,10 +237,10 @@ namespace CommandCenter.Services
 
             switch (interfaceId)
             {
-                case NetworkInterfaceId.LAN1:
+                case NetworkInterfaceId.Lan1:
                     ip = information.EthernetInterface1.Ipv4Address;
                     break;
-                case NetworkInterfaceId.LAN2:
+                case NetworkInterfaceId.Lan2:
                     ip = information.EthernetInterface2.Ipv4Address;
                     break;
             }
@@ -259,7 +259,7 @@ namespace CommandCenter.Services
             {
                 switch (type)
                 {
-                    case ConnectorsType.SDI:
+                    case ConnectorsType.Sdi:
 
                         if (InputInformation[portIndex] is SdiInputInformation input)
                         {
@@ -281,7 +281,7 @@ namespace CommandCenter.Services
             {
                 // For outputs, presence means the port has audio or video parameters configured,
                 // not a measured signal.
-                if (type is ConnectorsType.SDI && OutputInformation[portIndex] is SdiOutputInformation output)
+                if (type is ConnectorsType.Sdi && OutputInformation[portIndex] is SdiOutputInformation output)
                 {
                     if (avType == AVCombination.Audio)
                     {
@@ -416,13 +416,13 @@ namespace CommandCenter.Services
                 // notify changes in Ethernet Interface 1 Information
                 if (oldInformation.EthernetInterface1 != information.EthernetInterface1)
                 {
-                    EthernetInterfaceInformationChanged?.Invoke((uint)NetworkInterfaceId.LAN1, information.EthernetInterface1);
+                    EthernetInterfaceInformationChanged?.Invoke((uint)NetworkInterfaceId.Lan1, information.EthernetInterface1);
                 }
 
                 // notify changes in Ethernet Interface 2 Information
                 if (oldInformation.EthernetInterface2 != information.EthernetInterface2)
                 {
-                    EthernetInterfaceInformationChanged?.Invoke((uint)NetworkInterfaceId.LAN2, information.EthernetInterface2);
+                    EthernetInterfaceInformationChanged?.Invoke((uint)NetworkInterfaceId.Lan2, information.EthernetInterface2);
                 }
 
                 // notify changes in Genlock Information

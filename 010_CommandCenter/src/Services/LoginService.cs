@@ -146,14 +146,14 @@ namespace CommandCenter.Services
             if (this.userPrivileges == null)
             {
                 logger.LogError("The user privileges are null. This should not happen.");
-                return new QUALETRO.Types.Result(ResultValue.Error);
+                return new QUALETRO.Types.Result(ResultValue.OperationFailed);
             }
 
             // Only an explicit false is rejected; a null privileges object is already handled
             // above.
             if (this.UserPriviledges?.IsAuthorized == false)
             {
-                return new QUALETRO.Types.Result(ResultValue.Unauthorized);
+                return new QUALETRO.Types.Result(ResultValue.AuthenticationPermissionDenied);
             }
 
             // Credentials are stored in both the device service and the global UnitAccess
@@ -168,7 +168,7 @@ namespace CommandCenter.Services
 
             signedInUser = username;
 
-            return new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.NoError);
+            return new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.Success);
         }
 
         /// <summary>

@@ -1031,7 +1031,7 @@ namespace CommandCenter.Services
             {
                 encoder.Settings.Video.Profile = VideoEncodingProfile.H264OpenGop;
             }
-            else if (encoder.Settings.Video.PixelFormat == PixelFormat.YCbCr422_10bit
+            else if (encoder.Settings.Video.PixelFormat == PixelFormat.YUV422_10bits
               || encoder.Settings.Video.PixelFormat == PixelFormat.YCbCr444_10bit)
             {
                 encoder.Settings.Video.Profile = VideoEncodingProfile.H264OpenGopHigh;
@@ -1331,7 +1331,7 @@ namespace CommandCenter.Services
             List<RecorderDestination> destinationsToDelete = new List<RecorderDestination>();
             foreach (var destination in recorderDestinations)
             {
-                if (destination.Type == StorageType.NetworkShare && destination.WillBeDeleted)
+                if (destination.Type == StorageType.Network && destination.WillBeDeleted)
                 {
                     // A null credential value marks the share for deletion. The share is removed
                     // from the local set only after the loop, because a SortedSet cannot be
@@ -1339,7 +1339,7 @@ namespace CommandCenter.Services
                     settingsObserver.ExtraData.NetworkShareCredentials.Add(destination.Id, null);
                     destinationsToDelete.Add(destination);
                 }
-                else if (destination.Type == StorageType.NetworkShare && destination.IsDirty)
+                else if (destination.Type == StorageType.Network && destination.IsDirty)
                 {
                     Credentials credentials = new Credentials
                     {
@@ -1557,7 +1557,7 @@ namespace CommandCenter.Services
             }
             else if (ancillaryOut != null)
             {
-                ancillaryOut.Settings.UserAction = UserAction.Inactive;
+                ancillaryOut.Settings.UserAction = UserAction.Stop;
             }
         }
 
@@ -1997,14 +1997,14 @@ namespace CommandCenter.Services
                 // User-created network shares are never removal candidates. Every other
                 // destination is one unless the report lists it and it is either a network share
                 // or mounted.
-                if (!value.UserCreated || value.Type != StorageType.NetworkShare)
+                if (!value.UserCreated || value.Type != StorageType.Network)
                 {
                     bool shouldBeRemoved = true;
                     foreach (StorageInformation storageInformation in storageInformations)
                     {
                         if (value.Id == storageInformation.Id)
                         {
-                            if (value.Type == StorageType.NetworkShare || storageInformation.IsMounted)
+                            if (value.Type == StorageType.Network || storageInformation.IsMounted)
                             {
                                 shouldBeRemoved = false;
                                 break;

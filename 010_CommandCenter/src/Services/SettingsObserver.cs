@@ -248,7 +248,7 @@ namespace CommandCenter.Services
         {
             {1, settings.EthernetInterface1 },
             {2, settings.EthernetInterface2 },
-            {3, new EthernetInterface(NetworkInterfaceId._3)
+            {3, new EthernetInterface(NetworkInterfaceId.Local)
                     {
                         Ipv4Address = "127.0.0.1",
                         IPv4Mode = IPv4Mode.Manual,

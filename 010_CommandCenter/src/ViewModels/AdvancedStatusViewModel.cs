@@ -616,7 +616,7 @@ namespace CommandCenter.ViewModels
                 // A streamer that matches none of these types keeps protocol at its default value.
                 if (stream is Streamer<MPEG2TSSettings>)
                 {
-                    result.protocol = StreamingProtocol.MPEG2_TS;
+                    result.protocol = StreamingProtocol.MPEG2TS;
                 }
                 else if (stream is Streamer<SRTSettings>)
                 {
@@ -690,7 +690,7 @@ namespace CommandCenter.ViewModels
 
                 if (stream is Streamer<MPEG2TSSettings>)
                 {
-                    result.protocol = StreamingProtocol.MPEG2_TS;
+                    result.protocol = StreamingProtocol.MPEG2TS;
                 }
                 else if (stream is Streamer<SRTSettings>)
                 {
@@ -818,12 +818,12 @@ namespace CommandCenter.ViewModels
                     // Unrecognised streamer types are never removed.
                     OutputStreamMapping.RemoveAll(m => m.module switch
                     {
-                        Streamer<MPEG2TSSettings> stream => stream.Settings.UserAction == QUALETRO.Types.UserAction.none,
-                        Streamer<SRTSettings> stream => stream.Settings.UserAction == QUALETRO.Types.UserAction.none,
-                        Streamer<RTSPSettings> stream => stream.Settings.UserAction == QUALETRO.Types.UserAction.none,
-                        Streamer<RTPSettings> stream => stream.Settings.UserAction == QUALETRO.Types.UserAction.none,
-                        Streamer<RTMPSettings> stream => stream.Settings.UserAction == QUALETRO.Types.UserAction.none,
-                        Streamer<HLSSettings> stream => stream.Settings.UserAction == QUALETRO.Types.UserAction.none,
+                        Streamer<MPEG2TSSettings> stream => stream.Settings.UserAction == QUALETRO.Types.UserAction.Stop,
+                        Streamer<SRTSettings> stream => stream.Settings.UserAction == QUALETRO.Types.UserAction.Stop,
+                        Streamer<RTSPSettings> stream => stream.Settings.UserAction == QUALETRO.Types.UserAction.Stop,
+                        Streamer<RTPSettings> stream => stream.Settings.UserAction == QUALETRO.Types.UserAction.Stop,
+                        Streamer<RTMPSettings> stream => stream.Settings.UserAction == QUALETRO.Types.UserAction.Stop,
+                        Streamer<HLSSettings> stream => stream.Settings.UserAction == QUALETRO.Types.UserAction.Stop,
                         _ => false
                     });
                     break;
@@ -834,7 +834,7 @@ namespace CommandCenter.ViewModels
                     OutputStreamMapping.RemoveAll(m => m.protocol != StreamingProtocol.SRT);
                     break;
                 case StatusFilter.MPEG2TS:
-                    OutputStreamMapping.RemoveAll(m => m.protocol != StreamingProtocol.MPEG2_TS);
+                    OutputStreamMapping.RemoveAll(m => m.protocol != StreamingProtocol.MPEG2TS);
                     break;
                 case StatusFilter.RTMP:
                     OutputStreamMapping.RemoveAll(m => m.protocol != StreamingProtocol.RTMP);
@@ -854,7 +854,7 @@ namespace CommandCenter.ViewModels
                 case StatusFilter.Active:
                     // For inputs, activity is read from the local video output's settings rather
                     // than from the streamer.
-                    InputStreamMapping.RemoveAll(m => m.localOutSettings.Settings.UserAction == QUALETRO.Types.UserAction.none);
+                    InputStreamMapping.RemoveAll(m => m.localOutSettings.Settings.UserAction == QUALETRO.Types.UserAction.Stop);
                     break;
                 // There is no RTMP case here, because RTMP streamers are never collected as
                 // inputs. With that filter selected, every input stays listed.
@@ -865,7 +865,7 @@ namespace CommandCenter.ViewModels
                     InputStreamMapping.RemoveAll(m => m.protocol != StreamingProtocol.SRT);
                     break;
                 case StatusFilter.MPEG2TS:
-                    InputStreamMapping.RemoveAll(m => m.protocol != StreamingProtocol.MPEG2_TS);
+                    InputStreamMapping.RemoveAll(m => m.protocol != StreamingProtocol.MPEG2TS);
                     break;
                 case StatusFilter.RTP:
                     InputStreamMapping.RemoveAll(m => m.protocol != StreamingProtocol.RTP);

@@ -293,7 +293,7 @@ namespace CommandCenter.ViewModels
         {
             if (baseSettingsRequest is null)
             {
-                return new Result(ResultValue.InvalidParameter);
+                return new Result(ResultValue.InvalidParameters);
             }
 
             if (this.internalUpdate)

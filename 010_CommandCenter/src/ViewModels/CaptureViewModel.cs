@@ -25,7 +25,7 @@ namespace CommandCenter.ViewModels
             {
                 var pixelFormat = (PixelFormat)e;
 
-                if (pixelFormat == PixelFormat.Unknown || pixelFormat == PixelFormat.Agnostic || pixelFormat == PixelFormat.Undetermined)
+                if (pixelFormat == PixelFormat.Unknown || pixelFormat == PixelFormat.Agnostic || pixelFormat == PixelFormat.Unknown)
                 {
                     continue;
                 }
@@ -224,7 +224,7 @@ namespace CommandCenter.ViewModels
             private set => SetValue(ref isEnabled, value);
             // Computed from UserAction, so the private setter only raises change notification and
             // does not affect what the getter returns.
-            get => UserAction == UserAction.Capture;
+            get => UserAction == UserAction.Start;
         }
 
         public bool EnablePreview
@@ -342,7 +342,7 @@ namespace CommandCenter.ViewModels
                     connectorIdentifiers = Settings.ConnectorIdentifiers;
                     referenceConnectorIdentifiers = Settings.ConnectorIdentifiers.DeepClone() as ConnectorIdentifiers;
                     PortIndex = videoCaptureModule.PortIndex + 1;
-                    IsEnabled = videoCaptureModule.Settings.UserAction == UserAction.Capture;
+                    IsEnabled = videoCaptureModule.Settings.UserAction == UserAction.Start;
                     IsAudioFrequencyFullyCompatible = true;
 
                     var sdi = $"SDI {PortIndex}";

@@ -49,17 +49,17 @@ namespace CommandCenter.ViewModels
             new Tuple<LevelH264, int, int, int, bool>(LevelH264.Level_Invalid, 0, 0, 0,   false)
         };
 
-        private static readonly List<PixelFormat> StaticAvailablePixelFormats = new List<PixelFormat> { PixelFormat.YUV420_8BIT, PixelFormat.YUV422_8BIT, PixelFormat.YUV422_P10BIT };
-        private static readonly List<PixelFormat> StaticAvailablePixelFormats8Bit420Only = new List<PixelFormat> { PixelFormat.YUV420_8BIT };
+        private static readonly List<PixelFormat> StaticAvailablePixelFormats = new List<PixelFormat> { PixelFormat.YUV420_8bits, PixelFormat.YUV422_8bits, PixelFormat.YUV422_10bits };
+        private static readonly List<PixelFormat> StaticAvailablePixelFormats8Bit420Only = new List<PixelFormat> { PixelFormat.YUV420_8bits };
 
         private static readonly List<VideoEncodingProfile> StaticAvailableVideoEncodingProfiles = new List<VideoEncodingProfile> { VideoEncodingProfile.Baseline, VideoEncodingProfile.Main, VideoEncodingProfile.High, VideoEncodingProfile.High420_10Bit, VideoEncodingProfile.High422_10Bit, VideoEncodingProfile.High444_10Bit};
         private static readonly List<VideoEncodingProfile> StaticAvailableVideoEncodingModes8Bit420Only = new List<VideoEncodingProfile> { VideoEncodingProfile.Baseline, VideoEncodingProfile.Main, VideoEncodingProfile.High};
 
         private static readonly List<VideoEncodingMode> StaticAvailableVideoEncodingModes = new List<VideoEncodingMode> { VideoEncodingMode.CAVLC_3, VideoEncodingMode.Artificial_Main_2, VideoEncodingMode.Artificial_Main_1, VideoEncodingMode.Normal_Main_0 };
-        private static readonly List<AACProfile> StaticAvailableAACProfiles = new List<AACProfile> { AACProfile.LC, AACProfile.HEv1, AACProfile.HEv2 };
+        private static readonly List<AACProfile> StaticAvailableAACProfiles = new List<AACProfile> { AACProfile.LC, AACProfile.HEV1, AACProfile.HEV2 };
         private static readonly List<AACQualityLevel> StaticAvailableAACQualityLevels = new List<AACQualityLevel> { AACQualityLevel.High, AACQualityLevel.MediumHigh, AACQualityLevel.MediumLow, AACQualityLevel.Low };
-        private static readonly List<AACStreamFormat> StaticAvailableAACStreamFormats = new List<AACStreamFormat> { AACStreamFormat.ADTS, AACStreamFormat.ADIF, AACStreamFormat.LOAS_HEv1, AACStreamFormat.LOAS_HEv2, AACStreamFormat.RawStream };
-        private static readonly List<AVCombination> StaticAvailableContentTypeUsages = new List<AVCombination> { AVCombination.All, AVCombination.VideoOnly, AVCombination.AudioOnly };
+        private static readonly List<AACStreamFormat> StaticAvailableAACStreamFormats = new List<AACStreamFormat> { AACStreamFormat.ADTS, AACStreamFormat.ADIF, AACStreamFormat.LOAS_HEv1, AACStreamFormat.LOAS_HEv2, AACStreamFormat.Raw };
+        private static readonly List<AVCombination> StaticAvailableContentTypeUsages = new List<AVCombination> { AVCombination.AudioAndVideo, AVCombination.Video, AVCombination.Audio };
 
         private readonly IPipelineService pipelineService;
         private readonly IInformationObserver informationObserver;
@@ -76,7 +76,7 @@ namespace CommandCenter.ViewModels
 
         private Size frameSize;
 
-        private PixelFormat effectivePixelFormat = PixelFormat.UNKNOWN;
+        private PixelFormat effectivePixelFormat = PixelFormat.Unknown;
         private double effectiveFrameRate = 60.0;
         private int effectiveSizeWidth;
         private int effectiveSizeHeight;
@@ -824,7 +824,7 @@ namespace CommandCenter.ViewModels
         {
             get
             {
-                if (encoderModule is null) return AVCombination.All;
+                if (encoderModule is null) return AVCombination.AudioAndVideo;
                 return encoderModule.Settings.ContentTypesUsed;
             }
             set
@@ -1086,7 +1086,7 @@ namespace CommandCenter.ViewModels
         {
             Size defaultSize = new Size { Width = 1920, Height = 1080 };
             FrameRate defaultFrameRate = new FrameRate { Numerator = 60, Denominator = 1 };
-            PixelFormat defaultPixelFormat = PixelFormat.UNKNOWN;
+            PixelFormat defaultPixelFormat = PixelFormat.Unknown;
             // Defaults of 1920x1080 at 60 fps progressive, with an unknown pixel format, are shown
             // for anything the input chain cannot resolve.
             bool? isInterlaced = false;
@@ -1117,7 +1117,7 @@ namespace CommandCenter.ViewModels
             // Initialize to something
             Size defaultSize = new Size { Width = 1920, Height = 1080 };
             FrameRate defaultFrameRate = new FrameRate { Numerator = 60, Denominator = 1 };
-            PixelFormat defaultPixelFormat = PixelFormat.UNKNOWN;
+            PixelFormat defaultPixelFormat = PixelFormat.Unknown;
             bool? isInterlaced = false;
 
             // When the input is fully known, only CurrentH264Level is computed. Otherwise the four
@@ -1155,7 +1155,7 @@ namespace CommandCenter.ViewModels
             var settings = encoderModule.Settings;
             // HasFlag is true for All as well as for VideoOnly, assuming All contains both bits.
             // AudioOnly works the same way below.
-            if (settings.ContentTypesUsed.HasFlag(AVCombination.VideoOnly))
+            if (settings.ContentTypesUsed.HasFlag(AVCombination.Video))
             {
                 if (settings.Video.UseFrameSize)
                 {
@@ -1174,13 +1174,13 @@ namespace CommandCenter.ViewModels
                     }
                 }
 
-                if (settings.Video.UsePixelFormat && settings.Video.PixelFormat == PixelFormat.UNKNOWN)
+                if (settings.Video.UsePixelFormat && settings.Video.PixelFormat == PixelFormat.Unknown)
                     newInvalidProperties |= InvalidPropertyForEncoder.PixelFormat;
 
                 // Find current characteristics
                 Size defaultSize = new Size { Width = 1920, Height = 1080 };
                 FrameRate defaultFrameRate = new FrameRate { Numerator = 60, Denominator = 1 };
-                PixelFormat defaultPixelFormat = PixelFormat.UNKNOWN;
+                PixelFormat defaultPixelFormat = PixelFormat.Unknown;
                 bool? isInterlaced = false;
                 FindEncoderInputCharacteristics(ref defaultSize, ref defaultFrameRate, ref defaultPixelFormat, ref isInterlaced);
 
@@ -1279,7 +1279,7 @@ namespace CommandCenter.ViewModels
                 }
             }
 
-            if (settings.ContentTypesUsed.HasFlag(AVCombination.AudioOnly))
+            if (settings.ContentTypesUsed.HasFlag(AVCombination.Audio))
             {
                 // MaxAudioBitrate moves with the input sampling rate and the AAC profile; see
                 // CalculateMaxAudioBitRate.
@@ -1682,7 +1682,7 @@ namespace CommandCenter.ViewModels
             {
                 MaxAudioBitrate = (int)(6 * Convert.ToInt32(audioSamplingRateInKHz) * AudioEncodingConstraints.MaximumNumberOfAudioChannelsSupportedByAACEncoder);
             }
-            else if (AudioProfile == AACProfile.HEv1)
+            else if (AudioProfile == AACProfile.HEV1)
             {
                 MaxAudioBitrate = (int)(3 * Convert.ToInt32(audioSamplingRateInKHz) * AudioEncodingConstraints.MaximumNumberOfAudioChannelsSupportedByAACEncoder);
             }

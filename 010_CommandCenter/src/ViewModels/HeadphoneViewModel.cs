@@ -312,7 +312,7 @@ namespace CommandCenter.ViewModels
         {
             if (baseSettingsRequest == null)
             {
-                return new Result(ResultValue.InvalidArgument);
+                return new Result(ResultValue.InvalidParameters);
             }
             if (internalUpdate)
             {
@@ -436,7 +436,7 @@ namespace CommandCenter.ViewModels
             for (int i = 0; i < informationObserver.InputCount; i++)
             {
                 QUALETRO.Types.InputInformation sourceInfo = informationObserver.InputInformation[i];
-                if (sourceInfo.Type == QUALETRO.Types.ConnectorsType.SDI)
+                if (sourceInfo.Type == QUALETRO.Types.ConnectorsType.Sdi)
                 {
                     var module = pipelineService.GetModules(typeof(QUALETRO.Types.AudioCapture)).FirstOrDefault(m => ((QUALETRO.Types.AudioCapture)m).PortIndex == sourceInfo.PortIndex);
                     var newModule = new GenericIOPort(module, sourceInfo.PortIndex, SettingsObserver.GetConnectorName(sourceInfo.PortIndex, sourceInfo.Type, QUALETRO.Types.ConnectorsDirection.Input), informationObserver.IsSignalPresent(sourceInfo.PortIndex, sourceInfo.Type, QUALETRO.Types.AVCombination.Audio, QUALETRO.Types.ConnectorsDirection.Input));

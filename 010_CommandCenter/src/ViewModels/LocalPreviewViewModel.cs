@@ -164,9 +164,9 @@ namespace CommandCenter.ViewModels
             }
 
             localPreviewSettings.Title = SettingsObserver.FriendlyName;
-            localPreviewSettings.TitlePosition = EncoderLocalPreview.TextPosition.Top;
+            localPreviewSettings.TitlePosition = EncoderLocalPreview.TextPosition.TopCenter;
 
-            localPreviewSettings.VideoInputLegendPosition = EncoderLocalPreview.TextPosition.BottomLeft;
+            localPreviewSettings.VideoInputLegendPosition = EncoderLocalPreview.TextPosition.BotLeft;
         }
 
         protected override void WorkingCopySettingsChanged(Settings settings)

@@ -139,7 +139,7 @@ namespace CommandCenter.ViewModels
         {
             NetworkInterfaceId netInterfaceId = streamerModule.Settings.NetworkInterface;
 
-            string unicastAddress = (netInterfaceId != NetworkInterfaceId.Loopback) ?
+            string unicastAddress = (netInterfaceId != NetworkInterfaceId.Local) ?
                 informationObserver.EthernetInterfaceInformation[(uint)(int)streamerModule.Settings.NetworkInterface]?.Ipv4Address : "127.0.0.1";
             StreamerModule.Settings.UnicastAddress = unicastAddress;
 

@@ -240,7 +240,7 @@ namespace CommandCenter.ViewModels
         /// </value>
         public bool EnableEncryption
         {
-            get => this.streamerModule.Settings.Encryption != AES.NONE;
+            get => this.streamerModule.Settings.Encryption != AES.NoAES;
             set
             {
                 if (value)
@@ -253,7 +253,7 @@ namespace CommandCenter.ViewModels
                 }
                 else
                 {
-                    this.streamerModule.Settings.Encryption = AES.NONE;
+                    this.streamerModule.Settings.Encryption = AES.NoAES;
                     // Turning encryption off sends null credentials for this module, so the
                     // pipeline drops them.
                     this.pipelineService.UpdateSrtCredentials(this.streamerModule!.ModuleID.ToString(), null);
@@ -368,7 +368,7 @@ namespace CommandCenter.ViewModels
             // With no interface selected, the address falls back to loopback. Otherwise the
             // interface number indexes the Ethernet information, and a missing entry gives a null
             // address.
-            this.StreamerModule.Settings.UnicastAddress = networkInterface == NetworkInterfaceId.None
+            this.StreamerModule.Settings.UnicastAddress = networkInterface == NetworkInterfaceId.Unknown
                 ? "127.0.0.1"
                 : this.informationObserver.EthernetInterfaceInformation[(uint)this.StreamerModule.Settings.NetworkInterface]?.Ipv4Address;
             this.pipelineService.StreamerInformationChanged(this.StreamerModule);
@@ -541,7 +541,7 @@ namespace CommandCenter.ViewModels
         private void UpdatePassphraseControls()
         {
             bool hasCredentials = true;
-            if (this.StreamerModule!.Settings.Encryption == AES.NONE)
+            if (this.StreamerModule!.Settings.Encryption == AES.NoAES)
             {
                 hasCredentials = false;
                 this.InvalidProperties &= ~InvalidPropertyForStreamers.PassphraseRequired;

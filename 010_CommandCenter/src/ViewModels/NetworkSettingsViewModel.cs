@@ -257,7 +257,7 @@ public class NetworkSettingsViewModel : BaseViewModel, INetworkSettingsViewModel
         // Static addressing on interface 1 requires a parseable netmask and a parseable address
         // that IsAddressReserved rejects for that netmask. DNS servers are optional but must parse
         // when given.
-        if (EthInterface1Ipv4Mode == IPv4Mode.StaticIPv4)
+        if (EthInterface1Ipv4Mode == IPv4Mode.Manual)
         {
             if (!IPV4Address.TryParse(EthInterface1Ipv4NetMask, out var netMaskAddress))
             {
@@ -437,7 +437,7 @@ public class NetworkSettingsViewModel : BaseViewModel, INetworkSettingsViewModel
         // DHCP on interface 1 with static on interface 2 applies the same rules as the
         // static-1/DHCP-2 case, mirrored onto interface 2's fields and flags.
         if (EthInterface1Ipv4Mode == IPv4Mode.DHCP
-            && EthInterface2Ipv4Mode == IPv4Mode.StaticIPv4)
+            && EthInterface2Ipv4Mode == IPv4Mode.Manual)
         {
             if (!IPV4Address.TryParse(EthInterface2Ipv4NetMask, out var netMaskAddress))
             {

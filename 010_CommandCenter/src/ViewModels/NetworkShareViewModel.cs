@@ -42,7 +42,7 @@ public class NetworkShareViewModel : BaseViewModel, INetworkShareViewModel
 
         foreach (var dest in pipelineService.RecorderDestinations)
         {
-            if (dest.Type == StorageType.SMB)
+            if (dest.Type == StorageType.Network)
             {
                 networkShares.Add(dest);
             }
@@ -150,7 +150,7 @@ public class NetworkShareViewModel : BaseViewModel, INetworkShareViewModel
         networkShares = new SortedSet<RecorderDestination>(new CompareDestination());
         foreach (var dest in pipelineService.RecorderDestinations)
         {
-            if (dest.Type == StorageType.SMB)
+            if (dest.Type == StorageType.Network)
             {
                 networkShares.Add(dest);
             }

@@ -44,7 +44,7 @@ namespace CommandCenter.ViewModels
         private bool audioIsPCM = default;
         private int audioChannelCount = default;
         private static readonly List<PixelFormat> StaticAvailablePixelFormats = new List<PixelFormat>() { PixelFormat.YCbCr10 };
-        private static readonly List<OutputCombination> StaticAvailableContentTypeUsages = new List<OutputCombination> { OutputCombination.VideoOnly, OutputCombination.VideoAndAnc };
+        private static readonly List<OutputCombination> StaticAvailableContentTypeUsages = new List<OutputCombination> { OutputCombination.Video, OutputCombination.VideoAndAnc };
         private string inputStreamURL = string.Empty;
         private string fixedName = default;
         private string portName = default; // get the port name, whether it will be an user given name, or just a combination of protocol and port number.

@@ -25,7 +25,7 @@ namespace CommandCenter.ViewModels
             foreach (var o in Enum.GetValues(typeof(PixelFormat)))
             {
                 PixelFormat p = (PixelFormat)o;
-                if (p == PixelFormat.Invalid ||
+                if (p == PixelFormat.Unknown ||
                     (p != PixelFormat.NV12 && p != PixelFormat.YUY2 && p != PixelFormat.UYVY && p != PixelFormat.P010))
                     // Omit all pixel formats that the processor doesn't support
                     continue;

@@ -175,8 +175,8 @@ namespace CommandCenter.ViewModels{
                     // AudioPairSelected is an int bitmask. Each checkbox sets or clears only its
                     // own AudioPairFlags bit and leaves the other pairs as they are.
                     AudioPairFlags audioPair = (AudioPairFlags)streamerModule.Settings.AudioPairSelected;
-                    if (value) audioPair |= AudioPairFlags.Pair1;                                    
-                    else audioPair &= ~AudioPairFlags.Pair1;
+                    if (value) audioPair |= AudioPairFlags.AudioPair1;                                    
+                    else audioPair &= ~AudioPairFlags.AudioPair1;
 
                     streamerModule.Settings.AudioPairSelected = (int)audioPair;
 
@@ -197,8 +197,8 @@ namespace CommandCenter.ViewModels{
             set {
                 if (value != streamerModule.Settings.AudioPairSelected.Is2ndPairEnabled()) {
                     AudioPairFlags audioPair = (AudioPairFlags)streamerModule.Settings.AudioPairSelected;
-                    if (value) audioPair |= AudioPairFlags.Pair2;
-                    else audioPair &= ~AudioPairFlags.Pair2;
+                    if (value) audioPair |= AudioPairFlags.AudioPair2;
+                    else audioPair &= ~AudioPairFlags.AudioPair2;
 
                     streamerModule.Settings.AudioPairSelected = (int)audioPair;
 
@@ -217,8 +217,8 @@ namespace CommandCenter.ViewModels{
             set {
                 if (value != streamerModule.Settings.AudioPairSelected.Is3rdPairEnabled()) {
                     AudioPairFlags audioPair = (AudioPairFlags)streamerModule.Settings.AudioPairSelected;
-                    if (value) audioPair |= AudioPairFlags.Pair3;
-                    else audioPair &= ~AudioPairFlags.Pair3;
+                    if (value) audioPair |= AudioPairFlags.AudioPair3;
+                    else audioPair &= ~AudioPairFlags.AudioPair3;
 
                     streamerModule.Settings.AudioPairSelected = (int)audioPair;
 
@@ -237,8 +237,8 @@ namespace CommandCenter.ViewModels{
             set {
                 if (value != streamerModule.Settings.AudioPairSelected.Is4thPairEnabled()) {
                     AudioPairFlags audioPair = (AudioPairFlags)streamerModule.Settings.AudioPairSelected;
-                    if (value) audioPair |= AudioPairFlags.Pair4;
-                    else audioPair &= ~AudioPairFlags.Pair4;
+                    if (value) audioPair |= AudioPairFlags.AudioPair4;
+                    else audioPair &= ~AudioPairFlags.AudioPair4;
 
                     streamerModule.Settings.AudioPairSelected = (int)audioPair;
 
@@ -257,8 +257,8 @@ namespace CommandCenter.ViewModels{
             set {
                 if (value != streamerModule.Settings.AudioPairSelected.Is5thPairEnabled()) {
                     AudioPairFlags audioPair = (AudioPairFlags)streamerModule.Settings.AudioPairSelected;
-                    if (value) audioPair |= AudioPairFlags.Pair5;
-                    else audioPair &= ~AudioPairFlags.Pair5;
+                    if (value) audioPair |= AudioPairFlags.AudioPair5;
+                    else audioPair &= ~AudioPairFlags.AudioPair5;
 
                     streamerModule.Settings.AudioPairSelected = (int)audioPair;
 
@@ -277,8 +277,8 @@ namespace CommandCenter.ViewModels{
             set {
                 if (value != streamerModule.Settings.AudioPairSelected.Is6thPairEnabled()) {
                     AudioPairFlags audioPair = (AudioPairFlags)streamerModule.Settings.AudioPairSelected;
-                    if (value) audioPair |= AudioPairFlags.Pair6;
-                    else audioPair &= ~AudioPairFlags.Pair6;
+                    if (value) audioPair |= AudioPairFlags.AudioPair6;
+                    else audioPair &= ~AudioPairFlags.AudioPair6;
 
                     streamerModule.Settings.AudioPairSelected = (int)audioPair;
 
@@ -297,8 +297,8 @@ namespace CommandCenter.ViewModels{
             set {
                 if (value != streamerModule.Settings.AudioPairSelected.Is7thPairEnabled()) {
                     AudioPairFlags audioPair = (AudioPairFlags)streamerModule.Settings.AudioPairSelected;
-                    if (value) audioPair |= AudioPairFlags.Pair7;
-                    else audioPair &= ~AudioPairFlags.Pair7;
+                    if (value) audioPair |= AudioPairFlags.AudioPair7;
+                    else audioPair &= ~AudioPairFlags.AudioPair7;
 
                     streamerModule.Settings.AudioPairSelected = (int)audioPair;
 
@@ -317,8 +317,8 @@ namespace CommandCenter.ViewModels{
             set {
                 if (value != streamerModule.Settings.AudioPairSelected.Is8thPairEnabled()) {
                     AudioPairFlags audioPair = (AudioPairFlags)streamerModule.Settings.AudioPairSelected;
-                    if (value) audioPair |= AudioPairFlags.Pair8;
-                    else audioPair &= ~AudioPairFlags.Pair8;
+                    if (value) audioPair |= AudioPairFlags.AudioPair8;
+                    else audioPair &= ~AudioPairFlags.AudioPair8;
 
                     streamerModule.Settings.AudioPairSelected = (int)audioPair;
 
@@ -474,7 +474,7 @@ namespace CommandCenter.ViewModels{
             get{
                 Encoder? parentEncoder = pipelineService.Pipeline.Modules.
                     First(m => (m is Encoder && (m as Encoder).ModuleID == StreamerModule.In.ModuleID)) as Encoder;
-                return parentEncoder != null && parentEncoder.Settings.ContentTypesUsed.HasFlag(AVCombination.AVCombination_VideoOnly);
+                return parentEncoder != null && parentEncoder.Settings.ContentTypesUsed.HasFlag(AVCombination.Video);
             }
         }
 

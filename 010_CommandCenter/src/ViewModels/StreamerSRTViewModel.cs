@@ -180,9 +180,9 @@ namespace CommandCenter.ViewModels
                     UpdateHasInvalidSettings();
 
                     // Encryption off
-                    if (value == AES.Off)
+                    if (value == AES.NoAES)
                     {
-                        streamerModule.Settings.Encryption = AES.Off;
+                        streamerModule.Settings.Encryption = AES.NoAES;
 
                         // Clear credentials
                         pipelineService.UpdateSrtCredentials(streamerModule.ModuleID.ToString(), null);
@@ -503,7 +503,7 @@ namespace CommandCenter.ViewModels
                         // Returns true, which limits the selection to stereo, when any pair is
                         // selected and the encoder is not using AAC Low Complexity with ADTS.
                         if (chansNumber >= 1 && (parentEncoder?.Settings.Audio.Profile != EncoderAACProfile.LowComplexity
-                            || parentEncoder?.Settings.Audio.StreamFormat != AACStreamFormat.Adts))
+                            || parentEncoder?.Settings.Audio.StreamFormat != AACStreamFormat.ADTS))
                         // A pair is selected AND the profile is NOT LC OR the format is NOT ADTS
                         {
                             // Disable the option to select more than 2 channels
@@ -822,7 +822,7 @@ namespace CommandCenter.ViewModels
                 }
             }
 
-            if (Encryption != AES.Off)
+            if (Encryption != AES.NoAES)
             {
                 // The accepted passphrase length is 10 to 79 characters, because the upper test
                 // uses >=. For example, 9 or 80 characters are flagged, while 10 or 79 pass. An
@@ -1014,7 +1014,7 @@ namespace CommandCenter.ViewModels
                     // More than one selected pair is allowed only with the AAC Low Complexity
                     // profile and ADTS format. With one pair, any profile or format is accepted.
                     if (chans > 1 && (currentEncoder?.Settings.Audio.Profile != EncoderAACProfile.LowComplexity
-                            || currentEncoder?.Settings.Audio.StreamFormat != AACStreamFormat.Adts) )
+                            || currentEncoder?.Settings.Audio.StreamFormat != AACStreamFormat.ADTS) )
                     {
                         newInvalidProperties |= InvalidPropertyForStreamers.TooManyAudioPairs;
                     }
@@ -1165,7 +1165,7 @@ namespace CommandCenter.ViewModels
             // Enable controls user has the option of changing password
             bool enableControl = true;
 
-            if (Encryption == AES.Off)
+            if (Encryption == AES.NoAES)
             {
                 enableControl = false;
 
@@ -1174,7 +1174,7 @@ namespace CommandCenter.ViewModels
                 InvalidProperties &= ~InvalidPropertyForStreamers.PassphraseRequired;
             }
 
-            // Encryption controls are enabled for every mode except AES.Off.
+            // Encryption controls are enabled for every mode except AES.NoAES.
             EnableEncryptionControls = enableControl;
         }
 

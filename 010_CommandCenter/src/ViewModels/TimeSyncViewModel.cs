@@ -72,7 +72,7 @@ namespace CommandCenter.ViewModels
 					SaveSyncSettingsRequest settings = new SaveSyncSettingsRequest
 					{
 						IsMaster = value ? this.IsMaster : false,
-						MasterIpAddress = value ? this.IsMaster ? this.informationObserver.GetIpv4Address(NetworkInterfaceId.Primary) : this.MasterIpAddress : string.Empty,
+						MasterIpAddress = value ? this.IsMaster ? this.informationObserver.GetIpv4Address(NetworkInterfaceId.Lan1) : this.MasterIpAddress : string.Empty,
 						GroupName = this.GroupName,
 						Version = "v1.1"
 					};
@@ -96,7 +96,7 @@ namespace CommandCenter.ViewModels
 					SaveSyncSettingsRequest settings = new SaveSyncSettingsRequest
 					{
 						IsMaster = value,
-						MasterIpAddress = value ? this.informationObserver.GetIpv4Address(NetworkInterfaceId.Primary) : this.masterIpAddress,
+						MasterIpAddress = value ? this.informationObserver.GetIpv4Address(NetworkInterfaceId.Lan1) : this.masterIpAddress,
 						GroupName = this.GroupName,
 						Version = "v1.1"
 					};
@@ -205,7 +205,7 @@ namespace CommandCenter.ViewModels
 					this.isEditing = true;
 					SaveSyncSettingsRequest settings = new SaveSyncSettingsRequest
 					{
-						MasterIpAddress = this.IsMaster ? this.informationObserver.GetIpv4Address(NetworkInterfaceId.Primary) : this.MasterIpAddress,
+						MasterIpAddress = this.IsMaster ? this.informationObserver.GetIpv4Address(NetworkInterfaceId.Lan1) : this.MasterIpAddress,
 						IsMaster = this.isMaster,
 						GroupName = this.GroupName,
 						Version = "v1.1"
@@ -304,10 +304,10 @@ namespace CommandCenter.ViewModels
 			// Unknown result unchanged.
 			if (baseSettingsRequest == null)
 			{
-				return new Result(ResultValue.InvalidParameter);
+				return new Result(ResultValue.InvalidParameters);
 			}
 
-			Result result = new Result(ResultValue.Unknown, nameof(this.RequestHandler));
+			Result result = new Result(ResultValue.Fail_Unknown, nameof(this.RequestHandler));
 
 			switch (baseSettingsRequest)
 			{
