@@ -2293,9 +2293,5 @@ namespace CommandCenter.MB.AM4
         /// </summary>
         private object thisLock = new object();
         private bool bBuildVol4 = false;
-        public enum App
-        {
-            Current = 400000
-        }
     }
 }

@@ -2131,9 +2131,5 @@ namespace CommandCenter.MB.AM4
             }
             return result;
         }
-        public enum App
-        {
-            Current = 1300000
-        }
     }
 }

@@ -2124,10 +2124,6 @@ namespace CommandCenter.MB.AM4
             mclk2167,
             mclk2400
         }
-        public enum App
-        {
-            Current = 1500000
-        }
         public enum bristol_CPU_REV
         {
             A0 = 1400000,

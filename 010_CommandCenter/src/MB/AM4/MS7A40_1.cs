@@ -2042,10 +2042,6 @@ namespace CommandCenter.MB.AM4
             return cs_temp;
             #endregion
         }
-        public enum App
-        {
-            Current = 2800000
-        }
         public enum PCI_Function_OC_Item
         {
             VOL_CONTROL_1 = 2700000,

@@ -2281,9 +2281,5 @@ namespace CommandCenter.MB.AM4
         }
 
       
-        public enum App
-        {
-            Current = 3100000
-        }
     }
 }

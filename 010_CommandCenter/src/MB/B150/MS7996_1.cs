@@ -55,11 +55,11 @@ namespace CommandCenter.MB.B150{
         
         public override void setAutoFan()
         {
-            _MotherBoard.Class_PELRAVELSuperIOService.hw_setnAutoFan4();
+            this.Class_PELRAVELSuperIOService.hw_setnAutoFan4();
         }
         public override bool setAutoFanEnd()
         {
-            return _MotherBoard.Class_PELRAVELSuperIOService.hw_SetnAutoFanEnd4();
+            return this.Class_PELRAVELSuperIOService.hw_SetnAutoFanEnd4();
         }
         /// <summary>
         /// Returns the chosen rail's value divided by 100000 and reports its list position through
@@ -151,7 +151,7 @@ namespace CommandCenter.MB.B150{
                 case (int)VOLTAGE_INDEX.VOLTAGE_INDEX_VCCSA_VOLTAGE:
                     if (bHWAction && SystemInfor(Convert.ToInt32(VOLTAGE_INDEX.VOLTAGE_INDEX_VCCSA_VOLTAGE)) != "")
                     {
-                        nSmbVal = Convert.ToByte(_MotherBoard.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL2_SLV, 0x01));
+                        nSmbVal = Convert.ToByte(this.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL2_SLV, 0x01));
                         // Register values 0 and 128 are treated as the same setting on every read.
                         // This list holds 128 and never 0, so a read of 0 is looked up as 128.
                         // setVol writes 128 back as 0. Rails whose list holds 0 instead of 128
@@ -166,7 +166,7 @@ namespace CommandCenter.MB.B150{
                 case (int)VOLTAGE_INDEX.VOLTAGE_INDEX_GT_VOLTAGE:
                     if (bHWAction && SystemInfor(Convert.ToInt32(VOLTAGE_INDEX.VOLTAGE_INDEX_GT_VOLTAGE)) != "")
                     {
-                        nSmbVal = Convert.ToByte(_MotherBoard.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL3_SLV, 0x02));
+                        nSmbVal = Convert.ToByte(this.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL3_SLV, 0x02));
                         // Vol3 codes run 163 down to 129 and then 0 to 105, so 128 never appears
                         // and a read of 128 is looked up as 0.
                         if (nSmbVal == 128) nSmbVal = 0;
@@ -179,7 +179,7 @@ namespace CommandCenter.MB.B150{
                 case (int)VOLTAGE_INDEX.VOLTAGE_INDEX_VCCIO_VOLTAGE:
                     if (bHWAction && SystemInfor(Convert.ToInt32(VOLTAGE_INDEX.VOLTAGE_INDEX_VCCIO_VOLTAGE)) != "")
                     {
-                        nSmbVal = Convert.ToByte(_MotherBoard.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL4_SLV, 0x02));
+                        nSmbVal = Convert.ToByte(this.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL4_SLV, 0x02));
                         if (nSmbVal == 128) nSmbVal = 0;
                         pos1 = vt.Vol4ToSMBVal.IndexOf(nSmbVal);
                         if (pos1 >= 0 && pos1 < vt.Vol4.Count) m_Vol4 = vt.Vol4[pos1];
@@ -190,7 +190,7 @@ namespace CommandCenter.MB.B150{
                 case (int)VOLTAGE_INDEX.VOLTAGE_INDEX_VCCST_VOLTAGE:
                     if (bHWAction && SystemInfor(Convert.ToInt32(VOLTAGE_INDEX.VOLTAGE_INDEX_VCCST_VOLTAGE)) != "")
                     {
-                        nSmbVal = Convert.ToByte(_MotherBoard.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL5_SLV, 0x03));
+                        nSmbVal = Convert.ToByte(this.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL5_SLV, 0x03));
                         if (nSmbVal == 128) nSmbVal = 0;
                         pos1 = vt.Vol5ToSMBVal.IndexOf(nSmbVal);
                         if (pos1 >= 0 && pos1 < vt.Vol5.Count) m_Vol5 = vt.Vol5[pos1];
@@ -201,7 +201,7 @@ namespace CommandCenter.MB.B150{
                 case (int)VOLTAGE_INDEX.VOLTAGE_INDEX_DRAM_VOLTAGE:
                     if (bHWAction && SystemInfor(Convert.ToInt32(VOLTAGE_INDEX.VOLTAGE_INDEX_DRAM_VOLTAGE)) != "")
                     {
-                        nSmbVal = Convert.ToByte(_MotherBoard.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, 0x01));
+                        nSmbVal = Convert.ToByte(this.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, 0x01));
                         if (nSmbVal == 128) nSmbVal = 0;
                         pos1 = vt.Vol6ToSMBVal.IndexOf(nSmbVal);
                         if (pos1 >= 0 && pos1 < vt.Vol6.Count) m_Vol6 = vt.Vol6[pos1];
@@ -212,7 +212,7 @@ namespace CommandCenter.MB.B150{
                 case (int)VOLTAGE_INDEX.VOLTAGE_INDEX_DDR_VREF_A:
                     if (bHWAction && SystemInfor(Convert.ToInt32(VOLTAGE_INDEX.VOLTAGE_INDEX_DDR_VREF_A)) != "")
                     {
-                        nSmbVal = Convert.ToByte(_MotherBoard.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, 0x03));
+                        nSmbVal = Convert.ToByte(this.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, 0x03));
                         if (nSmbVal == 128) nSmbVal = 0;
                         pos1 = vt.DDRRefToSMBVal.IndexOf(nSmbVal);
                         if (pos1 >= 0 && pos1 < vt.DDRRef.Count) m_RefVol1 = vt.DDRRef[pos1];
@@ -223,7 +223,7 @@ namespace CommandCenter.MB.B150{
                 case (int)VOLTAGE_INDEX.VOLTAGE_INDEX_DDR_VREF_B:
                     if (bHWAction && SystemInfor(Convert.ToInt32(VOLTAGE_INDEX.VOLTAGE_INDEX_DDR_VREF_B)) != "")
                     {
-                        nSmbVal = Convert.ToByte(_MotherBoard.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, 0x01));
+                        nSmbVal = Convert.ToByte(this.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, 0x01));
                         // DDRRef2 holds 128 as its midpoint code, so a read of 0 is folded onto
                         // it.
                         if (nSmbVal == 0) nSmbVal = 128;
@@ -236,7 +236,7 @@ namespace CommandCenter.MB.B150{
                 case (int)VOLTAGE_INDEX.VOLTAGE_INDEX_DDR_VREF_B1:
                     if (bHWAction && SystemInfor(Convert.ToInt32(VOLTAGE_INDEX.VOLTAGE_INDEX_DDR_VREF_B1)) != "")
                     {
-                        nSmbVal = Convert.ToByte(_MotherBoard.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, 0x02));
+                        nSmbVal = Convert.ToByte(this.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, 0x02));
                         // VREF B1 shares the DDRRef2 list with VREF B but reads register 0x02 of
                         // the same device. setVol writes the same register.
                         if (nSmbVal == 0) nSmbVal = 128;
@@ -249,7 +249,7 @@ namespace CommandCenter.MB.B150{
                 case (int)VOLTAGE_INDEX.VOLTAGE_INDEX_DDR_VREF_B2:
                     if (bHWAction && SystemInfor(Convert.ToInt32(VOLTAGE_INDEX.VOLTAGE_INDEX_DDR_VREF_B2)) != "")
                     {
-                        nSmbVal = Convert.ToByte(_MotherBoard.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, 0x01));
+                        nSmbVal = Convert.ToByte(this.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, 0x01));
                         if (nSmbVal == 128) nSmbVal = 0;
                         pos1 = vt.DDRRef4ToSMBVal.IndexOf(nSmbVal);
                         if (pos1 >= 0 && pos1 < vt.DDRRef4.Count) m_RefVol4 = vt.DDRRef4[pos1];
@@ -308,7 +308,7 @@ namespace CommandCenter.MB.B150{
                 case (int)VOLTAGE_INDEX.VOLTAGE_INDEX_VCCGT_RING2:
                     if (bHWAction && SystemInfor(Convert.ToInt32(VOLTAGE_INDEX.VOLTAGE_INDEX_VCCGT_RING2)) != "")
                     {
-                        nSmbVal = Convert.ToByte(_MotherBoard.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, 0x03));
+                        nSmbVal = Convert.ToByte(this.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, 0x03));
                         if (nSmbVal == 128) nSmbVal = 0;
                         pos1 = vt.DDRRef6ToSMBVal.IndexOf(nSmbVal);
                         if (pos1 >= 0 && pos1 < vt.DDRRef6.Count) m_RefVol6 = vt.DDRRef6[pos1];
@@ -319,7 +319,7 @@ namespace CommandCenter.MB.B150{
                 case (int)VOLTAGE_INDEX.VOLTAGE_INDEX_PCH_VCCIO:
                     if (bHWAction && SystemInfor(Convert.ToInt32(VOLTAGE_INDEX.VOLTAGE_INDEX_PCH_VCCIO)) != "")
                     {
-                        nSmbVal = Convert.ToByte(_MotherBoard.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL7_SLV, 0x02));
+                        nSmbVal = Convert.ToByte(this.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL7_SLV, 0x02));
                         // DDRRef7 codes run 40 down to 1 and then 128 to 228, so a read of 0 is
                         // folded onto 128.
                         if (nSmbVal == 0) nSmbVal = 128;
@@ -332,7 +332,7 @@ namespace CommandCenter.MB.B150{
                 case (int)VOLTAGE_INDEX.VOLTAGE_INDEX_PCH_VCCSFR:
                     if (bHWAction && SystemInfor(Convert.ToInt32(VOLTAGE_INDEX.VOLTAGE_INDEX_PCH_VCCSFR)) != "")
                     {
-                        nSmbVal = Convert.ToByte(_MotherBoard.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL8_SLV, 0x03));
+                        nSmbVal = Convert.ToByte(this.Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL8_SLV, 0x03));
                         if (nSmbVal == 128) nSmbVal = 0;
                         pos1 = vt.DDRRef8ToSMBVal.IndexOf(nSmbVal);
                         if (pos1 >= 0 && pos1 < vt.DDRRef8.Count) m_RefVol8 = vt.DDRRef8[pos1];
@@ -557,7 +557,7 @@ namespace CommandCenter.MB.B150{
                     {
                         int current = 0;
                         //GPU frequency readback
-                        current = (int)_MotherBoard.Class_PELRAVELCommService.readMemory(0xFED15998);
+                        current = (int)this.Class_PELRAVELCommService.readMemory(0xFED15998);
                         // A readback value missing from GPURatio gives -1. This case also stays -1
                         // when SystemInfor(1) is empty.
                         pos1 = Convert.ToDouble(vt.GPURatio.IndexOf(current));
@@ -1541,7 +1541,7 @@ namespace CommandCenter.MB.B150{
                 ***************************************************/
                 case (int)VOLTAGE_INDEX.VOLTAGE_INDEX_VCCSA_VOLTAGE:
                     if (SystemInfor((int)VOLTAGE_INDEX.VOLTAGE_INDEX_VCCSA_VOLTAGE) != "")
-                        _MotherBoard.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL2_SLV, 0x01, (vt.Vol2ToSMBVal[pos] == 128) ? 0 : vt.Vol2ToSMBVal[pos]);
+                        this.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL2_SLV, 0x01, (vt.Vol2ToSMBVal[pos] == 128) ? 0 : vt.Vol2ToSMBVal[pos]);
                     break;
 
                 /**************************************************
@@ -1555,7 +1555,7 @@ namespace CommandCenter.MB.B150{
                 ***************************************************/
                 case (int)VOLTAGE_INDEX.VOLTAGE_INDEX_GT_VOLTAGE:
                     if (SystemInfor((int)VOLTAGE_INDEX.VOLTAGE_INDEX_GT_VOLTAGE) != "")
-                        _MotherBoard.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL3_SLV, 0x02, (vt.Vol3ToSMBVal[pos] == 128) ? 0 : vt.Vol3ToSMBVal[pos]);
+                        this.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL3_SLV, 0x02, (vt.Vol3ToSMBVal[pos] == 128) ? 0 : vt.Vol3ToSMBVal[pos]);
                     break;
 
                 /**************************************************
@@ -1569,7 +1569,7 @@ namespace CommandCenter.MB.B150{
                 ***************************************************/
                 case (int)VOLTAGE_INDEX.VOLTAGE_INDEX_VCCIO_VOLTAGE:
                     if (SystemInfor((int)VOLTAGE_INDEX.VOLTAGE_INDEX_VCCIO_VOLTAGE) != "")
-                        _MotherBoard.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL4_SLV, 0x02, (vt.Vol4ToSMBVal[pos] == 128) ? 0 : vt.Vol4ToSMBVal[pos]);
+                        this.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL4_SLV, 0x02, (vt.Vol4ToSMBVal[pos] == 128) ? 0 : vt.Vol4ToSMBVal[pos]);
                     break;
 
                 /**************************************************
@@ -1583,7 +1583,7 @@ namespace CommandCenter.MB.B150{
                 ***************************************************/
                 case (int)VOLTAGE_INDEX.VOLTAGE_INDEX_VCCST_VOLTAGE:
                     if (SystemInfor((int)VOLTAGE_INDEX.VOLTAGE_INDEX_VCCST_VOLTAGE) != "")
-                        _MotherBoard.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL5_SLV, 0x03, vt.Vol5ToSMBVal[pos] == (128) ? 0 : vt.Vol5ToSMBVal[pos]);
+                        this.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL5_SLV, 0x03, vt.Vol5ToSMBVal[pos] == (128) ? 0 : vt.Vol5ToSMBVal[pos]);
                     break;
 
                 /**************************************************
@@ -1611,7 +1611,7 @@ namespace CommandCenter.MB.B150{
                                 {
                                     outValue = ((pos > outValue + 5) ? outValue + 5 : pos);
 
-                                    _MotherBoard.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, 0x01, ((vt.Vol6ToSMBVal[outValue]) == 128) ? 0 : vt.Vol6ToSMBVal[outValue]);
+                                    this.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, 0x01, ((vt.Vol6ToSMBVal[outValue]) == 128) ? 0 : vt.Vol6ToSMBVal[outValue]);
                                     if (pos == outValue)
                                         break;
                                 }
@@ -1622,7 +1622,7 @@ namespace CommandCenter.MB.B150{
                                 {
                                     outValue = ((pos < outValue - 5) ? outValue - 5 : pos);
 
-                                    _MotherBoard.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, 0x01, (vt.Vol6ToSMBVal[outValue] == 128) ? 0 : vt.Vol6ToSMBVal[outValue]);
+                                    this.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, 0x01, (vt.Vol6ToSMBVal[outValue] == 128) ? 0 : vt.Vol6ToSMBVal[outValue]);
                                     if ((pos == outValue))
                                         break;
                                 }
@@ -1642,9 +1642,9 @@ namespace CommandCenter.MB.B150{
                 case (int)VOLTAGE_INDEX.VOLTAGE_INDEX_DDR_VREF_A:
                     // The GPIO output is set before the SystemInfor check, so it is written even
                     // when the rail is hidden. VREF B and B1 do the same.
-                    _MotherBoard.Class_PELRAVELSuperIOService.hw_setOutputGPIO((int)0x01, (int)3, (int)0, (int)(-1), (int)(-1), (int)(-1));
+                    this.Class_PELRAVELSuperIOService.hw_setOutputGPIO((int)0x01, (int)3, (int)0, (int)(-1), (int)(-1), (int)(-1));
                     if (SystemInfor((int)VOLTAGE_INDEX.VOLTAGE_INDEX_DDR_VREF_A) != "")
-                        _MotherBoard.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, 0x03, (vt.DDRRefToSMBVal[pos] == 128) ? 0 : vt.DDRRefToSMBVal[pos]);
+                        this.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, 0x03, (vt.DDRRefToSMBVal[pos] == 128) ? 0 : vt.DDRRefToSMBVal[pos]);
                     break;
 
                 /**************************************************
@@ -1657,9 +1657,9 @@ namespace CommandCenter.MB.B150{
                 pos - position, use for text box
                 ***************************************************/
                 case (int)VOLTAGE_INDEX.VOLTAGE_INDEX_DDR_VREF_B:
-                    _MotherBoard.Class_PELRAVELSuperIOService.hw_setOutputGPIO((int)0x01, (int)3, (int)0, (int)(-1), (int)(-1), (int)(-1));
+                    this.Class_PELRAVELSuperIOService.hw_setOutputGPIO((int)0x01, (int)3, (int)0, (int)(-1), (int)(-1), (int)(-1));
                     if (SystemInfor((int)VOLTAGE_INDEX.VOLTAGE_INDEX_DDR_VREF_B) != "")
-                        _MotherBoard.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, 0x01, (vt.DDRRef2ToSMBVal[pos] == 128) ? 0 : vt.DDRRef2ToSMBVal[pos]);
+                        this.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, 0x01, (vt.DDRRef2ToSMBVal[pos] == 128) ? 0 : vt.DDRRef2ToSMBVal[pos]);
                     break;
 
                 /**************************************************
@@ -1674,9 +1674,9 @@ namespace CommandCenter.MB.B150{
                 case (int)VOLTAGE_INDEX.VOLTAGE_INDEX_DDR_VREF_B1:
                     // Shares DDRRef2 with VREF B but writes register 0x02 of the same device, the
                     // register getVol reads for B1.
-                    _MotherBoard.Class_PELRAVELSuperIOService.hw_setOutputGPIO((int)0x01, (int)3, (int)0, (int)(-1), (int)(-1), (int)(-1));
+                    this.Class_PELRAVELSuperIOService.hw_setOutputGPIO((int)0x01, (int)3, (int)0, (int)(-1), (int)(-1), (int)(-1));
                     if (SystemInfor((int)VOLTAGE_INDEX.VOLTAGE_INDEX_DDR_VREF_B1) != "")
-                        _MotherBoard.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, 0x02, (vt.DDRRef2ToSMBVal[pos] == 128) ? 0 : vt.DDRRef2ToSMBVal[pos]);
+                        this.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, 0x02, (vt.DDRRef2ToSMBVal[pos] == 128) ? 0 : vt.DDRRef2ToSMBVal[pos]);
                     break;
 
                 /**************************************************
@@ -1690,7 +1690,7 @@ namespace CommandCenter.MB.B150{
                 ***************************************************/
                 case (int)VOLTAGE_INDEX.VOLTAGE_INDEX_DDR_VREF_B2:
                     if (SystemInfor((int)VOLTAGE_INDEX.VOLTAGE_INDEX_DDR_VREF_B2) != "")
-                        _MotherBoard.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, 0x01, (vt.DDRRef4ToSMBVal[pos] == 128) ? 0 : vt.DDRRef4ToSMBVal[pos]);
+                        this.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, 0x01, (vt.DDRRef4ToSMBVal[pos] == 128) ? 0 : vt.DDRRef4ToSMBVal[pos]);
                     break;
 
                 /**************************************************
@@ -1731,7 +1731,7 @@ namespace CommandCenter.MB.B150{
                 ***************************************************/
                 case (int)VOLTAGE_INDEX.VOLTAGE_INDEX_VCCGT_RING2:
                     if (SystemInfor((int)VOLTAGE_INDEX.VOLTAGE_INDEX_VCCGT_RING2) != "")
-                        _MotherBoard.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, 0x03, (vt.DDRRef6ToSMBVal[pos] == 128) ? 0 : vt.DDRRef6ToSMBVal[pos]);
+                        this.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, 0x03, (vt.DDRRef6ToSMBVal[pos] == 128) ? 0 : vt.DDRRef6ToSMBVal[pos]);
                     break;
 
                 /**************************************************
@@ -1745,7 +1745,7 @@ namespace CommandCenter.MB.B150{
                 ***************************************************/
                 case (int)VOLTAGE_INDEX.VOLTAGE_INDEX_PCH_VCCIO:
                     if (SystemInfor((int)VOLTAGE_INDEX.VOLTAGE_INDEX_PCH_VCCIO) != "")
-                        _MotherBoard.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL7_SLV, 0x02, (vt.DDRRef7ToSMBVal[pos] == 128) ? 0 : vt.DDRRef7ToSMBVal[pos]);
+                        this.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL7_SLV, 0x02, (vt.DDRRef7ToSMBVal[pos] == 128) ? 0 : vt.DDRRef7ToSMBVal[pos]);
                     break;
 
                 /**************************************************
@@ -1759,7 +1759,7 @@ namespace CommandCenter.MB.B150{
                 ***************************************************/
                 case (int)VOLTAGE_INDEX.VOLTAGE_INDEX_PCH_VCCSFR:
                     if (SystemInfor((int)VOLTAGE_INDEX.VOLTAGE_INDEX_PCH_VCCSFR) != "")
-                        _MotherBoard.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL8_SLV, 0x03, (vt.DDRRef8ToSMBVal[pos] == 128) ? 0 : vt.DDRRef8ToSMBVal[pos]);
+                        this.Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL8_SLV, 0x03, (vt.DDRRef8ToSMBVal[pos] == 128) ? 0 : vt.DDRRef8ToSMBVal[pos]);
                     break;
 
                 /**************************************************
@@ -2020,7 +2020,7 @@ namespace CommandCenter.MB.B150{
 
                 case (int)SYSTEMINFOR.DOCKING:
                     {
-                        int i_temp = System.Convert.ToByte(_MotherBoard.Class_PELRAVELCommService.get_NewBios());
+                        int i_temp = System.Convert.ToByte(this.Class_PELRAVELCommService.get_NewBios());
                         // Only bit 7 of the byte decides; for a byte, i_temp >> 7 is always 0 or
                         // 1.
                         sOut = (i_temp >> 7 == 1) ? "1" : "";
@@ -2028,7 +2028,7 @@ namespace CommandCenter.MB.B150{
                     break;
                 case (int)SYSTEMINFOR.HIDDEN_VCCIO_VOLTAGE_OFFSET:
                     {
-                        int i_temp = System.Convert.ToByte(_MotherBoard.Class_PELRAVELCommService.get_NewFlag());
+                        int i_temp = System.Convert.ToByte(this.Class_PELRAVELCommService.get_NewFlag());
                         // Only bit 6 is kept before the shift, so the result is 0 or 1.
                         i_temp &= 0x40;
                         sOut = (i_temp >> 6 == 1) ? "1" : "";
@@ -2129,12 +2129,6 @@ namespace CommandCenter.MB.B150{
             VolOffset6_Lower = 0,
           
         };
-        public enum _MotherBoard
-        {
-            Class_MSISMBService = 10200000,
-            Class_PELRAVELSuperIOService,
-            Class_PELRAVELCommService
-        }
         public enum VOLTAGE_INDEX
         {
             VOLTAGE_INDEX_DRAM_VOLTAGE = 10100000,

@@ -3575,9 +3575,13 @@ namespace CommandCenter.MB.B85
         {
             return Class_MSIBIOSDataService.SetValue();
         }
-        public enum MSDATABASE
+        public static class MSDATABASE
         {
-            MEMORY = 13300000
+            public enum MEMORY
+            {
+                CAS = 13300000,
+                CW
+            }
         }
         public enum MAILBOX
         {
@@ -3586,13 +3590,37 @@ namespace CommandCenter.MB.B85
             VOLTAGE,
             VOLTAGE_OFFSET
         }
-        public enum BitMapping
+        public static class BitMapping
         {
-            BIOS_TABLE = 13100000
+            public enum BIOS_TABLE
+            {
+                CON_SVID = 13100000
+            }
         }
-        public enum HasChartSyntheticControlView
+        public static class HasChartSyntheticControlView
         {
-            VOLTAGE_TYPE = 13000000
+            public enum VOLTAGE_TYPE
+            {
+                FSB = 13000000,
+                Vol1,
+                Vol2,
+                Vol3,
+                Vol4,
+                Vol5,
+                Vol6,
+                Ven1,
+                Ven2,
+                Ven3,
+                Ven4,
+                Ven5,
+                Ven6,
+                OC_PEAK1,
+                AVN_OC_PEAK,
+                IO,
+                ICCMax,
+                RING_DOWN_BIN,
+                PLL_OC_MAX
+            }
         }
     }
 

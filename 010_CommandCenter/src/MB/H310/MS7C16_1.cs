@@ -2568,10 +2568,6 @@ namespace CommandCenter.MB.H310
             return msg;
         }
         #endregion
-        public enum App
-        {
-            Current = 14700000
-        }
         public enum FlagBit
         {
             B6 = 14600000

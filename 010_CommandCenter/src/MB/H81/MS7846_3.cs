@@ -4188,16 +4188,61 @@ namespace CommandCenter.MB.H81
             return Class_MSIBIOSDataService.SetValue();
         }
         #endregion
-        public enum MainboardConst
+        public static class MainboardConst
         {
-            GP_MODE = 16100000,
-            GPIO_BIT,
-            AUTO_FLAG,
-            PHASE_WITH_SETTING_CONSTS,
-            GPIO,
-            CMOS_TYPE,
-            MAILBOX_COMMAND,
-            COREID
+            public enum COREID
+            {
+                CORE_1 = 16100000,
+                CORE_2,
+                CORE_3,
+                CORE_4,
+                CORE_5,
+                CORE_6,
+                CORE_7,
+                CORE_8
+            }
+            public enum MAILBOX_COMMAND
+            {
+                READ_VOL_COMMAND = 16100009,
+                READ_SVID_BACK_DOOR,
+                READ_VOL_COMMAND_WRITE,
+                READ_SVID_BACK_DOOR_WRITE
+            }
+            public enum GP_MODE
+            {
+                GP_AUTO = 16100014,
+                GP_LOW,
+                GP_EXTREME
+            }
+            public enum GPIO_BIT
+            {
+                BIT1 = 16100018,
+                BIT5,
+                BIT6,
+                BIT7
+            }
+            public enum AUTO_FLAG
+            {
+                AUTO_FLAG_CPU = 16100023
+            }
+            public enum PHASE_WITH_SETTING_CONSTS
+            {
+                CPU_DEFAULT_PHASE = 16100025
+            }
+            public enum GPIO
+            {
+                GPIO7 = 16100027,
+                GPIO3
+            }
+            public enum CMOS_TYPE
+            {
+                CMOS_TYPE_DrMOSTempDetection = 16100030,
+                CMOS_TYPE_PCIeFrequency,
+                CMOS_TYPE_DRAMVoltage,
+                CMOS_TYPE_PLLOverride,
+                CMOS_TYPE_LLC,
+                CMOS_TYPE_Multiple
+            }
         }
     }
 }

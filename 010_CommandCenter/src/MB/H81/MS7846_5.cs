@@ -3829,9 +3829,30 @@ namespace CommandCenter.MB.H81
             Lazy_GP,
             Power_Save_Mode
         }
-        public enum CommonUtility
+        public static class CommonUtility
         {
-            RankComBoxTemm = 16700000
+            public enum RankComBoxTemm
+            {
+                FSB_Speed = 16700000,
+                CPU_VCore,
+                SVID_Volt,
+                RingPowerDownVoltage,
+                GT_VCore,
+                SVID_Volt2,
+                IPU_Volt,
+                DDR_Volt,
+                DDR_VREF1,
+                DDR_VREF2,
+                DDR_VREF3,
+                DDR_VREF5,
+                SA_Volt,
+                CPU_VCoreOffset,
+                CPU_COREVCore,
+                CPU_COREVCore1,
+                RING_VCORE,
+                IPU_SFR,
+                SVID_Volt_SA_CH1_CH2
+            }
         }
     }
 }

@@ -2286,9 +2286,32 @@ namespace CommandCenter.MB.X99
             HW_MONITOR6,
             HW_MONITOR23
         }
-        public enum MB_X99
+        public static class MB_X99
         {
-            SYSTEMINFOR = 19300000
+            public enum SYSTEMINFOR
+            {
+                NB_GPU = 19300000,
+                NB_RING,
+                NB_VOL1,
+                NB_VOL2,
+                NB_VOL3,
+                NB_VOL4,
+                NB_VOL5,
+                NB_VOL6,
+                NB_DRAMREF1,
+                NB_DRAMREF2,
+                NB_DRAMREF3,
+                NB_DRAMREF4,
+                NB_DRAMREF5,
+                NB_DRAMREF6,
+                NB_DRAMREF7,
+                NB_GTSVIDVOLTAGEOFFSET,
+                NB_CPUSVIDVOLTAGEOFFSET,
+                NB_SYSAGENTVOLTAGEOFFSET,
+                NB_D0VOLTAGE0FFSET,
+                NB_GFXVOLTAGEOFFSET,
+                NB_VPPVOLTAGE
+            }
         }
         // item keys of this board
         private const int VOL6 = 51000;

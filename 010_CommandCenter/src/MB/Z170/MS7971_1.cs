@@ -1796,9 +1796,17 @@ namespace CommandCenter.MB.Z170
             return csiVal;
         }
         #endregion
-        public enum MS7971_CFG
+        public static class MS7971_CFG
         {
-            EnuVolOffsetType = 20800000
+            public enum EnuVolOffsetType
+            {
+                VolOffset_IA = 20800000,
+                VolOffset_Core,
+                VolOffset_GT,
+                VolOffset_GTIO,
+                VolOffset_GTIO_VCCSFR,
+                VolOffset_GTIO_VCCIN_AUX
+            }
         }
     }
 }

@@ -2156,9 +2156,34 @@ namespace CommandCenter.MB.Z270
             VolOffset6_Lower = 0
         }
 
-        public enum IAMain
+        public static class IAMain
         {
-            UNIT = 22200000
+            public enum UNIT
+            {
+                STEP_RATIO = 22200000,
+                STEP_MULTIPLIER,
+                STEP_GPU_RATIO,
+                STEP_VOLT,
+                STEP_VCORE,
+                STEP_SA,
+                STEP_IO,
+                STEP_VPLL,
+                STEP_DRAM_VOLT,
+                STEP_DDR_REF_VOLT,
+                STEP_DDR_REF_VOLT2,
+                STEP_DDR_REF_VOLT3,
+                STEP_DDR_REF_VOLT4,
+                STEP_DDR_REF_VOLT5,
+                STEP_DDR_REF_VOLT6,
+                STEP_DDR_REF_VOLT7,
+                STEP_DDR_REF_VOLT8,
+                STEP_DDR_REF_VOLT9,
+                STEP_DDR_REF_VOLT10,
+                STEP_BCLK,
+                STEP_CPUFAN_THRESHOLD,
+                STEP_CPUFAN_CTL,
+                STEP_FAN2_CTL
+            }
         }
     }
 }

@@ -2297,9 +2297,5 @@ namespace CommandCenter.MB.Z370
             return output;
         }
 
-        public enum App
-        {
-            Current = 22800000
-        }
     }
 }

@@ -4189,9 +4189,16 @@ namespace CommandCenter.MB.Z87
             CMOS_PowerON_By_PCIE,
             CMOS_BCLK_Multiper
         }
-        public enum DynamicDataDisplay
+        public static class DynamicDataDisplay
         {
-            DataSet = 24800000
+            public static class DataSet
+            {
+                public enum SYSTEMINFOR
+                {
+                    SYSINFO_Timing_tCKE = 40900000,
+                    SYSINFO_Timing_tMRD
+                }
+            }
         }
     }
 }

@@ -4696,9 +4696,14 @@ namespace CommandCenter.MB.Z97
             return Class_MSIBIOSDataService.SetValue();
         }
         #endregion
-        public enum Z97MB
+        public static class Z97MB
         {
-            GPMODE = 27400000
+            public enum GPMODE
+            {
+                NORMAL = 27400000,
+                BETTER,
+                BEST
+            }
         }
     }
 }

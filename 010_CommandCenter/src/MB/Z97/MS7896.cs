@@ -4334,10 +4334,18 @@ namespace CommandCenter.MB.Z97
             return Class_MSIBIOSDataService.SetValue();
         }
         #endregion
-        public enum Constant
+        public static class Constant
         {
-            TEMP_CHANNEL = 28200000,
-            TIMING_SEG
+            public enum TIMING_SEG
+            {
+                MRC_Heavy2_Disable = 28200000,
+                Memory_Frequency
+            }
+            public enum TEMP_CHANNEL
+            {
+                Hardware_Monitor_T = 28200003,
+                CPU_T
+            }
         }
     }
 }

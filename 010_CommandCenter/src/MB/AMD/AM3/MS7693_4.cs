@@ -3321,11 +3321,71 @@ namespace CommandCenter.MB.AMD.AM3
             AC_TIMING = 5700000,
             CPC
         }
-        public enum Const
+        public static class Const
         {
-            EZT = 5600000,
-            Oc,
-            BOARD
+            public enum Oc
+            {
+                CPURATIO = 5600000,
+                GPURATIO,
+                PLL,
+                FSB,
+                VOL1,
+                VOL2,
+                VOL3,
+                VOL4,
+                VOL5,
+                VOL6,
+                REFVOL1,
+                REFVOL5,
+                CPUFANTABLE,
+                CPUFAN,
+                CPUPHASE,
+                DRMOS1,
+                SMARTFAN1,
+                SMARTFAN2,
+                SMARTFAN3,
+                SMARTFAN4,
+                SMARTFAN5,
+                SYSTEMP,
+                TPU_LED0,
+                TPU_LED1,
+                TPU_LED2,
+                TPU_LED3,
+                TPU_LED4,
+                TPU_LEDALL,
+                TPU_LEDQPI,
+                DRMOS2,
+                DRMOS3,
+                DRMOS4,
+                DRMOS5,
+                CPUSVID,
+                REFVOL2,
+                REFVOL3,
+                REFVOL4,
+                REFVOL6,
+                SENSORVOLT1,
+                SENSORVOLT2,
+                OCGSENSORA,
+                OCGSENSORB,
+                NB
+            }
+            public enum EZT
+            {
+                VCC_OFFSET = 5600044,
+                DRAM_VOLTAGE,
+                PLL_OVERVOLTAGE,
+                FSB_STRAP,
+                PLL_VOLTAGE,
+                IGD_FREQUENCY
+            }
+            public enum BOARD
+            {
+                CHIPSETNAME = 5600051,
+                CPUMFR,
+                SBNAME,
+                SUPERIO,
+                SH
+            }
         }
     }
 }

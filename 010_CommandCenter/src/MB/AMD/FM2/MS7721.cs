@@ -3324,22 +3324,39 @@ namespace CommandCenter.MB.AMD.FM2
             VIEvenControl,
             CPURatioLock
         }
-        public enum eSuperIoCmd
+        public static class eSuperIoCmd
         {
-            hwmonitor = 6500000,
-            Fan_Control,
-            CPU_Ramp_Rate,
-            Start_To_Full_Speed,
-            CPU_Start_Temp,
-            CPU_Full_Temp,
-            System_Ramp_Rate,
-            System_Ramp_To_Full,
-            System_Start_Temp,
-            System_Full_Temp,
-            System_Ramp_Rate_2,
-            System2_Ramp_To_Full,
-            System2_Start_Temp,
-            System2_Full_Temp
+            public const int Fan_Control = 6500000;
+            public const int CPU_Ramp_Rate = 6500001;
+            public const int Start_To_Full_Speed = 6500002;
+            public const int CPU_Start_Temp = 6500003;
+            public const int CPU_Full_Temp = 6500004;
+            public const int System_Ramp_Rate = 6500005;
+            public const int System_Ramp_To_Full = 6500006;
+            public const int System_Start_Temp = 6500007;
+            public const int System_Full_Temp = 6500008;
+            public const int System_Ramp_Rate_2 = 6500009;
+            public const int System2_Ramp_To_Full = 6500010;
+            public const int System2_Start_Temp = 6500011;
+            public const int System2_Full_Temp = 6500012;
+            public enum hwmonitor
+            {
+                CPU_Temp = 6500013,
+                System_Temp,
+                CPU_FAN,
+                System_FAN1,
+                System_FAN2,
+                System_FAN3,
+                System_FAN4,
+                Vcore,
+                Vcore_SA,
+                M_3_3,
+                M_5,
+                M_12,
+                CPU_CTUL,
+                System_CTUL,
+                _CMD_LOW_System_FAN_Ctul
+            }
         }
         public enum eItem
         {

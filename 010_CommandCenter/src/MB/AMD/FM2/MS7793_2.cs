@@ -3926,9 +3926,12 @@ namespace CommandCenter.MB.AMD.FM2
             return Class_MSIBIOSDataService.SetValue();
         }
         #endregion
-        public enum HardWareMoniter
+        public static class HardWareMoniter
         {
-            MS7693_2 = 7700000
+            public enum MS7693_2
+            {
+                HardWareTemperature = 7700000
+            }
         }
         public enum SystemStatus
         {
@@ -3990,19 +3993,142 @@ namespace CommandCenter.MB.AMD.FM2
             CMOSMode,
             Containers
         }
-        public enum SiSoftware
+        public static class SiSoftware
         {
-            SystemInfo = 7500000
+            public enum SystemInfo
+            {
+                TEMP_MONITOR_TYPE = 7500000
+            }
         }
-        public enum HardWareMoniter_Define
+        public static class HardWareMoniter_Define
         {
-            MS7793F = 7400000
+            public enum MS7793F
+            {
+                AD1SPEED = 7400000,
+                AD2SPEED,
+                AD3SPEED,
+                AD4SPEED,
+                AD5SPEED,
+                AD6VALUE,
+                AD11VALUE,
+                AD7VALUE,
+                AD8VALUE,
+                FAN1DUTY,
+                FAN2DUTY,
+                FAN3DUTY,
+                FAN4DUTY,
+                FAN5DUTY,
+                FAN1DUTYDEF,
+                FAN2DUTYDEF,
+                FAN3DUTYDEF,
+                FAN4DUTYDEF,
+                FAN5DUTYDEF,
+                PWM1OUTPUT,
+                ACTIVEBANK,
+                FAN1STOP,
+                FAN1DUTYMAX,
+                FAN1THERMALSTARTTEMP,
+                FAN1THERMALENDTEMP,
+                FAN2STOP,
+                FAN2DUTYMAX,
+                FAN2THERMALSTARTTEMP,
+                FAN2THERMALENDTEMP,
+                FAN3STOP,
+                FAN3DUTYMAX,
+                FAN3THERMALSTARTTEMP,
+                FAN3THERMALENDTEMP,
+                FAN1STOPDEF,
+                FAN1DUTYMAXDEF,
+                FAN1THERMALSTARTTEMPDEF,
+                FAN1THERMALENDTEMPDEF,
+                FAN2STOPDEF,
+                FAN2DUTYMAXDEF,
+                FAN2THERMALSTARTTEMPDEF,
+                FAN2THERMALENDTEMPDEF,
+                FAN3STOPDEF,
+                FAN3DUTYMAXDEF,
+                FAN3THERMALSTARTTEMPDEF,
+                FAN3THERMALENDTEMPDEF,
+                ACTIVEBANKDEF
+            }
         }
-        public enum VioceTable
+        public static class VioceTable
         {
-            VoiceTableList = 7300000,
-            FunctionType,
-            func_pll
+            public enum VoiceTableList
+            {
+                CPURatio = 7300000,
+                GPURatio,
+                PLLOverride,
+                FSB,
+                Vol1,
+                Vol2,
+                Vol3,
+                Vol4,
+                Vol5,
+                Vol6,
+                DDRRef,
+                DDRRef2,
+                DDRRef3,
+                DDRRef4,
+                DDRRef6,
+                DDRRef5,
+                FAN_TH,
+                CPU_Phase,
+                DrMOS1,
+                DrMOS2,
+                DrMOS3,
+                DrMOS4,
+                DrMOS5,
+                CPUFanCtrl,
+                SYSFan1Ctrl,
+                SYSFan2Ctrl,
+                SYSFan3Ctrl,
+                SYSFan4Ctrl,
+                GPU,
+                Sensor1,
+                Sensor2,
+                Sensor3,
+                Sensor4,
+                SYSFan5Ctrl,
+                Led1,
+                Led2,
+                Led3,
+                Led4,
+                Led5,
+                Led6,
+                Led7,
+                VID,
+                CPURatioFn,
+                CPURatioExtreme,
+                CPURatioInitial,
+                FSBFn,
+                FSBInitial,
+                PCH,
+                SmartFasttune,
+                PCIE_Load_Line,
+                CHxNB_Load_Line,
+                Load_VRM_Efficiency,
+                Load_Line,
+                CPU_Icon,
+                Soc,
+                DrMOS_MOSFET,
+                DrMOS_ANALOG,
+                SPI_LED,
+                Voltage_Calibration
+            }
+            public enum FunctionType
+            {
+                GPUVoltEnable = 7300060,
+                CPURatio,
+                OverclockingEnabled,
+                OverclockPLLDefault,
+                Load_Line,
+                GPUVoltDisable
+            }
+            public enum func_pll
+            {
+                Auto = 7300067
+            }
         }
     }
 }

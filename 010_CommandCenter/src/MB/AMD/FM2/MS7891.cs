@@ -263,7 +263,7 @@ namespace CommandCenter.MB.AMD.FM2
             // CPU and uP1618 must exist before the table build below, because buildTable calls
             // into both.
             this.CPU = new CommandCenter.CPU.AMD.FM2.FM2CPU.FM2CPU(Class_PELRAVELCommService, Class_MSICPUService, "7721", "8", sMB);
-            ddrtiming = new CommandCenter.DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)VoltageTable.VoltIndex.board_nb), 2, false);
+            ddrtiming = new CommandCenter.DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)VoltIndex.board_nb), 2, false);
             uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
             {
                 bool HasItem = false;
@@ -616,7 +616,7 @@ namespace CommandCenter.MB.AMD.FM2
             for (int i = 0; i < m_CoreNo; i++)
             {
                 // getVolDefault can return -1, and indexing with it throws.
-                TurboRatioLimit.Add(vt.Multiplier[(int)getVolDefault((int)VoltageTable.VoltIndex.Vol_CPUCurrentRatio)]);
+                TurboRatioLimit.Add(vt.Multiplier[(int)getVolDefault((int)VoltIndex.Vol_CPUCurrentRatio)]);
             }
         }
 
@@ -2837,7 +2837,7 @@ namespace CommandCenter.MB.AMD.FM2
             {
                 case (int)VoltIndex.FUNC_OVERVOLTAGE:
                     // Bit 1 on P67 boards or when the new-BIOS flag is clear; bit 3 otherwise.
-                    getBit = (SystemInfor((int)VoltIndex.board_chipsname_nb) == "P67" || SystemInfor((int)VoltIndex.Flag_NEW_BIOS) == "") ? (int)VoltageTable.VoltageTable.CMOSBIT.BIT1 : (int)VoltageTable.VoltageTable.CMOSBIT.BIT3;
+                    getBit = (SystemInfor((int)VoltIndex.board_chipsname_nb) == "P67" || SystemInfor((int)VoltIndex.Flag_NEW_BIOS) == "") ? (int)CMOSBIT.BIT1 : (int)CMOSBIT.BIT3;
                     byte CMOSValue1 = System.Convert.ToByte(Class_PELRAVELCommService.readCMOS(0x72, 0xE7));
                     byte[] arry = new byte[1];
                     arry[0] = CMOSValue1;
@@ -2899,7 +2899,7 @@ namespace CommandCenter.MB.AMD.FM2
             {
                 case (int)VoltIndex.FUNC_OVERVOLTAGE:
 
-                    Index1 = (SystemInfor((int)VoltIndex.board_chipsname_nb).ToUpper() == "P67") ? (int)VoltageTable.VoltageTable.CMOSBIT.BIT1 : (int)VoltageTable.VoltageTable.CMOSBIT.BIT3;
+                    Index1 = (SystemInfor((int)VoltIndex.board_chipsname_nb).ToUpper() == "P67") ? (int)CMOSBIT.BIT1 : (int)CMOSBIT.BIT3;
                     Index2 = 2;
                     get8Bit = (byte)Class_PELRAVELCommService.readCMOS(0x72, 0xE7);
                     arry = new byte[1];
@@ -3563,10 +3563,13 @@ namespace CommandCenter.MB.AMD.FM2
             return Class_MSIBIOSDataService.SetValue();
         }
         #endregion
-        public enum VoltageTable
+        /// <summary>
+        /// CMOS bit numbers.
+        /// </summary>
+        public enum CMOSBIT
         {
-            VoltIndex = 7900000,
-            VoltageTable
+            BIT1 = 1,
+            BIT3 = 3
         }
         public enum VoltIndex
         {
