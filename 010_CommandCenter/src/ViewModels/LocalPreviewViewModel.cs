@@ -137,7 +137,7 @@ namespace CommandCenter.ViewModels
             else
             {
                 localPreviewSettings.IncludeAudio = true;
-                localPreviewSettings.AudioPortIndex = audioSource.PortIndex;
+                localPreviewSettings.AudioInputPortIndex = audioSource.PortIndex;
                 // Port indexes are shared between inputs and outputs, so the direction flag is
                 // needed to tell input 0 from output 0.
                 localPreviewSettings.AudioInInput = (audioSource as GenericIOPort).Direction == ConnectorsDirection.Input;
@@ -204,10 +204,10 @@ namespace CommandCenter.ViewModels
             IIOPortInfo audioSelection = null;
             if (localPreviewSettings.IncludeAudio)
             {
-                if (localPreviewSettings.AudioPortIndex == -1)
+                if (localPreviewSettings.AudioInputPortIndex == -1)
                     audioSelection = AudioSources.FirstOrDefault(m => m is NoInputIOPort);
                 else
-                    audioSelection = AudioSources.FirstOrDefault(m => m.PortIndex == localPreviewSettings.AudioPortIndex && (m as GenericIOPort).Direction == ConnectorsDirection.Input == localPreviewSettings.AudioInInput);
+                    audioSelection = AudioSources.FirstOrDefault(m => m.PortIndex == localPreviewSettings.AudioInputPortIndex && (m as GenericIOPort).Direction == ConnectorsDirection.Input == localPreviewSettings.AudioInInput);
             }
 
             if (audioSelection == null)
