@@ -11,7 +11,9 @@ using QUALETRO.WebServiceModel;
 using ServiceStack;
 using TallaBex.Internal;
 
+using CreateUsersRequest = QUALETRO.WebServiceModel.REST.CreateUsersRequest;
 using GetUsersRequest = QUALETRO.WebServiceModel.REST.GetUsersRequest;
+using UpdateUsersRequest = QUALETRO.WebServiceModel.REST.UpdateUsersRequest;
 
 namespace TallaBex
 {
@@ -27,7 +29,14 @@ namespace TallaBex
         /// <summary>
         /// Version segment of the versioned routes ("/api/{Version}/...").
         /// </summary>
-        private const string ApiVersion = "v1";
+        private const string ApiVersion = "v2";
+
+        /// <summary>
+        /// The account a unit has until its first administrator is made, with the firmware's
+        /// default password.
+        /// </summary>
+        private const string DefaultAdminUserName = "defaultAdmin";
+        private const string DefaultAdminPassword = "Qwerty!&";
 
         private UnitsMonitor unitsMonitor;
         #endregion Private Fields
@@ -89,12 +98,23 @@ namespace TallaBex
         }
 
         /// <summary>
-        /// Makes the user of these credentials the unit's first administrator.
+        /// Makes the user of these credentials the unit's first administrator, with every
+        /// permission. The request signs in as the default administrator, whose account the unit
+        /// removes once the first administrator exists.
         /// </summary>
         public async Task<Result> CreateFirstAdminWithCurrentUserAsync(string uuid, Uri uri, CancellationToken cancelToken, Credentials credentials = null)
         {
             Credentials admin = credentials ?? Credentials;
-            return await SendAsync(uri, credentials, client => client.PutAsync(new FirstAdminUserRequest { UserName = admin.UserName, Password = admin.Password }, cancelToken)).ConfigureAwait(false);
+            User user = new User
+            {
+                Name = admin.UserName,
+                IsAdmin = true,
+                Permissions = Enum.GetValues(typeof(UserPermissions)).Cast<UserPermissions>().Where(permission => permission != UserPermissions.Uninitialized).ToList()
+            };
+
+            var response = await SendAsync(uri, new Credentials { UserName = DefaultAdminUserName, Password = DefaultAdminPassword },
+                client => client.PostAsync(new CreateUsersRequest { Version = ApiVersion, User = user, Password = admin.Password }, cancelToken)).ConfigureAwait(false);
+            return response?.Result;
         }
 
         public async Task<List<User>> GetUsersAsync(string uuid, Uri uri, Credentials credentials, CancellationToken cancelToken)
@@ -103,15 +123,55 @@ namespace TallaBex
             return response?.Users;
         }
 
+        /// <summary>
+        /// Updates each edited user that the unit has and creates the others, then reads the user
+        /// table back. An edition the unit refuses adds its failure to the results and the others
+        /// go on.
+        /// </summary>
         public async Task<Tuple<AggregateResult, List<User>>> SetUsersAsync(string uuid, Uri uri, Credentials credentials, List<UserEdition> userEdits, CancellationToken cancelToken)
         {
-            SetUsersResponse response = await SendAsync(uri, credentials, client => client.PutAsync(new SetUsersRequest { Users = userEdits }, cancelToken)).ConfigureAwait(false);
-            return new Tuple<AggregateResult, List<User>>(response?.Result, response?.Users);
+            return await SendAsync(uri, credentials, async client =>
+            {
+                List<Result> results = new List<Result>();
+                var users = await client.GetAsync(new GetUsersRequest { Version = ApiVersion }, cancelToken).ConfigureAwait(false);
+
+                foreach (UserEdition userEdit in userEdits)
+                {
+                    try
+                    {
+                        if (users.Users.Any(user => user.Name == userEdit.User.Name))
+                        {
+                            var response = await client.PutAsync(new UpdateUsersRequest { Version = ApiVersion, UserName = userEdit.User.Name, User = userEdit.User, Password = userEdit.OverwritePassword ? userEdit.Password : new UpdateUsersRequest().Password }, cancelToken).ConfigureAwait(false);
+                            results.Add(response.Result);
+                        }
+                        else
+                        {
+                            var response = await client.PostAsync(new CreateUsersRequest { Version = ApiVersion, User = userEdit.User, Password = userEdit.Password }, cancelToken).ConfigureAwait(false);
+                            results.Add(response.Result);
+                        }
+                    }
+                    catch (WebServiceException ex) when (ex.StatusCode == 400)
+                    {
+                        results.Add(new Result(ResultValue.InvalidParameters, nameof(SetUsersAsync), userEdit.User.Name + ": " + ex.StatusDescription));
+                    }
+                }
+
+                users = await client.GetAsync(new GetUsersRequest { Version = ApiVersion }, cancelToken).ConfigureAwait(false);
+                return new Tuple<AggregateResult, List<User>>(new AggregateResult(results), users.Users);
+            }).ConfigureAwait(false);
         }
 
-        public Task<Result> ChangeUserPasswordAsync(string uuid, Uri uri, Credentials credentials, string userName, string newPassword, CancellationToken cancelToken)
+        /// <summary>
+        /// Sets the password of the user, keeping the rest of its account as the unit has it.
+        /// </summary>
+        public async Task<Result> ChangeUserPasswordAsync(string uuid, Uri uri, Credentials credentials, string userName, string newPassword, CancellationToken cancelToken)
         {
-            return SendAsync(uri, credentials, client => client.PostAsync(new SetUserPasswordRequest { UserName = userName, Password = newPassword }, cancelToken));
+            return await SendAsync(uri, credentials, async client =>
+            {
+                var users = await client.GetAsync(new GetUsersRequest { Version = ApiVersion, UserName = userName }, cancelToken).ConfigureAwait(false);
+                var response = await client.PutAsync(new UpdateUsersRequest { Version = ApiVersion, UserName = userName, User = users.Users.First(), Password = newPassword }, cancelToken).ConfigureAwait(false);
+                return (Result)response.Result;
+            }).ConfigureAwait(false);
         }
 
         /// <summary>
