@@ -8,7 +8,7 @@ using log4net;
 using System.Collections.Generic;
 using ServiceStack.Web;
 using System.Net;
-using QUALETRO.WebServiceHost.Utils;
+using Solnerel.WebServiceHost.Utils;
 
 namespace QUALETRO.Device.Updater.WebServiceHost
 {
