@@ -54,9 +54,11 @@ namespace CommandHost.Tests
                             break;
                     }
                 }
-                catch (AggregateException) when (attempt < 100 && !host.HasExited)
+                catch (AggregateException)
                 {
                 }
+                if (attempt == 100 || host.HasExited)
+                    throw new InvalidOperationException("The command host did not answer on " + BaseUrl);
                 Thread.Sleep(100);
             }
         }
