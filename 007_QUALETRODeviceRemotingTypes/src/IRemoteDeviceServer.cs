@@ -105,6 +105,12 @@ namespace QUALETRO.Device.Remoting.Types
 		/// protection and ports.
 		/// </summary>
 		StreamPrivateInformationList GetStreamPrivateInformationList();
+
+		/// <summary>Sets the genlock (black burst) output.</summary>
+		/// <returns>true when the device took the settings</returns>
+		bool SetBlackBurstSettings(GenlockSettings genlockSettings);
+
+		Result SetTallyState(int index, bool enabled);
 	}
 
 	public interface IRemoteDeviceServerFactory

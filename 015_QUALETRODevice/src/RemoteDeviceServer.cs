@@ -227,6 +227,16 @@ namespace QUALETRO.Device
 			return Device.Instance.GetStreamPrivateInformationList();
 		}
 
+		public bool SetBlackBurstSettings(GenlockSettings genlockSettings)
+		{
+			return Device.Instance.SetBlackBurstSettings(genlockSettings);
+		}
+
+		public Result SetTallyState(int index, bool enabled)
+		{
+			return Device.Instance.SetTallyState(index, enabled);
+		}
+
 		private static readonly Log4netExt Log = new Log4netExt(LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType));
 
 		private void StaticticsCreatedEventHandler(object sender, StatisticsCreatedEventArgs e)

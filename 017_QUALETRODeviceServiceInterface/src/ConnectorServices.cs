@@ -9,7 +9,8 @@ using ServiceStack.Host;
 using System.Text.RegularExpressions;
 using QUALETRO.Types;
 using QUALETRO.Types.Decoder;
-using QUALETRO.WebServiceHost.Utils;
+using Context = QUALETRO.Types.Context;
+using Solnerel.WebServiceHost.Utils;
 using QUALETRO.WebServiceModel;
 using QUALETRO.Device.Remoting.Utils;
 using Utilities.Device;
@@ -1598,7 +1599,7 @@ namespace QUALETRO.Device.ServiceInterface
         /// <param name="request">Embedded web service request.</param>
         /// <returns>Web service response.</returns>
         [Authenticate, RequiredPermission("CanApply")]
-        public object Put(SetInputGainRequest request)
+        private object Put(SetInputGainRequest request)
         {
             var response = new SetInputGainResponse();
             Result result = new Result(ResultValue.OperationFailed, nameof(SetInputGainRequest));
@@ -1661,7 +1662,7 @@ namespace QUALETRO.Device.ServiceInterface
         /// <param name="request">Embedded web service request.</param>
         /// <returns>Web service response.</returns>
         [Authenticate, RequiredPermission("CanApply")]
-        public object Put(SetInputMuteRequest request)
+        private object Put(SetInputMuteRequest request)
         {
             var response = new SetInputMuteResponse();
             Result result = new Result(ResultValue.OperationFailed, nameof(SetInputMuteRequest));
@@ -1716,7 +1717,7 @@ namespace QUALETRO.Device.ServiceInterface
         /// <param name="request">Embedded web service request.</param>
         /// <returns>Web service response.</returns>
         [Authenticate, RequiredPermission("CanApply")]
-        public object Put(SetOutputVolumeRequest request)
+        private object Put(SetOutputVolumeRequest request)
         {
             var response = new SetOutputVolumeResponse();
             Result result = new Result(ResultValue.OperationFailed, nameof(SetOutputVolumeRequest));
@@ -1773,7 +1774,7 @@ namespace QUALETRO.Device.ServiceInterface
         /// <param name="request">Embedded web service request.</param>
         /// <returns>Web service response.</returns>
         [Authenticate, RequiredPermission("CanApply")]
-        public object Put(SetOutputMuteRequest request)
+        private object Put(SetOutputMuteRequest request)
         {
             var response = new SetOutputMuteResponse();
             Result result = new Result(ResultValue.OperationFailed, nameof(SetOutputMuteRequest));

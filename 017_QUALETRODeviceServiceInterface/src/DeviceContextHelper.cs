@@ -30,6 +30,8 @@ namespace QUALETRO.Device.ServiceInterface
 		private Tuple<QUALETRO.Types.Information, long> cachedInformation = null;
 		private Tuple<QUALETRO.Types.Settings, long> cachedSettings = null;
 		private Tuple<QUALETRO.Types.DynamicSettings, long> cachedDynamicSettings = null;
+		// pending changes: edited settings not yet applied, with the settings mark they were based on
+		private Tuple<QUALETRO.Types.Settings, long> tempSettings = null;
 		private MemoryDataRing<QUALETRO.Types.Statistics> statsDataRing = 
 			new MemoryDataRing<QUALETRO.Types.Statistics>(120);
 		private MemoryDataRing<QUALETRO.Types.LogMessage> logsDataRing =
@@ -372,6 +374,31 @@ namespace QUALETRO.Device.ServiceInterface
 				CultureInfo.CurrentCulture.ClearCachedData();
 			
 			cachedSettings = new Tuple<QUALETRO.Types.Settings, long>(settings, currentSettingsMark);
+		}
+
+		/// <summary>
+		/// Gets a copy of the pending (not yet applied) settings; while none are pending,
+		/// or once the applied settings have changed, a copy of the current settings
+		/// </summary>
+		/// <returns>Settings to edit</returns>
+		public QUALETRO.Types.Settings GetTempSettings()
+		{
+			var cachedSettings = this.cachedSettings;
+			var temp = tempSettings;
+			if(temp == null || temp.Item2 != cachedSettings.Item2)
+				temp = new Tuple<QUALETRO.Types.Settings, long>(cachedSettings.Item1, cachedSettings.Item2);
+
+			return temp.Item1.DeepClone() as QUALETRO.Types.Settings;
+		}
+
+		/// <summary>
+		/// Stores edited settings as the pending changes
+		/// </summary>
+		/// <param name="settings">edited Settings object</param>
+		public void UpdateTempSettings(QUALETRO.Types.Settings settings)
+		{
+			tempSettings = new Tuple<QUALETRO.Types.Settings, long>(
+				settings.DeepClone() as QUALETRO.Types.Settings, cachedSettings.Item2);
 		}
 
 		/// <summary>

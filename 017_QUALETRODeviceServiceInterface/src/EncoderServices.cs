@@ -5,7 +5,7 @@ using ServiceStack.OrmLite;
 using ServiceStack.Text;
 using QUALETRO.Device.Remoting.Utils;
 using QUALETRO.Types;
-using QUALETRO.WebServiceHost.Utils;
+using Solnerel.WebServiceHost.Utils;
 using QUALETRO.WebServiceModel;
 using System;
 using System.Collections.Generic;

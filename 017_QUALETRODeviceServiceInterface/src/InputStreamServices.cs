@@ -8,6 +8,7 @@ using ServiceStack;
 using System.Net;
 using System.Linq;
 using QUALETRO.Types.Decoder;
+using Context = QUALETRO.Types.Context;
 
 namespace QUALETRO.Device.ServiceInterface
 {

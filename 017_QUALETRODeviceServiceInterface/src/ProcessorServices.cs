@@ -10,7 +10,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using log4net.Config;
 using ServiceStack;
-using QUALETRO.Agent.Utility;
 using QUALETRO.Device.Remoting.Utils;
 using QUALETRO.Types;
 using QUALETRO.WebServiceModel;

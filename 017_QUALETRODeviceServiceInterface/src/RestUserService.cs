@@ -11,7 +11,7 @@ using ServiceStack.OrmLite;
 using QUALETRO.Types;
 using QUALETRO.WebServiceModel.REST;
 using QUALETRO.Device.ServiceInterface;
-using QUALETRO.WebServiceHost.Utils;
+using Solnerel.WebServiceHost.Utils;
 
 namespace QUALETRO.Device.ServiceInterface
 {

@@ -153,13 +153,13 @@ namespace QUALETRO.Device.ServiceInterface
             // every streamer of this protocol under the encoder is listed.
             if (request.StreamerGUID != Guid.Empty)
             {
-                var moduleStreamer = pipeline.Modules.FirstOrDefault(m => m.ModuleID == request.StreamerGUID);
+                var moduleStreamer = pipeline.Modules.OfType<IInModule>().FirstOrDefault(m => m.ModuleID == request.StreamerGUID);
 
                 // A Recorder with the given ID is treated as unknown, giving 404.
                 if (moduleStreamer != null && moduleStreamer is not Recorder)
                 {
                     var moduleProcessor = pipeline.Modules.FirstOrDefault(m => m.ModuleID == request.ProcessorGUID);
-                    var moduleEncoder = pipeline.Modules.FirstOrDefault(m => m.ModuleID == request.EncoderGUID);
+                    var moduleEncoder = pipeline.Modules.OfType<IInModule>().FirstOrDefault(m => m.ModuleID == request.EncoderGUID);
                     // The streamer must be fed directly by the named encoder, and that encoder by
                     // the named processor.
                     if (moduleStreamer.In.ModuleID == moduleEncoder.ModuleID && moduleEncoder.In.ModuleID == moduleProcessor.ModuleID)
@@ -305,12 +305,12 @@ namespace QUALETRO.Device.ServiceInterface
             pipeline.UnfreezeFromSerialization();
             if (request.StreamerGUID != Guid.Empty)
             {
-                var moduleStreamer = pipeline.Modules.FirstOrDefault(m => m.ModuleID == request.StreamerGUID);
+                var moduleStreamer = pipeline.Modules.OfType<IInModule>().FirstOrDefault(m => m.ModuleID == request.StreamerGUID);
 
                 if (moduleStreamer != null && moduleStreamer is not Recorder)
                 {
                     var moduleProcessor = pipeline.Modules.FirstOrDefault(m => m.ModuleID == request.ProcessorGUID);
-                    var moduleEncoder = pipeline.Modules.FirstOrDefault(m => m.ModuleID == request.EncoderGUID);
+                    var moduleEncoder = pipeline.Modules.OfType<IInModule>().FirstOrDefault(m => m.ModuleID == request.EncoderGUID);
                     if (moduleStreamer.In.ModuleID == moduleEncoder.ModuleID && moduleEncoder.In.ModuleID == moduleProcessor.ModuleID)
                     {
                         if (StreamingProtocolSettingsBase.GetStreamBaseSettings(moduleStreamer).Protocol == StreamingProtocol.RTMP)
@@ -447,12 +447,12 @@ namespace QUALETRO.Device.ServiceInterface
             pipeline.UnfreezeFromSerialization();
             if (request.StreamerGUID != Guid.Empty)
             {
-                var moduleStreamer = pipeline.Modules.FirstOrDefault(m => m.ModuleID == request.StreamerGUID);
+                var moduleStreamer = pipeline.Modules.OfType<IInModule>().FirstOrDefault(m => m.ModuleID == request.StreamerGUID);
 
                 if (moduleStreamer != null && moduleStreamer is not Recorder)
                 {
                     var moduleProcessor = pipeline.Modules.FirstOrDefault(m => m.ModuleID == request.ProcessorGUID);
-                    var moduleEncoder = pipeline.Modules.FirstOrDefault(m => m.ModuleID == request.EncoderGUID);
+                    var moduleEncoder = pipeline.Modules.OfType<IInModule>().FirstOrDefault(m => m.ModuleID == request.EncoderGUID);
                     if (moduleStreamer.In.ModuleID == moduleEncoder.ModuleID && moduleEncoder.In.ModuleID == moduleProcessor.ModuleID)
                     {
                         if (StreamingProtocolSettingsBase.GetStreamBaseSettings(moduleStreamer).Protocol == StreamingProtocol.MPEG2TS)
@@ -591,12 +591,12 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (request.StreamerGUID != Guid.Empty)
             {
-                var moduleStreamer = pipeline.Modules.FirstOrDefault(m => m.ModuleID == request.StreamerGUID);
+                var moduleStreamer = pipeline.Modules.OfType<IInModule>().FirstOrDefault(m => m.ModuleID == request.StreamerGUID);
 
                 if (moduleStreamer != null && moduleStreamer is not Recorder)
                 {
                     var moduleProcessor = pipeline.Modules.FirstOrDefault(m => m.ModuleID == request.ProcessorGUID);
-                    var moduleEncoder = pipeline.Modules.FirstOrDefault(m => m.ModuleID == request.EncoderGUID);
+                    var moduleEncoder = pipeline.Modules.OfType<IInModule>().FirstOrDefault(m => m.ModuleID == request.EncoderGUID);
                     if (moduleStreamer.In.ModuleID == moduleEncoder.ModuleID && moduleEncoder.In.ModuleID == moduleProcessor.ModuleID)
                     {
                         if (StreamingProtocolSettingsBase.GetStreamBaseSettings(moduleStreamer).Protocol == StreamingProtocol.RTP)
@@ -733,12 +733,12 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (request.StreamerGUID != Guid.Empty)
             {
-                var moduleStreamer = pipeline.Modules.FirstOrDefault(m => m.ModuleID == request.StreamerGUID);
+                var moduleStreamer = pipeline.Modules.OfType<IInModule>().FirstOrDefault(m => m.ModuleID == request.StreamerGUID);
 
                 if (moduleStreamer != null && moduleStreamer is not Recorder)
                 {
                     var moduleProcessor = pipeline.Modules.FirstOrDefault(m => m.ModuleID == request.ProcessorGUID);
-                    var moduleEncoder = pipeline.Modules.FirstOrDefault(m => m.ModuleID == request.EncoderGUID);
+                    var moduleEncoder = pipeline.Modules.OfType<IInModule>().FirstOrDefault(m => m.ModuleID == request.EncoderGUID);
                     if (moduleStreamer.In.ModuleID == moduleEncoder.ModuleID && moduleEncoder.In.ModuleID == moduleProcessor.ModuleID)
                     {
                         if (StreamingProtocolSettingsBase.GetStreamBaseSettings(moduleStreamer).Protocol == StreamingProtocol.SRT)
@@ -880,12 +880,12 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (request.StreamerGUID != Guid.Empty)
             {
-                var moduleStreamer = pipeline.Modules.FirstOrDefault(m => m.ModuleID == request.StreamerGUID);
+                var moduleStreamer = pipeline.Modules.OfType<IInModule>().FirstOrDefault(m => m.ModuleID == request.StreamerGUID);
 
                 if (moduleStreamer != null && moduleStreamer is not Recorder)
                 {
                     var moduleProcessor = pipeline.Modules.FirstOrDefault(m => m.ModuleID == request.ProcessorGUID);
-                    var moduleEncoder = pipeline.Modules.FirstOrDefault(m => m.ModuleID == request.EncoderGUID);
+                    var moduleEncoder = pipeline.Modules.OfType<IInModule>().FirstOrDefault(m => m.ModuleID == request.EncoderGUID);
                     if (moduleStreamer.In.ModuleID == moduleEncoder.ModuleID && moduleEncoder.In.ModuleID == moduleProcessor.ModuleID)
                     {
                         if (StreamingProtocolSettingsBase.GetStreamBaseSettings(moduleStreamer).Protocol == StreamingProtocol.SRT)

@@ -5,7 +5,7 @@ using System.Net;
 using log4net;
 using ServiceStack;
 using QUALETRO.Types;
-using QUALETRO.WebServiceHost.Utils;
+using Solnerel.WebServiceHost.Utils;
 using QUALETRO.WebServiceModel;
 using Utilities.Device;
 using AggregateResult = QUALETRO.Types.AggregateResult;

@@ -880,7 +880,7 @@ public static class LocalVideoOutHelper
     /// the change.
     /// </summary>
     public static VideoParameters GetVideoParameterFromString(
-       string videoParamString)
+       this string videoParamString)
     {
         // Fallback for any string without a case below.
         var videoParam = SgoVidParam1080p60;      // Default
@@ -1268,7 +1268,7 @@ public static class LocalVideoOutHelper
     /// gives "1080p50"; "720p60" with 29 gives "720p59".
     /// </summary>
     public static string FindNeareastMatchingResolution(
-        string currentResolution, int genlockFrameRate)
+        this string currentResolution, int genlockFrameRate)
     {
         // When no rate token is found, the result is the bare number, such as "60", not a
         // resolution name. Callers that expect a name must check for this.

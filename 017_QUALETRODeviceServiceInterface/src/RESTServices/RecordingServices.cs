@@ -10,6 +10,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using Utilities.Device;
+using Encoder = QUALETRO.Types.Encoder;
 
 namespace QUALETRO.Device.ServiceInterface.RESTServices
 {
