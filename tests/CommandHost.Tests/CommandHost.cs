@@ -58,7 +58,10 @@ namespace CommandHost.Tests
                 {
                 }
                 if (attempt == 100 || host.HasExited)
+                {
+                    Dispose();
                     throw new InvalidOperationException("The command host did not answer on " + BaseUrl);
+                }
                 Thread.Sleep(100);
             }
         }
