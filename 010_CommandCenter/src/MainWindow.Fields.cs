@@ -180,5 +180,34 @@ namespace CommandCenter
         private DispatcherTimer DT_ShowScrollViewer = new DispatcherTimer();
         private DispatcherTimer DT_SharedMemory = new DispatcherTimer();
         private DispatcherTimer DT_DelayLoading = new DispatcherTimer();
+
+        // Board fan numbers (the board's SYSTEMINFOR values) under the names the pages use
+        private enum FanType
+        {
+            CPU = CommandCenter.MB.Mainboard.SYSTEMINFOR.CPUFan,
+            CPUFAN = CommandCenter.MB.Mainboard.SYSTEMINFOR.CPUFan,
+            CPU2FAN = CommandCenter.MB.Mainboard.SYSTEMINFOR.CPUFan2
+        }
+        private enum MB_Value
+        {
+            CPUFan_FX5 = CommandCenter.MB.Mainboard.SYSTEMINFOR.CPUFan,
+            Fan2_FX = CommandCenter.MB.Mainboard.SYSTEMINFOR.CPUFan2
+        }
+        /// <summary>Manual fan levels as the board takes them (0 = 100 %, 1 = 75 %, 2 = 50 %, 3 = 25 %).</summary>
+        private enum CPU_FAN_Speed { FULL_SPEED, THREE_QUARTERS_SPEED, HALF_SPEED, QUARTER_SPEED }
+        /// <summary>CMOS function numbers: the integrated GPU ratio is the board's GPU multiplier.</summary>
+        private enum CMosType { CMOS_PreGT3D = CommandCenter.MB.Mainboard.CMOSFUNC.GPU_Multiplier }
+        /// <summary>SetUIBtnStatus button numbers used by name.</summary>
+        private enum UIList { SW_Fan_4W1 = 24 }
+        /// <summary>SystemInfor index that is empty when the board has no second CPU fan (54, as the other rendition of the resume code reads it).</summary>
+        private enum Command { CPUFanFlag = 54 }
+        /// <summary>ExitWindowsEx flags.</summary>
+        private static class ExitWinFlags
+        {
+            public const int LogOff = 0, ShutDown = 1, Reboot = 2, Force = 4, PowerOff = 8;
+        }
+        private const int WM_CLOSE = 0x0010;
+        private const int HWND_BROADCAST = 0xffff;
+        private const int TOKEN_ADJUST_PRIVILEGES = 0x0020;
     }
 }

@@ -443,7 +443,7 @@ namespace CommandCenter.Advanced
         /// Installation counts as present if the uninstall entry's path exists on disk. Failing
         /// that, it counts as present if the client executable is in Program Files.
         /// </summary>
-        private bool Share_TrendMicroSafeSync_IsInstall()
+        internal static bool Share_TrendMicroSafeSync_IsInstall()
         {
             bool Active = false;
             String TrendMicroSafeSyncProgram = Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles) + @"\Trend Micro SafeSync\HrfsClient.exe";
@@ -489,7 +489,7 @@ namespace CommandCenter.Advanced
         /// The login state is taken from a per-user registry value, so it reflects the current
         /// Windows user only. A missing key or value gives false.
         /// </summary>
-        private bool Share_TrendMicroSafeSync_IsLogin()
+        internal static bool Share_TrendMicroSafeSync_IsLogin()
         {
             bool IsLogin = false;
             //Read registry for Login

@@ -1,4 +1,4 @@
-// Built part of MainWindow.6.cs: that file stays out of the build because another piece holds some of its members; this copy keeps the rest of it unchanged.
+// Built part of MainWindow.6.cs: that file stays out of the build because another piece holds some of its members; this copy keeps the rest of it unchanged. Timer_UpDate, empty in that file, gets its body here: the sensor refresh.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -22,6 +22,7 @@ namespace CommandCenter
         //畫面更新
         private void Timer_UpDate(object sender, EventArgs e)
         {
+            RefreshMonitor();
         }
 
         #region UI change

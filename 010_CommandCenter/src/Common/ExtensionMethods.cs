@@ -32,10 +32,14 @@ namespace ExtensionMethods
             voltdiff2_index = 19
         }
 
+        /// <summary>
+        /// The two timing codes the board's DDR timing helper answers itself: the channel list
+        /// and the slot list (the 0 and 81 other boards test).
+        /// </summary>
         public enum DDRTiming
         {
-            DDRCHANNEL1 = 0x1000,
-            DDRMEMORYTIMING = 0x1001
+            DDRCHANNEL1 = 0,
+            DDRMEMORYTIMING = 0x51
         }
     }
 

@@ -1,8 +1,5 @@
 using CommandCenter.Data;
 using CommandCenter.Services;
-using CommandCenter.Shared.Alert;
-using CommandCenter.Shared.Dialog;
-using CommandCenter.Util;
 using CommandCenter.ViewModels;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;

@@ -10,7 +10,6 @@ using QUALETRO.Types;
 using CommandCenter.Data;
 using CommandCenter.Services;
 using CommandCenter.ViewModels;
-using CommandCenter.Shared.Components;
 using Microsoft.Extensions.Localization;
 
 namespace CommandCenter.Pages

@@ -8,11 +8,9 @@ using CommandCenter.Data;
 using QUALETRO.Types;
 using CommandCenter.Services;
 using CommandCenter.ViewModels;
-using CommandCenter.Communication.Services;
 using System.Runtime.Loader;
 using System.Runtime.InteropServices;
 using static System.Runtime.InteropServices.RuntimeInformation;
-using TallaBex.Net;
 
 namespace CommandCenter.Pages
 {

@@ -2,10 +2,8 @@ using Microsoft.AspNetCore.Components;
 using CommandCenter.Data;
 using CommandCenter.ViewModels;
 using CommandCenter.Services;
-using CommandCenter.Security;
 using Microsoft.AspNetCore.Http;
 using QUALETRO.Types;
-using PSC = CommandCenter.Security.PageSecurityConstants;
 using Microsoft.Extensions.Localization;
 using Microsoft.AspNetCore.Components.Authorization;
 

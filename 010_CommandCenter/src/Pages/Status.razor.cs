@@ -4,7 +4,6 @@ using CommandCenter.Services;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.Localization;
 using Microsoft.JSInterop;
-using QUALETRO.Protocols.Remote.Serialization;
 using QUALETRO.Types;
 using QUALETRO.Types.Decoder;
 using System.Net.NetworkInformation;

@@ -1,4 +1,3 @@
-using CommandCenter.Components;
 using CommandCenter.Services;
 using CommandCenter.ViewModels;
 using Microsoft.AspNetCore.Components;

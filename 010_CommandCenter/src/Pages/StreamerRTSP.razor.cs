@@ -6,9 +6,7 @@ using System.ComponentModel;
 using System.Threading.Tasks;
 using CommandCenter.ViewModels;
 using CommandCenter.Services;
-using CommandCenter.Models;
 using CommandCenter.Data;
-using CommandCenter.Util;
 
 namespace CommandCenter.Pages
 {

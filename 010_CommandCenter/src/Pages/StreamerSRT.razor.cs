@@ -1,7 +1,6 @@
 #nullable enable
 using System.ComponentModel;
 using QUALETRO.Types;
-using CommandCenter.Extensions;
 using CommandCenter.Services;
 using CommandCenter.Shared;
 using CommandCenter.ViewModels;

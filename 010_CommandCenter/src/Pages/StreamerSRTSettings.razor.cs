@@ -1,16 +1,9 @@
-using CommandCenter.Helpers;
-using CommandCenter.Security;
 using CommandCenter.Services;
-using CommandCenter.Util;
 using CommandCenter.ViewModels;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.WebUtilities;
 using Microsoft.Extensions.Localization;
 using Newtonsoft.Json;
-using QUALETRO.Commands;
-using QUALETRO.Enums;
-using QUALETRO.Serializable;
-using QUALETRO.Settings;
 using QUALETRO.Types;
 using System.Security.Cryptography.X509Certificates;
 using static System.Net.Mime.MediaTypeNames;

@@ -1,14 +1,9 @@
-using CommandCenter.Components;
 using CommandCenter.Data;
-using CommandCenter.Helpers;
 using CommandCenter.Services;
-using CommandCenter.Timers;
 using CommandCenter.ViewModels;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
-using QUALETRO.Helpers;
-using QUALETRO.Timers;
 using QUALETRO.Types;
 using System;
 using System.Collections.Generic;

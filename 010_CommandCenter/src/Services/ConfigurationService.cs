@@ -6,7 +6,6 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Xml;
 using CommandCenter.Data;
-using QUALETRO.Net;
 using QUALETRO.Types;
 using QUALETRO.Types.Decoder;
 

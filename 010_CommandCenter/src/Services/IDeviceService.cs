@@ -1,13 +1,7 @@
 using CommandCenter.Data;
-using CommandCenter.Models;
-using CommandCenter.Util;
 using Newtonsoft.Json;
 using QUALETRO;
-using QUALETRO.Connect;
-using QUALETRO.Constants;
-using QUALETRO.Network;
 using QUALETRO.Types;
-using QUALETRO.UserPermissions;
 using QUALETRO.WebServiceModel;
 using TallaBex;
 using System;
@@ -16,14 +10,6 @@ using System.IO;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
-using static QUALETRO.Types.AudioFrequencyCapability;
-using IModuleChannel = CommandCenter.Models.IModuleChannel;
-using IModuleSCTE35 = CommandCenter.Models.IModuleSCTE35;
-using StreamerVideoSettings = CommandCenter.Models.StreamerVideoSettings;
-using Driver = TallaBex.Driver;
-using H264Settings = CommandCenter.Models.H264Settings;
-using H265Settings = CommandCenter.Models.H265Settings;
-using Stream = CommandCenter.Models.Stream;
 using Credentials = TallaBex.Credentials;
 namespace CommandCenter.Services
 {

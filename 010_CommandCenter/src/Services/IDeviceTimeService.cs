@@ -1,14 +1,10 @@
-using CommandCenter.Components;
 using CommandCenter.Data;
 using Microsoft.AspNetCore.Mvc;
-using QUALETRO.Constants;
 using TallaBex;
 using System;
 using System.Collections.Concurrent;
-using static CommandCenter.Strings;
 using QUALETRO.Types;
 using Radzen;
-using CommandCenter.Util;
 
 namespace CommandCenter.Services
 {

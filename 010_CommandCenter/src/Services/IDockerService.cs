@@ -1,7 +1,5 @@
 using CommandCenter.Data;
-using CommandCenter.Models;
 using CommandCenter.Resources;
-using CommandCenter.Util;
 using Microsoft.Extensions.Localization;
 using Newtonsoft.Json;
 using System;

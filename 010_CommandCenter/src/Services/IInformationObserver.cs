@@ -1,4 +1,3 @@
-using QUALETRO.Constants;
 using QUALETRO.Types;
 using TallaBex;
 using System;

@@ -1,5 +1,4 @@
 using CommandCenter.Data;
-using QUALETRO.Constants;
 using QUALETRO.Types;
 using TallaBex;
 using System;

@@ -1,5 +1,4 @@
 using CommandCenter.ViewModels;
-using QUALETRO.Constants;
 using QUALETRO.Types;
 
 namespace CommandCenter.Services

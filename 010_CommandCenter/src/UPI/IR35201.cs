@@ -7,6 +7,14 @@ namespace CommandCenter.UPI
     {
         private Class_MSISMBService Class_MSISMBService = null;
 
+        /// <summary>
+        /// The controller the boards pass as slv; the value only names it.
+        /// </summary>
+        public static class COMMAND_CONTROL
+        {
+            public const byte VOUT_COMMAND = 0x21;
+        }
+
         
 
         public IR35201(CommandCenter.Class.Class_MSISMBService MSISMBService)

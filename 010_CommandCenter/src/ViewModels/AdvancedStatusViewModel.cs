@@ -1,9 +1,5 @@
 using CommandCenter.Data;
-using CommandCenter.Helpers;
 using CommandCenter.Services;
-using CommandCenter.Shared.StreamStats;
-using NuGet.Packaging;
-using QUALETRO.Licensing;
 using QUALETRO.Types;
 using QUALETRO.Types.Decoder;
 using System;

@@ -1,5 +1,4 @@
 using CommandCenter.Data;
-using CommandCenter.Properties;
 using CommandCenter.Services;
 using Microsoft.Extensions.Localization;
 using QUALETRO.Types;
@@ -7,7 +6,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
-using static CommandCenter.ViewModels.RxInfoViewModel;
 
 namespace CommandCenter.ViewModels
 {

@@ -1,4 +1,3 @@
-using ApplicationThemes.Blazor.Components.Interfaces;
 using CommandCenter.Data;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -1,13 +1,7 @@
-using CommandCenter.Models;
 using CommandCenter.Services;
-using CommandCenter.ViewModels.Interfaces;
 using Microsoft.Extensions.Configuration;
-using QUALETRO.Log;
-using QUALETRO.Payloads;
-using QUALETRO.Serialization.Client;
 using QUALETRO.Types;
 using System;
-using Utilities.Internal.Types.Common;
 
 namespace CommandCenter.ViewModels
 {

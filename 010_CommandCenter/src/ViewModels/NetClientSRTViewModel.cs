@@ -1,18 +1,12 @@
-using CommandCenter.Models;
 using CommandCenter.Services;
-using CommandCenter.ViewModels.Interfaces;
 using Microsoft.Extensions.Configuration;
 using Newtonsoft.Json;
-using QUALETRO.Log;
-using QUALETRO.Payloads;
-using QUALETRO.Serialization.Client;
 using QUALETRO.Types;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Utilities.Internal.Shared;
-using Utilities.Internal.Types.Common;
 
 namespace CommandCenter.ViewModels
 {

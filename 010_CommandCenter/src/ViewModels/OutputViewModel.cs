@@ -1,7 +1,5 @@
 using CommandCenter.Data;
-using CommandCenter.I18n;
 using CommandCenter.Services;
-using StaticResources;
 using QUALETRO.Types;
 using QUALETRO.Types.Decoder;
 using System;

@@ -1,6 +1,5 @@
 using CommandCenter.Data;
 using CommandCenter.Services;
-using CommandCenter.Util;
 using Microsoft.Extensions.Logging;
 using QUALETRO.Types;
 using System;

@@ -1,6 +1,5 @@
 #region Imports
 using CommandCenter.Data;
-using CommandCenter.Helpers;
 using CommandCenter.Services;
 using Microsoft.AspNetCore.Components;
 using System;

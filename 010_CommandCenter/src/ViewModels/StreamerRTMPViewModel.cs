@@ -1,6 +1,5 @@
 using Microsoft.AspNetCore.Components;
 using QUALETRO;
-using QUALETRO.Net;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;

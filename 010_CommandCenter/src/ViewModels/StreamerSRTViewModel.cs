@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Utilities.Internal.Common;
 using Utilities.Internal.Shared;
 
 namespace CommandCenter.ViewModels

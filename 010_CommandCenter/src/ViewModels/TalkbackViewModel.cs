@@ -1,13 +1,9 @@
-using CommandCenter.Extensions;
 using CommandCenter.Services;
 using System;
 using System.Linq;
 using System.Text;
-using QUALETRO.Module;
 using QUALETRO.Types;
-using TsmConfigurator;
 using Microsoft.Extensions.Logging;
-using QUALETRO.Services;
 
 namespace CommandCenter.ViewModels
 {

@@ -145,7 +145,7 @@ namespace CommandCenter.MB.AM4
             if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol"))
             {
                 uint[] flag = new uint[4];
-                Class.Class_MSICPUService.CPUID(ref flag, 1);
+                Class_MSICPUService.CPUID(ref flag, 1);
                 int Family = 0;
                 uint Model = 0x000000;
                 if (flag != null) Model = (flag[0] & 0xFF00F0);//ExtFamily+model
@@ -237,8 +237,8 @@ namespace CommandCenter.MB.AM4
                 uint fid = 0x00;
                 // fid is the low 7 bits of an SMU register. A 0 from the first register falls back
                 // to the second.
-                fid = Class.Class_MSICPUService.READ_SMU(0x050200, 0) & 0x7F;
-                if (fid == 0x00) fid = Class.Class_MSICPUService.READ_SMU(0x150200, 0) & 0x7F;
+                fid = Class_MSICPUService.READ_SMU(0x050200, 0) & 0x7F;
+                if (fid == 0x00) fid = Class_MSICPUService.READ_SMU(0x150200, 0) & 0x7F;
                 try
                 {
                     switch (fid)
@@ -535,7 +535,7 @@ namespace CommandCenter.MB.AM4
                             if (ver != 0x7F && ver > 0x00)
                             {
                                 uint[] flag = new uint[4];
-                                Class.Class_MSICPUService.CPUID(ref flag, 1);
+                                Class_MSICPUService.CPUID(ref flag, 1);
                                 int Family = 0;
                                 uint Model = 0x000000;
                                 if (flag != null)
@@ -550,7 +550,7 @@ namespace CommandCenter.MB.AM4
 
                                 uint reg0 = 0xC001400C;
                                 uint nbmin = 0x00;
-                                nbmin = (Class.Class_MSICPUService.READ_SMU(reg0, 0) >> 13) & 0x3F;
+                                nbmin = (Class_MSICPUService.READ_SMU(reg0, 0) >> 13) & 0x3F;
 
                                 // Worked example of the steps below. If nbmin is 4 and the CPU
                                 // clock is 100, igpu is 20*100 = 2000. With ver 3, 2000*10000/75 =
@@ -558,7 +558,7 @@ namespace CommandCenter.MB.AM4
                                 // dividing by 100 gives 2667.
                                 float igpu = (float)(nbmin + 0x10) * (float)getCPUClock(true);
 
-                                uint GPUState = (Class.Class_MSICPUService.READ_SMU(0xC00160D8, 0) & 0xFE000000) >> 25;
+                                uint GPUState = (Class_MSICPUService.READ_SMU(0xC00160D8, 0) & 0xFE000000) >> 25;
                                 //compute GPU Clock
                                 int GPUFreq = (int)igpu * 10000 / (ver * 25);
                                 //(factor)Round the last decimal
@@ -574,7 +574,7 @@ namespace CommandCenter.MB.AM4
                                 this.m_GPUFrequency = float.Parse(GPUEngineValue) * 100000;
                             }
                             else
-                                this.m_GPUFrequency = Class.Class_MSICPUService.getIGDFrequency() * 100000;
+                                this.m_GPUFrequency = Class_MSICPUService.getIGDFrequency() * 100000;
                         }
                         catch
                         {

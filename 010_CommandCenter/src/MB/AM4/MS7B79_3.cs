@@ -200,7 +200,7 @@ namespace CommandCenter.MB.AM4
                             // the core temperature. The offsets below apply to that fallback value
                             // as well.
                             if (m_CPUTemp == 0 || m_CPUTemp == 255)
-                                m_CPUTemp = Class.Class_MSICPUService.getCPUCoreTempTjmax() - Class.Class_MSICPUService.getCPUCoreTemp();
+                                m_CPUTemp = Class_MSICPUService.getCPUCoreTempTjmax() - Class_MSICPUService.getCPUCoreTemp();
 
                             if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Summit"))
                             {
@@ -239,7 +239,7 @@ namespace CommandCenter.MB.AM4
                         {
                             m_CPUTemp2 = Class_PELRAVELSuperIOService.hw_GetnVolt(nCPUtemp2);
                             if (m_CPUTemp2 == 0 || m_CPUTemp2 == 255)
-                                m_CPUTemp2 = Class.Class_MSICPUService.getCPUCoreTempTjmax() - Class.Class_MSICPUService.getCPUCoreTemp();
+                                m_CPUTemp2 = Class_MSICPUService.getCPUCoreTempTjmax() - Class_MSICPUService.getCPUCoreTemp();
                         }
                     }
                     ret = m_CPUTemp2;
@@ -322,11 +322,11 @@ namespace CommandCenter.MB.AM4
                     break;
                 case 94:
                     //CPU core temperature.
-                    ret = Class.Class_MSICPUService.getCPUCoreTemp();
+                    ret = Class_MSICPUService.getCPUCoreTemp();
                     break;
                 case 95:
                     //CPU Tjmax.
-                    ret = Class.Class_MSICPUService.getCPUCoreTempTjmax();
+                    ret = Class_MSICPUService.getCPUCoreTempTjmax();
                     break;
             }
             return ret;
@@ -425,11 +425,11 @@ namespace CommandCenter.MB.AM4
 
                 // Only the low 7 bits of the SMU word are the speed code. A zero there falls back
                 // to the second address.
-                tmp = Class.Class_MSICPUService.READ_SMU(0x50200, 0);
+                tmp = Class_MSICPUService.READ_SMU(0x50200, 0);
                 tmp &= 0x7F;
                     
                 if (tmp == 0)
-                    tmp = Class.Class_MSICPUService.READ_SMU (0x150600, 0) & 0x7F;
+                    tmp = Class_MSICPUService.READ_SMU (0x150600, 0) & 0x7F;
 
                 try
                 {
@@ -670,10 +670,10 @@ namespace CommandCenter.MB.AM4
                                     uint bitmap = 0;
                                     // nbloc1 is bits 13..18 of the SMU word. STS is (nbloc1 +
                                     // 0x10) times the CPU clock.
-                                    uint nbloc1 = (Class.Class_MSICPUService.READ_SMU(nbloc, 0) >> 13) & 0x3F;
+                                    uint nbloc1 = (Class_MSICPUService.READ_SMU(nbloc, 0) >> 13) & 0x3F;
                                     float STS = (nbloc1 + 0x10) * (float)getCPUClock(true);
 
-                                    bitmap = (Class.Class_MSICPUService.READ_SMU(0xC00160D8, 0) & 0xFE000000) >> 0x19;
+                                    bitmap = (Class_MSICPUService.READ_SMU(0xC00160D8, 0) & 0xFE000000) >> 0x19;
 
                                     // n carries two extra digits so it can be rounded half up. STS
                                     // 4800 with div 32 gives 48000000 / 800 = 60000, which becomes

@@ -584,7 +584,7 @@ namespace CommandCenter.MB.AM4
                         // A sensor value of 0 or 255 counts as no reading. In that case the
                         // temperature is computed as Tjmax minus the value from the CPU service.
                         if (m_CPUTemp == 0 || m_CPUTemp == 255)
-                            m_CPUTemp = Class.Class_MSICPUService.getCPUCoreTempTjmax() - Class.Class_MSICPUService.getCPUCoreTemp();
+                            m_CPUTemp = Class_MSICPUService.getCPUCoreTempTjmax() - Class_MSICPUService.getCPUCoreTemp();
 
                         // m_CPUTemp is reassigned before these offsets, so each offset applies
                         // once per read rather than adding up. Summit and Pinnacle are offset only
@@ -615,7 +615,7 @@ namespace CommandCenter.MB.AM4
                     {
                         m_CPUTemp2 = Class_PELRAVELSuperIOService.hw_GetnVolt(nCPUtemp2);
                         if (m_CPUTemp2 == 0 || m_CPUTemp2 == 255)
-                            m_CPUTemp2 = Class.Class_MSICPUService.getCPUCoreTempTjmax() - Class.Class_MSICPUService.getCPUCoreTemp();
+                            m_CPUTemp2 = Class_MSICPUService.getCPUCoreTempTjmax() - Class_MSICPUService.getCPUCoreTemp();
                     }
                     result = m_CPUTemp2;
                     break;
@@ -670,10 +670,10 @@ namespace CommandCenter.MB.AM4
                     result = m_SYSTemp5;
                     break;
                 case 94:
-                    result = Class.Class_MSICPUService.getCPUCoreTemp();
+                    result = Class_MSICPUService.getCPUCoreTemp();
                     break;
                 case 95:
-                    result = Class.Class_MSICPUService.getCPUCoreTempTjmax();
+                    result = Class_MSICPUService.getCPUCoreTempTjmax();
                     break;
             }
 
@@ -695,7 +695,7 @@ namespace CommandCenter.MB.AM4
             if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Bristol"))
             {
                 uint[] lpRegisters = new uint[4];
-                Class.Class_MSICPUService.CPUID(ref lpRegisters, 1);
+                Class_MSICPUService.CPUID(ref lpRegisters, 1);
                 int nModules = 0;
                 uint nModuleType = 0;
                 if (lpRegisters != null)
@@ -806,12 +806,12 @@ namespace CommandCenter.MB.AM4
             else
             {
                 uint nDFLongValue = 0;
-                nDFLongValue = Class.Class_MSICPUService.READ_SMU(0x50200, 0);
+                nDFLongValue = Class_MSICPUService.READ_SMU(0x50200, 0);
                 nDFLongValue &= 0x7F;
                 // A zero value from the first SMU address triggers a read of the second address.
                 if (nDFLongValue == 0)
                 {
-                    nDFLongValue = Class.Class_MSICPUService.READ_SMU(0x150200, 0);
+                    nDFLongValue = Class_MSICPUService.READ_SMU(0x150200, 0);
                     nDFLongValue &= 0x7F;
                 }
                 try
@@ -1137,7 +1137,7 @@ namespace CommandCenter.MB.AM4
                             if (iVal != 127 && iVal > 0)
                             {
                                 lpRegisters = new uint[4];
-                                Class.Class_MSICPUService.CPUID(ref lpRegisters, 1);
+                                Class_MSICPUService.CPUID(ref lpRegisters, 1);
                                 nModules = 0;
                                 nModuleType = 0;
                                 if (lpRegisters != null)
@@ -1155,13 +1155,13 @@ namespace CommandCenter.MB.AM4
                                 else
                                     nModules = 0;
                                 uint SMUVID_PLANE0 = 0xC001400C;
-                                COFVO = Class.Class_MSICPUService.READ_SMU(SMUVID_PLANE0, 0);
+                                COFVO = Class_MSICPUService.READ_SMU(SMUVID_PLANE0, 0);
                                 // Keeps the 6-bit field at bits 13 to 18 of the SMU value.
                                 COFVO = ((((COFVO >> 13)) & 0x3f));
 
                                 dbVID = (float)(16 + COFVO) * (float)getCPUClock(true);
                                 SVI2_Core_VID = 0;
-                                SVI2_Core_VID = ((Class.Class_MSICPUService.READ_SMU(0xC00160D8, 0) & 0xfe000000)) >> 25;
+                                SVI2_Core_VID = ((Class_MSICPUService.READ_SMU(0xC00160D8, 0) & 0xfe000000)) >> 25;
 
                                 // Integer math keeps two extra decimal digits, which are then
                                 // rounded half up. Example: dbVID 3200 with iVal 12 gives 32000000
@@ -1187,7 +1187,7 @@ namespace CommandCenter.MB.AM4
                                 m_GPUFrequency = float.Parse(sGPUEngine) * 100000;
                             }
                             else
-                                m_GPUFrequency = Class.Class_MSICPUService.getIGDFrequency() * 100000;
+                                m_GPUFrequency = Class_MSICPUService.getIGDFrequency() * 100000;
                         }
                         catch
                         {

@@ -608,7 +608,7 @@ namespace CommandCenter.MB.B150
                 case (int)SYSTEMINFOR.iCPURatio:
                     int maxMulcpu = 0, minMulcpu = 0;
                     // The default is the highest non-turbo ratio.
-                    Class.Class_MSICPUService.getCPUMaxMinNonTurboRatio(ref maxMulcpu, ref minMulcpu);
+                    Class_MSICPUService.getCPUMaxMinNonTurboRatio(ref maxMulcpu, ref minMulcpu);
 
                     pos = vt.Multiplier.IndexOf(maxMulcpu);
                     break;

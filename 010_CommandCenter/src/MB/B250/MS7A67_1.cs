@@ -583,7 +583,7 @@ namespace CommandCenter.MB.B250
                     int min = 0, mul = 0;
                     // The default multiplier is the first value getCPUMaxMinNonTurboRatio returns;
                     // rslt is -1 if vt.Multiplier lacks it.
-                    Class.Class_MSICPUService.getCPUMaxMinNonTurboRatio(ref mul, ref min);
+                    Class_MSICPUService.getCPUMaxMinNonTurboRatio(ref mul, ref min);
                     rslt = vt.Multiplier.IndexOf(mul);
                     break;
                 case (int)Mainboard.EnumVol.GPURatio:

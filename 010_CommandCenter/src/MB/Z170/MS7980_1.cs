@@ -741,7 +741,7 @@ namespace CommandCenter.MB.Z170
                     break;
                 case 4: // Multplier
                     int MaxRatio = 0, MinRatio = 0;
-                    Class.Class_MSICPUService.getCPUMaxMinNonTurboRatio(ref MaxRatio, ref MinRatio);
+                    Class_MSICPUService.getCPUMaxMinNonTurboRatio(ref MaxRatio, ref MinRatio);
                     i = vt.Multiplier.IndexOf(MaxRatio);
 
                     break;

@@ -416,7 +416,7 @@ namespace CommandCenter.MB.Z170
                 case (int)SYSTEMINFOR.VOL_VCORE:
                     int maxRatio = 0;
                     int minRatio = 0;
-                    Class.Class_MSICPUService.getCPUMaxMinNonTurboRatio(ref maxRatio, ref minRatio);
+                    Class_MSICPUService.getCPUMaxMinNonTurboRatio(ref maxRatio, ref minRatio);
                     // The default CPU ratio is the highest non-turbo ratio. The result is -1 if
                     // the Multiplier table lacks it.
                     tmp = vt.Multiplier.IndexOf((float)maxRatio);

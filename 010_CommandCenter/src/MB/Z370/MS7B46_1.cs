@@ -718,7 +718,7 @@ namespace CommandCenter.MB.Z370
 
                 case (int)SYSTEMINFOR.MULTIPLIER:
                     int MaxOCratio = 0, MaxNonOCratio = 0;
-                    Class.Class_MSICPUService.getCPUMaxMinNonTurboRatio(ref MaxOCratio, ref MaxNonOCratio);
+                    Class_MSICPUService.getCPUMaxMinNonTurboRatio(ref MaxOCratio, ref MaxNonOCratio);
                     // The default CPU ratio is the position of MaxOCratio in the multiplier table.
                     m_idx = vt.Multiplier.IndexOf(MaxOCratio);
                     break;

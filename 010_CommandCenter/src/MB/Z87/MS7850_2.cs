@@ -1389,7 +1389,7 @@ namespace CommandCenter.MB.Z87
                     if (bHWAction)
                         if (SystemInfor((int)INFOR.CORE1_VID_OFFSET) != "")
                         {
-                            m_VolOffset1 = getVolOffset((int)Class_MSICPUService.MAILBOX_OFFSET_INDEX.CPU_CORE);
+                            m_VolOffset1 = getVolOffset((int)Class.Class_MSICPUService.MAILBOX_OFFSET_INDEX.CPU_CORE);
                             pos1 = vt.VolOffset1.IndexOf((int)m_VolOffset1);
                         }
 
@@ -1400,7 +1400,7 @@ namespace CommandCenter.MB.Z87
                     if (bHWAction)
                         if (SystemInfor((int)INFOR.CORE2_VID_OFFSET) != "")
                         {
-                            m_VolOffset2 = getVolOffset((int)Class_MSICPUService.MAILBOX_OFFSET_INDEX.DRAM_SVID);
+                            m_VolOffset2 = getVolOffset((int)Class.Class_MSICPUService.MAILBOX_OFFSET_INDEX.DRAM_SVID);
                             pos1 = vt.VolOffset2.IndexOf((int)m_VolOffset2);
                         }
                     result = m_VolOffset2;
@@ -1410,7 +1410,7 @@ namespace CommandCenter.MB.Z87
                     if (bHWAction)
                         if (SystemInfor((int)INFOR.RING_VID_OFFSET) != "")
                         {
-                            m_VolOffset3 = getVolOffset((int)Class_MSICPUService.MAILBOX_OFFSET_INDEX.GT_AND_RING);
+                            m_VolOffset3 = getVolOffset((int)Class.Class_MSICPUService.MAILBOX_OFFSET_INDEX.GT_AND_RING);
                             pos1 = vt.VolOffset3.IndexOf((int)m_VolOffset3);
                         }
 
@@ -1421,7 +1421,7 @@ namespace CommandCenter.MB.Z87
                     if (bHWAction)
                         if (SystemInfor((int)INFOR.SYSTEM_AGENT_VID_OFFSET) != "")
                         {
-                            m_VolOffset4 = getVolOffset((int)Class_MSICPUService.MAILBOX_OFFSET_INDEX.CPU_SA);
+                            m_VolOffset4 = getVolOffset((int)Class.Class_MSICPUService.MAILBOX_OFFSET_INDEX.CPU_SA);
                             pos1 = vt.VolOffset4.IndexOf((int)m_VolOffset4);
                         }
 
@@ -1432,7 +1432,7 @@ namespace CommandCenter.MB.Z87
                     if (bHWAction)
                         if (SystemInfor((int)INFOR.GT_VID_OFFSET) != "")
                         {
-                            m_VolOffset5 = getVolOffset((int)Class_MSICPUService.MAILBOX_OFFSET_INDEX.ANALOG_IO);
+                            m_VolOffset5 = getVolOffset((int)Class.Class_MSICPUService.MAILBOX_OFFSET_INDEX.ANALOG_IO);
                             pos1 = vt.VolOffset5.IndexOf((int)m_VolOffset5);
                         }
 
@@ -1443,7 +1443,7 @@ namespace CommandCenter.MB.Z87
                     if (bHWAction)
                         if (SystemInfor((int)INFOR.VTT_VID_OFFSET) != "")
                         {
-                            m_VolOffset6 = getVolOffset((int)Class_MSICPUService.MAILBOX_OFFSET_INDEX.PCH);
+                            m_VolOffset6 = getVolOffset((int)Class.Class_MSICPUService.MAILBOX_OFFSET_INDEX.PCH);
                             pos1 = vt.VolOffset6.IndexOf((int)m_VolOffset6);
                         }
 
@@ -3572,27 +3572,27 @@ namespace CommandCenter.MB.Z87
                     break;
                 case (int)INFOR.CORE1_VID_OFFSET:
                     if (SystemInfor((int)INFOR.CORE1_VID_OFFSET) != "")
-                        setVolOffset((int)Class_MSICPUService.MAILBOX_OFFSET_INDEX.CPU_CORE, (int)vt.VolOffset1[pos]);
+                        setVolOffset((int)Class.Class_MSICPUService.MAILBOX_OFFSET_INDEX.CPU_CORE, (int)vt.VolOffset1[pos]);
                     break;
                 case (int)INFOR.CORE2_VID_OFFSET:
                     if (SystemInfor((int)INFOR.CORE2_VID_OFFSET) != "")
-                        setVolOffset((int)Class_MSICPUService.MAILBOX_OFFSET_INDEX.DRAM_SVID, (int)vt.VolOffset2[pos]);
+                        setVolOffset((int)Class.Class_MSICPUService.MAILBOX_OFFSET_INDEX.DRAM_SVID, (int)vt.VolOffset2[pos]);
                     break;
                 case (int)INFOR.RING_VID_OFFSET:
                     if (SystemInfor((int)INFOR.RING_VID_OFFSET) != "")
-                        setVolOffset((int)Class_MSICPUService.MAILBOX_OFFSET_INDEX.GT_AND_RING, (int)vt.VolOffset3[pos]);
+                        setVolOffset((int)Class.Class_MSICPUService.MAILBOX_OFFSET_INDEX.GT_AND_RING, (int)vt.VolOffset3[pos]);
                     break;
                 case (int)INFOR.SYSTEM_AGENT_VID_OFFSET:
                     if (SystemInfor((int)INFOR.SYSTEM_AGENT_VID_OFFSET) != "")
-                        setVolOffset((int)Class_MSICPUService.MAILBOX_OFFSET_INDEX.CPU_SA, (int)vt.VolOffset4[pos]);
+                        setVolOffset((int)Class.Class_MSICPUService.MAILBOX_OFFSET_INDEX.CPU_SA, (int)vt.VolOffset4[pos]);
                     break;
                 case (int)INFOR.GT_VID_OFFSET:
                     if (SystemInfor((int)INFOR.GT_VID_OFFSET) != "")
-                        setVolOffset((int)Class_MSICPUService.MAILBOX_OFFSET_INDEX.ANALOG_IO, (int)vt.VolOffset5[pos]);
+                        setVolOffset((int)Class.Class_MSICPUService.MAILBOX_OFFSET_INDEX.ANALOG_IO, (int)vt.VolOffset5[pos]);
                     break;
                 case (int)INFOR.VTT_VID_OFFSET:
                     if (SystemInfor((int)INFOR.VTT_VID_OFFSET) != "")
-                        setVolOffset((int)Class_MSICPUService.MAILBOX_OFFSET_INDEX.PCH, (int)vt.VolOffset6[pos]);
+                        setVolOffset((int)Class.Class_MSICPUService.MAILBOX_OFFSET_INDEX.PCH, (int)vt.VolOffset6[pos]);
                     break;
             }
         }
@@ -3603,7 +3603,7 @@ namespace CommandCenter.MB.Z87
         /// </summary>
         private void setVol1(int pos)
         {
-            Class_MSICPUService.setMailBoxData((int)Class_MSICPUService.MAILBOX_CMD_CODE.set_volt_if, (int)Class_MSICPUService.MAILBOX_CMD_SUB.sub_vcore, (pos < 0) ? 0 : ((pos * 1024 / 10000 + 5) / 10), false);
+            Class_MSICPUService.setMailBoxData((int)Class.Class_MSICPUService.MAILBOX_CMD_CODE.set_volt_if, (int)Class.Class_MSICPUService.MAILBOX_CMD_SUB.sub_vcore, (pos < 0) ? 0 : ((pos * 1024 / 10000 + 5) / 10), false);
         }
 
         /// <summary>
@@ -3612,17 +3612,17 @@ namespace CommandCenter.MB.Z87
         /// </summary>
         private void setSVIDVol(int Vol)
         {
-            Class_MSICPUService.setMailBoxData((int)Class_MSICPUService.MAILBOX_CMD_CODE.set_vsid, 0, (Vol < 0) ? 0 : ((Vol * 1024 / 10000 + 5) / 10), false);
+            Class_MSICPUService.setMailBoxData((int)Class.Class_MSICPUService.MAILBOX_CMD_CODE.set_vsid, 0, (Vol < 0) ? 0 : ((Vol * 1024 / 10000 + 5) / 10), false);
         }
 
         private void setRingVol(int Vol)
         {
-            Class_MSICPUService.setMailBoxData((int)Class_MSICPUService.MAILBOX_CMD_CODE.set_volt_if, (int)Class_MSICPUService.MAILBOX_CMD_SUB.sub_v_ring, (Vol < 0) ? 0 : ((Vol * 1024 / 10000 + 5) / 10), false);
+            Class_MSICPUService.setMailBoxData((int)Class.Class_MSICPUService.MAILBOX_CMD_CODE.set_volt_if, (int)Class.Class_MSICPUService.MAILBOX_CMD_SUB.sub_v_ring, (Vol < 0) ? 0 : ((Vol * 1024 / 10000 + 5) / 10), false);
         }
 
         private void setGTVol(int Vol)
         {
-            Class_MSICPUService.setMailBoxData((int)Class_MSICPUService.MAILBOX_CMD_CODE.set_volt_if, (int)Class_MSICPUService.MAILBOX_CMD_SUB.sub_gfxvcore, (Vol < 0) ? 0 : ((Vol * 1024 / 10000 + 5) / 10), false);
+            Class_MSICPUService.setMailBoxData((int)Class.Class_MSICPUService.MAILBOX_CMD_CODE.set_volt_if, (int)Class.Class_MSICPUService.MAILBOX_CMD_SUB.sub_gfxvcore, (Vol < 0) ? 0 : ((Vol * 1024 / 10000 + 5) / 10), false);
         }
 
 
