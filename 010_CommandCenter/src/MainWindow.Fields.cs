@@ -96,6 +96,9 @@ namespace CommandCenter
         private RAMDrive ramdrive;
         private PipeServer _pipeServer;
         private BackgroundWorker bw_SharedMemory;
+        private BackgroundWorker bw_Storage;
+        private DispatcherTimer DT_Warning = new DispatcherTimer();
+        private Microsoft.Research.DynamicDataDisplay.DataSources.EnumerableDataSource<Point> CPUFan2_dataList;
 
         // Elements and windows
         private CommandCenter.Advanced.Ad_Voltage Ad_Voltage;

@@ -10,6 +10,7 @@ using QUALETRO.Types.Decoder;
 using System;
 using System.Threading.Tasks;
 using System.Timers;
+using Timer = System.Timers.Timer;
 
 namespace CommandCenter.Pages
 {

@@ -14,7 +14,7 @@ namespace CommandCenter.Pages
     [Authorize]
     [Route("/edge/config")]
     [Route("/{proxyPath}/edge/config")]
-    public partial class ConfigurationManager
+    public partial class ConfigurationManager : ComponentBase
     {
         /// <summary>
         /// Filled from the {proxyPath} segment of the second route. It stays unset when the page is

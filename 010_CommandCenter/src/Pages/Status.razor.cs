@@ -6,6 +6,7 @@ using Microsoft.Extensions.Localization;
 using Microsoft.JSInterop;
 using QUALETRO.Types;
 using QUALETRO.Types.Decoder;
+using Context = QUALETRO.Types.Context;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 

@@ -10,6 +10,8 @@ namespace CommandCenter.Services
 	using QUALETRO.Types.Decoder;
 	using QUALETRO.WebServiceModel;
 	using TallaBex;
+	using Context = QUALETRO.Types.Context;
+	using Credentials = TallaBex.Credentials;
 
 	/// <summary>
 	/// Device service used to call the IRemoteController.

@@ -6,6 +6,7 @@ using QUALETRO.Types;
 using TallaBex;
 using CommandCenter.Data;
 using Credentials = QUALETRO.Types.Credentials;
+using Encoder = QUALETRO.Types.Encoder;
 
 namespace CommandCenter.Services
 {

@@ -3,6 +3,7 @@ using Microsoft.AspNetCore.Identity;
 using Microsoft.Extensions.Logging;
 using QUALETRO.Types;
 using TallaBex;
+using Credentials = TallaBex.Credentials;
 using System;
 using System.Net;
 using System.Threading;

@@ -4,6 +4,7 @@ using QUALETRO.Types;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Decoder = QUALETRO.Types.Decoder;
 
 namespace CommandCenter.Services
 {

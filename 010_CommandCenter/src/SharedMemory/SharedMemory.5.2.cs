@@ -1778,7 +1778,7 @@ namespace CommandCenter.SharedMemory
                 #region bSideWindow Close       
                 if (MOTHERBOARD_VARIABLE.bsidewindow)
                 {
-                    CloseSharedMemeory();
+                    CloseSharedMemory();
                     return;
                 }
                 else

@@ -5,6 +5,7 @@ using QUALETRO.Types.Decoder;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Decoder = QUALETRO.Types.Decoder;
 
 namespace CommandCenter.ViewModels
 {

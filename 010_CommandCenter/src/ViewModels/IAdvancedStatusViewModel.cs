@@ -2,6 +2,7 @@ using CommandCenter.Data;
 using QUALETRO.Types;
 using System;
 using System.Collections.Generic;
+using Decoder = QUALETRO.Types.Decoder;
 
 namespace CommandCenter.ViewModels
 {
@@ -25,8 +26,8 @@ namespace CommandCenter.ViewModels
         /// Each entry bundles a streamer with its upstream encoder, processor and captures, so one
         /// row can be drawn without extra lookups.
         /// </summary>
-        public List<(Guid, StreamingProtocol?, IModule, EncoderSettings, AVProcessorSettings, VideoCapture[], AudioCapture)> OutputStreamMapping { get; }
-        public List<(Guid, StreamingProtocol, IModule, IModule, Decoder.LocalVideoOut)> InputStreamMapping { get; }
+        public List<(Guid guid, StreamingProtocol? protocol, IModule module, EncoderSettings encodingSettings, AVProcessorSettings videoProcessSettings, VideoCapture[] videoCapture, AudioCapture audioCapture)> OutputStreamMapping { get; }
+        public List<(Guid guid, StreamingProtocol protocol, IModule streamer, IModule netReceiver, Decoder.LocalVideoOut localOutSettings)> InputStreamMapping { get; }
         /// <summary>
         /// Keyed by module ID; each tuple holds an index, a name and a count.
         /// </summary>

@@ -3,6 +3,7 @@ using QUALETRO.Types;
 using System;
 using System.Collections.Generic;
 using System.Timers;
+using Timer = System.Timers.Timer;
 
 namespace CommandCenter.ViewModels
 {

@@ -48,7 +48,11 @@ namespace CommandCenter.ViewModels
         [Description("The file prefix entered is longer than 19 characters.")]
         FileNamePrefix_TooLong = 4096,
         [Description("The recorder is not compatible with raw PCM audio input.")]
-        RecoderIncompatibleWithPCMAudio = 8192
+        RecoderIncompatibleWithPCMAudio = 8192,
+        [Description("The recording path may not contain the following characters:\n\t<, >, \", |, ?, :, \\, and *")]
+        RecordingPath_InvalidChar = 16384,
+        [Description("The recording path is not a valid path.")]
+        RecordingPath_InvalidPath = 32768
     }
 
     /// <summary>
