@@ -54,6 +54,10 @@ namespace QUALETRO.Types
         [DataMember]
         public AudioParameters? AudioParameters { get; set; }
 
+        /// <summary>The monitor on the input's passthrough output, when the input has one</summary>
+        [DataMember(IsRequired = false)]
+        public PassthroughInfo? PassthroughInfo { get; set; }
+
         /// <summary>Enable 24 bits raw audio capture of sdi signal</summary>
         /// <remarks>
         /// NOTE: Audio raw capture CANNOT be enabled if device recording/streaming RTSP/RTMP/RTP is enabled and overall system performance might be affected.
@@ -211,6 +215,7 @@ namespace QUALETRO.Types
             obj.IsAudioSignalCompatible = IsAudioSignalCompatible;
 
             obj.AudioParameters = AudioParameters?.DeepClone() as AudioParameters;
+            obj.PassthroughInfo = PassthroughInfo?.DeepClone() as PassthroughInfo;
 
             obj.SupportedAudioSamplingFormats = new AudioSamplingFormat[SupportedAudioSamplingFormats?.Length ?? 0];
             SupportedAudioSamplingFormats?.CopyTo(obj.SupportedAudioSamplingFormats, 0);

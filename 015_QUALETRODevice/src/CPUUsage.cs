@@ -18,9 +18,9 @@ namespace QUALETRO.Device
             this.processId = processId;
         }
 
-        public double TotalCPUUsage { get; private set; }
+        public float TotalCPUUsage { get; private set; }
 
-        public double ProcessCPUUsage { get; private set; }
+        public float ProcessCPUUsage { get; private set; }
 
         public void Update()
         {
@@ -38,8 +38,8 @@ namespace QUALETRO.Device
             ulong totalDelta = total - lastTotalTicks;
             if (lastTotalTicks != 0 && totalDelta > 0)
             {
-                TotalCPUUsage = 100.0 * (totalDelta - (idle - lastIdleTicks)) / totalDelta;
-                ProcessCPUUsage = 100.0 * (processTicks - lastProcessTicks) / totalDelta;
+                TotalCPUUsage = 100f * (totalDelta - (idle - lastIdleTicks)) / totalDelta;
+                ProcessCPUUsage = 100f * (processTicks - lastProcessTicks) / totalDelta;
             }
             lastTotalTicks = total;
             lastIdleTicks = idle;

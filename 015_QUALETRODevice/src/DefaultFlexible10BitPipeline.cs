@@ -1,5 +1,6 @@
 using QUALETRO.Types;
 using Utilities.Device;
+using Utilities.Internal.Shared;
 
 namespace QUALETRO.Device;
 

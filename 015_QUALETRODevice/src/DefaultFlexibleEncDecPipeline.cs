@@ -10,6 +10,7 @@ using QUALETRO.Types;
 using QUALETRO.Types.Decoder;
 
 using Utilities.Device;
+using Utilities.Internal.Shared;
 
 #endregion
 
@@ -27,7 +28,7 @@ namespace QUALETRO.Device
             LowLevelFrontEnd lowLevelFrontEnd)
         {
             // Retrieve local IP
-            string localIP = AppShared.IPAddressHelper.LocalIP?.ToString();
+            string localIP = IPAddressHelper.LocalIP?.ToString();
             if (localIP == null)
             {
                 Random random = new Random(DateTime.Now.Millisecond);

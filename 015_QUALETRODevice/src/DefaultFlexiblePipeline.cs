@@ -49,8 +49,8 @@ namespace QUALETRO.Device
                 AudioCapture audioCapture = new AudioCapture { PortIndex = portIndex };
                 audioCapture.Settings.UserAction = UserAction.Start;
 
-                VideoProcessor videoProcessor = new VideoProcessorSource {Settings = { SynchronizationGroupID = 0 }};
-                AudioProcessor audioProcessor = new AudioProcessorSource();
+                VideoProcessorSource videoProcessor = new VideoProcessorSource {Settings = { SynchronizationGroupID = 0 }};
+                AudioProcessorSource audioProcessor = new AudioProcessorSource();
 
                 AVProcessor avProcessor = new AVProcessor();
 
@@ -122,7 +122,7 @@ namespace QUALETRO.Device
                 pipeline.Modules.Add(microphoneCapture);
             }
 
-            foreach (OutputInformation outputInformation in outputInformations.Where(info => info.AudioOutputType == AudioSignalType.Analog))
+            foreach (OutputInformation outputInformation in outputInformations.OfType<AnalogAudioOutputInformation>().Where(info => info.AudioOutputType == AudioSignalType.Analog))
             {
                 AnalogAudioOutput analogAudioOutput = new AnalogAudioOutput { PortIndex = outputInformation.PortIndex };
                 pipeline.Modules.Add(analogAudioOutput);

@@ -111,7 +111,7 @@ namespace QUALETRO.Device
                 {
                     lock (this.syncInformation)
                     {
-                        InputInformation inputLocal = this.information.InputsInformation.FirstOrDefault(i => i.PortIndex == portIndex);
+                        var inputLocal = this.information.InputsInformation.OfType<AnalogAudioInputInformation>().FirstOrDefault(i => i.PortIndex == portIndex);
                         if (inputLocal != null)
                         {
                             inputLocal.CurrentGainInDb = gainInDb;
@@ -205,7 +205,7 @@ namespace QUALETRO.Device
                 {
                     lock (this.syncInformation)
                     {
-                        OutputInformation outputLocal = this.information.OutputsInformation.FirstOrDefault(i => i.PortIndex == portIndex);
+                        var outputLocal = this.information.OutputsInformation.OfType<AnalogAudioOutputInformation>().FirstOrDefault(i => i.PortIndex == portIndex);
                         if (outputLocal != null)
                         {
                             outputLocal.CurrentVolumeInDb = volumeInDb;
@@ -346,7 +346,7 @@ namespace QUALETRO.Device
 
             // The mapping is cleared first so that the reload refills it from scratch and names
             // from earlier addresses do not linger.
-            this.LoadNetworkSettings(out eth1, out eth2, ref this.interfaceMapping);
+            LoadNetworkSettings(out eth1, out eth2, ref this.interfaceMapping);
 
             this.settings.EthernetInterface1 = eth1;
             this.settings.EthernetInterface2 = eth2;
@@ -405,7 +405,7 @@ namespace QUALETRO.Device
                         {
                             this.saveDynamicSettingsTimer.Enabled = false;
 
-                            this.SaveDynamicSettings(this.DynamicSettings);
+                            SaveDynamicSettings(this.DynamicSettings);
                         }
 
                         this.saveDynamicSettingsTimer.Dispose();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
+using ServiceStack;
 using ServiceStack.Text;
 using Utilities.Device;
 using QUALETRO.Types;
@@ -421,7 +422,7 @@ namespace QUALETRO.Device
         {
             var newLEDState = (userAction == UserAction.Start) ? ActionButtonConfig.LEDState.On : ActionButtonConfig.LEDState.Off;
 
-            if (currentLEDState != ActionButtonConfig.LEDState.Unspecified)
+            if (currentLEDState != ActionButtonConfig.LEDState.Undefined)
             {
                 if (currentLEDState != newLEDState)
                 {
@@ -466,47 +467,49 @@ namespace QUALETRO.Device
 
             for (int index = 0; index < inputCount; index++)
             {
-                information.InputsInformation[index] = new InputInformation
-                {
-                    PortIndex = index,
-                    AudioInputType = AudioSignalType.Disabled,
-                    SupportedAudioSamplingFormats = new AudioSamplingFormat[0]
-                };
+                // An analog audio or microphone port is described as an analog audio connector,
+                // every other port as a video (SDI) connector.
+                bool isAnalogPort = (lowLevelFrontEnd.HasAnalogAudioInputs && lowLevelFrontEnd.AnalogAudioInputPortIndices.Contains(index))
+                    || (lowLevelFrontEnd.HasMicrophoneInput && index == lowLevelFrontEnd.MicrophoneInputPortIndex);
+                information.InputsInformation[index] = isAnalogPort
+                    ? new AnalogAudioInputInformation { PortIndex = index, AudioInputType = AudioSignalType.Disabled, SupportedAudioSamplingFormats = new AudioSamplingFormat[0] }
+                    : (InputInformation)new SdiInputInformation { PortIndex = index, AudioInputType = AudioSignalType.Disabled, SupportedAudioSamplingFormats = new AudioSamplingFormat[0] };
+                var analogInput = information.InputsInformation[index] as AnalogAudioInputInformation;
                 // Analog inputs take precedence. A port listed as both analog and microphone is
                 // described as analog, with only the preferred analog format.
                 if (lowLevelFrontEnd.HasAnalogAudioInputs && lowLevelFrontEnd.AnalogAudioInputPortIndices.Contains(index))
                 {
-                    information.InputsInformation[index].AVSupport = AVCombination.AudioAndVideo;
-                    information.InputsInformation[index].AudioInputType = AudioSignalType.Analog;
-                    information.InputsInformation[index].SupportedAudioSamplingFormats = new AudioSamplingFormat[1];
-                    information.InputsInformation[index].SupportedAudioSamplingFormats[0] = NativeConverters.ToManaged(lowLevelFrontEnd.PreferredAnalogInputCaptureFormat);
+                    analogInput.AVSupport = AVCombination.AudioAndVideo;
+                    analogInput.AudioInputType = AudioSignalType.Analog;
+                    analogInput.SupportedAudioSamplingFormats = new AudioSamplingFormat[1];
+                    analogInput.SupportedAudioSamplingFormats[0] = NativeConverters.ToManaged(lowLevelFrontEnd.PreferredAnalogInputCaptureFormat);
                 }
                 else if (lowLevelFrontEnd.HasMicrophoneInput && index == lowLevelFrontEnd.MicrophoneInputPortIndex)
                 {
-                    information.InputsInformation[index].AVSupport = AVCombination.AudioAndVideo;
-                    information.InputsInformation[index].AudioInputType = AudioSignalType.Analog;
+                    analogInput.AVSupport = AVCombination.AudioAndVideo;
+                    analogInput.AudioInputType = AudioSignalType.Analog;
 
                     // A microphone port lists every supported capture format, in the front end's
                     // order.
-                    information.InputsInformation[index].SupportedAudioSamplingFormats = new AudioSamplingFormat[lowLevelFrontEnd.SupportedMicrophoneCaptureFormats.Length];
+                    analogInput.SupportedAudioSamplingFormats = new AudioSamplingFormat[lowLevelFrontEnd.SupportedMicrophoneCaptureFormats.Length];
 
                     for (int formatIndex = 0; formatIndex < lowLevelFrontEnd.SupportedMicrophoneCaptureFormats.Length; formatIndex++)
                     {
-                        information.InputsInformation[index].SupportedAudioSamplingFormats[formatIndex] =
+                        analogInput.SupportedAudioSamplingFormats[formatIndex] =
                             NativeConverters.ToManaged(lowLevelFrontEnd.SupportedMicrophoneCaptureFormats[formatIndex]);
                     }
                 }
 
                 // Gain tuple items are, in order: minimum, maximum, minimum in dB and maximum in
                 // dB. Ports absent from the map stay non-adjustable.
-                if (lowLevelFrontEnd.GainRangesByInputPortIndex.ContainsKey(index))
+                if (analogInput != null && lowLevelFrontEnd.GainRangesByInputPortIndex.ContainsKey(index))
                 {
                     var gainTuple = lowLevelFrontEnd.GainRangesByInputPortIndex[index];
-                    information.InputsInformation[index].IsGainAdjustable = true;
-                    information.InputsInformation[index].MinGain = gainTuple.Item1;
-                    information.InputsInformation[index].MaxGain = gainTuple.Item2;
-                    information.InputsInformation[index].MinGainInDb = gainTuple.Item3;
-                    information.InputsInformation[index].MaxGainInDb = gainTuple.Item4;
+                    analogInput.IsGainAdjustable = true;
+                    analogInput.MinGain = gainTuple.Item1;
+                    analogInput.MaxGain = gainTuple.Item2;
+                    analogInput.MinGainInDb = gainTuple.Item3;
+                    analogInput.MaxGainInDb = gainTuple.Item4;
                 }
             }
 
@@ -522,21 +525,22 @@ namespace QUALETRO.Device
                     // differ. Volume ranges are keyed by portIndex.
                     int portIndex = lowLevelFrontEnd.AnalogAudioOutputPortIndices[outputIndex];
 
-                    information.OutputsInformation[outputIndex] = new OutputInformation
+                    var analogOutput = new AnalogAudioOutputInformation
                     {
                         PortIndex = portIndex,
                         AVSupport = AVCombination.AudioAndVideo,
                         AudioOutputType = AudioSignalType.Analog
                     };
+                    information.OutputsInformation[outputIndex] = analogOutput;
 
                     if (lowLevelFrontEnd.VolumeRangesByOutputPortIndex.ContainsKey(portIndex))
                     {
                         var volumeRange = lowLevelFrontEnd.VolumeRangesByOutputPortIndex[portIndex];
-                        information.OutputsInformation[outputIndex].IsVolumeAdjustable = true;
-                        information.OutputsInformation[outputIndex].MinVolume = volumeRange.Item1;
-                        information.OutputsInformation[outputIndex].MaxVolume = volumeRange.Item2;
-                        information.OutputsInformation[outputIndex].MinVolumeInDb = volumeRange.Item3;
-                        information.OutputsInformation[outputIndex].MaxVolumeInDb = volumeRange.Item4;
+                        analogOutput.IsVolumeAdjustable = true;
+                        analogOutput.MinVolume = volumeRange.Item1;
+                        analogOutput.MaxVolume = volumeRange.Item2;
+                        analogOutput.MinVolumeInDb = volumeRange.Item3;
+                        analogOutput.MaxVolumeInDb = volumeRange.Item4;
                     }
                 }
             }

@@ -234,13 +234,26 @@ namespace QUALETRO.Device
                     if (e.DetectionPerformed.HasFlag(AVCombination.Video))
                     {
                         information.InputsInformation[e.InputPortIndex].IsVideoSignalPresent = e.IsVideoSignalPresent;
-                        information.InputsInformation[e.InputPortIndex].VideoParameters = e.VideoParameters;
+                        if (information.InputsInformation[e.InputPortIndex] is SdiInputInformation videoInput)
+                        {
+                            videoInput.VideoParameters = e.VideoParameters;
+                        }
                     }
                     if (e.DetectionPerformed.HasFlag(AVCombination.Audio))
                     {
                         information.InputsInformation[e.InputPortIndex].IsAudioSignalPresent = e.IsAudioSignalPresent;
-                        information.InputsInformation[e.InputPortIndex].IsAudioSignalCompatible = pipelineController.IsAudioSignalCompatible(e.InputPortIndex, e.AudioParameters);
-                        information.InputsInformation[e.InputPortIndex].AudioParameters = e.AudioParameters;
+                        bool isAudioSignalCompatible = pipelineController.IsAudioSignalCompatible(e.InputPortIndex, e.AudioParameters);
+                        switch (information.InputsInformation[e.InputPortIndex])
+                        {
+                            case SdiInputInformation sdiInput:
+                                sdiInput.IsAudioSignalCompatible = isAudioSignalCompatible;
+                                sdiInput.AudioParameters = e.AudioParameters;
+                                break;
+                            case AnalogAudioInputInformation analogInput:
+                                analogInput.IsAudioSignalCompatible = isAudioSignalCompatible;
+                                analogInput.AudioParameters = e.AudioParameters;
+                                break;
+                        }
                     }
                 }
                 else
@@ -365,7 +378,7 @@ namespace QUALETRO.Device
                     PreferredMode = e.PreferredMode
                 };
                 // The index is not range-checked here, unlike the input signal handler.
-                Information.InputsInformation[e.VideoInPortIndex].PassthroughInfo = passthroughInformation;
+                ((SdiInputInformation)Information.InputsInformation[e.VideoInPortIndex]).PassthroughInfo = passthroughInformation;
             }
             DispatchInfoChanged();
         }

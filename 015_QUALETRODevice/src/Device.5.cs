@@ -765,7 +765,7 @@ namespace QUALETRO.Device
                             }
                             else
                             {
-                                this.SaveSettings(this.settings);
+                                SaveSettings(this.settings);
                                 this.DispatchSettingsChangedAutonomously();
                             }
                         }

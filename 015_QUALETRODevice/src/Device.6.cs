@@ -90,7 +90,7 @@ namespace QUALETRO.Device
 					lock (syncInformation)
 					{
 						// Ports with no matching entry in the information are skipped silently.
-						var inputInfo = information.InputsInformation.FirstOrDefault(i => i.PortIndex == portIndex);
+						var inputInfo = information.InputsInformation.OfType<AnalogAudioInputInformation>().FirstOrDefault(i => i.PortIndex == portIndex);
 						if (inputInfo != null)
 						{
 							inputInfo.CurrentGainInDb = gainInDb;
@@ -115,7 +115,7 @@ namespace QUALETRO.Device
 					// update information
 					lock (syncInformation)
 					{
-						var outputInfo = information.OutputsInformation.FirstOrDefault(i => i.PortIndex == portIndex);
+						var outputInfo = information.OutputsInformation.OfType<AnalogAudioOutputInformation>().FirstOrDefault(i => i.PortIndex == portIndex);
 						if (outputInfo != null)
 						{
 							outputInfo.CurrentVolumeInDb = volumeInDb;
@@ -326,7 +326,7 @@ namespace QUALETRO.Device
 				}
 				// The port is opened directly by this process, and Open throws if the device is
 				// unavailable.
-				rs232SerialPort = new SerialPort("/dev/ttyS1", (int)settings.BaudRate, settings.Parity, (int)settings.DataBits, settings.StopBits);
+				rs232SerialPort = new SerialPort("/dev/ttyS1", (int)settings.BaudRate, (Parity)settings.Parity, (int)settings.DataBits, (StopBits)settings.StopBits);
 				rs232SerialPort.Open();
 				rs232Thread = pipelineController.StartRS232Thread(rs232CancelTokenSource.Token, rs232SerialPort);
 				if (rs232Thread != null)

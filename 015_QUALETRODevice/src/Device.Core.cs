@@ -54,6 +54,7 @@ namespace QUALETRO.Device
 
         readonly object syncInformation = new object();
         readonly object syncInitLog = new object();
+        readonly object syncDynamicSettings = new object();
         readonly AsyncLock settingsAsyncLock = new AsyncLock();
         Settings settings;
         DynamicSettings dynamicSettings;

@@ -722,7 +722,7 @@ namespace QUALETRO.Device
                 {
                     // Settings are saved before any reboot is scheduled, so the deferred network
                     // steps below act on settings that are already persisted.
-                    this.SaveSettings(settings);
+                    SaveSettings(settings);
                 }
 
                 if (needReboot)

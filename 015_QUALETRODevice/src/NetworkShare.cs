@@ -75,7 +75,7 @@ namespace QUALETRO.Device
 		/// exists, host reachability, then mount. A localPath that is already mounted is reported
 		/// before the directory check.
 		/// </summary>
-		public static Result MountNetworkShare(string networkPath, Credentials networkCredentials, string localPath, string extraOptions)
+		public static Result MountNetworkShare(string networkPath, Credentials networkCredentials, string localPath, string extraOptions = null)
 		{
 			Log.Debug($"[NetworkShare/MountNetworkShare] Trying to mount network folder \"{networkPath}\" in local folder \"{localPath}\"{(networkCredentials != null ? " with credentials" : string.Empty)}{(!string.IsNullOrWhiteSpace(extraOptions) ? $" with these extra options: \"{extraOptions}\"" : string.Empty)}...");
 			if (string.IsNullOrWhiteSpace(networkPath))

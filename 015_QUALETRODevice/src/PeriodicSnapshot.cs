@@ -4,7 +4,6 @@ using System;
 using System.Reflection;
 using log4net;
 
-using NativeConverters = QUALETRO.Device.Remoting.Utils.NativeConverters;
 
 namespace QUALETRO.Device
 {

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Net.Sockets;
 using System.Text;
 using QUALETRO.Types;
+using Encoder = QUALETRO.Types.Encoder;
 using System.Diagnostics.Contracts;
 using System.Runtime.InteropServices;
 using System.Runtime.Remoting;

@@ -133,7 +133,7 @@ namespace QUALETRO.Device
 				{
 					// Drawings are destroyed on every apply and rebuilt below, so layout changes
 					// always take effect. keepCaptures is false here, unlike in the disable path.
-					this.LocalPreview_DestroyDrawingModules(frameSize, localPreview, keepCaptures: false);
+					this.LocalPreview_DestroyDrawingModules(frameSize, localPreview, destroyAll: false);
 				}
 
 				//create the drawings

@@ -598,7 +598,7 @@ namespace QUALETRO.Device
                             {
                                 // get downstream streamers and recorders
                                 var terminalModules = new List<IModule>();
-                                this.GetDownstreamTerminalModules(videoCapture, terminalModules);
+                                GetDownstreamTerminalModules(videoCapture, terminalModules);
                                 var numStreamers = terminalModules.Count(m => Pipeline.IsAStreamerModule(m));
                                 var numRecorders = terminalModules.Count(m => m is Recorder);
                                 // Counts are added only when non-zero. Example: 2 streamers and 1

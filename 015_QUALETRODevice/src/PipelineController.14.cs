@@ -10,7 +10,6 @@ using Nito.AsyncEx;
 using QUALETRO.Types;
 using QUALETRO.Device.Remoting.Types;
 using Utilities.Device;
-using SystemInfo = Utilities.Device.SystemInfo;
 
 namespace QUALETRO.Device
 {

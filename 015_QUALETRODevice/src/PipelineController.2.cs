@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using QUALETRO.Types;
+using Encoder = QUALETRO.Types.Encoder;
 using Nito.AsyncEx;
 using System.Diagnostics;
 using System.Reflection;

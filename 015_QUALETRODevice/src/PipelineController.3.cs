@@ -449,7 +449,7 @@ namespace QUALETRO.Device
 								QUALETRO.Types.HLSLadderLevelSettings targetLevelSettings = QUALETRO.Types.HLSLadderLevelsHelper.GetLadderLevel(streamer.Settings.LadderLevelSettings.LadderIndex,
 										streamer.Settings.LadderLevelSettings.LadderCount,
 										new QUALETRO.Types.Size { Width = frameSize.Width, Height = frameSize.Height },
-										encoder.Settings.Video.TargetBitrate);
+										encoder.Settings.Video.TargetBitrate, false);
 								// A level with a zero width or height is ignored, so the frame
 								// size is never set to an empty size.
 								if (targetLevelSettings.LadderVideoSize.Height > 0 && targetLevelSettings.LadderVideoSize.Width > 0)

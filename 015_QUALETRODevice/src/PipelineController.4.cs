@@ -1,4 +1,5 @@
 using QUALETRO.Types;
+using Encoder = QUALETRO.Types.Encoder;
 using log4net;
 using System;
 using System.Collections.Generic;
@@ -213,7 +214,7 @@ namespace QUALETRO.Device
             this.lowLevelFrontEnd.NetServerIsReady += NetServerIsReadyHandlerAsync;
             this.lowLevelFrontEnd.FileWriteOpenClosed += FileWriteOpenClosedHandlerAsync;
             this.lowLevelFrontEnd.StoppedOnEndOfStream += StoppedOnEndOfStreamHandlerAsync;
-            this.lowLevelFrontEnd.StoppedOnFailure += StoppedOnFailureHandlerAsync;
+            this.lowLevelFrontEnd.StoppedOnFailure += XMSLModuleReturnCodeHandlerAsync;
             this.lowLevelFrontEnd.MonitorHotPlugDetected += MonitorHotPlugDetectedHandlerAsync;
 
             // Each worker thread is given a token from its own source, so each can be cancelled
@@ -387,7 +388,7 @@ namespace QUALETRO.Device
         /// <param name="portIndex">The port index of the desired video input.</param>
         /// <param name="cancelToken">Controls asynchronous cancellation.</param>
         /// <returns>The signal, start state, stream and recording information of the video input.</returns>           
-        public async Task<VideoInputInfo> GetVideoInputInfo(uint portIndex, CancellationToken cancelToken)
+        public virtual async Task<VideoInputInfo> GetVideoInputInfo(uint portIndex, CancellationToken cancelToken)
         {
             using (await this.pipelineChangeAsyncLock.LockAsync(cancelToken).ConfigureAwait(false))
             {

@@ -398,7 +398,7 @@ namespace QUALETRO.Device
                     {
                         // If this throws, the loop stops and later matching streamers stay
                         // connected. The using block still releases the lock.
-                        DisconnectStreamerOrRecorder(module, throwExceptionOnStreamerError: true);
+                        DisconnectStreamerOrRecorder(module, xmslOnly: true);
                     }
                 }
             }

@@ -74,7 +74,7 @@ namespace QUALETRO.Device
             {
                 var matchingModule = modifiedPipeline.Modules.FirstOrDefault(m => m.ModuleID == originalModule.ModuleID && m.GetType() == originalModule.GetType());
 
-                if (matchingModule.IsNotNull())
+                if (matchingModule != null)
                 {
                     originalModuleByModifiedModuleID[matchingModule.ModuleID] = originalModule;
                     modifiedModuleIDsMatchedOrHandled.Add(matchingModule.ModuleID);
@@ -390,7 +390,7 @@ namespace QUALETRO.Device
                                                 eligibleHlsModule.Settings.LadderLevelSettings.LadderIndex,
                                                 eligibleHlsModule.Settings.LadderLevelSettings.LadderCount,
                                                 new Size { Width = encoderFrameSize.Width, Height = encoderFrameSize.Height },
-                                                eligibleHlsModule.Settings.LadderLevelSettings.VideoBitRate);
+                                                eligibleHlsModule.Settings.LadderLevelSettings.VideoBitRate, false);
                                             encoderOutputSize = ladderLevel.LadderVideoSize;
                                         }
                                         else

@@ -298,7 +298,7 @@ namespace QUALETRO.Device
                         if (mountRes.IsSuccess)
                         {
                             int[] affectedTokens =
-                                recorderNetworkShare.GetTokenOfNetworkShareIfCredentialsChanged(cpPair.Key, cpPair.Value);
+                                recorderNetworkShare.GetTokenOfNetworkShareIfCredentialsChanged(cpPair.Key, cpPair.Value).ToArray();
 
                             // Every recorder bound to a share whose credentials changed is
                             // destroyed and recreated so it remounts with the new credentials.

@@ -484,9 +484,9 @@ namespace QUALETRO.Device
                             // the target ends up with exactly the reference links that can be
                             // resolved, in reference order.
                             targetModuleIns.Ins.Clear();
-                            foreach (var moduleIn in moduleIns.Ins)
+                            foreach (var inModule in moduleIns.Ins)
                             {
-                                if (moduleByReferenceModuleID.TryGetValue(moduleIn.ModuleID, out var targetModuleToConnect))
+                                if (moduleByReferenceModuleID.TryGetValue(inModule.ModuleID, out var targetModuleToConnect))
                                 {
                                     targetModuleIns.Ins.Add(targetModuleToConnect);
 
@@ -496,7 +496,7 @@ namespace QUALETRO.Device
                                 }
                                 else
                                 {
-                                    var info = $"{moduleIn.GetType().Name} #{moduleIn.ModuleID} is not present in the pipeline to modify but present at input of referenced module {moduleIns.ModuleID} - unable to edit connections!";
+                                    var info = $"{inModule.GetType().Name} #{inModule.ModuleID} is not present in the pipeline to modify but present at input of referenced module {moduleIns.ModuleID} - unable to edit connections!";
                                     Log.Error(info);
                                     results.Add(new Result(ResultValue.OperationFailed, $"{nameof(ConnectPipelineFollowingReference)}", info));
                                 }
@@ -538,9 +538,9 @@ namespace QUALETRO.Device
                             var targetModuleOuts = targetModule as IOutModules;
                             targetModuleOuts.Outs.Clear();
 
-                            foreach (var moduleOut in moduleOuts.Outs)
+                            foreach (var outModule in moduleOuts.Outs)
                             {
-                                if (moduleByReferenceModuleID.TryGetValue(moduleOut.ModuleID, out var targetModuleToConnect))
+                                if (moduleByReferenceModuleID.TryGetValue(outModule.ModuleID, out var targetModuleToConnect))
                                 {
                                     targetModuleOuts.Outs.Add(targetModuleToConnect);
 
@@ -551,11 +551,11 @@ namespace QUALETRO.Device
                                 else
                                 {
                                     // Normal and allowed - recorder module is optional and should be ignored if not present in the pipeline - same for Audio Capture module
-                                    var capturedByRecorder = Pipeline.IsAStreamerModule(moduleOut) && !(moduleOut is Recorder && disableRecording);
-                                    var capturedByDisabledAudio = moduleOut is AudioCapture && !isAudioEnabledOnDevice;
+                                    var capturedByRecorder = Pipeline.IsAStreamerModule(outModule) && !(outModule is Recorder && disableRecording);
+                                    var capturedByDisabledAudio = outModule is AudioCapture && !isAudioEnabledOnDevice;
                                     if (!capturedByRecorder && !capturedByDisabledAudio)
                                     {
-                                        var info = $"{moduleOut.GetType().Name} #{moduleOut.ModuleID} is not present in the pipeline to modify but present at output of referenced module {moduleOuts.ModuleID} - unable to edit connections!";
+                                        var info = $"{outModule.GetType().Name} #{outModule.ModuleID} is not present in the pipeline to modify but present at output of referenced module {moduleOuts.ModuleID} - unable to edit connections!";
                                         Log.Error(info);
                                         results.Add(new Result(ResultValue.OperationFailed, $"{nameof(ConnectPipelineFollowingReference)}", info));
                                     }

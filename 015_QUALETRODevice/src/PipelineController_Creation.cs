@@ -696,7 +696,7 @@ namespace QUALETRO.Device
             }
             else if (streamSourceAddress == StreamSourceAddressAutomatic.Ipv6)
             {
-                streamSourceAddress = netIf?.Ipv6Addresses.Find(x => !x.IsIPv6LinkLocalAddress()) ?? string.Empty;
+                streamSourceAddress = netIf?.Ipv6Addresses.Find(x => !(System.Net.IPAddress.TryParse(x, out var ipv6) && ipv6.IsIPv6LinkLocal)) ?? string.Empty;
             }
             if (string.IsNullOrWhiteSpace(streamSourceAddress) == false)
             {

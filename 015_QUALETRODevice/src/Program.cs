@@ -8,6 +8,7 @@ using System.Runtime.Remoting.Channels.Ipc;
 using QUALETRO.Types;
 using QUALETRO.Device.Remoting;
 using System.Timers;
+using Timer = System.Timers.Timer;
 using QUALETRO.Device.Remoting.Utils;
 using Utilities.Device;
 using Nito.AsyncEx;

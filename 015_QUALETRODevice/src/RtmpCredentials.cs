@@ -6,6 +6,7 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 using QUALETRO.Types;
+using QUALETRO.Types.Decoder;
 
 using Utilities.Device;
 
