@@ -51,10 +51,10 @@ namespace CommandCenter
         }
 
         /// <summary>
-        /// Parses hex text into a double, e.g. "1A" gives 1*16 + 10 = 26; letters past F and
+        /// Parses hex text into a whole number, e.g. "1A" gives 1*16 + 10 = 26; letters past F and
         /// non-hex characters give wrong digits rather than an error.
         /// </summary>
-        internal static double StringToInt(string String2)
+        internal static long StringToInt(string String2)
         {
             String2 = String2.ToUpper();
             int i = 0;
@@ -73,7 +73,7 @@ namespace CommandCenter
                 }
             }
 
-            return itemp;
+            return (long)itemp;
         }
 
     }//end class

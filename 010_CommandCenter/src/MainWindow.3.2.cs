@@ -200,7 +200,7 @@ namespace CommandCenter
             DT_AnimationOtherFreq.Start();
 
             // Fan-mode timers run only on the CPU pages.
-            if (CurrentPage == TagPage.CPU || CurrentPage == TagPage.CPU2)
+            if (CurrentPage == TagPage.CPU1 || CurrentPage == TagPage.CPU2)
             {
                 DT_SmartFanMode.Start();
                 DT_AutoFanStart.Start();
@@ -253,7 +253,7 @@ namespace CommandCenter
         {
             DT_AnimationOtherFreq.Start();
 
-            if (CurrentPage == TagPage.CPU || CurrentPage == TagPage.CPU2)
+            if (CurrentPage == TagPage.CPU1 || CurrentPage == TagPage.CPU2)
             {
                 DT_SmartFanMode.Start();
                 DT_AutoFanStart.Start();
@@ -293,7 +293,7 @@ namespace CommandCenter
         {
             DT_AnimationOtherFreq.Start();
 
-            if (CurrentPage == TagPage.CPU || CurrentPage == TagPage.CPU2)
+            if (CurrentPage == TagPage.CPU1 || CurrentPage == TagPage.CPU2)
             {
                 DT_SmartFanMode.Start();
                 DT_AutoFanStart.Start();

@@ -484,6 +484,23 @@ namespace CommandCenter
 
         #endregion
 
+        /// <summary>Distance between two voltage entries (Auto counts as 0), as AddMinusControl measures it.</summary>
+        private double GetVoltageDiscount(string a, string b)
+        {
+            if (b.Equals((string)FindResource("m_Auto")))
+                b = "0";
+            return Math.Abs(float.Parse(a) - float.Parse(b));
+        }
+
+        private void thumbBottomRight_MouseEnter(object sender, MouseEventArgs e) { SetImageState(Btn_SizeChange, "over"); }
+        private void thumbBottomRight_MouseLeave(object sender, MouseEventArgs e) { SetImageState(Btn_SizeChange, "default"); }
+
+        /// <summary>The window is built in code (MainWindow.5.cs InitializeComponent); no markup element has an id to connect.</summary>
+        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
+        {
+            throw new NotSupportedException("MainWindow has no markup to connect (element " + connectionId + ")");
+        }
+
         private string Get_sessionStatus() { return CommandCenter.Advanced.Ad_DRAM.Get_sessionStatus(); }
         private bool Share_TrendMicroSafeSync_IsInstall() { return CommandCenter.Advanced.Ad_DRAM.Share_TrendMicroSafeSync_IsInstall(); }
         private bool Share_TrendMicroSafeSync_IsLogin() { return CommandCenter.Advanced.Ad_DRAM.Share_TrendMicroSafeSync_IsLogin(); }

@@ -164,7 +164,7 @@ namespace CommandCenter
             RegisterName(label_DRAM_Voltage.Name, label_DRAM_Voltage);
             label_DRAM_Voltage.FontSize = 14;
             label_DRAM_Voltage.VerticalAlignment = VerticalAlignment.Bottom;
-            label_DRAM_Voltage.TextAlignment = TextAlignment.Center;
+            label_DRAM_Voltage.HorizontalContentAlignment = HorizontalAlignment.Center;
             label_DRAM_Voltage.Foreground = Brushes.White;
             Canvas.SetLeft(label_DRAM_Voltage, 5);
             Canvas.SetTop(label_DRAM_Voltage, 60);
@@ -243,7 +243,7 @@ namespace CommandCenter
                 RegisterName(label_DRAM_2_Voltage.Name, label_DRAM_2_Voltage);
                 label_DRAM_2_Voltage.FontSize = 14;
                 label_DRAM_2_Voltage.VerticalAlignment = VerticalAlignment.Bottom;
-                label_DRAM_2_Voltage.TextAlignment = TextAlignment.Center;
+                label_DRAM_2_Voltage.HorizontalContentAlignment = HorizontalAlignment.Center;
                 label_DRAM_2_Voltage.Foreground = Brushes.White;
                 Canvas.SetLeft(label_DRAM_2_Voltage, 5);
                 Canvas.SetTop(label_DRAM_2_Voltage, 230);

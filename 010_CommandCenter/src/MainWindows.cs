@@ -253,7 +253,8 @@ namespace CommandCenter
             Profile4,
             Profile5,
             Profile6,
-            Profile7
+            Profile7,
+            None
                
         }
 
