@@ -209,6 +209,8 @@ namespace CommandCenter
         {
             public const int LogOff = 0, ShutDown = 1, Reboot = 2, Force = 4, PowerOff = 8;
         }
+        /// <summary>The advanced fan window's first page: system fan 1.</summary>
+        internal enum PageIndex { PageFan = CommandCenter.MB.Mainboard.SYSTEMINFOR.SysFan1 }
         private const int WM_CLOSE = 0x0010;
         private const int HWND_BROADCAST = 0xffff;
         private const int TOKEN_ADJUST_PRIVILEGES = 0x0020;

@@ -551,6 +551,16 @@ namespace CommandCenter.Class
         }
 
         /// <summary>
+        /// Fire-and-forget form of SetBIOSC the boards call: the reply is not looked at. number and
+        /// Question default to "1".
+        /// </summary>
+        public void SetBIOSC(string ItemName, string DataStr, string Title, string number = "1", string Question = "1")
+        {
+            bool bOK = false;
+            SetBIOSC(ItemName, DataStr, Title, ref bOK, number, Question);
+        }
+
+        /// <summary>
         /// Sends the trimmed ItemName, DataStr and Title in PELRAVEL_SetFM2GPU, then WM_SET_BIOSG.
         /// No reply is read back.
         /// </summary>

@@ -87,7 +87,7 @@ namespace CommandCenter.Class
             return dwDefault;
         }
 
-        public int ByteRead(int slave, int offset)
+        public int ByteRead(long slave, long offset)
         {
             // The file sections, the signal and the registry read all happen under one shared
             // lock, so no other call can overwrite the shared cfg values or the stored result
@@ -132,7 +132,7 @@ namespace CommandCenter.Class
             }          
         }
 
-        public void ByteWrite(int slave, int offset, int data)
+        public void ByteWrite(long slave, long offset, long data)
         {
             lock(LockRead.Class_SMB)
             {

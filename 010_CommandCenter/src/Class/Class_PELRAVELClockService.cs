@@ -51,6 +51,19 @@ namespace CommandCenter.Class
             Class_MSIBIOSDataService = new Class_MSIBIOSDataService();
         }
 
+        /// <summary>
+        /// As above, and names the clock generator the Comm service is to use (ComponentsUse in
+        /// PELRAVELComm.cfg) when ClockGen is not empty.
+        /// </summary>
+        public Class_PELRAVELClockService(string ClockGen, string smb) : this(smb)
+        {
+            Class_INI Comm_INI = new Class_INI("C:\\PELRAVEL\\Command Center\\PELRAVELComm.cfg");
+            if (ClockGen != "")
+            {
+                Comm_INI.IniWriteValue("PELRAVELClock", "ComponentsUse", ClockGen);
+            }
+        }
+
         ~Class_PELRAVELClockService()
         {
             Dispose(false);

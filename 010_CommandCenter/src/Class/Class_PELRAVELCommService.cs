@@ -227,7 +227,7 @@ namespace CommandCenter.Class
             return dwIndex;
         }
 
-        public void writeCMOS(int Index, int Data, int Result)
+        public void writeCMOS(long Index, long Data, long Result)
         {
             while (true)
             {
@@ -447,7 +447,8 @@ namespace CommandCenter.Class
         /// <param name="iDev">Device number you want to read/write,0x0=>only support intel series ,0x1 to 0x1F=>only support amd series</param>
         /// <param name="iOffset">Offset address you want to read /write</param>
         /// <param name="iValue">iValue is data you want to write</param>
-        public  void writePCICFG(int iBus, int iFunc, int iDev, int iOffset, uint iValue)
+        /// <param name="bBusNumber">true when iBus is a bus number found at run time rather than bus 0</param>
+        public  void writePCICFG(long iBus, long iFunc, long iDev, long iOffset, uint iValue, bool bBusNumber = false)
         {
             while (true)
             {
@@ -458,6 +459,7 @@ namespace CommandCenter.Class
                     read_INI.IniWriteValue("writePCICFG", "FUNC", string.Format("{0:X}", iFunc));        // _Set_FUNC
                     read_INI.IniWriteValue("writePCICFG", "DEV", string.Format("{0:X}", iDev));        // _Set_Dev
                     read_INI.IniWriteValue("writePCICFG", "OFFSET", string.Format("{0:X}", iOffset));        // _Set_OFFSET1
+                    read_INI.IniWriteValue("writePCICFG", "BUSNUM", bBusNumber ? "on" : "");
                     read_INI.IniWriteValue("writePCICFG", "VALUE", string.Format("{0:X}", iValue));        // _Set_VALUE
                     ServiceClient myClaClient = new ServiceClient("MSICOMM_CC");
                     myClaClient.Execute(ServiceCommand.WM_RUN_SERVICE_MSG);//BIOS ECON Write PCI Port
@@ -477,7 +479,7 @@ namespace CommandCenter.Class
          /// <param name="iDev">Device number you want to read/write,0x0=>only support intel series ,0x1 to 0x1F=>only support amd series</param>
          /// <param name="iOffset">Offset address you want to read /write</param>
          /// <returns></returns>
-        public uint readPCICFG(int iBus, int iFunc, int iDev, int iOffset)
+        public uint readPCICFG(long iBus, long iFunc, long iDev, long iOffset, bool bBusNumber = false)
         {
             uint iData = 0;
             while (true)
@@ -489,6 +491,7 @@ namespace CommandCenter.Class
                     read_INI.IniWriteValue("readPCICFG", "FUNC", string.Format("{0:X}", iFunc));        // _Set_FUNC
                     read_INI.IniWriteValue("readPCICFG", "DEV", string.Format("{0:X}", iDev));        // _Set_Dev
                     read_INI.IniWriteValue("readPCICFG", "OFFSET", string.Format("{0:X}", iOffset));        // _Set_OFFSET1
+                    read_INI.IniWriteValue("readPCICFG", "BUSNUM", bBusNumber ? "on" : "");
                     ServiceClient myClaClient = new ServiceClient("MSICOMM_CC");
                     myClaClient.Execute(ServiceCommand.WM_STOP_SERVICE_MSG);//BIOS ECON Read PCI Port		
                     // The result of every PCI read is stored under one fixed value name, so it has

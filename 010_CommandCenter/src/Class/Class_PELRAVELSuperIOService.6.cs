@@ -14,7 +14,7 @@ namespace CommandCenter.Class
         /// and once the service has taken it (the entry reads empty, or after about 180 ms) the value
         /// nVolt_[index in hex] is read from the registry. 0 when nothing was stored.
         /// </summary>
-        public int hw_GetnVolt(int Index)
+        public int hw_GetnVolt(long Index)
         {
             int val = 0;
             int count = 0;
@@ -1120,15 +1120,16 @@ namespace CommandCenter.Class
         }
 
         /// <summary>
-        /// Writes the request into the hw_getAutoFan section of the cfg file and sends WM_SET_AUTO_FAN; the
-        /// answer is read from the registry values named hw_getAutoFan_[index in hex]_[name]. The lock
-        /// keeps the request, the command and the read together.
+        /// Reads the speed limits of one smart fan: the bank goes into the hw_getAutoFan section of the cfg
+        /// file (SecondChip on when the fan sits on the secondary monitor chip), WM_SET_AUTO_FAN is sent
+        /// and the limits are read from hw_getAutoFan_[bank in hex]_MinSpeed and _MaxSpeed.
         /// </summary>
-        public void hw_getAutoFan(int FanID, ref int MinSpeed, ref int MaxSpeed)
+        public void hw_getAutoFan(int FanID, ref int MinSpeed, ref int MaxSpeed, bool SecondChip = false)
         {
             lock (LockRead.Class_SuperIO)
             {
                 read_INI.IniWriteValue("hw_getAutoFan", "FanID", string.Format("{0:X}", FanID));
+                read_INI.IniWriteValue("hw_getAutoFan", "SecondChip", SecondChip ? "on" : "");
                 cli = new ServiceClient("PELRAVELSuperIO_CC");
                 if (cli.status == ServiceControllerStatus.Running)
                     cli.Execute(ServiceCommand.WM_SET_AUTO_FAN);

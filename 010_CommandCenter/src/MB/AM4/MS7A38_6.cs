@@ -1752,7 +1752,7 @@ namespace CommandCenter.MB.AM4
         #endregion
         public enum CMOS_FUNCTION
         {
-            GPU_ENGINE_DATAINITAL = 2500000
+            GPU_ENGINE_DATAINITAL = 0
         }
         public enum SB_IB_type
         {

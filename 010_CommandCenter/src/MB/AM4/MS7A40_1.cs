@@ -2074,13 +2074,13 @@ namespace CommandCenter.MB.AM4
             PWM_TEMP_MAPPING_NAME_2,
             PWM_TEMP_MAPPING_NAME_20
         }
-        public enum hw_nvoltage
+        public static class hw_nvoltage
         {
-            hw_nVoltage_CPUVDD1p8 = 2600000,
-            hw_nVoltage_CPU,
-            hw_nVoltage_CPUVcore,
-            hw_nVoltage_DRAM,
-            hw_nVoltage_CPUVDDP
+            public const int hw_nVoltage_CPUVDD1p8 = 2600000;
+            public const int hw_nVoltage_CPU = 2600001;
+            public const int hw_nVoltage_CPUVcore = 2600002;
+            public const int hw_nVoltage_DRAM = 2600003;
+            public const int hw_nVoltage_CPUVDDP = 2600004;
         }
         /// <summary>
         /// Table entry shown as "Auto" (the -1 the base class shows as m_Auto).

@@ -2087,7 +2087,7 @@ namespace CommandCenter.MB.AM4
         }
         public enum SIO_BLOCK4
         {
-            SIODDRVTT = 3700000,
+            SIODDRVTT = 0,
             SIOMIO,
             SIORTVCC,
             SIO2MIO,

@@ -1683,7 +1683,7 @@ namespace CommandCenter.MB.AM4
     }
       public enum CMOS_Function
       {
-          GPU_ENGINE = 5300000
+          GPU_ENGINE = 0
       }
       public enum CPU_TYPE
       {

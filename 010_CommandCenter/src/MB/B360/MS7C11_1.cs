@@ -226,7 +226,7 @@ namespace CommandCenter.MB.B360
                             busret = read_INI.IniReadValue("VOL", "Ring");
                             if ((string.IsNullOrWhiteSpace(busret)))
                             {
-                                busret = Class_MSIBIOSDataService.GetBIOS(ref settingarr, "Ring Ratio", out bret);
+                                busret = Class_MSIBIOSDataService.GetBIOS(ref settingarr, "Ring Ratio", ref bret);
                                 if (bret == true)
                                 {
                                     try
@@ -266,11 +266,11 @@ namespace CommandCenter.MB.B360
                             // getVCoreOffset.
                             if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                             { 
-                                busret = Class_MSIBIOSDataService.GetBIOS(ref settingarr, "CPU Core Voltage", out bret);
+                                busret = Class_MSIBIOSDataService.GetBIOS(ref settingarr, "CPU Core Voltage", ref bret);
                                 // The fallback key keeps its trailing space and goes to GetBIOSC
                                 // with the extra "Overclocking" argument.
                                 if (!bret)
-                                    busret = Class_MSIBIOSDataService.GetBIOSC(ref settingarr, "CPU Core Voltage ", "Overclocking", out bret);
+                                    busret = Class_MSIBIOSDataService.GetBIOSC(ref settingarr, "CPU Core Voltage ", "Overclocking", ref bret);
                                 if (bret == true)
                                 {
                                     try
@@ -450,9 +450,9 @@ namespace CommandCenter.MB.B360
                             // value.
                             if (!read_INI.IniReadValue("VOL", "GPU").Equals("on"))
                             {
-                                busret = Class_MSIBIOSDataService.GetBIOS(ref settingarr, "CPU GT Voltage", out bret);
+                                busret = Class_MSIBIOSDataService.GetBIOS(ref settingarr, "CPU GT Voltage", ref bret);
                                 if (!bret)
-                                    busret = Class_MSIBIOSDataService.GetBIOSC(ref settingarr, "CPU GT Voltage ", "Overclocking", out bret, "false");
+                                    busret = Class_MSIBIOSDataService.GetBIOSC(ref settingarr, "CPU GT Voltage ", "Overclocking", ref bret, "false");
                                 if (bret == true)
                                 {
                                     try

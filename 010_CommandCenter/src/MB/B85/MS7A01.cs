@@ -409,7 +409,7 @@ namespace CommandCenter.MB.B85
                 // Sends the mailbox read command for the GT ratio domain through MSR 0x150. The
                 // reply is then read back from the same MSR, and its low byte holds the ratio.
                 Class_PELRAVELCommService.writeMSR(0x150, 0x00000000, 0x80000110);
-                int value1d = (int)Class_PELRAVELCommService.readMSR(0x150, out rh);
+                int value1d = (int)Class_PELRAVELCommService.readMSR(0x150, ref rh);
                 m_GTMutilper = value1d &= 0xFF;
             }
             return m_GTMutilper;
@@ -417,13 +417,13 @@ namespace CommandCenter.MB.B85
         public override float getDefaultCPUMutilper()
         {
             float value = 0;
-            Class_MSICPUService.GetDefaultValue("GetCPUsetMutilper",out value);
+            Class_MSICPUService.GetDefaultValue("GetCPUsetMutilper",ref value);
             return value;
         }
         public override float getDefaultRingMutilper()
         {
             float value = 0;
-            Class_MSICPUService.GetDefaultValue("GetRingsetMutilper", out value);
+            Class_MSICPUService.GetDefaultValue("GetRingsetMutilper", ref value);
             return value;
         }
 
@@ -438,7 +438,7 @@ namespace CommandCenter.MB.B85
         public override float getDMailboxCPUMutilper()
         {
             float value = 0;
-            Class_MSICPUService.GetDefaultValue("MailBoxData_CPURatio", out value);
+            Class_MSICPUService.GetDefaultValue("MailBoxData_CPURatio", ref value);
             return value;
         }
         public override void getDCPUlimit(ref List<float> value)
@@ -451,7 +451,7 @@ namespace CommandCenter.MB.B85
             // core.
             for (int i = 0; i < iCoreNo; i++)
             {
-                Class_MSICPUService.GetDefaultValue(string.Format("Core{0}Raiolimit",i+1), out RatioLimit);
+                Class_MSICPUService.GetDefaultValue(string.Format("Core{0}Raiolimit",i+1), ref RatioLimit);
                 value.Add(RatioLimit);
             }
         }
@@ -468,7 +468,7 @@ namespace CommandCenter.MB.B85
         public override uint getCPUMaxTurboRatio_CoreRatioLimit(ref List<int> TurboRatioLimit,bool bIsP67 = true,bool bHWAction=false)
         {
             int CoreNo = 0;
-            Class_MSICPUService.getCPUMaxTurboRatio(m_CoreNo, out CoreNo, out TurboRatioLimit, bHWAction);
+            Class_MSICPUService.getCPUMaxTurboRatio(m_CoreNo, ref CoreNo, ref TurboRatioLimit, bHWAction);
             return (uint)CoreNo;
         }
         public override void getDefaultCPUTurboRatio(ref List<int> TurboRatioLimit)
@@ -540,7 +540,7 @@ namespace CommandCenter.MB.B85
         {
             Int64 value = 0;
             int rh = 0;
-            Class_MSICPUService.getMailBoxData(0x10, 0, out rh);
+            Class_MSICPUService.getMailBoxData(0x10, 0, ref rh);
             // A mailbox value of 0 becomes -1, which callers treat as "Auto". Anything else is
             // clamped to 819..1843 raw steps, which is 0.8 V to 1.8 V at 1/1024 V per step.
             value = rh == 0 ? -1 : rh < 819 ? 819 : rh > 1843 ? 1843 : rh;
@@ -563,7 +563,7 @@ namespace CommandCenter.MB.B85
         {
             Int64 value = 0;
             int rh = 0;
-            Class_MSICPUService.getMailBoxData(0x12, 0, out rh);
+            Class_MSICPUService.getMailBoxData(0x12, 0, ref rh);
             // Readings below 1229 are replaced by 1843 rather than clamped up to 1229, so a low or
             // zero reading shows as about 1.8 V. Readings above 3112 are capped at 3112.
             value = rh < 1229 ? 1843 : rh > 3112 ? 3112 : rh;
@@ -577,7 +577,7 @@ namespace CommandCenter.MB.B85
         {
             Int64 value = 0;
             int rh = 0;
-            Class_MSICPUService.getMailBoxData(0x10, 2, out rh);
+            Class_MSICPUService.getMailBoxData(0x10, 2, ref rh);
             // Same decoding as getVCoreOffset, but for mailbox domain 2. 0 maps to -1 ("Auto").
             value = rh == 0 ? -1 : rh < 819 ? 819 : rh > 1843 ? 1843 : rh;
             if (value >= 0)
@@ -591,7 +591,7 @@ namespace CommandCenter.MB.B85
         {
             Int64 value = 0;
             int rh = 0;
-            Class_MSICPUService.getMailBoxData(0x10, 1, out rh);
+            Class_MSICPUService.getMailBoxData(0x10, 1, ref rh);
             // Same decoding as getVCoreOffset, but for mailbox domain 1.
             value = rh == 0 ? -1 : rh < 819 ? 819 : rh > 1843 ? 1843 : rh;
             if (value >= 0)
@@ -605,7 +605,7 @@ namespace CommandCenter.MB.B85
         {
             Int64 value = 0;
             int rh = 0;
-            Class_MSICPUService.getMailBoxOffsetData(Vol,out rh);
+            Class_MSICPUService.getMailBoxOffsetData(Vol,ref rh);
             // Unlike the other mailbox getters, there is no clamp and no "Auto" mapping here. A
             // negative raw value skips the millivolt rounding and is only multiplied by 100.
             value = rh;
@@ -957,7 +957,7 @@ namespace CommandCenter.MB.B85
             // The read-modify-write keeps the upper bits of domain 0's mailbox word. It clears
             // only the low ratio byte before sending the write command 0x80000011.
             Class_PELRAVELCommService.writeMSR(0x150, 0x00000000, 0x80000010);
-            eax = (uint)Class_PELRAVELCommService.readMSR(0x150, out edx);
+            eax = (uint)Class_PELRAVELCommService.readMSR(0x150, ref edx);
             eax &= Convert.ToUInt32(0xFFFFFF00);
             Class_PELRAVELCommService.writeMSR(0x150, eax, 0x80000011);
         }
@@ -2257,17 +2257,17 @@ namespace CommandCenter.MB.B85
             switch (FanControl)
             {
                 case (int)SYSTEMINFOR.FanControl_CPU:
-                    Class_PELRAVELSuperIOService.hw_getnAutoFan((int)NCT5533D.FANCTL2, out MinSpeed, out MaxSpeed);
+                    Class_PELRAVELSuperIOService.hw_getnAutoFan((int)NCT5533D.FANCTL2, ref MinSpeed, ref MaxSpeed);
                     break;
                 case (int)SYSTEMINFOR.FanControl_SYS1:
-                    Class_PELRAVELSuperIOService.hw_getnAutoFan((int)NCT5533D.FANCTL1, out MinSpeed, out MaxSpeed);
+                    Class_PELRAVELSuperIOService.hw_getnAutoFan((int)NCT5533D.FANCTL1, ref MinSpeed, ref MaxSpeed);
                     break;
                 case (int)SYSTEMINFOR.FanControl_SYS2:
                 case (int)SYSTEMINFOR.FanControl_SYS3:
-                    Class_PELRAVELSuperIOService.hw_getnAutoFan((int)NCT5533D.FANCTL3, out MinSpeed, out MaxSpeed);
+                    Class_PELRAVELSuperIOService.hw_getnAutoFan((int)NCT5533D.FANCTL3, ref MinSpeed, ref MaxSpeed);
                     break;
                 case (int)SYSTEMINFOR.FanControl_SYS4:
-                    Class_PELRAVELSuperIOService.hw_getnAutoFan((int)NCT5533D.FANCTL1, out MinSpeed, out MaxSpeed);
+                    Class_PELRAVELSuperIOService.hw_getnAutoFan((int)NCT5533D.FANCTL1, ref MinSpeed, ref MaxSpeed);
                     break;
             }
         }

@@ -1926,13 +1926,13 @@ namespace CommandCenter.MB.H370
             return str;
         }
         #endregion
-        public enum HW_EVENT_ACTIVE
+        public static class HW_EVENT_ACTIVE
         {
-            HW_VCCCORE = 15300000,
-            HW_VDIMM1,
-            HW_VDIMM2,
-            HW_VSA,
-            HW_VIO
+            public const int HW_VCCCORE = 15300000;
+            public const int HW_VDIMM1 = 15300001;
+            public const int HW_VDIMM2 = 15300002;
+            public const int HW_VSA = 15300003;
+            public const int HW_VIO = 15300004;
         }
         public enum SCROLLER_ITEM
         {

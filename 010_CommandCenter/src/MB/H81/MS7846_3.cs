@@ -493,7 +493,7 @@ namespace CommandCenter.MB.H81
                 // The command must be written before the read. Otherwise the read returns whatever
                 // the mailbox last answered.
                 this.Class_PELRAVELCommService.writeMSR(0x150, 0x00, 0x80000110);
-                uint _result = this.Class_PELRAVELCommService.readMSR(0x150, out result);
+                uint _result = this.Class_PELRAVELCommService.readMSR(0x150, ref result);
                 m_GTMutilper = ((float)(_result & 0xff));
             }
             return m_GTMutilper;
@@ -506,14 +506,14 @@ namespace CommandCenter.MB.H81
         public override float getDefaultCPUMutilper()
         {
             float output = 0.0f;
-            this.Class_MSICPUService.GetDefaultValue("GetCPUsetMutilper", out output);
+            this.Class_MSICPUService.GetDefaultValue("GetCPUsetMutilper", ref output);
             return output;
         }
 
         public override float getDefaultRingMutilper()
         {
             float output = 0.0f;
-            this.Class_MSICPUService.GetDefaultValue("GetRingsetMutilper", out output);
+            this.Class_MSICPUService.GetDefaultValue("GetRingsetMutilper", ref output);
             return output;
         }
 
@@ -530,7 +530,7 @@ namespace CommandCenter.MB.H81
         public override float getDMailboxCPUMutilper()
         {
             float output = 0.0f;
-            this.Class_MSICPUService.GetDefaultValue("MailBoxData_CPURatio", out output);
+            this.Class_MSICPUService.GetDefaultValue("MailBoxData_CPURatio", ref output);
             return output;
         }
 
@@ -548,7 +548,7 @@ namespace CommandCenter.MB.H81
 
             for (int i = 0; i < _CoreNo; i++)
             {
-                this.Class_MSICPUService.GetDefaultValue(string.Format("Core{0}Raiolimit", (i + 1)), out output);
+                this.Class_MSICPUService.GetDefaultValue(string.Format("Core{0}Raiolimit", (i + 1)), ref output);
                 value.Add(output);
             }
 
@@ -577,13 +577,13 @@ namespace CommandCenter.MB.H81
         public override UInt32 getCPUMaxTurboRatio_CoreRatioLimit(ref List<int> TurboRatioLimit, bool bIsP67 = true,bool bHWAction = false)
         {
             int CPUMaxTurboRatio_CoreRatioLimit = 0;
-            this.Class_MSICPUService.getCPUMaxTurboRatio(m_CoreNo, out CPUMaxTurboRatio_CoreRatioLimit, out TurboRatioLimit, bHWAction);
+            this.Class_MSICPUService.getCPUMaxTurboRatio(m_CoreNo, ref CPUMaxTurboRatio_CoreRatioLimit, ref TurboRatioLimit, bHWAction);
             return (uint)CPUMaxTurboRatio_CoreRatioLimit;
         }
 
         public override void getDefaultCPUTurboRatio(ref List<int> TurboRatioLimit)
         {
-            this.Class_MSICPUService.getDefaultCPUTurboRatio(m_CoreNo, out TurboRatioLimit);
+            this.Class_MSICPUService.getDefaultCPUTurboRatio(m_CoreNo, ref TurboRatioLimit);
         }
 
         public override double GetCurrentBaseClock()
@@ -805,7 +805,7 @@ namespace CommandCenter.MB.H81
             long result = 0;
             int VoltageOffset = 0;
 
-            this.Class_MSICPUService.getMailBoxOffsetData(Vol, out  VoltageOffset);
+            this.Class_MSICPUService.getMailBoxOffsetData(Vol, ref  VoltageOffset);
             result = VoltageOffset;
 
             if (result >= 0)
@@ -1151,7 +1151,7 @@ namespace CommandCenter.MB.H81
             UInt32 _result = 0;
 
             this.Class_PELRAVELCommService.writeMSR(0x150, 0x00, 0x80000010);
-            result = this.Class_PELRAVELCommService.readMSR(0x150, out _result);
+            result = this.Class_PELRAVELCommService.readMSR(0x150, ref _result);
             result &= Convert.ToUInt32(0xFFFFFF00);
             this.Class_PELRAVELCommService.writeMSR(0x150, result, 0x80000011);
 
@@ -2357,19 +2357,19 @@ namespace CommandCenter.MB.H81
                     // Super I/O fan channel numbers used by hw_getnFanControl: CPU 3, SYS1 1, SYS2
                     // 21, SYS3 17, SYS4 1. The numbering differs from the bank numbers used by the
                     // mode registers below.
-                    mode = Class_PELRAVELSuperIOService.hw_getnFanControl(3, out CPUFanSpeed);
+                    mode = Class_PELRAVELSuperIOService.hw_getnFanControl(3, ref CPUFanSpeed);
                     break;
                 case (int)Mainboard.SYSTEMINFOR.SYSFan1:
-                    mode = Class_PELRAVELSuperIOService.hw_getnFanControl(1, out CPUFanSpeed);
+                    mode = Class_PELRAVELSuperIOService.hw_getnFanControl(1, ref CPUFanSpeed);
                     break;
                 case (int)Mainboard.SYSTEMINFOR.SYSFan2:
-                    mode = Class_PELRAVELSuperIOService.hw_getnFanControl(21, out CPUFanSpeed);
+                    mode = Class_PELRAVELSuperIOService.hw_getnFanControl(21, ref CPUFanSpeed);
                     break;
                 case (int)Mainboard.SYSTEMINFOR.SYSFan3:
-                    mode = Class_PELRAVELSuperIOService.hw_getnFanControl(17, out CPUFanSpeed);
+                    mode = Class_PELRAVELSuperIOService.hw_getnFanControl(17, ref CPUFanSpeed);
                     break;
                 case (int)Mainboard.SYSTEMINFOR.SYSFan4:
-                    mode = Class_PELRAVELSuperIOService.hw_getnFanControl(1, out CPUFanSpeed);
+                    mode = Class_PELRAVELSuperIOService.hw_getnFanControl(1, ref CPUFanSpeed);
                     break;
             }
             return mode;
@@ -2553,19 +2553,19 @@ namespace CommandCenter.MB.H81
             switch (FanControl)
             {
                 case (int)Mainboard.SYSTEMINFOR.CPUFan:
-                    Class_PELRAVELSuperIOService.hw_getnAutoFan(2, out MinSpeed, out MaxSpeed);
+                    Class_PELRAVELSuperIOService.hw_getnAutoFan(2, ref MinSpeed, ref MaxSpeed);
                     break;
                 case (int)Mainboard.SYSTEMINFOR.SYSFan1:
-                    Class_PELRAVELSuperIOService.hw_getnAutoFan(1, out MinSpeed, out MaxSpeed);
+                    Class_PELRAVELSuperIOService.hw_getnAutoFan(1, ref MinSpeed, ref MaxSpeed);
                     break;
                 case (int)Mainboard.SYSTEMINFOR.SYSFan2:
-                    Class_PELRAVELSuperIOService.hw_getnAutoFan(9, out MinSpeed, out MaxSpeed);
+                    Class_PELRAVELSuperIOService.hw_getnAutoFan(9, ref MinSpeed, ref MaxSpeed);
                     break;
                 case (int)Mainboard.SYSTEMINFOR.SYSFan3:
-                    Class_PELRAVELSuperIOService.hw_getnAutoFan(3, out MinSpeed, out MaxSpeed);
+                    Class_PELRAVELSuperIOService.hw_getnAutoFan(3, ref MinSpeed, ref MaxSpeed);
                     break;
                 case (int)Mainboard.SYSTEMINFOR.SYSFan4:
-                    Class_PELRAVELSuperIOService.hw_getnAutoFan(1, out MinSpeed, out MaxSpeed);
+                    Class_PELRAVELSuperIOService.hw_getnAutoFan(1, ref MinSpeed, ref MaxSpeed);
                     break;
             }
         }
@@ -4150,17 +4150,17 @@ namespace CommandCenter.MB.H81
         /// </summary>
         public override string GetBIOS(string ItemName, ref bool HasItem)
         {
-            return Class_MSIBIOSDataService.GetBIOS(ref this.slTemp, ItemName, out HasItem);
+            return Class_MSIBIOSDataService.GetBIOS(ref this.slTemp, ItemName, ref HasItem);
         }
 
         public override string GetBIOSB(String ItemName, String strbefore, ref bool HasItem)
         {
-            return Class_MSIBIOSDataService.GetBIOSB(ref this.slTemp, ItemName, strbefore, out HasItem);
+            return Class_MSIBIOSDataService.GetBIOSB(ref this.slTemp, ItemName, strbefore, ref HasItem);
         }
 
         public override string GetBIOSC(ref List<string> timing, String ItemName, String Title,ref bool HasItem, String number="",String Question="")
         {
-            return Class_MSIBIOSDataService.GetBIOSC(ref timing,ItemName, Title, out HasItem,number,Question);
+            return Class_MSIBIOSDataService.GetBIOSC(ref timing,ItemName, Title, ref HasItem,number,Question);
         }
 
         public override bool SetBIOS(String ItemName, String DataStr, string Write = "")

@@ -2273,18 +2273,18 @@ namespace CommandCenter.MB.X99
         {
             public const int MSR_IA32_PERF_STATUS = 19500000;
         }
-        public enum HW_5659x1_REG
+        public static class HW_5659x1_REG
         {
-            HW_MONITOR28 = 19400000,
-            HW_MONITOR21,
-            HW_MONITOR19,
-            HW_MONITOR22,
-            HW_MONITOR8,
-            HW_MONITOR29,
-            HW_MONITOR4,
-            HW_MONITOR5,
-            HW_MONITOR6,
-            HW_MONITOR23
+            public const int HW_MONITOR28 = 19400000;
+            public const int HW_MONITOR21 = 19400001;
+            public const int HW_MONITOR19 = 19400002;
+            public const int HW_MONITOR22 = 19400003;
+            public const int HW_MONITOR8 = 19400004;
+            public const int HW_MONITOR29 = 19400005;
+            public const int HW_MONITOR4 = 19400006;
+            public const int HW_MONITOR5 = 19400007;
+            public const int HW_MONITOR6 = 19400008;
+            public const int HW_MONITOR23 = 19400009;
         }
         public static class MB_X99
         {

@@ -1798,14 +1798,14 @@ namespace CommandCenter.MB.Z170
         #endregion
         public static class MS7971_CFG
         {
-            public enum EnuVolOffsetType
+            public static class EnuVolOffsetType
             {
-                VolOffset_IA = 20800000,
-                VolOffset_Core,
-                VolOffset_GT,
-                VolOffset_GTIO,
-                VolOffset_GTIO_VCCSFR,
-                VolOffset_GTIO_VCCIN_AUX
+                public const int VolOffset_IA = 20800000;
+                public const int VolOffset_Core = 20800001;
+                public const int VolOffset_GT = 20800002;
+                public const int VolOffset_GTIO = 20800003;
+                public const int VolOffset_GTIO_VCCSFR = 20800004;
+                public const int VolOffset_GTIO_VCCIN_AUX = 20800005;
             }
         }
     }

@@ -254,7 +254,7 @@ namespace CommandCenter.MB.Z390
                 {
                     // Convert.ToByte throws OverflowException when the bus read is outside 0..255,
                     // and the exception leaves getVol.
-                    byte tmp_Vol2 = Convert.ToByte(Class_MSISMBService.ByteRead(slaveAddr: (int)DEVICE_SLAVE_ADDRESS.VOL2_SLV, reg: (int)DEVICE_SLAVE_ADDRESS.VOL2_PORT));
+                    byte tmp_Vol2 = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL2_PORT));
                     // The Vol2 table holds bytes 45..1 and 128..223 and never 0. A read of 0 is
                     // folded onto 128, which maps to 105000 (1.05 V).
                     if (tmp_Vol2 == 0)
@@ -276,7 +276,7 @@ namespace CommandCenter.MB.Z390
             {
                 if (bHWAction && SystemInfor(info: 8, index: 0) != "")
                 {
-                    byte tmp_Vol3 = Convert.ToByte(Class_MSISMBService.ByteRead(slaveAddr: (int)DEVICE_SLAVE_ADDRESS.VOL3_SLV, reg: (int)DEVICE_SLAVE_ADDRESS.VOL3_PORT));
+                    byte tmp_Vol3 = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL3_PORT));
                     // The Vol3 table holds bytes 163..129 and 0..105 and never 128. A read of 128
                     // is folded onto 0, which is 95000 (0.95 V).
                     if (tmp_Vol3 == 128)
@@ -297,7 +297,7 @@ namespace CommandCenter.MB.Z390
             {
                 if (bHWAction && SystemInfor(info: 9, index: 0) != "")
                 {
-                    byte tmp_Vol4 = Convert.ToByte(Class_MSISMBService.ByteRead(slaveAddr: (int)DEVICE_SLAVE_ADDRESS.VOL4_SLV, reg: (int)DEVICE_SLAVE_ADDRESS.VOL4_PORT));
+                    byte tmp_Vol4 = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL4_PORT));
                     if (tmp_Vol4 == 128)
                     {
                         // Vol4 holds 168..129 and 0..100, so 128 is folded onto 0, which is
@@ -318,7 +318,7 @@ namespace CommandCenter.MB.Z390
             {
                 if (bHWAction && SystemInfor(info: 10, index: 0) != "")
                 {
-                    byte tmp_Vol5 = Convert.ToByte(Class_MSISMBService.ByteRead(slaveAddr: (int)DEVICE_SLAVE_ADDRESS.VOL5_SLV, reg: (int)DEVICE_SLAVE_ADDRESS.VOL5_PORT));
+                    byte tmp_Vol5 = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL5_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL5_PORT));
                     if (tmp_Vol5 == 128)
                     {
                         // Vol5 holds 188..129 and 0..30, so 128 is folded onto 0, which is 120000.
@@ -338,7 +338,7 @@ namespace CommandCenter.MB.Z390
             {
                 if (bHWAction && SystemInfor(info: 11, index: 0) != "")
                 {
-                    byte tmp_Vol6 = Convert.ToByte(Class_MSISMBService.ByteRead(slaveAddr: (int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, reg: (int)DEVICE_SLAVE_ADDRESS.VOL6_PORT));
+                    byte tmp_Vol6 = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL6_PORT));
                     if (tmp_Vol6 == 0)
                     {
                         // Vol6 holds 60..1 and 128..228, so 0 is folded onto 128, which is 120000.
@@ -358,7 +358,7 @@ namespace CommandCenter.MB.Z390
             {
                 if (bHWAction && SystemInfor(info: 17, index: 0) != "")
                 {
-                    byte tmp_RefVol1 = Convert.ToByte(Class_MSISMBService.ByteRead(slaveAddr: (int)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, reg: (int)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT));
+                    byte tmp_RefVol1 = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT));
 
                     if (tmp_RefVol1 == 128)
                     {
@@ -380,7 +380,7 @@ namespace CommandCenter.MB.Z390
             {
                 if (bHWAction && SystemInfor(info: 18, index: 0) != "")
                 {
-                    byte tmp_RefVol2 = Convert.ToByte(Class_MSISMBService.ByteRead(slaveAddr: (int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, reg: (int)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT));
+                    byte tmp_RefVol2 = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT));
 
                     if (tmp_RefVol2 == 0)
                     {
@@ -400,7 +400,7 @@ namespace CommandCenter.MB.Z390
             {
                 if (bHWAction && SystemInfor(info: 19, index: 0) != "")
                 {
-                    byte tmp_RefVol3 = Convert.ToByte(Class_MSISMBService.ByteRead(slaveAddr: (int)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, reg: (int)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT));
+                    byte tmp_RefVol3 = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT));
                     if (tmp_RefVol3 == 0)
                     {
                         tmp_RefVol3 = 128;
@@ -422,7 +422,7 @@ namespace CommandCenter.MB.Z390
             {
                 if (bHWAction && SystemInfor(info: 20, index: 0) != "")
                 {
-                    byte tmp_RefVol4 = Convert.ToByte(Class_MSISMBService.ByteRead(slaveAddr: (int)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, reg: (int)DEVICE_SLAVE_ADDRESS.REFVOL4_PORT));
+                    byte tmp_RefVol4 = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL4_PORT));
                     if (tmp_RefVol4 == 128)
                     {
                         tmp_RefVol4 = 0;
@@ -458,7 +458,7 @@ namespace CommandCenter.MB.Z390
             {
                 if (bHWAction && SystemInfor(info: 22, index: 0) != "")
                 {
-                    byte tmp_RefVol6 = Convert.ToByte(Class_MSISMBService.ByteRead(slaveAddr: (int)DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, reg: (int)DEVICE_SLAVE_ADDRESS.REFVOL6_PORT));
+                    byte tmp_RefVol6 = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL6_PORT));
 
                     if (tmp_RefVol6 == 128)
                     {
@@ -478,7 +478,7 @@ namespace CommandCenter.MB.Z390
             {
                 if (bHWAction && SystemInfor(info: 23, index: 0) != "")
                 {
-                    byte tmp_RefVol7 = Convert.ToByte(Class_MSISMBService.ByteRead(slaveAddr: (int)DEVICE_SLAVE_ADDRESS.REFVOL7_SLV, reg: (int)DEVICE_SLAVE_ADDRESS.REFVOL7_PORT));
+                    byte tmp_RefVol7 = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL7_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL7_PORT));
                     if (tmp_RefVol7 == 0)
                     {
                         tmp_RefVol7 = 128;
@@ -496,7 +496,7 @@ namespace CommandCenter.MB.Z390
             {
                 if (bHWAction && SystemInfor(info: 24, index: 0) != "")
                 {
-                    byte tmp_RefVol8 = Convert.ToByte(Class_MSISMBService.ByteRead(slaveAddr: (int)DEVICE_SLAVE_ADDRESS.REFVOL8_SLV, reg: (int)DEVICE_SLAVE_ADDRESS.REFVOL8_PORT));
+                    byte tmp_RefVol8 = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL8_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL8_PORT));
                     if (tmp_RefVol8 == 128)
                     {
                         tmp_RefVol8 = 0;
@@ -515,7 +515,7 @@ namespace CommandCenter.MB.Z390
             {
                 if (bHWAction && SystemInfor(info: 25, index: 0) != "")
                 {
-                    byte tmp_RefVol9 = Convert.ToByte(Class_MSISMBService.ByteRead(slaveAddr: (int)DEVICE_SLAVE_ADDRESS.REFVOL9_SLV, reg: (int)DEVICE_SLAVE_ADDRESS.REFVOL9_PORT));
+                    byte tmp_RefVol9 = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL9_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL9_PORT));
                     if (tmp_RefVol9 == 128)
                     {
                         tmp_RefVol9 = 0;
@@ -533,7 +533,7 @@ namespace CommandCenter.MB.Z390
             {
                 if (bHWAction && SystemInfor(info: 26, index: 0) != "")
                 {
-                    byte tmp_RefVol10 = Convert.ToByte(Class_MSISMBService.ByteRead(slaveAddr: (int)DEVICE_SLAVE_ADDRESS.REFVOL10_SLV, reg: (int)DEVICE_SLAVE_ADDRESS.REFVOL10_PORT));
+                    byte tmp_RefVol10 = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL10_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL10_PORT));
                     if (tmp_RefVol10 == 128)
                     {
                         // DDRRef10 holds 138..129 and 0..80, so 128 is folded onto 0, which is
@@ -618,7 +618,7 @@ namespace CommandCenter.MB.Z390
             {
                 if (bHWAction && SystemInfor(info: 42, index: 0) != "")
                 {
-                    m_HWVol1 = Class_PELRAVELSuperIOService.hw_GetnVolt(napi: 139);
+                    m_HWVol1 = Class_PELRAVELSuperIOService.hw_GetnVolt(139);
                 }
                 // The *100 here and the /100000 at the end divide the sensor reading by 1000, so
                 // 1200 becomes 1.2. This item takes a single reading with no retry.
@@ -636,7 +636,7 @@ namespace CommandCenter.MB.Z390
                     {
                         // The raw reading is doubled before scaling, so a raw 600 comes back as
                         // 1.2.
-                        m_HWVol2 = Class_PELRAVELSuperIOService.hw_GetnVolt(napi: 141) * 2;
+                        m_HWVol2 = Class_PELRAVELSuperIOService.hw_GetnVolt(141) * 2;
 
                         if (i > 5)
                         {
@@ -655,7 +655,7 @@ namespace CommandCenter.MB.Z390
                     int i = 0;
                     do
                     {
-                        m_HWVol3 = Class_PELRAVELSuperIOService.hw_GetnVolt(napi: 134);
+                        m_HWVol3 = Class_PELRAVELSuperIOService.hw_GetnVolt(134);
                         if (i > 5)
                         {
                             break;
@@ -673,7 +673,7 @@ namespace CommandCenter.MB.Z390
                     int i = 0;
                     do
                     {
-                        m_HWVol4 = Class_PELRAVELSuperIOService.hw_GetnVolt(napi: 138);
+                        m_HWVol4 = Class_PELRAVELSuperIOService.hw_GetnVolt(138);
                         if (i > 5)
                         {
                             break;
@@ -691,7 +691,7 @@ namespace CommandCenter.MB.Z390
                     int i = 0;
                     do
                     {
-                        m_HWVol5 = Class_PELRAVELSuperIOService.hw_GetnVolt(napi: 140);
+                        m_HWVol5 = Class_PELRAVELSuperIOService.hw_GetnVolt(140);
                         if (i > 5)
                         {
                             break;
@@ -709,7 +709,7 @@ namespace CommandCenter.MB.Z390
                     int i = 0;
                     do
                     {
-                        m_HWVol6 = Class_PELRAVELSuperIOService.hw_GetnVolt(napi: 134);
+                        m_HWVol6 = Class_PELRAVELSuperIOService.hw_GetnVolt(134);
                         if (i > 5)
                         {
                             break;
@@ -727,7 +727,7 @@ namespace CommandCenter.MB.Z390
                     int i = 0;
                     do
                     {
-                        m_HWVol7 = Class_PELRAVELSuperIOService.hw_GetnVolt(napi: 134);
+                        m_HWVol7 = Class_PELRAVELSuperIOService.hw_GetnVolt(134);
                         if (i > 5)
                         {
                             break;
@@ -770,7 +770,7 @@ namespace CommandCenter.MB.Z390
                     int pvalue = 0;
                     // The register value is looked up as an entry of GPURatio. ret_Pos stays -1
                     // when the label is empty and becomes -1 when the value is not listed.
-                    pvalue = Class_PELRAVELCommService.readMemory(Base: 0xFED15998);
+                    pvalue = Class_PELRAVELCommService.readMemory(0xFED15998);
                     ret_Pos = Convert.ToDouble(vt.GPURatio.IndexOf(pvalue));
                 }
             }

@@ -434,7 +434,7 @@ namespace CommandCenter.MB.Z87
                 uint MSR = 0;
 
                 Class_PELRAVELCommService.writeMSR(0x150, 0x0, 0x80000000 | 0x00000110);
-                uint result = Class_PELRAVELCommService.readMSR(0x150, out MSR);
+                uint result = Class_PELRAVELCommService.readMSR(0x150, ref MSR);
                 m_GTMutilper = Convert.ToSingle(result & 0x000000FF);
             }
 
@@ -445,7 +445,7 @@ namespace CommandCenter.MB.Z87
         {
             float Ratio = 0;
 
-            Class_MSICPUService.GetDefaultValue("GetCPUsetMutilper", out Ratio);
+            Class_MSICPUService.GetDefaultValue("GetCPUsetMutilper", ref Ratio);
 
             return Ratio;
         }
@@ -454,7 +454,7 @@ namespace CommandCenter.MB.Z87
         {
             float Ratio = 0;
 
-            Class_MSICPUService.GetDefaultValue("GetRingsetMutilper", out Ratio);
+            Class_MSICPUService.GetDefaultValue("GetRingsetMutilper", ref Ratio);
 
             return Ratio;
         }
@@ -472,7 +472,7 @@ namespace CommandCenter.MB.Z87
         {
             float Ratio = 0;
 
-            Class_MSICPUService.GetDefaultValue("MailBoxData_CPURatio", out Ratio);
+            Class_MSICPUService.GetDefaultValue("MailBoxData_CPURatio", ref Ratio);
 
             return Ratio;
         }
@@ -490,7 +490,7 @@ namespace CommandCenter.MB.Z87
 
             for (int i = 0; i < CoreNo; i++)
             {
-                Class_MSICPUService.GetDefaultValue(string.Format("Core{0}Raiolimit", i + 1), out _value);
+                Class_MSICPUService.GetDefaultValue(string.Format("Core{0}Raiolimit", i + 1), ref _value);
 
                 value.Add(_value);
             }
@@ -498,7 +498,7 @@ namespace CommandCenter.MB.Z87
 
         public override void getCPUCoreAndThreadNumber(ref int CoreNo, ref int ThreadNo, bool bHWAction = false)
         {
-            Class_MSICPUService.getCPUCoreAndThreadNumber(out CoreNo, out ThreadNo);
+            Class_MSICPUService.getCPUCoreAndThreadNumber(ref CoreNo, ref ThreadNo);
 
             m_CoreNo = CoreNo;
             m_ThreadNo = ThreadNo;
@@ -513,7 +513,7 @@ namespace CommandCenter.MB.Z87
         {
             int CPUMaxTurboRatio = 0;
 
-            Class_MSICPUService.getCPUMaxTurboRatio(m_CoreNo, out CPUMaxTurboRatio, ref TurboRatioLimit, bHWAction);
+            Class_MSICPUService.getCPUMaxTurboRatio(m_CoreNo, ref CPUMaxTurboRatio, ref TurboRatioLimit, bHWAction);
 
             return (uint)CPUMaxTurboRatio;
         }
@@ -688,7 +688,7 @@ namespace CommandCenter.MB.Z87
             long Offset = 0;
             int value = 0; ;
 
-            Class_MSICPUService.getMailBoxOffsetData(Vol, out value);
+            Class_MSICPUService.getMailBoxOffsetData(Vol, ref value);
             Offset = value;
 
             if (Offset >= 0)
@@ -1042,7 +1042,7 @@ namespace CommandCenter.MB.Z87
             // Reads through command 0x10, clears the low byte, and writes the rest back with
             // command 0x11. The value argument is not used.
             Class_PELRAVELCommService.writeMSR(0x150, 0x0, 0x80000000 | 0x00000010);
-            result = Class_PELRAVELCommService.readMSR(0x150, out MSR);
+            result = Class_PELRAVELCommService.readMSR(0x150, ref MSR);
             result &= Convert.ToUInt32(0xFFFFFF00);
             Class_PELRAVELCommService.writeMSR(0x150, result, 0x80000000 | 0x00000011);
         }
@@ -1611,7 +1611,7 @@ namespace CommandCenter.MB.Z87
                 case (int)INFOR.CPU_RATIO:
                     int iMin = 0, iMax = 0;
 
-                    Class_MSICPUService.getCPUMaxMinNonTurboRatio(out iMin, out iMax);
+                    Class_MSICPUService.getCPUMaxMinNonTurboRatio(ref iMin, ref iMax);
 
                     result = vt.Multiplier.IndexOf(iMin);
 
@@ -2507,22 +2507,22 @@ namespace CommandCenter.MB.Z87
             switch (FanControl)
             {
                 case (int)INFOR.FAN1_CONTROL:
-                    Class_PELRAVELSuperIOService.hw_getnAutoFan((int)FanSensor.fan_cpu1, out MinSpeed, out MaxSpeed);
+                    Class_PELRAVELSuperIOService.hw_getnAutoFan((int)FanSensor.fan_cpu1, ref MinSpeed, ref MaxSpeed);
                     break;
                 case (int)INFOR.FAN2_CONTROL:
-                    Class_PELRAVELSuperIOService.hw_getnAutoFan((int)FanSensor.fan_cpu2, out MinSpeed, out MaxSpeed);
+                    Class_PELRAVELSuperIOService.hw_getnAutoFan((int)FanSensor.fan_cpu2, ref MinSpeed, ref MaxSpeed);
                     break;
                 case (int)INFOR.FAN3_CONTROL:
-                    Class_PELRAVELSuperIOService.hw_getnAutoFan((int)FanSensor.fan_cpu2, out MinSpeed, out MaxSpeed);
+                    Class_PELRAVELSuperIOService.hw_getnAutoFan((int)FanSensor.fan_cpu2, ref MinSpeed, ref MaxSpeed);
                     break;
                 case (int)INFOR.FAN4_CONTROL:
-                    Class_PELRAVELSuperIOService.hw_getnAutoFan((int)FanSensor.fan_hsw1, out MinSpeed, out MaxSpeed);
+                    Class_PELRAVELSuperIOService.hw_getnAutoFan((int)FanSensor.fan_hsw1, ref MinSpeed, ref MaxSpeed);
                     break;
                 case (int)INFOR.FAN5_CONTROL:
-                    Class_PELRAVELSuperIOService.hw_getnAutoFan((int)FanSensor.fan_hsw2, out MinSpeed, out MaxSpeed);
+                    Class_PELRAVELSuperIOService.hw_getnAutoFan((int)FanSensor.fan_hsw2, ref MinSpeed, ref MaxSpeed);
                     break;
                 case (int)INFOR.FAN_CONTROL_4:
-                    Class_PELRAVELSuperIOService.hw_getnAutoFan((int)FanSensor.fan_cpu2, out MinSpeed, out MaxSpeed);
+                    Class_PELRAVELSuperIOService.hw_getnAutoFan((int)FanSensor.fan_cpu2, ref MinSpeed, ref MaxSpeed);
                     break;
 
             }
@@ -3360,7 +3360,7 @@ namespace CommandCenter.MB.Z87
                     value &= 0x3F;
                     string sCPUName = "", sCPUName1 = "", sCPUName2 = "";
 
-                    Class_MSICPUService.getCPUInfo_Name(out sCPUName, out sCPUName1, out sCPUName2);
+                    Class_MSICPUService.getCPUInfo_Name(ref sCPUName, ref sCPUName1, ref sCPUName2);
                     if (sCPUName1.ToUpper() == "2600K")
                         if (value <= 0x1B)
                             value = 0x1B;

@@ -4338,12 +4338,12 @@ namespace CommandCenter.MB.Z97
         {
             public enum TIMING_SEG
             {
-                MRC_Heavy2_Disable = 28200000,
+                MRC_Heavy2_Disable = 0,
                 Memory_Frequency
             }
             public enum TEMP_CHANNEL
             {
-                Hardware_Monitor_T = 28200003,
+                Hardware_Monitor_T = 3,
                 CPU_T
             }
         }

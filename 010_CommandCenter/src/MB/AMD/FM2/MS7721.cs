@@ -3326,22 +3326,22 @@ namespace CommandCenter.MB.AMD.FM2
         }
         public static class eSuperIoCmd
         {
-            public const int Fan_Control = 6500000;
-            public const int CPU_Ramp_Rate = 6500001;
-            public const int Start_To_Full_Speed = 6500002;
-            public const int CPU_Start_Temp = 6500003;
-            public const int CPU_Full_Temp = 6500004;
-            public const int System_Ramp_Rate = 6500005;
-            public const int System_Ramp_To_Full = 6500006;
-            public const int System_Start_Temp = 6500007;
-            public const int System_Full_Temp = 6500008;
-            public const int System_Ramp_Rate_2 = 6500009;
-            public const int System2_Ramp_To_Full = 6500010;
-            public const int System2_Start_Temp = 6500011;
-            public const int System2_Full_Temp = 6500012;
+            public const int Fan_Control = 0;
+            public const int CPU_Ramp_Rate = 1;
+            public const int Start_To_Full_Speed = 2;
+            public const int CPU_Start_Temp = 3;
+            public const int CPU_Full_Temp = 4;
+            public const int System_Ramp_Rate = 5;
+            public const int System_Ramp_To_Full = 6;
+            public const int System_Start_Temp = 7;
+            public const int System_Full_Temp = 8;
+            public const int System_Ramp_Rate_2 = 9;
+            public const int System2_Ramp_To_Full = 10;
+            public const int System2_Start_Temp = 11;
+            public const int System2_Full_Temp = 12;
             public enum hwmonitor
             {
-                CPU_Temp = 6500013,
+                CPU_Temp = 13,
                 System_Temp,
                 CPU_FAN,
                 System_FAN1,
