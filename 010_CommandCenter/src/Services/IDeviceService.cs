@@ -32,7 +32,7 @@ namespace CommandCenter.Services
         public int SubSystemID { get; }
         public string? Uuid { get; }
         public Uri? Uri { get; }
-        public UnitCapabilities? Capabilities { get; }
+        public UnitCapabilities Capabilities { get; }
         public Credentials? UserCredentials { get; set; }
         public SV2UserPrivileges? UserPrivileges { get; }
         public Context? LastContext { get; }

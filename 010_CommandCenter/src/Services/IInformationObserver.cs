@@ -50,7 +50,7 @@ namespace CommandCenter.Services
 		public string? PCBRevision { get; }
 		public int SubsystemID { get; } //based on the serial number, we can decode the pcb rev    
 		//example: SW-12031000111 -> decode(1203) -> 1203 means year 2012, month july. pcb revision -> 1 the revision of the pcb, 
-		public PinIndex? PinIndex { get; }
+		public PinIndex PinIndex { get; }
 		public string? FirmwareVersion { get; }
 		public DeviceType DeviceType { get; }
 		public int InputCount { get; }

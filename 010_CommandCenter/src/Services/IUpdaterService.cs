@@ -1,5 +1,6 @@
 using CommandCenter.Data;
 using QUALETRO.WebServiceModel;
+using QUALETRO.Device.Updater.ServiceInterface;
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;

@@ -1,0 +1,32 @@
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting;
+using TallaBex;
+
+namespace CommandCenter
+{
+    public class Program
+    {
+        public static void Main(string[] args)
+        {
+            var host = CreateHostBuilder(args).Build();
+
+            // The unit the web UI works on (its device API); read before the first unit access.
+            var deviceApiAddress = host.Services.GetRequiredService<IConfiguration>()["DeviceApiAddress"];
+            if (!string.IsNullOrEmpty(deviceApiAddress))
+            {
+                UnitAccess.MonitoredAddresses = deviceApiAddress;
+            }
+
+            host.Run();
+        }
+
+        public static IHostBuilder CreateHostBuilder(string[] args) =>
+            Host.CreateDefaultBuilder(args)
+                .ConfigureWebHostDefaults(webBuilder =>
+                {
+                    webBuilder.UseStartup<Startup>();
+                });
+    }
+}
