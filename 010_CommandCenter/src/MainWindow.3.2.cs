@@ -98,9 +98,9 @@ namespace CommandCenter
                         // Converts the absolute strip position into an offset relative to the
                         // current page, so 0 means resting on it.
                         double left = (formX + l_CurrentPage.IndexOf(CurrentPage) * (mainPageWidth / 2)); ;
-                        // Past SUP in the combined mode, the step is a full width, so one slide
+                        // From RAMDisk on in the combined mode, the step is a full width, so one slide
                         // passes a page the user never lands on.
-                        double to = !bPressStatus[2] && CurrentPage >= TagPage.SUP ? -mainPageWidth : -(mainPageWidth / 2);
+                        double to = !bPressStatus[2] && CurrentPage >= TagPage.RAMDisk ? -mainPageWidth : -(mainPageWidth / 2);
                         // 500 ms per full canvas width of travel. Example: a width of 936 and a
                         // 468 step from rest take 250 ms.
                         double time = 500d * Math.Abs(Math.Abs(to) - Math.Abs(left)) / mainPageWidth;

@@ -119,7 +119,7 @@ namespace CommandCenter
                                 if ((int)Convert.ToDouble(RuturnValue) > list_ratio[0])
                                 {
                                     bool bCanUse = false;
-                                    string sRatioLimit = mb.GetBIOS("Adjust CPU Ratio in OS", out bCanUse);
+                                    string sRatioLimit = mb.GetBIOS("Adjust CPU Ratio in OS", ref bCanUse);
                                     // This flag stays true across later Apply calls until the
                                     // restart prompt is answered. While it is set, line 110 skips
                                     // every ratio write.

@@ -228,10 +228,7 @@ namespace CommandCenter
                 case "CpuFan1": SelectCPUFan = 1; SelectCPUFanMode(SelectCPUFan); break;
                 case "CpuFan2": SelectCPUFan = 2; SelectCPUFanMode(SelectCPUFan); break;
                 case "OpenSystemDialog": ShowWindow("Ad_Fan", "", 0); break;
-                case "AutoFan":
-                    DT_AutoFanStart.Stop();
-                    new AutoFan(mb, true, this).ShowDialog();
-                    break;
+                case "AutoFan": setMainAutoFan(); break;
                 case "HowToStart": ShowHowToStart(); break;
                 case "OCGenieOnOff": ToggleGameBoost(); break;
             }
@@ -499,6 +496,43 @@ namespace CommandCenter
         void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
         {
             throw new NotSupportedException("MainWindow has no markup to connect (element " + connectionId + ")");
+        }
+
+        /// <summary>Fan auto-tune asked for by the advanced fan window: the board tunes its fans while the AutoFan window waits for the end.</summary>
+        public void setMainAutoFan()
+        {
+            mb.setAutoFan();
+            new AutoFan(mb, true, this).Show();
+        }
+
+        /// <summary>
+        /// Cooling button of the sensor window: every fan of the board runs at full speed for 30 s,
+        /// then the fans get their saved settings back (the files the resume restore also reads).
+        /// </summary>
+        public void StartCooling()
+        {
+            for (int fan = (int)CommandCenter.MB.Mainboard.SYSTEMINFOR.CPUFan; fan <= (int)CommandCenter.MB.Mainboard.SYSTEMINFOR.SysFan8; fan++)
+                if (!string.IsNullOrEmpty(mb.SystemInfor(fan, 0)))
+                    mb.setFanControl(fan, (int)CPU_FAN_Speed.FULL_SPEED, 0);
+            System.Windows.Threading.DispatcherTimer restore = new System.Windows.Threading.DispatcherTimer { Interval = TimeSpan.FromSeconds(30) };
+            restore.Tick += (s, e) =>
+            {
+                restore.Stop();
+                RestoreFan("CPUFanValue.mw", LoadS3FanValue);
+                RestoreFan("CPU2FanValue.mw", LoadS3FanValue2);
+                for (int i = 1; i <= 8; i++)
+                {
+                    int fan = (int)CommandCenter.MB.Mainboard.SYSTEMINFOR.SysFan1 + i - 1;
+                    RestoreFan(string.Format("SysFan{0}Value.fan", i), st => LoadS3SysFan(st, fan));
+                }
+            };
+            restore.Start();
+        }
+
+        private void RestoreFan(string file, Action<Stream> load)
+        {
+            if (File.Exists(SettingFile(file)))
+                load(File.OpenRead(SettingFile(file)));
         }
 
         private string Get_sessionStatus() { return CommandCenter.Advanced.Ad_DRAM.Get_sessionStatus(); }

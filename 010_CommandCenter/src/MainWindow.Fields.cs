@@ -92,7 +92,7 @@ namespace CommandCenter
         private System.Media.SoundPlayer media;
 
         // Shared memory for other programs, RAM disk, tray pipe
-        private SharedMemory sharedmemory;
+        private CommandCenter.SharedMemory.SharedMemory sharedmemory;
         private RAMDrive ramdrive;
         private PipeServer _pipeServer;
         private BackgroundWorker bw_SharedMemory;

@@ -13,9 +13,10 @@ namespace CommandCenter.Advanced
         private enum SystemFanID
         {
             /// <summary>
-            /// Later members count up by one from 61, so SystemFan8 is 68.
+            /// Members count up from 0: the window's per-fan arrays are indexed by them, and
+            /// MAXSystemFan is their length.
             /// </summary>
-            SystemFan1 = 61,
+            SystemFan1,
             SystemFan2,
             SystemFan3,
             SystemFan4,
@@ -23,6 +24,7 @@ namespace CommandCenter.Advanced
             SystemFan6,
             SystemFan7,
             SystemFan8,
+            MAXSystemFan
         }
 
     }

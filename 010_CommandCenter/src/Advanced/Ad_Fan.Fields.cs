@@ -54,8 +54,6 @@ namespace CommandCenter.Advanced
         private string sApplyButton = MOTHERBOARD_VARIABLE.ApplyButton;
         private SolidColorBrush label_title_color;
         private CommandCenter.Class.Class_INI read_INI;
-        private MessageBoxDlg messageboxdlg;
-        private bool bAutoFan;
         private Blue.Windows.StickyWindow _stickyWindow;
 
         [DllImport("user32.dll")]
@@ -66,6 +64,16 @@ namespace CommandCenter.Advanced
         private static extern IntPtr SetActiveWindow(IntPtr hWnd);
         [DllImport("user32.dll")]
         private static extern bool BringWindowToTop(IntPtr hWnd);
+
+
+        /// <summary>The storage lock button: the fan on view no longer follows a disk's temperature.</summary>
+        private void Btn_Storage_Lock_Click(object sender, RoutedEventArgs e)
+        {
+            bClickLock = true;
+            UpdateStorageLock();
+            bClickLock = false;
+            main.SetAd_SensorToStorage();
+        }
 
         private void window1Loaded(object sender, RoutedEventArgs e)
         {
