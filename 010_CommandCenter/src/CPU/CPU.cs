@@ -6,8 +6,8 @@ namespace CommandCenter.CPU
 {
     /// <summary>
     /// Base for processor-specific table builders; every member is an empty virtual, so an
-    /// unoverridden build leaves the passed list unchanged, and LockMailBox and BoolKsku report
-    /// false.
+    /// unoverridden build leaves the passed list unchanged, LockMailBox and BoolKsku report
+    /// false, the default ratio and GPU frequency read 0 and the chipset name is empty.
     /// </summary>
     public class CPU
     {
@@ -25,5 +25,20 @@ namespace CommandCenter.CPU
         public virtual void BuildIGDFrequencyTable(ref List<float> igd_frequency, ref List<byte> igd_val) { }
         public virtual bool LockMailBox() { return false; }
         public virtual bool BoolKsku() { return false; }
+        public virtual float GetCPUDefaultRatio() { return 0; }
+        public virtual float getGPUFrequency() { return 0; }
+        public virtual string GetNBChip() { return ""; }
+
+        /// <summary>
+        /// Appends min, min + step, ... up to max; nothing when step is not positive or max is
+        /// below min. Counting in steps avoids float drift.
+        /// </summary>
+        protected static void AddRange(List<float> table, float min, float max, float step)
+        {
+            if (step <= 0 || max < min) return;
+            int count = (int)System.Math.Round((max - min) / step);
+            for (int i = 0; i <= count; i++)
+                table.Add(min + i * step);
+        }
     }
 }

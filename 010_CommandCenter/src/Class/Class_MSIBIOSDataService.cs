@@ -531,6 +531,14 @@ namespace CommandCenter.Class
         /// <summary>
         /// bOK is true only when the PELRAVEL_SetBIOSC OK entry reads "true" after the command.
         /// </summary>
+        /// <summary>
+        /// Select values the boards pass by name; the value only tells it apart from the default 1.
+        /// </summary>
+        public static class READ_TYPE
+        {
+            public const int ReadUnkOver = 2;
+        }
+
         public void SetBIOSC(string ItemName, string DataStr, string Title, ref bool bOK, string number = "1", string Question = "1", int Select = 1)
         {
             lock (LockRead.Class_BIOSData)

@@ -442,19 +442,30 @@ namespace CommandCenter.Class
         #region Processor identity (WMI)
 
         /// <summary>
-        /// Name and Brand are the processor's brand string (such as "Intel(R) Core(TM) i7-2600K
-        /// CPU @ 3.40GHz"), Caption its family/model/stepping text.
+        /// CPU_ID is the processor signature, MarketName its brand string (such as "Intel(R)
+        /// Core(TM) i7-4770K CPU @ 3.50GHz") and CPUName the family the service recognised it as
+        /// (such as "Haswell" or "SkyLake-X"), as the service stored them at start. The brand string
+        /// falls back to the system's processor name when the service has none.
         /// </summary>
-        public void getCPUInfo_Name(ref string Name, ref string Brand, ref string Caption)
+        public void getCPUInfo_Name(ref string CPU_ID, ref string MarketName, ref string CPUName)
         {
-            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT Name, Caption FROM Win32_Processor"))
+            if (Registry.LocalMachine.OpenSubKey(MSICPUDefault_key) == null)
             {
-                foreach (ManagementObject item in searcher.Get())
+                Request("GetDefaultValue", ServiceCommand.WM_CPU_DEFAULT_MSG);
+                LockRead.Class_CPU = false;
+            }
+            CPU_ID = GetRegString(MSICPUDefault_key, "CPU_ID", CPU_ID);
+            CPUName = GetRegString(MSICPUDefault_key, "CPU_Name", CPUName);
+            MarketName = GetRegString(MSICPUDefault_key, "CPU_MarketName", "");
+            if (string.IsNullOrEmpty(MarketName))
+            {
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT Name FROM Win32_Processor"))
                 {
-                    Name = Convert.ToString(item["Name"]).Trim();
-                    Brand = Name;
-                    Caption = Convert.ToString(item["Caption"]).Trim();
-                    break;
+                    foreach (ManagementObject item in searcher.Get())
+                    {
+                        MarketName = Convert.ToString(item["Name"]).Trim();
+                        break;
+                    }
                 }
             }
         }

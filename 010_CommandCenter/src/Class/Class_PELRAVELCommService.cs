@@ -32,6 +32,26 @@ namespace CommandCenter.Class
         string PELRAVELMem_key = "";
         string PELRAVELMsr_key = "";
         string PELRAVELIo_key = "";
+        /// <summary>
+        /// Opens the same files and registry keys as the full constructor but announces no board:
+        /// the SMBus and chip choices already in PELRAVELComm.cfg stay as they are.
+        /// </summary>
+        public Class_PELRAVELCommService()
+        {
+            read_INI = new Class_INI("C:\\PELRAVEL\\Command Center\\PELRAVELComm.cfg");
+            read_INI2 = new Class_INI("C:\\PELRAVEL\\Command Center\\MSICTL.cfg");
+            bool IsX64 = Environment.Is64BitOperatingSystem;
+            PELRAVELComm_key = (!IsX64) ? "Software\\PELRAVEL\\MSICOMM_CC" : "Software\\Wow6432Node\\PELRAVEL\\MSICOMM_CC";
+            PELRAVELCmos_key = PELRAVELComm_key + "\\CMOS";
+            PELRAVELPci_key = PELRAVELComm_key + "\\PCICFG";
+            PELRAVELMem_key = PELRAVELComm_key + "\\MEM";
+            PELRAVELMsr_key = PELRAVELComm_key + "\\MSR";
+            PELRAVELIo_key = PELRAVELComm_key + "\\IOByte";
+            LockRead.Class_Comm = false;
+            Thread ChcekLockThread = new Thread(new ThreadStart(CheckLock));
+            ChcekLockThread.Start();
+        }
+
         public Class_PELRAVELCommService(string WhichSMBus, string NBChip, int F71889, int F75388, int NCT6779D, int NCT7802Y, int NCT6683D, int HW_MONITOR2, int HW_MONITOR3, int DDRNum)
         {
             //using PELRAVELComm
@@ -173,6 +193,18 @@ namespace CommandCenter.Class
                 }
             }
             return dwDefault;
+        }
+
+        /// <summary>
+        /// Board identity items some boards answer in SystemInfor; the values only tell them apart
+        /// from the Mainboard items.
+        /// </summary>
+        public enum SYSTEMINFOR
+        {
+            MOTHER = 20000,
+            MOTHER_VERSION,
+            MOTHER_VENDOR,
+            MOTHER_VENDOR_VERSION
         }
 
         public int get_NewBios()

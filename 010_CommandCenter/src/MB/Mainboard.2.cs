@@ -189,6 +189,8 @@ namespace CommandCenter.MB
         }
         public virtual void setCPUMutilper(float value, bool SetByBios = false)
         {
+            // Boards that override the three-argument form get the call there.
+            setCPUMutilper(value, SetByBios, false);
         }
 
 
@@ -398,7 +400,8 @@ namespace CommandCenter.MB
         /// </summary>
         public virtual string GetBIOSC(ref List<string> timing, string ItemName, string Title, ref bool HasItem, string number = "", string Question = "")
         {
-            return "";
+            // Boards that override the form with Select get the call there.
+            return GetBIOSC(ref timing, ItemName, Title, ref HasItem, number, Question, 1);
         }
         public virtual void SetBIOSC(string ItemName, string DataStr, string Title, string number = "", string Write = "")
         {

@@ -229,7 +229,7 @@ namespace CommandCenter.Pages
             {
                 int audioPairSelected = 0;
                 CustomPids customPids = null;
-                EncoderSettings encSettings = viewModel.OutputStreamMapping[i].Item4;
+                QUALETRO.Types.EncoderSettings encSettings = viewModel.OutputStreamMapping[i].Item4;
                 AVProcessorSettings avSettings = viewModel.OutputStreamMapping[i].Item5;
                 // Get the input info so we can get the line status
                 SdiInputInformation inputInfo = viewModel.GetInputInformation(viewModel.OutputStreamMapping[i].Item6.FirstOrDefault());

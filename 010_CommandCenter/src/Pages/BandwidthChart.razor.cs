@@ -37,7 +37,7 @@ public class BandwidthChart : ComponentBase, IDisposable
         }
     }
 
-    [Parameter] public List<SrtStatistics> History { get; set; }
+    [Parameter] public List<QUALETRO.Types.SrtStatistics> History { get; set; }
     [Parameter] public int Interval { get; set; }
     [Parameter] public bool IsSender { get; set; }
     [Parameter] public int ModuleId { get; set; }
@@ -51,7 +51,7 @@ public class BandwidthChart : ComponentBase, IDisposable
     FileSystemWatcher watcher;
     public RadzenChart chart;
 
-    private void Plot(SrtStatistics srtRecord)
+    private void Plot(QUALETRO.Types.SrtStatistics srtRecord)
     {
         // y2 turns the combined retransmitted and lost bytes into a rate: bytes * 8 / 1000 gives
         // kilobits, divided by 10 per sample period. For example, 12,500 bytes gives 10.
@@ -76,7 +76,7 @@ public class BandwidthChart : ComponentBase, IDisposable
         // InvokeAsync.
         InvokeAsync(async () => { await chart.Reload(); });
     }
-    private void InitialPlot(List<SrtStatistics> srtRecords)
+    private void InitialPlot(List<QUALETRO.Types.SrtStatistics> srtRecords)
     {
         // If there is no initial history, the chart starts empty at x = 0.
         if (srtRecords is null)

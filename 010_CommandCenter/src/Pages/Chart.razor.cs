@@ -41,7 +41,7 @@ namespace CommandCenter.Pages
             PlotData(xs, ys, zs);
         }
 
-        [Parameter] public List<SrtStatistics> History { get; set; }
+        [Parameter] public List<QUALETRO.Types.SrtStatistics> History { get; set; }
 
         protected override Task OnAfterRenderAsync(bool firstRender)
         {

@@ -136,7 +136,7 @@ namespace CommandCenter.Pages
                 var file = new FileInfo(InfoLogsPath);
                 // Gives "InfoLogs_" plus local time as "MMM dd yyyy hh:mm:ss tt" (12-hour with
                 // AM/PM), then ".txt".
-                string infoFilename = Path.GetFileNameWithoutExtension(file.Name) + "_" + DateTime.Now.ToString("MMM dd yyyy hh:mm:ss tt") + ".txt";
+                string infoFilename = Path.GetFileNameWithoutExtension(file.Name) + "_" + System.DateTime.Now.ToString("MMM dd yyyy hh:mm:ss tt") + ".txt";
 
                 // Failures are only written to the console; the user gets no message.
                 try

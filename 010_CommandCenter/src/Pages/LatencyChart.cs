@@ -24,7 +24,7 @@ namespace CommandCenter.Pages
         [Inject] private IStatisticsObserver statsObserver { get; set; }
         [Inject] private IStringLocalizer<SrtStatsTab> localizer { get; set; }
 
-        [Parameter] public List<SrtStatistics> History { get; set; }
+        [Parameter] public List<QUALETRO.Types.SrtStatistics> History { get; set; }
         [Parameter] public int Interval { get; set; }
         [Parameter] public bool IsSender { get; set; }
         [Parameter] public bool IsBond { get; set; }
@@ -108,7 +108,7 @@ namespace CommandCenter.Pages
         /// Appends one sample at the current x, then trims the oldest points down to the cap. For
         /// Interval 5 the cap is 30 points.
         /// </summary>
-        private void Plot(SrtStatistics srtRecord)
+        private void Plot(QUALETRO.Types.SrtStatistics srtRecord)
         {
             ChartDataItem chartDataItem = 
                 new ChartDataItem(timeElapsedCoordinate, 
@@ -142,7 +142,7 @@ namespace CommandCenter.Pages
         /// Seeds the chart from history. A null list leaves it empty. This path does not apply the
         /// point cap.
         /// </summary>
-        private void InitialPlot(List<SrtStatistics> srtRecords)
+        private void InitialPlot(List<QUALETRO.Types.SrtStatistics> srtRecords)
         {
             if (srtRecords is null)
             {

@@ -18,7 +18,7 @@ namespace CommandCenter.Pages
 
         [Parameter] public string StreamerName { get; set; } = default!;
         [Parameter] public ModuleStatistics Statistics { get; set; } = default!;
-        [Parameter] public List<SrtStatistics> History { get; set; } = default!;
+        [Parameter] public List<QUALETRO.Types.SrtStatistics> History { get; set; } = default!;
 
         public int SrtStatsInterval
         {
@@ -58,7 +58,7 @@ namespace CommandCenter.Pages
                 return;
             }
 
-            SrtStatistics stats = is2ndLink ? Statistics.SrtStatisticsBond : Statistics.SrtStatistics;
+            QUALETRO.Types.SrtStatistics stats = is2ndLink ? Statistics.SrtStatisticsBond : Statistics.SrtStatistics;
 
             // Retransmitted packets as a percentage of all packets, e.g. 30 of 1000 gives 3.00.
             // With zero total packets the double division yields NaN or infinity rather than
@@ -213,7 +213,7 @@ namespace CommandCenter.Pages
         /// The collapse section has the fixed id "advancedSettings" and both toggles point to it,
         /// so only one expanded section can be addressed by that id on a page.
         /// </summary>
-        private void BuildAdvancedStats(RenderTreeBuilder builder, SrtStatistics stats, bool isServer)
+        private void BuildAdvancedStats(RenderTreeBuilder builder, QUALETRO.Types.SrtStatistics stats, bool isServer)
         {
             builder.OpenElement(100, "div");
             builder.AddAttribute(101, "class", "row mt-2");
@@ -364,7 +364,7 @@ namespace CommandCenter.Pages
             {
                 // The local time is put into the file name, so each download gets a distinct name
                 // down to the second.
-                string downloadFileName = $"SRTStats_{StreamerName}_{DateTime.Now:yyyy-MM-dd hh:mm:ss}.csv";
+                string downloadFileName = $"SRTStats_{StreamerName}_{System.DateTime.Now:yyyy-MM-dd hh:mm:ss}.csv";
 
                 List<string> srtStatsLines = File.ReadLines(srtStatsFilePath).ToList();
                 string filteredData = string.Join("\n", srtStatsLines);
@@ -378,7 +378,7 @@ namespace CommandCenter.Pages
 
                 try
                 {
-                    byte[] data = Encoding.UTF8.GetBytes(filteredData);
+                    byte[] data = System.Text.Encoding.UTF8.GetBytes(filteredData);
                     MemoryStream memoryStream = new(data);
 
                     // With leaveOpen false, the memory stream is disposed together with the stream

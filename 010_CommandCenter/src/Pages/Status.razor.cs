@@ -520,7 +520,7 @@ namespace CommandCenter.Pages
                 {
                     Streamer<HLSSettings> hlsStreamer = module as Streamer<HLSSettings>;
                     var input = hlsStreamer.In;
-                    Encoder encoder = input as Encoder;
+                    QUALETRO.Types.Encoder encoder = input as QUALETRO.Types.Encoder;
                     Size inputVideoSize = encoder.Settings.Video.FrameSize;
                     foreach (var ladderLevel in hlsStreamer.Settings.ManualLadderLevelsSettings)
                     {

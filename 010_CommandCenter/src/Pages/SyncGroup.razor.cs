@@ -317,8 +317,8 @@ namespace CommandCenter.Pages
         {
             get
             {
-                // DateTime.MinValue marks a follower that has never synced.
-                if (timeSyncViewModel.LastSyncTime == DateTime.MinValue)
+                // System.DateTime.MinValue marks a follower that has never synced.
+                if (timeSyncViewModel.LastSyncTime == System.DateTime.MinValue)
                 {
                     return localizer["NotAvailable"].ToString();
                 }

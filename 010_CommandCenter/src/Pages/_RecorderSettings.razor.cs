@@ -466,7 +466,7 @@ public class RecorderSettings : SettingsBaseView<RecorderViewModel>, IDisposable
             // The seconds format matches what a datetime-local input accepts when it includes
             // seconds. Invariant culture keeps the text independent of the server locale.
             builder.AddAttribute(235, "value", BindConverter.FormatValue(StartTime, "yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture));
-            builder.AddAttribute(236, "onchange", EventCallback.Factory.CreateBinder(this, (DateTime value) => StartTime = value, StartTime, "yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture));
+            builder.AddAttribute(236, "onchange", EventCallback.Factory.CreateBinder(this, (System.DateTime value) => StartTime = value, StartTime, "yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture));
             builder.SetUpdatesAttributeName("value");
             builder.CloseElement();
         }
@@ -494,7 +494,7 @@ public class RecorderSettings : SettingsBaseView<RecorderViewModel>, IDisposable
             builder.AddAttribute(251, "id", "StopRecordingTime");
             builder.AddAttribute(252, "disabled", !DerivedViewModel.IsRecordingScheduled);
             builder.AddAttribute(253, "value", BindConverter.FormatValue(EndTime, "yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture));
-            builder.AddAttribute(254, "onchange", EventCallback.Factory.CreateBinder(this, (DateTime value) => EndTime = value, EndTime, "yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture));
+            builder.AddAttribute(254, "onchange", EventCallback.Factory.CreateBinder(this, (System.DateTime value) => EndTime = value, EndTime, "yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture));
             builder.SetUpdatesAttributeName("value");
             builder.CloseElement();
         }
@@ -612,8 +612,8 @@ public class RecorderSettings : SettingsBaseView<RecorderViewModel>, IDisposable
     /// </summary>
     private string GetInfoToolTip() => DerivedViewModel.IsRecording? localizer["ScheduleRecordingInProgress"] : localizer["ScheduleRecordingEnabled"];
 
-    private DateTime startTime = DateTime.Now;
-    private DateTime endTime = DateTime.Now;
+    private System.DateTime startTime = System.DateTime.Now;
+    private System.DateTime endTime = System.DateTime.Now;
 
     protected override void OnInitialized()
     {
@@ -621,12 +621,12 @@ public class RecorderSettings : SettingsBaseView<RecorderViewModel>, IDisposable
         // StartTime and EndTime setters only push to the view model when the value actually
         // changes. If the view model's times change elsewhere later, these fields keep their old
         // values until the component is recreated.
-        startTime = DerivedViewModel?.StartRecordingTime.DateTime ?? DateTime.Now;
-        endTime = DerivedViewModel?.StopRecordingTime.DateTime ?? DateTime.Now;
+        startTime = DerivedViewModel?.StartRecordingTime.DateTime ?? System.DateTime.Now;
+        endTime = DerivedViewModel?.StopRecordingTime.DateTime ?? System.DateTime.Now;
     }
 
     [Parameter]
-    public DateTime StartTime
+    public System.DateTime StartTime
     {
         get => startTime;
         set
@@ -642,7 +642,7 @@ public class RecorderSettings : SettingsBaseView<RecorderViewModel>, IDisposable
     }
 
     [Parameter]
-    public DateTime EndTime
+    public System.DateTime EndTime
     {
         get => endTime;
         set

@@ -134,7 +134,7 @@ namespace CommandCenter.SharedMemory
                                                         String sCurrentItem = "";
                                                         Boolean bSetBIOS = false;
                                                         lsIntegiter.Clear();
-                                                        sCurrentItem = sMB.GetBIOSC(ref csDDRItem1, "Adjust GPU Engine Frequency", "Overclocking", ref bSetBIOS);
+                                                        sCurrentItem = sMB.GetBIOSC(ref csDDRItem1, "Adjust GPU Engine Frequency", "Overclocking", ref bSetBIOS, "", "");
                                                         for (Int32 i = 0; i < 30; i++)
                                                         {
                                                             lsIntegiter.Add(csDDRItem1[i]); 
@@ -347,7 +347,7 @@ namespace CommandCenter.SharedMemory
 
                                             if (sMB.SystemInfor((Int32)DataConvert.SystemInfo.CPU) != "Intel")
                                             {
-                                                sMB.setCPUMutilper(ftemp);
+                                                sMB.setCPUMutilper(ftemp, false);
                                                 gpSharedBlock_1.dwStatus = 1;
                                             }
                                             
@@ -372,7 +372,7 @@ namespace CommandCenter.SharedMemory
                                             {
                                                 if (ftemp <= Convert.ToDouble(GetCurrentCoreFrequency[CPUCore - 1]))
                                                 {
-                                                    sMB.setCPUMutilper(ftemp);
+                                                    sMB.setCPUMutilper(ftemp, false);
                                                     gpSharedBlock_1.dwStatus = 1;
                                                 }
                                                 else

@@ -11,6 +11,14 @@ namespace CommandCenter.UPI
     /// </summary>
     public class uP9506
     {
+        /// <summary>
+        /// SMBus address of the controller (the 0x8A the other boards pass).
+        /// </summary>
+        public static class I2CII_INDEX
+        {
+            public const int TPS = 0x8A;
+        }
+
         // VID table contains each VID code and its defined voltage level.
         List<long> SVIDTable;
 
@@ -98,7 +106,7 @@ namespace CommandCenter.UPI
             return Volt;
         }
 
-        public long getVCoreVoltage(byte slv)
+        public long getVCoreVoltage(int slv)
         {
             byte rdata = (byte)Class_MSISMBService.ByteRead(slv, (int)uP9506_REG.Misc1);
             byte wdata = (byte)Class_MSISMBService.ByteRead(slv, (int)uP9506_REG.Misc2);
@@ -116,7 +124,7 @@ namespace CommandCenter.UPI
 
         //Set VCore voltage
         // Write slave address (define by user) , VID Load command , CPU VID code
-        public void setVCore(byte slv, long Volt)
+        public void setVCore(int slv, long Volt)
         {
             // There are three cases. -1 returns to auto. A voltage at or below 152000 goes
             // straight into LCHVID with offset 0. Above that, LCHVID is 255 and VOFS0 holds the
@@ -177,7 +185,7 @@ namespace CommandCenter.UPI
             }
         }
 
-        public long getGPUVoltage(byte slv)
+        public long getGPUVoltage(int slv)
         {
             // Same decode as getVCoreVoltage, applied to SMisc1, SMisc2 and SLCHVID.
             byte rdata = (byte)Class_MSISMBService.ByteRead(slv, (int)uP9506_REG.SMisc1);

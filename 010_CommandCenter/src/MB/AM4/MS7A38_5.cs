@@ -158,25 +158,25 @@ namespace CommandCenter.MB.AM4
                 // first read from 0x094. If that read gives 0, the bits are set to 0x01 and 0x194
                 // is read (Family 2), or set to 0x03 and 0x094 is read again. Only the low five
                 // bits of fid are kept.
-                uint tmp = Class.Class_PELRAVELCommService.readPCICFG(0, 1, 0x18, 0x10C, false);
+                uint tmp = Class_PELRAVELCommService.readPCICFG(0, 1, 0x18, 0x10C, false);
                 tmp &= 0xF8;
-                Class.Class_PELRAVELCommService.writePCICFG(0, 1, 0x18, 0x10C, tmp, false);
+                Class_PELRAVELCommService.writePCICFG(0, 1, 0x18, 0x10C, tmp, false);
                 uint fid = 0x00;
-                fid = Class.Class_PELRAVELCommService.readPCICFG(0, 2, 0x18, 0x094, false);
+                fid = Class_PELRAVELCommService.readPCICFG(0, 2, 0x18, 0x094, false);
                 fid &= 0x1F;
                 if (fid == 0x00)
                 {
                     if (Family == 2)
                     {
                         tmp |= 0x01;
-                        Class.Class_PELRAVELCommService.writePCICFG(0, 1, 0x18, 0x10C, tmp, false);
-                        fid = Class.Class_PELRAVELCommService.readPCICFG(0, 2, 0x18, 0x194, false);
+                        Class_PELRAVELCommService.writePCICFG(0, 1, 0x18, 0x10C, tmp, false);
+                        fid = Class_PELRAVELCommService.readPCICFG(0, 2, 0x18, 0x194, false);
                     }
                     else
                     {
                         tmp |= 0x03;
-                        Class.Class_PELRAVELCommService.writePCICFG(0, 1, 0x18, 0x10C, tmp, false);
-                        fid = Class.Class_PELRAVELCommService.readPCICFG(0, 2, 0x18, 0x094, false);
+                        Class_PELRAVELCommService.writePCICFG(0, 1, 0x18, 0x10C, tmp, false);
+                        fid = Class_PELRAVELCommService.readPCICFG(0, 2, 0x18, 0x094, false);
                     }
                     fid &= 0x1F;
                 }

@@ -368,12 +368,12 @@ namespace CommandCenter.MB.AM4
                 // Clearing the low three bits of function 1 register 0x10C selects the state the
                 // comments below call DCT#0, MemPstate#0. The selector is written back and keeps
                 // its last value after this method returns.
-                tmp = Class.Class_PELRAVELCommService.readPCICFG(0, ((uint)1), ((uint)24), ((uint)(0x10C)), false);
+                tmp = Class_PELRAVELCommService.readPCICFG(0, ((uint)1), ((uint)24), ((uint)(0x10C)), false);
                 tmp = tmp & 0xF8;
-                Class.Class_PELRAVELCommService.writePCICFG(0, ((uint)1), ((uint)24), ((uint)(0x10C)), tmp, false);
+                Class_PELRAVELCommService.writePCICFG(0, ((uint)1), ((uint)24), ((uint)(0x10C)), tmp, false);
 
                 var reg = (uint)0;
-                reg = Class.Class_PELRAVELCommService.readPCICFG(0, ((uint)2), ((uint)24), ((uint)(0x094)), false);
+                reg = Class_PELRAVELCommService.readPCICFG(0, ((uint)2), ((uint)24), ((uint)(0x094)), false);
                 reg = reg & 0x1F;
                 // A zero speed code triggers a second read with DCT#1 selected. cpu 2 reads
                 // register 0x194; every other value reads 0x094 under MemPstate#1.
@@ -382,14 +382,14 @@ namespace CommandCenter.MB.AM4
                     if (cpu == 2)
                     {
                         tmp |= 1;   //DCT#1, MemPstate#0
-                        Class.Class_PELRAVELCommService.writePCICFG(0, ((uint)1), ((uint)24), ((uint)(0x10C)), tmp, false);
-                        reg = Class.Class_PELRAVELCommService.readPCICFG(0, ((uint)2), ((uint)24), ((uint)(0x194)), false);
+                        Class_PELRAVELCommService.writePCICFG(0, ((uint)1), ((uint)24), ((uint)(0x10C)), tmp, false);
+                        reg = Class_PELRAVELCommService.readPCICFG(0, ((uint)2), ((uint)24), ((uint)(0x194)), false);
                     }
                     else
                     {
                         tmp |= 3;   //DCT#1, MemPstate#1
-                        Class.Class_PELRAVELCommService.writePCICFG(0, ((uint)1), ((uint)24), ((uint)(0x10C)), tmp, false);
-                        reg = Class.Class_PELRAVELCommService.readPCICFG(0, ((uint)2), ((uint)24), ((uint)(0x094)), false);
+                        Class_PELRAVELCommService.writePCICFG(0, ((uint)1), ((uint)24), ((uint)(0x10C)), tmp, false);
+                        reg = Class_PELRAVELCommService.readPCICFG(0, ((uint)2), ((uint)24), ((uint)(0x094)), false);
                     }
                     reg = reg & 0x1F;
                 }

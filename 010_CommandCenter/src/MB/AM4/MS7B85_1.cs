@@ -714,15 +714,15 @@ namespace CommandCenter.MB.AM4
                 else if (nModuleType == 0x700F00)
                     nModules = 4;
 
-                uint nSTRAP_OVERRIDE = Class.Class_PELRAVELCommService.readPCICFG(0, 1, 24, 0x10C, false);
+                uint nSTRAP_OVERRIDE = Class_PELRAVELCommService.readPCICFG(0, 1, 24, 0x10C, false);
                 // Clears the low three bits of the strap override before the first read. A
                 // previous call may have left 1 or 3 there. Whatever is selected last is not
                 // restored afterwards.
                 nSTRAP_OVERRIDE = (nSTRAP_OVERRIDE & 0xF8);
-                Class.Class_PELRAVELCommService.writePCICFG(0, 1, 24, 0x10C, nSTRAP_OVERRIDE, false);
+                Class_PELRAVELCommService.writePCICFG(0, 1, 24, 0x10C, nSTRAP_OVERRIDE, false);
 
                 uint nDFLongValue = 0;
-                nDFLongValue = Class.Class_PELRAVELCommService.readPCICFG(0, 2, 24, 0x094, false);
+                nDFLongValue = Class_PELRAVELCommService.readPCICFG(0, 2, 24, 0x094, false);
                 nDFLongValue &= 0x1f;
 
                 // A zero divider means the first read held nothing. The override is set (1 for the
@@ -732,16 +732,16 @@ namespace CommandCenter.MB.AM4
                     if (nModules == 2)
                     {
                         nSTRAP_OVERRIDE |= 0x1;
-                        Class.Class_PELRAVELCommService.writePCICFG(0, 1, 24, 0x10C, nSTRAP_OVERRIDE, false);
+                        Class_PELRAVELCommService.writePCICFG(0, 1, 24, 0x10C, nSTRAP_OVERRIDE, false);
 
-                        nDFLongValue = Class.Class_PELRAVELCommService.readPCICFG(0, 2, 24, 0x194, false);
+                        nDFLongValue = Class_PELRAVELCommService.readPCICFG(0, 2, 24, 0x194, false);
                     }
                     else
                     {
                         nSTRAP_OVERRIDE |= 0x3;
-                        Class.Class_PELRAVELCommService.writePCICFG(0, 1, 24, 0x10C, nSTRAP_OVERRIDE, false);
+                        Class_PELRAVELCommService.writePCICFG(0, 1, 24, 0x10C, nSTRAP_OVERRIDE, false);
 
-                        nDFLongValue = Class.Class_PELRAVELCommService.readPCICFG(0, 2, 24, 0x094, false);
+                        nDFLongValue = Class_PELRAVELCommService.readPCICFG(0, 2, 24, 0x094, false);
                     }
                     nDFLongValue &= 0x1f;
                 }

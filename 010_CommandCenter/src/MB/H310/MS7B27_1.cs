@@ -136,10 +136,16 @@ namespace CommandCenter.MB.H310
         #endregion
 
         #region CTOR
+        /// <summary>
+        /// The regulator rail at SMBus address 0x20 (CPU IO voltage).
+        /// </summary>
+        private CommandCenter.UPI.PV3203 m_OC_SmBus = null;
+
         public MS7B27_1()
         {
             // The path is joined by plain concatenation, so strWindir has to end with a separator.
             read_INI = new Class_INI(MOTHERBOARD_VARIABLE.strWindir + @"PELRAVEL\Command Center\MSICTL.cfg");
+            m_OC_SmBus = new CommandCenter.UPI.PV3203(Class_MSISMBService);
 
             // Indexes 0..31 are built in parallel and in no set order, so each buildTable case
             // should write only its own lists.

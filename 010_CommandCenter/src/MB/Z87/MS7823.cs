@@ -4487,12 +4487,12 @@ namespace CommandCenter.MB.Z87
                     break;
 
                 case (int)SYSTEMINFOR.NEW_BIOS:
-                    byte newBios = Convert.ToByte(Class_PELRAVELCommService.NewBios);
+                    byte newBios = Convert.ToByte(Class_PELRAVELCommService.get_NewBios());
                     // Bit 7 of NewBios marks a new BIOS.
                     result = newBios >> 7 == 1 ? "1" : "";
                     break;
                 case (int)SYSTEMINFOR.NEW_FLAG:
-                    byte newFlag = Convert.ToByte(Class_PELRAVELCommService.NewFlag);
+                    byte newFlag = Convert.ToByte(Class_PELRAVELCommService.get_NewFlag());
                     // Bit 6 of NewFlag.
                     newFlag &= 64;
                     result = newFlag >> 6 == 1 ? "1" : "";

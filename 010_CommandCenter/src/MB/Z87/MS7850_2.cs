@@ -1250,7 +1250,7 @@ namespace CommandCenter.MB.Z87
                     if (bHWAction)
                         if (SystemInfor((int)INFOR.SYSTEM_AGENT_VID) != "")
                         {
-                            Value = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)Class.Class_MSISMBService.DEVICE_SLAVE_ADDRESS.VOL4_SLV, (byte)Class.Class_MSISMBService.DEVICE_SLAVE_ADDRESS.VOL4_PORT));
+                            Value = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL4_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL4_PORT));
                             // The regulator reports 0x40 for the default code. It is mapped to 0
                             // so it finds the table entry for code 0.
                             if (Value == 0x40) Value = 0;
@@ -1270,7 +1270,7 @@ namespace CommandCenter.MB.Z87
                     if (bHWAction)
                         if (SystemInfor((int)INFOR.GTCORE_VID) != "")
                         {
-                            Value = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)Class.Class_MSISMBService.DEVICE_SLAVE_ADDRESS.VOL5_SLV, (byte)Class.Class_MSISMBService.DEVICE_SLAVE_ADDRESS.VOL5_PORT));
+                            Value = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL5_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL5_PORT));
                             if (Value == 0x40) Value = 0;
                             pos1 = vt.Vol5ToSMBVal.IndexOf(Value);
 
@@ -1285,7 +1285,7 @@ namespace CommandCenter.MB.Z87
                     if (bHWAction)
                         if (SystemInfor((int)INFOR.DRAM_SVID) != "")
                         {
-                            Value = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)Class.Class_MSISMBService.DEVICE_SLAVE_ADDRESS.VOL6_SLV, (byte)Class.Class_MSISMBService.DEVICE_SLAVE_ADDRESS.VOL6_PORT));
+                            Value = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (byte)DEVICE_SLAVE_ADDRESS.VOL6_PORT));
                             if (Value == 0x40) Value = 0;
                             pos1 = vt.Vol6ToSMBVal.IndexOf(Value);
 
@@ -1300,7 +1300,7 @@ namespace CommandCenter.MB.Z87
                     if (bHWAction)
                         if (SystemInfor((int)INFOR.DDR_VREF_CHA1) != "")
                         {
-                            Value = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)Class.Class_MSISMBService.DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (byte)Class.Class_MSISMBService.DEVICE_SLAVE_ADDRESS.REFVOL1_PORT));
+                            Value = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT));
                             if (Value == 0x40) Value = 0;
                             pos1 = vt.DDRRefToSMBVal.IndexOf(Value);
 
@@ -1315,7 +1315,7 @@ namespace CommandCenter.MB.Z87
                     if (bHWAction)
                         if (SystemInfor((int)INFOR.DDR_VREF_CHA2) != "")
                         {
-                            Value = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)Class.Class_MSISMBService.DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (byte)Class.Class_MSISMBService.DEVICE_SLAVE_ADDRESS.REFVOL2_PORT));
+                            Value = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT));
                             if (Value == 0x40) Value = 0;
                             pos1 = vt.DDRRefToSMBVal.IndexOf(Value);
 
@@ -1330,7 +1330,7 @@ namespace CommandCenter.MB.Z87
                     if (bHWAction)
                         if (SystemInfor((int)INFOR.DDR_VREF_CHB1) != "")
                         {
-                            Value = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)Class.Class_MSISMBService.DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (byte)Class.Class_MSISMBService.DEVICE_SLAVE_ADDRESS.REFVOL3_PORT));
+                            Value = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT));
                             if (Value == 0x40) Value = 0;
                             pos1 = vt.DDRRefToSMBVal.IndexOf(Value);
 
@@ -1345,7 +1345,7 @@ namespace CommandCenter.MB.Z87
                     if (bHWAction)
                         if (SystemInfor((int)INFOR.DDR_VREF_CHB2) != "")
                         {
-                            Value = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)Class.Class_MSISMBService.DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (byte)Class.Class_MSISMBService.DEVICE_SLAVE_ADDRESS.REFVOL4_PORT));
+                            Value = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL4_PORT));
                             if (Value == 0x40) Value = 0;
                             pos1 = vt.DDRRefToSMBVal.IndexOf(Value);
 
@@ -1374,7 +1374,7 @@ namespace CommandCenter.MB.Z87
                     if (bHWAction)
                         if (SystemInfor((int)INFOR.DDR_VREF_USER) != "")
                         {
-                            Value = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)Class.Class_MSISMBService.DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, (byte)Class.Class_MSISMBService.DEVICE_SLAVE_ADDRESS.REFVOL6_PORT));
+                            Value = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, (byte)DEVICE_SLAVE_ADDRESS.REFVOL6_PORT));
                             if (Value == 0x40) Value = 0;
                             pos1 = vt.DDRRefToSMBVal.IndexOf(Value);
 

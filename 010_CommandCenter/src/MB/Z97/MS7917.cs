@@ -4454,12 +4454,12 @@ namespace CommandCenter.MB.Z97
                     value = "1";
                     break;
                 case (int)SYSTEMINFOR.NEWBIOS:
-                    flag = Convert.ToByte(Class_PELRAVELCommService.NewBios);
+                    flag = Convert.ToByte(Class_PELRAVELCommService.get_NewBios());
                     // Bit 7 of NewBios gives "1", anything else gives empty.
                     value = (flag >> 7) == 1 ? "1" : "";
                     break;
                 case (int)SYSTEMINFOR.NEWFLAG:
-                    flag = Convert.ToByte(Class_PELRAVELCommService.NewFlag);
+                    flag = Convert.ToByte(Class_PELRAVELCommService.get_NewFlag());
                     // Only bit 6 of NewFlag is tested.
                     flag &= 0x40;
                     value = (flag >> 6) == 1 ? "1" : "";
