@@ -1,4 +1,4 @@
-// Built part of Setting/Set_Record.11.xaml.cs: that file stays out of the build because another piece holds some of its members; this copy keeps the rest of it unchanged.
+// Built part of Setting/Set_Record.11.xaml.cs: that file stays out of the build because another piece holds some of its members; this copy keeps the rest of it unchanged. label_title_color is a SolidColorBrush here, the type the built constructor gives it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,7 +25,7 @@ namespace CommandCenter.Setting
     public partial class Set_Record : Window
     {
         String sPath, sExtension_Path;
-        System.Windows.Media.Color label_title_color;
+        System.Windows.Media.SolidColorBrush label_title_color;
 
         private void AppendHistoryInsert(SQLiteCommand connCommand, String sTableName, List<Point> history, bool bChecked)
         {
