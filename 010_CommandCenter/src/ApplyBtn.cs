@@ -1,5 +1,6 @@
 // ApplyBtn: the Default/Apply/Save/Load buttons of the setting windows: a caption over the button
-// picture; SetDisable greys it out and takes the clicks away.
+// picture; Tag is the caption (the windows tell the buttons apart by it); SetDisable greys it out
+// and takes the clicks away.
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -17,6 +18,7 @@ namespace CommandCenter
         public ApplyBtn(string sCaption, int iWidth)
         {
             Width = iWidth;
+            Tag = sCaption;
             caption.Text = sCaption;
             Grid grid = new Grid();
             grid.Children.Add(image);

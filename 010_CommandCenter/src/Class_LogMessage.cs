@@ -54,7 +54,7 @@ namespace CommandCenter
         /// Parses hex text into a whole number, e.g. "1A" gives 1*16 + 10 = 26; letters past F and
         /// non-hex characters give wrong digits rather than an error.
         /// </summary>
-        internal static long StringToInt(string String2)
+        internal static int StringToInt(string String2)
         {
             String2 = String2.ToUpper();
             int i = 0;
@@ -73,7 +73,7 @@ namespace CommandCenter
                 }
             }
 
-            return (long)itemp;
+            return (int)itemp;
         }
 
     }//end class

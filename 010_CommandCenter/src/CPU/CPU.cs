@@ -19,7 +19,7 @@ namespace CommandCenter.CPU
         { }
         #endregion
         public virtual void BuildGPURatioTable(ref List<int> ratio) { }
-        public virtual void BuildCPURatioTable(ref List<float> cpu_ratio, bool bIsP67) { }
+        public virtual void BuildCPURatioTable(ref List<float> cpu_ratio, bool bIsP67 = false) { }
         public virtual void BuildRingRatioTable(ref List<float> cpu_ratio) { }
         public virtual void BuildFSBTable(ref List<float> cpu_fsb) { }
         public virtual void BuildIGDFrequencyTable(ref List<float> igd_frequency, ref List<byte> igd_val) { }

@@ -73,7 +73,7 @@ namespace CommandCenter.Pages
             // connector is absent.
             if (!pipelineService.IsTalkbackEnabled)
             {
-                int analogPortIndex = informationObserver.GetConnectorPortIndex(ConnectorTypeInfo.AnalogAudioInput, true);
+                int analogPortIndex = informationObserver.GetConnectorPortIndex(ConnectorTypeInfo.XLR, true);
                 if (analogPortIndex != -1)
                 {
                     var analogAudioCapture = pipelineService.GetModules(typeof(AnalogAudioCapture))
@@ -84,7 +84,7 @@ namespace CommandCenter.Pages
                 }
             }
 
-            int portIndex = informationObserver.GetConnectorPortIndex(ConnectorTypeInfo.AnalogAudioOutput, false);
+            int portIndex = informationObserver.GetConnectorPortIndex(ConnectorTypeInfo.TRS, false);
             if (portIndex != -1)
             {
                 var analogAudioOutput = pipelineService.GetModules(typeof(AnalogAudioOutput))

@@ -193,7 +193,7 @@ namespace CommandCenter.Pages{
 
                 // A result of -1 means no headphone connector was found. The "AudioOutput" heading
                 // above is still shown, but no item is added under it.
-                int portIndex = informationObserver.GetConnectorPortIndex(ConnectorTypeInfo.Headphone, false);
+                int portIndex = informationObserver.GetConnectorPortIndex(ConnectorTypeInfo.TRS, false);
                 if (portIndex != -1)
                 {
                     // FirstOrDefault yields null when no module has this PortIndex, and that null
@@ -371,7 +371,7 @@ namespace CommandCenter.Pages{
         /// Must match the default of streamType ("RTSP"), so that clicking add before touching the
         /// select adds the protocol the select shows.
         /// </summary>
-        private QUALETRO.Types.StreamingProtocol addProtocol = QUALETRO.Types.StreamingProtocol.RTSPClient;
+        private QUALETRO.Types.StreamingProtocol addProtocol = QUALETRO.Types.StreamingProtocol.RTSP;
         
 
         /// <summary>
@@ -411,16 +411,16 @@ namespace CommandCenter.Pages{
             switch (streamType)
             {
                 case "RTSP":
-                    addProtocol = QUALETRO.Types.StreamingProtocol.RTSPClient;
+                    addProtocol = QUALETRO.Types.StreamingProtocol.RTSP;
                     break;
                 case "RTP":
-                    addProtocol = QUALETRO.Types.StreamingProtocol.RTPClient;
+                    addProtocol = QUALETRO.Types.StreamingProtocol.RTP;
                     break;
                 case "SRT":
-                    addProtocol = QUALETRO.Types.StreamingProtocol.SRTClient;
+                    addProtocol = QUALETRO.Types.StreamingProtocol.SRT;
                     break;
                 case "MPEG2-TS":
-                    addProtocol = QUALETRO.Types.StreamingProtocol.MPEG2TSClient;
+                    addProtocol = QUALETRO.Types.StreamingProtocol.MPEG2TS;
                     break;
             }
         }

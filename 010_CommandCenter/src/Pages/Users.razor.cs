@@ -376,7 +376,7 @@ namespace CommandCenter.Pages
             {
                 ret = ret + localizer["CanApply"] + " : False";
             }
-            if (permissions.Contains(UserPermissions.ManageUsers))
+            if (permissions.Contains(UserPermissions.CanEditUserTable))
             {
                 ret = ret + ", " + localizer["ManageUser"] + " : True";
             }
@@ -420,7 +420,7 @@ namespace CommandCenter.Pages
             PermissionsUser = userToEdit;
             PermissionsAdmin = userToEdit.IsAdmin;
             PermissionsCanApply = userToEdit.Permissions.Contains(UserPermissions.CanApply);
-            PermissionsManageUsers = userToEdit.Permissions.Contains(UserPermissions.ManageUsers);
+            PermissionsManageUsers = userToEdit.Permissions.Contains(UserPermissions.CanEditUserTable);
             PermissionsCanReboot = userToEdit.Permissions.Contains(UserPermissions.CanReboot);
         }
 
@@ -434,7 +434,7 @@ namespace CommandCenter.Pages
             }
             if (PermissionsManageUsers || PermissionsAdmin)
             {
-                PermissionsUser.Permissions.Add(UserPermissions.ManageUsers);
+                PermissionsUser.Permissions.Add(UserPermissions.CanEditUserTable);
             }
             if (PermissionsCanReboot || PermissionsAdmin)
             {
@@ -442,7 +442,7 @@ namespace CommandCenter.Pages
             }
             if (!PermissionsAdmin && !PermissionsCanApply && !PermissionsManageUsers && !PermissionsCanReboot)
             {
-                PermissionsUser.Permissions.Add(UserPermissions.None);
+                PermissionsUser.Permissions.Add(UserPermissions.Uninitialized);
             }
             UserEdition ue = new UserEdition();
             ue.User = this.PermissionsUser;
@@ -471,7 +471,7 @@ namespace CommandCenter.Pages
             }
             if (NewManageUsers || NewAdmin)
             {
-                ue.Permissions.Add(UserPermissions.ManageUsers);
+                ue.Permissions.Add(UserPermissions.CanEditUserTable);
             }
             if (NewCanReboot || NewAdmin)
             {
@@ -479,7 +479,7 @@ namespace CommandCenter.Pages
             }
             if (!NewAdmin && !NewCanApply && !NewManageUsers && !NewCanReboot)
             {
-                ue.Permissions.Add(UserPermissions.None);
+                ue.Permissions.Add(UserPermissions.Uninitialized);
             }
             UserEdition uex = new UserEdition();
             uex.User = ue;

@@ -61,88 +61,88 @@ namespace CommandCenter.Services
         static private Dictionary<UnitSubSystemID, Dictionary<ConnectorTypeInfo, (int, int)>> portIndexByConnectorType = new()
         {
             {
-                UnitSubSystemID.UnrecognizedHardwareSubType,
+                UnitSubSystemID.MonarchEdgeEncoder8Bit,
                 new Dictionary<ConnectorTypeInfo, (int, int)>() {
-                    { ConnectorTypeInfo.AnalogVideoPort, (0, -1) },
-                    { ConnectorTypeInfo.FiberIo, (1, -1) },
-                    { ConnectorTypeInfo.RedundantCAT, (2, -1) },
-                    { ConnectorTypeInfo.RedundantFiberLeft, (3, -1) },
-                    { ConnectorTypeInfo.RedundantFiberRight, (4, 0) },
-                    { ConnectorTypeInfo.HDMI, (-1, 1) },
+                    { ConnectorTypeInfo.SDI1, (0, -1) },
+                    { ConnectorTypeInfo.SDI2, (1, -1) },
+                    { ConnectorTypeInfo.SDI3, (2, -1) },
+                    { ConnectorTypeInfo.SDI4, (3, -1) },
+                    { ConnectorTypeInfo.HDMI, (4, 0) },
+                    { ConnectorTypeInfo.IP, (-1, 1) },
                 }
             },
             {
-                UnitSubSystemID.InP4OutP4,
+                UnitSubSystemID.MonarchEdgeEncoder10Bit,
                 new Dictionary<ConnectorTypeInfo, (int, int)>() {
-                    { ConnectorTypeInfo.AnalogVideoPort, (0, -1) },
-                    { ConnectorTypeInfo.FiberIo, (1, -1) },
-                    { ConnectorTypeInfo.RedundantCAT, (2, -1) },
-                    { ConnectorTypeInfo.RedundantFiberLeft, (3, -1) },
-                    { ConnectorTypeInfo.RedundantFiberRight, (4, 0) },
-                    { ConnectorTypeInfo.HDMI, (-1, 1) },
+                    { ConnectorTypeInfo.SDI1, (0, -1) },
+                    { ConnectorTypeInfo.SDI2, (1, -1) },
+                    { ConnectorTypeInfo.SDI3, (2, -1) },
+                    { ConnectorTypeInfo.SDI4, (3, -1) },
+                    { ConnectorTypeInfo.HDMI, (4, 0) },
+                    { ConnectorTypeInfo.IP, (-1, 1) },
                 }
             },
             {
-                UnitSubSystemID.UHD2KIn,
+                UnitSubSystemID.MonarchEdgeEncoder10BitTwoTwo,
                 new Dictionary<ConnectorTypeInfo, (int, int)>() {
-                    { ConnectorTypeInfo.AnalogVideoPort, (0, -1) },
-                    { ConnectorTypeInfo.FiberIo, (1, -1) },
-                    { ConnectorTypeInfo.RedundantCAT, (-1, 0) },
-                    { ConnectorTypeInfo.RedundantFiberLeft, (-1, 1) },
-                    { ConnectorTypeInfo.RedundantFiberRight, (2, 2) },
-                    { ConnectorTypeInfo.HDMI, (-1, 3) },
+                    { ConnectorTypeInfo.SDI1, (0, -1) },
+                    { ConnectorTypeInfo.SDI2, (1, -1) },
+                    { ConnectorTypeInfo.SDI3, (-1, 0) },
+                    { ConnectorTypeInfo.SDI4, (-1, 1) },
+                    { ConnectorTypeInfo.HDMI, (2, 2) },
+                    { ConnectorTypeInfo.IP, (-1, 3) },
                 }
             },
             {
-                UnitSubSystemID.SDIP3SDIOUT3,
+                UnitSubSystemID.MonarchEdgeEncoder10BitThreeOne,
                 new Dictionary<ConnectorTypeInfo, (int, int)>() {
-                    { ConnectorTypeInfo.AnalogVideoPort, (0, -1) },
-                    { ConnectorTypeInfo.FiberIo, (1, -1) },
-                    { ConnectorTypeInfo.RedundantCAT, (2, -1) },
-                    { ConnectorTypeInfo.RedundantFiberLeft, (-1, 0) },
-                    { ConnectorTypeInfo.RedundantFiberRight, (3, 1) },
-                    { ConnectorTypeInfo.HDMI, (-1, 2) },
+                    { ConnectorTypeInfo.SDI1, (0, -1) },
+                    { ConnectorTypeInfo.SDI2, (1, -1) },
+                    { ConnectorTypeInfo.SDI3, (2, -1) },
+                    { ConnectorTypeInfo.SDI4, (-1, 0) },
+                    { ConnectorTypeInfo.HDMI, (3, 1) },
+                    { ConnectorTypeInfo.IP, (-1, 2) },
                 }
             },
             {
-                UnitSubSystemID.GioXFIO5,
+                UnitSubSystemID.MonarchEdgeEncoder10BitThreeOneGenlockIn,
                 new Dictionary<ConnectorTypeInfo, (int, int)>() {
-                    { ConnectorTypeInfo.AnalogVideoPort, (0, -1) },
-                    { ConnectorTypeInfo.FiberIo, (1, -1) },
-                    { ConnectorTypeInfo.RedundantCAT, (2, -1) },
-                    { ConnectorTypeInfo.RedundantFiberLeft, (-1, 0) },
-                    { ConnectorTypeInfo.RedundantFiberRight, (3, 1) },
-                    { ConnectorTypeInfo.HDMI, (-1, 2) },
+                    { ConnectorTypeInfo.SDI1, (0, -1) },
+                    { ConnectorTypeInfo.SDI2, (1, -1) },
+                    { ConnectorTypeInfo.SDI3, (2, -1) },
+                    { ConnectorTypeInfo.SDI4, (-1, 0) },
+                    { ConnectorTypeInfo.HDMI, (3, 1) },
+                    { ConnectorTypeInfo.IP, (-1, 2) },
                 }
             },
             {
-                UnitSubSystemID.IpGio4x4,
+                UnitSubSystemID.MonarchEdgeEncoder10BitTwoTwoGenlockIn,
                 new Dictionary<ConnectorTypeInfo, (int, int)>() {
-                    { ConnectorTypeInfo.AnalogVideoPort, (0, -1) },
-                    { ConnectorTypeInfo.FiberIo, (1, -1) },
-                    { ConnectorTypeInfo.RedundantCAT, (-1, 0) },
-                    { ConnectorTypeInfo.RedundantFiberLeft, (-1, 1) },
-                    { ConnectorTypeInfo.RedundantFiberRight, (2, 2) },
-                    { ConnectorTypeInfo.HDMI, (-1, 3) },
+                    { ConnectorTypeInfo.SDI1, (0, -1) },
+                    { ConnectorTypeInfo.SDI2, (1, -1) },
+                    { ConnectorTypeInfo.SDI3, (-1, 0) },
+                    { ConnectorTypeInfo.SDI4, (-1, 1) },
+                    { ConnectorTypeInfo.HDMI, (2, 2) },
+                    { ConnectorTypeInfo.IP, (-1, 3) },
                 }
             },
             {
-                UnitSubSystemID.Receiver1x20,
+                UnitSubSystemID.MonarchEdgeDecoder,
                 new Dictionary<ConnectorTypeInfo, (int, int)>() {
-                    { ConnectorTypeInfo.AnalogVideoPort, (-1, 0) },
-                    { ConnectorTypeInfo.FiberIo, (-1, 1) },
-                    { ConnectorTypeInfo.RedundantCAT, (-1, 2) },
-                    { ConnectorTypeInfo.RedundantFiberLeft, (-1, 3) },
-                    { ConnectorTypeInfo.RedundantFiberRight, (0, 4) },
-                    { ConnectorTypeInfo.HDMI, (-1, 5) },
+                    { ConnectorTypeInfo.SDI1, (-1, 0) },
+                    { ConnectorTypeInfo.SDI2, (-1, 1) },
+                    { ConnectorTypeInfo.SDI3, (-1, 2) },
+                    { ConnectorTypeInfo.SDI4, (-1, 3) },
+                    { ConnectorTypeInfo.HDMI, (0, 4) },
+                    { ConnectorTypeInfo.IP, (-1, 5) },
                 }
             },
             {
-                UnitSubSystemID.Receiver10GE,
+                UnitSubSystemID.MonarchEdgeEncoderDecoder,
                 new Dictionary<ConnectorTypeInfo, (int, int)>() {
-                    { ConnectorTypeInfo.AnalogVideoPort, (0, 0) },
-                    { ConnectorTypeInfo.RedundantFiberRight, (1, 1) },
-                    { ConnectorTypeInfo.HDMI, (-1, 2) },
+                    { ConnectorTypeInfo.SDI1, (0, 0) },
+                    { ConnectorTypeInfo.HDMI, (1, 1) },
+                    { ConnectorTypeInfo.IP, (-1, 2) },
                 }
             }
         };

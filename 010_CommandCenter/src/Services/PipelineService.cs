@@ -240,7 +240,7 @@ namespace CommandCenter.Services
                 {
                     // The headphone port index is the connector's index plus one. Any failure in
                     // the lookup is reported as having no headphone.
-                    Int32 portIndex = (this.informationObserver.GetConnectorPortIndex(ConnectorTypeInfo.AnalogAudioOutput1, false) + 1);
+                    Int32 portIndex = (this.informationObserver.GetConnectorPortIndex(ConnectorTypeInfo.TRS, false) + 1);
                     IIOPortInfo headphoneAudioOutput = portInfos.FirstOrDefault(p => p.Module is AnalogAudioOutput && p.PortIndex == portIndex);
                     return headphoneAudioOutput;
                 }

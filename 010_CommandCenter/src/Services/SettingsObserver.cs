@@ -492,7 +492,7 @@ namespace CommandCenter.Services
 
             if (direction == ConnectorsDirection.Input)
             {
-                if(type == ConnectorsType.Video)
+                if(type == ConnectorsType.Sdi)
                 {
                     switch (portIndex)
                     {
@@ -512,7 +512,7 @@ namespace CommandCenter.Services
                             break;
                     }
                 }
-                else if (type == ConnectorsType.Analog)
+                else if (type == ConnectorsType.AnalogAudio)
                 {
                     switch (portIndex)
                     {
@@ -538,7 +538,7 @@ namespace CommandCenter.Services
                     }
                 }
             }
-            else if (type == ConnectorsType.Video)
+            else if (type == ConnectorsType.Sdi)
             {
                 switch (portIndex)
                 {

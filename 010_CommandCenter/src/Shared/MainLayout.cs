@@ -52,14 +52,14 @@ namespace CommandCenter.Shared
                 // unknown subsystems show no suffix.
                 switch ((global::QUALETRO.Types.UnitSubSystemID)deviceService.SubSystemID)
                 {
-                    case global::QUALETRO.Types.UnitSubSystemID.UnitSubSystemEdgeEncoder:
-                    case global::QUALETRO.Types.UnitSubSystemID.UnitSubSystemEdgeEncoderPoE:
+                    case global::QUALETRO.Types.UnitSubSystemID.MonarchEdgeEncoder10Bit:
+                    case global::QUALETRO.Types.UnitSubSystemID.MonarchEdgeEncoder8Bit:
                         return "E4";
 
-                    case global::QUALETRO.Types.UnitSubSystemID.UnitSubSystemEdgeDecoder:
+                    case global::QUALETRO.Types.UnitSubSystemID.MonarchEdgeDecoder:
                         return "D4";
 
-                    case global::QUALETRO.Types.UnitSubSystemID.UnitSubSystemEdgeStreamer:
+                    case global::QUALETRO.Types.UnitSubSystemID.MonarchEdgeEncoderDecoder:
                         return "S1";
 
                     default:

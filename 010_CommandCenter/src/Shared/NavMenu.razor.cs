@@ -124,8 +124,8 @@ namespace CommandCenter.Shared
             // One SubSystemID always shows Genlock. A second one shows it only when the pin index
             // is Right, Left or Middle. Every other device omits the link.
             if (deviceService.SubSystemID == 100732971 ||
-            (deviceService.SubSystemID == 100667435 && (this.informationObserver.PinIndex == QUALETRO.Types.PinIndex.Right ||
-            this.informationObserver.PinIndex == QUALETRO.Types.PinIndex.Left || this.informationObserver.PinIndex == QUALETRO.Types.PinIndex.Middle)))
+            (deviceService.SubSystemID == 100667435 && (this.informationObserver.PinIndex == QUALETRO.Types.PinIndex.PinSetupTwoTwo ||
+            this.informationObserver.PinIndex == QUALETRO.Types.PinIndex.PinSetupThreeOne || this.informationObserver.PinIndex == QUALETRO.Types.PinIndex.PinSetupThreeOneGenlockIn)))
             {
                 __builder.OpenElement(48, "li");
                 __builder.AddAttribute(49, "class", "nav-item");

@@ -137,6 +137,7 @@ namespace CommandCenter.SharedMemory
         private Class_MSIBIOSDataService Class_MSIBIOSDataService = null;
         private Class_MSIDDRService Class_MSIDDRService = null;
         private Class_MSICPUService Class_MSICPUService = null;
+        private Class_PELRAVELSuperIOService Class_PELRAVELSuperIOService = null;
 
         private SharedBlock gpSharedBlock;
         private OCOVSharedBlock gpSharedBlock_1;
@@ -184,6 +185,7 @@ namespace CommandCenter.SharedMemory
             Class_MSIBIOSDataService = mb.Class_MSIBIOSDataService;
             Class_MSIDDRService = mb.Class_MSIDDRService;
             Class_MSICPUService = mb.Class_MSICPUService;
+            Class_PELRAVELSuperIOService = mb.Class_PELRAVELSuperIOService;
             read_INI = new Class_INI(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\MSICTL.cfg");
             for (int i = 0; i < dwOverclocking.Length; i++)
                 dwOverclocking[i] = -1;

@@ -52,7 +52,7 @@ namespace CommandCenter.UPI
         /// voltage (code * 5 + 245) plus the offset (code * 5). Example: VID 150, offset 0 gives
         /// 995 * 100 = 99500.
         /// </summary>
-        public long getVolReg(byte slv, int Domain)
+        public long getVolReg(int slv = 0x80, int Domain = 0)
         {
             int ivalue = -1;
             // A domain other than 0 or 1 keeps the registers chosen by the previous call.
@@ -76,7 +76,7 @@ namespace CommandCenter.UPI
             return ivalue;
         }
 
-        public void setVolReg(byte slv, int ivalue, int Domain)
+        public void setVolReg(int slv, int ivalue, int Domain = 0)
         {
             if (Domain == 0)
             {
@@ -135,7 +135,7 @@ namespace CommandCenter.UPI
         /// <summary>
         /// The rail counts as present if either its voltage or its current reading is nonzero.
         /// </summary>
-        public bool CheckSupport(byte slv, int Domain)
+        public bool CheckSupport(int slv = 0x80, int Domain = 0)
         {
             bool flag = false;
             if (Domain == 0)

@@ -52,7 +52,7 @@ namespace CommandCenter.ViewModels
         private static readonly List<PixelFormat> StaticAvailablePixelFormats = new List<PixelFormat> { PixelFormat.YUV420_8bits, PixelFormat.YUV422_8bits, PixelFormat.YUV422_10bits };
         private static readonly List<PixelFormat> StaticAvailablePixelFormats8Bit420Only = new List<PixelFormat> { PixelFormat.YUV420_8bits };
 
-        private static readonly List<VideoEncodingProfile> StaticAvailableVideoEncodingProfiles = new List<VideoEncodingProfile> { VideoEncodingProfile.Baseline, VideoEncodingProfile.Main, VideoEncodingProfile.High, VideoEncodingProfile.High420_10Bit, VideoEncodingProfile.High422_10Bit, VideoEncodingProfile.High444_10Bit};
+        private static readonly List<VideoEncodingProfile> StaticAvailableVideoEncodingProfiles = new List<VideoEncodingProfile> { VideoEncodingProfile.Baseline, VideoEncodingProfile.Main, VideoEncodingProfile.High, VideoEncodingProfile.High10, VideoEncodingProfile.High422, VideoEncodingProfile.High444};
         private static readonly List<VideoEncodingProfile> StaticAvailableVideoEncodingModes8Bit420Only = new List<VideoEncodingProfile> { VideoEncodingProfile.Baseline, VideoEncodingProfile.Main, VideoEncodingProfile.High};
 
         private static readonly List<VideoEncodingMode> StaticAvailableVideoEncodingModes = new List<VideoEncodingMode> { VideoEncodingMode.CAVLC_3, VideoEncodingMode.Artificial_Main_2, VideoEncodingMode.Artificial_Main_1, VideoEncodingMode.Normal_Main_0 };
@@ -158,7 +158,7 @@ namespace CommandCenter.ViewModels
                 FrameSize = encoderModule.Settings.Video.FrameSize;
 
                 // Use the USER INTERFACE setting and not the enum one
-                ForceVideoEncodingMode = (VideoProfile == VideoEncodingProfile.High444_10Bit);
+                ForceVideoEncodingMode = (VideoProfile == VideoEncodingProfile.High444);
 
                 // The level comes before validation because validation reads CurrentH264Level and
                 // IsCurrentH264LevelKnown.
@@ -548,7 +548,7 @@ namespace CommandCenter.ViewModels
                     OnPropertyChanged("VideoProfile");
 
                     // Use the USER INTERFACE setting and not the enum one
-                    ForceVideoEncodingMode = (value == VideoEncodingProfile.High444_10Bit);
+                    ForceVideoEncodingMode = (value == VideoEncodingProfile.High444);
 
                     // The High444 10-bit profile forces the CAVLC_3 mode, and the view is expected
                     // to lock the mode selector through ForceVideoEncodingMode.
@@ -1387,7 +1387,7 @@ namespace CommandCenter.ViewModels
                                             ((SdiInputInformation)upstreamInformation).AudioParameters.SampleSize,
                                             ((SdiInputInformation)upstreamInformation).AudioParameters.ChannelCount);
                         }
-                        else if (upstreamInformation.Type == ConnectorsType.Analog)
+                        else if (upstreamInformation.Type == ConnectorsType.AnalogAudio)
                         {
                             audioSamplingRateInKHz = ((AnalogAudioInputInformation)upstreamInformation).AudioParameters.SamplingRate / 1000;
                             isAudioChanged = AudioEncodingConstraints.EnforceConstraints(
@@ -1594,8 +1594,8 @@ namespace CommandCenter.ViewModels
                 // 489600 per second, and at 60000/1001 it gives 489112.
                 int macroBlocksPerSec = (int)((macroBlocksPerFrame * (long)frameRate.Numerator + frameRate.Denominator - 1L) / frameRate.Denominator);
                 int maxBitRateFactor = VideoProfile == VideoEncodingProfile.High ? 5 :
-                                       VideoProfile == VideoEncodingProfile.High420_10Bit ? 12 :
-                                       (VideoProfile >= VideoEncodingProfile.High422_10Bit && VideoProfile <= VideoEncodingProfile.High444_10Bit) ? 16 : 4;
+                                       VideoProfile == VideoEncodingProfile.High10 ? 12 :
+                                       (VideoProfile >= VideoEncodingProfile.High422 && VideoProfile <= VideoEncodingProfile.High444) ? 16 : 4;
 
                 int myBitRate = encoderModule.Settings.Video.RateControl.MaxBitrate;
                 // In CBR mode the level is checked against the target bit rate, because there the

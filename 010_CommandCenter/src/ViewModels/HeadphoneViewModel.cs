@@ -66,7 +66,7 @@ namespace CommandCenter.ViewModels
             this.sharedLocalizer = sharedLocalizer;
 
             this.pipelineService.TalkbackChanged += TalkbackChanged;
-            int portIndex = this.informationObserver.GetConnectorPortIndex(ConnectorTypeInfo.HeadphoneConnector, false);
+            int portIndex = this.informationObserver.GetConnectorPortIndex(ConnectorTypeInfo.TRS, false);
             if (portIndex == -1)
             {
                 throw new ArgumentOutOfRangeException(nameof(portIndex), "The port index for the headphone connector should not be negative");
@@ -260,7 +260,7 @@ namespace CommandCenter.ViewModels
         /// </summary>
         protected override void WorkingCopySettingsChanged(Settings settings)
         {
-            int portIndex = informationObserver.GetConnectorPortIndex(QUALETRO.Types.ConnectorTypeInfo.HeadphoneConnector, false);
+            int portIndex = informationObserver.GetConnectorPortIndex(QUALETRO.Types.ConnectorTypeInfo.TRS, false);
             if (portIndex != -1)
             {
                 internalUpdate = true;
@@ -392,7 +392,7 @@ namespace CommandCenter.ViewModels
 
             if (info is AnalogAudioCaptureViewModel)
             {
-                var sourceInfo  = informationObserver.InputInformation.FirstOrDefault(m => m.Type == QUALETRO.Types.ConnectorsType.Analog);
+                var sourceInfo  = informationObserver.InputInformation.FirstOrDefault(m => m.Type == QUALETRO.Types.ConnectorsType.AnalogAudio);
                 if (info.IsEnabled)
                 {
                     // If no analog input information exists, sourceInfo is null and this throws.
@@ -440,7 +440,7 @@ namespace CommandCenter.ViewModels
                     var newModule = new GenericIOPort(module, sourceInfo.PortIndex, SettingsObserver.GetConnectorName(sourceInfo.PortIndex, sourceInfo.Type, QUALETRO.Types.ConnectorsDirection.Input), informationObserver.IsSignalPresent(sourceInfo.PortIndex, sourceInfo.Type, QUALETRO.Types.AVCombination.Audio, QUALETRO.Types.ConnectorsDirection.Input));
                     audioSources.Add(newModule);
                 }
-                else if (sourceInfo.Type == QUALETRO.Types.ConnectorsType.Analog && sourceInfo.IsEnabled && informationObserver.SubsystemID != 100798507)
+                else if (sourceInfo.Type == QUALETRO.Types.ConnectorsType.AnalogAudio && sourceInfo.IsEnabled && informationObserver.SubsystemID != 100798507)
                 {
                     var module              = pipelineService.GetModules(typeof(QUALETRO.Types.AnalogAudioCapture)).FirstOrDefault(m => ((QUALETRO.Types.AnalogAudioCapture)m).PortIndex == sourceInfo.PortIndex);
                     // Analog captures are only offered as sources when set to passthrough.

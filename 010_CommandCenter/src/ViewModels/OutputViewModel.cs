@@ -41,7 +41,7 @@ namespace CommandCenter.ViewModels
         private int audioSampleSize = default;
         private bool audioIsPCM = default;
         private int audioChannelCount = default;
-        private static readonly List<PixelFormat> StaticAvailablePixelFormats = new List<PixelFormat>() { PixelFormat.YCbCr10 };
+        private static readonly List<PixelFormat> StaticAvailablePixelFormats = new List<PixelFormat>() { PixelFormat.YUV422_10bits };
         private static readonly List<OutputCombination> StaticAvailableContentTypeUsages = new List<OutputCombination> { OutputCombination.Video, OutputCombination.VideoAndAnc };
         private string inputStreamURL = string.Empty;
         private string fixedName = default;
@@ -428,7 +428,7 @@ namespace CommandCenter.ViewModels
         /// <summary>
         /// Gets or sets the pixel format.
         /// </summary>
-        public PixelFormat PixelFormat => PixelFormat.YCbCr10;
+        public PixelFormat PixelFormat => PixelFormat.YUV422_10bits;
 
         /// <summary>
         /// Gets or sets the output mode.

@@ -26,12 +26,12 @@ namespace CommandCenter.ViewModels
             {
                 PixelFormat p = (PixelFormat)o;
                 if (p == PixelFormat.Unknown ||
-                    (p != PixelFormat.NV12 && p != PixelFormat.YUY2 && p != PixelFormat.UYVY && p != PixelFormat.P010))
+                    (p != PixelFormat.YUV420_8bits && p != PixelFormat.YUV422_8bits && p != PixelFormat.UYVY && p != PixelFormat.YUV420_10bits))
                     // Omit all pixel formats that the processor doesn't support
                     continue;
                 StaticAvailablePixelFormats.Add(p);
 
-                if (p == PixelFormat.NV12)
+                if (p == PixelFormat.YUV420_8bits)
                 {
                     StaticAvailablePixelFormats8Bit420Only.Add(p);
                 }

@@ -1581,14 +1581,14 @@ namespace CommandCenter.MB.AM4
                 case (int)SYSTEMINFOR.Bios_Overclocking:
                     // Bit 7 of the flag byte marks it. Convert.ToByte throws OverflowException if
                     // the value is above 255.
-                    uint neweFlag = Class_PELRAVELCommService.get_NewBios();
+                    uint neweFlag = (uint)Class_PELRAVELCommService.get_NewBios();
                     byte newBios = Convert.ToByte(neweFlag);
                     newBios = (byte)(newBios >> 7);
                     retStr = newBios == 1 ? "1" : "";
                     break;
                 case (int)SYSTEMINFOR.BiosOverDrive:
                     // Bit 6 (0x40) of the flag byte marks it. The value must fit in a byte.
-                    uint newFlag = Class_PELRAVELCommService.get_NewFlag();
+                    uint newFlag = (uint)Class_PELRAVELCommService.get_NewFlag();
                     byte nflag = Convert.ToByte(newFlag);
                     nflag = (byte)(nflag & 0x40);
                     retStr = (nflag >> 6) == 1 ? "1" : "";

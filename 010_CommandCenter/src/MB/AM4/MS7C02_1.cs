@@ -209,7 +209,7 @@ namespace CommandCenter.MB.AM4
                     {
                         if (SystemInfor((int)SYSTEMINFOR.SI_TEMPERATURE_SYS) != "")
                         {
-                            byte temp_sys = Class_PELRAVELSuperIOService.hw_GetnVolt(nSystemp);
+                            byte temp_sys = (byte)Class_PELRAVELSuperIOService.hw_GetnVolt(nSystemp);
                             // 0xff means no reading. The previous cached value is kept, so the
                             // first failed read returns whatever the field held initially.
                             m_SYSTemp = temp_sys < 0xff ? temp_sys : m_SYSTemp;
@@ -222,7 +222,7 @@ namespace CommandCenter.MB.AM4
                     {
                         if (SystemInfor((int)SYSTEMINFOR.SI_TEMPERATURE_PCIE) != "")
                         {
-                            byte temp_pcie = Class_PELRAVELSuperIOService.hw_GetnVolt(nNBtemp);
+                            byte temp_pcie = (byte)Class_PELRAVELSuperIOService.hw_GetnVolt(nNBtemp);
                             m_NBTemp = temp_pcie < 0xff ? temp_pcie : m_NBTemp;
                         }
                     }
@@ -233,7 +233,7 @@ namespace CommandCenter.MB.AM4
                     {
                         if (SystemInfor((int)SYSTEMINFOR.SI_TEMPERATURE_PCH) != "")
                         {
-                            byte temp_pch = Class_PELRAVELSuperIOService.hw_GetnVolt(nSystemp2);
+                            byte temp_pch = (byte)Class_PELRAVELSuperIOService.hw_GetnVolt(nSystemp2);
                             m_SYSTemp2 = temp_pch < 0xff ? temp_pch : m_SYSTemp2;
                         }
                     }
@@ -268,7 +268,7 @@ namespace CommandCenter.MB.AM4
                     {
                         if (SystemInfor((int)SYSTEMINFOR.SI_TEMPERATURE_SYS2) != "")
                         {
-                            byte temp_sys2 = Class_PELRAVELSuperIOService.hw_GetnVolt(nSystemp5);
+                            byte temp_sys2 = (byte)Class_PELRAVELSuperIOService.hw_GetnVolt(nSystemp5);
                             m_SYSTemp5 = temp_sys2 < 0xff ? temp_sys2 : m_SYSTemp5;
                         }
                     }
@@ -1762,18 +1762,18 @@ namespace CommandCenter.MB.AM4
                 case Class.Class_HWMonitor.TYPE_REF_VOLTAGE:
                     // The GPIO output is set before the support check, so it is driven even when
                     // the label for this item is empty.
-                    Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3);
+                    Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 1);
                     // A table code of 128 is sent as 0.
                     if (SystemInfor((int)Class.Class_HWMonitor.TYPE_REF_VOLTAGE) != "")
                         Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT, vt.DDRRefToSMBVal[pos] == 128 ? 0 : vt.DDRRefToSMBVal[pos]);
                     break;
                 case Class.Class_HWMonitor.TYPE_REF_VOLTAGE2:
-                    Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3);
+                    Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 1);
                     if (SystemInfor((int)Class.Class_HWMonitor.TYPE_REF_VOLTAGE2) != "")
                         Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT, vt.DDRRef2ToSMBVal[pos] == 128 ? 0 : vt.DDRRef2ToSMBVal[pos]);
                     break;
                 case Class.Class_HWMonitor.TYPE_REF_VOLTAGE3:
-                    Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3);
+                    Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 1);
                     if (SystemInfor((int)Class.Class_HWMonitor.TYPE_REF_VOLTAGE3) != "")
                         Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT, vt.DDRRef2ToSMBVal[pos] == 128 ? 0 : vt.DDRRef2ToSMBVal[pos]);
                     break;

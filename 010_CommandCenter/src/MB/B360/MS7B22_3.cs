@@ -1510,19 +1510,19 @@ namespace CommandCenter.MB.B360
                     msg = "Intel";
                     break;
                 case (int)SYSTEMINFOR.Item_ChipAlaisName:
-                    msg = Mainboard.sMB;
+                    msg = sMB;
                     break;
                 case (int)SYSTEMINFOR.Item_DeviceChipName:
                     msg = "Intel";
                     break;
                 case (int)SYSTEMINFOR.Item_DeviceChipAlaisName:
-                    msg = Mainboard.sMB;
+                    msg = sMB;
                     break;
                 case (int)SYSTEMINFOR.Item_HWMonitor:
                     msg = "Nuvoton";
                     break;
                 case (int)SYSTEMINFOR.Item_SuperIO:
-                    msg = Mainboard.GetSuperIO();
+                    msg = GetSuperIO();
                     break;
                 case (int)SYSTEMINFOR.Item_RingRatio:
                     // Ring ratio is offered only when CPU.LockMailBox() returns false. OC_HW_Item

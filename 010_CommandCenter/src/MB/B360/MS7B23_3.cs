@@ -2306,7 +2306,7 @@ namespace CommandCenter.MB.B360
                     {
                         // The GPIO output is set before the support check, so it runs even when
                         // the item is hidden.
-                        Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3);
+                        Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 1);
                         if (SystemInfor(Vol) == "")
                         {
                         }
@@ -2316,7 +2316,7 @@ namespace CommandCenter.MB.B360
                     }
                 case 18:
                     {
-                        Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3);
+                        Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 1);
                         if (SystemInfor(Vol) == "")
                         {
                         }
@@ -2326,7 +2326,7 @@ namespace CommandCenter.MB.B360
                     }
                 case 19:
                     {
-                        Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3);
+                        Class_PELRAVELSuperIOService.hw_setOutputGPIO(1, 3, 1);
                         // Item 19 writes DDRRef2 entries to REFVOL3's register, the same pairing
                         // getVol reads from.
                         if (SystemInfor(Vol) == "")

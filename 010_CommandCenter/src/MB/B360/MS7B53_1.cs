@@ -811,7 +811,7 @@ namespace CommandCenter.MB.B360
 			bool bState = false;
 			switch (Vtype)
 			{
-				case (int)SystemInfor.GTINFORMATION.FSB:
+				case (int)GTINFORMATION.FSB:
 					if (vt.FSB[pos] > (int)VOLTAGE_THRESHOLD.FSB_Upper || vt.FSB[pos] < (int)VOLTAGE_THRESHOLD.FSB_Lower)
 						bState = true;
 					break;
@@ -914,7 +914,7 @@ namespace CommandCenter.MB.B360
 
 			switch (Vtype)
 			{
-				case (int)SystemInfor.GTINFORMATION.FSB:
+				case (int)GTINFORMATION.FSB:
 					// FSB uses exact matches for 97 and 103, falling back to the first and last
 					// entries.
 					minIndex = (vt.FSB.IndexOf((int)VOLTAGE_THRESHOLD.FSB_Lower) > -1) ? vt.FSB.IndexOf((int)VOLTAGE_THRESHOLD.FSB_Lower) : 0;
@@ -1286,7 +1286,7 @@ namespace CommandCenter.MB.B360
 				case (int)Voltage.VOLTAGE_CPURATIO:
 					if (vt.Multiplier.Count == 0)  CPU.BuildCPURatioTable(ref vt.Multiplier, true);
 					break;
-				case (int)SystemInfor.GTINFORMATION.FSB:
+				case (int)GTINFORMATION.FSB:
 					CPU.BuildFSBTable(ref vt.FSB);
 					break;
 				// Voltage tables are built only for items SystemInfor labels. getVolDefault,
@@ -1815,13 +1815,13 @@ namespace CommandCenter.MB.B360
 				case (int)Voltage.VOLTAGE_GPUVID:
 					result = "1";
 					break;
-				case (int)SystemInfor.GTINFORMATION.FSB:
+				case (int)GTINFORMATION.FSB:
 					result = (sMB.Contains("Z3")) ? "Base Clock (MHz)" : "";
 					break;
-				case (int)SystemInfor.GTINFORMATION.DMI_FREQUENCY:
+				case (int)GTINFORMATION.DMI_FREQUENCY:
 					result = "1";
 					break;
-				case (int)SystemInfor.GTINFORMATION.FIVR_VOLTAGE:
+				case (int)GTINFORMATION.FIVR_VOLTAGE:
 					result = "1";
 					break;
 				case (int)Voltage.VOLTAGE_VCORE:
@@ -2092,9 +2092,9 @@ namespace CommandCenter.MB.B360
 					break;
 				case (int)FANCONTROLINFOR.THRESHOLD:
 				case (int)FANCONTROLINFOR.MODE:
-				case (int)SystemInfor.GTINFORMATION.FSB:
-				case (int)SystemInfor.GTINFORMATION.DMI_FREQUENCY:
-				case (int)SystemInfor.GTINFORMATION.FIVR_VOLTAGE:
+				case (int)GTINFORMATION.FSB:
+				case (int)GTINFORMATION.DMI_FREQUENCY:
+				case (int)GTINFORMATION.FIVR_VOLTAGE:
 				case (int)SystemInfor.IOINFORMATION.LANCHIP:
 				case (int)SystemInfor.IOINFORMATION.ETHERNET:
 				case (int)SystemInfor.IOINFORMATION.AUDIOCHIP:

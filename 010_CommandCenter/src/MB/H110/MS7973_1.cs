@@ -518,7 +518,7 @@ namespace CommandCenter.MB.H110
                     {
                         // These are the offset channel numbers: 0x00 CPU core, 0x01 IMC, 0x02 GT,
                         // 0x03 1.05, 0x04 VTT and 0x05 PCH. setVol passes the same numbers.
-                        m_VolOffset1 = (float)(getVolOffset(0x00));
+                        m_VolOffset1 = (long)(getVolOffset(0x00));
                         // IndexOf needs an exact match, so an offset that is not a multiple of 100
                         // gives -1.
                         pos1 = vt.VolOffset1.IndexOf((int)m_VolOffset1);
@@ -529,7 +529,7 @@ namespace CommandCenter.MB.H110
                 case (int)VOLTAGE_TYPE.VOL_GT_VOL_OFFSET:
                     if (bHWAction && SystemInfor((int)VOLTAGE_TYPE.VOL_GT_VOL_OFFSET) != "")
                     {
-                        m_VolOffset2 = (float)(getVolOffset(0x02));
+                        m_VolOffset2 = (long)(getVolOffset(0x02));
                         pos1 = vt.VolOffset2.IndexOf((int)m_VolOffset2);
                     }
                     vol = m_VolOffset2;
@@ -540,7 +540,7 @@ namespace CommandCenter.MB.H110
                 case (int)VOLTAGE_TYPE.VOL_IMC_OFFSET:
                     if (bHWAction && SystemInfor((int)VOLTAGE_TYPE.VOL_IMC_OFFSET) != "")
                     {
-                        m_VolOffset3 = (float)(getVolOffset(0x01));
+                        m_VolOffset3 = (long)(getVolOffset(0x01));
                         pos1 = vt.VolOffset3.IndexOf((int)m_VolOffset3);
                     }
                     vol = m_VolOffset3;
@@ -549,7 +549,7 @@ namespace CommandCenter.MB.H110
                 case (int)VOLTAGE_TYPE.VOL_1_05_OFFSET:
                     if (bHWAction && SystemInfor((int)VOLTAGE_TYPE.VOL_1_05_OFFSET) != "")
                     {
-                        m_VolOffset4 = (float)(getVolOffset(0x03));
+                        m_VolOffset4 = (long)(getVolOffset(0x03));
                         pos1 = vt.VolOffset4.IndexOf((int)m_VolOffset4);
                     }
                     vol = m_VolOffset4;
@@ -558,7 +558,7 @@ namespace CommandCenter.MB.H110
                 case (int)VOLTAGE_TYPE.VTT_RUN_OFFSET:
                     if (bHWAction && SystemInfor((int)VOLTAGE_TYPE.VTT_RUN_OFFSET) != "")
                     {
-                        m_VolOffset5 = (float)(getVolOffset(0x04));
+                        m_VolOffset5 = (long)(getVolOffset(0x04));
                         pos1 = vt.VolOffset5.IndexOf((int)m_VolOffset5);
                     }
                     vol = m_VolOffset5;
@@ -567,7 +567,7 @@ namespace CommandCenter.MB.H110
                 case (int)VOLTAGE_TYPE.VOL_PCH_OFFSET:
                     if (bHWAction && SystemInfor((int)VOLTAGE_TYPE.VOL_PCH_OFFSET) != "")
                     {
-                        m_VolOffset6 = (float)(getVolOffset(0x05));
+                        m_VolOffset6 = (long)(getVolOffset(0x05));
                         pos1 = vt.VolOffset6.IndexOf((int)m_VolOffset6);
                     }
                     vol = m_VolOffset6;

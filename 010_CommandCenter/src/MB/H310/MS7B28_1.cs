@@ -1755,10 +1755,10 @@ namespace CommandCenter.MB.H310
                 case (int)SYSTEMINFOR.MB3_MEM_XMP:
                     // Offered when bit 7 of the value is set. Convert.ToByte throws if the string
                     // is not a number from 0 to 255.
-                    value = Class_PELRAVELCommService.get_NewBios(); value = Convert.ToByte(value) >> 7 == 1 ? "1" : "";  //Bit7
+                    value = Class_PELRAVELCommService.get_NewBios().ToString(); value = Convert.ToByte(value) >> 7 == 1 ? "1" : "";  //Bit7
                     break;
                 case (int)SYSTEMINFOR.MB3_MEM_SPD_BIN:
-                    value = Class_PELRAVELCommService.get_NewFlag();
+                    value = Class_PELRAVELCommService.get_NewFlag().ToString();
                     // Offered when bit 6 (0x40) is set.
                     value = ((Convert.ToByte(value) & (0x40)) >> 6) == 1 ? "1" : "";
                     break;

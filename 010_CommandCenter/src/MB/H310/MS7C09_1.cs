@@ -551,7 +551,7 @@ namespace CommandCenter.MB.H310
                     {
                         if (!(!bHWAction || (this.SystemInfor(0x1b, 0) == "")))
                         {
-                            this.m_VolOffset1 = (float) this.getVolOffset(0);
+                            this.m_VolOffset1 = (long) this.getVolOffset(0);
                             // Offsets must equal a list entry exactly, meaning a multiple of 100
                             // from 0 to 99000. Any other value leaves pos1 at -1. The plane
                             // argument order for codes 0x1b to 0x20 is 0, 2, 1, 3, 4, 5, which
@@ -565,7 +565,7 @@ namespace CommandCenter.MB.H310
                     {
                         if (!(!bHWAction || (this.SystemInfor(0x1c, 0) == "")))
                         {
-                            this.m_VolOffset2 = (float) this.getVolOffset(2);
+                            this.m_VolOffset2 = (long) this.getVolOffset(2);
                             pos1 = vt.VolOffset2.IndexOf((long)((int)this.m_VolOffset2));
                         }
                         num = this.m_VolOffset2;
@@ -575,7 +575,7 @@ namespace CommandCenter.MB.H310
                     {
                         if (!(!bHWAction || (this.SystemInfor(0x1d, 0) == "")))
                         {
-                            this.m_VolOffset3 = (float) this.getVolOffset(1);
+                            this.m_VolOffset3 = (long) this.getVolOffset(1);
                             pos1 = vt.VolOffset3.IndexOf((long)((int)this.m_VolOffset3));
                         }
                         num = this.m_VolOffset3;
@@ -585,7 +585,7 @@ namespace CommandCenter.MB.H310
                     {
                         if (!(!bHWAction || (this.SystemInfor(30, 0) == "")))
                         {
-                            this.m_VolOffset4 = (float) this.getVolOffset(3);
+                            this.m_VolOffset4 = (long) this.getVolOffset(3);
                             pos1 = vt.VolOffset4.IndexOf((long)((int)this.m_VolOffset4));
                         }
                         num = this.m_VolOffset4;
@@ -595,7 +595,7 @@ namespace CommandCenter.MB.H310
                     {
                         if (!(!bHWAction || (this.SystemInfor(0x1f, 0) == "")))
                         {
-                            this.m_VolOffset5 = (float) this.getVolOffset(4);
+                            this.m_VolOffset5 = (long) this.getVolOffset(4);
                             pos1 = vt.VolOffset5.IndexOf((long)((int)this.m_VolOffset5));
                         }
                         num = this.m_VolOffset5;
@@ -605,7 +605,7 @@ namespace CommandCenter.MB.H310
                     {
                         if (!(!bHWAction || (this.SystemInfor(0x20, 0) == "")))
                         {
-                            this.m_VolOffset6 = (float) this.getVolOffset(5);
+                            this.m_VolOffset6 = (long) this.getVolOffset(5);
                             pos1 = vt.VolOffset6.IndexOf((long)((int)this.m_VolOffset6));
                         }
                         num = this.m_VolOffset6;

@@ -2570,7 +2570,7 @@ namespace CommandCenter.MB.H310
         #endregion
         public enum FlagBit
         {
-            B6 = 14600000
+            B6 = 0x40
         }
     }
 }

@@ -2833,7 +2833,7 @@ namespace CommandCenter.MB.X99
                 case FAN_TABLE.FANCTL_SYS_1:
                     Class_PELRAVELSuperIOService.hw_setnFanMode(3, 2, 0x42); //ctrL IO mode
 
-                    Class_PELRAVELSuperIOService.hw_setFanTempControl(3, MinSpeed, sMinSpeed, sMaxSpeed, MaxSpeed, LowTemp, sLowTemp, sHighTemp, HighTemp, (uint)0x77); //setting
+                    Class_PELRAVELSuperIOService.hw_setFanTempControl(3, MinSpeed, sMinSpeed, sMaxSpeed, MaxSpeed, LowTemp, sLowTemp, sHighTemp, HighTemp, 0x77); //setting
 
 
                     Class_PELRAVELSuperIOService.hw_setnFanMode(3, 53, 101); // a357fan

@@ -433,7 +433,7 @@ namespace CommandCenter.MB.Z170
                             volVal = 0;
                         pos1 = vt.DDRRef8ToSMBVal.IndexOf(volVal);
                         if (pos1 >= 0 && pos1 < vt.DDRRef8.Count())
-                            m_RefVol8 = (float)vt.DDRRef8[pos1];
+                            m_RefVol8 = vt.DDRRef8[pos1];
                     }
                     tmp = m_RefVol8;
                     #endregion

@@ -2019,9 +2019,9 @@ namespace CommandCenter.MB.Z270
             return value;
         }
         #endregion
-        public enum Constant
+        public static class Constant
         {
-            K_100 = 22000000
+            public const int K_100 = 100;
         }
         public enum VOLTAGE_OC
         {

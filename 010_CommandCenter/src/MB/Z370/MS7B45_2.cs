@@ -2193,7 +2193,6 @@ namespace CommandCenter.MB.Z370
             _VOL4,
             _VOL5,
             _VOL6,
-            _REFVOL1,
             _REFVOL2,
             _REFVOL3,
             _REFVOL4,
@@ -2244,7 +2243,8 @@ namespace CommandCenter.MB.Z370
             __OC_PANEL_AP,
             __GPU_NOT_SIT,
             __OC_FLG_bit_6,
-            _FAN1_CTL_LINK
+            _FAN1_CTL_LINK,
+            _REFVOL1 = 22600000
         }
     }
 }

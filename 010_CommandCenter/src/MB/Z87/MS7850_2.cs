@@ -3525,40 +3525,40 @@ namespace CommandCenter.MB.Z87
                     break;
                 case (int)INFOR.SYSTEM_AGENT_VID:
                     if (SystemInfor((int)INFOR.SYSTEM_AGENT_VID) != "")
-                        Class_MSISMBService.ByteWrite((int)Class_MSISMBService.DEVICE_SLAVE_ADDRESS.VOL4_SLV, (int)Class_MSISMBService.DEVICE_SLAVE_ADDRESS.VOL4_PORT, vt.Vol4ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL4_PORT, vt.Vol4ToSMBVal[pos]);
                     break;
                 case (int)INFOR.GTCORE_VID:
                     if (SystemInfor((int)INFOR.GTCORE_VID) != "")
-                        Class_MSISMBService.ByteWrite((int)Class_MSISMBService.DEVICE_SLAVE_ADDRESS.VOL5_SLV, (int)Class_MSISMBService.DEVICE_SLAVE_ADDRESS.VOL5_PORT, vt.Vol5ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL5_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL5_PORT, vt.Vol5ToSMBVal[pos]);
                     break;
                 case (int)INFOR.DRAM_SVID:
                     if (SystemInfor((int)INFOR.DRAM_SVID) != "")
-                        Class_MSISMBService.ByteWrite((int)Class_MSISMBService.DEVICE_SLAVE_ADDRESS.VOL6_SLV, (int)Class_MSISMBService.DEVICE_SLAVE_ADDRESS.VOL6_PORT, vt.Vol6ToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL6_PORT, vt.Vol6ToSMBVal[pos]);
                     break;
                 case (int)INFOR.DDR_VREF_CHA1:
                     // The GPIO is enabled before every VREF write, even when the item is not
                     // listed for the board.
                     Class_PELRAVELSuperIOService.hw_Drive_enableGPIO((int)GPIOGroup.GPIO30, (int)GPIOPort.PIN37);
                     if (SystemInfor((int)INFOR.DDR_VREF_CHA1) != "")
-                        Class_MSISMBService.ByteWrite((int)Class_MSISMBService.DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (int)Class_MSISMBService.DEVICE_SLAVE_ADDRESS.REFVOL1_PORT, vt.DDRRefToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL1_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL1_PORT, vt.DDRRefToSMBVal[pos]);
                     
                     break;
                 case (int)INFOR.DDR_VREF_CHA2:
                     Class_PELRAVELSuperIOService.hw_Drive_enableGPIO((int)GPIOGroup.GPIO30, (int)GPIOPort.PIN37);
                     if (SystemInfor((int)INFOR.DDR_VREF_CHA2) != "")
-                        Class_MSISMBService.ByteWrite((int)Class_MSISMBService.DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (int)Class_MSISMBService.DEVICE_SLAVE_ADDRESS.REFVOL2_PORT, vt.DDRRefToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL2_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL2_PORT, vt.DDRRefToSMBVal[pos]);
                     
                     break;
                 case (int)INFOR.DDR_VREF_CHB1:
                     Class_PELRAVELSuperIOService.hw_Drive_enableGPIO((int)GPIOGroup.GPIO30, (int)GPIOPort.PIN37);
                     if (SystemInfor((int)INFOR.DDR_VREF_CHB1) != "")
-                        Class_MSISMBService.ByteWrite((int)Class_MSISMBService.DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (int)Class_MSISMBService.DEVICE_SLAVE_ADDRESS.REFVOL3_PORT, vt.DDRRefToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL3_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL3_PORT, vt.DDRRefToSMBVal[pos]);
                   
                     break;
                 case (int)INFOR.DDR_VREF_CHB2:
                     Class_PELRAVELSuperIOService.hw_Drive_enableGPIO((int)GPIOGroup.GPIO30, (int)GPIOPort.PIN37);
                     if (SystemInfor((int)INFOR.DDR_VREF_CHB2) != "")
-                        Class_MSISMBService.ByteWrite((int)Class_MSISMBService.DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (int)Class_MSISMBService.DEVICE_SLAVE_ADDRESS.REFVOL4_PORT, vt.DDRRefToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL4_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL4_PORT, vt.DDRRefToSMBVal[pos]);
                    
                     break;
                 case (int)INFOR.DDR_VREF_GT5:
@@ -3567,7 +3567,7 @@ namespace CommandCenter.MB.Z87
                     break;
                 case (int)INFOR.DDR_VREF_USER:
                     if (SystemInfor((int)INFOR.DDR_VREF_USER) != "")
-                        Class_MSISMBService.ByteWrite((int)Class_MSISMBService.DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, (int)Class_MSISMBService.DEVICE_SLAVE_ADDRESS.REFVOL6_PORT, vt.DDRRefToSMBVal[pos]);
+                        Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.REFVOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.REFVOL6_PORT, vt.DDRRefToSMBVal[pos]);
 
                     break;
                 case (int)INFOR.CORE1_VID_OFFSET:

@@ -1945,8 +1945,8 @@ namespace CommandCenter.MB.Z97
             switch (intVTtype)
             {
                 case (int)SYSTEMINFOR.BCLK:
-                    minIndex = vt.FSB.IndexOf((double)VOLTAGE_THRESHOLD.FSB_Lower) > -1 ? vt.FSB.IndexOf((double)VOLTAGE_THRESHOLD.FSB_Lower) : 0;
-                    maxIndex = vt.FSB.IndexOf((double)VOLTAGE_THRESHOLD.FSB_Upper) > -1 ? vt.FSB.IndexOf((double)VOLTAGE_THRESHOLD.FSB_Upper) : vt.FSB.Count - 1;
+                    minIndex = vt.FSB.IndexOf((float)VOLTAGE_THRESHOLD.FSB_Lower) > -1 ? vt.FSB.IndexOf((float)VOLTAGE_THRESHOLD.FSB_Lower) : 0;
+                    maxIndex = vt.FSB.IndexOf((float)VOLTAGE_THRESHOLD.FSB_Upper) > -1 ? vt.FSB.IndexOf((float)VOLTAGE_THRESHOLD.FSB_Upper) : vt.FSB.Count - 1;
                     break;
                 case (int)SYSTEMINFOR.VCORE:
                     volt = vt.Vol1.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol1_Upper, p)).First().ToString();

@@ -632,72 +632,72 @@ namespace CommandCenter.MB.AMD.FM2
             int ret = 0;
             switch (Temp)
             {
-                case (int)Temp.CPU:
-                    if (bHWAction && SystemInfor((int)Temp.CPU) != "")
+                case (int)MS7721_7.Temp.CPU:
+                    if (bHWAction && SystemInfor((int)MS7721_7.Temp.CPU) != "")
                         m_CPUTemp = Class_PELRAVELSuperIOService.hw_GetTemperature(0x72);
                     ret = m_CPUTemp;
                     break;
-                case (int)Temp.SYSTEM:
-                    if (bHWAction && SystemInfor((int)Temp.SYSTEM) != "")
+                case (int)MS7721_7.Temp.SYSTEM:
+                    if (bHWAction && SystemInfor((int)MS7721_7.Temp.SYSTEM) != "")
                         m_SYSTemp = Class_PELRAVELSuperIOService.hw_GetTemperature(0x76);
                     ret = m_SYSTemp;
                     break;
-                case (int)Temp.NB:
+                case (int)MS7721_7.Temp.NB:
                     ret = 0;
                     break;
-                case (int)Temp.MB:
+                case (int)MS7721_7.Temp.MB:
                     ret = Class_MSICPUService.getCPUCoreTemp();
                     break;
-                case (int)Temp.MAX:
+                case (int)MS7721_7.Temp.MAX:
                     ret = Class_MSICPUService.getCPUCoreTempTjmax();
                     break;
-                case (int)Temp.DrMOS1:
-                    if (bHWAction && SystemInfor((int)Temp.DrMOS1) != "")
+                case (int)MS7721_7.Temp.DrMOS1:
+                    if (bHWAction && SystemInfor((int)MS7721_7.Temp.DrMOS1) != "")
                         m_MOSTemp1 = 20;
                     ret = m_MOSTemp1;
                     break;
-                case (int)Temp.DrMOS2:
-                    if (bHWAction && SystemInfor((int)Temp.DrMOS2) != "")
+                case (int)MS7721_7.Temp.DrMOS2:
+                    if (bHWAction && SystemInfor((int)MS7721_7.Temp.DrMOS2) != "")
                         m_MOSTemp2 = 25;
                     ret = m_MOSTemp2;
                     break;
-                case (int)Temp.DrMOS3:
-                    if (bHWAction && SystemInfor((int)Temp.DrMOS3) != "")
+                case (int)MS7721_7.Temp.DrMOS3:
+                    if (bHWAction && SystemInfor((int)MS7721_7.Temp.DrMOS3) != "")
                         m_MOSTemp3 = 30;
                     ret = m_MOSTemp3;
                     break;
-                case (int)Temp.DrMOS4:
-                    if (bHWAction && SystemInfor((int)Temp.DrMOS4) != "")
+                case (int)MS7721_7.Temp.DrMOS4:
+                    if (bHWAction && SystemInfor((int)MS7721_7.Temp.DrMOS4) != "")
                         m_MOSTemp4 = 35;
                     ret = m_MOSTemp4;
                     break;
-                case (int)Temp.DrMOS5:
-                    if (bHWAction && SystemInfor((int)Temp.DrMOS5) != "")
+                case (int)MS7721_7.Temp.DrMOS5:
+                    if (bHWAction && SystemInfor((int)MS7721_7.Temp.DrMOS5) != "")
                         m_MOSTemp5 = 40;
                     ret = m_MOSTemp5;
                     break;
-                case (int)Temp.DrMOS6:
-                    if (bHWAction && SystemInfor((int)Temp.DrMOS6) != "")
+                case (int)MS7721_7.Temp.DrMOS6:
+                    if (bHWAction && SystemInfor((int)MS7721_7.Temp.DrMOS6) != "")
                         m_MOSTemp6 = 45;
                     ret = m_MOSTemp6;
                     break;
-                case (int)Temp.DrMOS7:
-                    if (bHWAction && SystemInfor((int)Temp.DrMOS7) != "")
+                case (int)MS7721_7.Temp.DrMOS7:
+                    if (bHWAction && SystemInfor((int)MS7721_7.Temp.DrMOS7) != "")
                         m_MOSTemp7 = 50;
                     ret = m_MOSTemp7;
                     break;
-                case (int)Temp.DrMOS8:
-                    if (bHWAction && SystemInfor((int)Temp.DrMOS8) != "")
+                case (int)MS7721_7.Temp.DrMOS8:
+                    if (bHWAction && SystemInfor((int)MS7721_7.Temp.DrMOS8) != "")
                         m_MOSTemp8 = 55;
                     ret = m_MOSTemp8;
                     break;
-                case (int)Temp.DrMOS9:
-                    if (bHWAction && SystemInfor((int)Temp.DrMOS9) != "")
+                case (int)MS7721_7.Temp.DrMOS9:
+                    if (bHWAction && SystemInfor((int)MS7721_7.Temp.DrMOS9) != "")
                         m_MOSTemp9 = 60;
                     ret = m_MOSTemp9;
                     break;
-                case (int)Temp.DrMOS10:
-                    if (bHWAction && SystemInfor((int)Temp.DrMOS10) != "")
+                case (int)MS7721_7.Temp.DrMOS10:
+                    if (bHWAction && SystemInfor((int)MS7721_7.Temp.DrMOS10) != "")
                         m_MOSTemp10 = 65;
                     ret = m_MOSTemp10;
                     break;
@@ -3401,22 +3401,18 @@ namespace CommandCenter.MB.AMD.FM2
         }
         public static class SP1
         {
-            public enum CMOS
-            {
-                CPU_ADVANCE_MULTIPLIER = 40300000,
-                LOADLINE_MODE,
-                LOADLINE_MODE2,
-                GPUCLOCK_MODE
-            }
             public enum CONTROL
             {
-                CPU = 40500000,
-                SYSTEM1,
-                SYSTEM2
+                SYSTEM1 = 93000,
+                SYSTEM2,
+                CPU
             }
             public enum FAN
             {
-                CPU_CONTROL = 40600000,
+                CPU = 93003,
+                SYSTEM1,
+                SYSTEM2,
+                CPU_CONTROL,
                 SYSTEM_CONTROL1,
                 SYSTEM_CONTROL2,
                 NUM_ADDR,
@@ -3431,36 +3427,40 @@ namespace CommandCenter.MB.AMD.FM2
                 SYSTEM_MIN_SPEED2,
                 SYSTEM_MAX_SPEED2,
                 SYSTEM_LOW_TEMP2,
-                SYSTEM_HIGH_TEMP2,
-                CPU,
-                SYSTEM1,
-                SYSTEM2
+                SYSTEM_HIGH_TEMP2
+            }
+            public enum CMOS
+            {
+                GPUCLOCK_MODE = 93022,
+                CPU_ADVANCE_MULTIPLIER,
+                LOADLINE_MODE,
+                LOADLINE_MODE2
             }
             public enum AUTOFAN
             {
-                CPU = 40900000,
+                CPU = 93026,
                 SYSTEM1,
                 SYSTEM2
             }
             public enum NUM_ADDR
             {
-                CPU = 41100000
+                CPU = 93029
             }
             public enum TEMPCONTROL
             {
-                CPU = 41200000,
+                CPU = 93030,
                 SYSTEM1,
                 SYSTEM2
             }
             public enum DEFAULT
             {
-                CPU = 41500000,
+                CPU = 93033,
                 SYSTEM1,
                 SYSTEM2
             }
             public enum CHECKBOX
             {
-                CPU_VR_VOLTAGE = 41800000,
+                CPU_VR_VOLTAGE = 93036,
                 LOADLINE,
                 CPU_OC_MODE,
                 VCORE_TOLERANCE,
@@ -3468,9 +3468,16 @@ namespace CommandCenter.MB.AMD.FM2
                 COMPENSATION_CPU,
                 GPUCLOCK_MODE
             }
-            public enum SYSINFO
+            public static class SYSINFO
             {
-                INFO = 41900000
+                public enum INFO
+                {
+                    CHIPSET_VENDOR = 93043,
+                    MAINBOARD_AUX_VENDOR,
+                    VGA_VENDOR,
+                    SUPERIO_VENDOR,
+                    SUPERIO_CHIP
+                }
             }
         }
         public enum Chipset

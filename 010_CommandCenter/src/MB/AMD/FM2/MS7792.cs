@@ -4309,13 +4309,14 @@ namespace CommandCenter
 {
     public static class SuperIOW83627
     {
-        public const int EX_VOLTAGE_PARAMETER = 0;
-        public const int GPIO2_PORT = 1;
-        public const int GPIO1_PORT = 2;
-        public const int GPIO7_PORT = 3;
+        public const int GPIO2_PORT = 94000;
+        public const int GPIO1_PORT = 94001;
+        public const int GPIO7_PORT = 94002;
         public enum DEVICE_REG
         {
-            FAN1_STATUS_L = 32100000,
+            TEMP3_TEMP = 94003,
+            TEMP4_TEMP,
+            FAN1_STATUS_L,
             FAN2_STATUS_L,
             FAN3_STATUS_L,
             HW_FAN3_DATA,
@@ -4330,7 +4331,6 @@ namespace CommandCenter
             FAN3_CONIL,
             HW_FAN3_CFG,
             HW_FAN4_CFG,
-            TEMP4_TEMP,
             TEMP_CNFIL,
             SF3_DUTY_FANOUT_CFG,
             FAN1_MINSPEEDIL,
@@ -4344,12 +4344,15 @@ namespace CommandCenter
             FAN3_MINSPEEDIL,
             FAN3_FULL_SPEEDL,
             FANOUT3_TEMPSET,
-            FANOUT3_CRITTEMP,
-            TEMP3_TEMP
+            FANOUT3_CRITTEMP
+        }
+        public enum EX_VOLTAGE_PARAMETER
+        {
+            VSB = 94034
         }
         public enum DEVICE_GPIO_BIT
         {
-            GPIO2_BIT1 = 32200000,
+            GPIO2_BIT1 = 94035,
             GPIO1_BIT1,
             GPIO7_BIT5,
             GPIO7_BIT6,

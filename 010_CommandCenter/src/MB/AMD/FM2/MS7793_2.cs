@@ -3928,9 +3928,13 @@ namespace CommandCenter.MB.AMD.FM2
         #endregion
         public static class HardWareMoniter
         {
-            public enum MS7693_2
+            public static class MS7693_2
             {
-                HardWareTemperature = 7700000
+                public enum HardWareTemperature
+                {
+                    ADCPU = 92000,
+                    ADSYSTEM
+                }
             }
         }
         public enum SystemStatus
@@ -3995,9 +3999,16 @@ namespace CommandCenter.MB.AMD.FM2
         }
         public static class SiSoftware
         {
-            public enum SystemInfo
+            public static class SystemInfo
             {
-                TEMP_MONITOR_TYPE = 7500000
+                public enum TEMP_MONITOR_TYPE
+                {
+                    TYPE_CPU_TEMP = 91000,
+                    TYPE_SSYS_TEMP,
+                    TYPE_NBC_TEMP,
+                    TYPE_CPU_TEMP_DIO,
+                    TYPE_MAX_CPU_TEMP
+                }
             }
         }
         public static class HardWareMoniter_Define
