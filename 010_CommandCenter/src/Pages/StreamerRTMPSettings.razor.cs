@@ -378,42 +378,42 @@ namespace CommandCenter.Pages
         /// </summary>
         private AudioPairFlags AudioPair1Flag
         {
-            get => AudioPairFlags.SP1_LeftChannel | AudioPairFlags.SP1_RightChannel;
+            get => AudioPairFlags.AudioPair1;
             set => DerivedViewModel.FirstAudioPairSelected = true;
         }
         private AudioPairFlags AudioPair2Flag
         {
-            get => AudioPairFlags.SP2_LeftChannel | AudioPairFlags.SP2_RightChannel;
+            get => AudioPairFlags.AudioPair2;
             set => DerivedViewModel.SecondAudioPairSelected = true;
         }
         private AudioPairFlags AudioPair3Flag
         {
-            get => AudioPairFlags.SP3_LeftChannel | AudioPairFlags.SP3_RightChannel;
+            get => AudioPairFlags.AudioPair3;
             set => DerivedViewModel.ThirdAudioPairSelected = true;
         }
         private AudioPairFlags AudioPair4Flag
         {
-            get => AudioPairFlags.SP4_LeftChannel | AudioPairFlags.SP4_RightChannel;
+            get => AudioPairFlags.AudioPair4;
             set => DerivedViewModel.FourthAudioPairSelected = true;
         }
         private AudioPairFlags AudioPair5Flag
         {
-            get => AudioPairFlags.SP5_LeftChannel | AudioPairFlags.SP5_RightChannel;
+            get => AudioPairFlags.AudioPair5;
             set => DerivedViewModel.FifthAudioPairSelected = true;
         }
         private AudioPairFlags AudioPair6Flag
         {
-            get => AudioPairFlags.SP6_LeftChannel | AudioPairFlags.SP6_RightChannel;
+            get => AudioPairFlags.AudioPair6;
             set => DerivedViewModel.SixthAudioPairSelected = true;
         }
         private AudioPairFlags AudioPair7Flag
         {
-            get => AudioPairFlags.SP7_LeftChannel | AudioPairFlags.SP7_RightChannel;
+            get => AudioPairFlags.AudioPair7;
             set => DerivedViewModel.SeventhAudioPairSelected = true;
         }
         private AudioPairFlags AudioPair8Flag
         {
-            get => AudioPairFlags.SP8_LeftChannel | AudioPairFlags.SP8_RightChannel;
+            get => AudioPairFlags.AudioPair8;
             set => DerivedViewModel.EightAudioPairSelected = true;
         }
         /// <summary>

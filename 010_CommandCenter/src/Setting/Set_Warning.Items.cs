@@ -39,6 +39,13 @@ namespace CommandCenter.Setting
 
         private string WarningFile { get { return MOTHERBOARD_VARIABLE.strWindir + @"PELRAVEL\Command Center\Warning.wr"; } }
 
+        /// <summary>The rows the constructor made go into the window's scrolling area.</summary>
+        private void ShowRows(object sender, RoutedEventArgs e)
+        {
+            if (ScrollViewer.Content == null)
+                ScrollViewer.Content = stack_main;
+        }
+
         /// <summary>A limit as text; an empty or unreadable text is "no limit" (-1).</summary>
         private static double StringToDouble(string s)
         {

@@ -52,5 +52,7 @@ namespace CommandCenter.ViewModels
         /// </summary>
         [EnumMember(Value = "Invalid")]
         Level_Invalid = 17,
+        [EnumMember(Value = "6")]
+        Level_6 = 18,
     }
 }

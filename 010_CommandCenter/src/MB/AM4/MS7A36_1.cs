@@ -149,7 +149,7 @@ namespace CommandCenter.MB.AM4
 
             // Only the low nibble of the CPU fan mode matters. 0x02 sets nCPUtemp to 145, 0x08
             // sets it to 9, and any other mode leaves it as it was.
-            fan = (byte)Class_PELRAVELSuperIOService.hw_getnFanMode(Mainboard.nCPUFan_Bank, 0x00);
+            fan = (byte)Class_PELRAVELSuperIOService.hw_getnFanMode(nCPUFan_Bank, 0x00);
             switch (fan & 0x0F)
             {
                 case 0x02:

@@ -29,7 +29,7 @@ namespace CommandCenter.MB.AM4
             // Only the low nibble of the CPU fan bank mode counts. Mode 0x2 selects channel 0x91,
             // mode 0x8 selects channel 0x9, and any other value keeps the inherited channel.
             // getTemp's Summit and Pinnacle offsets apply only on channel 0x9.
-            switch (Class_PELRAVELSuperIOService.hw_getnFanMode(Mainboard.nCPUFan_Bank, 0) & 0xF)
+            switch (Class_PELRAVELSuperIOService.hw_getnFanMode(nCPUFan_Bank, 0) & 0xF)
             {
                 case 0x2:
                     this.nCPUtemp = 0x91;

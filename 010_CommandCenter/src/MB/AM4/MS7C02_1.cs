@@ -246,7 +246,7 @@ namespace CommandCenter.MB.AM4
                         {
                             // VRM temperatures come from sensor indexes 0 and 1 of the secondary
                             // monitor, not from the Super I/O registers used above.
-                            byte temp_vrm1 = Class_PELRAVELSuperIOService.hw7_GetTemperature(0);
+                            byte temp_vrm1 = (byte)Class_PELRAVELSuperIOService.hw7_GetTemperature(0);
                             m_SYSTemp3 = temp_vrm1 < 0xff ? temp_vrm1 : m_SYSTemp3;
                         }
                     }
@@ -257,7 +257,7 @@ namespace CommandCenter.MB.AM4
                     {
                         if (SystemInfor((int)SYSTEMINFOR.SI_TEMPERATURE_VRM2) != "")
                         {
-                            byte temp_vrm2 = Class_PELRAVELSuperIOService.hw7_GetTemperature(1);
+                            byte temp_vrm2 = (byte)Class_PELRAVELSuperIOService.hw7_GetTemperature(1);
                             m_SYSTemp4 = temp_vrm2 < 0xff ? temp_vrm2 : m_SYSTemp4;
                         }
                     }

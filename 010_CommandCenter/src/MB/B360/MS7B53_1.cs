@@ -1934,23 +1934,23 @@ namespace CommandCenter.MB.B360
 				case (int)TEMP.TEMP_NB:
 					result = "";
 					break;
-				case (int)SystemInfor.IOINFORMATION.LANCHIP:
+				case (int)IOINFORMATION.LANCHIP:
 					result = "Realtek";
 					break;
-				case (int)SystemInfor.IOINFORMATION.ETHERNET:
+				case (int)IOINFORMATION.ETHERNET:
 					break;
-				case (int)SystemInfor.IOINFORMATION.AUDIOCHIP:
+				case (int)IOINFORMATION.AUDIOCHIP:
 					result = "Realtek";
 					break;
-                case (int)SystemInfor.IOINFORMATION.USB_F:
+                case (int)IOINFORMATION.USB_F:
                     result = "1";
                     break;
-                case (int)SystemInfor.IOINFORMATION.DEBUG_PORT_FLAG:
+                case (int)IOINFORMATION.DEBUG_PORT_FLAG:
                     // Convert.ToByte throws for values above 255. Only bit 7 sets the flag.
                     byte Debug_port = (byte)Convert.ToByte(Class_PELRAVELCommService.get_NewBios());
                     result = ((Debug_port >> 7) == 1) ? "1" : "";
                     break;
-                case (int)SystemInfor.IOINFORMATION.USB_C:                   
+                case (int)IOINFORMATION.USB_C:                   
                     byte USBC_port = (byte)Convert.ToByte(Class_PELRAVELCommService.get_NewFlag());
                     // Only bit 6 is kept, so the shift yields 0 or 1.
                     USBC_port = (byte)(USBC_port & 0x40);
@@ -2095,9 +2095,9 @@ namespace CommandCenter.MB.B360
 				case (int)GTINFORMATION.FSB:
 				case (int)GTINFORMATION.DMI_FREQUENCY:
 				case (int)GTINFORMATION.FIVR_VOLTAGE:
-				case (int)SystemInfor.IOINFORMATION.LANCHIP:
-				case (int)SystemInfor.IOINFORMATION.ETHERNET:
-				case (int)SystemInfor.IOINFORMATION.AUDIOCHIP:
+				case (int)IOINFORMATION.LANCHIP:
+				case (int)IOINFORMATION.ETHERNET:
+				case (int)IOINFORMATION.AUDIOCHIP:
 				case (int)Voltage.VOLTAGE_GPUVID:
 				case (int)Voltage.VOLTAGE_GPURATIO:
 				case (int)Voltage.VOLTAGE_CPURATIO:
@@ -2177,6 +2177,21 @@ namespace CommandCenter.MB.B360
          VOLTAGE_HW5,
          VOLTAGE_HW6,
          VOLTAGE_HW7
+     }
+     public enum IOINFORMATION
+     {
+         LANCHIP = 50200000,
+         ETHERNET,
+         AUDIOCHIP,
+         USB_F,
+         DEBUG_PORT_FLAG,
+         USB_C
+     }
+     public enum GTINFORMATION
+     {
+         FSB = 50100000,
+         DMI_FREQUENCY,
+         FIVR_VOLTAGE
      }
  }
 }

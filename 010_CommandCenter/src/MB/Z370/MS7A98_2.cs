@@ -61,7 +61,7 @@ namespace CommandCenter.MB.Z370
             bGP80 = iGP80 == 1;
             // G_21 reading true means bSeparate is false, which hides the PLL and ST V6 rails.
             if (Class_PELRAVELCommService.GetIntelGPIO(CommandCenter.Class.Class_PELRAVELCommService.GPP_G.G_21) == true) bSeparate = false; else bSeparate = true;
-            byte byteValue = Class_MSISMBService.ByteRead(0xE0, 0x24);
+            byte byteValue = (byte)Class_MSISMBService.ByteRead(0xE0, 0x24);
             // 0xE0 is VOL1_SLV. A reading of 0 or 0xFF from its register 0x24 selects VOL1_2_SLV
             // for every core voltage access.
             if (byteValue == 0 || byteValue == 0xff)  newVCore = true; else newVCore = false;
