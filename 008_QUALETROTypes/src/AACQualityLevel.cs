@@ -12,4 +12,8 @@ public enum AACQualityLevel
     /// LevelUnknown is negative, away from the real levels.
     /// </summary>
     LevelUnknown = -1,
+    High = 3,
+    MediumHigh = 4,
+    MediumLow = 5,
+    Low = 6,
 }

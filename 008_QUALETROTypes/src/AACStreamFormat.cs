@@ -9,5 +9,7 @@ public enum AACStreamFormat
     /// </summary>
     [Obsolete("This has never been properly supported and is now deprecated", true)]
     ADIF = 2,
-    Unknown = -1
+    Unknown = -1,
+    LOAS_HEv1 = 3,
+    LOAS_HEv2 = 4,
 }

@@ -11,4 +11,5 @@ public enum AVCombination
     /// </summary>
     AudioAndVideo = Audio | Video,
     Ancillary = 4,
+    V0 = 8,
 }

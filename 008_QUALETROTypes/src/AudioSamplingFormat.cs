@@ -20,4 +20,5 @@ public enum AudioSamplingFormat
     SampleAt16Bit16Ch48000Hz = 1024,
     /// <summary>24-bit linear PCM, stereo, 48 kHz.</summary>
     L24 = 2048,
+    Aux = 4096,
 }

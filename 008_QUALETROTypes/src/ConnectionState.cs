@@ -18,4 +18,10 @@ public enum ConnectionState
     FailSafe = 5,
 
     NoInput = 6,
+    Unknown = 7,
+    Vallid = 8,
+    Unattempted = 9,
+    ToBeInvaliddated = 10,
+    ToBeDeleted = 11,
+    Fallback = 12,
 }

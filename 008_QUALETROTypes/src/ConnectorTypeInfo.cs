@@ -3,7 +3,7 @@ namespace QUALETRO.Types;
 public enum ConnectorTypeInfo
 {
     /// <summary>
-    /// Numbered by position: NONE is 6; HDMI and IP, added after it, are 7 and 8.
+    /// Numbered by position, with NONE last.
     /// </summary>
     SDI1,
     SDI2,
@@ -11,7 +11,7 @@ public enum ConnectorTypeInfo
     SDI4,
     XLR,
     TRS,
-    NONE,
     HDMI,
     IP,
+    NONE,
 }

@@ -19,4 +19,6 @@ public enum ConnectorsType
 
     /// <summary>Network (RJ45) port; on a decoder it is the stream input.</summary>
     Rj45 = 6,
+    Local = 7,
+    Optical = 8,
 }

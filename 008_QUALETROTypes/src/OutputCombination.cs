@@ -20,6 +20,7 @@ namespace QUALETRO.Types
         AudioAndVideo       = 2,
 
         [EnumValue("Audio, Video and Vanc")]
-        AudioVideoAndVanc   = 3
+        AudioVideoAndVanc   = 3,
+        VideoAndAnc = 4,
     }
 }

@@ -30,5 +30,9 @@ namespace QUALETRO.Types
         
         [EnumValue("YUV 4:0:0 10-bits")]
         YUV400_10bits = 9,
+        UYVY = 10,
+        YCbCr444_10bit = 11,
+        UHD2160 = 12,
+        Agnostic = 13,
     }
 }

@@ -260,5 +260,7 @@ namespace QUALETRO.Types
         /// Add new codes only with new numbers. Existing values are persisted and compared.
         /// </summary>
         PipelineRuleViolationFailure = 5010,
+        NotImplemented = 5011,
+        NotRun = 5012,
     }
 }

@@ -15,6 +15,8 @@ namespace QUALETRO.Types
         /// Encoder sends a stream that will be seen by all the elements on the network. Decoders can receive it simultaneously with other decoders.
         /// Depending on the network topology, this may affect bandwidth; the encoder will send only a single copy and other network elements >(i.e. ethernet switch) will replicate/forward if needed. 
         /// </summary>
-        Multicast
+        Multicast,
+        Destination,
+        PortBased,
     }
 }

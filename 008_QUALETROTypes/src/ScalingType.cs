@@ -14,5 +14,6 @@ namespace QUALETRO.Types
         ScaleToFillButKeepContentAspectRatio = 3,
 
         ScaleToFitAllContent = 4,
+        Pillarbox = 5,
     }
 }

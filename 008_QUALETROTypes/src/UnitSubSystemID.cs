@@ -28,6 +28,10 @@ namespace QUALETRO.Types
         /// <summary>
         /// Monarch Edge Encoder Decoder.
         /// </summary>
-        MonarchEdgeEncoderDecoder = 0x603102B
+        MonarchEdgeEncoderDecoder = 0x603102B,
+        MonarchEdgeEncoder10BitTwoTwo = 0x600102C,
+        MonarchEdgeEncoder10BitThreeOne = 0x600102D,
+        MonarchEdgeEncoder10BitThreeOneGenlockIn = 0x600102E,
+        MonarchEdgeEncoder10BitTwoTwoGenlockIn = 0x600102F,
     }
 }

@@ -11,5 +11,10 @@ namespace QUALETRO.Types
         /// Stop comes first, so it is 0 and the default value.
         /// </summary>
         Start,
+        Passthrough,
+        Talkback,
+        RecordExecute,
+        KeepFile,
+        Enable,
     }
 }

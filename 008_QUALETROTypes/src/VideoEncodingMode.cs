@@ -36,6 +36,11 @@ namespace QUALETRO.Types
         /// Used for low latency but with some image quality degradation.
         /// </summary>
         [EnumValue("Optimized for low latency")]
-        RateControlMedLatency
+        RateControlMedLatency,
+        CAVLC_3,
+        Artificial_Main_2,
+        Artificial_Main_1,
+        Normal_Main_0,
+        IBP,
     }
 }

@@ -39,6 +39,9 @@ namespace QUALETRO.Types
         /// Profile for editing and post production SDI broadcast
         /// Special profile for very low bitrates only 
         /// </summary>
-        Cavlc444Intra
+        Cavlc444Intra,
+        H264OpenGop,
+        H264OpenGopHigh,
+        HEVCOpenGop,
     }
 }

@@ -6,6 +6,18 @@ namespace QUALETRO.Types.Extensions
     /// </summary>
     public static class AudioPairExtensions
     {
+        /// <summary>
+        /// The same tests on a mask held as the flags type.
+        /// </summary>
+        public static bool IsFirstPairEnabled(this AudioPairFlags value) => IsFirstPairEnabled((int)value);
+        public static bool Is2ndPairEnabled(this AudioPairFlags value) => Is2ndPairEnabled((int)value);
+        public static bool Is3rdPairEnabled(this AudioPairFlags value) => Is3rdPairEnabled((int)value);
+        public static bool Is4thPairEnabled(this AudioPairFlags value) => Is4thPairEnabled((int)value);
+        public static bool Is5thPairEnabled(this AudioPairFlags value) => Is5thPairEnabled((int)value);
+        public static bool Is6thPairEnabled(this AudioPairFlags value) => Is6thPairEnabled((int)value);
+        public static bool Is7thPairEnabled(this AudioPairFlags value) => Is7thPairEnabled((int)value);
+        public static bool Is8thPairEnabled(this AudioPairFlags value) => Is8thPairEnabled((int)value);
+
         public static bool IsFirstPairEnabled(this int value)
         {
             return IsPairEnabled(value, AudioPairFlags.AudioPair1);
