@@ -1504,7 +1504,7 @@ namespace QUALETRO.Device.ServiceInterface
          */
         private ProcessorSourceLayout GetProcessorLayout(ProcessorLayout? layout, AVProcessor processorModule)
         {
-            var sv2Path = "/usr/local/QUALETRO/CommandCenter";
+            var sv2Path = DevicePaths.Map("/usr/local/QUALETRO/CommandCenter");
             var wwwRootPath = "wwwroot";
             var edgePath = "edge";
 
