@@ -1,4 +1,4 @@
-// Built part of Setting/Set_Warning.5.xaml.cs: that file stays out of the build because another piece holds some of its members; this copy keeps the rest of it unchanged.
+// Built part of Setting/Set_Warning.5.xaml.cs: that file stays out of the build because another piece holds some of its members; this copy keeps the rest of it unchanged. WarningItem is public here: the built GetEnumDescription(WarningItem) is public.
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -15,7 +15,7 @@ namespace CommandCenter.Setting
         /// Members take implicit values in declaration order, so ShowAll is 0 and CPUFan is 5;
         /// inserting or reordering a member shifts every later value.
         /// </summary>
-        private enum WarningItem
+        public enum WarningItem
         {
             ShowAll,
             _3V, _5V, _12V, Vcore,
