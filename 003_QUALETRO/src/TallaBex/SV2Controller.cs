@@ -182,12 +182,19 @@ namespace TallaBex
         public async Task<Tuple<Result, UnitSnapshot>> SetSettingsAsync(string uuid, Uri uri, Settings settings, SettingsExtraData extraData, CancellationToken cancelToken, Credentials credentials = null)
         {
             Log.DebugFormat("{0}{1}[Unit-control]{1}{2}{1}Sending settings", Log.GetCallSite(nameof(SetSettingsAsync)), Log.Separator, uuid);
-            SetSettingsRequestResponse response = await SendAsync(uri, credentials, client => client.PutAsync(new SetSettingsRequest { Settings = settings, ExtraData = extraData }, cancelToken)).ConfigureAwait(false);
+
+            // Module links travel as module ID markers: a copy of the settings is sent frozen, and
+            // the returned context is unfrozen, as the context retriever does.
+            Settings sentSettings = settings.DeepClone() as Settings;
+            sentSettings.Pipeline?.FreezeForSerialization();
+            SetSettingsRequestResponse response = await SendAsync(uri, credentials, client => client.PutAsync(new SetSettingsRequest { Settings = sentSettings, ExtraData = extraData }, cancelToken)).ConfigureAwait(false);
 
             if (response == null)
             {
                 return new Tuple<Result, UnitSnapshot>(null, null);
             }
+
+            response.Context?.Settings?.Pipeline?.UnfreezeFromSerialization();
 
             UnitSnapshot snapshot = null;
             if (response.Result.IsSuccess && response.Context != null)

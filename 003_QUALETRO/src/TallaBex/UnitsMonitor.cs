@@ -273,6 +273,7 @@ namespace TallaBex
         {
           IRestWebServiceClient client = scope.Resolve<IRestWebServiceClient>(new NamedParameter("urn", snapshot.Urn), new NamedParameter("uri", snapshot.Uri));
           Settings defaultSettings = await client.GetAsync(new GetDefaultSettingsRequest(), cancelToken).ConfigureAwait(false);
+          defaultSettings?.Pipeline?.UnfreezeFromSerialization();
 
           lock (snapshot.SyncLock)
           {
