@@ -50,7 +50,7 @@ namespace CommandCenter.Pages
                 string Css = "component-box";
                 // Any invalid-property flag, not just a specific one, switches the card to the
                 // invalid style.
-                if (streamerViewModel.InvalidProperties != StreamerInvalidProperties.None)
+                if (streamerViewModel.InvalidProperties != InvalidPropertyForStreamers.None)
                 {
                     Css = "component-box-invalid";
                 }

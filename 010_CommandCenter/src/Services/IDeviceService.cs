@@ -67,8 +67,8 @@ namespace CommandCenter.Services
         public Task ForceRebootAsync(string physicalAddress, Uri uri);
         public Task<List<User>> GetUsersAsync(CancellationToken token);
         public Task<bool> IsDefaultAdminAccountActiveAsync(CancellationToken token);
-        public Task<Result> RebootAsync(CancellationToken token);
-        public Task<Result> ResetSettingsAsync(CancellationToken token);
+        public Task<Result> RebootAsync(CancellationToken token = default);
+        public Task<Result> ResetSettingsAsync(CancellationToken token = default);
         public Task<RegisterTallyResponse> RegisterTallySelfAsync(RegisterTallyRequest settings, CancellationToken token);
         public Task<RegisterTallyResponse> RegisterTallyAsync(Uri otherDevice, RegisterTallyRequest settings, CancellationToken token);
         public Task<UnRegisterTallyResponse> UnRegisterTallySelfAsync(QUALETRO.WebServiceModel.UnRegisterTallyRequest settings, CancellationToken token);
@@ -77,10 +77,10 @@ namespace CommandCenter.Services
         /// The returned int is the value the unit reports back, which can differ from the requested
         /// gain when the unit adjusts it.
         /// </summary>
-        public Task <Tuple<Result, int>> SetAudioInputGainAsync(int portIndex, int gain, CancellationToken token);
-        public Task<Result> SetAudioInputMudeAsync(int portIndex, bool mute, CancellationToken token);
-        public Task<Tuple<Result, int>> SetAudioOuputVolumeAsync(int portIndex, int volume, CancellationToken token);
-        public Task<Result> SetAudioOutputMuteAsync(int portIndex, bool mute, CancellationToken token);
+        public Task <Tuple<Result, int>> SetAudioInputGainAsync(int portIndex, int gain, CancellationToken token = default);
+        public Task<Result> SetAudioInputMudeAsync(int portIndex, bool mute, CancellationToken token = default);
+        public Task<Tuple<Result, int>> SetAudioOuputVolumeAsync(int portIndex, int volume, CancellationToken token = default);
+        public Task<Result> SetAudioOutputMuteAsync(int portIndex, bool mute, CancellationToken token = default);
         public Task<SetTallyStatusResponse> SetTallyStateAsync(SetTallyStatusRequest settings, CancellationToken token);
         /// <summary>
         /// When otherDevice is null the request goes to the connected unit.

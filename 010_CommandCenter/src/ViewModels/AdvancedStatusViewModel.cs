@@ -1,5 +1,6 @@
 using CommandCenter.Data;
 using CommandCenter.Services;
+using NuGet.Packaging;
 using QUALETRO.Types;
 using QUALETRO.Types.Decoder;
 using System;

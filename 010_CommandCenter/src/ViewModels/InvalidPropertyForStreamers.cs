@@ -71,4 +71,11 @@ public enum InvalidPropertyForStreamers : ulong
     /// Bit 49; the next free value is 1125899906842624UL.
     /// </summary>
     InvalidProtocolConnectionBondingDecoder = 562949953421312UL,
+    MulticastPort_AlreadyInUse = 1125899906842624UL,
+    Username_EmptyOrOutOfRange = 2251799813685248UL,
+    Password_EmptyOrOutOfRange = 4503599627370496UL,
+    Timeout_TooShort = 9007199254740992UL,
+    StreamingNetworkInterface = 18014398509481984UL,
+    ModulationMode_CantStart = 36028797018963968UL,
+    AllInvalid = ulong.MaxValue,
 }

@@ -549,7 +549,7 @@ namespace CommandCenter.ViewModels
 
                         if (count >= 1)
                         {
-                            if (parentEncoder?.Settings.Audio.Profile != AACStreamProfile.HighEfficiency || parentEncoder?.Settings.Audio.StreamFormat != AACStreamFormat.Raw)
+                            if (parentEncoder?.Settings.Audio.Profile != AACProfile.HEV1 || parentEncoder?.Settings.Audio.StreamFormat != AACStreamFormat.Raw)
                             {
                                 return true;
                             }
@@ -646,7 +646,7 @@ namespace CommandCenter.ViewModels
                         // profile or format limits the stream to a single pair.
                         if (count > 1)
                         {
-                            if (parentEncoder?.Settings.Audio.Profile != AACStreamProfile.HighEfficiency || parentEncoder?.Settings.Audio.StreamFormat != AACStreamFormat.Raw)
+                            if (parentEncoder?.Settings.Audio.Profile != AACProfile.HEV1 || parentEncoder?.Settings.Audio.StreamFormat != AACStreamFormat.Raw)
                             {
                                 oldVersion |= InvalidPropertyForStreamers.TooManyAudioPairs;
                             }
@@ -673,7 +673,7 @@ namespace CommandCenter.ViewModels
 
             this.InvalidProperties = oldVersion;
 
-            this.UpdateHasInvalidSettings(this.InvalidProperties != InvalidPropertyForStreamers.Success);
+            this.UpdateHasInvalidSettings(this.InvalidProperties != InvalidPropertyForStreamers.None);
         }
 
         /// <summary>

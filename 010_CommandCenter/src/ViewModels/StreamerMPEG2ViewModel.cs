@@ -366,7 +366,7 @@ namespace CommandCenter.ViewModels{
                         //Traff16 Only:
                         //                          - AAC-LD not allowed when more than one pixel pair (64 max) 128, 192 and 256 kbps are disabled.
                         //                          - PCM only available when only Uncomp & 22.2 profiles are selected
-                        if (audioPairCount >= 1 && (parentEncoder?.Settings.Audio.Profile != AudioProfiles.AAC_LC || 
+                        if (audioPairCount >= 1 && (parentEncoder?.Settings.Audio.Profile != AACProfile.LC || 
                             parentEncoder?.Settings.Audio.StreamFormat != global::QUALETRO.Types.AACStreamFormat.ADTS))
                         {
                             //Streamer cannot contain more than 1 traff16 AudioPair
@@ -680,7 +680,7 @@ namespace CommandCenter.ViewModels{
                     if (audioPairCount > 1)
                     {
                         //Check max channel count
-                        if (parentEncoder?.Settings.Audio.Profile != AudioProfiles.AAC_LC || parentEncoder?.Settings.Audio.StreamFormat != global::QUALETRO.Types.AACStreamFormat.ADTS)
+                        if (parentEncoder?.Settings.Audio.Profile != AACProfile.LC || parentEncoder?.Settings.Audio.StreamFormat != global::QUALETRO.Types.AACStreamFormat.ADTS)
                         {
                             // Traff16 Only:
                             //          - AAC-LD not allowed when more than one pixel pair (64 max) 128, 192 and 256 kbps are disabled.

@@ -501,7 +501,7 @@ namespace CommandCenter.ViewModels
                         }
                         // Returns true, which limits the selection to stereo, when any pair is
                         // selected and the encoder is not using AAC Low Complexity with ADTS.
-                        if (chansNumber >= 1 && (parentEncoder?.Settings.Audio.Profile != EncoderAACProfile.LowComplexity
+                        if (chansNumber >= 1 && (parentEncoder?.Settings.Audio.Profile != AACProfile.LC
                             || parentEncoder?.Settings.Audio.StreamFormat != AACStreamFormat.ADTS))
                         // A pair is selected AND the profile is NOT LC OR the format is NOT ADTS
                         {
@@ -1012,7 +1012,7 @@ namespace CommandCenter.ViewModels
                     Encoder currentEncoder = pipelineService.Pipeline.Modules.First(m => m is Encoder && (m as Encoder).ModuleID == StreamerModule.In.ModuleID) as Encoder;
                     // More than one selected pair is allowed only with the AAC Low Complexity
                     // profile and ADTS format. With one pair, any profile or format is accepted.
-                    if (chans > 1 && (currentEncoder?.Settings.Audio.Profile != EncoderAACProfile.LowComplexity
+                    if (chans > 1 && (currentEncoder?.Settings.Audio.Profile != AACProfile.LC
                             || currentEncoder?.Settings.Audio.StreamFormat != AACStreamFormat.ADTS) )
                     {
                         newInvalidProperties |= InvalidPropertyForStreamers.TooManyAudioPairs;
