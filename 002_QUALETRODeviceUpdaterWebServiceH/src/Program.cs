@@ -17,12 +17,18 @@ namespace QUALETRO.Device.Updater.WebServiceHost
         private static readonly ILog Log = LogManager.GetLogger(typeof(Program));
         private static WatchdogProcessInit initProcess = new WatchdogProcessInit();
 
-        private static HttpWebRequest request;
         public static bool OnIsAlive()
         {
             bool result = false;
             try
             {
+                // A request is answered once (later calls return that first answer): each check sends a new one.
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:8090//api/updater/alive");
+                request.Proxy = null;
+                request.Accept = "application/json";
+                request.ContentType = "application/json";
+                request.Method = "GET";
+
                 using (WebResponse response = request.GetResponse())
                 {
 
@@ -82,12 +88,6 @@ namespace QUALETRO.Device.Updater.WebServiceHost
                     wd.NotifySd(0, "WATCHDOG=1");
                 }
                 initProcess.Complete();
-
-                request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:8090//api/updater/alive");
-                request.Proxy = null;
-                request.Accept = "application/json";
-                request.ContentType = "application/json";
-                request.Method = "GET";
 
                 //Run watchdog
                 wd.Run();
