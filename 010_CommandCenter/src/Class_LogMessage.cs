@@ -51,6 +51,30 @@ namespace CommandCenter
         }
 
         /// <summary>
+        /// True while another process holds the file open (it cannot be opened for exclusive
+        /// reading); false when it can, or when it does not exist.
+        /// </summary>
+        internal static bool IsFileLocked(string sPath)
+        {
+            try
+            {
+                using (FileStream stream = new FileStream(sPath, FileMode.Open, FileAccess.Read, FileShare.None))
+                {
+                    stream.Close();
+                }
+            }
+            catch (FileNotFoundException)
+            {
+                return false;
+            }
+            catch (IOException)
+            {
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
         /// Parses hex text into a whole number, e.g. "1A" gives 1*16 + 10 = 26; letters past F and
         /// non-hex characters give wrong digits rather than an error.
         /// </summary>

@@ -470,6 +470,63 @@ namespace CommandCenter.Class
             }
         }
 
+        /// <summary>
+        /// One of the identity texts the service stored at start (such as "CPU_Socket"); when it
+        /// has none, the system's processor property Fallback (if any, with Suffix), else "".
+        /// </summary>
+        private string GetInfo(string Name, string Fallback = null, string Suffix = "")
+        {
+            if (Registry.LocalMachine.OpenSubKey(MSICPUDefault_key) == null)
+            {
+                Request("GetDefaultValue", ServiceCommand.WM_CPU_DEFAULT_MSG);
+                LockRead.Class_CPU = false;
+            }
+            string value = GetRegString(MSICPUDefault_key, Name, "");
+            if (string.IsNullOrEmpty(value) && Fallback != null)
+            {
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT " + Fallback + " FROM Win32_Processor"))
+                {
+                    foreach (ManagementObject item in searcher.Get())
+                    {
+                        value = Convert.ToString(item[Fallback]).Trim();
+                        if (value.Length > 0) value += Suffix;
+                        break;
+                    }
+                }
+            }
+            return value;
+        }
+
+        /// <summary>
+        /// Level 1 data and instruction cache sizes as the information page shows them.
+        /// </summary>
+        public void getCPUInfo_L1(ref string L1Data, ref string L1Inst)
+        {
+            L1Data = GetInfo("CPU_L1D");
+            L1Inst = GetInfo("CPU_L1I");
+        }
+
+        /// <summary>
+        /// Level 2 and level 3 cache sizes.
+        /// </summary>
+        public void getCPUInfo_Level(ref string Level2, ref string Level3)
+        {
+            Level2 = GetInfo("CPU_L2", "L2CacheSize", " KBytes");
+            Level3 = GetInfo("CPU_L3", "L3CacheSize", " KBytes");
+        }
+
+        /// <summary>
+        /// Socket, process technology, specification, package and instruction sets.
+        /// </summary>
+        public void getCPUInfo_Other(ref string Socket, ref string Technology, ref string Specification, ref string Package, ref string Instruction)
+        {
+            Socket = GetInfo("CPU_Socket", "SocketDesignation");
+            Technology = GetInfo("CPU_Technology");
+            Specification = GetInfo("CPU_Specification", "Name");
+            Package = GetInfo("CPU_Package");
+            Instruction = GetInfo("CPU_Instruction");
+        }
+
         public void getCPUCoreAndThreadNumber(ref int Core, ref int Thread)
         {
             Core = 0;

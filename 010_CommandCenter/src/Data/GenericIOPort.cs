@@ -20,7 +20,7 @@ namespace CommandCenter.Data
         /// Module and index are fixed for the life of the object. Name, signal presence and
         /// direction can be reassigned later, but nothing notifies listeners when they change.
         /// </summary>
-        public GenericIOPort(IModule module, int portIndex, string portName, bool isSignalPresent, ConnectorsDirection direction)
+        public GenericIOPort(IModule module, int portIndex, string portName, bool isSignalPresent, ConnectorsDirection direction = ConnectorsDirection.Input)
         {
             this.module = module;
             this.portIndex = portIndex;

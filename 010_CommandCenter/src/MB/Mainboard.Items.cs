@@ -6,6 +6,21 @@ namespace CommandCenter.MB
     /// </summary>
     public partial class Mainboard
     {
+        /// <summary>
+        /// LED names the LED page asks SystemInfor about.
+        /// </summary>
+        public enum SYSTEM_INFO
+        {
+            LED_1_NAME = 41000,
+            LED_2_NAME,
+            LED_3_NAME,
+            LED_4_NAME,
+            LED_5_NAME,
+            LED_6_NAME,
+            LED_7_NAME,
+            LED_8_NAME
+        }
+
         public enum CMOSITEM
         {
             PELRAVEL_SPEC_VOLTAGE_FOR_SIO = 29400000,

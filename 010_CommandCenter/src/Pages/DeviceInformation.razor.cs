@@ -6,6 +6,7 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.Extensions.Localization;
 using System.Net.NetworkInformation;
+using OperationalStatus = System.Net.NetworkInformation.OperationalStatus;
 
 namespace CommandCenter.Pages
 {

@@ -20,6 +20,7 @@ using System.Timers;
 using Radzen;
 using Radzen.Blazor;
 using Microsoft.JSInterop;
+using FileInfo = System.IO.FileInfo;
 
 namespace CommandCenter.Pages
 {

@@ -59,7 +59,7 @@ namespace CommandCenter.Pages
             InvokeAsync(StateHasChanged);
         }
 
-        protected async Task ComponentSelected()
+        protected void ComponentSelected()
         {
             if (IsClosing || isCreatingNewComponent)
             {
@@ -68,7 +68,7 @@ namespace CommandCenter.Pages
             }
 
             isSelected = true;
-            await SelectBtn_clicked.InvokeAsync(this);
+            _ = SelectBtn_clicked.InvokeAsync(this);
         }
 
         protected virtual void OnClose()

@@ -31,7 +31,7 @@ namespace CommandCenter.Pages
         private IStringLocalizer<StreamerMPEG2> localizer { get; set; }
    
 
-        public override BaseViewModel GetBaseViewModel() => netClientViewModel;
+        public override BaseViewModel GetBaseViewModel() => netClientViewModel as BaseViewModel;
         
         private string ComponentClass
         {

@@ -26,7 +26,7 @@ namespace CommandCenter.Pages
 
         public override BaseViewModel GetBaseViewModel()
         {
-            return streamerViewModel;
+            return streamerViewModel as BaseViewModel;
         }
 
         private bool IsAlone

@@ -88,7 +88,7 @@ namespace CommandCenter.Services
 		/// <summary>
 		/// Falls back to defaultName when no user name is configured for the connector.
 		/// </summary>
-		public string GetConnectorName(int portIndex, ConnectorsType type, ConnectorsDirection direction, string defaultName);
+		public string GetConnectorName(int portIndex, ConnectorsType type, ConnectorsDirection direction, string defaultName = null);
 
 		public IModule? GetReferenceSettingsModuleByID(Guid moduleId);
 	}

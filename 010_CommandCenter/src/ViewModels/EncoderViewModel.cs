@@ -58,7 +58,7 @@ namespace CommandCenter.ViewModels
         private static readonly List<VideoEncodingMode> StaticAvailableVideoEncodingModes = new List<VideoEncodingMode> { VideoEncodingMode.CAVLC_3, VideoEncodingMode.Artificial_Main_2, VideoEncodingMode.Artificial_Main_1, VideoEncodingMode.Normal_Main_0 };
         private static readonly List<AACProfile> StaticAvailableAACProfiles = new List<AACProfile> { AACProfile.LC, AACProfile.HEV1, AACProfile.HEV2 };
         private static readonly List<AACQualityLevel> StaticAvailableAACQualityLevels = new List<AACQualityLevel> { AACQualityLevel.High, AACQualityLevel.MediumHigh, AACQualityLevel.MediumLow, AACQualityLevel.Low };
-        private static readonly List<AACStreamFormat> StaticAvailableAACStreamFormats = new List<AACStreamFormat> { AACStreamFormat.ADTS, AACStreamFormat.ADIF, AACStreamFormat.LOAS_HEv1, AACStreamFormat.LOAS_HEv2, AACStreamFormat.Raw };
+        private static readonly List<AACStreamFormat> StaticAvailableAACStreamFormats = new List<AACStreamFormat> { AACStreamFormat.ADTS, AACStreamFormat.LOAS_HEv1, AACStreamFormat.LOAS_HEv2, AACStreamFormat.Raw };
         private static readonly List<AVCombination> StaticAvailableContentTypeUsages = new List<AVCombination> { AVCombination.AudioAndVideo, AVCombination.Video, AVCombination.Audio };
 
         private readonly IPipelineService pipelineService;

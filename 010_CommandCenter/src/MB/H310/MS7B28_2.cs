@@ -2458,15 +2458,18 @@ namespace CommandCenter.MB.H310
 
             return ret;
         }
+        /// <summary>
+        /// Register codes named by their value (REF129 is 129, REFDF is 0xDF).
+        /// </summary>
         public enum REFCONSTANTS
         {
-            HEX2DEC_REF129 = 14000000,
-            HEX2DEC_REF80,
-            HEX2DEC_REF100,
-            HEX2DEC_REF127,
-            HEX2DEC_REFx01,
-            HEX2DEC_REF128,
-            HEX2DEC_REFDF
+            HEX2DEC_REF129 = 129,
+            HEX2DEC_REF80 = 80,
+            HEX2DEC_REF100 = 100,
+            HEX2DEC_REF127 = 127,
+            HEX2DEC_REFx01 = 0x01,
+            HEX2DEC_REF128 = 128,
+            HEX2DEC_REFDF = 0xDF
         }
     };
 };
