@@ -89,6 +89,19 @@ namespace QUALETRO.Types
         [DataMember]
         public int CycleDuration { get; set; } = 5000;
 
+        /// <summary>
+        /// The port of the single source shown (-1: all inputs) and whether it and the audio port
+        /// are inputs (port indexes are shared by inputs and outputs).
+        /// </summary>
+        [DataMember]
+        public int VideoPortIndex { get; set; } = -1;
+
+        [DataMember]
+        public bool VideoInInput { get; set; } = true;
+
+        [DataMember]
+        public bool AudioInInput { get; set; } = true;
+
         public static bool operator ==(EncoderLocalPreview left, EncoderLocalPreview right)
         {
             if (ReferenceEquals(left, right))
@@ -124,7 +137,8 @@ namespace QUALETRO.Types
             return IsEnabled == other.IsEnabled && ActionButtonID == other.ActionButtonID && UserAction == other.UserAction && PreviewMode == other.PreviewMode &&
                    IncludeAudio == other.IncludeAudio && AudioInputPortIndex == other.AudioInputPortIndex &&
                    Title == other.Title && TitlePosition == other.TitlePosition &&
-                   VideoInputLegendPosition == other.VideoInputLegendPosition && CycleDuration == other.CycleDuration;
+                   VideoInputLegendPosition == other.VideoInputLegendPosition && CycleDuration == other.CycleDuration &&
+                   VideoPortIndex == other.VideoPortIndex && VideoInInput == other.VideoInInput && AudioInInput == other.AudioInInput;
         }
 
         public override int GetHashCode()
@@ -141,6 +155,9 @@ namespace QUALETRO.Types
                 hash = ((hash << 2) | (hash >> 30)) + TitlePosition.GetHashCode();
                 hash = ((hash << 2) | (hash >> 30)) + VideoInputLegendPosition.GetHashCode();
                 hash = ((hash << 2) | (hash >> 30)) + CycleDuration.GetHashCode();
+                hash = ((hash << 2) | (hash >> 30)) + VideoPortIndex.GetHashCode();
+                hash = ((hash << 2) | (hash >> 30)) + VideoInInput.GetHashCode();
+                hash = ((hash << 2) | (hash >> 30)) + AudioInInput.GetHashCode();
                 return hash;
             }
         }
@@ -160,6 +177,9 @@ namespace QUALETRO.Types
             obj.TitlePosition = TitlePosition;
             obj.VideoInputLegendPosition = VideoInputLegendPosition;
             obj.CycleDuration = CycleDuration;
+            obj.VideoPortIndex = VideoPortIndex;
+            obj.VideoInInput = VideoInInput;
+            obj.AudioInInput = AudioInInput;
             return obj;
         }
 

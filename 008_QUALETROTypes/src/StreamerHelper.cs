@@ -233,7 +233,7 @@ namespace QUALETRO.Types
         /// A null module, an RTMP streamer or a talkback streamer gets the empty-GUID string rather
         /// than null.
         /// </summary>
-        public static string GetStreamerFriendlyName(IModule streamerModule)
+        public static string GetStreamerFriendlyName(this IModule streamerModule)
         {
             if(streamerModule == null)
             { return Guid.Empty.ToString(); }
@@ -270,7 +270,7 @@ namespace QUALETRO.Types
         /// throws. Returns false if the chain is incomplete or the processor does not have exactly
         /// one VideoProcessorSource input.
         /// </summary>
-        public static bool IsAncillaryAvailable(IModule streamerModule, Pipeline pipeline, InputInformation[] info)
+        public static bool IsAncillaryAvailable(this IModule streamerModule, Pipeline pipeline, InputInformation[] info)
         {
             var parentEncoder = pipeline.Modules.FirstOrDefault(m => m is Encoder encoder && encoder.ModuleID == (streamerModule as IInModule).In?.ModuleID) as Encoder;
             if (parentEncoder != null)

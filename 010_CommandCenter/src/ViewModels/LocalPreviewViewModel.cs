@@ -148,9 +148,9 @@ namespace CommandCenter.ViewModels
                 // One subsystem ID gets a quartered layout with encoder live sources instead of
                 // full screen inputs; the value is compared as it stands.
                 if (deviceService.SubSystemID == 100864043)
-                    localPreviewSettings.Mode = LocalPreviewMode.QuartersConnectorsEncoderLiveSources;
+                    localPreviewSettings.PreviewMode = EncoderLocalPreview.Mode.SplitScreenWithAudioUnavailable;
                 else
-                    localPreviewSettings.Mode = LocalPreviewMode.FullScreenInputConnectors;
+                    localPreviewSettings.PreviewMode = EncoderLocalPreview.Mode.MultiviewCycle;
 
                 // -1 marks the "all inputs" choice and is what GetVideoSelection looks for when
                 // mapping back to the sentinel.
@@ -158,7 +158,7 @@ namespace CommandCenter.ViewModels
             }
             else
             {
-                localPreviewSettings.Mode = LocalPreviewMode.FullScreenSingleInputOutputConnector;
+                localPreviewSettings.PreviewMode = EncoderLocalPreview.Mode.Single;
                 localPreviewSettings.VideoPortIndex = videoSource.PortIndex;
                 localPreviewSettings.VideoInInput = (videoSource as GenericIOPort).Direction == ConnectorsDirection.Input;
             }
