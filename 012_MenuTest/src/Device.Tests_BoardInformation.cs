@@ -47,14 +47,14 @@ namespace MenuTest
         /// return null, so add a row here before simulating a new board or pin.
         /// </summary>
         public static Dictionary<(QUALETRO.Device.Device.SubSystemID SubSystem,PinIndex Pin), IOInformation> BoardInformation = new Dictionary<(SubSystemID SubSystem, PinIndex Pin), IOInformation>() {
-            { (SubSystemID.SA_Main,PinIndex.PinSetupDefault) ,                new IOInformation{ VideoInputCount = 4,  VideoOutputCount = 0,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-Main
-            { (SubSystemID.SA_8_VY1_Card1,PinIndex.PinSetupDefault) ,         new IOInformation{ VideoInputCount = 4,  VideoOutputCount = 0,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: card 1
-            { (SubSystemID.SA_8_VY1_InputCard, PinIndex.PinSetupDefault),     new IOInformation{ VideoInputCount = 0,  VideoOutputCount = 4,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: Input Card
-            { (SubSystemID.SA_8_VY1_Card2,PinIndex.PinSetupDefault) ,         new IOInformation{ VideoInputCount = 1,  VideoOutputCount = 1,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: card 2
-            { (SubSystemID.SA_8_VY1_Card1,PinIndex.PinSetupTwoTwo) ,          new IOInformation{ VideoInputCount = 2,  VideoOutputCount = 2,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: card 1 - Pin1
-            { (SubSystemID.SA_8_VY1_Card1, PinIndex.PinSetupTwoTwoGenlockIn),          new IOInformation{ VideoInputCount = 2,  VideoOutputCount = 2,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: card 1 - Pin4
-            { (SubSystemID.SA_8_VY1_Card1,PinIndex.PinSetupThreeOne) ,          new IOInformation{ VideoInputCount = 3,  VideoOutputCount = 1,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: card 1 - Pin2
-            { (SubSystemID.SA_8_VY1_Card1,PinIndex.PinSetupThreeOneGenlockIn) ,          new IOInformation{ VideoInputCount = 3,  VideoOutputCount = 1,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }}     //SA-8-VY1: card 1 - Pin3
+            { (SubSystemID.MonarchEdgeEncoder8Bit,PinIndex.PinSetupDefault) ,                new IOInformation{ VideoInputCount = 4,  VideoOutputCount = 0,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-Main
+            { (SubSystemID.MonarchEdgeEncoder10Bit,PinIndex.PinSetupDefault) ,         new IOInformation{ VideoInputCount = 4,  VideoOutputCount = 0,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: card 1
+            { (SubSystemID.MonarchEdgeDecoder, PinIndex.PinSetupDefault),     new IOInformation{ VideoInputCount = 0,  VideoOutputCount = 4,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: Input Card
+            { (SubSystemID.MonarchEdgeEncoderDecoder,PinIndex.PinSetupDefault) ,         new IOInformation{ VideoInputCount = 1,  VideoOutputCount = 1,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: card 2
+            { (SubSystemID.MonarchEdgeEncoder10Bit,PinIndex.PinSetupTwoTwo) ,          new IOInformation{ VideoInputCount = 2,  VideoOutputCount = 2,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: card 1 - Pin1
+            { (SubSystemID.MonarchEdgeEncoder10Bit, PinIndex.PinSetupTwoTwoGenlockIn),          new IOInformation{ VideoInputCount = 2,  VideoOutputCount = 2,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: card 1 - Pin4
+            { (SubSystemID.MonarchEdgeEncoder10Bit,PinIndex.PinSetupThreeOne) ,          new IOInformation{ VideoInputCount = 3,  VideoOutputCount = 1,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }},    //SA-8-VY1: card 1 - Pin2
+            { (SubSystemID.MonarchEdgeEncoder10Bit,PinIndex.PinSetupThreeOneGenlockIn) ,          new IOInformation{ VideoInputCount = 3,  VideoOutputCount = 1,  AnalogAudioInputCount = 1,  AnalogAudioOutputCount = 2 }}     //SA-8-VY1: card 1 - Pin3
         };
 
         /// <summary>

@@ -92,9 +92,9 @@ public class SettingsHelperTest {
 
 	[TestMethod]
 	public void TestAnalogOutputSource() {
-		Information CC09924 = new BoardInformationBuilder(SubSystemID.SubSys_CC09924_MK1, 0).Information;
+		Information CC09924 = new BoardInformationBuilder(SubSystemID.MonarchEdgeEncoderDecoder, 0).Information;
 
-		testSettings.Pipeline = new PipelineBuilder(SubSystemID.SubSys_CC09924_MK1, 0).Pipeline;
+		testSettings.Pipeline = new PipelineBuilder(SubSystemID.MonarchEdgeEncoderDecoder, 0).Pipeline;
 		Assert.IsNotNull(testSettings.Pipeline);
 		settingsHelper = new DeviceSettingsHelper(testSettings, CC09924, null, null);
 
@@ -120,7 +120,7 @@ public class SettingsHelperTest {
 
 	[TestMethod]
 	public void TestAnalogOutputSourceWithInvalidSource() {
-		testSettings.Pipeline = new PipelineBuilder(SubSystemID.SubSys_CC09924_MK1, 0).Pipeline;
+		testSettings.Pipeline = new PipelineBuilder(SubSystemID.MonarchEdgeEncoderDecoder, 0).Pipeline;
 		Assert.IsNotNull(testSettings.Pipeline);
 		settingsHelper = new DeviceSettingsHelper(testSettings, testInfo, null, null);
 		ConnectorTypeInfo source = settingsHelper.GetAnalogOutputSource(ConnectorTypeInfo.XLR);

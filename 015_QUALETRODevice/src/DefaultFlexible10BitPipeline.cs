@@ -52,9 +52,9 @@ internal static class DefaultFlexible10BitPipeline
             pipeline.Modules.AddRange( new List<IModule>() { videoCapture, audioCapture } );
         }
 
-        // Each RJ45 output gets a decode chain. The network receiver feeds the AV decoder, which
+        // Each SDI output gets a decode chain. The network receiver feeds the AV decoder, which
         // splits into video and audio sources that drive that port's local outputs.
-        foreach ( OutputInformation info in outputInformations.Where( i => i.Type == ConnectorsType.Rj45 ) )
+        foreach ( OutputInformation info in outputInformations.Where( i => i.Type == ConnectorsType.Sdi ) )
         {
             int portIndex = info.PortIndex;
 

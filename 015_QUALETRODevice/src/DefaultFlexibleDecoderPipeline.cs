@@ -9,7 +9,7 @@ internal static class DefaultFlexibleDecoderPipeline
     private static readonly Log4netExt Log = new Log4netExt( log4net.LogManager.GetLogger( typeof( DefaultFlexiblePipeline ) ) );
 
     /// <summary>
-    /// The decoder default has no video or analog input captures. Each RJ45 output gets a decode
+    /// The decoder default has no video or analog input captures. Each SDI output gets a decode
     /// chain that includes an ancillary output.
     /// </summary>
     public static Pipeline Create( InputInformation[] inputInformations, OutputInformation[] outputInformations, LowLevelFrontEnd lowLevelFrontEnd )
@@ -39,7 +39,7 @@ internal static class DefaultFlexibleDecoderPipeline
 
         Pipeline pipeline = new Pipeline();
 
-        foreach ( var info in outputInformations.Where( i => i.Type == ConnectorsType.Rj45 ) )
+        foreach ( var info in outputInformations.Where( i => i.Type == ConnectorsType.Sdi ) )
         {
             int portIndex = info.PortIndex;
 

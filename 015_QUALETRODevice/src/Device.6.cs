@@ -24,8 +24,9 @@ namespace QUALETRO.Device
 		{
 			Maevex6150DualAppliance = 0x0201102b,
 			Maevex6150QuadAppliance = 0x0200102b,
-			MonarchEdgeEncoder8Bit = 0x0600102b,
-			MonarchEdgeEncoder10Bit = 0x0601102b,
+			Unknown = 0,
+			MonarchEdgeEncoder10Bit = 0x0600102b,
+			MonarchEdgeEncoder8Bit = 0x0601102b,
 			MonarchEdgeDecoder = 0x0602102b,
 			MonarchEdgeEncoderDecoder = 0x0603102b,
 		}
@@ -34,7 +35,7 @@ namespace QUALETRO.Device
 		#endregion
 		#region Static Fields
 		
-		private static Device instance;
+		private static IDevice instance;
 		#endregion
 		
 		#region Instance Methods
@@ -326,7 +327,7 @@ namespace QUALETRO.Device
 				}
 				// The port is opened directly by this process, and Open throws if the device is
 				// unavailable.
-				rs232SerialPort = new SerialPort("/dev/ttyS1", (int)settings.BaudRate, (Parity)settings.Parity, (int)settings.DataBits, (StopBits)settings.StopBits);
+				rs232SerialPort = new SerialPort(RS232SerialPortName, (int)settings.BaudRate, (Parity)settings.Parity, (int)settings.DataBits, (StopBits)settings.StopBits);
 				rs232SerialPort.Open();
 				rs232Thread = pipelineController.StartRS232Thread(rs232CancelTokenSource.Token, rs232SerialPort);
 				if (rs232Thread != null)
@@ -341,6 +342,15 @@ namespace QUALETRO.Device
 			}
 
 			return result;
+			// With no forwarding mode asked, the port is the device's own command console.
+			if (settings.Enable && settings.Mode == RS232Mode.NotSpecified)
+			{
+				rs232CancelTokenSource = new CancellationTokenSource();
+				rs232SerialPort = new SerialPort(RS232SerialPortName, (int)settings.BaudRate, (Parity)settings.Parity, (int)settings.DataBits, (StopBits)settings.StopBits);
+				rs232SerialPort.Open();
+				pipelineController.StartRS232Thread(rs232SerialPort, rs232CancelTokenSource.Token);
+			}
+
 		}
 
 		/// <summary>

@@ -229,5 +229,9 @@ namespace QUALETRO.Device
         void DispatchLogChanged(string logMessage);
         bool IsVideoSignalPresent(int portIndex);
         bool IsConnectionState(Guid guid, Types.ConnectionState connectionState);
+        QUALETRO.Types.Result SetUserAction(Guid moduleID, Types.UserAction userAction);
+        System.Tuple<QUALETRO.Types.Result, Types.UserAction> GetUserAction(Guid moduleID);
+        System.Collections.Generic.List<Utilities.Device.StartableModuleInfo> GetStartableModulesInfo();
+        Remoting.Types.StreamPrivateInformationList GetStreamPrivateInformationList();
     }
 }

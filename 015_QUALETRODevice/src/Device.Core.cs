@@ -37,6 +37,7 @@ namespace QUALETRO.Device
         internal static readonly string ResetOnLanFilePath = DevicePaths.Map("/rw/config/ResetOnLan");
         internal static readonly string RS232ConfigFile = DevicePaths.Map("/rw/config/remote-serial.conf");
         internal static readonly string RS232StatusCodeFile = DevicePaths.Map("/tmp/remote-serial.status");
+        internal static readonly string RS232SerialPortName = DevicePaths.Map("/dev/ttyS1");
         internal const string RS232ErrorCode = "ErrorCode";
         internal const string ServiceControlCommand = "systemctl";
         internal static readonly string ApacheDocumentRoot = DevicePaths.Map("/var/run/apache2");
@@ -47,6 +48,8 @@ namespace QUALETRO.Device
         internal const int SetSettingsTimeout = 120000;
         /// <summary>The statistics thread must come round within this time (ms), or the device is not alive.</summary>
         internal const int ProcessingThreadTimeout = 30000;
+        /// <summary>The board's GPIO lines (tally inputs and outputs), one folder per exported line.</summary>
+        internal static readonly string GpioFolder = DevicePaths.Map("/sys/class/gpio");
 
         #endregion
 
@@ -81,12 +84,13 @@ namespace QUALETRO.Device
         bool disposed;
         bool deviceThreadAlive = true;
         bool setSettingsHung;
+        bool[] latencyLogs = new bool[5];
         Dictionary<NetworkInterfaceId, string> interfaceMapping = new Dictionary<NetworkInterfaceId, string>();
         List<ActionButtonConfig> actionButtonConfigList = new List<ActionButtonConfig>();
 
         #endregion
 
-        public static Device Instance => instance ?? (instance = new Device());
+        public static IDevice Instance => instance ?? (instance = new Device());
 
         Device()
         {
@@ -145,9 +149,12 @@ namespace QUALETRO.Device
             Log.Info("[Device/InitAsync] Creating the storages and the pipeline...");
             externalStorage = new ExternalStorage();
             recorderNetworkShare = new RecorderNetworkShare();
+            recorderNetworkShare.Init();
+            var streamCredentials = new StreamCredentials();
+            streamCredentials.Init();
             recorderNetworkShare.NetworkShareChanged += RecorderNetworkShareChangedHandler;
             recorderNetworkShare.CredentialsChanged += RecorderNetworkShareCredentialsChangedHandler;
-            pipelineController = new PipelineController(lowLevelFrontEnd, recorderNetworkShare, externalStorage, new StreamCredentials(), this,
+            pipelineController = new PipelineController(lowLevelFrontEnd, recorderNetworkShare, externalStorage, streamCredentials, this,
                 sv2DeviceHDCPHelper.IsHDCPEnabled);
             pipelineController.NetServerStateChanged += NetServerStateChangedHandler;
             pipelineController.StreamActionChanged += StreamActionChangedHandler;
@@ -158,7 +165,20 @@ namespace QUALETRO.Device
             pipelineController.PassthroughChanged += PassthroughChangedHandler;
 
             DefaultSettings = new Settings() { FriendlyName = information.ProductName, Pipeline = CreateDefaultPipeline() };
-            DefaultDynamicSettings = new DynamicSettings();
+            // Each adjustable audio port starts with the gain or volume and mute the board has.
+            DefaultDynamicSettings = new DynamicSettings()
+            {
+                InputsSettings = lowLevelFrontEnd.GainRangesByInputPortIndex.Keys.Select(port =>
+                {
+                    pipelineController.GetInputGainAndMute(port, out int gain, out _, out bool mute);
+                    return new InputDynamicSettings() { PortIndex = port, Gain = gain, Mute = mute };
+                }).ToArray(),
+                OutputsSettings = lowLevelFrontEnd.VolumeRangesByOutputPortIndex.Keys.Select(port =>
+                {
+                    pipelineController.GetOutputVolumeAndMute(port, out int volume, out _, out bool mute);
+                    return new OutputDynamicSettings() { PortIndex = port, Volume = volume, Mute = mute };
+                }).ToArray()
+            };
             settings = File.Exists(SettingsFile) ? LoadSettings() : null;
             if (settings == null)
             {
@@ -195,7 +215,7 @@ namespace QUALETRO.Device
 
             if (settings.Rs232 != null && settings.Rs232.Enable)
             {
-                await SetRS232SettingsAsync(settings.Rs232).ConfigureAwait(false);
+                await SetRS232Settings(settings.Rs232).ConfigureAwait(false);
             }
 
             initialized = true;
@@ -234,6 +254,7 @@ namespace QUALETRO.Device
             setSettingsTimer = new Timer(_ => setSettingsHung = true, null, Timeout.Infinite, Timeout.Infinite);
             _ = StartStatisticsPollingAsync();
             StartUnixSignalsHandlerThread();
+            StartTallyMonitorThread();
         }
 
         /// <summary>Waits for SIGUSR1 (storages changed) and the LCD off/on signals.</summary>
@@ -283,18 +304,37 @@ namespace QUALETRO.Device
             return true;
         }
 
-        /// <summary>The latency measurements are made by the board; this board reports none.</summary>
+        /// <summary>
+        /// Turns the latency statistics of the board on or off: total and encoder latency are
+        /// measured by the running net servers, decoder latency by the receivers. The choice is
+        /// kept for the streamers created later.
+        /// </summary>
         public bool SetLatencyLogs(bool totalLatencyEnabled, bool videoEncoderLatencyEnabled, bool audioEncoderLatencyEnabled, bool videoDecoderLatencyEnabled, bool audioDecoderLatencyEnabled)
         {
-            Log.Warn("[Device/SetLatencyLogs] The board has no latency statistics");
-            return false;
+            latencyLogs = new[] { totalLatencyEnabled, videoEncoderLatencyEnabled, audioEncoderLatencyEnabled, videoDecoderLatencyEnabled, audioDecoderLatencyEnabled };
+            Log.Info($"[Device/SetLatencyLogs] total={totalLatencyEnabled} video encoder={videoEncoderLatencyEnabled} audio encoder={audioEncoderLatencyEnabled} "
+                + $"video decoder={videoDecoderLatencyEnabled} audio decoder={audioDecoderLatencyEnabled}");
+            return pipelineController.SetLatencyStatistics(latencyLogs.Any(enabled => enabled));
         }
 
-        /// <summary>The board has no genlock input.</summary>
+        /// <summary>
+        /// Keeps the black burst (genlock) output's state and format with the settings; a format
+        /// outside the known ones is refused.
+        /// </summary>
         public bool SetBlackBurstSettings(GenlockSettings genlockSettings)
         {
-            Log.Warn("[Device/SetBlackBurstSettings] The board has no genlock input");
-            return false;
+            if (genlockSettings == null || !Enum.IsDefined(typeof(BlackBurstResolution), genlockSettings.GenlockResolution))
+            {
+                return false;
+            }
+            using (settingsAsyncLock.Lock())
+            {
+                settings.GenlockSettings.IsEnabled = genlockSettings.IsEnabled;
+                settings.GenlockSettings.GenlockResolution = genlockSettings.GenlockResolution;
+                SaveSettings(settings);
+            }
+            DispatchSettingsChangedAutonomously();
+            return true;
         }
 
         /// <summary>Keeps the sync group settings with the dynamic settings.</summary>
@@ -305,15 +345,83 @@ namespace QUALETRO.Device
             return new Tuple<Result, DynamicSettings>(new Result(ResultValue.Success, nameof(SetSyncSettings)), dynamicSettings.DeepClone() as DynamicSettings);
         }
 
-        /// <summary>Tally lights are driven by an external tally controller, which this device has none of.</summary>
+        /// <summary>
+        /// Lights or darkens a tally output: the GPIO line at the first tally output plus the index
+        /// (outputs 44-51, or 54-57 on a decoder).
+        /// </summary>
         public Result SetTallyState(int index, bool enabled)
         {
-            return new Result(ResultValue.ResourceUnavailable, nameof(SetTallyState), "No tally controller");
+            GetTallyLines(out uint outputOffset, out int outputCount, out _, out _);
+            if (index < 0 || index >= outputCount)
+            {
+                return new Result(ResultValue.InvalidParameters, nameof(SetTallyState), $"Tally output {index} does not exist");
+            }
+            uint line = outputOffset + (uint)index;
+            try
+            {
+                File.WriteAllText(Path.Combine(GpioFolder, "gpio" + line, "value"), enabled ? "1" : "0");
+            }
+            catch (IOException ex)
+            {
+                Log.Error($"[Device/SetTallyState] GPIO {line} could not be set", ex);
+                return new Result(ResultValue.OperationFailed, nameof(SetTallyState), ex.Message);
+            }
+            lock (syncInformation)
+            {
+                information.GPIOState[line] = enabled;
+            }
+            DispatchInfoChanged();
+            return new Result(ResultValue.Success, nameof(SetTallyState));
         }
 
+        /// <summary>
+        /// Reads the tally GPIO lines every 100 ms and tells the clients when one changed; a line
+        /// the board does not export is left out.
+        /// </summary>
         public void StartTallyMonitorThread()
         {
-            Log.Info("[Device/StartTallyMonitorThread] No tally controller to monitor");
+            new Thread(() =>
+            {
+                GetTallyLines(out uint outputOffset, out int outputCount, out uint inputOffset, out int inputCount);
+                var lines = Enumerable.Range((int)inputOffset, inputCount).Concat(Enumerable.Range((int)outputOffset, outputCount)).Select(l => (uint)l).ToList();
+                while (!disposed)
+                {
+                    bool changed = false;
+                    foreach (uint line in lines)
+                    {
+                        string valueFile = Path.Combine(GpioFolder, "gpio" + line, "value");
+                        if (!File.Exists(valueFile))
+                        {
+                            continue;
+                        }
+                        bool state = File.ReadAllText(valueFile).Trim() == "1";
+                        lock (syncInformation)
+                        {
+                            if (!information.GPIOState.TryGetValue(line, out bool known) || known != state)
+                            {
+                                information.GPIOState[line] = state;
+                                changed = true;
+                            }
+                        }
+                    }
+                    if (changed)
+                    {
+                        DispatchInfoChanged();
+                    }
+                    Thread.Sleep(100);
+                }
+            })
+            { Name = "Device/Tally", IsBackground = true }.Start();
+        }
+
+        /// <summary>The decoder has 8 tally inputs from line 46 and 4 outputs from line 54; the others 4 inputs from 40 and 8 outputs from 44.</summary>
+        void GetTallyLines(out uint outputOffset, out int outputCount, out uint inputOffset, out int inputCount)
+        {
+            bool isDecoder = (SubSystemID)information.SubsystemID == SubSystemID.MonarchEdgeDecoder;
+            inputOffset = isDecoder ? 46u : 40u;
+            inputCount = isDecoder ? 8 : 4;
+            outputOffset = isDecoder ? 54u : 44u;
+            outputCount = isDecoder ? 4 : 8;
         }
 
         /// <summary>The front panel shows the logo and the persistent information again.</summary>

@@ -690,7 +690,7 @@ namespace QUALETRO.Device
 
                 if (updatedSettings.Rs232 != settings.Rs232)
                 {
-                    Result rs232SetResult = await SetRS232SettingsAsync(updatedSettings.Rs232).ConfigureAwait(false);
+                    Result rs232SetResult = await SetRS232Settings(updatedSettings.Rs232).ConfigureAwait(false);
                     if (rs232SetResult.IsSuccess)
                     {
                         Log.Debug("[Device/SetSettingsAsync] RS232 SetRS232Settings is successful.");

@@ -125,7 +125,7 @@ namespace QUALETRO.Device
 			string quotedLocalPath = "\"" + localPath.Replace ("\\", "\\\\").Replace ("\"", "\\\"") + "\"";
 			// ExecuteProcess returns true on completion, so this inverts it to get a timeout flag.
 			// A hung network mount shows up here as a timeout.
-			var timedOut = !DeviceHelper.ExecuteProcess ("/usr/bin/mono", "/usr/local/QUALETRO/GetDriveInfo.exe " + quotedLocalPath, ProcessStartType.Synchronous, out res, true, out err, timeout, out ret);
+			var timedOut = !DeviceHelper.ExecuteProcess ("/usr/bin/mono", DevicePaths.Map("/usr/local/QUALETRO/GetDriveInfo.exe") + " " + quotedLocalPath, ProcessStartType.Synchronous, out res, true, out err, timeout, out ret);
 			if (!timedOut) {
 				// got a result
                 if (String.IsNullOrWhiteSpace (err) && !String.IsNullOrWhiteSpace (res)) {

@@ -18,7 +18,7 @@ namespace QUALETRO.Device
         static readonly Log4netExt Log = new Log4netExt(LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType));
 
         /// <summary>Where the system mounts removable drives.</summary>
-        public const string MediaFolder = "/media";
+        public static readonly string MediaFolder = DevicePaths.Map("/media");
         const string MountsFile = "/proc/mounts";
 
         readonly object syncLock = new object();

@@ -48,13 +48,13 @@ namespace QUALETRO.Device
 
         public NativeMethods.Xmsl_DeviceInfo DeviceInformation { get; private set; }
 
-        public int[] AnalogAudioInputPortIndices { get; private set; } = new int[0];
+        public virtual int[] AnalogAudioInputPortIndices { get; private set; } = new int[0];
         public int[] AnalogAudioOutputPortIndices { get; private set; } = new int[0];
         public bool HasAnalogAudioInputs => AnalogAudioInputPortIndices.Length > 0;
 
         /// <summary>-1 when the board has no microphone input.</summary>
         public int MicrophoneInputPortIndex { get; private set; } = -1;
-        public bool HasMicrophoneInput => MicrophoneInputPortIndex >= 0;
+        public virtual bool HasMicrophoneInput => MicrophoneInputPortIndex >= 0;
         public NativeMethods.Xmsl_AudioFormat[] SupportedMicrophoneCaptureFormats { get; private set; } = new NativeMethods.Xmsl_AudioFormat[0];
         public NativeMethods.Xmsl_AudioFormat PreferredAnalogInputCaptureFormat { get; private set; } = NativeMethods.Xmsl_AudioFormat.XmslAudioFormat_16BitStereo48000Hz;
 

@@ -213,7 +213,7 @@ namespace QUALETRO.Device
         /// OperationCanceledException, and the finally block always announces the exit and closes
         /// the port.
         /// </summary>
-        private async void StartRS232Thread(SerialPort serialPort, CancellationToken cancelToken)
+        internal async void StartRS232Thread(SerialPort serialPort, CancellationToken cancelToken)
         {
             try
             {

@@ -217,5 +217,37 @@ namespace QUALETRO.Device
         }
 
         #endregion
+
+        #region Latency statistics
+
+        /// <summary>
+        /// Asks every running net server of the pipeline for its latency statistics; false when a
+        /// server refused. The board has no way to stop them once asked, so disabling changes nothing.
+        /// </summary>
+        public bool SetLatencyStatistics(bool enable)
+        {
+            if (!enable)
+            {
+                return true;
+            }
+            bool allAccepted = true;
+            foreach (var module in currentFunctionalPipeline.Modules.Where(m => StreamerHelper.IsAStreamerModule(m)))
+            {
+                if (xmslInstanceDataByModuleID.TryGetValue(module.ModuleID, out var netServerData))
+                {
+                    var param = new NativeMethods.Xmsl_NetServerParamExTyped
+                    {
+                        m_eType = NativeMethods.Xmsl_ModuleType.Dst_NetServer,
+                        m_oNetServerParamEx = new NativeMethods.Xmsl_NetServerParamEx() { m_uiActiveParams = NativeMethods.NetServerExActiveParams.m_bGetLatencyStat }
+                    };
+                    var returnCode = NativeMethods.Xmsl_SetModuleParamEx(netServerData.Handle, ref param);
+                    Log.Debug($"{nameof(NativeMethods.Xmsl_SetModuleParamEx)} (latency statistics) on net server {netServerData.Handle} returned {returnCode}");
+                    allAccepted &= returnCode == LowLevelReturnCode.Ok;
+                }
+            }
+            return allAccepted;
+        }
+
+        #endregion
     }
 }

@@ -5,6 +5,8 @@ using System.Threading.Tasks;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
+using System.Collections;
+using System.Runtime.Serialization.Formatters;
 using QUALETRO.Types;
 using QUALETRO.Device.Remoting;
 using System.Timers;
@@ -12,6 +14,9 @@ using Timer = System.Timers.Timer;
 using QUALETRO.Device.Remoting.Utils;
 using Utilities.Device;
 using Nito.AsyncEx;
+
+// The log4net section of QUALETRODevice.exe.config (App.config).
+[assembly: log4net.Config.XmlConfigurator]
 
 namespace QUALETRO.Device
 {
@@ -60,7 +65,10 @@ namespace QUALETRO.Device
                         RemoteDevice.Attach();
 
                         initProcess.StartStep(TimeSpan.FromSeconds(1));
-                        ChannelServices.RegisterChannel(new IpcChannel(RemoteDeviceServerFactory.ServerChannelName), false);
+                        // Full type filtering lets clients hand in their event handlers (RemotingFriendlyEvent.Register).
+                        var serverFormatter = new BinaryServerFormatterSinkProvider() { TypeFilterLevel = TypeFilterLevel.Full };
+                        var channelProperties = new Hashtable() { ["portName"] = RemoteDeviceServerFactory.ServerChannelName };
+                        ChannelServices.RegisterChannel(new IpcChannel(channelProperties, new BinaryClientFormatterSinkProvider(), serverFormatter), false);
                         RemotingConfiguration.RegisterWellKnownServiceType(typeof(RemoteDeviceServerFactory), RemoteDeviceServerFactory.RemoteObjectIdentifier, WellKnownObjectMode.Singleton);
 
                         initProcess.StartStep(TimeSpan.FromSeconds(5));

@@ -13,7 +13,7 @@ namespace QUALETRO.Device
     {
         public const int InvalidToken = int.MinValue;
 
-        private const string CredentialsFile = "/rw/config/QUALETRO.NetworkShare.dat";
+        private static readonly string CredentialsFile = DevicePaths.Map("/rw/config/QUALETRO.NetworkShare.dat");
 
         private const string ValidationFolderLocalPath = "/media/net/validation";
 
@@ -30,9 +30,9 @@ namespace QUALETRO.Device
 
         public void Init()
         {
-            if (!Directory.Exists("/media/net"))
+            if (!Directory.Exists(DevicePaths.Map("/media/net")))
             {                
-                Directory.CreateDirectory("/media/net");
+                Directory.CreateDirectory(DevicePaths.Map("/media/net"));
             }
 
             Load();

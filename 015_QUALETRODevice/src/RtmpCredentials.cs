@@ -15,7 +15,7 @@ namespace QUALETRO.Device
     public class RtmpCredentials
     {
         #region CONSTANTES
-        private const string CredentialsFile = "/rw/config/QUALETRO.RtmpCredentials.dat";
+        private static readonly string CredentialsFile = DevicePaths.Map("/rw/config/QUALETRO.RtmpCredentials.dat");
         #endregion CONSTANTES
 
         #region MEMBRES

@@ -11,7 +11,7 @@ namespace QUALETRO.Device
 {
     public class StreamCredentials
     {
-        private const string CredentialsFile = "/rw/config/QUALETRO.RtmpCredentials.dat";
+        private static readonly string CredentialsFile = DevicePaths.Map("/rw/config/QUALETRO.RtmpCredentials.dat");
 
         public void Init()
         {

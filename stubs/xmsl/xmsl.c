@@ -31,7 +31,7 @@ static const char *module_type_names[] = { "Src_Capture", "Src_NetClient", "Src_
     "Dst_NetServer", "Dst_WriteFile", "Dst_External", "Compositor", "Src_External", "Src_AudioCapture", "Dst_AudioPlayback",
     "Dst_XWindow", "Src_XDisplay", "Src_ExternalAudio", "Dst_ExternalAudio" };
 enum { SRC_CAPTURE = 0, SRC_DRAWING = 3, DST_NETSERVER = 5, SRC_AUDIO_CAPTURE = 10 };
-enum { EVENT_NET_SERVER_READY = 2, EVENT_BUTTON_STATE_CHANGED = 11 };
+enum { EVENT_NET_SERVER_READY = 2, EVENT_VIDEO_IN_MODE_CHANGED = 4, EVENT_AUDIO_IN_MODE_CHANGED = 8, EVENT_BUTTON_STATE_CHANGED = 11 };
 
 #pragma pack(push, 1)
 typedef struct { int32_t type; void *private_data; } module_param_hdr;
@@ -65,6 +65,7 @@ typedef void (*event_cb)(void *session, int event, void *data, void *user_data);
 typedef struct { uint32_t active_params; event_cb callback; void *user_data; } session_param;
 typedef struct { int32_t button_id; BOOL pressed; uint64_t previous_duration_usec; } button_event;
 typedef struct { uint64_t module; BOOL ready; char url[512]; char sdp[2048]; } net_server_ready_event;
+typedef struct { uint32_t port; BOOL signal_present; } in_mode_event;
 
 #define MAX_MODULES 256
 #define MAX_LINKS 512
@@ -220,7 +221,7 @@ int Xmsl_GetDeviceInfo(void *session_handle, device_info *info)
     snprintf(info->pins_release_date, sizeof info->pins_release_date, "2020-01-01");
     info->vin_count = vin_count();
     info->vout_count = 1;
-    info->ain_count = 2;
+    info->ain_count = vin_count() + 1;
     info->aout_count = 2;
     info->thermometer_count = 2;
     for (uint32_t i = 0; i < info->thermometer_count; i++) {
@@ -276,12 +277,14 @@ int Xmsl_GetAudioInputParameters(void *session_handle, uint32_t port, audio_para
     return RET_OK;
 }
 
-/* Port 0 of each direction is the digital (embedded) audio, port 1 is analog; both take 48 kHz stereo. */
+/* Audio inputs: one digital (embedded) port per video input, then one analog port. Audio outputs:
+ * port 0 is digital, port 1 analog. All take 48 kHz stereo. */
 int Xmsl_GetIoInfo(void *session_handle, int io_info_type, uint32_t port, int *io_type, int *formats)
 {
-    if (session_handle != &session || !io_type || !formats || port >= 2)
+    uint32_t analog_port = io_info_type == 0 ? vin_count() : 1;
+    if (session_handle != &session || !io_type || !formats || port > analog_port)
         return RET_BAD_PARAMETER;
-    *io_type = port == 0 ? 0 : 1;
+    *io_type = port == analog_port ? 1 : 0;
     *formats = 16;
     return RET_OK;
 }
@@ -455,12 +458,21 @@ static int set_started(uint64_t handle, int started)
     pthread_mutex_lock(&lock);
     module *m = find_module(handle);
     int ret = !m ? RET_MODULE_INVALID : m->started == started ? RET_INVALID_MODULE_STATE : RET_OK;
+    in_mode_event signal = { 0, 1 };
+    int detected = 0;
     if (ret == RET_OK) {
         m->started = started;
         m->start_time = now();
+        /* A started video capture detects the signal of its input and the audio embedded in it. */
+        detected = started && m->type == SRC_CAPTURE;
+        signal.port = m->port;
         dump_state();
     }
     pthread_mutex_unlock(&lock);
+    if (detected) {
+        raise_event(EVENT_VIDEO_IN_MODE_CHANGED, &signal);
+        raise_event(EVENT_AUDIO_IN_MODE_CHANGED, &signal);
+    }
     return ret;
 }
 

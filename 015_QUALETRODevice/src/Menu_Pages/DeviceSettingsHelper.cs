@@ -32,8 +32,8 @@ namespace QUALETRO.Device.Menu_Pages
                     {ConnectorTypeInfo.SDI2, (inPort: 1, outPort: -1)},
                     {ConnectorTypeInfo.SDI3, (inPort: 2, outPort: -1)},
                     {ConnectorTypeInfo.SDI4, (inPort: 3, outPort: -1)},
-                    {ConnectorTypeInfo.HDMI, (inPort: 4, outPort: 0)},
-                    {ConnectorTypeInfo.IP, (inPort: -1, outPort: 1)}
+                    {ConnectorTypeInfo.XLR, (inPort: 4, outPort: 0)},
+                    {ConnectorTypeInfo.TRS, (inPort: -1, outPort: 1)}
                 }
             },
             {
@@ -44,8 +44,8 @@ namespace QUALETRO.Device.Menu_Pages
                     {ConnectorTypeInfo.SDI2, (inPort: 1, outPort: -1)},
                     {ConnectorTypeInfo.SDI3, (inPort: -1, outPort: 0)},
                     {ConnectorTypeInfo.SDI4, (inPort: -1, outPort: 1)},
-                    {ConnectorTypeInfo.HDMI, (inPort: 2, outPort: 2)},
-                    {ConnectorTypeInfo.IP, (inPort: -1, outPort: 3)}
+                    {ConnectorTypeInfo.XLR, (inPort: 2, outPort: 2)},
+                    {ConnectorTypeInfo.TRS, (inPort: -1, outPort: 3)}
                 }
             },
             {
@@ -56,8 +56,8 @@ namespace QUALETRO.Device.Menu_Pages
                     {ConnectorTypeInfo.SDI2, (inPort: 1, outPort: -1)},
                     {ConnectorTypeInfo.SDI3, (inPort: -1, outPort: 0)},
                     {ConnectorTypeInfo.SDI4, (inPort: -1, outPort: 1)},
-                    {ConnectorTypeInfo.HDMI, (inPort: 2, outPort: 2)},
-                    {ConnectorTypeInfo.IP, (inPort: -1, outPort: 3)}
+                    {ConnectorTypeInfo.XLR, (inPort: 2, outPort: 2)},
+                    {ConnectorTypeInfo.TRS, (inPort: -1, outPort: 3)}
                 }
             },
             {
@@ -68,8 +68,8 @@ namespace QUALETRO.Device.Menu_Pages
                     {ConnectorTypeInfo.SDI2, (inPort: 1, outPort: -1)},
                     {ConnectorTypeInfo.SDI3, (inPort: 2, outPort: -1)},
                     {ConnectorTypeInfo.SDI4, (inPort: -1, outPort: 0)},
-                    {ConnectorTypeInfo.HDMI, (inPort: 3, outPort: 1)},
-                    {ConnectorTypeInfo.IP, (inPort: -1, outPort: 2)}
+                    {ConnectorTypeInfo.XLR, (inPort: 3, outPort: 1)},
+                    {ConnectorTypeInfo.TRS, (inPort: -1, outPort: 2)}
                 }
             },
             {
@@ -80,8 +80,8 @@ namespace QUALETRO.Device.Menu_Pages
                     {ConnectorTypeInfo.SDI2, (inPort: 1, outPort: -1)},
                     {ConnectorTypeInfo.SDI3, (inPort: 2, outPort: -1)},
                     {ConnectorTypeInfo.SDI4, (inPort: -1, outPort: 0)},
-                    {ConnectorTypeInfo.HDMI, (inPort: 3, outPort: 1)},
-                    {ConnectorTypeInfo.IP, (inPort: -1, outPort: 2)}
+                    {ConnectorTypeInfo.XLR, (inPort: 3, outPort: 1)},
+                    {ConnectorTypeInfo.TRS, (inPort: -1, outPort: 2)}
                 }
             },
             {
@@ -92,8 +92,8 @@ namespace QUALETRO.Device.Menu_Pages
                     {ConnectorTypeInfo.SDI2, (inPort: 1, outPort: -1)},
                     {ConnectorTypeInfo.SDI3, (inPort: 2, outPort: -1)},
                     {ConnectorTypeInfo.SDI4, (inPort: 3, outPort: -1)},
-                    {ConnectorTypeInfo.HDMI, (inPort: 4, outPort: 0)},
-                    {ConnectorTypeInfo.IP, (inPort: -1, outPort: 1)}
+                    {ConnectorTypeInfo.XLR, (inPort: 4, outPort: 0)},
+                    {ConnectorTypeInfo.TRS, (inPort: -1, outPort: 1)}
                 }
             },
             // Edge Decoder
@@ -106,8 +106,8 @@ namespace QUALETRO.Device.Menu_Pages
                     {ConnectorTypeInfo.SDI2, (inPort: -1, outPort: 1)},
                     {ConnectorTypeInfo.SDI3, (inPort: -1, outPort: 2)},
                     {ConnectorTypeInfo.SDI4, (inPort: -1, outPort: 3)},
-                    {ConnectorTypeInfo.HDMI, (inPort: 0, outPort: 4)},
-                    {ConnectorTypeInfo.IP, (inPort: -1, outPort: 5)}
+                    {ConnectorTypeInfo.XLR, (inPort: 0, outPort: 4)},
+                    {ConnectorTypeInfo.TRS, (inPort: -1, outPort: 5)}
                 }
             },
             // SubSystemID.MonarchEdgeEncoderDecoder
@@ -116,8 +116,8 @@ namespace QUALETRO.Device.Menu_Pages
                 new Dictionary<ConnectorTypeInfo, (int inPort, int outPort)>()
                 {
                     {ConnectorTypeInfo.SDI1, (inPort: 0, outPort: 0)},
-                    {ConnectorTypeInfo.HDMI, (inPort: 1, outPort: 1)},
-                    {ConnectorTypeInfo.IP, (inPort: -1, outPort: 2)}
+                    {ConnectorTypeInfo.XLR, (inPort: 1, outPort: 1)},
+                    {ConnectorTypeInfo.TRS, (inPort: -1, outPort: 2)}
                 }
             }
         };

@@ -216,15 +216,16 @@ namespace QUALETRO.Device.Menu_Pages
 
         //----------------------------------------------------------------------------
         public virtual void GetCharacter(ref char character,
-                                         ref uint linepos,
-                                         ref uint charpos,
-                                         ref bool cursonOn,
-                                         ref bool blinkCursor,
-                                         ref bool moveCursor)
+                                         out uint linepos,
+                                         out uint charpos,
+                                         out bool cursonOn,
+                                         out bool blinkCursor,
+                                         out bool moveCursor)
         {
-            // The default draws no cursor. charpos is left at whatever value the caller passed in.
+            // The default draws no cursor.
             character = ' ';
             linepos = 0;
+            charpos = 0;
             cursonOn = false;
             blinkCursor = false;
             moveCursor = false;

@@ -130,11 +130,11 @@ namespace QUALETRO.Device.Menu_Pages
         }
 
         public override void GetCharacter(ref char character,
-                                          ref uint linepos,
-                                          ref uint charpos,
-                                          ref bool cursonOn,
-                                          ref bool blinkCursor,
-                                          ref bool moveCursor)
+                                          out uint linepos,
+                                          out uint charpos,
+                                          out bool cursonOn,
+                                          out bool blinkCursor,
+                                          out bool moveCursor)
         {
             character = ScreenInformation[1][charPos];
             charpos = (uint)charPos;
