@@ -341,7 +341,6 @@ namespace QUALETRO.Device
 				}
 			}
 
-			return result;
 			// With no forwarding mode asked, the port is the device's own command console.
 			if (settings.Enable && settings.Mode == RS232Mode.NotSpecified)
 			{
@@ -351,6 +350,7 @@ namespace QUALETRO.Device
 				pipelineController.StartRS232Thread(rs232SerialPort, rs232CancelTokenSource.Token);
 			}
 
+			return result;
 		}
 
 		/// <summary>
