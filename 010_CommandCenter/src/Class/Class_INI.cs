@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 using System.Text;
 
@@ -7,7 +8,7 @@ namespace CommandCenter.Class
     /// Reads and writes one INI file through the Windows profile API. The service wrappers put
     /// their request parameters here before signalling a service.
     /// </summary>
-    public class Class_INI
+    public class Class_INI : IDisposable
     {
         public string path;
 
@@ -25,6 +26,15 @@ namespace CommandCenter.Class
         public void IniWriteValue(string Section, string Key, string Value)
         {
             WritePrivateProfileString(Section, Key, Value, this.path);
+        }
+
+        /// <summary>
+        /// The profile API opens and closes the file on every call, so nothing stays open; the
+        /// object only forgets its path.
+        /// </summary>
+        public void Dispose()
+        {
+            path = null;
         }
 
         public string IniReadValue(string Section, string Key)

@@ -440,6 +440,15 @@ namespace CommandCenter.Class
         /// Returns the GetTiming DWORD, which is 0 when missing. bOK is true only when OK reads
         /// "true".
         /// </summary>
+        /// <summary>
+        /// The form the DRAM page calls: the found flag is not looked at.
+        /// </summary>
+        public int GetTimingValue(string ItemName, string Title)
+        {
+            bool bOK = false;
+            return GetTimingValue(ItemName, Title, ref bOK);
+        }
+
         public int GetTimingValue(string ItemName, string Title, ref bool bOK, int Select = 1)
         {
             int iFreq;

@@ -491,6 +491,20 @@ namespace CommandCenter.Class
         }
 
 
+        /// <summary>
+        /// The forms the information page calls: no chip name to prefer, so the first sound device
+        /// found is taken.
+        /// </summary>
+        public string get_AudioChipName()
+        {
+            return get_AudioChipName("");
+        }
+
+        public string get_AudioDriverDate()
+        {
+            return get_AudioDriverDate("");
+        }
+
         //聲音晶片名稱
         public string get_AudioChipName(string SoundID)
         {
