@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Utilities.Device;
-using TallaBex.Device;
 using System.Diagnostics;
 using QUALETRO.Device;
 using QUALETRO.Types;
@@ -168,7 +167,7 @@ namespace DeviceTest
             // helper's name. Success requires the helper to run within the timeout, write nothing
             // to stderr, and print exactly three space-separated numbers: total, available free
             // and free bytes.
-            if (DeviceHelper.ExecuteProcess("/usr/local/QUALETRO/GetDriveInfo", " " + localPath, ProcessStartType.Synchronous, out dump, true, out errorOutput, timeout, out exitCode, false) == true)
+            if (DeviceHelper.ExecuteProcess(DevicePaths.Map("/usr/local/QUALETRO/GetDriveInfo"), " " + localPath, ProcessStartType.Synchronous, out dump, true, out errorOutput, timeout, out exitCode, false) == true)
             {
                 if( string.IsNullOrWhiteSpace( errorOutput ) && !string.IsNullOrWhiteSpace(dump) )
                 {
@@ -299,12 +298,14 @@ namespace DeviceTest
         static void Main(string[] args)
         {
             // Only the share test runs; the other tests are called from here when needed.
-            TestHostDownAutomaticUnmount();
+            TestHostDownAutomaticUnmount(args);
         }
 
         #region HostDown Tests
 
-        private static void TestHostDownAutomaticUnmount()
+        /// <param name="shares">When given, the shares to use instead of the list below, one argument each:
+        /// "networkPath,localPath,user,password" (e.g. "//127.0.0.1/public,/media/test/0,guest,").</param>
+        private static void TestHostDownAutomaticUnmount(string[] shares)
         {
             List<Tuple<string, string, string, string>> _AUTOMOUNT_HASH_DATA = new List<Tuple<string, string, string, string>>()
             {
@@ -316,6 +317,8 @@ namespace DeviceTest
                 new Tuple<string, string, string, string>(@"//192.168.154.101/tmp", "/media/test/7", "guest", string.Empty),
                 new Tuple<string, string, string, string>(@"//10.1.2.3/tmp", "/media/test/8", "guest", string.Empty)
             };
+            if (shares.Length != 0)
+                _AUTOMOUNT_HASH_DATA = shares.Select(share => share.Split(',')).Select(f => Tuple.Create(f[0], f[1], f[2], f[3])).ToList();
 
             int cycle = 0;
             int maxAttempt = 5;
@@ -341,7 +344,7 @@ namespace DeviceTest
                 {
                     int cursor = n;
                     string storagelocalPath = null;
-                    bool isMounted = NetworkShare.IsNetworkShareMounted(_AUTOMOUNT_HASH_DATA[cursor].Item1, ref storagelocalPath);
+                    bool isMounted = NetworkShare.IsNetworkShareMounted(_AUTOMOUNT_HASH_DATA[cursor].Item1, out storagelocalPath);
 
                     // A share is only queried while it is mounted at its expected local path and
                     // has fewer than maxAttempt consecutive query failures; reaching the limit
@@ -400,9 +403,10 @@ namespace DeviceTest
                     }
                     else
                     {
+                        // NetworkShare chooses the SMB version itself: the default one, then 2.0, then 3.0.
                         Result res = NetworkShare.MountNetworkShare(_AUTOMOUNT_HASH_DATA[cursor].Item1,
                                                                     new Credentials() { UserName = _AUTOMOUNT_HASH_DATA[cursor].Item3, Password = _AUTOMOUNT_HASH_DATA[cursor].Item4 },
-                                                                    _AUTOMOUNT_HASH_DATA[cursor].Item2, null, (ushort)(NetworkShareProtocolVersion.SMB2_1 | NetworkShareProtocolVersion.SMB2_0));
+                                                                    _AUTOMOUNT_HASH_DATA[cursor].Item2, null);
                         if (res.IsSuccess)
                         {
                             Console.WriteLine($"[C#{cycle} H#{cursor}] Mounting {_AUTOMOUNT_HASH_DATA[cursor].Item1} on {_AUTOMOUNT_HASH_DATA[cursor].Item2} was a success. Will try to fetch data on next cycle.");
