@@ -2889,7 +2889,9 @@ namespace CommandCenter.MB.AMD.AM3
         }
         public enum Command
         {
-            Vol_Vram = 5400000,
+            Vol_ExtraQuestion1 = 5400000,
+            Vol_ExtraQuestion6,
+            Vol_Vram,
             Vol_IGD,
             Vol_Vccst,
             DDR_VREF,
@@ -2957,8 +2959,6 @@ namespace CommandCenter.MB.AMD.AM3
             V_Q_LEDV2,
             F_A_Audiotype,
             V_Q_VGA,
-            Vol_ExtraQuestion1,
-            Vol_ExtraQuestion6,
             DRAM_Tcl,
             V_Q_NoDefine,
             Temp_NB,

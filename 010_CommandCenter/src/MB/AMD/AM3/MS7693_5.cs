@@ -3258,14 +3258,14 @@ namespace CommandCenter.MB.AMD.AM3
         }
         public enum MB_TABLE_INFO
         {
-            HW_Fan5 = 5800000,
-            GPU_Frequency,
-            Vol1,
+            Vol1 = 5800000,
             Vol2,
             Vol3,
             Vol4,
             Vol5,
             Vol6,
+            HW_Fan5,
+            GPU_Frequency,
             RefVol1,
             RefVol2,
             RefVol3,

@@ -3535,11 +3535,11 @@ namespace CommandCenter.MB.AMD.FM2
         }
         public enum Volt
         {
-            CPU = 40100000,
+            CPU_NB = 40100000,
+            CPU,
             SYS,
             VDDG_CCD,
             VDDP_1_8,
-            VTT,
             CPU_VSIN,
             GFX_VOL,
             ODT,
@@ -3547,7 +3547,6 @@ namespace CommandCenter.MB.AMD.FM2
             DDRRefCH5,
             DRAMREFCH2,
             CPURatio,
-            CPU_NB,
             CPUREFCLK,
             GPURatio,
             PLL,
@@ -3566,7 +3565,8 @@ namespace CommandCenter.MB.AMD.FM2
             DrMOSPhaseCntl,
             DrMOSCurrentCntl,
             DrMOSLoadLine,
-            DrMOSCurrent
+            DrMOSCurrent,
+            VTT
         }
     }
 }

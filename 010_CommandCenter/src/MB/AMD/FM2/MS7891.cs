@@ -3573,16 +3573,15 @@ namespace CommandCenter.MB.AMD.FM2
         }
         public enum VoltIndex
         {
-            Fan_SYS3 = 7800000,
+            Vol_CPU = 7800000,
+            Fan_SYS3,
             Fan_SYS4,
             Frequency_GPU,
             FUNC_CPUMULTER_2,
-            Vol_CPU,
             Vol_GT,
             Vol_DRAM,
             Vol_VCCSA,
             Vol_PCH,
-            Vol_GPU,
             Vol_REFCPU,
             Vol_REFGT,
             Vol_REFIGD,
@@ -3698,7 +3697,8 @@ namespace CommandCenter.MB.AMD.FM2
             Temperature_MOS7,
             Temperature_MOS8,
             Temperature_MOS9,
-            Temperature_MOS10
+            Temperature_MOS10,
+            Vol_GPU
         }
     }
 }

@@ -3160,7 +3160,6 @@ namespace CommandCenter.MB.AMD.FM2
             IGP_VID,
             DRAM_VOLT,
             VDDNB_VID,
-            VDDP_VOLT,
             DDR_CHA1,
             DDR_CHA2,
             DDR_CHB1,
@@ -3236,7 +3235,8 @@ namespace CommandCenter.MB.AMD.FM2
             MOS7_TEMP,
             MOS8_TEMP,
             MOS9_TEMP,
-            MOS10_TEMP
+            MOS10_TEMP,
+            VDDP_VOLT
         }
     }
 }

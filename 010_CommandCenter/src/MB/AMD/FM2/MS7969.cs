@@ -3363,7 +3363,6 @@ namespace CommandCenter.MB.AMD.FM2
             VCCIN_AUX,
             VTT,
             VCC18,
-            GPU_VOL,
             MC_VREF_A,
             MC_VREF_B,
             MC_VREF_C,
@@ -3373,7 +3372,8 @@ namespace CommandCenter.MB.AMD.FM2
             VCORE_RATIO,
             FSB,
             GPU_RATIO,
-            PLL
+            PLL,
+            GPU_VOL
         }
         public enum CPUTypeValue
         {
