@@ -22,7 +22,7 @@ namespace CommandCenter
     /// <summary>
     /// MainWindow.xaml 的互動邏輯
     /// </summary>
-    public partial class MainWindow : Window, IComponentConnector
+    public partial class MainWindow : Window
     {
         private void BuildPage_RAMDisk()
         {

@@ -492,12 +492,6 @@ namespace CommandCenter
         private void thumbBottomRight_MouseEnter(object sender, MouseEventArgs e) { SetImageState(Btn_SizeChange, "over"); }
         private void thumbBottomRight_MouseLeave(object sender, MouseEventArgs e) { SetImageState(Btn_SizeChange, "default"); }
 
-        /// <summary>The window is built in code (MainWindow.5.cs InitializeComponent); no markup element has an id to connect.</summary>
-        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
-        {
-            throw new NotSupportedException("MainWindow has no markup to connect (element " + connectionId + ")");
-        }
-
         /// <summary>Fan auto-tune asked for by the advanced fan window: the board tunes its fans while the AutoFan window waits for the end.</summary>
         public void setMainAutoFan()
         {

@@ -111,6 +111,10 @@ namespace CommandCenter
             Label_DRAMFrequency_Frequency_Value = new Label();
             label_DRAM_Voltage = new Label();
             label_DRAM_2_Voltage = new Label();
+            // The dials of the fan and voltage pages reach their value labels as the window's resources.
+            Resources.Add("label_ManualPercentage", label_ManualPercentage);
+            Resources.Add("label_ManualPercentage2", label_ManualPercentage2);
+            Resources.Add("label_ManualCPUVoltage", label_ManualCPUVoltage);
         }
 
         /// <summary>Timers and workers of the running window: shared memory export, sensors, warnings, delayed pages, storage fans.</summary>
@@ -204,10 +208,18 @@ namespace CommandCenter
         /// Sets what depends on the board kind (MOTHERBOARD_VARIABLE.mb_type): the image folder, the
         /// skin colours and the Apply button picture, taken from the skin dictionary of that kind.
         /// </summary>
+        private ResourceDictionary currentSkin;
+
         private void InitMainboard_type()
         {
             ResourceDictionary skin = Application.LoadComponent(new Uri(MOTHERBOARD_VARIABLE.mb_type == SPECIAL_MB_TYPE.Gaming_Series
                 ? "/Resources/Red.xaml" : "/Resources/White.xaml", UriKind.Relative)) as ResourceDictionary;
+            // The skin is in force at once (the board's controls made next take their pictures and colours
+            // from it); InitResource merges the final skin again after the window is built.
+            if (currentSkin != null)
+                Application.Current.Resources.MergedDictionaries.Remove(currentSkin);
+            currentSkin = skin;
+            Application.Current.Resources.MergedDictionaries.Add(skin);
             MOTHERBOARD_VARIABLE.Image_Path = (string)skin["Image_Path"];
             MOTHERBOARD_VARIABLE.image_extension = (string)skin["image_extension"];
             MOTHERBOARD_VARIABLE.Label_title_color = ((SolidColorBrush)skin["Label_title_color"]).Color;

@@ -39,7 +39,7 @@ using VersionApp;
 
 namespace CommandCenter
 {
-	public partial class MainWindow : Window, IComponentConnector
+	public partial class MainWindow : Window
 	{
 		private void LoadFanValue2(bool bsmart)
 		{

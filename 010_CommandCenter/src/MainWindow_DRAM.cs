@@ -26,7 +26,7 @@ using System.Data.SQLite;
 
 namespace CommandCenter
 {
-    public partial class MainWindow : Window, IComponentConnector
+    public partial class MainWindow : Window
     {
         /// <summary>
 		/// DRAM Frequency Page
