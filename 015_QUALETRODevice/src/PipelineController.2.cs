@@ -274,7 +274,7 @@ namespace QUALETRO.Device
                 string msg = string.Format( "Xmsl_CreateModule() bypassed because recording is disabled ({0} {1})",
                                             module.GetType().Name,
                                             module.ModuleID );
-                return new Result( ResultValue.OperationInvalid, "CreateThisRecorderModule", msg );
+                return new Result( ResultValue.SuccessNoChange, "CreateThisRecorderModule", msg );
             }
 
             // Only the managed clone is added here. The native file writer is created separately
@@ -310,7 +310,7 @@ namespace QUALETRO.Device
             // NOT_APPLICABLE instead.
             if (results.Count == 0)
             {
-                results.Add(new Result(ResultValue.OperationInvalid, "CreateXMSLRecorderModulesIfNeeded"));
+                results.Add(new Result(ResultValue.SuccessNoChange, "CreateXMSLRecorderModulesIfNeeded"));
             }
 
             if ( AggregateResult.AreAllSuccess( results ) )
@@ -334,7 +334,7 @@ namespace QUALETRO.Device
                 return this.CreateThisXMSLRecorderModule( recorderModule );
             }
 
-            return new Result( ResultValue.OperationInvalid, "CreateThisXMSLRecorderModuleIfNeeded" );
+            return new Result( ResultValue.SuccessNoChange, "CreateThisXMSLRecorderModuleIfNeeded" );
         }
 
         private Result CreateThisXMSLRecorderModule( Recorder recorderModule )
@@ -549,7 +549,7 @@ namespace QUALETRO.Device
             // This is reached when nothing upstream is actively capturing, for example when
             // captures are stopped or have no signal.
             Log.Debug("[Recorder] Xmsl_CreateModule() not called because there is no active capture upstream of the recorder. Either captures are stopped or have no signal.");
-            return new Result( ResultValue.OperationInvalid, "CreateThisXMSLRecorderModule", "Xmsl_CreateModule() not called because there is no active capture upstream of the recorder. Either captures are stopped or have no signal.");
+            return new Result( ResultValue.SuccessNoChange, "CreateThisXMSLRecorderModule", "Xmsl_CreateModule() not called because there is no active capture upstream of the recorder. Either captures are stopped or have no signal.");
         }
 
         /// <summary>
@@ -659,7 +659,7 @@ namespace QUALETRO.Device
                 }
                 else
                 {
-                    result = new Result(ResultValue.OperationInvalid, "CreateThisAnalogAudioOutputModule", "Audio is disabled");
+                    result = new Result(ResultValue.SuccessNoChange, "CreateThisAnalogAudioOutputModule", "Audio is disabled");
                 }
              }
             else
