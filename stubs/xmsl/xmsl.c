@@ -8,7 +8,7 @@
  *   XMSL_STATE_FILE  file rewritten with the whole state after every change (for a run or a test)
  *   XMSL_BUTTONS     FIFO or file read line by line; each line presses and releases one front-panel
  *                    button, given by number 0-5 or user IO id (e.g. 2048)
- *   XMSL_SUBSYSTEM_ID  board subsystem id reported (default 0x0600102B, an 8-bit encoder)
+ *   XMSL_SUBSYSTEM_ID  board subsystem id reported (default 0x0600102B, a 10-bit encoder)
  *   XMSL_SERIAL      serial number reported (default "STANDIN0001")
  *   XMSL_VIN_COUNT   video inputs with a 1920x1080p60 signal (default 2)
  */
