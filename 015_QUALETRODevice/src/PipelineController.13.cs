@@ -829,14 +829,14 @@ namespace QUALETRO.Device
                 {
                     // The module exists in the pipeline but has no native instance.
                     // pipelineModuleFound stays false, so the destroy below can still run and
-                    // replace this NotCompatible result.
+                    // replace this result.
                     var resultText = String.Format("Pipeline audio capture #{0} not used by the public pipeline",
                         pipelineAudioCaptureModuleID);
 
                     Log.Debug(resultText);
 
                     result = new QUALETRO.Types.Result(
-                        value: QUALETRO.Types.ResultValue.FormatNotSupported,
+                        value: QUALETRO.Types.ResultValue.SuccessNoChange,
                         source: "LocalPreview_ReleaseAudioCapture",
                         details: resultText);
                 }
@@ -986,7 +986,7 @@ namespace QUALETRO.Device
                     Log.Debug(reason);
 
                     result = new QUALETRO.Types.Result(
-                        value: QUALETRO.Types.ResultValue.FormatNotSupported,
+                        value: QUALETRO.Types.ResultValue.SuccessNoChange,
                         source: "LocalPreview_ReleaseVideoCapture",
                         details: reason);
                 }
@@ -1026,7 +1026,7 @@ namespace QUALETRO.Device
             else
             {
                 // The handle is already zero. The flags are reset so the entry is consistent, and
-                // NotCompatible tells the caller nothing was released.
+                // SuccessNoChange tells the caller nothing was released.
                 videoCapture.Handle = 0;
                 videoCapture.IsConnectedToCompositor = false;
                 videoCapture.IsStarted = false;
@@ -1038,7 +1038,7 @@ namespace QUALETRO.Device
                 Log.Debug(resultText);
 
                 result = new QUALETRO.Types.Result(
-                    value: QUALETRO.Types.ResultValue.FormatNotSupported,
+                    value: QUALETRO.Types.ResultValue.SuccessNoChange,
                     source: "LocalPreview_ReleaseVideoCapture",
                     details: resultText);
             }
