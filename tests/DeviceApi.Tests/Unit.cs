@@ -35,7 +35,7 @@ namespace DeviceApi.Tests
             Directory.CreateDirectory(Path.Combine(Root, "rw/config"));
             Directory.CreateDirectory(TempFolder);
             // The system's commands the unit runs, as stand-ins that write down how they were called.
-            WriteCommand("timedatectl", "[ \"$1\" = show ] && echo no");
+            WriteCommand("timedatectl", "if [ \"$1\" = show ]; then echo no; fi");
             WriteCommand("connmanctl", "");
             WriteCommand("systemctl", "");
 

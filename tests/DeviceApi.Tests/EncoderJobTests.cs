@@ -1,0 +1,147 @@
+using System.Net;
+using System.Net.Http;
+using ServiceStack;
+using ServiceStack.Text;
+using Xunit;
+
+namespace DeviceApi.Tests
+{
+    /// <summary>One test per job of the device API on the encoder board, over HTTP; the values come from the daemon.</summary>
+    public class EncoderJobTests : IClassFixture<EncoderUnit>
+    {
+        private readonly EncoderUnit unit;
+
+        public EncoderJobTests(EncoderUnit unit)
+        {
+            this.unit = unit;
+        }
+
+        private static void AssertSuccess(JsonObject body) => Assert.True(body.Object("Result").Get("Value") == "Success",
+            string.Join("; ", (body.Object("Result").ArrayObjects("Results") ?? new List<JsonObject> { body.Object("Result") })
+                .Where(r => r.Get("Value") != "Success").Select(r => r.Get("Source") + ": " + r.Get("Value") + " " + r.Get("Details"))));
+
+        [Fact]
+        public void ContextCarriesTheBoardAndAppliedSettingsComeBack()
+        {
+            var context = unit.Get("/api/context").Object("Context");
+            Assert.Equal("STANDIN0001", context.Object("Info").Get("SerialNumber"));
+            var settings = context.Object("Settings");
+            settings["FriendlyName"] = "Unit-42";
+            string request = "{\"Settings\":" + settings.ToJson() + "}";
+
+            Assert.Equal(HttpStatusCode.Unauthorized, unit.Send(HttpMethod.Put, "/api/context/settings", request, user: null).Status);
+            var (status, applied) = unit.Send(HttpMethod.Put, "/api/context/settings", request);
+            Assert.Equal(HttpStatusCode.OK, status);
+            Assert.Equal("Unit-42", applied.Object("Context").Object("Settings").Get("FriendlyName"));
+
+            Assert.Equal("Unit-42", unit.Get("/api/context/settings/friendly_name").Get("FriendlyName"));
+            Assert.Equal("Unit-42", unit.Get("/api/boardInformation/friendly_name").Get("FriendlyName"));
+        }
+
+        [Fact]
+        public void TimeIsSetThroughTheSystemClock()
+        {
+            var result = unit.Send(HttpMethod.Put, "/api/time", "{\"Time\":{\"Year\":2030,\"Month\":1,\"Day\":2,\"Hour\":3,\"Minute\":4,\"Second\":5}}").Body;
+
+            Assert.Equal("Success", result.Get("Value"));
+            string local = new DateTime(2030, 1, 2, 3, 4, 5, DateTimeKind.Utc).ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss");
+            Assert.Contains("timedatectl set-time " + local, unit.Commands);
+        }
+
+        [Fact]
+        public void AudioGainMuteAndVolumeReachTheBoard()
+        {
+            var dynamicSettings = unit.Get("/api/context").Object("Context").Object("DynamicSettings");
+            string input = dynamicSettings.ArrayObjects("InputsSettings")[0].Get("PortIndex");
+            string output = dynamicSettings.ArrayObjects("OutputsSettings")[0].Get("PortIndex");
+
+            var gain = unit.Send(HttpMethod.Put, $"/api/context/dynamicsettings/input/{input}/gain", "{\"Gain\":12}").Body;
+            AssertSuccess(gain);
+            Assert.Equal("12", gain.Get("Gain"));
+            AssertSuccess(unit.Send(HttpMethod.Put, $"/api/context/dynamicsettings/input/{input}/mute", "{\"Mute\":true}").Body);
+            AssertSuccess(unit.Send(HttpMethod.Put, $"/api/context/dynamicsettings/output/{output}/volume", "{\"Volume\":40}").Body);
+            AssertSuccess(unit.Send(HttpMethod.Put, $"/api/context/dynamicsettings/output/{output}/mute", "{\"Mute\":true}").Body);
+
+            dynamicSettings = unit.Get("/api/context").Object("Context").Object("DynamicSettings");
+            Assert.Equal("12", dynamicSettings.ArrayObjects("InputsSettings")[0].Get("Gain"));
+            Assert.Equal("true", dynamicSettings.ArrayObjects("InputsSettings")[0].Get("Mute"));
+            Assert.Equal("40", dynamicSettings.ArrayObjects("OutputsSettings")[0].Get("Volume"));
+            Assert.Equal("true", dynamicSettings.ArrayObjects("OutputsSettings")[0].Get("Mute"));
+
+            // A video connector has no gain: the daemon refuses the port.
+            Assert.Equal("InvalidParameters", unit.Send(HttpMethod.Put, "/api/context/dynamicsettings/input/0/gain", "{\"Gain\":12}").Body.Object("Result").Get("Value"));
+            Assert.Equal(HttpStatusCode.Unauthorized, unit.Send(HttpMethod.Put, $"/api/context/dynamicsettings/output/{output}/volume", "{\"Volume\":40}", user: null).Status);
+        }
+
+        [Fact]
+        public void StatusStatisticsAndFriendlyName()
+        {
+            Assert.Equal("XMSL stand-in board", unit.Get("/api/v2/status").Object("Information").Get("ProductName"));
+            // The daemon sends its statistics every second.
+            List<JsonObject> statistics = null;
+            for (int attempt = 0; attempt < 50 && statistics == null; attempt++, Thread.Sleep(100))
+                statistics = unit.Get("/api/v2/statistics").ArrayObjects("DeviceStatistics");
+            Assert.NotEmpty(statistics);
+            Assert.Contains("Codec", statistics.Last().ArrayObjects("Thermometers").Select(t => t.Get("Name")));
+
+            var named = unit.Send(HttpMethod.Put, "/api/v2/status/friendlyname", "{\"FriendlyName\":\"Studio-A\"}").Body;
+            Assert.Equal("Studio-A", named.Get("FriendlyName"));
+            Assert.Equal("Studio-A", unit.Get("/api/v2/status/friendlyname").Get("FriendlyName"));
+        }
+
+        [Fact]
+        public void BoardInformation()
+        {
+            Assert.Equal("STANDIN0001", unit.Get("/api/boardInformation/serial").Get("SerialNumber"));
+            Assert.Equal("XMSL stand-in board", unit.Get("/api/boardInformation/product_name").Get("ProductName"));
+            Assert.Equal("Success", unit.Get("/api/boardInformation/build_version").Object("Result").Get("Value"));
+        }
+
+        [Fact]
+        public void ConnectorsAreListedAndSet()
+        {
+            var connectors = unit.Get("/api/v2/connectors");
+            Assert.Equal("[0,1]", connectors.GetUnescaped("SdiInputIndex"));
+
+            var sdi = unit.Get("/api/v2/connectors/input/sdi/0").ArrayObjects("Connectors").Single();
+            sdi["FriendlyName"] = "Camera 1";
+            AssertSuccess(unit.Send(HttpMethod.Put, "/api/v2/connectors/input/sdi/0", "{\"Connector\":" + sdi.ToJson() + "}").Body);
+            Assert.Equal("Camera 1", unit.Get("/api/v2/connectors/input/sdi/0").ArrayObjects("Connectors").Single().Get("FriendlyName"));
+            sdi["FriendlyName"] = "Camera/1";
+            Assert.Equal(HttpStatusCode.Gone, unit.Send(HttpMethod.Put, "/api/v2/connectors/input/sdi/0", "{\"Connector\":" + sdi.ToJson() + "}").Status);
+
+            string output = connectors.GetUnescaped("AnalogAudioOutputIndex").Trim('[', ']');
+            var analog = unit.Get("/api/v2/connectors/output/analogAudio/" + output).ArrayObjects("Connectors").Single();
+            Assert.Equal("AnalogAudio", analog.Get("Type"));
+
+            // The board has no DisplayPort output.
+            Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, "/api/v2/connectors/output/displayPort/0").Status);
+        }
+
+        [Fact]
+        public void TallyIsRegisteredMadeLiveAndUnregistered()
+        {
+            const string register = "{\"IPAddress\":\"127.0.0.1\",\"CallbackAddress\":\"127.0.0.1\",\"AuthToken\":\"t0k3n\",\"DeviceType\":\"Decoder\"}";
+            Assert.Equal(HttpStatusCode.BadRequest, unit.Send(HttpMethod.Post, "/api/v2/tally", register.Replace("Decoder", "Encoder")).Status);
+            Assert.Equal(HttpStatusCode.Created, unit.Send(HttpMethod.Post, "/api/v2/tally", register).Status);
+            Assert.Equal("t0k3n", unit.Get("/api/context").Object("Context").Object("Settings").Object("TallySettings").Get("Token"));
+            Assert.Equal(HttpStatusCode.Forbidden, unit.Send(HttpMethod.Post, "/api/v2/tally", register).Status);
+
+            AssertSuccess(unit.Send(HttpMethod.Put, "/api/v2/tally/live", "{\"IsEnabled\":true,\"AuthToken\":\"t0k3n\"}").Body);
+            Assert.Equal("true", unit.Get("/api/context").Object("Context").Object("Settings").Object("TallySettings").Get("IsLiveEnabled"));
+
+            AssertSuccess(unit.Send(HttpMethod.Delete, "/api/v2/tally?AuthToken=t0k3n&IPAddress=127.0.0.1").Body);
+            Assert.Equal("", unit.Get("/api/context").Object("Context").Object("Settings").Object("TallySettings").Get("Token"));
+        }
+
+        [Fact]
+        public void EjectAsksTheDaemonForTheDrive()
+        {
+            var (status, body) = unit.Send(HttpMethod.Post, "/api/usb/KEY1/eject", "{}");
+            Assert.Equal(HttpStatusCode.OK, status);
+            Assert.Equal("OperationInvalid", body.Object("Result").Get("Value"));
+            Assert.Equal("No drive KEY1", body.Object("Result").Get("Details"));
+            Assert.Equal(HttpStatusCode.Unauthorized, unit.Send(HttpMethod.Post, "/api/usb/KEY1/eject", "{}", user: null).Status);
+        }
+    }
+}
