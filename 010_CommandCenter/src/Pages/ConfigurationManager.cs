@@ -1485,6 +1485,7 @@ namespace CommandCenter.Pages
                 __builder.CloseElement();
                 __builder.CloseElement();
                 __builder.CloseElement();
+                __builder.CloseElement();
 #nullable restore
 #line 218 "ConfigurationManager.razor"
             // The connector layout section is rendered only when the device reports this
