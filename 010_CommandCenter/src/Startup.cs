@@ -38,13 +38,13 @@ namespace CommandCenter
         public void ConfigureServices(IServiceCollection services)
         {
 
-            // The database path depends on LanMonitoring.IsEmbeded; off the device the file sits
-            // relative to the working directory, so it moves with where the process is launched.
+            // The database path depends on LanMonitoring.IsEmbeded; off the device it is the
+            // DatabasePath setting, by default a file relative to the working directory.
             string sqlite = "Data Source=";
             if (LanMonitoring.IsEmbeded)
                 sqlite += "/rw/usr/local/QUALETRO/sqlitesv2.db";
             else
-                sqlite += "sqlitesv2.db";
+                sqlite += Configuration["DatabasePath"] ?? "sqlitesv2.db";
 
             // Scoped lifetime gives each request or Blazor circuit its own context, which matters
             // because DbContext is not thread-safe.
