@@ -21,8 +21,9 @@ namespace QUALETRO.Device.Remoting.Utils
     /// </summary>
     public static class InitHandShake
     {
-        public const string DevicePidFilePath = "/tmp/Device_pid";
-        public const string DeviceRemotingReadyFilePathFormat = "/tmp/DeviceRemotingReady.{0}";
+        // In the temporary folder, beside the IPC channel's socket (/tmp unless $TMPDIR says otherwise).
+        public static readonly string DevicePidFilePath = Path.Combine(Path.GetTempPath(), "Device_pid");
+        public static readonly string DeviceRemotingReadyFilePathFormat = Path.Combine(Path.GetTempPath(), "DeviceRemotingReady.{0}");
         const int Delay = 100; // The unit is ms
 
         /// <summary>

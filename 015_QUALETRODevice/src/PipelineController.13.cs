@@ -419,9 +419,9 @@ namespace QUALETRO.Device
                 source: "LocalPreview_DestroyAudioPlayback",
                 details: "Audio is disabled across device");
 
-            // No playback module counts as a failure, with no message attached.
+            // No playback module leaves nothing to do.
             if (xmslPreviewData.AudioPlayback.Handle == 0) return new QUALETRO.Types.Result(
-                value: QUALETRO.Types.ResultValue.OperationFailed, 
+                value: QUALETRO.Types.ResultValue.SuccessNoChange, 
                 source: "LocalPreview_DestroyAudioPlayback");            
 
             UInt64 moduleHandle = xmslPreviewData.AudioPlayback.Handle;
@@ -476,7 +476,7 @@ namespace QUALETRO.Device
                     xmslPreviewData.TitleDrawing.Handle == 0)
                 {
                     return new QUALETRO.Types.AggregateResult(
-                        value: QUALETRO.Types.ResultValue.OperationFailed,
+                        value: QUALETRO.Types.ResultValue.SuccessNoChange,
                         source: "LocalPreview_DestroyDrawingModules");
                 }
             }
@@ -613,7 +613,7 @@ namespace QUALETRO.Device
         {
             if (xmslPreviewData.XWindow.Handle == 0) return new QUALETRO.Types.Result(
                 source: "LocalPreview_DestroyXWindow",
-                value: QUALETRO.Types.ResultValue.OperationFailed);
+                value: QUALETRO.Types.ResultValue.SuccessNoChange);
 
             UInt64 moduleHandle = xmslPreviewData.XWindow.Handle;
             QUALETRO.Types.LowLevelReturnCode returnCode = NativeMethods.Xmsl_DestroyModule(moduleHandle);
@@ -649,7 +649,7 @@ namespace QUALETRO.Device
         private QUALETRO.Types.Result LocalPreview_DestroyCompositor()
         {
             if (xmslPreviewData.Compositor.Handle == 0) return new QUALETRO.Types.Result(
-                value: ResultValue.OperationFailed, 
+                value: ResultValue.SuccessNoChange, 
                 source: "LocalPreview_DestroyCompositor");
 
             UInt64 moduleHandle = xmslPreviewData.Compositor.Handle;
@@ -703,7 +703,7 @@ namespace QUALETRO.Device
             // as the audio capture used here
 
             var result = new QUALETRO.Types.Result(
-                value: QUALETRO.Types.ResultValue.OperationFailed, 
+                value: QUALETRO.Types.ResultValue.SuccessNoChange, 
                 source: "LocalPreview_ReleaseAudioCapture");
 
             var pipelineAudioCaptureModuleID = Guid.Empty;
@@ -809,7 +809,7 @@ namespace QUALETRO.Device
                     else
                     {
                         // With no playback, or a different handle, there is nothing to disconnect.
-                        // The cache is still cleared, and the result is an informational Failure.
+                        // The cache is still cleared, and nothing was changed.
                         xmslPreviewData.AudioCapture.Handle = 0;
                         xmslPreviewData.AudioCapture.IsStarted = false; // for safety, although not relevant here
                         xmslPreviewData.AudioCapture.IsConnectedToPlayback = false;
@@ -820,7 +820,7 @@ namespace QUALETRO.Device
                         Log.Debug(resultText);
 
                         result = new QUALETRO.Types.Result(
-                            value: QUALETRO.Types.ResultValue.OperationFailed,
+                            value: QUALETRO.Types.ResultValue.SuccessNoChange,
                             source: "LocalPreview_ReleaseAudioCapture",
                             details: resultText);
                     }
@@ -844,7 +844,7 @@ namespace QUALETRO.Device
 
             // Reached when no pipeline module matched the port, or the match had no native
             // instance. In both cases the preview owns any remaining handle. If there is no
-            // handle, the initial Failure result is returned.
+            // handle, the initial no-change result is returned.
             if (pipelineModuleFound == false)
             {
                 // module that was passed to us doesn't exists on pipeline - release its native instance
@@ -971,7 +971,7 @@ namespace QUALETRO.Device
                         Log.Debug(resultText);
 
                         result = new QUALETRO.Types.Result(
-                            value: QUALETRO.Types.ResultValue.OperationFailed,
+                            value: QUALETRO.Types.ResultValue.SuccessNoChange,
                             source: "LocalPreview_ReleaseVideoCapture",
                             details: resultText);
                     }

@@ -496,7 +496,7 @@ namespace QUALETRO.Device
                     String.Format("No entry found for {0} #{1} - unable to retrieve XMSL handle - nothing to destroy",
                       module.GetType().Name, module.ModuleID);
                 Log.Warn(warnMsg);
-                destroyResult = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.OperationInvalid, "DestroyXMSLModule", warnMsg);
+                destroyResult = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.SuccessNoChange, "DestroyXMSLModule", warnMsg);
             }
 
             return destroyResult;

@@ -79,6 +79,7 @@ typedef struct {
 typedef struct { int used; uint64_t src, dst; uint32_t input; int media; } module_link;
 
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
+static int signals_reported;
 static module modules[MAX_MODULES];
 static module_link links[MAX_LINKS];
 static uint64_t next_handle = 1;
@@ -363,8 +364,19 @@ int Xmsl_CreateModule(void *session_handle, const void *param, uint64_t *module_
         m->frame_size = ((const sized_param *)param)->frame_size;
     m->font = -1;
     *module_handle = m->handle;
+    int first = !signals_reported;
+    signals_reported = 1;
     dump_state();
     pthread_mutex_unlock(&lock);
+    if (first) {
+        /* The board reports the signal on each video input (and the audio embedded in it) once the
+         * session's client is set up, which it shows by creating its first module. */
+        for (uint32_t port = 0; port < vin_count(); port++) {
+            in_mode_event signal = { port, 1 };
+            raise_event(EVENT_VIDEO_IN_MODE_CHANGED, &signal);
+            raise_event(EVENT_AUDIO_IN_MODE_CHANGED, &signal);
+        }
+    }
     return RET_OK;
 }
 
@@ -457,22 +469,14 @@ static int set_started(uint64_t handle, int started)
 {
     pthread_mutex_lock(&lock);
     module *m = find_module(handle);
-    int ret = !m ? RET_MODULE_INVALID : m->started == started ? RET_INVALID_MODULE_STATE : RET_OK;
-    in_mode_event signal = { 0, 1 };
-    int detected = 0;
-    if (ret == RET_OK) {
+    /* Starting a running source (or stopping a stopped one) is accepted and changes nothing. */
+    int ret = !m ? RET_MODULE_INVALID : RET_OK;
+    if (ret == RET_OK && m->started != started) {
         m->started = started;
         m->start_time = now();
-        /* A started video capture detects the signal of its input and the audio embedded in it. */
-        detected = started && m->type == SRC_CAPTURE;
-        signal.port = m->port;
         dump_state();
     }
     pthread_mutex_unlock(&lock);
-    if (detected) {
-        raise_event(EVENT_VIDEO_IN_MODE_CHANGED, &signal);
-        raise_event(EVENT_AUDIO_IN_MODE_CHANGED, &signal);
-    }
     return ret;
 }
 

@@ -1,0 +1,277 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
+using Mono.Unix;
+using Mono.Unix.Native;
+using QUALETRO.Device.Remoting.Types;
+using QUALETRO.Types;
+using Xunit;
+using Encoder = QUALETRO.Types.Encoder;
+
+namespace Device.Tests
+{
+    /// <summary>One daemon for the jobs below, with a removable drive mounted under its media folder.</summary>
+    public sealed class DaemonFixture : IDisposable
+    {
+        public const long DriveSize = 8 * 1024 * 1024;
+
+        public DaemonFixture()
+        {
+            Daemon = new Daemon(d =>
+            {
+                // 005's program, where the appliance installs it.
+                string install = Path.Combine(d.Root, "usr/local/QUALETRO");
+                Directory.CreateDirectory(install);
+                foreach (string file in new[] { "GetDriveInfo.exe", "libGetDriveInfo.so" })
+                    File.Copy(Path.Combine(Daemon.OutputOf("005_GetDriveInfo"), file), Path.Combine(install, file));
+                DrivePath = Path.Combine(d.Root, "media/USBKEY");
+                Directory.CreateDirectory(DrivePath);
+                DriveMounted = Run("mount", $"-t tmpfs -o size={DriveSize} /devtest-usb {DrivePath}") == 0;
+            });
+            Device = Daemon.Connect();
+        }
+
+        public Daemon Daemon { get; }
+        public IRemoteDeviceServer Device { get; }
+        public string DrivePath { get; private set; }
+        public bool DriveMounted { get; private set; }
+
+        public static int Run(string program, string arguments)
+        {
+            using (var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(program, arguments)
+                { UseShellExecute = false, RedirectStandardError = true }))
+            {
+                process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                return process.ExitCode;
+            }
+        }
+
+        public void Dispose()
+        {
+            Daemon.Stop();
+            if (DriveMounted)
+                Run("umount", DrivePath);
+            Daemon.Dispose();
+        }
+    }
+
+    [CollectionDefinition("Daemon")]
+    public class DaemonCollection : ICollectionFixture<DaemonFixture>
+    {
+    }
+
+    [Collection("Daemon")]
+    public class DeviceJobTests
+    {
+        static readonly TimeSpan Wait = TimeSpan.FromSeconds(20);
+        readonly DaemonFixture fixture;
+        readonly IRemoteDeviceServer device;
+
+        public DeviceJobTests(DaemonFixture fixture)
+        {
+            this.fixture = fixture;
+            device = fixture.Device;
+        }
+
+        /// <summary>capture -> processor sources -> AV processor -> encoder -> streamer, on an input of the board.</summary>
+        static Pipeline EncoderPipeline(int portIndex, string streamerName, out Streamer<RTSPSettings> streamer)
+        {
+            var pipeline = new Pipeline();
+            var videoCapture = new VideoCapture { PortIndex = portIndex };
+            videoCapture.Settings.UserAction = UserAction.Start;
+            var audioCapture = new AudioCapture { PortIndex = portIndex };
+            audioCapture.Settings.UserAction = UserAction.Start;
+            var videoSource = new VideoProcessorSource();
+            var audioSource = new AudioProcessorSource();
+            var processor = new AVProcessor();
+            var encoder = new Encoder();
+            streamer = new Streamer<RTSPSettings>();
+            streamer.Settings.FriendlyName = streamerName;
+            streamer.Settings.PathSuffix = streamerName;
+            streamer.Settings.UserAction = UserAction.Start;
+            pipeline.Modules.AddRange(new IModule[] { videoCapture, audioCapture, videoSource, audioSource, processor, encoder, streamer });
+            pipeline.Connect(videoCapture, videoSource);
+            pipeline.Connect(videoSource, processor);
+            pipeline.Connect(audioCapture, audioSource);
+            pipeline.Connect(audioSource, processor);
+            pipeline.Connect(processor, encoder);
+            pipeline.Connect(encoder, streamer);
+            return pipeline;
+        }
+
+        AggregateResult Apply(Settings settings)
+        {
+            var result = device.SetSettings(settings, new SettingsExtraData(), "tester", "127.0.0.1");
+            Assert.True(result.Item1.IsSuccess, result.Item1 + "\n" + fixture.Daemon.Output);
+            return result.Item1;
+        }
+
+        /// <summary>Job 2: a client of the remote API reads and changes the settings and gets the information changes.</summary>
+        [Fact]
+        public void RemoteApiReadsAndChangesSettingsAndSignalsInformationChanges()
+        {
+            Information information = device.GetInformation();
+            Assert.Equal("STANDIN0001", information.SerialNumber);
+            Assert.Equal(2, information.InputsInformation.Count(i => i is SdiInputInformation));
+
+            Settings settings = device.GetSettings();
+            settings.FriendlyName = "Remote API test";
+            Apply(settings);
+            Assert.Equal("Remote API test", device.GetSettings().FriendlyName);
+
+            var infoChanges = new EventSink<InfoChangedEventArgs>(device.InfoChanged);
+            try
+            {
+                int analogInput = device.GetDynamicSettings().InputsSettings.Single().PortIndex;
+                var gain = device.SetInputGain(analogInput, 70);
+                Assert.True(gain.Item1.IsSuccess, gain.Item1.ToString());
+                Assert.Equal(70, gain.Item2);
+                Assert.NotNull(infoChanges.WaitFor(e => e.Info != null, Wait));
+            }
+            finally
+            {
+                infoChanges.Unregister();
+            }
+        }
+
+        /// <summary>Job 3: a pipeline with an encoder and a streamer runs on the board, and its statistics come back.</summary>
+        [Fact]
+        public void EncoderPipelineRunsOnTheBoardAndReportsStatistics()
+        {
+            var statistics = new EventSink<StatisticsCreatedEventArgs>(device.StatisticsCreated);
+            try
+            {
+                device.StartDeviceThread();
+                Settings settings = device.GetSettings();
+                settings.Pipeline = EncoderPipeline(0, "pipelinetest", out var streamer);
+                Apply(settings);
+
+                string capture = fixture.Daemon.State.Single(l => l.StartsWith("module ") && l.Contains(" Src_Capture port=0 started=1")).Split(' ')[1];
+                string[] netServers = fixture.Daemon.State.Where(l => l.StartsWith("module ") && l.Contains(" Dst_NetServer ")).Select(l => l.Split(' ')[1]).ToArray();
+                Assert.Contains(fixture.Daemon.State, l => l.StartsWith($"link {capture} ") && netServers.Contains(l.Split(' ')[2]) && l.EndsWith(" video"));
+
+                var running = statistics.WaitFor(e => e.Statistics.ModuleStatistics.Any(m => m.ModuleID == streamer.ModuleID && m.BuffersProcessedCount > 0), Wait);
+                Assert.True(running != null, "No statistics of the streamer:\n" + fixture.Daemon.Output);
+            }
+            finally
+            {
+                statistics.Unregister();
+            }
+        }
+
+        /// <summary>Job 4: the front-panel buttons walk the LCD menu.</summary>
+        [Fact]
+        public void FrontPanelButtonsWalkTheLcdMenu()
+        {
+            var daemon = fixture.Daemon;
+            // Back to the top, then: right, enter (Device Config.), enter (Network Settings), enter (LAN 1).
+            foreach (int button in new[] { 0, 0, 0, 0 })
+                daemon.Press(button);
+            Assert.True(Daemon.WaitFor(() => daemon.Lcd[0] == "==== Main Menu =====" && daemon.Lcd[1] == "<   Device Info.   >", Wait), string.Join("|", daemon.Lcd));
+
+            daemon.Press(1);
+            Assert.True(Daemon.WaitFor(() => daemon.Lcd[0] != "==== Main Menu =====", Wait));
+            // The Device Info pages: right arrow until the LAN 1 IPv4 address.
+            for (int i = 0; i < 10 && daemon.Lcd[0] != "LAN1 IPv4 Address:"; i++)
+            {
+                string before = daemon.Lcd[0];
+                daemon.Press(5);
+                Daemon.WaitFor(() => daemon.Lcd[0] != before, Wait);
+            }
+            Assert.Equal("LAN1 IPv4 Address:", daemon.Lcd[0]);
+            Assert.False(string.IsNullOrWhiteSpace(daemon.Lcd[1]));
+
+            daemon.Press(0);
+            daemon.Press(5);
+            daemon.Press(1);
+            daemon.Press(1);
+            Assert.True(Daemon.WaitFor(() => daemon.Lcd[0] == "= Network Settings =" && daemon.Lcd[1] == "<      LAN 1       >", Wait), string.Join("|", daemon.Lcd));
+            foreach (int button in new[] { 0, 0, 0 })
+                daemon.Press(button);
+        }
+
+        [DllImport("libc", SetLastError = true)] static extern int posix_openpt(int flags);
+        [DllImport("libc", SetLastError = true)] static extern int grantpt(int fd);
+        [DllImport("libc", SetLastError = true)] static extern int unlockpt(int fd);
+        [DllImport("libc", SetLastError = true)] static extern IntPtr ptsname(int fd);
+
+        /// <summary>Job 5: with RS232 on and no forwarding mode, the serial port answers the console's commands.</summary>
+        [Fact]
+        public void SerialConsoleListsAndDisablesStreamers()
+        {
+            // The serial port is a pseudo-terminal whose other end this test holds.
+            int master = posix_openpt(2 | 256); // O_RDWR | O_NOCTTY
+            Assert.True(master >= 0 && grantpt(master) == 0 && unlockpt(master) == 0);
+            string slave = Marshal.PtrToStringAnsi(ptsname(master));
+            Directory.CreateDirectory(Path.Combine(fixture.Daemon.Root, "dev"));
+            Assert.Equal(0, Syscall.symlink(slave, Path.Combine(fixture.Daemon.Root, "dev/ttyS1")));
+
+            using (var port = new UnixStream(master, true))
+            {
+                var received = new StringBuilder();
+                var reader = new Thread(() =>
+                {
+                    var buffer = new byte[1024];
+                    try
+                    {
+                        int count;
+                        while ((count = port.Read(buffer, 0, buffer.Length)) > 0)
+                            lock (received) received.Append(Encoding.ASCII.GetString(buffer, 0, count));
+                    }
+                    catch (Exception)
+                    {
+                        // The port closed.
+                    }
+                }) { IsBackground = true };
+                reader.Start();
+                Func<string> text = () => { lock (received) return received.ToString(); };
+
+                Settings settings = device.GetSettings();
+                settings.Pipeline = EncoderPipeline(1, "serialtest", out var streamer);
+                settings.Rs232 = new Rs232Settings() { Enable = true, Mode = RS232Mode.NotSpecified };
+                Apply(settings);
+                Assert.True(Daemon.WaitFor(() => text().Contains("> "), Wait), text());
+
+                byte[] command = Encoding.ASCII.GetBytes("LS\r");
+                port.Write(command, 0, command.Length);
+                Assert.True(Daemon.WaitFor(() => text().Contains($"GUID: {streamer.ModuleID}, Enabled,  serialtest"), Wait), text());
+
+                command = Encoding.ASCII.GetBytes($"DS {streamer.ModuleID}\r");
+                port.Write(command, 0, command.Length);
+                Assert.True(Daemon.WaitFor(() => device.GetSettings().Pipeline.Modules.OfType<Streamer<RTSPSettings>>()
+                    .Single(s => s.ModuleID == streamer.ModuleID).Settings.UserAction == UserAction.Stop, Wait), text());
+
+                settings = device.GetSettings();
+                settings.Rs232 = new Rs232Settings();
+                Apply(settings);
+            }
+        }
+
+        /// <summary>Job 6: the daemon measures its removable drive with GetDriveInfo and reports it in its statistics.</summary>
+        [Fact]
+        public void RemovableDriveSpaceIsMeasuredAndReported()
+        {
+            Assert.True(fixture.DriveMounted, "A tmpfs could not be mounted (the test needs root)");
+            Assert.Contains(device.GetInformation().StoragesInformation, s => s.Id == "USBKEY");
+
+            var statistics = new EventSink<StatisticsCreatedEventArgs>(device.StatisticsCreated);
+            try
+            {
+                device.StartDeviceThread();
+                var usage = statistics.WaitFor(e => e.Statistics.StorageUsages.Any(u => u.Label == "USBKEY"), Wait);
+                Assert.True(usage != null, "No usage of the drive:\n" + fixture.Daemon.Output);
+                var drive = usage.Statistics.StorageUsages.Single(u => u.Label == "USBKEY");
+                Assert.Equal(DaemonFixture.DriveSize, drive.TotalSize);
+                Assert.Equal(DaemonFixture.DriveSize, drive.AvailableFreeSpace);
+            }
+            finally
+            {
+                statistics.Unregister();
+            }
+        }
+    }
+}
