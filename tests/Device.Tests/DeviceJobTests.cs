@@ -31,7 +31,15 @@ namespace Device.Tests
                 Directory.CreateDirectory(DrivePath);
                 DriveMounted = Run("mount", $"-t tmpfs -o size={DriveSize} /devtest-usb {DrivePath}") == 0;
             });
-            Device = Daemon.Connect();
+            try
+            {
+                Device = Daemon.Connect();
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
         }
 
         public Daemon Daemon { get; }
