@@ -34,6 +34,10 @@ namespace Device.Tests
         {
             Directory.CreateDirectory(Path.Combine(Root, "rw/config"));
             File.WriteAllText(ButtonsFile, string.Empty);
+            // The service manager the daemon asks about its serial service: none runs here.
+            Directory.CreateDirectory(Path.Combine(Root, "bin"));
+            File.WriteAllText(Path.Combine(Root, "bin/systemctl"), "#!/bin/sh\necho \"systemctl $*\" >> \"" + Path.Combine(Root, "commands") + "\"\n");
+            Syscall.chmod(Path.Combine(Root, "bin/systemctl"), FilePermissions.S_IRWXU);
             prepare?.Invoke(this);
 
             string device = OutputOf("015_QUALETRODevice");
@@ -44,7 +48,7 @@ namespace Device.Tests
             startInfo.EnvironmentVariables["LD_LIBRARY_PATH"] = device;
             startInfo.EnvironmentVariables["XMSL_STATE_FILE"] = StateFile;
             startInfo.EnvironmentVariables["XMSL_BUTTONS"] = ButtonsFile;
-            startInfo.EnvironmentVariables["PATH"] = Path.GetFullPath(Path.Combine(device, "../../../../stubs/connmanctl")) + ":"
+            startInfo.EnvironmentVariables["PATH"] = Path.Combine(Root, "bin") + ":" + Path.GetFullPath(Path.Combine(device, "../../../../stubs/connmanctl")) + ":"
                 + startInfo.EnvironmentVariables["PATH"];
             startInfo.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libptyline.so");
             startInfo.EnvironmentVariables.Remove("NOTIFY_SOCKET");
