@@ -1,3 +1,4 @@
+// Left out of the build: its other fields are built from src/Built/BuildPage_DRAMFreqPage.xaml.cs; the members left here stand in MainWindow.8.xaml.cs and MainWindow.2.3.cs (the fields; the latter built from src/Built/MainWindow.2.3.cs) and MainWindow_DRAM.cs (BuildPage_DRAMFreq).
 using CommandCenter.MB;
 using System;
 using System.Windows;
@@ -13,11 +14,7 @@ namespace CommandCenter
         ScrollRoulette scrollnumber2_DRAM_Voltage;
         ScrollRoulette scrollnumber2_DRAM_2_Voltage;
         Mainboard mb;
-
-        TextBox textbox_DDR_CH_AB_Voltage_keyin;
         Canvas canvas_DRAM, canvas_DRAM_Frequency, canvas_DRAM_Voltage;
-        Toolkit.ToolTip_Icon Image_DDR_CH_AB_Voltage_Tip, Image_DDR_CH_CD_Voltage_Tip;
-        Label Label_DRAMFrequency_Frequency_Value, label_DRAM_Voltage, label_DRAM_2_Voltage;
         void BuildPage_DRAMFreq()
         {
             canvas_DRAM.Width = 468;

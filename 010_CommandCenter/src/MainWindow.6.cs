@@ -1,3 +1,4 @@
+// Left out of the build: its other members are built from src/Built/MainWindow.6.cs; the members left here stand in MainWindow.3.xaml.cs (Timer_SharedMemory, ChangePageIconForExpansion) and MainWindow.4.xaml.cs (the others).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -458,10 +459,6 @@ namespace CommandCenter
             }
         }
 
-        //畫面更新
-        private void Timer_UpDate(object sender, EventArgs e)
-        {
-        }
         //================================================================================
         #region UI change
 

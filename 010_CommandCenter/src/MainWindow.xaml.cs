@@ -1,3 +1,4 @@
+// Left out of the build: its other members are built from src/Built/MainWindow.xaml.cs; InitMainboard(), left here, is the other version of the one built from src/Built/MainWindow.2.2.xaml.cs.
 namespace CommandCenter {
     using System;
     using System.Collections.Generic;
@@ -16,7 +17,6 @@ namespace CommandCenter {
     /// MainWindow.xaml 的互動邏輯
     /// </summary>
     public partial class MainWindow : Window {
-
         /// <summary>
         /// 初始化主機板
         /// </summary>
@@ -133,22 +133,5 @@ namespace CommandCenter {
            return false;
 
         }
-
-        private void InitResource() {
-            ResourceDictionary skinDict = null;
-            //依照主機板種類，載入對應皮膚
-            if (MOTHERBOARD_VARIABLE.mb_type == SPECIAL_MB_TYPE.Gaming_Series) {
-                skinDict = Application.LoadComponent(new Uri("/Resources/Red.xaml", UriKind.Relative)) as ResourceDictionary;
-            } else if (MOTHERBOARD_VARIABLE.mb_type == SPECIAL_MB_TYPE.Common) {
-                skinDict = Application.LoadComponent(new Uri("/Resources/White.xaml", UriKind.Relative)) as ResourceDictionary;
-            }
-            // The theme is merged before the shared UI dictionary, so on duplicate keys the shared
-            // dictionary's entries win.
-            Application.Current.Resources.MergedDictionaries.Add(skinDict);
-            //載入UI共用Resource資源檔
-            skinDict = Application.LoadComponent(new Uri("/Resources/UI/MainWindow.xaml", UriKind.Relative)) as ResourceDictionary;
-            Application.Current.Resources.MergedDictionaries.Add(skinDict);
-        }
-
     }
 }

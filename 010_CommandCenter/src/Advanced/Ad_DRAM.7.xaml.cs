@@ -1,3 +1,4 @@
+// Left out of the build: iTWRRD is built from src/Built/Advanced/Ad_DRAM.7.xaml.cs; the constructor and fields left here are the other version of those in Advanced/Ad_DRAM.xaml.cs, which is built.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -35,7 +36,6 @@ namespace CommandCenter.Advanced
         private int[] ApplySetting = new int[82];
         private bool bPressStatus = false;
         private string sChannel = "";
-        private int iTWRRD = 0;
         private int iTWCL = 0;
 
         private Image Btn_Apply = new Image();

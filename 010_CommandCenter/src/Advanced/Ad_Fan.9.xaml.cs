@@ -1,3 +1,4 @@
+// Left out of the build: messageboxdlg and bAutoFan are built from src/Built/Advanced/Ad_Fan.9.xaml.cs; the constructor and field block left here are the other version of those in Advanced/Ad_Fan.xaml.cs, which is built.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -104,10 +105,8 @@ namespace CommandCenter.Advanced
         int fan4count = 0;
         int fan5count = 0;
         int CurrentPage = 55;
-        MessageBoxDlg messageboxdlg = null;
         AutoFan autofandlg = null;
         #endregion
-
         #region 3D Chart
         ChartPlotter smart_chart = new ChartPlotter();
         #endregion
@@ -183,10 +182,6 @@ namespace CommandCenter.Advanced
 
         ObservableCollection<Point> sysfan5_data = new ObservableCollection<Point>();
         ObservableCollection<Point> sysfan5_CurrentPoint = new ObservableCollection<Point>();
-        #endregion
-
-        #region Auto Fan
-        bool bAutoFan = false;
         #endregion
         #region Constructor
         public Ad_Fan(CommandCenter.MB.Mainboard _MB)
