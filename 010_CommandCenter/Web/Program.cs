@@ -26,6 +26,8 @@ namespace CommandCenter
             Host.CreateDefaultBuilder(args)
                 .ConfigureWebHostDefaults(webBuilder =>
                 {
+                    // Radzen's scripts and styles (_content/) are served from the build output too.
+                    webBuilder.UseStaticWebAssets();
                     webBuilder.UseStartup<Startup>();
                 });
     }
