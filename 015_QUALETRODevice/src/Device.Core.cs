@@ -186,6 +186,10 @@ namespace QUALETRO.Device
                 settings = DefaultSettings.DeepClone() as Settings;
                 SaveSettings(settings);
             }
+            // The network settings are those of the machine's adapters, read as an IP change reads them.
+            LoadNetworkSettings(out EthernetInterface eth1, out EthernetInterface eth2, ref interfaceMapping);
+            settings.EthernetInterface1 = eth1;
+            settings.EthernetInterface2 = eth2;
             dynamicSettings = File.Exists(DynamicSettingsFile) ? LoadDynamicSettings() : DefaultDynamicSettings.DeepClone() as DynamicSettings;
             saveDynamicSettingsTimer = new System.Timers.Timer(1000) { AutoReset = false };
             saveDynamicSettingsTimer.Elapsed += (sender, e) => SaveDynamicSettings(dynamicSettings);
