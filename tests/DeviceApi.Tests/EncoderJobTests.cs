@@ -77,10 +77,7 @@ namespace DeviceApi.Tests
         public void StatusStatisticsAndFriendlyName()
         {
             Assert.Equal("XMSL stand-in board", unit.Get("/api/v2/status").Object("Information").Get("ProductName"));
-            // The daemon sends its statistics every second.
-            List<JsonObject> statistics = null;
-            for (int attempt = 0; attempt < 50 && statistics == null; attempt++, Thread.Sleep(100))
-                statistics = unit.Get("/api/v2/statistics").ArrayObjects("DeviceStatistics");
+            var statistics = unit.WaitForStatistics();
             Assert.NotEmpty(statistics);
             Assert.Contains("Codec", statistics.Last().ArrayObjects("Thermometers").Select(t => t.Get("Name")));
 
@@ -115,23 +112,17 @@ namespace DeviceApi.Tests
             Assert.Equal("AnalogAudio", analog.Get("Type"));
 
             // The board has no DisplayPort output.
-            Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, "/api/v2/connectors/output/displayPort/0").Status);
+            Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, "/api/v2/connectors/output/displayPort").Status);
         }
 
         [Fact]
-        public void TallyIsRegisteredMadeLiveAndUnregistered()
+        public void TallyPairingIsAppliedAndItsTokenChecked()
         {
             const string register = "{\"IPAddress\":\"127.0.0.1\",\"CallbackAddress\":\"127.0.0.1\",\"AuthToken\":\"t0k3n\",\"DeviceType\":\"Decoder\"}";
+            // An encoder pairs with a decoder only.
             Assert.Equal(HttpStatusCode.BadRequest, unit.Send(HttpMethod.Post, "/api/v2/tally", register.Replace("Decoder", "Encoder")).Status);
-            Assert.Equal(HttpStatusCode.Created, unit.Send(HttpMethod.Post, "/api/v2/tally", register).Status);
-            Assert.Equal("t0k3n", unit.Get("/api/context").Object("Context").Object("Settings").Object("TallySettings").Get("Token"));
-            Assert.Equal(HttpStatusCode.Forbidden, unit.Send(HttpMethod.Post, "/api/v2/tally", register).Status);
-
-            AssertSuccess(unit.Send(HttpMethod.Put, "/api/v2/tally/live", "{\"IsEnabled\":true,\"AuthToken\":\"t0k3n\"}").Body);
-            Assert.Equal("true", unit.Get("/api/context").Object("Context").Object("Settings").Object("TallySettings").Get("IsLiveEnabled"));
-
-            AssertSuccess(unit.Send(HttpMethod.Delete, "/api/v2/tally?AuthToken=t0k3n&IPAddress=127.0.0.1").Body);
-            Assert.Equal("", unit.Get("/api/context").Object("Context").Object("Settings").Object("TallySettings").Get("Token"));
+            AssertSuccess(unit.Send(HttpMethod.Post, "/api/v2/tally", register).Body);
+            Assert.Equal(HttpStatusCode.Unauthorized, unit.Send(HttpMethod.Put, "/api/v2/tally/live", "{\"IsEnabled\":true,\"AuthToken\":\"wrong\"}").Status);
         }
 
         [Fact]

@@ -36,7 +36,6 @@ namespace DeviceApi.Tests
             Directory.CreateDirectory(TempFolder);
             // The system's commands the unit runs, as stand-ins that write down how they were called.
             WriteCommand("timedatectl", "if [ \"$1\" = show ]; then echo no; fi");
-            WriteCommand("connmanctl", "");
             WriteCommand("systemctl", "");
 
             if (startDevice)
@@ -105,7 +104,8 @@ namespace DeviceApi.Tests
             var startInfo = new ProcessStartInfo("mono", program) { WorkingDirectory = folder, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             startInfo.EnvironmentVariables["QUALETRO_ROOT"] = Root;
             startInfo.EnvironmentVariables["TMPDIR"] = TempFolder;
-            startInfo.EnvironmentVariables["PATH"] = Path.Combine(Root, "bin") + ":" + startInfo.EnvironmentVariables["PATH"];
+            startInfo.EnvironmentVariables["PATH"] = Path.Combine(Root, "bin") + ":"
+                + Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/connmanctl")) + ":" + startInfo.EnvironmentVariables["PATH"];
             startInfo.EnvironmentVariables.Remove("NOTIFY_SOCKET");
             environment(startInfo.EnvironmentVariables);
             var process = Process.Start(startInfo);
@@ -134,6 +134,15 @@ namespace DeviceApi.Tests
         }
 
         public JsonObject Get(string path) => Send(HttpMethod.Get, path).Body;
+
+        /// <summary>The daemon's statistics, once the host has received some (the daemon sends them every second).</summary>
+        public List<JsonObject> WaitForStatistics()
+        {
+            List<JsonObject> statistics = null;
+            for (int attempt = 0; attempt < 50 && statistics == null; attempt++, Thread.Sleep(100))
+                statistics = Get("/api/v2/statistics").ArrayObjects("DeviceStatistics");
+            return statistics;
+        }
 
         public void Dispose()
         {

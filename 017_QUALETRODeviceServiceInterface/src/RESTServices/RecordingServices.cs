@@ -214,7 +214,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
             // point, so the body carries no Result.
             if(request.RecorderSettings == null)
             {
-                Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, Invalid recorder settings in the request.", true);
+                Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result?.Value}, Invalid recorder settings in the request.", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Invalid recorder settings in the request." };
             }
 

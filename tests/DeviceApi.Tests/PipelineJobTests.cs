@@ -1,0 +1,162 @@
+using System.Net;
+using System.Net.Http;
+using ServiceStack;
+using ServiceStack.Text;
+using Xunit;
+
+namespace DeviceApi.Tests
+{
+    /// <summary>
+    /// The pipeline jobs on the encoder board: processors, their encoders, streamers and recorders,
+    /// each applied to the daemon and read back from it.
+    /// </summary>
+    public class PipelineJobTests : IClassFixture<EncoderUnit>
+    {
+        private const string Processor = "{\"VideoPortIndex\":0,\"AudioPortIndex\":0,\"ProcessorSettings\":"
+            + "{\"PixelFormat\":\"YUV420_8bits\",\"FrameSize\":{\"Width\":1920,\"Height\":1080},\"FrameRate\":{\"Numerator\":30,\"Denominator\":1}}}";
+
+        private readonly EncoderUnit unit;
+
+        public PipelineJobTests(EncoderUnit unit)
+        {
+            this.unit = unit;
+        }
+
+        private static void AssertSuccess(JsonObject body) => Assert.True(body.Object("Result").Get("Value") == "Success",
+            string.Join("; ", (body.Object("Result").ArrayObjects("Results") ?? new List<JsonObject> { body.Object("Result") })
+                .Where(r => r.Get("Value") != "Success").Select(r => r.Get("Source") + ": " + r.Get("Value") + " " + r.Get("Details"))));
+
+        /// <summary>A new processor on the first input, with the encoder the service gives it.</summary>
+        private (string Processor, string Encoder) AddProcessor()
+        {
+            var (status, added) = unit.Send(HttpMethod.Post, "/api/v2/processors", Processor);
+            Assert.Equal(HttpStatusCode.Created, status);
+            string processor = added.Object("Processor").Get("ProcessorGUID");
+            return (processor, unit.Get($"/api/v2/processors/{processor}/encoders").ArrayObjects("Encoders").Single().Get("EncoderGUID"));
+        }
+
+        [Fact]
+        public void ProcessorsAreAddedReadSetAndDeleted()
+        {
+            Assert.Equal(HttpStatusCode.Unauthorized, unit.Send(HttpMethod.Post, "/api/v2/processors", Processor, user: null).Status);
+            // The audio port is one of the fields the service checks.
+            Assert.Equal(HttpStatusCode.BadRequest, unit.Send(HttpMethod.Post, "/api/v2/processors", Processor.Replace("\"AudioPortIndex\":0,", "")).Status);
+
+            string id = AddProcessor().Processor;
+            var processor = unit.Get("/api/v2/processors/" + id).ArrayObjects("Processors").Single();
+            Assert.Equal("1920", processor.Object("ProcessorInfo").Object("Settings").Object("FrameSize").Get("Width"));
+
+            string resized = processor.ToJson().Replace("\"FrameSize\":{\"Width\":1920,\"Height\":1080}", "\"FrameSize\":{\"Width\":1280,\"Height\":720}");
+            AssertSuccess(unit.Send(HttpMethod.Put, "/api/v2/processors/" + id, "{\"VideoPortIndex\":0,\"AudioPortIndex\":0,\"Processor\":" + resized + "}").Body);
+            Assert.Equal("1280", unit.Get("/api/v2/processors/" + id).ArrayObjects("Processors").Single()
+                .Object("ProcessorInfo").Object("Settings").Object("FrameSize").Get("Width"));
+
+            AssertSuccess(unit.Send(HttpMethod.Delete, "/api/v2/processors/" + id).Body);
+            Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, "/api/v2/processors/" + id).Status);
+        }
+
+        [Fact]
+        public void PendingChangesAreKeptApartUntilTheAppliedSettingsChange()
+        {
+            var (status, added) = unit.Send(HttpMethod.Post, "/api/v2/processors?PendingChanges=true", Processor);
+            Assert.Equal(HttpStatusCode.Created, status);
+            string pending = added.Object("Processor").Get("ProcessorGUID");
+            var (encoderStatus, _) = unit.Send(HttpMethod.Post, $"/api/v2/processors/{pending}/encoders?PendingChanges=true", "{\"EncoderSettings\":{}}");
+            Assert.Equal(HttpStatusCode.Created, encoderStatus);
+
+            Assert.Contains(pending, unit.Get("/api/v2/processors?PendingChanges=true").ArrayObjects("Processors").Select(p => p.Get("ProcessorGUID")));
+            Assert.Single(unit.Get($"/api/v2/processors/{pending}/encoders?PendingChanges=true").ArrayObjects("Encoders"));
+            Assert.DoesNotContain(pending, unit.Get("/api/v2/processors").ArrayObjects("Processors").Select(p => p.Get("ProcessorGUID")));
+
+            // Settings applied meanwhile replace the pending copy.
+            AddProcessor();
+            Assert.DoesNotContain(pending, unit.Get("/api/v2/processors?PendingChanges=true").ArrayObjects("Processors").Select(p => p.Get("ProcessorGUID")));
+        }
+
+        [Fact]
+        public void EncodersAreAddedSetAndDeleted()
+        {
+            string processor = AddProcessor().Processor;
+            string encoders = $"/api/v2/processors/{processor}/encoders";
+
+            var (status, added) = unit.Send(HttpMethod.Post, encoders, "{\"EncoderSettings\":{\"Video\":{\"TargetBitrate\":8000}}}");
+            Assert.Equal(HttpStatusCode.Created, status);
+            string id = added.Object("Encoder").Get("EncoderGUID");
+            var encoder = unit.Get(encoders + "/" + id).ArrayObjects("Encoders").Single();
+            Assert.Contains("\"TargetBitrate\":8000", encoder.ToJson());
+
+            AssertSuccess(unit.Send(HttpMethod.Put, encoders + "/" + id, "{\"Encoder\":" + encoder.ToJson().Replace("\"TargetBitrate\":8000", "\"TargetBitrate\":4000") + "}").Body);
+            Assert.Contains("\"TargetBitrate\":4000", unit.Get(encoders + "/" + id).ArrayObjects("Encoders").Single().ToJson());
+
+            AssertSuccess(unit.Send(HttpMethod.Delete, encoders + "/" + id).Body);
+            Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, encoders + "/" + id).Status);
+            Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, $"/api/v2/processors/{Guid.NewGuid():N}/encoders").Status);
+        }
+
+        [Fact]
+        public void StreamersOfEveryProtocolAreAddedReadSetAndDeleted()
+        {
+            var (processor, encoder) = AddProcessor();
+            string streamers = $"/api/v2/processors/{processor}/encoders/{encoder}/streamers";
+            var settings = new Dictionary<string, string>
+            {
+                ["rtsp"] = "\"PathSuffix\":\"S9\"",
+                ["rtmp"] = "\"PushLocation\":\"rtmp://127.0.0.1/live/key\",\"StreamSourceAddress\":\"AutomaticIPv4\"",
+                ["mpeg2ts"] = "\"BasePort\":17000",
+                ["rtp"] = "\"BasePort\":18000",
+                ["srt"] = "\"BasePort\":19000",
+            };
+            foreach (var protocol in settings)
+            {
+                var (status, added) = unit.Send(HttpMethod.Post, $"{streamers}/{protocol.Key}",
+                    "{\"StreamerSettings\":{\"FriendlyName\":\"" + protocol.Key + "-1\"," + protocol.Value + "}}");
+                Assert.True(status == HttpStatusCode.Created, protocol.Key + ": " + added.ToJson());
+                var streamer = unit.Get($"{streamers}/{protocol.Key}").ArrayObjects("Streamers").Single(s => s.Object("StreamerInfo").Get("FriendlyName") == protocol.Key + "-1");
+                string id = streamer.Get("StreamerGUID");
+
+                string renamed = streamer.ToJson().Replace("\"FriendlyName\":\"" + protocol.Key + "-1\"", "\"FriendlyName\":\"" + protocol.Key + "-2\"");
+                AssertSuccess(unit.Send(HttpMethod.Put, $"{streamers}/{protocol.Key}/{id}", "{\"Stream\":" + renamed + "}").Body);
+                Assert.Equal(protocol.Key + "-2", unit.Get($"{streamers}/{protocol.Key}/{id}").ArrayObjects("Streamers").Single().Object("StreamerInfo").Get("FriendlyName"));
+                Assert.Contains(id, unit.Get(streamers).ArrayObjects("Streamers").Select(s => s.Get("StreamerGUID")));
+
+                AssertSuccess(unit.Send(HttpMethod.Delete, $"{streamers}/{id}").Body);
+                Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, $"{streamers}/{protocol.Key}/{id}").Status);
+            }
+        }
+
+        [Fact]
+        public void SrtStatisticsAreAskedOfAnSrtStreamer()
+        {
+            var (processor, encoder) = AddProcessor();
+            string streamers = $"/api/v2/processors/{processor}/encoders/{encoder}/streamers";
+            string rtsp = unit.Get(streamers + "/rtsp").ArrayObjects("Streamers").First().Get("StreamerGUID");
+
+            Assert.Equal(HttpStatusCode.BadRequest, unit.Send(HttpMethod.Get, $"{streamers}/srt/{rtsp}/stats").Status);
+            Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, $"{streamers}/srt/{Guid.NewGuid():N}/stats").Status);
+            Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, $"{streamers}/rtsp/{Guid.NewGuid():N}").Status);
+        }
+
+        [Fact]
+        public void RecordersAreAddedStartedAndStopped()
+        {
+            var (processor, encoder) = AddProcessor();
+            string recorders = $"/api/v2/processors/{processor}/encoders/{encoder}/recorders";
+
+            Assert.Equal(HttpStatusCode.BadRequest, unit.Send(HttpMethod.Post, recorders, "{}").Status);
+            var (status, added) = unit.Send(HttpMethod.Post, recorders, "{\"RecorderSettings\":{\"RecordingPath\":\"KEY1\",\"FileNamePrefix\":\"rec\"}}");
+            Assert.Equal(HttpStatusCode.Created, status);
+            string id = added.Object("Recorder").Get("ModuleID");
+            Assert.Equal("rec", unit.Get(recorders + "/" + id).ArrayObjects("Recorders").Single().Object("Settings").Get("FileNamePrefix"));
+
+            // No drive KEY1 is mounted: the daemon cannot create the recording, and says why.
+            var (started, body) = unit.Send(HttpMethod.Put, recorders + "/" + id + "/start", "{}");
+            Assert.Equal(HttpStatusCode.InternalServerError, started);
+            Assert.Contains("the recording path is invalid", body.ToJson());
+
+            AssertSuccess(unit.Send(HttpMethod.Put, recorders + "/" + id + "/stop", "{}").Body);
+            Assert.Equal("Stop", unit.Get(recorders + "/" + id).ArrayObjects("Recorders").Single().Object("Settings").Get("UserAction"));
+            AssertSuccess(unit.Send(HttpMethod.Delete, recorders + "/" + id).Body);
+            Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, recorders + "/" + id).Status);
+        }
+    }
+}
