@@ -111,6 +111,11 @@ namespace QUALETRO.Device.Remoting.Types
 		bool SetBlackBurstSettings(GenlockSettings genlockSettings);
 
 		Result SetTallyState(int index, bool enabled);
+
+		/// <returns>[0] <see cref="Result"/>
+		/// 
+		/// [1] The settings changed to keep the sync group settings.</returns>
+		Tuple<Result, DynamicSettings> SetSyncSettings(SyncGroupDynamicSettings syncSettings);
 	}
 
 	public interface IRemoteDeviceServerFactory

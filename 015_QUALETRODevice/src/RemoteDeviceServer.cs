@@ -237,6 +237,11 @@ namespace QUALETRO.Device
 			return Device.Instance.SetTallyState(index, enabled);
 		}
 
+		public Tuple<Result, DynamicSettings> SetSyncSettings(SyncGroupDynamicSettings syncSettings)
+		{
+			return Device.Instance.SetSyncSettings(syncSettings);
+		}
+
 		private static readonly Log4netExt Log = new Log4netExt(LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType));
 
 		private void StaticticsCreatedEventHandler(object sender, StatisticsCreatedEventArgs e)

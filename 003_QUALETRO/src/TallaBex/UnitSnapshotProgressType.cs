@@ -11,12 +11,13 @@ namespace TallaBex
     ResponsivenessAndContext,
     /// <summary>The snapshot of a known unit, handed to a newly registered progress.</summary>
     SnapshotDelivered,
-    /// <summary>A scan of the monitored addresses finished and found the unit.</summary>
-    RefreshComplete,
     /// <summary>The user accounts of the unit changed.</summary>
     Users,
     UsersAvailable,
-    UserEditionnUpdated,
-    UserEditionnRemoved
+    UserEditionnRemoved,
+    /// <summary>A scan of the monitored addresses finished and found the unit: its snapshot is refreshed, as with a new context.</summary>
+    RefreshComplete = ResponsivenessAndContext,
+    /// <summary>The user accounts of the unit changed.</summary>
+    UserEditionnUpdated = Users
   }
 }

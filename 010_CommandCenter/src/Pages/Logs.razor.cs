@@ -454,7 +454,7 @@ namespace CommandCenter.Pages
 
                 // The file must exist under this local web root path. Otherwise no link is
                 // recorded, no download is triggered, and only an error is logged.
-                string localPath = "/rw/usr/share/nginx/htdocs" + filePath;
+                string localPath = Utilities.Device.DevicePaths.Map("/rw/usr/share/nginx/htdocs" + filePath);
                 
                 if (System.IO.File.Exists(localPath))
                 {

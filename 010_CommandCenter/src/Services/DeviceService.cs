@@ -33,10 +33,6 @@ namespace CommandCenter.Services
 			this.logger = logger;
 			this.logger.LogInformation("DeviceService entered constructor.");
 			this.progressHandlerService = progressHandlerService;
-			// Both events go to the same handler. UnitChangedCallback tells them apart by
-			// ProgressType, not by which event fired.
-			this.progressHandlerService.UnitChanged += this.UnitChangedCallback;
-			this.progressHandlerService.UserTableChanged += this.UnitChangedCallback;
 			this.tokenSource = new CancellationTokenSource();
 			const int maxRetries = 10;
 			for (var i = 0; i < maxRetries; i++)
@@ -57,6 +53,11 @@ namespace CommandCenter.Services
 				// cannot await.
 				Task.Delay(1000).Wait();
 			}
+			// Both events go to the same handler. UnitChangedCallback tells them apart by
+			// ProgressType, not by which event fired. They are joined once the snapshot it compares
+			// with is there.
+			this.progressHandlerService.UnitChanged += this.UnitChangedCallback;
+			this.progressHandlerService.UserTableChanged += this.UnitChangedCallback;
 		}
 
 		/// <summary>

@@ -15,13 +15,13 @@ namespace CommandCenter.Services;
 public class DockerService : IDockerService, IDisposable
 {
     private const string DefaultServerAddress = "https://index.docker.io/v1/";
-    private const string DockerSockerPath = "/var/run/docker.sock";
-    private const string DockerPidFilePath = "/var/run/docker.pid";
+    private static readonly string DockerSockerPath = Utilities.Device.DevicePaths.Map("/var/run/docker.sock");
+    private static readonly string DockerPidFilePath = Utilities.Device.DevicePaths.Map("/var/run/docker.pid");
 
     /// <summary>
     /// This path holds the serialized registry login between restarts.
     /// </summary>
-    private const string DockerAccessTokenPath = "/rw/docker.token";
+    private static readonly string DockerAccessTokenPath = Utilities.Device.DevicePaths.Map("/rw/docker.token");
 
     private const string BaseAddress = "http://localhost";
     private const int DockerDaemonCheckIntervalInMs = 5000;

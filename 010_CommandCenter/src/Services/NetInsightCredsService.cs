@@ -14,7 +14,7 @@ namespace CommandCenter.Services
     /// </summary>
     public class NetInsightCredsService : INetInsightCredsService, IDisposable
     {
-        public const string CredentialsFile = "/rw/config/neti_creds";
+        public static readonly string CredentialsFile = Utilities.Device.DevicePaths.Map("/rw/config/neti_creds");
         private const string ContainerName = "/edge-connect";
         private static readonly TimeSpan CheckInterval = TimeSpan.FromSeconds(30);
 

@@ -35,7 +35,7 @@ namespace CommandCenter.ViewModels
             {
                 // Builds the path from partnerName without checks, so a name containing separators
                 // changes where the directory lands.
-                var path = "/docker/volumes/" + partnerName + "/_data";
+                var path = Utilities.Device.DevicePaths.Map("/docker/volumes/" + partnerName + "/_data");
                 Directory.CreateDirectory(path);
                 logger.LogInformation("Directory created.");
             }

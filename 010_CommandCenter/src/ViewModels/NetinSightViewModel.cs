@@ -30,8 +30,8 @@ namespace CommandCenter.ViewModels
         private const string NetinsightContactEnvString = "EDGE_CONTACT=";
         private const string NetinsightNimbraEdgeUrl = "EDGE_URL=";
         private const string NetinsightConnectionStatusFile = "/tmp/edge-connect-status.json";
-        private const string NetInsightCredentialsFile = "/rw/config/neti_creds";
-        private const string NetInsightContainerSettingsFile = "/rw/config/neti_connect";
+        private static readonly string NetInsightCredentialsFile = Utilities.Device.DevicePaths.Map("/rw/config/neti_creds");
+        private static readonly string NetInsightContainerSettingsFile = Utilities.Device.DevicePaths.Map("/rw/config/neti_connect");
         private const string PartnerName = "NetInsight";
 
         private IInformationObserver informationObserver;

@@ -22,11 +22,11 @@ namespace CommandCenter.ViewModels
         private const string SelraTiaImageName = "txedge";
         private const string SelraTiaContainerName = "selraTiaEdge-connect";
 
-        private const string SelraTiaVolumeDirectory = "/docker/volumes/selratia";
+        private static readonly string SelraTiaVolumeDirectory = Utilities.Device.DevicePaths.Map("/docker/volumes/selratia");
         private const string SelraTiaConfigDirectory = "/rw/config/selratia";
 
         private const string TxCoreAddressEnvString = "TXCORE_ADDRESS=";
-        private const string SelraTiaCredentialsFile = "/rw/config/selratia_creds";
+        private static readonly string SelraTiaCredentialsFile = Utilities.Device.DevicePaths.Map("/rw/config/selratia_creds");
 
         private const string PartnerName = "selratia";
 
