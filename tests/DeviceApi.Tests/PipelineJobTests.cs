@@ -137,6 +137,21 @@ namespace DeviceApi.Tests
         }
 
         [Fact]
+        public void ModulesAreStoppedAndStartedByUserAction()
+        {
+            AddProcessor();
+            string streamer = unit.Get("/api/modules/startable").ArrayObjects("StartableModulesInfo").First().Get("ModuleID");
+            Assert.Contains(streamer, unit.Get("/api/modules").ArrayObjects("Modules").Select(m => m.Get("ModuleID")));
+            Assert.NotEmpty(unit.Get("/api/streams").ArrayObjects("Streams"));
+
+            Assert.Equal("Success", unit.Send(HttpMethod.Put, $"/api/modules/{streamer}/useraction", "{\"UserAction\":\"Stop\"}").Body.Object("Result").Get("Value"));
+            Assert.Equal("true", unit.Get($"/api/modules/{streamer}/stopped").Get("Stopped"));
+            Assert.Equal("Success", unit.Send(HttpMethod.Put, $"/api/modules/{streamer}/useraction", "{\"UserAction\":\"Start\"}").Body.Object("Result").Get("Value"));
+            Assert.Equal("true", unit.Get($"/api/modules/{streamer}/started").Get("Started"));
+            Assert.Equal("Start", unit.Get($"/api/modules/{streamer}/useraction").Get("UserAction"));
+        }
+
+        [Fact]
         public void RecordersAreAddedStartedAndStopped()
         {
             var (processor, encoder) = AddProcessor();
