@@ -15,9 +15,9 @@ namespace QUALETRO.Device
 
         private static readonly string CredentialsFile = DevicePaths.Map("/rw/config/QUALETRO.NetworkShare.dat");
 
-        private const string ValidationFolderLocalPath = "/media/net/validation";
+        private static readonly string ValidationFolderLocalPath = DevicePaths.Map("/media/net/validation");
 
-        private const string ValidationFileLocalPath = "/media/net/validation/test";
+        private static readonly string ValidationFileLocalPath = DevicePaths.Map("/media/net/validation/test");
 
         public event EventHandler CredentialsChanged;
 
@@ -256,7 +256,7 @@ namespace QUALETRO.Device
                     string localNetworkShareRootPath = string.Empty;
                     while (!isMountFolderFullPathCreated)
                     {
-                        localNetworkShareRootPath = Path.Combine("/media/net", localRecordingPathIndex.ToString());
+                        localNetworkShareRootPath = Path.Combine(DevicePaths.Map("/media/net"), localRecordingPathIndex.ToString());
                         System.Threading.Interlocked.Increment(ref localRecordingPathIndex);
                         if (!Directory.Exists(localNetworkShareRootPath))
                         {

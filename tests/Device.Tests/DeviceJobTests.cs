@@ -111,9 +111,9 @@ namespace Device.Tests
             return pipeline;
         }
 
-        AggregateResult Apply(Settings settings)
+        AggregateResult Apply(Settings settings, SettingsExtraData extraData = null)
         {
-            var result = device.SetSettings(settings, new SettingsExtraData(), "tester", "127.0.0.1");
+            var result = device.SetSettings(settings, extraData ?? new SettingsExtraData(), "tester", "127.0.0.1");
             Assert.True(result.Item1.IsSuccess, result.Item1 + "\n" + fixture.Daemon.Output);
             return result.Item1;
         }
@@ -280,6 +280,49 @@ namespace Device.Tests
             {
                 statistics.Unregister();
             }
+        }
+
+        /// <summary>Job 6: the time settings set the zone with timedatectl and the NTP server in systemd-timesyncd's drop-in.</summary>
+        [Fact]
+        public void TimeSettingsSetTheZoneAndTheNtpServer()
+        {
+            string root = fixture.Daemon.Root;
+            Directory.CreateDirectory(Path.Combine(root, "usr/share/zoneinfo/Europe"));
+            File.WriteAllText(Path.Combine(root, "usr/share/zoneinfo/Europe/Paris"), string.Empty);
+            Directory.CreateDirectory(Path.Combine(root, "etc"));
+            // timedatectl, keeping the zone link and the NTP state in the test folder.
+            string log = Path.Combine(root, "timedatectl.log");
+            File.WriteAllText(Path.Combine(root, "bin/timedatectl"), "#!/bin/sh\necho \"$*\" >> \"" + log + "\"\ncase \"$1\" in\n"
+                + "set-timezone) ln -sf \"$QUALETRO_ROOT/usr/share/zoneinfo/$2\" \"$QUALETRO_ROOT/etc/localtime\" ;;\n"
+                + "set-ntp) echo \"$2\" > \"$QUALETRO_ROOT/ntp\" ;;\n"
+                + "show) [ \"$(cat \"$QUALETRO_ROOT/ntp\")\" = true ] && echo yes || echo no ;;\nesac\n");
+            Syscall.chmod(Path.Combine(root, "bin/timedatectl"), FilePermissions.S_IRWXU);
+
+            Settings settings = device.GetSettings();
+            settings.TimeSettings = new TimeSettings { TimeZone = DeviceTimeZone.Europe_Paris, NTPServerEnabled = true, NTPServerAddress = "ntp.devtest" };
+            Apply(settings);
+
+            Assert.Equal(settings.TimeSettings, device.GetSettings().TimeSettings);
+            Assert.Contains("NTP=ntp.devtest", File.ReadAllLines(Path.Combine(root, "etc/systemd/timesyncd.conf.d/ntp-server.conf")));
+            Assert.Contains("systemctl restart systemd-timesyncd", File.ReadAllLines(Path.Combine(root, "commands")));
+            Assert.Equal(new[] { "set-timezone Europe/Paris", "set-ntp false", "set-ntp true", "show --property=NTP --value" }, File.ReadAllLines(log));
+        }
+
+        /// <summary>Job 6: credentials for a recording share whose host does not resolve are kept, and the share is reported unreachable.</summary>
+        [Fact]
+        public void UnreachableRecordingShareIsReported()
+        {
+            const string share = "//share.invalid/recordings";
+            var extraData = new SettingsExtraData();
+            extraData.NetworkShareCredentials.Add(share, new Credentials { UserName = "recorder", Password = "secret" });
+            var result = device.SetSettings(device.GetSettings(), extraData, "tester", "127.0.0.1").Item1;
+
+            Assert.Contains(result.Results, r => r.Value == ResultValue.NetworkShareInvalidOrUnreachable);
+            Assert.Contains(device.GetInformation().StoragesInformation, s => s.Id == share && s.Type == StorageType.Network && s.CredentialsSet && !s.IsMounted);
+
+            // Credentials without a user name forget the share.
+            extraData.NetworkShareCredentials[share] = new Credentials();
+            Apply(device.GetSettings(), extraData);
         }
     }
 }
