@@ -10,6 +10,14 @@ namespace CommandCenter
     {
         public static void Main(string[] args)
         {
+            BuildHost(args).Run();
+        }
+
+        /// <summary>
+        /// The web UI's host, working on the unit of its DeviceApiAddress setting.
+        /// </summary>
+        public static IHost BuildHost(string[] args)
+        {
             var host = CreateHostBuilder(args).Build();
 
             // The unit the web UI works on (its device API); read before the first unit access.
@@ -19,7 +27,7 @@ namespace CommandCenter
                 UnitAccess.MonitoredAddresses = deviceApiAddress;
             }
 
-            host.Run();
+            return host;
         }
 
         public static IHostBuilder CreateHostBuilder(string[] args) =>

@@ -6,7 +6,8 @@ namespace Web.Tests
     /// <summary>
     /// The sign-in job of the web UI against the unit: the first administrator, a wrong password.
     /// </summary>
-    public class LoginJobTests : IClassFixture<WebUnit>
+    [Collection(nameof(WebUnit))]
+    public class LoginJobTests
     {
         private readonly WebUnit unit;
 
@@ -18,21 +19,19 @@ namespace Web.Tests
         [Fact]
         public void TheFirstAdministratorIsCreatedOnTheUnitSignsInAndAWrongPasswordIsRefused()
         {
-            using var first = unit.NewSession();
-            Assert.Contains("Create the first administrator", first.GetStringAsync("/edge/Login").Result);
-
-            var created = WebUnit.PostLogin(first, "operator", "secret123", "secret123");
-            Assert.Equal(HttpStatusCode.Redirect, created.StatusCode);
-            var users = first.GetStringAsync("/edge/Users").Result;
-            Assert.Contains("operator", users);
+            // The fixture made the first administrator through this form.
+            Assert.Contains("Create the first administrator", unit.FirstLoginForm);
 
             using var other = unit.NewSession();
             Assert.DoesNotContain("Create the first administrator", other.GetStringAsync("/edge/Login").Result);
-            var refused = WebUnit.PostLogin(other, "operator", "wrong-password");
+            var refused = WebUnit.PostLogin(other, WebUnit.AdminName, "wrong-password");
             Assert.Equal(HttpStatusCode.OK, refused.StatusCode);
             Assert.Contains("Invalid user name or password.", refused.Content.ReadAsStringAsync().Result);
             // Not signed in, the user table page renders no user of the unit.
-            Assert.DoesNotContain("operator", other.GetStringAsync("/edge/Users").Result);
+            Assert.DoesNotContain(WebUnit.AdminName, other.GetStringAsync("/edge/Users").Result);
+
+            Assert.Equal(HttpStatusCode.Redirect, WebUnit.PostLogin(other, WebUnit.AdminName, WebUnit.AdminPassword).StatusCode);
+            Assert.Contains(WebUnit.AdminName, other.GetStringAsync("/edge/Users").Result);
         }
     }
 }

@@ -2,65 +2,108 @@ using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
+using CommandCenter.Services;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting;
+using Xunit;
 
 namespace Web.Tests
 {
     /// <summary>
-    /// The web UI as its README command starts it, on a free loopback port, working on a unit on
-    /// this machine: the device daemon (015) on the board stand-in, the device API host (017) and
-    /// the TCP monitor responder (006), with the unit's folders in a test folder ($QUALETRO_ROOT).
+    /// A unit on this machine with the web UI working on it, as README starts them: the device
+    /// daemon (015) on the board stand-in, the device API host (017), the command host (004, :8081),
+    /// the updater host (002, :8090), the TCP monitor responder (006, :13000), the Docker engine
+    /// stand-in and the front web server stand-in giving the unit its one address, with the unit's
+    /// folders in a test folder ($QUALETRO_ROOT). The web UI runs in this process (its own host, as
+    /// Program builds it), so that tests reach its services; its first administrator is created
+    /// through its sign-in form.
     /// </summary>
-    public sealed class WebUnit : IDisposable
+    public class WebUnit : IDisposable
     {
+        public const string AdminName = "operator";
+        public const string AdminPassword = "secret123";
+
         // bin/<Configuration>/net10.0 of the test, mapped onto a project's output folder.
         static string Configuration => new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Parent.Name;
-        static string Repository => Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
+        public static string Repository => Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
         static string OutputOf(string project, string framework) => Path.Combine(Repository, project, "bin", Configuration, framework);
 
         private readonly List<Process> programs = new List<Process>();
+        private readonly IHost web;
 
-        public WebUnit()
+        public WebUnit() : this(null, true)
         {
-            Directory.CreateDirectory(Path.Combine(Root, "rw/config"));
-            Directory.CreateDirectory(Path.Combine(Root, "tmp"));
-            // The service manager the daemon asks about its serial service: none runs here.
-            Directory.CreateDirectory(Path.Combine(Root, "bin"));
-            File.WriteAllText(Path.Combine(Root, "bin/systemctl"), "#!/bin/sh\nexit 0\n");
-            File.SetUnixFileMode(Path.Combine(Root, "bin/systemctl"), UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
+        }
+
+        /// <param name="subsystemId">the board model (XMSL_SUBSYSTEM_ID), null for the stand-in's encoder</param>
+        /// <param name="webInProcess">the web UI in this process, else as its own program</param>
+        protected WebUnit(string subsystemId, bool webInProcess)
+        {
+            foreach (string folder in new[] { "rw/config", "tmp", "bin", "usr/local/bin", "usr/share/apache2/htdocs/files/logs", "rw/usr/share/nginx" })
+                Directory.CreateDirectory(Path.Combine(Root, folder));
+            // The front web server's document root and the command host's are one folder, as on the appliance.
+            File.CreateSymbolicLink(Path.Combine(Root, "rw/usr/share/nginx/htdocs"), "../../../../usr/share/apache2/htdocs");
+            // The service manager the daemon asks about its serial service: none runs here. The log
+            // package script of the appliance image: a tar of the logs folder.
+            Script("bin/systemctl", "exit 0");
+            Script("usr/local/bin/compress_logs.sh", "f=$1-$(date +%s%N).tar; tar -cf \"$QUALETRO_ROOT/usr/share/apache2/htdocs/files/$1/$f\" -C \"$QUALETRO_ROOT/rw/config\" . && echo $f");
             File.WriteAllText(Path.Combine(Root, "rw/config/DevicePersistentInfo.conf"),
                 $"Urn=urn:schemas-upnp-org:device:mono-upnp-maevex2-device:1.1\nUdn=uuid:{Guid.NewGuid()}\n");
 
-            int apiPort = FreePort();
-            Start("mono", "QUALETRODevice.exe", OutputOf("015_QUALETRODevice", "net48"));
+            int apiPort = FreePort(), frontPort = FreePort(), webPort = FreePort();
+            Address = new Uri($"http://127.0.0.1:{frontPort}");
+            var board = subsystemId == null ? new (string, string)[0] : new[] { ("XMSL_SUBSYSTEM_ID", subsystemId) };
+            Start("mono", "QUALETRODevice.exe", OutputOf("015_QUALETRODevice", "net48"), board);
             Start("mono", "QUALETRO.Device.WebServiceHost.exe", OutputOf("017_QUALETRODeviceServiceInterface/Host", "net48"), ("QUALETRO_DEVICE_API_PORT", apiPort.ToString()));
+            Start("mono", "QUALETRO.Device.Command.WebServiceHost.exe", OutputOf("004_QUALETRODeviceCommandWebServiceH", "net48"));
+            Start("mono", "QUALETRO.Device.Updater.WebServiceHost.exe", OutputOf("002_QUALETRODeviceUpdaterWebServiceH", "net48"));
             Start("mono", "TcpServer.exe", OutputOf("006_TcpServer", "net48"));
+            Start("dotnet", "DockerEngine.dll", OutputOf("stubs/docker", "net10.0"));
+            Start("sh", "frontproxy", Path.Combine(Repository, "stubs/frontproxy"),
+                ("FRONTPROXY_PORT", frontPort.ToString()), ("QUALETRO_DEVICE_API_PORT", apiPort.ToString()), ("FRONTPROXY_WEB_PORT", webPort.ToString()));
 
-            int webPort = FreePort();
-            Address = new Uri($"http://127.0.0.1:{webPort}");
-            Start("dotnet", $"{Path.Combine(OutputOf("010_CommandCenter/Web", "net10.0"), "CommandCenter.dll")} --urls {Address}",
-                Path.Combine(Repository, "010_CommandCenter/Web"),
-                ("DeviceApiAddress", "http://127.0.0.1:" + apiPort), ("DatabasePath", Path.Combine(Root, "web.db")));
-
-            // The web UI listens once it has found the unit.
-            using var client = new HttpClient();
-            Stopwatch watch = Stopwatch.StartNew();
-            while (watch.Elapsed < TimeSpan.FromSeconds(90))
+            string[] settings = { "--urls", "http://127.0.0.1:" + webPort, "--DeviceApiAddress", Address.ToString().TrimEnd('/'), "--DatabasePath", Path.Combine(Root, "web.db") };
+            try
             {
-                try
+                if (webInProcess)
                 {
-                    if (client.GetAsync(new Uri(Address, "/edge/Login")).Result.IsSuccessStatusCode)
-                        return;
+                    Environment.SetEnvironmentVariable("QUALETRO_ROOT", Root);
+                    web = CommandCenter.Program.BuildHost(settings.Concat(new[] { "--contentRoot", Path.Combine(Repository, "010_CommandCenter/Web") }).ToArray());
+                    web.Start();
                 }
-                catch (AggregateException)
+                else
                 {
+                    Start("dotnet", Path.Combine(OutputOf("010_CommandCenter/Web", "net10.0"), "CommandCenter.dll") + " " + string.Join(" ", settings), Path.Combine(Repository, "010_CommandCenter/Web"));
                 }
-                Thread.Sleep(500);
+
+                // The web UI answers once it has found the unit; then its first administrator is made.
+                using var session = NewSession();
+                Stopwatch watch = Stopwatch.StartNew();
+                while ((FirstLoginForm = TryGet(session, "/edge/Login")) == null)
+                {
+                    if (watch.Elapsed > TimeSpan.FromSeconds(90))
+                        throw new TimeoutException("The web UI did not start.");
+                    Thread.Sleep(500);
+                }
+                if (PostLogin(session, AdminName, AdminPassword, AdminPassword).StatusCode != HttpStatusCode.Redirect)
+                    throw new InvalidOperationException("The first administrator was not created.");
             }
-            Dispose();
-            throw new TimeoutException("The web UI did not start.");
+            catch
+            {
+                Dispose();
+                throw;
+            }
         }
 
+        /// <summary>
+        /// The unit's one address (the front web server): the web UI and the unit's APIs.
+        /// </summary>
         public Uri Address { get; }
+
+        /// <summary>
+        /// The sign-in page as the web UI showed it before its first administrator was made.
+        /// </summary>
+        public string FirstLoginForm { get; private set; }
 
         // Short: the daemon's IPC channel is a unix socket in Root/tmp, whose path holds at most 107 bytes.
         public string Root { get; } = "/tmp/webunit-" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -74,6 +117,29 @@ namespace Web.Tests
         }
 
         /// <summary>
+        /// A browser session signed in as the administrator.
+        /// </summary>
+        public HttpClient SignedInSession()
+        {
+            var session = NewSession();
+            PostLogin(session, AdminName, AdminPassword);
+            return session;
+        }
+
+        /// <summary>
+        /// A circuit of the web UI (one scope of its services, as one browser tab has) signed in as
+        /// the administrator.
+        /// </summary>
+        public IServiceScope SignIn()
+        {
+            var scope = web.Services.CreateScope();
+            var result = scope.ServiceProvider.GetRequiredService<ILoginService>().Login(AdminName, AdminPassword).Result;
+            if (!result.IsSuccess)
+                throw new InvalidOperationException("Sign-in refused: " + result);
+            return scope;
+        }
+
+        /// <summary>
         /// Posts the sign-in form as a browser does (with its antiforgery token).
         /// </summary>
         public static HttpResponseMessage PostLogin(HttpClient session, string userName, string password, string confirmPassword = null)
@@ -84,6 +150,40 @@ namespace Web.Tests
             if (confirmPassword != null)
                 fields["ConfirmPassword"] = confirmPassword;
             return session.PostAsync("/edge/Login", new FormUrlEncodedContent(fields)).Result;
+        }
+
+        /// <summary>
+        /// Waits for a condition that the unit reaches on its own (a context update, an event).
+        /// </summary>
+        public static bool Eventually(Func<bool> condition, int seconds = 20)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.Elapsed > TimeSpan.FromSeconds(seconds))
+                    return false;
+                Thread.Sleep(250);
+            }
+            return true;
+        }
+
+        private static string TryGet(HttpClient session, string path)
+        {
+            try
+            {
+                var response = session.GetAsync(path).Result;
+                return response.IsSuccessStatusCode ? response.Content.ReadAsStringAsync().Result : null;
+            }
+            catch (AggregateException)
+            {
+                return null;
+            }
+        }
+
+        private void Script(string path, string body)
+        {
+            File.WriteAllText(Path.Combine(Root, path), "#!/bin/sh\n" + body + "\n");
+            File.SetUnixFileMode(Path.Combine(Root, path), UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
         }
 
         private void Start(string runner, string arguments, string folder, params (string Name, string Value)[] environment)
@@ -118,6 +218,11 @@ namespace Web.Tests
 
         public void Dispose()
         {
+            if (web != null)
+            {
+                web.StopAsync(TimeSpan.FromSeconds(10)).Wait();
+                web.Dispose();
+            }
             foreach (Process program in Enumerable.Reverse(programs))
             {
                 if (!program.HasExited)
@@ -130,5 +235,20 @@ namespace Web.Tests
             if (Environment.GetEnvironmentVariable("WEB_TESTS_KEEP_ROOT") == null)
                 Directory.Delete(Root, true);
         }
+    }
+
+    /// <summary>
+    /// A decoder unit (the stand-in board as the decoder model) with the web UI as its own program.
+    /// </summary>
+    public sealed class DecoderWebUnit : WebUnit
+    {
+        public DecoderWebUnit() : base("0x0602102B", false)
+        {
+        }
+    }
+
+    [CollectionDefinition(nameof(WebUnit))]
+    public class WebUnitCollection : ICollectionFixture<WebUnit>
+    {
     }
 }
