@@ -22,14 +22,13 @@ namespace ServiceStack.OrmLite
     public class OrmLiteConnectionFactory : IDbConnectionFactory
     {
         public const string InMemory = ":memory:";
-        private readonly Dictionary<string, string> tables;
+        private readonly object sync = new object();
+        private Dictionary<string, string> tables;
 
         public OrmLiteConnectionFactory(string connectionString)
         {
             ConnectionString = connectionString;
-            tables = connectionString != InMemory && File.Exists(connectionString)
-                ? JsonSerializer.DeserializeFromString<Dictionary<string, string>>(File.ReadAllText(connectionString)) ?? new Dictionary<string, string>()
-                : new Dictionary<string, string>();
+            tables = new Dictionary<string, string>();
         }
 
         public string ConnectionString { get; }
@@ -46,8 +45,14 @@ namespace ServiceStack.OrmLite
         /// <summary>Reads the table of T, lets <paramref name="change"/> edit it and writes it back when it returns true.</summary>
         internal List<T> Table<T>(Func<List<T>, bool> change = null)
         {
-            lock (tables)
+            lock (sync)
             {
+                // The file is shared by the programs that open it (a unit's hosts share their user
+                // database): each access reads it anew.
+                if (ConnectionString != InMemory && File.Exists(ConnectionString))
+                {
+                    tables = JsonSerializer.DeserializeFromString<Dictionary<string, string>>(File.ReadAllText(ConnectionString)) ?? new Dictionary<string, string>();
+                }
                 var rows = tables.TryGetValue(typeof(T).Name, out var json) ? JsonSerializer.DeserializeFromString<List<T>>(json) : new List<T>();
                 if (change != null && change(rows))
                 {

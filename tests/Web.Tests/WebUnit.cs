@@ -44,8 +44,11 @@ namespace Web.Tests
             // The front web server's document root and the command host's are one folder, as on the appliance.
             File.CreateSymbolicLink(Path.Combine(Root, "rw/usr/share/nginx/htdocs"), "../../../../usr/share/apache2/htdocs");
             // The service manager the daemon asks about its serial service: none runs here. The log
-            // package script of the appliance image: a tar of the logs folder.
+            // scripts of the appliance image: a package (a tar of the configuration folder), a clean-up.
             Script("bin/systemctl", "exit 0");
+            Script("usr/local/bin/clean_logs.sh", "rm -f \"$QUALETRO_ROOT\"/usr/share/apache2/htdocs/files/logs/*");
+            // The clock tool: a record of what is asked, NTP off.
+            Script("bin/timedatectl", "echo \"$*\" >> \"$QUALETRO_ROOT/timedatectl.log\"; [ \"$1\" = show ] && echo no; exit 0");
             Script("usr/local/bin/compress_logs.sh", "f=$1-$(date +%s%N).tar; tar -cf \"$QUALETRO_ROOT/usr/share/apache2/htdocs/files/$1/$f\" -C \"$QUALETRO_ROOT/rw/config\" . && echo $f");
             File.WriteAllText(Path.Combine(Root, "rw/config/DevicePersistentInfo.conf"),
                 $"Urn=urn:schemas-upnp-org:device:mono-upnp-maevex2-device:1.1\nUdn=uuid:{Guid.NewGuid()}\n");

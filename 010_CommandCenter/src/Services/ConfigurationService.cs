@@ -22,7 +22,7 @@ namespace CommandCenter.Services
         
         public List<Configuration> Preset { get; set; } = new List<Configuration>();
         public List<Configuration> UserDefined { get; set; } = new List<Configuration>();        
-        public static string UserDefinedConfigurationsPath = "/rw/config/config";
+        public static string UserDefinedConfigurationsPath = Utilities.Device.DevicePaths.Map("/rw/config/config");
         private const string MECHNamespaceHeader = "AppCommon.Util";
         private const string CCNamespaceHeader = "CommandCenter.Data";
         private InvalidPropertyForConfiguration invalidProperties;

@@ -1,0 +1,152 @@
+using System.Net;
+using System.Text.Json;
+using CommandCenter.Data;
+using CommandCenter.Services;
+using CommandCenter.ViewModels;
+using Microsoft.Extensions.DependencyInjection;
+using QUALETRO.Types;
+using Xunit;
+
+namespace Web.Tests
+{
+    /// <summary>
+    /// The jobs of the web UI's pages, through its services and view models as a signed-in circuit
+    /// has them, applied as the layout's Apply does, and checked on the unit.
+    /// </summary>
+    [Collection(nameof(WebUnit))]
+    public class UnitJobTests
+    {
+        private readonly WebUnit unit;
+
+        public UnitJobTests(WebUnit unit)
+        {
+            this.unit = unit;
+        }
+
+        /// <summary>The layout's Apply: the edited settings with their extra data, then the user edits.</summary>
+        private static Result Apply(IServiceProvider circuit)
+        {
+            var settingsObserver = circuit.GetRequiredService<ISettingsObserver>();
+            circuit.GetRequiredService<IPipelineService>().GenerateExtraData();
+            var result = circuit.GetRequiredService<IDeviceService>().SetSettingsAsync(settingsObserver.Settings, settingsObserver.ExtraData, default).Result;
+            if (settingsObserver.UserModificationsToApply != null)
+            {
+                var users = circuit.GetRequiredService<IDeviceService>().SetUserPermissions(settingsObserver.UserModificationsToApply, default).Result;
+                Assert.True(users.Item1.IsSuccess, users.Item1.ToString());
+            }
+            return result;
+        }
+
+        private JsonElement UnitContext()
+        {
+            using var session = unit.NewSession();
+            return JsonDocument.Parse(session.GetStringAsync("/api/context").Result).RootElement.GetProperty("Context");
+        }
+
+        [Fact]
+        public void EncodeAStreamerAddedToTheEncoderIsOnTheUnitAfterApply()
+        {
+            Guid streamer;
+            using (var circuit = unit.SignIn())
+            {
+                // Capture -> processor -> encoder (the processor's own), then an RTP streamer on it.
+                var pipeline = circuit.ServiceProvider.GetRequiredService<IPipelineService>();
+                pipeline.AddProcessor();
+                // The RTSP streamer the encoder comes with is given its path, as in its panel.
+                pipeline.GetModules(typeof(Streamer<RTSPSettings>)).Cast<Streamer<RTSPSettings>>().Single().Settings.PathSuffix = "live";
+                pipeline.AddStreamer(pipeline.GetModules(typeof(Encoder)).Cast<Encoder>().Single(), StreamingProtocol.RTP);
+                streamer = pipeline.Pipeline.Modules.Last().ModuleID;
+                var result = Apply(circuit.ServiceProvider);
+                Assert.True(result.IsSuccess, result.ToString());
+            }
+
+            // Another circuit opens the editor on the unit's pipeline with the streamer in it.
+            using var other = unit.SignIn();
+            var modules = other.ServiceProvider.GetRequiredService<ISettingsObserver>().Settings.Pipeline.Modules;
+            Assert.Contains(modules, module => module is Streamer<RTPSettings> && module.ModuleID == streamer);
+        }
+
+        [Fact]
+        public void UsersAUserAddedInTheTableExistsOnTheUnitAndSignsIn()
+        {
+            using (var circuit = unit.SignIn())
+            {
+                var users = circuit.ServiceProvider.GetRequiredService<IUserManagementService>();
+                users.InitAsync().Wait();
+                users.AddNewUser(new UserEdition { User = new User { Name = "viewer", Permissions = { UserPermissions.CanApply } }, Password = "viewer123" });
+                Assert.True(Apply(circuit.ServiceProvider).IsSuccess);
+                Assert.Contains(circuit.ServiceProvider.GetRequiredService<IDeviceService>().GetUsersAsync(default).Result, user => user.Name == "viewer");
+            }
+
+            using var session = unit.NewSession();
+            Assert.Equal(HttpStatusCode.Redirect, WebUnit.PostLogin(session, "viewer", "viewer123").StatusCode);
+        }
+
+        [Fact]
+        public void LogsAPackageIsMadeOnTheUnitDownloadedFromItsAddressAndDeleted()
+        {
+            using var circuit = unit.SignIn();
+            var device = circuit.ServiceProvider.GetRequiredService<IDeviceService>();
+            var package = device.GenerateLogPackage(LogFileType.Log, default).Result.PackagesDetails.Single();
+            Assert.True(package.Result.IsSuccess, package.Result.ToString());
+
+            using var session = unit.NewSession();
+            var download = session.GetAsync(package.FilePath).Result;
+            Assert.Equal(HttpStatusCode.OK, download.StatusCode);
+            Assert.Equal(package.Size, download.Content.ReadAsByteArrayAsync().Result.Length);
+
+            device.DeleteLogFilesAsync(LogFileType.Log, default, TimeSpan.Zero).Wait();
+            Assert.Equal(HttpStatusCode.NotFound, session.GetAsync(package.FilePath).Result.StatusCode);
+        }
+
+        [Fact]
+        public void ConfigASavedConfigurationIsListedAgainAndItsExportImportsTheSameSettings()
+        {
+            string friendlyName;
+            using (var circuit = unit.SignIn())
+            {
+                var configurations = circuit.ServiceProvider.GetRequiredService<IConfigurationService<Configuration>>();
+                var device = circuit.ServiceProvider.GetRequiredService<IDeviceService>();
+                var settings = circuit.ServiceProvider.GetRequiredService<ISettingsObserver>().Settings;
+                friendlyName = settings.FriendlyName;
+                configurations.CurrentConfiguration = new Configuration(settings, (UnitSubSystemID)device.SubSystemID);
+                configurations.FillConfigurationTypes();
+                configurations.Load().Wait();
+                Assert.True(configurations.Save("studio", "for the tests").Result.IsSuccess);
+            }
+
+            using var other = unit.SignIn();
+            var loaded = other.ServiceProvider.GetRequiredService<IConfigurationService<Configuration>>();
+            loaded.FillConfigurationTypes();
+            loaded.Load().Wait();
+            var saved = loaded.UserDefined.Single(configuration => configuration.Name == "studio");
+            Assert.Equal(friendlyName, saved.SavedSettings.FriendlyName);
+
+            var imported = loaded.Import(loaded.Export(saved));
+            Assert.Equal("for the tests", imported.Description);
+            Assert.Equal(saved.SavedSettings.Pipeline.Modules.Count, imported.SavedSettings.Pipeline.Modules.Count);
+        }
+
+        [Fact]
+        public void TimeASpecificTimeIsSetOnTheUnitWithTheApply()
+        {
+            using var circuit = unit.SignIn();
+            var time = circuit.ServiceProvider.GetRequiredService<IDeviceTimeService>();
+            time.DateTimeOperation = DateTimeSource.Specific;
+            time.TimeToSet = new System.DateTime(2031, 5, 6, 12, 0, 0);
+            Assert.True(Apply(circuit.ServiceProvider).IsSuccess);
+
+            string log = Path.Combine(unit.Root, "timedatectl.log");
+            Assert.True(WebUnit.Eventually(() => File.Exists(log) && File.ReadAllText(log).Contains("set-time 2031-05-0")), "no time was set");
+        }
+
+        [Fact]
+        public void SyncGroupBecomingTheGroupsMasterIsKeptByTheUnit()
+        {
+            using var circuit = unit.SignIn();
+            circuit.ServiceProvider.GetRequiredService<ITimeSyncViewModel>().IsMaster = true;
+
+            Assert.True(WebUnit.Eventually(() => UnitContext().GetProperty("DynamicSettings").GetProperty("SyncGroupSettings").GetProperty("IsMaster").GetBoolean()), "the unit is no master");
+        }
+    }
+}
