@@ -18,7 +18,7 @@ namespace Web.Tests
     /// Program builds it), so that tests reach its services; its first administrator is created
     /// through its sign-in form.
     /// </summary>
-    public class WebUnit : IDisposable
+    public sealed class WebUnit : IDisposable
     {
         public const string AdminName = "operator";
         public const string AdminPassword = "secret123";
@@ -31,13 +31,7 @@ namespace Web.Tests
         private readonly List<Process> programs = new List<Process>();
         private readonly IHost web;
 
-        public WebUnit() : this(null, true)
-        {
-        }
-
-        /// <param name="subsystemId">the board model (XMSL_SUBSYSTEM_ID), null for the stand-in's encoder</param>
-        /// <param name="webInProcess">the web UI in this process, else as its own program</param>
-        protected WebUnit(string subsystemId, bool webInProcess)
+        public WebUnit()
         {
             foreach (string folder in new[] { "rw/config", "tmp", "bin", "usr/local/bin", "usr/share/apache2/htdocs/files/logs", "rw/usr/share/nginx" })
                 Directory.CreateDirectory(Path.Combine(Root, folder));
@@ -55,8 +49,7 @@ namespace Web.Tests
 
             int apiPort = FreePort(), frontPort = FreePort(), webPort = FreePort();
             Address = new Uri($"http://127.0.0.1:{frontPort}");
-            var board = subsystemId == null ? new (string, string)[0] : new[] { ("XMSL_SUBSYSTEM_ID", subsystemId) };
-            Start("mono", "QUALETRODevice.exe", OutputOf("015_QUALETRODevice", "net48"), board);
+            Start("mono", "QUALETRODevice.exe", OutputOf("015_QUALETRODevice", "net48"));
             Start("mono", "QUALETRO.Device.WebServiceHost.exe", OutputOf("017_QUALETRODeviceServiceInterface/Host", "net48"), ("QUALETRO_DEVICE_API_PORT", apiPort.ToString()));
             Start("mono", "QUALETRO.Device.Command.WebServiceHost.exe", OutputOf("004_QUALETRODeviceCommandWebServiceH", "net48"));
             Start("mono", "QUALETRO.Device.Updater.WebServiceHost.exe", OutputOf("002_QUALETRODeviceUpdaterWebServiceH", "net48"));
@@ -68,16 +61,9 @@ namespace Web.Tests
             string[] settings = { "--urls", "http://127.0.0.1:" + webPort, "--DeviceApiAddress", Address.ToString().TrimEnd('/'), "--DatabasePath", Path.Combine(Root, "web.db") };
             try
             {
-                if (webInProcess)
-                {
-                    Environment.SetEnvironmentVariable("QUALETRO_ROOT", Root);
-                    web = CommandCenter.Program.BuildHost(settings.Concat(new[] { "--contentRoot", Path.Combine(Repository, "010_CommandCenter/Web") }).ToArray());
-                    web.Start();
-                }
-                else
-                {
-                    Start("dotnet", Path.Combine(OutputOf("010_CommandCenter/Web", "net10.0"), "CommandCenter.dll") + " " + string.Join(" ", settings), Path.Combine(Repository, "010_CommandCenter/Web"));
-                }
+                Environment.SetEnvironmentVariable("QUALETRO_ROOT", Root);
+                web = CommandCenter.Program.BuildHost(settings.Concat(new[] { "--contentRoot", Path.Combine(Repository, "010_CommandCenter/Web") }).ToArray());
+                web.Start();
 
                 // The web UI answers once it has found the unit; then its first administrator is made.
                 using var session = NewSession();
@@ -237,16 +223,6 @@ namespace Web.Tests
             }
             if (Environment.GetEnvironmentVariable("WEB_TESTS_KEEP_ROOT") == null)
                 Directory.Delete(Root, true);
-        }
-    }
-
-    /// <summary>
-    /// A decoder unit (the stand-in board as the decoder model) with the web UI as its own program.
-    /// </summary>
-    public sealed class DecoderWebUnit : WebUnit
-    {
-        public DecoderWebUnit() : base("0x0602102B", false)
-        {
         }
     }
 

@@ -1,0 +1,51 @@
+using CommandCenter.Services;
+using CommandCenter.ViewModels;
+using Microsoft.Extensions.DependencyInjection;
+using QUALETRO.Types;
+using Xunit;
+
+namespace Web.Tests
+{
+    /// <summary>
+    /// The settings pages (network, local preview): a value set in the page's view model is
+    /// the unit's after the layout's Apply, as another circuit then reads it.
+    /// </summary>
+    [Collection(nameof(WebUnit))]
+    public class PanelJobTests
+    {
+        private readonly WebUnit unit;
+
+        public PanelJobTests(WebUnit unit)
+        {
+            this.unit = unit;
+        }
+
+        private Settings ApplyAndReadBack(Action<IServiceProvider> edit)
+        {
+            using (var circuit = unit.SignIn())
+            {
+                edit(circuit.ServiceProvider);
+                var settingsObserver = circuit.ServiceProvider.GetRequiredService<ISettingsObserver>();
+                circuit.ServiceProvider.GetRequiredService<IPipelineService>().GenerateExtraData();
+                var result = circuit.ServiceProvider.GetRequiredService<IDeviceService>().SetSettingsAsync(settingsObserver.Settings, settingsObserver.ExtraData, default).Result;
+                Assert.True(result.IsSuccess, result.ToString());
+            }
+            using var other = unit.SignIn();
+            return other.ServiceProvider.GetRequiredService<ISettingsObserver>().Settings;
+        }
+
+        [Fact]
+        public void NetworkTheNameServersOfTheFirstInterfaceAreTheUnits()
+        {
+            var settings = ApplyAndReadBack(circuit => circuit.GetRequiredService<INetworkSettingsViewModel>().EthInterface1DnsServers = "9.9.9.9");
+            Assert.Equal("9.9.9.9", settings.EthernetInterface1.DnsServers);
+        }
+
+        [Fact]
+        public void LocalPreviewTheUnitShowsThePreviewOnceEnabled()
+        {
+            var settings = ApplyAndReadBack(circuit => circuit.GetRequiredService<ILocalPreviewViewModel>().IsEnabled = true);
+            Assert.True(settings.LocalPreview.IsEnabled);
+        }
+    }
+}
