@@ -7,7 +7,7 @@ using Xunit;
 namespace Web.Tests
 {
     /// <summary>
-    /// The settings pages (network, local preview): a value set in the page's view model is
+    /// The settings pages (network, transmuxing, local preview): a value set in the page's view model is
     /// the unit's after the layout's Apply, as another circuit then reads it.
     /// </summary>
     [Collection(nameof(WebUnit))]
@@ -39,6 +39,13 @@ namespace Web.Tests
         {
             var settings = ApplyAndReadBack(circuit => circuit.GetRequiredService<INetworkSettingsViewModel>().EthInterface1DnsServers = "9.9.9.9");
             Assert.Equal("9.9.9.9", settings.EthernetInterface1.DnsServers);
+        }
+
+        [Fact]
+        public void TransmuxingAnSrtOutputIsTheUnits()
+        {
+            var settings = ApplyAndReadBack(circuit => circuit.GetRequiredService<IPipelineService>().AddTranscoding(StreamingProtocol.SRT, true));
+            Assert.Contains(settings.Pipeline.Modules, module => module is Streamer<SRTSettings> srt && srt.Settings.IsTranscodingOutput);
         }
 
         [Fact]
