@@ -137,13 +137,14 @@ namespace QUALETRO.Device
                 information.SystemMemorySize = (int)deviceInfo.m_uiSystemMemorySize;
                 information.MaximumApertureSize = (int)deviceInfo.m_uiMaxApertureSize;
                 information.InputCount = (int)deviceInfo.m_uiVinCount;
-                information.OutputCount = (int)deviceInfo.m_uiVoutCount;
                 information.InputsInformation = new InputInformation[deviceInfo.m_uiVinCount];
                 information.Components = UnitComponents.HasLowLevelFrontEnd | UnitComponents.HasEthernet
                     | (sv2DeviceHDCPHelper.IsHDCPCapable ? UnitComponents.HasDeviceHDCPCapabilities : 0);
                 information.IsRecordingSupported = true;
             }
             InitFixedInputInfo();
+            // The outputs described (InitFixedInputInfo) are the analog audio ones; the clients read OutputCount of them.
+            information.OutputCount = information.OutputsInformation?.Length ?? 0;
             InitNetworkInfo(false);
 
             Log.Info("[Device/InitAsync] Creating the storages and the pipeline...");
@@ -380,7 +381,8 @@ namespace QUALETRO.Device
 
         /// <summary>
         /// Reads the tally GPIO lines every 100 ms and tells the clients when one changed; a line
-        /// the board does not export is left out.
+        /// the board does not export is left out. In live mode each tally input is sent to the
+        /// output of the same index on the paired unit when it changes, all of them when live mode starts.
         /// </summary>
         public void StartTallyMonitorThread()
         {
@@ -388,9 +390,11 @@ namespace QUALETRO.Device
             {
                 GetTallyLines(out uint outputOffset, out int outputCount, out uint inputOffset, out int inputCount);
                 var lines = Enumerable.Range((int)inputOffset, inputCount).Concat(Enumerable.Range((int)outputOffset, outputCount)).Select(l => (uint)l).ToList();
+                bool wasLive = false;
                 while (!disposed)
                 {
                     bool changed = false;
+                    TallySettings tally = settings.TallySettings;
                     foreach (uint line in lines)
                     {
                         string valueFile = Path.Combine(GpioFolder, "gpio" + line, "value");
@@ -399,15 +403,19 @@ namespace QUALETRO.Device
                             continue;
                         }
                         bool state = File.ReadAllText(valueFile).Trim() == "1";
+                        bool lineChanged;
                         lock (syncInformation)
                         {
-                            if (!information.GPIOState.TryGetValue(line, out bool known) || known != state)
-                            {
-                                information.GPIOState[line] = state;
-                                changed = true;
-                            }
+                            lineChanged = !information.GPIOState.TryGetValue(line, out bool known) || known != state;
+                            information.GPIOState[line] = state;
+                        }
+                        changed |= lineChanged;
+                        if (tally.IsLiveEnabled && (lineChanged || !wasLive) && line < inputOffset + inputCount && line >= inputOffset)
+                        {
+                            _ = WebHelper.Instance.SetTallyState(tally.RemoteAddress, (int)(line - inputOffset), state, tally.Token);
                         }
                     }
+                    wasLive = tally.IsLiveEnabled;
                     if (changed)
                     {
                         DispatchInfoChanged();

@@ -631,6 +631,13 @@ namespace QUALETRO.Device
                     saveSettings = true;
                 }
 
+                // The tally pairing (token, addresses) and its live mode; the tally monitor thread follows them.
+                if (updatedSettings.TallySettings != settings.TallySettings)
+                {
+                    settings.TallySettings = updatedSettings.TallySettings.DeepClone() as TallySettings;
+                    saveSettings = true;
+                }
+
                 Log.Debug("[Device/SetSettingsAsync] Updating force reboot...");
 
                 if (updatedSettings.AllowForceReboot != settings.AllowForceReboot)

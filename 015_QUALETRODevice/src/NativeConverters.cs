@@ -84,6 +84,46 @@ namespace QUALETRO.Device
                 : new NativeMethods.Xmsl_ArgbPixel { Alpha = pixel.Alpha, Red = pixel.Red, Green = pixel.Green, Blue = pixel.Blue };
         }
 
+        public static SrtStatistics ToManaged(this NativeMethods.Xmsl_SrtStats stats)
+        {
+            return new SrtStatistics
+            {
+                Handle = stats.m_uiHandle, CurrentTimeStampMs = stats.m_uiCurrentTimeStampMs,
+                AccumulatedTotalPackets = stats.m_uiAccumulatedTotalPackets, AccumulatedLossPackets = stats.m_uiAccumulatedLossPackets,
+                AccumulatedRetransPackets = stats.m_uiAccumulatedRetransPackets, AccumulatedAckPackets = stats.m_uiAccumulatedAckPackets,
+                AccumulatedNakPackets = stats.m_uiAccumulatedNakPackets, AccumulatedDropPackets = stats.m_uiAccumulatedDropPackets,
+                AccumulatedSndDurationMs = stats.m_uiAccumulatedSndDurationMs,
+                AccumulatedRcvUndecryptPackets = stats.m_uiAccumulatedRcvUndecryptPackets,
+                AccumulatedFilterExtraPackets = stats.m_uiAccumulatedFilterExtraPackets,
+                AccumulatedRcvFilterSupplyPackets = stats.m_uiAccumulatedRcvFilterSupplyPackets,
+                AccumulatedRcvFilterLossPackets = stats.m_uiAccumulatedRcvFilterLossPackets,
+                IntervalTotalPackets = stats.m_uiIntervalTotalPackets, IntervalLossPackets = stats.m_uiIntervalLossPackets,
+                IntervalRetransPackets = stats.m_uiIntervalRetransPackets, IntervalAckPackets = stats.m_uiIntervalAckPackets,
+                IntervalNakPackets = stats.m_uiIntervalNakPackets, IntervalDropPackets = stats.m_uiIntervalDropPackets,
+                IntervalMbpsRate = stats.m_uiIntervalMbpsRate, IntervalSndDurationMs = stats.m_uiIntervalSndDurationMs,
+                IntervalRcvUndecryptPackets = stats.m_uiIntervalRcvUndecryptPackets,
+                IntervalFilterExtraPackets = stats.m_uiIntervalFilterExtraPackets,
+                IntervalRcvFilterSupplyPackets = stats.m_uiIntervalRcvFilterSupplyPackets,
+                IntervalRcvFilterLossPackets = stats.m_uiIntervalRcvFilterLossPackets,
+                IntervalPktReorderDistance = stats.m_uiIntervalPktReorderDistance,
+                IntervalRcvBelatedPackets = stats.m_uiIntervalRcvBelatedPackets, IntervalByteSndRcv = stats.m_uiIntervalByteSndRcv,
+                IntervalByteRcvLoss = stats.m_uiIntervalByteRcvLoss, IntervalByteRetrans = stats.m_uiIntervalByteRetrans,
+                InstantaneousPktSndPeriodMs = stats.m_uiInstantaneousPktSndPeriodMs,
+                InstantaneousPktFlowWindow = stats.m_uiInstantaneousPktFlowWindow,
+                InstantaneousPktCongestionWindow = stats.m_uiInstantaneousPktCongestionWindow,
+                InstantaneousPktFlightSize = stats.m_uiInstantaneousPktFlightSize, InstantaneousRttms = stats.m_uiInstantaneousRttms,
+                InstantaneousMbpsBandwidth = stats.m_uiInstantaneousMbpsBandwidth,
+                InstantaneousAvailBufInBytes = stats.m_uiInstantaneousAvailBufInBytes,
+                InstantaneousMbpsMaxBandwidth = stats.m_uiInstantaneousMbpsMaxBandwidth,
+                InstantaneousMaxSegmentSizeInBytes = stats.m_uiInstantaneousMaxSegmentSizeInBytes,
+                InstantaneousPktBuffer = stats.m_uiInstantaneousPktBuffer, InstantaneousPktBufferMs = stats.m_uiInstantaneousPktBufferMs,
+                InstantaneousSendTsbPdDelayMs = stats.m_uiInstantaneousSendTsbPdDelayMs,
+                InstantaneousRcvTsbPdDelayMs = stats.m_uiInstantaneousRcvTsbPdDelayMs,
+                InstantaneousPktReorderTolerance = stats.m_uiInstantaneousPktReorderTolerance,
+                InstantaneousPktRcvAvgBelatedTime = stats.m_uiInstantaneousPktRcvAvgBelatedTime
+            };
+        }
+
         #endregion
 
         #region Module parameters

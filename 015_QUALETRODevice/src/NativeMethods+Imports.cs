@@ -155,6 +155,58 @@ namespace QUALETRO.Device
             public ulong m_uiTimeUsec;
             public ulong m_uiBufferCount;
             public ulong m_uiByteCount;
+            /// <summary>The SRT link of a net server or client in SRT mode; its handle is 0 when there is none.</summary>
+            public Xmsl_SrtStats m_oSrtStats;
+        }
+
+        /// <summary>Counters of one SRT link: totals since it opened, the last interval and the current values.</summary>
+        public struct Xmsl_SrtStats
+        {
+            public ulong m_uiHandle;
+            public ulong m_uiCurrentTimeStampMs;
+            public ulong m_uiAccumulatedTotalPackets;
+            public ulong m_uiAccumulatedLossPackets;
+            public ulong m_uiAccumulatedRetransPackets;
+            public ulong m_uiAccumulatedAckPackets;
+            public ulong m_uiAccumulatedNakPackets;
+            public ulong m_uiAccumulatedDropPackets;
+            public ulong m_uiAccumulatedSndDurationMs;
+            public ulong m_uiAccumulatedRcvUndecryptPackets;
+            public ulong m_uiAccumulatedFilterExtraPackets;
+            public ulong m_uiAccumulatedRcvFilterSupplyPackets;
+            public ulong m_uiAccumulatedRcvFilterLossPackets;
+            public ulong m_uiIntervalTotalPackets;
+            public ulong m_uiIntervalLossPackets;
+            public ulong m_uiIntervalRetransPackets;
+            public ulong m_uiIntervalAckPackets;
+            public ulong m_uiIntervalNakPackets;
+            public ulong m_uiIntervalDropPackets;
+            public ulong m_uiIntervalMbpsRate;
+            public ulong m_uiIntervalSndDurationMs;
+            public ulong m_uiIntervalRcvUndecryptPackets;
+            public ulong m_uiIntervalFilterExtraPackets;
+            public ulong m_uiIntervalRcvFilterSupplyPackets;
+            public ulong m_uiIntervalRcvFilterLossPackets;
+            public ulong m_uiIntervalPktReorderDistance;
+            public ulong m_uiIntervalRcvBelatedPackets;
+            public ulong m_uiIntervalByteSndRcv;
+            public ulong m_uiIntervalByteRcvLoss;
+            public ulong m_uiIntervalByteRetrans;
+            public ulong m_uiInstantaneousPktSndPeriodMs;
+            public ulong m_uiInstantaneousPktFlowWindow;
+            public ulong m_uiInstantaneousPktCongestionWindow;
+            public ulong m_uiInstantaneousPktFlightSize;
+            public ulong m_uiInstantaneousRttms;
+            public ulong m_uiInstantaneousMbpsBandwidth;
+            public ulong m_uiInstantaneousAvailBufInBytes;
+            public ulong m_uiInstantaneousMbpsMaxBandwidth;
+            public ulong m_uiInstantaneousMaxSegmentSizeInBytes;
+            public ulong m_uiInstantaneousPktBuffer;
+            public ulong m_uiInstantaneousPktBufferMs;
+            public ulong m_uiInstantaneousSendTsbPdDelayMs;
+            public ulong m_uiInstantaneousRcvTsbPdDelayMs;
+            public ulong m_uiInstantaneousPktReorderTolerance;
+            public ulong m_uiInstantaneousPktRcvAvgBelatedTime;
         }
 
         public struct Xmsl_SessionParam

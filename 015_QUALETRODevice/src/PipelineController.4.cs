@@ -372,7 +372,8 @@ namespace QUALETRO.Device
                                 TimeSinceModuleStart = (long)Math.Min(long.MaxValue, pStats.m_uiTimeUsec),
                                 BuffersProcessedCount = (long)Math.Min(long.MaxValue, pStats.m_uiBufferCount),
                                 BytesProcessedCount = (long)Math.Min(long.MaxValue, pStats.m_uiByteCount),
-                                ModuleType = GetXMSLModuleTypeFromPipelineModule(module.GetType())
+                                ModuleType = GetXMSLModuleTypeFromPipelineModule(module.GetType()),
+                                SrtStatistics = pStats.m_oSrtStats.ToManaged()
                             });
                         }
                     }

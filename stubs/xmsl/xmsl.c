@@ -60,7 +60,23 @@ typedef struct { uint32_t sample_rate, sample_size, channels; BOOL is_pcm; } aud
 typedef struct { uint32_t size; char product_name[64], serial_number[64]; uint32_t flags, pins_release_date; } lboard_info;
 typedef struct { uint32_t volume; int32_t gain_db; BOOL muted; } volume_info;
 typedef struct { uint32_t index; char family[64]; int32_t style; } font_face;
-typedef struct { uint64_t time_usec, buffer_count, byte_count; } module_stats;
+/* The counters of one SRT link, in the daemon's order (Xmsl_SrtStats): 11 totals, 17 of the last interval, 15 current values. */
+typedef struct {
+    uint64_t handle, time_stamp_ms;
+    uint64_t total_packets, loss_packets, retrans_packets, ack_packets, nak_packets, drop_packets, send_duration_ms, other_totals[4];
+    uint64_t interval_packets, interval_other_packets[5], interval_mbps_rate, interval_send_duration_ms, interval_other[6], interval_bytes,
+             interval_bytes_lost, interval_bytes_retrans;
+    uint64_t packet_send_period, flow_window, congestion_window, flight_size, rtt, mbps_bandwidth, available_buffer_bytes, mbps_max_bandwidth,
+             max_segment_size, buffered_packets, buffered_ms, send_delay_ms, receive_delay_ms, reorder_tolerance, average_belated_time;
+} srt_stats;
+typedef struct { uint64_t time_usec, buffer_count, byte_count; srt_stats srt; } module_stats;
+/* The start of the daemon's Xmsl_NetServerParam, up to its SRT fields. */
+typedef struct {
+    module_param_hdr hdr; xsize frame_size; int32_t pixel_format, protocol; uint16_t base_port, rtsp_port; char path[92];
+    uint8_t mcast_address[4], mcast_ttl; char net_interface[128]; BOOL video, audio, rtmp_push; char rtmp_push_location[256];
+    BOOL authentication; char user_name[256], password[256]; uint16_t net_channel_port; uint32_t net_channel_options;
+    BOOL srt; uint32_t srt_latency_msec;
+} net_server_param;
 typedef void (*event_cb)(void *session, int event, void *data, void *user_data);
 typedef struct { uint32_t active_params; event_cb callback; void *user_data; } session_param;
 typedef struct { int32_t button_id; BOOL pressed; uint64_t previous_duration_usec; } button_event;
@@ -74,7 +90,7 @@ typedef struct { uint32_t port; BOOL signal_present; } in_mode_event;
 
 typedef struct {
     uint64_t handle; int type; uint32_t port; int started; double start_time;
-    xsize frame_size; int draw_count; char text[128]; int font;
+    xsize frame_size; int draw_count; char text[128]; int font; BOOL srt; uint32_t srt_latency_msec;
 } module;
 typedef struct { int used; uint64_t src, dst; uint32_t input; int media; } module_link;
 
@@ -223,7 +239,7 @@ int Xmsl_GetDeviceInfo(void *session_handle, device_info *info)
     info->vin_count = vin_count();
     info->vout_count = 1;
     info->ain_count = vin_count() + 1;
-    info->aout_count = 2;
+    info->aout_count = 3;
     info->thermometer_count = 2;
     for (uint32_t i = 0; i < info->thermometer_count; i++) {
         info->thermometers[i].sub_device_type = i == 0 ? 1 : 2;
@@ -279,13 +295,13 @@ int Xmsl_GetAudioInputParameters(void *session_handle, uint32_t port, audio_para
 }
 
 /* Audio inputs: one digital (embedded) port per video input, then one analog port. Audio outputs:
- * port 0 is digital, port 1 analog. All take 48 kHz stereo. */
+ * port 0 is digital, ports 1 and 2 analog. All take 48 kHz stereo. */
 int Xmsl_GetIoInfo(void *session_handle, int io_info_type, uint32_t port, int *io_type, int *formats)
 {
-    uint32_t analog_port = io_info_type == 0 ? vin_count() : 1;
-    if (session_handle != &session || !io_type || !formats || port > analog_port)
+    uint32_t first_analog = io_info_type == 0 ? vin_count() : 1, last_analog = io_info_type == 0 ? vin_count() : 2;
+    if (session_handle != &session || !io_type || !formats || port > last_analog)
         return RET_BAD_PARAMETER;
-    *io_type = port == analog_port ? 1 : 0;
+    *io_type = port >= first_analog ? 1 : 0;
     *formats = 16;
     return RET_OK;
 }
@@ -362,6 +378,10 @@ int Xmsl_CreateModule(void *session_handle, const void *param, uint64_t *module_
         m->port = ((const port_param *)param)->port_index;
     if (hdr->type == SRC_DRAWING || hdr->type == 7 || hdr->type == 9)
         m->frame_size = ((const sized_param *)param)->frame_size;
+    if (hdr->type == DST_NETSERVER && ((const net_server_param *)param)->srt) {
+        m->srt = 1;
+        m->srt_latency_msec = ((const net_server_param *)param)->srt_latency_msec;
+    }
     m->font = -1;
     *module_handle = m->handle;
     int first = !signals_reported;
@@ -497,13 +517,18 @@ static double running_since(uint64_t handle, int depth)
     return since;
 }
 
-/* Statistics are counted from the time the module's chain started: 60 buffers of 8 KiB a second. */
+/* SRT carries the stream in packets of 7 transport stream packets (1316 bytes). */
+static uint64_t srt_packets(uint64_t bytes) { return (bytes + 1315) / 1316; }
+
+/* Statistics are counted from the time the module's chain started: 60 buffers of 8 KiB a second.
+ * An SRT net server has its link open while its chain runs; it loses nothing on this machine. */
 int Xmsl_GetModuleStats(uint64_t handle, module_stats *stats)
 {
     if (!stats)
         return RET_BAD_PARAMETER;
     pthread_mutex_lock(&lock);
-    int ret = find_module(handle) ? RET_OK : RET_MODULE_INVALID;
+    module *m = find_module(handle);
+    int ret = m ? RET_OK : RET_MODULE_INVALID;
     if (ret == RET_OK) {
         memset(stats, 0, sizeof *stats);
         double since = running_since(handle, 0);
@@ -512,6 +537,20 @@ int Xmsl_GetModuleStats(uint64_t handle, module_stats *stats)
             stats->time_usec = (uint64_t)(elapsed * 1e6);
             stats->buffer_count = (uint64_t)(elapsed * 60);
             stats->byte_count = stats->buffer_count * 8192;
+        }
+        if (since > 0 && m->srt) {
+            /* The interval is the last second. */
+            uint64_t previous_bytes = stats->time_usec > 1000000 ? (uint64_t)((stats->time_usec / 1e6 - 1) * 60) * 8192 : 0;
+            srt_stats *srt = &stats->srt;
+            srt->handle = handle;
+            srt->time_stamp_ms = stats->time_usec / 1000;
+            srt->total_packets = srt_packets(stats->byte_count);
+            srt->send_duration_ms = srt->time_stamp_ms;
+            srt->interval_bytes = stats->byte_count - previous_bytes;
+            srt->interval_packets = srt->total_packets - srt_packets(previous_bytes);
+            srt->interval_mbps_rate = srt->interval_bytes * 8 / 1000000;
+            srt->interval_send_duration_ms = srt->time_stamp_ms < 1000 ? srt->time_stamp_ms : 1000;
+            srt->send_delay_ms = m->srt_latency_msec;
         }
     }
     pthread_mutex_unlock(&lock);

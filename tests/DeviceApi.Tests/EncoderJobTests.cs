@@ -107,9 +107,17 @@ namespace DeviceApi.Tests
             sdi["FriendlyName"] = "Camera/1";
             Assert.Equal(HttpStatusCode.Gone, unit.Send(HttpMethod.Put, "/api/v2/connectors/input/sdi/0", "{\"Connector\":" + sdi.ToJson() + "}").Status);
 
-            string output = connectors.GetUnescaped("AnalogAudioOutputIndex").Trim('[', ']');
+            // The second analog audio output is the one the board's default pipeline drives.
+            string output = connectors.GetUnescaped("AnalogAudioOutputIndex").Trim('[', ']').Split(',').Last();
             var analog = unit.Get("/api/v2/connectors/output/analogAudio/" + output).ArrayObjects("Connectors").Single();
             Assert.Equal("AnalogAudio", analog.Get("Type"));
+            // It plays the first input's audio, muted.
+            AssertSuccess(unit.Send(HttpMethod.Put, "/api/v2/connectors/output/analogAudio/" + output,
+                "{\"Connector\":" + analog.ToJson().Replace("\"IsAudioMute\":false", "\"IsAudioMute\":true") + "}").Body);
+            var context = unit.Get("/api/context").Object("Context");
+            Assert.Equal("true", context.Object("DynamicSettings").ArrayObjects("OutputsSettings").Single(o => o.Get("PortIndex") == output).Get("Mute"));
+            var module = context.Object("Settings").Object("Pipeline").ArrayObjects("Modules").Single(m => m.Get("__type").StartsWith("QUALETRO.Types.AnalogAudioOutput,"));
+            Assert.Equal("AudioCapture", module.Object("In").Get("ModuleType"));
 
             // The board has no DisplayPort output.
             Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, "/api/v2/connectors/output/displayPort").Status);
@@ -118,11 +126,26 @@ namespace DeviceApi.Tests
         [Fact]
         public void TallyPairingIsAppliedAndItsTokenChecked()
         {
-            const string register = "{\"IPAddress\":\"127.0.0.1\",\"CallbackAddress\":\"127.0.0.1\",\"AuthToken\":\"t0k3n\",\"DeviceType\":\"Decoder\"}";
+            // The unit is paired with itself: the tally inputs it sends to the other unit come back on its own outputs.
+            string register = "{\"IPAddress\":\"" + unit.BaseUrl + "\",\"CallbackAddress\":\"" + unit.BaseUrl + "\",\"AuthToken\":\"t0k3n\",\"DeviceType\":\"Decoder\"}";
             // An encoder pairs with a decoder only.
             Assert.Equal(HttpStatusCode.BadRequest, unit.Send(HttpMethod.Post, "/api/v2/tally", register.Replace("Decoder", "Encoder")).Status);
             AssertSuccess(unit.Send(HttpMethod.Post, "/api/v2/tally", register).Body);
+            Assert.Equal("t0k3n", unit.Get("/api/context").Object("Context").Object("Settings").Object("TallySettings").Get("Token"));
             Assert.Equal(HttpStatusCode.Unauthorized, unit.Send(HttpMethod.Put, "/api/v2/tally/live", "{\"IsEnabled\":true,\"AuthToken\":\"wrong\"}").Status);
+            AssertSuccess(unit.Send(HttpMethod.Put, "/api/v2/tally/live", "{\"IsEnabled\":true,\"AuthToken\":\"t0k3n\"}").Body);
+
+            // The board's kernel turns tally input 1 on.
+            File.WriteAllText(Path.Combine(unit.Root, "sys/class/gpio/gpio41/value"), "1");
+            JsonObject tally = null;
+            for (int attempt = 0; attempt < 50 && tally?.Object("OutputStates").Get("1") != "true"; attempt++, Thread.Sleep(100))
+                tally = unit.Get("/api/v2/tally");
+            Assert.Equal("true", tally.Object("InputStates").Get("1"));
+            Assert.Equal("true", tally.Object("OutputStates").Get("1"));
+            Assert.Equal("false", tally.Object("OutputStates").Get("0"));
+
+            // Unpairing waits for the live mode to end.
+            Assert.Equal(HttpStatusCode.Forbidden, unit.Send(HttpMethod.Delete, "/api/v2/tally?AuthToken=t0k3n").Status);
         }
 
         [Fact]

@@ -130,6 +130,18 @@ namespace DeviceApi.Tests
             var (processor, encoder) = AddProcessor();
             string streamers = $"/api/v2/processors/{processor}/encoders/{encoder}/streamers";
             string rtsp = unit.Get(streamers + "/rtsp").ArrayObjects("Streamers").First().Get("StreamerGUID");
+            Assert.Equal(HttpStatusCode.Created, unit.Send(HttpMethod.Post, streamers + "/srt",
+                "{\"StreamerSettings\":{\"FriendlyName\":\"srt-stats\",\"BasePort\":19100,\"Latency\":250}}").Status);
+            string srt = unit.Get(streamers + "/srt").ArrayObjects("Streamers").Single(s => s.Object("StreamerInfo").Get("FriendlyName") == "srt-stats").Get("StreamerGUID");
+
+            // The link's counters come with the daemon's statistics, once a second; until then the answer has no content.
+            JsonObject link = null;
+            for (int attempt = 0; attempt < 50 && link == null; attempt++, Thread.Sleep(100))
+                link = unit.Send(HttpMethod.Get, $"{streamers}/srt/{srt}/stats").Body?.Object("Statistics").Object(srt);
+            Assert.True(link != null, "No statistics of the SRT streamer");
+            Assert.Equal("250", link.Get("InstantaneousSendTsbPdDelayMs"));
+            Assert.True(long.Parse(link.Get("AccumulatedTotalPackets")) > 0);
+            Assert.Contains(srt, unit.Get($"{streamers}/srt/stats").Object("Statistics").Keys);
 
             Assert.Equal(HttpStatusCode.BadRequest, unit.Send(HttpMethod.Get, $"{streamers}/srt/{rtsp}/stats").Status);
             Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, $"{streamers}/srt/{Guid.NewGuid():N}/stats").Status);

@@ -34,6 +34,12 @@ namespace DeviceApi.Tests
                 Path.Combine(layouts, "LayoutList.xml"));
             Directory.CreateDirectory(Path.Combine(Root, "rw/config"));
             Directory.CreateDirectory(TempFolder);
+            // The tally GPIO lines of both board models (40-57), exported by the appliance's kernel, all off.
+            for (int line = 40; line <= 57; line++)
+            {
+                Directory.CreateDirectory(Path.Combine(Root, "sys/class/gpio/gpio" + line));
+                File.WriteAllText(Path.Combine(Root, "sys/class/gpio/gpio" + line, "value"), "0");
+            }
             // The system's commands the unit runs, as stand-ins that write down how they were called.
             WriteCommand("timedatectl", "if [ \"$1\" = show ]; then echo no; fi");
             WriteCommand("systemctl", "");
