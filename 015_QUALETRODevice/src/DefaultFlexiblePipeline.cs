@@ -40,7 +40,7 @@ namespace QUALETRO.Device
 
             Pipeline pipeline = new Pipeline();
 
-            foreach (InputInformation inputInformation in inputInformations.Where(i => i.AVSupport.HasFlag(AVCombination.Audio)))
+            foreach (InputInformation inputInformation in inputInformations.Where(i => i.AVSupport.HasFlag(AVCombination.AudioAndVideo)))
             {
                 int portIndex = inputInformation.PortIndex;
 

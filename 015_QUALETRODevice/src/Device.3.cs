@@ -479,7 +479,7 @@ namespace QUALETRO.Device
                 // described as analog, with only the preferred analog format.
                 if (lowLevelFrontEnd.HasAnalogAudioInputs && lowLevelFrontEnd.AnalogAudioInputPortIndices.Contains(index))
                 {
-                    analogInput.AVSupport = AVCombination.AudioAndVideo;
+                    analogInput.AVSupport = AVCombination.Audio;
                     analogInput.AudioInputType = AudioSignalType.Analog;
                     analogInput.SupportedAudioSamplingFormats = new AudioSamplingFormat[1];
                     analogInput.SupportedAudioSamplingFormats[0] = NativeConverters.ToManaged(lowLevelFrontEnd.PreferredAnalogInputCaptureFormat);

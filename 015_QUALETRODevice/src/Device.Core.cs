@@ -136,8 +136,9 @@ namespace QUALETRO.Device
                 information.LocalMemorySize = (int)deviceInfo.m_uiLocalMemorySize;
                 information.SystemMemorySize = (int)deviceInfo.m_uiSystemMemorySize;
                 information.MaximumApertureSize = (int)deviceInfo.m_uiMaxApertureSize;
-                information.InputCount = (int)deviceInfo.m_uiVinCount;
-                information.InputsInformation = new InputInformation[deviceInfo.m_uiVinCount];
+                // The video inputs, then the analog audio inputs, whose ports follow them.
+                information.InputCount = (int)deviceInfo.m_uiVinCount + lowLevelFrontEnd.AnalogAudioInputPortIndices.Length;
+                information.InputsInformation = new InputInformation[information.InputCount];
                 information.Components = UnitComponents.HasLowLevelFrontEnd | UnitComponents.HasEthernet
                     | (sv2DeviceHDCPHelper.IsHDCPCapable ? UnitComponents.HasDeviceHDCPCapabilities : 0);
                 information.IsRecordingSupported = true;

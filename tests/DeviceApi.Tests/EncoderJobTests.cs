@@ -99,6 +99,9 @@ namespace DeviceApi.Tests
         {
             var connectors = unit.Get("/api/v2/connectors");
             Assert.Equal("[0,1]", connectors.GetUnescaped("SdiInputIndex"));
+            // The board's analog audio input follows its video inputs.
+            Assert.Equal("[2]", connectors.GetUnescaped("AnalogAudioInputIndex"));
+            Assert.Equal("AnalogAudio", unit.Get("/api/v2/connectors/input/analogAudio/2").ArrayObjects("Connectors").Single().Get("Type"));
 
             var sdi = unit.Get("/api/v2/connectors/input/sdi/0").ArrayObjects("Connectors").Single();
             sdi["FriendlyName"] = "Camera 1";
