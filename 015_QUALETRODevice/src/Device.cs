@@ -638,6 +638,13 @@ namespace QUALETRO.Device
                     saveSettings = true;
                 }
 
+                // The black burst (genlock) output's state and format, as SetBlackBurstSettings keeps them.
+                if (updatedSettings.GenlockSettings != settings.GenlockSettings)
+                {
+                    settings.GenlockSettings = updatedSettings.GenlockSettings.DeepClone() as GenlockSettings;
+                    saveSettings = true;
+                }
+
                 Log.Debug("[Device/SetSettingsAsync] Updating force reboot...");
 
                 if (updatedSettings.AllowForceReboot != settings.AllowForceReboot)

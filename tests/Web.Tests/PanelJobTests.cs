@@ -7,7 +7,7 @@ using Xunit;
 namespace Web.Tests
 {
     /// <summary>
-    /// The settings pages (network, transmuxing, local preview): a value set in the page's view model is
+    /// The settings pages (network, transmuxing, genlock, local preview): a value set in the page's view model is
     /// the unit's after the layout's Apply, as another circuit then reads it.
     /// </summary>
     [Collection(nameof(WebUnit))]
@@ -46,6 +46,19 @@ namespace Web.Tests
         {
             var settings = ApplyAndReadBack(circuit => circuit.GetRequiredService<IPipelineService>().AddTranscoding(StreamingProtocol.SRT, true));
             Assert.Contains(settings.Pipeline.Modules, module => module is Streamer<SRTSettings> srt && srt.Settings.IsTranscodingOutput);
+        }
+
+        [Fact]
+        public void GenlockTheBlackBurstOutputIsTheUnitsOnceEnabled()
+        {
+            var settings = ApplyAndReadBack(circuit =>
+            {
+                var genlock = circuit.GetRequiredService<IGenlockViewModel>();
+                genlock.IsGenlockEnabled = true;
+                genlock.GenlockSource = BlackBurstResolution.RESOLUTION_PAL;
+            });
+            Assert.True(settings.GenlockSettings.IsEnabled);
+            Assert.Equal(BlackBurstResolution.RESOLUTION_PAL, settings.GenlockSettings.GenlockResolution);
         }
 
         [Fact]
