@@ -51,7 +51,7 @@ namespace QUALETRO.Device
             Credentials credential = null;
             lock (syncLock)
             {
-                if (credentialsByServerLocation != null && credentialsByServerLocation.ContainsKey(key))
+                if (key != null && credentialsByServerLocation != null && credentialsByServerLocation.ContainsKey(key))
                 {
                     credential = credentialsByServerLocation[key];
                 }

@@ -51,9 +51,8 @@ namespace Web.Tests
             {
                 // Capture -> processor -> encoder (the processor's own), then an RTP streamer on it.
                 var pipeline = circuit.ServiceProvider.GetRequiredService<IPipelineService>();
+                // The processor's encoder comes with an RTSP streamer that has no path yet.
                 pipeline.AddProcessor();
-                // The RTSP streamer the encoder comes with is given its path, as in its panel.
-                pipeline.GetModules(typeof(Streamer<RTSPSettings>)).Cast<Streamer<RTSPSettings>>().Single().Settings.PathSuffix = "live";
                 pipeline.AddStreamer(pipeline.GetModules(typeof(Encoder)).Cast<Encoder>().Single(), StreamingProtocol.RTP);
                 streamer = pipeline.Pipeline.Modules.Last().ModuleID;
                 var result = Apply(circuit.ServiceProvider);
