@@ -32,7 +32,7 @@ namespace CommandCenter.Services
                 {
                     return remote?.Result ?? new Result(ResultValue.OperationFailed, nameof(RegisterTally));
                 }
-                var self = await deviceService.RegisterTallySelfAsync(new RegisterTallyRequest { IPAddress = destinationURI, CallbackAddress = callbackUrl, AuthToken = token, DeviceType = "Self", Version = ApiVersion }, CancellationToken.None);
+                var self = await deviceService.RegisterTallySelfAsync(new RegisterTallyRequest { IPAddress = ToUri(destinationURI).ToString(), CallbackAddress = callbackUrl, AuthToken = token, DeviceType = "Self", Version = ApiVersion }, CancellationToken.None);
                 return self?.Result ?? new Result(ResultValue.OperationFailed, nameof(RegisterTally));
             }
             catch (Exception e)
