@@ -269,7 +269,10 @@ namespace QUALETRO.Device
         {
             if (this.externalStorage != null)
             {
-                return this.externalStorage.Eject(id);
+                Result result = this.externalStorage.Eject(id);
+                // The drive unmounted, the storages the device reports no longer list it.
+                UpdateStorageInfo();
+                return result;
             }
 
             // Without external storage support, this returns an error instead of throwing.

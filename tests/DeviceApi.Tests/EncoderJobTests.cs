@@ -152,13 +152,22 @@ namespace DeviceApi.Tests
         }
 
         [Fact]
-        public void EjectAsksTheDaemonForTheDrive()
+        public void EjectUnmountsTheDrive()
         {
-            var (status, body) = unit.Send(HttpMethod.Post, "/api/usb/KEY1/eject", "{}");
-            Assert.Equal(HttpStatusCode.OK, status);
+            Assert.True(unit.DriveMounted, "A tmpfs could not be mounted (the test needs root)");
+            Assert.Equal(HttpStatusCode.Unauthorized, unit.Send(HttpMethod.Post, "/api/usb/USBKEY/eject", "{}", user: null).Status);
+            AssertSuccess(unit.Send(HttpMethod.Post, "/api/usb/USBKEY/eject", "{}").Body);
+            Assert.False(unit.IsDriveInMounts);
+            // The host has the daemon's new information once it has sent it.
+            List<JsonObject> storages = null;
+            for (int attempt = 0; attempt < 50 && storages?.Count != 0; attempt++, Thread.Sleep(100))
+                storages = unit.Get("/api/context").Object("Context").Object("Info").ArrayObjects("StoragesInformation");
+            Assert.Empty(storages);
+
+            // The drive is gone: a second eject finds none.
+            var body = unit.Send(HttpMethod.Post, "/api/usb/USBKEY/eject", "{}").Body;
             Assert.Equal("OperationInvalid", body.Object("Result").Get("Value"));
-            Assert.Equal("No drive KEY1", body.Object("Result").Get("Details"));
-            Assert.Equal(HttpStatusCode.Unauthorized, unit.Send(HttpMethod.Post, "/api/usb/KEY1/eject", "{}", user: null).Status);
+            Assert.Equal("No drive USBKEY", body.Object("Result").Get("Details"));
         }
     }
 }

@@ -166,22 +166,25 @@ namespace DeviceApi.Tests
         [Fact]
         public void RecordersAreAddedStartedAndStopped()
         {
+            Assert.True(unit.DriveMounted, "A tmpfs could not be mounted (the test needs root)");
             var (processor, encoder) = AddProcessor();
             string recorders = $"/api/v2/processors/{processor}/encoders/{encoder}/recorders";
 
             Assert.Equal(HttpStatusCode.BadRequest, unit.Send(HttpMethod.Post, recorders, "{}").Status);
-            var (status, added) = unit.Send(HttpMethod.Post, recorders, "{\"RecorderSettings\":{\"RecordingPath\":\"KEY1\",\"FileNamePrefix\":\"rec\"}}");
+            var (status, added) = unit.Send(HttpMethod.Post, recorders, "{\"RecorderSettings\":{\"RecordingPath\":\"USBKEY\",\"FileNamePrefix\":\"rec\"}}");
             Assert.Equal(HttpStatusCode.Created, status);
             string id = added.Object("Recorder").Get("ModuleID");
             Assert.Equal("rec", unit.Get(recorders + "/" + id).ArrayObjects("Recorders").Single().Object("Settings").Get("FileNamePrefix"));
 
-            // No drive KEY1 is mounted: the daemon cannot create the recording, and says why.
-            var (started, body) = unit.Send(HttpMethod.Put, recorders + "/" + id + "/start", "{}");
-            Assert.Equal(HttpStatusCode.InternalServerError, started);
-            Assert.Contains("the recording path is invalid", body.ToJson());
+            AssertSuccess(unit.Send(HttpMethod.Put, recorders + "/" + id + "/start", "{}").Body);
+            // The board's file writer is created on the drive and fed by the running capture of the processor's input.
+            string writer = unit.BoardState.Single(l => l.Contains(" Dst_WriteFile ")).Split(' ')[1];
+            string capture = unit.BoardState.Single(l => l.StartsWith("link ") && l.EndsWith(" " + writer + " input=0 video")).Split(' ')[1];
+            Assert.StartsWith($"module {capture} Src_Capture port=0 started=1 ", unit.BoardState.Single(l => l.StartsWith($"module {capture} ")));
 
             AssertSuccess(unit.Send(HttpMethod.Put, recorders + "/" + id + "/stop", "{}").Body);
             Assert.Equal("Stop", unit.Get(recorders + "/" + id).ArrayObjects("Recorders").Single().Object("Settings").Get("UserAction"));
+            Assert.DoesNotContain(unit.BoardState, l => l.Contains(" Dst_WriteFile "));
             AssertSuccess(unit.Send(HttpMethod.Delete, recorders + "/" + id).Body);
             Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, recorders + "/" + id).Status);
         }

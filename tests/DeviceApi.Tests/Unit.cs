@@ -46,10 +46,17 @@ namespace DeviceApi.Tests
 
             if (startDevice)
             {
+                // 005's program, where the appliance installs it, and a removable drive mounted under the media folder.
+                Directory.CreateDirectory(Path.Combine(Root, "usr/local/QUALETRO"));
+                foreach (string file in new[] { "GetDriveInfo.exe", "libGetDriveInfo.so" })
+                    File.Copy(Path.Combine(OutputOf("005_GetDriveInfo"), file), Path.Combine(Root, "usr/local/QUALETRO", file));
+                Directory.CreateDirectory(DrivePath);
+                DriveMounted = Run("mount", "-t tmpfs -o size=64m /deviceapi-usb " + DrivePath) == 0;
                 string device = OutputOf("015_QUALETRODevice");
                 Start(device, "QUALETRODevice.exe", e =>
                 {
                     e["LD_LIBRARY_PATH"] = device;
+                    e["XMSL_STATE_FILE"] = Path.Combine(Root, "xmsl.state");
                     if (subsystemId != null)
                         e["XMSL_SUBSYSTEM_ID"] = subsystemId;
                 });
@@ -93,6 +100,27 @@ namespace DeviceApi.Tests
         public string TempFolder => Path.Combine(Root, "t");
 
         public string BaseUrl { get; }
+
+        /// <summary>The board stand-in's state, as it wrote it last.</summary>
+        public string[] BoardState => File.Exists(Path.Combine(Root, "xmsl.state")) ? File.ReadAllLines(Path.Combine(Root, "xmsl.state")) : new string[0];
+
+        /// <summary>The removable drive's mount folder; its id is its name.</summary>
+        public string DrivePath => Path.Combine(Root, "media/USBKEY");
+
+        public bool DriveMounted { get; }
+
+        /// <summary>True when the drive is in the system's mount table.</summary>
+        public bool IsDriveInMounts => File.ReadAllLines("/proc/mounts").Any(l => l.Split(' ')[1] == DrivePath);
+
+        public static int Run(string program, string arguments)
+        {
+            using (var process = Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardError = true }))
+            {
+                process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                return process.ExitCode;
+            }
+        }
 
         /// <summary>The calls of the stand-in commands, one "name arguments" line each.</summary>
         public string[] Commands => File.Exists(Path.Combine(Root, "commands")) ? File.ReadAllLines(Path.Combine(Root, "commands")) : new string[0];
@@ -164,6 +192,8 @@ namespace DeviceApi.Tests
                 process.Dispose();
             }
             processes.Clear();
+            if (DriveMounted && IsDriveInMounts)
+                Run("umount", DrivePath);
             if (Directory.Exists(Root))
                 Directory.Delete(Root, true);
         }
