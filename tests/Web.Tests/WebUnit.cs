@@ -26,7 +26,7 @@ namespace Web.Tests
         // bin/<Configuration>/net10.0 of the test, mapped onto a project's output folder.
         static string Configuration => new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Parent.Name;
         public static string Repository => Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
-        static string OutputOf(string project, string framework) => Path.Combine(Repository, project, "bin", Configuration, framework);
+        internal static string OutputOf(string project, string framework) => Path.Combine(Repository, project, "bin", Configuration, framework);
 
         private readonly List<Process> programs = new List<Process>();
         private readonly IHost web;
@@ -44,6 +44,7 @@ namespace Web.Tests
             // The clock tool: a record of what is asked, NTP off.
             Script("bin/timedatectl", "echo \"$*\" >> \"$QUALETRO_ROOT/timedatectl.log\"; [ \"$1\" = show ] && echo no; exit 0");
             Script("usr/local/bin/compress_logs.sh", "f=$1-$(date +%s%N).tar; tar -cf \"$QUALETRO_ROOT/usr/share/apache2/htdocs/files/$1/$f\" -C \"$QUALETRO_ROOT/rw/config\" . && echo $f");
+            ExportTallyLines(Root);
             File.WriteAllText(Path.Combine(Root, "rw/config/DevicePersistentInfo.conf"),
                 $"Urn=urn:schemas-upnp-org:device:mono-upnp-maevex2-device:1.1\nUdn=uuid:{Guid.NewGuid()}\n");
 
@@ -169,6 +170,18 @@ namespace Web.Tests
             }
         }
 
+        /// <summary>
+        /// The tally GPIO lines of both board models (40-57), as the appliance's kernel exports them, all off.
+        /// </summary>
+        internal static void ExportTallyLines(string root)
+        {
+            for (int line = 40; line <= 57; line++)
+            {
+                Directory.CreateDirectory(Path.Combine(root, "sys/class/gpio/gpio" + line));
+                File.WriteAllText(Path.Combine(root, "sys/class/gpio/gpio" + line, "value"), "0");
+            }
+        }
+
         private void Script(string path, string body)
         {
             File.WriteAllText(Path.Combine(Root, path), "#!/bin/sh\n" + body + "\n");
@@ -196,7 +209,7 @@ namespace Web.Tests
             Thread.Sleep(2000);
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
