@@ -144,7 +144,9 @@ namespace QUALETRO.Device
                 information.IsRecordingSupported = true;
             }
             InitFixedInputInfo();
-            // The outputs described (InitFixedInputInfo) are the analog audio ones; the clients read OutputCount of them.
+            // The board's video (SDI) outputs, at the array index of their port, then the analog audio outputs; the clients read OutputCount of them.
+            information.OutputsInformation = Enumerable.Range(0, (int)deviceInfo.m_uiVoutCount).Select(port => (OutputInformation)new SdiOutputInformation { PortIndex = port })
+                .Concat(information.OutputsInformation ?? new OutputInformation[0]).ToArray();
             information.OutputCount = information.OutputsInformation?.Length ?? 0;
             InitNetworkInfo(false);
 

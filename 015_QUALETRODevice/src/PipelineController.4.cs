@@ -348,6 +348,7 @@ namespace QUALETRO.Device
                                                                            (m is MicrophoneCapture) ||
                                                                            (m is AVProcessor && this.xmslInstanceDataByModuleID.ContainsKey(m.ModuleID)) ||
                                                                             StreamerHelper.IsAStreamerModule(m) ||
+                                                                            Pipeline.IsANetReceiverModule(m) ||
                                                                            (m is AnalogAudioOutput))
                                                                     select m);
 

@@ -288,6 +288,10 @@ namespace QUALETRO.Device
             modificationResult = DestroyModules(modulesToDestroy.Where(m => m is AnalogAudioOutput));
             accumulatedResults.AddRange(modificationResult.Results);
 
+            // destroy / remove decoder paths (net clients, displays, audio playbacks)
+            modificationResult = DestroyModules(modulesToDestroy.Where(m => IsADecoderPathModule(m)));
+            accumulatedResults.AddRange(modificationResult.Results);
+
             // destroy / remove captures
             modificationResult = DestroyModules(modulesToDestroy.Where(m => Pipeline.IsACaptureModule(m)));
             accumulatedResults.AddRange(modificationResult.Results);
@@ -392,6 +396,9 @@ namespace QUALETRO.Device
 			modificationResult = CreateAnalogAudioOutputModules(analogAudioOutputModules, matchedPipelineModuleByModuleID);
 			accumulatedResults.AddRange(modificationResult.Results);
 
+			modificationResult = CreateDecoderModules(modulesToCreateASAP.Where(m => IsADecoderPathModule(m)), matchedPipelineModuleByModuleID);
+			accumulatedResults.AddRange(modificationResult.Results);
+
 			// clone Processor Sources to relay states - do NOT attempt to connect to pipeline or create XMSL this early
 			var videoAudioProcessorSourceModules = modulesToCreateASAP.Where(m => m is VideoProcessorSource || m is AudioProcessorSource);
 
@@ -492,7 +499,7 @@ namespace QUALETRO.Device
 
         private void CleanupPipelineAfterApply(Pipeline currentFunctionalPipeline)
         {
-            // destroy modules if there isn't a capture or fail safe AV processor among their upstream root modules
+            // destroy modules if there isn't a capture, fail safe AV processor or decoder's net receiver among their upstream root modules
             List<IModule> modulesToDestroyForCleanup = new List<IModule>();
             foreach (IModule module in currentFunctionalPipeline.Modules)
             {
@@ -503,7 +510,8 @@ namespace QUALETRO.Device
                 // processor with input fail-safe enabled.
                 IModule failsafeProcessor = upstreamRootModules.FirstOrDefault(m => (m as AVProcessor)?.Settings?.InputFailSafe == true);
 
-                if (upstreamRootModules.FirstOrDefault(m => Pipeline.IsACaptureModule(m)) == null && failsafeProcessor == null)
+                if (upstreamRootModules.FirstOrDefault(m => Pipeline.IsACaptureModule(m)) == null && failsafeProcessor == null
+                    && upstreamRootModules.FirstOrDefault(m => IsADecoderPathModule(m)) == null)
                 {
                     modulesToDestroyForCleanup.Add(module);
                 }

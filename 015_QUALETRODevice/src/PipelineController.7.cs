@@ -360,6 +360,11 @@ namespace QUALETRO.Device
                         usesModuleSettingsValidation = true;
                         usesModuleSettingsAndAVLinkValidation = true;
                     }
+                    else if (IsADecoderPathModule(originalModule))
+                    {
+                        // Settings (and port) only: the net clients are linked to their outputs again after every apply.
+                        modulesAreIdentical = originalModule.Equals(matchingModule);
+                    }
 
                     bool modulesAreRemovedAndRecreated = false;
 

@@ -159,7 +159,8 @@ namespace QUALETRO.Device
 		}
 
 		/// <summary>
-		/// Starts or stops every capture module according to its UserAction. A failure on one
+		/// Starts or stops every capture module according to its UserAction, then every decoder's
+		/// net client (ApplyUserActionToXMSLNetClients). A failure on one
 		/// module does not stop the loop; each outcome is collected.
 		/// </summary>
 		private AggregateResult ApplyUserActionToXMSLFollowingPipeline( Pipeline pipeline )
@@ -224,6 +225,8 @@ namespace QUALETRO.Device
 				}
 			}
 
+			results.AddRange ( ApplyUserActionToXMSLNetClients ( pipeline ) );
+
 			// When everything succeeded, the individual results collapse into a single None
 			// result.
 			if ( AggregateResult.AreAllSuccess ( results ) )
@@ -267,9 +270,17 @@ namespace QUALETRO.Device
             {
                 return "NetServer";
             }
-            else if (moduleType == typeof(AnalogAudioOutput))
+            else if (moduleType == typeof(AnalogAudioOutput) || moduleType == typeof(QUALETRO.Types.Decoder.LocalAudioOut))
             {
                 return "AudioPlayback";
+            }
+            else if (moduleType == typeof(QUALETRO.Types.Decoder.LocalVideoOut))
+            {
+                return "Display";
+            }
+            else if (moduleType.IsGenericType && moduleType.GetGenericTypeDefinition() == typeof(QUALETRO.Types.Decoder.NetReceiver<>))
+            {
+                return "NetClient";
             }
             else
             {

@@ -611,6 +611,9 @@ namespace QUALETRO.Device
                 results.AddRange(ConnectProcessorsToXMSLModulesDownstream(processors).Results);
             }
 
+            // Decoding: net clients to their displays and audio playbacks
+            results.AddRange(ConnectNetClientsToXMSLModulesDownstream(functionalPipeline).Results);
+
             return AggregateResult.AreAllSuccess(results) ? new AggregateResult(ResultValue.Success, nameof(ConnectXMSLFollowingPipeline)) : new AggregateResult(results);
         }
 

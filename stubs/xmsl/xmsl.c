@@ -30,7 +30,7 @@ enum { RET_OK = 0, RET_FAIL = 1, RET_BAD_PARAMETER = 2, RET_INVALID_OPERATION = 
 static const char *module_type_names[] = { "Src_Capture", "Src_NetClient", "Src_ReadFile", "Src_Drawing", "Dst_Display",
     "Dst_NetServer", "Dst_WriteFile", "Dst_External", "Compositor", "Src_External", "Src_AudioCapture", "Dst_AudioPlayback",
     "Dst_XWindow", "Src_XDisplay", "Src_ExternalAudio", "Dst_ExternalAudio" };
-enum { SRC_CAPTURE = 0, SRC_DRAWING = 3, DST_NETSERVER = 5, SRC_AUDIO_CAPTURE = 10 };
+enum { SRC_CAPTURE = 0, SRC_NETCLIENT = 1, SRC_DRAWING = 3, DST_DISPLAY = 4, DST_NETSERVER = 5, SRC_AUDIO_CAPTURE = 10, DST_AUDIO_PLAYBACK = 11 };
 enum { EVENT_NET_SERVER_READY = 2, EVENT_VIDEO_IN_MODE_CHANGED = 4, EVENT_AUDIO_IN_MODE_CHANGED = 8, EVENT_BUTTON_STATE_CHANGED = 11 };
 
 #pragma pack(push, 1)
@@ -40,7 +40,7 @@ typedef struct { uint32_t width, height; } xsize;
 typedef struct { int32_t x, y; } xpos;
 typedef struct { xpos pos; xsize size; } xrect;
 typedef struct { uint32_t num, den; } xrate;
-typedef struct { module_param_hdr hdr; uint32_t port_index; } port_param;    /* capture and audio capture */
+typedef struct { module_param_hdr hdr; uint32_t port_index; } port_param;    /* capture, audio capture, display, audio playback */
 typedef struct { module_param_hdr hdr; xsize frame_size; } sized_param;    /* drawing, external */
 typedef struct { int32_t type; } link_param_hdr;
 typedef struct { uint16_t build; uint8_t minor, major; } xversion;
@@ -77,6 +77,8 @@ typedef struct {
     BOOL authentication; char user_name[256], password[256]; uint16_t net_channel_port; uint32_t net_channel_options;
     BOOL srt; uint32_t srt_latency_msec;
 } net_server_param;
+/* The start of the daemon's Xmsl_NetClientParam, up to its URL; displays and audio playbacks start as port_param. */
+typedef struct { module_param_hdr hdr; int32_t protocol; char url[128]; } net_client_param;
 typedef void (*event_cb)(void *session, int event, void *data, void *user_data);
 typedef struct { uint32_t active_params; event_cb callback; void *user_data; } session_param;
 typedef struct { int32_t button_id; BOOL pressed; uint64_t previous_duration_usec; } button_event;
@@ -374,13 +376,17 @@ int Xmsl_CreateModule(void *session_handle, const void *param, uint64_t *module_
     memset(m, 0, sizeof *m);
     m->handle = next_handle++;
     m->type = hdr->type;
-    if (hdr->type == SRC_CAPTURE || hdr->type == SRC_AUDIO_CAPTURE)
+    if (hdr->type == SRC_CAPTURE || hdr->type == SRC_AUDIO_CAPTURE || hdr->type == DST_DISPLAY || hdr->type == DST_AUDIO_PLAYBACK)
         m->port = ((const port_param *)param)->port_index;
     if (hdr->type == SRC_DRAWING || hdr->type == 7 || hdr->type == 9)
         m->frame_size = ((const sized_param *)param)->frame_size;
     if (hdr->type == DST_NETSERVER && ((const net_server_param *)param)->srt) {
         m->srt = 1;
         m->srt_latency_msec = ((const net_server_param *)param)->srt_latency_msec;
+    }
+    if (hdr->type == SRC_NETCLIENT) {
+        /* A net client keeps the URL it receives from, shown as its text. */
+        snprintf(m->text, sizeof m->text, "%.127s", ((const net_client_param *)param)->url);
     }
     m->font = -1;
     *module_handle = m->handle;

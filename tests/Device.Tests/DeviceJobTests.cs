@@ -8,6 +8,7 @@ using Mono.Unix;
 using Mono.Unix.Native;
 using QUALETRO.Device.Remoting.Types;
 using QUALETRO.Types;
+using QUALETRO.Types.Decoder;
 using Xunit;
 using Encoder = QUALETRO.Types.Encoder;
 
@@ -169,6 +170,46 @@ namespace Device.Tests
             {
                 statistics.Unregister();
             }
+        }
+
+        /// <summary>Job 3: a decoder pipeline on the board's SDI output: the net client receives the stream, started, and feeds the output's display and audio playback.</summary>
+        [Fact]
+        public void DecoderPipelineReceivesTheStreamOnTheOutput()
+        {
+            var pipeline = new Pipeline();
+            var receiver = new NetReceiver<NetReceiverSettingsRTSP>();
+            receiver.Settings.Uri = new Uri("rtsp://127.0.0.1:8554/devtest");
+            var decoder = new AVDecoder();
+            var videoSource = new VideoSource();
+            var audioSource = new AudioSource();
+            int port = device.GetInformation().OutputsInformation.OfType<SdiOutputInformation>().First().PortIndex;
+            var videoOut = new LocalVideoOut { PortIndex = port };
+            videoOut.Settings.UserAction = UserAction.Start;
+            var audioOut = new LocalAudioOut { PortIndex = port };
+            audioOut.Settings.Enable = true;
+            pipeline.Modules.AddRange(new IModule[] { receiver, decoder, videoSource, audioSource, videoOut, audioOut });
+            pipeline.Connect(receiver, decoder);
+            pipeline.Connect(decoder, videoSource);
+            pipeline.Connect(decoder, audioSource);
+            pipeline.Connect(videoSource, videoOut);
+            pipeline.Connect(audioSource, audioOut);
+            Settings settings = device.GetSettings();
+            settings.Pipeline = pipeline;
+            Apply(settings);
+
+            string[] state = fixture.Daemon.State;
+            string netClient = state.Single(l => l.StartsWith("module ") && l.Contains(" Src_NetClient ") && l.Contains("started=1") && l.EndsWith("text=\"rtsp://127.0.0.1:8554/devtest\"")).Split(' ')[1];
+            string display = state.Single(l => l.StartsWith("module ") && l.Contains($" Dst_Display port={port} ")).Split(' ')[1];
+            string playback = state.Single(l => l.StartsWith("module ") && l.Contains($" Dst_AudioPlayback port={port} ")).Split(' ')[1];
+            Assert.Contains($"link {netClient} {display} input=0 video", state);
+            Assert.Contains($"link {netClient} {playback} input=0 audio", state);
+
+            // The output switched off stops the net client.
+            settings = device.GetSettings();
+            settings.Pipeline.Modules.OfType<LocalVideoOut>().Single().Settings.UserAction = UserAction.Stop;
+            settings.Pipeline.Modules.OfType<LocalAudioOut>().Single().Settings.Enable = false;
+            Apply(settings);
+            Assert.Contains(fixture.Daemon.State, l => l.StartsWith($"module {netClient} Src_NetClient ") && l.Contains("started=0"));
         }
 
         /// <summary>Job 4: the front-panel buttons walk the LCD menu.</summary>
