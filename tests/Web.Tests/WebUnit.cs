@@ -18,7 +18,7 @@ namespace Web.Tests
     /// Program builds it), so that tests reach its services; its first administrator is created
     /// through its sign-in form.
     /// </summary>
-    public sealed class WebUnit : IDisposable
+    public class WebUnit : IDisposable
     {
         public const string AdminName = "operator";
         public const string AdminPassword = "secret123";
@@ -31,7 +31,12 @@ namespace Web.Tests
         private readonly List<Process> programs = new List<Process>();
         private readonly IHost web;
 
-        public WebUnit()
+        public WebUnit() : this(null)
+        {
+        }
+
+        /// <param name="subsystemId">The board model the stand-in reports (XMSL_SUBSYSTEM_ID); null for its default, an encoder.</param>
+        protected WebUnit(string subsystemId)
         {
             foreach (string folder in new[] { "rw/config", "tmp", "bin", "usr/local/bin", "usr/share/apache2/htdocs/files/logs", "rw/usr/share/nginx" })
                 Directory.CreateDirectory(Path.Combine(Root, folder));
@@ -50,7 +55,7 @@ namespace Web.Tests
 
             int apiPort = FreePort(), frontPort = FreePort(), webPort = FreePort();
             Address = new Uri($"http://127.0.0.1:{frontPort}");
-            Start("mono", "QUALETRODevice.exe", OutputOf("015_QUALETRODevice", "net48"));
+            Start("mono", "QUALETRODevice.exe", OutputOf("015_QUALETRODevice", "net48"), ("XMSL_STATE_FILE", StateFile), ("XMSL_SUBSYSTEM_ID", subsystemId ?? string.Empty));
             Start("mono", "QUALETRO.Device.WebServiceHost.exe", OutputOf("017_QUALETRODeviceServiceInterface/Host", "net48"), ("QUALETRO_DEVICE_API_PORT", apiPort.ToString()));
             Start("mono", "QUALETRO.Device.Command.WebServiceHost.exe", OutputOf("004_QUALETRODeviceCommandWebServiceH", "net48"));
             Start("mono", "QUALETRO.Device.Updater.WebServiceHost.exe", OutputOf("002_QUALETRODeviceUpdaterWebServiceH", "net48"));
@@ -97,6 +102,11 @@ namespace Web.Tests
 
         // Short: the daemon's IPC channel is a unix socket in Root/tmp, whose path holds at most 107 bytes.
         public string Root { get; } = "/tmp/webunit-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        /// <summary>
+        /// The board stand-in's state, as it wrote it last (XMSL_STATE_FILE).
+        /// </summary>
+        public string StateFile => Path.Combine(Root, "xmsl.state");
 
         /// <summary>
         /// A browser session: cookies kept, redirects not followed.
