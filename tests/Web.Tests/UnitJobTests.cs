@@ -66,7 +66,7 @@ namespace Web.Tests
         }
 
         [Fact]
-        public void UsersAUserAddedInTheTableExistsOnTheUnitAndSignsIn()
+        public void UsersAUserAddedInTheTableExistsOnTheUnitAndSignsInUntilDeleted()
         {
             using (var circuit = unit.SignIn())
             {
@@ -77,8 +77,19 @@ namespace Web.Tests
                 Assert.Contains(circuit.ServiceProvider.GetRequiredService<IDeviceService>().GetUsersAsync(default).Result, user => user.Name == "viewer");
             }
 
-            using var session = unit.NewSession();
-            Assert.Equal(HttpStatusCode.Redirect, WebUnit.PostLogin(session, "viewer", "viewer123").StatusCode);
+            using (var session = unit.NewSession())
+            {
+                Assert.Equal(HttpStatusCode.Redirect, WebUnit.PostLogin(session, "viewer", "viewer123").StatusCode);
+            }
+
+            using (var circuit = unit.SignIn())
+            {
+                var users = circuit.ServiceProvider.GetRequiredService<IUserManagementService>();
+                users.InitAsync().Wait();
+                users.DeleteUser(users.Users.Single(user => user.Name == "viewer"));
+                Assert.True(Apply(circuit.ServiceProvider).IsSuccess);
+                Assert.DoesNotContain(circuit.ServiceProvider.GetRequiredService<IDeviceService>().GetUsersAsync(default).Result, user => user.Name == "viewer");
+            }
         }
 
         [Fact]

@@ -12,6 +12,7 @@ using ServiceStack;
 using TallaBex.Internal;
 
 using CreateUsersRequest = QUALETRO.WebServiceModel.REST.CreateUsersRequest;
+using DeleteUsersRequest = QUALETRO.WebServiceModel.REST.DeleteUsersRequest;
 using GetUsersRequest = QUALETRO.WebServiceModel.REST.GetUsersRequest;
 using UpdateUsersRequest = QUALETRO.WebServiceModel.REST.UpdateUsersRequest;
 
@@ -125,8 +126,8 @@ namespace TallaBex
 
         /// <summary>
         /// Updates each edited user that the unit has and creates the others, then reads the user
-        /// table back. An edition the unit refuses adds its failure to the results and the others
-        /// go on.
+        /// table back. An edition that overwrites the password with none deletes the user. An
+        /// edition the unit refuses adds its failure to the results and the others go on.
         /// </summary>
         public async Task<Tuple<AggregateResult, List<User>>> SetUsersAsync(string uuid, Uri uri, Credentials credentials, List<UserEdition> userEdits, CancellationToken cancelToken)
         {
@@ -139,7 +140,15 @@ namespace TallaBex
                 {
                     try
                     {
-                        if (users.Users.Any(user => user.Name == userEdit.User.Name))
+                        if (userEdit.OverwritePassword && userEdit.Password == null)
+                        {
+                            if (users.Users.Any(user => user.Name == userEdit.User.Name))
+                            {
+                                var response = await client.DeleteAsync(new DeleteUsersRequest { Version = ApiVersion, UserName = userEdit.User.Name }, cancelToken).ConfigureAwait(false);
+                                results.Add(response.Result);
+                            }
+                        }
+                        else if (users.Users.Any(user => user.Name == userEdit.User.Name))
                         {
                             var response = await client.PutAsync(new UpdateUsersRequest { Version = ApiVersion, UserName = userEdit.User.Name, User = userEdit.User, Password = userEdit.OverwritePassword ? userEdit.Password : new UpdateUsersRequest().Password }, cancelToken).ConfigureAwait(false);
                             results.Add(response.Result);

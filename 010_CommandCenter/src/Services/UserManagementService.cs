@@ -8,9 +8,9 @@ using QUALETRO.Types;
 namespace CommandCenter.Services
 {
     /// <summary>
-    /// The user table of the unit as the Users page edits it: added and edited users are kept as
-    /// user editions that the Apply of the layout sends with the settings; the table is read again
-    /// once they are applied.
+    /// The user table of the unit as the Users page edits it: added, edited and deleted users are
+    /// kept as user editions that the Apply of the layout sends with the settings; the table is
+    /// read again once they are applied.
     /// </summary>
     public class UserManagementService : IUserManagementService, IDisposable
     {
@@ -71,12 +71,9 @@ namespace CommandCenter.Services
         public void DeleteUser(User userToDelete)
         {
             Users.Remove(userToDelete);
-            UserModifications.Remove(userToDelete.Name);
             UserToDelete.Add(userToDelete);
-            IsDirty = true;
-            settingsObserver.UserModificationsToApply = UserModifications.Values.ToList();
-            settingsObserver.CredentialsChanged();
-            UsersChanged?.Invoke();
+            // An edition that overwrites the password with none deletes the user on the unit.
+            Modified(new UserEdition { User = userToDelete, OverwritePassword = true });
         }
 
         public bool IsLastAdmin(User user)
