@@ -35,6 +35,27 @@ namespace TallaBex.Tests
             Assert.Equal(context.Settings.FriendlyName, snapshot.LastKnownFriendlyName);
         }
 
+        /// <summary>
+        /// The web UI's LAN address changes at runtime: the monitor, started on the old one, follows
+        /// the unit to the new one (here another loopback address, where the unit's responder answers).
+        /// </summary>
+        [Fact]
+        public void TheMonitorFollowsTheUnitToAnAddressSetAfterItStarted()
+        {
+            Assert.NotNull(unit.WaitForUnit(u => u.IsPresent, Timeout));
+            string address = UnitAccess.MonitoredAddresses;
+            try
+            {
+                UnitAccess.MonitoredAddresses = address.Replace("127.0.0.1", "127.0.0.2");
+                Assert.NotNull(unit.WaitForUnit(u => u.Uri.Host == "127.0.0.2", Timeout));
+            }
+            finally
+            {
+                UnitAccess.MonitoredAddresses = address;
+            }
+            Assert.NotNull(unit.WaitForUnit(u => u.Uri.Host == "127.0.0.1" && u.IsPresent, Timeout));
+        }
+
         [Fact]
         public async Task SettingsAppliedThroughTheControllerComeBackInTheUnitsContext()
         {

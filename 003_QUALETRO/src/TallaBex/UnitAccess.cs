@@ -14,6 +14,8 @@ namespace TallaBex
     /// </summary>
     public const string MonitoredAddressesVariable = "TALLABEX_MONITORED_ADDRESSES";
 
+    private static string monitoredAddresses = Environment.GetEnvironmentVariable(MonitoredAddressesVariable) ?? "http://127.0.0.1";
+
     private static readonly Lazy<UnitAccess> instance = new Lazy<UnitAccess>(() => new UnitAccess(MonitoredAddresses));
 
     private UnitAccess(string monitoredAddresses)
@@ -26,10 +28,22 @@ namespace TallaBex
     /// <summary>
     /// The addresses to monitor, separated by commas: each one a unit's web address
     /// ("http://127.0.0.1:8088") or an IPv4 range whose hosts are tried on port 80
-    /// ("192.168.1.1-192.168.1.254/24"). It must be set before Instance is first read; by default
-    /// it comes from the TALLABEX_MONITORED_ADDRESSES environment variable, else it is this machine.
+    /// ("192.168.1.1-192.168.1.254/24"). Set once the monitor is started, its next scans are of
+    /// the new addresses. By default it comes from the TALLABEX_MONITORED_ADDRESSES environment
+    /// variable, else it is this machine.
     /// </summary>
-    public static string MonitoredAddresses { get; set; } = Environment.GetEnvironmentVariable(MonitoredAddressesVariable) ?? "http://127.0.0.1";
+    public static string MonitoredAddresses
+    {
+      get => monitoredAddresses;
+      set
+      {
+        monitoredAddresses = value;
+        if (instance.IsValueCreated)
+        {
+          instance.Value.Monitor.ChangeAddresses(ParseAddresses(value));
+        }
+      }
+    }
 
     public static UnitAccess Instance => instance.Value;
 

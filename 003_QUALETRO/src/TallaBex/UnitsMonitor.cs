@@ -36,6 +36,7 @@ namespace TallaBex
     private readonly AsyncProducerConsumerQueue<MonitoringProgressInfo> monitoringProgressQueue = new AsyncProducerConsumerQueue<MonitoringProgressInfo>();
     private readonly CancellationTokenSource disposeCTS = new CancellationTokenSource();
     private ContextAndPresenceMonitor contextAndPresenceMonitor;
+    private List<Uri> scannedAddresses;
     #endregion
 
     #region Public Properties
@@ -61,7 +62,7 @@ namespace TallaBex
     /// </summary>
     public void Start(IEnumerable<Uri> addresses)
     {
-      List<Uri> addressList = addresses.ToList();
+      scannedAddresses = addresses.ToList();
 
       lock (containerSyncLock)
       {
@@ -86,7 +87,15 @@ namespace TallaBex
       contextAndPresenceMonitor.Initialize(monitoringProgressQueue);
 
       Task.Run(() => HandleMonitoringProgressAsync(disposeCTS.Token));
-      Task.Run(() => ScanAsync(addressList, disposeCTS.Token));
+      Task.Run(() => ScanAsync(disposeCTS.Token));
+    }
+
+    /// <summary>
+    /// The scans from the next one on are of these addresses; the units found so far stay known.
+    /// </summary>
+    public void ChangeAddresses(IEnumerable<Uri> addresses)
+    {
+      scannedAddresses = addresses.ToList();
     }
 
     /// <summary>
@@ -156,7 +165,7 @@ namespace TallaBex
     #endregion
 
     #region Private Methods
-    private async Task ScanAsync(List<Uri> addresses, CancellationToken cancelToken)
+    private async Task ScanAsync(CancellationToken cancelToken)
     {
       try
       {
@@ -166,7 +175,7 @@ namespace TallaBex
 
           try
           {
-            await AddressRangeScanner.ScanAsync(MonitoredUnitTypeUrns, addresses, cancelToken, UnitContactMaxWait, MaxConcurrentContactAttempts, discoveryProgress, null).ConfigureAwait(false);
+            await AddressRangeScanner.ScanAsync(MonitoredUnitTypeUrns, scannedAddresses, cancelToken, UnitContactMaxWait, MaxConcurrentContactAttempts, discoveryProgress, null).ConfigureAwait(false);
           }
           catch (Exception e) when ((e is OperationCanceledException) == false)
           {
