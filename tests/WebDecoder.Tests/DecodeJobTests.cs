@@ -10,7 +10,7 @@ namespace Web.Tests
 {
     /// <summary>
     /// The unit as a decoder: the board stand-in reports the decoder's subsystem, so the web UI
-    /// offers the Decode page.
+    /// offers the Decode page. (Its own test process: the encoder unit of Web.Tests is another.)
     /// </summary>
     public sealed class DecoderWebUnit : WebUnit
     {
