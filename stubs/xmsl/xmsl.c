@@ -2,9 +2,12 @@
  * Stand-in for the video board's native XMSL / LBoard library (libxmsl.so), so that the device
  * daemon (015) runs on a machine without the board. It is no video engine: it keeps the board's
  * state in memory (modules, links, started sources, drawings, LCD text, LEDs, audio volumes and
- * mutes, user IO) and answers from that state with the codes 015 checks.
+ * mutes, user IO) and answers from that state with the codes 015 checks. It also writes the SRT
+ * statistics log that the web UI's SRT charts and CSV download read, /tmp/logs/QUALETRO.SRTStats.csv:
+ * every 10 seconds a line for each started SRT net server, with the counters Xmsl_GetModuleStats gives.
  *
  * Environment:
+ *   QUALETRO_ROOT    folder that stands for / in the SRT statistics log's path (as for the rest of the unit)
  *   XMSL_STATE_FILE  file rewritten with the whole state after every change (for a run or a test)
  *   XMSL_BUTTONS     FIFO or file read line by line; each line presses and releases one front-panel
  *                    button, given by number 0-5 or user IO id (e.g. 2048)
@@ -179,6 +182,7 @@ xversion Xmsl_GetVersion(void)
 }
 
 static void *button_reader(void *arg);
+static void *srt_stats_writer(void *arg);
 
 int Xmsl_OpenSession(uint32_t device_index, session_param *param, void **session_handle)
 {
@@ -200,6 +204,13 @@ int Xmsl_OpenSession(uint32_t device_index, session_param *param, void **session
         pthread_t thread;
         reader_started = pthread_create(&thread, NULL, button_reader, NULL) == 0;
         if (reader_started)
+            pthread_detach(thread);
+    }
+    static int writer_started;
+    if (!writer_started) {
+        pthread_t thread;
+        writer_started = pthread_create(&thread, NULL, srt_stats_writer, NULL) == 0;
+        if (writer_started)
             pthread_detach(thread);
     }
     *session_handle = &session;
@@ -839,6 +850,63 @@ static void *button_reader(void *arg)
             clearerr(f);
             usleep(100000);
         }
+    }
+    return NULL;
+}
+
+/* ---- SRT statistics log ---- */
+
+/* Every 10 seconds (6 lines a minute, as the web UI's charts count them) one line per started SRT net server is
+ * appended to $QUALETRO_ROOT/tmp/logs/QUALETRO.SRTStats.csv: the time, the module type, then the counters that
+ * Xmsl_GetModuleStats reports, in their order (the link handle first). A new file starts with a header line. */
+static void *srt_stats_writer(void *arg)
+{
+    const char *root = getenv("QUALETRO_ROOT");
+    char dir[4096], path[4200];
+    snprintf(dir, sizeof dir, "%s/tmp/logs", root ? root : "");
+    snprintf(path, sizeof path, "%s/QUALETRO.SRTStats.csv", dir);
+    mkdir(dir, 0777);
+    for (;;) {
+        sleep(10);
+        uint64_t handles[MAX_MODULES];
+        int count = 0;
+        pthread_mutex_lock(&lock);
+        for (int i = 0; i < MAX_MODULES; i++)
+            if (modules[i].handle && modules[i].srt)
+                handles[count++] = modules[i].handle;
+        pthread_mutex_unlock(&lock);
+        FILE *f = NULL;
+        for (int i = 0; i < count; i++) {
+            module_stats stats;
+            if (Xmsl_GetModuleStats(handles[i], &stats) != RET_OK || !stats.srt.handle)
+                continue;
+            if (!f && !(f = fopen(path, "a")))
+                break;
+            fseek(f, 0, SEEK_END);
+            if (ftell(f) == 0)
+                fputs("Time,Module,Handle,CurrentTimeStampMs,AccumulatedTotalPackets,AccumulatedLossPackets,AccumulatedRetransPackets,"
+                      "AccumulatedAckPackets,AccumulatedNakPackets,AccumulatedDropPackets,AccumulatedSndDurationMs,AccumulatedRcvUndecryptPackets,"
+                      "AccumulatedFilterExtraPackets,AccumulatedRcvFilterSupplyPackets,AccumulatedRcvFilterLossPackets,IntervalTotalPackets,"
+                      "IntervalLossPackets,IntervalRetransPackets,IntervalAckPackets,IntervalNakPackets,IntervalDropPackets,IntervalMbpsRate,"
+                      "IntervalSndDurationMs,IntervalRcvUndecryptPackets,IntervalFilterExtraPackets,IntervalRcvFilterSupplyPackets,"
+                      "IntervalRcvFilterLossPackets,IntervalPktReorderDistance,IntervalRcvBelatedPackets,IntervalByteSndRcv,IntervalByteRcvLoss,"
+                      "IntervalByteRetrans,InstantaneousPktSndPeriodMs,InstantaneousPktFlowWindow,InstantaneousPktCongestionWindow,"
+                      "InstantaneousPktFlightSize,InstantaneousRttms,InstantaneousMbpsBandwidth,InstantaneousAvailBufInBytes,"
+                      "InstantaneousMbpsMaxBandwidth,InstantaneousMaxSegmentSizeInBytes,InstantaneousPktBuffer,InstantaneousPktBufferMs,"
+                      "InstantaneousSendTsbPdDelayMs,InstantaneousRcvTsbPdDelayMs,InstantaneousPktReorderTolerance,"
+                      "InstantaneousPktRcvAvgBelatedTime\n", f);
+            time_t t = time(NULL);
+            struct tm utc;
+            char when[32];
+            strftime(when, sizeof when, "%Y-%m-%dT%H:%M:%SZ", gmtime_r(&t, &utc));
+            fprintf(f, "%s,%s", when, module_type_names[DST_NETSERVER]);
+            const uint64_t *value = &stats.srt.handle;
+            for (size_t k = 0; k < sizeof stats.srt / sizeof *value; k++)
+                fprintf(f, ",%llu", (unsigned long long)value[k]);
+            fputc('\n', f);
+        }
+        if (f)
+            fclose(f);
     }
     return NULL;
 }

@@ -1,9 +1,14 @@
 using System.Net;
 using System.Text.Json;
 using CommandCenter.Data;
+using BandwidthChart = CommandCenter.Pages.BandwidthChart;
 using CommandCenter.Services;
 using CommandCenter.ViewModels;
+using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Routing;
+using Microsoft.AspNetCore.Components.Web;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging.Abstractions;
 using QUALETRO.Types;
 using Xunit;
 
@@ -148,6 +153,46 @@ namespace Web.Tests
 
             string log = Path.Combine(unit.Root, "timedatectl.log");
             Assert.True(WebUnit.Eventually(() => File.Exists(log) && File.ReadAllText(log).Contains("set-time 2031-05-0")), "no time was set");
+        }
+
+        [Fact]
+        public void SrtStatsTheBandwidthChartOfAStartedSrtStreamerPlotsItsLoggedStatistics()
+        {
+            using var circuit = unit.SignIn();
+            var pipeline = circuit.ServiceProvider.GetRequiredService<IPipelineService>();
+            if (!pipeline.GetModules(typeof(Encoder)).Any())
+                pipeline.AddProcessor();
+            pipeline.AddStreamer(pipeline.GetModules(typeof(Encoder)).Cast<Encoder>().First(), StreamingProtocol.SRT);
+            Guid streamer = pipeline.Pipeline.Modules.Last().ModuleID;
+            Assert.True(Apply(circuit.ServiceProvider).IsSuccess);
+
+            // The page makes a tab of the streamer's live link, whose handle keys the chart.
+            var statistics = circuit.ServiceProvider.GetRequiredService<IStatisticsObserver>();
+            ModuleStatistics link = null;
+            Assert.True(WebUnit.Eventually(() => (link = statistics.GeStatistics().Result.ModuleStatistics?
+                .FirstOrDefault(m => m.ModuleID == streamer && m.SrtStatistics?.CurrentTimeStampMs > 0)) != null), "no SRT link");
+
+            // The tab's bandwidth chart, rendered as the tab does on the page's address; its points come from the
+            // unit's SRT statistics log.
+            var navigation = (IHostEnvironmentNavigationManager)circuit.ServiceProvider.GetRequiredService<NavigationManager>();
+            navigation.Initialize(unit.Address.ToString(), new Uri(unit.Address, "edge/SrtStats").ToString());
+            BandwidthChart chart = null;
+            using var renderer = new HtmlRenderer(circuit.ServiceProvider, NullLoggerFactory.Instance);
+            RenderFragment tab = builder =>
+            {
+                builder.OpenComponent<BandwidthChart>(0);
+                builder.AddAttribute(1, "History", new List<SrtStatistics> { link.SrtStatistics });
+                builder.AddAttribute(2, "IsSender", true);
+                builder.AddAttribute(3, "Interval", 5);
+                builder.AddAttribute(4, "ModuleId", (int)link.SrtStatistics.Handle);
+                builder.AddAttribute(5, "IsBond", false);
+                builder.AddComponentReferenceCapture(6, component => chart = (BandwidthChart)component);
+                builder.CloseComponent();
+            };
+            renderer.Dispatcher.InvokeAsync(() => renderer.RenderComponentAsync<CascadingValue<int>>(ParameterView.FromDictionary(
+                new Dictionary<string, object> { ["Value"] = 0, ["ChildContent"] = tab }))).Wait();
+            Assert.True(WebUnit.Eventually(() => chart.chartData.Count > 0, 30), "the chart has no points");
+            Assert.True(chart.chartData.Last().y1Coordinate > 0);
         }
 
         [Fact]

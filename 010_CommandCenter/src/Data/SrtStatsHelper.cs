@@ -8,7 +8,7 @@ namespace CommandCenter.Data
 {
     public static class SrtStatsHelper
     {
-        public static readonly string SrtStatsFilePath = "/tmp/logs/QUALETRO.SRTStats.csv";
+        public static readonly string SrtStatsFilePath = Utilities.Device.DevicePaths.Map("/tmp/logs/QUALETRO.SRTStats.csv");
 
         /// <summary>
         /// Each line is split on every comma, with no quoting. Field 2 holds the module id, and

@@ -107,9 +107,9 @@ public class BandwidthChart : ComponentBase, IDisposable
         watcher.Filter = Path.GetFileName(SrtStatsHelper.SrtStatsFilePath);
         watcher.Changed += OnChanged;
         watcher.EnableRaisingEvents = true;
-        // The statistics key is the module id for a bond, otherwise the module id with a "-2"
-        // suffix; OnChanged must build the same key.
-        var keyModuleIdString = IsBond ? this.ModuleId.ToString() : this.ModuleId.ToString() + "-2";
+        // The statistics key is the module id, with a "-2" suffix for the bond (second link), as the
+        // download and the tab names have it; OnChanged must build the same key.
+        var keyModuleIdString = IsBond ? this.ModuleId.ToString() + "-2" : this.ModuleId.ToString();
         InitialPlot(SrtStatsHelper.GetInitialSrtStats(keyModuleIdString, Interval));
         base.OnInitialized();
     }
@@ -124,7 +124,7 @@ public class BandwidthChart : ComponentBase, IDisposable
         }
         if (File.Exists(SrtStatsHelper.SrtStatsFilePath))
         {
-            var keyModuleIdString = IsBond? this.ModuleId.ToString() : this.ModuleId.ToString() + "-2";
+            var keyModuleIdString = IsBond? this.ModuleId.ToString() + "-2" : this.ModuleId.ToString();
             // Only the newest line is parsed, so each write adds at most one point and
             // intermediate lines written between events are skipped.
             var csvString = File.ReadLines(SrtStatsHelper.SrtStatsFilePath)?.Last();

@@ -196,9 +196,8 @@ namespace CommandCenter.Pages
             watcher.Changed += OnChanged;
             watcher.EnableRaisingEvents = true;
 
-            // Bonded streams are keyed by module ID alone; others use the module ID with the "-2"
-            // suffix.
-            var foundModuleID = IsBond ? $"{ModuleId}" : $"{ModuleId}-2";
+            // Streams are keyed by module ID; the bond (second link) adds the "-2" suffix.
+            var foundModuleID = IsBond ? $"{ModuleId}-2" : $"{ModuleId}";
             InitialPlot(SrtStatsHelper.GetInitialSrtStats(foundModuleID, Interval));
 
             base.OnInitialized();
@@ -213,7 +212,7 @@ namespace CommandCenter.Pages
             
             if (File.Exists(SrtStatsHelper.SrtStatsFilePath))
             {
-                var foundModuleID = IsBond ? $"{ModuleId}" : $"{ModuleId}-2";
+                var foundModuleID = IsBond ? $"{ModuleId}-2" : $"{ModuleId}";
                 // Only the final line of the file is parsed. A null result means no record for
                 // this stream, and it is skipped.
                 var foundRecord = SrtStatsHelper.GetSrtStatsSnap(File.ReadLines(SrtStatsHelper.SrtStatsFilePath).Last(), foundModuleID);

@@ -44,7 +44,7 @@ namespace CommandCenter.Pages
 
         [Inject] private IStatisticsObserver statsObserver { get; set; } = default!;
 
-        private readonly string srtStatsFilePath = "/tmp/logs/QUALETRO.SRTStats.csv";
+        private readonly string srtStatsFilePath = Utilities.Device.DevicePaths.Map("/tmp/logs/QUALETRO.SRTStats.csv");
         private readonly int defaultIntervall = 5;
 
         private bool is2ndLink;
