@@ -230,19 +230,27 @@ namespace Web.Tests
 
         public void Dispose()
         {
-            if (web != null)
+            try
             {
-                web.StopAsync(TimeSpan.FromSeconds(10)).Wait();
-                web.Dispose();
-            }
-            foreach (Process program in Enumerable.Reverse(programs))
-            {
-                if (!program.HasExited)
+                if (web != null)
                 {
-                    program.Kill(true);
-                    program.WaitForExit(10000);
+                    web.StopAsync(TimeSpan.FromSeconds(10)).Wait();
+                    web.Dispose();
                 }
-                program.Dispose();
+            }
+            finally
+            {
+                // The unit's programs go even when the web UI fails to stop, so that no later run
+                // finds their ports taken.
+                foreach (Process program in Enumerable.Reverse(programs))
+                {
+                    if (!program.HasExited)
+                    {
+                        program.Kill(true);
+                        program.WaitForExit(10000);
+                    }
+                    program.Dispose();
+                }
             }
             if (Environment.GetEnvironmentVariable("WEB_TESTS_KEEP_ROOT") == null)
                 Directory.Delete(Root, true);
