@@ -152,6 +152,23 @@ namespace DeviceApi.Tests
         }
 
         [Fact]
+        public void TheDaemonsErrorsAreInTheDeviceLog()
+        {
+            // The board's kernel has not exported the last tally output's GPIO line: the daemon logs an error.
+            Directory.Delete(Path.Combine(unit.Root, "sys/class/gpio/gpio51"), true);
+            Assert.Equal(HttpStatusCode.BadRequest, unit.Send(HttpMethod.Put, "/api/v2/tally/7?Enabled=true&AuthToken=t0k3n").Status);
+
+            // It is among the unit's messages, as the web UI asks for them; the daemon's routine information is not.
+            List<JsonObject> logs = null;
+            for (int attempt = 0; attempt < 50 && logs?.Any(l => l.Get("Message").Contains("GPIO 51 could not be set")) != true; attempt++, Thread.Sleep(100))
+                logs = unit.Get("/api/getInfoLogs").ArrayObjects("InfoLogs");
+            var entry = logs.Single(l => l.Get("Message").Contains("GPIO 51 could not be set"));
+            Assert.StartsWith("ERROR ", entry.Get("Message"));
+            Assert.True(DateTime.TryParse(entry.Get("Time"), out _), entry.Get("Time"));
+            Assert.All(logs, l => Assert.DoesNotMatch("^(INFO|DEBUG) ", l.Get("Message")));
+        }
+
+        [Fact]
         public void EjectUnmountsTheDrive()
         {
             Assert.True(unit.DriveMounted, "A tmpfs could not be mounted (the test needs root)");
