@@ -203,7 +203,8 @@ namespace QUALETRO.Device
             ValidatePipelineNetworkInterface(settings.Pipeline);
 
             Log.Info("[Device/InitAsync] Applying the pipeline...");
-            var pipelineResult = await pipelineController.ApplyChangesAsync(settings.Pipeline, settings.LocalPreview, null, null,
+            // No share credentials are given at start (an empty set, not null, which the share code refuses).
+            var pipelineResult = await pipelineController.ApplyChangesAsync(settings.Pipeline, settings.LocalPreview, new Dictionary<string, Credentials>(), null,
                 information.IsRecordingSupported, !settings.AllowRecording, information.EthernetInterface1, information.EthernetInterface2, false)
                 .ConfigureAwait(false);
             if (!pipelineResult.IsSuccess)
