@@ -223,6 +223,7 @@ namespace QUALETRO.Device
                 if (returnCode == LowLevelReturnCode.Ok)
                 {
                     Log.Info(msg);
+                    AddNetClientStreamInformation(receiver, moduleData, start);
                 }
                 else
                 {
@@ -231,6 +232,35 @@ namespace QUALETRO.Device
                 results.Add(new LowLevelResult(returnCode, "ApplyUserActionToXMSLNetClients", msg));
             }
             return results;
+        }
+
+        /// <summary>
+        /// Announces the stream a net client receives, as AddStreamInformation does for a streamer:
+        /// the receiver's address, protocol and name, with the frame size, rate and pixel format and
+        /// the audio the board reports for the net client (left unset while it reports none).
+        /// </summary>
+        private void AddNetClientStreamInformation(IModule receiver, XmslModuleData netClientData, bool isActive)
+        {
+            Size frameSize = null;
+            FrameRate frameRate = null;
+            PixelFormat pixelFormat = PixelFormat.Unknown;
+            var nativeFrameSize = new NativeMethods.Xmsl_Size();
+            var nativeFrameRate = new NativeMethods.Xmsl_FrameRate();
+            var nativePixelFormat = default(NativeMethods.Xmsl_PixelFormat);
+            if (netClientData.ExpectsVideo
+                && NativeMethods.Xmsl_GetVideoFrameInfo(netClientData.Handle, ref nativeFrameSize, ref nativeFrameRate, ref nativePixelFormat) == LowLevelReturnCode.Ok)
+            {
+                frameSize = nativeFrameSize.ToManaged();
+                frameRate = new FrameRate { Numerator = (int)nativeFrameRate.m_uiNumerator, Denominator = (int)nativeFrameRate.m_uiDenominator };
+                pixelFormat = nativePixelFormat.ToManaged();
+            }
+            var audioParameters = default(NativeMethods.Xmsl_AudioParameters);
+            bool isAudioPresent = netClientData.ExpectsAudio
+                && NativeMethods.Xmsl_GetAudioParameters(netClientData.Handle, ref audioParameters) == LowLevelReturnCode.Ok && audioParameters.m_uiNbChannels > 0;
+
+            NetServerStateChanged?.Invoke(this, new StreamerEventArgs(receiver.ModuleID, isActive, NetReceiverHelper.GetNetReceiverStreamAddress(receiver),
+                NetReceiverHelper.GetNetReceiverSettingsBase(receiver).Protocol, string.Empty, NetReceiverHelper.GetNetReceiverFriendlyName(receiver),
+                frameSize, frameRate, pixelFormat, isAudioPresent, AACProfile.Unknown, false));
         }
 
         /// <summary>

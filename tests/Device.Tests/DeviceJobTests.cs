@@ -203,6 +203,10 @@ namespace Device.Tests
             string playback = state.Single(l => l.StartsWith("module ") && l.Contains($" Dst_AudioPlayback port={port} ")).Split(' ')[1];
             Assert.Contains($"link {netClient} {display} input=0 video", state);
             Assert.Contains($"link {netClient} {playback} input=0 audio", state);
+            // The unit's stream information for the receiver carries the stream the board parses.
+            StreamInformation stream = device.GetInformation().StreamsInformation[receiver.ModuleID];
+            Assert.Equal(StreamingProtocol.RTSP, stream.Protocol);
+            Assert.Equal(60, stream.FrameRate.Numerator / stream.FrameRate.Denominator);
 
             // The output switched off stops the net client.
             settings = device.GetSettings();
