@@ -11,5 +11,8 @@ public enum AVCombination
     /// </summary>
     AudioAndVideo = Audio | Video,
     Ancillary = 4,
-    V0 = 8,
+    /// <summary>
+    /// Audio only (the web UI's talkback encoder).
+    /// </summary>
+    V0 = Audio,
 }

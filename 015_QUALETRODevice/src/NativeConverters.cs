@@ -237,6 +237,21 @@ namespace QUALETRO.Device
             return parameters;
         }
 
+        /// <summary>Talkback is served over RTSP as an RTSP stream is, with no sign-in.</summary>
+        public static NativeMethods.Xmsl_NetServerParam ToNative(this TalkbackStreamSettings settings, Size frameSize, PixelFormat pixelFormat,
+            Dictionary<NetworkInterfaceId, string> interfaceNames)
+        {
+            var parameters = NetServer(settings, NativeMethods.Xmsl_NetProtocol.XmslProtocol_Rtsp, frameSize, pixelFormat, interfaceNames);
+            parameters.m_uiRtspPort = (ushort)settings.RTSPPort;
+            parameters.m_szPath = settings.PathSuffix ?? string.Empty;
+            if (settings.RoutingScheme == RoutingScheme.Multicast)
+            {
+                SetDestination(ref parameters, settings.IsNetworkInterfaceIPv6 ? settings.IPv6MulticastAddress : settings.MulticastAddress,
+                    settings.MulticastTimeToLive);
+            }
+            return parameters;
+        }
+
         /// <summary>The playlist files go under the HLS folder with the master playlist's name.</summary>
         public static NativeMethods.Xmsl_NetServerParam ToNative(this HLSSettings settings, Size frameSize, PixelFormat pixelFormat,
             Dictionary<NetworkInterfaceId, string> interfaceNames)

@@ -87,6 +87,10 @@ namespace QUALETRO.Device
 										unitIPAddress.GetNetworkInterfaceId(),
 										credentials);
 						break;
+					case QUALETRO.Types.Streamer<QUALETRO.Types.TalkbackStreamSettings> talkbackStreamer:
+						netServerParameters = NativeConverters.ToNative(talkbackStreamer.Settings,
+										frameSize, pixelFormat, unitIPAddress.GetNetworkInterfaceId());
+						break;
 					case QUALETRO.Types.Streamer<QUALETRO.Types.HLSSettings> hlsStreamer:
 						// This runs before the conversion because it can replace frameSize with
 						// the ladder level's size and change the encoder's target bitrate.
@@ -393,7 +397,9 @@ namespace QUALETRO.Device
 								result = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.OperationFailed, nameof(GetStreamSettingsFromEncoderAndUp), message);
 							}
 						}
-						else
+						// An audio-only encoder (the talkback one) takes no video from the processor,
+						// so the defaults stand for its net server's unused video.
+						else if (encoder.Settings.ContentTypesUsed != QUALETRO.Types.AVCombination.Audio)
 						{
 							// can't do the same thing, let's use defaults
 							string message = String.Format("AVProcessor #{0} has no VideoProcessorSource! Unable to determine the pixel format and frame size for the streamer. Using 1920x1080, YUV420_8bits, 60 Hz.",

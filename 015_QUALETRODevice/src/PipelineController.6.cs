@@ -90,6 +90,7 @@ namespace QUALETRO.Device
 				Streamer<RTPSettings> rtpStreamer;
 				Streamer<MPEG2TSSettings> mpegTsStreamer;
 				Streamer<SRTSettings> srtStreamer;
+				Streamer<TalkbackStreamSettings> talkbackStreamer;
 
 				if ((rtspStreamer = module as Streamer<RTSPSettings>) != null)
 				{
@@ -109,6 +110,11 @@ namespace QUALETRO.Device
 				if ((srtStreamer = module as Streamer<SRTSettings>) != null)
 				{
 					UpgradeNetworkInterfaceSettings(srtStreamer.Settings);
+				}
+				else
+				if ((talkbackStreamer = module as Streamer<TalkbackStreamSettings>) != null)
+				{
+					UpgradeNetworkInterfaceSettings(talkbackStreamer.Settings);
 				}
 			}
 
@@ -387,6 +393,9 @@ namespace QUALETRO.Device
 			accumulatedResults.AddRange(modificationResult.Results);
 
 			modificationResult = CreateStreamerModules(modulesToCreateASAP.Where(m => m is Streamer<HLSSettings>), matchedPipelineModuleByModuleID);
+			accumulatedResults.AddRange(modificationResult.Results);
+
+			modificationResult = CreateStreamerModules(modulesToCreateASAP.Where(m => m is Streamer<TalkbackStreamSettings>), matchedPipelineModuleByModuleID);
 			accumulatedResults.AddRange(modificationResult.Results);
 
 			modificationResult = CreateRecorderModules(modulesToCreateASAP.Where(m => m is Recorder), matchedPipelineModuleByModuleID);

@@ -182,6 +182,12 @@ namespace QUALETRO.Device
 				{
 					var userAction = videoCapture?.Settings.UserAction ?? audioCapture?.Settings.UserAction ?? analogAudioCapture?.Settings.UserAction ?? microphoneCapture.Settings.UserAction;
 
+					// An analog audio capture taken for talkback runs as a started one does.
+					if ( userAction == UserAction.Talkback )
+					{
+						userAction = UserAction.Start;
+					}
+
 					LowLevelReturnCode returnCode;
 
 					if ( userAction == UserAction.Start )

@@ -226,11 +226,12 @@ namespace QUALETRO.Device
                   -1;
 
                 // Non-AudioCapture audio modules never take the fail-safe path. For them, a
-                // missing input, an invalid signal or UserAction.Stop all end in NoMatchingInput.
+                // missing input, an invalid signal or UserAction.Stop all end in NoMatchingInput. An
+                // analog audio capture taken for talkback is on as a started one is.
                 bool isMaster = (audioCaptureModule?.Settings?.UserAction ??
                   analogAudioCaptureModule?.Settings?.UserAction ??
                   microphoneCaptureModule?.Settings?.UserAction ??
-                  UserAction.Stop) == UserAction.Start;
+                  UserAction.Stop) is UserAction.Start or UserAction.Talkback;
 
                 // Check coherency of the audio signal availability with expected module type
                 if (inputPortIndex >= 0)

@@ -13,7 +13,7 @@
  *                    button, given by number 0-5 or user IO id (e.g. 2048)
  *   XMSL_SUBSYSTEM_ID  board subsystem id reported (default 0x0600102B, a 10-bit encoder)
  *   XMSL_SERIAL      serial number reported (default "STANDIN0001")
- *   XMSL_VIN_COUNT   video inputs with a 1920x1080p60 signal (default 2)
+ *   XMSL_VIN_COUNT   video inputs with a 1920x1080p60 signal (default 2; 0 on the decoder, 0x0602102B)
  */
 #include <pthread.h>
 #include <stdint.h>
@@ -126,7 +126,8 @@ static uint32_t env_uint(const char *name, uint32_t fallback)
     return value && *value ? (uint32_t)strtoul(value, NULL, 0) : fallback;
 }
 
-static uint32_t vin_count(void) { return env_uint("XMSL_VIN_COUNT", 2); }
+/* The decoder board (subsystem 0x0602102B) has no video inputs. */
+static uint32_t vin_count(void) { return env_uint("XMSL_VIN_COUNT", env_uint("XMSL_SUBSYSTEM_ID", 0x0600102B) == 0x0602102B ? 0 : 2); }
 
 /* Rewrites XMSL_STATE_FILE with the current state; the caller holds the lock. */
 static void dump_state(void)
@@ -406,11 +407,13 @@ int Xmsl_CreateModule(void *session_handle, const void *param, uint64_t *module_
     dump_state();
     pthread_mutex_unlock(&lock);
     if (first) {
-        /* The board reports the signal on each video input (and the audio embedded in it) once the
-         * session's client is set up, which it shows by creating its first module. */
-        for (uint32_t port = 0; port < vin_count(); port++) {
+        /* The board reports the signal on each video input (and the audio embedded in it), then on
+         * the analog audio input, once the session's client is set up, which it shows by creating
+         * its first module. */
+        for (uint32_t port = 0; port <= vin_count(); port++) {
             in_mode_event signal = { port, 1 };
-            raise_event(EVENT_VIDEO_IN_MODE_CHANGED, &signal);
+            if (port < vin_count())
+                raise_event(EVENT_VIDEO_IN_MODE_CHANGED, &signal);
             raise_event(EVENT_AUDIO_IN_MODE_CHANGED, &signal);
         }
     }
