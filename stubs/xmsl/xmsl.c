@@ -5,6 +5,9 @@
  * mutes, user IO) and answers from that state with the codes 015 checks. It also writes the SRT
  * statistics log that the web UI's SRT charts and CSV download read, /tmp/logs/QUALETRO.SRTStats.csv:
  * every 10 seconds a line for each started SRT net server, with the counters Xmsl_GetModuleStats gives.
+ * A file writer (Dst_WriteFile) writes while a started source feeds it: it then creates its file, empty,
+ * as <dir>/<base name>[_<local date>].<mp4|mov|raw> from its parameters and reports it opened; it reports
+ * it closed, with the time it was open, when no started source feeds it any more or it is destroyed.
  *
  * Environment:
  *   QUALETRO_ROOT    folder that stands for / in the SRT statistics log's path (as for the rest of the unit)
@@ -33,8 +36,10 @@ enum { RET_OK = 0, RET_FAIL = 1, RET_BAD_PARAMETER = 2, RET_INVALID_OPERATION = 
 static const char *module_type_names[] = { "Src_Capture", "Src_NetClient", "Src_ReadFile", "Src_Drawing", "Dst_Display",
     "Dst_NetServer", "Dst_WriteFile", "Dst_External", "Compositor", "Src_External", "Src_AudioCapture", "Dst_AudioPlayback",
     "Dst_XWindow", "Src_XDisplay", "Src_ExternalAudio", "Dst_ExternalAudio" };
-enum { SRC_CAPTURE = 0, SRC_NETCLIENT = 1, SRC_DRAWING = 3, DST_DISPLAY = 4, DST_NETSERVER = 5, SRC_AUDIO_CAPTURE = 10, DST_AUDIO_PLAYBACK = 11 };
-enum { EVENT_NET_SERVER_READY = 2, EVENT_VIDEO_IN_MODE_CHANGED = 4, EVENT_AUDIO_IN_MODE_CHANGED = 8, EVENT_BUTTON_STATE_CHANGED = 11 };
+enum { SRC_CAPTURE = 0, SRC_NETCLIENT = 1, SRC_DRAWING = 3, DST_DISPLAY = 4, DST_NETSERVER = 5, DST_WRITEFILE = 6, SRC_AUDIO_CAPTURE = 10,
+       DST_AUDIO_PLAYBACK = 11 };
+enum { EVENT_NET_SERVER_READY = 2, EVENT_WR_FILE_CLOSED = 3, EVENT_VIDEO_IN_MODE_CHANGED = 4, EVENT_AUDIO_IN_MODE_CHANGED = 8,
+       EVENT_WR_FILE_OPENED = 10, EVENT_BUTTON_STATE_CHANGED = 11 };
 
 #pragma pack(push, 1)
 typedef struct { int32_t type; void *private_data; } module_param_hdr;
@@ -82,11 +87,17 @@ typedef struct {
 } net_server_param;
 /* The start of the daemon's Xmsl_NetClientParam, up to its URL; displays and audio playbacks start as port_param. */
 typedef struct { module_param_hdr hdr; int32_t protocol; char url[128]; } net_client_param;
+/* The daemon's Xmsl_WriteFileParam; date format 0 is none, file format 0 raw, 1 MP4, 2 MOV. */
+typedef struct {
+    module_param_hdr hdr; xsize frame_size; int32_t pixel_format; char dir[120], base_name[20]; int32_t date_format, file_format;
+    uint32_t max_time_secs, flags;
+} write_file_param;
 typedef void (*event_cb)(void *session, int event, void *data, void *user_data);
 typedef struct { uint32_t active_params; event_cb callback; void *user_data; } session_param;
 typedef struct { int32_t button_id; BOOL pressed; uint64_t previous_duration_usec; } button_event;
 typedef struct { uint64_t module; BOOL ready; char url[512]; char sdp[2048]; } net_server_ready_event;
 typedef struct { uint32_t port; BOOL signal_present; } in_mode_event;
+typedef struct { uint64_t module, duration_usec; char path[256]; } wr_file_event;
 
 #define MAX_MODULES 256
 #define MAX_LINKS 512
@@ -96,6 +107,7 @@ typedef struct { uint32_t port; BOOL signal_present; } in_mode_event;
 typedef struct {
     uint64_t handle; int type; uint32_t port; int started; double start_time;
     xsize frame_size; int draw_count; char text[128]; int font; BOOL srt; uint32_t srt_latency_msec;
+    write_file_param writer; int writing; double opened_at; char path[256];    /* a file writer's */
 } module;
 typedef struct { int used; uint64_t src, dst; uint32_t input; int media; } module_link;
 
@@ -400,6 +412,8 @@ int Xmsl_CreateModule(void *session_handle, const void *param, uint64_t *module_
         /* A net client keeps the URL it receives from, shown as its text. */
         snprintf(m->text, sizeof m->text, "%.127s", ((const net_client_param *)param)->url);
     }
+    if (hdr->type == DST_WRITEFILE)
+        m->writer = *(const write_file_param *)param;
     m->font = -1;
     *module_handle = m->handle;
     int first = !signals_reported;
@@ -420,11 +434,17 @@ int Xmsl_CreateModule(void *session_handle, const void *param, uint64_t *module_
     return RET_OK;
 }
 
+static wr_file_event close_file(module *m);
+static void update_writers(void);
+
 int Xmsl_DestroyModule(uint64_t handle)
 {
     pthread_mutex_lock(&lock);
     module *m = find_module(handle);
-    int ret = RET_MODULE_INVALID;
+    int ret = RET_MODULE_INVALID, closed = m && m->writing;
+    wr_file_event event;
+    if (closed)
+        event = close_file(m);
     if (m) {
         for (int i = 0; i < MAX_LINKS; i++)
             if (links[i].used && (links[i].src == handle || links[i].dst == handle))
@@ -434,6 +454,9 @@ int Xmsl_DestroyModule(uint64_t handle)
         dump_state();
     }
     pthread_mutex_unlock(&lock);
+    if (closed)
+        raise_event(EVENT_WR_FILE_CLOSED, &event);
+    update_writers();
     return ret;
 }
 
@@ -487,6 +510,7 @@ int Xmsl_ConnectModule(uint64_t src, uint64_t dst, uint32_t input, const link_pa
         snprintf(event.url, sizeof event.url, "rtsp://127.0.0.1/stream%llu", (unsigned long long)dst);
         raise_event(EVENT_NET_SERVER_READY, &event);
     }
+    update_writers();
     return ret;
 }
 
@@ -502,6 +526,7 @@ int Xmsl_DisconnectModule(uint64_t src, uint64_t dst, uint32_t input)
     if (ret == RET_OK)
         dump_state();
     pthread_mutex_unlock(&lock);
+    update_writers();
     return ret;
 }
 
@@ -517,6 +542,7 @@ static int set_started(uint64_t handle, int started)
         dump_state();
     }
     pthread_mutex_unlock(&lock);
+    update_writers();
     return ret;
 }
 
@@ -535,6 +561,67 @@ static double running_since(uint64_t handle, int depth)
                 since = s;
         }
     return since;
+}
+
+/* A writer's file, named from its parameters, is created; 0 when it cannot be. The caller holds the lock. */
+static int open_file(module *m)
+{
+    static const char *extensions[] = { "raw", "mp4", "mov" };
+    char date[32] = "";
+    time_t t = time(NULL);
+    struct tm local;
+    if (m->writer.date_format != 0)
+        strftime(date, sizeof date, "_%Y-%m-%d_%H-%M-%S", localtime_r(&t, &local));
+    int format = m->writer.file_format >= 0 && m->writer.file_format <= 2 ? m->writer.file_format : 1;
+    snprintf(m->path, sizeof m->path, "%.120s/%.20s%s.%s", m->writer.dir, m->writer.base_name, date, extensions[format]);
+    FILE *f = fopen(m->path, "wb");
+    if (!f)
+        return 0;
+    fclose(f);
+    m->writing = 1;
+    m->opened_at = now();
+    return 1;
+}
+
+/* The event of a writer's file being closed; the caller holds the lock. */
+static wr_file_event close_file(module *m)
+{
+    wr_file_event event;
+    memset(&event, 0, sizeof event);
+    event.module = m->handle;
+    event.duration_usec = (uint64_t)((now() - m->opened_at) * 1e6);
+    memcpy(event.path, m->path, sizeof event.path);
+    m->writing = 0;
+    return event;
+}
+
+/* Each file writer whose chain started or stopped running opens or closes its file and reports it, one at a time
+ * so that no event is raised under the lock. */
+static void update_writers(void)
+{
+    for (;;) {
+        int kind = -1;
+        wr_file_event event;
+        pthread_mutex_lock(&lock);
+        for (int i = 0; kind < 0 && i < MAX_MODULES; i++) {
+            module *m = &modules[i];
+            if (!m->handle || m->type != DST_WRITEFILE || (running_since(m->handle, 0) > 0) == m->writing)
+                continue;
+            if (m->writing) {
+                event = close_file(m);
+                kind = EVENT_WR_FILE_CLOSED;
+            } else if (open_file(m)) {
+                memset(&event, 0, sizeof event);
+                event.module = m->handle;
+                memcpy(event.path, m->path, sizeof event.path);
+                kind = EVENT_WR_FILE_OPENED;
+            }
+        }
+        pthread_mutex_unlock(&lock);
+        if (kind < 0)
+            return;
+        raise_event(kind, &event);
+    }
 }
 
 /* SRT carries the stream in packets of 7 transport stream packets (1316 bytes). */

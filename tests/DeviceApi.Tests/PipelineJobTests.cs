@@ -163,6 +163,18 @@ namespace DeviceApi.Tests
             Assert.Equal("Start", unit.Get($"/api/modules/{streamer}/useraction").Get("UserAction"));
         }
 
+        /// <summary>True once the unit's information reports the recorder's recording state as expected.</summary>
+        private bool WaitForRecording(string recorder, bool recording)
+        {
+            for (int attempt = 0; attempt < 100; attempt++, Thread.Sleep(100))
+            {
+                var information = unit.Get("/api/context").Object("Context").Object("Info").Object("RecordersInformation");
+                if ((information?.Object(recorder)?.Get("IsRecording") == "true") == recording)
+                    return true;
+            }
+            return false;
+        }
+
         [Fact]
         public void RecordersAreAddedStartedAndStopped()
         {
@@ -181,10 +193,16 @@ namespace DeviceApi.Tests
             string writer = unit.BoardState.Single(l => l.Contains(" Dst_WriteFile ")).Split(' ')[1];
             string capture = unit.BoardState.Single(l => l.StartsWith("link ") && l.EndsWith(" " + writer + " input=0 video")).Split(' ')[1];
             Assert.StartsWith($"module {capture} Src_Capture port=0 started=1 ", unit.BoardState.Single(l => l.StartsWith($"module {capture} ")));
+            // The unit reports the recorder recording once the board has opened its file on the drive.
+            Assert.True(WaitForRecording(id, true), "The recorder is not reported as recording");
+            Assert.Single(Directory.GetFiles(unit.DrivePath, "rec_*.mp4"));
 
             AssertSuccess(unit.Send(HttpMethod.Put, recorders + "/" + id + "/stop", "{}").Body);
             Assert.Equal("Stop", unit.Get(recorders + "/" + id).ArrayObjects("Recorders").Single().Object("Settings").Get("UserAction"));
             Assert.DoesNotContain(unit.BoardState, l => l.Contains(" Dst_WriteFile "));
+            // Once the file is closed the recorder is no longer recording; a file of 5 seconds or less is deleted.
+            Assert.True(WaitForRecording(id, false), "The stopped recorder is still reported as recording");
+            Assert.Empty(Directory.GetFiles(unit.DrivePath));
             AssertSuccess(unit.Send(HttpMethod.Delete, recorders + "/" + id).Body);
             Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, recorders + "/" + id).Status);
         }
