@@ -190,14 +190,7 @@ namespace QUALETRO.Device
             var parameters = NetServer(settings, NativeMethods.Xmsl_NetProtocol.XmslProtocol_Ts, frameSize, pixelFormat, interfaceNames);
             SetDestination(ref parameters, settings.RoutingScheme == RoutingScheme.Multicast ? settings.MulticastAddress
                 : (settings.IsNetworkInterfaceIPv6 ? settings.IPv6UnicastAddress : settings.UnicastAddress), settings.TimeToLive);
-            NativeMethods.Xmsl_SrtMode mode;
-            switch (settings.SrtMode)
-            {
-                case SrtProtocolType.Caller: mode = NativeMethods.Xmsl_SrtMode.XmslSrtMode_Caller; break;
-                case SrtProtocolType.Rendezvous: mode = NativeMethods.Xmsl_SrtMode.XmslSrtMode_Rendezvous; break;
-                default: mode = NativeMethods.Xmsl_SrtMode.XmslSrtMode_Listener; break;
-            }
-            SetSrt(ref parameters, mode, settings.Latency, settings.Encryption, settings.Passphrase);
+            SetSrt(ref parameters, settings.SrtMode.ToNative(), settings.Latency, settings.Encryption, settings.Passphrase);
             return parameters;
         }
 
@@ -287,10 +280,15 @@ namespace QUALETRO.Device
             return parameters;
         }
 
-        /// <summary>An IPv4 address goes in the 4 bytes, an IPv6 one in the 8 words; a name or nothing leaves both empty.</summary>
         static void SetDestination(ref NativeMethods.Xmsl_NetServerParam parameters, string address, int timeToLive)
         {
             parameters.m_uiMcastTTL = (byte)Math.Max(0, Math.Min(255, timeToLive));
+            SetAddress(address, ref parameters.m_auiMcastAddr, parameters.m_auiMcastAddrIPv6);
+        }
+
+        /// <summary>An IPv4 address goes in the 4 bytes, an IPv6 one in the 8 words; a name or nothing leaves both empty.</summary>
+        public static void SetAddress(string address, ref byte[] ipv4Address, ushort[] ipv6Address)
+        {
             if (!IPAddress.TryParse(address ?? string.Empty, out IPAddress ipAddress))
             {
                 return;
@@ -300,12 +298,22 @@ namespace QUALETRO.Device
             {
                 for (int i = 0; i < 8; i++)
                 {
-                    parameters.m_auiMcastAddrIPv6[i] = (ushort)(bytes[2 * i] << 8 | bytes[2 * i + 1]);
+                    ipv6Address[i] = (ushort)(bytes[2 * i] << 8 | bytes[2 * i + 1]);
                 }
             }
             else
             {
-                parameters.m_auiMcastAddr = bytes;
+                ipv4Address = bytes;
+            }
+        }
+
+        public static NativeMethods.Xmsl_SrtMode ToNative(this SrtProtocolType mode)
+        {
+            switch (mode)
+            {
+                case SrtProtocolType.Caller: return NativeMethods.Xmsl_SrtMode.XmslSrtMode_Caller;
+                case SrtProtocolType.Rendezvous: return NativeMethods.Xmsl_SrtMode.XmslSrtMode_Rendezvous;
+                default: return NativeMethods.Xmsl_SrtMode.XmslSrtMode_Listener;
             }
         }
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using QUALETRO.Types;
 using QUALETRO.Types.Decoder;
 using Utilities.Device;
@@ -303,12 +301,7 @@ namespace QUALETRO.Device
                     parameters.m_uiSrtLatencyMsec = (uint)Math.Max(0, srt.Latency);
                     parameters.m_uiSrtKeyLength = srt.EncryptionKeyLength;
                     parameters.m_szSrtPassphrase = srt.EncryptionKeyLength == 0 ? string.Empty : srt.Passphrase ?? string.Empty;
-                    switch (srt.SrtMode)
-                    {
-                        case SrtProtocolType.Caller: parameters.m_eSrtMode = NativeMethods.Xmsl_SrtMode.XmslSrtMode_Caller; break;
-                        case SrtProtocolType.Rendezvous: parameters.m_eSrtMode = NativeMethods.Xmsl_SrtMode.XmslSrtMode_Rendezvous; break;
-                        default: parameters.m_eSrtMode = NativeMethods.Xmsl_SrtMode.XmslSrtMode_Listener; break;
-                    }
+                    parameters.m_eSrtMode = srt.SrtMode.ToNative();
                     break;
                 case NetReceiverSettingsRTSP rtsp:
                     parameters.m_eProtocol = NativeMethods.Xmsl_NetProtocol.XmslProtocol_Rtsp;
@@ -320,21 +313,7 @@ namespace QUALETRO.Device
                     break;
             }
 
-            if (IPAddress.TryParse(multicastAddress ?? string.Empty, out IPAddress address))
-            {
-                byte[] bytes = address.GetAddressBytes();
-                if (address.AddressFamily == AddressFamily.InterNetworkV6)
-                {
-                    for (int i = 0; i < 8; i++)
-                    {
-                        parameters.m_auiMcastAddrIPv6[i] = (ushort)(bytes[2 * i] << 8 | bytes[2 * i + 1]);
-                    }
-                }
-                else
-                {
-                    parameters.m_auiMcastAddr = bytes;
-                }
-            }
+            NativeConverters.SetAddress(multicastAddress, ref parameters.m_auiMcastAddr, parameters.m_auiMcastAddrIPv6);
             return parameters;
         }
 
