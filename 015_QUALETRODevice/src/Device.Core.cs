@@ -386,7 +386,8 @@ namespace QUALETRO.Device
         /// <summary>
         /// Reads the tally GPIO lines every 100 ms and tells the clients when one changed; a line
         /// the board does not export is left out. In live mode each tally input is sent to the
-        /// output of the same index on the paired unit when it changes, all of them when live mode starts.
+        /// output of the same index on the paired unit when it changes, all of them when live mode starts,
+        /// in the order they were read.
         /// </summary>
         public void StartTallyMonitorThread()
         {
@@ -395,6 +396,8 @@ namespace QUALETRO.Device
                 GetTallyLines(out uint outputOffset, out int outputCount, out uint inputOffset, out int inputCount);
                 var lines = Enumerable.Range((int)inputOffset, inputCount).Concat(Enumerable.Range((int)outputOffset, outputCount)).Select(l => (uint)l).ToList();
                 bool wasLive = false;
+                // The states go to the paired unit one after the other, so a later state never arrives first.
+                Task sending = Task.CompletedTask;
                 while (!disposed)
                 {
                     bool changed = false;
@@ -416,7 +419,8 @@ namespace QUALETRO.Device
                         changed |= lineChanged;
                         if (tally.IsLiveEnabled && (lineChanged || !wasLive) && line < inputOffset + inputCount && line >= inputOffset)
                         {
-                            _ = WebHelper.Instance.SetTallyState(tally.RemoteAddress, (int)(line - inputOffset), state, tally.Token);
+                            int index = (int)(line - inputOffset);
+                            sending = sending.ContinueWith(_ => WebHelper.Instance.SetTallyState(tally.RemoteAddress, index, state, tally.Token)).Unwrap();
                         }
                     }
                     wasLive = tally.IsLiveEnabled;
