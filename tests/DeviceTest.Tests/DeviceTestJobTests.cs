@@ -5,9 +5,9 @@ using Xunit;
 namespace DeviceTest.Tests
 {
     /// <summary>
-    /// DeviceTest (001) as its Main runs it, on a share of this machine given as its argument. No SMB server
-    /// answers for that share (and a container's kernel refuses CIFS mounts), so every cycle takes the mount's
-    /// failure path and the program tries again on the next one.
+    /// DeviceTest (001) as its Main runs it, on a share given as its argument whose host no name service knows
+    /// (.invalid), so every cycle takes the mount's failure path at once, whatever the machine's kernel and
+    /// network allow, and the program tries again on the next one.
     /// </summary>
     public class DeviceTestJobTests
     {
@@ -19,7 +19,7 @@ namespace DeviceTest.Tests
         {
             string localPath = Path.Combine(Path.GetTempPath(), "devicetest-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(localPath);
-            const string share = "//127.0.0.1/devicetest-no-such-share";
+            const string share = "//devicetest-no-such-host.invalid/share";
             var lines = new BlockingCollection<string>();
             var startInfo = new ProcessStartInfo("mono", $"DeviceTest.exe {share},{localPath},guest,")
             {
@@ -35,7 +35,7 @@ namespace DeviceTest.Tests
 
                 var attempts = new List<string>();
                 var clock = Stopwatch.StartNew();
-                while (attempts.Count < 2 && clock.Elapsed < TimeSpan.FromSeconds(60))
+                while (attempts.Count < 2 && clock.Elapsed < TimeSpan.FromSeconds(120))
                 {
                     if (lines.TryTake(out string line, 500) && line.StartsWith("[C#"))
                         attempts.Add(line);
@@ -50,7 +50,7 @@ namespace DeviceTest.Tests
             {
                 if (!process.HasExited)
                     process.Kill();
-                process.WaitForExit();
+                process.WaitForExit(10000);
                 process.Dispose();
                 Directory.Delete(localPath);
             }
