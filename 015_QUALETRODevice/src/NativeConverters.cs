@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using QUALETRO.Types;
+using QUALETRO.Types.Decoder;
 
 namespace QUALETRO.Device
 {
@@ -287,7 +288,7 @@ namespace QUALETRO.Device
         }
 
         /// <summary>An IPv4 address goes in the 4 bytes, an IPv6 one in the 8 words; a name or nothing leaves both empty.</summary>
-        public static void SetAddress(string address, ref byte[] ipv4Address, ushort[] ipv6Address)
+        static void SetAddress(string address, ref byte[] ipv4Address, ushort[] ipv6Address)
         {
             if (!IPAddress.TryParse(address ?? string.Empty, out IPAddress ipAddress))
             {
@@ -335,6 +336,82 @@ namespace QUALETRO.Device
                 parameters.m_szUserName = credentials.UserName ?? string.Empty;
                 parameters.m_szPassword = credentials.Password ?? string.Empty;
             }
+        }
+
+        /// <summary>
+        /// The receiver's protocol, address, port, interface and bit rate; SRT goes as a transport
+        /// stream with its mode, latency and passphrase.
+        /// </summary>
+        public static NativeMethods.Xmsl_NetClientParam ToNative(this NetReceiverSettingsBase settings, Dictionary<NetworkInterfaceId, string> interfaceNames)
+        {
+            string interfaceName = null;
+            interfaceNames?.TryGetValue(settings.NetworkInterface, out interfaceName);
+            var parameters = new NativeMethods.Xmsl_NetClientParam
+            {
+                m_szUrl = (settings as IGetUri)?.Uri?.ToString() ?? string.Empty,
+                m_uiBasePort = (ushort)settings.BasePort,
+                m_auiMcastAddr = new byte[4],
+                m_szNetInterface = interfaceName ?? string.Empty,
+                m_uiMaxBitRate = settings.ExpectedMaxBitRate,
+                m_szSrtPassphrase = string.Empty,
+                m_bUseIPv6 = settings.UseIPv6,
+                m_auiMcastAddrIPv6 = new ushort[8]
+            };
+            parameters.m_oParamHdr.m_eType = NativeMethods.Xmsl_ModuleType.Src_NetClient;
+
+            string multicastAddress = null;
+            switch (settings)
+            {
+                case NetReceiverSettingsRTP rtp:
+                    parameters.m_eProtocol = NativeMethods.Xmsl_NetProtocol.XmslProtocol_Rtp;
+                    parameters.m_uiRtpAudioPort = (ushort)rtp.AudioPort;
+                    multicastAddress = rtp.RoutingScheme == RoutingScheme.Multicast ? rtp.MulticastAddress : null;
+                    break;
+                case NetReceiverSettingsMP2TS mp2ts:
+                    parameters.m_eProtocol = NativeMethods.Xmsl_NetProtocol.XmslProtocol_Ts;
+                    multicastAddress = mp2ts.RoutingScheme == RoutingScheme.Multicast ? mp2ts.MulticastAddress : null;
+                    break;
+                case NetReceiverSettingsSRT srt:
+                    parameters.m_eProtocol = NativeMethods.Xmsl_NetProtocol.XmslProtocol_Ts;
+                    parameters.m_bEnableSrt = true;
+                    parameters.m_uiNetChannelOptions |= NativeMethods.NetChannelClientOptions.m_bSrtMode;
+                    parameters.m_uiSrtLatencyMsec = (uint)Math.Max(0, srt.Latency);
+                    parameters.m_uiSrtKeyLength = srt.EncryptionKeyLength;
+                    parameters.m_szSrtPassphrase = srt.EncryptionKeyLength == 0 ? string.Empty : srt.Passphrase ?? string.Empty;
+                    parameters.m_eSrtMode = srt.SrtMode.ToNative();
+                    break;
+                case NetReceiverSettingsRTSP rtsp:
+                    parameters.m_eProtocol = NativeMethods.Xmsl_NetProtocol.XmslProtocol_Rtsp;
+                    multicastAddress = rtsp.RoutingScheme == RoutingScheme.Multicast ? rtsp.MulticastAddress : null;
+                    break;
+                default:
+                    // Talkback is an RTSP stream of audio.
+                    parameters.m_eProtocol = NativeMethods.Xmsl_NetProtocol.XmslProtocol_Rtsp;
+                    break;
+            }
+
+            SetAddress(multicastAddress, ref parameters.m_auiMcastAddr, parameters.m_auiMcastAddrIPv6);
+            return parameters;
+        }
+
+        public static NativeMethods.Xmsl_VideoParameters ToNative(this VideoParameters parameters)
+        {
+            var native = new NativeMethods.Xmsl_VideoParameters
+            {
+                m_uiPixelClock = (uint)parameters.PixelClock,
+                m_uiHorzFrontPorch = (uint)parameters.HorizontalFrontPorch,
+                m_uiHorzBackPorch = (uint)parameters.HorizontalBackPorch,
+                m_uiHorzSync = (uint)parameters.HorizontalSync,
+                m_uiVertFrontPorch = (uint)parameters.VerticalFrontPorch,
+                m_uiVertBackPorch = (uint)parameters.VerticalBackPorch,
+                m_uiVertSync = (uint)parameters.VerticalSync,
+                m_bHorzSyncPolarity = parameters.HorizontalSyncPolarity,
+                m_bVertSyncPolarity = parameters.VerticalSyncPolarity
+            };
+            native.m_oMode.m_oFrameSize = parameters.Mode.FrameSize.ToNative();
+            native.m_oMode.m_oFrameRate = parameters.Mode.FrameRate.ToNative();
+            native.m_oMode.m_bInterlaced = parameters.Mode.IsInterlaced;
+            return native;
         }
 
         #endregion

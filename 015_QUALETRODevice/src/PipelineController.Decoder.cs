@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using QUALETRO.Types;
 using QUALETRO.Types.Decoder;
-using Utilities.Device;
 
 namespace QUALETRO.Device
 {
@@ -63,7 +62,7 @@ namespace QUALETRO.Device
             {
                 if (!Pipeline.IsNetReceiverIsNone(module))
                 {
-                    NativeMethods.Xmsl_NetClientParam netClientParams = ToNetClientParam(NetReceiverHelper.GetNetReceiverSettingsBase(module));
+                    NativeMethods.Xmsl_NetClientParam netClientParams = NetReceiverHelper.GetNetReceiverSettingsBase(module).ToNative(unitIPAddress.GetNetworkInterfaceId());
                     moduleParams = $"protocol {netClientParams.m_eProtocol}, URL {netClientParams.m_szUrl}, base port {netClientParams.m_uiBasePort}, SRT {netClientParams.m_bEnableSrt}";
                     llrc = NativeMethods.Xmsl_CreateModule(this.lowLevelFrontEnd.SessionHandle, ref netClientParams, out newXmslInstanceHandle);
                     expectsVideo = !(module is NetReceiver<NetReceiverSettingsTalkback>);
@@ -78,7 +77,7 @@ namespace QUALETRO.Device
                 displayParams.m_bForceVideoParams = videoOut.Settings.ModeOperation == VideoOutModeOperation.UseExplicitVideoParameters;
                 if (displayParams.m_bForceVideoParams)
                 {
-                    displayParams.m_oVideoParams = ToNative(videoOut.Settings.ForcedVideoOutMode.GetVideoParameterFromString());
+                    displayParams.m_oVideoParams = videoOut.Settings.ForcedVideoOutMode.GetVideoParameterFromString().ToNative();
                 }
                 displayParams.m_eInPixelFormat = displayParams.m_eOutPixelFormat = PixelFormat.YUV422_10bits.ToNative();
                 moduleParams = displayParams.ToString();
@@ -259,82 +258,6 @@ namespace QUALETRO.Device
             NetServerStateChanged?.Invoke(this, new StreamerEventArgs(receiver.ModuleID, isActive, NetReceiverHelper.GetNetReceiverStreamAddress(receiver),
                 NetReceiverHelper.GetNetReceiverSettingsBase(receiver).Protocol, string.Empty, NetReceiverHelper.GetNetReceiverFriendlyName(receiver),
                 frameSize, frameRate, pixelFormat, isAudioPresent, AACProfile.Unknown, false));
-        }
-
-        /// <summary>
-        /// The receiver's protocol, address, port, interface and bit rate; SRT goes as a transport
-        /// stream with its mode, latency and passphrase.
-        /// </summary>
-        private NativeMethods.Xmsl_NetClientParam ToNetClientParam(NetReceiverSettingsBase settings)
-        {
-            string interfaceName = null;
-            unitIPAddress.GetNetworkInterfaceId()?.TryGetValue(settings.NetworkInterface, out interfaceName);
-            var parameters = new NativeMethods.Xmsl_NetClientParam
-            {
-                m_szUrl = (settings as IGetUri)?.Uri?.ToString() ?? string.Empty,
-                m_uiBasePort = (ushort)settings.BasePort,
-                m_auiMcastAddr = new byte[4],
-                m_szNetInterface = interfaceName ?? string.Empty,
-                m_uiMaxBitRate = settings.ExpectedMaxBitRate,
-                m_szSrtPassphrase = string.Empty,
-                m_bUseIPv6 = settings.UseIPv6,
-                m_auiMcastAddrIPv6 = new ushort[8]
-            };
-            parameters.m_oParamHdr.m_eType = NativeMethods.Xmsl_ModuleType.Src_NetClient;
-
-            string multicastAddress = null;
-            switch (settings)
-            {
-                case NetReceiverSettingsRTP rtp:
-                    parameters.m_eProtocol = NativeMethods.Xmsl_NetProtocol.XmslProtocol_Rtp;
-                    parameters.m_uiRtpAudioPort = (ushort)rtp.AudioPort;
-                    multicastAddress = rtp.RoutingScheme == RoutingScheme.Multicast ? rtp.MulticastAddress : null;
-                    break;
-                case NetReceiverSettingsMP2TS mp2ts:
-                    parameters.m_eProtocol = NativeMethods.Xmsl_NetProtocol.XmslProtocol_Ts;
-                    multicastAddress = mp2ts.RoutingScheme == RoutingScheme.Multicast ? mp2ts.MulticastAddress : null;
-                    break;
-                case NetReceiverSettingsSRT srt:
-                    parameters.m_eProtocol = NativeMethods.Xmsl_NetProtocol.XmslProtocol_Ts;
-                    parameters.m_bEnableSrt = true;
-                    parameters.m_uiNetChannelOptions |= NativeMethods.NetChannelClientOptions.m_bSrtMode;
-                    parameters.m_uiSrtLatencyMsec = (uint)Math.Max(0, srt.Latency);
-                    parameters.m_uiSrtKeyLength = srt.EncryptionKeyLength;
-                    parameters.m_szSrtPassphrase = srt.EncryptionKeyLength == 0 ? string.Empty : srt.Passphrase ?? string.Empty;
-                    parameters.m_eSrtMode = srt.SrtMode.ToNative();
-                    break;
-                case NetReceiverSettingsRTSP rtsp:
-                    parameters.m_eProtocol = NativeMethods.Xmsl_NetProtocol.XmslProtocol_Rtsp;
-                    multicastAddress = rtsp.RoutingScheme == RoutingScheme.Multicast ? rtsp.MulticastAddress : null;
-                    break;
-                default:
-                    // Talkback is an RTSP stream of audio.
-                    parameters.m_eProtocol = NativeMethods.Xmsl_NetProtocol.XmslProtocol_Rtsp;
-                    break;
-            }
-
-            NativeConverters.SetAddress(multicastAddress, ref parameters.m_auiMcastAddr, parameters.m_auiMcastAddrIPv6);
-            return parameters;
-        }
-
-        private static NativeMethods.Xmsl_VideoParameters ToNative(VideoParameters parameters)
-        {
-            var native = new NativeMethods.Xmsl_VideoParameters
-            {
-                m_uiPixelClock = (uint)parameters.PixelClock,
-                m_uiHorzFrontPorch = (uint)parameters.HorizontalFrontPorch,
-                m_uiHorzBackPorch = (uint)parameters.HorizontalBackPorch,
-                m_uiHorzSync = (uint)parameters.HorizontalSync,
-                m_uiVertFrontPorch = (uint)parameters.VerticalFrontPorch,
-                m_uiVertBackPorch = (uint)parameters.VerticalBackPorch,
-                m_uiVertSync = (uint)parameters.VerticalSync,
-                m_bHorzSyncPolarity = parameters.HorizontalSyncPolarity,
-                m_bVertSyncPolarity = parameters.VerticalSyncPolarity
-            };
-            native.m_oMode.m_oFrameSize = parameters.Mode.FrameSize.ToNative();
-            native.m_oMode.m_oFrameRate = parameters.Mode.FrameRate.ToNative();
-            native.m_oMode.m_bInterlaced = parameters.Mode.IsInterlaced;
-            return native;
         }
     }
 }
