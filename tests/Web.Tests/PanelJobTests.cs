@@ -25,9 +25,7 @@ namespace Web.Tests
             using (var circuit = unit.SignIn())
             {
                 edit(circuit.ServiceProvider);
-                var settingsObserver = circuit.ServiceProvider.GetRequiredService<ISettingsObserver>();
-                circuit.ServiceProvider.GetRequiredService<IPipelineService>().GenerateExtraData();
-                var result = circuit.ServiceProvider.GetRequiredService<IDeviceService>().SetSettingsAsync(settingsObserver.Settings, settingsObserver.ExtraData, default).Result;
+                var result = WebUnit.Apply(circuit.ServiceProvider);
                 Assert.True(result.IsSuccess, result.ToString());
             }
             using var other = unit.SignIn();

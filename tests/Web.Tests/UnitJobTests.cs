@@ -28,20 +28,6 @@ namespace Web.Tests
             this.unit = unit;
         }
 
-        /// <summary>The layout's Apply: the edited settings with their extra data, then the user edits.</summary>
-        private static Result Apply(IServiceProvider circuit)
-        {
-            var settingsObserver = circuit.GetRequiredService<ISettingsObserver>();
-            circuit.GetRequiredService<IPipelineService>().GenerateExtraData();
-            var result = circuit.GetRequiredService<IDeviceService>().SetSettingsAsync(settingsObserver.Settings, settingsObserver.ExtraData, default).Result;
-            if (settingsObserver.UserModificationsToApply != null)
-            {
-                var users = circuit.GetRequiredService<IDeviceService>().SetUserPermissions(settingsObserver.UserModificationsToApply, default).Result;
-                Assert.True(users.Item1.IsSuccess, users.Item1.ToString());
-            }
-            return result;
-        }
-
         private JsonElement UnitContext()
         {
             using var session = unit.NewSession();
@@ -60,7 +46,7 @@ namespace Web.Tests
                 pipeline.AddProcessor();
                 pipeline.AddStreamer(pipeline.GetModules(typeof(Encoder)).Cast<Encoder>().Single(), StreamingProtocol.RTP);
                 streamer = pipeline.Pipeline.Modules.Last().ModuleID;
-                var result = Apply(circuit.ServiceProvider);
+                var result = WebUnit.Apply(circuit.ServiceProvider);
                 Assert.True(result.IsSuccess, result.ToString());
             }
 
@@ -78,7 +64,7 @@ namespace Web.Tests
                 var users = circuit.ServiceProvider.GetRequiredService<IUserManagementService>();
                 users.InitAsync().Wait();
                 users.AddNewUser(new UserEdition { User = new User { Name = "viewer", Permissions = { UserPermissions.CanApply } }, Password = "viewer123" });
-                Assert.True(Apply(circuit.ServiceProvider).IsSuccess);
+                Assert.True(WebUnit.Apply(circuit.ServiceProvider).IsSuccess);
                 Assert.Contains(circuit.ServiceProvider.GetRequiredService<IDeviceService>().GetUsersAsync(default).Result, user => user.Name == "viewer");
             }
 
@@ -92,7 +78,7 @@ namespace Web.Tests
                 var users = circuit.ServiceProvider.GetRequiredService<IUserManagementService>();
                 users.InitAsync().Wait();
                 users.DeleteUser(users.Users.Single(user => user.Name == "viewer"));
-                Assert.True(Apply(circuit.ServiceProvider).IsSuccess);
+                Assert.True(WebUnit.Apply(circuit.ServiceProvider).IsSuccess);
                 Assert.DoesNotContain(circuit.ServiceProvider.GetRequiredService<IDeviceService>().GetUsersAsync(default).Result, user => user.Name == "viewer");
             }
         }
@@ -149,7 +135,7 @@ namespace Web.Tests
             var time = circuit.ServiceProvider.GetRequiredService<IDeviceTimeService>();
             time.DateTimeOperation = DateTimeSource.Specific;
             time.TimeToSet = new System.DateTime(2031, 5, 6, 12, 0, 0);
-            Assert.True(Apply(circuit.ServiceProvider).IsSuccess);
+            Assert.True(WebUnit.Apply(circuit.ServiceProvider).IsSuccess);
 
             string log = Path.Combine(unit.Root, "timedatectl.log");
             Assert.True(WebUnit.Eventually(() => File.Exists(log) && File.ReadAllText(log).Contains("set-time 2031-05-0")), "no time was set");
@@ -164,7 +150,7 @@ namespace Web.Tests
                 pipeline.AddProcessor();
             pipeline.AddStreamer(pipeline.GetModules(typeof(Encoder)).Cast<Encoder>().First(), StreamingProtocol.SRT);
             Guid streamer = pipeline.Pipeline.Modules.Last().ModuleID;
-            Assert.True(Apply(circuit.ServiceProvider).IsSuccess);
+            Assert.True(WebUnit.Apply(circuit.ServiceProvider).IsSuccess);
 
             // The page makes a tab of the streamer's live link, whose handle keys the chart.
             var statistics = circuit.ServiceProvider.GetRequiredService<IStatisticsObserver>();

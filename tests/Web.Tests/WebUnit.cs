@@ -152,6 +152,20 @@ namespace Web.Tests
             return session.PostAsync("/edge/Login", new FormUrlEncodedContent(fields)).Result;
         }
 
+        /// <summary>The layout's Apply: the edited settings with their extra data, then the user edits.</summary>
+        public static QUALETRO.Types.Result Apply(IServiceProvider circuit)
+        {
+            var settingsObserver = circuit.GetRequiredService<ISettingsObserver>();
+            circuit.GetRequiredService<IPipelineService>().GenerateExtraData();
+            var result = circuit.GetRequiredService<IDeviceService>().SetSettingsAsync(settingsObserver.Settings, settingsObserver.ExtraData, default).Result;
+            if (settingsObserver.UserModificationsToApply != null)
+            {
+                var users = circuit.GetRequiredService<IDeviceService>().SetUserPermissions(settingsObserver.UserModificationsToApply, default).Result;
+                Assert.True(users.Item1.IsSuccess, users.Item1.ToString());
+            }
+            return result;
+        }
+
         /// <summary>
         /// Waits for a condition that the unit reaches on its own (a context update, an event).
         /// </summary>

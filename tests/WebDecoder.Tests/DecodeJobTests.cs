@@ -63,9 +63,7 @@ namespace Web.Tests
                 var output = (IOutputViewModel)services.GetRequiredService<IViewModelFactory>().GetViewModel(pipeline.GetModules(typeof(LocalVideoOut)).First());
                 output.SelectedStream = stream;
 
-                services.GetRequiredService<IPipelineService>().GenerateExtraData();
-                var settingsObserver = services.GetRequiredService<ISettingsObserver>();
-                var result = services.GetRequiredService<IDeviceService>().SetSettingsAsync(settingsObserver.Settings, settingsObserver.ExtraData, default).Result;
+                var result = WebUnit.Apply(services);
                 Assert.True(result.IsSuccess, result.ToString());
             }
 

@@ -35,9 +35,7 @@ namespace Web.Tests
                 talkback.IsTalkbackEnabled = true;
                 talkback.TalkbackInStream = "rtsp://127.0.0.1:8554/talkback";
 
-                pipeline.GenerateExtraData();
-                var settingsObserver = services.GetRequiredService<ISettingsObserver>();
-                var result = services.GetRequiredService<IDeviceService>().SetSettingsAsync(settingsObserver.Settings, settingsObserver.ExtraData, default).Result;
+                var result = WebUnit.Apply(services);
                 Assert.True(result.IsSuccess, result.ToString());
             }
 
