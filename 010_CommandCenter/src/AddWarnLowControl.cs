@@ -1,4 +1,3 @@
-// Left out of the build: the control is built from src/Built/AddWarnLowControl.cs as a partial class of Toolkit/AddWarnLowControl.xaml; the element fields, _contentLoaded, InitializeComponent and Connect left here stand in the code the markup compiler makes from that XAML.
 using System;
 using System.Globalization;
 using System.Windows;
@@ -10,94 +9,272 @@ using CommandCenter.MB;
 
 namespace CommandCenter
 {
-    public class AddWarnLowControl : UserControl, System.Windows.Markup.IComponentConnector
+    public partial class AddWarnLowControl : UserControl
     {
+        private string sPath;
+
+        public static readonly DependencyProperty EnableApplyBtnProperty;
+        private static readonly DependencyPropertyKey EnableApplyBtnPropertyKey;
+
         #region Internal Properties
-        internal Image tick;
-        internal TextBlock t_item;
-        internal Image key;
-        internal TextBox text_key;
-        internal TextBlock text;
+
+        CommandCenter.MB.Mainboard sMB = null;
+
+        public bool click = false;
+        private int warn = 0;
+
+        private Func<object> customDataContextCallback = null;
+        private Func<object> customEditDataContextCallback = null;
+
+        public static readonly DependencyProperty GetTextEditProperty;
+        private static readonly DependencyPropertyKey GetTextEditPropertyKey;
+
+        enum WarningItem { ShowAll, _3V, _5V, _12V, Vcore, CPUFan, CPUFan2, SysFan1, SysFan2, SysFan3, SysFan4, SysFan5, SysFan6, SysFan7, SysFan8, WFlowFan, CPUTemp, CPUTemp2, SYSTemp, NBTemp, SYSTemp2, SYSTemp3, SYSTemp4, SYSTemp5, SYSTemp6, SYSTemp7, SYSTemp8, SYSTemp9, SYSTemp10, CPUDegreeC, CPU2DegreeC, SYSDegreeC, NBDegreeC, SYS2DegreeC, SYS3DegreeC, SYS4DegreeC, SYS5DegreeC, SYS6DegreeC, SYS7DegreeC, SYS8DegreeC, SYS9DegreeC, SYS10DegreeC, Apply, Load, Save, Default,PlaySound };
+
         #endregion
-        private bool _contentLoaded;
 
-        [System.Diagnostics.DebuggerNonUserCode()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent()
+        public AddWarnLowControl( Mainboard _MB, int _warn )
         {
-            if (_contentLoaded) { return; }
-            _contentLoaded = true;
+            this.InitializeComponent();
+            this.sPath = (string)this.FindResource( "Image_Path" );
+            this.sMB = _MB;
+            this.warn = _warn;
 
-            System.Uri resourceLocater = new System.Uri("/CommandCenter;component/toolkit/addwarnlowcontrol.xaml", System.UriKind.Relative);
-            #line 1 "..\..\Toolkit\AddWarnLowControl.xaml"
+            key.Source = new BitmapImage( new Uri("Pack://application:,,," + this.sPath + "Setting\\keyin.png") );
+            tick.Source = new BitmapImage( new Uri("Pack://application:,,," + this.sPath + "Setting\\tick_default.png") );
+            text_key.Foreground = new SolidColorBrush(System.Windows.Media.Color.FromArgb((byte)255, (byte)0, (byte)195, (byte)233));
 
-            System.Windows.Application.LoadComponent(this, resourceLocater);
-
-            #line default
-            #line hidden
-        }
-
-        [System.Diagnostics.DebuggerNonUserCode()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
-        {
-
-            switch (connectionId)
+            switch (warn)
             {
-                case 1:
-                    this.tick = ((System.Windows.Controls.Image)(target));
-                    #line 10 "..\..\Toolkit\AddWarnLowControl.xaml"
-                    this.tick.MouseLeave += new System.Windows.Input.MouseEventHandler(this.tick_MouseLeave);
-                    #line default
-                    #line hidden
-
-                    #line 11 "..\..\Toolkit\AddWarnLowControl.xaml"
-                    this.tick.MouseDown += new System.Windows.Input.MouseButtonEventHandler(this.tick_MouseDown);
-                    #line default
-                    #line hidden
-
-                    #line 13 "..\..\Toolkit\AddWarnLowControl.xaml"
-                    this.tick.MouseUp += new System.Windows.Input.MouseButtonEventHandler(this.tick_MouseUp);
-                    #line default
-                    #line hidden
-
-                    #line 14 "..\..\Toolkit\AddWarnLowControl.xaml"
-                    this.tick.MouseEnter += new System.Windows.Input.MouseEventHandler(this.tick_MouseEnter);
-                    #line default
-                    #line hidden
+                case (int)WarningItem.CPUFan:
+                    text_key.Tag = "cpufan_keyin";
+                    t_item.Text = sMB.OC_HW_Item( 59 );
                     break;
-                case 2:
-                    this.t_item = ((System.Windows.Controls.TextBlock)(target));
+                case (int)WarningItem.CPUFan2:
+                    text_key.Tag = "cpufan2_keyin";
+                    t_item.Text = sMB.OC_HW_Item(60);
                     break;
-                case 3:
-                    this.key = ((System.Windows.Controls.Image)(target));
+                case (int)WarningItem.SysFan1:
+                    text_key.Tag = "sys1_keyin";
+                    t_item.Text = sMB.OC_HW_Item(61);
                     break;
-                case 4:
-                    this.text_key = ((System.Windows.Controls.TextBox)(target));
-
-                    #line 21 "..\..\Toolkit\AddWarnLowControl.xaml"
-                    this.text_key.PreviewTextInput += new System.Windows.Input.TextCompositionEventHandler(this.text_key_PreviewTextInput);
-                    #line default
-                    #line hidden
-
-                    #line 21 "..\..\Toolkit\AddWarnLowControl.xaml"
-                    this.text_key.IsMouseCapturedChanged += new System.Windows.DependencyPropertyChangedEventHandler(this.text_key_IsMouseCapturedChanged);
-                    #line default
-                    #line hidden
-
-                    #line 23 "..\..\Toolkit\AddWarnLowControl.xaml"
-                    this.text_key.KeyUp += new System.Windows.Input.KeyEventHandler(this.text_key_KeyUp);
-                    #line default
-                    #line hidden
+                case (int)WarningItem.SysFan2:
+                    text_key.Tag = "sys2_keyin";
+                    t_item.Text = sMB.OC_HW_Item(62);
                     break;
-                case 5:
-                    this.text = ((System.Windows.Controls.TextBlock)(target));
+                case (int)WarningItem.SysFan3:
+                    text_key.Tag = "sys3_keyin";
+                    t_item.Text = sMB.OC_HW_Item(63);
                     break;
-                default:
-                    this._contentLoaded = true;
+                case (int)WarningItem.SysFan4:
+                    text_key.Tag = "sys4_keyin";
+                    t_item.Text = sMB.OC_HW_Item(64);
+                    break;
+                case (int)WarningItem.SysFan5:
+                    text_key.Tag = "sys5_keyin";
+                    t_item.Text = sMB.OC_HW_Item(65);
+                    break;
+                case (int)WarningItem.SysFan6:
+                    text_key.Tag = "sys6_keyin";
+                    t_item.Text = sMB.OC_HW_Item(66);
+                    break;
+                case (int)WarningItem.SysFan7:
+                    text_key.Tag = "sys7_keyin";
+                    t_item.Text = sMB.OC_HW_Item(67);
+                    break;
+                case (int)WarningItem.SysFan8:
+                    text_key.Tag = "sys8_keyin";
+                    t_item.Text = sMB.OC_HW_Item(68);
+                    break;
+                case (int)WarningItem.WFlowFan:
+                    text_key.Tag = "wflow_keyin";
+                    t_item.Text = sMB.OC_HW_Item(69);
                     break;
             }
+
+            text.Text = "0-12000rpm";
+        }
+
+        #region custom method
+        // Set tick status
+        public void Set_tick_click(bool bdown)
+        {
+            this.click = bdown;
+            if (click == true)
+            {
+                tick.Source = new BitmapImage( new Uri("Pack://application:,,," + this.sPath + "Setting\\tick_down.png") );
+                text_key.IsEnabled = true;
+            }
+            else
+            {
+                tick.Source = new BitmapImage( new Uri("Pack://application:,,," + this.sPath + "Setting\\tick_default.png") );
+                text_key.Text = "";
+                text_key.IsEnabled = false;
+            }
+        }
+
+        public bool Get_tick_click()
+        {
+            return this.click;
+        }
+
+        public void Set_key(string str)
+        {
+            this.text_key.Text = str;
+        }
+
+        public string Get_key()
+        {
+            return this.text_key.Text;
+        }
+        #endregion  custom method
+        
+        /*  Set Custom Control Event  */
+        #region Tick
+        private void tick_MouseDown(object sender, System.Windows.Input.MouseEventArgs e)
+        {
+            Image img = sender as Image;
+            if (this.click == true)
+            {
+                img.Source = new BitmapImage(new Uri("Pack://application:,,," + this.sPath + "Setting\\tick_default.png"));
+
+                this.text_key.Text = "";
+                this.text_key.IsEnabled = false;
+            }
+            else
+            {
+                img.Source = new BitmapImage(new Uri("Pack://application:,,," + this.sPath + "Setting\\tick_down.png"));
+                this.text_key.IsEnabled = true;
+            }
+            this.click = !this.click;
+            IsEnableApply( true );
+        }
+
+        private void tick_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
+        {
+            Image img = sender as Image;
+            if (this.click == true)
+                img.Source = new BitmapImage(new Uri("Pack://application:,,," + this.sPath + "Setting\\tick_down.png"));
+            else
+                img.Source = new BitmapImage(new Uri("Pack://application:,,," + this.sPath + "Setting\\tick_default.png"));
+        }
+
+        private void tick_MouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            Image img = sender as Image;
+            if (this.click == true)
+                img.Source = new BitmapImage(new Uri("Pack://application:,,," + this.sPath + "Setting\\tick_down.png"));
+            else
+                img.Source = new BitmapImage(new Uri("Pack://application:,,," + this.sPath + "Setting\\tick_default.png"));
+        }
+
+        private void tick_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
+        {
+            Image img = sender as Image;
+            img.Source = new BitmapImage(new Uri("Pack://application:,,," + this.sPath + "Setting\\tick_over.png"));
+        }
+        #endregion
+
+        #region Set Custom Dependency Property and Event
+        public bool EnableApplyBtn
+        {
+            get { return (bool)GetValue(EnableApplyBtnProperty); }
+        }
+
+        public void IsEnableApply(bool bAble)
+        {
+            SetValue(EnableApplyBtnPropertyKey, bAble);
+            var dataContext = (customDataContextCallback != null) ? customDataContextCallback() : null;
+        }
+
+        public Func<object> CustomDataContextCallback
+        {
+            get { return customDataContextCallback; }
+            set { customDataContextCallback = value; }
+        }
+
+
+
+        public bool GetTextEdit
+        {
+            get { return (bool)GetValue(GetTextEditProperty); }
+        }
+
+        public void IsGetTextEdit(bool bAble)
+        {
+            SetValue(GetTextEditPropertyKey, bAble);
+            var dataContext = (customEditDataContextCallback != null) ? customEditDataContextCallback() : null;
+        }
+
+        public Func<object> CustomEditDataContextCallback
+        {
+            get { return customEditDataContextCallback; }
+            set { customEditDataContextCallback = value; }
+        }
+        #endregion Set Custom Dependency Property and Event
+
+        #region Textbox
+        private void text_key_KeyUp(object sender, System.Windows.Input.KeyEventArgs e)
+        {
+            TextBox tb = sender as TextBox;
+
+            if (tb.Tag as string == "cpufan_keyin" ||
+                tb.Tag as string == "cpufan2_keyin" ||
+                tb.Tag as string == "sys1_keyin" ||
+                tb.Tag as string == "sys2_keyin" ||
+                tb.Tag as string == "sys3_keyin" ||
+                tb.Tag as string == "sys4_keyin" ||
+                tb.Tag as string == "sys5_keyin" ||
+                tb.Tag as string == "sys6_keyin" ||
+                tb.Tag as string == "sys7_keyin" ||
+                tb.Tag as string == "sys8_keyin" || 
+                tb.Tag as string == "wflow_keyin" )
+                if( e.Key == Key.Back
+                        || e.Key == Key.Delete || e.Key == Key.D0 || e.Key == Key.D1 || e.Key == Key.D2 || e.Key == Key.D3 || e.Key == Key.D4 || e.Key == Key.D5 || e.Key == Key.D6 || e.Key == Key.D7 || e.Key == Key.D8 || e.Key == Key.D9
+                        || e.Key == Key.NumPad0 || e.Key == Key.NumPad1 || e.Key == Key.NumPad2 || e.Key == Key.NumPad3 || e.Key == Key.NumPad4 || e.Key == Key.NumPad5 || e.Key == Key.NumPad6 || e.Key == Key.NumPad7 || e.Key == Key.NumPad8 || e.Key == Key.NumPad9 )
+                    IsEnableApply(true);
+        }
+
+        private void text_key_IsMouseCapturedChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            IsGetTextEdit( true );
+        }
+
+
+        bool AreAllValidNumericChars(string str)
+        {
+            bool ret = true;
+
+            if (warn < (int)WarningItem.CPUFan || warn > (int)WarningItem.WFlowFan)
+            {
+                if (str == NumberFormatInfo.CurrentInfo.NumberDecimalSeparator || str == NumberFormatInfo.CurrentInfo.NumberGroupSeparator)
+                    return ret;
+            }
+
+            int nLen = str.Length;
+            char a = str[0];
+            ret &= char.IsNumber(a);
+
+            return ret;
+        }
+
+        private void text_key_PreviewTextInput(object sender, TextCompositionEventArgs e)
+        {
+            e.Handled = !AreAllValidNumericChars(e.Text);
+        }
+
+        #endregion Textbox
+            #line 1 "..\..\Toolkit\AddWarnLowControl.xaml"
+            #line default
+            #line hidden
+
+        static AddWarnLowControl()
+        {
+            EnableApplyBtnPropertyKey = DependencyProperty.RegisterReadOnly("EnableApplyBtn", typeof(bool), typeof(AddWarnLowControl), new PropertyMetadata(false));
+            EnableApplyBtnProperty = EnableApplyBtnPropertyKey.DependencyProperty;
+
+            GetTextEditPropertyKey = DependencyProperty.RegisterReadOnly("GetTextEdit", typeof(bool), typeof(AddWarnLowControl), new PropertyMetadata(false));
+            GetTextEditProperty = GetTextEditPropertyKey.DependencyProperty;
         }
     }
 }

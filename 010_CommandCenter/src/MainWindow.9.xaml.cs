@@ -1,4 +1,3 @@
-// Left out of the build: its other members are built from src/Built/MainWindow.9.xaml.cs; the members left here stand in MainWindow.5.cs.
 using System;
 using System.Threading;
 using System.Windows;
@@ -41,226 +40,684 @@ namespace CommandCenter
 {
     public partial class MainWindow : System.Windows.Window
     {
+        // ===== Load - Export Function Begin =====
+        public bool Load()
+        {
+            string lastPath = "";
+            
+            bool r = false;
 
-        public void pop_CPU()
+            // The last save/load folder is read from the machine-wide registry key. If the key or
+            // value is missing, or reading it throws, lastPath stays empty and the file dialogs
+            // open in their default folder.
+            Microsoft.Win32.RegistryKey pregkey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\PELRAVEL\CommandCenter");
+            if (pregkey != null)
+            {
+                try
+                {
+                    Object objValue = pregkey.GetValue("SaveLoadPath");
+                    if (objValue != null)
+                        lastPath = (string)objValue;
+                }
+                catch (Exception) { }
+            }
+
+
+            // When the sync client is installed, the user first picks local file or cloud.
+            // Otherwise the local file dialog opens directly (the else branch below).
+            if (Share_TrendMicroSafeSync_IsInstall())
+            {
+                messageboxdlg = new MessageBoxDlg("Please select location to load.", MOTHERBOARD_VARIABLE.Image_Path, MOTHERBOARD_VARIABLE.image_extension, 1);
+                messageboxdlg.ShowDialog();
+                // A return value of 1 means a local file. A return value of 2 means cloud. Any
+                // other value closes the dialog and does nothing.
+                if (messageboxdlg.ReturnValue() == 1)
+                {
+                    try
+                    {
+                        // At most one of these page checks matches, because CurrentPage is fixed
+                        // for this call. The page decides the dialog's extension and which Load
+                        // method parses the stream.
+                        if (CurrentPage == TagPage.CPU1)
+                        {
+                            System.Windows.Forms.OpenFileDialog m_Dialog = new System.Windows.Forms.OpenFileDialog();
+                            m_Dialog.DefaultExt = "cpu1";
+                            m_Dialog.FileName = "*.cpu1";
+                            // The filter's pattern is *.*, so any file can be chosen. The
+                            // extension only shapes the default name shown in the dialog.
+                            m_Dialog.Filter = "CPU1Page Config File (*.cpu1)|*.*";
+                            if (lastPath != "")
+                                m_Dialog.InitialDirectory = lastPath;
+                            if (m_Dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                            {
+                                // The stream is closed only after a successful parse. If LoadCPU1
+                                // throws, control jumps to the catch below without reaching Close.
+                                Stream m_Stream = m_Dialog.OpenFile();
+                                LoadCPU1(m_Stream);
+                                m_Stream.Close();
+                                r = true;
+                                System.Windows.MessageBox.Show("Load Successfully!", "PELRAVEL Command Center");
+                            }
+                        }
+                        if (CurrentPage == TagPage.CPU2)
+                        {
+                            System.Windows.Forms.OpenFileDialog m_Dialog = new System.Windows.Forms.OpenFileDialog();
+                            m_Dialog.DefaultExt = "cpu2";
+                            m_Dialog.FileName = "*.cpu2";
+                            m_Dialog.Filter = "CPU2Page Config File (*.cpu2)|*.*";
+                            if (lastPath != "")
+                                m_Dialog.InitialDirectory = lastPath;
+                            if (m_Dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                            {
+                                Stream m_Stream = m_Dialog.OpenFile();
+                                LoadCPU2(m_Stream);
+                                m_Stream.Close();
+                                r = true;
+                                System.Windows.MessageBox.Show("Load Successfully!", "PELRAVEL Command Center");
+                            }
+                        }
+                        if (CurrentPage == TagPage.CPU3)
+                        {
+                            System.Windows.Forms.OpenFileDialog m_Dialog = new System.Windows.Forms.OpenFileDialog();
+                            m_Dialog.DefaultExt = "cpu3";
+                            m_Dialog.FileName = "*.cpu3";
+                            m_Dialog.Filter = "CPU3Page Config File (*.cpu3)|*.*";
+                            if (lastPath != "")
+                                m_Dialog.InitialDirectory = lastPath;
+                            if (m_Dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                            {
+                                Stream m_Stream = m_Dialog.OpenFile();
+                                LoadCPU3(m_Stream);
+                                m_Stream.Close();
+                                r = true;
+                                System.Windows.MessageBox.Show("Load Successfully!", "PELRAVEL Command Center");
+                            }
+                        }
+                        if (CurrentPage == TagPage.DRAM)
+                        {
+                            System.Windows.Forms.OpenFileDialog m_Dialog = new System.Windows.Forms.OpenFileDialog();
+                            m_Dialog.DefaultExt = "dram";
+                            m_Dialog.FileName = "*.dram";
+                            m_Dialog.Filter = "DRAMPage Config File (*.dram)|*.*";
+                            if (lastPath != "")
+                                m_Dialog.InitialDirectory = lastPath;
+                            if (m_Dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                            {
+                                Stream m_Stream = m_Dialog.OpenFile();
+                                LoadDRAM(m_Stream);
+                                m_Stream.Close();
+                                r = true;
+                                System.Windows.MessageBox.Show("Load Successfully!", "PELRAVEL Command Center");
+                            }
+                        }
+                        if (CurrentPage == TagPage.GPU)
+                        {
+                            System.Windows.Forms.OpenFileDialog m_Dialog = new System.Windows.Forms.OpenFileDialog();
+                            m_Dialog.DefaultExt = "gpu";
+                            m_Dialog.FileName = "*.gpu";
+                            m_Dialog.Filter = "GPUPage Config File (*.gpu)|*.*";
+                            if (lastPath != "")
+                                m_Dialog.InitialDirectory = lastPath;
+                            if (m_Dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                            {
+                                Stream m_Stream = m_Dialog.OpenFile();
+                                LoadGPU(m_Stream);
+                                m_Stream.Close();
+                                r = true;
+                                System.Windows.MessageBox.Show("Load Successfully!", "PELRAVEL Command Center");
+                            }
+                        }
+
+                        // brebootPC is checked after the load, so the Load method that just ran is
+                        // what can set it. It is cleared whether or not the user agrees to
+                        // restart, so the prompt appears once per load.
+                        if (brebootPC)
+                        {
+                            ShowWindow("MessageBoxDlg", "You need to restart your system before the GPU Ratio setting gets complete. Restart now?", 0);
+                            if (messageboxdlg.ReturnValue() == 1)
+                            {
+                                // The restart dialog is shown through ShowWindow, and its answer
+                                // is read from messageboxdlg. The value 1 means the user
+                                // confirmed.
+                                DoExitWin(2);
+                            }
+                            brebootPC = false;
+                        }
+                    }
+                    catch
+                    {
+                        System.Windows.MessageBox.Show("Load error, Please try again...", "PELRAVEL Command Center");
+                        Mouse.OverrideCursor = null;
+                    }
+                }
+                else if (messageboxdlg.ReturnValue() == 2)
+                {
+                    if (Share_TrendMicroSafeSync_IsLogin())
+                    {
+                        // Only status "4" allows a cloud load. Status "3" means a sync is in
+                        // progress, and the user is told to wait. Any other status does nothing,
+                        // with no message.
+                        string status = Get_sessionStatus();
+                        if (status == "4" || status == "3")
+                        {
+                            if (status == "3")
+                                System.Windows.MessageBox.Show("Synchronizing, please wait...", "PELRAVEL Command Center");
+                            else
+                            {
+                                if (CurrentPage == TagPage.CPU1)
+                                {
+                                    LoadWindow m_window = new LoadWindow("cpu1");
+                                    m_window.ShowDialog();
+                                    if (m_window.ReturnValue())
+                                    {
+                                        // The chosen cloud file is copied over a fixed local
+                                        // working file, overwriting it, and that copy is what gets
+                                        // parsed. Each page has its own working file name.
+                                        File.Copy(m_window.RetrunSelectFile(), @"C:\PELRAVEL\Command Center\CPU1.mw", true);
+                                        // FileMode.Open needs the file to exist, and the copy just
+                                        // above guarantees it.
+                                        FileStream m_Stream = File.Open(@"C:\PELRAVEL\Command Center\CPU1.mw", FileMode.Open);
+                                        LoadCPU1(m_Stream);
+                                        m_Stream.Close();
+                                        r = true;
+                                        System.Windows.MessageBox.Show("Load Successfully!", "PELRAVEL Command Center");
+                                    }
+                                }
+                                if (CurrentPage == TagPage.CPU2)
+                                {
+                                    LoadWindow m_window = new LoadWindow("cpu2");
+                                    m_window.ShowDialog();
+                                    if (m_window.ReturnValue())
+                                    {
+                                        File.Copy(m_window.RetrunSelectFile(), @"C:\PELRAVEL\Command Center\CPU2.mw", true);
+                                        FileStream m_Stream = File.Open(@"C:\PELRAVEL\Command Center\CPU2.mw", FileMode.Open);
+                                        LoadCPU2(m_Stream);
+                                        m_Stream.Close();
+                                        r = true;
+                                        System.Windows.MessageBox.Show("Load Successfully!", "PELRAVEL Command Center");
+                                    }
+                                }
+                                if (CurrentPage == TagPage.CPU3)
+                                {
+                                    LoadWindow m_window = new LoadWindow("cpu3");
+                                    m_window.ShowDialog();
+                                    if (m_window.ReturnValue())
+                                    {
+                                        File.Copy(m_window.RetrunSelectFile(), @"C:\PELRAVEL\Command Center\CPU3.mw", true);
+                                        FileStream m_Stream = File.Open(@"C:\PELRAVEL\Command Center\CPU3.mw", FileMode.Open);
+                                        LoadCPU3(m_Stream);
+                                        m_Stream.Close();
+                                        r = true;
+                                        System.Windows.MessageBox.Show("Load Successfully!", "PELRAVEL Command Center");
+                                    }
+                                }
+                                if (CurrentPage == TagPage.DRAM)
+                                {
+                                    LoadWindow m_window = new LoadWindow("dram");
+                                    m_window.ShowDialog();
+                                    if (m_window.ReturnValue())
+                                    {
+                                        File.Copy(m_window.RetrunSelectFile(), @"C:\PELRAVEL\Command Center\DRAM.mw", true);
+                                        FileStream m_Stream = File.Open(@"C:\PELRAVEL\Command Center\DRAM.mw", FileMode.Open);
+                                        LoadDRAM(m_Stream);
+                                        m_Stream.Close();
+                                        r = true;
+                                        System.Windows.MessageBox.Show("Load Successfully!", "PELRAVEL Command Center");
+                                    }
+                                }
+                                if (CurrentPage == TagPage.GPU)
+                                {
+                                    LoadWindow m_window = new LoadWindow("gpu");
+                                    m_window.ShowDialog();
+                                    if (m_window.ReturnValue())
+                                    {
+                                        File.Copy(m_window.RetrunSelectFile(), @"C:\PELRAVEL\Command Center\GPU.mw", true);
+                                        FileStream m_Stream = File.Open(@"C:\PELRAVEL\Command Center\GPU.mw", FileMode.Open);
+                                        LoadGPU(m_Stream);
+                                        m_Stream.Close();
+                                        r = true;
+                                        System.Windows.MessageBox.Show("Load Successfully!", "PELRAVEL Command Center");
+                                    }
+                                }
+
+                                if (brebootPC)
+                                {
+                                    ShowWindow("MessageBoxDlg", "You need to restart your system before the GPU Ratio setting gets complete. Restart now?", 0);
+                                    if (messageboxdlg.ReturnValue() == 1)
+                                    {
+                                        DoExitWin(2);
+                                    }
+                                    brebootPC = false;
+                                }
+                            }
+                        }
+                        else
+                        {
+                            System.Windows.MessageBox.Show("Please sign in Trend Micro SafeSync in order to use cloud service.", "PELRAVEL Command Center");
+                        }
+                    }
+                    else
+                    {
+                        System.Windows.MessageBox.Show("Please create Trend Micro SafeSync account in order to use cloud service.", "PELRAVEL Command Center");
+                    }
+                }
+            }
+            else
+            {
+                // Used when no sync client is installed. The steps match the local-file branch
+                // above.
+                try
+                {
+                    if (CurrentPage == TagPage.CPU1)
+                    {
+                        System.Windows.Forms.OpenFileDialog m_Dialog = new System.Windows.Forms.OpenFileDialog();
+                        m_Dialog.DefaultExt = "cpu1";
+                        m_Dialog.FileName = "*.cpu1";
+                        m_Dialog.Filter = "CPU1Page Config File (*.cpu1)|*.*";
+                        if (lastPath != "")
+                            m_Dialog.InitialDirectory = lastPath;
+                        if (m_Dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                        {
+                            Stream m_Stream = m_Dialog.OpenFile();
+                            LoadCPU1(m_Stream);
+                            m_Stream.Close();
+                            r = true;
+                            System.Windows.MessageBox.Show("Load Successfully!", "PELRAVEL Command Center");
+                        }
+                    }
+                    if (CurrentPage == TagPage.CPU2)
+                    {
+                        System.Windows.Forms.OpenFileDialog m_Dialog = new System.Windows.Forms.OpenFileDialog();
+                        m_Dialog.DefaultExt = "cpu2";
+                        m_Dialog.FileName = "*.cpu2";
+                        m_Dialog.Filter = "CPU2Page Config File (*.cpu2)|*.*";
+                        if (lastPath != "")
+                            m_Dialog.InitialDirectory = lastPath;
+                        if (m_Dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                        {
+                            Stream m_Stream = m_Dialog.OpenFile();
+                            LoadCPU2(m_Stream);
+                            m_Stream.Close();
+                            r = true;
+                            System.Windows.MessageBox.Show("Load Successfully!", "PELRAVEL Command Center");
+                        }
+                    }
+                    if (CurrentPage == TagPage.CPU3)
+                    {
+                        System.Windows.Forms.OpenFileDialog m_Dialog = new System.Windows.Forms.OpenFileDialog();
+                        m_Dialog.DefaultExt = "cpu3";
+                        m_Dialog.FileName = "*.cpu3";
+                        m_Dialog.Filter = "CPU3Page Config File (*.cpu3)|*.*";
+                        if (lastPath != "")
+                            m_Dialog.InitialDirectory = lastPath;
+                        if (m_Dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                        {
+                            Stream m_Stream = m_Dialog.OpenFile();
+                            LoadCPU3(m_Stream);
+                            m_Stream.Close();
+                            r = true;
+                            System.Windows.MessageBox.Show("Load Successfully!", "PELRAVEL Command Center");
+                        }
+                    }
+                    if (CurrentPage == TagPage.DRAM)
+                    {
+                        System.Windows.Forms.OpenFileDialog m_Dialog = new System.Windows.Forms.OpenFileDialog();
+                        m_Dialog.DefaultExt = "dram";
+                        m_Dialog.FileName = "*.dram";
+                        m_Dialog.Filter = "DRAMPage Config File (*.dram)|*.*";
+                        if (lastPath != "")
+                            m_Dialog.InitialDirectory = lastPath;
+                        if (m_Dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                        {
+                            Stream m_Stream = m_Dialog.OpenFile();
+                            LoadDRAM(m_Stream);
+                            m_Stream.Close();
+                            r = true;
+                            System.Windows.MessageBox.Show("Load Successfully!", "PELRAVEL Command Center");
+                        }
+                    }
+                    if (CurrentPage == TagPage.GPU)
+                    {
+                        System.Windows.Forms.OpenFileDialog m_Dialog = new System.Windows.Forms.OpenFileDialog();
+                        m_Dialog.DefaultExt = "gpu";
+                        m_Dialog.FileName = "*.gpu";
+                        m_Dialog.Filter = "GPUPage Config File (*.gpu)|*.*";
+                        if (lastPath != "")
+                            m_Dialog.InitialDirectory = lastPath;
+                        if (m_Dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                        {
+                            Stream m_Stream = m_Dialog.OpenFile();
+                            LoadGPU(m_Stream);
+                            m_Stream.Close();
+                            r = true;
+                            System.Windows.MessageBox.Show("Load Successfully!", "PELRAVEL Command Center");
+                        }
+                    }
+
+                    if (brebootPC)
+                    {
+                        ShowWindow("MessageBoxDlg", "You need to restart your system before the GPU Ratio setting gets complete. Restart now?", 0);
+                        if (messageboxdlg.ReturnValue() == 1)
+                        {
+                            DoExitWin(2);
+                        }
+                        brebootPC = false;
+                    }
+                }
+                catch
+                {
+                    System.Windows.MessageBox.Show("Load error, Please try again...", "PELRAVEL Command Center");
+                    Mouse.OverrideCursor = null;
+                }
+            }
+
+            // If the user cancels or an error occurs, r is still false.
+            return r;
+        }
+        // ===== Load - Export Function End =====
+
+        // ===== TagButton_ChangeIcon - Export Function Begin =====
+        public void TageButton_ChangePage(TagPage page)
+        {
+            if ((page != TagPage.OCGenie) && (page != TagPage.USB))
+            {
+                apply_combine.SetDefault_Disable(false);
+                apply_combine.SetLoad_Disable(false);
+                apply_combine.SetSave_Disable(false);
+            }
+            switch (page)
+            {
+                case TagPage.CPU1:
+
+                    // Before leaving a page, the expanded "Show all" frequency view
+                    // (bPressStatus[11]) is collapsed and its label reset. Every case in this
+                    // switch repeats this step.
+                    if (bPressStatus[11])
+                    {
+                        bPressStatus[11] = !bPressStatus[11];
+                        Btn_ShowAll_Label.Content = "Show all";
+                        ResetCanvas_CPUFrequency(bPressStatus[11]);
+                    }
+                    // l_CurrentPage holds the order of the pages inside wrapPanel_MainPages. A
+                    // page's index there sets how far the panel is shifted.
+                    CurrentPage = l_CurrentPage[l_CurrentPage.IndexOf(TagPage.CPU1)];
+                    // Only the CPU1 page restarts these timers when it is selected.
+                    DT_AnimationOtherFreq.Start();
+                    DT_SmartFanMode.Start();
+                    DT_AutoFanStart.Start();
+                    // bPressStatus[2] chooses between the two icon layouts. It also chooses which
+                    // page the RAMDisk and USB cases scroll to.
+                    if (bPressStatus[2])
+                        ChangePageIcon(CurrentPage);
+                    else
+                        ChangePageIconForExpansion(CurrentPage);
+                    // Each step moves the panel by half the canvas width. For example, index 2
+                    // with a canvas 800 wide gives Left = -2 * 400 = -800.
+                    Canvas.SetLeft(wrapPanel_MainPages, -l_CurrentPage.IndexOf(TagPage.CPU1) * (canvas_MainPage.ActualWidth / 2));
+                    break;
+                case TagPage.DRAM:
+
+                    if (bPressStatus[11])
+                    {
+                        bPressStatus[11] = !bPressStatus[11];
+                        Btn_ShowAll_Label.Content = "Show all";
+                        ResetCanvas_CPUFrequency(bPressStatus[11]);
+                    }
+                    if (bPressStatus[2])
+                    {
+                        CurrentPage = l_CurrentPage[l_CurrentPage.IndexOf(TagPage.DRAM)];
+                        ChangePageIcon(CurrentPage);
+                        Canvas.SetLeft(wrapPanel_MainPages, -l_CurrentPage.IndexOf(TagPage.DRAM) * (canvas_MainPage.ActualWidth / 2));
+                    }
+                    else
+                    {
+                        CurrentPage = l_CurrentPage[l_CurrentPage.IndexOf(TagPage.DRAM)];
+                        ChangePageIconForExpansion(CurrentPage);
+                        Canvas.SetLeft(wrapPanel_MainPages, -l_CurrentPage.IndexOf(TagPage.DRAM) * (canvas_MainPage.ActualWidth / 2));
+                    }
+                    break;
+                case TagPage.GPU:
+
+                    if (bPressStatus[11])
+                    {
+                        bPressStatus[11] = !bPressStatus[11];
+                        Btn_ShowAll_Label.Content = "Show all";
+                        ResetCanvas_CPUFrequency(bPressStatus[11]);
+                    }
+                    if (bPressStatus[2])
+                    {
+                        CurrentPage = l_CurrentPage[l_CurrentPage.IndexOf(TagPage.GPU)];
+                        ChangePageIcon(CurrentPage);
+                        Canvas.SetLeft(wrapPanel_MainPages, -l_CurrentPage.IndexOf(TagPage.GPU) * (canvas_MainPage.ActualWidth / 2));
+                    }
+                    else
+                    {
+                        CurrentPage = l_CurrentPage[l_CurrentPage.IndexOf(TagPage.DRAM)];
+                        ChangePageIconForExpansion(CurrentPage);
+                        Canvas.SetLeft(wrapPanel_MainPages, -l_CurrentPage.IndexOf(TagPage.DRAM) * (canvas_MainPage.ActualWidth / 2));
+                    }
+                    break;
+                case TagPage.RAMDisk:
+
+                    if (bPressStatus[11])
+                    {
+                        bPressStatus[11] = !bPressStatus[11];
+                        Btn_ShowAll_Label.Content = "Show all";
+                        ResetCanvas_CPUFrequency(bPressStatus[11]);
+                    }
+                    if (bPressStatus[2])
+                    {
+                        CurrentPage = l_CurrentPage[l_CurrentPage.IndexOf(TagPage.RAMDisk)];
+                        ChangePageIcon(CurrentPage);
+                        Canvas.SetLeft(wrapPanel_MainPages, -l_CurrentPage.IndexOf(TagPage.RAMDisk) * (canvas_MainPage.ActualWidth / 2));
+                    }
+                    else
+                    {
+                        // When bPressStatus[2] is not set, bhase decides whether the DRAM page or
+                        // the GPU page is shown in place of RAMDisk.
+                        if (bhase)
+                        {
+                            CurrentPage = l_CurrentPage[l_CurrentPage.IndexOf(TagPage.DRAM)];
+                            ChangePageIconForExpansion(CurrentPage);
+                            Canvas.SetLeft(wrapPanel_MainPages, -l_CurrentPage.IndexOf(TagPage.DRAM) * (canvas_MainPage.ActualWidth / 2));
+                        }
+                        else
+                        {
+                            CurrentPage = l_CurrentPage[l_CurrentPage.IndexOf(TagPage.GPU)];
+                            ChangePageIconForExpansion(CurrentPage);
+                            Canvas.SetLeft(wrapPanel_MainPages, -l_CurrentPage.IndexOf(TagPage.GPU) * (canvas_MainPage.ActualWidth / 2));
+                        }
+                    }
+                    break;
+                case TagPage.OCGenie:
+                    apply_combine.SetDefault_Disable(true);
+                    apply_combine.SetLoad_Disable(true);
+                    apply_combine.SetSave_Disable(true);
+
+                    string sETvalue = "";
+                    CommandCenter.Class.Class_INI class_ini = null;
+                    // The OC Genie state is kept in an INI file, not in the registry. An empty
+                    // Status value means there is no pending change, so there is no prompt and the
+                    // button is left unchanged.
+                    class_ini = new CommandCenter.Class.Class_INI(@"C:\PELRAVEL\Command Center\PELRAVELComm.cfg");
+                    sETvalue = class_ini.IniReadValue("OCGenie", "Status");
+                    if (sETvalue != "")
+                    {
+                        // Any value other than "on" counts as off.
+                        bOCGenieDown = (sETvalue == "on") ? true : false;
+                        bPressStatus[9] = bOCGenieDown;
+                        bPressStatus[9] = !bPressStatus[9];
+                        //change UI button
+                        if (bPressStatus[9])
+                            SetUIBtnStatus(35, 2);
+                        else
+                            SetUIBtnStatus(35, 0);
+                    }
+
+                    if (bPressStatus[11])
+                    {
+                        bPressStatus[11] = !bPressStatus[11];
+                        Btn_ShowAll_Label.Content = "Show all";
+                        ResetCanvas_CPUFrequency(bPressStatus[11]);
+                    }
+                    CurrentPage = l_CurrentPage[l_CurrentPage.IndexOf(TagPage.OCGenie)];
+                    if (bPressStatus[2])
+                        ChangePageIcon(CurrentPage);
+                    else
+                        ChangePageIconForExpansion(CurrentPage);
+                    Canvas.SetLeft(wrapPanel_MainPages, -l_CurrentPage.IndexOf(TagPage.OCGenie) * (canvas_MainPage.ActualWidth / 2));
+                    // A pending Status value triggers a restart prompt. Status is cleared only
+                    // when the user accepts the restart, so declining keeps the prompt for the
+                    // next visit to this page.
+                    if (sETvalue != "")
+                    {
+                        ShowWindow("MessageBoxDlg", "You need to restart your computer before the OC Genie settings get complete. Restart now?", 0);
+                        if (messageboxdlg.ReturnValue() == 1)
+                        {
+                            class_ini.IniWriteValue("OCGenie", "Status", "");
+                            DoExitWin(2);
+                        }
+                    }
+                    break;
+                case TagPage.USB:
+                    apply_combine.SetDefault_Disable(true);
+                    apply_combine.SetLoad_Disable(true);
+                    apply_combine.SetSave_Disable(true);
+
+                    if (bPressStatus[11])
+                    {
+                        bPressStatus[11] = !bPressStatus[11];
+                        Btn_ShowAll_Label.Content = "Show all";
+                        ResetCanvas_CPUFrequency(bPressStatus[11]);
+                    }
+                    CurrentPage = l_CurrentPage[l_CurrentPage.IndexOf(TagPage.USB)];
+                    if (bPressStatus[2])
+                        ChangePageIcon(CurrentPage);
+                    else
+                        ChangePageIconForExpansion(CurrentPage);
+                    // When bPressStatus[2] is not set, the offset is one step further than USB's
+                    // own index. For example, index 4 with width 800 gives -(4 + 1) * 400 = -2000.
+                    Canvas.SetLeft(wrapPanel_MainPages, -(l_CurrentPage.IndexOf(TagPage.USB) + (bPressStatus[2] ? 0 : 1)) * (canvas_MainPage.ActualWidth / 2));
+                    break;
+                default:
+                    break;
+            }
+        }
+        // ===== TagButton_ChangeIcon - Export Function End =====
+
+        // ===== Advance_Click - Export Function Begin =====
+        public void pop_Voltage()
+        {
+            if (!bPressStatus[23])
+            {
+                Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
+
+                Ad_Voltage = new CommandCenter.Advanced.Ad_Voltage(mb);
+                Ad_Voltage.Closed += new System.EventHandler(Ad_Voltage_Closed);
+                Ad_Voltage.Closing += new System.ComponentModel.CancelEventHandler(Ad_Voltage_Closing);
+                bPressStatus[23] = true;
+                // The dialog is shown while hidden, and the main window takes focus again. A timer
+                // with zero interval runs Timer_ShowScrollViewer on the next dispatcher pass.
+                Ad_Voltage.Visibility = System.Windows.Visibility.Hidden;
+                Ad_Voltage.Show();
+                Activate();
+                DT_ShowScrollViewer.Interval = new TimeSpan(0, 0, 0, 0, 0);
+                // A new Tick handler is attached every time the dialog is created, so the handlers
+                // stack up if the dialog is opened more than once.
+                DT_ShowScrollViewer.Tick += new EventHandler(Timer_ShowScrollViewer);
+                DT_ShowScrollViewer.Start();
+            }
+            else
+                Ad_Voltage.Activate();
+
+        }
+
+        /// <summary>
+        /// Each pop_ method sets the wait cursor around a synchronous ShowWindow call and then
+        /// clears it.
+        /// </summary>
+        public void pop_FAN()
         {
             Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
-            ShowWindow("Info_CPU", "", 0);
+            ShowWindow("Ad_Fan", "", 0);
             Mouse.OverrideCursor = null;
         }
 
-        public void pop_Memory()
+        public void pop_DRAM()
         {
             Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
+
+            // A non-modal "Please wait" box stays on screen while the DRAM dialog is built. It is
+            // closed once ShowWindow returns.
             messageboxdlg = new MessageBoxDlg("Please wait...", MOTHERBOARD_VARIABLE.Image_Path, MOTHERBOARD_VARIABLE.image_extension, 3);
             messageboxdlg.Show();
-            ShowWindow("Info_Memory", "", 0);
+            ShowWindow("Ad_DRAM", "", 0);
             messageboxdlg.Close();
-
             Mouse.OverrideCursor = null;
         }
 
-        public void pop_HW()
+        public void pop_Record()
+        {
+            Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
+            ShowWindow("Set_Record", "", 0);
+            Mouse.OverrideCursor = null;
+        }
+
+        /// <summary>
+        /// bPressStatus[27] keeps a single warning dialog. If the existing instance cannot be shown
+        /// (for example, after it was closed), a new one is created and shown instead.
+        /// </summary>
+        public void pop_Warning()
+        {
+            if (!bPressStatus[27])
+            {
+                Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
+                bPressStatus[27] = true;
+                try
+                {
+                    Set_Warning.Show();
+                    // The Closed handler is attached after Show. If Show throws, the catch
+                    // attaches it to the new instance instead, so the old instance is not also
+                    // given this handler.
+                    Set_Warning.Closed += new System.EventHandler(Set_Warning_Closed);
+                    Set_Warning.Owner = this;
+                }
+                catch(Exception)
+                {
+                    Set_Warning = null;
+                    Set_Warning = new CommandCenter.Setting.Set_Warning(mb);
+                    Set_Warning.Closed += new System.EventHandler(Set_Warning_Closed);
+                    Set_Warning.Owner = this;
+                    Set_Warning.Show();
+                }
+                
+            
+                Mouse.OverrideCursor = null;
+            }
+            else
+            {
+                Set_Warning.Activate();
+
+            }
+
+        }
+
+        public void pop_Mobile()
+        {
+            Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
+            ShowWindow("Set_MobileControl", "", 0);
+            Mouse.OverrideCursor = null;
+        }
+        // ===== Advance_Click - Export Function End =====
+
+        // ===== Information_Click - Export Function Begin =====
+        public void pop_Motherboard()
         {
             Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
 
-            ShowWindow("Info_HWMonitor", "", 0);
+            ShowWindow("Info_Mainboard", "", 0);
 
             Mouse.OverrideCursor = null;
-        }
-
-
-        public void pop_LED()
-        {
-            Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
-            ShowWindow("Set_LED", "", 0);
-            Mouse.OverrideCursor = null;
-        }
-
-        // ===== Information_Click - Export Function End =====
-        
-        private void DelayLoading(object sender, EventArgs e)
-        {
-            Class_LogMessage.WriteLog("Delay-start", false);
-            BuildPage_DRAMFreq();
-            Class_LogMessage.WriteLog("DRAMFreq-end", false);
-            // Pumps pending window messages between the slow build steps so the UI keeps
-            // responding. The log line after each step records how far startup has reached.
-            System.Windows.Forms.Application.DoEvents();
-            BuildPage_GPU();
-            Class_LogMessage.WriteLog("GPU-end", false);
-            System.Windows.Forms.Application.DoEvents();
-            BuildPage_RAMDisk();
-            Class_LogMessage.WriteLog("RAMDisk-end", false);
-            System.Windows.Forms.Application.DoEvents();
-            BuildPage_OCGenie();
-            Class_LogMessage.WriteLog("OCGenie-end", false);
-            System.Windows.Forms.Application.DoEvents();
-            // The USB page is built only when bhase is true.
-            if (bhase)
-            {
-                BuildPage_USB();
-                Class_LogMessage.WriteLog("USB-end", false);
-                System.Windows.Forms.Application.DoEvents();
-            }
-            mb.DelayLoading();
-            Class_LogMessage.WriteLog("MBDelay-end", false);
-            System.Windows.Forms.Application.DoEvents();
-
-            // The tray menu offers only Exit. Double-clicking the tray icon restores the window.
-            m_menu = new System.Windows.Forms.ContextMenuStrip();
-
-            ToolStripMenuItem menuExit = new ToolStripMenuItem("Exit", null, new EventHandler(ClickExit_Menu));
-            m_menu.Items.Add(menuExit);
-
-            string BootPath = System.IO.Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
-            trayicon = new System.Windows.Forms.NotifyIcon();
-
-            trayicon.Text = "PELRAVEL Command Center";
-            
-            // The icon is read from the resource embedded in the assembly, so no file next to the
-            // executable is needed.
-            Stream iconStream = System.Windows.Application.GetResourceStream(new System.Uri("pack://application:,,,/CommandCenter;component/CommandCenter.ico")).Stream;
-            trayicon.Icon = new System.Drawing.Icon(iconStream);
-
-            trayicon.ContextMenuStrip = m_menu;
-
-            trayicon.Visible = true;
-            trayicon.DoubleClick += new System.EventHandler(ClickRestore_Menu);
-
-            CommandCenter.Class.Class_MSICPUService PELRAVELService = null;
-            PELRAVELService = new CommandCenter.Class.Class_MSICPUService();
-            string cpuStatus = "";
-            string cpuName = "";
-            string cpuBrandId = "";
-            // The CPU name is filled in through ref parameters. Trim removes padding before the
-            // name is shown in the top label.
-            PELRAVELService.getCPUInfo_Name(ref cpuStatus, ref cpuName, ref cpuBrandId);
-            Top_CPU_Label.Content = "CPU: " + cpuName.Trim();
-
-            // The shared-memory worker starts only after the tray icon and the CPU label exist.
-            bw_SharedMemory.RunWorkerAsync();
-            WifiList wifi = new WifiList();
-            
-            // Set_Warning is created here ahead of time, so pop_Warning can show it without
-            // building it first.
-            Set_Warning = new CommandCenter.Setting.Set_Warning(mb);
-            ReadWarningValue();
-            System.Windows.Forms.Application.DoEvents();
-            autofandlg = new AutoFan(mb, false, this, null);
-
-            // OnGarbageCollection runs on its own thread so this UI handler does not wait for it.
-            Thread m_Thread = new Thread(new ThreadStart(OnGarbageCollection));
-            m_Thread.Start();
-
-            Class_LogMessage.WriteLog("Delay-end", false);
-            DT_DelayLoading.Stop();
-        }
-
-        /// <summary>
-        /// Copies up to the first ten ratios into CurrentSetting. Each index is written only when
-        /// the list has that many entries, so a shorter list leaves the higher slots unchanged, and
-        /// entries past index 9 are ignored. For example, a list of 4 sets slots 0 to 3 only.
-        /// </summary>
-        private void SetTurboRatio_to_CurrentSetting(List<int> TurboRatio)
-        {
-            if (TurboRatio.Count > 0)
-            {
-                CurrentSetting[0] = TurboRatio[0];
-            }
-            if (TurboRatio.Count > 1)
-            {
-                CurrentSetting[1] = TurboRatio[1];
-            }
-            if (TurboRatio.Count > 2)
-            {
-                CurrentSetting[2] = TurboRatio[2];
-            }
-            if (TurboRatio.Count > 3)
-            {
-                CurrentSetting[3] = TurboRatio[3];
-            }
-            if (TurboRatio.Count > 4)
-            {
-                CurrentSetting[4] = TurboRatio[4];
-            }
-            if (TurboRatio.Count > 5)
-            {
-                CurrentSetting[5] = TurboRatio[5];
-            }
-            if (TurboRatio.Count > 6)
-            {
-                CurrentSetting[6] = TurboRatio[6];
-            }
-            if (TurboRatio.Count > 7)
-            {
-                CurrentSetting[7] = TurboRatio[7];
-            }
-            if (TurboRatio.Count > 8)
-            {
-                CurrentSetting[8] = TurboRatio[8];
-            }
-            if (TurboRatio.Count > 9)
-            {
-                CurrentSetting[9] = TurboRatio[9];
-            }
-        }
-        /// <summary>
-        /// Float version of the same copy, with the same limit of ten slots and the same handling
-        /// of short lists.
-        /// </summary>
-        private void SetTurboRatio_to_CurrentSetting(List<float> TurboRatio)
-        {
-            if (TurboRatio.Count > 0)
-            {
-                CurrentSetting[0] = TurboRatio[0];
-            }
-            if (TurboRatio.Count > 1)
-            {
-                CurrentSetting[1] = TurboRatio[1];
-            }
-            if (TurboRatio.Count > 2)
-            {
-                CurrentSetting[2] = TurboRatio[2];
-            }
-            if (TurboRatio.Count > 3)
-            {
-                CurrentSetting[3] = TurboRatio[3];
-            }
-            if (TurboRatio.Count > 4)
-            {
-                CurrentSetting[4] = TurboRatio[4];
-            }
-            if (TurboRatio.Count > 5)
-            {
-                CurrentSetting[5] = TurboRatio[5];
-            }
-            if (TurboRatio.Count > 6)
-            {
-                CurrentSetting[6] = TurboRatio[6];
-            }
-            if (TurboRatio.Count > 7)
-            {
-                CurrentSetting[7] = TurboRatio[7];
-            }
-            if (TurboRatio.Count > 8)
-            {
-                CurrentSetting[8] = TurboRatio[8];
-            }
-            if (TurboRatio.Count > 9)
-            {
-                CurrentSetting[9] = TurboRatio[9];
-            }
-        }
-
-        /// <summary>
-        /// Each pipe message goes to SleepFunction first and then to SaveMessage, always in that
-        /// order.
-        /// </summary>
-        private void PipesMessageHandler(string message)
-        {
-            SleepFunction(message);
-            SaveMessage(message);
         }
     }
 }

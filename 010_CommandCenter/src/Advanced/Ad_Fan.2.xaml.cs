@@ -1,4 +1,3 @@
-// Left out of the build: its other members are built from src/Built/Advanced/Ad_Fan.2.xaml.cs; the members left here stand in Advanced/Ad_Fan.4.cs.
 using System;
 using System.Linq;
 using System.Windows;
@@ -18,307 +17,244 @@ namespace CommandCenter.Advanced
     /// </summary>
     public partial class Ad_Fan : Window
     {
+
         /// <summary>
-        /// for switch  smart fan  or manual fan
+        /// Loads the calibration results into the curve of every fan that is present and spinning.
+        /// Each bsmartNpage flag is set to true for a loaded fan. The view switches to smart mode
+        /// only if the shown page belongs to one of those fans.
         /// </summary>
-        /// <param name="bSmartOrManaul">if true, change to manual fan, or change to smart fan</param>
-        void ChangeFanModeVisible(bool bSmartOrManaul)
+        public void Ad_LoadAutoFan()
         {
-            Image sImage = null;
-            Label sLabel = null;
-            // Stored first so the rest of the window reads the new mode even if a later lookup
-            // fails.
-            bSmart_ManualMode = bSmartOrManaul;
-            if (bSmartOrManaul)
+            // Makes sure ChangeFanModeVisible(false) runs at most once per load, even though each
+            // fan block checks CurrentPage on its own.
+            bool bstart = false;
+            if (sMB.SystemInfor(61, 0) != "")
             {
-                canvas_manual.Visibility = Visibility.Visible;
-                canvas_smart.Visibility = Visibility.Hidden;
+                // Zeroes are written before the speed check, so a fan present on the board but
+                // reading 0 from the monitor keeps all four values at 0 and its curve is not
+                // repositioned.
+                Fan1MinSpeedValue = 0; Fan1sMinSpeedValue = 0;
+                Fan1sMaxSpeedValue = 0; Fan1MaxSpeedValue = 0;
+                if (MOTHERBOARD_Monitor.SYSFan1 > 0)
+                {
+                    // Fills the four points in ascending order: min, second min, second max, max.
+                    sMB.getAutoFan2(61, ref Fan1MinSpeedValue, ref Fan1sMinSpeedValue, ref Fan1sMaxSpeedValue, ref Fan1MaxSpeedValue);
+                    //* smartfan load value
+                    bsmart1page = true;
 
-                //change button location
-                sImage = canvas_fan.FindName("Btn_Default") as Image;
-                // In manual mode Default, Save and Load sit in one row at top 445, at left 253,
-                // 445 and 541. Each label sits 4 px above its image (441) so its text lines up
-                // with the button art.
-                Canvas.SetLeft(sImage, 253);
-                Canvas.SetTop(sImage, 445);
-                sLabel = canvas_fan.FindName("Default") as Label;
-                Canvas.SetLeft(sLabel, 253);
-                Canvas.SetTop(sLabel, 441);
-                sImage = canvas_fan.FindName("Btn_Save") as Image;
-                Canvas.SetLeft(sImage, 445);
-                Canvas.SetTop(sImage, 445);
-                sLabel = canvas_fan.FindName("Save") as Label;
-                Canvas.SetLeft(sLabel, 445);
-                Canvas.SetTop(sLabel, 441);
-                sImage = canvas_fan.FindName("Btn_Load") as Image;
-                Canvas.SetLeft(sImage, 541);
-                Canvas.SetTop(sImage, 445);
-                sLabel = canvas_fan.FindName("Load") as Label;
-                Canvas.SetLeft(sLabel, 541);
-                Canvas.SetTop(sLabel, 441);
-                sImage = canvas_fan.FindName("Image_Fan_SmartMode") as Image;
-                // Mode buttons: the third argument 2 marks the active mode and 0 the inactive one,
-                // so here Manual is highlighted.
-                SetUIBtnStatus(sImage, 2, 0);
-                sImage = canvas_fan.FindName("Image_Fan_ManualMode") as Image;
-                SetUIBtnStatus(sImage, 3, 2);
-                sLabel = canvas_fan.FindName("Image_Fan_SmartMode_Label") as Label;
-                sLabel = canvas_fan.FindName("Image_Fan_ManualMode_Label") as Label;
-                // The background image must change together with the canvas, because each
-                // background is drawn for that layout.
-                Image_bg.Source = new BitmapImage(new Uri(@"Pack://application:,,," + sPath + @"Advanced\Manual Fan_bg.png"));
-                
-            }
-            else //smart fan
-            {
-                canvas_manual.Visibility = Visibility.Hidden;
-                canvas_smart.Visibility = Visibility.Visible;
+                    // Saves the measured values before the curve control is moved, so the stored
+                    // values match what calibration returned, not what the control may adjust.
+                    SaveFan1Value();
 
-                //change button location
-                sImage = canvas_fan.FindName("Btn_Default") as Image;
-                // In smart mode the three buttons stack in one column at left 493, 30 px apart
-                // (405, 435, 465). Labels again sit 4 px higher.
-                Canvas.SetLeft(sImage, 493);
-                Canvas.SetTop(sImage, 405);
-                sLabel = canvas_fan.FindName("Default") as Label;
-                Canvas.SetLeft(sLabel, 493);
-                Canvas.SetTop(sLabel, 401);
-                sImage = canvas_fan.FindName("Btn_Save") as Image;
-                Canvas.SetLeft(sImage, 493);
-                Canvas.SetTop(sImage, 435);
-                sLabel = canvas_fan.FindName("Save") as Label;
-                Canvas.SetLeft(sLabel, 493);
-                Canvas.SetTop(sLabel, 431);
-                sImage = canvas_fan.FindName("Btn_Load") as Image;
-                Canvas.SetLeft(sImage, 493);
-                Canvas.SetTop(sImage, 465);
-                sLabel = canvas_fan.FindName("Load") as Label;
-                Canvas.SetLeft(sLabel, 493);
-                Canvas.SetTop(sLabel, 461);
+                    // The four points of each curve are always placed at 35, 50, 65 and 80, in
+                    // that order. Keep these in step with the other fans, which use the same four
+                    // positions.
+                    sSmartFanControl_sys1.SetPositionForMinValue(35,  Fan1MinSpeedValue, "CPU", true);
+                    sSmartFanControl_sys1.SetPositionForMin_2Value(50, Fan1sMinSpeedValue, "CPU", true);
+                    sSmartFanControl_sys1.SetPositionForMax_2Value(65, Fan1sMaxSpeedValue, "CPU", true);
+                    sSmartFanControl_sys1.SetPositionForMaxValue(80, Fan1MaxSpeedValue, "CPU", true, true);
+                    // Switches to the smart view only when the fan whose page is shown got new
+                    // values, so the fresh curve is visible at once. Other pages keep their
+                    // current mode.
+                    if (CurrentPage == 61) { bstart = true; ChangeFanModeVisible(false); }
+                }
+            }
+            if (sMB.SystemInfor(62, 0) != "")
+            {
+                Fan2MinSpeedValue = 0; Fan2sMinSpeedValue = 0;
+                Fan2sMaxSpeedValue = 0; Fan2MaxSpeedValue = 0;
+                if (MOTHERBOARD_Monitor.SYSFan2 > 0)
+                {
+                    sMB.getAutoFan2(62, ref Fan2MinSpeedValue, ref Fan2sMinSpeedValue, ref Fan2sMaxSpeedValue, ref Fan2MaxSpeedValue);
+                    //* smartfan load value
+                    bsmart2page = true;
+                    SaveFan2Value();
 
-                sImage = canvas_fan.FindName("Image_Fan_SmartMode") as Image;
-                SetUIBtnStatus(sImage, 2, 2);
-                sImage = canvas_fan.FindName("Image_Fan_ManualMode") as Image;
-                SetUIBtnStatus(sImage, 3, 0);
+                    sSmartFanControl_sys2.SetPositionForMinValue(35, Fan2MinSpeedValue, "CPU", true);
+                    sSmartFanControl_sys2.SetPositionForMin_2Value(50, Fan2sMinSpeedValue, "CPU", true);
+                    sSmartFanControl_sys2.SetPositionForMax_2Value(65, Fan2sMaxSpeedValue, "CPU", true);
+                    sSmartFanControl_sys2.SetPositionForMaxValue(80, Fan2MaxSpeedValue, "CPU", true, true);
+                    if (CurrentPage == 62)
+                    {
+                        if (!bstart)
+                        {
+                            bstart = true; 
+                            ChangeFanModeVisible(false);
+                        }
+                    }
+                }
+            }
+            if (sMB.SystemInfor(63, 0) != "")
+            {
+                Fan3MinSpeedValue = 0; Fan3sMinSpeedValue = 0;
+                Fan3sMaxSpeedValue = 0; Fan3MaxSpeedValue = 0;
+                if (MOTHERBOARD_Monitor.SYSFan3 > 0)
+                {
+                    sMB.getAutoFan2(63, ref Fan3MinSpeedValue, ref Fan3sMinSpeedValue, ref Fan3sMaxSpeedValue, ref Fan3MaxSpeedValue);
+                    //* smartfan load value
+                    bsmart3page = true;
 
-                sLabel = canvas_fan.FindName("Image_Fan_SmartMode_Label") as Label;
-                sLabel = canvas_fan.FindName("Image_Fan_ManualMode_Label") as Label;
-                Image_bg.Source = new BitmapImage(new Uri(@"Pack://application:,,," + sPath + @"Advanced\Smart Fan_bg.png"));
-            }
-            // Runs in both modes so the control for defaultSystemFan always matches the mode just
-            // chosen.
-            ShowCurrentSmartFanControl(defaultSystemFan);
-        }
+                    SaveFan3Value();
 
-        /// <summary>
-        /// Pages 61 to 68 are the manual pages of fans 1 to 8, numbered the same as the SystemInfor
-        /// entries. On any other page Apply is left as it was.
-        /// </summary>
-        private void Canvas_MouseUp(object sender, MouseButtonEventArgs e)
-       {
-            Image sImage;
-            if (CurrentPage == 61)
-            {
-                sImage = null;
-                sImage = canvas_fan.FindName("Btn_Apply") as Image;
-                // Apply is enabled only after the current fan's manual point has been moved. The
-                // image shows state 0 when enabled and 3 when not; the label and image must stay
-                // in step.
-                Btn_Apply_Label.IsEnabled = manualcircle_Fan1.getbMove();
-                SetUIBtnStatus(sImage, 4, manualcircle_Fan1.getbMove() ? 0 : 3);
+                    sSmartFanControl_sys3.SetPositionForMinValue(35, Fan3MinSpeedValue, "CPU", true);
+                    sSmartFanControl_sys3.SetPositionForMin_2Value(50, Fan3sMinSpeedValue, "CPU", true);
+                    sSmartFanControl_sys3.SetPositionForMax_2Value(65, Fan3sMaxSpeedValue, "CPU", true);
+                    sSmartFanControl_sys3.SetPositionForMaxValue(80, Fan3MaxSpeedValue, "CPU", true, true);
+                    if (CurrentPage == 63)
+                    {
+                        if (!bstart)
+                        {
+                            bstart = true;
+                            ChangeFanModeVisible(false);
+                        }
+                    }
+                }
             }
-            if (CurrentPage == 62)
+            if (sMB.SystemInfor(64, 0) != "")
             {
-                sImage = null;
-                sImage = canvas_fan.FindName("Btn_Apply") as Image;
-                Btn_Apply_Label.IsEnabled = manualcircle_Fan2.getbMove();
-                SetUIBtnStatus(sImage, 4, manualcircle_Fan2.getbMove() ? 0 : 3);
-            }
-            if (CurrentPage == 63)
-            {
-                sImage = null;
-                sImage = canvas_fan.FindName("Btn_Apply") as Image;
-                Btn_Apply_Label.IsEnabled = manualcircle_Fan3.getbMove();
-                SetUIBtnStatus(sImage, 4, manualcircle_Fan3.getbMove() ? 0 : 3);
-            }
-            if (CurrentPage == 64)
-            {
-                sImage = null;
-                sImage = canvas_fan.FindName("Btn_Apply") as Image;
-                Btn_Apply_Label.IsEnabled = manualcircle_Fan4.getbMove();
-                SetUIBtnStatus(sImage, 4, manualcircle_Fan4.getbMove() ? 0 : 3);
-            }
-            if (CurrentPage == 65)
-            {
-                sImage = null;
-                sImage = canvas_fan.FindName("Btn_Apply") as Image;
-                Btn_Apply_Label.IsEnabled = manualcircle_Fan5.getbMove();
-                SetUIBtnStatus(sImage, 4, manualcircle_Fan5.getbMove() ? 0 : 3);
-            }
-            if (CurrentPage == 66)
-            {
-                sImage = null;
-                sImage = canvas_fan.FindName("Btn_Apply") as Image;
-                Btn_Apply_Label.IsEnabled = manualcircle_Fan6.getbMove();
-                SetUIBtnStatus(sImage, 4, manualcircle_Fan6.getbMove() ? 0 : 3);
-            }
-            if (CurrentPage == 67)
-            {
-                sImage = null;
-                sImage = canvas_fan.FindName("Btn_Apply") as Image;
-                Btn_Apply_Label.IsEnabled = manualcircle_Fan7.getbMove();
-                SetUIBtnStatus(sImage, 4, manualcircle_Fan7.getbMove() ? 0 : 3);
-            }
-            if (CurrentPage == 68)
-            {
-                sImage = null;
-                sImage = canvas_fan.FindName("Btn_Apply") as Image;
-                Btn_Apply_Label.IsEnabled = manualcircle_Fan8.getbMove();
-                SetUIBtnStatus(sImage, 4, manualcircle_Fan8.getbMove() ? 0 : 3);
-            }
-        }
+                // A fan 4 reported as "OPT fan 1" is left out of automatic calibration: its values
+                // are neither cleared nor reloaded.
+                if (sMB.SystemInfor(64, 0) != "OPT fan 1")
+                {
+                    Fan4MinSpeedValue = 0; Fan4sMinSpeedValue = 0;
+                    Fan4sMaxSpeedValue = 0; Fan4MaxSpeedValue = 0;
+                    if (MOTHERBOARD_Monitor.SYSFan4 > 0)
+                    {
+                        sMB.getAutoFan2(64, ref Fan4MinSpeedValue, ref Fan4sMinSpeedValue, ref Fan4sMaxSpeedValue, ref Fan4MaxSpeedValue);
+                        //* smartfan load value
+                        bsmart4page = true;
 
-        /// <summary>
-        /// Highlights the tab of fanID and resets the other tabs. When bMouseLeave is false, the
-        /// current mode layout is applied again first, which also refreshes the visible smart-fan
-        /// control.
-        /// </summary>
-        void ChangeSystemFanTagButton(SystemFanID fanID, bool bMouseLeave=false)
-        {
-            if (!bMouseLeave)
-            {
-                ChangeFanModeVisible(bSmart_ManualMode);
-            }
-            switch (fanID)
-            {
-                // A tab is only touched when its fan is reported present (non-empty name). Fans 5
-                // to 8 also need their 55 to 58 entry to be empty. State 2 marks the selected tab
-                // and 0 the others. A fanID outside these cases leaves every tab as it was.
-                case SystemFanID.SystemFan1:
-                    if (sMB.SystemInfor(61, 0) != "") SetUIBtnStatus(I_sysfan1, 1, 2);
-                    if (sMB.SystemInfor(62, 0) != "") SetUIBtnStatus(I_sysfan2, 1, 0);
-                    if (sMB.SystemInfor(63, 0) != "") SetUIBtnStatus(I_sysfan3, 1, 0);
-                    if (sMB.SystemInfor(64, 0) != "") SetUIBtnStatus(I_sysfan4, 1, 0);
-                    if (sMB.SystemInfor(65, 0) != "" && sMB.SystemInfor(55, 0) == "") SetUIBtnStatus(I_sysfan5, 1, 0);
-                    if (sMB.SystemInfor(66, 0) != "" && sMB.SystemInfor(56, 0) == "") SetUIBtnStatus(I_sysfan6, 1, 0);
-                    if (sMB.SystemInfor(67, 0) != "" && sMB.SystemInfor(57, 0) == "") SetUIBtnStatus(I_sysfan7, 1, 0);
-                    if (sMB.SystemInfor(68, 0) != "" && sMB.SystemInfor(58, 0) == "") SetUIBtnStatus(I_sysfan8, 1, 0);
-                    break;
-                case SystemFanID.SystemFan2:
-                    if (sMB.SystemInfor(61, 0) != "") SetUIBtnStatus(I_sysfan1, 1, 0);
-                    if (sMB.SystemInfor(62, 0) != "") SetUIBtnStatus(I_sysfan2, 1, 2);
-                    if (sMB.SystemInfor(63, 0) != "") SetUIBtnStatus(I_sysfan3, 1, 0);
-                    if (sMB.SystemInfor(64, 0) != "") SetUIBtnStatus(I_sysfan4, 1, 0);
-                    if (sMB.SystemInfor(65, 0) != "" && sMB.SystemInfor(55, 0) == "") SetUIBtnStatus(I_sysfan5, 1, 0);
-                    if (sMB.SystemInfor(66, 0) != "" && sMB.SystemInfor(56, 0) == "") SetUIBtnStatus(I_sysfan6, 1, 0);
-                    if (sMB.SystemInfor(67, 0) != "" && sMB.SystemInfor(57, 0) == "") SetUIBtnStatus(I_sysfan7, 1, 0);
-                    if (sMB.SystemInfor(68, 0) != "" && sMB.SystemInfor(58, 0) == "") SetUIBtnStatus(I_sysfan8, 1, 0);
-                    break;
-                case SystemFanID.SystemFan3:
-                    if (sMB.SystemInfor(61, 0) != "") SetUIBtnStatus(I_sysfan1, 1, 0);
-                    if (sMB.SystemInfor(62, 0) != "") SetUIBtnStatus(I_sysfan2, 1, 0);
-                    if (sMB.SystemInfor(63, 0) != "") SetUIBtnStatus(I_sysfan3, 1, 2);
-                    if (sMB.SystemInfor(64, 0) != "") SetUIBtnStatus(I_sysfan4, 1, 0);
-                    if (sMB.SystemInfor(65, 0) != "" && sMB.SystemInfor(55, 0) == "") SetUIBtnStatus(I_sysfan5, 1, 0);
-                    if (sMB.SystemInfor(66, 0) != "" && sMB.SystemInfor(56, 0) == "") SetUIBtnStatus(I_sysfan6, 1, 0);
-                    if (sMB.SystemInfor(67, 0) != "" && sMB.SystemInfor(57, 0) == "") SetUIBtnStatus(I_sysfan7, 1, 0);
-                    if (sMB.SystemInfor(68, 0) != "" && sMB.SystemInfor(58, 0) == "") SetUIBtnStatus(I_sysfan8, 1, 0);
-                    break;
-                case SystemFanID.SystemFan4:
-                    if (sMB.SystemInfor(61, 0) != "") SetUIBtnStatus(I_sysfan1, 1, 0);
-                    if (sMB.SystemInfor(62, 0) != "") SetUIBtnStatus(I_sysfan2, 1, 0);
-                    if (sMB.SystemInfor(63, 0) != "") SetUIBtnStatus(I_sysfan3, 1, 0);
-                    if (sMB.SystemInfor(64, 0) != "") SetUIBtnStatus(I_sysfan4, 1, 2);
-                    if (sMB.SystemInfor(65, 0) != "" && sMB.SystemInfor(55, 0) == "") SetUIBtnStatus(I_sysfan5, 1, 0);
-                    if (sMB.SystemInfor(66, 0) != "" && sMB.SystemInfor(56, 0) == "") SetUIBtnStatus(I_sysfan6, 1, 0);
-                    if (sMB.SystemInfor(67, 0) != "" && sMB.SystemInfor(57, 0) == "") SetUIBtnStatus(I_sysfan7, 1, 0);
-                    if (sMB.SystemInfor(68, 0) != "" && sMB.SystemInfor(58, 0) == "") SetUIBtnStatus(I_sysfan8, 1, 0);
-                    break;
-                case SystemFanID.SystemFan5:
-                    if (sMB.SystemInfor(61, 0) != "") SetUIBtnStatus(I_sysfan1, 1, 0);
-                    if (sMB.SystemInfor(62, 0) != "") SetUIBtnStatus(I_sysfan2, 1, 0);
-                    if (sMB.SystemInfor(63, 0) != "") SetUIBtnStatus(I_sysfan3, 1, 0);
-                    if (sMB.SystemInfor(64, 0) != "") SetUIBtnStatus(I_sysfan4, 1, 0);
-                    if (sMB.SystemInfor(65, 0) != "" && sMB.SystemInfor(55, 0) == "") SetUIBtnStatus(I_sysfan5, 1, 2);
-                    if (sMB.SystemInfor(66, 0) != "" && sMB.SystemInfor(56, 0) == "") SetUIBtnStatus(I_sysfan6, 1, 0);
-                    if (sMB.SystemInfor(67, 0) != "" && sMB.SystemInfor(57, 0) == "") SetUIBtnStatus(I_sysfan7, 1, 0);
-                    if (sMB.SystemInfor(68, 0) != "" && sMB.SystemInfor(58, 0) == "") SetUIBtnStatus(I_sysfan8, 1, 0);
-                    break;
-                case SystemFanID.SystemFan6:
-                    if (sMB.SystemInfor(61, 0) != "") SetUIBtnStatus(I_sysfan1, 1, 0);
-                    if (sMB.SystemInfor(62, 0) != "") SetUIBtnStatus(I_sysfan2, 1, 0);
-                    if (sMB.SystemInfor(63, 0) != "") SetUIBtnStatus(I_sysfan3, 1, 0);
-                    if (sMB.SystemInfor(64, 0) != "") SetUIBtnStatus(I_sysfan4, 1, 0);
-                    if (sMB.SystemInfor(65, 0) != "" && sMB.SystemInfor(55, 0) == "") SetUIBtnStatus(I_sysfan5, 1, 0);
-                    if (sMB.SystemInfor(66, 0) != "" && sMB.SystemInfor(56, 0) == "") SetUIBtnStatus(I_sysfan6, 1, 2);
-                    if (sMB.SystemInfor(67, 0) != "" && sMB.SystemInfor(57, 0) == "") SetUIBtnStatus(I_sysfan7, 1, 0);
-                    if (sMB.SystemInfor(68, 0) != "" && sMB.SystemInfor(58, 0) == "") SetUIBtnStatus(I_sysfan8, 1, 0);
-                    break;
-                case SystemFanID.SystemFan7:
-                    if (sMB.SystemInfor(61, 0) != "") SetUIBtnStatus(I_sysfan1, 1, 0);
-                    if (sMB.SystemInfor(62, 0) != "") SetUIBtnStatus(I_sysfan2, 1, 0);
-                    if (sMB.SystemInfor(63, 0) != "") SetUIBtnStatus(I_sysfan3, 1, 0);
-                    if (sMB.SystemInfor(64, 0) != "") SetUIBtnStatus(I_sysfan4, 1, 0);
-                    if (sMB.SystemInfor(65, 0) != "" && sMB.SystemInfor(55, 0) == "") SetUIBtnStatus(I_sysfan5, 1, 0);
-                    if (sMB.SystemInfor(66, 0) != "" && sMB.SystemInfor(56, 0) == "") SetUIBtnStatus(I_sysfan6, 1, 0);
-                    if (sMB.SystemInfor(67, 0) != "" && sMB.SystemInfor(57, 0) == "") SetUIBtnStatus(I_sysfan7, 1, 2);
-                    if (sMB.SystemInfor(68, 0) != "" && sMB.SystemInfor(58, 0) == "") SetUIBtnStatus(I_sysfan8, 1, 0);
-                    break;
-                case SystemFanID.SystemFan8:
-                    if (sMB.SystemInfor(61, 0) != "") SetUIBtnStatus(I_sysfan1, 1, 0);
-                    if (sMB.SystemInfor(62, 0) != "") SetUIBtnStatus(I_sysfan2, 1, 0);
-                    if (sMB.SystemInfor(63, 0) != "") SetUIBtnStatus(I_sysfan3, 1, 0);
-                    if (sMB.SystemInfor(64, 0) != "") SetUIBtnStatus(I_sysfan4, 1, 0);
-                    if (sMB.SystemInfor(65, 0) != "" && sMB.SystemInfor(55, 0) == "") SetUIBtnStatus(I_sysfan5, 1, 0);
-                    if (sMB.SystemInfor(66, 0) != "" && sMB.SystemInfor(56, 0) == "") SetUIBtnStatus(I_sysfan6, 1, 0);
-                    if (sMB.SystemInfor(67, 0) != "" && sMB.SystemInfor(57, 0) == "") SetUIBtnStatus(I_sysfan7, 1, 0);
-                    if (sMB.SystemInfor(68, 0) != "" && sMB.SystemInfor(58, 0) == "") SetUIBtnStatus(I_sysfan8, 1, 2);
-                    break;
-            }
-        }
+                        SaveFan4Value();
 
-        /// <summary>
-        /// Tick handler of DT_AutoFanStart. It waits for calibration to report that it has started.
-        /// </summary>
-        private void Timer_AutoFanStart ( object sender, EventArgs e )
-        {
-            Class_INI ini = new Class_INI(@MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\PELRAVELSuperIO.cfg");
-            // Polls on every tick until SYSAutoFanStart returns true. Only then are both timers
-            // stopped, so fan speed display and this poll stay paused while calibration runs.
-            if (autofandlg.SYSAutoFanStart())
-            {
-                DT_AutoFanStart.Stop();
-                DT_ShowFanSpeed.Stop();
+                        sSmartFanControl_sys4.SetPositionForMinValue(35, Fan4MinSpeedValue, "CPU", true);
+                        sSmartFanControl_sys4.SetPositionForMin_2Value(50, Fan4sMinSpeedValue, "CPU", true);
+                        sSmartFanControl_sys4.SetPositionForMax_2Value(65, Fan4sMaxSpeedValue, "CPU", true);
+                        sSmartFanControl_sys4.SetPositionForMaxValue(80, Fan4MaxSpeedValue, "CPU", true, true);
+                        if (CurrentPage == 64)
+                        {
+                            if (!bstart)
+                            {
+                                bstart = true;
+                                ChangeFanModeVisible(false);
+                            }
+                        }
+                    }
+                }
             }
-        }
+            // Fans 5 to 8 also need their matching 55 to 58 entry to be empty. This is the same
+            // rule ChangeSystemFanTagButton uses to decide whether their tabs are shown.
+            if (sMB.SystemInfor(65, 0) != "" && sMB.SystemInfor(55, 0) == "")
+            {
+                // A fan 5 reported as "OPT fan 2" is left out the same way as "OPT fan 1" for fan
+                // 4.
+                if (sMB.SystemInfor(65, 0) != "OPT fan 2")
+                {
+                    Fan5MinSpeedValue = 0; Fan5sMinSpeedValue = 0;
+                    Fan5sMaxSpeedValue = 0; Fan5MaxSpeedValue = 0;
+                    if (MOTHERBOARD_Monitor.SYSFan5 > 0)
+                    {
+                        sMB.getAutoFan2(65, ref Fan5MinSpeedValue, ref Fan5sMinSpeedValue, ref Fan5sMaxSpeedValue, ref Fan5MaxSpeedValue);
+                        //* smartfan load value
+                        bsmart5page = true;
 
-        /// <summary>
-        /// Finishes automatic calibration: waits, loads the results into every fan's curve, closes
-        /// the dialog and restores the cursor, then resumes the timers and clears bSetAutoFan.
-        /// </summary>
-        public void Ad_AutoFan()
-        {
-            // Runs only when setAutoFanEnd reports true. Otherwise nothing here changes: the
-            // calibration dialog stays open, the cursor override stays, the timers stay stopped
-            // and bSetAutoFan keeps its value.
-            if( sMB.setAutoFanEnd())
-            {
-                // Blocks the calling thread for 5000 ms before the calibration results are read;
-                // Join on the current thread with a timeout only waits out the timeout and returns
-                // false.
-                System.Threading.Thread.CurrentThread.Join(5000);
-                // Loads the measured points before the dialog is closed and the cursor is
-                // restored, so the curves already hold the new values when the window becomes
-                // usable again.
-                Ad_LoadAutoFan();
-                if(autofandlg != null) autofandlg.Close();
-                Image_Hidden.Visibility = Visibility.Hidden;
-                Mouse.OverrideCursor = null;
-                // Restarts both timers that Timer_AutoFanStart stopped when calibration began.
-                DT_ShowFanSpeed.Start();
-                DT_AutoFanStart.Start();
-                MOTHERBOARD_VARIABLE.bSetAutoFan = false;
+                        SaveFan5Value();
+
+                        sSmartFanControl_sys5.SetPositionForMinValue(35, Fan5MinSpeedValue, "CPU", true);
+                        sSmartFanControl_sys5.SetPositionForMin_2Value(50, Fan5sMinSpeedValue, "CPU", true);
+                        sSmartFanControl_sys5.SetPositionForMax_2Value(65, Fan5sMaxSpeedValue, "CPU", true);
+                        sSmartFanControl_sys5.SetPositionForMaxValue(80, Fan5MaxSpeedValue, "CPU", true, true);
+                        if (CurrentPage == 65)
+                        {
+                            if (!bstart)
+                            {
+                                bstart = true;
+                                ChangeFanModeVisible(false);
+                            }
+                        }
+                    }
+                }
             }
+            if (sMB.SystemInfor(66, 0) != "" && sMB.SystemInfor(56, 0) == "")
+            {
+                Fan6MinSpeedValue = 0; Fan6sMinSpeedValue = 0;
+                Fan6sMaxSpeedValue = 0; Fan6MaxSpeedValue = 0;
+                if (MOTHERBOARD_Monitor.SYSFan6 > 0)
+                {
+                    sMB.getAutoFan2(66, ref Fan6MinSpeedValue, ref Fan6sMinSpeedValue, ref Fan6sMaxSpeedValue, ref Fan6MaxSpeedValue);
+                    //* smartfan load value
+                    bsmart6page = true;
+
+                    SaveFan6Value();
+
+                    sSmartFanControl_sys6.SetPositionForMinValue(35, Fan6MinSpeedValue, "CPU", true);
+                    sSmartFanControl_sys6.SetPositionForMin_2Value(50, Fan6sMinSpeedValue, "CPU", true);
+                    sSmartFanControl_sys6.SetPositionForMax_2Value(65, Fan6sMaxSpeedValue, "CPU", true);
+                    sSmartFanControl_sys6.SetPositionForMaxValue(80, Fan6MaxSpeedValue, "CPU", true, true);
+                    if (CurrentPage == 66)
+                    {
+                        if (!bstart)
+                        {
+                            bstart = true;
+                            ChangeFanModeVisible(false);
+                        }
+                    }
+                }
+            }
+            if (sMB.SystemInfor(67, 0) != "" && sMB.SystemInfor(57, 0) == "")
+            {
+                Fan7MinSpeedValue = 0; Fan7sMinSpeedValue = 0;
+                Fan7sMaxSpeedValue = 0; Fan7MaxSpeedValue = 0;
+                if (MOTHERBOARD_Monitor.SYSFan7 > 0)
+                {
+                    sMB.getAutoFan2(67, ref Fan7MinSpeedValue, ref Fan7sMinSpeedValue, ref Fan7sMaxSpeedValue, ref Fan7MaxSpeedValue);
+                    //* smartfan load value
+                    bsmart7page = true;
+
+                    SaveFan7Value();
+
+                    sSmartFanControl_sys7.SetPositionForMinValue(35, Fan7MinSpeedValue, "CPU", true);
+                    sSmartFanControl_sys7.SetPositionForMin_2Value(50, Fan7sMinSpeedValue, "CPU", true);
+                    sSmartFanControl_sys7.SetPositionForMax_2Value(65, Fan7sMaxSpeedValue, "CPU", true);
+                    sSmartFanControl_sys7.SetPositionForMaxValue(80, Fan7MaxSpeedValue, "CPU", true, true);
+                    if (CurrentPage == 67)
+                    {
+                        if (!bstart)
+                        {
+                            bstart = true;
+                            ChangeFanModeVisible(false);
+                        }
+                    }
+                }
+            }
+            if (sMB.SystemInfor(68, 0) != "" && sMB.SystemInfor(58, 0) == "")
+            {
+                Fan8MinSpeedValue = 0; Fan8sMinSpeedValue = 0;
+                Fan8sMaxSpeedValue = 0; Fan8MaxSpeedValue = 0;
+                if (MOTHERBOARD_Monitor.SYSFan8 > 0)
+                {
+                    sMB.getAutoFan2(68, ref Fan8MinSpeedValue, ref Fan8sMinSpeedValue, ref Fan8sMaxSpeedValue, ref Fan8MaxSpeedValue);
+                   //* smartfan load value
+                    bsmart8page = true;
+
+                    SaveFan8Value();
+
+                    sSmartFanControl_sys8.SetPositionForMinValue(35, Fan8MinSpeedValue, "CPU", true);
+                    sSmartFanControl_sys8.SetPositionForMin_2Value(50, Fan8sMinSpeedValue, "CPU", true);
+                    sSmartFanControl_sys8.SetPositionForMax_2Value(65, Fan8sMaxSpeedValue, "CPU", true);
+                    sSmartFanControl_sys8.SetPositionForMaxValue(80, Fan8MaxSpeedValue, "CPU", true, true);
+                    if (CurrentPage == 68)
+                    {
+                        if (!bstart)
+                        {
+                            bstart = true;
+                            ChangeFanModeVisible(false);
+                        }
+                    }
+                }
+
+            }
+            // Cleared on every call, even when no fan was present or all speeds read 0.
+            MOTHERBOARD_VARIABLE.bSetSysAutoFan = false;
         }
     }
 }

@@ -1,4 +1,3 @@
-// Left out of the build: its constructor is built from src/Built/Toolkit/Tagbutton_combine.xaml.cs; the fields, SetPress and the click handlers left here stand in Toolkit/TagButton_Combine.2.xaml.cs.
 using System;
 using System.Windows;
 using System.Windows.Markup;
@@ -13,97 +12,43 @@ namespace CommandCenter.Toolkit
     public partial class TagButton_Combine : UserControl
     {
         /// <summary>
-        /// Kept as object and cast on each click; when it is not a MainWindow, a click moves only
-        /// the highlight and no page changes.
+        /// Tabs are stacked in the order CPU, DRAM, IGP, then the optional fourth one.
         /// </summary>
-        private object main;
+        public TagButton_Combine(object _main, CommandCenter.MB.Mainboard sMB)
+        {
+            this.InitializeComponent();
+            pagenow = TagPage.CPU1;
+            main = _main;
+            t1 = new TagButton((string)this.FindResource("m_CPU"));
+            t1.SetStyle(Application.Current.FindResource("Text_TagBtn_Title") as Style);
+            t1.MouseLeftButtonUp += new MouseButtonEventHandler(t1_MouseLeftButtonUp);
+            this.stack.Children.Add(t1);
 
-        private TagPage pagenow;
 
-        private TagButton t1 = null;
+            t2 = new TagButton((string)this.FindResource("m_DRAM"));
+            t2.SetStyle(Application.Current.FindResource("Text_TagBtn_Title") as Style);
+            t2.MouseLeftButtonUp += new MouseButtonEventHandler(t2_MouseLeftButtonUp);
+            this.stack.Children.Add(t2);
+            t3 = new TagButton((string)this.FindResource("m_IGP"));
+            t3.SetStyle(Application.Current.FindResource("Text_TagBtn_Title") as Style);
+            t3.MouseLeftButtonUp += new MouseButtonEventHandler(t3_MouseLeftButtonUp);
+            this.stack.Children.Add(t3);
 
-        private TagButton t2 = null;
-
-        private TagButton t3 = null;
-
-        private TagButton t4 = null;
-
-        /// <summary>
-        /// Marks one tab as selected and clears the others. All three CPU pages light the first
-        /// tab; a TagPage value not listed leaves every tab unchanged.
-        /// </summary>
-        public void SetPress(TagPage page) {
-            switch (page)
+            // The fourth tab is created only when SystemInfor(77, 0) returns non-blank text;
+            // otherwise t4 stays null and SetPress skips it where it checks.
+            if (!String.IsNullOrWhiteSpace(sMB.SystemInfor(77, 0)))
             {
-                case TagPage.CPU1:
-                    t1.SetPressed(true);
-                    t2.SetPressed(false);
-                    t3.SetPressed(false);
-                    if (t4 != null) t4.SetPressed(false);
-                    break;
-                case TagPage.CPU2:
-                t1.SetPressed(true);
-                    t2.SetPressed(false);
-                    t3.SetPressed(false);
-                    if (t4 != null) t4.SetPressed(false);
-                    break;
-                case TagPage.CPU3:
-                t1.SetPressed(true);
-                    t2.SetPressed(false);
-                    t3.SetPressed(false);
-                    if (t4 != null) t4.SetPressed(false);
-                    break;
-                case TagPage.DRAM:
-                t1.SetPressed(false);
-                    t2.SetPressed(true);
-                    t3.SetPressed(false);
-                    if (t4 != null) t4.SetPressed(false);
-                    break;
-                case TagPage.GPU:
-                t1.SetPressed(false);
-                    t2.SetPressed(false);
-                    t3.SetPressed(true);
-                    if (t4 != null) t4.SetPressed(false);
-                    break;
-                case TagPage.OCGenie:
-                t1.SetPressed(false);
-                    t2.SetPressed(false);
-                    t3.SetPressed(false);
-                    t4.SetPressed(true);
-                    break;
+                t4 = new TagButton(MOTHERBOARD_VARIABLE.GameBoost_Name);
+
+                t4.SetStyle((Style)this.FindResource("GAMEBOOST_TagBtn_Title"));
+                t4.MouseLeftButtonUp += new MouseButtonEventHandler(t4_MouseLeftButtonUp);
+                this.stack.Children.Add(t4);
             }
-        }
 
-        /// <summary>
-        /// Attached to the TagButton, so it runs after the TextBlock's own mouse-up handler and its
-        /// SetPress overrides that look. The page switch is requested before the highlight moves.
-        /// </summary>
-        private void t1_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
-        {
-            MainWindow _main = main as MainWindow;
-            if (_main != null) _main.TageButton_ChangePage(TagPage.CPU1);
-            this.SetPress(TagPage.CPU1);
-        }
 
-        private void t2_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
-        {
-            MainWindow _main = main as MainWindow;
-            if (_main != null) _main.TageButton_ChangePage(TagPage.DRAM);
-            this.SetPress(TagPage.DRAM);
-        }
 
-        private void t3_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
-        {
-            MainWindow _main = main as MainWindow;
-            if (_main != null) _main.TageButton_ChangePage(TagPage.GPU);
-            this.SetPress(TagPage.GPU);
-        }
 
-        private void t4_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
-        {
-            MainWindow _main = main as MainWindow;
-            if (_main != null) _main.TageButton_ChangePage(TagPage.OCGenie);
-            this.SetPress(TagPage.OCGenie);
+            this.SetPress(pagenow);
         }
     }
 }
