@@ -41,7 +41,8 @@ namespace QUALETRO.Device
                 foreach (string[] fields in File.ReadAllLines(MountsFile).Select(l => l.Split(' ')).Where(f => f.Length >= 3))
                 {
                     string mountPoint = fields[1].Replace("\\040", " ");
-                    if (!mountPoint.StartsWith(MediaFolder + "/", StringComparison.Ordinal))
+                    // The recorder's network shares are mounted under the media folder's "net" folder: not drives.
+                    if (!mountPoint.StartsWith(MediaFolder + "/", StringComparison.Ordinal) || mountPoint.StartsWith(MediaFolder + "/net/", StringComparison.Ordinal))
                     {
                         continue;
                     }

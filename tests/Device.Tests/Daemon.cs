@@ -49,6 +49,7 @@ namespace Device.Tests
             startInfo.EnvironmentVariables["XMSL_STATE_FILE"] = StateFile;
             startInfo.EnvironmentVariables["XMSL_BUTTONS"] = ButtonsFile;
             startInfo.EnvironmentVariables["PATH"] = Path.Combine(Root, "bin") + ":" + Path.GetFullPath(Path.Combine(device, "../../../../stubs/connmanctl")) + ":"
+                + Path.GetFullPath(Path.Combine(device, "../../../../stubs/cifs")) + ":"
                 + startInfo.EnvironmentVariables["PATH"];
             startInfo.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libptyline.so");
             startInfo.EnvironmentVariables.Remove("NOTIFY_SOCKET");

@@ -353,6 +353,46 @@ namespace Device.Tests
             Assert.Equal(new[] { "set-timezone Europe/Paris", "set-ntp false", "set-ntp true", "show --property=NTP --value" }, File.ReadAllLines(log));
         }
 
+        /// <summary>
+        /// Job 6: credentials for a share the file server stand-in (stubs/cifs) holds make it a mounted network storage, a
+        /// recorder whose destination is that share writes its file into the share, and the share is unmounted with it.
+        /// </summary>
+        [Fact]
+        public void RecorderWritesIntoTheNetworkShare()
+        {
+            const string share = "//127.0.0.1/recordings";
+            string shareFolder = Path.Combine(fixture.Daemon.Root, "srv/smb/127.0.0.1/recordings");
+            Directory.CreateDirectory(shareFolder);
+            File.WriteAllText(shareFolder + ".users", "recorder:secret\n");
+            var extraData = new SettingsExtraData();
+            extraData.NetworkShareCredentials.Add(share, new Credentials { UserName = "recorder", Password = "secret" });
+            Settings settings = device.GetSettings();
+            settings.Pipeline = EncoderPipeline(0, "sharetest", out _);
+            var recorder = new Recorder();
+            recorder.Settings.RecordingPath = share;
+            recorder.Settings.FileNamePrefix = "share";
+            recorder.Settings.UserAction = UserAction.Start;
+            settings.Pipeline.Modules.Add(recorder);
+            settings.Pipeline.Connect(settings.Pipeline.Modules.OfType<Encoder>().Single(), recorder);
+            Apply(settings, extraData);
+
+            var storages = device.GetInformation().StoragesInformation;
+            Assert.Contains(storages, s => s.Id == share && s.Type == StorageType.Network && s.CredentialsSet && s.IsMounted);
+            Assert.DoesNotContain(storages, s => s.Type == StorageType.Removable && s.Id != "USBKEY");
+            Assert.True(Daemon.WaitFor(() => Directory.GetFiles(shareFolder, "share_*.mp4").Length == 1, Wait), fixture.Daemon.Output);
+
+            settings = device.GetSettings();
+            settings.Pipeline = new Pipeline();
+            Apply(settings);
+            // The share is unmounted once the recorder has closed its file.
+            Assert.True(Daemon.WaitFor(() => device.GetInformation().StoragesInformation.Any(s => s.Id == share && !s.IsMounted), Wait), fixture.Daemon.Output);
+            Assert.DoesNotContain(File.ReadAllLines("/proc/mounts"), l => l.StartsWith(share + " "));
+
+            // Credentials without a user name forget the share.
+            extraData.NetworkShareCredentials[share] = new Credentials();
+            Apply(device.GetSettings(), extraData);
+        }
+
         /// <summary>Job 6: credentials for a recording share whose host does not resolve are kept, and the share is reported unreachable.</summary>
         [Fact]
         public void UnreachableRecordingShareIsReported()
