@@ -57,6 +57,30 @@ namespace Web.Tests
         }
 
         [Fact]
+        public void EncodeTheEncoderOfA1080p60ProcessorHasAKnownH264LevelAndASizeNoLevelHoldsHasNone()
+        {
+            using var circuit = unit.SignIn();
+            var pipeline = circuit.ServiceProvider.GetRequiredService<IPipelineService>();
+            if (!pipeline.GetModules(typeof(Encoder)).Any())
+                pipeline.AddProcessor();
+            // The Encode page's view model, given the encoder as the page hands it on.
+            var encoder = circuit.ServiceProvider.GetRequiredService<IEncoderViewModel>();
+            Assert.True(WebUnit.Eventually(() =>
+            {
+                encoder.EncoderModule = pipeline.GetModules(typeof(Encoder)).Cast<Encoder>().First();
+                return encoder.IsCurrentH264LevelKnown;
+            }), "the encoder's input is not known");
+            Assert.Equal((1920, 1080, 60.0), (encoder.EffectiveWidth, encoder.EffectiveHeight, encoder.EffectiveFrameRate));
+            Assert.NotEqual(LevelH264.Level_Invalid, encoder.CurrentH264Level);
+            Assert.False(encoder.InvalidProperties.HasFlag(InvalidPropertyForEncoder.H264Level));
+
+            encoder.UseFrameSize = true;
+            encoder.FrameSize = new QUALETRO.Types.Size { Width = 32768, Height = 32768 };
+            Assert.Equal(LevelH264.Level_Invalid, encoder.CurrentH264Level);
+            Assert.True(encoder.InvalidProperties.HasFlag(InvalidPropertyForEncoder.H264Level));
+        }
+
+        [Fact]
         public void UsersAUserAddedInTheTableExistsOnTheUnitAndSignsInUntilDeleted()
         {
             using (var circuit = unit.SignIn())

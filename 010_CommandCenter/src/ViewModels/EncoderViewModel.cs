@@ -1606,11 +1606,11 @@ namespace CommandCenter.ViewModels
                 }
 
                 // Scans rows in order and returns the first match, so rows must stay sorted from
-                // lowest to highest level. The loop stops at the first row whose level is
-                // Level_Invalid, which means the first row is skipped and the last row ends the
-                // scan; moving either row or adding another Level_Invalid row would change the
-                // result or run past the end of the table.
-                for (int i = 0; LevelMaxProperties[i].Item1 != LevelH264.Level_Invalid; i++)
+                // lowest to highest level. The scan starts after the first row and stops at the
+                // next row whose level is Level_Invalid, so the first row is skipped and the last
+                // row ends the scan; moving either row or adding another Level_Invalid row would
+                // change the result or run past the end of the table.
+                for (int i = 1; LevelMaxProperties[i].Item1 != LevelH264.Level_Invalid; i++)
                 {
                     if ((macroBlocksPerFrame <= LevelMaxProperties[i].Item2) &&
                          (macroBlocksPerSec <= LevelMaxProperties[i].Item3) &&
