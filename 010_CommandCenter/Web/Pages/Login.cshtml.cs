@@ -61,7 +61,17 @@ namespace CommandCenter.Pages
                     return Page();
                 }
 
-                var created = await deviceService.CreateFirstAdminAsync(new Credentials { UserName = UserName, Password = Password }, CancellationToken.None);
+                QUALETRO.Types.Result created;
+                try
+                {
+                    created = await deviceService.CreateFirstAdminAsync(new Credentials { UserName = UserName, Password = Password }, CancellationToken.None);
+                }
+                catch (ServiceStack.WebServiceException exception)
+                {
+                    // The unit refused the user (an error answer, e.g. for the name of its default administrator).
+                    ErrorMessage = "The administrator could not be created: " + exception.ErrorMessage;
+                    return Page();
+                }
                 if (created == null || !created.IsSuccess)
                 {
                     ErrorMessage = "The administrator could not be created: " + created?.ToString();
@@ -89,7 +99,7 @@ namespace CommandCenter.Pages
             }
 
             await signInManager.SignInAsync(user, isPersistent: false);
-            return LocalRedirect(string.IsNullOrEmpty(ReturnUrl) ? "~/" : ReturnUrl);
+            return LocalRedirect(string.IsNullOrEmpty(ReturnUrl) ? "~/edge" : ReturnUrl);
         }
     }
 }
