@@ -781,7 +781,7 @@ namespace QUALETRO.Device
                         }
 
                         // Started asynchronously so this task does not wait on the reboot command.
-                        DeviceHelper.ExecuteProcess("/usr/local/bin/SolvitraReboot", string.Empty, ProcessStartType.Async);
+                        DeviceHelper.ExecuteProcess(DevicePaths.Map("/usr/local/bin/SolvitraReboot"), string.Empty, ProcessStartType.Async);
                     });
                 }
             }

@@ -30,7 +30,7 @@ namespace QUALETRO.Device
                     // One second gives pending serial output time to leave the port before the
                     // reboot starts.
                     await Task.Delay(1000).ConfigureAwait(false);
-                    DeviceHelper.ExecuteProcess("/usr/local/bin/SolvitraReboot", string.Empty, ProcessStartType.BASH);
+                    DeviceHelper.ExecuteProcess(DevicePaths.Map("/usr/local/bin/SolvitraReboot"), string.Empty, ProcessStartType.BASH);
                 });
             }
             catch (System.Exception e)

@@ -10,7 +10,7 @@ namespace CommandHost.Tests
 {
     /// <summary>
     /// The command host (004) as its program starts it on 127.0.0.1:8081, with the appliance's
-    /// folders and scripts in a test folder that $QUALETRO_ROOT points at.
+    /// folders and scripts (the stand-ins of stubs/appliance) in a test folder that $QUALETRO_ROOT points at.
     /// </summary>
     public sealed class CommandHost : IDisposable
     {
@@ -26,18 +26,10 @@ namespace CommandHost.Tests
 
         public CommandHost()
         {
-            Directory.CreateDirectory(FilesFolder);
-            // The appliance's scripts, as small stand-ins that leave a trace in the test folder.
-            WriteScript("MtxReboot", "touch \"$QUALETRO_ROOT/rebooted\"");
-            WriteScript("configdebug.sh", "echo \"$@\" > \"$QUALETRO_ROOT/debug-options\"");
-            WriteScript("clean_logs.sh",
-                "[ \"$1\" = delete_all ] || [ \"$1\" = delete_expired ] || exit 2\n" +
-                "rm -rf \"$QUALETRO_ROOT/usr/share/apache2/htdocs/files/logs\" \"$QUALETRO_ROOT/usr/share/apache2/htdocs/files/audits\"");
-            // Packs the log type's folder name and the password it was given; prints the package's name.
-            WriteScript("compress_logs.sh",
-                "mkdir -p \"$QUALETRO_ROOT/usr/share/apache2/htdocs/files/$1\"\n" +
-                "printf '%s' \"$2\" > \"$QUALETRO_ROOT/usr/share/apache2/htdocs/files/$1/$1-package.tar.gz\"\n" +
-                "echo \"$1-package.tar.gz\"");
+            // The appliance image's scripts (stubs/appliance), laid out as README's unit start does.
+            var boot = new ProcessStartInfo("sh", Path.Combine(ExeDir, "../../../../stubs/appliance/boot")) { UseShellExecute = false };
+            boot.EnvironmentVariables["QUALETRO_ROOT"] = Root;
+            Process.Start(boot).WaitForExit();
 
             var startInfo = new ProcessStartInfo("mono", "QUALETRO.Device.Command.WebServiceHost.exe") { WorkingDirectory = ExeDir, UseShellExecute = false };
             startInfo.EnvironmentVariables["QUALETRO_ROOT"] = Root;
@@ -70,12 +62,18 @@ namespace CommandHost.Tests
 
         public string FilesFolder => Path.Combine(Root, "usr/share/apache2/htdocs/files");
 
-        private void WriteScript(string name, string body)
+        /// <summary>The unit's log folder, which the log scripts pack and empty.</summary>
+        public string LogFolder => Path.Combine(Root, "var/log");
+
+        /// <summary>Runs a program of this machine and returns its exit code and output.</summary>
+        public static (int ExitCode, string Output) Run(string program, string arguments)
         {
-            string path = Path.Combine(Root, "usr/local/bin", name);
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, "#!/bin/sh\n" + body + "\n");
-            Syscall.chmod(path, FilePermissions.S_IRWXU);
+            using (var process = Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return (process.ExitCode, output);
+            }
         }
 
         /// <summary>Sends the request with the given basic credentials (none when user is null).</summary>

@@ -98,40 +98,51 @@ namespace CommandHost.Tests
         [Fact]
         public void DeleteLogFilesRunsTheCleanScript()
         {
-            Directory.CreateDirectory(Path.Combine(host.FilesFolder, "logs"));
-            File.WriteAllText(Path.Combine(host.FilesFolder, "logs", "old.tar.gz"), "x");
+            string package = Path.Combine(host.FilesFolder, "logs", "old.zip");
+            File.WriteAllText(package, "x");
+            File.WriteAllText(Path.Combine(host.LogFolder, "QUALETRODevice.log"), "a line\n");
 
             var (status, body) = host.Send(HttpMethod.Delete, "/api/command/files/log_files", "{\"Criteria\":\"DeleteAllPackagesAndLogs\"}");
 
             Assert.Equal(HttpStatusCode.OK, status);
             Assert.Equal("Success", body.Object("Result").Get("Value"));
-            Assert.False(Directory.Exists(Path.Combine(host.FilesFolder, "logs")));
+            Assert.False(File.Exists(package));
+            Assert.Equal(string.Empty, File.ReadAllText(Path.Combine(host.LogFolder, "QUALETRODevice.log")));
         }
 
         [Fact]
         public void DeleteLogFilesRefusesAnUnknownCriteriaWithoutRunningTheScript()
         {
-            Directory.CreateDirectory(Path.Combine(host.FilesFolder, "logs"));
+            string package = Path.Combine(host.FilesFolder, "logs", "kept.zip");
+            File.WriteAllText(package, "x");
 
             var body = host.Send(HttpMethod.Delete, "/api/command/files/log_files", "{\"Criteria\":\"Uninitialized\"}").Body;
 
             Assert.Equal("InvalidParameters", body.Object("Result").Get("Value"));
-            Assert.True(Directory.Exists(Path.Combine(host.FilesFolder, "logs")));
+            Assert.True(File.Exists(package));
         }
 
         [Fact]
         public void CreateLogPackageBuildsALogsAndAPasswordProtectedAuditsPackage()
         {
+            File.WriteAllText(Path.Combine(host.LogFolder, "QUALETRODevice.log"),
+                "2026-01-01 INFO [1] QUALETRO.Device - started\n2026-01-01 INFO [1] AuditLogger - settings changed by defaultAdmin\n");
+
             var (status, body) = host.Send(HttpMethod.Post, "/api/command/create_log_package",
                 "{\"PackageType\":\"Log, Audit\",\"PackagePassword\":\"it's secret\"}");
 
             Assert.Equal(HttpStatusCode.OK, status);
             var packages = body.ArrayObjects("PackagesDetails");
-            Assert.Equal(new[] { "/files/logs/logs-package.tar.gz", "/files/audits/audits-package.tar.gz" }, packages.Select(p => p.Get("FilePath")));
             Assert.All(packages, p => Assert.Equal("Success", p.Object("Result").Get("Value")));
-            // The password reaches the script as one argument, quotes and spaces kept.
-            Assert.Equal("it's secret", File.ReadAllText(Path.Combine(host.FilesFolder, "audits", "audits-package.tar.gz")));
-            Assert.Equal("11", packages[1].Get("Size"));
+            Assert.Equal(new[] { "/files/logs/", "/files/audits/" }, packages.Select(p => p.Get("FilePath").Substring(0, p.Get("FilePath").LastIndexOf('/') + 1)));
+            string logs = Path.Combine(host.Root, "usr/share/apache2/htdocs" + packages[0].Get("FilePath"));
+            string audits = Path.Combine(host.Root, "usr/share/apache2/htdocs" + packages[1].Get("FilePath"));
+            Assert.Equal(new FileInfo(audits).Length.ToString(), packages[1].Get("Size"));
+            Assert.Contains("log/QUALETRODevice.log", CommandHost.Run("unzip", "-l " + logs).Output);
+            // The password reaches the script as one argument, quotes and spaces kept: it opens the audits package.
+            Assert.Equal("2026-01-01 INFO [1] AuditLogger - settings changed by defaultAdmin\n",
+                CommandHost.Run("unzip", "-p -P \"it's secret\" " + audits + " audits.log").Output);
+            Assert.NotEqual(0, CommandHost.Run("unzip", "-p -P secret " + audits + " audits.log").ExitCode);
         }
 
         [Fact]
@@ -154,7 +165,7 @@ namespace CommandHost.Tests
 
             Assert.Equal(HttpStatusCode.OK, status);
             Assert.Equal("net=4; rm -rf /", body.Object("Result").Get("Details"));
-            Assert.Equal("net4 rm -rf", File.ReadAllText(Path.Combine(host.Root, "debug-options")).TrimEnd('\n'));
+            Assert.Equal("net4 rm -rf", File.ReadAllText(Path.Combine(host.Root, "rw/config/DebugControl")).TrimEnd('\n'));
         }
 
         [Fact]
@@ -164,10 +175,10 @@ namespace CommandHost.Tests
 
             Assert.Equal(HttpStatusCode.OK, status);
             Assert.Equal("Success", body.Object("Result").Get("Value"));
-            string marker = Path.Combine(host.Root, "rebooted");
-            for (int i = 0; i < 100 && !File.Exists(marker); i++)
+            string requests = Path.Combine(host.Root, "var/lib/appliance/requests");
+            for (int i = 0; i < 100 && !File.Exists(requests); i++)
                 Thread.Sleep(100);
-            Assert.True(File.Exists(marker));
+            Assert.Contains(" MtxReboot", File.ReadAllText(requests));
         }
     }
 }

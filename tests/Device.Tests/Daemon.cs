@@ -26,6 +26,9 @@ namespace Device.Tests
         public static string OutputOf(string part) => Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
             "../../../../../" + part + "/bin", new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Parent.Name, "net48"));
 
+        /// <summary>The repository's stand-ins (stubs/).</summary>
+        public static string Stubs => Path.GetFullPath(Path.Combine(OutputOf("015_QUALETRODevice"), "../../../../stubs"));
+
         static IpcChannel callbackChannel;
         readonly StringBuilder output = new StringBuilder();
 
@@ -34,13 +37,13 @@ namespace Device.Tests
         {
             Directory.CreateDirectory(Path.Combine(Root, "rw/config"));
             File.WriteAllText(ButtonsFile, string.Empty);
-            // The service manager the daemon asks about its serial service: none runs here.
-            Directory.CreateDirectory(Path.Combine(Root, "bin"));
-            File.WriteAllText(Path.Combine(Root, "bin/systemctl"), "#!/bin/sh\necho \"systemctl $*\" >> \"" + Path.Combine(Root, "commands") + "\"\n");
-            Syscall.chmod(Path.Combine(Root, "bin/systemctl"), FilePermissions.S_IRWXU);
+            string device = OutputOf("015_QUALETRODevice");
+            // The appliance image's scripts, tally lines and zone files, as README's unit start lays them out.
+            var boot = new ProcessStartInfo("sh", Path.Combine(Stubs, "appliance/boot")) { UseShellExecute = false };
+            boot.EnvironmentVariables["QUALETRO_ROOT"] = Root;
+            Process.Start(boot).WaitForExit();
             prepare?.Invoke(this);
 
-            string device = OutputOf("015_QUALETRODevice");
             var startInfo = new ProcessStartInfo("mono", "QUALETRODevice.exe")
                 { WorkingDirectory = device, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             startInfo.EnvironmentVariables["QUALETRO_ROOT"] = Root;
@@ -48,7 +51,7 @@ namespace Device.Tests
             startInfo.EnvironmentVariables["LD_LIBRARY_PATH"] = device;
             startInfo.EnvironmentVariables["XMSL_STATE_FILE"] = StateFile;
             startInfo.EnvironmentVariables["XMSL_BUTTONS"] = ButtonsFile;
-            startInfo.EnvironmentVariables["PATH"] = Path.Combine(Root, "bin") + ":" + Path.GetFullPath(Path.Combine(device, "../../../../stubs/connmanctl")) + ":"
+            startInfo.EnvironmentVariables["PATH"] = Path.Combine(Stubs, "appliance") + ":" + Path.Combine(Stubs, "connmanctl") + ":"
                 + startInfo.EnvironmentVariables["PATH"];
             startInfo.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libptyline.so");
             startInfo.EnvironmentVariables.Remove("NOTIFY_SOCKET");

@@ -332,25 +332,16 @@ namespace Device.Tests
         public void TimeSettingsSetTheZoneAndTheNtpServer()
         {
             string root = fixture.Daemon.Root;
-            Directory.CreateDirectory(Path.Combine(root, "usr/share/zoneinfo/Europe"));
-            File.WriteAllText(Path.Combine(root, "usr/share/zoneinfo/Europe/Paris"), string.Empty);
-            Directory.CreateDirectory(Path.Combine(root, "etc"));
-            // timedatectl, keeping the zone link and the NTP state in the test folder.
-            string log = Path.Combine(root, "timedatectl.log");
-            File.WriteAllText(Path.Combine(root, "bin/timedatectl"), "#!/bin/sh\necho \"$*\" >> \"" + log + "\"\ncase \"$1\" in\n"
-                + "set-timezone) ln -sf \"$QUALETRO_ROOT/usr/share/zoneinfo/$2\" \"$QUALETRO_ROOT/etc/localtime\" ;;\n"
-                + "set-ntp) echo \"$2\" > \"$QUALETRO_ROOT/ntp\" ;;\n"
-                + "show) [ \"$(cat \"$QUALETRO_ROOT/ntp\")\" = true ] && echo yes || echo no ;;\nesac\n");
-            Syscall.chmod(Path.Combine(root, "bin/timedatectl"), FilePermissions.S_IRWXU);
-
             Settings settings = device.GetSettings();
             settings.TimeSettings = new TimeSettings { TimeZone = DeviceTimeZone.Europe_Paris, NTPServerEnabled = true, NTPServerAddress = "ntp.devtest" };
             Apply(settings);
 
             Assert.Equal(settings.TimeSettings, device.GetSettings().TimeSettings);
             Assert.Contains("NTP=ntp.devtest", File.ReadAllLines(Path.Combine(root, "etc/systemd/timesyncd.conf.d/ntp-server.conf")));
-            Assert.Contains("systemctl restart systemd-timesyncd", File.ReadAllLines(Path.Combine(root, "commands")));
-            Assert.Equal(new[] { "set-timezone Europe/Paris", "set-ntp false", "set-ntp true", "show --property=NTP --value" }, File.ReadAllLines(log));
+            // The service manager and clock stand-ins' state: time synchronisation restarted, the zone linked, NTP on.
+            Assert.Equal("active", File.ReadAllText(Path.Combine(root, "run/systemd/systemd-timesyncd.service")).Trim());
+            Assert.EndsWith("zoneinfo/Europe/Paris", new Mono.Unix.UnixSymbolicLinkInfo(Path.Combine(root, "etc/localtime")).ContentsPath);
+            Assert.Equal("yes", File.ReadAllText(Path.Combine(root, "var/lib/timedatectl/ntp")).Trim());
         }
 
         /// <summary>Job 6: credentials for a recording share whose host does not resolve are kept, and the share is reported unreachable.</summary>

@@ -45,7 +45,8 @@ namespace DeviceApi.Tests
 
             Assert.Equal("Success", result.Get("Value"));
             string local = new DateTime(2030, 1, 2, 3, 4, 5, DateTimeKind.Utc).ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss");
-            Assert.Contains("timedatectl set-time " + local, unit.Commands);
+            // The clock stand-in keeps the time it was asked to set.
+            Assert.Equal(local, File.ReadAllText(Path.Combine(unit.Root, "var/lib/timedatectl/time")).Trim());
         }
 
         [Fact]

@@ -34,15 +34,10 @@ namespace DeviceApi.Tests
                 Path.Combine(layouts, "LayoutList.xml"));
             Directory.CreateDirectory(Path.Combine(Root, "rw/config"));
             Directory.CreateDirectory(TempFolder);
-            // The tally GPIO lines of both board models (40-57), exported by the appliance's kernel, all off.
-            for (int line = 40; line <= 57; line++)
-            {
-                Directory.CreateDirectory(Path.Combine(Root, "sys/class/gpio/gpio" + line));
-                File.WriteAllText(Path.Combine(Root, "sys/class/gpio/gpio" + line, "value"), "0");
-            }
-            // The system's commands the unit runs, as stand-ins that write down how they were called.
-            WriteCommand("timedatectl", "if [ \"$1\" = show ]; then echo no; fi");
-            WriteCommand("systemctl", "");
+            // The appliance image's tally lines and system commands (stubs/appliance), as README's unit start lays them out.
+            var boot = new ProcessStartInfo("sh", Path.Combine(Stubs, "appliance/boot")) { UseShellExecute = false };
+            boot.EnvironmentVariables["QUALETRO_ROOT"] = Root;
+            Process.Start(boot).WaitForExit();
 
             if (startDevice)
             {
@@ -122,24 +117,14 @@ namespace DeviceApi.Tests
             }
         }
 
-        /// <summary>The calls of the stand-in commands, one "name arguments" line each.</summary>
-        public string[] Commands => File.Exists(Path.Combine(Root, "commands")) ? File.ReadAllLines(Path.Combine(Root, "commands")) : new string[0];
-
-        private void WriteCommand(string name, string body)
-        {
-            string path = Path.Combine(Root, "bin", name);
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, "#!/bin/sh\necho \"" + name + " $*\" >> \"" + Path.Combine(Root, "commands") + "\"\n" + body + "\n");
-            Syscall.chmod(path, FilePermissions.S_IRWXU);
-        }
+        static string Stubs => Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs"));
 
         private void Start(string folder, string program, Action<System.Collections.Specialized.StringDictionary> environment)
         {
             var startInfo = new ProcessStartInfo("mono", program) { WorkingDirectory = folder, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             startInfo.EnvironmentVariables["QUALETRO_ROOT"] = Root;
             startInfo.EnvironmentVariables["TMPDIR"] = TempFolder;
-            startInfo.EnvironmentVariables["PATH"] = Path.Combine(Root, "bin") + ":"
-                + Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/connmanctl")) + ":" + startInfo.EnvironmentVariables["PATH"];
+            startInfo.EnvironmentVariables["PATH"] = Path.Combine(Stubs, "appliance") + ":" + Path.Combine(Stubs, "connmanctl") + ":" + startInfo.EnvironmentVariables["PATH"];
             startInfo.EnvironmentVariables.Remove("NOTIFY_SOCKET");
             environment(startInfo.EnvironmentVariables);
             var process = Process.Start(startInfo);

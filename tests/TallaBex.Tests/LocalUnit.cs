@@ -36,14 +36,10 @@ namespace TallaBex.Tests
             Directory.CreateDirectory(Path.Combine(Root, "rw/config"));
             File.WriteAllText(Path.Combine(Root, "rw/config/DevicePersistentInfo.conf"), $"Urn={UnitURN.QUALETRO}\nUdn=uuid:{Uuid}\n");
             Directory.CreateDirectory(TempFolder);
-            // The system's commands the daemon runs, as stand-ins that do nothing.
-            foreach (string command in new[] { "timedatectl", "connmanctl", "systemctl" })
-            {
-                string path = Path.Combine(Root, "bin", command);
-                Directory.CreateDirectory(Path.GetDirectoryName(path));
-                File.WriteAllText(path, "#!/bin/sh\n");
-                Process.Start("chmod", "+x " + path).WaitForExit();
-            }
+            // The appliance image's scripts and tally lines (stubs/appliance), as README's unit start lays them out.
+            var boot = new ProcessStartInfo("sh", Path.Combine(Stubs, "appliance/boot")) { UseShellExecute = false };
+            boot.EnvironmentVariables["QUALETRO_ROOT"] = Root;
+            Process.Start(boot).WaitForExit();
 
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -72,6 +68,8 @@ namespace TallaBex.Tests
         public string Root { get; } = "/tmp/tallabex-" + Guid.NewGuid().ToString("N").Substring(0, 8);
 
         public string TempFolder => Path.Combine(Root, "t");
+
+        static string Stubs => Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs"));
 
         /// <summary>
         /// The unit as the monitor sees it once it has a context and meets the condition, or null
@@ -139,7 +137,7 @@ namespace TallaBex.Tests
             var startInfo = new ProcessStartInfo("mono", program) { WorkingDirectory = folder, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             startInfo.EnvironmentVariables["QUALETRO_ROOT"] = Root;
             startInfo.EnvironmentVariables["TMPDIR"] = TempFolder;
-            startInfo.EnvironmentVariables["PATH"] = Path.Combine(Root, "bin") + ":" + startInfo.EnvironmentVariables["PATH"];
+            startInfo.EnvironmentVariables["PATH"] = Path.Combine(Stubs, "appliance") + ":" + Path.Combine(Stubs, "connmanctl") + ":" + startInfo.EnvironmentVariables["PATH"];
             startInfo.EnvironmentVariables.Remove("NOTIFY_SOCKET");
             foreach (var (name, value) in environment)
                 startInfo.EnvironmentVariables[name] = value;

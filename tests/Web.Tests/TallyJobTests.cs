@@ -63,7 +63,7 @@ namespace Web.Tests
             Directory.CreateDirectory(Path.Combine(Root, "tmp"));
             Directory.CreateDirectory(Path.Combine(Root, "rw/config"));
             File.Copy(Path.Combine(unit.Root, "rw/config/QUALETRO.Users.db"), Path.Combine(Root, "rw/config/QUALETRO.Users.db"));
-            WebUnit.ExportTallyLines(Root);
+            WebUnit.Boot(Root);
 
             string port = WebUnit.FreePort().ToString();
             Address = "http://127.0.0.1:" + port;
@@ -91,7 +91,7 @@ namespace Web.Tests
             startInfo.EnvironmentVariables["QUALETRO_ROOT"] = Root;
             startInfo.EnvironmentVariables["LD_LIBRARY_PATH"] = folder;
             startInfo.EnvironmentVariables["TMPDIR"] = Path.Combine(Root, "tmp");
-            startInfo.EnvironmentVariables["PATH"] = Path.Combine(unit.Root, "bin") + ":" + Path.Combine(WebUnit.Repository, "stubs/connmanctl") + ":" + startInfo.EnvironmentVariables["PATH"];
+            startInfo.EnvironmentVariables["PATH"] = Path.Combine(WebUnit.Repository, "stubs/appliance") + ":" + Path.Combine(WebUnit.Repository, "stubs/connmanctl") + ":" + startInfo.EnvironmentVariables["PATH"];
             startInfo.EnvironmentVariables.Remove("NOTIFY_SOCKET");
             foreach (var (name, value) in environment)
                 startInfo.EnvironmentVariables[name] = value;

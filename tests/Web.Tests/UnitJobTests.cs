@@ -94,7 +94,10 @@ namespace Web.Tests
             using var session = unit.NewSession();
             var download = session.GetAsync(package.FilePath).Result;
             Assert.Equal(HttpStatusCode.OK, download.StatusCode);
-            Assert.Equal(package.Size, download.Content.ReadAsByteArrayAsync().Result.Length);
+            byte[] archive = download.Content.ReadAsByteArrayAsync().Result;
+            Assert.Equal(package.Size, archive.Length);
+            using (var zip = new System.IO.Compression.ZipArchive(new MemoryStream(archive)))
+                Assert.Contains(zip.Entries, entry => entry.FullName == "log/QUALETRODevice.log");
 
             device.DeleteLogFilesAsync(LogFileType.Log, default, TimeSpan.Zero).Wait();
             Assert.Equal(HttpStatusCode.NotFound, session.GetAsync(package.FilePath).Result.StatusCode);
@@ -137,8 +140,9 @@ namespace Web.Tests
             time.TimeToSet = new System.DateTime(2031, 5, 6, 12, 0, 0);
             Assert.True(WebUnit.Apply(circuit.ServiceProvider).IsSuccess);
 
-            string log = Path.Combine(unit.Root, "timedatectl.log");
-            Assert.True(WebUnit.Eventually(() => File.Exists(log) && File.ReadAllText(log).Contains("set-time 2031-05-0")), "no time was set");
+            // The clock stand-in keeps the time it was asked to set.
+            string timeSet = Path.Combine(unit.Root, "var/lib/timedatectl/time");
+            Assert.True(WebUnit.Eventually(() => File.Exists(timeSet) && File.ReadAllText(timeSet).StartsWith("2031-05-0")), "no time was set");
         }
 
         [Fact]

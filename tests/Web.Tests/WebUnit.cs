@@ -38,18 +38,9 @@ namespace Web.Tests
         /// <param name="subsystemId">The board model the stand-in reports (XMSL_SUBSYSTEM_ID); null for its default, an encoder.</param>
         protected WebUnit(string subsystemId)
         {
-            foreach (string folder in new[] { "rw/config", "tmp", "bin", "usr/local/bin", "usr/share/apache2/htdocs/files/logs", "rw/usr/share/nginx" })
-                Directory.CreateDirectory(Path.Combine(Root, folder));
-            // The front web server's document root and the command host's are one folder, as on the appliance.
-            File.CreateSymbolicLink(Path.Combine(Root, "rw/usr/share/nginx/htdocs"), "../../../../usr/share/apache2/htdocs");
-            // The service manager the daemon asks about its serial service: none runs here. The log
-            // scripts of the appliance image: a package (a tar of the configuration folder), a clean-up.
-            Script("bin/systemctl", "exit 0");
-            Script("usr/local/bin/clean_logs.sh", "rm -f \"$QUALETRO_ROOT\"/usr/share/apache2/htdocs/files/logs/*");
-            // The clock tool: a record of what is asked, NTP off.
-            Script("bin/timedatectl", "echo \"$*\" >> \"$QUALETRO_ROOT/timedatectl.log\"; [ \"$1\" = show ] && echo no; exit 0");
-            Script("usr/local/bin/compress_logs.sh", "f=$1-$(date +%s%N).tar; tar -cf \"$QUALETRO_ROOT/usr/share/apache2/htdocs/files/$1/$f\" -C \"$QUALETRO_ROOT/rw/config\" . && echo $f");
-            ExportTallyLines(Root);
+            Directory.CreateDirectory(Path.Combine(Root, "rw/config"));
+            // The appliance image's scripts, tally lines and document root (stubs/appliance), as README's unit start lays them out.
+            Boot(Root);
             File.WriteAllText(Path.Combine(Root, "rw/config/DevicePersistentInfo.conf"),
                 $"Urn=urn:schemas-upnp-org:device:mono-upnp-maevex2-device:1.1\nUdn=uuid:{Guid.NewGuid()}\n");
 
@@ -195,32 +186,26 @@ namespace Web.Tests
         }
 
         /// <summary>
-        /// The tally GPIO lines of both board models (40-57), as the appliance's kernel exports them, all off.
+        /// Runs README's boot of a unit's folder (stubs/appliance/boot).
         /// </summary>
-        internal static void ExportTallyLines(string root)
+        internal static void Boot(string root)
         {
-            for (int line = 40; line <= 57; line++)
-            {
-                Directory.CreateDirectory(Path.Combine(root, "sys/class/gpio/gpio" + line));
-                File.WriteAllText(Path.Combine(root, "sys/class/gpio/gpio" + line, "value"), "0");
-            }
-        }
-
-        private void Script(string path, string body)
-        {
-            File.WriteAllText(Path.Combine(Root, path), "#!/bin/sh\n" + body + "\n");
-            File.SetUnixFileMode(Path.Combine(Root, path), UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
+            var boot = new ProcessStartInfo("sh", Path.Combine(Repository, "stubs/appliance/boot")) { UseShellExecute = false };
+            boot.EnvironmentVariables["QUALETRO_ROOT"] = root;
+            using var process = Process.Start(boot);
+            process.WaitForExit();
         }
 
         private void Start(string runner, string arguments, string folder, params (string Name, string Value)[] environment)
         {
             var startInfo = new ProcessStartInfo(runner, arguments) { WorkingDirectory = folder, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            var log = new StreamWriter(Path.Combine(Root, Path.GetFileNameWithoutExtension(arguments.Split(' ')[0]) + ".log")) { AutoFlush = true };
+            // Each program's output is a log of the unit, which its log packages hold.
+            var log = new StreamWriter(Path.Combine(Root, "var/log", Path.GetFileNameWithoutExtension(arguments.Split(' ')[0]) + ".log")) { AutoFlush = true };
             startInfo.EnvironmentVariables["QUALETRO_ROOT"] = Root;
             startInfo.EnvironmentVariables["LD_LIBRARY_PATH"] = folder;
             // Each unit has its own temp folder (the daemon's IPC socket) and the network tool stand-in.
             startInfo.EnvironmentVariables["TMPDIR"] = Path.Combine(Root, "tmp");
-            startInfo.EnvironmentVariables["PATH"] = Path.Combine(Root, "bin") + ":" + Path.Combine(Repository, "stubs/connmanctl") + ":" + startInfo.EnvironmentVariables["PATH"];
+            startInfo.EnvironmentVariables["PATH"] = Path.Combine(Repository, "stubs/appliance") + ":" + Path.Combine(Repository, "stubs/connmanctl") + ":" + startInfo.EnvironmentVariables["PATH"];
             startInfo.EnvironmentVariables.Remove("NOTIFY_SOCKET");
             foreach (var (name, value) in environment)
                 startInfo.EnvironmentVariables[name] = value;

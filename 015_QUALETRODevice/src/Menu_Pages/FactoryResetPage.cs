@@ -27,7 +27,7 @@ namespace QUALETRO.Device.Menu_Pages
                     // a chance to return before rebooting.  This is a bit of an
                     // in the dark hack.
                     await Task.Delay(1000).ConfigureAwait(false);
-                    DeviceHelper.ExecuteProcess("/usr/local/bin/SolvitraResetCtrl", "-fm", ProcessStartType.Synchronous);
+                    DeviceHelper.ExecuteProcess(DevicePaths.Map("/usr/local/bin/SolvitraResetCtrl"), "-fm", ProcessStartType.Synchronous);
                 });
             }
             return this;

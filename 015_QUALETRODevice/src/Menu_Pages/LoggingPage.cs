@@ -190,12 +190,12 @@ namespace QUALETRO.Device.Menu_Pages
         private bool SaveLogOnUsb()
         {
             string commandOut, commandErr;
-            int returnCode = DeviceHelper.ExecuteProcess("/usr/local/bin/compress_logs.sh", "logs", ProcessStartType.BASH, out commandOut, false, out commandErr, true);
+            int returnCode = DeviceHelper.ExecuteProcess(DevicePaths.Map("/usr/local/bin/compress_logs.sh"), "logs", ProcessStartType.BASH, out commandOut, false, out commandErr, true);
             if (returnCode == 0)
             {
                 // The script's trailing newline would otherwise become part of the file name.
                 string logPackageName = commandOut.TrimEnd('\n');
-                string localPackagePath = System.IO.Path.Combine("/tmp/zip/logs", logPackageName);
+                string localPackagePath = System.IO.Path.Combine(DevicePaths.Map("/tmp/zip/logs"), logPackageName);
                 System.IO.FileInfo fInfo = new System.IO.FileInfo(localPackagePath);
                 if (fInfo.Exists)
                 {
@@ -212,7 +212,7 @@ namespace QUALETRO.Device.Menu_Pages
                         progressInPourcentage = 0;
                         // WebClient with a local file URI does the copy on a background thread and
                         // raises the progress and completion events.
-                        client.DownloadFileAsync(new System.Uri(localPackagePath), "/media/storage/" + info.Id + "/" + logPackageName);
+                        client.DownloadFileAsync(new System.Uri(localPackagePath), DevicePaths.Map("/media/storage/") + info.Id + "/" + logPackageName);
                     }
 
                 }
@@ -232,7 +232,7 @@ namespace QUALETRO.Device.Menu_Pages
         private bool ClearLogs()
         {
             showCheckBox = false;
-            int returnCode = DeviceHelper.ExecuteProcess("/usr/local/bin/clean_logs.sh", "delete_all", ProcessStartType.BASH);
+            int returnCode = DeviceHelper.ExecuteProcess(DevicePaths.Map("/usr/local/bin/clean_logs.sh"), "delete_all", ProcessStartType.BASH);
             if (returnCode == 0)
                 DisplayStatusInformation("Logs removed");
             else

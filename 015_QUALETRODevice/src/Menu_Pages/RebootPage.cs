@@ -27,7 +27,7 @@ namespace QUALETRO.Device.Menu_Pages
                 Task.Run(async () =>
                 {
                     await Task.Delay(1000).ConfigureAwait(false);
-                    DeviceHelper.ExecuteProcess("/usr/local/bin/SolvitraReboot", string.Empty, ProcessStartType.Synchronous);
+                    DeviceHelper.ExecuteProcess(DevicePaths.Map("/usr/local/bin/SolvitraReboot"), string.Empty, ProcessStartType.Synchronous);
                 });
             }
 
