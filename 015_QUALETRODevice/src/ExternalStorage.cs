@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using log4net;
 using QUALETRO.Types;
 using Utilities.Device;
@@ -47,7 +48,7 @@ namespace QUALETRO.Device
                     }
                     string id = Path.GetFileName(mountPoint);
                     paths[id] = mountPoint;
-                    infos.Add(new StorageInformation(id, id, fields[2], string.Empty, string.Empty, fields[0], StorageType.Removable, true, false));
+                    infos.Add(new StorageInformation(id, id, fields[2], string.Empty, string.Empty, fields[0], StorageType.Removable, true, false, UsbPortOf(fields[0])));
                 }
             }
             catch (IOException ex)
@@ -60,6 +61,21 @@ namespace QUALETRO.Device
                 localPathById = paths;
                 storageInfoCache = infos;
             }
+        }
+
+        /// <summary>
+        /// The USB port the drive's partition sits on, as the kernel shows it under /sys/class/block:
+        /// ".../usb1/1-2/..." is bus 1, port 2, which the menus name Bus1Port2. Null when it is on none.
+        /// </summary>
+        static string UsbPortOf(string device)
+        {
+            string block = DevicePaths.Map("/sys/class/block/" + Path.GetFileName(device));
+            if (!Directory.Exists(block))
+            {
+                return null;
+            }
+            Match port = Regex.Match(Mono.Unix.UnixPath.GetCompleteRealPath(block), @"/usb(\d+)/\1-(\d+)/");
+            return port.Success ? $"Bus{port.Groups[1].Value}Port{port.Groups[2].Value}" : null;
         }
 
         public List<StorageInformation> GetStorageInfoCache()
