@@ -28,9 +28,14 @@ namespace Device.Tests
                 Directory.CreateDirectory(install);
                 foreach (string file in new[] { "GetDriveInfo.exe", "libGetDriveInfo.so" })
                     File.Copy(Path.Combine(Daemon.OutputOf("005_GetDriveInfo"), file), Path.Combine(install, file));
-                DrivePath = Path.Combine(d.Root, "media/USBKEY");
+                // The drive is in the unit's USB port 1: its partition as the kernel shows it, mounted where the system mounts drives.
+                string partition = Path.Combine(d.Root, "sys/devices/platform/usb1/1-1/1-1:1.0/block/sdu/sdu1");
+                Directory.CreateDirectory(partition);
+                Directory.CreateDirectory(Path.Combine(d.Root, "sys/class/block"));
+                Syscall.symlink(partition, Path.Combine(d.Root, "sys/class/block/sdu1"));
+                DrivePath = Path.Combine(d.Root, "media/storage/USBKEY");
                 Directory.CreateDirectory(DrivePath);
-                DriveMounted = Run("mount", $"-t tmpfs -o size={DriveSize} /devtest-usb {DrivePath}") == 0;
+                DriveMounted = Run("mount", $"-t tmpfs -o size={DriveSize} /dev/sdu1 {DrivePath}") == 0;
             });
             try
             {
@@ -245,6 +250,50 @@ namespace Device.Tests
             Assert.True(Daemon.WaitFor(() => daemon.Lcd[0] == "= Network Settings =" && daemon.Lcd[1] == "<      LAN 1       >", Wait), string.Join("|", daemon.Lcd));
             foreach (int button in new[] { 0, 0, 0 })
                 daemon.Press(button);
+        }
+
+        /// <summary>Job 4: the front panel's "Save on USB 1" copies a log package onto the drive in USB port 1.</summary>
+        [Fact]
+        public void FrontPanelSavesTheLogsOnTheUsbDrive()
+        {
+            Assert.True(fixture.DriveMounted, "A tmpfs could not be mounted (the test needs root)");
+            var daemon = fixture.Daemon;
+            void Press(int button, Func<string[], bool> until)
+            {
+                daemon.Press(button);
+                Assert.True(Daemon.WaitFor(() => until(daemon.Lcd), Wait), string.Join("|", daemon.Lcd));
+            }
+            void MoveTo(int button, string entry)
+            {
+                for (int i = 0; i < 12 && !daemon.Lcd[1].Contains(entry); i++)
+                {
+                    string before = daemon.Lcd[1];
+                    Press(button, lcd => lcd[1] != before);
+                }
+                Assert.Contains(entry, daemon.Lcd[1]);
+            }
+            foreach (int button in new[] { 0, 0, 0, 0 })
+                daemon.Press(button);
+            Assert.True(Daemon.WaitFor(() => daemon.Lcd[0] == "==== Main Menu =====", Wait), string.Join("|", daemon.Lcd));
+
+            // Right and enter: Device Config., Maintenance, Manage logs; down to the drive's entry and enter.
+            MoveTo(5, "Device Config.");
+            Press(1, lcd => lcd[0].Contains("Device Config."));
+            MoveTo(5, "Maintenance");
+            Press(1, lcd => lcd[0].Contains("Maintenance"));
+            MoveTo(5, "Manage logs");
+            Press(1, lcd => lcd[0].Contains("Manage logs"));
+            MoveTo(3, "Save on USB 1");
+            Press(1, lcd => lcd[1].Contains("Copy done"));
+
+            string copy = Directory.GetFiles(fixture.DrivePath, "logs-*.zip").Single();
+            string package = Path.Combine(daemon.Root, "usr/share/apache2/htdocs/files/logs", Path.GetFileName(copy));
+            Assert.Equal(File.ReadAllBytes(package), File.ReadAllBytes(copy));
+            File.Delete(copy);
+            foreach (int button in new[] { 0, 0, 0, 0 })
+                daemon.Press(button);
+            Assert.True(Daemon.WaitFor(() => daemon.Lcd[0] == "==== Main Menu =====", Wait), string.Join("|", daemon.Lcd));
+            MoveTo(5, "Device Info.");
         }
 
         [DllImport("libc", SetLastError = true)] static extern int posix_openpt(int flags);

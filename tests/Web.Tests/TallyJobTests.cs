@@ -67,9 +67,8 @@ namespace Web.Tests
 
             string port = WebUnit.FreePort().ToString();
             Address = "http://127.0.0.1:" + port;
-            // The system's commands are the web UI's unit's stand-ins.
-            Start("QUALETRODevice.exe", "015_QUALETRODevice", unit, ("XMSL_SUBSYSTEM_ID", "0x0602102B"));
-            Start("QUALETRO.Device.WebServiceHost.exe", "017_QUALETRODeviceServiceInterface/Host", unit, ("QUALETRO_DEVICE_API_PORT", port));
+            Start("QUALETRODevice.exe", "015_QUALETRODevice", ("XMSL_SUBSYSTEM_ID", "0x0602102B"));
+            Start("QUALETRO.Device.WebServiceHost.exe", "017_QUALETRODeviceServiceInterface/Host", ("QUALETRO_DEVICE_API_PORT", port));
             if (!WebUnit.Eventually(() => { try { return client.GetAsync(Address + "/api/context").Result.IsSuccessStatusCode; } catch (AggregateException) { return false; } }, 90))
             {
                 Dispose();
@@ -84,7 +83,7 @@ namespace Web.Tests
 
         public JsonElement Get(string path) => JsonDocument.Parse(client.GetStringAsync(Address + path).Result).RootElement;
 
-        private void Start(string program, string project, WebUnit unit, params (string Name, string Value)[] environment)
+        private void Start(string program, string project, params (string Name, string Value)[] environment)
         {
             string folder = WebUnit.OutputOf(project, "net48");
             var startInfo = new ProcessStartInfo("mono", program) { WorkingDirectory = folder, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
