@@ -63,13 +63,12 @@ namespace Web.Tests
             Directory.CreateDirectory(Path.Combine(Root, "tmp"));
             Directory.CreateDirectory(Path.Combine(Root, "rw/config"));
             File.Copy(Path.Combine(unit.Root, "rw/config/QUALETRO.Users.db"), Path.Combine(Root, "rw/config/QUALETRO.Users.db"));
-            WebUnit.ExportTallyLines(Root);
+            WebUnit.Boot(Root);
 
             string port = WebUnit.FreePort().ToString();
             Address = "http://127.0.0.1:" + port;
-            // The system's commands are the web UI's unit's stand-ins.
-            Start("QUALETRODevice.exe", "015_QUALETRODevice", unit, ("XMSL_SUBSYSTEM_ID", "0x0602102B"));
-            Start("QUALETRO.Device.WebServiceHost.exe", "017_QUALETRODeviceServiceInterface/Host", unit, ("QUALETRO_DEVICE_API_PORT", port));
+            Start("QUALETRODevice.exe", "015_QUALETRODevice", ("XMSL_SUBSYSTEM_ID", "0x0602102B"));
+            Start("QUALETRO.Device.WebServiceHost.exe", "017_QUALETRODeviceServiceInterface/Host", ("QUALETRO_DEVICE_API_PORT", port));
             if (!WebUnit.Eventually(() => { try { return client.GetAsync(Address + "/api/context").Result.IsSuccessStatusCode; } catch (AggregateException) { return false; } }, 90))
             {
                 Dispose();
@@ -84,14 +83,14 @@ namespace Web.Tests
 
         public JsonElement Get(string path) => JsonDocument.Parse(client.GetStringAsync(Address + path).Result).RootElement;
 
-        private void Start(string program, string project, WebUnit unit, params (string Name, string Value)[] environment)
+        private void Start(string program, string project, params (string Name, string Value)[] environment)
         {
             string folder = WebUnit.OutputOf(project, "net48");
             var startInfo = new ProcessStartInfo("mono", program) { WorkingDirectory = folder, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             startInfo.EnvironmentVariables["QUALETRO_ROOT"] = Root;
             startInfo.EnvironmentVariables["LD_LIBRARY_PATH"] = folder;
             startInfo.EnvironmentVariables["TMPDIR"] = Path.Combine(Root, "tmp");
-            startInfo.EnvironmentVariables["PATH"] = Path.Combine(unit.Root, "bin") + ":" + Path.Combine(WebUnit.Repository, "stubs/connmanctl") + ":" + startInfo.EnvironmentVariables["PATH"];
+            startInfo.EnvironmentVariables["PATH"] = Path.Combine(WebUnit.Repository, "stubs/appliance") + ":" + Path.Combine(WebUnit.Repository, "stubs/connmanctl") + ":" + startInfo.EnvironmentVariables["PATH"];
             startInfo.EnvironmentVariables.Remove("NOTIFY_SOCKET");
             foreach (var (name, value) in environment)
                 startInfo.EnvironmentVariables[name] = value;
