@@ -1,12 +1,14 @@
 using System.Collections.Concurrent;
 using System.Diagnostics;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace DeviceTest.Tests
 {
     /// <summary>
     /// DeviceTest (001) as README starts it, with its share given as its argument, on the file server stand-in
-    /// (stubs/cifs on its PATH), which offers the shares kept under $QUALETRO_ROOT/srv/smb.
+    /// (stubs/cifs on its PATH), which offers the shares kept under $QUALETRO_ROOT/srv/smb, each served by its own
+    /// process while mounted.
     /// </summary>
     public class DeviceTestJobTests : IDisposable
     {
@@ -31,10 +33,13 @@ namespace DeviceTest.Tests
             Process.Start("chmod", "+x " + Path.Combine(install, "GetDriveInfo")).WaitForExit();
         }
 
-        /// <summary>The first two lines the program prints for its share, started with these user and password.</summary>
-        List<string> FirstCycles(string user, string password)
+        BlockingCollection<string> lines;
+        Stopwatch clock;
+
+        /// <summary>Starts the program with its share and these user and password.</summary>
+        void Start(string user, string password)
         {
-            var lines = new BlockingCollection<string>();
+            lines = new BlockingCollection<string>();
             var startInfo = new ProcessStartInfo("mono", $"DeviceTest.exe {Share},{localPath},{user},{password}")
             {
                 WorkingDirectory = ExeDir,
@@ -46,33 +51,48 @@ namespace DeviceTest.Tests
             process = Process.Start(startInfo);
             process.OutputDataReceived += (s, e) => { if (e.Data != null) lines.Add(e.Data); };
             process.BeginOutputReadLine();
+            clock = Stopwatch.StartNew();
+        }
 
-            var cycles = new List<string>();
-            var clock = Stopwatch.StartNew();
-            while (cycles.Count < 2 && clock.Elapsed < TimeSpan.FromSeconds(120))
+        /// <summary>The next line the program prints for its share, without its "[C#cycle H#0] " prefix.</summary>
+        string NextLine()
+        {
+            while (clock.Elapsed < TimeSpan.FromSeconds(60))
             {
                 if (lines.TryTake(out string line, 500) && line.StartsWith("[C#"))
-                    cycles.Add(line);
+                    return Regex.Replace(line, @"^\[C#\d+ H#0\] ", "");
             }
-            Assert.Equal(2, cycles.Count);
-            Assert.False(process.HasExited);
-            return cycles;
+            throw new TimeoutException("DeviceTest printed nothing more for its share within a minute.");
         }
 
         [Fact]
-        public void ShareIsMountedAndItsFreeSpaceRead()
+        public void ShareIsReadUntilItsHostGoesDownThenUnmountedAndMountedAgain()
         {
-            var cycles = FirstCycles("guest", "");
-            Assert.Equal($"[C#0 H#0] Mounting {Share} on {localPath} was a success. Will try to fetch data on next cycle.", cycles[0]);
-            Assert.Matches($@"^\[C#1 H#0\] Fetching drive info from {Share} with local path {localPath} was a success\. There is \d+\.\d\d% of free space on the drive\.", cycles[1]);
+            Start("guest", "");
+            string mounted = $"Mounting {Share} on {localPath} was a success. Will try to fetch data on next cycle.";
+            string read = $@"^Fetching drive info from {Share} with local path {localPath} was a success\. There is \d+\.\d\d% of free space on the drive\.";
+            Assert.Equal(mounted, NextLine());
+            Assert.Matches(read, NextLine());
+
+            // The host goes down: its server process is killed, the share stays mounted and every read on it fails.
+            Process.Start("pkill", $"-KILL -f \"unionfs.*{root}/srv/smb/127.0.0.1/\"").WaitForExit();
+            string line;
+            while (Regex.IsMatch(line = NextLine(), read))
+            {
+            }
+            for (int attempt = 1; attempt <= 5; attempt++, line = NextLine())
+                Assert.StartsWith($"Fetching drive info from {Share} with local path {localPath} failed on attempt #{attempt} with result = -1.", line);
+            Assert.Equal($"Unmounting {localPath} was a success. Will try to mount on next cycle.", line);
+            Assert.Equal(mounted, NextLine());
+            Assert.Matches(read, NextLine());
         }
 
         [Fact]
         public void ShareRefusingThePasswordIsTriedAgainEachCycle()
         {
-            var cycles = FirstCycles("alice", "wrong");
-            Assert.StartsWith($"[C#0 H#0] Mounting {Share} on {localPath} failed on attempt #1 with result = RecorderAuthenticationPermissionDenied", cycles[0]);
-            Assert.StartsWith($"[C#1 H#0] Mounting {Share} on {localPath} failed on attempt #2 with result = RecorderAuthenticationPermissionDenied", cycles[1]);
+            Start("alice", "wrong");
+            Assert.StartsWith($"Mounting {Share} on {localPath} failed on attempt #1 with result = RecorderAuthenticationPermissionDenied", NextLine());
+            Assert.StartsWith($"Mounting {Share} on {localPath} failed on attempt #2 with result = RecorderAuthenticationPermissionDenied", NextLine());
         }
 
         public void Dispose()
