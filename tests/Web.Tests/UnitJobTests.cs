@@ -112,8 +112,9 @@ namespace Web.Tests
         {
             using var circuit = unit.SignIn();
             var device = circuit.ServiceProvider.GetRequiredService<IDeviceService>();
-            var package = device.GenerateLogPackage(LogFileType.Log, default).Result.PackagesDetails.Single();
-            Assert.True(package.Result.IsSuccess, package.Result.ToString());
+            var packages = device.GenerateLogPackage(LogFileType.Log | LogFileType.Audit, default).Result.PackagesDetails;
+            Assert.All(packages, package => Assert.True(package.Result.IsSuccess, package.Result.ToString()));
+            var package = packages[0];
 
             using var session = unit.NewSession();
             var download = session.GetAsync(package.FilePath).Result;
@@ -122,6 +123,13 @@ namespace Web.Tests
             Assert.Equal(package.Size, archive.Length);
             using (var zip = new System.IO.Compression.ZipArchive(new MemoryStream(archive)))
                 Assert.Contains(zip.Entries, entry => entry.FullName == "log/QUALETRODevice.log");
+            // The hosts' audit lines, kept in their logs: the first administrator's creation (017) and this request (004).
+            using (var zip = new System.IO.Compression.ZipArchive(session.GetStreamAsync(packages[1].FilePath).Result))
+            {
+                string audits = new StreamReader(zip.GetEntry("audits.log").Open()).ReadToEnd();
+                Assert.Contains($"[Audit] Creation of user '{WebUnit.AdminName}' requested by 'defaultAdmin' at 127.0.0.1.", audits);
+                Assert.Contains($"[Audit] Logs Package Creation requested by {WebUnit.AdminName} from 127.0.0.1.", audits);
+            }
 
             device.DeleteLogFilesAsync(LogFileType.Log, default, TimeSpan.Zero).Wait();
             Assert.Equal(HttpStatusCode.NotFound, session.GetAsync(package.FilePath).Result.StatusCode);

@@ -5,6 +5,9 @@ using QUALETRO.WebServiceModel;
 using Utilities.Device;
 using log4net;
 
+// The log4net section of QUALETRO.Device.WebServiceHost.exe.config (App.config).
+[assembly: log4net.Config.XmlConfigurator]
+
 namespace QUALETRO.Device.WebServiceHost
 {
     class Program
