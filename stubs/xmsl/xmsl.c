@@ -8,6 +8,9 @@
  * A file writer (Dst_WriteFile) writes while a started source feeds it: it then creates its file, empty,
  * as <dir>/<base name>[_<local date>].<mp4|mov|raw> from its parameters and reports it opened; it reports
  * it closed, with the time it was open, when no started source feeds it any more or it is destroyed.
+ * An external module (Dst_External) that a started source feeds gets its next-buffer callback with a buffer
+ * at the source's 60 frames a second divided by its link's fps divisor; Xmsl_WriteNextFrameToImageFile
+ * writes a plain grey picture of the module's frame size, as PNG or JPEG.
  *
  * Environment:
  *   QUALETRO_ROOT    folder that stands for / in the SRT statistics log's path (as for the rest of the unit)
@@ -36,7 +39,7 @@ enum { RET_OK = 0, RET_FAIL = 1, RET_BAD_PARAMETER = 2, RET_INVALID_OPERATION = 
 static const char *module_type_names[] = { "Src_Capture", "Src_NetClient", "Src_ReadFile", "Src_Drawing", "Dst_Display",
     "Dst_NetServer", "Dst_WriteFile", "Dst_External", "Compositor", "Src_External", "Src_AudioCapture", "Dst_AudioPlayback",
     "Dst_XWindow", "Src_XDisplay", "Src_ExternalAudio", "Dst_ExternalAudio" };
-enum { SRC_CAPTURE = 0, SRC_NETCLIENT = 1, SRC_DRAWING = 3, DST_DISPLAY = 4, DST_NETSERVER = 5, DST_WRITEFILE = 6, SRC_AUDIO_CAPTURE = 10,
+enum { SRC_CAPTURE = 0, SRC_NETCLIENT = 1, SRC_DRAWING = 3, DST_DISPLAY = 4, DST_NETSERVER = 5, DST_WRITEFILE = 6, DST_EXTERNAL = 7, SRC_AUDIO_CAPTURE = 10,
        DST_AUDIO_PLAYBACK = 11 };
 enum { EVENT_NET_SERVER_READY = 2, EVENT_WR_FILE_CLOSED = 3, EVENT_VIDEO_IN_MODE_CHANGED = 4, EVENT_AUDIO_IN_MODE_CHANGED = 8,
        EVENT_WR_FILE_OPENED = 10, EVENT_BUTTON_STATE_CHANGED = 11 };
@@ -51,6 +54,11 @@ typedef struct { uint32_t num, den; } xrate;
 typedef struct { module_param_hdr hdr; uint32_t port_index; } port_param;    /* capture, audio capture, display, audio playback */
 typedef struct { module_param_hdr hdr; xsize frame_size; } sized_param;    /* drawing, external */
 typedef struct { int32_t type; } link_param_hdr;
+/* The start of the daemon's Xmsl_ModLinkVideoParam, up to its fps divisor (active when bit 0x10 is set). */
+typedef struct { link_param_hdr hdr; uint32_t active_params; xrect src, dst, clip; int32_t scale_type; uint32_t fps_divisor; } link_video_param;
+typedef void *(*next_buffer_cb)(void *user_data, void *buffer, uint64_t *ts_usec, BOOL eos);
+/* The daemon's Xmsl_ExternalParam. */
+typedef struct { module_param_hdr hdr; xsize frame_size; int32_t pixel_format; xrate frame_rate; next_buffer_cb callback; void *user_data; } external_param;
 typedef struct { uint16_t build; uint8_t minor, major; } xversion;
 typedef struct { int32_t sub_device_type; uint32_t id; char name[16]; } thermometer_info;
 typedef struct {
@@ -108,6 +116,7 @@ typedef struct {
     uint64_t handle; int type; uint32_t port; int started; double start_time;
     xsize frame_size; int draw_count; char text[128]; int font; BOOL srt; uint32_t srt_latency_msec;
     write_file_param writer; int writing; double opened_at; char path[256];    /* a file writer's */
+    next_buffer_cb callback; void *user_data; uint32_t fps_divisor; double last_buffer;    /* an external module's */
 } module;
 typedef struct { int used; uint64_t src, dst; uint32_t input; int media; } module_link;
 
@@ -124,6 +133,7 @@ static struct { int id; uint32_t period, on_time; BOOL repeat; } leds[USER_IOS];
 static struct { uint32_t volume; BOOL muted; } audio_in[AUDIO_PORTS], audio_out[AUDIO_PORTS];
 static uint32_t custom_state[4];
 static double button_changed_at[6];
+static uint64_t calling_back;    /* the external module whose callback runs */
 
 static double now(void)
 {
@@ -196,6 +206,7 @@ xversion Xmsl_GetVersion(void)
 
 static void *button_reader(void *arg);
 static void *srt_stats_writer(void *arg);
+static void *buffer_pump(void *arg);
 
 int Xmsl_OpenSession(uint32_t device_index, session_param *param, void **session_handle)
 {
@@ -224,6 +235,13 @@ int Xmsl_OpenSession(uint32_t device_index, session_param *param, void **session
         pthread_t thread;
         writer_started = pthread_create(&thread, NULL, srt_stats_writer, NULL) == 0;
         if (writer_started)
+            pthread_detach(thread);
+    }
+    static int pump_started;
+    if (!pump_started) {
+        pthread_t thread;
+        pump_started = pthread_create(&thread, NULL, buffer_pump, NULL) == 0;
+        if (pump_started)
             pthread_detach(thread);
     }
     *session_handle = &session;
@@ -414,6 +432,10 @@ int Xmsl_CreateModule(void *session_handle, const void *param, uint64_t *module_
     }
     if (hdr->type == DST_WRITEFILE)
         m->writer = *(const write_file_param *)param;
+    if (hdr->type == DST_EXTERNAL) {
+        m->callback = ((const external_param *)param)->callback;
+        m->user_data = ((const external_param *)param)->user_data;
+    }
     m->font = -1;
     *module_handle = m->handle;
     int first = !signals_reported;
@@ -440,6 +462,11 @@ static void update_writers(void);
 int Xmsl_DestroyModule(uint64_t handle)
 {
     pthread_mutex_lock(&lock);
+    while (handle && calling_back == handle) {    /* no callback after its module is gone */
+        pthread_mutex_unlock(&lock);
+        usleep(1000);
+        pthread_mutex_lock(&lock);
+    }
     module *m = find_module(handle);
     int ret = RET_MODULE_INVALID, closed = m && m->writing;
     wr_file_event event;
@@ -497,6 +524,8 @@ int Xmsl_ConnectModule(uint64_t src, uint64_t dst, uint32_t input, const link_pa
         l->dst = dst;
         l->input = input;
         l->media = param->type;
+        if (param->type == 1 && (((const link_video_param *)param)->active_params & 0x10))
+            destination->fps_divisor = ((const link_video_param *)param)->fps_divisor;
         dump_state();
     }
     int ready = ret == RET_OK && first_input && destination->type == DST_NETSERVER;
@@ -624,6 +653,41 @@ static void update_writers(void)
     }
 }
 
+/* Hands each external module fed by a started source a buffer when its next frame is due (every fps divisor-th
+ * frame at 60 frames a second), one callback at a time and outside the lock. */
+static void *buffer_pump(void *arg)
+{
+    static uint64_t buffer;
+    for (;;) {
+        next_buffer_cb callback = NULL;
+        void *user_data = NULL;
+        pthread_mutex_lock(&lock);
+        double t = now();
+        for (int i = 0; !callback && i < MAX_MODULES; i++) {
+            module *m = &modules[i];
+            if (m->handle && m->callback && running_since(m->handle, 0) > 0
+                && t - m->last_buffer >= (m->fps_divisor > 1 ? m->fps_divisor : 1) / 60.0) {
+                m->last_buffer = t;
+                calling_back = m->handle;
+                callback = m->callback;
+                user_data = m->user_data;
+            }
+        }
+        pthread_mutex_unlock(&lock);
+        if (!callback) {
+            usleep(10000);
+            continue;
+        }
+        uint64_t ts_usec = (uint64_t)(t * 1e6);
+        buffer++;
+        callback(user_data, &buffer, &ts_usec, 0);
+        pthread_mutex_lock(&lock);
+        calling_back = 0;
+        pthread_mutex_unlock(&lock);
+    }
+    return NULL;
+}
+
 /* SRT carries the stream in packets of 7 transport stream packets (1316 bytes). */
 static uint64_t srt_packets(uint64_t bytes) { return (bytes + 1315) / 1316; }
 
@@ -692,10 +756,90 @@ int Xmsl_GetAudioParameters(uint64_t handle, audio_parameters *params)
     return Xmsl_GetAudioInputParameters(&session, 0, params);
 }
 
-/* The frame written is a grey image of the module's frame size, as a binary PGM file. */
+static uint32_t crc32(uint32_t crc, const unsigned char *p, size_t n)
+{
+    crc = ~crc;
+    while (n--) {
+        crc ^= *p++;
+        for (int k = 0; k < 8; k++)
+            crc = crc >> 1 ^ (0xEDB88320u & -(crc & 1));
+    }
+    return ~crc;
+}
+
+static void put32(unsigned char *p, uint32_t v) { p[0] = v >> 24; p[1] = v >> 16; p[2] = v >> 8; p[3] = v; }
+
+static void png_chunk(FILE *f, const char *type, const unsigned char *data, uint32_t length)
+{
+    unsigned char head[8], tail[4];
+    put32(head, length);
+    memcpy(head + 4, type, 4);
+    put32(tail, crc32(crc32(0, head + 4, 4), data, length));
+    fwrite(head, 1, 8, f);
+    fwrite(data, 1, length, f);
+    fwrite(tail, 1, 4, f);
+}
+
+/* A PNG of one grey palette entry, 1 bit a pixel, its zlib stream in stored (uncompressed) blocks. */
+static void write_png(FILE *f, uint32_t width, uint32_t height)
+{
+    size_t raw = (size_t)height * (1 + (width + 7) / 8), n = 2;
+    unsigned char header[13] = { 0 }, grey[3] = { 128, 128, 128 }, *z = calloc(1, raw + 5 * (raw / 65535 + 1) + 6);
+    if (!z)
+        return;
+    put32(header, width);
+    put32(header + 4, height);
+    header[8] = 1;    /* bit depth */
+    header[9] = 3;    /* palette colour */
+    z[0] = 0x78;
+    z[1] = 0x01;
+    for (size_t done = 0; done < raw;) {
+        size_t length = raw - done < 65535 ? raw - done : 65535;
+        z[n] = done + length == raw;    /* the last block */
+        z[n + 1] = length;
+        z[n + 2] = length >> 8;
+        z[n + 3] = ~length;
+        z[n + 4] = ~length >> 8;
+        n += 5 + length;    /* the rows: filter 0 and palette index 0, all zero bytes */
+        done += length;
+    }
+    put32(z + n, (uint32_t)(raw % 65521) << 16 | 1);    /* Adler-32 of raw zero bytes */
+    fwrite("\x89PNG\r\n\x1a\n", 1, 8, f);
+    png_chunk(f, "IHDR", header, sizeof header);
+    png_chunk(f, "PLTE", grey, sizeof grey);
+    png_chunk(f, "IDAT", z, (uint32_t)n + 4);
+    png_chunk(f, "IEND", NULL, 0);
+    free(z);
+}
+
+/* A baseline grey-scale JPEG of mid grey: each 8x8 block is a zero DC difference and an end of block,
+ * one-bit codes of one-symbol Huffman tables. */
+static void write_jpeg(FILE *f, uint32_t width, uint32_t height)
+{
+    static const unsigned char huffman_table[] = { 0xFF, 0xC4, 0, 20, 0x00, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0,
+                                                   0xFF, 0xC4, 0, 20, 0x10, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0 };
+    static const unsigned char scan[] = { 0xFF, 0xDA, 0, 8, 1, 1, 0x00, 0, 63, 0 };
+    unsigned char start[] = { 0xFF, 0xD8, 0xFF, 0xDB, 0, 67, 0 }, quantisation[64], frame[] = { 0xFF, 0xC0, 0, 11, 8,
+        height >> 8, height, width >> 8, width, 1, 1, 0x11, 0 };
+    memset(quantisation, 1, sizeof quantisation);
+    fwrite(start, 1, sizeof start, f);
+    fwrite(quantisation, 1, sizeof quantisation, f);
+    fwrite(frame, 1, sizeof frame, f);
+    fwrite(huffman_table, 1, sizeof huffman_table, f);
+    fwrite(scan, 1, sizeof scan, f);
+    uint64_t bits = 2ull * ((width + 7) / 8) * ((height + 7) / 8);
+    for (uint64_t i = 0; i < bits / 8; i++)
+        fputc(0, f);
+    if (bits % 8)
+        fputc(0xFF >> (bits % 8), f);    /* padded with one bits */
+    fputs("\xFF\xD9", f);
+}
+
+/* The frame written is a plain grey picture of the module's frame size, PNG (format 0) or JPEG (1), written in
+ * full before it replaces the file. */
 int Xmsl_WriteNextFrameToImageFile(uint64_t handle, const char *path, int format, BOOL wait)
 {
-    if (!path || format < 0)
+    if (!path || format < 0 || format > 1)
         return RET_BAD_PARAMETER;
     pthread_mutex_lock(&lock);
     module *m = find_module(handle);
@@ -703,15 +847,17 @@ int Xmsl_WriteNextFrameToImageFile(uint64_t handle, const char *path, int format
     pthread_mutex_unlock(&lock);
     if (!m)
         return RET_MODULE_INVALID;
-    FILE *f = fopen(path, "wb");
+    char tmp[4096];
+    snprintf(tmp, sizeof tmp, "%s.tmp", path);
+    FILE *f = fopen(tmp, "wb");
     if (!f)
         return 20; /* invalid file path */
-    fprintf(f, "P5 %u %u 255\n", width, height);
-    unsigned char row[4096];
-    memset(row, 128, sizeof row);
-    for (uint32_t y = 0; y < height; y++)
-        fwrite(row, 1, width < sizeof row ? width : sizeof row, f);
+    if (format == 0)
+        write_png(f, width, height);
+    else
+        write_jpeg(f, width, height);
     fclose(f);
+    rename(tmp, path);
     return RET_OK;
 }
 
