@@ -326,7 +326,8 @@ namespace QUALETRO.Device
                     IsAudioPresent = e.IsAudioPresent,
                     AACProfile = e.AACProfile,
                     AreCredentialsSet = e.StreamCredentialsExist,
-                    IsStreamSourceAddressUnavailable = e.IsStreamSourceAddressUnavailable
+                    IsStreamSourceAddressUnavailable = e.IsStreamSourceAddressUnavailable,
+                    ConnectionStateManager = new ConnectionStateManager { ConnectionState = e.ConnectionState }
                 };
             }
             DispatchInfoChanged();

@@ -62,6 +62,8 @@ namespace QUALETRO.Device
 		public AACProfile AACProfile { get; set; }
 		public bool StreamCredentialsExist { get; set; }
 		public bool IsStreamSourceAddressUnavailable { get; set; }
+		/// <summary>A received stream's connection (a net client's); None for the others.</summary>
+		public ConnectionState ConnectionState { get; set; }
 	}
 
 	/// <summary>

@@ -82,6 +82,21 @@ namespace QUALETRO.Device
                 displayParams.m_eInPixelFormat = displayParams.m_eOutPixelFormat = PixelFormat.YUV422_10bits.ToNative();
                 moduleParams = displayParams.ToString();
                 llrc = NativeMethods.Xmsl_CreateModule(this.lowLevelFrontEnd.SessionHandle, ref displayParams, out newXmslInstanceHandle);
+                // The output's preview is snapshot from its display, as a capture's is from the capture.
+                if (llrc == LowLevelReturnCode.Ok && videoOut.Settings.EnablePeriodicSnapshot)
+                {
+                    System.IO.Directory.CreateDirectory("/tmp/previews");
+                    var periodicSnapshot = new PeriodicSnapshot();
+                    if (periodicSnapshot.Start(this.lowLevelFrontEnd.SessionHandle, newXmslInstanceHandle, $"/tmp/previews/FullSizeSnapshotOutput{videoOut.PortIndex}.png",
+                        LocalVideoOutSettings.SnapshotFormat, (uint)LocalVideoOutSettings.SnapshotWidth, videoOut.Settings.SnapshotPeriod).IsSuccess)
+                    {
+                        periodicSnapshotByModuleHandle.Add(newXmslInstanceHandle, periodicSnapshot);
+                    }
+                    else
+                    {
+                        periodicSnapshot.Dispose();
+                    }
+                }
                 expectsAudio = false;
                 expectsVideo = true;
             }
@@ -257,7 +272,9 @@ namespace QUALETRO.Device
 
             NetServerStateChanged?.Invoke(this, new StreamerEventArgs(receiver.ModuleID, isActive, NetReceiverHelper.GetNetReceiverStreamAddress(receiver),
                 NetReceiverHelper.GetNetReceiverSettingsBase(receiver).Protocol, string.Empty, NetReceiverHelper.GetNetReceiverFriendlyName(receiver),
-                frameSize, frameRate, pixelFormat, isAudioPresent, AACProfile.Unknown, false));
+                frameSize, frameRate, pixelFormat, isAudioPresent, AACProfile.Unknown, false)
+                // A started net client whose video the board reports is connected to its stream.
+                { ConnectionState = isActive && frameSize != null ? ConnectionState.Connected : ConnectionState.None });
         }
     }
 }

@@ -171,7 +171,7 @@ namespace QUALETRO.Device
                         periodicSnapshotByModuleHandle.Remove(xmslModuleHandle);
                     }
                     // The snapshot file is fixed per input port. For example, port 2 with JPEG
-                    // writes /tmp/previews/ReducedSnapshot2.jpg, and each refresh overwrites it.
+                    // writes /tmp/previews/FullSizeSnapshot2.jpg, and each refresh overwrites it.
                     if (videoCaptureModule.Settings.EnablePeriodicSnapshot)
                     {
                         string snapshotExt = videoCaptureModule.Settings.SnapshotFormat == ImageFileFormat.JPEG ? $"jpg" : $"png";
@@ -182,13 +182,13 @@ namespace QUALETRO.Device
                             System.IO.Directory.CreateDirectory("/tmp/previews");
                         }
 
-                        // Snapshot are stored as /tmp/previews/ReducedSnapshot{PortIndex}.{ext}
+                        // Snapshot are stored as /tmp/previews/FullSizeSnapshot{PortIndex}.{ext}, the name the web UI reads
                         periodicSnapshot = new PeriodicSnapshot();
                         // Create and execute a timer that calls Xmsl_SaveZoomedSnapshot() to generate the snapshot file.
                         if (periodicSnapshot.Start(
                             lowLevelFrontEnd.SessionHandle,
                             xmslModuleHandle,
-                            $"{"/tmp/previews"}/{"ReducedSnapshot"}{inputPortIndex}.{snapshotExt}",
+                            $"{"/tmp/previews"}/{"FullSizeSnapshot"}{inputPortIndex}.{snapshotExt}",
                             videoCaptureModule.Settings.SnapshotFormat,
                             videoCaptureModule.Settings.SnapshotWidth,
                             videoCaptureModule.Settings.SnapshotPeriod)
