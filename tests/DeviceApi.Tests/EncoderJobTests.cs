@@ -128,6 +128,25 @@ namespace DeviceApi.Tests
         }
 
         [Fact]
+        public void APreviewedInputsPictureIsWrittenUnderItsPreviewUrl()
+        {
+            DateTime asked = DateTime.UtcNow.AddSeconds(-1);
+            var sdi = unit.Get("/api/v2/connectors/input/sdi/1").ArrayObjects("Connectors").Single();
+            sdi["FriendlyName"] = "Camera 2";
+            AssertSuccess(unit.Send(HttpMethod.Put, "/api/v2/connectors/input/sdi/1",
+                "{\"Connector\":" + sdi.ToJson().Replace("\"EnablePreviews\":false", "\"EnablePreviews\":true") + "}").Body);
+            // The web UI reads the same name (FullSizeSnapshot{PortIndex - 1}.png of its one-based port) in /tmp/previews,
+            // which the front server serves as /files/previews.
+            string url = unit.Get("/api/v2/connectors/input/sdi/1").ArrayObjects("Connectors").Single().Object("InputInfo").Get("PreviewURL");
+            Assert.Equal("/files/previews/FullSizeSnapshot1.png", url);
+            string picture = "/tmp/previews/" + Path.GetFileName(url);
+            for (int attempt = 0; attempt < 100 && !(File.Exists(picture) && File.GetLastWriteTimeUtc(picture) > asked); attempt++)
+                Thread.Sleep(100);
+            Assert.True(File.Exists(picture) && File.GetLastWriteTimeUtc(picture) > asked, picture + " was not written");
+            Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, File.ReadAllBytes(picture).Take(4).ToArray());
+        }
+
+        [Fact]
         public void TallyPairingIsAppliedAndItsTokenChecked()
         {
             // The unit is paired with itself: the tally inputs it sends to the other unit come back on its own outputs.
