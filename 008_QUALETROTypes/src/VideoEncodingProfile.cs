@@ -40,8 +40,6 @@ namespace QUALETRO.Types
         /// Special profile for very low bitrates only 
         /// </summary>
         Cavlc444Intra,
-        H264OpenGop,
-        H264OpenGopHigh,
         HEVCOpenGop,
     }
 }

@@ -81,6 +81,21 @@ namespace Web.Tests
         }
 
         [Fact]
+        public void EncodeTheEncodingThePlusButtonAddsHasNoInvalidProperty()
+        {
+            using var circuit = unit.SignIn();
+            var pipeline = circuit.ServiceProvider.GetRequiredService<IPipelineService>();
+            pipeline.AddProcessor();
+            var encoder = circuit.ServiceProvider.GetRequiredService<IEncoderViewModel>();
+            Assert.True(WebUnit.Eventually(() =>
+            {
+                encoder.EncoderModule = pipeline.GetModules(typeof(Encoder)).Cast<Encoder>().Last();
+                return encoder.IsCurrentH264LevelKnown;
+            }), "the encoder's input is not known");
+            Assert.Equal(InvalidPropertyForEncoder.None, encoder.InvalidProperties);
+        }
+
+        [Fact]
         public void UsersAUserAddedInTheTableExistsOnTheUnitAndSignsInUntilDeleted()
         {
             using (var circuit = unit.SignIn())

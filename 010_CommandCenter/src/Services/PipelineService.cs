@@ -1026,16 +1026,16 @@ namespace CommandCenter.Services
             encoder.Settings.Video.PixelFormat = processorModule.Settings.PixelFormat;
             // A new encoder is its own master.
             encoder.Settings.MasterEncoderModuleID = encoder.ModuleID;
-            // This sub-system always gets the open-GOP H.264 profile. Otherwise 10-bit 4:2:2 and
-            // 4:4:4 formats get the High profile.
+            // This 8-bit 4:2:0 sub-system always gets the High profile. Otherwise 10-bit 4:2:2 and
+            // 4:4:4 formats get the High 4:2:2 profile.
             if (deviceService.SubSystemID == 100732971)
             {
-                encoder.Settings.Video.Profile = VideoEncodingProfile.H264OpenGop;
+                encoder.Settings.Video.Profile = VideoEncodingProfile.High;
             }
             else if (encoder.Settings.Video.PixelFormat == PixelFormat.YUV422_10bits
               || encoder.Settings.Video.PixelFormat == PixelFormat.YCbCr444_10bit)
             {
-                encoder.Settings.Video.Profile = VideoEncodingProfile.H264OpenGopHigh;
+                encoder.Settings.Video.Profile = VideoEncodingProfile.High422;
             }
 
             // Checked after the profile choice above, so UHD always ends up with HEVC.
