@@ -31,7 +31,7 @@ namespace QUALETRO.Device.Updater.WebServiceHost
             Config.UseSaltedHash = true;
             UserDatabase.InitDatabase(this.Plugins, container);
             UserDatabase.CreateDefaultAdminIfNeeded(container);
-            Plugins.Add(new CorsFeature((ICollection<string>)null, "GET, POST, PUT, DELETE, PATCH, OPTIONS, HEAD", "Content-Type, Allow, Authorization", true));
+            Plugins.Add(new CorsFeature((ICollection<string>)null, "GET, POST, PUT, DELETE, PATCH, OPTIONS, HEAD", "Content-Type, Allow, Authorization", false));
             //Handle Cors
             Action<IRequest, IResponse> httpResultsFilter = (httpReq, httpRes) =>
             {
