@@ -155,8 +155,7 @@ namespace QUALETRO.WebServiceModel
 	}
 
 	/// <summary>
-	/// A single DTO serves both POST and DELETE on the same route. UserName is bound from the path
-	/// even though no property by that name is declared here.
+	/// A single DTO serves both POST and DELETE on the same route. UserName is bound from the path.
 	/// </summary>
 	[Route("/api/users/{UserName}/edit", "POST DELETE")]
 	public class EditUserRequest : IReturn<AggregateResult>
@@ -171,6 +170,7 @@ namespace QUALETRO.WebServiceModel
 			Permissions = new List<UserPermissions>();
 		}
 
+		public string UserName { get; set; }
 		public string Name { get; set; }
 		public bool IsAdmin { get; set; }
 
