@@ -497,6 +497,7 @@ namespace QUALETRO.WebServiceModel
     /// <summary>
     /// Request a list of statistics for every modules or a specific one.
     /// </summary>
+    [Route("/api/{Version}/moduleStatistics", "GET", Summary = "Get the device statistics")]
     [Route("/api/{Version}/moduleStatistics/{ModuleGUID}", "GET", Summary = "Get the device statistics")]
     [Tag("Device")]
     public class GetModuleStatisticsRequest : IReturn<GetModuleStatisticsResponse>, IApiVersion
