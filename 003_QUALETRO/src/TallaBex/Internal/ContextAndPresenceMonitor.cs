@@ -51,6 +51,7 @@ namespace TallaBex.Internal
         public void Initialize(AsyncProducerConsumerQueue<MonitoringProgressInfo> callerProgressQueue)
         {
             bool isCompleted = false;
+            CancellationToken disposeToken = disposeCTS.Token;
 
             this.callerProgressQueue = callerProgressQueue;
 
@@ -183,13 +184,12 @@ namespace TallaBex.Internal
                         }
 
                         // disposeCTS has already been disposed by the monitor thread once it is
-                        // cancelled. So its token is only used while no cancellation has been
-                        // requested.
-                        if (disposeCTS.IsCancellationRequested == false)
+                        // cancelled. So its token is read once before the threads start.
+                        if (disposeToken.IsCancellationRequested == false)
                         {
                             try
                             {
-                                Task.Delay(1000).Wait(disposeCTS.Token);
+                                Task.Delay(1000).Wait(disposeToken);
                             }
                             catch (OperationCanceledException)
                             {
@@ -439,6 +439,10 @@ namespace TallaBex.Internal
                             detectionProgressInfo.MonitoringCancelToken.ThrowIfCancellationRequested();
 
                             Log.DebugFormat("{0}{1}[Monitoring-internal]{1}{2}{1}ContactUnitAsync timed-out", Log.GetCallSite(nameof(HandleDetectionProgressInfoAsync)), Log.Separator, uuid);
+                        }
+                        catch (Exception e)
+                        {
+                            Log.DebugFormat("{0}{1}[Monitoring-internal]{1}{2}{1}ContactUnitAsync threw an exception: {3}", Log.GetCallSite(nameof(HandleDetectionProgressInfoAsync)), Log.Separator, uuid, e.Message);
                         }
 
                         ///////////////////////////////////////////////////////////////////
