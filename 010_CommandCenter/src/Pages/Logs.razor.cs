@@ -270,8 +270,9 @@ namespace CommandCenter.Pages
         }
 
         /// <summary>
-        /// Generates the package and then triggers the browser download. Exceptions from
-        /// GenerateLogs are not caught here; only the finally block runs.
+        /// Generates the package and then triggers the browser download. A generation cancelled
+        /// by StopDownload ends here without a download; other exceptions from GenerateLogs are
+        /// not caught here, only the finally block runs.
         /// </summary>
         public async Task StartDownloadAsync(LogFileType packageType)
         {
@@ -327,6 +328,9 @@ namespace CommandCenter.Pages
                         Console.WriteLine(exc.Message);
                     }
                 }
+            }
+            catch (OperationCanceledException)
+            {
             }
             finally
             {

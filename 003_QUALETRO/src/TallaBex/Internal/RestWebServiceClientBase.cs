@@ -283,7 +283,7 @@ namespace TallaBex.Internal
                             }
 
                             Task handlerTask = AwaitAndCatcheException(method, task);
-                            return default;
+                            throw new OperationCanceledException(cancellationToken);
                         }
                         catch (Exception ex) when (HandleWebServiceException(method, ex))
                         {
@@ -378,7 +378,7 @@ namespace TallaBex.Internal
                             }
 
                             Task handlerTask = AwaitAndCatcheException(method, task);
-                            return default;
+                            throw new OperationCanceledException(cancellationToken);
                         }
                         catch (Exception ex) when (HandleWebServiceException(method, ex))
                         {
