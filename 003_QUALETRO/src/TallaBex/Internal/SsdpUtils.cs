@@ -45,7 +45,11 @@ namespace TallaBex.Internal
             string uuid = ssdpResponse
                 .Split('\r', '\n')
                 .Where((string line) => line.ToLowerInvariant().StartsWith(uuidPrefix))
-                .Select((string line) => line.Substring(uuidPrefix.Length, line.IndexOf("::", uuidPrefix.Length) - uuidPrefix.Length).Trim())
+                .Select((string line) =>
+                {
+                    int end = line.IndexOf("::", uuidPrefix.Length);
+                    return (end < 0 ? line.Substring(uuidPrefix.Length) : line.Substring(uuidPrefix.Length, end - uuidPrefix.Length)).Trim();
+                })
                 .FirstOrDefault();
 
             return new UnitDiscoveryEntry(urn, uuid, uri);
