@@ -47,7 +47,7 @@ namespace QUALETRO.Device.Command.WebServiceHost
                 allowOriginWhitelist: (ICollection<string>)null,
                 allowedMethods: "GET, POST, PUT, DELETE, PATCH, OPTIONS",
                 allowedHeaders: "Content-Type, Allow, Authorization",
-                allowCredentials: true));
+                allowCredentials: false));
 
             // Echo the request's origin back as the allowed origin
             PreRequestFilters.Add((httpReq, httpRes) =>
