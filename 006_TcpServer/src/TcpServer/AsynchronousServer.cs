@@ -114,14 +114,22 @@ namespace TcpServer
             }
 
             // Reached after any exception in the loop. Disconnect on a listening socket that was
-            // never connected may itself throw, and nothing here catches it.
-            listener.Disconnect(true);
-            listener.Close();
+            // never connected may itself throw, so it is caught and the socket is still closed.
+            Socket socket = listener;
+            try
+            {
+                socket?.Disconnect(true);
+            }
+            catch (Exception ex)
+            {
+                Log.Error(@"Exception thrown disconnecting TCP server", ex);
+            }
+            socket?.Close();
         }
 
         /// <summary>
-        /// Closing the listener makes the pending accept finish, and its callback then throws in
-        /// EndAccept.
+        /// Closing the listener makes the pending accept finish; EndAccept then throws in its
+        /// callback, which logs it and ends.
         /// </summary>
         public void Close()
         {
@@ -171,9 +179,17 @@ namespace TcpServer
             //  - Establish socket, buffer, buffersize
             //  Since this is a new connection, we know only one thing is expected from the client
             Socket listener = (Socket)asyncResult.AsyncState;
-            // Throws if the listener has been closed. This callback has no try/catch, so the
-            // exception is unhandled.
-            Socket handler = listener.EndAccept(asyncResult);
+            // Throws if the listener has been closed; the exception is logged and the callback ends.
+            Socket handler;
+            try
+            {
+                handler = listener.EndAccept(asyncResult);
+            }
+            catch (Exception ex)
+            {
+                Log.Error(@"Exception thrown accepting connection", ex);
+                return;
+            }
             AsynchronousServerState state = new AsynchronousServerState();
             state.WorkSocket = handler;
             // Each connection starts by expecting the discovery request; the Undefined value set
