@@ -66,7 +66,16 @@ namespace TcpServer
                     // Run the listener async, this thread blocks
                     // while it is waiting for a new connection
                     // start the serverstate in a new thread
-                    Task.Run(() => threadedListener.StartListening());
+                    // StartListening only returns when the listener failed (it logs why) or was closed.
+                    bool closing = false;
+                    Task.Run(() => threadedListener.StartListening()).ContinueWith(t =>
+                    {
+                        if (!closing)
+                        {
+                            Log.Fatal("Listener failed - process exits", t.Exception);
+                            System.Environment.Exit(-1);
+                        }
+                    });
 
                     initProcess.StartStep(TimeSpan.FromSeconds(2));
 
@@ -82,6 +91,7 @@ namespace TcpServer
 
                     // Close before Dispose so the pending accept ends while the process still
                     // runs.
+                    closing = true;
                     threadedListener.Close();
                 }
 
