@@ -131,6 +131,12 @@ namespace QUALETRO.Types
                 returnValue = IsAudioSignalPresent == other.IsAudioSignalPresent
                                             && AudioInputType == other.AudioInputType;
 
+                // Signal compatibility is compared only when a signal is present.
+                if (returnValue && IsAudioSignalPresent)
+                {
+                    returnValue = IsAudioSignalCompatible == other.IsAudioSignalCompatible;
+                }
+
                 // SupportedAudioSamplingFormats
                 if (returnValue && IsAudioSignalPresent)
                 {
@@ -219,14 +225,12 @@ namespace QUALETRO.Types
             //     data about real connectors, which may change during runtime.
             if (IsGainAdjustable)
             {
-                // Mute and gain fields are hashed only when gain is adjustable, following the same
-                // condition as Equals.
+                // Mute and integer gain fields are hashed only when gain is adjustable, following
+                // the same condition as Equals. The dB values are compared within a tolerance in
+                // Equals, so they are not hashed.
                 hash = (hash << 2 | hash >> 30) + IsAudioMute.GetHashCode();
                 hash = (hash << 2 | hash >> 30) + MinGain.GetHashCode();
                 hash = (hash << 2 | hash >> 30) + MaxGain.GetHashCode();
-                hash = (hash << 2 | hash >> 30) + MinGainInDb.GetHashCode();
-                hash = (hash << 2 | hash >> 30) + MaxGainInDb.GetHashCode();
-                hash = (hash << 2 | hash >> 30) + CurrentGainInDb.GetHashCode();
             }
 
             return hash;
