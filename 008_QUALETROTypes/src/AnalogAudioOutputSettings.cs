@@ -75,8 +75,8 @@ namespace QUALETRO.Types
 
         public override int GetHashCode()
         {
-            // Returns the per-instance number assigned at construction.
-            return hash;
+            // Equal instances share a runtime type, so the hash is derived from it.
+            return GetType().GetHashCode();
         }
         #endregion
 
