@@ -86,7 +86,7 @@ namespace QUALETRO.Types
 		/// Return <seealso cref="Object.GetHashCode">GetHashCode</seealso> results.
 		/// </summary>
 		/// <returns>A hash code for the current System.Object.</returns>
-		public override Int32 GetHashCode() => hash;
+		public override Int32 GetHashCode() => this.GetType().GetHashCode();
 		#endregion
 
 		#region ICloneable Members
@@ -96,8 +96,8 @@ namespace QUALETRO.Types
 		/// <returns>Cloned object.</returns>
 		public virtual object DeepClone()
 		{
-			// The new instance draws its own counter value in its constructor, so the clone hashes
-			// differently from the source.
+			// The new instance draws its own counter value in its constructor; the hash code
+			// depends only on the exact type, so the clone hashes like the source.
 			return DeepClone(new AudioProcessorSourceSettings());
 		}
 		/// <summary>
