@@ -140,8 +140,8 @@ namespace QUALETRO.Types
                     Info == other.Info &&
                     Settings == other.Settings &&
                     DynamicSettings == other.DynamicSettings &&
-                    Statistics == other.Statistics &&
-                    Log == other.Log;
+                    ArrayEquals(Statistics, other.Statistics) &&
+                    ArrayEquals(Log, other.Log);
         }
         #endregion
 
@@ -163,8 +163,8 @@ namespace QUALETRO.Types
                 result = ((result << 2) | (result >> 30)) + (Info?.GetHashCode() ?? 0);
                 result = ((result << 2) | (result >> 30)) + (Settings?.GetHashCode() ?? 0);
                 result = ((result << 2) | (result >> 30)) + (DynamicSettings?.GetHashCode() ?? 0);
-                result = ((result << 2) | (result >> 30)) + (Statistics?.GetHashCode() ?? 0);
-                result = ((result << 2) | (result >> 30)) + (Log?.GetHashCode() ?? 0);
+                result = ((result << 2) | (result >> 30)) + ArrayHash(Statistics);
+                result = ((result << 2) | (result >> 30)) + ArrayHash(Log);
                 return result;
             }
         }
@@ -226,6 +226,35 @@ namespace QUALETRO.Types
         public virtual object DeepClone()
         {
             return this.DeepClone(new Context());
+        }
+
+        private static bool ArrayEquals<T>(T[] left, T[] right)
+        {
+            if (ReferenceEquals(left, right))
+                return true;
+
+            if (left == null || right == null || left.Length != right.Length)
+                return false;
+
+            for (int i = 0; i < left.Length; i++)
+            {
+                if (!object.Equals(left[i], right[i]))
+                    return false;
+            }
+
+            return true;
+        }
+
+        private static int ArrayHash<T>(T[] array)
+        {
+            if (array == null)
+                return 0;
+
+            int result = 0;
+            foreach (var item in array)
+                result = unchecked(result * 31 + (item == null ? 0 : item.GetHashCode()));
+
+            return result;
         }
         #endregion
     }
