@@ -65,7 +65,7 @@ namespace QUALETRO.Types.Decoder
             return true;
         }
 
-        public override int GetHashCode() => hash;
+        public override int GetHashCode() => GetType().GetHashCode();
 
         #endregion
         #region IDeepCloneable Implementation
