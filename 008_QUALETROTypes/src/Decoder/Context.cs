@@ -42,10 +42,10 @@ namespace QUALETRO.Types.Decoder
 
             // MarkMap and NewLogs are compared element by element, and a null side equals only
             // null. Info and Settings go through their own == operators.
-            return (MarkMap?.SequenceEqual(other.MarkMap) ?? other.MarkMap == null)
+            return (MarkMap == null ? other.MarkMap == null : other.MarkMap != null && MarkMap.SequenceEqual(other.MarkMap))
                 && Info == other.Info
                 && Settings == other.Settings
-                && (NewLogs?.SequenceEqual(other.NewLogs) ?? other.NewLogs == null);
+                && (NewLogs == null ? other.NewLogs == null : other.NewLogs != null && NewLogs.SequenceEqual(other.NewLogs));
         }
 
         public override bool Equals(object obj) => Equals(obj as Context);
