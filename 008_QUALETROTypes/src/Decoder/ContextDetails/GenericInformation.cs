@@ -56,11 +56,12 @@ public class GenericInformation : IDeepCloneable, IEquatable<GenericInformation>
     {
         if (this is null) return null;
 
-        // MasterHardwareAddress is not copied, so a clone always has it null.
+        // MasterHardwareAddress is copied by reference, as strings are immutable.
         return new GenericInformation
         {
             CPUConfiguration = CPUConfiguration,
             MaximumApertureSize = MaximumApertureSize,
+            MasterHardwareAddress = MasterHardwareAddress,
             EthernetInterface1 =
                 EthernetInterface1?.DeepCloneInferred<EthernetInterfaceInformation>(),
             EthernetInterface2 =
