@@ -54,8 +54,7 @@ public class PipelineInformation : IPipelineInformation, IEquatable<PipelineInfo
     public override bool Equals(object? obj) => Equals(obj as PipelineInformation);
 
     /// <summary>
-    /// The arrays are hashed as references while equality compares their elements, so equal
-    /// instances may hash differently.
+    /// The arrays are hashed element by element, matching how equality compares them.
     /// </summary>
     public override int GetHashCode() => new HashCodeBuilder()
         .Add(InputsInformation!)
@@ -67,11 +66,12 @@ public class PipelineInformation : IPipelineInformation, IEquatable<PipelineInfo
     {
         if (this is null) return null;
 
-        // The arrays are shared with the clone, not copied, so changing an element shows in both.
+        // The arrays and their elements are copied, so changing an element of the clone does not
+        // affect the original.
         return new PipelineInformation
         {
-            InputsInformation = InputsInformation,
-            OutputsInformation = OutputsInformation,
+            InputsInformation = InputsInformation?.Select(p => p.DeepCloneInferred()).ToArray(),
+            OutputsInformation = OutputsInformation?.Select(p => p.DeepCloneInferred()).ToArray(),
             InputCount = InputCount,
             OutputCount = OutputCount
         };
