@@ -153,7 +153,7 @@ public static class LocalVideoOutHelper
             FrameRate = new FrameRate { Numerator = 25, Denominator = 1 },
             IsInterlaced = false,
         },
-        PixelClock = 75250,
+        PixelClock = 74250,
         HorizontalFrontPorch = 2420,
         HorizontalBackPorch = 220,
         HorizontalSync = 40,
@@ -495,7 +495,7 @@ public static class LocalVideoOutHelper
             FrameRate = new FrameRate { Numerator = 2374, Denominator = 99 },
             IsInterlaced = false,
         },
-        PixelClock = 297003,
+        PixelClock = 296703,
         HorizontalFrontPorch = 1276,
         HorizontalBackPorch = 296,
         HorizontalSync = 88,
@@ -1276,8 +1276,8 @@ public static class LocalVideoOutHelper
 
         // The checks run in this order and the first hit wins, so a name holding two candidate
         // tokens matches the earlier one. "2160p23" holds neither "21" nor "60" ahead of "23", but
-        // any width or height containing one of these tokens would be rewritten too, since Replace
-        // changes every occurrence.
+        // any width or height containing one of these tokens would be rewritten too where Replace
+        // is used, since it changes every occurrence.
         if (currentResolution.Contains("23"))
         {
             // 23 moves to 24 for the integer family; within the 23/24 group the output stays at
@@ -1428,7 +1428,8 @@ public static class LocalVideoOutHelper
             {
                 retVal = "60";
             }
-            retVal = currentResolution.Replace("60", retVal);
+            var rateIndex = currentResolution.LastIndexOf("60", StringComparison.Ordinal);
+            retVal = currentResolution.Substring(0, rateIndex) + retVal + currentResolution.Substring(rateIndex + 2);
         }
         // The result is not checked against the known names. For example, "1080i25" with
         // genlockFrameRate 24 gives "1080i24", which GetVideoParameterFromString does not
