@@ -94,6 +94,7 @@ namespace QUALETRO.Types.Decoder
                    && ((Passphrase == null || Passphrase == String.Empty) && (other.Passphrase == null || other.Passphrase == String.Empty) || Passphrase == other.Passphrase)
                    && EncryptionKeyLength == other.EncryptionKeyLength
                    && SrtMode == other.SrtMode && SrtStreamID == other.SrtStreamID
+                   && EnableAncillaryData == other.EnableAncillaryData
                    && ConnectionBondingEnabled == other.ConnectionBondingEnabled;
         }
         public override int GetHashCode()
@@ -102,10 +103,10 @@ namespace QUALETRO.Types.Decoder
             // Per microsoft guidance
             hash = ((hash << 2) | (hash >> 30)) + UnicastAddress.GetHashCode();
             hash = ((hash << 2) | (hash >> 30)) + Latency.GetHashCode();
-            hash = ((hash << 2) | (hash >> 30)) + Passphrase.GetHashCode();
+            hash = ((hash << 2) | (hash >> 30)) + (Passphrase ?? String.Empty).GetHashCode();
             hash = ((hash << 2) | (hash >> 30)) + EncryptionKeyLength.GetHashCode();
             hash = ((hash << 2) | (hash >> 30)) + SrtMode.GetHashCode();
-            hash = ((hash << 2) | (hash >> 30)) + SrtStreamID.GetHashCode();
+            hash = ((hash << 2) | (hash >> 30)) + (SrtStreamID ?? String.Empty).GetHashCode();
             hash = ((hash << 2) | (hash >> 30)) + EnableAncillaryData.GetHashCode(); 
             hash = ((hash << 2) | (hash >> 30)) + ConnectionBondingEnabled.GetHashCode();
             return hash;
