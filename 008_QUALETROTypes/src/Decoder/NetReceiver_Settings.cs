@@ -247,7 +247,8 @@ namespace QUALETRO.Types.Decoder
             // differ between equal settings. RoutingScheme is checked first, so both sides take
             // the same branch.
             bool retVal = base.Equals(other) &&
-                this.RoutingScheme == other.RoutingScheme;
+                this.RoutingScheme == other.RoutingScheme &&
+                this.EnableAncillaryData == other.EnableAncillaryData;
             if (retVal)
             {
                 if (this.RoutingScheme == RoutingScheme.Multicast)
