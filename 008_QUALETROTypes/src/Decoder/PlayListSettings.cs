@@ -45,7 +45,7 @@ namespace QUALETRO.Types.Decoder
         }
         public override int GetHashCode()
         {
-            return hash;
+            return GetType().GetHashCode();
         }
         #endregion
 
