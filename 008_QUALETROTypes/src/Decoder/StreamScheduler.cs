@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Runtime.Serialization;
 using System.Globalization;
@@ -61,7 +62,9 @@ namespace QUALETRO.Types.Decoder
             if ((object)this == (object)other) return true;
             if (GetType() != other.GetType()) return false;
 
-            return base.Equals(other) && ScheduleList == other.ScheduleList && FallbackStreamItem == other.FallbackStreamItem
+            return base.Equals(other)
+                                      && (ScheduleList == other.ScheduleList || (ScheduleList != null && other.ScheduleList != null && ScheduleList.SequenceEqual(other.ScheduleList)))
+                                      && object.Equals(FallbackStreamItem, other.FallbackStreamItem)
                                       && FallbackStartDelay == other.FallbackStartDelay;
         }
 
@@ -71,7 +74,9 @@ namespace QUALETRO.Types.Decoder
         /// </summary>
         public override int GetHashCode()
         {
-            int hash = ScheduleList.GetHashCode();
+            int hash = 0;
+            foreach (ScheduleItem item in ScheduleList)
+                hash = ((hash << 2) | (hash >> 30)) + (item?.GetHashCode() ?? 0);
             // Per microsoft guidance
             hash = ((hash << 2) | (hash >> 30)) + (FallbackStreamItem?.GetHashCode() ?? 0);
             hash = ((hash << 2) | (hash >> 30)) + FallbackStartDelay.GetHashCode();
