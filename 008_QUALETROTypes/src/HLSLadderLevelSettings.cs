@@ -137,7 +137,6 @@ namespace QUALETRO.Types
             hash = ((hash << 2) | (hash >> 30)) + this.LadderIndex.GetHashCode();
             hash = ((hash << 2) | (hash >> 30)) + this.IsEnabled.GetHashCode();
             hash = ((hash << 2) | (hash >> 30)) + this.FrameRateDivider.GetHashCode();
-            hash = ((hash << 2) | (hash >> 30)) + this.Description.GetHashCode();
             return hash;
         }
 
