@@ -44,7 +44,7 @@ namespace QUALETRO.Types
             // 4:3
             presetEncodingLevels.Add(Tuple.Create(AspectRatio.Aspect4by3, 3200, 2400));
             presetEncodingLevels.Add(Tuple.Create(AspectRatio.Aspect4by3, 1600, 1200));
-            presetEncodingLevels.Add(Tuple.Create(AspectRatio.Aspect4by3, 1280, 1024));
+            presetEncodingLevels.Add(Tuple.Create(AspectRatio.Aspect4by3, 1280, 960));
             presetEncodingLevels.Add(Tuple.Create(AspectRatio.Aspect4by3, 640, 480));
             presetEncodingLevels.Add(Tuple.Create(AspectRatio.Aspect4by3, 320, 240));
             presetEncodingLevels.Add(Tuple.Create(AspectRatio.Aspect4by3, 240, 180));
@@ -58,7 +58,7 @@ namespace QUALETRO.Types
             presetEncodingLevels.Add(Tuple.Create(AspectRatio.Aspect16by10, 768, 480));
             presetEncodingLevels.Add(Tuple.Create(AspectRatio.Aspect16by10, 640, 400));
             presetEncodingLevels.Add(Tuple.Create(AspectRatio.Aspect16by10, 480, 300));
-            presetEncodingLevels.Add(Tuple.Create(AspectRatio.Aspect16by10, 320, 240));
+            presetEncodingLevels.Add(Tuple.Create(AspectRatio.Aspect16by10, 320, 200));
             presetEncodingLevels.Add(Tuple.Create(AspectRatio.Aspect16by10, 240, 150));
         }
 
@@ -219,6 +219,20 @@ namespace QUALETRO.Types
                             ladderSizes.Add(new Size() { Width = otherLevels[2].Item2, Height = otherLevels[2].Item3 });
                             ladderSizes.Add(new Size() { Width = otherLevels[maxOtherLevels - 2].Item2, Height = otherLevels[maxOtherLevels - 2].Item3 });
                             ladderSizes.Add(new Size() { Width = otherLevels[maxOtherLevels - 1].Item2, Height = otherLevels[maxOtherLevels - 1].Item3 });
+                            break;
+
+                        default:
+                            if (maxLadderStepCount > 6)
+                            {
+                                for (int levelIndex = 0; levelIndex < maxLadderStepCount - 3; levelIndex++)
+                                {
+                                    ladderSizes.Add(new Size() { Width = otherLevels[levelIndex].Item2, Height = otherLevels[levelIndex].Item3 });
+                                }
+
+                                ladderSizes.Add(new Size() { Width = otherLevels[maxOtherLevels - 2].Item2, Height = otherLevels[maxOtherLevels - 2].Item3 });
+                                ladderSizes.Add(new Size() { Width = otherLevels[maxOtherLevels - 1].Item2, Height = otherLevels[maxOtherLevels - 1].Item3 });
+                            }
+
                             break;
                     }
                 }
