@@ -35,7 +35,7 @@ namespace QUALETRO.Types
         public bool UseAutoLadderConfiguration { get; set; } = true;
 
         [DataMember]
-        public List<HLSLadderLevelSettings> AutoLadderLevelsSettings { get; internal set; }
+        public List<HLSLadderLevelSettings> AutoLadderLevelsSettings { get; internal set; } = new List<HLSLadderLevelSettings>();
 
         [DataMember]
         public int MaxLadderLevel { get; set; } = 0;
@@ -144,8 +144,8 @@ namespace QUALETRO.Types
             hashcode = (((hashcode << 2) | (hashcode >> (30))) + HlsMaster?.GetHashCode()) ?? 0;
             hashcode = ((hashcode << 2) | (hashcode >> (30))) + MasterStreamerModuleID.GetHashCode();
             hashcode = ((hashcode << 2) | (hashcode >> (30))) + MaxLadderLevel.GetHashCode();
-            hashcode = ((hashcode << 2) | (hashcode >> (30))) + AutoLadderLevelsSettings.GetHashCode();
-            hashcode = ((hashcode << 2) | (hashcode >> (30))) + ManualLadderLevelsSettings.GetHashCode();
+            hashcode = ((hashcode << 2) | (hashcode >> (30))) + AutoLadderLevelsSettings.Count.GetHashCode();
+            hashcode = ((hashcode << 2) | (hashcode >> (30))) + ManualLadderLevelsSettings.Count.GetHashCode();
 
             // Same condition as in Equals, so in auto mode the single level cannot change the
             // hash.
