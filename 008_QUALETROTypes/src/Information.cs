@@ -341,7 +341,7 @@ public class Information : IEquatable<Information>, IDeepCloneable
                 // do not affect equality.
                 for (int i = 0; (i < InputCount) && equal; i++)
                 {
-                    equal = (InputsInformation[i] == other.InputsInformation[i]);
+                    equal = (InputsInformation.ElementAtOrDefault(i) == other.InputsInformation.ElementAtOrDefault(i));
                 }
             }
         }
@@ -357,7 +357,7 @@ public class Information : IEquatable<Information>, IDeepCloneable
                 // Only the first OutputCount entries are compared.
                 for (int i = 0; (i < OutputCount) && equal; i++)
                 {
-                    equal = (OutputsInformation[i] == other.OutputsInformation[i]);
+                    equal = (OutputsInformation.ElementAtOrDefault(i) == other.OutputsInformation.ElementAtOrDefault(i));
                 }
             }
         }
