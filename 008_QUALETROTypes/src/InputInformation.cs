@@ -109,9 +109,6 @@ public class InputInformation : IEquatable<InputInformation>, IDeepCloneable
             hash = ((hash << 2) | (hash >> 30)) + AVSupport.GetHashCode();
             hash = ((hash << 2) | (hash >> 30)) + Type.GetHashCode();
             hash = ((hash << 2) | (hash >> 30)) + IsEnabled.GetHashCode();
-            hash = ((hash << 2) | (hash >> 30)) + IsVideoSignalPresent.GetHashCode();
-            hash = ((hash << 2) | (hash >> 30)) + IsAudioSignalPresent.GetHashCode();
-            hash = ((hash << 2) | (hash >> 30)) + IsAncillarySignalPresent.GetHashCode();
             return hash;
         }
     }
