@@ -69,7 +69,7 @@ namespace QUALETRO.Types
                 result = MonitorIsPresent == other.MonitorIsPresent;
             }
 
-            if (result && MonitorIsPresent)
+            if (result && IsPassthroughCapable && MonitorIsPresent)
             {
                 result = Manufacturer == other.Manufacturer &&
                     Model == other.Model &&
