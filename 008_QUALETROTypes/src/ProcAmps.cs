@@ -17,9 +17,9 @@ namespace QUALETRO.Types
         /// </summary>
         public ProcAmps()
         {
-            Brightness = 500;
-            Contrast = 500;
-            Saturation = 500;
+            Brightness = 750;
+            Contrast = 10000;
+            Saturation = 10000;
             Hue = 0;
         }
 
