@@ -47,7 +47,7 @@ namespace QUALETRO.Types
         [DataMember]
         public string MulticastAddress { get; set; }
 
-        [DataMember(IsRequired = false), IgnoreDataMember]
+        [DataMember(IsRequired = false)]
         public string IPv6MulticastAddress { get; set; }
 
         [DataMember]
