@@ -274,10 +274,16 @@ namespace QUALETRO.Types
             hash = (hash << 2 | hash >> 30) + EnableAncillary.GetHashCode();
             hash = (hash << 2 | hash >> 30) + Enable104to35.GetHashCode();
             hash = (hash << 2 | hash >> 30) + EnableCustomPIDs.GetHashCode();
-            hash = (hash << 2 | hash >> 30) + SrtStreamID.GetHashCode();
-            hash = (hash << 2 | hash >> 30) + IsTranscoding.GetHashCode();
-            hash = (hash << 2 | hash >> 30) + IsTranscodingOutput.GetHashCode();
-            hash = (hash << 2 | hash >> 30) + CustomPids?.GetHashCode() ?? 0;
+            if (SrtMode != SrtProtocolType.Rendezvous)
+            {
+                hash = (hash << 2 | hash >> 30) + (SrtStreamID?.GetHashCode() ?? 0);
+                hash = (hash << 2 | hash >> 30) + IsTranscoding.GetHashCode();
+                hash = (hash << 2 | hash >> 30) + IsTranscodingOutput.GetHashCode();
+            }
+            if (EnableCustomPIDs)
+            {
+                hash = (hash << 2 | hash >> 30) + (CustomPids?.GetHashCode() ?? 0);
+            }
             hash = (hash << 2 | hash >> 30) + EnableCustomService.GetHashCode();
             hash = (hash << 2 | hash >> 30) + ConnectionBondingEnabled.GetHashCode();
             if (EnableCustomService)
@@ -287,7 +293,7 @@ namespace QUALETRO.Types
             }
             if (Encryption != AES.NoAES)
             {
-                hash = (hash << 2 | hash >> 30) + Passphrase.GetHashCode();
+                hash = (hash << 2 | hash >> 30) + (Passphrase?.GetHashCode() ?? 0);
             }
             else
             {
