@@ -185,6 +185,7 @@ namespace QUALETRO.Types
                 DisablePowerButton == other.DisablePowerButton &&
                 Rs232 == other.Rs232 &&
                 EnableWakeOnLan == other.EnableWakeOnLan &&
+                EnablePreviewMode == other.EnablePreviewMode &&
                 PowerRecoveryPolicy == other.PowerRecoveryPolicy;
         }
 
@@ -264,6 +265,10 @@ namespace QUALETRO.Types
             propertiesExcludedFromSerialization = excluded;
         }
         public bool ShouldSerializeEthernetInterface()
+        {
+            return !propertiesExcludedFromSerialization;
+        }
+        public bool ShouldSerializeEthernetInterface1()
         {
             return !propertiesExcludedFromSerialization;
         }
