@@ -249,9 +249,6 @@ namespace QUALETRO.Types
 			hashCode += UserAction.GetHashCode();
 			hashCode = (hashCode << 2) | (hashCode >> 30);
 
-			hashCode += ActionButtonID.GetHashCode();
-			hashCode = (hashCode << 2) | (hashCode >> 30);
-
 			hashCode += BasePort.GetHashCode();
 			hashCode = (hashCode << 2) | (hashCode >> 30);
 
