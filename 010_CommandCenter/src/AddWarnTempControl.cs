@@ -96,8 +96,8 @@ namespace CommandCenter
         public bool click = false;
         private int warn = 0;
         /// <summary>
-        /// True means Celsius and false means Fahrenheit. Only Set_key and the °C/°F clicks change
-        /// it.
+        /// True means Celsius and false means Fahrenheit. Only Set_key, ticking the row and the
+        /// °C/°F clicks change it.
         /// </summary>
         private bool checkCTemp = true;
 
@@ -288,6 +288,7 @@ namespace CommandCenter
             else 
             {
                 img.Source     = new BitmapImage(new Uri("Pack://application:,,," + sPath + @"Setting\tick_down.png"));
+                checkCTemp = true;
                 check_c.Source = new BitmapImage(new Uri("Pack://application:,,," + sPath + @"Setting\degree_down.png"));
                 check_f.Source = new BitmapImage(new Uri("Pack://application:,,," + sPath + @"Setting\degree_default.png")); 
 
