@@ -843,6 +843,9 @@ namespace CommandCenter.Advanced
 					csDefaultValue[44] = sValue;
 				}
 
+				if (sValue == "Auto")
+					sValue = "0";
+
 				CurrentSetting[44] = int.TryParse(sValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out tempValue) ? tempValue : (int)Convert.ToDouble(sValue);
 
 				comboboxTemp = this.FindName("tRDRD_combobox") as ComboBox;
@@ -859,6 +862,9 @@ namespace CommandCenter.Advanced
 					sValue = string.Format("{0}", labelTemp.Content);
 					csDefaultValue[45] = sValue;
 				}				
+
+				if (sValue == "Auto")
+					sValue = "0";
 
 				CurrentSetting[45] = int.TryParse(sValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out tempValue) ? tempValue : (int)Convert.ToDouble(sValue);
 
@@ -879,6 +885,9 @@ namespace CommandCenter.Advanced
 					csDefaultValue[46] = sValue;
 				}
 
+				if (sValue == "Auto")
+					sValue = "0";
+
 				CurrentSetting[46] = int.TryParse(sValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out tempValue) ? tempValue : (int)Convert.ToDouble(sValue);
 
 				comboboxTemp = this.FindName("tRDRDDD_combobox") as ComboBox;
@@ -895,6 +904,9 @@ namespace CommandCenter.Advanced
 					sValue = string.Format("{0}", labelTemp.Content);
 					csDefaultValue[47] = sValue;
 				}
+
+				if (sValue == "Auto")
+					sValue = "0";
 
 				CurrentSetting[47] = int.TryParse(sValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out tempValue) ? tempValue : (int)Convert.ToDouble(sValue);
 
@@ -914,6 +926,9 @@ namespace CommandCenter.Advanced
 					csDefaultValue[48] = sValue;
 				}				
 
+				if (sValue == "Auto")
+					sValue = "0";
+
 				CurrentSetting[48] = int.TryParse(sValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out tempValue) ? tempValue : (int)Convert.ToDouble(sValue);
 
 				comboboxTemp = this.FindName("tWRWRDR_combobox") as ComboBox;
@@ -930,6 +945,9 @@ namespace CommandCenter.Advanced
 					sValue = string.Format("{0}", labelTemp.Content);
 					csDefaultValue[49] = sValue;
 				}				
+
+				if (sValue == "Auto")
+					sValue = "0";
 
 				CurrentSetting[49] = int.TryParse(sValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out tempValue) ? tempValue : (int)Convert.ToDouble(sValue);
 
@@ -948,6 +966,9 @@ namespace CommandCenter.Advanced
 					csDefaultValue[50] = sValue;
 				}				
 
+				if (sValue == "Auto")
+					sValue = "0";
+
 				CurrentSetting[50] = int.TryParse(sValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out tempValue) ? tempValue : (int)Convert.ToDouble(sValue);
 
 				comboboxTemp = this.FindName("tWRRD_combobox") as ComboBox;
@@ -964,6 +985,9 @@ namespace CommandCenter.Advanced
 					sValue = string.Format("{0}", labelTemp.Content);
 					csDefaultValue[51] = sValue;
 				}				
+
+				if (sValue == "Auto")
+					sValue = "0";
 
 				CurrentSetting[51] = int.TryParse(sValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out tempValue) ? tempValue : (int)Convert.ToDouble(sValue);
 
@@ -982,6 +1006,9 @@ namespace CommandCenter.Advanced
 					csDefaultValue[52] = sValue;
 				}				
 
+				if (sValue == "Auto")
+					sValue = "0";
+
 				CurrentSetting[52] = int.TryParse(sValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out tempValue) ? tempValue : (int)Convert.ToDouble(sValue);
 
 				comboboxTemp = this.FindName("tWRRDDD_combobox") as ComboBox;
@@ -999,6 +1026,9 @@ namespace CommandCenter.Advanced
 					csDefaultValue[53] = sValue;
 				}				
 
+				if (sValue == "Auto")
+					sValue = "0";
+
 				CurrentSetting[53] = int.TryParse(sValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out tempValue) ? tempValue : (int)Convert.ToDouble(sValue);
 
 				comboboxTemp = this.FindName("tRDWR_combobox") as ComboBox;
@@ -1015,6 +1045,9 @@ namespace CommandCenter.Advanced
 					sValue = string.Format("{0}", labelTemp.Content);
 					csDefaultValue[54] = sValue;
 				}
+
+				if (sValue == "Auto")
+					sValue = "0";
 
 				CurrentSetting[54] = int.TryParse(sValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out tempValue) ? tempValue : (int)Convert.ToDouble(sValue);
 
@@ -1035,6 +1068,9 @@ namespace CommandCenter.Advanced
 
 				// tRDWRDD is the last timing handled. Slot 55 is the highest index this branch
 				// needs.
+				if (sValue == "Auto")
+					sValue = "0";
+
 				CurrentSetting[55] = int.TryParse(sValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out tempValue) ? tempValue : (int)Convert.ToDouble(sValue);
 
 				comboboxTemp = this.FindName("tRDWRDD_combobox") as ComboBox;
