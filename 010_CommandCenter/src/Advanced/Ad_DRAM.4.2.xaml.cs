@@ -685,7 +685,8 @@ namespace CommandCenter.Advanced
                     if (strLine.IndexOf("TRDRD =") > -1)
                     {
                         strValue = strLine.Replace("TRDRD =", "").Trim();
-                        this.CurrentSetting[44] = int.TryParse(strValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strValue);
+                        string strNum = strValue == "Auto" ? "0" : strValue.Replace("T", "").Trim();
+                        this.CurrentSetting[44] = int.TryParse(strNum, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strNum);
                         cb = this.FindName("tRDRD_combobox") as System.Windows.Controls.ComboBox;
                         index = timingrange.csTRDRD.IndexOf(strValue);
                         if (index > -1)
@@ -694,7 +695,8 @@ namespace CommandCenter.Advanced
                     if (strLine.IndexOf("TRDRDDR =") > -1)
                     {
                         strValue = strLine.Replace("TRDRDDR =", "").Trim();
-                        this.CurrentSetting[45] = int.TryParse(strValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strValue);
+                        string strNum = strValue == "Auto" ? "0" : strValue.Replace("T", "").Trim();
+                        this.CurrentSetting[45] = int.TryParse(strNum, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strNum);
 
                         cb = this.FindName("tRDRDDR_combobox") as System.Windows.Controls.ComboBox;
                         index = timingrange.csTRDRDDR.IndexOf(strValue);
@@ -705,7 +707,8 @@ namespace CommandCenter.Advanced
                     if (strLine.IndexOf("TRDRDDD =") > -1)
                     {
                         strValue = strLine.Replace("TRDRDDD =", "").Trim();
-                        this.CurrentSetting[46] = int.TryParse(strValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strValue);
+                        string strNum = strValue == "Auto" ? "0" : strValue.Replace("T", "").Trim();
+                        this.CurrentSetting[46] = int.TryParse(strNum, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strNum);
                         cb = this.FindName("tRDRDDD_combobox") as System.Windows.Controls.ComboBox;
                         index = timingrange.csTRDRDDD.IndexOf(strValue);
                         if (index > -1)
@@ -714,7 +717,8 @@ namespace CommandCenter.Advanced
                     if (strLine.IndexOf("TWRWR =") > -1)
                     {
                         strValue = strLine.Replace("TWRWR =", "").Trim();
-                        this.CurrentSetting[47] = int.TryParse(strValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strValue);
+                        string strNum = strValue == "Auto" ? "0" : strValue.Replace("T", "").Trim();
+                        this.CurrentSetting[47] = int.TryParse(strNum, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strNum);
                         cb = this.FindName("tWRWR_combobox") as System.Windows.Controls.ComboBox;
                         index = timingrange.csTWRWR.IndexOf(strValue);
                         if (index > -1)
@@ -723,7 +727,8 @@ namespace CommandCenter.Advanced
                     if (strLine.IndexOf("TWRWRDR =") > -1)
                     {
                         strValue = strLine.Replace("TWRWRDR =", "").Trim();
-                        this.CurrentSetting[48] = int.TryParse(strValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strValue);
+                        string strNum = strValue == "Auto" ? "0" : strValue.Replace("T", "").Trim();
+                        this.CurrentSetting[48] = int.TryParse(strNum, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strNum);
                         cb = this.FindName("tWRWRDR_combobox") as System.Windows.Controls.ComboBox;
                         index = timingrange.csTWRWRDR.IndexOf(strValue);
                         if (index > -1)
@@ -732,7 +737,8 @@ namespace CommandCenter.Advanced
                     if (strLine.IndexOf("TWRWRDD =") > -1)
                     {
                         strValue = strLine.Replace("TWRWRDD =", "").Trim();
-                        this.CurrentSetting[49] = int.TryParse(strValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strValue);
+                        string strNum = strValue == "Auto" ? "0" : strValue.Replace("T", "").Trim();
+                        this.CurrentSetting[49] = int.TryParse(strNum, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strNum);
                         cb = this.FindName("tWRWRDD_combobox") as System.Windows.Controls.ComboBox;
                         index = timingrange.csTWRWRDD.IndexOf(strValue);
                         if (index > -1)
@@ -741,7 +747,8 @@ namespace CommandCenter.Advanced
                     if (strLine.IndexOf("TWRRD =") > -1)
                     {
                         strValue = strLine.Replace("TWRRD =", "").Trim();
-                        this.CurrentSetting[50] = int.TryParse(strValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strValue);
+                        string strNum = strValue == "Auto" ? "0" : strValue.Replace("T", "").Trim();
+                        this.CurrentSetting[50] = int.TryParse(strNum, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strNum);
                         cb = this.FindName("tWRRD_combobox") as System.Windows.Controls.ComboBox;
                         index = timingrange.csTWRRD.IndexOf(strValue);
                         if (index > -1)
@@ -750,7 +757,8 @@ namespace CommandCenter.Advanced
                     if (strLine.IndexOf("TWRRDDR =") > -1)
                     {
                         strValue = strLine.Replace("TWRRDDR =", "").Trim();
-                        this.CurrentSetting[51] = int.TryParse(strValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strValue);
+                        string strNum = strValue == "Auto" ? "0" : strValue.Replace("T", "").Trim();
+                        this.CurrentSetting[51] = int.TryParse(strNum, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strNum);
                         cb = this.FindName("tWRRDDR_combobox") as System.Windows.Controls.ComboBox;
                         index = timingrange.csTWRRDDR.IndexOf(strValue);
                         if (index > -1)
@@ -759,7 +767,8 @@ namespace CommandCenter.Advanced
                     if (strLine.IndexOf("TWRRDDD =") > -1)
                     {
                         strValue = strLine.Replace("TWRRDDD =", "").Trim();
-                        this.CurrentSetting[52] = int.TryParse(strValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strValue);
+                        string strNum = strValue == "Auto" ? "0" : strValue.Replace("T", "").Trim();
+                        this.CurrentSetting[52] = int.TryParse(strNum, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strNum);
                         cb = this.FindName("tWRRDDD_combobox") as System.Windows.Controls.ComboBox;
                         index = timingrange.csTWRRDDD.IndexOf(strValue);
                         if (index > -1)
@@ -769,7 +778,8 @@ namespace CommandCenter.Advanced
                     if (strLine.IndexOf("TRDWR =") > -1)
                     {
                         strValue = strLine.Replace("TRDWR =", "").Trim();
-                        this.CurrentSetting[53] = int.TryParse(strValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strValue);
+                        string strNum = strValue == "Auto" ? "0" : strValue.Replace("T", "").Trim();
+                        this.CurrentSetting[53] = int.TryParse(strNum, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strNum);
                         cb = this.FindName("tRDWR_combobox") as System.Windows.Controls.ComboBox;
                         index = timingrange.csTRDWR.IndexOf(strValue);
                         if (index > -1)
@@ -778,7 +788,8 @@ namespace CommandCenter.Advanced
                     if (strLine.IndexOf("TRDWRDR =") > -1)
                     {
                         strValue = strLine.Replace("TRDWRDR =", "").Trim();
-                        this.CurrentSetting[54] = int.TryParse(strValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strValue);
+                        string strNum = strValue == "Auto" ? "0" : strValue.Replace("T", "").Trim();
+                        this.CurrentSetting[54] = int.TryParse(strNum, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strNum);
                         cb = this.FindName("tRDWRDR_combobox") as System.Windows.Controls.ComboBox;
                         index = timingrange.csTRDWRDR.IndexOf(strValue);
                         if (index > -1)
@@ -787,7 +798,8 @@ namespace CommandCenter.Advanced
                     if (strLine.IndexOf("TRDWRDD =") > -1)
                     {
                         strValue = strLine.Replace("TRDWRDD =", "").Trim();
-                        this.CurrentSetting[55] = int.TryParse(strValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strValue);
+                        string strNum = strValue == "Auto" ? "0" : strValue.Replace("T", "").Trim();
+                        this.CurrentSetting[55] = int.TryParse(strNum, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strNum);
                         cb = this.FindName("tRDWRDD_combobox") as System.Windows.Controls.ComboBox;
                         index = timingrange.csTRDWRDD.IndexOf(strValue);
                         if (index > -1)
