@@ -94,7 +94,7 @@ namespace CommandCenter.Advanced
                                 comboBox.SelectedIndex = index;
                         }
                         CurrentSetting[1] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                         // A CommandRate line matches no other key, so the remaining checks for
                         // this line are skipped. On AMD this block is bypassed, the line matches
                         // nothing else, and CurrentSetting[1] keeps its prior value.
@@ -119,7 +119,7 @@ namespace CommandCenter.Advanced
                             comboBox.SelectedIndex = index2;
                     }
                     CurrentSetting[2] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                        test : (int)Convert.ToDouble(temp);
+                        test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (tmpRead.IndexOf("TRCD =") > -1)
                 {
@@ -136,7 +136,7 @@ namespace CommandCenter.Advanced
                             comboBox.SelectedIndex = index;
                     }
                     CurrentSetting[3] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                        test : (int)Convert.ToDouble(temp);
+                        test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (tmpRead.IndexOf("TRCDRD =") > -1)
                 {
@@ -152,7 +152,7 @@ namespace CommandCenter.Advanced
                             comboBox.SelectedIndex = index;
                     }
                     CurrentSetting[4] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                        test : (int)Convert.ToDouble(temp);
+                        test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (tmpRead.IndexOf("TRCDWR =") > -1)
                 {
@@ -167,7 +167,7 @@ namespace CommandCenter.Advanced
                             comboBox.SelectedIndex = index;
                     }
                     CurrentSetting[5] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                        test : (int)Convert.ToDouble(temp);
+                        test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (tmpRead.IndexOf("TRP =") > -1)
                 {
@@ -182,7 +182,7 @@ namespace CommandCenter.Advanced
                             comboBox.SelectedIndex = index;
                     }
                     CurrentSetting[6] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                        test : (int)Convert.ToDouble(temp);
+                        test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (tmpRead.IndexOf("TRAS =") > -1)
                 {
@@ -197,7 +197,7 @@ namespace CommandCenter.Advanced
                             comboBox.SelectedIndex = index;
                     }
                     CurrentSetting[7] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                        test : (int)Convert.ToDouble(temp);
+                        test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (tmpRead.IndexOf("TRFC =") > -1)
                 {
@@ -212,7 +212,7 @@ namespace CommandCenter.Advanced
                             comboBox.SelectedIndex = index;
                     }
                     CurrentSetting[8] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                        test : (int)Convert.ToDouble(temp);
+                        test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (tmpRead.IndexOf("TWR =") > -1)
                 {
@@ -227,7 +227,7 @@ namespace CommandCenter.Advanced
                             comboBox.SelectedIndex = index;
                     }
                     CurrentSetting[9] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                        test : (int)Convert.ToDouble(temp);
+                        test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (tmpRead.IndexOf("TWTR =") > -1)
                 {
@@ -242,7 +242,7 @@ namespace CommandCenter.Advanced
                             comboBox.SelectedIndex = index;
                     }
                     CurrentSetting[10] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                        test : (int)Convert.ToDouble(temp);
+                        test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (tmpRead.IndexOf("TWTR_L =") > -1)
                 {
@@ -260,7 +260,7 @@ namespace CommandCenter.Advanced
                             comboBox.SelectedIndex = index;
                     }
                     CurrentSetting[11] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                        test : (int)Convert.ToDouble(temp);
+                        test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (tmpRead.IndexOf("TRRD =") > -1)
                 {
@@ -275,7 +275,7 @@ namespace CommandCenter.Advanced
                             comboBox.SelectedIndex = index;
                     }
                     CurrentSetting[12] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                        test : (int)Convert.ToDouble(temp);
+                        test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (tmpRead.IndexOf("TRRD_L =") > -1)
                 {
@@ -292,7 +292,7 @@ namespace CommandCenter.Advanced
                             comboBox.SelectedIndex = index;
                     }
                     CurrentSetting[13] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                        test : (int)Convert.ToDouble(temp);
+                        test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (tmpRead.IndexOf("TRTP =") > -1)
                 {
@@ -307,7 +307,7 @@ namespace CommandCenter.Advanced
                             comboBox.SelectedIndex = index;
                     }
                     CurrentSetting[14] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                        test : (int)Convert.ToDouble(temp);
+                        test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (tmpRead.IndexOf("TFAW =") > -1)
                 {
@@ -322,7 +322,7 @@ namespace CommandCenter.Advanced
                             comboBox.SelectedIndex = index;
                     }
                     CurrentSetting[15] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                        test : (int)Convert.ToDouble(temp);
+                        test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                 }
 
                 // These extra timings are read only on SkyLake-X or Cascade Lake-X, the same test
@@ -348,7 +348,7 @@ namespace CommandCenter.Advanced
                         // and 18 here, then 21 to 24. Slots 16, 19 and 20 are not written by this
                         // method.
                         CurrentSetting[17] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (tmpRead.IndexOf("tCKE =") > -1)
                     {
@@ -363,7 +363,7 @@ namespace CommandCenter.Advanced
                                 comboBox.SelectedIndex = index;
                         }
                         CurrentSetting[18] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (tmpRead.IndexOf("tCCD =") > -1)
                     {
@@ -378,7 +378,7 @@ namespace CommandCenter.Advanced
                                 comboBox.SelectedIndex = index;
                         }
                         CurrentSetting[21] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (tmpRead.IndexOf("tCCD_L =") > -1)
                     {
@@ -393,7 +393,7 @@ namespace CommandCenter.Advanced
                                 comboBox.SelectedIndex = index;
                         }
                         CurrentSetting[22] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (tmpRead.IndexOf("tCCD_WR =") > -1)
                     {
@@ -408,7 +408,7 @@ namespace CommandCenter.Advanced
                                 comboBox.SelectedIndex = index;
                         }
                         CurrentSetting[23] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (tmpRead.IndexOf("tCCD_WR_L =") > -1)
                     {
@@ -423,7 +423,7 @@ namespace CommandCenter.Advanced
                                 comboBox.SelectedIndex = index;
                         }
                         CurrentSetting[24] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                     }
                 }
 
@@ -447,7 +447,7 @@ namespace CommandCenter.Advanced
                         // Slots 49 to 52, 54 to 57, 59 to 61 and 63 to 66 are filled here. 53, 58
                         // and 62 are not written by this method.
                         CurrentSetting[49] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (tmpRead.IndexOf("TRDRDDD =") > -1)
                     {
@@ -462,7 +462,7 @@ namespace CommandCenter.Advanced
                                 comboBox.SelectedIndex = index;
                         }
                         CurrentSetting[50] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (tmpRead.IndexOf("TRDRDDS =") > -1)
                     {
@@ -477,7 +477,7 @@ namespace CommandCenter.Advanced
                                 comboBox.SelectedIndex = index;
                         }
                         CurrentSetting[51] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (tmpRead.IndexOf("TRDRDDS_L =") > -1)
                     {
@@ -492,7 +492,7 @@ namespace CommandCenter.Advanced
                                 comboBox.SelectedIndex = index;
                         }
                         CurrentSetting[52] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (tmpRead.IndexOf("TWRWRDR =") > -1)
                     {
@@ -507,7 +507,7 @@ namespace CommandCenter.Advanced
                                 comboBox.SelectedIndex = index;
                         }
                         CurrentSetting[54] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (tmpRead.IndexOf("TWRWRDD =") > -1)
                     {
@@ -522,7 +522,7 @@ namespace CommandCenter.Advanced
                                 comboBox.SelectedIndex = index;
                         }
                         CurrentSetting[55] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (tmpRead.IndexOf("TWRWRDS =") > -1)
                     {
@@ -537,7 +537,7 @@ namespace CommandCenter.Advanced
                                 comboBox.SelectedIndex = index;
                         }
                         CurrentSetting[56] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (tmpRead.IndexOf("TWRWRDS_L =") > -1)
                     {
@@ -552,7 +552,7 @@ namespace CommandCenter.Advanced
                                 comboBox.SelectedIndex = index;
                         }
                         CurrentSetting[57] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (tmpRead.IndexOf("TRDWRSR =") > -1)
                     {
@@ -567,7 +567,7 @@ namespace CommandCenter.Advanced
                                 comboBox.SelectedIndex = index;
                         }
                         CurrentSetting[63] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (tmpRead.IndexOf("TRDWRDR =") > -1)
                     {
@@ -582,7 +582,7 @@ namespace CommandCenter.Advanced
                                 comboBox.SelectedIndex = index;
                         }
                         CurrentSetting[64] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (tmpRead.IndexOf("TRDWRDD =") > -1)
                     {
@@ -597,7 +597,7 @@ namespace CommandCenter.Advanced
                                 comboBox.SelectedIndex = index;
                         }
                         CurrentSetting[65] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (tmpRead.IndexOf("TRDWRDS =") > -1)
                     {
@@ -612,7 +612,7 @@ namespace CommandCenter.Advanced
                                 comboBox.SelectedIndex = index;
                         }
                         CurrentSetting[66] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (tmpRead.IndexOf("TWRRDDR =") > -1)
                     {
@@ -629,7 +629,7 @@ namespace CommandCenter.Advanced
                         // The write-to-read slots 59 to 61 follow the read-to-write slots 63 to 66
                         // in the chain. Slot order does not depend on branch order.
                         CurrentSetting[59] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (tmpRead.IndexOf("TWRRDDD =") > -1)
                     {
@@ -644,7 +644,7 @@ namespace CommandCenter.Advanced
                                 comboBox.SelectedIndex = index;
                         }
                         CurrentSetting[60] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else if (tmpRead.IndexOf("TWRRDDS =") > -1)
                     {
@@ -659,7 +659,7 @@ namespace CommandCenter.Advanced
                                 comboBox.SelectedIndex = index;
                         }
                         CurrentSetting[61] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                     }
                 }
                 else if (MOTHERBOARD_VARIABLE.CPU_Name.Contains("SkyLake"))
@@ -673,7 +673,7 @@ namespace CommandCenter.Advanced
                         // parse therefore throws before this selection changes, while earlier
                         // branches have already moved their combo box by then.
                         CurrentSetting[76] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                         comboBox = FindName("tRDRDSG_combobox") as ComboBox;
                         if (temp.Equals("0"))
                             comboBox.SelectedIndex = 0;
@@ -688,7 +688,7 @@ namespace CommandCenter.Advanced
                     {
                         temp = tmpRead.Replace("TRDRDDG =", "").Trim();
                         CurrentSetting[77] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                         comboBox = FindName("tRDRDDG_combobox") as ComboBox;
                         if (temp.Equals("0"))
                             comboBox.SelectedIndex = 0;
@@ -703,7 +703,7 @@ namespace CommandCenter.Advanced
                     {
                         temp = tmpRead.Replace("TRDRDDR2 =", "").Trim();
                         CurrentSetting[78] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                         comboBox = FindName("tRDRDDR2_combobox") as ComboBox;
                         if (temp.Equals("0"))
                             comboBox.SelectedIndex = 0;
@@ -718,7 +718,7 @@ namespace CommandCenter.Advanced
                     {
                         temp = tmpRead.Replace("TRDRDDD2 =", "").Trim();
                         CurrentSetting[79] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                         comboBox = FindName("tRDRDDD2_combobox") as ComboBox;
                         if (temp.Equals("0"))
                             comboBox.SelectedIndex = 0;
@@ -733,7 +733,7 @@ namespace CommandCenter.Advanced
                     {
                         temp = tmpRead.Replace("TWRWRSG =", "").Trim();
                         CurrentSetting[80] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                         comboBox = FindName("tWRWRSG_combobox") as ComboBox;
                         if (temp.Equals("0"))
                             comboBox.SelectedIndex = 0;
@@ -748,7 +748,7 @@ namespace CommandCenter.Advanced
                     {
                         temp = tmpRead.Replace("TWRWRDG =", "").Trim();
                         CurrentSetting[81] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                         comboBox = FindName("tWRWRDG_combobox") as ComboBox;
                         if (temp.Equals("0"))
                             comboBox.SelectedIndex = 0;
@@ -763,7 +763,7 @@ namespace CommandCenter.Advanced
                     {
                         temp = tmpRead.Replace("TWRWRDR2 =", "").Trim();
                         CurrentSetting[82] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                         comboBox = FindName("tWRWRDR2_combobox") as ComboBox;
                         if (temp.Equals("0"))
                             comboBox.SelectedIndex = 0;
@@ -778,7 +778,7 @@ namespace CommandCenter.Advanced
                     {
                         temp = tmpRead.Replace("TWRWRDD2 =", "").Trim();
                         CurrentSetting[83] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                         comboBox = FindName("tWRWRDD2_combobox") as ComboBox;
                         if (temp.Equals("0"))
                             comboBox.SelectedIndex = 0;
@@ -793,7 +793,7 @@ namespace CommandCenter.Advanced
                     {
                         temp = tmpRead.Replace("TWRRDSG =", "").Trim();
                         CurrentSetting[88] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                         comboBox = FindName("tWRRDSG_combobox") as ComboBox;
                         if (temp.Equals("0"))
                             comboBox.SelectedIndex = 0;
@@ -808,7 +808,7 @@ namespace CommandCenter.Advanced
                     {
                         temp = tmpRead.Replace("TWRRDDG =", "").Trim();
                         CurrentSetting[89] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                         comboBox = FindName("tWRRDDG_combobox") as ComboBox;
                         if (temp.Equals("0"))
                             comboBox.SelectedIndex = 0;
@@ -823,7 +823,7 @@ namespace CommandCenter.Advanced
                     {
                         temp = tmpRead.Replace("TWRRDDR2 =", "").Trim();
                         CurrentSetting[90] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                         comboBox = FindName("tWRRDDR2_combobox") as ComboBox;
                         if (temp.Equals("0"))
                             comboBox.SelectedIndex = 0;
@@ -838,7 +838,7 @@ namespace CommandCenter.Advanced
                     {
                         temp = tmpRead.Replace("TWRRDDD2 =", "").Trim();
                         CurrentSetting[91] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                         comboBox = FindName("tWRRDDD2_combobox") as ComboBox;
                         if (temp.Equals("0"))
                             comboBox.SelectedIndex = 0;
@@ -855,7 +855,7 @@ namespace CommandCenter.Advanced
                         // The read-to-write slots 84 to 87 follow write-to-read 88 to 91 in the
                         // chain, but each key always writes its own slot.
                         CurrentSetting[84] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                         comboBox = FindName("tRDWRSG_combobox") as ComboBox;
                         if (temp.Equals("0"))
                             comboBox.SelectedIndex = 0;
@@ -870,7 +870,7 @@ namespace CommandCenter.Advanced
                     {
                         temp = tmpRead.Replace("TRDWRDG =", "").Trim();
                         CurrentSetting[85] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                         comboBox = FindName("tRDWRDG_combobox") as ComboBox;
                         if (temp.Equals("0"))
                             comboBox.SelectedIndex = 0;
@@ -885,7 +885,7 @@ namespace CommandCenter.Advanced
                     {
                         temp = tmpRead.Replace("TRDWRDR2 =", "").Trim();
                         CurrentSetting[86] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                         comboBox = FindName("tRDWRDR2_combobox") as ComboBox;
                         if (temp.Equals("0"))
                             comboBox.SelectedIndex = 0;
@@ -900,7 +900,7 @@ namespace CommandCenter.Advanced
                     {
                         temp = tmpRead.Replace("TRDWRDD2 =", "").Trim();
                         CurrentSetting[87] = int.TryParse(temp, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out test) ?
-                            test : (int)Convert.ToDouble(temp);
+                            test : (int)Convert.ToDouble(temp, System.Globalization.CultureInfo.InvariantCulture);
                         comboBox = FindName("tRDWRDD2_combobox") as ComboBox;
                         if (temp.Equals("0"))
                             comboBox.SelectedIndex = 0;
