@@ -139,6 +139,8 @@ namespace CommandCenter.Advanced
                         else
                             iChannel = CurrentSetting[0];
                     }
+                    else
+                        iChannel = CurrentSetting[0];
 
                     #region === 上半部,UI顯示由下而上,先處理後執行 ===
                     //-- Channel --
@@ -2229,7 +2231,7 @@ namespace CommandCenter.Advanced
                 if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("SkyLake-X") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Cascade Lake-X"))
                     CurrentSetting[59] = (int)(int.TryParse(ComboBoxContent, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out iValue) == true ? iValue : (int)Convert.ToDouble(ComboBoxContent));
                 else
-                    CurrentSetting[59] = (int)(int.TryParse(ComboBoxContent, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out iValue) == true ? iValue : (int)Convert.ToDouble(ComboBoxContent));
+                    CurrentSetting[90] = (int)(int.TryParse(ComboBoxContent, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out iValue) == true ? iValue : (int)Convert.ToDouble(ComboBoxContent));
                 bPressStatus = true;
             }
             else if (((System.Windows.Controls.ComboBox)sender).Name == "tWRRDDR2_combobox")
