@@ -75,7 +75,7 @@ namespace CommandCenter.Advanced
                     }
                     else if (!(sMB.SystemInfor((int)SYSINFO.SYSINFO_CPUID, 0).IndexOf("X79") == -1))
                     {
-                        label.Content = Value;
+                        label.Content = Value.ToString();
                     }
 
                     combobox = this.FindName("Channel_combobox") as ComboBox;
@@ -94,8 +94,8 @@ namespace CommandCenter.Advanced
                         }
                         else
                         {
-                            // Label.Content holds an int in the "X79" case, so this cast throws
-                            // there. The string comparison only holds for the letter labels.
+                            // Label.Content holds a string in every case, including the number
+                            // text set for "X79", so this cast is safe.
                             if (timingrange.csChannel[iCount] == (string)label.Content)
                                 combobox.SelectedIndex = iCount;
                         }
