@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
+using System.Windows.Threading;
 using System.Windows.Controls;
 using Microsoft.Win32;
 
@@ -138,14 +139,17 @@ namespace CommandCenter.Advanced
                                             File.Copy(@"C:\PELRAVEL\Command Center\Timing.adram", CloudFilePath, true);
 
                                             // wait sync ok
-                                            while (true)
+                                            DispatcherTimer syncTimer = new DispatcherTimer();
+                                            syncTimer.Interval = TimeSpan.FromSeconds(1);
+                                            syncTimer.Tick += delegate
                                             {
                                                 if (Get_sessionStatus() == "4")
                                                 {
+                                                    syncTimer.Stop();
                                                     System.Windows.MessageBox.Show("Synchronuzation is done.", "PELRAVEL Command Center");
-                                                    break;
                                                 }
-                                            }
+                                            };
+                                            syncTimer.Start();
                                         }
                                     }
                                 }
@@ -278,6 +282,8 @@ namespace CommandCenter.Advanced
                                             // The selected cloud profile overwrites the working
                                             // Timing.adram before it is read. After a cloud load,
                                             // the working file therefore holds the loaded profile.
+                                            if (File.Exists(@"C:\PELRAVEL\Command Center\Timing.adram"))
+                                                File.SetAttributes(@"C:\PELRAVEL\Command Center\Timing.adram", FileAttributes.Normal);
                                             File.Copy(loadw.RetrunSelectFile(), @"C:\PELRAVEL\Command Center\Timing.adram", true);
                                             // FileMode.Open requires the file to exist, and the
                                             // copy just above guarantees that it does.
