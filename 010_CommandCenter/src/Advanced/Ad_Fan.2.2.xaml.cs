@@ -768,8 +768,8 @@ namespace CommandCenter.Advanced
         }
 
         /// <summary>
-        /// Rewrites only the mode and manual speed for fan 1. OpenWrite starts at offset 0 without
-        /// truncating, so the smart-mode lines from an earlier full save remain past these bytes.
+        /// Rewrites only the mode and manual speed for fan 1. The smart-mode lines from an earlier
+        /// full save are written back after these bytes, and the file ends where the writing ends.
         /// </summary>
         private void SaveFan1ManuleValue()
         {
@@ -777,10 +777,21 @@ namespace CommandCenter.Advanced
             {
                 // OpenWrite creates the file if it is missing. Unlike File.Create, it opens an
                 // existing hidden file without error, so no delete is needed here.
+                string sRest = "";
+                if (System.IO.File.Exists("C:\\PELRAVEL\\Command Center\\SysFan1Value.fan"))
+                {
+                    string sOld = System.IO.File.ReadAllText("C:\\PELRAVEL\\Command Center\\SysFan1Value.fan", System.Text.Encoding.Default);
+                    int iSmart = sOld.IndexOf("SYS Smart Mode");
+                    if (iSmart >= 0)
+                        sRest = sOld.Substring(iSmart);
+                }
                 System.IO.FileStream fs0 = System.IO.File.OpenWrite("C:\\PELRAVEL\\Command Center\\SysFan1Value.fan");
                 System.IO.StreamWriter sw0 = new System.IO.StreamWriter(fs0, System.Text.Encoding.Default);
                 sw0.WriteLine(string.Format("SYS Mode = {0}\n", bsmart1page ? 1 : 0));
                 sw0.WriteLine(string.Format("SYS Manual Mode = {0}\n", Fan1SpeedValue));
+                sw0.Write(sRest);
+                sw0.Flush();
+                fs0.SetLength(fs0.Position);
                 sw0.Close();
                 fs0.Close();
             }
@@ -799,10 +810,21 @@ namespace CommandCenter.Advanced
         {
             try
             {
+                string sRest = "";
+                if (System.IO.File.Exists("C:\\PELRAVEL\\Command Center\\SysFan2Value.fan"))
+                {
+                    string sOld = System.IO.File.ReadAllText("C:\\PELRAVEL\\Command Center\\SysFan2Value.fan", System.Text.Encoding.Default);
+                    int iSmart = sOld.IndexOf("SYS Smart Mode");
+                    if (iSmart >= 0)
+                        sRest = sOld.Substring(iSmart);
+                }
                 System.IO.FileStream fs0 = System.IO.File.OpenWrite("C:\\PELRAVEL\\Command Center\\SysFan2Value.fan");
                 System.IO.StreamWriter sw0 = new System.IO.StreamWriter(fs0, System.Text.Encoding.Default);
                 sw0.WriteLine(string.Format("SYS Mode = {0}\n", bsmart2page ? 1 : 0));
                 sw0.WriteLine(string.Format("SYS Manual Mode = {0}\n", Fan2SpeedValue));
+                sw0.Write(sRest);
+                sw0.Flush();
+                fs0.SetLength(fs0.Position);
                 sw0.Close();
                 fs0.Close();
             }
