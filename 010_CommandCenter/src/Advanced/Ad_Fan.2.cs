@@ -477,8 +477,8 @@ namespace CommandCenter.Advanced
             else if (CurrentPage == (int)Page_Fan.SystemFan4)
             {
 
-                // Fans 4 to 8 do not set the smart-mode image pair visible on selection. So a pair
-                // hidden by the OPT case below stays hidden until fan 1, 2 or 3 is selected.
+                // Fans 4 to 8 also set the smart-mode image pair visible on selection. The OPT
+                // case below may then hide it again for this fan.
                 if (bClickLock == true) CheckStorage.SysfanDisk4 = -1;
 
                 L_sysfan4.Foreground = (SolidColorBrush)FindResource("Color_BtnUp");
@@ -494,6 +494,8 @@ namespace CommandCenter.Advanced
                 label_sysfanspeed.Content = MOTHERBOARD_Monitor.SYSFan4.ToString(); //current fan speed text
                 label_manual_sysfanspeed.Content = MOTHERBOARD_Monitor.SYSFan4.ToString(); //current fan speed text
                 manualcircle_Fan4.setbMove(false);
+                Image_Fan_SmartMode_Label.Visibility = Visibility.Visible;
+                Image_Fan_SmartMode.Visibility = Visibility.Visible;
 
                 if (sysfan1_element > -1)
                 {
@@ -645,6 +647,8 @@ namespace CommandCenter.Advanced
                 label_sysfanspeed.Content = MOTHERBOARD_Monitor.SYSFan5.ToString(); //current fan speed text
                 label_manual_sysfanspeed.Content = MOTHERBOARD_Monitor.SYSFan5.ToString(); //current fan speed text
                 manualcircle_Fan5.setbMove(false);
+                Image_Fan_SmartMode_Label.Visibility = Visibility.Visible;
+                Image_Fan_SmartMode.Visibility = Visibility.Visible;
 
                 if (sysfan1_element > -1)
                 {
@@ -675,7 +679,7 @@ namespace CommandCenter.Advanced
                         smart_chart.Children.OfType<LineGraph>().ElementAt(sysfan5_element * 2).Visibility = Visibility.Hidden;
                         chart5.MarkerGraph.Visibility = Visibility.Hidden;
 
-                        // As with fan 4, this hide is not undone when fans 6 to 8 are selected
+                        // As with fan 4, this hide is undone when any other fan is selected
                         // afterwards.
                         Image_Fan_SmartMode_Label.Visibility = Visibility.Hidden;
                         Image_Fan_SmartMode.Visibility = Visibility.Hidden;
@@ -789,6 +793,8 @@ namespace CommandCenter.Advanced
                 label_sysfanspeed.Content = MOTHERBOARD_Monitor.SYSFan6.ToString(); //current fan speed text
                 label_manual_sysfanspeed.Content = MOTHERBOARD_Monitor.SYSFan6.ToString(); //current fan speed text
                 manualcircle_Fan6.setbMove(false);
+                Image_Fan_SmartMode_Label.Visibility = Visibility.Visible;
+                Image_Fan_SmartMode.Visibility = Visibility.Visible;
 
                 if (sysfan1_element > -1)
                 {
@@ -915,6 +921,8 @@ namespace CommandCenter.Advanced
                 label_sysfanspeed.Content = MOTHERBOARD_Monitor.SYSFan7.ToString(); //current fan speed text
                 label_manual_sysfanspeed.Content = MOTHERBOARD_Monitor.SYSFan7.ToString(); //current fan speed text
                 manualcircle_Fan7.setbMove(false);
+                Image_Fan_SmartMode_Label.Visibility = Visibility.Visible;
+                Image_Fan_SmartMode.Visibility = Visibility.Visible;
 
 
 
@@ -1047,6 +1055,8 @@ namespace CommandCenter.Advanced
                 label_sysfanspeed.Content = MOTHERBOARD_Monitor.SYSFan8.ToString(); //current fan speed text
                 label_manual_sysfanspeed.Content = MOTHERBOARD_Monitor.SYSFan8.ToString(); //current fan speed text
                 manualcircle_Fan8.setbMove(false);
+                Image_Fan_SmartMode_Label.Visibility = Visibility.Visible;
+                Image_Fan_SmartMode.Visibility = Visibility.Visible;
 
 
 
