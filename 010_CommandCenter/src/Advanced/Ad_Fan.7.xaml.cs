@@ -88,8 +88,8 @@ namespace CommandCenter.Advanced
 
                         //根據SDK更改顯示內容
                         Image_Fan_SmartMode_Label.Visibility = Visibility.Visible;
-                        // Fans 1 to 3 force the smart-mode caption and image visible here. Fans 4
-                        // to 8 do not.
+                        // Every fan forces the smart-mode caption and image visible here; fans 4
+                        // and 5 hide them again for an OPT header.
                         Image_Fan_SmartMode.Visibility = Visibility.Visible;
                         // Only the selected fan's curve and marker points stay visible on the
                         // shared chart. A sysfanN_element of -1 means that fan has no graph, and
@@ -747,9 +747,10 @@ namespace CommandCenter.Advanced
                             ((Microsoft.Research.DynamicDataDisplay.Plotter)smart_chart).Children.OfType<LineGraph>().ElementAt(sysfan1_element * 2).Visibility = Visibility.Hidden;
                             ((MarkerPointsGraph)chart1.MarkerGraph).Visibility = Visibility.Hidden;
                         }
-                        // Unlike fans 1 to 3, this tab does not force the smart-mode caption and
-                        // image visible. They keep the state left by the previous selection unless
+                        // The smart-mode caption and image are forced visible for this tab unless
                         // the header check below hides them.
+                        Image_Fan_SmartMode_Label.Visibility = Visibility.Visible;
+                        Image_Fan_SmartMode.Visibility = Visibility.Visible;
                         if (sysfan2_element > -1)
                         {
                             ((Microsoft.Research.DynamicDataDisplay.Plotter)smart_chart).Children.OfType<LineGraph>().ElementAt(sysfan2_element * 2).Visibility = Visibility.Hidden;
@@ -968,8 +969,10 @@ namespace CommandCenter.Advanced
                             ((Microsoft.Research.DynamicDataDisplay.Plotter)smart_chart).Children.OfType<LineGraph>().ElementAt(sysfan1_element * 2).Visibility = Visibility.Hidden;
                             ((MarkerPointsGraph)chart1.MarkerGraph).Visibility = Visibility.Hidden;
                         }
-                        // The smart-mode caption and image are not forced visible for this tab, so
-                        // they keep their previous state unless the header check below hides them.
+                        // The smart-mode caption and image are forced visible for this tab unless
+                        // the header check below hides them.
+                        Image_Fan_SmartMode_Label.Visibility = Visibility.Visible;
+                        Image_Fan_SmartMode.Visibility = Visibility.Visible;
                         if (sysfan2_element > -1)
                         {
                             ((Microsoft.Research.DynamicDataDisplay.Plotter)smart_chart).Children.OfType<LineGraph>().ElementAt(sysfan2_element * 2).Visibility = Visibility.Hidden;
@@ -1189,8 +1192,9 @@ namespace CommandCenter.Advanced
                             ((Microsoft.Research.DynamicDataDisplay.Plotter)smart_chart).Children.OfType<LineGraph>().ElementAt(sysfan1_element * 2).Visibility = Visibility.Hidden;
                             ((MarkerPointsGraph)chart1.MarkerGraph).Visibility = Visibility.Hidden;
                         }
-                        // The smart-mode caption and image are not touched for this tab and keep
-                        // the state left by the previous selection.
+                        // The smart-mode caption and image are forced visible for this tab.
+                        Image_Fan_SmartMode_Label.Visibility = Visibility.Visible;
+                        Image_Fan_SmartMode.Visibility = Visibility.Visible;
                         if (sysfan2_element > -1)
                         {
                             ((Microsoft.Research.DynamicDataDisplay.Plotter)smart_chart).Children.OfType<LineGraph>().ElementAt(sysfan2_element * 2).Visibility = Visibility.Hidden;
@@ -1399,8 +1403,9 @@ namespace CommandCenter.Advanced
                             ((Microsoft.Research.DynamicDataDisplay.Plotter)smart_chart).Children.OfType<LineGraph>().ElementAt(sysfan1_element * 2).Visibility = Visibility.Hidden;
                             ((MarkerPointsGraph)chart1.MarkerGraph).Visibility = Visibility.Hidden;
                         }
-                        // The smart-mode caption and image are not touched for this tab and keep
-                        // their previous state.
+                        // The smart-mode caption and image are forced visible for this tab.
+                        Image_Fan_SmartMode_Label.Visibility = Visibility.Visible;
+                        Image_Fan_SmartMode.Visibility = Visibility.Visible;
                         if (sysfan2_element > -1)
                         {
                             ((Microsoft.Research.DynamicDataDisplay.Plotter)smart_chart).Children.OfType<LineGraph>().ElementAt(sysfan2_element * 2).Visibility = Visibility.Hidden;
@@ -1609,8 +1614,9 @@ namespace CommandCenter.Advanced
                             ((Microsoft.Research.DynamicDataDisplay.Plotter)smart_chart).Children.OfType<LineGraph>().ElementAt(sysfan1_element * 2).Visibility = Visibility.Hidden;
                             ((MarkerPointsGraph)chart1.MarkerGraph).Visibility = Visibility.Hidden;
                         }
-                        // The smart-mode caption and image are not touched for this tab and keep
-                        // their previous state.
+                        // The smart-mode caption and image are forced visible for this tab.
+                        Image_Fan_SmartMode_Label.Visibility = Visibility.Visible;
+                        Image_Fan_SmartMode.Visibility = Visibility.Visible;
                         if (sysfan2_element > -1)
                         {
                             ((Microsoft.Research.DynamicDataDisplay.Plotter)smart_chart).Children.OfType<LineGraph>().ElementAt(sysfan2_element * 2).Visibility = Visibility.Hidden;
