@@ -1124,7 +1124,7 @@ namespace CommandCenter.Advanced
                     }
 
                     bSmart1FanMove = true;
-                    for (int f = 0; f < sysfan1_data.Count; f++)
+                    for (int f = sysfan1_data.Count - 1; f >= 0; f--)
                         sysfan1_data.RemoveAt(f);
 
                     return null;
@@ -1283,7 +1283,7 @@ namespace CommandCenter.Advanced
                     }
 
                     bSmart2FanMove = true;
-                    for (int f = 0; f < sysfan2_data.Count; f++)
+                    for (int f = sysfan2_data.Count - 1; f >= 0; f--)
                         sysfan2_data.RemoveAt(f);
                     return null;
                 };
@@ -1430,7 +1430,7 @@ namespace CommandCenter.Advanced
                     }
 
                     bSmart3FanMove = true;
-                    for (int f = 0; f < sysfan3_data.Count; f++)
+                    for (int f = sysfan3_data.Count - 1; f >= 0; f--)
                         sysfan3_data.RemoveAt(f);
 
                     return null;
@@ -1573,7 +1573,7 @@ namespace CommandCenter.Advanced
                     }
 
                     bSmart4FanMove = true;
-                    for (int f = 0; f < sysfan4_data.Count; f++)
+                    for (int f = sysfan4_data.Count - 1; f >= 0; f--)
                         sysfan4_data.RemoveAt(f);
 
                     return null;
@@ -1718,7 +1718,7 @@ namespace CommandCenter.Advanced
                     }
 
                     bSmart5FanMove = true;
-                    for (int f = 0; f < sysfan5_data.Count; f++)
+                    for (int f = sysfan5_data.Count - 1; f >= 0; f--)
                         sysfan5_data.RemoveAt(f);
 
                     return null;
@@ -1864,7 +1864,7 @@ namespace CommandCenter.Advanced
                     }
 
                     bSmart6FanMove = true;
-                    for (int f = 0; f < sysfan6_data.Count; f++)
+                    for (int f = sysfan6_data.Count - 1; f >= 0; f--)
                         sysfan6_data.RemoveAt(f);
 
                     return null;
@@ -2008,7 +2008,7 @@ namespace CommandCenter.Advanced
                     }
 
                     bSmart7FanMove = true;
-                    for (int f = 0; f < sysfan7_data.Count; f++)
+                    for (int f = sysfan7_data.Count - 1; f >= 0; f--)
                         sysfan7_data.RemoveAt(f);
 
                     return null;
@@ -2153,7 +2153,7 @@ namespace CommandCenter.Advanced
                     }
 
                     bSmart8FanMove = true;
-                    for (int f = 0; f < sysfan8_data.Count; f++)
+                    for (int f = sysfan8_data.Count - 1; f >= 0; f--)
                         sysfan8_data.RemoveAt(f);
 
                     return null;
