@@ -22,6 +22,14 @@ namespace CommandCenter.Advanced
             try
             {
                 string Location = "C:\\PELRAVEL\\Command Center\\SysFan3Value.fan";
+                string sRest = "";
+                if (System.IO.File.Exists(Location))
+                {
+                    string sOld = System.IO.File.ReadAllText(Location, System.Text.Encoding.Default);
+                    int iSmart = sOld.IndexOf("SYS Smart Mode");
+                    if (iSmart >= 0)
+                        sRest = sOld.Substring(iSmart);
+                }
                 FileStream myFs = System.IO.File.OpenWrite(Location);
                 StreamWriter mySw = new StreamWriter(myFs, System.Text.Encoding.Default);
                 // The mode is stored as 1 when the smart page is active and 0 otherwise. Because
@@ -30,6 +38,9 @@ namespace CommandCenter.Advanced
                 // key.
                 mySw.WriteLine(string.Format("SYS Mode = {0}\n", (bsmart3page == true ? 1 : 0)));
                 mySw.WriteLine(string.Format("SYS Manual Mode = {0}\n", Fan3SpeedValue));
+                mySw.Write(sRest);
+                mySw.Flush();
+                myFs.SetLength(myFs.Position);
                 // The writer is closed before its stream so that buffered text is flushed into the
                 // file first.
                 mySw.Close();
@@ -56,10 +67,21 @@ namespace CommandCenter.Advanced
             try
             {
                 string Location = "C:\\PELRAVEL\\Command Center\\SysFan4Value.fan";
+                string sRest = "";
+                if (System.IO.File.Exists(Location))
+                {
+                    string sOld = System.IO.File.ReadAllText(Location, System.Text.Encoding.Default);
+                    int iSmart = sOld.IndexOf("SYS Smart Mode");
+                    if (iSmart >= 0)
+                        sRest = sOld.Substring(iSmart);
+                }
                 FileStream myFs = System.IO.File.OpenWrite(Location);
                 StreamWriter mySw = new StreamWriter(myFs, System.Text.Encoding.Default);
                 mySw.WriteLine(string.Format("SYS Mode = {0}\n", (bsmart4page == true ? 1 : 0)));
                 mySw.WriteLine(string.Format("SYS Manual Mode = {0}\n", Fan4SpeedValue));
+                mySw.Write(sRest);
+                mySw.Flush();
+                myFs.SetLength(myFs.Position);
                 mySw.Close();
                 myFs.Close();
             }
@@ -80,10 +102,21 @@ namespace CommandCenter.Advanced
             try
             {
                 string Location = "C:\\PELRAVEL\\Command Center\\SysFan5Value.fan";
+                string sRest = "";
+                if (System.IO.File.Exists(Location))
+                {
+                    string sOld = System.IO.File.ReadAllText(Location, System.Text.Encoding.Default);
+                    int iSmart = sOld.IndexOf("SYS Smart Mode");
+                    if (iSmart >= 0)
+                        sRest = sOld.Substring(iSmart);
+                }
                 FileStream myFs = System.IO.File.OpenWrite(Location);
                 StreamWriter mySw = new StreamWriter(myFs, System.Text.Encoding.Default);
                 mySw.WriteLine(string.Format("SYS Mode = {0}\n", (bsmart5page == true ? 1 : 0)));
                 mySw.WriteLine(string.Format("SYS Manual Mode = {0}\n", Fan5SpeedValue));
+                mySw.Write(sRest);
+                mySw.Flush();
+                myFs.SetLength(myFs.Position);
                 mySw.Close();
                 myFs.Close();
             }
