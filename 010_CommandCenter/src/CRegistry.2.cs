@@ -15,13 +15,21 @@ namespace CommandCenter
 
         private static RegistryKey pRegKey = null;
 
+        private static readonly Object oRegLock = new Object();
+
+        private static int nCheckStarted = 0;
+
         public CRegistry()
         {
-            // Starts each instance with the flag cleared and a new watchdog thread.
+            // Starts each instance with the flag cleared; the watchdog thread is started only once.
             LockRead.Class_Registry = false;
 
-            Thread CheckThread = new Thread(new ThreadStart(CheckLock));
-            CheckThread.Start();
+            if (Interlocked.CompareExchange(ref nCheckStarted, 1, 0) == 0)
+            {
+                Thread CheckThread = new Thread(new ThreadStart(CheckLock));
+                CheckThread.IsBackground = true;
+                CheckThread.Start();
+            }
         }
 
         private void CheckLock()
@@ -56,12 +64,14 @@ namespace CommandCenter
         internal static String GetRegString(String strKeyName, String strValueName, String strDefault = "", RegistryHive hBaseKey = RegistryHive.LocalMachine , bool bIS64 = false)
         {
             Object oValue = null;
+            lock (oRegLock)
             while (true)
             {
                 if (LockRead.Class_Registry == false)
                 {
-                    // Check and set of the flag are two separate steps; the watchdog may also
-                    // clear it while a read is still running.
+                    // Check and set of the flag are two separate steps, both under oRegLock, so
+                    // two readers here cannot pass together; the watchdog may still clear it
+                    // while a read is running.
                     LockRead.Class_Registry = true;
 
                     oValue = null;
@@ -116,6 +126,7 @@ namespace CommandCenter
         internal static Int32 GetRegDWORD(String strKeyName, String strValueName, Int32 dwDefault = 0x0, RegistryHive hBaseKey = RegistryHive.LocalMachine, bool bIS64 = false)
         {
             Object oValue = null;
+            lock (oRegLock)
             while (true)
             {
                 if (LockRead.Class_Registry == false)
