@@ -9,7 +9,7 @@ namespace CommandCenter.Class
 
         public string GetRegString(string strKeyName, string strValueName, string strDefault="", HKEY hBaseKey = HKEY.HKEY_LOCAL_MACHINE)
         {
-            pRegKey = Registry.LocalMachine.OpenSubKey(strKeyName);
+            pRegKey = (hBaseKey == HKEY.HKEY_CURRENT_USER ? Registry.CurrentUser : Registry.LocalMachine).OpenSubKey(strKeyName);
             if (pRegKey != null)
             {
                 string strValue = (string)pRegKey.GetValue(strValueName);
@@ -24,7 +24,7 @@ namespace CommandCenter.Class
         }
         public uint GetRegDWORD(string strKeyName, string strValueName, uint dwDefault = 0, HKEY hBaseKey = HKEY.HKEY_LOCAL_MACHINE)
         {
-            pRegKey = Registry.LocalMachine.OpenSubKey(strKeyName);
+            pRegKey = (hBaseKey == HKEY.HKEY_CURRENT_USER ? Registry.CurrentUser : Registry.LocalMachine).OpenSubKey(strKeyName);
             if (pRegKey != null)
             {
                 object objValue = pRegKey.GetValue(strValueName);
