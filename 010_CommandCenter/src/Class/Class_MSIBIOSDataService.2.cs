@@ -447,7 +447,7 @@ namespace CommandCenter.Class
 
 
                     cli.Execute(ServiceCommand.WM_SET_BIOSB);
-                    HasItem = (read_INI.IniReadValue("PELRAVEL_SetBIOS", "HasItem") == "1");
+                    HasItem = (read_INI.IniReadValue("PELRAVEL_SetBIOSB", "HasItem") == "1");
 
                     break;
                 }
