@@ -532,7 +532,7 @@ namespace CommandCenter.Class
                 if (cli.status == ServiceControllerStatus.Running)
                     cli.Execute(ServiceCommand.WM_SET_BIOSB);
 
-                ret = (read_INI.IniReadValue("PELRAVEL_SetBIOS", "HasItem") == "1") ? true : false;
+                ret = (read_INI.IniReadValue("PELRAVEL_SetBIOSB", "HasItem") == "1") ? true : false;
             }
             return ret;
         }
