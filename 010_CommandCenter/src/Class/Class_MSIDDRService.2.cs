@@ -33,6 +33,20 @@ namespace CommandCenter.Class
 
         bool bX99 = false;
 
+        private static readonly object ddrLockSync = new object();
+        private static Thread sLockThread = null;
+
+        private static bool TryTakeLock()
+        {
+            lock (ddrLockSync)
+            {
+                if (LockRead.Class_DDR)
+                    return false;
+                LockRead.Class_DDR = true;
+                return true;
+            }
+        }
+
         public Class_MSIDDRService()
         {
             // The service reads its requests from this file, so the path must match on both sides.
@@ -70,9 +84,17 @@ namespace CommandCenter.Class
             // not block its first request.
             LockRead.Class_DDR = false;
             
-            // The watchdog starts with each instance and loops for as long as the process runs.
-            Thread lockThread = new Thread(CheckLock);
-            lockThread.Start();
+            // One background watchdog is started by the first instance and loops until the process exits.
+            lock (ddrLockSync)
+            {
+                if (sLockThread == null)
+                {
+                    Thread lockThread = new Thread(CheckLock);
+                    lockThread.IsBackground = true;
+                    lockThread.Start();
+                    sLockThread = lockThread;
+                }
+            }
 
         }
         ~Class_MSIDDRService()
@@ -215,9 +237,8 @@ namespace CommandCenter.Class
 
             while (true)
             {
-                if (LockRead.Class_DDR == false)
+                if (TryTakeLock())
                 {
-                    LockRead.Class_DDR = true;
                     // Only the listed addresses cause a request: 0x00 to 0x08, 0x0A, 0x0C, 0x0E
                     // and the even values 0xA0 to 0xAE. The odd ones listed below, like any other
                     // value, return without contacting the service.
@@ -304,9 +325,8 @@ namespace CommandCenter.Class
          
             while (true)
             {
-                if (LockRead.Class_DDR == false)
+                if (TryTakeLock())
                 {
-                    LockRead.Class_DDR = true;
                     switch (DDRSlaveAddress)
                     {
                         case 0x00:
@@ -415,9 +435,8 @@ namespace CommandCenter.Class
             
             while (true)
             {
-                if (LockRead.Class_DDR == false)
+                if (TryTakeLock())
                 {
-                    LockRead.Class_DDR = true;
                     switch (iTiming)
                     {
 
@@ -1125,9 +1144,8 @@ namespace CommandCenter.Class
             String strResult = "";
             while (true)
             {
-                if (LockRead.Class_DDR == false)
+                if (TryTakeLock())
                 {
-                    LockRead.Class_DDR = true;
                     read_INI.IniWriteValue("GetValue", "Timing", String.Format("{0:X}", Timing));
                     read_INI.IniWriteValue("GetValue", "Channel", String.Format("{0:X}", iChannel));
 
@@ -1157,9 +1175,8 @@ namespace CommandCenter.Class
             String strResult = "";
             while (true)
             {
-                if (LockRead.Class_DDR == false)
+                if (TryTakeLock())
                 {
-                    LockRead.Class_DDR = true;
                     read_INI.IniWriteValue("GetValueX79", "Timing", String.Format("{0:X}", Timing));
                     read_INI.IniWriteValue("GetValueX79", "Channel", String.Format("{0:X}", ChannelX79));
 
@@ -1191,9 +1208,8 @@ namespace CommandCenter.Class
         {
             while (true)
             {
-                if (LockRead.Class_DDR == false)
+                if (TryTakeLock())
                 {
-                    LockRead.Class_DDR = true;
                     read_INI.IniWriteValue("SetValue", "Timing;Value", String.Format("{0:X};{1:X};", Timing, value));
                     read_INI.IniWriteValue("SetValue", "Channel", String.Format("{0:X}", iChannel));
 
