@@ -999,8 +999,9 @@ namespace CommandCenter.Class
         }
         /// <summary>
         /// Takes no lock and sends no request through the cfg file; Channel is used only to pick
-        /// the registry subkey. It keeps polling and returns only once the key for this channel
-        /// exists and the list holds at least two entries. Each pass appends to DefaultValue
+        /// the registry subkey. It keeps polling until the key for this channel exists and the
+        /// list holds at least two entries, or until a further retry period passes after the
+        /// service was asked without the key appearing. Each pass appends to DefaultValue
         /// without clearing it, so a caller should pass an empty list.
         /// </summary>
         public void GetDefaultValue(ref List<string> DefaultValue, int Channel)
@@ -1008,6 +1009,7 @@ namespace CommandCenter.Class
             object objRet = null;
             string strRet = "";
             int iRetry = 0;
+            bool bRequested = false;
             while (true)
             {
                 // A string argument is not IFormattable, so the "s" specifier has no effect and
@@ -1041,6 +1043,9 @@ namespace CommandCenter.Class
                 }
                 else if (iRetry > 10)
                 {
+                    if (bRequested)
+                        break;
+                    bRequested = true;
                     ServiceClient MSIDDR_CC = new ServiceClient("MSIDDR_CC");
                     if (MSIDDR_CC.status == ServiceControllerStatus.Running)
                         MSIDDR_CC.Execute(ServiceCommand.WM_STOP_MSG);
