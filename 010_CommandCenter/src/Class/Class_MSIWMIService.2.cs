@@ -388,8 +388,8 @@ namespace CommandCenter.Class
         public string get_AudioChipName()
         {
             string strTemp = "";
-            // The name is cached in sAudioName after the first call, but later calls return an
-            // empty string because strTemp is not refilled from the cache.
+            // The name is cached in sAudioName after the first call, and later calls return the
+            // cached name.
             if (String.IsNullOrWhiteSpace(sAudioName))
             {
                 try
@@ -417,7 +417,7 @@ namespace CommandCenter.Class
                 sAudioName = strTemp;
             }
 
-            return strTemp;
+            return sAudioName;
         }
 
         public string get_AudioDriverDate()
@@ -479,6 +479,8 @@ namespace CommandCenter.Class
                                 }
                     }
                 }
+                else
+                    GetWMItemp = strTemp;
             }
 
             strTemp = GetWMItemp;
@@ -677,7 +679,7 @@ namespace CommandCenter.Class
                 sEtherNetName = strTemp;
             }
 
-            return strTemp;
+            return sEtherNetName;
         }
 
         public string get_CPUMarketName()
