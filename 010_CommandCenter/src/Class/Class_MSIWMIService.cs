@@ -117,6 +117,8 @@ namespace CommandCenter.Class
                 // again.
                 if (!MOTHERBOARD_VARIABLE.bWMILog)
                 {
+                    try
+                    {
                     //呼叫底層套件函式(Read M$-SMBIOS.dll)
                     SMBios_Init();
                     // Both native libraries are initialised before the log lines below call into
@@ -139,6 +141,11 @@ namespace CommandCenter.Class
                     Class_LogMessage.WriteLog(get_MotherBoardProduct(), false);
 
                     MOTHERBOARD_VARIABLE.bWMILog = true;
+                    }
+                    catch (Exception e)
+                    {
+                        Class_LogMessage.WriteLog(string.Format("WMI Service Init Fail : {0}", e.ToString()), true);
+                    }
                 }
             }
         }
@@ -240,9 +247,8 @@ namespace CommandCenter.Class
                     //過濾 Device Memory
                     if (strTagforMemory != "")
                     {
-                        // Either branch below ends the loop, so only the first instance whose tag
-                        // could be read is compared with strTagforMemory, and a first instance
-                        // that does not match yields "0". An exception leaves "Unknown!", which
+                        // A match ends the loop, while an instance that does not match is skipped,
+                        // so "0" is left only when no instance matches. An exception leaves "Unknown!", which
                         // also skips the general read below, and the loop moves on to the next
                         // instance.
                         try
@@ -263,7 +269,7 @@ namespace CommandCenter.Class
                             else
                             {
                                 strAP = "0";
-                                break;
+                                continue;
                             }
                         }
                         catch (Exception)
@@ -871,18 +877,15 @@ namespace CommandCenter.Class
             double capacity = 0;
             try
             {
-                if (string.IsNullOrWhiteSpace(sDDRSize))
-                {
-                    // Capacity is not a UInt32, so GetWMIRequest returns the raw byte count, which
-                    // is converted to MBytes and rounded by ToString("0"). For example, 8589934592
-                    // / 1024 / 1024 = 8192 gives "8192 MBytes". "Unknown!" makes Convert throw and
-                    // leaves an empty string, and a first slot that does not match gives "0
-                    // MBytes".
-                    capacity = Convert.ToDouble(GetWMIRequest("Win32_PhysicalMemory", "Capacity", "Tag", sDimm, "", "", ""));
-                    capacity = (double)(capacity / 1024 / 1024);
-                    //toString : 四捨五入
-                    tempstr = string.Format("{0} MBytes", capacity.ToString("0"));
-                }
+                // Capacity is not a UInt32, so GetWMIRequest returns the raw byte count, which
+                // is converted to MBytes and rounded by ToString("0"). For example, 8589934592
+                // / 1024 / 1024 = 8192 gives "8192 MBytes". "Unknown!" makes Convert throw and
+                // leaves an empty string, and a slot that no module matches gives "0
+                // MBytes".
+                capacity = Convert.ToDouble(GetWMIRequest("Win32_PhysicalMemory", "Capacity", "Tag", sDimm, "", "", ""));
+                capacity = (double)(capacity / 1024 / 1024);
+                //toString : 四捨五入
+                tempstr = string.Format("{0} MBytes", capacity.ToString("0"));
             }
             catch (Exception)//不做事
             {
@@ -896,7 +899,7 @@ namespace CommandCenter.Class
         public string get_DDRManufacturer(string sDimm)
         {
             // The cache ignores sDimm: once filled, every slot gets the first result. The other
-            // DDR getters follow the same rule.
+            // DDR getters follow the same rule, except get_DDRSize, which reads each slot.
             if (string.IsNullOrWhiteSpace(sDDRManufacturer))
             {
                 sDDRManufacturer = GetWMIRequest("Win32_PhysicalMemory", "Manufacturer", "Tag", sDimm, "", "", "");
