@@ -192,9 +192,9 @@ namespace CommandCenter.Class
                     try
                     {
                         string sReturnData1 = sResponseData.Substring((sResponseData.IndexOf(":", StringComparison.InvariantCultureIgnoreCase))).Replace(" ", string.Empty).Replace(":", "").Replace("}", "");
-                        // Parsed with the current culture; e.g. {"GetClock": 4200.5} gives 4200.5.
+                        // Parsed with the invariant culture; e.g. {"GetClock": 4200.5} gives 4200.5.
                         // On a parse failure the error is logged and 0 is returned.
-                        dReturnValue = Convert.ToDouble(sReturnData1);
+                        dReturnValue = Convert.ToDouble(sReturnData1, System.Globalization.CultureInfo.InvariantCulture);
                         
                     } catch (Exception ex)
                     {
@@ -257,7 +257,7 @@ namespace CommandCenter.Class
                         string sReturnData1 = sResponseData.Substring((sResponseData.IndexOf(":", StringComparison.InvariantCultureIgnoreCase))).Replace(" ", string.Empty).Replace(":", "").Replace("}", "");
                         // Same parsing as GetCPUClock; 0 means no answer, no key or an unparsable
                         // value.
-                        dReturnValue = Convert.ToDouble(sReturnData1);
+                        dReturnValue = Convert.ToDouble(sReturnData1, System.Globalization.CultureInfo.InvariantCulture);
 
                     }
                     catch (Exception ex)
