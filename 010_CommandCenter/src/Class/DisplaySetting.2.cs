@@ -34,12 +34,12 @@ namespace CommandCenter.Class
             Int32 listStatus = 0;
             DEVMODE dm = new DEVMODE();
 
-            // This fills dm with a real mode from the primary display, so members not overwritten
-            // below carry values the driver already accepts.
-            EnumDisplaySettings(null, 0, ref dm);
             // dmSize must equal the marshalled size of this struct so Windows knows which DEVMODE
             // layout it is reading.
             dm.dmSize = (short)Marshal.SizeOf(typeof(DEVMODE));
+            // This fills dm with the current mode of the primary display, so members not overwritten
+            // below carry values the driver already accepts.
+            EnumDisplaySettings(null, -1, ref dm);
 
             dm.dmPelsWidth = intWidth;
             dm.dmPelsHeight = intHeight;
