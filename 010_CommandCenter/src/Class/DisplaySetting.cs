@@ -107,9 +107,10 @@ namespace CommandCenter.Class
             long result = 0;
 
             DEVMODE dm = new DEVMODE();
-            // Fills dm from mode 0 of the current display device, so fields not set below keep the
+            dm.dmSize = (short)Marshal.SizeOf(typeof(DEVMODE));
+            // Fills dm from the current mode of the display device, so fields not set below keep the
             // driver's values.
-            EnumDisplaySettings(null, 0, ref dm);
+            EnumDisplaySettings(null, -1, ref dm);
 
             // The API reads dmSize to know which DEVMODE layout it received, so dmSize is set
             // before the call.
