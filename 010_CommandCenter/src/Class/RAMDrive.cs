@@ -309,9 +309,9 @@ namespace CommandCenter.Class
 
 
         /// <summary>
-        /// Returns "??:??:??" above 86400 seconds; otherwise only whole hours or whole minutes are
-        /// rendered, e.g. 1800 gives "30 mins", 7200 gives "2 hours", and any value with leftover
-        /// seconds gives "".
+        /// Returns "??:??:??" above 86400 seconds; otherwise hours and minutes are rendered, e.g.
+        /// 1800 gives "30 mins", 7200 gives "2 hours", 5400 gives "1 hours 30 mins", and any value
+        /// with leftover seconds gives "".
         /// </summary>
         public string ConvertBackupTime(uint iTime)
         {
@@ -341,8 +341,10 @@ namespace CommandCenter.Class
                 {
                     if (iSec[1] == 0)
                         sText = iSec[0].ToString() + " hours";
-                    else
+                    else if (iSec[0] == 0)
                         sText = iSec[1].ToString() + " mins";
+                    else
+                        sText = iSec[0].ToString() + " hours " + iSec[1].ToString() + " mins";
                 }
             }
 
