@@ -375,7 +375,7 @@ namespace CommandCenter.Class
 
                 Connection_WebServer(String.Format("?Block_Write3 Address_{0}|Offset_{1}|Size_{2}|{3}", Address, Offset, Size, sData));
 
-                if (sResponseData.IndexOf("\"Block_Write2\":", StringComparison.InvariantCultureIgnoreCase) >= 0)
+                if (sResponseData.IndexOf("\"Block_Write3\":", StringComparison.InvariantCultureIgnoreCase) >= 0)
                 {
                     try
                     {
