@@ -21,9 +21,13 @@ namespace CommandCenter.Data
                 {
                     return 1;
                 }
-                else
+                else if (item2.Type == StorageType.Network)
                 {
                     return -1;
+                }
+                else
+                {
+                    return item1.Type.CompareTo(item2.Type);
                 }
             }
             else
