@@ -25,14 +25,21 @@ namespace CommandCenter.Data
 
                 // Repeats until no newer request arrived during the last await; the check compares
                 // references, not contents.
-                while (currentRequest != waitingRequest)
+                try
                 {
-                    currentRequest = waitingRequest;
-                    await SettingsRequestDelegate?.Invoke(currentRequest);
+                    while (currentRequest != waitingRequest)
+                    {
+                        currentRequest = waitingRequest;
+                        var task = SettingsRequestDelegate?.Invoke(currentRequest);
+                        if (task != null)
+                            await task;
+                    }
                 }
-
-                waitingRequest = null;
-                applyInProgress = false;
+                finally
+                {
+                    waitingRequest = null;
+                    applyInProgress = false;
+                }
             }
             else
                 waitingRequest = request;
