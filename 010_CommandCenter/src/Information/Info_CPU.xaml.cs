@@ -403,8 +403,16 @@ namespace CommandCenter.Information
                     if (!LockRead.Class_Comm)
                     {
                         LockRead.Class_Comm = true;
-                        Common.ServiceClient Client = new Common.ServiceClient("MSICOMM_CC");
-                        Client.Execute(Common.ServiceCommand.WM_RESTORE_PERF);
+                        try
+                        {
+                            Common.ServiceClient Client = new Common.ServiceClient("MSICOMM_CC");
+                            Client.Execute(Common.ServiceCommand.WM_RESTORE_PERF);
+                        }
+                        catch
+                        {
+                            LockRead.Class_Comm = false;
+                            throw;
+                        }
                         break;
                     }
                     System.Threading.Thread.CurrentThread.Join(1);
