@@ -193,6 +193,8 @@ namespace CommandCenter
         /// </summary>
         public string RetrunSelectFile()
         {
+            if (stemp == null || combo.SelectedIndex < 0)
+                return null;
             return stemp[combo.SelectedIndex];
         }
 
@@ -282,8 +284,7 @@ namespace CommandCenter
                     img = null;
                     img = this.canvas_load.FindName("Btn_OK") as Image;
                     this.SetUIBtnStatus(img, 0);
-                    RetrunSelectFile();
-                    returnvalue = true;
+                    returnvalue = RetrunSelectFile() != null;
                     this.Close();
                 }
                 else if (label.Tag as string == "Cancel")
