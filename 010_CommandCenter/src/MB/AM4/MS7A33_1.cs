@@ -1432,7 +1432,6 @@ namespace CommandCenter.MB.AM4
             {
                 if (!bBuildVol4)
                 {
-                    bBuildVol4 = true;
                     // Codes 56..1 give 0.8000..1.3500 V, and codes 128..142 give 1.3600..1.5000 V,
                     // 1000 per code.
                     for (int i = 56; i >= 1; i--)
@@ -1445,6 +1444,7 @@ namespace CommandCenter.MB.AM4
                         vt.Vol4ToSMBVal.Add(i);
                         vt.Vol4.Add(136000 + Math.Abs((i - 128) * (150000 - 136000) / 14));
                     }
+                    bBuildVol4 = true;
                 }
             }
         }
