@@ -332,7 +332,7 @@ namespace CommandCenter.MB.AM4
                             nFreq = (int)(Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000.0));
                             break;
                         case 0x3E:
-                            ratio = 15;
+                            ratio = 15.5;
                             nFreq = (int)(Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000.0));
                             break;
                         case 0x3F:
@@ -1367,8 +1367,8 @@ namespace CommandCenter.MB.AM4
         /// <summary>
         /// Both buildTable(9) and buildRefVolTable2 (through buildTable(18)) call this, and
         /// buildTable runs on Parallel.For threads, so the table is built at most once under
-        /// thisLock. The flag is set before the lists are filled, so it only means "complete" to a
-        /// caller that holds thisLock.
+        /// thisLock. The flag is set only after the lists are filled, so it means "complete" to
+        /// any caller.
         /// </summary>
         private void buildVolTable4()
         {
@@ -1376,7 +1376,6 @@ namespace CommandCenter.MB.AM4
             {
                 if (!bBuildVol4)
                 { 
-                    bBuildVol4 = true;
                     // Codes 56 down to 1 give 80000 + (56 - code) * 1000, up to 135000. The
                     // default 121000 is code 15, at index 41.
                     for (int i = 56; i >= 1; i--)
@@ -1391,6 +1390,7 @@ namespace CommandCenter.MB.AM4
                         vt.Vol4ToSMBVal.Add(i);
                         vt.Vol4.Add(136000 + Math.Abs((i - 128) * (150000 - 136000) / (142 - 128)));
                     }
+                    bBuildVol4 = true;
                 }
              }
 
