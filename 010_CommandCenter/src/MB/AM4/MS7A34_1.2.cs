@@ -732,7 +732,7 @@ namespace CommandCenter.MB.AM4
                         if (read_INI.IniReadValue("VOL", "CPU").Equals("on") == false)
                         {
                             // get default vol from BIOS by BIOSControl parameter
-                            
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
 
@@ -813,7 +813,7 @@ namespace CommandCenter.MB.AM4
                             // position 29 (90000 + 28 * 1250). A value that still misses leaves
                             // pos1 at -1. Values of 0 and -1 skip the retry.
                             pos1 = vt.Vol1.IndexOf(m_Vol1);
-                            if (m_Vol1 > 0)//check if vid point at correct pos
+                            if (bBIOSRead && m_Vol1 > 0)//check if vid point at correct pos
                             {
                                 if (pos1 < 0)
                                 {
