@@ -639,6 +639,7 @@ namespace CommandCenter.MB.AM4
                         // from bit 5 and register 0x13 of device 0x40.
                         if (read_INI.IniReadValue("VOL", "CPU").Equals("on") == false)
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // The BIOS is queried once per instance, and later calls reuse
@@ -742,7 +743,7 @@ namespace CommandCenter.MB.AM4
                             // table. For example, a parsed 12500 becomes 125000 and is found at
                             // once. A parsed 1250 becomes 12500, misses, and is then tried as
                             // 125000. A value that still misses leaves pos1 at -1.
-                            if (m_Vol1 > 0 && pos1 < 0)
+                            if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                             {
                                 m_Vol1 *= 10;
 
