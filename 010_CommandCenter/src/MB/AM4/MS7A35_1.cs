@@ -699,8 +699,10 @@ namespace CommandCenter.MB.AM4
                         // on in MSICTL.cfg), the value comes from BIOS settings, and only on
                         // Raven. After that write it is read from the regulator. When neither case
                         // applies, m_Vol1 keeps its previous value.
+                        bool bNewRead = true;
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
+                            bNewRead = bFirstGetVol;
 
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
@@ -793,7 +795,7 @@ namespace CommandCenter.MB.AM4
                         
                         pos1 = vt.Vol1.IndexOf(m_Vol1);
 
-                        if (m_Vol1 > 0 && pos1 < 0)
+                        if (bNewRead && m_Vol1 > 0 && pos1 < 0)
                         {
 
                             // BIOS strings are multiplied by 10 above. If that value is not a
