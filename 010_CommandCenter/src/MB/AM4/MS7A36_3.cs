@@ -373,7 +373,7 @@ namespace CommandCenter.MB.AM4
                             iFrequency = (int)System.Convert.ToDouble(((ratio * 2 * 13333 + 5) * blck) / 10000);
                             break;
                         case 62:
-                            ratio = 15.0;
+                            ratio = 15.5;
                             iFrequency = (int)System.Convert.ToDouble(((ratio * 2 * 13333 + 5) * blck) / 10000);
                             break;
                         case 63:
