@@ -268,7 +268,7 @@ namespace CommandCenter.MB.AM4
                             case 0x3B: { ratio = 14.75; Freqnow = (int)(Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000)); } break;
                             case 0x3C: { ratio = 20; Freqnow = (int)(Convert.ToDouble(ratio * 2 * 10000 * blck / 10000)); } break;
                             case 0x3D: { ratio = 15.25; Freqnow = (int)(Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000)); } break;
-                            case 0x3E: { ratio = 15; Freqnow = (int)(Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000)); } break;
+                            case 0x3E: { ratio = 15.5; Freqnow = (int)(Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000)); } break;
                             case 0x3F: { ratio = 21; Freqnow = (int)(Convert.ToDouble(ratio * 2 * 10000 * blck / 10000)); } break;
                             default: { ratio = 8; Freqnow = (int)(Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000)); } break;
                         }
