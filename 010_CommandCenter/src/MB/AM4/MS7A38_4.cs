@@ -739,6 +739,7 @@ namespace CommandCenter.MB.AM4
                         // After that it is read back from the regulator.
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // BIOS data is read only on the first call. Later calls reuse
@@ -832,7 +833,7 @@ namespace CommandCenter.MB.AM4
                             // times the value. If that misses too, pos1 stays -1. An m_Vol1 of -1
                             // finds the Auto entry at index 0.
                             pos1 = vt.Vol1.IndexOf(m_Vol1);
-                            if (m_Vol1 > 0 && pos1 < 0)
+                            if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                             {
                                 m_Vol1 *= 10;
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
