@@ -304,7 +304,7 @@ namespace CommandCenter.MB.AM4
                             freq = (int)((ratio * 2.0 * 13333.0 + 5.0) * blck / 10000.0);
                             break;
                         case 62:
-                            ratio = 15.0;
+                            ratio = 15.5;
                             freq = (int)((ratio * 2.0 * 13333.0 + 5.0) * blck / 10000.0);
                             break;
                         case 63:
