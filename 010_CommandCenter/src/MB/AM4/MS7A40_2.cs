@@ -684,7 +684,7 @@ namespace CommandCenter.MB.AM4
           if (bHWAction && SystemInfor((int)VOLT_TYPE.DRAM) != string.Empty)
           {
             res2 = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 0x01));
-            if (res2 == 128) res2 = 0;
+            if (res2 == 128 && vt.Vol3ToSMBVal.IndexOf(res2) < 0) res2 = 0;
             pos1 = vt.Vol3ToSMBVal.IndexOf(res2);
             // If the code is not in the table, pos1 is -1 and the cached voltage is returned
             // unchanged.
