@@ -646,6 +646,7 @@ namespace CommandCenter.MB.AM4
                         // BIOS settings. Afterwards it is read back from the chip.
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))  //not write yet.
                         {
+                            bool bReadBIOS = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // The BIOS query runs only on the first call. Later calls reuse
@@ -703,7 +704,7 @@ namespace CommandCenter.MB.AM4
                             // is not in Vol1, so it is scaled once more to 135000, which is step
                             // 36 of the table (index 37 after the Auto entry). Zero and -1 are
                             // never rescaled.
-                            if (m_Vol1 > 0 && pos1 < 0)
+                            if (bReadBIOS && m_Vol1 > 0 && pos1 < 0)
                             {
                                 this.m_Vol1 *= 10;
                                 pos1 = vt.Vol1.IndexOf(this.m_Vol1);
