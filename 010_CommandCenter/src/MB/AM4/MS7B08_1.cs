@@ -587,6 +587,7 @@ namespace CommandCenter.MB.AM4
                             // of the BIOS setup data.
                             if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                             {
+                                bool bBIOSRead = bFirstGetVol;
                                 if (MOTHERBOARD_VARIABLE.bSupportRaven)
                                 {
                                     
@@ -664,7 +665,7 @@ namespace CommandCenter.MB.AM4
                                 // For example, 12000 is below every Vol1 step, but 120000 is the
                                 // code-56 step. So it is tried again ×10 and pos1 becomes that
                                 // index. Auto (-1) and 0 are never rescaled.
-                                if (this.m_Vol1 > 0 && pos1 < 0)
+                                if (bBIOSRead && this.m_Vol1 > 0 && pos1 < 0)
                                 {
                                     // The second ×10 is applied to the stored value itself, so
                                     // m_Vol1 keeps the rescaled value afterwards.
