@@ -786,8 +786,10 @@ namespace CommandCenter.MB.AM4
                         // and from then on the value is read back from the regulator. Before that,
                         // the BIOS setting is read once, and only when Raven support is set. Later
                         // calls reuse m_Vol1.
+                        bool bNewRead = true;
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
+                            bNewRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven && bFirstGetVol)
                             {
                                 m_Vol1 = getBIOSCoreVoltage();
@@ -802,7 +804,7 @@ namespace CommandCenter.MB.AM4
                         // so 12500 becomes 125000, the 1.25 V entry. The scaled value is stored,
                         // so later calls find it without multiplying again. pos1 stays -1 if
                         // neither value matches.
-                        if ((m_Vol1 > 0) && (pos1 < 0))
+                        if (bNewRead && (m_Vol1 > 0) && (pos1 < 0))
                         {
                             m_Vol1 *= 10;
                             pos1 = vt.Vol1.IndexOf(m_Vol1);
