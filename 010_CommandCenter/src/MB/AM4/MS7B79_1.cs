@@ -706,6 +706,7 @@ namespace CommandCenter.MB.AM4
                         {
                             // The BIOS is queried only when bSupportRaven is set; otherwise vCore
                             // reports Auto (-1).
+                            bool bNewRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // The BIOS is read only on the first call. bFirstGetVol is cleared
@@ -812,7 +813,7 @@ namespace CommandCenter.MB.AM4
                             // size; for example 12500 is not a Vol1 entry, but 125000 is. Zero and
                             // -1 skip the retry, and -1 finds position 0 (Auto).
                             pos1 = vt.Vol1.IndexOf(m_Vol1);
-                            if (m_Vol1 > 0 && pos1 < 0)
+                            if (bNewRead && m_Vol1 > 0 && pos1 < 0)
                             {
                                 m_Vol1 = m_Vol1 * 10;
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
