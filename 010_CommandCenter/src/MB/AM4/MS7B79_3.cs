@@ -355,7 +355,7 @@ namespace CommandCenter.MB.AM4
 
                 if (p != null)
                 {
-                    CPUModel = p[0] & 0xFFF0F0;
+                    CPUModel = p[0] & 0xFFFFF0;
                 }
 
                 if (CPUModel == 0x60F00) cpu = 1;   //BR-E1
