@@ -1204,6 +1204,7 @@ namespace CommandCenter.MB.AM4
                         // settings.
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
+                            bool bRescale = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // The BIOS query runs only on the first call. Later calls reuse
@@ -1286,7 +1287,7 @@ namespace CommandCenter.MB.AM4
                             // scaled by another 10. Example: 1250 becomes 12500, which is not in
                             // Vol1, and then 125000, which is the 1.2500 V entry.
                             pos1 = vt.Vol1.IndexOf(m_Vol1);
-                            if (m_Vol1 > 0 && pos1 < 0)
+                            if (bRescale && m_Vol1 > 0 && pos1 < 0)
                             {
                                 m_Vol1 *= 10;
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
@@ -2091,8 +2092,7 @@ namespace CommandCenter.MB.AM4
 
             // Index 18 runs in parallel with index 9 in the constructor. Whichever of them gets
             // here first fills Vol4, and buildVolTable4 re-checks the flag under the lock.
-            if (!bBuildVol4)
-                buildVolTable4();
+            buildVolTable4();
 
             // Reads the live DRAM voltage so that pos1 points at its entry in vt.Vol4. Vol4 has to
             // be filled before this call, or pos1 comes back as -1 and the fallback below is used.
