@@ -1661,8 +1661,7 @@ namespace CommandCenter.MB.AM4
             // from hardware. Vol4 must exist first. Both lists are cleared, so a second call
             // rebuilds the table from the new DRAM value.
             int i_index = 0;
-            if (!bBuildVol4)
-                buildVolTable4();
+            buildVolTable4();
             this.getVol(9, ref i_index, true);
             // If there is no DRAM index (-1), the base falls back to 60000.
             long i_baseVol = i_index >= 0 ? vt.Vol4[i_index] / 2 : 60000;
