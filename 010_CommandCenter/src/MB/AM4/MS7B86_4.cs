@@ -680,6 +680,7 @@ namespace CommandCenter.MB.AM4
                         // false. After the key is set, the regulator itself is read.
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 if (bFirstGetVol)
@@ -746,7 +747,7 @@ namespace CommandCenter.MB.AM4
                             pos1 = vt.Vol1.IndexOf(m_Vol1);
                             // A positive value with no exact table match is retried once at ten
                             // times the scale. If that also misses, pos1 stays -1.
-                            if (m_Vol1 > 0 && pos1 < 0)
+                            if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                             {
                                 m_Vol1 *= 10;
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
