@@ -896,7 +896,7 @@ namespace CommandCenter.MB.AM4
                     if (bHWAction && SystemInfor(9) != "")
                     {
                         buff = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 0x3));
-                        if (buff == 0x00) buff = 0x80;
+                        if (buff == 0x80) buff = 0x00;
                         pos1 = vt.Vol4ToSMBVal.IndexOf(buff);
                         if (pos1 >= 0 && pos1 < vt.Vol4.Count())
                             m_Vol4 = vt.Vol4[pos1];
