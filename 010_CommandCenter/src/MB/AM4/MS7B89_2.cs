@@ -475,7 +475,7 @@ namespace CommandCenter.MB.AM4
                             break;
                         case 0x3E:
                             {
-                                ratio = 15.0;
+                                ratio = 15.5;
                                 dram_fre = (int)Convert.ToDouble((ratio * 2.0 * 13333 + 5) * blck / 10000);
                             }
                             break;
