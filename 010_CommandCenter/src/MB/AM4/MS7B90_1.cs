@@ -1695,8 +1695,11 @@ namespace CommandCenter.MB.AM4
             // getVol(9) needs the DRAM list to map the register to a voltage. buildVolTable4
             // repeats the flag check under the lock, so whichever of this path or buildTable(9)
             // gets there first builds the list, and the other adds nothing.
-            if (!bBuildVol4)
-                buildVolTable4();
+            lock (thisLock)
+            {
+                if (!bBuildVol4)
+                    buildVolTable4();
+            }
             // This reads the DRAM regulator and refreshes the cached DRAM voltage as a side
             // effect. A failed lookup leaves pos at -1, and the midpoint then falls back to 60000.
             getVol(9, ref pos, true);
