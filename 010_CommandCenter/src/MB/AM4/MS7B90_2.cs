@@ -825,6 +825,7 @@ namespace CommandCenter.MB.AM4
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
                             bool bSmbusLink = false;
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)  //if raven ridge
                             {
                                 // The BIOS lookups run only once. Later calls reuse the cached
@@ -934,7 +935,7 @@ namespace CommandCenter.MB.AM4
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
                                 // A BIOS value that is not found is tried once more after
                                 // multiplying by 10, and m_Vol1 keeps the scaled value.
-                                if (m_Vol1 > 0 && pos1 < 0)
+                                if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                                 {
                                     m_Vol1 *= 10;
                                     pos1 = vt.Vol1.IndexOf(m_Vol1);
