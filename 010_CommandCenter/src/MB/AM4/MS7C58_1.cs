@@ -473,6 +473,7 @@ namespace CommandCenter.MB.AM4
             // Until then it comes from BIOS setup.
             if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
             {
+              bool bQueried = false;
               if (MOTHERBOARD_VARIABLE.bSupportRaven)
               {
                 // BIOS setup is queried only once; later calls return the cached m_Vol1.
@@ -526,6 +527,7 @@ namespace CommandCenter.MB.AM4
                   else
                     m_Vol1 = 0;
                   bFirstGetVol = false;
+                  bQueried = true;
                 }
               }
               else
@@ -535,7 +537,7 @@ namespace CommandCenter.MB.AM4
               // A value not found in Vol1 is scaled by 10 once more and retried, e.g. 1250 becomes
               // 12500 above and 125000 here. If that also fails, pos1 stays -1. A value of 0 is
               // not retried.
-              if (m_Vol1 > 0 && pos1 < 0)
+              if (bQueried && m_Vol1 > 0 && pos1 < 0)
               {
                 m_Vol1 *= 10;
                 pos1 = vt.Vol1.IndexOf(m_Vol1);
