@@ -1736,8 +1736,8 @@ namespace CommandCenter.MB.AMD.AM3
                     Class_PELRAVELSuperIOService.hw_setFanControl(0xA3, pos);
                     break;
                 case (int)Command.State_Q_SysFan_Ctl1:
-                    SetValue &= 0xF3;
-                    SetValue |= 0x0C;
+                    SetValue &= 0xCF;
+                    SetValue |= 0x30;
                     Class_PELRAVELSuperIOService.hw_setFanMode(0x96, SetValue);
                     Class_PELRAVELSuperIOService.hw_setFanControl(0xC3, pos);
                     break;
