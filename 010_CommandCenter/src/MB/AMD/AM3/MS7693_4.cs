@@ -252,6 +252,7 @@ namespace CommandCenter.MB.AMD.AM3
             // DefaultValue is filled here, and the default-fan methods index into it (0..15).
             // Those methods fail if this list comes back shorter.
             Class_PELRAVELSuperIOService.hw_getDefaultValue(ref DefaultValue);
+            Class_PELRAVELSuperIOService.hw1_getDefaultValue(ref hw1DefaultValue);
         }
 
         public override void DelayLoading()
