@@ -265,7 +265,7 @@ namespace CommandCenter.MB.AMD.AM3
 
             Action<int> myAction = i => buildTable(i);
 
-            Parallel.For(iStart, iTop, myAction);
+            Parallel.For(iStart, iTop + 1, myAction);
 
             for (int i = (int)MB_TABLE_INFO.Vol1; i <= (int)MB_TABLE_INFO.Vol6; i++)
             {
