@@ -2550,7 +2550,7 @@ namespace CommandCenter.MB.AMD.FM2
                     if (bHWAction)
                     {
                         if (SystemInfor((int)eItem.CPU_PHASE2, 0) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     phase = m_Phase2;
                     // Bit 4 indexes csPhase2To6 (Auto or Disable). Any value of 32 or more would
