@@ -302,7 +302,7 @@ namespace CommandCenter.MB.AMD.FM2
             // The tables are built in parallel; each case of buildTable writes its own list. Cases
             // 61..65 all append to csPhase2To6, but only case 61 adds anything, so the list is not
             // raced.
-            Parallel.For(0, 61, i =>
+            Parallel.For(0, 62, i =>
             {
                 buildTable(i);
             });
@@ -1637,7 +1637,7 @@ namespace CommandCenter.MB.AMD.FM2
                     maxIndex = vt.DDRRef5.IndexOf(upLevel) > -1 ? vt.DDRRef5.IndexOf(upLevel) : 0;
 
 
-                    lowLevel = (int)vt.DDRRef5.OrderBy(p => GetVoltageDiscount((long)VOLTAGE_THRESHOLD.RefVol_Upper, p)).First();
+                    lowLevel = (int)vt.DDRRef5.OrderBy(p => GetVoltageDiscount((long)VOLTAGE_THRESHOLD.RefVol_Lower, p)).First();
                     minIndex = vt.DDRRef5.IndexOf(lowLevel) > -1 ? vt.DDRRef5.IndexOf(lowLevel) : 0;
 
                     break;
@@ -2705,9 +2705,9 @@ namespace CommandCenter.MB.AMD.FM2
                 case (int)Config.Phase.PHASE2:
                     if (bHWAction)
                     {
-                        // The phase 2 read is stored into m_Phase1, while m_Phase2 is what gets
+                        // The phase 2 read is stored into m_Phase2, which is what gets
                         // returned.
-                        if (SystemInfor(61) != "") m_Phase1 = getPhase2();
+                        if (SystemInfor(61) != "") m_Phase2 = getPhase2();
                     }
                     val = m_Phase2;
                     // val >> 4 indexes the two-entry Auto/Disable list. Any value of 32 or more
