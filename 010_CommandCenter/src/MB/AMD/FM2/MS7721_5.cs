@@ -246,8 +246,8 @@ namespace CommandCenter.MB.AMD.FM2
                 i++;
             }
 
-            // Parallel.For's upper bound is exclusive, so selectors 0 to 60 are built.
-            System.Threading.Tasks.Parallel.For(0, 61, b => { buildTable(b); });
+            // Parallel.For's upper bound is exclusive, so selectors 0 to 61 are built.
+            System.Threading.Tasks.Parallel.For(0, 62, b => { buildTable(b); });
             // Runs after the tables are built, because getVol maps the register byte through the
             // vt tables. The last of selectors 7 to 12 whose label contains "VTT" becomes vttVol.
             for (int n = 7; n <= 12; n++)
@@ -1779,7 +1779,7 @@ namespace CommandCenter.MB.AMD.FM2
         }
         /// <summary>
         /// Builds one table per selector number. The constructor calls this in parallel for 0 to
-        /// 60, and each case fills its own list. Two cases writing the same list at once would
+        /// 61, and each case fills its own list. Two cases writing the same list at once would
         /// corrupt it, because List&lt;T&gt; is not thread-safe.
         /// </summary>
         private void buildTable(int Vol)
