@@ -2990,6 +2990,7 @@ namespace CommandCenter.MB.AMD.FM2
             iInput = Pout / Pin * 100;
 
             if (iInput > 100) iInput = 90;//avoid to >100%
+            if (double.IsNaN(iInput)) iInput = 0;
 
             return Math.Max(iInput, 0);
         }
