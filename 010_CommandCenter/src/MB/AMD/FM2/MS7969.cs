@@ -249,7 +249,7 @@ namespace CommandCenter.MB.AMD.FM2
             
             // Each index builds only the table or list for its own setting, so the indexes can run
             // in any order; indexes with no matching case do nothing.
-            System.Threading.Tasks.Parallel.For(0, 61, delegate(int i)
+            System.Threading.Tasks.Parallel.For(0, 62, delegate(int i)
             {
 
                 buildTable(i);
@@ -2527,7 +2527,7 @@ namespace CommandCenter.MB.AMD.FM2
                     if (bHWAction)
                     {
                         if (SystemInfor((Int32)PhaseInfoType.PHASE_MODE_GFX, 0) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     val = m_Phase2;
                     // The upper nibble picks Auto or Disable out of the phase mode list, so it
