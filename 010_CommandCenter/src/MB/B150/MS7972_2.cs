@@ -229,6 +229,7 @@ namespace CommandCenter.MB.B150
                                 catch (Exception)
                                 {
                                     bValueRead = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL6_PORT));
+                                    bValueRead = bValueRead == 0 ? ((byte)128) : bValueRead;                        //converting to reg.
                                     // Get the voltage
                                     pos1 = vt.Vol6ToSMBVal.IndexOf((int)bValueRead);
                                 }
@@ -236,6 +237,7 @@ namespace CommandCenter.MB.B150
                             else
                             {
                                 bValueRead = Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL6_PORT));
+                                bValueRead = bValueRead == 0 ? ((byte)128) : bValueRead;                        //converting to reg.
                                 // Get the voltage
                                 pos1 = vt.Vol6ToSMBVal.IndexOf((int)bValueRead);
                             }
@@ -1515,6 +1517,8 @@ namespace CommandCenter.MB.B150
                         int nPos = 0;
                         int nTotalsteps = 5;
                         getVol((int)SYSTEMINFOR.Vol6, ref nPos, true);
+                        if (nPos < 0)
+                            nPos = (int)getVolDefault((int)SYSTEMINFOR.Vol6);
                         int nVol = nPos;
                         if (pos >= nVol)
                         {
