@@ -1600,6 +1600,7 @@ namespace CommandCenter.MB.B150{
                         {
                             int outValue = 0;
                             getVol((int)VOLTAGE_INDEX.VOLTAGE_INDEX_DRAM_VOLTAGE, ref outValue, true);
+                            if (outValue < 0) outValue = pos;
 
                             // Moves DRAM at most five positions (5000, or 0.05 V) per write, from
                             // the read-back position toward pos, and the last write lands exactly
