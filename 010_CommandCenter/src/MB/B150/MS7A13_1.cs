@@ -1769,9 +1769,10 @@ namespace CommandCenter.MB.B150
                             // 72, the bytes for 65, 70 and 72 are written in that order.
                             int step = 0;
                             // Current index from hardware. If the byte is not in the table, this
-                            // is -1, and the ramp then starts at index 4, or at pos if that is
-                            // lower.
+                            // is -1, and pos is then written directly in a single step.
                             getVol((int)SYSTEMINFOR.CPUIOD, ref step, true);
+                            if (step < 0)
+                                step = pos;
 
                             // A pos equal to the current index still writes once, then stops.
                             if (pos >= step)
