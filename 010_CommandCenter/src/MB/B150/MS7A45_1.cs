@@ -1446,9 +1446,11 @@ namespace CommandCenter.MB.B150
                     if (SystemInfor((int)SYSTEMINFOR.VDRAM) != "")
                     {
                         // The ramp starts from the current hardware setting. When that reading is
-                        // not in the table, val is -1 and an upward ramp begins at index 4.
+                        // not in the table, the target is written directly.
                         int val = 0;
                         getVol((int)SYSTEMINFOR.VDRAM, ref val, true);
+                        if (val < 0)
+                            val = pos;
                         // The regulator moves toward the target by at most five table entries per
                         // write. Vol6 rises 1000 per entry, so each write changes the setting by
                         // at most 5000. Going from index 10 to index 22 writes 15, then 20, then
