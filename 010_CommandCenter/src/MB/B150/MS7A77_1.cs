@@ -1690,8 +1690,11 @@ namespace CommandCenter.MB.B150
                         // Moves the DRAM regulator at most 5 table steps (50 mV) per write,
                         // starting from the current register position and ending on pos. For
                         // example, going from index 60 (1.20 V) to 72 writes 65, 70 and then 72.
-                        // When the current register is not in the table, base_nVal is -1 and the
-                        // upward ramp begins at index 4.
+                        // When the current register is not in the table, base_nVal is -1 and
+                        // pos is written directly.
+                        if (base_nVal < 0)
+                            base_nVal = pos;
+
                         if (pos >= base_nVal)
                         {
                             while (true)
