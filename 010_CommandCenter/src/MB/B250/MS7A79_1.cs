@@ -1858,9 +1858,10 @@ namespace CommandCenter.MB.B250
                         // 22; from 22 down to 10 they are 17, 12, 10.
                         int idx = 0;
                         // idx becomes the current index, or -1 when the code read back is not in
-                        // Vol6ToSMBVal. From -1 the upward ramp begins at index 4, or at pos
-                        // itself when pos is below 4.
+                        // Vol6ToSMBVal. From -1 the target pos is written directly.
                         getVol((int)VOLTAGE_ITEM.m_Vol6, ref idx, true);
+                        if (idx < 0)
+                            idx = pos;
 
                         if (pos < idx)
                         {
