@@ -1798,6 +1798,11 @@ namespace CommandCenter.MB.B360
                         // 72.
                         int volVal = 0;
                         getVol(11, ref volVal, true);
+                        if (volVal < 0)
+                        {
+                            // The current code is not in the table, so the target is written directly.
+                            volVal = pos;
+                        }
                         if (pos >= volVal)
                         {
                             do
