@@ -1383,6 +1383,7 @@ namespace CommandCenter.MB.B360
                         // The current Vol6 position is read from hardware to serve as the starting
                         // point of the ramp.
                         getVol((int)VOLTAGE_TYPE.Vol6, ref CVol6, true);
+                        if (CVol6 < 0) CVol6 = pos;
                         // When pos equals the current index, this branch still makes one write of
                         // the same code.
                         if (pos >= CVol6)
