@@ -1822,9 +1822,10 @@ namespace CommandCenter.MB.B360
                     {
                         int curpos = 0;
                         // The starting position comes from a live read. If that reading is not in
-                        // Vol6ToSMBVal, curpos is -1, and an upward ramp then begins at position
-                        // 4, or at the target if that is lower.
+                        // Vol6ToSMBVal, curpos is -1, and the target is then written directly.
                         getVol((int)MB.Mainboard.VOLTAGE_ALL.Vol6, ref curpos, true);
+                        if (curpos < 0)
+                            curpos = pos;
                         if (pos >= curpos)
                         {
                             while (true)
