@@ -1607,8 +1607,11 @@ namespace CommandCenter.MB.B360
                     {
                         int tmp = 0;
                         // Reads the current Vol6 index from the regulator, which also refreshes
-                        // m_Vol6. The stepping starts from this index.
+                        // m_Vol6. The stepping starts from this index, or from the default index
+                        // when the regulator code is not in the table.
                         getVol((int)OC_ITEM.Vol6, ref tmp, true);
+                        if (tmp < 0)
+                            tmp = (int)getVolDefault((int)OC_ITEM.Vol6);
                         if (pos >= tmp)
                         {
                             // Moves the DRAM voltage toward the target in steps of at most five
