@@ -1728,6 +1728,10 @@ namespace CommandCenter.MB.B360
                         // Reads the live register first, so the stepping starts from the current
                         // hardware setting and not from the cached m_Vol6.
                         getVol((int)Mainboard.VOLTAGE_INFO.Vol6, ref iCPUVal, true);
+                        // A register value missing from the table gives no start point, so pos is
+                        // written directly.
+                        if (iCPUVal < 0)
+                            iCPUVal = pos;
                         // Moves the DRAM voltage at most five table entries per write instead of
                         // jumping straight to pos. In the upper range each entry is 1000 units, so
                         // one step is 5000 units (0.05 after the /100000 scale). Example: going
