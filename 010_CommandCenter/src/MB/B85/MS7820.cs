@@ -270,10 +270,10 @@ namespace CommandCenter.MB.B85
             CPU = new CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService,Class_MSICPUService);
             ddrtiming = new DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService,Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)SYSTEMINFOR.MS7820_BOARD2), 2, false);
 
-            // Builds every value table in parallel, once for each SYSTEMINFOR id below
+            // Builds every value table in parallel, once for each SYSTEMINFOR id up to and including
             // MS7820_DRMOS_STATE1. Each id fills its own list. The tables must exist before any
             // getVol, setVol or getVolDefault call indexes them.
-            Parallel.For(0, (int)SYSTEMINFOR.MS7820_DRMOS_STATE1,
+            Parallel.For(0, (int)SYSTEMINFOR.MS7820_DRMOS_STATE1 + 1,
                 (i) => {
                     Class_LogMessage.WriteLog(string.Format("Motherboard-{0}", ((SYSTEMINFOR)i).ToString()), false);
                     buildTable(i);
@@ -2766,7 +2766,7 @@ namespace CommandCenter.MB.B85
                     if (bHWAction)
                     {
                         if (SystemInfor((int)SYSTEMINFOR.MS7820_DRMOS_STATE1) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
 
                     }
                     result = m_Phase2;
