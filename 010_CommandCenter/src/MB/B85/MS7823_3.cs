@@ -3437,9 +3437,8 @@ namespace CommandCenter.MB.B85
                 case (Int32)USER_SETTINGS.QFAN:
                     {
                         // Changes bit 1 on P67 and bit 3 elsewhere, and always sets bit 2. After
-                        // reversing, bitsasbytes[0] is bit 7. BitConverter.ToInt32 reads only the
-                        // first four 0/1 bytes as a little-endian int, and that int is what gets
-                        // written.
+                        // reversing, bitsasbytes[0] is bit 7. The eight 0/1 bytes are packed back
+                        // into one byte value, and that value is what gets written.
                         Int32 Index = (SystemInfor((Int32)SYSTEMINFOR.NBMODEL).ToUpper() == "P67") ? 0x01 : 0x03, Index_A = 0x02;
                         Result = (byte)Class_PELRAVELCommService.readCMOS(0x72, 0xE7);
                         BitArray bits = new BitArray(new byte[] { Result });
@@ -3450,7 +3449,7 @@ namespace CommandCenter.MB.B85
                         bitsasbytes[Index_A] = 1;
                         if (BitConverter.IsLittleEndian)
                             Array.Reverse(bitsasbytes);
-                        int i = BitConverter.ToInt32(bitsasbytes, 0);
+                        int i = bitsasbytes.Select((b, k) => b << (BitConverter.IsLittleEndian ? 7 - k : k)).Sum();
                         Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, i);
                         break;
                     }
@@ -3466,7 +3465,7 @@ namespace CommandCenter.MB.B85
                         bitsasbytes[Index_A] = 1;
                         if (BitConverter.IsLittleEndian)
                             Array.Reverse(bitsasbytes);
-                        int i = BitConverter.ToInt32(bitsasbytes, 0);
+                        int i = bitsasbytes.Select((b, k) => b << (BitConverter.IsLittleEndian ? 7 - k : k)).Sum();
                         Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, i);
                         // The write to I/O port 0xB2 follows the CMOS update. Each path that
                         // changes 0xEC or 0xED issues it, except the QFAN case on 0xE7.
