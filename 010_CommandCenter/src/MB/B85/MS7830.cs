@@ -2920,15 +2920,14 @@ namespace CommandCenter.MB.B85
         }
 
         /// <summary>
-        /// With Pin equal to 0 the division gives NaN or infinity. Infinity is capped to 90, and
-        /// Math.Max turns NaN into NaN rather than 0.
+        /// With Pin equal to 0 the result is 0. A value above 100 is capped to 90.
         /// </summary>
         public override double getEfficiency(bool bHWAction = false)
         {
             double PowerSaving = 0;
             double Pin = getPin(bHWAction);
             double Pout = getPout(bHWAction);
-            PowerSaving = Pout / Pin * 100;
+            PowerSaving = Pin == 0 ? 0 : Pout / Pin * 100;
             if (PowerSaving > 100)
                 PowerSaving = 90;
             return Math.Max(PowerSaving, 0);
@@ -3199,9 +3198,8 @@ namespace CommandCenter.MB.B85
             return value;
         }
         /// <summary>
-        /// The bit-array cases reverse the per-bit bytes into a 4-byte int, so only these
-        /// conversions decide the value written. Writes to 0xB2 of 0x86 follow the CMOS changes so
-        /// the firmware picks them up.
+        /// The bit-array cases rebuild the CMOS byte from the per-bit bytes before writing it.
+        /// Writes to 0xB2 of 0x86 follow the CMOS changes so the firmware picks them up.
         /// </summary>
         public override void setCMOSFunc(int FuncType, byte ValueToSet)
         {
@@ -3219,9 +3217,7 @@ namespace CommandCenter.MB.B85
                     byteArray[bitPosition] = ValueToSet;
                     byteArray[expectedValue] = 1;
 
-                    if (BitConverter.IsLittleEndian)
-                        Array.Reverse(byteArray);
-                    int cmosValue = BitConverter.ToInt32(byteArray, 0);
+                    int cmosValue = byteArray.Select((b, i) => (b != 0 ? 1 : 0) << i).Sum();
                     Class_PELRAVELCommService.writeCMOS(114, 231, cmosValue);
                     break;
 
@@ -3236,9 +3232,7 @@ namespace CommandCenter.MB.B85
                     byteArray[turboMode] = ValueToSet;
                     byteArray[bitPosition] = 1;
 
-                    if (BitConverter.IsLittleEndian)
-                        Array.Reverse(byteArray);
-                    cmosValue = BitConverter.ToInt32(byteArray, 0);
+                    cmosValue = byteArray.Select((b, i) => (b != 0 ? 1 : 0) << i).Sum();
                     Class_PELRAVELCommService.writeCMOS(114, 236, cmosValue);
                     Class_PELRAVELCommService.writeIOPort(0xB2, 0x86);
                     break;
