@@ -3325,9 +3325,9 @@ namespace CommandCenter.MB.B85
                         byte[] bytes = barr.Select(bit => (byte)(bit ? 1 : 0)).ToArray();
                         bytes[bit1] = ValueToSet; //Enable/Disable
                         bytes[bit2] = (byte)1; //fixed value = 1
-                        if (BitConverter.IsLittleEndian)
-                            Array.Reverse(bytes);
-                        int i = BitConverter.ToInt32(bytes, 0);
+                        int i = 0;
+                        for (int b = 0; b < bytes.Length; b++)
+                            i |= (bytes[b] != 0 ? 1 : 0) << b;
                         Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, i);
                     }
                     break;
@@ -3344,9 +3344,9 @@ namespace CommandCenter.MB.B85
 
                         bytes[bit1] = ValueToSet;
                         bytes[bit2] = (byte)1; //fixed value = 1
-                        if (BitConverter.IsLittleEndian)
-                            Array.Reverse(bytes);
-                        int i = BitConverter.ToInt32(bytes, 0);
+                        int i = 0;
+                        for (int b = 0; b < bytes.Length; b++)
+                            i |= (bytes[b] != 0 ? 1 : 0) << b;
                         Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, i);
                         // Cases 1, 2, 4 and 5 follow the CMOS write with the same 0x86 write to
                         // port 0xB2.
