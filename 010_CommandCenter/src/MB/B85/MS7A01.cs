@@ -3058,15 +3058,14 @@ namespace CommandCenter.MB.B85
                         BitArray bit1 = new BitArray(data1);
                         bool[] bits = new bool[bit1.Count];
                         bit1.CopyTo(bits, 0);
-                        // Each bit becomes one byte, least significant bit first. The array is
-                        // then reversed before BitConverter reads an int from its first four
-                        // bytes.
+                        // Each bit becomes one byte, least significant bit first. The bytes are
+                        // then packed back into one value, bit i taken from element i.
                         byte[] res = bits.Select(bit => (byte)(bit ? 1 : 0)).ToArray();
                         res[da] = ValueToSet;
                         res[dw] = 1;
-                        if (BitConverter.IsLittleEndian)
-                            Array.Reverse(res);
-                        int val = BitConverter.ToInt32(res, 0);
+                        int val = 0;
+                        for (int i = 0; i < res.Length; i++)
+                            val |= (res[i] != 0 ? 1 : 0) << i;
                         Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, val);
                         break;
                     }
@@ -3083,9 +3082,9 @@ namespace CommandCenter.MB.B85
                         byte[] res = bits.Select(bit => (byte)(bit ? 1 : 0)).ToArray();
                         res[da] = ValueToSet;
                         res[dw] = 1;
-                        if (BitConverter.IsLittleEndian)
-                            Array.Reverse(res);
-                        int val = BitConverter.ToInt32(res, 0);
+                        int val = 0;
+                        for (int i = 0; i < res.Length; i++)
+                            val |= (res[i] != 0 ? 1 : 0) << i;
                         Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, val);
                         // Writing 0x86 to port 0xB2, the APM SMI command port, follows the CMOS
                         // change so that firmware acts on it.
