@@ -1394,6 +1394,8 @@ namespace CommandCenter.MB.C232
                         // one write of the unchanged byte is made.
                         int indexMin = 0;
                         getVol((int)SYSTEMINFOR.DRAM_GROUP_4, ref indexMin, bHWAction: true);
+                        // An unknown byte read back ramps from the default entry instead.
+                        if (indexMin < 0) indexMin = vt.Vol6ToSMBVal.IndexOf(128);
                         if (pos >= indexMin)
                         {
                             while (true)
