@@ -1622,7 +1622,10 @@ namespace CommandCenter.MB.H110
                         int _mos = 0;
                         // The ramp starts from the position read from the device now, not from a
                         // cached value.
+                        // When the device value is not in the table, the target is written directly.
                         this.getVol((int)Mainboard.SYSTEMINFOR.MOS, ref _mos, true);
+                        if (_mos < 0)
+                            _mos = pos;
                         // A pos equal to the current position still causes one write of that same
                         // value.
                         if (pos >= _mos)
