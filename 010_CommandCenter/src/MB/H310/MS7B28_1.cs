@@ -1547,6 +1547,8 @@ namespace CommandCenter.MB.H310
                     {
                         int idxVal = 0;
                         getVol((int)SYSTEMINFOR.VCCIO_VOL, ref idxVal, true);
+                        if (idxVal < 0)
+                            idxVal = pos;
                         // The VCCIO rail is moved at most 5 table positions per SMBus write. Every
                         // intermediate code is written in turn until pos is reached. getVol
                         // supplies the starting index from a live read of register 0x01.
