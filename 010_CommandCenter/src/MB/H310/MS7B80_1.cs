@@ -1826,6 +1826,8 @@ namespace CommandCenter.MB.H310
                         // writes the bytes for 15, 20 and 22, in that order.
                         int pos1 = 0;
                         getVol(11, ref pos1, true);
+                        if (pos1 < 0)
+                            pos1 = pos;
                         if (pos >= pos1)
                         {
                             while (true)
