@@ -2030,6 +2030,8 @@ namespace CommandCenter.MB.H310
                         // stages.
                         int getVol6Val = 0;
                         getVol((int)SYSTEMINFOR.CPU_V_1, ref getVol6Val, true);
+                        if (getVol6Val < 0)
+                            getVol6Val = pos;
                         if (pos >= getVol6Val)
                         {
                             while (true)
