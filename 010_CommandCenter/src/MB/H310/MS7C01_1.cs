@@ -1722,6 +1722,8 @@ namespace CommandCenter.MB.H310
                         // so no single write moves more than five positions. On the Vol6 scale
                         // that is 5000.
                         getVol(11, ref iPos, true);
+                        if (iPos < 0)
+                            iPos = (int)getVolDefault(11);
                         if (pos >= iPos)
                         {
                             do
