@@ -1821,6 +1821,8 @@ namespace CommandCenter.MB.H310
                         // Reads the live register first, so the ramp starts from the hardware
                         // value rather than the cached one.
                         getVol((int)SYSTEMINFOR.GET_VOLTAGE_7, ref curCachceIndex, true);
+                        if (curCachceIndex < 0)
+                            curCachceIndex = pos;
                         // Ramps from the current index to pos in steps of at most five table
                         // entries, writing each step. At 1000 per entry, going from index 60
                         // (120000) to index 73 (133000) writes 65, 70, then 73.
