@@ -288,9 +288,9 @@ namespace CommandCenter.MB.H81
             ddrtiming = new DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)SYSTEMINFOR.BIOS_CHIPSET_TYPE), 2, false);
 
             // The tables are built concurrently. Each index fills its own lists, so no two
-            // iterations add to the same list. The upper bound is exclusive, so
-            // VTT_DRV_PHASE_OUTER itself is not built here.
-            Parallel.For(0, (int)SYSTEMINFOR.VTT_DRV_PHASE_OUTER, (i) =>
+            // iterations add to the same list. The upper bound is exclusive, so one is added
+            // to it so that VTT_DRV_PHASE_OUTER itself is built too.
+            Parallel.For(0, (int)SYSTEMINFOR.VTT_DRV_PHASE_OUTER + 1, (i) =>
             {
                 Class_LogMessage.WriteLog(string.Format("Motherboard-{0}", ((SYSTEMINFOR)i).ToString()));
                 buildTable(i);
@@ -3218,7 +3218,7 @@ namespace CommandCenter.MB.H81
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(_9A2C0setting);
 
-                    int sum1 = BitConverter.ToInt32(_9A2C0setting, 0);
+                    int sum1 = _9A2C0setting.Aggregate(0, (acc, b) => (acc << 1) | b);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, sum1);
                     break;
                 case (int)SYSTEMINFOR.VGAIN_VTT_POSITIVE:
@@ -3243,7 +3243,7 @@ namespace CommandCenter.MB.H81
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(_9A2C5setting);
 
-                    int sum = BitConverter.ToInt32(_9A2C5setting, 0);
+                    int sum = _9A2C5setting.Aggregate(0, (acc, b) => (acc << 1) | b);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, sum);
                     // Each change to offset 0xEC or 0xED is followed by writing 0x86 to port 0xB2.
                     Class_PELRAVELCommService.writeIOPort(0xB2, 0x86);

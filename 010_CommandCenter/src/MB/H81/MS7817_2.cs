@@ -944,7 +944,7 @@ namespace CommandCenter.MB.H81
         {
             UInt32 read_value = 0, write_value = 0;
             // This is a read-modify-write through MSR 0x150. Command 0x80000010 reads, the low
-            // byte is cleared, and command 0x80000011 writes back.
+            // byte is replaced by value, and command 0x80000011 writes back.
             Class_PELRAVELCommService.writeMSR(0x150, 0, 0x80000010);
             write_value = Class_PELRAVELCommService.readMSR(0x150, ref read_value);
             write_value &= Convert.ToUInt32(0xFFFFFF00);
