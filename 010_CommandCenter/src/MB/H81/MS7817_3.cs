@@ -3088,9 +3088,10 @@ namespace CommandCenter.MB.H81
             Double _pin = getPin(bHWAction);
             Double _pout = getPout(bHWAction);
             _efficiency = (_pout / _pin) * 100;
-            // Efficiencies above 100 are reported as 90; a zero input power gives infinity or NaN
-            // first, which then hits this cap or Math.Max.
+            // Efficiencies above 100 are reported as 90; a zero input power gives infinity, which
+            // hits this cap, or NaN, which is reported as 0.
             if (_efficiency > 100) _efficiency = 90;
+            if (Double.IsNaN(_efficiency)) _efficiency = 0;
             return Math.Max(_efficiency, 0);
         }
 
@@ -3429,13 +3430,14 @@ namespace CommandCenter.MB.H81
                         bytes[ModeValueCfg] = (byte)ValueToSet;
                         bytes[ptrRegVarMultiCoreConfig] = 1;
 
-                        // The bits are in LSB-first order; reversing them puts bit 0 last before
-                        // BitConverter reads four bytes, so only an array of eight bytes reaching
-                        // ToInt32 works here.
+                        // The bits are in LSB-first order; reversing them puts bit 0 last, and the
+                        // loop below packs them back into one byte value.
                         if (BitConverter.IsLittleEndian)
                             Array.Reverse(bytes);
 
-                        int value2 = BitConverter.ToInt32(bytes, 0);
+                        int value2 = 0;
+                        for (int i = 0; i < bytes.Length; i++)
+                            value2 |= bytes[i] << (BitConverter.IsLittleEndian ? bytes.Length - 1 - i : i);
                         Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, value2);
 
                         break;
@@ -3458,7 +3460,9 @@ namespace CommandCenter.MB.H81
                         if (BitConverter.IsLittleEndian)
                             Array.Reverse(bytes);
 
-                        int value2 = BitConverter.ToInt32(bytes, 0);
+                        int value2 = 0;
+                        for (int i = 0; i < bytes.Length; i++)
+                            value2 |= bytes[i] << (BitConverter.IsLittleEndian ? bytes.Length - 1 - i : i);
                         Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, value2);
                         // The write to port 0xB2 follows each of these CMOS updates so the change
                         // is picked up.
