@@ -3337,14 +3337,14 @@ namespace CommandCenter.MB.H81
                     var wordBits1 = new bool[words1.Count];
                     words1.CopyTo(wordBits1, 0);
                     // The byte is expanded to eight 0/1 bytes in bit order (bit 0 first). One bit
-                    // and bit 2 are set, then the array is reversed. BitConverter then reads only
-                    // the first four entries, which after reversal are bits 7..4.
+                    // and bit 2 are set, then the array is reversed and packed back into one
+                    // byte, bit 7 first.
                     byte[] cmosTemp23 = wordBits1.Select(bit => (byte)(bit ? 1 : 0)).ToArray();
                     cmosTemp23[PLL_BIT_NUM] = ValueToSet;
                     cmosTemp23[FeatureValue] = 1;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(cmosTemp23);
-                    var OVTemp = BitConverter.ToInt32(cmosTemp23, 0);
+                    var OVTemp = cmosTemp23.Aggregate(0, (acc, b) => (acc << 1) | b);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, OVTemp);
 
                     break;
@@ -3365,7 +3365,7 @@ namespace CommandCenter.MB.H81
                     _VCCIO_PD_Temp[FEATURE_NUM] = 1;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(_VCCIO_PD_Temp);
-                    var _VCCIO_PD_Temp1 = BitConverter.ToInt32(_VCCIO_PD_Temp, 0);
+                    var _VCCIO_PD_Temp1 = _VCCIO_PD_Temp.Aggregate(0, (acc, b) => (acc << 1) | b);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, _VCCIO_PD_Temp1);
                     // Port 0xB2 gets 0x86 after every CMOS write in this and the following cases,
                     // except the PLL flag and VCCPLLOV cases.
