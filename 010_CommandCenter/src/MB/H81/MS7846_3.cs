@@ -3537,9 +3537,11 @@ namespace CommandCenter.MB.H81
                     result1[_0] = (byte)PhaseTypeCompreseContorlH;
                     result1[EnablePCIECompreseContorl] = 1;
 
+                    int _Data = 0;
+                    for (int k = 0; k < result1.Length; k++)
+                        _Data |= result1[k] << k;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(result1);       // for little endian
-                    int _Data = BitConverter.ToInt32(result1, 0);
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, _Data);
                     break;
@@ -3557,9 +3559,11 @@ namespace CommandCenter.MB.H81
 
                     result2[MCHVOLT_OVERRUN_SETTING] = ValueToSet;
                     result2[EnablePCIECompreseContorl1] = 1;
+                    int value2 = 0;
+                    for (int k = 0; k < result2.Length; k++)
+                        value2 |= result2[k] << k;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(result2);       // for little endian
-                    int value2 = BitConverter.ToInt32(result2, 0);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, value2);
 
                     // Writing 0x86 to I/O port 0xB2 raises a software SMI. Each CMOS change that
