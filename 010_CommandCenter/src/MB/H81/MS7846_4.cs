@@ -3407,7 +3407,7 @@ namespace CommandCenter.MB.H81
                     resultMem[AllowedWrite_BIT53] = 1;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(resultMem);
-                    int iresultMem = BitConverter.ToInt32(resultMem, 0);
+                    int iresultMem = resultMem.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xe7, iresultMem);
                     break;
@@ -3425,7 +3425,7 @@ namespace CommandCenter.MB.H81
                     resultIGPU[AllowedWrite_BIT5] = 1;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(resultIGPU);
-                    int iresultIGPU = BitConverter.ToInt32(resultIGPU, 0);
+                    int iresultIGPU = resultIGPU.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xec, iresultIGPU);
                     // Writing 0x86 to port 0xB2 raises a software SMI after the CMOS write. The
