@@ -3019,7 +3019,7 @@ namespace CommandCenter.MB.H81
                     {
                         if (SystemInfor((int)SYSTEMINFOR.LED_Phase_Vcore) != "")
                         {
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                         }
                     }
                     value = m_Phase2;
@@ -3292,9 +3292,9 @@ namespace CommandCenter.MB.H81
                         Array.Reverse(ddrData1);
 
                     // Each element of ddrData1 is a whole byte holding 0 or 1, not a packed bit.
-                    // ToInt32 reads only the first four of the eight bytes, after the reversal
-                    // above.
-                    int cvb = BitConverter.ToInt32(ddrData1, 0);
+                    // The elements are folded into one byte, most significant bit first after the
+                    // reversal above.
+                    int cvb = ddrData1.Aggregate(0, (acc, b) => (acc << 1) | b);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, cvb);
                     break;
                 case (int)CMOSFUNC.HW_OCTuning:
@@ -3313,7 +3313,7 @@ namespace CommandCenter.MB.H81
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(ddrData1);
 
-                    int tuning = BitConverter.ToInt32(ddrData1, 0);
+                    int tuning = ddrData1.Aggregate(0, (acc, b) => (acc << 1) | b);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, tuning);
                     // Writing 0x86 to I/O port 0xB2, the chipset's software SMI command port,
                     // follows the CMOS write. Each setter that ends with this write relies on it
