@@ -3689,7 +3689,7 @@ namespace CommandCenter.MB.H81
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(bitByte);
 
-                    int writeval = BitConverter.ToInt32(bitByte, 0);
+                    int writeval = PackBits(bitByte, BitConverter.IsLittleEndian);
 
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, writeval);
@@ -3712,7 +3712,7 @@ namespace CommandCenter.MB.H81
                     bitByte[EndBit] = 0x01;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(bitByte);
-                    writeval = BitConverter.ToInt32(bitByte, 0);
+                    writeval = PackBits(bitByte, BitConverter.IsLittleEndian);
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, writeval);
                     // After the CMOS byte is updated, 0x86 is written to port 0xB2, the SMI
@@ -3791,6 +3791,21 @@ namespace CommandCenter.MB.H81
                     Class_PELRAVELCommService.writeIOPort(0xB2, 0x86);
                     break;
             }
+        }
+
+        /// <summary>
+        /// Packs an array of 0/1 bytes into an int. When msbFirst is true, element 0 is the highest
+        /// bit; otherwise element 0 is bit 0.
+        /// </summary>
+        private static int PackBits(byte[] bitBytes, bool msbFirst)
+        {
+            int value = 0;
+            for (int i = 0; i < bitBytes.Length; i++)
+            {
+                int shift = msbFirst ? bitBytes.Length - 1 - i : i;
+                value |= (bitBytes[i] != 0 ? 1 : 0) << shift;
+            }
+            return value;
         }
 
         public override void setVol(int Vol, int pos)
