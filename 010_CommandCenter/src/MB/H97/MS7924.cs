@@ -3569,10 +3569,9 @@ namespace CommandCenter.MB.H97
                     byte[] cmosArray = bitValues.Select(bit => (byte)(bit ? 1 : 0)).ToArray();
                     cmosArray[bit0] = ValueToSet;
                     cmosArray[bit1] = 1;
-                    if (BitConverter.IsLittleEndian)                   
-                        Array.Reverse(cmosArray);
-
-                    int final = BitConverter.ToInt32(cmosArray, 0);
+                    int final = 0;
+                    for (int i = 0; i < cmosArray.Length; i++)
+                        final |= (cmosArray[i] != 0 ? 1 : 0) << i;
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, final);
                     break;
                 case 1: //AMVP
@@ -3586,10 +3585,9 @@ namespace CommandCenter.MB.H97
                     byte[] cmosArray1 = bitValues1.Select(bit => (byte)(bit ? 1 : 0)).ToArray();
                     cmosArray1[bit3] = ValueToSet;
                     cmosArray1[bit2] = 1;
-                    if (BitConverter.IsLittleEndian)                    
-                        Array.Reverse(cmosArray1);
-
-                    int final1 = BitConverter.ToInt32(cmosArray1, 0);
+                    int final1 = 0;
+                    for (int i = 0; i < cmosArray1.Length; i++)
+                        final1 |= (cmosArray1[i] != 0 ? 1 : 0) << i;
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, final1);
                     // Writing 0x86 to port 0xB2 follows the CMOS write, so the firmware picks up
                     // the change. The order must stay write-then-signal.
