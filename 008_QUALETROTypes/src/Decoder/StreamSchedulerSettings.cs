@@ -36,7 +36,7 @@ namespace QUALETRO.Types.Decoder
         }
         public override int GetHashCode()
         {
-            return hash;
+            return GetType().GetHashCode();
         }
         #endregion
 
