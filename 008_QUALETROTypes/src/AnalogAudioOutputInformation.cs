@@ -163,14 +163,12 @@ namespace QUALETRO.Types
             //   hold data about real connectors, which may change during runtime.
             if (IsVolumeAdjustable)
             {
-                // Mute and volume fields are hashed only when volume is adjustable, matching
-                // Equals.
+                // Mute and integer volume fields are hashed only when volume is adjustable,
+                // matching Equals. The dB values are compared within a tolerance in Equals, so
+                // they are not hashed.
                 hash = (hash << 2 | hash >> 30) + IsAudioMute.GetHashCode();
                 hash = (hash << 2 | hash >> 30) + MinVolume.GetHashCode();
                 hash = (hash << 2 | hash >> 30) + MaxVolume.GetHashCode();
-                hash = (hash << 2 | hash >> 30) + MinVolumeInDb.GetHashCode();
-                hash = (hash << 2 | hash >> 30) + MaxVolumeInDb.GetHashCode();
-                hash = (hash << 2 | hash >> 30) + CurrentVolumeInDb.GetHashCode();
             }
 
             
