@@ -17,6 +17,15 @@ public class HLSLadderTests
     }
 
     [Fact]
+    public void StandardLadderKeepsAspectAndFillsLongLadders()
+    {
+        Assert.Equal(new[] { "1600x1200", "1280x960" },
+            HLSLadderLevelsHelper.BuildLadderSizes(2, new Size { Width = 1600, Height = 1200 }).Select(s => $"{s.Width}x{s.Height}"));
+        Assert.Equal(new[] { "3840x2160", "1920x1080", "1280x720", "960x540", "640x360", "416x234", "256x144" },
+            HLSLadderLevelsHelper.BuildLadderSizes(7, new Size { Width = 3840, Height = 2160 }).Select(s => $"{s.Width}x{s.Height}"));
+    }
+
+    [Fact]
     public void NonStandardSourceHalvesAreaAndPadsWithLastSize()
     {
         var sizes = HLSLadderLevelsHelper.BuildLadderSizes(8, new Size { Width = 1000, Height = 500 });

@@ -33,6 +33,14 @@ public class LocalVideoOutHelperTests
     }
 
     [Fact]
+    public void TimingsAndGenlockRateKeepTheFormat()
+    {
+        Assert.Equal(74250, LocalVideoOutHelper.GetVideoParameterFromString("720p25").PixelClock);
+        Assert.Equal(296703, LocalVideoOutHelper.GetVideoParameterFromString("2160p23").PixelClock);
+        Assert.Equal("2160p50", LocalVideoOutHelper.FindNeareastMatchingResolution("2160p60", 50));
+    }
+
+    [Fact]
     public void OnlySupportedInputResolutionsValidate()
     {
         Assert.True(LocalVideoOutHelper.ValidateInputResolution("1080i25"));
