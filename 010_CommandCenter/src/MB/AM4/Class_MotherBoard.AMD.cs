@@ -778,6 +778,7 @@ namespace CommandCenter.MB.AM4
 
                                 // Only Raven-capable systems query the BIOS; all others report
                                 // Auto (-1).
+                                bool bBIOSRead = bFirstGetVol;
                                 if (MOTHERBOARD_VARIABLE.bSupportRaven == true)
                                 {
                                     // The BIOS is queried once. Later calls reuse the cached
@@ -863,7 +864,7 @@ namespace CommandCenter.MB.AM4
                                 // value of 1250 becomes 12500 above, misses, then 125000 matches
                                 // code 48 at index 29.
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
-                                if (m_Vol1 > 0 && pos1 < 0)
+                                if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                                 {
                                     m_Vol1 = m_Vol1 * 10;
                                     pos1 = vt.Vol1.IndexOf(m_Vol1);
