@@ -679,8 +679,10 @@ namespace CommandCenter.MB.AM4
                             // Once setVol has written the core voltage it sets the "CPU" key to
                             // "on". From then on the value comes from the regulator, not from the
                             // BIOS setup data.
+                            bool bNewRead = true;
                             if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                             {
+                                bNewRead = bFirstGetVol;
 
                                 if (MOTHERBOARD_VARIABLE.bSupportRaven)
                                 {
@@ -762,7 +764,7 @@ namespace CommandCenter.MB.AM4
                             // A positive value not found in the table is tried once more at ten
                             // times its size: 13500 becomes 135000 (1.35 V), which is in the
                             // table. A 0 stays unmatched and pos1 stays -1.
-                            if (this.m_Vol1 > 0 && pos1 < 0)
+                            if (bNewRead && this.m_Vol1 > 0 && pos1 < 0)
                             {
                                 this.m_Vol1 = this.m_Vol1 * 10;
                                 pos1 = vt.Vol1.IndexOf(this.m_Vol1);
