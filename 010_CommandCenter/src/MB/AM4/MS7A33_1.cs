@@ -653,6 +653,7 @@ namespace CommandCenter.MB.AM4
                         {
                             if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                             {
+                                bool bBIOSRead = bFirstGetVol;
                                 if (MOTHERBOARD_VARIABLE.bSupportRaven)
                                 {
                                     // BIOS settings are queried only once. After that the cached
@@ -714,7 +715,7 @@ namespace CommandCenter.MB.AM4
                                 // table, it is tried again at 100 times, so "1350" becomes 13500
                                 // and then 135000 (1.3500 V), which is a table entry.
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
-                                if(m_Vol1 > 0 && pos1 < 0)
+                                if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                                 {
                                     m_Vol1 *= 10;
                                     pos1 = vt.Vol1.IndexOf(m_Vol1);
