@@ -702,6 +702,7 @@ namespace CommandCenter.MB.AM4
                         // from the controller.
                         if (read_INI.IniReadValue("VOL", "CPU") != "on")
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // The BIOS values are queried only while bFirstGetVol is true. The
@@ -779,7 +780,7 @@ namespace CommandCenter.MB.AM4
                             // not listed, → 125000, which is found as 1.25 V. A value of 0 is
                             // never retried and leaves pos1 at -1.
                             pos1 = vt.Vol1.IndexOf(m_Vol1);
-                            if (m_Vol1 > 0 && pos1 < 0)
+                            if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                             {
                                 m_Vol1 = m_Vol1 * 10;
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
