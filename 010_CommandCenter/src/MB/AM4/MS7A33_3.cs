@@ -646,6 +646,7 @@ namespace CommandCenter.MB.AM4
                             // BIOS settings are queried only when Raven is supported, and only on
                             // the first call (bFirstGetVol). Later calls reuse m_Vol1. Without
                             // Raven support the item reports Auto (-1).
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 if (bFirstGetVol)
@@ -728,7 +729,7 @@ namespace CommandCenter.MB.AM4
                             // A value not found at ×10 is tried again at ×100 overall. m_Vol1
                             // keeps the ×100 value even if that lookup also misses.
                             pos1 = vt.Vol1.IndexOf(m_Vol1);
-                            if (m_Vol1 > 0 && pos1 < 0)
+                            if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                             {
                                 m_Vol1 *= 10;
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
