@@ -654,6 +654,7 @@ namespace CommandCenter.MB.AM4 {
 					// items. Those are queried only while bFirstGetVol is set; later calls reuse
 					// m_Vol1. Without Raven support the value is Auto (-1).
 					if (!read_INI.IniReadValue("VOL", "CPU").Equals("on")) {
+						bool bBIOSRead = bFirstGetVol;
 						if (MOTHERBOARD_VARIABLE.bSupportRaven) {
 							if (bFirstGetVol) {
 								List<string> csAllItem = new List<string>();
@@ -734,7 +735,7 @@ namespace CommandCenter.MB.AM4 {
 						// up once more. Example: "1250" gives 12500, which is absent, so 125000
 						// (1.2500) is tried. That is entry 90000 + 28 x 1250. Zero and -1 are
 						// never rescaled, and pos1 stays -1 if neither value is found.
-						if (m_Vol1 > 0L && pos1 < 0) {
+						if (bBIOSRead && m_Vol1 > 0L && pos1 < 0) {
 							m_Vol1 *= 10L;
 							pos1 = vt.Vol1.IndexOf(m_Vol1);
 						}
