@@ -685,6 +685,7 @@ namespace CommandCenter.MB.AM4
                         // registers.
                         if (read_INI.IniReadValue("VOL", "CPU").Equals("on") == false)
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // The BIOS is queried only on the first such call. Later calls
@@ -755,7 +756,7 @@ namespace CommandCenter.MB.AM4
                             // misses, then becomes 125000 and hits. The first miss assigns -1 to
                             // pos1, and the retry overwrites it.
                             pos1 = vt.Vol1.IndexOf(m_Vol1);
-                            if (m_Vol1 > 0 && pos1 < 0)
+                            if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                             {
                                 m_Vol1 *= 10;
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
