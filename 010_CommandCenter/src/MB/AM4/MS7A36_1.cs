@@ -704,6 +704,7 @@ namespace CommandCenter.MB.AM4
                             {
                                 // Without Raven support the value is -1, the Auto entry at index 0
                                 // of vt.Vol1.
+                                bool bBIOSRead = bFirstGetVol;
                                 if (MOTHERBOARD_VARIABLE.bSupportRaven == true)
                                 {
                                     // Firmware settings are read only on the first call. Later
@@ -785,7 +786,7 @@ namespace CommandCenter.MB.AM4
                                 // scale. If 12500 is not found it is retried as 125000, which is
                                 // entry 29 (90000 + 28 × 1250). A value of 0 or -1 is not retried.
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
-                                if (m_Vol1 > 0 && pos1 < 0)
+                                if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                                 {
                                     m_Vol1 *= 10;
                                     pos1 = vt.Vol1.IndexOf(m_Vol1);
