@@ -614,6 +614,7 @@ namespace CommandCenter.MB.AM4
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
                             bool bSVIChange = false;
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // BIOS settings are read only on the first call. bFirstGetVol is
@@ -736,7 +737,7 @@ namespace CommandCenter.MB.AM4
                                 pos1 = ((int)vt.Vol1.IndexOf(m_Vol1));
                                 // A value missing from the table is tried again at ten times its
                                 // size. If that also fails, pos1 stays -1.
-                                if (m_Vol1 > 0 && pos1 < 0)
+                                if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                                 {
                                     m_Vol1 *= 10;
                                     pos1 = ((int)vt.Vol1.IndexOf(m_Vol1));
