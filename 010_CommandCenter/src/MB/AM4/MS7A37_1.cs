@@ -579,6 +579,7 @@ namespace CommandCenter.MB.AM4
                         // settings and not from SMBus.
                         if (!this.read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // The BIOS is queried only on the first call. Later calls reuse
@@ -672,7 +673,7 @@ namespace CommandCenter.MB.AM4
                             // found, then 125000, which is index 31. "12500" is found directly as
                             // 125000.
                             pos1 = this.vt.Vol1.IndexOf(this.m_Vol1);
-                            if (this.m_Vol1 > 0L && pos1 < 0)
+                            if (bBIOSRead && this.m_Vol1 > 0L && pos1 < 0)
                             {
                                 this.m_Vol1 *= 10L;
                                 pos1 = this.vt.Vol1.IndexOf(this.m_Vol1);
