@@ -672,6 +672,7 @@ namespace CommandCenter.MB.AM4
                         }
                         else
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // BIOS settings are queried only on the first call per instance.
@@ -762,7 +763,7 @@ namespace CommandCenter.MB.AM4
                             // step. For example, "1200" becomes 12000, which misses, then 120000,
                             // which matches index 25 (1.2000). Zero or Auto values skip this
                             // retry.
-                            if (m_Vol1 > 0 && pos1 < 0)
+                            if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                             {
                                 m_Vol1 *= 10;
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
