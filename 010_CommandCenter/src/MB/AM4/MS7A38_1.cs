@@ -610,6 +610,7 @@ namespace CommandCenter.MB.AM4
                         // settings and all others report Auto (-1).
                         if (!this.read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // Raven
@@ -690,7 +691,7 @@ namespace CommandCenter.MB.AM4
                             // the entry for register 32. Only positive values are retried, so 0
                             // leaves pos1 at -1 and Auto finds index 0.
                             pos1 = this.vt.Vol1.IndexOf(this.m_Vol1);
-                            if (this.m_Vol1 > 0 && pos1 < 0)
+                            if (bBIOSRead && this.m_Vol1 > 0 && pos1 < 0)
                             {
                                 this.m_Vol1 = this.m_Vol1 * 10;
                                 pos1 = this.vt.Vol1.IndexOf(m_Vol1);
