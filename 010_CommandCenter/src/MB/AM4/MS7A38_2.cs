@@ -535,6 +535,7 @@ namespace CommandCenter.MB.AM4
                                 // BIOS settings are read only on the first call (bFirstGetVol),
                                 // and later calls reuse m_Vol1. Without the support flag the value
                                 // is Auto.
+                                bool bBIOSRead = bFirstGetVol;
                                 if (MOTHERBOARD_VARIABLE.bSupportRaven)
                                 {
                                     if (bFirstGetVol)
@@ -615,7 +616,7 @@ namespace CommandCenter.MB.AM4
                                 // 48, index 29) is. pos1 stays -1 when neither value matches, and
                                 // also when m_Vol1 is 0.
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
-                                if (m_Vol1 > (int)0 && pos1 < (int)0)
+                                if (bBIOSRead && m_Vol1 > (int)0 && pos1 < (int)0)
                                 {
                                     m_Vol1 = m_Vol1 * 10;
                                     pos1 = vt.Vol1.IndexOf(m_Vol1);
