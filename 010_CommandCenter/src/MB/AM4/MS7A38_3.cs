@@ -675,6 +675,7 @@ namespace CommandCenter.MB.AM4
                         // change, and from then on every read goes to the hardware.
                         if (read_INI.IniReadValue("VOL", "CPU").Equals("on") == false)
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // The BIOS settings are queried only on the first call. Later
@@ -764,7 +765,7 @@ namespace CommandCenter.MB.AM4
                             // a setting one digit short still lands on an entry. For example, 1350
                             // → 13500 (no match) → 135000, which is 1.35 on the display scale.
                             pos1 = vt.Vol1.IndexOf(m_Vol1);
-                            if (m_Vol1 > 0 && pos1 < 0)
+                            if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                             {
                                 m_Vol1 *= 10;
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
