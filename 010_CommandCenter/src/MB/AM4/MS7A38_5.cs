@@ -593,6 +593,7 @@ namespace CommandCenter.MB.AM4
                         // Raven support report Auto (-1).
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // The BIOS items are queried only while bFirstGetVol is true.
@@ -662,7 +663,7 @@ namespace CommandCenter.MB.AM4
                             // For example, "1250" becomes 12500 (not found) and then 125000, which
                             // is index 29 (code 0x30).
                             pos1 = vt.Vol1.IndexOf(this.m_Vol1);
-                            if (this.m_Vol1 > 0 && pos1 < 0)
+                            if (bBIOSRead && this.m_Vol1 > 0 && pos1 < 0)
                             {
                                 this.m_Vol1 = this.m_Vol1 * 10;
                                 pos1 = vt.Vol1.IndexOf(this.m_Vol1);
