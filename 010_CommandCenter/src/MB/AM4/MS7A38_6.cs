@@ -618,6 +618,7 @@ namespace CommandCenter.MB.AM4
                             #region BIOS Data
                             // Boards without bSupportRaven never query the BIOS and report Auto
                             // (-1).
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // The BIOS query runs only once, and later calls return the stored
@@ -679,7 +680,7 @@ namespace CommandCenter.MB.AM4
                             // manual entry, while 900 becomes 9000, misses, and then becomes
                             // 90000. If it still misses, pos1 stays -1.
                             pos1 = vt.Vol1.IndexOf(m_Vol1);
-                            if (m_Vol1 > 0 && pos1 < 0)
+                            if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                             {
                                 m_Vol1 *= 10;
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
