@@ -595,6 +595,7 @@ namespace CommandCenter.MB.AM4
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
                             bool isSupport = false;
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // The BIOS is queried only on the first hardware read. Later calls
@@ -694,7 +695,7 @@ namespace CommandCenter.MB.AM4
                                 // more and looked up again. For example "1250" becomes 12500,
                                 // misses, then 125000 is found.
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);  //尋找UI顯示電壓項目位置    雙核
-                                if (m_Vol1 > 0 && pos1 < 0)
+                                if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                                 {
                                     m_Vol1 *= 10;
                                     pos1 = vt.Vol1.IndexOf(m_Vol1);
