@@ -714,8 +714,10 @@ namespace CommandCenter.MB.AM4
                         // Until setVol(6) has written VOL/CPU=on, the regulator is not queried. On
                         // Raven the value comes once from BIOS settings, guarded by bFirstGetVol.
                         // Later calls, and non-Raven parts, keep the previous m_Vol1.
+                        bool bNewRead = true;
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
+                            bNewRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven == true)
                             {
                                 // Raven chipset force to read VID.
@@ -789,7 +791,7 @@ namespace CommandCenter.MB.AM4
                         // 12500 becomes 125000, which is index 29 of Vol1: the auto entry, then 28
                         // steps of 1250 from 90000. pos1 stays -1 if the larger value is also
                         // missing.
-                        if (m_Vol1 > 0 && pos1 < 0)
+                        if (bNewRead && m_Vol1 > 0 && pos1 < 0)
                         {
                             m_Vol1 *= 10;
                             pos1 = vt.Vol1.IndexOf(m_Vol1);     // update index                      
