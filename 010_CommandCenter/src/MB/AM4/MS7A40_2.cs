@@ -589,8 +589,10 @@ namespace CommandCenter.MB.AM4
           {
             // The "VOL"/"CPU" = "on" flag is written by setVol after the regulator is programmed.
             // From then on the live regulator output is read instead of the BIOS settings.
+            bool bNewRead = true;
             if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
             {
+                bNewRead = bFirstGetVol;
               if (MOTHERBOARD_VARIABLE.bSupportRaven == true)
               {
                 // BIOS settings are queried only on the first call. Later calls return the cached
@@ -662,7 +664,7 @@ namespace CommandCenter.MB.AM4
               m_Vol1 = ir35201.getVolReg(16, 0);
             // pos1 is the index of the voltage in Vol1, or -1 if it is absent.
             pos1 = vt.Vol1.IndexOf(m_Vol1);
-            if (m_Vol1 > 0 && pos1 < 0)
+            if (bNewRead && m_Vol1 > 0 && pos1 < 0)
             {
               // A non-zero value not found in the table is retried at ten times its size. pos1
               // stays -1 if that fails too, and m_Vol1 keeps the scaled value.
