@@ -522,6 +522,7 @@ namespace CommandCenter.MB.AM4
                         // on supported CPUs, or reads as Auto.
                         if (read_INI.IniReadValue("VOL", "CPU").Equals("on") == false)
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // The BIOS query runs only while bFirstGetVol is set and then
@@ -596,7 +597,7 @@ namespace CommandCenter.MB.AM4
                             // A BIOS value that misses the table is tried once more at ten times
                             // its size. For example, 1250 becomes 12500, which does not match;
                             // then 125000 matches index 29 (1.25 V).
-                            if ((m_Vol1 > 0) && (pos1 < 0))
+                            if (bBIOSRead && (m_Vol1 > 0) && (pos1 < 0))
                             {
                                 m_Vol1 *= 10; //System Mode change lost 1 Digit on BIOS setting value
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
