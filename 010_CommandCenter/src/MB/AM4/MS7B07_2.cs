@@ -716,6 +716,7 @@ namespace CommandCenter.MB.AM4
                             // it is read from the regulator over SMBus.
                             if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                             {
+                                bool bBIOSRead = bFirstGetVol;
                                 if (MOTHERBOARD_VARIABLE.bSupportRaven)
                                 {
                                     // The BIOS is queried only on the first call. Later calls
@@ -786,7 +787,7 @@ namespace CommandCenter.MB.AM4
                                 // A BIOS value that is still not a table entry after scaling by 10
                                 // is tried once more, scaled by a further 10. For example, 12500
                                 // is not in Vol1 but 125000 is (1.2500 V).
-                                if (m_Vol1 > 0 && pos1 < 0)
+                                if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                                 {
                                     m_Vol1 *= 10;
                                     pos1 = vt.Vol1.IndexOf(m_Vol1);
