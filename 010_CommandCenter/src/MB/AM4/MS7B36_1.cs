@@ -539,6 +539,7 @@ namespace CommandCenter.MB.AM4
                         // that it comes from the regulator registers.
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // BIOS data is read once per instance. Later calls keep m_Vol1 but
@@ -624,7 +625,7 @@ namespace CommandCenter.MB.AM4
                             // The retry scales by another 10. A parsed 1250 becomes 12500 and
                             // misses, then becomes 125000 and matches index 29 (code 48). A value
                             // of 0 or -1 is never retried.
-                            if (m_Vol1 > 0 && pos1 < 0)
+                            if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                             {
                                 m_Vol1 *= 10;
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
