@@ -921,6 +921,7 @@ namespace CommandCenter.MB.AM4
                     {
                         if (read_INI.IniReadValue("VOL", "CPU").Equals("on") == false)
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // BIOS values are fetched only on the first call. Later calls
@@ -1023,7 +1024,7 @@ namespace CommandCenter.MB.AM4
                             // A positive value that is not found is multiplied by 10 once more and
                             // looked up again. For example 12500 becomes 125000, which is in the
                             // table.
-                            if (m_Vol1 > 0 && pos1 < 0)
+                            if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                             {
                                 m_Vol1 *= 10;
 
