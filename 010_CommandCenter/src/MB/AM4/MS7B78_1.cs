@@ -745,8 +745,10 @@ namespace CommandCenter.MB.AM4
                     {
                         // Only setVol sets VOL/CPU to "on". Until then the core voltage comes from
                         // BIOS settings instead of the regulator.
+                        bool bNewRead = true;
                         if (!(read_INI.IniReadValue("VOL", "CPU").Equals("on")))
                         {
+                            bNewRead = bFirstGetVol;
                             if ((MOTHERBOARD_VARIABLE.bSupportRaven))
                             {
                                 // BIOS values are read once and later calls reuse m_Vol1. Without
@@ -827,7 +829,7 @@ namespace CommandCenter.MB.AM4
                         // A value missing from Vol1 is treated as one decade too small and scaled
                         // once more. For example 12500 becomes 125000, which is index 29 (1.2500
                         // V).
-                        if ((m_Vol1 > 0) && (pos1 < 0))//Prevent unit error
+                        if (bNewRead && (m_Vol1 > 0) && (pos1 < 0))//Prevent unit error
                         {
                             m_Vol1 *= 10;
                             pos1 = vt.Vol1.IndexOf(m_Vol1);
