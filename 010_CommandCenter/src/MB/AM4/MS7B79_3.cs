@@ -716,6 +716,7 @@ namespace CommandCenter.MB.AM4
                             // otherwise.
                             if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                             {
+                                bool bBIOSRead = bFirstGetVol;
                                 if (MOTHERBOARD_VARIABLE.bSupportRaven)
                                 {
                                     // The BIOS items are queried only while bFirstGetVol is set.
@@ -796,7 +797,7 @@ namespace CommandCenter.MB.AM4
                                 // A value missing from the table gets a second ×10. A string
                                 // parsed as 1250 becomes 12500, misses, then becomes 125000, which
                                 // is index 29 (Auto at 0, then 1250 steps from 90000).
-                                if(m_Vol1>0 && pos1<0)
+                                if (bBIOSRead && m_Vol1>0 && pos1<0)
                                 {
                                     m_Vol1 = (long)m_Vol1 * 10;
                                     pos1 = vt.Vol1.IndexOf(m_Vol1);
