@@ -662,6 +662,7 @@ namespace CommandCenter.MB.AM4
                         // regulator.
                         if (read_INI.IniReadValue("VOL", "CPU").Equals("on") == false)
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // The BIOS settings are read only while bFirstGetVol is set. Later
@@ -747,7 +748,7 @@ namespace CommandCenter.MB.AM4
                             // A positive value missing from the table is multiplied by 10 once
                             // more and looked up again. For example, a scaled BIOS value of 12500
                             // is not found, becomes 125000, and lands at index 29.
-                            if ((m_Vol1 > 0) && (pos1 < 0))
+                            if (bBIOSRead && (m_Vol1 > 0) && (pos1 < 0))
                             {
                                 m_Vol1 = m_Vol1 * 10;
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
