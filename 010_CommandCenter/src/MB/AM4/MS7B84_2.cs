@@ -744,6 +744,7 @@ namespace CommandCenter.MB.AM4
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
                             bool bRyzenBios = false;
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // The BIOS and regulator are queried only on the first call. Later
@@ -863,7 +864,7 @@ namespace CommandCenter.MB.AM4
                                 // reading of 0 also ends with pos1 = -1, because 0 is not in the
                                 // table.
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
-                                if ((m_Vol1 > 0) && (pos1 < 0))
+                                if (bBIOSRead && (m_Vol1 > 0) && (pos1 < 0))
                                 {
                                     m_Vol1 = m_Vol1 * 10;
                                     pos1 = vt.Vol1.IndexOf(m_Vol1);
