@@ -750,6 +750,7 @@ namespace CommandCenter.MB.AM4
                         // otherwise it is reported as Auto.
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // BIOS values are fetched on the first call only. Later calls
@@ -828,7 +829,7 @@ namespace CommandCenter.MB.AM4
                             // that. A parsed 1250 becomes 12500 (absent) and then 125000, which is
                             // the entry for code 76.
                             pos1 = vt.Vol1.IndexOf(m_Vol1);
-                            if (m_Vol1 > 0 && pos1 < 0)
+                            if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                             {
                                 m_Vol1 = m_Vol1 * 10;
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
