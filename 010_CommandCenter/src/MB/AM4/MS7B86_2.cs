@@ -820,6 +820,7 @@ namespace CommandCenter.MB.AM4
                         // otherwise. Once the flag is set, it is read from the regulator.
                         if (this.read_INI.IniReadValue("VOL", "CPU").Equals("on")==false)
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // The BIOS settings are queried once per instance. Later calls
@@ -891,7 +892,7 @@ namespace CommandCenter.MB.AM4
                             // then 125000, which is index 29. When nothing was found, m_Vol1 is 0,
                             // the retry is skipped and pos1 stays -1.
                             pos1 = this.vt.Vol1.IndexOf(this.m_Vol1);
-                            if (this.m_Vol1 > 0 && pos1 < 0)
+                            if (bBIOSRead && this.m_Vol1 > 0 && pos1 < 0)
                             {
                                 this.m_Vol1 *= 10;
                                 pos1 = this.vt.Vol1.IndexOf(this.m_Vol1);
