@@ -844,6 +844,7 @@ namespace CommandCenter.MB.AM4
                                     // the first call, and later calls reuse m_Vol1. Without Raven
                                     // support and without the INI flag, the item always reports
                                     // Auto.
+                                    bool bBIOSRead = bFirstGetVol;
                                     if (MOTHERBOARD_VARIABLE.bSupportRaven) {
                                         if (bFirstGetVol) {
                                             List<string> csBiosItem = new List<string>();
@@ -913,7 +914,7 @@ namespace CommandCenter.MB.AM4
                                     // StringToInt giving 1250 yields 12500, which is not in Vol1;
                                     // it then becomes 125000, which matches index 29 (1.25 V). The
                                     // scaled value is kept, so later calls match directly.
-                                    if(m_Vol1 > 0 && pos1 < 0)
+                                    if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                                     {
                                         m_Vol1 *= 10;
                                         pos1 = vt.Vol1.IndexOf(m_Vol1);
