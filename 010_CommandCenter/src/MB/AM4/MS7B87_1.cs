@@ -757,6 +757,7 @@ namespace CommandCenter.MB.AM4
                         // bSupportRaven is false.
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // The BIOS is queried only on the first call. Later calls reuse
@@ -834,7 +835,7 @@ namespace CommandCenter.MB.AM4
                             // size. 12500 is not an entry, but 125000 is, at index 29 counting the
                             // Auto entry.
                             pos1 = vt.Vol1.IndexOf(m_Vol1);
-                            if (m_Vol1 > 0 && pos1 < 0)
+                            if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                             {
                                 m_Vol1 *= 10;
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
