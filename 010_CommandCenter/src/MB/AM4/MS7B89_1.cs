@@ -574,6 +574,7 @@ namespace CommandCenter.MB.AM4
                         // the BIOS settings; otherwise it is Auto (-1).
                         if (read_INI.IniReadValue("VOL", "CPU").Equals("on") == false)
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (!MOTHERBOARD_VARIABLE.bSupportRaven)
                                 m_Vol1 = -1;
                             else
@@ -645,7 +646,7 @@ namespace CommandCenter.MB.AM4
                             // size: if StringToInt gives 1350, then 13500 is not an entry but
                             // 135000 is (index 37).
                             pos1 = vt.Vol1.IndexOf(m_Vol1);
-                            if (((m_Vol1 > 0)) && (pos1 < 0))
+                            if (bBIOSRead && ((m_Vol1 > 0)) && (pos1 < 0))
                             {
                                 m_Vol1 *= 10;
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
