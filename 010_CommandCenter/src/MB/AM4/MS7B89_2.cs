@@ -759,6 +759,7 @@ namespace CommandCenter.MB.AM4
                         // Auto (-1) otherwise.
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // The BIOS settings are read only while bFirstGetVol is set; after
@@ -832,7 +833,7 @@ namespace CommandCenter.MB.AM4
                             // size. For example, 12500 is not a step but 125000 is (90000 + 28 ×
                             // 1250). If this also fails, pos1 stays -1 and m_Vol1 keeps the larger
                             // value.
-                            if (m_Vol1 > 0 && pos1 < 0)
+                            if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                             {
                                 m_Vol1 = m_Vol1 * 10;
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
