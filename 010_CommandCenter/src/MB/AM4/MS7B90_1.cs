@@ -808,6 +808,7 @@ namespace CommandCenter.MB.AM4
                             // call.
                             if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                             {
+                                bool bBIOSRead = bFirstGetVol;
                                 if (MOTHERBOARD_VARIABLE.bSupportRaven)
                                 {
 
@@ -888,7 +889,7 @@ namespace CommandCenter.MB.AM4
                                 // more. Example: "1250" gives 12500, which is not in the list,
                                 // then 125000 (1.25 V), which is.
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
-                                if ((m_Vol1 > 0) && (pos1 < 0))
+                                if (bBIOSRead && (m_Vol1 > 0) && (pos1 < 0))
                                 {
                                     m_Vol1 *= 10;
                                     pos1 = vt.Vol1.IndexOf(m_Vol1);
