@@ -793,6 +793,7 @@ namespace CommandCenter.MB.AM4
                             // through this module, the regulator is read directly.
                             if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                             {
+                                bool bBIOSRead = bFirstGetVol;
                                 if (MOTHERBOARD_VARIABLE.bSupportRaven)
                                 {
                                     // The BIOS is queried only on the first call. Later calls
@@ -862,7 +863,7 @@ namespace CommandCenter.MB.AM4
                                 // StringToInt gives 1250, times 10 is 12500, which is not in Vol1.
                                 // Times 10 again gives 125000, found at index 29 (1.25 V).
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
-                                if ((m_Vol1 > 0) && (pos1 < 0))
+                                if (bBIOSRead && (m_Vol1 > 0) && (pos1 < 0))
                                 {
                                     m_Vol1 *= 10;
                                     pos1 = vt.Vol1.IndexOf(m_Vol1);
