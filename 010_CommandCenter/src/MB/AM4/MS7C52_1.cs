@@ -635,6 +635,7 @@ namespace CommandCenter.MB.AM4
                         // the chip instead of from the BIOS settings.
                         if (read_INI.IniReadValue("VOL", "CPU") != "on")
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // The BIOS items are queried only on the first call; later calls
@@ -707,7 +708,7 @@ namespace CommandCenter.MB.AM4
                             // A value not in the table is tried again at ten times its size. A
                             // BIOS string "1250" gives 12500, which is not found. Retrying with
                             // 125000 finds index 29 (90000 + 28 * 1250).
-                            if (m_Vol1 > 0 && pos1 < 0)
+                            if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                             {
                                 m_Vol1 *= 10;
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
