@@ -539,8 +539,10 @@ namespace CommandCenter.MB.SP3r2
                 case (int)SYSTEMINFOR.VCOR:
                     if (bHWAction && (SystemInfor((int)SYSTEMINFOR.VCOR) != ""))
                     {
+                        bool bNewRead = true;
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
+                            bNewRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // The BIOS settings are queried only on the first hardware read.
@@ -647,7 +649,7 @@ namespace CommandCenter.MB.SP3r2
                         // A positive value that misses the table gets a second try at ten times
                         // the size. For example, 12500 is not an entry, but 125000 is (index 29).
                         // The scaled value is kept in m_Vol1 whether or not the retry matches.
-                        if (m_Vol1 > 0 && pos1 < 0)
+                        if (bNewRead && m_Vol1 > 0 && pos1 < 0)
                         {
                             m_Vol1 *= 10;
                             pos1 = vt.Vol1.IndexOf(m_Vol1);
