@@ -421,8 +421,10 @@ namespace CommandCenter.MB.SP3r2
                         // the BIOS settings, and only while bFirstGetVol is set, which this block
                         // clears. After that, it is read back from the IR35201 regulator. Outside
                         // the Raven case, m_Vol1 keeps its last value.
+                        bool bNewRead = true;
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
+                            bNewRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 if (bFirstGetVol)
@@ -505,7 +507,7 @@ namespace CommandCenter.MB.SP3r2
                         // A value one decade short of the table is retried times 10. Example:
                         // 12500 is not in Vol1, but 125000 (1.25 V, index 29) is.
                         pos1 = vt.Vol1.IndexOf(m_Vol1);
-                        if ((m_Vol1 > 0) && (pos1 < 0))
+                        if (bNewRead && (m_Vol1 > 0) && (pos1 < 0))
                         {
                             m_Vol1 *= 10;
                             pos1 = vt.Vol1.IndexOf(m_Vol1);
