@@ -679,8 +679,10 @@ namespace CommandCenter.MB.SP3r2
                         // Once setVol(6) has written "on" to the CPU key of the VOL section, the
                         // core voltage is read from the regulator. Until then it comes from the
                         // BIOS settings.
+                        bool bNewRead = true;
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
+                            bNewRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // The BIOS is queried on the first call only; later calls reuse
@@ -770,7 +772,7 @@ namespace CommandCenter.MB.SP3r2
                         // again. For example, "1250" becomes 12500 and misses, then 125000 is
                         // found at index 29. A value of 0 skips the retry and leaves pos1 at -1.
                         pos1 = vt.Vol1.IndexOf(m_Vol1);
-                        if (m_Vol1 > 0 && pos1 < 0)
+                        if (bNewRead && m_Vol1 > 0 && pos1 < 0)
                         {
                             m_Vol1 = m_Vol1 * 10;
                             pos1 = vt.Vol1.IndexOf(m_Vol1);
