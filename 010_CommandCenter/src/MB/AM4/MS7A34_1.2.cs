@@ -388,7 +388,7 @@ namespace CommandCenter.MB.AM4
                             k = (int)Convert.ToDouble((double)((ratio * 2 * 13333) + 5) * blck / 10000);
                             break;
                         case 0x3E:
-                            ratio = 15;
+                            ratio = 15.5;
                             k = (int)Convert.ToDouble((double)((ratio * 2 * 13333) + 5) * blck / 10000);
                             break;
                         case 0x3F:
