@@ -366,7 +366,7 @@ namespace CommandCenter.MB.AM4
                             result = (int)((ratio * 2 * 13333.0 + 5.0) * blck / 10000);
                             break;
                         case 0x3E:
-                            ratio = 15.0;
+                            ratio = 15.5;
                             result = (int)((ratio * 2 * 13333.0 + 5.0) * blck / 10000);
                             break;
                         case 0x3F:
