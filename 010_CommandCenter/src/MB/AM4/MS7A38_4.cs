@@ -433,7 +433,7 @@ namespace CommandCenter.MB.AM4
                             frequency = (int)System.Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000.0);
                             break;
                         case 0x3E:
-                            ratio = 15;
+                            ratio = 15.5;
                             frequency = (int)System.Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000.0);
                             break;
                         case 0x3F:
