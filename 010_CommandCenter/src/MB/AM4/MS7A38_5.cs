@@ -352,7 +352,7 @@ namespace CommandCenter.MB.AM4
                             val = (int)Convert.ToDouble(((ratio * 2 * 13333) + 5) * blck / 10000);
                             break;
                         case 0x3E:
-                            ratio = 15d;
+                            ratio = 15.5d;
                             val = (int)Convert.ToDouble(((ratio * 2 * 13333) + 5) * blck / 10000);
                             break;
                         case 0x3F:
