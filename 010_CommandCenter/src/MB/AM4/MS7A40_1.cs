@@ -396,7 +396,7 @@ namespace CommandCenter.MB.AM4
                             dramfreq = (Int32)Convert.ToDouble(((ratio * 2.0 * 13333.0 + 5.0) * blck) / 10000.0);
                             break;
                         case 62:   // Raven Ridge DDR4 4133
-                            ratio = 15.0;
+                            ratio = 15.5;
                             dramfreq = (Int32)Convert.ToDouble(((ratio * 2.0 * 13333.0 + 5.0) * blck) / 10000.0);
                             break;
                         case 63:   // Raven Ridge DDR4 4200
