@@ -291,7 +291,7 @@ namespace CommandCenter.MB.AM4
               tmp = (int)Convert.ToDouble(((ratio * (double)2) * (double)13333 + 5) * blck / 10000);
               break;
             case 0x3E:
-              ratio = 15;
+              ratio = 15.5;
               tmp = (int)Convert.ToDouble(((ratio * (double)2) * (double)13333 + 5) * blck / 10000);
               break;
             case 0x3F:
