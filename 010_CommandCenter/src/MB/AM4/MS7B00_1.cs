@@ -245,7 +245,7 @@ namespace CommandCenter.MB.AM4
                             case 0x3B: ratio = 14.75; dram = (int)Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000); break;
                             case 0x3C: ratio = 20; dram = (int)Convert.ToDouble(ratio * 2 * 10000 * blck / 10000); break;
                             case 0x3D: ratio = 15.25; dram = (int)Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000); break;
-                            case 0x3E: ratio = 15; dram = (int)Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000); break;
+                            case 0x3E: ratio = 15.5; dram = (int)Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000); break;
                             case 0x3F: ratio = 21; dram = (int)Convert.ToDouble(ratio * 2 * 10000 * blck / 10000); break;
                             // Unlisted codes report ratio 8 on the 4/3 form, which at blck 100 is
                             // (213328 + 5) × 100 / 10000 = 2133.
