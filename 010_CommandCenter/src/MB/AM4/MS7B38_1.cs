@@ -612,7 +612,7 @@ namespace CommandCenter.MB.AM4
                             break;
 
                         case 0x3E:
-                            ratio = 15;
+                            ratio = 15.5;
 
                             clk = (int)Convert.ToDouble(((ratio * 2 * 13333) + 5) * blck / 10000);
                             break;
