@@ -462,7 +462,7 @@ namespace CommandCenter.MB.AM4
                         case 0x3B: ratio = 14.75e0d; Frequency = (int)Convert.ToDouble((ratio * 2.0d * 13333 + 5.0) * blck / 10000.0); break;
                         case 0x3C: ratio = 20e0d; Frequency = (int)Convert.ToDouble((ratio * 2.0d * 10000.0d * blck) / 10000.0d); break;
                         case 0x3D: ratio = 15.25e0d; Frequency = (int)Convert.ToDouble((ratio * 2.0d * 13333 + 5.0) * blck / 10000.0); break;
-                        case 0x3E: ratio = 15e0d; Frequency = (int)Convert.ToDouble((ratio * 2.0d * 13333 + 5.0) * blck / 10000.0); break;
+                        case 0x3E: ratio = 15.5d; Frequency = (int)Convert.ToDouble((ratio * 2.0d * 13333 + 5.0) * blck / 10000.0); break;
                         case 0x3F: ratio = 21e0d; Frequency = (int)Convert.ToDouble((ratio * 2.0d * 10000.0d * blck) / 10000.0d); break;
                         // Any code not listed yields ratio 8, which is 2133 at blck 100.
                         default: ratio = 8e0d; Frequency = (int)Convert.ToDouble((ratio * 2.0d * 13333d + 5.0d) * blck / 10000.0d); break;
