@@ -384,7 +384,7 @@ namespace CommandCenter.MB.AM4
                             dram = (int)Convert.ToDouble(((ratio * 2 * 13333 + 5) * blck) / 10000);
                             break;
                         case 0x3E:
-                            ratio = 15;
+                            ratio = 15.5;
                             dram = (int)Convert.ToDouble(((ratio * 2 * 13333 + 5) * blck) / 10000);
                             break;
                         case 0x3F:
