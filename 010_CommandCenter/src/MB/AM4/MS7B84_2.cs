@@ -437,7 +437,7 @@ namespace CommandCenter.MB.AM4
                             tRate = (int)Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000);
                             break;
                         case 0x3E:  // 8266
-                            ratio = 15;
+                            ratio = 15.5;
                             tRate = (int)Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000);
                             break;
                         case 0x3F:  // 8400 
