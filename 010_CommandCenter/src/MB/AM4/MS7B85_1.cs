@@ -927,7 +927,7 @@ namespace CommandCenter.MB.AM4
                             result = (int)(System.Convert.ToDouble(((double)((ratio * 2 * (13333.0) + 5.0) * (blck))) / (10000.0)));
                             break;
                         case 62:
-                            ratio = 15.0;
+                            ratio = 15.5;
                             result = (int)(System.Convert.ToDouble(((double)((ratio * 2 * (13333.0) + 5.0) * (blck))) / (10000.0)));
                             break;
                         case 63:
