@@ -559,7 +559,7 @@ namespace CommandCenter.MB.AM4
                             }
                         case 0x3E:
                             {
-                                ratio = 15.0;
+                                ratio = 15.5;
                                 freq = (int)System.Convert.ToDouble((((ratio * 2 * 13333) + 5) * blck / 10000));
                                 break;
                             }
