@@ -528,7 +528,7 @@ namespace CommandCenter.MB.AM4
                             _DRAMFrequency = (int)System.Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000);
                             break;
                         case 0x3E:
-                            ratio = 15;
+                            ratio = 15.5;
                             _DRAMFrequency = (int)System.Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000);
                             break;
                         case 0x3F:
