@@ -404,7 +404,7 @@ namespace CommandCenter.MB.AM4
                             vol = (int)Convert.ToDouble((ratio * 2f * 13333f + 5f) * blck / 10000f);
                             break;
                         case 0x3E:
-                            ratio = 15f;
+                            ratio = 15.5f;
                             vol = (int)Convert.ToDouble((ratio * 2f * 13333f + 5f) * blck / 10000f);
                             break;
                         case 0x3F:
