@@ -492,7 +492,7 @@ namespace CommandCenter.MB.AM4
                             memfreq = (int)Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000);
                             break;
                         case 62:
-                            ratio = 15;
+                            ratio = 15.5;
                             memfreq = (int)Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000);
                             break;
                         case 63:
