@@ -326,7 +326,7 @@ namespace CommandCenter.MB.AM4
                         case 0x3B: ratio = 14.75; iRet = (int)(((double)(ratio * 2 * 13333 + 5) * blck) / 10000); break;
                         case 0x3C: ratio = 20; iRet = (int)((double)(ratio * 2 * 10000 * blck) / 10000); break;
                         case 0x3D: ratio = 15.25; iRet = (int)(((double)(ratio * 2 * 13333 + 5) * blck) / 10000); break;
-                        case 0x3E: ratio = 15; iRet = (int)(((double)(ratio * 2 * 13333 + 5) * blck) / 10000); break;
+                        case 0x3E: ratio = 15.5; iRet = (int)(((double)(ratio * 2 * 13333 + 5) * blck) / 10000); break;
                         case 0x3F: ratio = 21; iRet = (int)((double)(ratio * 2 * 10000 * blck) / 10000); break;
                         default: ratio = 8; iRet = (int)(((double)(ratio * 2 * 13333 + 5) * blck) / 10000); break;
                     }
