@@ -542,7 +542,7 @@ namespace CommandCenter.MB.AM4
                             i = (int)Convert.ToDouble((double)((ratio * 2 * 13333 + 5) * blck / 10000));
                             break;
                         case 0x3E://62
-                            ratio = (double)(2 * 7.5);
+                            ratio = (double)(2 * 7.75);
                             i = (int)Convert.ToDouble((double)((ratio * 2 * 13333 + 5) * blck / 10000));
                             break;
                         case 0x3F://63
