@@ -371,7 +371,7 @@ namespace CommandCenter.MB.AM4
                             m_ddr_freq = (int)Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000.0);
                             break;
                         case 62:
-                            ratio = (double)15;
+                            ratio = (double)15.5;
                             m_ddr_freq = (int)Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000.0);
                             break;
                         case 63:
