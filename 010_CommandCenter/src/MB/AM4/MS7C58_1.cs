@@ -232,7 +232,7 @@ namespace CommandCenter.MB.AM4
             case 0x3B: ratio = 14.75F; Freq = (int)Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000); break;
             case 0x3C: ratio = 20.0F; Freq = (int)Convert.ToDouble(ratio * 2 * 10000 * blck / 10000); break;
             case 0x3D: ratio = 15.25F; Freq = (int)Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000); break;
-            case 0x3E: ratio = 15.0F; Freq = (int)Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000); break;
+            case 0x3E: ratio = 15.5F; Freq = (int)Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000); break;
             case 0x3F: ratio = 21.0F; Freq = (int)Convert.ToDouble(ratio * 2 * 10000 * blck / 10000); break;
             default: ratio = 8.0F; Freq = (int)Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000); break;
           }
