@@ -1718,10 +1718,8 @@ namespace CommandCenter.MB.AM4
         {
             int index = 0;
 
-            // This check is unlocked, but buildVolTable4 repeats it under the lock, so a second
-            // call does nothing.
-            if (!bBuildVol4)
-                buildVolTable4();
+            // buildVolTable4 tests its flag under the lock, so a second call does nothing.
+            buildVolTable4();
 
 
             getVol(9, ref index, true);
