@@ -1707,8 +1707,7 @@ namespace CommandCenter.MB.AM4
         {
             int vDram = 0;
 
-            if (!bBuildVol4)
-                buildVolTable4();
+            buildVolTable4();
 
             // This is a hardware read during the build. If the DRAM code is not in Vol4, pos is -1
             // and 60000 is used as the split point.
