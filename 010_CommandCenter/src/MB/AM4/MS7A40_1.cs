@@ -1529,10 +1529,8 @@ namespace CommandCenter.MB.AM4
         {
             #region
             int vol4Pos = 0;
-            // This unlocked test is only a shortcut, because buildVolTable4 tests the flag again
-            // under the lock.
-            if (!bBuildVol4)
-                buildVolTable4();
+            // buildVolTable4 tests its flag under the lock, so the lists are filled once.
+            buildVolTable4();
             // getVol(9) maps the register byte through Vol4ToSMBVal, so both Vol4 lists must be
             // filled. vol4Pos comes back -1 when the byte is not in the table.
             getVol(0x09, ref vol4Pos, true);        // get Vol4 position index
