@@ -1520,8 +1520,7 @@ namespace CommandCenter.MB.AM4
             // Table 4 must exist before the DRAM voltage lookup below. Slot 9 of the constructor
             // loop can build it at the same time from another thread. buildVolTable4 checks its
             // flag again under its lock, so the lists are filled once.
-            if (!bBuildVol4)
-                buildVolTable4();
+            buildVolTable4();
             // This reads the DRAM voltage regulator over SMBus, so table 18 reflects the DRAM
             // voltage at the moment it is built. The Clear calls below let a later build replace
             // the lists instead of appending to them.
