@@ -1349,7 +1349,7 @@ namespace CommandCenter.MB.AM4
         private void buildRefVolTable2()
         {
             int pos = 0;
-            if (!bBuildVol4) buildVolTable4();
+            buildVolTable4();
             getVol(9, ref pos, true);
 
             // If the current DRAM code is not in Vol4 (pos -1), 60000 is used as the half.
