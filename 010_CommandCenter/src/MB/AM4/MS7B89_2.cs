@@ -1658,8 +1658,7 @@ namespace CommandCenter.MB.AM4
         void buildRefVolTable2()
         {
             int cpuVddp = 0;
-            if (!bBuildVol4)
-                buildVolTable4();
+            buildVolTable4();
             // This reads the hardware and also updates m_Vol4. cpuVddp receives the Vol4 index, or
             // -1 when the register value is not in Vol4ToSMBVal; in that case 60000 is used below.
             getVol(9, ref cpuVddp, true);
