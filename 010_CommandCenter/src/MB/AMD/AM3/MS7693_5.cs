@@ -2497,7 +2497,7 @@ namespace CommandCenter.MB.AMD.AM3
                     if (bHWAction)
                     {
                         if (SystemInfor((int)MB_TABLE_INFO.Phase2) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     result = m_Phase2;
                     sPhase = csPhase2To6[(int)(result >> 4)];
