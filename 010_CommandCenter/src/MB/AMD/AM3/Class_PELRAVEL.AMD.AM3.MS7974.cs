@@ -2358,7 +2358,7 @@ namespace CommandCenter.MB.AMD.AM3
                 case (int)Command.V_Q_CPUPhase2:
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)Command.V_Q_CPUPhase2) != "") m_Phase1 = getPhase2();
+                        if (SystemInfor((int)Command.V_Q_CPUPhase2) != "") m_Phase2 = getPhase2();
                     }
                     value = m_Phase2;
                     // csPhase2To6 has two entries. Shifting the small values from getPhase2..6 (0
