@@ -2645,7 +2645,7 @@ namespace CommandCenter.MB.AMD.AM3
                 case (int)Const.Oc.DRMOS1:
                     if (bHWAction)
                     if (SystemInfor((int)Const.Oc.DRMOS1) != "")
-                        m_Phase1 = getPhase2();
+                        m_Phase2 = getPhase2();
                     pos = m_Phase2;
                     // The high nibble indexes csPhase2To6, so it must be 0 or 1 ("Auto" or
                     // "Disable").
