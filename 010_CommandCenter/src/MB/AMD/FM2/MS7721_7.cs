@@ -2408,7 +2408,7 @@ namespace CommandCenter.MB.AMD.FM2
                     if (bHWAction)
                     {
                         if (SystemInfor((int)SYS.INFO.GEN_V1) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     ret = m_Phase2;
                     // The high nibble indexes csPhase2To6, which only has the two entries "Auto"
