@@ -2663,7 +2663,7 @@ namespace CommandCenter.MB.AMD.FM2
                     if (bHWAction)
                     {
                         if (SystemInfor((int)VoltIndex.Vol_PhasePowerStage2) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     getValue = m_Phase2;
                     // The stored value is shifted right by 4 to index csPhase2To6, which has 2
