@@ -2402,7 +2402,7 @@ namespace CommandCenter.MB.AMD.FM2
                 case 61:                // NB
                     if (bHWAction)
                     {
-                        if (SystemInfor(61) != "") m_Phase1 = getPhase2();
+                        if (SystemInfor(61) != "") m_Phase2 = getPhase2();
                     }
                     phase = m_Phase2;
                     // phase >> 4 must be 0 or 1, because csPhase2To6 holds only "Auto" and
