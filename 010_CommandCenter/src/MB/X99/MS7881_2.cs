@@ -3857,7 +3857,7 @@ namespace CommandCenter.MB.X99
                     if (bHWAction)
                     {
                         if (SystemInfor((int)SYSTEMINFOR.PhaseMode_1, 0) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     result = m_Phase2;
                     // The value is shifted right by 4 to index csPhase2To6, which has two entries,
