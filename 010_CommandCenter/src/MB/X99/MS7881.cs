@@ -3548,7 +3548,7 @@ ref Int32 sMaxSpeed, ref Int32 MaxSpeed)
                     if (bHWAction)
                     {
                         if (SystemInfor((Int32)SYSTEMINFOR.FAMILY_PHASE_SEL_1_6C + 1) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     iPhase = m_Phase2;
                     sPhase = csPhase2To6[iPhase >> 4];
