@@ -3452,7 +3452,7 @@ namespace CommandCenter.MB.X99
                 case INFORMATION.PHASE2:
                     if (bHWAction)
                         if (SystemInfor((int)INFORMATION.PHASE2, 0) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
 
                     value = m_Phase2;
 
