@@ -3454,7 +3454,7 @@ namespace CommandCenter.MB.X99
                     if (bHWAction)
                     {
                         if (SystemInfor((int)SYSTEMINFOR.INFOR_PHASE_2) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     phase = m_Phase2;
                     // The upper nibble of the phase value indexes csPhase2To6, which has two
