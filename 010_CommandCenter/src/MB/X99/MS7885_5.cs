@@ -3752,7 +3752,7 @@ namespace CommandCenter.MB.X99
                         if (bHWAction)
                         {
                             if (SystemInfor((int)SYSTEMINFOR.PhaseLevel2) != "")
-                                m_Phase1 = getPhase2();
+                                m_Phase2 = getPhase2();
                         }
 
                         val = m_Phase2;
