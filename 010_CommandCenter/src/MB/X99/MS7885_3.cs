@@ -3314,7 +3314,7 @@ namespace CommandCenter.MB.X99
                     if (bHWAction)
                     {
                         if (SystemInfor((int)SYSTEMINFOR.PHASE2) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     value = m_Phase2;
                     // value >> 4 indexes csPhase2To6 ("Auto", "Disable"). The stored value must
