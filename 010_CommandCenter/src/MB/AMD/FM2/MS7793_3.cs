@@ -268,9 +268,9 @@ namespace CommandCenter.MB.AMD.FM2
                 i++;
             }
 
-            // Tables 0..0x3C are built in parallel. Each case fills its own list, so two cases
+            // Tables 0..0x3D are built in parallel. Each case fills its own list, so two cases
             // must never write to the same list.
-            Parallel.For(0, 0x3d, delegate(int n)
+            Parallel.For(0, 0x3e, delegate(int n)
             {
                 buildTable(n);
             });
