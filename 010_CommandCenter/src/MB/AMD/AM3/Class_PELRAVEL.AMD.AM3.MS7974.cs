@@ -317,6 +317,7 @@ namespace CommandCenter.MB.AMD.AM3
             // DefaultValue must be filled before any of the default fan methods run, since they
             // index into it directly.
             Class_PELRAVELSuperIOService.hw_getDefaultValue(ref DefaultValue);
+            Class_PELRAVELSuperIOService.hw1_getDefaultValue(ref hw1DefaultValue);
             #endregion
         }
 		public override void DelayLoading()
