@@ -280,6 +280,7 @@ namespace CommandCenter.MB.AMD.AM3
 
             //Read fan mode default value
             Class_PELRAVELSuperIOService.hw_getDefaultValue(ref DefaultValue);
+            Class_PELRAVELSuperIOService.hw1_getDefaultValue(ref hw1DefaultValue);
         }
 
         public override void DelayLoading()
