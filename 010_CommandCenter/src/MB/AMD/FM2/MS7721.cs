@@ -247,9 +247,10 @@ namespace CommandCenter.MB.AMD.FM2
             buildPhaseConfig();
 
             // DefaultValue indices used later: [0] fan mode, [1..12] ramp and temperature bytes
-            // for three fans, [13..15] fan control. hw1DefaultValue is never filled here, so
-            // SYS_FAN3/4 defaults index an empty list.
+            // for three fans, [13..15] fan control. hw1DefaultValue holds the
+            // SYS_FAN3/4 defaults.
             Class_PELRAVELSuperIOService.hw_getDefaultValue(ref DefaultValue);
+            Class_PELRAVELSuperIOService.hw1_getDefaultValue(ref hw1DefaultValue);
 
             #endregion Build Voltage Table
         }
