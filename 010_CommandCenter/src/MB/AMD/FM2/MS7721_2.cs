@@ -325,6 +325,7 @@ namespace CommandCenter.MB.AMD.FM2
 
             //get hw's Default Value
             Class_PELRAVELSuperIOService.hw_getDefaultValue(ref DefaultValue);
+            Class_PELRAVELSuperIOService.hw1_getDefaultValue(ref hw1DefaultValue);
         }
 
         public override void DelayLoading()
@@ -2033,7 +2034,7 @@ namespace CommandCenter.MB.AMD.FM2
                 case (int)Config.Fan.CPU_FAN:
                     // DefaultValue is read from the SIO service in the constructor. Index 0 is the
                     // mode byte, 1..12 are min/max/low/high per fan, and 13..15 are the control
-                    // defaults. hw1DefaultValue is never filled here, so indexing it throws.
+                    // defaults. hw1DefaultValue holds the second chip's defaults.
                     pos = DefaultValue[13];
                     break;
                 case (Int32)Config.Fan.SYS_FAN1:
