@@ -266,6 +266,7 @@ namespace CommandCenter.MB.AMD.FM2
             // to 12 are the duty and temperature values for three fans, and 13 to 15 are the fan
             // control values.
             Class_PELRAVELSuperIOService.hw_getDefaultValue(ref DefaultValue);
+            Class_PELRAVELSuperIOService.hw1_getDefaultValue(ref hw1DefaultValue);
         }
 
         /// <summary>
@@ -2051,8 +2052,7 @@ namespace CommandCenter.MB.AMD.FM2
             {
                 case 53:        //Fan1File //CPU
                     // The defaults come from DefaultValue[13] to [15] and hw1DefaultValue[0] and
-                    // [1]. Nothing in this class fills hw1DefaultValue, so reading it needs
-                    // entries added elsewhere first.
+                    // [1], both filled in the constructor.
                     retValue = DefaultValue[13];
                     break;
                 case 55:        //Fan2File       //sys
