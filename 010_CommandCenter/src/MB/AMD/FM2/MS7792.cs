@@ -348,6 +348,7 @@ namespace CommandCenter.MB.AMD.FM2
             // [5..8] and [9..12] are min duty, full duty, low temp and critical temp for fans 1 to
             // 3, and [13..15] are the fan-control values.
             Class_PELRAVELSuperIOService.hw_getDefaultValue(ref DefaultValue);
+            Class_PELRAVELSuperIOService.hw1_getDefaultValue(ref hw1DefaultValue);
         }
 
         public override void DelayLoading()
@@ -2229,8 +2230,8 @@ namespace CommandCenter.MB.AMD.FM2
                     break;
 
                 case (int)CommandCenter.Common.SystemInfo.C57:
-                    // hw1DefaultValue is never filled in this class. It must hold two entries
-                    // before C57 or C58 is queried.
+                    // hw1DefaultValue is filled in the constructor with the second chip's
+                    // defaults.
                     data = hw1DefaultValue[0];
                     break;
 
