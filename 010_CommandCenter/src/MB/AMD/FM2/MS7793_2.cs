@@ -369,6 +369,7 @@ namespace CommandCenter.MB.AMD.FM2
             buildPhaseLimit();
             buildPhaseConfig();
             Class_PELRAVELSuperIOService.hw_getDefaultValue(ref DefaultValue);
+            Class_PELRAVELSuperIOService.hw1_getDefaultValue(ref hw1DefaultValue);
         }
 
         #region VCore Reading Helper Functions
@@ -2122,8 +2123,7 @@ namespace CommandCenter.MB.AMD.FM2
                     break;
                 case (int)VioceTable.VoiceTableList.SYSFan3Ctrl:
                     // hw1DefaultValue is indexed 25 below the shared MS7793F enum, so the
-                    // second-chip entries start at index 0. The list is only read here; nothing in
-                    // this class fills it.
+                    // second-chip entries start at index 0.
                     FanPos = hw1DefaultValue[(int)HardWareMoniter_Define.MS7793F.FAN4DUTYDEF - 25];
                     break;
                 case (int)VioceTable.VoiceTableList.SYSFan4Ctrl:
