@@ -294,6 +294,7 @@ namespace CommandCenter.MB.AMD.FM2
             // This must run before any default fan query, because those index DefaultValue
             // directly.
             Class_PELRAVELSuperIOService.hw_getDefaultValue(ref DefaultValue);
+            Class_PELRAVELSuperIOService.hw1_getDefaultValue(ref hw1DefaultValue);
         }
         public override void DelayLoading()
         {
@@ -1737,8 +1738,8 @@ namespace CommandCenter.MB.AMD.FM2
             {
                 case 0x35:
                     // DefaultValue is filled by hw_getDefaultValue in the constructor. Indexes
-                    // 0x0..0xF must exist. hw1DefaultValue is never filled here, so fans 0x39 and
-                    // 0x3A index an empty list.
+                    // 0x0..0xF must exist. hw1DefaultValue, filled there too, holds fans 0x39 and
+                    // 0x3A.
                     FanControl = DefaultValue[0xD];
                     break;
                 case 0x37:
