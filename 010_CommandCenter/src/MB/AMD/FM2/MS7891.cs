@@ -305,6 +305,7 @@ namespace CommandCenter.MB.AMD.FM2
             // register, [1..4] the CPU fan, [5..8] System Fan 1, [9..12] System Fan 2, and
             // [13..15] the duty defaults.
             Class_PELRAVELSuperIOService.hw_getDefaultValue(ref DefaultValue);
+            Class_PELRAVELSuperIOService.hw1_getDefaultValue(ref hw1DefaultValue);
         }
 
         public override string getNBVender(string MB)
