@@ -273,6 +273,7 @@ namespace CommandCenter.MB.AMD.FM2
             // Fan defaults are captured once here; the getDefault* fan methods index into this
             // list, so it must be filled before they run.
             Class_PELRAVELSuperIOService.hw_getDefaultValue(ref DefaultValue);
+            Class_PELRAVELSuperIOService.hw1_getDefaultValue(ref hw1DefaultValue);
         }
 
         public override string getNBVender(string MB)
