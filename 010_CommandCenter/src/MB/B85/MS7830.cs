@@ -2971,7 +2971,7 @@ namespace CommandCenter.MB.B85
                     if (bHWAction)
                     {
                         if (SystemInfor((int)SYSTEMINFOR.CPU_OVERRIDE_PHASE2) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     PhaseVal = m_Phase2;
                     sPhase = csPhase2To6[PhaseVal >> 4];
