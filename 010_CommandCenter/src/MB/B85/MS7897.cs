@@ -3075,7 +3075,7 @@ namespace CommandCenter.MB.B85
                 case (int)SYSTEMINFOR.CPUPHASE + 1:
                     if (bHWAction)
                     {
-                        if (SystemInfor(61) != "") m_Phase1 = getPhase2();
+                        if (SystemInfor(61) != "") m_Phase2 = getPhase2();
                     }
                     num = m_Phase2;
                     // The high nibble indexes csPhase2To6, which holds two entries (Auto,
