@@ -2817,7 +2817,7 @@ namespace CommandCenter.MB.B85
                     if (bHWAction)
                     {
                         if (SystemInfor((int)SYSTEMINFOR.Phase2) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     value = m_Phase2;
                     // The upper nibble indexes csPhase2To6, which has two entries, so values of
