@@ -3182,7 +3182,7 @@ namespace CommandCenter.MB.H81
                     if (bHWAction)
                     {
                         if (SystemInfor((int)SYSTEMINFOR.CPUVIN1PHASE_FIELD) != "") 
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
 
                     }
                     ret = m_Phase2;
