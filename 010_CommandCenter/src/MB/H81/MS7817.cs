@@ -2947,7 +2947,7 @@ namespace CommandCenter.MB.H81
                     if (bHWAction == true)
                     {
                         if (SystemInfor((int)SYSTEMINFOR.VTT_DRV_PHASE_OUTER) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     m_Phase = m_Phase2;
                     // Only two labels exist, so the value shifted right by 4 must be 0 or 1.
