@@ -3379,7 +3379,7 @@ namespace CommandCenter.MB.H81
                     if (bHWAction)
                     {
                         if (SystemInfor((int)SYSTEMINFOR.SYS_INFO_CHIONA1_PHASE) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     result = m_Phase2;
                     sPhase = csPhase2To6[result >> 4];
