@@ -2907,7 +2907,7 @@ namespace CommandCenter.MB.H81
                     if (bHWAction)
                     {
                         if (SystemInfor((int)SYSTEMINFOR.PHASE2, 0) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     iResult = m_Phase2;
                     // The high nibble indexes the Auto/Disable labels. It must be 0 or 1, or the
