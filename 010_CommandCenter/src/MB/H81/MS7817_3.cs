@@ -3143,7 +3143,7 @@ namespace CommandCenter.MB.H81
                     {
                         if (SystemInfor((int)SYSTEMINFOR.PHASE2) != "")
                         {
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                         }
                     }
                     value = m_Phase2;
