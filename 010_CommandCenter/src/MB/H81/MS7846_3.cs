@@ -3237,7 +3237,7 @@ namespace CommandCenter.MB.H81
                     if (bHWAction)
                     {
                         if (SystemInfor((int)Mainboard.SYSTEMINFOR.Phase2) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     result = m_Phase2;
                     sPhase = csPhase2To6[result >> 4];
