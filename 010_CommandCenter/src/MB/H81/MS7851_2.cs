@@ -3407,7 +3407,7 @@ namespace CommandCenter.MB.H81
                     if (bHWAction)
                     {
                         if (SystemInfor((int)SYSTEMINFOR.DRMOS_RTUNE1N) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     result = m_Phase2;
                     // The stored value is shifted right by 4 to pick the label. With values 0 or 1
