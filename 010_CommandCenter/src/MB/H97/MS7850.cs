@@ -3203,7 +3203,7 @@ namespace CommandCenter.MB.H97
                 case (int)SYSTEMINFOR.HWMItemsValue_61_DrMOS1Mode:
                     if (bHWAction && SystemInfor(0x3d, 0) != "")
                     {
-                        m_Phase1 = getPhase2();
+                        m_Phase2 = getPhase2();
                     }
                     value = m_Phase2;
                     // The phase value shifted right by 4 indexes csPhase2To6, which has two
