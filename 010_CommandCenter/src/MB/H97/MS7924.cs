@@ -3309,7 +3309,7 @@ namespace CommandCenter.MB.H97
                     if (bHWAction)
                     {
                         if (SystemInfor(61) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     value = m_Phase2;
                     // value >> 4 indexes the two-entry list, so only stored values below 0x20 are
