@@ -3502,7 +3502,7 @@ namespace CommandCenter.MB.Z87
                     if (bHWAction )
                     {
                         if (SystemInfor((int)Mainboard.SYSTEMINFOR.HW_NEVER_TOUCH_2) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     iPhase = m_Phase2;
 
