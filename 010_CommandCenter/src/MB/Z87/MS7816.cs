@@ -3176,7 +3176,7 @@ namespace CommandCenter.MB.Z87
                     if (bHWAction)
                     {
                         if (SystemInfor((int)SYSTEMINFOR.SYSINFO_Phase2_Fix_Core) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     rv = m_Phase2;
                     // Bits 4 and up select "Auto" or "Disable". A value of 0x01 indexes entry 0.
