@@ -3416,7 +3416,7 @@ namespace CommandCenter.MB.Z87
                     if (bHWAction)
                     {
                         if (SystemInfor((int)SYSTEMINFOR.PHASE_PHASE2_MODE) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     ret = m_Phase2;
                     // The high nibble indexes a two-entry list (Auto, Disable). Values of 0x20 or
