@@ -3152,7 +3152,7 @@ namespace CommandCenter.MB.Z87
                 case (int)INFOR.PHASE_DMOS2:
                     if (bHWAction)
                         if (SystemInfor((int)INFOR.PHASE_DMOS2) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
 
                     result = m_Phase2;
                     // The high nibble indexes the two-entry list, so it must be 0 or 1.
