@@ -3548,7 +3548,7 @@ namespace CommandCenter.MB.Z87
                 case (int)SYSTEMINFOR.VGT_PHASE:
                     if (bHWAction)
                         if (SystemInfor((int)SYSTEMINFOR.VGT_PHASE, 0) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     result = m_Phase2;
                     sPhase = csPhase2To6[result >> 4];
                     break;
