@@ -3097,7 +3097,7 @@ namespace CommandCenter.MB.Z87
                     break;
                 case (int)SYSTEMINFOR.DRMOS1_PHASE:
                     if (bHWAction && SystemInfor((int)SYSTEMINFOR.DRMOS1_PHASE, 0) != "")
-                        m_Phase1 = getPhase2();
+                        m_Phase2 = getPhase2();
                     iphase = m_Phase2;
                     sPhase = csPhase2To6[(int)(iphase >> 4)];
                     break;
