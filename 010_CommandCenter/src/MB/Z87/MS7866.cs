@@ -3700,7 +3700,7 @@ namespace CommandCenter.MB.Z87
                 case (int)SYSTEMINFOR.CPU_PHASE2:
                     if (bHWAction)
                     {
-                        if (this.SystemInfor((int)SYSTEMINFOR.CPU_PHASE2) != "") m_Phase1 = getPhase2();
+                        if (this.SystemInfor((int)SYSTEMINFOR.CPU_PHASE2) != "") m_Phase2 = getPhase2();
                     }
 
                     result = m_Phase2;
