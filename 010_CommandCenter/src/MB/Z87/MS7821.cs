@@ -3348,7 +3348,7 @@ namespace CommandCenter.MB.Z87
                 case (int)Mainboard.SYSTEMINFOR.PHASE2:
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)Mainboard.SYSTEMINFOR.PHASE2) != "") m_Phase1 = getPhase2();
+                        if (SystemInfor((int)Mainboard.SYSTEMINFOR.PHASE2) != "") m_Phase2 = getPhase2();
                     }
                     iResult = m_Phase2;
                     // The high nibble indexes csPhase2To6 ("Auto", "Disable"), so it must be 0 or
