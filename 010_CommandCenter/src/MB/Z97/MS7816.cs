@@ -3361,7 +3361,7 @@ namespace CommandCenter.MB.Z97
                         if (bHWAction)
                         {
                             if (SystemInfor((int)SYSTEMINFOR.Phase2) != "")
-                                m_Phase1 = getPhase2();
+                                m_Phase2 = getPhase2();
                         }
                         m_CPUPhase = m_Phase2;
                         // The value shifted right by 4 indexes a two-entry list ("Auto",
