@@ -3380,7 +3380,7 @@ namespace CommandCenter.MB.Z97
                     if (bHWAction)
                     {
                         if (SystemInfor((int)SYSTEMINFOR.PHASE2TEXT) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     Value = m_Phase2;
                     // Value >> 4 indexes csPhase2To6, which has only "Auto" and "Disable". Values
