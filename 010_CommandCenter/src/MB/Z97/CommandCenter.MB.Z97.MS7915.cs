@@ -3793,7 +3793,7 @@ namespace CommandCenter.MB.Z97
                     if (bHWAction)
                     {
                         if (SystemInfor((int)SYSTEMINFOR.PHASE2, 0) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     result = m_Phase2;
                     // The upper nibble indexes csPhase2To6 ("Auto", "Disable"). Values of 0x20 or
