@@ -3673,7 +3673,7 @@ namespace CommandCenter.MB.Z97
                     if (bHWAction)
                     {
                         if (SystemInfor((int)SYSTEMINFOR.DRMOSPHASE_READ1, 0) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     ret = m_Phase2;
                     // The high nibble indexes the two-entry Auto/Disable list, so stored values
