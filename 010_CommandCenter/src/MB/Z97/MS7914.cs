@@ -3215,7 +3215,7 @@ namespace CommandCenter.MB.Z97
                     break;
                 case 0x3D:
                     if (bHWAction && SystemInfor(0x3D, 0) != "")
-                        m_Phase1 = getPhase2();
+                        m_Phase2 = getPhase2();
                     value = m_Phase2;
                     // The high nibble indexes csPhase2To6 ("Auto", "Disable"), so it must be 0 or
                     // 1.
