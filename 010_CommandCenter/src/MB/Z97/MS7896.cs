@@ -3434,7 +3434,7 @@ namespace CommandCenter.MB.Z97
                     if (bHWAction)
                     {
                         if (SystemInfor((int)Mainboard.SYSTEMINFOR.drMOS1_Phase) != "")
-                        m_Phase1 = getPhase2();
+                        m_Phase2 = getPhase2();
                     }
                     val = m_Phase2;
                     sPhase = csPhase2To6[val >> 4];
