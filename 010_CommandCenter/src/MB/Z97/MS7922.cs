@@ -3327,7 +3327,7 @@ namespace CommandCenter.MB.Z97
                 case Mainboard.SYSTEMINFOR.PHASE2_DISABLE:
                     if (bHWAction)
                         if (SystemInfor((int)Mainboard.SYSTEMINFOR.PHASE2_DISABLE) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     ret = m_Phase2;
                     sPhase = csPhase2To6[ret >> 4];
                     break;
