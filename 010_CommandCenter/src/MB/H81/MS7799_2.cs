@@ -3349,7 +3349,7 @@ namespace CommandCenter.MB.H81
                     buffer0[bit2] = 1;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(buffer0);
-                    int r0 = BitConverter.ToInt32(buffer0, 0);
+                    int r0 = buffer0.Aggregate(0, (acc, e) => (acc << 1) | e);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, r0);
                     break;
                 case 1: // CCU Control by GreenPower
@@ -3365,7 +3365,7 @@ namespace CommandCenter.MB.H81
                     buffer[bit4] = 1;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(buffer);
-                    int r = BitConverter.ToInt32(buffer, 0);
+                    int r = buffer.Aggregate(0, (acc, e) => (acc << 1) | e);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, r);
                     // The CMOS byte is updated first; the 0x86 write to port 0xB2 follows it. The
                     // same order is kept in cases 2, 4 and 5.
