@@ -3264,7 +3264,7 @@ namespace CommandCenter.MB.H81
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(rslt1);
 
-                    var val = BitConverter.ToInt32(rslt1, 0);
+                    var val = rslt1.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, val);
                     break;
                 case 1:
@@ -3280,7 +3280,7 @@ namespace CommandCenter.MB.H81
                     rslt1[type] = 0x01;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(rslt1);
-                    val = BitConverter.ToInt32(rslt1, 0);
+                    val = rslt1.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, val);
                     Class_PELRAVELCommService.writeIOPort(0xB2, 0x86);
                     break;
