@@ -3175,7 +3175,7 @@ namespace CommandCenter.MB.H81
                     data[val1] = 1;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(data);
-                    data0 = BitConverter.ToInt32(data, 0);
+                    data0 = data.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, data0);
                     break;
                 case (int)BIOSCMOSSETTING.CLOCK_SPREAD_SPECTRUM:
@@ -3190,7 +3190,7 @@ namespace CommandCenter.MB.H81
                     data[iPos2] = 1;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(data);
-                    data0 = BitConverter.ToInt32(data, 0);
+                    data0 = data.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, data0);
                     // This port write comes after the CMOS byte is written, in every case that
                     // issues it.
