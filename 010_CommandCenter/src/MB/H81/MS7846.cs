@@ -3615,7 +3615,7 @@ namespace CommandCenter.MB.H81
                     temvalue1[temEOV] = 1;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(temvalue1);
-                    int temendvalue = BitConverter.ToInt32(temvalue1, 0);
+                    int temendvalue = temvalue1.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, temendvalue);
                     break;
                 case 1:
@@ -3629,7 +3629,7 @@ namespace CommandCenter.MB.H81
                     temvalueOver1[temPos2] = 1;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(temvalueOver1);
-                    int temendvalueOver = BitConverter.ToInt32(temvalueOver1, 0);
+                    int temendvalueOver = temvalueOver1.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, temendvalueOver);
                     // Writing 0x86 to port 0xB2, the software SMI command port, follows each CMOS
                     // write in types 1, 2, 4 and 5. The firmware handler then picks up the new
