@@ -3459,7 +3459,7 @@ namespace CommandCenter.MB.H97
                     b[2] = 0x01;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(b);
-                    int f = BitConverter.ToInt32(b, 0);
+                    int f = b.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 231, f);
                     break;
@@ -3475,7 +3475,7 @@ namespace CommandCenter.MB.H97
                     b[uintMinBit1]=0x01;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(b);
-                    f = BitConverter.ToInt32(b, 0);
+                    f = b.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 236, f);
                 
