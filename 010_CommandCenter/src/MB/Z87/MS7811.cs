@@ -3341,8 +3341,8 @@ namespace CommandCenter.MB.Z87
                     cpuinf = new BitArray(new byte[] { cmosdata });
 
                     // The byte is unpacked into one byte per bit (bit 0 first), two positions are
-                    // changed, and the array is reversed. ToInt32 then reads only its first four
-                    // bytes.
+                    // changed, and the array is reversed. It is then packed back into one byte
+                    // value, bit 7 first.
                     bits = new bool[cpuinf.Count];
                     cpuinf.CopyTo(bits, 0);
                     bytes = bits.Select(bit => (byte)(bit ? 1 : 0)).ToArray();
@@ -3354,7 +3354,7 @@ namespace CommandCenter.MB.Z87
                         Array.Reverse(bytes);
                     }
 
-                    setvalue = BitConverter.ToInt32(bytes, 0);
+                    setvalue = bytes.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, setvalue);
                     break;
                 case 0x01:
@@ -3374,7 +3374,7 @@ namespace CommandCenter.MB.Z87
                         Array.Reverse(bytes);
                     }
 
-                    setvalue = BitConverter.ToInt32(bytes, 0);
+                    setvalue = bytes.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, setvalue);
                     // Each CMOS change that ends with this write sends 0x86 to I/O port 0xB2, the
                     // x86 software SMI command port, after the CMOS write. Keep the order.
