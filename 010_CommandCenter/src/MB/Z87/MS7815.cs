@@ -3046,15 +3046,14 @@ namespace CommandCenter.MB.Z87
                         bool[] bits = new bool[bitsCMOS.Count];
                         bitsCMOS.CopyTo(bits, 0);
 						byte[] result = bits.Select(bit => (byte)(bit ? 1 : 0)).ToArray();
-                        // This uses byte-per-bit packing. After the reverse, BitConverter.ToInt32
-                        // reads only the last four reversed bytes, which are bits 3 down to 0 in
-                        // byte order. The written int is not the original byte with one bit
-                        // changed.
+                        // This uses byte-per-bit packing. After the reverse, the eight bytes are
+                        // packed back into one byte value, bit 7 first, so the written int is the
+                        // original byte with the two bits changed.
                         result[pos] = ValueToSet;
                         result[set] = 1;
                         if (BitConverter.IsLittleEndian)
                             Array.Reverse(result);
-                        int v = BitConverter.ToInt32(result, 0);
+                        int v = result.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                         Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, v);
                         break;
                     }
@@ -3071,7 +3070,7 @@ namespace CommandCenter.MB.Z87
                         result[set] = 1;
                         if (BitConverter.IsLittleEndian)
                             Array.Reverse(result);
-                        int v = BitConverter.ToInt32(result, 0);
+                        int v = result.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                         Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, v);
                         // This port write follows the CMOS write whose comment calls it DC Sleep.
                         // CPU_VTT, CPU_MAX_NON_TURBO_RATIO and ENABLE_MCH_1166 end the same way;
