@@ -3493,12 +3493,12 @@ namespace CommandCenter.MB.Z87
                     valueArray[pos14] = ValueToSet;
                     valueArray[pos15] = 1;
 
-                    // valueArray has 8 entries of 0 or 1 and is reversed before ToInt32 reads its
-                    // first four.
+                    // valueArray has 8 entries of 0 or 1 and is reversed before all eight are
+                    // packed back into one byte value.
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(valueArray);
 
-                    func = BitConverter.ToInt32(valueArray, 0);
+                    func = valueArray.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xe7, func);
 
@@ -3522,7 +3522,7 @@ namespace CommandCenter.MB.Z87
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(valueArray);
 
-                    func = BitConverter.ToInt32(valueArray, 0);
+                    func = valueArray.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xec, func);
                     // Port 0xB2 receives 0x86 after this CMOS write, as after the BCLK, BCLK
