@@ -3687,7 +3687,7 @@ namespace CommandCenter.MB.Z87
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(bytes);
 
-                    int value = (int)BitConverter.ToInt32(bytes, 0);
+                    int value = (int)bytes.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, value);
                     break;
@@ -3704,7 +3704,7 @@ namespace CommandCenter.MB.Z87
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(Cpbytes);
 
-                    int Cpvalue = BitConverter.ToInt32(Cpbytes, 0);
+                    int Cpvalue = Cpbytes.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, Cpvalue);
                     Class_PELRAVELCommService.writeIOPort(0xb2, 0x86);
