@@ -3602,7 +3602,7 @@ namespace CommandCenter.MB.Z87
                     bByte[ibitB] = 1;
                     // The bit list is reversed before it is packed into an int for the CMOS write.
                     if (BitConverter.IsLittleEndian) Array.Reverse(bByte);
-                    iData = BitConverter.ToInt32(bByte, 0);
+                    iData = bByte.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, iData);
                     break;
 
@@ -3616,7 +3616,7 @@ namespace CommandCenter.MB.Z87
                     bByte1[ibit1] = ValueToSet;
                     bByte1[ibit2] = 1;
                     if (BitConverter.IsLittleEndian) Array.Reverse(bByte1);
-                    iData = BitConverter.ToInt32(bByte1, 0);
+                    iData = bByte1.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, iData);
                     Class_PELRAVELCommService.writeIOPort(0xB2, 0x86);
                     break;
