@@ -3530,7 +3530,7 @@ namespace CommandCenter.MB.Z87
           LlcAsByte[LLC_BIT] = ValueToSet;
           LlcAsByte[LLC] = 1;
           if (BitConverter.IsLittleEndian) Array.Reverse(LlcAsByte);
-          Int32 LlcInt = BitConverter.ToInt32(LlcAsByte, 0);
+          Int32 LlcInt = LlcAsByte.Aggregate(0, (acc, bit) => (acc << 1) | bit);
           Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, LlcInt);
           break;
         case (int)CMOS.CPUC4:
@@ -3544,7 +3544,7 @@ namespace CommandCenter.MB.Z87
           IccAsByte[IC4] = ValueToSet;
           IccAsByte[IC] = 1;
           if (BitConverter.IsLittleEndian) Array.Reverse(IccAsByte);
-          Int32 IccInt = BitConverter.ToInt32(IccAsByte, 0);
+          Int32 IccInt = IccAsByte.Aggregate(0, (acc, bit) => (acc << 1) | bit);
           Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, IccInt);
           Class_PELRAVELCommService.writeIOPort(0xB2, 0x86);
           break;
