@@ -3831,9 +3831,9 @@ namespace CommandCenter.MB.Z87
 
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(byteArray);
-                    // After the reverse the array starts at bit 7. ToInt32 reads its first four
-                    // bytes, bits 7..4, as one little-endian int.
-                    result11 = BitConverter.ToInt32(byteArray, 0);
+                    // After the reverse the array starts at bit 7. All eight bytes are packed
+                    // back into one byte value, bit 7 first.
+                    result11 = byteArray.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, result11);
                     break;
 
@@ -3853,7 +3853,7 @@ namespace CommandCenter.MB.Z87
 
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(byteArray);
-                    result11 = BitConverter.ToInt32(byteArray, 0);
+                    result11 = byteArray.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xec, result11);
                     Class_PELRAVELCommService.writeIOPort(0xb2, 0x86);
                     break;
