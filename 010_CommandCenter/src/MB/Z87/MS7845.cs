@@ -3808,7 +3808,7 @@ namespace CommandCenter.MB.Z87
 
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(byteArray);
-                    int turnvalue = BitConverter.ToInt32(byteArray, 0);
+                    int turnvalue = byteArray.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, turnvalue);
                 break;
 
@@ -3827,7 +3827,7 @@ namespace CommandCenter.MB.Z87
 
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(byteArray);
-                    turnvalue = BitConverter.ToInt32(byteArray, 0);
+                    turnvalue = byteArray.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, turnvalue);
                     // Writing 0x86 to port 0xB2 raises an SMI so firmware picks up the CMOS
                     // change. Every case that writes bank 0xEC or 0xED does this.
