@@ -3552,8 +3552,8 @@ namespace CommandCenter.MB.Z87
                 case 0:
                 {
                     // The target bit is 1 for "P67" and 3 otherwise, and bit 2 is always set. Bits
-                    // are expanded one per byte, reversed on little-endian machines, and the first
-                    // four bytes are read as an int.
+                    // are expanded one per byte, reversed on little-endian machines, and packed
+                    // back into one byte value.
                     int index = (this.SystemInfor(0x81, 0).ToUpper() == "P67") ? 1 : 3;
                     int num2 = 2;
                     byte num3 = (byte) this.Class_PELRAVELCommService.readCMOS(0x72, 0xe7);
@@ -3567,7 +3567,7 @@ namespace CommandCenter.MB.Z87
                     {
                         Array.Reverse(bytes);
                     }
-                    int num4 = BitConverter.ToInt32(bytes, 0);
+                    int num4 = bytes.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     this.Class_PELRAVELCommService.writeCMOS(0x72, 0xe7, num4);
                     break;
                 }
@@ -3586,7 +3586,7 @@ namespace CommandCenter.MB.Z87
                     {
                         Array.Reverse(bytes);
                     }
-                    int num4 = BitConverter.ToInt32(bytes, 0);
+                    int num4 = bytes.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     this.Class_PELRAVELCommService.writeCMOS(0x72, 0xec, num4);
                     // Cases 1, 2, 4 and 5 write 0x86 to I/O port 0xB2 after the CMOS write. Cases
                     // 0 and 3 do not.
