@@ -3422,7 +3422,7 @@ namespace CommandCenter.MB.Z87
                     bNewFlag[element] = (byte)SETKEY;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(bNewFlag);
-                    iNewValue = BitConverter.ToInt32(bNewFlag, 0);
+                    iNewValue = bNewFlag.Aggregate(0, (acc, e) => (acc << 1) | e);
                     Class_PELRAVELCommService.writeCMOS((int)addrCMOSConfig.CMOSConfig_A1, 0xE7, iNewValue);
                     break;
                 case (int)INFOR.XMP_ENABLE:
@@ -3438,7 +3438,7 @@ namespace CommandCenter.MB.Z87
                     bNewFlag[element] = (byte)SETKEY;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(bNewFlag);
-                    iNewValue = BitConverter.ToInt32(bNewFlag, 0);
+                    iNewValue = bNewFlag.Aggregate(0, (acc, e) => (acc << 1) | e);
                     Class_PELRAVELCommService.writeCMOS((int)addrCMOSConfig.CMOSConfig_A1, (int)addrCMOSOffset.CMOSOffset_A1, iNewValue);
                     // Writing 0x86 to I/O port 0xB2, the SMI command port, follows the CMOS write
                     // so the firmware acts on the new flags.
