@@ -3389,7 +3389,7 @@ namespace CommandCenter.MB.Z87
                     ret[offset] = ValueToSet;
                     ret[offsetEn] = 1;
                     if (BitConverter.IsLittleEndian) Array.Reverse(ret);
-                    iret = BitConverter.ToInt32(ret, 0);
+                    iret = ret.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     this.Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, iret);
                     #endregion
                     #endregion
@@ -3411,7 +3411,7 @@ namespace CommandCenter.MB.Z87
                     ret[offsetEn] = 1;
 
                     if (BitConverter.IsLittleEndian) Array.Reverse(ret);
-                    iret = BitConverter.ToInt32(ret, 0);
+                    iret = ret.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     this.Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, iret);
                     // Writing 0x86 to port 0xB2 follows each CMOS change, except in cases 0 and 3.
                     this.Class_PELRAVELCommService.writeIOPort(0xB2, 0x86);
