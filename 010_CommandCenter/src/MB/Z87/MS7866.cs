@@ -3996,7 +3996,7 @@ namespace CommandCenter.MB.Z87
                     bits2[val0] = 1;
 
                     if (BitConverter.IsLittleEndian) Array.Reverse(bits2);
-                    over = BitConverter.ToInt32(bits2, 0);
+                    over = bits2.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, over);
                     break;
@@ -4014,7 +4014,7 @@ namespace CommandCenter.MB.Z87
                     bits2[val5] = 1;
 
                     if (BitConverter.IsLittleEndian) Array.Reverse(bits2);
-                    over = BitConverter.ToInt32(bits2, 0);
+                    over = bits2.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, over);
 
