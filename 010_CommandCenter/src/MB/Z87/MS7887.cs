@@ -3816,11 +3816,11 @@ namespace CommandCenter.MB.Z87
                     byte[] bitToBoolToInt0 = bitToBool0.Select(bit => (byte)(bit ? 0x01 : 0x00)).ToArray();
                     bitToBoolToInt0[pos] = ValueToSet;
                     bitToBoolToInt0[pos4060] = 0x01;
-                    // On little-endian hosts the array is reversed before BitConverter reads its
-                    // first four bytes as the value written.
+                    // On little-endian hosts the array is reversed before all eight bytes are
+                    // packed back into the value written.
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(bitToBoolToInt0);
-                    int resultRead = (int)BitConverter.ToInt32(bitToBoolToInt0, 0);
+                    int resultRead = (int)bitToBoolToInt0.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(114, 231, resultRead);
                     break;
                 case (int)PELRAVEL_FUNCTION.CMOS_CPU_GPU_OVERRIDE:
@@ -3835,7 +3835,7 @@ namespace CommandCenter.MB.Z87
                     bitToBoolToInt[pos4060] = 0x01;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(bitToBoolToInt);
-                    int resultRead1 = (int)BitConverter.ToInt32(bitToBoolToInt, 0);
+                    int resultRead1 = (int)bitToBoolToInt.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(114, 236, resultRead1);
                     // A write to port 0xB2 raises a software SMI with command 0x86. It follows the
                     // CMOS writes so the handler sees the new byte.
