@@ -4057,13 +4057,13 @@ namespace CommandCenter.MB.Z97
                     b_.CopyTo(b1, 0);
                     result = b1.Select(bit => (byte)(bit ? 1 : 0)).ToArray();
                     // The bits are placed in a byte array, one byte per bit, then reversed and
-                    // read as Int32 from the first four entries. Because of that the value written
-                    // is not the original byte layout, so check with hardware before changing it.
+                    // packed back into one byte value, so the value written keeps the original
+                    // byte layout with the two bits changed.
                     result[iSetting1] = ValueToSet;
                     result[iSetting2] = 0x01;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(result);
-                    iTemp = BitConverter.ToInt32(result, 0);
+                    iTemp = result.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xe7, iTemp);
                     break;
 
@@ -4079,7 +4079,7 @@ namespace CommandCenter.MB.Z97
                     result[iSetting1] = 0x01;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(result);
-                    iTemp2 = BitConverter.ToInt32(result, 0);
+                    iTemp2 = result.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xec, iTemp2);
                     // Every CMOS write that ends with this port write is followed by the same 0x86
                     // value to port 0xB2.
