@@ -3637,7 +3637,7 @@ namespace CommandCenter.MB.Z97
                         initData[setBit] = 0x1;
                         if (BitConverter.IsLittleEndian)
                             Array.Reverse(initData);
-                        int calculateData = BitConverter.ToInt32(initData, 0);
+                        int calculateData = initData.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                         Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, calculateData);
                         break;
                     }
@@ -3654,7 +3654,7 @@ namespace CommandCenter.MB.Z97
                         initData[setBit] = 0x1;
                         if (BitConverter.IsLittleEndian)
                             Array.Reverse(initData);
-                        int calculateData = BitConverter.ToInt32(initData, 0);
+                        int calculateData = initData.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                         Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, calculateData);
                         // Writing 0x86 to port 0xB2 raises a software SMI after the CMOS byte
                         // changes, so the firmware acts on the new value during this session.
