@@ -3623,7 +3623,7 @@ namespace CommandCenter.MB.Z97
                     tem[index] = 1;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(tem);
-                    tempData = BitConverter.ToInt32(tem, 0);
+                    tempData = tem.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, tempData);
                     break;
                 case 1: // DrMple/ LLC ctrl
@@ -3638,7 +3638,7 @@ namespace CommandCenter.MB.Z97
                     tem[index] = 1;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(tem);
-                    tempData = BitConverter.ToInt32(tem, 0);
+                    tempData = tem.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, tempData);
                     // Writing 0x86 to port 0xB2, the SMI command port, makes the firmware pick up
                     // the new CMOS byte. Keep it after each CMOS write that needs it.
