@@ -3000,7 +3000,7 @@ namespace CommandCenter.MB.Z97
                                     bya[bit10] = ValueToSet;
                                     bya[bit11] = (byte)1;
                                     if (BitConverter.IsLittleEndian) Array.Reverse(bya);
-                                    int i1 = BitConverter.ToInt32(bya, 0);
+                                    int i1 = bya.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, i1); break;
                 case 1: int bit12 = 4; int bit13 = 5;
                                     ct = (byte)Class_PELRAVELCommService.readCMOS(0x72, 0xEC);
@@ -3011,7 +3011,7 @@ namespace CommandCenter.MB.Z97
                                     bya1[bit12] = ValueToSet;
                                     bya1[bit13] = (byte)1;
                                     if (BitConverter.IsLittleEndian) Array.Reverse(bya1);
-                                    int i2 = BitConverter.ToInt32(bya1, 0);
+                                    int i2 = bya1.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, i2);
                                     Class_PELRAVELCommService.writeIOPort(0xB2, 0x86); break;
                 case 2: int bit14 = 7;
