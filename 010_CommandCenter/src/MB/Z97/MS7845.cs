@@ -3733,7 +3733,7 @@ namespace CommandCenter.MB.Z97
 
                         if (BitConverter.IsLittleEndian)
                             Array.Reverse(src);
-                        Int32 ret = BitConverter.ToInt32(src, 0);
+                        Int32 ret = src.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 
                         Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, ret);
 
@@ -3758,7 +3758,7 @@ namespace CommandCenter.MB.Z97
 
                         if (BitConverter.IsLittleEndian)
                             Array.Reverse(src);
-                        Int32 ret = BitConverter.ToInt32(src, 0);
+                        Int32 ret = src.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 
                         Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, ret);
                         // Port 0xB2 is written after each CMOS update in these cases.
