@@ -3695,10 +3695,10 @@ namespace CommandCenter.MB.Z97
                         myBit[byteNumber] = ValueToSet;
                         myBit[byteNumber1] = 0x01;
 
-                        // The eight bit flags are reversed and then read as an int. This value,
-                        // not a recombined byte, is what writeCMOS receives.
+                        // The eight bit flags are reversed and then packed back into one byte,
+                        // which is what writeCMOS receives.
                         if (BitConverter.IsLittleEndian) Array.Reverse(myBit);  // convert to BigEndian, which CMOS utilize
-                        val = BitConverter.ToInt32(myBit, 0);
+                        val = myBit.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                         Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, val);
                     }
                     break;
@@ -3716,7 +3716,7 @@ namespace CommandCenter.MB.Z97
                         myBit[byteNumber1] = 0x01;
 
                         if (BitConverter.IsLittleEndian) Array.Reverse(myBit);  // convert to BigEndian, which CMOS utilize
-                        val = BitConverter.ToInt32(myBit, 0);
+                        val = myBit.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                         Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, val);
 
                         // The write to I/O port 0xB2 comes after the CMOS update, in the same
