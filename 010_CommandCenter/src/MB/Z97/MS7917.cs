@@ -3856,7 +3856,7 @@ namespace CommandCenter.MB.Z97
 
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(bits);
-                    result = BitConverter.ToInt32(bits, 0);
+                    result = bits.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 231, result);
                     break;
@@ -3874,7 +3874,7 @@ namespace CommandCenter.MB.Z97
 
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(bits);
-                    result = BitConverter.ToInt32(bits, 0);
+                    result = bits.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 236, result);
                     // Writing 0x86 to port 0xB2 issues a software SMI command after the CMOS
