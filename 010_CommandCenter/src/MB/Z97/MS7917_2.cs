@@ -3590,7 +3590,7 @@ namespace CommandCenter.MB.Z97
                     bytes[ivddqupsettings1] = 1;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(bytes);
-                    int value = BitConverter.ToInt32(bytes, 0);
+                    int value = bytes.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     this.Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, value);
                     break;
                 case (int)CommandCenter.MB.CMOS_FUNCTION.VDDQ_UpEN:
@@ -3605,7 +3605,7 @@ namespace CommandCenter.MB.Z97
                     bytes[ivddqupensettings1] = 1;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(bytes);
-                    value = BitConverter.ToInt32(bytes, 0);
+                    value = bytes.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     this.Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, value);
                     // A write to port 0xB2 follows these CMOS updates.
                     this.Class_PELRAVELCommService.writeIOPort(0xb2, 0x86);
