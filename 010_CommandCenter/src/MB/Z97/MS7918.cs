@@ -4207,7 +4207,7 @@ namespace CommandCenter.MB.Z97
                     {
                         Array.Reverse(bytes);
                     }
-                    OutPut = BitConverter.ToInt32(bytes, 0);
+                    OutPut = bytes.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 231, OutPut);
                     break;
                 case 1:
@@ -4225,7 +4225,7 @@ namespace CommandCenter.MB.Z97
                     {
                         Array.Reverse(bytes);
                     }
-                    OutPut = BitConverter.ToInt32(bytes, 0);
+                    OutPut = bytes.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 236, OutPut);
                     // Writing 0x86 to port 0xb2 follows each CMOS update that needs the firmware
                     // to act on it.
