@@ -3926,7 +3926,7 @@ namespace CommandCenter.MB.Z97
                     _arrvalue[_reinitbit] = 0x01;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(_arrvalue);
-                    int data = BitConverter.ToInt32(_arrvalue, 0);
+                    int data = _arrvalue.Aggregate(0, (acc, e) => (acc << 1) | e);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, data);
                     break;
                 case (int)CMOSFUNCTION.REINIT_PCIE:
@@ -3941,7 +3941,7 @@ namespace CommandCenter.MB.Z97
                     _reinitValue[_flagbit] = 0x01;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(_reinitValue);
-                    int reinitData = BitConverter.ToInt32(_reinitValue, 0);
+                    int reinitData = _reinitValue.Aggregate(0, (acc, e) => (acc << 1) | e);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, reinitData);
                     // Writing 0x86 to I/O port 0xB2 raises a software SMI so the firmware acts on
                     // the changed CMOS bits.
