@@ -3590,7 +3590,7 @@ namespace CommandCenter.MB.Z97
                         tmpArray[INDEX_ASYNC_DMI_WIDTH] = 1;
                         if (BitConverter.IsLittleEndian)
                             Array.Reverse(tmpArray);
-                        int iCmosWriteValue = BitConverter.ToInt32(tmpArray, 0);
+                        int iCmosWriteValue = tmpArray.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                         Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, iCmosWriteValue);
                         break;
                     }
@@ -3607,7 +3607,7 @@ namespace CommandCenter.MB.Z97
                         tmpArray[INDEX_SMART_TVB_MODE_SELECT_WIDTH] = 1;
                         if (BitConverter.IsLittleEndian)
                             Array.Reverse(tmpArray);
-                        int iCmosWriteValue = BitConverter.ToInt32(tmpArray, 0);
+                        int iCmosWriteValue = tmpArray.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                         Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, iCmosWriteValue);
                         Class_PELRAVELCommService.writeIOPort(0xB2, 0x86);
                         break;
