@@ -3793,7 +3793,7 @@ namespace CommandCenter.MB.Z97
                     result[tmp73] = 0x01;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(result);
-                    r1 = BitConverter.ToInt32(result, 0);
+                    r1 = result.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xe7, r1);
                     break;
                 case FunctionType.VT_d:
@@ -3808,7 +3808,7 @@ namespace CommandCenter.MB.Z97
                     result[tmp73] = 0x01;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(result);
-                    r1 = BitConverter.ToInt32(result, 0);
+                    r1 = result.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xec, r1);
                     Class_PELRAVELCommService.writeIOPort(0xB2, 0x86);
                     break;
