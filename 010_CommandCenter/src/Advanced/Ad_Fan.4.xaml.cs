@@ -185,6 +185,18 @@ namespace CommandCenter.Advanced
         }
 
         /// <summary>
+        /// The smart-mode lines a full save left in a fan file, from the first "SYS Smart Mode" on;
+        /// empty when the file or the lines are missing.
+        /// </summary>
+        private static string ReadFanSmartLines(string sPath)
+        {
+            if (!File.Exists(sPath)) return "";
+            string sOld = File.ReadAllText(sPath, System.Text.Encoding.Default);
+            int iSmart = sOld.IndexOf("SYS Smart Mode");
+            return iSmart >= 0 ? sOld.Substring(iSmart) : "";
+        }
+
+        /// <summary>
         /// Save Fan1ManuleValue
         /// </summary>
         private void SaveFan1ManuleValue()
@@ -192,12 +204,16 @@ namespace CommandCenter.Advanced
             try
             {
                 // OpenWrite opens or creates the file and works on the hidden file without
-                // deleting it. It writes from the start and does not truncate, so bytes past the
-                // end of what is written here keep their old content.
+                // deleting it. The smart-mode lines of an earlier full save are written back
+                // after the two entries, and the file ends there.
+                string sRest = ReadFanSmartLines(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\SysFan1Value.fan");
                 FileStream fs = File.OpenWrite(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\SysFan1Value.fan");
                 StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.Default);
                 sw.WriteLine(string.Format("SYS Mode = {0}\n", bsmart1page ? 1 : 0));
                 sw.WriteLine(string.Format("SYS Manual Mode = {0}\n", Fan1SpeedValue));
+                sw.Write(sRest);
+                sw.Flush();
+                fs.SetLength(fs.Position);
                 sw.Close();
                 fs.Close();
             }
@@ -216,12 +232,16 @@ namespace CommandCenter.Advanced
         {
             try
             {
-                // As with fan 1, OpenWrite overwrites from the start without truncating, and only
-                // Mode and Manual Mode are written.
+                // As with fan 1, only Mode and Manual Mode are rewritten, and the smart-mode lines
+                // follow them.
+                string sRest = ReadFanSmartLines(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\SysFan2Value.fan");
                 FileStream fs = File.OpenWrite(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\SysFan2Value.fan");
                 StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.Default);
                 sw.WriteLine(string.Format("SYS Mode = {0}\n", bsmart2page ? 1 : 0));
                 sw.WriteLine(string.Format("SYS Manual Mode = {0}\n", Fan2SpeedValue));
+                sw.Write(sRest);
+                sw.Flush();
+                fs.SetLength(fs.Position);
                 sw.Close();
                 fs.Close();
             }
@@ -240,12 +260,15 @@ namespace CommandCenter.Advanced
         {
             try
             {
-                // OpenWrite overwrites from the start without truncating; bytes beyond the two
-                // entries keep their old content.
+                // The smart-mode lines after the two entries are kept, as for fan 1.
+                string sRest = ReadFanSmartLines(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\SysFan3Value.fan");
                 FileStream fs = File.OpenWrite(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\SysFan3Value.fan");
                 StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.Default);
                 sw.WriteLine(string.Format("SYS Mode = {0}\n", bsmart3page ? 1 : 0));
                 sw.WriteLine(string.Format("SYS Manual Mode = {0}\n", Fan3SpeedValue));
+                sw.Write(sRest);
+                sw.Flush();
+                fs.SetLength(fs.Position);
                 sw.Close();
                 fs.Close();
             }
@@ -264,12 +287,16 @@ namespace CommandCenter.Advanced
         {
             try
             {
-                // Unlike SaveFan4Value, this neither deletes nor truncates; it overwrites only the
-                // leading bytes of the existing file.
+                // Unlike SaveFan4Value, this does not delete the file; it rewrites the two entries
+                // and keeps the smart-mode lines after them.
+                string sRest = ReadFanSmartLines(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\SysFan4Value.fan");
                 FileStream fs = File.OpenWrite(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\SysFan4Value.fan");
                 StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.Default);
                 sw.WriteLine(string.Format("SYS Mode = {0}\n", bsmart4page ? 1 : 0));
                 sw.WriteLine(string.Format("SYS Manual Mode = {0}\n", Fan4SpeedValue));
+                sw.Write(sRest);
+                sw.Flush();
+                fs.SetLength(fs.Position);
                 sw.Close();
                 fs.Close();
             }
@@ -288,10 +315,14 @@ namespace CommandCenter.Advanced
         {
             try
             {
+                string sRest = ReadFanSmartLines(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\SysFan5Value.fan");
                 FileStream fs = File.OpenWrite(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\SysFan5Value.fan");
                 StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.Default);
                 sw.WriteLine(string.Format("SYS Mode = {0}\n", bsmart5page ? 1 : 0));
                 sw.WriteLine(string.Format("SYS Manual Mode = {0}\n", Fan5SpeedValue));
+                sw.Write(sRest);
+                sw.Flush();
+                fs.SetLength(fs.Position);
                 sw.Close();
                 fs.Close();
             }
@@ -310,10 +341,14 @@ namespace CommandCenter.Advanced
         {
             try
             {
+                string sRest = ReadFanSmartLines(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\SysFan6Value.fan");
                 FileStream fs = File.OpenWrite(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\SysFan6Value.fan");
                 StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.Default);
                 sw.WriteLine(string.Format("SYS Mode = {0}\n", bsmart6page ? 1 : 0));
                 sw.WriteLine(string.Format("SYS Manual Mode = {0}\n", Fan6SpeedValue));
+                sw.Write(sRest);
+                sw.Flush();
+                fs.SetLength(fs.Position);
                 sw.Close();
                 fs.Close();
             }
@@ -332,10 +367,14 @@ namespace CommandCenter.Advanced
         {
             try
             {
+                string sRest = ReadFanSmartLines(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\SysFan7Value.fan");
                 FileStream fs = File.OpenWrite(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\SysFan7Value.fan");
                 StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.Default);
                 sw.WriteLine(string.Format("SYS Mode = {0}\n", bsmart7page ? 1 : 0));
                 sw.WriteLine(string.Format("SYS Manual Mode = {0}\n", Fan7SpeedValue));
+                sw.Write(sRest);
+                sw.Flush();
+                fs.SetLength(fs.Position);
                 sw.Close();
                 fs.Close();
             }
@@ -354,10 +393,14 @@ namespace CommandCenter.Advanced
         {
             try
             {
+                string sRest = ReadFanSmartLines(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\SysFan8Value.fan");
                 FileStream fs = File.OpenWrite(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\SysFan8Value.fan");
                 StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.Default);
                 sw.WriteLine(string.Format("SYS Mode = {0}\n", bsmart8page ? 1 : 0));
                 sw.WriteLine(string.Format("SYS Manual Mode = {0}\n", Fan8SpeedValue));
+                sw.Write(sRest);
+                sw.Flush();
+                fs.SetLength(fs.Position);
                 sw.Close();
                 fs.Close();
             }
