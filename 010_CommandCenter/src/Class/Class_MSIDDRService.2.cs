@@ -1227,8 +1227,9 @@ namespace CommandCenter.Class
         /// <summary>
         /// Fills DefaultValue from GetDefaultValue\&lt;Channel&gt;, with Channel written in
         /// decimal. Unlike the other requests, it neither takes nor checks LockRead.Class_DDR. It
-        /// polls every 100 ms and returns only once the key exists and the list holds more than one
-        /// entry. The list is appended to, not cleared, so entries already in it count toward that
+        /// polls every 100 ms and returns once the key exists and the list holds more than one
+        /// entry, or once the service was asked and the key still did not appear. The list is
+        /// appended to, not cleared, so entries already in it count toward that
         /// test.
         /// </summary>
         public void GetDefaultValue(ref List<string> DefaultValue, int Channel)
@@ -1238,6 +1239,7 @@ namespace CommandCenter.Class
             //Call To MSIDDR Service
             ServiceClient sc = new ServiceClient("MSIDDR_CC");
             int j = 0;
+            bool bRequested = false;
             do
             {
                 pRegKey = Registry.LocalMachine.OpenSubKey(String.Format("{0:s}\\{1}", GetDefaultValue_key, Channel));
@@ -1271,12 +1273,13 @@ namespace CommandCenter.Class
                 }
                 else
                 {
-                    // While the key is absent, WM_STOP_MSG is sent whenever j reaches 11. The
-                    // first send comes after 11 waits, about 1.1 s. Because j restarts at 0 and is
-                    // then incremented, later sends also come every 11 polls, again about 1.1 s
-                    // apart.
+                    // While the key is absent, WM_STOP_MSG is sent once j reaches 11, after about
+                    // 1.1 s. If the key is still absent another 11 polls later, the loop gives up.
                     if (j > 10)
                     {
+                        if (bRequested)
+                            break;
+                        bRequested = true;
                         sc.Execute(ServiceCommand.WM_STOP_MSG);
                         j = 0;
                     }
