@@ -32,6 +32,7 @@ namespace CommandCenter.Class
         string PELRAVELMem_key = "";
         string PELRAVELMsr_key = "";
         string PELRAVELIo_key = "";
+        static int nCheckStarted = 0;
         /// <summary>
         /// Opens the same files and registry keys as the full constructor but announces no board:
         /// the SMBus and chip choices already in PELRAVELComm.cfg stay as they are.
@@ -48,8 +49,12 @@ namespace CommandCenter.Class
             PELRAVELMsr_key = PELRAVELComm_key + "\\MSR";
             PELRAVELIo_key = PELRAVELComm_key + "\\IOByte";
             LockRead.Class_Comm = false;
-            Thread ChcekLockThread = new Thread(new ThreadStart(CheckLock));
-            ChcekLockThread.Start();
+            if (Interlocked.CompareExchange(ref nCheckStarted, 1, 0) == 0)
+            {
+                Thread ChcekLockThread = new Thread(new ThreadStart(CheckLock));
+                ChcekLockThread.IsBackground = true;
+                ChcekLockThread.Start();
+            }
         }
 
         public Class_PELRAVELCommService(string WhichSMBus, string NBChip, int F71889, int F75388, int NCT6779D, int NCT7802Y, int NCT6683D, int HW_MONITOR2, int HW_MONITOR3, int DDRNum)
@@ -102,8 +107,12 @@ namespace CommandCenter.Class
             // The lock is reset here so calls do not wait forever on a flag left set earlier;
             // CheckLock also clears it if it stays set.
             LockRead.Class_Comm = false;
-            Thread ChcekLockThread = new Thread(new ThreadStart(CheckLock));
-            ChcekLockThread.Start();
+            if (Interlocked.CompareExchange(ref nCheckStarted, 1, 0) == 0)
+            {
+                Thread ChcekLockThread = new Thread(new ThreadStart(CheckLock));
+                ChcekLockThread.IsBackground = true;
+                ChcekLockThread.Start();
+            }
         }
 
         ~Class_PELRAVELCommService()
