@@ -228,18 +228,19 @@ namespace CommandCenter
                                       File.Copy(@"C:\PELRAVEL\Command Center\GPU.mw", newfile, true);
                                     }
 
-                                    // The only way out of this loop is Get_sessionStatus()
-                                    // returning "4". It polls with no delay on the calling thread,
-                                    // so this method does not return until that happens, and the
-                                    // completion message is shown once.
-                                    while (true)
+                                    // Get_sessionStatus() is polled once a second on the UI thread
+                                    // until it returns "4"; the completion message is then shown once.
+                                    System.Windows.Threading.DispatcherTimer syncTimer = new System.Windows.Threading.DispatcherTimer();
+                                    syncTimer.Interval = TimeSpan.FromSeconds(1);
+                                    syncTimer.Tick += delegate
                                     {
                                         if (Get_sessionStatus() == "4")
                                         {
+                                            syncTimer.Stop();
                                             System.Windows.MessageBox.Show("Synchronuzation is done.", "PELRAVEL Command Center");
-                                            break;
                                         }
-                                    }
+                                    };
+                                    syncTimer.Start();
                                 }
                             }
                         }
