@@ -854,17 +854,20 @@ namespace CommandCenter.Advanced
                                                 string save_filepath = filepath + "\\" + saveWIN.ReturnFileName() + ".sfmm";
                                                 System.IO.File.Copy("C:\\PELRAVEL\\Command Center\\SysMM.fan", save_filepath, true);
                                             }
-                                            // Blocks the UI thread, polling the session status
-                                            // until it reports "4". No timeout is applied.
-                                            while (true)
+                                            // Polls the session status once a second on the UI
+                                            // thread until it reports "4".
+                                            System.Windows.Threading.DispatcherTimer syncTimer = new System.Windows.Threading.DispatcherTimer();
+                                            syncTimer.Interval = TimeSpan.FromSeconds(1);
+                                            syncTimer.Tick += delegate
                                             {
                                                 String result_status = Get_sessionStatus();
                                                 if (result_status == "4")
                                                 {
+                                                    syncTimer.Stop();
                                                     System.Windows.MessageBox.Show("Synchronuzation is done.", "PELRAVEL Command Center");
-                                                    break;
                                                 }
-                                            }
+                                            };
+                                            syncTimer.Start();
                                         }
                                     }
                                 }
