@@ -213,6 +213,8 @@ namespace CommandCenter
                                         // The chosen cloud file is copied over a fixed local
                                         // working file, overwriting it, and that copy is what gets
                                         // parsed. Each page has its own working file name.
+                                        if (File.Exists(@"C:\PELRAVEL\Command Center\CPU1.mw"))
+                                            File.SetAttributes(@"C:\PELRAVEL\Command Center\CPU1.mw", FileAttributes.Normal);
                                         File.Copy(m_window.RetrunSelectFile(), @"C:\PELRAVEL\Command Center\CPU1.mw", true);
                                         // FileMode.Open needs the file to exist, and the copy just
                                         // above guarantees it.
@@ -229,6 +231,8 @@ namespace CommandCenter
                                     m_window.ShowDialog();
                                     if (m_window.ReturnValue())
                                     {
+                                        if (File.Exists(@"C:\PELRAVEL\Command Center\CPU2.mw"))
+                                            File.SetAttributes(@"C:\PELRAVEL\Command Center\CPU2.mw", FileAttributes.Normal);
                                         File.Copy(m_window.RetrunSelectFile(), @"C:\PELRAVEL\Command Center\CPU2.mw", true);
                                         FileStream m_Stream = File.Open(@"C:\PELRAVEL\Command Center\CPU2.mw", FileMode.Open);
                                         LoadCPU2(m_Stream);
@@ -243,6 +247,8 @@ namespace CommandCenter
                                     m_window.ShowDialog();
                                     if (m_window.ReturnValue())
                                     {
+                                        if (File.Exists(@"C:\PELRAVEL\Command Center\CPU3.mw"))
+                                            File.SetAttributes(@"C:\PELRAVEL\Command Center\CPU3.mw", FileAttributes.Normal);
                                         File.Copy(m_window.RetrunSelectFile(), @"C:\PELRAVEL\Command Center\CPU3.mw", true);
                                         FileStream m_Stream = File.Open(@"C:\PELRAVEL\Command Center\CPU3.mw", FileMode.Open);
                                         LoadCPU3(m_Stream);
@@ -257,6 +263,8 @@ namespace CommandCenter
                                     m_window.ShowDialog();
                                     if (m_window.ReturnValue())
                                     {
+                                        if (File.Exists(@"C:\PELRAVEL\Command Center\DRAM.mw"))
+                                            File.SetAttributes(@"C:\PELRAVEL\Command Center\DRAM.mw", FileAttributes.Normal);
                                         File.Copy(m_window.RetrunSelectFile(), @"C:\PELRAVEL\Command Center\DRAM.mw", true);
                                         FileStream m_Stream = File.Open(@"C:\PELRAVEL\Command Center\DRAM.mw", FileMode.Open);
                                         LoadDRAM(m_Stream);
@@ -271,6 +279,8 @@ namespace CommandCenter
                                     m_window.ShowDialog();
                                     if (m_window.ReturnValue())
                                     {
+                                        if (File.Exists(@"C:\PELRAVEL\Command Center\GPU.mw"))
+                                            File.SetAttributes(@"C:\PELRAVEL\Command Center\GPU.mw", FileAttributes.Normal);
                                         File.Copy(m_window.RetrunSelectFile(), @"C:\PELRAVEL\Command Center\GPU.mw", true);
                                         FileStream m_Stream = File.Open(@"C:\PELRAVEL\Command Center\GPU.mw", FileMode.Open);
                                         LoadGPU(m_Stream);
