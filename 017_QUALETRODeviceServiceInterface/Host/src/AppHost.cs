@@ -34,7 +34,7 @@ namespace QUALETRO.Device.WebServiceHost
                 allowOriginWhitelist: (ICollection<string>)null,
                 allowedMethods: "GET, POST, PUT, DELETE, PATCH, OPTIONS, HEAD",
                 allowedHeaders: "Content-Type, Allow, Authorization",
-                allowCredentials: true));
+                allowCredentials: false));
 
             // Echo the request's origin back as the allowed origin
             PreRequestFilters.Add((httpReq, httpRes) =>
