@@ -64,7 +64,7 @@ namespace QUALETRO.Device
                 allowOriginWhitelist: null,
                 allowedMethods: "GET, POST, PUT, DELETE, PATCH, OPTIONS, HEAD",
                 allowedHeaders: "Content-Type, Allow, Authorization",
-                allowCredentials: true,
+                allowCredentials: false,
                 maxAge: 600
             ));
 
