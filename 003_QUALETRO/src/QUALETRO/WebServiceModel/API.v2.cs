@@ -666,6 +666,7 @@ namespace QUALETRO.WebServiceModel
         {
             Name = String.Empty;
         }
+        public string UserName { get; set; }
         public string Name { get; set; }
         public string Password { get; set; }
         public bool IsAdmin { get; set; }
