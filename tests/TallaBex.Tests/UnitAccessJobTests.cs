@@ -89,5 +89,15 @@ namespace TallaBex.Tests
             Assert.True(granted.IsAdmin);
             Assert.Equal(401, error.StatusCode);
         }
+
+        [Fact]
+        public async Task ACallItsCallerCancelsEndsCancelledNotEmpty()
+        {
+            UnitSnapshot snapshot = unit.WaitForUnit(u => u.IsPresent, Timeout);
+            var admin = new Credentials { UserName = LocalUnit.DefaultAdmin, Password = LocalUnit.DefaultPassword };
+
+            await Assert.ThrowsAnyAsync<OperationCanceledException>(() => UnitAccess.Instance.SV2Controller.GetUsersAsync(
+                snapshot.Uuid, snapshot.Uri, admin, new CancellationToken(true)));
+        }
     }
 }
