@@ -88,6 +88,15 @@ namespace DeviceApi.Tests
         }
 
         [Fact]
+        public void ModuleStatisticsOfEveryModule()
+        {
+            unit.WaitForStatistics();
+            var (status, body) = unit.Send(HttpMethod.Get, "/api/v2/moduleStatistics");
+            Assert.Equal(HttpStatusCode.OK, status);
+            Assert.NotEmpty(body.ArrayObjects("ModuleStatistics"));
+        }
+
+        [Fact]
         public void BoardInformation()
         {
             Assert.Equal("STANDIN0001", unit.Get("/api/boardInformation/serial").Get("SerialNumber"));
