@@ -1703,9 +1703,11 @@ namespace CommandCenter.MB.C232
                     {
                         int m = 0;
                         // Reads the regulator first so the ramp starts from the live setting, not
-                        // a cached one. If the live code is not in Vol6ToSMBVal, m is -1; the
-                        // upward ramp then begins at index 4, or at pos if that is smaller.
+                        // a cached one. If the live code is not in Vol6ToSMBVal, m is -1, and pos
+                        // is then written directly.
                         getVol((int)SYSTEMINFOR.VOL6, ref m, true);
+                        if (m < 0)
+                            m = pos;
 
                         // Moves the DRAM regulator toward the target at most five table entries
                         // per write, writing each intermediate code. Vol6 steps are 1000 apart, so
