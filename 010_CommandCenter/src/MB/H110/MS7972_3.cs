@@ -1335,14 +1335,16 @@ namespace CommandCenter.MB.H110
                     {
                         int nCurrentVal = 0;
                         getVol((int)SYSTEMINFOR.Vol6, ref nCurrentVal, true);
+                        if (nCurrentVal < 0)
+                            nCurrentVal = pos;
                         if (pos >= nCurrentVal)
                         {
                             while (true)
                             {
                                 // The DRAM voltage moves at most 5 table positions per write until
                                 // it reaches pos. Example: from 10 to 22 it writes 15, 20, then
-                                // 22. A failed read leaves nCurrentVal at -1, so the first write
-                                // goes to position 4, or to pos if that is lower.
+                                // 22. A failed read leaves nCurrentVal at -1, and pos is then
+                                // written directly.
                                 nCurrentVal = pos > nCurrentVal + 5 ? nCurrentVal + 5 : pos;
                                 Class_MSISMBService.ByteWrite((int)MS7972_3.DEVICE_SLAVE_ADDRESS.VOL6_SLV, (int)MS7972_3.DEVICE_SLAVE_ADDRESS.VOL6_PORT, vt.Vol6ToSMBVal[nCurrentVal] == 0x80 ? 0x00 : vt.Vol6ToSMBVal[nCurrentVal]);
                                 if (pos == nCurrentVal)
