@@ -1721,8 +1721,10 @@ namespace CommandCenter.MB.H110
                         // (135000) to index 20 (155000) it writes indices 5, 10, 15 and 20.
                         int nCurrVolIndex = 0, nSliderVolIndex = 0;
                         // The current index is read from the chip. If the byte is not in
-                        // Vol6ToSMBVal the index is -1 and the ramp starts from there.
+                        // Vol6ToSMBVal the index is -1 and pos is then written directly.
                         getVol((int)VOLTAGE_TYPE.VOL_DRAM, ref nCurrVolIndex, true);
+                        if (nCurrVolIndex < 0)
+                            nCurrVolIndex = pos;
                         nSliderVolIndex = pos;
 
                         if (nSliderVolIndex >= nCurrVolIndex)
