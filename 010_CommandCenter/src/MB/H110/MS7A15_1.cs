@@ -1562,6 +1562,8 @@ namespace CommandCenter.MB.H110
                         // from where the register actually is.
                         int nVolPos = 0;
                         getVol((int)Mainboard.SYSTEMINFOR.SINFOR_VOL6, ref nVolPos, true);
+                        if (nVolPos < 0)
+                            nVolPos = pos;
 
                         // Moves toward the target at most five table positions per bus write. The
                         // table step is 1000 (10 mV), so each write changes the voltage by at most
