@@ -1484,8 +1484,10 @@ namespace CommandCenter.MB.H110
                         // the position read back from the chip.
                         int vCur = 0;
                         getVol((int)SYSTEMINFOR.Voltage_6, ref vCur, true);
-                        // If the current code is not in the table, vCur is -1, and an upward ramp
-                        // starts at position 4.
+                        if (vCur < 0)
+                            vCur = pos;
+                        // If the current code is not in the table, vCur is -1, and pos is then
+                        // written directly.
                         if (pos >= vCur)
                         {
                             while (true)
