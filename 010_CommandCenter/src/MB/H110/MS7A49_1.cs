@@ -1666,6 +1666,8 @@ namespace CommandCenter.MB.H110
                         // reaches pos.
                         int n = 0;
                         getVol(11, ref n, true);
+                        if (n < 0)
+                            n = pos;
 
                         if (pos >= n)
                         {
