@@ -1507,6 +1507,8 @@ namespace CommandCenter.MB.H110
                         // come before any write.
                         int start = 0;
                         getVol((int)SYSTEMINFOR.DRAM_VOLTAGE_OC_MENU, ref start, true);
+                        if (start < 0)
+                            start = pos;
                         // Moves toward pos at most five table entries per write and writes every
                         // intermediate step. From index 60 to 72 it writes 65, 70, 72; from 60 to
                         // 48 it writes 55, 50, 48. Vol6 entries are 1000 apart, so one step
