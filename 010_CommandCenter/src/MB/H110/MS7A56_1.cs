@@ -1629,9 +1629,11 @@ namespace CommandCenter.MB.H110
                     {
                         int i = 0;
                         // This is the current DRAM position, and the writes below walk from here
-                        // to pos. If the reading is not in the table, i is -1 and the upward walk
-                        // first writes index 4, or pos if that is smaller.
+                        // to pos. If the reading is not in the table, i is -1 and pos is then
+                        // written directly.
                         getVol((int)SYSTEMINFOR.Vol6D, ref i, true);
+                        if (i < 0)
+                            i = pos;
 
                         // pos equal to i takes this branch and makes a single write of pos.
                         if (pos >= i)
