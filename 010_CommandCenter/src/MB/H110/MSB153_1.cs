@@ -1595,9 +1595,11 @@ namespace CommandCenter.MB.H110
                         // entries (5000 units, or 0.05 after getVol's scaling) instead of one
                         // write. Example: going from 0 to 12 writes positions 5, 10, then 12.
                         int CurrentPos = 0;
-                        // If the current code is not in the table, CurrentPos becomes -1. The
-                        // first write is then position 4, or pos if pos is lower.
+                        // If the current code is not in the table, CurrentPos becomes -1, and pos
+                        // is then written directly.
                         getVol(Vol, ref CurrentPos, true);
+                        if (CurrentPos < 0)
+                            CurrentPos = pos;
 
                         if (pos >= CurrentPos)
                         {
