@@ -1447,6 +1447,8 @@ namespace CommandCenter.MB.H310
 						// entries per write. Example: going from 10 to 22 writes 15, 20, then 22;
 						// going down from 22 to 10 writes 17, 12, then 10.
 						getVol((int)SYSTEMINFOR.VOL6, ref n, true);
+						if (n < 0)
+							n = pos;
 						if (pos >= n)
 						{
 							while (true)
