@@ -1816,6 +1816,8 @@ namespace CommandCenter.MB.H310
                         // starts at the code the regulator reports.
                         int posDRAM = 0;
                         getVol(11, ref posDRAM, true);
+                        if (posDRAM < 0)
+                            posDRAM = pos;
                         // The DRAM code moves to the target at most five table positions per write
                         // instead of jumping there. Each Vol6 step is 1000, so one write changes
                         // the setting by at most 5000. Going from 60 to 72 writes 65, 70 and 72;
