@@ -1767,11 +1767,13 @@ namespace CommandCenter.MB.H310
                         // current position is read back first, and each pass writes at most five
                         // steps toward the target. For example, from position 10 to position 22
                         // the writes are 15, 20 and then 22. If the current register code is not
-                        // in vt.Vol6ToSMBVal, checkPosVal comes back as -1. Upward ramps then
-                        // start at index 4, or at pos itself if pos is 4 or less.
+                        // in vt.Vol6ToSMBVal, checkPosVal comes back as -1, and pos is then
+                        // written directly.
                         int checkPosVal = 0;
 
                         getVol((int)Mainboard.Voltage_Turning.Voltage_Turning_FIVR_VCCIO, ref checkPosVal, true);
+                        if (checkPosVal < 0)
+                            checkPosVal = pos;
                         if (pos >= checkPosVal)
                         {
                             while (true)
