@@ -2047,9 +2047,10 @@ namespace CommandCenter.MB.H310
                         // 20 and 23. From 23 to 10 it writes 18, 13 and 10.
                         int CPUVol = 0;
                         getVol((int)SYSTEMINFOR.SMBUS_PCIEPLL3VOLTAGE, ref  CPUVol, true);
-                        // If the present register value is not in the table, CPUVol is -1 and this
-                        // branch is taken, so the first write goes to position 4, or to pos if
-                        // that is smaller.
+                        if (CPUVol < 0)
+                            CPUVol = pos;
+                        // If the present register value is not in the table, CPUVol is -1, and pos
+                        // is then written directly.
                         if (pos >= CPUVol)
                         {
                             do
