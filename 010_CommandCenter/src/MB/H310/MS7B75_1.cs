@@ -1710,6 +1710,8 @@ namespace CommandCenter.MB.H310
                         // five table positions per write. A target equal to the current position
                         // gives one write.
                         int index = 0; getVol(11, ref index, true);
+                        if (index < 0)
+                            index = pos;
                         if (pos >= index)
                         {
                             for (int i = index; ; )
