@@ -1996,6 +1996,8 @@ namespace CommandCenter.MB.H310
                             // This is the current DRAM voltage position, and the ramp below starts
                             // from it.
                             getVol((int)SYSTEMINFOR.DRAMVol, ref data, true);
+                            if (data < 0)
+                                data = pos;
                             int dataIndex = data;
                             if (pos >= dataIndex)
                             {
