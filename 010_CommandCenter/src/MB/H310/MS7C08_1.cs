@@ -1598,13 +1598,14 @@ namespace CommandCenter.MB.H310
                         // the target equals the current position, that position is written once.
                         int p = 0;
                         getVol(11, ref p, true);
+                        if (p < 0)
+                            p = pos;
                         if (pos >= p)
                         {
                             do
                             {
-                                // When the chip's byte is not in the table, p starts at -1. The
-                                // first write then lands on position 4, or on pos when pos is 4 or
-                                // lower.
+                                // When the chip's byte is not in the table, p is -1, and pos is
+                                // then written directly.
                                 p = (pos > p + 5) ? p + 5 : pos;
                                 Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL6_PORT, (vt.Vol6ToSMBVal[p] == 0x80) ? 0 : vt.Vol6ToSMBVal[p]);
                             } while (pos != p);
