@@ -1919,14 +1919,15 @@ namespace CommandCenter.MB.H310
                         // through getVol(11).
                         int num = 0;
                         this.getVol(11, ref num, true);
+                        if (num < 0)
+                            num = pos;
                         if (!(pos < num))
                         {
                             // This moves the DRAM voltage toward pos by at most five list entries
                             // per SMBus write. Vol6 entries are 1000 apart, so each write moves at
                             // most 5000. For example, going from index 20 to 32 writes 25, then
-                            // 30, then 32. If the current reading matched no entry, num starts at
-                            // -1, and the first write goes to index 4, or straight to pos if pos
-                            // is lower.
+                            // 30, then 32. If the current reading matched no entry, num is -1,
+                            // and pos is then written directly.
                             do
                             {
                                 // The next index is capped at five entries past the current one,
