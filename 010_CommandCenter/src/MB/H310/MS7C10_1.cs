@@ -1858,9 +1858,10 @@ namespace CommandCenter.MB.H310
                         int nTempIndex = 0;
                         // The starting index comes from a fresh hardware read (bHWAction true),
                         // because the stepping walks from it. If the reading is not in
-                        // vt.Vol6ToSMBVal the index is -1, and the first write lands at index 4 or
-                        // at pos, whichever is lower.
+                        // vt.Vol6ToSMBVal the index is -1, and pos is then written directly.
                         getVol((int)SYSTEMINFOR.CPU_GT, ref nTempIndex, true);
+                        if (nTempIndex < 0)
+                            nTempIndex = pos;
                         // Moves the output toward the target by at most five table steps per
                         // write. With vt.Vol6 stepping by 1000, one write never changes CPU_GT by
                         // more than 5000. Example: current index 60 and target 72 give writes at
