@@ -1966,9 +1966,10 @@ namespace CommandCenter.MB.H310
                     {
                         int cur_pos = 0;
                         // Re-reads the hardware to find the starting index. A read with no table
-                        // match gives -1, and stepping upward then starts from there, so the first
-                        // write lands at index 4 or at pos if that is nearer.
+                        // match gives -1, and pos is then written directly.
                         this.getVol(0x0B, ref cur_pos, true);
+                        if (cur_pos < 0)
+                            cur_pos = pos;
                         // Moves the VCC3.3 output at most 5 table entries per write and writes
                         // every intermediate step, in either direction. Example: from index 60 to
                         // 72 it writes 65, 70 and 72; from 72 to 60 it writes 67, 62 and 60. When
