@@ -2008,6 +2008,8 @@ namespace CommandCenter.MB.H310
                         // ramp starts from what the register holds now.
                         int curPos = 0;
                         getVol((int)CommandCenter.MB.Mainboard.SYSTEMINFOR.VDDQ_TX_V, ref curPos, true);
+                        if (curPos < 0)
+                            curPos = pos;
                         if (pos >= curPos)
                         {
                             while (true)
@@ -2015,8 +2017,8 @@ namespace CommandCenter.MB.H310
                                 // Moves the rail at most 5 table entries per write until it
                                 // reaches the target. On Vol6 that is 5000 units, or 0.05 V, per
                                 // step. Example: from index 10 to 22 it writes 15, 20 and then 22.
-                                // If the current code was not found, curPos starts at -1 and the
-                                // first write goes to index 4 or to pos, whichever is lower.
+                                // If the current code was not found, curPos is -1 and pos is
+                                // written directly.
                                 curPos = (pos > (curPos + 5)) ? curPos + 5 : pos;
                                 Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL6_PORT, (vt.Vol6ToSMBVal[curPos] == 128) ? 0 : vt.Vol6ToSMBVal[curPos]);
                                 if (pos == curPos)
