@@ -1649,6 +1649,8 @@ namespace CommandCenter.MB.H310
                         // 17, 12, then 10.
                         int iDram = 0;
                         getVol(11, ref iDram, true);
+                        if (iDram < 0)
+                            iDram = pos;
 
                         if (pos >= iDram)
                             while (true)
