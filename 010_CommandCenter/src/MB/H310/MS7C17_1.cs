@@ -1690,14 +1690,16 @@ namespace CommandCenter.MB.H310
                     {
                         int index1 = 0;
                         getVol(11, ref index1, true);
+                        if (index1 < 0)
+                            index1 = pos;
                         if (pos >= index1)
                         {
                             while (true)
                             {
                                 // DRAM moves at most five table indexes (5000) per write, and each
                                 // intermediate step is written. Going from index 60 to 72 writes
-                                // 65, 70 and 72. If the current step is not found, index1 starts
-                                // at -1 and the first write is index 4 or pos, whichever is lower.
+                                // 65, 70 and 72. If the current step is not found, index1 is -1
+                                // and pos is written directly.
                                 index1 = pos > index1 + 5 ? index1 + 5 : pos;
                                 Class_MSISMBService.ByteWrite(0x26, 1, vt.Vol6ToSMBVal[index1] == 0x80 ? 0 : vt.Vol6ToSMBVal[index1]);
                                 if (pos == index1)
