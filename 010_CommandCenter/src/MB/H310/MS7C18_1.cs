@@ -2013,6 +2013,8 @@ namespace CommandCenter.MB.H310
                         // steps from where the register is now.
                         int iCPUCompareVal = 0;
                         getVol(11, ref iCPUCompareVal, true);
+                        if (iCPUCompareVal < 0)
+                            iCPUCompareVal = pos;
 
 
                         // Moves at most 5 table entries per write, which is 5000 units or 0.05 V,
@@ -2020,8 +2022,7 @@ namespace CommandCenter.MB.H310
                         // voltage order, so crossing the point where codes jump from 129 to 0
                         // still goes in 0.05 V steps. Example: going from 60 to 72 writes 65, 70
                         // and 72; going from 72 to 60 writes 67, 62 and 60. If the current value
-                        // is not in the table, the index is -1 and the first write lands on 4, or
-                        // on pos if that is lower.
+                        // is not in the table, the index is -1 and pos is written directly.
                         if (pos >= iCPUCompareVal)
                         {
                             // step up 5 entries at a time until the target is reached.
