@@ -1716,6 +1716,8 @@ namespace CommandCenter.MB.Z370 {
                         // The current index is read back from hardware so the change can be
                         // stepped from where the register actually is.
                         getVol((int)SYSTEMINFOR.PLLSFR, ref iVol6, true);
+                        if (iVol6 < 0)
+                            iVol6 = pos;
 
 
                         int valuetemp = iVol6;
