@@ -1526,15 +1526,16 @@ namespace CommandCenter.MB.Z370
                         // The ramp starts from the index the board reports now, so VOL6 is read
                         // back from hardware before anything is written.
                         getVol((int)VolType.VOL6, ref nvol, true);
+                        if (nvol < 0)
+                            nvol = pos;
 
                         //commit parameter which range i belongs [-5,5]
                         if (pos >= nvol)
                         {
                             // Example of the ramp: going from index 10 to 27 writes indices 15,
                             // 20, 25 and then 27; a move of 5 or fewer writes pos at once. If the
-                            // current code is not in Vol6ToSMBVal, nvol is -1. This branch is then
-                            // taken, and the first write lands on index 4, or on pos if pos is
-                            // lower.
+                            // current code is not in Vol6ToSMBVal, nvol is -1, and pos is then
+                            // written directly.
                             while (true)
                             {
                                 nvol = (pos > nvol + 5) ? (nvol += 5) : pos;
