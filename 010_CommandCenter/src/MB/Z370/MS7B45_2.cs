@@ -1581,12 +1581,13 @@ namespace CommandCenter.MB.Z370
                         // Reads the live DRAM step so that the ramp starts from the real current
                         // position rather than a cached one.
                         getVol((int)ORGAN_VOLTAGE._VOL6, ref pos1, true);
+                        if (pos1 < 0)
+                            pos1 = pos;
                         // Each register write moves at most 5 table steps, which is 5000 table
                         // units (0.05 once divided by 100000). Example: from index 60 to 72 the
                         // writes are 65, 70 and 72. Because this is a do-while, one write still
                         // happens when the target is already the current step. If the current code
-                        // is not in the table, pos1 is -1 and the first write lands at index 4 or
-                        // below.
+                        // is not in the table, pos1 is -1 and pos is written directly.
                         if (pos >= pos1)
                         {
                             do
