@@ -1884,8 +1884,10 @@ namespace CommandCenter.MB.Z370
                         // code gap, so each write changes the value by at most 5000 (0.05).
                         // Example: current index 10 and target 22 write indices 15, 20, 22.
                         getVol((int)SYSTEMINFOR.PCH_VOLTAGE, ref d, true);
-                        // If the current code is not in the table, d is -1, so the first write
-                        // goes to index 4, or to pos if that is nearer.
+                        if (d < 0)
+                            d = pos;
+                        // If the current code is not in the table, d is -1, and pos is then
+                        // written directly.
                         if (pos >= d)
                         {
                             while (true)
