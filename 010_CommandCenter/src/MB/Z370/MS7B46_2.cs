@@ -1308,12 +1308,14 @@ namespace CommandCenter.MB.Z370
                         // 72 (132000) writes indexes 65, 70 and then 72.
                         int dif = 0;
                         getVol((int)MOTHERBOARD_VOLTAGE.VOL_ST, ref dif, true); // calc based on current voltage
+                        if (dif < 0)
+                            dif = pos;
                         if (pos >= dif)
                         {
                             while (true)
                             {
                                 // If the byte read back is not in the table, dif comes back as -1
-                                // and the climb starts at index 4, or at pos if pos is lower.
+                                // and pos is then written directly.
                                 dif = pos > (dif + 5) ? (dif + 5) : pos;
                                 Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL6_PORT, vt.Vol6ToSMBVal[dif] == 128 ? (int)0 : vt.Vol6ToSMBVal[dif]);
                                 if (pos == dif) break;
