@@ -1859,9 +1859,10 @@ namespace CommandCenter.MB.Z370
                         int stepCount = 5;
 
                         // currentIndex becomes -1 when the register holds a code that is not in
-                        // Vol6ToSMBVal. An upward ramp then begins at index 4, or at the target if
-                        // that is nearer.
+                        // Vol6ToSMBVal. The target is then written directly.
                         getVol(CLASS_CMD.getVol6, ref currentIndex, true);
+                        if (currentIndex < 0)
+                            currentIndex = pos;
 
                         if (targetIndex >= currentIndex)
                         {
