@@ -1653,10 +1653,12 @@ namespace CommandCenter.MB.Z370
                         // write, writing every intermediate code with no pause between writes.
                         // Example: from position 10 to 22 it writes positions 15, 20 and 22. The
                         // start is the position read back from hardware. If that code is not in
-                        // the table, mi is -1 and an upward ramp begins at position 4. The loop
+                        // the table, mi is -1 and pos is then written directly. The loop
                         // ends only when mi equals pos, so pos must be a valid index.
                         int mi = 0;
                         getVol(11, ref mi, true);
+                        if (mi < 0)
+                            mi = pos;
 
                         // Equal positions take this branch and write pos once.
                         if (pos >= mi)
