@@ -1888,6 +1888,8 @@ namespace CommandCenter.MB.Z370
 
                         // j starts as the table index that the DRAM regulator reports now.
                         getVol((int)SYSTEMINFOR.POS_DRAM, ref j, true);
+                        if (j < 0)
+                            j = pos;
                         if (pos >= j)
                         {
                             while (true)
@@ -1895,8 +1897,7 @@ namespace CommandCenter.MB.Z370
                                 // This moves at most 5 table steps (5000, i.e. 0.05 V) per write
                                 // until pos is reached. Example: going from index 60 (120000) to
                                 // 72 writes indices 65, 70 and 72. If the current value was not
-                                // found, j is -1 and the first write is index 4 or pos, whichever
-                                // is lower.
+                                // found, j is -1 and pos is written directly.
                                 j = (pos > (j + 5)) ? (j + 5) : pos;
                                 // Crossing the 0x80 entry (120000) writes 0, the value the
                                 // register holds for that step.
