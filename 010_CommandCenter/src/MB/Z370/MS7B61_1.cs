@@ -1674,10 +1674,11 @@ namespace CommandCenter.MB.Z370
                     {
                         // The DRAM voltage moves at most five table positions per write; from
                         // position 60 to 72 it writes 65, 70, then 72. If the current value has no
-                        // table entry, cpuVol is -1 and the ramp starts at position 4 or pos,
-                        // whichever is lower.
+                        // table entry, cpuVol is -1 and pos is written directly.
                         var cpuVol = 0;
                         getVol(11, ref cpuVol, true);
+                        if (cpuVol < 0)
+                            cpuVol = pos;
                         if (pos >= cpuVol)
                         {
                             for (; ; )
