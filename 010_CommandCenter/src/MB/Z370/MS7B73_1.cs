@@ -2588,9 +2588,10 @@ namespace CommandCenter.MB.Z370
                         int i = 0, u = 5, d = 0;
 
                         // The start position comes from a live read. If the register code is not
-                        // in Vol6ToSMBVal, i is -1 and the upward walk starts from there, so its
-                        // first hop lands at index 4, or at pos if pos is lower.
+                        // in Vol6ToSMBVal, i is -1 and pos is then written directly.
                         getVol((int)SYSTEMINFOR.DRAM_V, ref i, true);
+                        if (i < 0)
+                            i = pos;
 
                         // When pos equals the current position, this branch writes that single
                         // code and stops.
