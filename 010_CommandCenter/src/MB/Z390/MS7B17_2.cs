@@ -1560,9 +1560,11 @@ namespace CommandCenter.MB.Z390
                         // made in steps of at most five entries, 5000 or 0.05 after scaling, with
                         // one write per step.
                         getVol((int)TAB_OC_VOL.DRAM_VOLTAGE, ref Vol6_tmp, true);
+                        if (Vol6_tmp < 0)
+                            Vol6_tmp = pos;
 
-                        // If the reading has no table entry, Vol6_tmp is -1. The first write then
-                        // goes to index 4, or straight to pos when pos is 4 or less.
+                        // If the reading has no table entry, Vol6_tmp is -1, and pos is then
+                        // written directly.
                         if (pos >= Vol6_tmp)
                         {
                             while (true)
