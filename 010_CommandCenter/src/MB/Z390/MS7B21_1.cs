@@ -1719,8 +1719,10 @@ namespace CommandCenter.MB.Z390
                         // writes positions 65, 70 and 72; going down mirrors this.
                         var smbVol = 0;
                         getVol(0xB, ref smbVol, true);
+                        if (smbVol < 0)
+                            smbVol = pos;
                         // When the register byte has no entry in Vol6ToSMBVal, smbVol comes back
-                        // as -1 and the upward ramp starts at the smaller of pos and 4.
+                        // as -1 and pos is then written directly.
                         if (pos >= smbVol)
                         {
                             while (true)
