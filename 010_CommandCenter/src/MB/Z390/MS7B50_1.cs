@@ -1494,6 +1494,8 @@ namespace CommandCenter.MB.Z390
                         // From position 60 (120000) to 72 (132000) it writes 65, 70, then 72. At
                         // least one write always happens, even when pos already matches.
                         getVol((int)MOTHERBOARD_ITEM.DRAMReserve2Vol, ref mapVol2Val, true);
+                        if (mapVol2Val < 0)
+                            mapVol2Val = pos;
                         if (pos >= mapVol2Val)
                         {
                             while (true)
