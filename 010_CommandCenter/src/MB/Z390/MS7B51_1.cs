@@ -2144,8 +2144,10 @@ namespace CommandCenter.MB.Z390
                     int current = 0;
                     // Stepping starts from the register as read now, not from the cached m_Vol6,
                     // and this read refreshes that cache. If the byte is not in the table, current
-                    // is -1 and the first step goes to index 4 or pos, whichever is lower.
+                    // is -1 and pos is then written directly.
                     getVol((int)SYSTEMINFOR.DRAM_AMODE_READ, ref current, true);
+                    if (current < 0)
+                        current = pos;
 
                     if (pos >= current)
                     {
