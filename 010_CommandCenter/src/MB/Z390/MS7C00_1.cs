@@ -1554,6 +1554,8 @@ namespace CommandCenter.MB.Z390
                     {
                         int iPos1 = 0;
                         getVol((int)VOLTAGE_SEGMENT.VOL11, ref iPos1, true);
+                        if (iPos1 < 0)
+                            iPos1 = pos;
                         // The DRAM voltage is ramped, not jumped. The current index is read first,
                         // then each write moves at most five entries (50 mV) toward the target.
                         // Going from 1.20 V (index 60) to 1.35 V (index 75) writes indexes 65, 70
