@@ -1834,7 +1834,9 @@ namespace CommandCenter.MB.Z390
                         int voltage = 0;
                         // getVol reports a table index through its ref argument, so voltage holds
                         // an index just as pos does, and both count the same Vol6 positions.
-                        getVol((int)SYSTEMINFOR.DRAM_V, ref voltage, true);                        
+                        getVol((int)ItemPos.DRAM_V, ref voltage, true);                        
+                        if (voltage < 0)
+                            voltage = pos;
                         if (pos >= voltage)
                         {
                             //change step
