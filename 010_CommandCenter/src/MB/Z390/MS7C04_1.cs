@@ -1904,7 +1904,9 @@ namespace CommandCenter.MB.Z390
                         // The current DRAM position is read from the device first so the change
                         // can be made in steps from where the hardware actually is, not from a
                         // cached value.
-                        getVol((int)SYSTEMINFOR.DRAM_VOLTAGE_ITEM, ref currentSMBPos1, true);
+                        getVol((int)OCHWITEM.OCHW_DRAM, ref currentSMBPos1, true);
+                        if (currentSMBPos1 < 0)
+                            currentSMBPos1 = pos;
 
                         if (pos >= currentSMBPos1)
                         {
@@ -1916,7 +1918,7 @@ namespace CommandCenter.MB.Z390
                                 // position is 1000 in table units, so no single write moves more
                                 // than 5000. Going from index 60 (120000) to 72 writes 65, then
                                 // 70, then 72. If the current code was not found, currentSMBPos1
-                                // is -1 and the first upward write is index 4.
+                                // is -1 and pos is written directly.
                                 currentSMBPos1 = pos > (currentSMBPos1 + 5) ? (currentSMBPos1 + 5) : pos;
                                 Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL6_PORT, vt.Vol6ToSMBVal[currentSMBPos1] == 0x80 ? 0 : vt.Vol6ToSMBVal[currentSMBPos1]);
 
