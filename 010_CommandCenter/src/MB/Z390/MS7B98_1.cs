@@ -1423,9 +1423,11 @@ namespace CommandCenter.MB.Z390
                         // This local hides the field m_Vol1 that caches the core voltage. Here it
                         // holds the current DRAM table position read from hardware.
                         int m_Vol1 = 0;
-                        // If the register matches no row, the position comes back as -1. Every
-                        // target is then at or above it, so the ramp starts upward from index 4.
-                        getVol((int)Mainboard.SYSTEMINFOR.VOL_DRAM, ref m_Vol1, true);
+                        // If the register matches no row, the position comes back as -1, and pos
+                        // is then written directly.
+                        getVol(11, ref m_Vol1, true);
+                        if (m_Vol1 < 0)
+                            m_Vol1 = pos;
 
                         // Moves toward the target at most 5 table positions per bus write instead
                         // of jumping. Example: from index 60 (120000) to 72 (132000) it writes 65,
