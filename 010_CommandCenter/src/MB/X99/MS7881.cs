@@ -3795,7 +3795,7 @@ ref Int32 sMaxSpeed, ref Int32 MaxSpeed)
                     values[2] = 1;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(values);
-                    cmosValue = BitConverter.ToInt32(values, 0);
+                    cmosValue = values.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, cmosValue);
                     break;
                 case 1:
@@ -3808,7 +3808,7 @@ ref Int32 sMaxSpeed, ref Int32 MaxSpeed)
                     values[5] = 1;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(values);
-                    cmosValue = BitConverter.ToInt32(values, 0);
+                    cmosValue = values.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, cmosValue);
                     Class_PELRAVELCommService.writeIOPort(0xB2, 0x86);
                     break;
