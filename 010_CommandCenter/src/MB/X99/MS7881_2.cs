@@ -4136,7 +4136,7 @@ namespace CommandCenter.MB.X99
                     temp[bit1] = 1;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(temp);
-                    int data1 = BitConverter.ToInt32(temp, 0);
+                    int data1 = temp.Aggregate(0, (acc, bit0) => (acc << 1) | bit0);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, data1);
                     break;
                 case (int)SYSTEMINFOR.CPU_VCCIO_RDET_TUNING:
@@ -4151,7 +4151,7 @@ namespace CommandCenter.MB.X99
                     temp0[bit3] = 1;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(temp0);
-                    int data10 = BitConverter.ToInt32(temp0, 0);
+                    int data10 = temp0.Aggregate(0, (acc, bit0) => (acc << 1) | bit0);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, data10);
                     // Port 0xB2 is the APM control port. Writing to it raises an SMI with command
                     // 0x86 after the CMOS byte changes.
