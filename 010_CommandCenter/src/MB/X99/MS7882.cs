@@ -3697,14 +3697,13 @@ namespace CommandCenter.MB.X99
                     Byte[] bytes = bits.Select(bit => (Byte)(bit?1:0)).ToArray();
 
                     // Bits are expanded into one byte per bit, so bytes has 8 entries. They are
-                    // reversed and read as an Int32 from the first 4, so only the reversed upper
-                    // half reaches writeCMOS.
+                    // reversed and packed back into the byte that reaches writeCMOS.
                     bytes[pos] = ValueToSet;
                     bytes[pos1] = 0x1;
 
                     if (BitConverter.IsLittleEndian) 
                         Array.Reverse(bytes);
-                    int num = BitConverter.ToInt32(bytes, 0);
+                    int num = bytes.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 	                Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, num);
                     break;
                 case (int)CMOSFUNC.HT_FUNC:
@@ -3723,7 +3722,7 @@ namespace CommandCenter.MB.X99
 
                     if (BitConverter.IsLittleEndian) 
                         Array.Reverse(bytes);
-                    num = BitConverter.ToInt32(bytes, 0);
+                    num = bytes.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 	                Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, num);
                     // Writes to port 0xB2 after the CMOS update.
                     Class_PELRAVELCommService.writeIOPort(0xB2, 0x86);
