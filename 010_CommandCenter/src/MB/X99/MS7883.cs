@@ -3315,11 +3315,10 @@ namespace CommandCenter.MB.X99
                     byte[] newValues = Enumerable.Select(values, bit => Convert.ToByte(bit ? 1 : 0)).ToArray();
                     newValues[a1] = ValueToSet;
                     newValues[c1] = 1;
-                    // The eight 0/1 bytes are reversed and read as an Int32 from the first four of
-                    // them, so only bits 7 down to 4 of the original byte determine the value
+                    // The eight 0/1 bytes are reversed and packed back into the byte that is
                     // written.
                     if (BitConverter.IsLittleEndian) Array.Reverse(newValues);
-                    int i = BitConverter.ToInt32(newValues, 0);
+                    int i = newValues.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, i);
                     break;
@@ -3337,7 +3336,7 @@ namespace CommandCenter.MB.X99
                     newValues2[c2] = 1;
 
                     if (BitConverter.IsLittleEndian) Array.Reverse(newValues2);
-                    int i1 = BitConverter.ToInt32(newValues2, 0);
+                    int i1 = newValues2.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, i1);
                     // Writing 0x86 to I/O port 0xB2, the SMI command port, follows the CMOS write
                     // so that the firmware picks up the change.
