@@ -3563,7 +3563,7 @@ namespace CommandCenter.MB.X99
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(bLD_CHECK);
 
-                    Int32 iBitValue = BitConverter.ToInt32(bLD_CHECK, 0);
+                    Int32 iBitValue = bLD_CHECK.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, iBitValue);
                     break;
@@ -3581,7 +3581,7 @@ namespace CommandCenter.MB.X99
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(bCPU_PVMODE);
 
-                    Int32 iBitValue2 = BitConverter.ToInt32(bCPU_PVMODE, 0);
+                    Int32 iBitValue2 = bCPU_PVMODE.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, iBitValue2);
                     // A write to I/O port 0xB2 raises a software SMI, so firmware acts on the CMOS
