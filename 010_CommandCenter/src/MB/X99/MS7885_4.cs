@@ -3722,7 +3722,7 @@ namespace CommandCenter.MB.X99
                     bytes2[temp] = ValueToSet;
                     bytes2[temp2] = 1;
                     if (BitConverter.IsLittleEndian) Array.Reverse(bytes2);
-                    convertToInt = BitConverter.ToInt32(bytes2, 0);
+                    convertToInt = bytes2.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, convertToInt);
                     break;
 
@@ -3738,7 +3738,7 @@ namespace CommandCenter.MB.X99
                     bytes2[temp] = ValueToSet;
                     bytes2[temp2] = 1;
                     if (BitConverter.IsLittleEndian) Array.Reverse(bytes2);
-                    convertToInt = BitConverter.ToInt32(bytes2, 0);
+                    convertToInt = bytes2.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, convertToInt);
 
                     // This setter, AI_VOLTAGE and both turbo setters write 0x86 to port 0xB2 after
