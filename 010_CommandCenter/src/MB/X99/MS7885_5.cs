@@ -4079,7 +4079,7 @@ namespace CommandCenter.MB.X99
                         if (BitConverter.IsLittleEndian)
                             Array.Reverse(iByte);
 
-                        res = BitConverter.ToInt32(iByte, 0);
+                        res = iByte.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                         Class_PELRAVELCommService.writeCMOS(0x72, 231, res);
                     }
                     break;
@@ -4099,7 +4099,7 @@ namespace CommandCenter.MB.X99
                         if (BitConverter.IsLittleEndian)
                             Array.Reverse(iByte);
 
-                        res = BitConverter.ToInt32(iByte, 0);
+                        res = iByte.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                         Class_PELRAVELCommService.writeCMOS(0x72, 236, res);
                         // Writes to port 0xB2, the software SMI command port, so that firmware
                         // acts on the CMOS change.
