@@ -3498,7 +3498,7 @@ namespace CommandCenter.MB.Q87
 
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(values);
-                    Int32 i = BitConverter.ToInt32(values, 0);
+                    Int32 i = values.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, i);
                     break;
                 case 1:
@@ -3519,7 +3519,7 @@ namespace CommandCenter.MB.Q87
 
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(values1);
-                    Int32 i1 = BitConverter.ToInt32(values1, 0);
+                    Int32 i1 = values1.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, i1);
                     Class_PELRAVELCommService.writeIOPort(0xB2, 0x86);
                     break;
