@@ -3212,10 +3212,8 @@ namespace CommandCenter.MB.Q87
                 case (Int32)SYSTEMINFOR.Vcore_Phase:
                     if (bHWAction)
                     {
-                        // The Vcore read is stored in m_Phase1 while m_Phase2 is returned, so this
-                        // case always reports the cached m_Phase2.
                         if (SystemInfor((Int32)SYSTEMINFOR.Vcore_Phase) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     iValue = m_Phase2;
                     sPhase = csPhase2To6[iValue >> 4];
