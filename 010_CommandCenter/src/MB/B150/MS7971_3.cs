@@ -1465,9 +1465,10 @@ namespace CommandCenter.MB.B150
                         // Reads the current DRAM position first, then moves toward pos by at most
                         // 5 positions (5000 units) per write. For example, going from position 60
                         // (120000) to 72 writes 65, then 70, then 72. If the current code is
-                        // unknown, sVol6 is -1 and the first write goes to position 4, or straight
-                        // to pos if pos is lower. Both loops end on a write of pos itself.
+                        // unknown, sVol6 is -1 and pos is written directly. Both loops end on a
+                        // write of pos itself.
                         getVol((int)SYSTEMINFOR.SYSTEMINFOR_VOL_DRAM, ref sVol6, true);
+                        if (sVol6 < 0) sVol6 = pos;
                         if (pos >= sVol6)
                         {
                             do
