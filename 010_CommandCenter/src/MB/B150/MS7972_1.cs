@@ -1491,6 +1491,7 @@ namespace CommandCenter.MB.B150
                     {
                         int pos1 = 0;
                         getVol(11, ref pos1, true);
+                        if (pos1 < 0) pos1 = pos;
                         // The regulator is moved in steps of at most five table positions,
                         // starting from the position getVol(11) reads back from hardware. Going
                         // from position 15 to 27 writes positions 20, 25 and then 27. The loop
