@@ -1422,9 +1422,9 @@ namespace CommandCenter.MB.B150
                     if (SystemInfor((int)SYSTEMINFOR.VOL_PCH_VOLTAGE) != "")
                     {
                         // The current index is read from hardware first. If the reading is not in
-                        // the table, j is -1, and the upward ramp starts at index 4 instead of the
-                        // actual current value.
+                        // the table, j is -1, and pos is then written directly.
                         int j = 0; getVol((int)SYSTEMINFOR.VOL_PCH_VOLTAGE, ref j, true);
+                        if (j < 0) j = pos;
                         if (pos >= j)
                         {
                             // Moves the PCH rail at most five table entries per write, 0.05 V in
