@@ -968,9 +968,9 @@ namespace CommandCenter.MB.B150
                         // then 72. A target equal to the current position still writes once.
                         int iCurrentVol = 0;
                         getVol(11, ref iCurrentVol, true);
-                        // getVol gives -1 when the chip code is not in the table. The upward
-                        // branch then makes its first write at position 4, or at pos if that is
-                        // lower.
+                        // getVol gives -1 when the chip code is not in the table. pos is then
+                        // written directly.
+                        if (iCurrentVol < 0) iCurrentVol = pos;
                         if (pos >= iCurrentVol)
                         {
                             while (true)
