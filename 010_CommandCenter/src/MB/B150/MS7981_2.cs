@@ -1714,10 +1714,10 @@ namespace CommandCenter.MB.B150
                     if (SystemInfor((int)SYSTEMINFOR.HW_VCCST) != "")
                     {
                         // This is the current position read back from the device. If the code is
-                        // not in the table it is -1, and the first write lands at position 4, or
-                        // directly at pos when pos is 4 or less.
+                        // not in the table it is -1, and pos is then written directly.
                         int preVol = 0;
                         getVol((int)SYSTEMINFOR.HW_VCCST, ref preVol, true);
+                        if (preVol < 0) preVol = pos;
                         // HW_VCCST moves by at most 5 table positions per SMBus write; with Vol6's
                         // spacing of 1000 that is 5000 per write. Going from position 10 to 22
                         // writes 15, then 20, then 22.
