@@ -1834,6 +1834,7 @@ namespace CommandCenter.MB.B150
                             // The current position is read back from hardware first, so the ramp
                             // starts from the live setting and not from a cached one.
                             getVol((int)SYSTEMINFOR.Vol6, ref preIndex, true);
+                            if (preIndex < 0) preIndex = pos;
                             if (pos >= preIndex)
                             {
                                 while (true)
