@@ -1401,6 +1401,7 @@ namespace CommandCenter.MB.B150
 						// Moves from the current position to pos by at most 5 positions per write.
 						// From 10 to 22 it writes 15, 20, then 22.
 						getVol(11, ref nCurPos, true);
+						if (nCurPos < 0) nCurPos = pos;
 
 						// step towards the target in increments of at most 5 positions
 						if (pos >= nCurPos)
