@@ -1348,12 +1348,13 @@ namespace CommandCenter.MB.B150
                         //We add VR protection here, to make voltage control goes smoothly.
                         int mainstep = 0;
                         getVol((int)VOLTAGE_TYPE.V11, ref mainstep, true);
+                        if (mainstep < 0) mainstep = pos;
                         // Moves toward the target at most 5 table steps per write, writing every
                         // step on the way, and always writes at least once, even when pos already
                         // equals the current step. Each Vol6 step is 1000 units (10 mV), so one
                         // write moves at most 50 mV. Example: from index 60 (1.20 V) to index 72
                         // (1.32 V) writes indexes 65, 70 and 72. If the current register value is
-                        // not in the table, mainstep starts at -1 and the ramp starts from there.
+                        // not in the table, mainstep is -1 and pos is written directly.
                         if (pos >= mainstep)
                         {
                             do
