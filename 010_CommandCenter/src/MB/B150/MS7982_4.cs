@@ -1585,6 +1585,7 @@ namespace CommandCenter.MB.B150
                         // at most 5 positions, writing the register at each step. Each Vol6
                         // position is 1000, so each write changes the voltage by at most 0.05 V.
                         getVol(11, ref currentValue, true);
+                        if (currentValue < 0) currentValue = pos;
                         if (pos >= currentValue)
                         {
                             while (true)
