@@ -1499,9 +1499,9 @@ namespace CommandCenter.MB.B150
                         // Move towards the target in steps of at most five table entries
                         int current = 0;
                         // The ramp starts from the present DRAM index. If the register code isn't
-                        // in Vol6, current comes back as -1, and the first write goes to index 4
-                        // (or to pos, if that is smaller).
+                        // in Vol6, current comes back as -1, and pos is then written directly.
                         getVol((int)SYSTEMINFOR.iDRAMReg, ref current, true);
+                        if (current < 0) current = pos;
                         // Example: from index 10 to 22 the writes are 15, 20, 22. Going down from
                         // 22 to 10 they are 17, 12, 10. Across the whole of Vol6 each index step
                         // is 1000, so one write moves at most 5000.
