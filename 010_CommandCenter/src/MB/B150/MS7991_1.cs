@@ -1330,8 +1330,9 @@ namespace CommandCenter.MB.B150
                         // Ramp the DRAM voltage in steps of at most 5 table entries
                         int current = 0;
                         // current starts as the live index. If the register is not in the table it
-                        // is -1, and the first step targets index 4 or pos, whichever is smaller.
+                        // is -1, and pos is then written directly.
                         getVol((int)BIOS_FUNCTION.CPU_VOL6, ref current, true);
+                        if (current < 0) current = pos;
                         if (pos >= current)
                         {
                             do
