@@ -1687,10 +1687,10 @@ namespace CommandCenter.MB.B150
                     if (SystemInfor((int)SYSTEMINFOR.CPU_VIN5) != "")
                     {
                         // The ramp starts from the rail's live position. If that reading is not in
-                        // the table, val is -1, so the first write goes to position 4, or straight
-                        // to pos when pos is 4 or less.
+                        // the table, val is -1, and pos is then written directly.
                         int val = 0;
                         getVol(Vol, ref val, true);
+                        if (val < 0) val = pos;
 
                         if (pos >= val)
                         {
