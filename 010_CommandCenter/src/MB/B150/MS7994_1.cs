@@ -1525,10 +1525,11 @@ namespace CommandCenter.MB.B150
                     if (SystemInfor((int)SYSTEMINFOR.Index_VCORE_PCHVoltage) != "")
                     {
                         // curPos is the current table position read back from the device. It is -1
-                        // when the register code is not in Vol6ToSMBVal; the first upward write
-                        // then lands at position min(pos, 4).
+                        // when the register code is not in Vol6ToSMBVal; pos is then written
+                        // directly.
                         int curPos = 0;
                         getVol((int)SYSTEMINFOR.Index_VCORE_PCHVoltage, ref curPos, true);
+                        if (curPos < 0) curPos = pos;
                         // The target is reached in steps of at most five table positions, writing
                         // every intermediate code. Going from 10 to 23 writes 15, 20, 23; going
                         // from 23 to 10 writes 18, 13, 10. Vol6 entries are 1000 apart, so one
