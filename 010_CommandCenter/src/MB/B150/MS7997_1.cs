@@ -1691,9 +1691,9 @@ namespace CommandCenter.MB.B150
                     {
                         int current_index = 0;
                         // The current position is read back from the regulator first. If that code
-                        // is not in the table, the position is -1 and an upward ramp starts from
-                        // position 4.
+                        // is not in the table, the position is -1 and pos is written directly.
                         getVol((int)SYSTEMINFOR.E_VDRAM_VOLTAGE, ref current_index, true);
+                        if (current_index < 0) current_index = pos;
 
                         if (current_index < pos)
                         {
