@@ -1502,6 +1502,7 @@ namespace CommandCenter.MB.B150
                         // The present position is read from hardware and used as the start of the
                         // stepping.
                         getVol(Vol, ref currentPos, true);
+                        if (currentPos < 0) currentPos = pos;
 
                         if (pos >= currentPos)
                         {
