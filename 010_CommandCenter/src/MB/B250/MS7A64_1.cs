@@ -1366,9 +1366,9 @@ namespace CommandCenter.MB.B250
                     {
                         int ncnt = 0;
                         // ncnt is the present DRAM index. If the reading is not in vt.Vol6 it is
-                        // -1, the upward branch runs, and the first write lands on index 4, or on
-                        // pos if that is lower.
+                        // -1, and pos is then written directly.
                         getVol((int)COMPONENT.VOLT5, ref ncnt, true);
+                        if (ncnt < 0) ncnt = pos;
 
                         // The DRAM voltage moves toward the target at most five table positions
                         // per SMBus write, not in one jump. From index 60 to 72 the writes go to
