@@ -1428,6 +1428,7 @@ namespace CommandCenter.MB.B250
                         // 20, 22, and going from 22 to 10 writes 17, 12, 10. When pos already
                         // equals the position read back, pos is still written once.
                         getVol((int)SYSTEMINFOR.VOL6, ref pre_pos, true);
+                        if (pre_pos < 0) pre_pos = pos;
                         if (pos >= pre_pos)
                         {
                             while (true)
