@@ -1525,6 +1525,7 @@ namespace CommandCenter.MB.B250
                         // start point is the live reading, not the cached m_Vol6.
                         int curPos = 0;
                         getVol((int)EnumVol.PCHCore1_05V, ref curPos, true);
+                        if (curPos < 0) curPos = pos;
                         if (pos >= curPos)  //if current value smaller than target, fast to reach target
                         {
                             while (true)
