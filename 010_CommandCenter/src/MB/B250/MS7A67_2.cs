@@ -1824,6 +1824,7 @@ namespace CommandCenter.MB.B250
                         // are 65, 70, 75.
                         int posx = 0;
                         getVol((int)MOTHERBOARD_TABLE.Vol6, ref posx , true);
+                        if (posx < 0) posx = pos;
                         // Equal positions take this branch and write the target once.
                         if (pos >= posx)
                         {
