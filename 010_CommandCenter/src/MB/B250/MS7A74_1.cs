@@ -1735,8 +1735,9 @@ namespace CommandCenter.MB.B250
                         int CPUVcoreOffset = 0;
                         // Reads the live register so stepping starts from the rail's current table
                         // index. CPUVcoreOffset comes back as -1 when the register value is not in
-                        // Vol6ToSMBVal.
+                        // Vol6ToSMBVal, and pos is then written directly.
                         getVol((int)SYSTEMINFOR.Vol6, ref CPUVcoreOffset, true);
+                        if (CPUVcoreOffset < 0) CPUVcoreOffset = pos;
 
                         // The DRAM rail is walked toward the target in steps of at most 5 table
                         // entries, and each intermediate register value is written. For example,
