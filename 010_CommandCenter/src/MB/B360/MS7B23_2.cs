@@ -1718,6 +1718,7 @@ namespace CommandCenter.MB.B360
                     {
                         int pos1 = 0;
                         getVol((int)MS7B23_2.SYSTEMINFOR.DRAM_BIAS, ref pos1, true);
+                        if (pos1 < 0) pos1 = pos;
                         // Steps the DRAM register from the live index toward pos by at most five
                         // indices per write. Every Vol6 index is 1000 apart, so no write moves the
                         // level by more than 5000. Example: going from 120000 (index 60) to 132000
