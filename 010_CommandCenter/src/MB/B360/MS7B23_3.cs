@@ -2278,6 +2278,7 @@ namespace CommandCenter.MB.B360
                             // and 75. Going down works the same way in reverse.
                             int oldVolPos = 0;
                             getVol((int)SYSTEMINFOR.DRAM_V, ref oldVolPos, true);
+                            if (oldVolPos < 0) oldVolPos = pos;
                             if (pos >= oldVolPos)
                             {
                                 do
