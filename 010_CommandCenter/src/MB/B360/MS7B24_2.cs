@@ -1656,9 +1656,9 @@ namespace CommandCenter.MB.B360
                     {
                         int temp = 0;
                         // The ramp starts from the position read back from the register. If that
-                        // code is not in the table, temp is -1 and the first upward write goes to
-                        // position 4 or to the target, whichever is lower.
+                        // code is not in the table, temp is -1 and pos is written directly.
                         getVol(11, ref temp, bHWAction: true);
+                        if (temp < 0) temp = pos;
 
                         if(pos >= temp)
                         {
