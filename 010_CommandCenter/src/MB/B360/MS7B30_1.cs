@@ -1652,9 +1652,10 @@ namespace CommandCenter.MB.B360
                            int n = 0;
 
                            // n starts as the current table position read back from the chip. It is
-                           // -1 when the byte read is not in Vol6ToSMBVal, and the upward ramp
-                           // then begins at index min(pos, 4).
+                           // -1 when the byte read is not in Vol6ToSMBVal, and pos is then written
+                           // directly.
                            getVol((int)CPU2_INFORMATION.CPU_GT, ref n, true);
+                           if (n < 0) n = pos;
 
                            if (pos >= n)
                            {
