@@ -1669,10 +1669,11 @@ namespace CommandCenter.MB.B360
                             // DRAM is moved toward the target at most five table steps per SMBus
                             // write, starting from the position read back from the chip. Going
                             // from index 60 to index 72 writes 65, then 70, then 72. If the
-                            // current code is not in the table, the read gives -1, the upward
-                            // branch runs, and stepping starts at index 4.
+                            // current code is not in the table, the read gives -1 and pos is
+                            // written directly.
                             int nowCount = 0;
                             getVol((int)Voltage.VOLTAGE_DRAM, ref nowCount, true);
+                            if (nowCount < 0) nowCount = pos;
                             if (pos >= nowCount)
                             {
                                 for (; ; )
