@@ -1954,9 +1954,9 @@ namespace CommandCenter.MB.B360
                         {
                             int curPos=0;
                             // The start point is read back from the regulator. A code not in the
-                            // table leaves curPos at -1, and the first write then goes to index 4
-                            // at most.
+                            // table leaves curPos at -1, and pos is then written directly.
                             getVol((int)SYSTEMINFOR.DRAM_V, ref curPos, true);
+                            if (curPos < 0) curPos = pos;
                         // Moves the DRAM regulator toward the target by at most 5 table entries
                         // per write. Vol6 entries are 1000 apart, so each write moves at most 5000
                         // (0.05 V). From index 60 (120000) to index 72 (132000) it writes 65, 70
