@@ -1700,6 +1700,7 @@ namespace CommandCenter.MB.H370
                         // starts from the live register value and not from a cached one.
                         int num = 0;
                         this.getVol((int)SYSTEMINFOR.DramVoltage, ref num, true);
+                        if (num < 0) num = pos;
 
                         // Moves from the current DRAM index to the target by at most five table
                         // entries per write, writing each intermediate code, and the last write is
