@@ -1658,9 +1658,10 @@ namespace CommandCenter.MB.H370
                         //防止突然上升導致跳電，所以改成5步驟往上升
                         int currEndPosition = 0;
                         // The ramp starts from the position read back from the register. If the
-                        // register holds a code that is not in the table, this is -1, and the
-                        // first upward write lands on index 4, or on pos if that is lower.
+                        // register holds a code that is not in the table, this is -1, and pos is
+                        // then written directly.
                         getVol(11, ref currEndPosition, true);
+                        if (currEndPosition < 0) currEndPosition = pos;
 
                         // When pos equals the current position, the upward branch runs and writes
                         // that one value once.
