@@ -1876,13 +1876,13 @@ namespace CommandCenter.MB.H370
                         int pos1 = 0;
                         // Reads the current position, so the change can be made in steps from it.
                         this.getVol((int)ITEM_NUMBER.PLLSA_Voltage, ref pos1, true);
+                        if (pos1 < 0) pos1 = pos;
                         if (pos >= pos1)
                         {
                             // Moves at most 5 table positions per write. From index 10 to 22 it
                             // writes 15, 20, then 22; from 22 to 10 it writes 17, 12, then 10. The
                             // step from index 59 to 60 crosses from code 1 to code 128. If the
-                            // current code was not found, pos1 is -1 and stepping starts from
-                            // there.
+                            // current code was not found, pos1 is -1 and pos is written directly.
                             while (true)
                             {
                                 pos1 = ((pos > (pos1 + 5)) ? pos1 + 5 : pos);
