@@ -1566,6 +1566,7 @@ namespace CommandCenter.MB.H370
                         // 22; going from 22 to 10 writes 17, 12, then 10.
                         int VdimmPos = 0;
                         getVol((int)SCROLLER_ITEM.VOL6, ref VdimmPos, true);
+                        if (VdimmPos < 0) VdimmPos = pos;
                         // Both loops end only when VdimmPos reaches pos. Every step indexes
                         // Vol6ToSMBVal, so pos must be a valid Vol6 index.
                         if (pos >= VdimmPos)
