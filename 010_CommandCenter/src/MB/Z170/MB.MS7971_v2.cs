@@ -1439,10 +1439,10 @@ namespace CommandCenter.MB.Z170
                         // DRAM voltage moves at most 5 entries (5000) per write. Going from index
                         // 60 to 72 writes 65, 70, 72; going back writes 67, 62, 60. At least one
                         // write happens even when pos equals the current index. If the current
-                        // reading is not in the table, curIdx starts at -1 and the first write is
-                        // index 4, or pos if that is lower.
+                        // reading is not in the table, curIdx is -1 and pos is written directly.
                         int curIdx = 0;
                         getVol((int)SYSTEMINFOR.DRAMVol, ref curIdx, true);
+                        if (curIdx < 0) curIdx = pos;
                         if (pos >= curIdx)
                         {
                             do
