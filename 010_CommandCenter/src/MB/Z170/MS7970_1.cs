@@ -1369,13 +1369,13 @@ namespace CommandCenter.MB.Z170
                         // at most five table steps (5000, i.e. 50 mV) per write.
                         int currentpos = 0;
                         getVol(Mainboard.INFORMATIONT.VOL6, ref currentpos, true);
+                        if (currentpos < 0) currentpos = pos;
                         if (pos >= currentpos)
                         {
                             while (true)
                             {
                                 // Example: from index 10 to 23 the writes go to 15, 20, then 23.
-                                // If the current position is unknown (-1), the first write lands
-                                // at index 4 or at pos, whichever is lower.
+                                // If the current position is unknown (-1), pos is written directly.
                                 currentpos = pos > currentpos + 5 ? currentpos + 5 : pos;
                                 Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.VOL6_SLV, (int)DEVICE_SLAVE_ADDRESS.VOL6_PORT, vt.Vol6ToSMBVal[currentpos] == 0x80 ? 0x00 : vt.Vol6ToSMBVal[currentpos]);
                                 if (pos == currentpos) break;
