@@ -1683,6 +1683,7 @@ namespace CommandCenter.MB.Z170
                         // old_dram receives the current index, or -1 when the register code is not
                         // in vt.Vol6.
                         getVol((int)CPU_VOLTAGE.PLL_OC_VOLTAGE, ref old_dram, true);
+                        if (old_dram < 0) old_dram = pos;
                         // can't skip it direcetly , go one by one....
                         if (pos >= old_dram)
                         {
@@ -1690,7 +1691,7 @@ namespace CommandCenter.MB.Z170
                             {
                                 // Each pass moves at most 5 entries (5000 in table units) and
                                 // writes that code; going from index 60 to 72 writes 65, 70, then
-                                // 72. A start of -1 ramps up from index 4. The loop ends because
+                                // 72. A start of -1 is replaced by pos above. The loop ends because
                                 // each step moves toward pos and clamps to it.
                                 old_dram = ((pos > (old_dram + 5))) ? (old_dram + 5) : (pos);
                                 Class_MSISMBService.ByteWrite(0x26, 0x01, vt.Vol6ToSMBVal[old_dram] == 0x80 ? 0x00 : vt.Vol6ToSMBVal[old_dram]);
