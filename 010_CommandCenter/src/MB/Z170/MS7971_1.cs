@@ -1509,6 +1509,7 @@ namespace CommandCenter.MB.Z170
                         //step towards the target in small increments
                         int cur = 0;
                         getVol(11, ref cur, true);
+                        if (cur < 0) cur = pos;
                         // The DRAM voltage moves toward pos at most 5 table positions per SMBus
                         // write. Each Vol6 position is 1000 units, so one write changes it by no
                         // more than 5000 (0.05 V). If pos equals cur, this branch writes once.
@@ -1517,8 +1518,8 @@ namespace CommandCenter.MB.Z170
                             do
                             {
                                 // Example: cur 10 and pos 22 writes positions 15, 20 and 22. If
-                                // the code read back is not in the table, cur starts at -1 and the
-                                // first write lands on position 4, or on pos if that is lower.
+                                // the code read back is not in the table, cur is -1 and pos is
+                                // written directly.
                                 cur = (pos > cur + 5) ? cur + 5 : pos;
                                 Class_MSISMBService.ByteWrite(0x26, 1, (vt.Vol6ToSMBVal[cur] == 128) ? 0 : vt.Vol6ToSMBVal[cur]);
                             } while (pos != cur);
