@@ -1629,6 +1629,7 @@ namespace CommandCenter.MB.Z170
                         int current_index = 0;
 
                         getVol((int)SYSTEMINFOR.PCH_VMU1_VID, ref current_index, true);
+                        if (current_index < 0) current_index = pos;
                         if (pos < current_index)
                         {
                             do
