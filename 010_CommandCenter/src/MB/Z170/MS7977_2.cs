@@ -1651,11 +1651,12 @@ namespace CommandCenter.MB.Z170
                     {
                         int tmp = 0;
                         this.getVol(11, ref tmp, true);
+                        if (tmp < 0) tmp = pos;
                         // DRAM voltage is stepped from the position read back from the controller
                         // toward pos, at most five table entries per write. Each entry is 1000 (10
                         // mV once divided by 100000). For example, from 10 to 22 the writes go 15,
-                        // 20, 22. If the reading is not in the table, tmp is -1 and the first
-                        // write lands on entry 4, or on pos if smaller.
+                        // 20, 22. If the reading is not in the table, tmp is -1 and pos is written
+                        // directly.
                         if (pos >= tmp)
                             while (true)
                             {
