@@ -1312,8 +1312,9 @@ namespace CommandCenter.MB.Z170
                         // Moves from the current index to pos in steps of at most 5 entries (5000,
                         // or 0.05), with one write per step. Going from index 10 to 22 writes 15,
                         // 20 and then 22. If the current reading isn't in the table, CASType is -1
-                        // and the first step goes to index 4, or to pos if that is lower.
+                        // and pos is written directly.
                         getVol((int)SYSTEMINFOR.Vol_DDRREF, ref CASType, true);
+                        if (CASType < 0) CASType = pos;
                         if (pos >= CASType)
                         {
                             while (true)
