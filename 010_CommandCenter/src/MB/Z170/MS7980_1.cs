@@ -1717,6 +1717,7 @@ namespace CommandCenter.MB.Z170
                         // Reads the current DRAM position so the change can be made in steps from
                         // there.
                         getVol((int)Assignment.DRAM, ref oldPos, true);
+                        if (oldPos < 0) oldPos = pos;
                         #region if...else...
                         // Moves at most five positions per write. From position 10 to 23 it writes
                         // 15, 20, then 23. From 23 down to 10 it writes 18, 13, then 10. In the
