@@ -1219,15 +1219,15 @@ namespace CommandCenter.MB.Z170
                         // positions per SMBus write.
                         int CurrentVal = 0;
                         getVol((int)SYSTEMINFOR.VOL_V5V5, ref CurrentVal, true);
+                        if (CurrentVal < 0) CurrentVal = pos;
                         if (pos >= CurrentVal)
                         {
                             // Ramp up in steps of 5. Example: from index 60 to 72 this writes
                             // indices 65, 70 and 72, then stops because CurrentVal equals pos.
                             do
                             {
-                                // When the current reading was not found, CurrentVal starts at -1
-                                // and the first write lands on index 4, or on pos if that is
-                                // smaller.
+                                // When the current reading was not found, CurrentVal is -1 and pos
+                                // is written directly.
                                 CurrentVal = ((pos > (CurrentVal + 5)) ? (CurrentVal + 5) : pos);
                                 // The table keeps 128 for the 1.20 V entry, but register 0 is what
                                 // gets written. getVol maps a read 0 back to 128, so both values
