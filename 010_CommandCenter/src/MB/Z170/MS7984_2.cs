@@ -1765,6 +1765,7 @@ namespace CommandCenter.MB.Z170
                         // The current position read from the device is the starting point of the
                         // ramp below.
                         getVol((int)SYSTEMINFOR._DRAM_Voltage, ref pos1, true);
+                        if (pos1 < 0) pos1 = pos;
 
                         #region -
 
