@@ -1443,6 +1443,7 @@ namespace CommandCenter.MB.Z170
                         // table.
                         int current = 0;
                         getVol((int)SYSTEMINFOR.VOL_DRAM_ID, ref current, true);
+                        if (current < 0) current = pos;
                         if (pos >= current)
                         {
                             do
