@@ -69,6 +69,7 @@ namespace CommandCenter.MB.Z170
                         // Going down mirrors this.
                         int vol = 0;
                         this.getVol(11, ref vol, true);
+                        if (vol < 0) vol = pos;
                         if (pos >= vol)
                         {
                             do
