@@ -1455,9 +1455,9 @@ namespace CommandCenter.MB.Z270
                     {
                         int iFind_1mv = 0;
                         // The ramp starts from the current hardware position. If that reading is
-                        // not in the table it starts from -1, and the first write lands on index
-                        // 4, or on the target if that is lower.
+                        // not in the table it is -1, and pos is then written directly.
                         getVol((int)SYSTEMINFOR.HW_Item_Vol6, ref iFind_1mv, true);
+                        if (iFind_1mv < 0) iFind_1mv = pos;
 
                         // Moves the setting toward the target in steps of at most five table
                         // entries and writes every step. Above index 60 the entries are 1000
