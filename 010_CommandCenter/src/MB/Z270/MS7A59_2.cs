@@ -1759,9 +1759,10 @@ namespace CommandCenter.MB.Z270
                         // from the level read back now. From 20 to 33 the writes are 25, 30 and
                         // 33; from 33 to 20 they are 28, 23 and 20.
                         int currentPos = 0;
-                        // If the current code is not in Vol6, currentPos is -1 and stepping starts
-                        // from there.
+                        // If the current code is not in Vol6, currentPos is -1 and pos is written
+                        // directly.
                         getVol(11, ref currentPos, true);
+                        if (currentPos < 0) currentPos = pos;
                         if (pos >= currentPos)
                         {
                             while (true)
