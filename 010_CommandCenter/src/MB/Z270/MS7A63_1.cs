@@ -1435,10 +1435,11 @@ namespace CommandCenter.MB.Z270
             // The DRAM rail moves at most five table positions per write, and each intermediate
             // value is written, starting from the position read back from the hardware. Example:
             // from 10 to 22 writes 15, 20, 22, and from 22 to 10 writes 17, 12, 10. The last write
-            // is always the target itself. If the reading is not in the table, i starts at -1 and
-            // the upward ramp begins at index 4.
+            // is always the target itself. If the reading is not in the table, i is -1 and pos is
+            // written directly.
             int i = 0;
             getVol((int)Mainboard.Vol.DRAM, ref i, true);
+            if (i < 0) i = pos;
             if (pos >= i)
             {
               while (true)
