@@ -1791,6 +1791,7 @@ namespace CommandCenter.MB.Z270
                         // then 72.
                         int idx = 0;
                         getVol((int)SYSTEMINFOR.RAM_VIN_1, ref idx, true);
+                        if (idx < 0) idx = pos;
                         if (pos >= idx)
                         {
                             do
