@@ -1595,8 +1595,9 @@ namespace CommandCenter.MB.Z270
                     {
                         int mth = 0;
                         // The start position comes from a fresh hardware read. It is -1 when the
-                        // register value is not in the table, and stepping then counts from -1.
+                        // register value is not in the table, and pos is then written directly.
                         getVol((int)SYSTEMINFOR.VOL6, ref mth, true);
+                        if (mth < 0) mth = pos;
                         int Temppos = 0;
 
                         // VOL6 moves toward the target at most 5 table positions (50 mV) per
