@@ -1758,13 +1758,14 @@ namespace CommandCenter.MB.Z270
                         // going back down it writes 17, 12, then 10.
                         int result = 0;
                         this.getVol(11, ref result, true);
+                        if (result < 0) result = pos;
                         // Equal positions take this branch and write the target once.
                         if (pos >= result)
                         {
                             while (true)
                             {
-                                // If the current value was not found (-1), the first write lands
-                                // at position 4, or at pos if that is lower.
+                                // If the current value was not found (-1), pos is written
+                                // directly.
                                 result = ((pos > result + 5) ? (result + 5) : pos);
                                 Class_MSISMBService.ByteWrite(38, 1, (this.vt.Vol6ToSMBVal[result] == 128) ? 0 : this.vt.Vol6ToSMBVal[result]);
                                 if (pos == result)
