@@ -1770,10 +1770,10 @@ namespace CommandCenter.MB.Z270
                         // 72; going from 72 to 60 writes 67, 62 and 60.
                         int step = 0;
                         getVol((int)MonitorItems.Vol6, ref step, true);
-                        // If the code read back is not in the table, step starts at -1, so an
-                        // upward walk writes index 4 first, or pos if that is lower. When pos
-                        // already equals the current index, the do-while still writes that code
-                        // once.
+                        // If the code read back is not in the table, step is -1 and pos is
+                        // written directly. When pos already equals the current index, the
+                        // do-while still writes that code once.
+                        if (step < 0) step = pos;
                         if (pos >= step)
                         {
                             do
