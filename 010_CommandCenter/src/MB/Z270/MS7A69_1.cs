@@ -2008,10 +2008,10 @@ namespace CommandCenter.MB.Z270
                         // DRAM moves from the current setting to pos in steps of at most 5 table
                         // positions, writing each intermediate code. Example: from index 60
                         // (120000) to 72 (132000) it writes 65, 70, then 72. If the current code
-                        // is not in the table, _pos starts at -1, and the first write is index 4
-                        // or pos, whichever is lower.
+                        // is not in the table, _pos is -1 and pos is written directly.
                         int _pos = 0;
                         float tmp = getVol((int)VOLTAGE_ID.Vol11, ref _pos, true);
+                        if (_pos < 0) _pos = pos;
 
                         if (pos >= _pos)
                         {
