@@ -1757,9 +1757,10 @@ namespace CommandCenter.MB.Z270
                      {
                         int _Int32 = 0;
                         // The current DRAM position is read from hardware and used as the start of
-                        // the walk. A register value not found in the table gives -1, and the walk
-                        // then starts from the bottom of the table.
+                        // the walk. A register value not found in the table gives -1, and pos is
+                        // then written directly.
                         getVol((int)SYSTEMINFOR.VOL6_Value, ref _Int32, true);
+                        if (_Int32 < 0) _Int32 = pos;
 
                         if (pos >= _Int32)      //positive offset
                         {
