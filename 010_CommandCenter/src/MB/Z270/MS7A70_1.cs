@@ -1426,9 +1426,10 @@ namespace CommandCenter.MB.Z270
                     {
                         int dd6 = 0;
                         // dd6 receives the current table position read from the hardware. It is -1
-                        // when the register value is not in the table, and the stepping then
-                        // starts from -1.
+                        // when the register value is not in the table, and pos is then written
+                        // directly.
                         getVol((int)SYSTEMINFOR.VOL6_ENABLE, ref dd6 ,true);
+                        if (dd6 < 0) dd6 = pos;
                         if (pos >= dd6)
                         {
                             while (true)
