@@ -1837,10 +1837,10 @@ namespace CommandCenter.MB.Z270
                         {
                             // Starts from the step the regulator reports now. getVol overwrites
                             // this 0 with the found index, or with -1 when the reading is not in
-                            // the table. From -1 the first write lands at index 4, or at the
-                            // target if it is closer.
+                            // the table. From -1, pos is written directly.
                             int DRAM_V_position = 0;
                             getVol((int)VOLINFO_INDEX.VOL_DRAM, ref DRAM_V_position, true);
+                            if (DRAM_V_position < 0) DRAM_V_position = pos;
                             // Moves toward the target at most 5 table positions per write, so a
                             // large change goes out as several smaller writes. Example: from index
                             // 10 to 23 the writes go to 15, 20 and 23. From 23 to 10 they go to
