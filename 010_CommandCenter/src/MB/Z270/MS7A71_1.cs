@@ -1568,8 +1568,10 @@ namespace CommandCenter.MB.Z270
                     {                       
                         int cpuIpcvolt = 0;
                         // cpuIpcvolt receives the table index of the current register value, not a
-                        // voltage. It is -1 when the register code is not listed in Vol6ToSMBVal.
+                        // voltage. It is -1 when the register code is not listed in Vol6ToSMBVal, and
+                        // pos is then written directly.
                         getVol((int)SYSTEMINFOR.CPU_Vol6, ref cpuIpcvolt, true);
+                        if (cpuIpcvolt < 0) cpuIpcvolt = pos;
 
                         // Ramps the DRAM voltage from the current table index toward pos, moving
                         // at most 5 indexes per SMBus write. Every Vol6 step is 1000, so one write
