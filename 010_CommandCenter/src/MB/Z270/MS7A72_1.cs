@@ -1766,12 +1766,12 @@ namespace CommandCenter.MB.Z270
                     {
                         int iPos = 0;
                         getVol(11, ref iPos, true);
+                        if (iPos < 0) iPos = pos;
 
                         // The DRAM voltage moves toward the target no more than five table
                         // positions per write. For example, going from position 60 to 72 writes
                         // 65, 70, then 72. If the current register value is not in the table, iPos
-                        // starts at -1 and the first write lands at position 4, or at the target
-                        // if it is nearer.
+                        // is -1 and pos is written directly.
                         if (pos >= iPos)
                         {
                             while (true)
