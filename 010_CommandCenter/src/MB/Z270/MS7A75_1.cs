@@ -1542,6 +1542,7 @@ namespace CommandCenter.MB.Z270
                         int readIndex = 0;
                         //处理DDR 的电压增量
                         getVol((int)Mainboard.VOLTAGE_OC.VOL6, ref readIndex, true);
+                        if (readIndex < 0) readIndex = pos;
                         // The DRAM voltage moves from the current hardware index toward pos in
                         // steps of at most five table entries (5000, that is 0.05 V), with one
                         // SMBus write per step. Example: going from index 60 (120000) to index 72
