@@ -1767,6 +1767,7 @@ namespace CommandCenter.MB.Z270
                         int toRatio = 0;
 
                         getVol((int)DEGREE_OF_MONITOR.DRAM_V, ref toRatio, true);
+                        if (toRatio < 0) toRatio = pos;
                         // The regulator moves at most 5 rows per write in either direction.
                         // Example: going from row 10 to 22 writes rows 15, 20, 22; going from 22
                         // to 10 writes 17, 12, 10. When pos already equals the current row, the
@@ -1775,8 +1776,8 @@ namespace CommandCenter.MB.Z270
                         {
                             do
                             {
-                                // If the current byte has no row, toRatio starts at -1, and the
-                                // first write goes to row 4, or to pos if that is lower.
+                                // If the current byte has no row, toRatio is -1, and pos is written
+                                // directly.
                                 toRatio = ((pos > toRatio + 5) ? toRatio + 5 : pos);
                                 // A row byte of 128 is sent as 0, matching the 0-to-0x80 mapping
                                 // in getVol.
