@@ -1565,10 +1565,11 @@ namespace CommandCenter.MB.Z270
                         // (5000 units) per write until it reaches pos, so going from index 60
                         // (120000) to 72 writes 65, 70 and then 72. Going down from 60 to 50
                         // writes 55 and then 50. If the current register is not in the table,
-                        // capNow starts at -1, so the first upward write is index 4.
+                        // capNow is -1 and pos is written directly.
                         int capNow = 0;
                         // get current value
                         getVol(11, ref capNow, true);
+                        if (capNow < 0) capNow = pos;
                         if (pos >= capNow)
                         {
                             // The loop always ends, because each pass moves capNow toward pos and
