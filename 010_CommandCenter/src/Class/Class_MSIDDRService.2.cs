@@ -33,6 +33,20 @@ namespace CommandCenter.Class
 
         bool bX99 = false;
 
+        private static readonly object ddrLockSync = new object();
+        private static Thread sLockThread = null;
+
+        private static bool TryTakeLock()
+        {
+            lock (ddrLockSync)
+            {
+                if (LockRead.Class_DDR)
+                    return false;
+                LockRead.Class_DDR = true;
+                return true;
+            }
+        }
+
         public Class_MSIDDRService()
         {
             // The service reads its requests from this file, so the path must match on both sides.
@@ -70,9 +84,17 @@ namespace CommandCenter.Class
             // not block its first request.
             LockRead.Class_DDR = false;
             
-            // The watchdog starts with each instance and loops for as long as the process runs.
-            Thread lockThread = new Thread(CheckLock);
-            lockThread.Start();
+            // One background watchdog is started by the first instance and loops until the process exits.
+            lock (ddrLockSync)
+            {
+                if (sLockThread == null)
+                {
+                    Thread lockThread = new Thread(CheckLock);
+                    lockThread.IsBackground = true;
+                    lockThread.Start();
+                    sLockThread = lockThread;
+                }
+            }
 
         }
         ~Class_MSIDDRService()
@@ -215,9 +237,8 @@ namespace CommandCenter.Class
 
             while (true)
             {
-                if (LockRead.Class_DDR == false)
+                if (TryTakeLock())
                 {
-                    LockRead.Class_DDR = true;
                     // Only the listed addresses cause a request: 0x00 to 0x08, 0x0A, 0x0C, 0x0E
                     // and the even values 0xA0 to 0xAE. The odd ones listed below, like any other
                     // value, return without contacting the service.
@@ -304,9 +325,8 @@ namespace CommandCenter.Class
          
             while (true)
             {
-                if (LockRead.Class_DDR == false)
+                if (TryTakeLock())
                 {
-                    LockRead.Class_DDR = true;
                     switch (DDRSlaveAddress)
                     {
                         case 0x00:
@@ -415,9 +435,8 @@ namespace CommandCenter.Class
             
             while (true)
             {
-                if (LockRead.Class_DDR == false)
+                if (TryTakeLock())
                 {
-                    LockRead.Class_DDR = true;
                     switch (iTiming)
                     {
 
@@ -1125,9 +1144,8 @@ namespace CommandCenter.Class
             String strResult = "";
             while (true)
             {
-                if (LockRead.Class_DDR == false)
+                if (TryTakeLock())
                 {
-                    LockRead.Class_DDR = true;
                     read_INI.IniWriteValue("GetValue", "Timing", String.Format("{0:X}", Timing));
                     read_INI.IniWriteValue("GetValue", "Channel", String.Format("{0:X}", iChannel));
 
@@ -1157,9 +1175,8 @@ namespace CommandCenter.Class
             String strResult = "";
             while (true)
             {
-                if (LockRead.Class_DDR == false)
+                if (TryTakeLock())
                 {
-                    LockRead.Class_DDR = true;
                     read_INI.IniWriteValue("GetValueX79", "Timing", String.Format("{0:X}", Timing));
                     read_INI.IniWriteValue("GetValueX79", "Channel", String.Format("{0:X}", ChannelX79));
 
@@ -1191,9 +1208,8 @@ namespace CommandCenter.Class
         {
             while (true)
             {
-                if (LockRead.Class_DDR == false)
+                if (TryTakeLock())
                 {
-                    LockRead.Class_DDR = true;
                     read_INI.IniWriteValue("SetValue", "Timing;Value", String.Format("{0:X};{1:X};", Timing, value));
                     read_INI.IniWriteValue("SetValue", "Channel", String.Format("{0:X}", iChannel));
 
@@ -1211,8 +1227,9 @@ namespace CommandCenter.Class
         /// <summary>
         /// Fills DefaultValue from GetDefaultValue\&lt;Channel&gt;, with Channel written in
         /// decimal. Unlike the other requests, it neither takes nor checks LockRead.Class_DDR. It
-        /// polls every 100 ms and returns only once the key exists and the list holds more than one
-        /// entry. The list is appended to, not cleared, so entries already in it count toward that
+        /// polls every 100 ms and returns once the key exists and the list holds more than one
+        /// entry, or once the service was asked and the key still did not appear. The list is
+        /// appended to, not cleared, so entries already in it count toward that
         /// test.
         /// </summary>
         public void GetDefaultValue(ref List<string> DefaultValue, int Channel)
@@ -1222,6 +1239,7 @@ namespace CommandCenter.Class
             //Call To MSIDDR Service
             ServiceClient sc = new ServiceClient("MSIDDR_CC");
             int j = 0;
+            bool bRequested = false;
             do
             {
                 pRegKey = Registry.LocalMachine.OpenSubKey(String.Format("{0:s}\\{1}", GetDefaultValue_key, Channel));
@@ -1255,12 +1273,13 @@ namespace CommandCenter.Class
                 }
                 else
                 {
-                    // While the key is absent, WM_STOP_MSG is sent whenever j reaches 11. The
-                    // first send comes after 11 waits, about 1.1 s. Because j restarts at 0 and is
-                    // then incremented, later sends also come every 11 polls, again about 1.1 s
-                    // apart.
+                    // While the key is absent, WM_STOP_MSG is sent once j reaches 11, after about
+                    // 1.1 s. If the key is still absent another 11 polls later, the loop gives up.
                     if (j > 10)
                     {
+                        if (bRequested)
+                            break;
+                        bRequested = true;
                         sc.Execute(ServiceCommand.WM_STOP_MSG);
                         j = 0;
                     }

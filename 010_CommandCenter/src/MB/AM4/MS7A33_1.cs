@@ -380,7 +380,7 @@ namespace CommandCenter.MB.AM4
                             v = (int)(Convert.ToDouble(((ratio * 2) * 13333 + 5) * blck / 10000));
                             break;
                         case 0x3E:
-                            ratio = 15;
+                            ratio = 15.5;
                             v = (int)(Convert.ToDouble(((ratio * 2) * 13333 + 5) * blck / 10000));
                             break;
                         case 0x3F:
@@ -653,6 +653,7 @@ namespace CommandCenter.MB.AM4
                         {
                             if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                             {
+                                bool bBIOSRead = bFirstGetVol;
                                 if (MOTHERBOARD_VARIABLE.bSupportRaven)
                                 {
                                     // BIOS settings are queried only once. After that the cached
@@ -714,7 +715,7 @@ namespace CommandCenter.MB.AM4
                                 // table, it is tried again at 100 times, so "1350" becomes 13500
                                 // and then 135000 (1.3500 V), which is a table entry.
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
-                                if(m_Vol1 > 0 && pos1 < 0)
+                                if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                                 {
                                     m_Vol1 *= 10;
                                     pos1 = vt.Vol1.IndexOf(m_Vol1);
@@ -1432,7 +1433,6 @@ namespace CommandCenter.MB.AM4
             {
                 if (!bBuildVol4)
                 {
-                    bBuildVol4 = true;
                     // Codes 56..1 give 0.8000..1.3500 V, and codes 128..142 give 1.3600..1.5000 V,
                     // 1000 per code.
                     for (int i = 56; i >= 1; i--)
@@ -1445,6 +1445,7 @@ namespace CommandCenter.MB.AM4
                         vt.Vol4ToSMBVal.Add(i);
                         vt.Vol4.Add(136000 + Math.Abs((i - 128) * (150000 - 136000) / 14));
                     }
+                    bBuildVol4 = true;
                 }
             }
         }

@@ -364,7 +364,7 @@ namespace CommandCenter.MB.AM4
                             dram_freq = (int)Convert.ToDouble(((ratio * 2 * 13333 + 5) * blck) / 10000);
                             break;
                         case 0x3E:
-                            ratio = 15;
+                            ratio = 15.5;
                             dram_freq = (int)Convert.ToDouble(((ratio * 2 * 13333 + 5) * blck) / 10000);
                             break;
                         case 0x3F:
@@ -672,6 +672,7 @@ namespace CommandCenter.MB.AM4
                         }
                         else
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // BIOS settings are queried only on the first call per instance.
@@ -762,7 +763,7 @@ namespace CommandCenter.MB.AM4
                             // step. For example, "1200" becomes 12000, which misses, then 120000,
                             // which matches index 25 (1.2000). Zero or Auto values skip this
                             // retry.
-                            if (m_Vol1 > 0 && pos1 < 0)
+                            if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                             {
                                 m_Vol1 *= 10;
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);

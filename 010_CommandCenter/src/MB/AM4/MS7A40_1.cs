@@ -396,7 +396,7 @@ namespace CommandCenter.MB.AM4
                             dramfreq = (Int32)Convert.ToDouble(((ratio * 2.0 * 13333.0 + 5.0) * blck) / 10000.0);
                             break;
                         case 62:   // Raven Ridge DDR4 4133
-                            ratio = 15.0;
+                            ratio = 15.5;
                             dramfreq = (Int32)Convert.ToDouble(((ratio * 2.0 * 13333.0 + 5.0) * blck) / 10000.0);
                             break;
                         case 63:   // Raven Ridge DDR4 4200
@@ -714,8 +714,10 @@ namespace CommandCenter.MB.AM4
                         // Until setVol(6) has written VOL/CPU=on, the regulator is not queried. On
                         // Raven the value comes once from BIOS settings, guarded by bFirstGetVol.
                         // Later calls, and non-Raven parts, keep the previous m_Vol1.
+                        bool bNewRead = true;
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
+                            bNewRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven == true)
                             {
                                 // Raven chipset force to read VID.
@@ -789,7 +791,7 @@ namespace CommandCenter.MB.AM4
                         // 12500 becomes 125000, which is index 29 of Vol1: the auto entry, then 28
                         // steps of 1250 from 90000. pos1 stays -1 if the larger value is also
                         // missing.
-                        if (m_Vol1 > 0 && pos1 < 0)
+                        if (bNewRead && m_Vol1 > 0 && pos1 < 0)
                         {
                             m_Vol1 *= 10;
                             pos1 = vt.Vol1.IndexOf(m_Vol1);     // update index                      
@@ -1527,10 +1529,8 @@ namespace CommandCenter.MB.AM4
         {
             #region
             int vol4Pos = 0;
-            // This unlocked test is only a shortcut, because buildVolTable4 tests the flag again
-            // under the lock.
-            if (!bBuildVol4)
-                buildVolTable4();
+            // buildVolTable4 tests its flag under the lock, so the lists are filled once.
+            buildVolTable4();
             // getVol(9) maps the register byte through Vol4ToSMBVal, so both Vol4 lists must be
             // filled. vol4Pos comes back -1 when the byte is not in the table.
             getVol(0x09, ref vol4Pos, true);        // get Vol4 position index

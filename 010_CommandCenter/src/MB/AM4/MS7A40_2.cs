@@ -291,7 +291,7 @@ namespace CommandCenter.MB.AM4
               tmp = (int)Convert.ToDouble(((ratio * (double)2) * (double)13333 + 5) * blck / 10000);
               break;
             case 0x3E:
-              ratio = 15;
+              ratio = 15.5;
               tmp = (int)Convert.ToDouble(((ratio * (double)2) * (double)13333 + 5) * blck / 10000);
               break;
             case 0x3F:
@@ -589,8 +589,10 @@ namespace CommandCenter.MB.AM4
           {
             // The "VOL"/"CPU" = "on" flag is written by setVol after the regulator is programmed.
             // From then on the live regulator output is read instead of the BIOS settings.
+            bool bNewRead = true;
             if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
             {
+                bNewRead = bFirstGetVol;
               if (MOTHERBOARD_VARIABLE.bSupportRaven == true)
               {
                 // BIOS settings are queried only on the first call. Later calls return the cached
@@ -662,7 +664,7 @@ namespace CommandCenter.MB.AM4
               m_Vol1 = ir35201.getVolReg(16, 0);
             // pos1 is the index of the voltage in Vol1, or -1 if it is absent.
             pos1 = vt.Vol1.IndexOf(m_Vol1);
-            if (m_Vol1 > 0 && pos1 < 0)
+            if (bNewRead && m_Vol1 > 0 && pos1 < 0)
             {
               // A non-zero value not found in the table is retried at ten times its size. pos1
               // stays -1 if that fails too, and m_Vol1 keeps the scaled value.
@@ -684,7 +686,7 @@ namespace CommandCenter.MB.AM4
           if (bHWAction && SystemInfor((int)VOLT_TYPE.DRAM) != string.Empty)
           {
             res2 = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 0x01));
-            if (res2 == 128) res2 = 0;
+            if (res2 == 128 && vt.Vol3ToSMBVal.IndexOf(res2) < 0) res2 = 0;
             pos1 = vt.Vol3ToSMBVal.IndexOf(res2);
             // If the code is not in the table, pos1 is -1 and the cached voltage is returned
             // unchanged.

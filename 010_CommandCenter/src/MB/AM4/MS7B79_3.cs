@@ -355,7 +355,7 @@ namespace CommandCenter.MB.AM4
 
                 if (p != null)
                 {
-                    CPUModel = p[0] & 0xFFF0F0;
+                    CPUModel = p[0] & 0xFFFFF0;
                 }
 
                 if (CPUModel == 0x60F00) cpu = 1;   //BR-E1
@@ -462,7 +462,7 @@ namespace CommandCenter.MB.AM4
                         case 0x3B: ratio = 14.75e0d; Frequency = (int)Convert.ToDouble((ratio * 2.0d * 13333 + 5.0) * blck / 10000.0); break;
                         case 0x3C: ratio = 20e0d; Frequency = (int)Convert.ToDouble((ratio * 2.0d * 10000.0d * blck) / 10000.0d); break;
                         case 0x3D: ratio = 15.25e0d; Frequency = (int)Convert.ToDouble((ratio * 2.0d * 13333 + 5.0) * blck / 10000.0); break;
-                        case 0x3E: ratio = 15e0d; Frequency = (int)Convert.ToDouble((ratio * 2.0d * 13333 + 5.0) * blck / 10000.0); break;
+                        case 0x3E: ratio = 15.5d; Frequency = (int)Convert.ToDouble((ratio * 2.0d * 13333 + 5.0) * blck / 10000.0); break;
                         case 0x3F: ratio = 21e0d; Frequency = (int)Convert.ToDouble((ratio * 2.0d * 10000.0d * blck) / 10000.0d); break;
                         // Any code not listed yields ratio 8, which is 2133 at blck 100.
                         default: ratio = 8e0d; Frequency = (int)Convert.ToDouble((ratio * 2.0d * 13333d + 5.0d) * blck / 10000.0d); break;
@@ -716,6 +716,7 @@ namespace CommandCenter.MB.AM4
                             // otherwise.
                             if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                             {
+                                bool bBIOSRead = bFirstGetVol;
                                 if (MOTHERBOARD_VARIABLE.bSupportRaven)
                                 {
                                     // The BIOS items are queried only while bFirstGetVol is set.
@@ -796,7 +797,7 @@ namespace CommandCenter.MB.AM4
                                 // A value missing from the table gets a second ×10. A string
                                 // parsed as 1250 becomes 12500, misses, then becomes 125000, which
                                 // is index 29 (Auto at 0, then 1250 steps from 90000).
-                                if(m_Vol1>0 && pos1<0)
+                                if (bBIOSRead && m_Vol1>0 && pos1<0)
                                 {
                                     m_Vol1 = (long)m_Vol1 * 10;
                                     pos1 = vt.Vol1.IndexOf(m_Vol1);

@@ -750,6 +750,7 @@ namespace CommandCenter.MB.AM4
                         // otherwise it is reported as Auto.
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // BIOS values are fetched on the first call only. Later calls
@@ -828,7 +829,7 @@ namespace CommandCenter.MB.AM4
                             // that. A parsed 1250 becomes 12500 (absent) and then 125000, which is
                             // the entry for code 76.
                             pos1 = vt.Vol1.IndexOf(m_Vol1);
-                            if (m_Vol1 > 0 && pos1 < 0)
+                            if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                             {
                                 m_Vol1 = m_Vol1 * 10;
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
@@ -1661,8 +1662,7 @@ namespace CommandCenter.MB.AM4
             // from hardware. Vol4 must exist first. Both lists are cleared, so a second call
             // rebuilds the table from the new DRAM value.
             int i_index = 0;
-            if (!bBuildVol4)
-                buildVolTable4();
+            buildVolTable4();
             this.getVol(9, ref i_index, true);
             // If there is no DRAM index (-1), the base falls back to 60000.
             long i_baseVol = i_index >= 0 ? vt.Vol4[i_index] / 2 : 60000;

@@ -404,7 +404,7 @@ namespace CommandCenter.MB.AM4
                             vol = (int)Convert.ToDouble((ratio * 2f * 13333f + 5f) * blck / 10000f);
                             break;
                         case 0x3E:
-                            ratio = 15f;
+                            ratio = 15.5f;
                             vol = (int)Convert.ToDouble((ratio * 2f * 13333f + 5f) * blck / 10000f);
                             break;
                         case 0x3F:
@@ -680,6 +680,7 @@ namespace CommandCenter.MB.AM4
                         // false. After the key is set, the regulator itself is read.
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 if (bFirstGetVol)
@@ -746,7 +747,7 @@ namespace CommandCenter.MB.AM4
                             pos1 = vt.Vol1.IndexOf(m_Vol1);
                             // A positive value with no exact table match is retried once at ten
                             // times the scale. If that also misses, pos1 stays -1.
-                            if (m_Vol1 > 0 && pos1 < 0)
+                            if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                             {
                                 m_Vol1 *= 10;
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
@@ -1519,8 +1520,7 @@ namespace CommandCenter.MB.AM4
             // Table 4 must exist before the DRAM voltage lookup below. Slot 9 of the constructor
             // loop can build it at the same time from another thread. buildVolTable4 checks its
             // flag again under its lock, so the lists are filled once.
-            if (!bBuildVol4)
-                buildVolTable4();
+            buildVolTable4();
             // This reads the DRAM voltage regulator over SMBus, so table 18 reflects the DRAM
             // voltage at the moment it is built. The Clear calls below let a later build replace
             // the lists instead of appending to them.

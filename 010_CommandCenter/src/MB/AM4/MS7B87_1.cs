@@ -492,7 +492,7 @@ namespace CommandCenter.MB.AM4
                             memfreq = (int)Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000);
                             break;
                         case 62:
-                            ratio = 15;
+                            ratio = 15.5;
                             memfreq = (int)Convert.ToDouble((ratio * 2 * 13333 + 5) * blck / 10000);
                             break;
                         case 63:
@@ -757,6 +757,7 @@ namespace CommandCenter.MB.AM4
                         // bSupportRaven is false.
                         if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (MOTHERBOARD_VARIABLE.bSupportRaven)
                             {
                                 // The BIOS is queried only on the first call. Later calls reuse
@@ -834,7 +835,7 @@ namespace CommandCenter.MB.AM4
                             // size. 12500 is not an entry, but 125000 is, at index 29 counting the
                             // Auto entry.
                             pos1 = vt.Vol1.IndexOf(m_Vol1);
-                            if (m_Vol1 > 0 && pos1 < 0)
+                            if (bBIOSRead && m_Vol1 > 0 && pos1 < 0)
                             {
                                 m_Vol1 *= 10;
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
@@ -896,7 +897,7 @@ namespace CommandCenter.MB.AM4
                     if (bHWAction && SystemInfor(9) != "")
                     {
                         buff = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 0x3));
-                        if (buff == 0x00) buff = 0x80;
+                        if (buff == 0x80) buff = 0x00;
                         pos1 = vt.Vol4ToSMBVal.IndexOf(buff);
                         if (pos1 >= 0 && pos1 < vt.Vol4.Count())
                             m_Vol4 = vt.Vol4[pos1];

@@ -326,7 +326,7 @@ namespace CommandCenter.MB.AM4
                         case 0x3B: ratio = 14.75; iRet = (int)(((double)(ratio * 2 * 13333 + 5) * blck) / 10000); break;
                         case 0x3C: ratio = 20; iRet = (int)((double)(ratio * 2 * 10000 * blck) / 10000); break;
                         case 0x3D: ratio = 15.25; iRet = (int)(((double)(ratio * 2 * 13333 + 5) * blck) / 10000); break;
-                        case 0x3E: ratio = 15; iRet = (int)(((double)(ratio * 2 * 13333 + 5) * blck) / 10000); break;
+                        case 0x3E: ratio = 15.5; iRet = (int)(((double)(ratio * 2 * 13333 + 5) * blck) / 10000); break;
                         case 0x3F: ratio = 21; iRet = (int)((double)(ratio * 2 * 10000 * blck) / 10000); break;
                         default: ratio = 8; iRet = (int)(((double)(ratio * 2 * 13333 + 5) * blck) / 10000); break;
                     }
@@ -574,6 +574,7 @@ namespace CommandCenter.MB.AM4
                         // the BIOS settings; otherwise it is Auto (-1).
                         if (read_INI.IniReadValue("VOL", "CPU").Equals("on") == false)
                         {
+                            bool bBIOSRead = bFirstGetVol;
                             if (!MOTHERBOARD_VARIABLE.bSupportRaven)
                                 m_Vol1 = -1;
                             else
@@ -645,7 +646,7 @@ namespace CommandCenter.MB.AM4
                             // size: if StringToInt gives 1350, then 13500 is not an entry but
                             // 135000 is (index 37).
                             pos1 = vt.Vol1.IndexOf(m_Vol1);
-                            if (((m_Vol1 > 0)) && (pos1 < 0))
+                            if (bBIOSRead && ((m_Vol1 > 0)) && (pos1 < 0))
                             {
                                 m_Vol1 *= 10;
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
@@ -1348,7 +1349,7 @@ namespace CommandCenter.MB.AM4
         private void buildRefVolTable2()
         {
             int pos = 0;
-            if (!bBuildVol4) buildVolTable4();
+            buildVolTable4();
             getVol(9, ref pos, true);
 
             // If the current DRAM code is not in Vol4 (pos -1), 60000 is used as the half.

@@ -542,7 +542,7 @@ namespace CommandCenter.MB.AM4
                             i = (int)Convert.ToDouble((double)((ratio * 2 * 13333 + 5) * blck / 10000));
                             break;
                         case 0x3E://62
-                            ratio = (double)(2 * 7.5);
+                            ratio = (double)(2 * 7.75);
                             i = (int)Convert.ToDouble((double)((ratio * 2 * 13333 + 5) * blck / 10000));
                             break;
                         case 0x3F://63
@@ -808,6 +808,7 @@ namespace CommandCenter.MB.AM4
                             // call.
                             if (!read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                             {
+                                bool bBIOSRead = bFirstGetVol;
                                 if (MOTHERBOARD_VARIABLE.bSupportRaven)
                                 {
 
@@ -888,7 +889,7 @@ namespace CommandCenter.MB.AM4
                                 // more. Example: "1250" gives 12500, which is not in the list,
                                 // then 125000 (1.25 V), which is.
                                 pos1 = vt.Vol1.IndexOf(m_Vol1);
-                                if ((m_Vol1 > 0) && (pos1 < 0))
+                                if (bBIOSRead && (m_Vol1 > 0) && (pos1 < 0))
                                 {
                                     m_Vol1 *= 10;
                                     pos1 = vt.Vol1.IndexOf(m_Vol1);
@@ -1695,8 +1696,11 @@ namespace CommandCenter.MB.AM4
             // getVol(9) needs the DRAM list to map the register to a voltage. buildVolTable4
             // repeats the flag check under the lock, so whichever of this path or buildTable(9)
             // gets there first builds the list, and the other adds nothing.
-            if (!bBuildVol4)
-                buildVolTable4();
+            lock (thisLock)
+            {
+                if (!bBuildVol4)
+                    buildVolTable4();
+            }
             // This reads the DRAM regulator and refreshes the cached DRAM voltage as a side
             // effect. A failed lookup leaves pos at -1, and the midpoint then falls back to 60000.
             getVol(9, ref pos, true);

@@ -3203,7 +3203,7 @@ namespace CommandCenter.MB.H97
                 case (int)SYSTEMINFOR.HWMItemsValue_61_DrMOS1Mode:
                     if (bHWAction && SystemInfor(0x3d, 0) != "")
                     {
-                        m_Phase1 = getPhase2();
+                        m_Phase2 = getPhase2();
                     }
                     value = m_Phase2;
                     // The phase value shifted right by 4 indexes csPhase2To6, which has two
@@ -3459,7 +3459,7 @@ namespace CommandCenter.MB.H97
                     b[2] = 0x01;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(b);
-                    int f = BitConverter.ToInt32(b, 0);
+                    int f = b.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 231, f);
                     break;
@@ -3475,7 +3475,7 @@ namespace CommandCenter.MB.H97
                     b[uintMinBit1]=0x01;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(b);
-                    f = BitConverter.ToInt32(b, 0);
+                    f = b.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 236, f);
                 

@@ -3212,10 +3212,8 @@ namespace CommandCenter.MB.Q87
                 case (Int32)SYSTEMINFOR.Vcore_Phase:
                     if (bHWAction)
                     {
-                        // The Vcore read is stored in m_Phase1 while m_Phase2 is returned, so this
-                        // case always reports the cached m_Phase2.
                         if (SystemInfor((Int32)SYSTEMINFOR.Vcore_Phase) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     iValue = m_Phase2;
                     sPhase = csPhase2To6[iValue >> 4];
@@ -3498,7 +3496,7 @@ namespace CommandCenter.MB.Q87
 
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(values);
-                    Int32 i = BitConverter.ToInt32(values, 0);
+                    Int32 i = values.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, i);
                     break;
                 case 1:
@@ -3519,7 +3517,7 @@ namespace CommandCenter.MB.Q87
 
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(values1);
-                    Int32 i1 = BitConverter.ToInt32(values1, 0);
+                    Int32 i1 = values1.Aggregate(0, (acc, bit) => (acc << 1) | bit);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, i1);
                     Class_PELRAVELCommService.writeIOPort(0xB2, 0x86);
                     break;

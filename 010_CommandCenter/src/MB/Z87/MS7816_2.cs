@@ -3416,7 +3416,7 @@ namespace CommandCenter.MB.Z87
                     if (bHWAction)
                     {
                         if (SystemInfor((int)SYSTEMINFOR.PHASE_PHASE2_MODE) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     ret = m_Phase2;
                     // The high nibble indexes a two-entry list (Auto, Disable). Values of 0x20 or
@@ -3687,7 +3687,7 @@ namespace CommandCenter.MB.Z87
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(bytes);
 
-                    int value = (int)BitConverter.ToInt32(bytes, 0);
+                    int value = (int)bytes.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, value);
                     break;
@@ -3704,7 +3704,7 @@ namespace CommandCenter.MB.Z87
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(Cpbytes);
 
-                    int Cpvalue = BitConverter.ToInt32(Cpbytes, 0);
+                    int Cpvalue = Cpbytes.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, Cpvalue);
                     Class_PELRAVELCommService.writeIOPort(0xb2, 0x86);

@@ -3152,7 +3152,7 @@ namespace CommandCenter.MB.Z87
                 case (int)INFOR.PHASE_DMOS2:
                     if (bHWAction)
                         if (SystemInfor((int)INFOR.PHASE_DMOS2) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
 
                     result = m_Phase2;
                     // The high nibble indexes the two-entry list, so it must be 0 or 1.
@@ -3422,7 +3422,7 @@ namespace CommandCenter.MB.Z87
                     bNewFlag[element] = (byte)SETKEY;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(bNewFlag);
-                    iNewValue = BitConverter.ToInt32(bNewFlag, 0);
+                    iNewValue = bNewFlag.Aggregate(0, (acc, e) => (acc << 1) | e);
                     Class_PELRAVELCommService.writeCMOS((int)addrCMOSConfig.CMOSConfig_A1, 0xE7, iNewValue);
                     break;
                 case (int)INFOR.XMP_ENABLE:
@@ -3438,7 +3438,7 @@ namespace CommandCenter.MB.Z87
                     bNewFlag[element] = (byte)SETKEY;
                     if (BitConverter.IsLittleEndian)
                         Array.Reverse(bNewFlag);
-                    iNewValue = BitConverter.ToInt32(bNewFlag, 0);
+                    iNewValue = bNewFlag.Aggregate(0, (acc, e) => (acc << 1) | e);
                     Class_PELRAVELCommService.writeCMOS((int)addrCMOSConfig.CMOSConfig_A1, (int)addrCMOSOffset.CMOSOffset_A1, iNewValue);
                     // Writing 0x86 to I/O port 0xB2, the SMI command port, follows the CMOS write
                     // so the firmware acts on the new flags.

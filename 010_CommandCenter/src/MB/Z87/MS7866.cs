@@ -3700,7 +3700,7 @@ namespace CommandCenter.MB.Z87
                 case (int)SYSTEMINFOR.CPU_PHASE2:
                     if (bHWAction)
                     {
-                        if (this.SystemInfor((int)SYSTEMINFOR.CPU_PHASE2) != "") m_Phase1 = getPhase2();
+                        if (this.SystemInfor((int)SYSTEMINFOR.CPU_PHASE2) != "") m_Phase2 = getPhase2();
                     }
 
                     result = m_Phase2;
@@ -3996,7 +3996,7 @@ namespace CommandCenter.MB.Z87
                     bits2[val0] = 1;
 
                     if (BitConverter.IsLittleEndian) Array.Reverse(bits2);
-                    over = BitConverter.ToInt32(bits2, 0);
+                    over = bits2.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE7, over);
                     break;
@@ -4014,7 +4014,7 @@ namespace CommandCenter.MB.Z87
                     bits2[val5] = 1;
 
                     if (BitConverter.IsLittleEndian) Array.Reverse(bits2);
-                    over = BitConverter.ToInt32(bits2, 0);
+                    over = bits2.Aggregate(0, (acc, bit) => (acc << 1) | bit);
 
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, over);
 

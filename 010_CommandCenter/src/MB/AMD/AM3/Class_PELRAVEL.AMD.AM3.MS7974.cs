@@ -317,6 +317,7 @@ namespace CommandCenter.MB.AMD.AM3
             // DefaultValue must be filled before any of the default fan methods run, since they
             // index into it directly.
             Class_PELRAVELSuperIOService.hw_getDefaultValue(ref DefaultValue);
+            Class_PELRAVELSuperIOService.hw1_getDefaultValue(ref hw1DefaultValue);
             #endregion
         }
 		public override void DelayLoading()
@@ -1736,8 +1737,8 @@ namespace CommandCenter.MB.AMD.AM3
                     Class_PELRAVELSuperIOService.hw_setFanControl(0xA3, pos);
                     break;
                 case (int)Command.State_Q_SysFan_Ctl1:
-                    SetValue &= 0xF3;
-                    SetValue |= 0x0C;
+                    SetValue &= 0xCF;
+                    SetValue |= 0x30;
                     Class_PELRAVELSuperIOService.hw_setFanMode(0x96, SetValue);
                     Class_PELRAVELSuperIOService.hw_setFanControl(0xC3, pos);
                     break;
@@ -2358,7 +2359,7 @@ namespace CommandCenter.MB.AMD.AM3
                 case (int)Command.V_Q_CPUPhase2:
                     if (bHWAction)
                     {
-                        if (SystemInfor((int)Command.V_Q_CPUPhase2) != "") m_Phase1 = getPhase2();
+                        if (SystemInfor((int)Command.V_Q_CPUPhase2) != "") m_Phase2 = getPhase2();
                     }
                     value = m_Phase2;
                     // csPhase2To6 has two entries. Shifting the small values from getPhase2..6 (0

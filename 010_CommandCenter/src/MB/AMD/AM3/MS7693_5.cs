@@ -265,7 +265,7 @@ namespace CommandCenter.MB.AMD.AM3
 
             Action<int> myAction = i => buildTable(i);
 
-            Parallel.For(iStart, iTop, myAction);
+            Parallel.For(iStart, iTop + 1, myAction);
 
             for (int i = (int)MB_TABLE_INFO.Vol1; i <= (int)MB_TABLE_INFO.Vol6; i++)
             {
@@ -280,6 +280,7 @@ namespace CommandCenter.MB.AMD.AM3
 
             //Read fan mode default value
             Class_PELRAVELSuperIOService.hw_getDefaultValue(ref DefaultValue);
+            Class_PELRAVELSuperIOService.hw1_getDefaultValue(ref hw1DefaultValue);
         }
 
         public override void DelayLoading()
@@ -2497,7 +2498,7 @@ namespace CommandCenter.MB.AMD.AM3
                     if (bHWAction)
                     {
                         if (SystemInfor((int)MB_TABLE_INFO.Phase2) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     result = m_Phase2;
                     sPhase = csPhase2To6[(int)(result >> 4)];

@@ -247,9 +247,10 @@ namespace CommandCenter.MB.AMD.FM2
             buildPhaseConfig();
 
             // DefaultValue indices used later: [0] fan mode, [1..12] ramp and temperature bytes
-            // for three fans, [13..15] fan control. hw1DefaultValue is never filled here, so
-            // SYS_FAN3/4 defaults index an empty list.
+            // for three fans, [13..15] fan control. hw1DefaultValue holds the
+            // SYS_FAN3/4 defaults.
             Class_PELRAVELSuperIOService.hw_getDefaultValue(ref DefaultValue);
+            Class_PELRAVELSuperIOService.hw1_getDefaultValue(ref hw1DefaultValue);
 
             #endregion Build Voltage Table
         }
@@ -2550,7 +2551,7 @@ namespace CommandCenter.MB.AMD.FM2
                     if (bHWAction)
                     {
                         if (SystemInfor((int)eItem.CPU_PHASE2, 0) != "")
-                            m_Phase1 = getPhase2();
+                            m_Phase2 = getPhase2();
                     }
                     phase = m_Phase2;
                     // Bit 4 indexes csPhase2To6 (Auto or Disable). Any value of 32 or more would

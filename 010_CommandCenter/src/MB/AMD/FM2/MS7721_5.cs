@@ -246,8 +246,8 @@ namespace CommandCenter.MB.AMD.FM2
                 i++;
             }
 
-            // Parallel.For's upper bound is exclusive, so selectors 0 to 60 are built.
-            System.Threading.Tasks.Parallel.For(0, 61, b => { buildTable(b); });
+            // Parallel.For's upper bound is exclusive, so selectors 0 to 61 are built.
+            System.Threading.Tasks.Parallel.For(0, 62, b => { buildTable(b); });
             // Runs after the tables are built, because getVol maps the register byte through the
             // vt tables. The last of selectors 7 to 12 whose label contains "VTT" becomes vttVol.
             for (int n = 7; n <= 12; n++)
@@ -266,6 +266,7 @@ namespace CommandCenter.MB.AMD.FM2
             // to 12 are the duty and temperature values for three fans, and 13 to 15 are the fan
             // control values.
             Class_PELRAVELSuperIOService.hw_getDefaultValue(ref DefaultValue);
+            Class_PELRAVELSuperIOService.hw1_getDefaultValue(ref hw1DefaultValue);
         }
 
         /// <summary>
@@ -1779,7 +1780,7 @@ namespace CommandCenter.MB.AMD.FM2
         }
         /// <summary>
         /// Builds one table per selector number. The constructor calls this in parallel for 0 to
-        /// 60, and each case fills its own list. Two cases writing the same list at once would
+        /// 61, and each case fills its own list. Two cases writing the same list at once would
         /// corrupt it, because List&lt;T&gt; is not thread-safe.
         /// </summary>
         private void buildTable(int Vol)
@@ -2051,8 +2052,7 @@ namespace CommandCenter.MB.AMD.FM2
             {
                 case 53:        //Fan1File //CPU
                     // The defaults come from DefaultValue[13] to [15] and hw1DefaultValue[0] and
-                    // [1]. Nothing in this class fills hw1DefaultValue, so reading it needs
-                    // entries added elsewhere first.
+                    // [1], both filled in the constructor.
                     retValue = DefaultValue[13];
                     break;
                 case 55:        //Fan2File       //sys

@@ -268,9 +268,9 @@ namespace CommandCenter.MB.AMD.FM2
                 i++;
             }
 
-            // Tables 0..0x3C are built in parallel. Each case fills its own list, so two cases
+            // Tables 0..0x3D are built in parallel. Each case fills its own list, so two cases
             // must never write to the same list.
-            Parallel.For(0, 0x3d, delegate(int n)
+            Parallel.For(0, 0x3e, delegate(int n)
             {
                 buildTable(n);
             });
@@ -294,6 +294,7 @@ namespace CommandCenter.MB.AMD.FM2
             // This must run before any default fan query, because those index DefaultValue
             // directly.
             Class_PELRAVELSuperIOService.hw_getDefaultValue(ref DefaultValue);
+            Class_PELRAVELSuperIOService.hw1_getDefaultValue(ref hw1DefaultValue);
         }
         public override void DelayLoading()
         {
@@ -1737,8 +1738,8 @@ namespace CommandCenter.MB.AMD.FM2
             {
                 case 0x35:
                     // DefaultValue is filled by hw_getDefaultValue in the constructor. Indexes
-                    // 0x0..0xF must exist. hw1DefaultValue is never filled here, so fans 0x39 and
-                    // 0x3A index an empty list.
+                    // 0x0..0xF must exist. hw1DefaultValue, filled there too, holds fans 0x39 and
+                    // 0x3A.
                     FanControl = DefaultValue[0xD];
                     break;
                 case 0x37:
@@ -2402,7 +2403,7 @@ namespace CommandCenter.MB.AMD.FM2
                 case 61:                // NB
                     if (bHWAction)
                     {
-                        if (SystemInfor(61) != "") m_Phase1 = getPhase2();
+                        if (SystemInfor(61) != "") m_Phase2 = getPhase2();
                     }
                     phase = m_Phase2;
                     // phase >> 4 must be 0 or 1, because csPhase2To6 holds only "Auto" and
