@@ -777,14 +777,7 @@ namespace CommandCenter.Advanced
             {
                 // OpenWrite creates the file if it is missing. Unlike File.Create, it opens an
                 // existing hidden file without error, so no delete is needed here.
-                string sRest = "";
-                if (System.IO.File.Exists("C:\\PELRAVEL\\Command Center\\SysFan1Value.fan"))
-                {
-                    string sOld = System.IO.File.ReadAllText("C:\\PELRAVEL\\Command Center\\SysFan1Value.fan", System.Text.Encoding.Default);
-                    int iSmart = sOld.IndexOf("SYS Smart Mode");
-                    if (iSmart >= 0)
-                        sRest = sOld.Substring(iSmart);
-                }
+                string sRest = ReadFanSmartLines("C:\\PELRAVEL\\Command Center\\SysFan1Value.fan");
                 System.IO.FileStream fs0 = System.IO.File.OpenWrite("C:\\PELRAVEL\\Command Center\\SysFan1Value.fan");
                 System.IO.StreamWriter sw0 = new System.IO.StreamWriter(fs0, System.Text.Encoding.Default);
                 sw0.WriteLine(string.Format("SYS Mode = {0}\n", bsmart1page ? 1 : 0));
@@ -810,14 +803,7 @@ namespace CommandCenter.Advanced
         {
             try
             {
-                string sRest = "";
-                if (System.IO.File.Exists("C:\\PELRAVEL\\Command Center\\SysFan2Value.fan"))
-                {
-                    string sOld = System.IO.File.ReadAllText("C:\\PELRAVEL\\Command Center\\SysFan2Value.fan", System.Text.Encoding.Default);
-                    int iSmart = sOld.IndexOf("SYS Smart Mode");
-                    if (iSmart >= 0)
-                        sRest = sOld.Substring(iSmart);
-                }
+                string sRest = ReadFanSmartLines("C:\\PELRAVEL\\Command Center\\SysFan2Value.fan");
                 System.IO.FileStream fs0 = System.IO.File.OpenWrite("C:\\PELRAVEL\\Command Center\\SysFan2Value.fan");
                 System.IO.StreamWriter sw0 = new System.IO.StreamWriter(fs0, System.Text.Encoding.Default);
                 sw0.WriteLine(string.Format("SYS Mode = {0}\n", bsmart2page ? 1 : 0));

@@ -22,14 +22,7 @@ namespace CommandCenter.Advanced
             try
             {
                 string Location = "C:\\PELRAVEL\\Command Center\\SysFan3Value.fan";
-                string sRest = "";
-                if (System.IO.File.Exists(Location))
-                {
-                    string sOld = System.IO.File.ReadAllText(Location, System.Text.Encoding.Default);
-                    int iSmart = sOld.IndexOf("SYS Smart Mode");
-                    if (iSmart >= 0)
-                        sRest = sOld.Substring(iSmart);
-                }
+                string sRest = ReadFanSmartLines(Location);
                 FileStream myFs = System.IO.File.OpenWrite(Location);
                 StreamWriter mySw = new StreamWriter(myFs, System.Text.Encoding.Default);
                 // The mode is stored as 1 when the smart page is active and 0 otherwise. Because
@@ -67,14 +60,7 @@ namespace CommandCenter.Advanced
             try
             {
                 string Location = "C:\\PELRAVEL\\Command Center\\SysFan4Value.fan";
-                string sRest = "";
-                if (System.IO.File.Exists(Location))
-                {
-                    string sOld = System.IO.File.ReadAllText(Location, System.Text.Encoding.Default);
-                    int iSmart = sOld.IndexOf("SYS Smart Mode");
-                    if (iSmart >= 0)
-                        sRest = sOld.Substring(iSmart);
-                }
+                string sRest = ReadFanSmartLines(Location);
                 FileStream myFs = System.IO.File.OpenWrite(Location);
                 StreamWriter mySw = new StreamWriter(myFs, System.Text.Encoding.Default);
                 mySw.WriteLine(string.Format("SYS Mode = {0}\n", (bsmart4page == true ? 1 : 0)));
@@ -102,14 +88,7 @@ namespace CommandCenter.Advanced
             try
             {
                 string Location = "C:\\PELRAVEL\\Command Center\\SysFan5Value.fan";
-                string sRest = "";
-                if (System.IO.File.Exists(Location))
-                {
-                    string sOld = System.IO.File.ReadAllText(Location, System.Text.Encoding.Default);
-                    int iSmart = sOld.IndexOf("SYS Smart Mode");
-                    if (iSmart >= 0)
-                        sRest = sOld.Substring(iSmart);
-                }
+                string sRest = ReadFanSmartLines(Location);
                 FileStream myFs = System.IO.File.OpenWrite(Location);
                 StreamWriter mySw = new StreamWriter(myFs, System.Text.Encoding.Default);
                 mySw.WriteLine(string.Format("SYS Mode = {0}\n", (bsmart5page == true ? 1 : 0)));
