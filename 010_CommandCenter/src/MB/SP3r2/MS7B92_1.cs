@@ -132,11 +132,6 @@ namespace CommandCenter.MB.SP3r2
         public MS7B92_1()
         {
             read_INI = new Class_INI(MOTHERBOARD_VARIABLE.strWindir + @"PELRAVEL\Command Center\MSICTL.cfg");
-            Parallel.For(0x00, 0x20, i =>
-            {
-                Class_LogMessage.WriteLog(String.Format("Motherboard check table : {0}", ((SYSTEMINFOR)i).ToString()), false);
-                buildTable(i);
-            });
             ir35201 = new IR35201(Class_MSISMBService);
 
             nCPUtemp = 0x9;
@@ -152,6 +147,11 @@ namespace CommandCenter.MB.SP3r2
             int data = Class_MSISMBService.WordOfBlockRead2(0x2C, 0x21);
             
             newDRAM = data > 0x00 && data < 0xFFFF;
+            Parallel.For(0x00, 0x20, i =>
+            {
+                Class_LogMessage.WriteLog(String.Format("Motherboard check table : {0}", ((SYSTEMINFOR)i).ToString()), false);
+                buildTable(i);
+            });
         }
 
         /// <summary>
@@ -1703,7 +1703,7 @@ namespace CommandCenter.MB.SP3r2
 		    int index1 = 0;
 		    // Vol6 must exist before getVol(11) snaps the regulator reading onto it. Because
 		    // buildTable runs items in parallel, item 11 may not have built it yet.
-		    if (!bBuildVol6) buildVolTable6();
+		    buildVolTable6();
 		    getVol (11, ref index1, true);
 		    // If the reading has no Vol6 index, the centre falls back to 60000.
 		    long V1_12_val_mV = index1 >= 0 ? vt.Vol6 [index1]/2 : 60000;
@@ -1791,7 +1791,7 @@ namespace CommandCenter.MB.SP3r2
         private void buildRefVolTable6()
         {
 		    int index1 = 0;
-		    if (!bBuildVol6) buildVolTable6();
+		    buildVolTable6();
 		    getVol (11, ref index1, true);
 		    long V1_12_val_mV = index1 >= 0 ? vt.Vol6 [index1] / 2 : 60000;
 
