@@ -413,7 +413,7 @@ namespace CommandCenter.MB.X79
             int result = 0;
             while (true)
             {
-                Class_PELRAVELCommService.writeIOPortByDWORD(0xCEC, 0x80FF5198);
+                Class_PELRAVELCommService.writeIOPortByDWORD(0xCF8, 0x80FF5198);
                 result = Class_PELRAVELCommService.readIOPort(0xCFC);
                 result &= 0x3F;
                 if (result < 0x3F)
