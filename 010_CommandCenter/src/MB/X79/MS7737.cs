@@ -2898,7 +2898,7 @@ namespace CommandCenter.MB.X79
                     BitArray bits1 = new BitArray(new byte[] { bFlag });
                     int[] buf = new int[1];
                     bits1.CopyTo(buf, 0);
-                    bRet = (byte)buf[0];
+                    bRet = bits1[pos] ? (byte)0x01 : (byte)0x00;
 
                     break;
                 case (int)DynamicTable._nOCGenie:
