@@ -2211,7 +2211,7 @@ namespace CommandCenter.MB.X99
                                 }
                                 else
                                 {
-                                    bValue = ((nValue % 20) == 1);
+                                    bValue = ((nValue % 20) == 10);
                                     if (bValue == true)
                                     {
                                         nValue -= 10;
@@ -2285,7 +2285,7 @@ namespace CommandCenter.MB.X99
                                 }
                                 else
                                 {
-                                    bValue = ((nValue % 20) == 1);
+                                    bValue = ((nValue % 20) == 10);
                                     if (bValue == true)
                                     {
                                         nValue -= 10;
@@ -2479,7 +2479,7 @@ namespace CommandCenter.MB.X99
                                 }
                                 else
                                 {
-                                    bValue = ((nValue % 20) == 1);
+                                    bValue = ((nValue % 20) == 10);
                                     if (bValue == true)
                                     {
                                         nValue -= 10;
