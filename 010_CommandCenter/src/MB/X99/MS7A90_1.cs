@@ -2299,7 +2299,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                checkVal = ((tmp % 20) == 1);
+                                checkVal = ((tmp % 20) == 10);
                                 if (checkVal)
                                 {
                                     tmp -= 10;
@@ -2375,7 +2375,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                checkVal = ((tmp % 20) == 1);
+                                checkVal = ((tmp % 20) == 10);
                                 if (checkVal)
                                 {
                                     tmp -= 10;
@@ -2569,7 +2569,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                checkVal = ((tmp % 20) == 1);
+                                checkVal = ((tmp % 20) == 10);
                                 if (checkVal)
                                 {
                                     tmp -= 10;
