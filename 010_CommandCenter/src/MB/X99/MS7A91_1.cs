@@ -615,7 +615,7 @@ namespace CommandCenter.MB.X99
                     {
                         if (SystemInfor((int)Mainboard.SYSTEMINFOR.iRing_Voltage) != "")
                         {
-                            if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("SkyLake"))
+                            if (!MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("KabyLake"))
                             {
                                 m_Vol3 = getRingOffset();
                                 pos1 = vt.Vol3.IndexOf((int)vt.Vol3.OrderBy(p => GetVoltageDiscount(m_Vol3, p)).First());
@@ -1155,7 +1155,7 @@ namespace CommandCenter.MB.X99
 
                 case (int)COMMONFR.Ring_Voltage:
 
-                    if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("SkyLake"))
+                    if (!MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("KabyLake"))
                     {
                         defaultVal = 120000;
                         if (vt.Vol3[0] < 0) defaultVal = -1;
@@ -2830,7 +2830,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                tBit = (iVOLTAGE2SMB % 20) == 1;
+                                tBit = (iVOLTAGE2SMB % 20) == 10;
 
                                 if (tBit == true)
                                 {
@@ -2867,9 +2867,9 @@ namespace CommandCenter.MB.X99
                 case (int)Mainboard.VOLTFREQTYPE.iVol3:
                     if (SystemInfor((int)Mainboard.VOLTFREQTYPE.iVol3) != "")
                     {
-                        // On SkyLake the voltage goes through the mailbox via setRingVol; other
-                        // processors write the register code from Vol3ToSMBVal directly.
-                        if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("SkyLake"))
+                        // Outside KabyLake the voltage goes through the mailbox via setRingVol;
+                        // KabyLake writes the register code from Vol3ToSMBVal directly.
+                        if (!MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("KabyLake"))
                             setRingVol((int)vt.Vol3[pos]);
                         else
                             Class_MSISMBService.ByteWrite((int)DEVICE_SLAVE_ADDRESS.ST_V6_SLV, (int)DEVICE_SLAVE_ADDRESS.ST_V6_PORT, (Int32)vt.Vol3ToSMBVal[pos]);
@@ -2912,7 +2912,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                tBit = (iVOLTAGE2SMB % 20) == 1;
+                                tBit = (iVOLTAGE2SMB % 20) == 10;
 
                                 if (tBit == true)
                                 {
@@ -3113,7 +3113,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                tBit = (iMV % 20) == 1;
+                                tBit = (iMV % 20) == 10;
 
                                 if (tBit == true)
                                 {
