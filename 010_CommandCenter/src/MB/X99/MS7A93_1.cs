@@ -2593,7 +2593,7 @@ namespace CommandCenter.MB.X99
                             else
                             {
                                 //10mV
-                                bBinary = (volVal % 20 == 1);
+                                bBinary = (volVal % 20 == 10);
                                 if (bBinary)
                                 {
                                     volVal -= 10;
@@ -2667,7 +2667,7 @@ namespace CommandCenter.MB.X99
                             else
                             {
                                 //10mV
-                                bBinary = (volVal % 20 == 1);
+                                bBinary = (volVal % 20 == 10);
                                 if (bBinary)
                                 {
                                     volVal -= 10;
@@ -2860,7 +2860,7 @@ namespace CommandCenter.MB.X99
                             else
                             {
                                 //10mV
-                                bBinary = (volVal % 20 == 1);
+                                bBinary = (volVal % 20 == 10);
                                 if (bBinary)
                                 {
                                     volVal -= 10;
