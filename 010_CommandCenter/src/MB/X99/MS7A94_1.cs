@@ -2131,7 +2131,7 @@ namespace CommandCenter.MB.X99
                                 else
                                     tp6957 &= 0x7F;
 
-                                vol1H = (byte)(vVol1 / 10);
+                                vol1H = (byte)Math.Min(vVol1 / 10, 255L);
                             }
                             else
                             {
