@@ -2066,7 +2066,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                bMod = ((iVol % 20) == 1) ? true : false;
+                                bMod = ((iVol % 20) == 10) ? true : false;
                                 if (bMod == true)
                                 {
                                     iVol = iVol - 10;
@@ -2131,7 +2131,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                bMod = ((iVol % 20) == 1) ? true : false;
+                                bMod = ((iVol % 20) == 10) ? true : false;
                                 if (bMod == true)
                                 {
                                     iVol = iVol - 10;
@@ -2306,7 +2306,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                bMod = ((iVol % 20) == 1) ? true : false;
+                                bMod = ((iVol % 20) == 10) ? true : false;
                                 if (bMod == true)
                                 {
                                     iVol = iVol - 10;
