@@ -2050,7 +2050,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                blockB4H = (vol % 20 == 1);
+                                blockB4H = (vol % 20 == 10);
                                 if (blockB4H)
                                 {
                                     vol -= 10;
@@ -2112,7 +2112,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                blockB4H = (vol % 20 == 1);
+                                blockB4H = (vol % 20 == 10);
                                 if (blockB4H)
                                 {
                                     vol -= 10;
@@ -2295,7 +2295,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                blockB4H = (vol % 20 == 1);
+                                blockB4H = (vol % 20 == 10);
                                 if (blockB4H)
                                 {
                                     vol -= 10;
