@@ -2717,11 +2717,11 @@ namespace CommandCenter.MB.X99
                                 else
                                     setValue = (byte)(setValue & ~(1 << 7));
 
-                                value2 = (byte)(index / 10);
+                                value2 = (byte)Math.Min(index / 10, 255);
                             }
                             else//1000
                             {
-                                bIsMinimalStepEqual1dot25mv = index % 20 == 1;
+                                bIsMinimalStepEqual1dot25mv = index % 20 == 10;
 
                                 if (bIsMinimalStepEqual1dot25mv)
                                 {
@@ -2804,7 +2804,7 @@ namespace CommandCenter.MB.X99
                             }
                             else//1000
                             {
-                                bIsMinimalStepEqual1dot25mv = index % 20 == 1;
+                                bIsMinimalStepEqual1dot25mv = index % 20 == 10;
 
                                 if (bIsMinimalStepEqual1dot25mv)
                                 {
@@ -3004,7 +3004,7 @@ namespace CommandCenter.MB.X99
                             }
                             else//1000
                             {
-                                bIsMinimalStepEqual1dot25mv = index % 20 == 1;
+                                bIsMinimalStepEqual1dot25mv = index % 20 == 10;
 
                                 if (bIsMinimalStepEqual1dot25mv)
                                 {
