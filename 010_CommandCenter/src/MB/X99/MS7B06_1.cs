@@ -2265,7 +2265,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                AorVal = (CPUSVIDVal % 20) == 1;
+                                AorVal = (CPUSVIDVal % 20) == 10;
                                 if (AorVal)
                                 {
                                     CPUSVIDVal -= 10;
@@ -2335,7 +2335,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                AorVal = (SVIDVal % 20) == 1;
+                                AorVal = (SVIDVal % 20) == 10;
                                 if (AorVal)
                                 {
                                     SVIDVal -= 10;
@@ -2530,7 +2530,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                AorVal = (SVIDVal % 20) == 1;
+                                AorVal = (SVIDVal % 20) == 10;
                                 if (AorVal)
                                 {
                                     SVIDVal -= 10;
