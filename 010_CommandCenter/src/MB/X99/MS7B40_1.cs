@@ -2329,7 +2329,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                flag = (num2%20) == 1;
+                                flag = (num2%20) == 10;
                                 if (flag)
                                 {
                                     num2 -= 10;
@@ -2394,7 +2394,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                flag = (num6%20) == 1;
+                                flag = (num6%20) == 10;
                                 if (flag)
                                 {
                                     num6 -= 10;
@@ -2589,7 +2589,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                flag = (num7%20) == 1;
+                                flag = (num7%20) == 10;
                                 if (flag)
                                 {
                                     num7 -= 10;
