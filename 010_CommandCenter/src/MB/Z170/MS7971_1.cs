@@ -1559,7 +1559,13 @@ namespace CommandCenter.MB.Z170
                     break;
                 case 17:
                     if (SystemInfor((int)SYSTEMINFOR.CSI_GT_VOLTAGE) != "")
+                    {
                         setGTVol((int)vt.DDRRef5[pos]);
+                        // Marks that the GT voltage has been changed, so getVol no longer
+                        // trusts the BIOS string.
+                        if (!bSupportISL)
+                            read_INI.IniWriteValue("VOL", "GPU", "on");
+                    }
                     break;
                 case 18:
                     if (SystemInfor((int)SYSTEMINFOR.CSI_GTIO_CPU_VOLTAGE) != "")
