@@ -1351,7 +1351,7 @@ namespace CommandCenter.MB.Z170
             // The Vol6 table must exist before getVol can snap the DRAM reading to it. In the
             // constructor this can run on a different worker than the VOL6 iteration, which is why
             // buildVolTable6 is locked and flagged.
-            if (!bBuildVol6) buildVolTable6();
+            buildVolTable6();
             // This is a hardware read. It also overwrites m_Vol6.
             getVol((int)SYSTEMINFOR.VOL6_INFO, ref iVol6Setting, true);
             // For example, DRAM at 120000 gives a base of 60000 and val_max2 of 59500.
