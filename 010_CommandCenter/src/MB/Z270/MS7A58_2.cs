@@ -1453,8 +1453,11 @@ namespace CommandCenter.MB.Z270
             // the DRAM read below. The flag check here is repeated under the lock in
             // buildVolTable6.
             int intData = 0;
-            if (!bBuildVol6)
-                buildVolTable6();
+            lock (thisLock)
+            {
+                if (!bBuildVol6)
+                    buildVolTable6();
+            }
             // Live DRAM reading. A failed lookup (-1) falls back to a 60000 centre, which is half
             // of 1.2 V.
             getVol(11, ref intData, true);
