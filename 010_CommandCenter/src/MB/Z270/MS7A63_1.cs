@@ -1189,10 +1189,13 @@ namespace CommandCenter.MB.Z270
           break;
         case (int)SYSTEMINFOR.SMART_FAN_TEMP_FRQ:
         case (int)SYSTEMINFOR.SMART_FAN_MIN_TEMP:
-          csFanCtl.Add("100");
-          csFanCtl.Add("75");
-          csFanCtl.Add("50");
-          csFanCtl.Add("25");                    
+          lock (csFanCtl)
+          {
+            csFanCtl.Add("100");
+            csFanCtl.Add("75");
+            csFanCtl.Add("50");
+            csFanCtl.Add("25");                    
+          }
           break;
       }
     }
