@@ -1486,8 +1486,8 @@ namespace CommandCenter.MB.Z390
                 do
                 {
                     SVidCodeX = SValEndX + 1000 * aI;
-                    vt.Vol7ToSMBVal.Add((255 - aI) / 2);
-                    vt.Vol7.Add(SVidCodeX);
+                    vt.Vol5ToSMBVal.Add((255 - aI) / 2);
+                    vt.Vol5.Add(SVidCodeX);
                     aI++;
                 } while (SVidCodeX != SValEndMaxX);
             }
@@ -2140,7 +2140,7 @@ namespace CommandCenter.MB.Z390
                     {
                         TempSMBus40 = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL4_SLV, 0x05));
 
-                        if (LN2 || CBB ? vt.Vol6[pos] < 93000 : vt.Vol6[pos] > 232000)
+                        if (LN2 || CBB ? vt.Vol4[pos] < 93000 : vt.Vol4[pos] > 232000)
                         {
                             if (((TempSMBus40 & 0x10) >> 4) == 0) TempSMBus40 |= 0x10;
                         }
@@ -2162,7 +2162,7 @@ namespace CommandCenter.MB.Z390
                     {
                         TempSMBus40 = System.Convert.ToByte(Class_MSISMBService.ByteRead((int)DEVICE_SLAVE_ADDRESS.VOL5_SLV, 0x05));
                         Int32 corethreshold = LN2 ? 307000 : 247000;
-                        if (CBB ? vt.Vol7[pos] < 193000 : vt.Vol7[pos] > corethreshold)
+                        if (CBB ? vt.Vol5[pos] < 193000 : vt.Vol5[pos] > corethreshold)
                         {
                             if (((TempSMBus40 & 0x10) >> 4) == 0) TempSMBus40 |= 0x10;
                         }
