@@ -57,7 +57,7 @@ namespace CommandCenter.MB.Z390
             nDefaultCPUFan_2 = 27;
             nDefaultSysFan_2 = 36;
 
-            nDefaultCPUFan_2 = 66;
+            nDefaultCPUFanSpeed_2 = 66;
             nDefaultSysFanSpeed_2 = 67;
         }
         #endregion
