@@ -2251,6 +2251,7 @@ namespace CommandCenter.MB.Z97
                     break;
                 case 0x35:
                 case 0x36:
+                    if (Vol == 0x36) break;
                     // These labels are the fan control choices. The trailing comments give the
                     // duty byte written for each.
                     this.csFanCtl.Add("100"); //0xFF
