@@ -31,8 +31,8 @@ namespace CommandCenter
                     string head = "";
                     string Value = "";
                     int i = 0;
-                    // Lines are scanned in file order until the first empty line. Any lines after
-                    // that empty line are never read.
+                    // Lines are scanned in file order until the first empty line or the 32nd line. Any
+                    // lines after that are never read.
                     while (LineStr[i] != "")
                     {
                         // Matching uses IndexOf, so a key is found anywhere in the line, not only
@@ -217,8 +217,9 @@ namespace CommandCenter
                             if (Convert.ToDouble(Value).CompareTo(1) == 0) WarningValue[18] = 1;
                             else WarningValue[18] = 0;
                         }
-                        // The index is never moved past 31.
+                        // The scan ends after index 31, the 32nd line.
                         if (i < 31) i++;
+                        else break;
                     }
                 }
             }
