@@ -429,6 +429,10 @@ namespace CommandCenter
 					Class_LogMessage.WriteLog("createMB-ok");
 					mb.setMBID(7799, 2);
 				}
+				else
+				{
+					return false;
+				}
 				mb.getCPUCoreAndThreadNumber(ref CoreNo, ref ThreadNo, true);
 				SetItemContent(mb);
 				Class_LogMessage.WriteLog("createItem-ok");
@@ -1066,7 +1070,7 @@ namespace CommandCenter
 				MOTHERBOARD_VARIABLE.bSmartFanControl_4_Points = true;
 				mb = new MB.Z97.MS7923(sName);
 				Class_LogMessage.WriteLog("createMB-ok");
-				mb.setMBID(7924, 1);
+				mb.setMBID(7923, 1);
 				mb.getCPUCoreAndThreadNumber(ref CoreNo, ref ThreadNo, true);
 				SetItemContent(mb);
 				Class_LogMessage.WriteLog("createItem-ok");
