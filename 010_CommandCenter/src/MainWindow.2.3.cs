@@ -104,7 +104,11 @@ namespace CommandCenter {
 			Canvas.SetTop(Top_OS_Label, 96d);
 			Canvas.SetLeft(Top_OS_Label, 713d);
 
-			Top_BIOS_Label.Content = "BIOS: " + Class_MSIWMIService.Type0_BIOSVersion();
+			try{
+				Top_BIOS_Label.Content = "BIOS: " + Class_MSIWMIService.Type0_BIOSVersion();
+			}catch(Exception exp){
+				Class_LogMessage.WriteLog(string.Format("Top_BIOS_Label Fail : {0}", exp.ToString() ) , true );
+			}
 			Top_BIOS_Label.FontSize = 13d;
 			Top_BIOS_Label.FontFamily = new FontFamily("Calibri");
 			if (MOTHERBOARD_VARIABLE.mb_type == SPECIAL_MB_TYPE.Gaming_MPower){
@@ -126,7 +130,11 @@ namespace CommandCenter {
 			Canvas.SetTop(Top_CPU_Label, 124d);
 			Canvas.SetLeft(Top_CPU_Label, 713d);
 
-			Top_Model_Label.Content = Class_MSIWMIService.Type2_ProductName();
+			try{
+				Top_Model_Label.Content = Class_MSIWMIService.Type2_ProductName();
+			}catch(Exception exp){
+				Class_LogMessage.WriteLog(string.Format("InfoText_Modelver Fail : {0}", exp.ToString() ) , true );
+			}
 			Top_Model_Label.FontSize = 13d;
 			Top_Model_Label.FontFamily = new FontFamily("Calibri");
 			if (MOTHERBOARD_VARIABLE.mb_type == SPECIAL_MB_TYPE.Gaming_MPower){
