@@ -30,8 +30,8 @@ namespace CommandCenter
         }
         /// <summary>
         /// Slides the page strip by one half-width step in the given direction. Monitoring timers
-        /// stop here and restart only from the animation's Completed handler, so they stay paused
-        /// while the strip moves.
+        /// stop here and restart from the animation's Completed handler, or at once when no slide
+        /// starts, so they stay paused while the strip moves.
         /// </summary>
         private void ChangePage(bool isRight)
         {
@@ -73,10 +73,16 @@ namespace CommandCenter
             {
                 double pageWidth;
 
-                // Already at the last reachable page, so no slide starts; only the move flag is
-                // released.
+                // Already at the last reachable page, so no slide starts; the timers restart and
+                // the move flag is released.
                 if (l_CurrentPage.IndexOf(CurrentPage) + 1 == pageCount)
                 {
+                    if (CurrentPage == TagPage.CPU1 || CurrentPage == TagPage.CPU2)
+                    {
+                        DT_SmartFanMode.Start();
+                        DT_AutoFanStart.Start();
+                    }
+                    if (tTemperature != null) tTemperature.StopTimer(false);
                     lock (changeLock)
                     {
                         isInMove = false;
@@ -143,9 +149,16 @@ namespace CommandCenter
             else
             {
 
-                // At the first page there is nothing to the left, so only the flag is cleared.
+                // At the first page there is nothing to the left, so the timers restart and the
+                // flag is cleared.
                 if (l_CurrentPage.IndexOf(CurrentPage) + 1 == 1)
                 {
+                    if (CurrentPage == TagPage.CPU1 || CurrentPage == TagPage.CPU2)
+                    {
+                        DT_SmartFanMode.Start();
+                        DT_AutoFanStart.Start();
+                    }
+                    if (tTemperature != null) tTemperature.StopTimer(false);
                     lock (changeLock)
                     {
                         isInMove = false;
