@@ -203,6 +203,13 @@ namespace CommandCenter
                     //伏特
                     CurrentSetting[(int)MainItem.DRAMVol] = (int)Convert.ToDouble(tempStr);
                 }
+                if (line.IndexOf(String.Format("{0:s} = ", MainItemAttribute.GetEnumDescription(MainItem.DRAMVol2))) > -1)
+                {
+                    SearchStr = String.Format("{0:s} = ", MainItemAttribute.GetEnumDescription(MainItem.DRAMVol2));
+                    tempStr = line.Replace(SearchStr, "");
+
+                    CurrentSetting[(int)MainItem.DRAMVol2] = (int)Convert.ToDouble(tempStr);
+                }
                 #endregion
                 if (!bPressStatus[2])
                 {
