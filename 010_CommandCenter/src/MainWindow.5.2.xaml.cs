@@ -404,22 +404,24 @@ namespace CommandCenter
                 // shows numbers only. For example, with ["Auto", "0.8000", ..., "2.1000"], acc is
                 // 1 and the range reads 0.8000 ~ 2.1000.
                 acc = VolList[0] == "Auto" ? 1 : 0;
+                int defIndex = (int)mb.getVolDefault(i);
+                defIndex = (defIndex >= 0 && defIndex < VolList.Count) ? defIndex : 0;
                 // A Level2 of 0 is taken to mean there is no warning threshold. Any other value is
                 // used as an index into VolList, and the warning band runs from that entry to the
                 // last one.
                 if (Level2 == 0)
                 {
-                    // The default is used directly as an index into VolList without clamping,
-                    // unlike the ratio default above.
+                    // The default is clamped to the first entry when it falls outside VolList,
+                    // like the ratio default above.
                     Image_GPU_Voltage_Tip.ToolTip = "Voltage Range : " + VolList[acc] + " ~ " + VolList[VolList.Count - 1] +
                                                            "\nWarning Level : null" +
-                                                           "\nDefault : " + VolList[(int)mb.getVolDefault(i)];
+                                                           "\nDefault : " + VolList[defIndex];
                 }
                 else
                 {
                     Image_GPU_Voltage_Tip.ToolTip = "Voltage Range : " + VolList[acc] + " ~ " + VolList[VolList.Count - 1] +
                                                            "\nWarning Level : " + VolList[Level2] + " ~ " + VolList[VolList.Count - 1] +
-                                                           "\nDefault : " + VolList[(int)mb.getVolDefault(i)];
+                                                           "\nDefault : " + VolList[defIndex];
                 }
             }
             else
