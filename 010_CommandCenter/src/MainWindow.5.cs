@@ -556,7 +556,7 @@ namespace CommandCenter
             }
 
 
-            if (!(CurrentPage == TagPage.OCGenie))
+            if (!(CurrentPage == TagPage.OCGenie || (string.IsNullOrWhiteSpace(mb.SystemInfor(77, 0)) && CurrentPage == TagPage.GPU)))
             {
                 OnGarbageCollection();
 
