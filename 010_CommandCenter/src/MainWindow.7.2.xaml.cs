@@ -552,7 +552,7 @@ namespace CommandCenter
                                                             CurrentSetting[6] = CurrentSetting[8];
                                                         }
 
-                                                        if ((int)CurrentSetting[7] > CurrentSetting[8])
+                                                        if ((int)CurrentSetting[7] < CurrentSetting[8])
                                                         {
                                                             CurrentSetting[7] = CurrentSetting[8];
                                                         }
@@ -594,11 +594,11 @@ namespace CommandCenter
                                                             CurrentSetting[6] = CurrentSetting[9];
                                                         }
 
-                                                        if ((int)CurrentSetting[7] > CurrentSetting[9])
+                                                        if ((int)CurrentSetting[7] < CurrentSetting[9])
                                                         {
                                                             CurrentSetting[7] = CurrentSetting[9];
                                                         }
-                                                        if ((int)CurrentSetting[8] > CurrentSetting[9])
+                                                        if ((int)CurrentSetting[8] < CurrentSetting[9])
                                                         {
                                                             CurrentSetting[8] = CurrentSetting[9];
                                                         }
@@ -763,7 +763,7 @@ namespace CommandCenter
                             if (countnumber != -1)
                             {
                                 mb.getVolCount(countnumber, ref list_vol);
-                                string s = sCPUVol != "Auto" ? list_vol.OrderBy(x => Math.Abs(Convert.ToDouble(x))).First() : sCPUVol;
+                                string s = sCPUVol != "Auto" ? list_vol.OrderBy(x => Math.Abs(Convert.ToDouble(x) - Convert.ToDouble(sCPUVol))).First() : sCPUVol;
 
 
                                 string RuturnValue = s;
@@ -824,7 +824,7 @@ namespace CommandCenter
                         if (countnumber != -1)
                         {
                             mb.getVolCount(countnumber, ref list_vol);
-                            string s = sCPUVol != "Auto" ? list_vol.OrderBy(x => Math.Abs(Convert.ToDouble(x))).First() : sCPUVol;
+                            string s = sCPUVol != "Auto" ? list_vol.OrderBy(x => Math.Abs(Convert.ToDouble(x) - Convert.ToDouble(sCPUVol))).First() : sCPUVol;
 
                             
                             string RuturnValue = s;
