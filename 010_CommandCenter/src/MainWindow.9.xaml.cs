@@ -204,6 +204,8 @@ namespace CommandCenter
                                 System.Windows.MessageBox.Show("Synchronizing, please wait...", "PELRAVEL Command Center");
                             else
                             {
+                                try
+                                {
                                 if (CurrentPage == TagPage.CPU1)
                                 {
                                     LoadWindow m_window = new LoadWindow("cpu1");
@@ -218,9 +220,11 @@ namespace CommandCenter
                                         File.Copy(m_window.RetrunSelectFile(), @"C:\PELRAVEL\Command Center\CPU1.mw", true);
                                         // FileMode.Open needs the file to exist, and the copy just
                                         // above guarantees it.
-                                        FileStream m_Stream = File.Open(@"C:\PELRAVEL\Command Center\CPU1.mw", FileMode.Open);
-                                        LoadCPU1(m_Stream);
-                                        m_Stream.Close();
+                                        using (FileStream m_Stream = File.Open(@"C:\PELRAVEL\Command Center\CPU1.mw", FileMode.Open))
+                                        {
+                                            LoadCPU1(m_Stream);
+                                            m_Stream.Close();
+                                        }
                                         r = true;
                                         System.Windows.MessageBox.Show("Load Successfully!", "PELRAVEL Command Center");
                                     }
@@ -234,9 +238,11 @@ namespace CommandCenter
                                         if (File.Exists(@"C:\PELRAVEL\Command Center\CPU2.mw"))
                                             File.SetAttributes(@"C:\PELRAVEL\Command Center\CPU2.mw", FileAttributes.Normal);
                                         File.Copy(m_window.RetrunSelectFile(), @"C:\PELRAVEL\Command Center\CPU2.mw", true);
-                                        FileStream m_Stream = File.Open(@"C:\PELRAVEL\Command Center\CPU2.mw", FileMode.Open);
-                                        LoadCPU2(m_Stream);
-                                        m_Stream.Close();
+                                        using (FileStream m_Stream = File.Open(@"C:\PELRAVEL\Command Center\CPU2.mw", FileMode.Open))
+                                        {
+                                            LoadCPU2(m_Stream);
+                                            m_Stream.Close();
+                                        }
                                         r = true;
                                         System.Windows.MessageBox.Show("Load Successfully!", "PELRAVEL Command Center");
                                     }
@@ -250,9 +256,11 @@ namespace CommandCenter
                                         if (File.Exists(@"C:\PELRAVEL\Command Center\CPU3.mw"))
                                             File.SetAttributes(@"C:\PELRAVEL\Command Center\CPU3.mw", FileAttributes.Normal);
                                         File.Copy(m_window.RetrunSelectFile(), @"C:\PELRAVEL\Command Center\CPU3.mw", true);
-                                        FileStream m_Stream = File.Open(@"C:\PELRAVEL\Command Center\CPU3.mw", FileMode.Open);
-                                        LoadCPU3(m_Stream);
-                                        m_Stream.Close();
+                                        using (FileStream m_Stream = File.Open(@"C:\PELRAVEL\Command Center\CPU3.mw", FileMode.Open))
+                                        {
+                                            LoadCPU3(m_Stream);
+                                            m_Stream.Close();
+                                        }
                                         r = true;
                                         System.Windows.MessageBox.Show("Load Successfully!", "PELRAVEL Command Center");
                                     }
@@ -266,9 +274,11 @@ namespace CommandCenter
                                         if (File.Exists(@"C:\PELRAVEL\Command Center\DRAM.mw"))
                                             File.SetAttributes(@"C:\PELRAVEL\Command Center\DRAM.mw", FileAttributes.Normal);
                                         File.Copy(m_window.RetrunSelectFile(), @"C:\PELRAVEL\Command Center\DRAM.mw", true);
-                                        FileStream m_Stream = File.Open(@"C:\PELRAVEL\Command Center\DRAM.mw", FileMode.Open);
-                                        LoadDRAM(m_Stream);
-                                        m_Stream.Close();
+                                        using (FileStream m_Stream = File.Open(@"C:\PELRAVEL\Command Center\DRAM.mw", FileMode.Open))
+                                        {
+                                            LoadDRAM(m_Stream);
+                                            m_Stream.Close();
+                                        }
                                         r = true;
                                         System.Windows.MessageBox.Show("Load Successfully!", "PELRAVEL Command Center");
                                     }
@@ -282,9 +292,11 @@ namespace CommandCenter
                                         if (File.Exists(@"C:\PELRAVEL\Command Center\GPU.mw"))
                                             File.SetAttributes(@"C:\PELRAVEL\Command Center\GPU.mw", FileAttributes.Normal);
                                         File.Copy(m_window.RetrunSelectFile(), @"C:\PELRAVEL\Command Center\GPU.mw", true);
-                                        FileStream m_Stream = File.Open(@"C:\PELRAVEL\Command Center\GPU.mw", FileMode.Open);
-                                        LoadGPU(m_Stream);
-                                        m_Stream.Close();
+                                        using (FileStream m_Stream = File.Open(@"C:\PELRAVEL\Command Center\GPU.mw", FileMode.Open))
+                                        {
+                                            LoadGPU(m_Stream);
+                                            m_Stream.Close();
+                                        }
                                         r = true;
                                         System.Windows.MessageBox.Show("Load Successfully!", "PELRAVEL Command Center");
                                     }
@@ -298,6 +310,12 @@ namespace CommandCenter
                                         DoExitWin(2);
                                     }
                                     brebootPC = false;
+                                }
+                                }
+                                catch
+                                {
+                                    System.Windows.MessageBox.Show("Load error, Please try again...", "PELRAVEL Command Center");
+                                    Mouse.OverrideCursor = null;
                                 }
                             }
                         }
@@ -502,6 +520,8 @@ namespace CommandCenter
                     }
                     else
                     {
+                        // The expanded layout shows GPU beside DRAM on the DRAM page, whose apply and
+                        // load also cover the GPU settings.
                         CurrentPage = l_CurrentPage[l_CurrentPage.IndexOf(TagPage.DRAM)];
                         ChangePageIconForExpansion(CurrentPage);
                         Canvas.SetLeft(wrapPanel_MainPages, -l_CurrentPage.IndexOf(TagPage.DRAM) * (canvas_MainPage.ActualWidth / 2));
