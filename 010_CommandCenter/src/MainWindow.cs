@@ -329,7 +329,7 @@ namespace CommandCenter
 					text2 = strInput.Replace(text, "");
 					int gearBase = 0;
 					string value = scrollnumber_Baseclk.GetValue(ref gearBase);
-					CurrentSetting[18] = gearBase;
+					CurrentSetting[18] = (float)Convert.ToDouble(text2);
 				}
 			}
 			streamReader.Close();
