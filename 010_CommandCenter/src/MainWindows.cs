@@ -268,10 +268,11 @@ namespace CommandCenter
             /// </summary>
             private void WaitForConnectionCallBack(IAsyncResult iar)
             {
+                NamedPipeServerStream pipeServer = null;
                 try
                 {
                     // Get the pipe
-                    NamedPipeServerStream pipeServer = (NamedPipeServerStream)iar.AsyncState;
+                    pipeServer = (NamedPipeServerStream)iar.AsyncState;
                     // End waiting for the connection
                     pipeServer.EndWaitForConnection(iar);
 
@@ -300,8 +301,21 @@ namespace CommandCenter
                     // for BeginWaitForConnection.
                     pipeServer.BeginWaitForConnection(new AsyncCallback(WaitForConnectionCallBack), pipeServer);
                 }
+                // The pipe was closed while waiting, so the server is stopping.
+                catch (ObjectDisposedException) { }
                 // Catch the IOException that is raised if the pipe is broken or disconnected.
-                catch { }
+                catch (Exception ex)
+                {
+                    Class_LogMessage.WriteLog(ex.Message, false);
+                    try
+                    {
+                        if (pipeServer != null)
+                            pipeServer.Close();
+                        pipeServer = new NamedPipeServerStream(_pipeName, PipeDirection.In, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
+                        pipeServer.BeginWaitForConnection(new AsyncCallback(WaitForConnectionCallBack), pipeServer);
+                    }
+                    catch { }
+                }
             }
 
             /// <summary>
