@@ -244,6 +244,7 @@ namespace CommandCenter
                     this.iCurrentValue = iValue;
                     // A value halfway between two points rounds to the even index.
                     SetMarkerPosition(allowedWheelMarkerPositions[(int)Math.Round(num, 0, MidpointRounding.ToEven)]);
+                    iStage = (int)Math.Round(num, 0, MidpointRounding.ToEven);
                     foreach (Window win in Application.Current.Windows)
                     {
                         string[] wins = win.ToString().Split('.');
@@ -305,24 +306,28 @@ namespace CommandCenter
                     // each later step is 25% less.
                     if (iValue == 100)
                     {
+                        iStage = 0;
                         SetMarkerPosition(allowedWheelMarkerPositions[ManualCircle4Stage[0]]);
                         if (bchangeUI)
                             labelTemp.Content = "100%";
                     }
                     else if (iValue == 75)
                     {
+                        iStage = 1;
                         SetMarkerPosition(allowedWheelMarkerPositions[ManualCircle4Stage[1]]);
                         if (bchangeUI)
                             labelTemp.Content = "75%";
                     }
                     else if (iValue == 50)
                     {
+                        iStage = 2;
                         SetMarkerPosition(allowedWheelMarkerPositions[ManualCircle4Stage[2]]);
                         if (bchangeUI)
                             labelTemp.Content = "50%";
                     }
                     else if (iValue == 25)
                     {
+                        iStage = 3;
                         SetMarkerPosition(allowedWheelMarkerPositions[ManualCircle4Stage[3]]);
                         if (bchangeUI)
                             labelTemp.Content = "25%";
@@ -334,18 +339,21 @@ namespace CommandCenter
                     // The system fan has only three steps, so 25% is not accepted here.
                     if (iValue == 100)
                     {
+                        iStage = 0;
                         SetMarkerPosition(allowedWheelMarkerPositions[ManualCircle4Stage[0]]);
                         if (bchangeUI)
                             UpdateUIRepresentation("100%");
                     }
                     else if (iValue == 75)
                     {
+                        iStage = 1;
                         SetMarkerPosition(allowedWheelMarkerPositions[ManualCircle4Stage[1]]);
                         if (bchangeUI)
                             UpdateUIRepresentation("75%");
                     }
                     else if (iValue == 50)
                     {
+                        iStage = 2;
                         SetMarkerPosition(allowedWheelMarkerPositions[ManualCircle4Stage[2]]);
                         if (bchangeUI)
                             UpdateUIRepresentation("50%");
@@ -514,12 +522,13 @@ namespace CommandCenter
                                     if (!(mb.getMBID() == 7900 || mb.getMBID() == 7903 || mb.getMBID() == 7910 || mb.getMBID() == 7974 || mb.getMBID() == 7992))
                                     {
                                         labelTemp.Foreground = System.Windows.Media.Brushes.Red;
-                                        // This dialog is modal, so it blocks the drag until it is
-                                        // dismissed.
+                                        // This dialog is modal, so the drag ends when it is
+                                        // shown.
                                         if (!App.bCheckAgain)
                                         {
                                             string sMsg = string.Format("Not recommended {0:s}.", mb.SystemInfor(128, 0) == "AMD" ? "CPU Voltage" : "CPU Core Voltage");
                                             messageboxdlg = new MessageBoxDlg(sMsg, CommandCenter.MOTHERBOARD_VARIABLE.Image_Path, CommandCenter.MOTHERBOARD_VARIABLE.image_extension, 6);
+                                            isDraggingMarker = false;
                                             messageboxdlg.ShowDialog();
                                         }
                                     }
