@@ -72,8 +72,7 @@ public class BandwidthChart : ComponentBase, IDisposable
         // reloads.
         chartData = chartData.ToList();
         timeElapsedCoordinate += 10;
-        // File watcher events arrive off the render thread, so the reload is marshalled through
-        // InvokeAsync.
+        // Plot is marshalled onto the renderer by OnChanged, and the reload is queued there too.
         InvokeAsync(async () => { await chart.Reload(); });
     }
     private void InitialPlot(List<QUALETRO.Types.SrtStatistics> srtRecords)
@@ -127,11 +126,23 @@ public class BandwidthChart : ComponentBase, IDisposable
             var keyModuleIdString = IsBond? this.ModuleId.ToString() + "-2" : this.ModuleId.ToString();
             // Only the newest line is parsed, so each write adds at most one point and
             // intermediate lines written between events are skipped.
-            var csvString = File.ReadLines(SrtStatsHelper.SrtStatsFilePath)?.Last();
+            string csvString;
+            try
+            {
+                csvString = File.ReadLines(SrtStatsHelper.SrtStatsFilePath).LastOrDefault();
+            }
+            catch (IOException)
+            {
+                return;
+            }
+            if (csvString is null)
+            {
+                return;
+            }
             var srtStats = SrtStatsHelper.GetSrtStatsSnap(csvString, keyModuleIdString);
             if (srtStats is not null) 
             {
-                Plot(srtStats);
+                InvokeAsync(() => Plot(srtStats));
             }
         }
     }
