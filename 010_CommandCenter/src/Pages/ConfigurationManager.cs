@@ -337,6 +337,7 @@ namespace CommandCenter.Pages
                     __builder.OpenElement(96, "select");
                     __builder.AddAttribute(97, "class", "form-select");
                     __builder.AddAttribute(98, "id", "SavedConfigsList");
+                    __builder.AddAttribute(493, "value", selectedConfig);
                     __builder.AddAttribute<Microsoft.AspNetCore.Components.ChangeEventArgs>(99, "onchange", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.ChangeEventArgs>(this, 
 #nullable restore
 #line 65 "ConfigurationManager.razor"
@@ -356,9 +357,8 @@ namespace CommandCenter.Pages
 #nullable disable
                     );
                     __builder.OpenElement(101, "option");
-                    // Marked selected to match selectedConfig, which load, save and delete set to
-                    // the first entry. onchange fires only on a user pick, so the two must agree
-                    // for export to act on the highlighted row.
+                    // Marked selected as the starting row. The list's value attribute follows
+                    // selectedConfig, so the two agree and export acts on the highlighted row.
                     __builder.AddAttribute(102, "selected");
                     __builder.AddAttribute(103, "value", 
 #nullable restore
@@ -789,6 +789,7 @@ namespace CommandCenter.Pages
                     __builder.OpenElement(229, "select");
                     __builder.AddAttribute(230, "class", "form-select");
                     __builder.AddAttribute(231, "id", "SavedConfigsList");
+                    __builder.AddAttribute(494, "value", selectedConfig);
                     __builder.AddAttribute<Microsoft.AspNetCore.Components.ChangeEventArgs>(232, "onchange", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.ChangeEventArgs>(this, 
 #nullable restore
 #line 127 "ConfigurationManager.razor"
@@ -1706,6 +1707,7 @@ namespace CommandCenter.Pages
             // DeleteConfiguration moves selectedConfig to the first remaining entry. The
             // assignment below then points it at the new name. The old entry is removed before the
             // new one is saved.
+            configurationService.UserDefined.Find(e => e.Name == selectedConfig)?.SavedSettings.DeepClone(configurationService.CurrentConfiguration.SavedSettings);
             DeleteConfiguration(selectedConfig);
             configurationService.Save(configName, configDescription);
             selectedConfig = configName;
@@ -1731,12 +1733,20 @@ namespace CommandCenter.Pages
                 filePath = file.Name;
                 // A fresh buffer is made for each selection, so an earlier file's bytes are not
                 // mixed into the new one.
+                isConfigFileSelected = false;
                 fileStream = new MemoryStream();
                 //maximum size of 500 ko
-                await file.OpenReadStream(512000).CopyToAsync(fileStream);
-                // Set only after the copy has finished. A file over 512000 bytes (500 × 1024)
-                // makes the read stream throw first, so such a selection does not set this flag.
-                isConfigFileSelected = true;
+                try
+                {
+                    await file.OpenReadStream(512000).CopyToAsync(fileStream);
+                    // Set only after the copy has finished. A file over 512000 bytes (500 × 1024)
+                    // makes the read stream throw first, so such a selection does not set this flag.
+                    isConfigFileSelected = true;
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine(e.Message);
+                }
             }
         }
 
