@@ -76,7 +76,7 @@ namespace CommandCenter.Pages
                 CurrentTallyMode = tallyViewModel.SelectedTallyMode;
                 if (CurrentTallyMode == TallyMode.Live)
                     DisablePairing = "disabled";
-                else
+                else if (!SpinnerVisibility)
                     DisablePairing = string.Empty;
             }
 
@@ -153,8 +153,8 @@ namespace CommandCenter.Pages
             // The argument is a resource key, not display text.
             PairingString = localizer[pairingString];
             DisablePairing = "disabled";
-            // Re-reads the mode from the view model, which resets DisablePairing from the mode,
-            // then requests a render so the spinner appears before the await.
+            // Re-reads the mode from the view model, which keeps DisablePairing set while the
+            // spinner is visible, then requests a render so the spinner appears before the await.
             OnPropertyChangedHandler(this, new PropertyChangedEventArgs("Spinner"));
         }
 
