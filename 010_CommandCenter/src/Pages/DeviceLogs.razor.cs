@@ -97,22 +97,36 @@ namespace CommandCenter.Pages
         /// </summary>
         private async void UpdateInformation(Context context)
         {
-            Logs = await GetInfoLogsAsync();
-            await InvokeAsync(StateHasChanged);
+            try
+            {
+                Logs = await GetInfoLogsAsync();
+                await InvokeAsync(StateHasChanged);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.Message);
+            }
         }
 
         private async void ClearLogs()
         {
-            await deviceService.ClearInfoLogs();
-            Logs.Clear();
-            
-            // Reloads after clearing so the list shows what the device now reports, including the
-            // placeholder entry when the log comes back null.
-            foreach (var item in await GetInfoLogsAsync())
+            try
             {
-                Logs.Add(item);
+                await deviceService.ClearInfoLogs();
+                Logs.Clear();
+            
+                // Reloads after clearing so the list shows what the device now reports, including the
+                // placeholder entry when the log comes back null.
+                foreach (var item in await GetInfoLogsAsync())
+                {
+                    Logs.Add(item);
+                }
+                await InvokeAsync(StateHasChanged);
             }
-            await InvokeAsync(StateHasChanged);
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.Message);
+            }
 
         }
 
