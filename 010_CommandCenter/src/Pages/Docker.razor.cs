@@ -363,7 +363,7 @@ namespace CommandCenter.Pages
             if (!dockerService.IsDockerRunning)
             {
                 // Leaves the page with a full reload whenever Docker reports it is not running.
-                navManager.NavigateTo("/edge", true);
+                navManager.NavigateTo(string.IsNullOrEmpty(ProxyPath) ? "/edge" : "/" + ProxyPath + "/edge", true);
             }
 
             await InvokeAsync(() => { StateHasChanged(); });
