@@ -64,8 +64,8 @@ namespace CommandCenter.Pages
         }
 
         /// <summary>
-        /// Rendering is skipped until the view model and its encoder module exist. BuildRenderTree
-        /// and HaveAudioSource dereference them without further checks.
+        /// Rendering is skipped until the view model and its encoder module exist. The first render
+        /// ignores this, so BuildRenderTree repeats the check before HaveAudioSource dereferences them.
         /// </summary>
         protected override bool ShouldRender()
         {
@@ -76,7 +76,7 @@ namespace CommandCenter.Pages
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
-            if (DerivedViewModel == null)
+            if (DerivedViewModel == null || DerivedViewModel.EncoderModule == null)
             {
                 return;
             }
