@@ -71,7 +71,7 @@ namespace CommandCenter.Pages
       if(tallyViewModel != null)
       {
         CurrentTallyMode = tallyViewModel.SelectedTallyMode;
-        if (CurrentTallyMode == TallyMode.Live)
+        if (CurrentTallyMode == TallyMode.Live || SpinnerVisibility)
         {
           DisablePairing = "disabled";
         }
