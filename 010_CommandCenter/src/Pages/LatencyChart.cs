@@ -133,8 +133,8 @@ namespace CommandCenter.Pages
             chartData = chartData.ToList();
             timeElapsedCoordinate = timeElapsedCoordinate + 10;
             
-            // Plot is called from the file watcher thread, so the reload is marshalled onto the
-            // renderer.
+            // Plot is marshalled onto the renderer by OnChanged, and the reload is queued there
+            // too.
             InvokeAsync(async () => await chart.Reload());
         }
 
@@ -215,10 +215,23 @@ namespace CommandCenter.Pages
                 var foundModuleID = IsBond ? $"{ModuleId}-2" : $"{ModuleId}";
                 // Only the final line of the file is parsed. A null result means no record for
                 // this stream, and it is skipped.
-                var foundRecord = SrtStatsHelper.GetSrtStatsSnap(File.ReadLines(SrtStatsHelper.SrtStatsFilePath).Last(), foundModuleID);
+                string lastLine;
+                try
+                {
+                    lastLine = File.ReadLines(SrtStatsHelper.SrtStatsFilePath).LastOrDefault();
+                }
+                catch (IOException)
+                {
+                    return;
+                }
+                if (lastLine is null)
+                {
+                    return;
+                }
+                var foundRecord = SrtStatsHelper.GetSrtStatsSnap(lastLine, foundModuleID);
                 if (foundRecord is not null)
                 {
-                    Plot(foundRecord);
+                    InvokeAsync(() => Plot(foundRecord));
                 }
             }
         }
