@@ -341,15 +341,16 @@ namespace CommandCenter.Pages
         {
             // Dispose sets the view model to null, so a push that arrives while or after the page
             // is torn down is ignored.
-            if(localPreviewViewModel != null)
+            var viewModel = localPreviewViewModel;
+            if(viewModel != null)
             {
-                selectedAudio = localPreviewViewModel.AudioSource.PortIndex + ","
-                    + (localPreviewViewModel.AudioSource is NoInputIOPort ? ConnectorsDirection.Input.ToString() :
-                    ((GenericIOPort)localPreviewViewModel.AudioSource).Direction.ToString());
+                selectedAudio = viewModel.AudioSource.PortIndex + ","
+                    + (viewModel.AudioSource is NoInputIOPort ? ConnectorsDirection.Input.ToString() :
+                    ((GenericIOPort)viewModel.AudioSource).Direction.ToString());
 
-                selectedVideo = localPreviewViewModel.VideoSource.PortIndex + ","
-                    + (localPreviewViewModel.VideoSource is AllInputIOPort ? ConnectorsDirection.Input.ToString() :
-                    ((GenericIOPort)localPreviewViewModel.VideoSource).Direction.ToString());
+                selectedVideo = viewModel.VideoSource.PortIndex + ","
+                    + (viewModel.VideoSource is AllInputIOPort ? ConnectorsDirection.Input.ToString() :
+                    ((GenericIOPort)viewModel.VideoSource).Direction.ToString());
 
                 // Settings pushes come in outside the renderer's context, so the re-render is
                 // marshalled through InvokeAsync.
