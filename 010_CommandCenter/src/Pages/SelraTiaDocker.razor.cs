@@ -255,6 +255,7 @@ namespace CommandCenter.Pages
             if (!isSuccessful)
             {
                 Error = "Failed to create container";
+                await InvokeAsync(StateHasChanged);
                 applyModal.ShowFooter();
             }
             else
