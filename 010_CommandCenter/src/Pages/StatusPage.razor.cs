@@ -10,7 +10,7 @@ namespace CommandCenter.Pages;
 /// mapping and start index, otherwise the input ones. Start indexes are expected to be multiples of
 /// four, because a page is marked active only when its start equals a loop index exactly.
 /// </summary>
-public class StatusPaginator: ComponentBase
+public class StatusPaginator: ComponentBase, IDisposable
 {
     #region EventsHandlers
 
