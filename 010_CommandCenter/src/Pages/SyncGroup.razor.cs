@@ -19,7 +19,7 @@ namespace CommandCenter.Pages
     [Authorize]
     [Route("/edge/SyncGroup")]
     [Route("/{proxyPath}/edge/SyncGroup")]
-    public class SyncGroup : ComponentBase
+    public class SyncGroup : ComponentBase, IDisposable
     {
         /// <summary>
         /// This hides the spin buttons of number inputs, so the group number looks like a plain
