@@ -125,7 +125,7 @@ namespace CommandCenter.Pages
                 builder.CloseElement();
                 builder.OpenElement(18, "td");
                 builder.AddAttribute(19, "class", "text-end");
-                if (!userManagementService.IsLastAdmin(user) && loginService.SignedInUser.ToUpper() != user.Name.ToUpper())
+                if (loginService.UserPriviledges.CanEditUsers && !userManagementService.IsLastAdmin(user) && loginService.SignedInUser.ToUpper() != user.Name.ToUpper())
                 {
                     builder.OpenElement(20, "div");
                     RenderModalLink(builder, 21, "#NewPassword", "ChangePassword", () => EditPassword(user));
@@ -140,7 +140,7 @@ namespace CommandCenter.Pages
                     builder.CloseElement();
                     builder.CloseElement();
                 }
-                else
+                else if (loginService.UserPriviledges.CanEditUsers || loginService.SignedInUser.ToUpper() == user.Name.ToUpper())
                 {
                     RenderModalLink(builder, 30, "#NewPassword", "ChangePassword", () => EditPassword(user));
                 }
@@ -345,6 +345,9 @@ namespace CommandCenter.Pages
         protected override async Task OnInitializedAsync()
         {
             userManagementService.UsersChanged += OnPropertyChangedHandler;
+            // The signed-in user's privileges can arrive after the first render; the actions
+            // offered follow them.
+            loginService.UserPermissionsUpdated += OnPropertyChangedHandler;
             NewUsername = string.Empty;
             NewUserPassword = string.Empty;
             NewPassword = string.Empty;
@@ -356,6 +359,7 @@ namespace CommandCenter.Pages
         public void Dispose()
         {
             userManagementService.UsersChanged -= OnPropertyChangedHandler;
+            loginService.UserPermissionsUpdated -= OnPropertyChangedHandler;
             userManagementService = null;
             InvalidProperties = InvalidPropertyForUser.None;
         }
