@@ -1788,7 +1788,6 @@ namespace CommandCenter.Pages
         /// </summary>
         public async Task ExportConfiguration(Configuration config)
         {
-            var settingstream = configurationService.Export(config);
             if (config != null)
             {
                 config.FileName = config.Name;
@@ -1802,6 +1801,8 @@ namespace CommandCenter.Pages
                 }
                 try
                 {
+                    // A failed export throws here and is handled as a failed download.
+                    var settingstream = configurationService.Export(config);
                     // The stream reference is disposed when the try block ends, after the browser
                     // call returns.
                     using var streamRef = new DotNetStreamReference(settingstream);
@@ -1809,7 +1810,8 @@ namespace CommandCenter.Pages
                 }
                 catch (Exception e)
                 {
-                    // A failed download is only written to the console; the page shows nothing.
+                    // A failed export or download is only written to the console; the page shows
+                    // nothing.
                     Console.WriteLine(e.Message);
                 }
             }

@@ -148,9 +148,9 @@ namespace CommandCenter.Services
             }
             catch (Exception)
             {
+                config?.SavedSettings?.Pipeline?.UnfreezeFromSerialization();
+                throw;
             }
-
-            return xmlConfigFile;
         }
 
         public Configuration Import(Stream fileToImport)
@@ -301,6 +301,7 @@ namespace CommandCenter.Services
                                 listToFill.Add(config);
                                 running = false;
                             }
+                            running = false;
                             
                         }
                         catch (Exception)
