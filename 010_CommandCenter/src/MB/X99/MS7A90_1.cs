@@ -411,10 +411,10 @@ namespace CommandCenter.MB.X99
                 case (int)SYSTEMINFOR.vol3_Value:
                     if (bHWAction && SystemInfor((int)SYSTEMINFOR.vol3_Value) != "")
                     {
-                        if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("SkyLake"))
+                        if (!MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("KabyLake"))
                         {
-                            // SkyLake reads the value through getRingOffset and snaps it to the
-                            // Vol3 table.
+                            // Outside KabyLake the value is read through getRingOffset and snapped
+                            // to the Vol3 table.
                             m_Vol3 = getRingOffset();
                             pos1 = vt.Vol3.IndexOf(vt.Vol3.OrderBy(p => GetVoltageDiscount(m_Vol3, p)).First());
                             if (pos1 >= 0 && pos1 < vt.Vol3.Count)
@@ -846,7 +846,7 @@ namespace CommandCenter.MB.X99
                     pos = vt.Vol2.IndexOf(pos2);
                     break;
                 case (int)SYSTEMINFOR.vol3_Value:
-                    if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("SkyLake"))
+                    if (!MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("KabyLake"))
                     {
                         long pos3 = 120000;
                         if (vt.Vol3[0] < 0)
@@ -2332,9 +2332,9 @@ namespace CommandCenter.MB.X99
                 case (int)SYSTEMINFOR.vol3_Value:
                     if (SystemInfor((int)SYSTEMINFOR.vol3_Value) != "")
                     {
-                        // SkyLake goes through the mailbox. Other CPUs write the code at the same
-                        // index straight to 0x2A/0x2, the register getVol reads.
-                        if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("SkyLake"))//KL no need
+                        // Outside KabyLake this goes through the mailbox. KabyLake writes the code at
+                        // the same index straight to 0x2A/0x2, the register getVol reads.
+                        if (!MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("KabyLake"))//KL no need
                             setRingVol((int)vt.Vol3[pos]);
                         else
                             Class_MSISMBService.ByteWrite(0x2A, 0x2, vt.Vol3ToSMBVal[pos]);
