@@ -2207,7 +2207,7 @@ namespace CommandCenter.MB.X99
                                     }
                                     else
                                         data &= 0x7F;
-                                    tmp = (byte)(nValue / 10);
+                                    tmp = (byte)Math.Min(nValue / 10, 255);
                                 }
                                 else
                                 {
