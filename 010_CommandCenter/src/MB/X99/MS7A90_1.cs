@@ -2295,7 +2295,7 @@ namespace CommandCenter.MB.X99
                                 }
                                 else
                                     tmp2 = (byte)(tmp2 & 0x7F);
-                                btVal = (byte)(tmp / 10);
+                                btVal = (byte)Math.Min(tmp / 10, 255);
                             }
                             else
                             {
