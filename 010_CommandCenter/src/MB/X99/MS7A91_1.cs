@@ -2824,7 +2824,7 @@ namespace CommandCenter.MB.X99
                                 else
                                     registerTmp = (byte)(registerTmp & (~(int)COMMONFR.Bit7));
 
-                                tmp = (byte)(iVOLTAGE2SMB / 10);
+                                tmp = (byte)Math.Min(iVOLTAGE2SMB / 10, 255);
 
 
                             }
