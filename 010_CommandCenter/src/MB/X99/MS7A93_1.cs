@@ -2588,7 +2588,7 @@ namespace CommandCenter.MB.X99
                                 }
                                 else
                                     temp1 &= (Int32)0b01111111;
-                                temp0 = (byte)(volVal / 10);
+                                temp0 = (byte)Math.Min(volVal / 10, 255);
                             }
                             else
                             {
