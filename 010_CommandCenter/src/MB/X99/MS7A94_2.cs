@@ -2062,7 +2062,7 @@ namespace CommandCenter.MB.X99
                                 }
                                 else
                                     temp1 &= (byte)0x7F;
-                                hb = (byte)(iVol / 10);
+                                hb = (byte)Math.Min(iVol / 10, 255);
                             }
                             else
                             {
