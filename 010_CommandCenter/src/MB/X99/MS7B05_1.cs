@@ -2046,7 +2046,7 @@ namespace CommandCenter.MB.X99
                                 }
                                 else
                                     reg2 = (byte)(reg2 & 0x7F);
-                                val = (byte)(vol / 10);
+                                val = (byte)Math.Min(vol / 10, 255);
                             }
                             else
                             {
