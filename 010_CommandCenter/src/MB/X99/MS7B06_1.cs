@@ -2261,7 +2261,7 @@ namespace CommandCenter.MB.X99
                                 }
                                 else
                                     volData &= 0x7F;
-                                STV6Val = (byte)(CPUSVIDVal / 10);
+                                STV6Val = (byte)Math.Min(CPUSVIDVal / 10, 255);
                             }
                             else
                             {
