@@ -2325,7 +2325,7 @@ namespace CommandCenter.MB.X99
                                 }
                                 else
                                     num3 = (byte) (num3 & 0x7F);
-                                num4 = (byte) (num2/10);
+                                num4 = (byte) Math.Min(num2/10, 255);
                             }
                             else
                             {
