@@ -2874,7 +2874,7 @@ namespace CommandCenter.MB.X79
                     BitArray SCTLbyte1 = new BitArray(DataTable);
                     int[] data = new int[1];
                     SCTLbyte1.CopyTo(data, 0);
-                    result = (byte)data[0];
+                    result = (SCTLbyte1[4] ? (byte)1 : (byte)0);
                     break;
                 case (int)ExtensionMethods.SYSTEMINFOR.PERFORMANCE_MODE:
                     result = Convert.ToByte(Class_PELRAVELCommService.readCMOS(0x72, 0xED));        
