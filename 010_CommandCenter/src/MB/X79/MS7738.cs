@@ -2988,10 +2988,8 @@ namespace CommandCenter.MB.X79
                         BitArray bitsss = new BitArray(ss);
 
                         int[] okok = new int[1];
-                        // CopyTo packs the eight bits back into the low byte of an int, so Value
-                        // is the whole register unchanged.
                         bitsss.CopyTo(okok, 0);
-                        Value = (byte)okok[0];
+                        Value = bitsss[4] ? (byte)1 : (byte)0;
                     }
                     break;
                 case (int)Common.SYSTEM_INFORMATION.SYSTEM_INFO_FAN3:
