@@ -2882,7 +2882,7 @@ namespace CommandCenter.MB.X79
                     ba = new BitArray(bb);
                     int[] Store = new int[1];
                     ba.CopyTo(Store, 0);
-                    value = (byte)Store[0];
+                    value = ba[0x04] ? (byte)1 : (byte)0;
                     break;
 
                 case (int)CommandCenter.INFO._INFO.hw_FAN_EN_SLP:
