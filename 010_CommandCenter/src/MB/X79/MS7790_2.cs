@@ -2931,10 +2931,8 @@ namespace CommandCenter.MB.X79
                     byte[] bit2 = { CMOS101_236 };
                     System.Collections.BitArray bitTemp2 = new System.Collections.BitArray(bit2);
                     int[] array = new int[1];
-                    // Copying all eight bits back out returns the whole byte. bitOffset is not
-                    // used to pick a bit.
                     bitTemp2.CopyTo(array, 0);
-                    ReadVal = (byte)array[0];
+                    ReadVal = bitTemp2[bitOffset] ? (byte)1 : (byte)0;
 
                     break;
                 case (int)CMOSTable.OvCurrent:  /* CMOS 101h_237h */
