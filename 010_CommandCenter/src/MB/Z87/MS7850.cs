@@ -989,7 +989,7 @@ namespace CommandCenter.MB.Z87
                 case 0x3d:
                     if (bHWAction && (this.SystemInfor(0x3d, 0) != ""))
                     {
-                        this.m_Phase1 = this.getPhase2();
+                        this.m_Phase2 = this.getPhase2();
                     }
                     num = this.m_Phase2;
                     // The upper nibble of the cached value indexes csPhase2To6 ("Auto",
