@@ -140,7 +140,8 @@ namespace CommandCenter.MB.Z87
             this.CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(base.Class_PELRAVELCommService, this.Class_MSICPUService);
             this.ddrtiming = new CommandCenter.DDR.Timing.DDRTIMING(base.Class_PELRAVELCommService, this.Class_MSISMBService, this.Class_PELRAVELSuperIOService, this.Class_MSIBIOSDataService, this.SystemInfor(0x81, 0), 4, false);
             // The exclusive upper bound 0x3d means ids 0 through 60 are built here. Each id fills
-            // a different list, so the parallel bodies never append to the same table.
+            // a different list, except 0x35 and 0x36, which share csFanCtl and fill it once under
+            // a lock.
             Parallel.For(0, 0x3d, j =>
             {
                 Class_LogMessage.WriteLog("Motherboard-" + Enum.ToObject(typeof(Mainboard.SYSTEMINFOR), j).ToString(), false);
@@ -407,10 +408,16 @@ namespace CommandCenter.MB.Z87
                 case 0x36:
                     // The order of these entries matches pos in setFanControl and
                     // FanControlPosToValue: position 0 is 100 and position 3 is 25.
-                    this.csFanCtl.Add("100");
-                    this.csFanCtl.Add("75");
-                    this.csFanCtl.Add("50");
-                    this.csFanCtl.Add("25");
+                    lock (this.csFanCtl)
+                    {
+                        if (this.csFanCtl.Count == 0)
+                        {
+                            this.csFanCtl.Add("100");
+                            this.csFanCtl.Add("75");
+                            this.csFanCtl.Add("50");
+                            this.csFanCtl.Add("25");
+                        }
+                    }
                     break;
             }
         }
