@@ -223,7 +223,7 @@ namespace CommandCenter.MB.Z97
             int s = (int)0;
             // The end index is exclusive, so buildTable runs for 0..60 in parallel and 61 and
             // above are not built here. Each case fills its own list, except cases 53 and 54,
-            // which both append to csFanCtl.
+            // which share csFanCtl and fill it once under a lock.
             int e = 61;
 
             Action<int> action = i =>
@@ -2263,10 +2263,16 @@ namespace CommandCenter.MB.Z97
                     break;
                 case 53://CPUFan
                 case 54://CPU2Fan
-                    this.csFanCtl.Add("100");
-                    this.csFanCtl.Add("75");
-                    this.csFanCtl.Add("50");
-                    this.csFanCtl.Add("25");
+                    lock (this.csFanCtl)
+                    {
+                        if (this.csFanCtl.Count == 0)
+                        {
+                            this.csFanCtl.Add("100");
+                            this.csFanCtl.Add("75");
+                            this.csFanCtl.Add("50");
+                            this.csFanCtl.Add("25");
+                        }
+                    }
                     break;
                 case 1://GPUFrequency
                 case 2://GPUVolt
