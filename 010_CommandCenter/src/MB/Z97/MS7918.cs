@@ -256,7 +256,8 @@ namespace CommandCenter.MB.Z97
             // be set first.
             this.ddrtiming = new DDRTIMING(base.Class_PELRAVELCommService, this.Class_MSISMBService, this.Class_PELRAVELSuperIOService, this.Class_MSIBIOSDataService, this.SystemInfor(0x81, 0), 4, false);
             // Tables are built concurrently, one index per worker, for ids 0 to 60. Each id fills
-            // its own lists, so the cost is spread out but the build order is not fixed.
+            // its own lists, except 0x35 and 0x36, which share csFanCtl and fill it once under a
+            // lock. The build order is not fixed.
             Parallel.For(0, 0x3d, delegate(int i) {
                 Class_LogMessage.WriteLog(string.Format("Motherboard-{0}", (MB.Mainboard.SYSTEMINFOR) i), false);
                 this.buildTable(i);
@@ -2602,10 +2603,16 @@ namespace CommandCenter.MB.Z97
                 case 0x36:
                     // Fan-control list index equals the pos taken by setFanControl: 0 is 100%, 1
                     // is 75%, 2 is 50% and 3 is 25%.
-                    this.csFanCtl.Add("100");
-                    this.csFanCtl.Add("75");
-                    this.csFanCtl.Add("50");
-                    this.csFanCtl.Add("25");
+                    lock (this.csFanCtl)
+                    {
+                        if (this.csFanCtl.Count == 0)
+                        {
+                            this.csFanCtl.Add("100");
+                            this.csFanCtl.Add("75");
+                            this.csFanCtl.Add("50");
+                            this.csFanCtl.Add("25");
+                        }
+                    }
                     break;
             }
         }
