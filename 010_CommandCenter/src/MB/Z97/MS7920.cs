@@ -2471,10 +2471,16 @@ namespace CommandCenter.MB.Z97
                     break;
                 case 53:
                 case 54:
-                    csFanCtl.Add("100");
-                    csFanCtl.Add("75");
-                    csFanCtl.Add("50");
-                    csFanCtl.Add("25");
+                    lock (csFanCtl)
+                    {
+                        if (csFanCtl.Count == 0)
+                        {
+                            csFanCtl.Add("100");
+                            csFanCtl.Add("75");
+                            csFanCtl.Add("50");
+                            csFanCtl.Add("25");
+                        }
+                    }
                     break;
 
                 default:
