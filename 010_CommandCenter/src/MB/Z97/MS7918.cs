@@ -3920,7 +3920,7 @@ namespace CommandCenter.MB.Z97
                 case 0x3d:
                     if (bHWAction && (this.SystemInfor(0x3d, 0) != ""))
                     {
-                        this.m_Phase1 = this.getPhase2();
+                        this.m_Phase2 = this.getPhase2();
                     }
                     ret = this.m_Phase2;
                     // Bits 4 and up select the label, so only 0x00 to 0x1f map into the two-entry
