@@ -3108,7 +3108,7 @@ namespace CommandCenter.MB.Z87
                     if (bHWAction)
                     {
                         if (this.SystemInfor((int)SYSTEMINFOR.Phase2, 0) != "")
-                            m_Phase1 = this.getPhase2();
+                            m_Phase2 = this.getPhase2();
                     }
                     iValue = m_Phase2;
                     // The high nibble selects "Auto" (0) or "Disable" (1). Any larger value is out
