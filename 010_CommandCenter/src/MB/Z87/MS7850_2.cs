@@ -233,8 +233,9 @@ namespace CommandCenter.MB.Z87
             ddrtiming = new DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)INFOR.DDR_MBID), (int)CURRENTBOARD.HASWELL, false);
 
             // Builds the option tables in parallel, one INFOR index per iteration. Each index
-            // fills its own list, so no two iterations add to the same List<T>. Indices at or
-            // above PHASE_DMOS2 are never built here, so their lists stay empty.
+            // fills its own list, except FAN1_CONTROL and FAN2_CONTROL, which share csFanCtl and
+            // fill it once under a lock. Indices at or above PHASE_DMOS2 are never built here, so
+            // their lists stay empty.
             Parallel.For(0, (int)INFOR.PHASE_DMOS2,
                                                i =>
                                                {
@@ -2228,10 +2229,16 @@ namespace CommandCenter.MB.Z87
                     break;
                 case (int)INFOR.FAN1_CONTROL:
                 case (int)INFOR.FAN2_CONTROL:
-                    csFanCtl.Add("100");
-                    csFanCtl.Add("75");
-                    csFanCtl.Add("50");
-                    csFanCtl.Add("25");
+                    lock (csFanCtl)
+                    {
+                        if (csFanCtl.Count == 0)
+                        {
+                            csFanCtl.Add("100");
+                            csFanCtl.Add("75");
+                            csFanCtl.Add("50");
+                            csFanCtl.Add("25");
+                        }
+                    }
                     break;
             }
         }
