@@ -218,8 +218,8 @@ namespace CommandCenter.MB.Z97
             CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
             ddrtiming = new CommandCenter.DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, this.SystemInfor(129), 4, false);
             // Builds every table index from 0 to 60 concurrently. Each index writes to its own
-            // list, except 53 and 54, which both add to csFanCtl. Indices that buildTable does not
-            // handle do nothing.
+            // list, except 53 and 54, which share csFanCtl and fill it once under a lock. Indices
+            // that buildTable does not handle do nothing.
             Parallel.For(0, 61, i =>
             {
                 Class_LogMessage.WriteLog(string.Format("Motherboard-{0}", (SYSTEMINFOR)i).ToString(), false);
@@ -2418,10 +2418,16 @@ namespace CommandCenter.MB.Z97
                     break;
                 case 53:
                 case 54:
-                    csFanCtl.Add("100");
-                    csFanCtl.Add("75");
-                    csFanCtl.Add("50");
-                    csFanCtl.Add("25");
+                    lock (csFanCtl)
+                    {
+                        if (csFanCtl.Count == 0)
+                        {
+                            csFanCtl.Add("100");
+                            csFanCtl.Add("75");
+                            csFanCtl.Add("50");
+                            csFanCtl.Add("25");
+                        }
+                    }
                     break;
             }
         }
