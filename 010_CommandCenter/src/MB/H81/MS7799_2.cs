@@ -293,8 +293,8 @@ namespace CommandCenter.MB.H81
             int max = 60;
             // Builds every value table for item IDs 0-60 in parallel. Each ID fills only its own
             // lists, so no ordering between IDs is needed. IDs 60 and 61 both append to lists that
-            // no other ID touches, and 53 and 54 both append to csFanCtl, so that list ends up
-            // with the four entries twice and in an unpredictable interleaving.
+            // no other ID touches, and 53 and 54 share csFanCtl, which is filled once under a
+            // lock.
             Parallel.For(min, max+1, (i) => 
             {
                 buildTable(i);
@@ -2180,10 +2180,16 @@ namespace CommandCenter.MB.H81
                         break;
                     case 53: //CPU Fan
                     case 54: //CPU Fan2
-                        csFanCtl.Add("100");
-                        csFanCtl.Add("75");
-                        csFanCtl.Add("50");
-                        csFanCtl.Add("25");
+                        lock (csFanCtl)
+                        {
+                            if (csFanCtl.Count == 0)
+                            {
+                                csFanCtl.Add("100");
+                                csFanCtl.Add("75");
+                                csFanCtl.Add("50");
+                                csFanCtl.Add("25");
+                            }
+                        }
                         break;
 
                     case 1:
