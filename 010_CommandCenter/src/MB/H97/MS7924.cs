@@ -279,7 +279,8 @@ namespace CommandCenter.MB.H97
             ddrtiming = new DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, this.SystemInfor(129), 4);
             
             // Builds the tables for item IDs 0 to 60 in parallel. Parallel.For excludes the end
-            // value. Each ID fills a different list, so the builders do not share a target list.
+            // value. Each ID fills a different list, except 53 and 54, which share csFanCtl and
+            // fill it once under a lock.
             int start = 0, end = 61;
             // Logs the item ID as a SYSTEMINFOR name before building its table.
             Action<int> action = (i) => { Class_LogMessage.WriteLog(String.Format("Motherboard-{0}", (SYSTEMINFOR)i)); this.buildTable(i); };
@@ -2269,14 +2270,19 @@ namespace CommandCenter.MB.H97
                         csFanThreshold.Add(item);
                     }
                     break;
-                // Cases 53 and 54 both add to csFanCtl, so the list gets all four entries for each
-                // of these IDs that is built.
+                // Cases 53 and 54 share csFanCtl, so it is filled once under a lock.
                 case 53:
                 case 54:
-                    csFanCtl.Add("100");
-                    csFanCtl.Add("75");
-                    csFanCtl.Add("50");
-                    csFanCtl.Add("25");
+                    lock (csFanCtl)
+                    {
+                        if (csFanCtl.Count == 0)
+                        {
+                            csFanCtl.Add("100");
+                            csFanCtl.Add("75");
+                            csFanCtl.Add("50");
+                            csFanCtl.Add("25");
+                        }
+                    }
                     break;
             }
         }
