@@ -1420,7 +1420,11 @@ namespace CommandCenter.MB.Z170
                 //Intergate gfx
                 case Mainboard.INFORMATIONT.REFVOL5:
                     if (SystemInfor(Mainboard.INFORMATIONT.REFVOL5, 0) != "")
+                    {
                         setGTVol((int)vt.DDRRef5[pos]);
+                        if (!bSupportISL)
+                            read_INI.IniWriteValue("VOL", "GPU", "on");
+                    }
                     break;
                 case Mainboard.INFORMATIONT.REFVOL6:
                     if (SystemInfor(Mainboard.INFORMATIONT.REFVOL6, 0) != "")
