@@ -1741,6 +1741,8 @@ namespace CommandCenter.MB.Z170
                     if (SystemInfor((int)Mainboard.SYSTEMINFOR.GT_OC_VOLTAGE, 0) != "")
                     {
                         setGTVol((int)vt.DDRRef5[pos]);
+                        if (bSupportISL == false)
+                            read_INI.IniWriteValue("VOL", "GPU", "on");
                     }
                     break;
                 case (int)CPU_VOLTAGE.VCCPLL_OC:
