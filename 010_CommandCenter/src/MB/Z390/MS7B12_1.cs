@@ -1721,9 +1721,8 @@ namespace CommandCenter.MB.Z390
         {
             int pos=0;
             // getVol(11) indexes into Vol6, so Vol6 must be filled first. buildVolTable6 checks
-            // the flag again under its lock.
-            if(!bBuildVol6)
-                 buildVolTable6();
+            // the flag under its lock, so this waits while item 11 is still filling Vol6.
+            buildVolTable6();
             // This reads the DRAM voltage from the regulator, including during construction.
             getVol(11, ref pos, true);
 
