@@ -279,23 +279,31 @@ namespace CommandCenter.Advanced
                                         loadw.ShowDialog();
                                         if (loadw.ReturnValue() == true)
                                         {
-                                            // The selected cloud profile overwrites the working
-                                            // Timing.adram before it is read. After a cloud load,
-                                            // the working file therefore holds the loaded profile.
-                                            if (File.Exists(@"C:\PELRAVEL\Command Center\Timing.adram"))
-                                                File.SetAttributes(@"C:\PELRAVEL\Command Center\Timing.adram", FileAttributes.Normal);
-                                            File.Copy(loadw.RetrunSelectFile(), @"C:\PELRAVEL\Command Center\Timing.adram", true);
-                                            // FileMode.Open requires the file to exist, and the
-                                            // copy just above guarantees that it does.
-                                            FileStream fileStream = File.Open(@"C:\PELRAVEL\Command Center\Timing.adram", FileMode.Open);
+                                            try
+                                            {
+                                                // The selected cloud profile overwrites the working
+                                                // Timing.adram before it is read. After a cloud load,
+                                                // the working file therefore holds the loaded profile.
+                                                if (File.Exists(@"C:\PELRAVEL\Command Center\Timing.adram"))
+                                                    File.SetAttributes(@"C:\PELRAVEL\Command Center\Timing.adram", FileAttributes.Normal);
+                                                File.Copy(loadw.RetrunSelectFile(), @"C:\PELRAVEL\Command Center\Timing.adram", true);
+                                                // FileMode.Open requires the file to exist, and the
+                                                // copy just above guarantees that it does.
+                                                using (FileStream fileStream = File.Open(@"C:\PELRAVEL\Command Center\Timing.adram", FileMode.Open))
+                                                {
+                                                    Mouse.OverrideCursor = Cursors.Wait;
+                                                    // load value from file
+                                                    LoadValue(fileStream);
+                                                    Mouse.OverrideCursor = null;
+                                                }
 
-                                            Mouse.OverrideCursor = Cursors.Wait;
-                                            // load value from file
-                                            LoadValue(fileStream);
-                                            Mouse.OverrideCursor = null;
-                                            fileStream.Close();
-
-                                            System.Windows.MessageBox.Show("Load Successfully!", "PELRAVEL Command Center");
+                                                System.Windows.MessageBox.Show("Load Successfully!", "PELRAVEL Command Center");
+                                            }
+                                            catch
+                                            {
+                                                System.Windows.MessageBox.Show("Load error, Please try again...", "PELRAVEL Command Center");
+                                                Mouse.OverrideCursor = null;
+                                            }
                                         }
                                     }
                                 }
