@@ -1013,32 +1013,38 @@ namespace CommandCenter.Advanced
                                         System.Windows.MessageBox.Show("Synchronizing, please wait...", "PELRAVEL Command Center");
                                     else
                                     {
-                                        if (!bSmart_ManualMode)
+                                        try
                                         {
-                                            LoadWindow loadWIN = new LoadWindow("sfmm");
-                                            loadWIN.ShowDialog();
-                                            if (loadWIN.ReturnValue())
+                                            if (!bSmart_ManualMode)
                                             {
-                                                // The cloud file is first copied over the local
-                                                // working file and then loaded from there, so the
-                                                // working file now holds the loaded profile.
-                                                System.IO.File.Copy(loadWIN.RetrunSelectFile(), "C:\\PELRAVEL\\Command Center\\SysSM.fan", true);
-                                                System.IO.FileStream fs = System.IO.File.Open("C:\\PELRAVEL\\Command Center\\SysSM.fan", System.IO.FileMode.Open);
-                                                LoadSmartValue(fs);
-                                                fs.Close();
+                                                LoadWindow loadWIN = new LoadWindow("sfmm");
+                                                loadWIN.ShowDialog();
+                                                if (loadWIN.ReturnValue())
+                                                {
+                                                    // The cloud file is first copied over the local
+                                                    // working file and then loaded from there, so the
+                                                    // working file now holds the loaded profile.
+                                                    System.IO.File.Copy(loadWIN.RetrunSelectFile(), "C:\\PELRAVEL\\Command Center\\SysSM.fan", true);
+                                                    using (System.IO.FileStream fs = System.IO.File.Open("C:\\PELRAVEL\\Command Center\\SysSM.fan", System.IO.FileMode.Open))
+                                                        LoadSmartValue(fs);
+                                                }
+                                            }
+                                            else
+                                            {
+                                                LoadWindow loadWIN = new LoadWindow("sfsm");
+                                                loadWIN.ShowDialog();
+                                                if (loadWIN.ReturnValue())
+                                                {
+                                                    System.IO.File.Copy(loadWIN.RetrunSelectFile(), "C:\\PELRAVEL\\Command Center\\SysMM.fan", true);
+                                                    using (System.IO.FileStream fs = System.IO.File.Open("C:\\PELRAVEL\\Command Center\\SysMM.fan", System.IO.FileMode.Open))
+                                                        LoadManualValue(fs);
+                                                }
                                             }
                                         }
-                                        else
+                                        catch
                                         {
-                                            LoadWindow loadWIN = new LoadWindow("sfsm");
-                                            loadWIN.ShowDialog();
-                                            if (loadWIN.ReturnValue())
-                                            {
-                                                System.IO.File.Copy(loadWIN.RetrunSelectFile(), "C:\\PELRAVEL\\Command Center\\SysMM.fan", true);
-                                                System.IO.FileStream fs = System.IO.File.Open("C:\\PELRAVEL\\Command Center\\SysMM.fan", System.IO.FileMode.Open);
-                                                LoadManualValue(fs);
-                                                fs.Close();
-                                            }
+                                            System.Windows.MessageBox.Show("Load error, Please try again...", "PELRAVEL Command Center");
+                                            Mouse.OverrideCursor = null;
                                         }
                                     }
                                 }
