@@ -1078,7 +1078,7 @@ namespace CommandCenter
                     String str2 = "";
                   
                     int index = 0;
-                    // Reading stops at the first empty line.
+                    // Reading stops at the first empty line or after the 32nd line.
                     while (readLines[index] != "")
                     {
                         #region reg to read value             
@@ -1335,9 +1335,11 @@ namespace CommandCenter
                         }
                         #endregion
 
-                        // Caps the line index at 31. The loop itself only ends on an empty line.
+                        // The scan ends after index 31, the 32nd line.
                         if (index < 31)
                             index++;
+                        else
+                            break;
                     }
                 }
 
