@@ -233,6 +233,37 @@ namespace Web.Tests
         }
 
         [Fact]
+        public void SrtStatsTheBandwidthChartGoesOnPlottingAfterTheStatisticsLogIsEmptied()
+        {
+            using var circuit = unit.SignIn();
+            // A line of the unit's SRT statistics log (time, module type, link handle, then the counters) for link 4242.
+            string line = string.Join(",", new[] { "2031-01-01T00:00:00Z", "NetServer", "4242" }.Concat(Enumerable.Repeat("8", 45))) + "\n";
+            Directory.CreateDirectory(Path.GetDirectoryName(SrtStatsHelper.SrtStatsFilePath));
+            File.AppendAllText(SrtStatsHelper.SrtStatsFilePath, line);
+            var navigation = (IHostEnvironmentNavigationManager)circuit.ServiceProvider.GetRequiredService<NavigationManager>();
+            navigation.Initialize(unit.Address.ToString(), new Uri(unit.Address, "edge/SrtStats").ToString());
+            BandwidthChart chart = null;
+            using var renderer = new HtmlRenderer(circuit.ServiceProvider, NullLoggerFactory.Instance);
+            RenderFragment tab = builder =>
+            {
+                builder.OpenComponent<BandwidthChart>(0);
+                builder.AddAttribute(1, "Interval", 5);
+                builder.AddAttribute(2, "ModuleId", 4242);
+                builder.AddComponentReferenceCapture(3, component => chart = (BandwidthChart)component);
+                builder.CloseComponent();
+            };
+            renderer.Dispatcher.InvokeAsync(() => renderer.RenderComponentAsync<CascadingValue<int>>(ParameterView.FromDictionary(
+                new Dictionary<string, object> { ["Value"] = 0, ["ChildContent"] = tab }))).Wait();
+            Assert.Single(chart.chartData);
+
+            // The log is emptied while the chart watches it, then the link's next line comes.
+            File.WriteAllText(SrtStatsHelper.SrtStatsFilePath, string.Empty);
+            Thread.Sleep(1000);
+            File.AppendAllText(SrtStatsHelper.SrtStatsFilePath, line);
+            Assert.True(WebUnit.Eventually(() => chart.chartData.Count > 1, 10), "the chart stopped plotting");
+        }
+
+        [Fact]
         public void SyncGroupBecomingTheGroupsMasterIsKeptByTheUnit()
         {
             using var circuit = unit.SignIn();
