@@ -1232,6 +1232,7 @@ namespace CommandCenter.Pages
                 __builder.OpenElement(365, "select");
                 __builder.AddAttribute(366, "class", "form-select");
                 __builder.AddAttribute(367, "id", "SavedConfigsList");
+                __builder.AddAttribute(495, "value", selectedConfig);
                 __builder.AddAttribute<Microsoft.AspNetCore.Components.ChangeEventArgs>(368, "onchange", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.ChangeEventArgs>(this, 
 #nullable restore
 #line 182 "ConfigurationManager.razor"
