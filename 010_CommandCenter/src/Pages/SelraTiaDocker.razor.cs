@@ -275,6 +275,7 @@ namespace CommandCenter.Pages
             if (!isSuccessful)
             {
                 Error = "Failed to stop SelraTia services";
+                await InvokeAsync(StateHasChanged);
                 applyModal.ShowFooter();
             }
             else
