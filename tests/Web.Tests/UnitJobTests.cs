@@ -179,6 +179,34 @@ namespace Web.Tests
         }
 
         [Fact]
+        public void ConfigASavedFileWithoutNetworkSettingsIsLeftOutWhenTheListIsLoaded()
+        {
+            string file;
+            using (var circuit = unit.SignIn())
+            {
+                var configurations = circuit.ServiceProvider.GetRequiredService<IConfigurationService<Configuration>>();
+                configurations.FillConfigurationTypes();
+                // Settings as constructed: a pipeline, but no Ethernet interface.
+                configurations.CurrentConfiguration = new Configuration(new Settings(), (UnitSubSystemID)circuit.ServiceProvider.GetRequiredService<IDeviceService>().SubSystemID);
+                Assert.True(configurations.Save("no network").Result.IsSuccess);
+                file = configurations.UserDefined.Single(configuration => configuration.Name == "no network").FileName;
+            }
+
+            try
+            {
+                using var other = unit.SignIn();
+                var loaded = other.ServiceProvider.GetRequiredService<IConfigurationService<Configuration>>();
+                var load = Task.Run(() => loaded.Load());
+                Assert.True(load.Wait(TimeSpan.FromSeconds(30)), "the list was not loaded");
+                Assert.DoesNotContain(loaded.UserDefined, configuration => configuration.Name == "no network");
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void TimeASpecificTimeIsSetOnTheUnitWithTheApply()
         {
             using var circuit = unit.SignIn();
