@@ -489,6 +489,7 @@ namespace CommandCenter.Pages
             if (!success)
             {
                 Error = "Failed to create container";
+                await InvokeAsync(StateHasChanged);
                 applyModal.ShowFooter();
             }
             else
@@ -513,6 +514,7 @@ namespace CommandCenter.Pages
             if (!success)
             {
                 Error = "Failed to stop Netinsight services";
+                await InvokeAsync(StateHasChanged);
                 applyModal.ShowFooter();
             }
             else
