@@ -160,13 +160,13 @@ namespace CommandCenter.Pages
 
         /// <summary>
         /// Shared by image, container and load events. If Docker is not running, forceLoad does a
-        /// full reload to /edge instead of client-side navigation.
+        /// full reload to /edge (under ProxyPath when given) instead of client-side navigation.
         /// </summary>
         private async void OnContainerOrImageChanged()
         {
             if (!dockerService.IsDockerRunning)
             {
-                navManager.NavigateTo("/edge", true);
+                navManager.NavigateTo(string.IsNullOrEmpty(ProxyPath) ? "/edge" : "/" + ProxyPath + "/edge", true);
             }
             await InvokeAsync(() => { StateHasChanged(); });
         }
