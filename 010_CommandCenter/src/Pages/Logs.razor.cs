@@ -31,7 +31,7 @@ namespace CommandCenter.Pages
     [Authorize]
     [Route("/edge/logs")]
     [Route("/{proxyPath}/edge/logs")]
-    public class Logs: ComponentBase
+    public class Logs: ComponentBase, IDisposable
     {
         /// <summary>
         /// There is one flag per package type, so only the button of the package being generated
