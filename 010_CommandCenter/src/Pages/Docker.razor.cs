@@ -363,7 +363,7 @@ namespace CommandCenter.Pages
             if (!dockerService.IsDockerRunning)
             {
                 // Leaves the page with a full reload whenever Docker reports it is not running.
-                navManager.NavigateTo("/edge", true);
+                navManager.NavigateTo(string.IsNullOrEmpty(ProxyPath) ? "/edge" : "/" + ProxyPath + "/edge", true);
             }
 
             await InvokeAsync(() => { StateHasChanged(); });
@@ -489,6 +489,7 @@ namespace CommandCenter.Pages
             if (!success)
             {
                 Error = "Failed to create container";
+                await InvokeAsync(StateHasChanged);
                 applyModal.ShowFooter();
             }
             else
@@ -513,6 +514,7 @@ namespace CommandCenter.Pages
             if (!success)
             {
                 Error = "Failed to stop Netinsight services";
+                await InvokeAsync(StateHasChanged);
                 applyModal.ShowFooter();
             }
             else

@@ -160,13 +160,13 @@ namespace CommandCenter.Pages
 
         /// <summary>
         /// Shared by image, container and load events. If Docker is not running, forceLoad does a
-        /// full reload to /edge instead of client-side navigation.
+        /// full reload to /edge (under ProxyPath when given) instead of client-side navigation.
         /// </summary>
         private async void OnContainerOrImageChanged()
         {
             if (!dockerService.IsDockerRunning)
             {
-                navManager.NavigateTo("/edge", true);
+                navManager.NavigateTo(string.IsNullOrEmpty(ProxyPath) ? "/edge" : "/" + ProxyPath + "/edge", true);
             }
             await InvokeAsync(() => { StateHasChanged(); });
         }
@@ -255,6 +255,7 @@ namespace CommandCenter.Pages
             if (!isSuccessful)
             {
                 Error = "Failed to create container";
+                await InvokeAsync(StateHasChanged);
                 applyModal.ShowFooter();
             }
             else
@@ -274,6 +275,7 @@ namespace CommandCenter.Pages
             if (!isSuccessful)
             {
                 Error = "Failed to stop SelraTia services";
+                await InvokeAsync(StateHasChanged);
                 applyModal.ShowFooter();
             }
             else

@@ -2207,11 +2207,11 @@ namespace CommandCenter.MB.X99
                                     }
                                     else
                                         data &= 0x7F;
-                                    tmp = (byte)(nValue / 10);
+                                    tmp = (byte)Math.Min(nValue / 10, 255);
                                 }
                                 else
                                 {
-                                    bValue = ((nValue % 20) == 1);
+                                    bValue = ((nValue % 20) == 10);
                                     if (bValue == true)
                                     {
                                         nValue -= 10;
@@ -2285,7 +2285,7 @@ namespace CommandCenter.MB.X99
                                 }
                                 else
                                 {
-                                    bValue = ((nValue % 20) == 1);
+                                    bValue = ((nValue % 20) == 10);
                                     if (bValue == true)
                                     {
                                         nValue -= 10;
@@ -2479,7 +2479,7 @@ namespace CommandCenter.MB.X99
                                 }
                                 else
                                 {
-                                    bValue = ((nValue % 20) == 1);
+                                    bValue = ((nValue % 20) == 10);
                                     if (bValue == true)
                                     {
                                         nValue -= 10;

@@ -2588,12 +2588,12 @@ namespace CommandCenter.MB.X99
                                 }
                                 else
                                     temp1 &= (Int32)0b01111111;
-                                temp0 = (byte)(volVal / 10);
+                                temp0 = (byte)Math.Min(volVal / 10, 255);
                             }
                             else
                             {
                                 //10mV
-                                bBinary = (volVal % 20 == 1);
+                                bBinary = (volVal % 20 == 10);
                                 if (bBinary)
                                 {
                                     volVal -= 10;
@@ -2667,7 +2667,7 @@ namespace CommandCenter.MB.X99
                             else
                             {
                                 //10mV
-                                bBinary = (volVal % 20 == 1);
+                                bBinary = (volVal % 20 == 10);
                                 if (bBinary)
                                 {
                                     volVal -= 10;
@@ -2860,7 +2860,7 @@ namespace CommandCenter.MB.X99
                             else
                             {
                                 //10mV
-                                bBinary = (volVal % 20 == 1);
+                                bBinary = (volVal % 20 == 10);
                                 if (bBinary)
                                 {
                                     volVal -= 10;

@@ -2062,11 +2062,11 @@ namespace CommandCenter.MB.X99
                                 }
                                 else
                                     temp1 &= (byte)0x7F;
-                                hb = (byte)(iVol / 10);
+                                hb = (byte)Math.Min(iVol / 10, 255);
                             }
                             else
                             {
-                                bMod = ((iVol % 20) == 1) ? true : false;
+                                bMod = ((iVol % 20) == 10) ? true : false;
                                 if (bMod == true)
                                 {
                                     iVol = iVol - 10;
@@ -2131,7 +2131,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                bMod = ((iVol % 20) == 1) ? true : false;
+                                bMod = ((iVol % 20) == 10) ? true : false;
                                 if (bMod == true)
                                 {
                                     iVol = iVol - 10;
@@ -2306,7 +2306,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                bMod = ((iVol % 20) == 1) ? true : false;
+                                bMod = ((iVol % 20) == 10) ? true : false;
                                 if (bMod == true)
                                 {
                                     iVol = iVol - 10;

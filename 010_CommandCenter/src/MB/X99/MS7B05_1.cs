@@ -2046,11 +2046,11 @@ namespace CommandCenter.MB.X99
                                 }
                                 else
                                     reg2 = (byte)(reg2 & 0x7F);
-                                val = (byte)(vol / 10);
+                                val = (byte)Math.Min(vol / 10, 255);
                             }
                             else
                             {
-                                blockB4H = (vol % 20 == 1);
+                                blockB4H = (vol % 20 == 10);
                                 if (blockB4H)
                                 {
                                     vol -= 10;
@@ -2112,7 +2112,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                blockB4H = (vol % 20 == 1);
+                                blockB4H = (vol % 20 == 10);
                                 if (blockB4H)
                                 {
                                     vol -= 10;
@@ -2295,7 +2295,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                blockB4H = (vol % 20 == 1);
+                                blockB4H = (vol % 20 == 10);
                                 if (blockB4H)
                                 {
                                     vol -= 10;

@@ -2261,11 +2261,11 @@ namespace CommandCenter.MB.X99
                                 }
                                 else
                                     volData &= 0x7F;
-                                STV6Val = (byte)(CPUSVIDVal / 10);
+                                STV6Val = (byte)Math.Min(CPUSVIDVal / 10, 255);
                             }
                             else
                             {
-                                AorVal = (CPUSVIDVal % 20) == 1;
+                                AorVal = (CPUSVIDVal % 20) == 10;
                                 if (AorVal)
                                 {
                                     CPUSVIDVal -= 10;
@@ -2335,7 +2335,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                AorVal = (SVIDVal % 20) == 1;
+                                AorVal = (SVIDVal % 20) == 10;
                                 if (AorVal)
                                 {
                                     SVIDVal -= 10;
@@ -2530,7 +2530,7 @@ namespace CommandCenter.MB.X99
                             }
                             else
                             {
-                                AorVal = (SVIDVal % 20) == 1;
+                                AorVal = (SVIDVal % 20) == 10;
                                 if (AorVal)
                                 {
                                     SVIDVal -= 10;
