@@ -305,7 +305,10 @@ public class DockerService : IDockerService, IDisposable
                 {
                     // Drops the cached inspection so the dictionary does not keep the removed
                     // container.
-                    this.containerInspectDictionary.Remove(containerID);
+                    lock (this.containerInspectDictionary)
+                    {
+                        this.containerInspectDictionary.Remove(containerID);
+                    }
                     return true;
                 }
             }
@@ -376,7 +379,10 @@ public class DockerService : IDockerService, IDisposable
                 if (containerInspectJsonNode is not null)
                 {
                     ArgumentNullException.ThrowIfNull(container.ID, nameof(container.ID));
-                    this.containerInspectDictionary[container.ID] = containerInspectJsonNode;
+                    lock (this.containerInspectDictionary)
+                    {
+                        this.containerInspectDictionary[container.ID] = containerInspectJsonNode;
+                    }
                 }
             }
 
