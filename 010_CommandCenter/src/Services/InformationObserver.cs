@@ -359,7 +359,7 @@ namespace CommandCenter.Services
             // instance is always cloned and OnChange fires even if nothing differs.
             if (context.Info != null && context.Info != information)
             {
-                var oldInformation = information;
+                var oldInformation = information ?? EmptySectionsCopy(context.Info);
                 // Cloning keeps the observer's state independent of later mutation of context.Info
                 // by the device service.
                 information = context.Info.DeepClone() as Information;
@@ -449,6 +449,22 @@ namespace CommandCenter.Services
         {
             int index = (int)this.information.PinIndex;
             return index;
+        }
+
+        /// <summary>
+        /// Deep copy with the same sections emptied as in the constructor, used as the baseline for
+        /// the first update when no context existed at construction.
+        /// </summary>
+        private static Information EmptySectionsCopy(Information source)
+        {
+            var copy = source.DeepClone() as Information;
+            copy.EncodersInformation.Clear();
+            copy.StreamsInformation.Clear();
+            copy.RecordersInformation.Clear();
+            copy.StoragesInformation = Array.Empty<StorageInformation>();
+            copy.LogoInformation = Array.Empty<LogoInformation>();
+            copy.GPIOState.Clear();
+            return copy;
         }
     }
 }
