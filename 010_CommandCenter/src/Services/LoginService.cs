@@ -206,12 +206,22 @@ namespace CommandCenter.Services
         public Task<bool> DoesFirstAdminExist() => this.deviceService.IsDefaultAdminAccountActiveAsync(CancellationToken.None);
 
         /// <summary>
-        /// async void because it is an event handler; an exception from the fetch cannot be
-        /// observed by the caller.
+        /// async void because it is an event handler; a failed fetch is logged here, as the caller
+        /// cannot observe it.
         /// </summary>
         private async void GetUserPrivileges()
         {
-            var privileges = await this.deviceService.GetUserPrivilegesAsync(this.credentials, this.source.Token);
+            SV2UserPrivileges privileges;
+            try
+            {
+                privileges = await this.deviceService.GetUserPrivilegesAsync(this.credentials, this.source.Token);
+            }
+            catch (Exception ex)
+            {
+                logger.LogError(ex, "Failed to get user privileges.");
+                return;
+            }
+
             // Reference comparison, so each fetch that returns a new object raises
             // UserPermissionsUpdated.
             if (privileges != this.userPrivileges)
