@@ -768,7 +768,7 @@ namespace CommandCenter.Services
                 }
                 else
                 {
-                    return portInfos.Remove(portInfo);
+                    return portInfos.Remove(portInfoToRemove);
                 }
             }
             else
@@ -798,7 +798,7 @@ namespace CommandCenter.Services
                 }
                 else
                 {
-                    portInfoToChange = portInfo;
+                    portInfos[portInfos.IndexOf(portInfoToChange)] = portInfo;
                     PortInfoChanged?.Invoke(portInfo);
                     return true;
                 }
@@ -1753,11 +1753,11 @@ namespace CommandCenter.Services
             }
             else
             {
-                List<IModule> outs = analogCapture.Outs;
+                List<IModule> outs = new List<IModule>(analogCapture.Outs);
                 if (outs.Count > 0)
                 {
-                    // The loop index advances while Disconnect may shrink outs, so some entries
-                    // can be skipped.
+                    // The loop walks a copy of the outputs, because Disconnect shrinks the
+                    // original list.
                     for (int i = 0; i < outs.Count; ++i)
                     {
                         IModule m = outs[i];
