@@ -100,9 +100,9 @@ namespace CommandCenter.Services
             get => settings.FriendlyName;
             set
             {
-                // Compares against the cached field, not Settings.FriendlyName, so a working copy
-                // replaced by a deep clone does not reset this check.
-                if (friendlyName != value)
+                // Compares against Settings.FriendlyName, so a working copy replaced by a deep
+                // clone is checked against its current name.
+                if (Settings.FriendlyName != value)
                 {
                     Settings.FriendlyName = value;
                     friendlyName = value;
@@ -442,9 +442,9 @@ namespace CommandCenter.Services
         /// </summary>
         public void DisposedVMToRemoveFromInvalidList(object sender)
         {
-            // Removal leaves HasInvalidSettings unchanged, so the flag can stay true after the
-            // last invalid sender is disposed.
+            // The flag is recomputed from the remaining items and the friendly name state.
             invalidSettingsItem.Remove(sender);
+            HasInvalidSettings = invalidSettingsItem.Count > 0 || InvalidProperties != InvalidPropertyForFriendlyName.None;
         }
 
         /// <summary>
@@ -759,9 +759,9 @@ namespace CommandCenter.Services
             }
             InvalidProperties = invalidFriendlyName;
 
-            // This overwrites the shared flag without consulting the invalid-item set, so a valid
-            // name clears it even when other items are invalid.
-            HasInvalidSettings = InvalidProperties != InvalidPropertyForFriendlyName.None;
+            // The shared flag also consults the invalid-item set, so a valid name does not clear
+            // it while other items are invalid.
+            HasInvalidSettings = InvalidProperties != InvalidPropertyForFriendlyName.None || invalidSettingsItem.Count > 0;
         }
 
         public void Dispose()
