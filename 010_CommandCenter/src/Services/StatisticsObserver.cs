@@ -18,7 +18,7 @@ namespace CommandCenter.Services
         public StatisticsObserver(IDeviceService deviceService)
         {
             this.deviceService = deviceService;
-            if ((deviceService.LastContext != null) && (deviceService.LastContext.Statistics.Length > 0))
+            if ((deviceService.LastContext != null) && (deviceService.LastContext.Statistics != null) && (deviceService.LastContext.Statistics.Length > 0))
             {
                 // Only the newest entry, the last in the array, is kept; an empty array leaves the
                 // statistics null until a context update.
