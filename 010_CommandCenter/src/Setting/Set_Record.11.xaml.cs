@@ -70,8 +70,8 @@ namespace CommandCenter.Setting
         }
 
         /// <summary>
-        /// Cursor readout for the live 3V line. It reads the point one index past
-        /// ClosestPointIndex, so the list must hold at least ClosestPointIndex + 2 points. The Y
+        /// Cursor readout for the live 3V line. It reads the point at
+        /// ClosestPointIndex. The Y
         /// value is rounded to three decimals, then inverted twice, so vvalue = 14 * Y. For
         /// example, Y 0.236 gives 3.304V.
         /// </summary>
@@ -81,7 +81,7 @@ namespace CommandCenter.Setting
             {
                 // Point storage is cast back to List<Point>, so enum_data_3v must be built over a
                 // List<Point>.
-                Point p = ((List<Point>)enum_data_3v.Data)[dataFollowChart_3v.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_data_3v.Data)[dataFollowChart_3v.ClosestPointIndex];
                 // float.Parse uses the current culture, just as ToString does, so the round trip
                 // matches. A Y of 0 gives 1/0 = infinity, and 14 / infinity gives 0.
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
@@ -94,7 +94,7 @@ namespace CommandCenter.Setting
         {
             if (dataFollowChart_5v.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_data_5v.Data)[dataFollowChart_5v.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_data_5v.Data)[dataFollowChart_5v.ClosestPointIndex];
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 double vvalue = 14 / value;
                 current_5v.Content = vvalue.ToString("#0.0000") + "V";
@@ -105,7 +105,7 @@ namespace CommandCenter.Setting
         {
             if (dataFollowChart_12v.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_data_12v.Data)[dataFollowChart_12v.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_data_12v.Data)[dataFollowChart_12v.ClosestPointIndex];
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 double vvalue = 14 / value;
                 current_12v.Content = vvalue.ToString("#0.0000") + "V";
@@ -116,7 +116,7 @@ namespace CommandCenter.Setting
         {
             if (dataFollowChart_vcore.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_data_vcore.Data)[dataFollowChart_vcore.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_data_vcore.Data)[dataFollowChart_vcore.ClosestPointIndex];
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 double vvalue = 14 / value;
                 current_vcore.Content = vvalue.ToString("#0.0000") + "V";
@@ -130,7 +130,7 @@ namespace CommandCenter.Setting
         {
             if (dataFollowChart_cpufan.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_data_cpufan.Data)[dataFollowChart_cpufan.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_data_cpufan.Data)[dataFollowChart_cpufan.ClosestPointIndex];
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 double vvalue = 12000 / value;
                 current_cpufan.Content = vvalue.ToString("#0") + "rpm";
@@ -141,7 +141,7 @@ namespace CommandCenter.Setting
         {
             if (dataFollowChart_cpufan2.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_data_cpufan2.Data)[dataFollowChart_cpufan2.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_data_cpufan2.Data)[dataFollowChart_cpufan2.ClosestPointIndex];
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 double vvalue = 12000 / value;
                 current_cpufan2.Content = vvalue.ToString("#0") + "rpm";
@@ -152,7 +152,7 @@ namespace CommandCenter.Setting
         {
             if (dataFollowChart_sys1.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_data_sys1.Data)[dataFollowChart_sys1.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_data_sys1.Data)[dataFollowChart_sys1.ClosestPointIndex];
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 double vvalue = 12000 / value;
                 current_sys1.Content = vvalue.ToString("#0") + "rpm";
@@ -163,7 +163,7 @@ namespace CommandCenter.Setting
         {
             if (dataFollowChart_sys2.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_data_sys2.Data)[dataFollowChart_sys2.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_data_sys2.Data)[dataFollowChart_sys2.ClosestPointIndex];
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 double vvalue = 12000 / value;
                 current_sys2.Content = vvalue.ToString("#0") + "rpm";
@@ -174,7 +174,7 @@ namespace CommandCenter.Setting
         {
             if (dataFollowChart_sys3.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_data_sys3.Data)[dataFollowChart_sys3.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_data_sys3.Data)[dataFollowChart_sys3.ClosestPointIndex];
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 double vvalue = 12000 / value;
                 current_sys3.Content = vvalue.ToString("#0") + "rpm";
@@ -185,7 +185,7 @@ namespace CommandCenter.Setting
         {
             if (dataFollowChart_sys4.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_data_sys4.Data)[dataFollowChart_sys4.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_data_sys4.Data)[dataFollowChart_sys4.ClosestPointIndex];
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 double vvalue = 12000 / value;
                 current_sys4.Content = vvalue.ToString("#0") + "rpm";
@@ -196,7 +196,7 @@ namespace CommandCenter.Setting
         {
             if (dataFollowChart_sys5.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_data_sys5.Data)[dataFollowChart_sys5.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_data_sys5.Data)[dataFollowChart_sys5.ClosestPointIndex];
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 double vvalue = 12000 / value;
                 current_sys5.Content = vvalue.ToString("#0") + "rpm";
@@ -205,15 +205,15 @@ namespace CommandCenter.Setting
         }
 
         /// <summary>
-        /// This history 3V readout is Y + 2.8, not 14 * Y. For example, Y 0.5 gives 3.300V.
+        /// This history 3V readout is 14 * Y. For example, Y 0.236 gives 3.304V.
         /// </summary>
         private object history_cursorcoordinate_GotMouseCapture()
         {
             if (dataFollowChart_history_3v.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_history_3v.Data)[dataFollowChart_history_3v.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_history_3v.Data)[dataFollowChart_history_3v.ClosestPointIndex];
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
-                double vvalue = 1 / value + 2.8;
+                double vvalue = 14 / value;
                 history_current_3v.Content = vvalue.ToString("#0.000") + "V";
                 return null;
             }
@@ -222,7 +222,7 @@ namespace CommandCenter.Setting
         {
             if (dataFollowChart_history_5v.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_history_5v.Data)[dataFollowChart_history_5v.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_history_5v.Data)[dataFollowChart_history_5v.ClosestPointIndex];
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 double vvalue = 14 / value;
                 history_current_5v.Content = vvalue.ToString("#0.0000") + "V";
@@ -233,7 +233,7 @@ namespace CommandCenter.Setting
         {
             if (dataFollowChart_history_12v.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_history_12v.Data)[dataFollowChart_history_12v.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_history_12v.Data)[dataFollowChart_history_12v.ClosestPointIndex];
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 double vvalue = 14 / value;
                 history_current_12v.Content = vvalue.ToString("#0.0000") + "V";
@@ -244,7 +244,7 @@ namespace CommandCenter.Setting
         {
             if (dataFollowChart_history_vcore.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_history_vcore.Data)[dataFollowChart_history_vcore.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_history_vcore.Data)[dataFollowChart_history_vcore.ClosestPointIndex];
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 double vvalue = 14 / value;
                 history_current_vcore.Content = vvalue.ToString("#0.0000") + "V";
@@ -258,7 +258,7 @@ namespace CommandCenter.Setting
         {
             if (dataFollowChart_history_cpufan.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_history_cpufan.Data)[dataFollowChart_history_cpufan.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_history_cpufan.Data)[dataFollowChart_history_cpufan.ClosestPointIndex];
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 double vvalue = 12000 / value;
                 history_current_cpufan.Content = vvalue.ToString("#0") + "rpm";
@@ -269,7 +269,7 @@ namespace CommandCenter.Setting
         {
             if (dataFollowChart_history_cpufan2.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_history_cpufan2.Data)[dataFollowChart_history_cpufan2.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_history_cpufan2.Data)[dataFollowChart_history_cpufan2.ClosestPointIndex];
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 double vvalue = 12000 / value;
                 history_current_cpufan2.Content = vvalue.ToString("#0") + "rpm";
@@ -280,7 +280,7 @@ namespace CommandCenter.Setting
         {
             if (dataFollowChart_history_sys1.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_history_sys1.Data)[dataFollowChart_history_sys1.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_history_sys1.Data)[dataFollowChart_history_sys1.ClosestPointIndex];
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 double vvalue = 12000 / value;
                 history_current_sys1.Content = vvalue.ToString("#0") + "rpm";
@@ -291,7 +291,7 @@ namespace CommandCenter.Setting
         {
             if (dataFollowChart_history_sys2.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_history_sys2.Data)[dataFollowChart_history_sys2.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_history_sys2.Data)[dataFollowChart_history_sys2.ClosestPointIndex];
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 double vvalue = 12000 / value;
                 history_current_sys2.Content = vvalue.ToString("#0") + "rpm";
@@ -302,7 +302,7 @@ namespace CommandCenter.Setting
         {
             if (dataFollowChart_history_sys3.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_history_sys3.Data)[dataFollowChart_history_sys3.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_history_sys3.Data)[dataFollowChart_history_sys3.ClosestPointIndex];
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 double vvalue = 12000 / value;
                 history_current_sys3.Content = vvalue.ToString("#0") + "rpm";
@@ -313,7 +313,7 @@ namespace CommandCenter.Setting
         {
             if (dataFollowChart_history_sys4.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_history_sys4.Data)[dataFollowChart_history_sys4.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_history_sys4.Data)[dataFollowChart_history_sys4.ClosestPointIndex];
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 double vvalue = 12000 / value;
                 history_current_sys4.Content = vvalue.ToString("#0") + "rpm";
@@ -324,7 +324,7 @@ namespace CommandCenter.Setting
         {
             if (dataFollowChart_history_sys5.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_history_sys5.Data)[dataFollowChart_history_sys5.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_history_sys5.Data)[dataFollowChart_history_sys5.ClosestPointIndex];
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 double vvalue = 12000 / value;
                 history_current_sys5.Content = vvalue.ToString("#0") + "rpm";
@@ -340,7 +340,7 @@ namespace CommandCenter.Setting
             Char degree = '°';
             if (dataFollowChart_cputemp.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_data_cputemp.Data)[dataFollowChart_cputemp.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_data_cputemp.Data)[dataFollowChart_cputemp.ClosestPointIndex];
                 Double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 Double vvalue = 120 / value;
                 current_cputem.Content = vvalue.ToString("#0") + degree + "C";
@@ -352,7 +352,7 @@ namespace CommandCenter.Setting
             Char degree = '°';
             if (dataFollowChart_systemp.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_data_systemp.Data)[dataFollowChart_systemp.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_data_systemp.Data)[dataFollowChart_systemp.ClosestPointIndex];
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 double vvalue = 120 / value;
                 current_systemp.Content = vvalue.ToString("#0") + degree + "C";
@@ -367,7 +367,7 @@ namespace CommandCenter.Setting
             Char degree = '°';
             if (dataFollowChart_history_cputemp.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_history_cputemp.Data)[dataFollowChart_history_cputemp.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_history_cputemp.Data)[dataFollowChart_history_cputemp.ClosestPointIndex];
                 Double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 Double vvalue = 120 / value;
                 history_current_cputem.Content = vvalue.ToString("#0") + degree + "C";
@@ -379,7 +379,7 @@ namespace CommandCenter.Setting
             Char degree = '°';
             if (dataFollowChart_history_systemp.ClosestPointIndex == -1) return null;
             {
-                Point p = ((List<Point>)enum_history_systemp.Data)[dataFollowChart_history_systemp.ClosestPointIndex + 1];
+                Point p = ((List<Point>)enum_history_systemp.Data)[dataFollowChart_history_systemp.ClosestPointIndex];
                 double value = 1d / float.Parse(p.Y.ToString("#0.000"));
                 double vvalue = 120 / value;
                 history_current_systemp.Content = vvalue.ToString("#0") + degree + "C";
