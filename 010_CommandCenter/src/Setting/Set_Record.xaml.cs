@@ -1856,7 +1856,7 @@ namespace CommandCenter.Setting
                     var ds = enum_history_3v.Data as List<Point>;
                     var nearestPoint = ds[dataFollowChart_history_3v.ClosestPointIndex + 1];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
-                    double sVoltData = 1 / realData + 2.8;
+                    double sVoltData = 14 / realData;
                     history_current_3v.Content = sVoltData.ToString("#0.000") + "V";
                     return null;
                 }
