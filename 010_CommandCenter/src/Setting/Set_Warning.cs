@@ -732,6 +732,8 @@ namespace CommandCenter.Setting
                     // only the first matching branch is used. A key whose text contains another
                     // key's text must therefore be excluded or tested first, as the CPU_Fan branch
                     // does for CPU_Fan2. Lines that match no key are skipped.
+                    try
+                    {
                     while ((line = sr.ReadLine()) != null)
                     {
                         // Runs the WinForms message loop between lines, so queued input and timer
@@ -1245,8 +1247,12 @@ namespace CommandCenter.Setting
                             }
                         }
                     }
-                    sr.Close();
-                    aFile.Close();
+                    }
+                    finally
+                    {
+                        sr.Close();
+                        aFile.Close();
+                    }
 
                     // Rows are filled only after the whole file has been read, so the order of
                     // lines in the file does not matter here, except for the unit of temperature
