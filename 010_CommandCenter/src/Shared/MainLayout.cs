@@ -174,8 +174,8 @@ namespace CommandCenter.Shared
             // Modals
             builder.OpenComponent<ApplyModal>(61);
             builder.AddAttribute(62, "Error", Error);
-            // Reference captures fill in after the first render; the handlers that use these
-            // modals assume that render has happened.
+            // Reference captures fill in after the first render; the Apply handler that uses these
+            // modals assumes that render has happened.
             builder.AddComponentReferenceCapture(63, value => applyModal = (ApplyModal)value);
             builder.CloseComponent();
             builder.AddMarkupContent(64, "\r\n");
@@ -251,7 +251,10 @@ namespace CommandCenter.Shared
             // after AdvancedStatusPage makes this check fail.
             if (settingsObserver.IsDirty && !x.EndsWith("AdvancedStatusPage"))
             {
-                await externalSettingsModal.Open();
+                if (externalSettingsModal != null)
+                {
+                    await externalSettingsModal.Open();
+                }
             }
             else
             {
@@ -329,6 +332,10 @@ namespace CommandCenter.Shared
                         // A failed permission update is folded into a new aggregate together with
                         // the settings results, so the loop below lists both. This relies on
                         // result being an AggregateResult.
+                        if (result.IsSuccess && !showApplyModal)
+                        {
+                            await applyModal.Open();
+                        }
                         result = new global::QUALETRO.Types.AggregateResult(tuple.Item1, (result as global::QUALETRO.Types.AggregateResult).Results);
                     }
                     else
