@@ -217,7 +217,7 @@ namespace CommandCenter.SharedMemory
 				{
                     // A set multiplier below the lowest table entry is treated as unset, and the
                     // first value from list2 is used instead.
-                    num2 = ((this.sMB.getCPUsetMutilper(false) >= this.sMB.vt.Multiplier[0]) ? this.sMB.getCPUsetMutilper(false) : (double)list2[0]);
+                    num2 = ((this.sMB.getCPUsetMutilper(false) >= this.sMB.vt.Multiplier[0]) ? this.sMB.getCPUsetMutilper(false) : ((list2.Count > 0) ? (double)list2[0] : num));
 				}
 				else
 				{
@@ -256,7 +256,7 @@ namespace CommandCenter.SharedMemory
 					{
 						if (!flag)
 						{
-							num2 = (double)this.sMB.getVolDefault(5);
+							num2 = (double)this.sMB.vt.Multiplier[(int)this.sMB.getVolDefault(5)];
 						}
 					}
 				}
@@ -375,9 +375,10 @@ namespace CommandCenter.SharedMemory
 							{
 								bool bMainboard = false;
 								string text13 = this.sMB.GetBIOS("GT Ratio", ref bMainboard);
-								// This BIOS value is parsed, which throws on non-numeric text, but
+								// This BIOS value is parsed, with non-numeric text read as 0, but
 								// it is then overwritten by the CMOS reading on the next lines.
-								num4 = (float)Convert.ToDouble(text13);
+								double gtRatio;
+								num4 = double.TryParse(text13, out gtRatio) ? (float)gtRatio : 0f;
 								string text14 = "";
 								num4 = this.sMB.getCMOSFunc(2, ref text14, true);
 							}
