@@ -351,7 +351,8 @@ namespace CommandCenter.SharedMemory
                                 string s7=sMB.GetBIOS("GT Ratio", ref b7);
                                 getCClock = (int)StringToDouble(s7);
                                 string cmosVal = "";
-                                getCClock = sMB.getCMOSFunc(2, ref cmosVal, true);
+                                if (!b7) getCClock = sMB.getCMOSFunc(2, ref cmosVal, true);
+                                if (getCClock == 0) getCClock = (int)sMB.vt.GPURatio[(int)sMB.getVolDefault(0)];
                             }
                         }
                         else
