@@ -67,8 +67,8 @@ namespace CommandCenter.SharedMemory
                 gpSharedBlock.RefVol2.szSrcUnits = "V";
                 gpSharedBlock.RefVol2.szRecommendedFormat = "%2.4f";
                 gpSharedBlock.RefVol2.dwMinLimit = 0;
-                // The limit falls back to DDRRef2 only when DDRRef is empty, yet the table below
-                // is always filled from DDRRef. So when DDRRef has entries, both the range and the
+                // The limit falls back to DDRRef2 only when DDRRef is empty, and the table below
+                // follows the same list. So when DDRRef has entries, both the range and the
                 // values come from the shared list.
                 tempcount = sMB.vt.DDRRef.Count == 0 ? sMB.vt.DDRRef2.Count : sMB.vt.DDRRef.Count;
                 // A count of zero gives a limit of 0. Without this guard, the unchecked cast of -1
@@ -83,6 +83,11 @@ namespace CommandCenter.SharedMemory
                 }
                 else
                     gpSharedBlock.RefVol2.SrcAlldata[0] = 0.0f;
+                if (sMB.vt.DDRRef.Count == 0 && 2080 >= sMB.vt.DDRRef2.Count)
+                {
+                    for (int ista = 0; ista < sMB.vt.DDRRef2.Count; ista++)
+                        gpSharedBlock.RefVol2.SrcAlldata[ista] = sMB.vt.DDRRef2[ista] / 100000.0f < 0.0f ? 0.0f : (sMB.vt.DDRRef2[ista] / 100000.0f);
+                }
                 // On these two platforms, both the limit and the leading table entries are taken
                 // from the entry's own list, DDRRef2, instead of the shared DDRRef.
                 if (sMB.SystemInfor(100, 0) == "AMD" || sMB.SystemInfor(101, 0) == "X99")
@@ -126,6 +131,11 @@ namespace CommandCenter.SharedMemory
                 }
                 else
                     gpSharedBlock.RefVol3.SrcAlldata[0] = 0.0f;
+                if (sMB.vt.DDRRef.Count == 0 && 2080 >= sMB.vt.DDRRef3.Count)
+                {
+                    for (int ista = 0; ista < sMB.vt.DDRRef3.Count; ista++)
+                        gpSharedBlock.RefVol3.SrcAlldata[ista] = sMB.vt.DDRRef3[ista] / 100000.0f < 0.0f ? 0.0f : (sMB.vt.DDRRef3[ista] / 100000.0f);
+                }
                 // Platform override as for the second entry, using DDRRef3 for the limit and the
                 // table.
                 if (sMB.SystemInfor(100, 0) == "AMD" || sMB.SystemInfor(101, 0) == "X99")
@@ -168,6 +178,11 @@ namespace CommandCenter.SharedMemory
                 }
                 else
                     gpSharedBlock.RefVol4.SrcAlldata[0] = 0.0f;
+                if (sMB.vt.DDRRef.Count == 0 && 2080 >= sMB.vt.DDRRef4.Count)
+                {
+                    for (int ista = 0; ista < sMB.vt.DDRRef4.Count; ista++)
+                        gpSharedBlock.RefVol4.SrcAlldata[ista] = sMB.vt.DDRRef4[ista] / 100000.0f < 0.0f ? 0.0f : (sMB.vt.DDRRef4[ista] / 100000.0f);
+                }
                 // Platform override as for the second entry, using DDRRef4.
                 if (sMB.SystemInfor(100, 0) == "AMD" || sMB.SystemInfor(101, 0) == "X99")
                 {
