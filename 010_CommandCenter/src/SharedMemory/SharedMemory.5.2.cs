@@ -208,7 +208,7 @@ namespace CommandCenter.SharedMemory
                                                 sMB.WriteBIOS();
                                             SetValue = true;
                                         }
-                                        if (MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell"))
+                                        else if (MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell"))
                                         {
                                             sMB.setCMOSFunc(5, (byte)((gpSharedBlock_1.OCOVSetting[0] == 1) ? 1 : 0));
                                             gpSharedBlock.OCGenie.dwData = (uint)gpSharedBlock_1.OCOVSetting[0];
@@ -290,7 +290,7 @@ namespace CommandCenter.SharedMemory
                                             dwOverclocking[1] = (float)dNewFSB;
                                             for (Int32 i = 0; i < sMB.vt.FSB.Count; i++)
                                             {
-                                                if (sMB.vt.FSB.OrderBy(Q => Q).First() == sMB.vt.FSB[i])
+                                                if (dNewFSB == sMB.vt.FSB[i])
                                                 {
                                                     gpSharedBlock.BaseClock.dwData = (uint)i;
                                                     gpSharedBlock.BaseClock.dwCurrentData = gpSharedBlock.BaseClock.dwData;
