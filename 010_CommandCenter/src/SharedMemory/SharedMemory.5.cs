@@ -1721,6 +1721,18 @@ namespace CommandCenter.SharedMemory
                             bremessage = string.Format("You need to restart your system before the {0}, {1} settings get complete. Restart now?",
                                 MOTHERBOARD_VARIABLE.GameBoost_Name,"CPU ratio");
                             break;
+                        case 17:
+                            bremessage = string.Format("You need to restart your computer before the settings get complete.\nThe changed settings are {0}, {1}.\nClick OK to reboot your computer.\n\nRestart now?",
+                                "CPU voltage", "CPU ratio");
+                            break;
+                        case 18:
+                            bremessage = string.Format("You need to restart your computer before the settings get complete.\nThe changed settings are {0}, {1}.\nClick OK to reboot your computer.\n\nRestart now?",
+                                "CPU-NB Voltage", "CPU ratio");
+                            break;
+                        case 19:
+                            bremessage = string.Format("You need to restart your computer before the settings get complete.\nThe changed settings are {0}, {1}, {2}.\nClick OK to reboot your computer.\n\nRestart now?",
+                                "CPU voltage", "CPU-NB Voltage", "CPU ratio");
+                            break;
                         case 9:
                             break;
                         case 10:
