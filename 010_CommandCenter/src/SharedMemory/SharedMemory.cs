@@ -188,14 +188,15 @@ namespace CommandCenter.SharedMemory
                         if (gpSharedBlock.Channel.SrcAlldata[0] < 6f)
                         {
                             int num2 = 0;
+                            int shift = MOTHERBOARD_VARIABLE.CPU_Name.Contains("SkyLake") ? 1 : 0;
                             for (num = 0; num < csDDRItem.Count; num++)
                             {
-                                if (Class_MSIBIOSDataService.GetTimingValue("Command Rate", str, ref oversea, 1) == this.gpSharedBlock.CommandRate.SrcAlldata[num])
+                                if (Class_MSIBIOSDataService.GetTimingValue("Command Rate", str, ref oversea, 1) == this.gpSharedBlock.CommandRate.SrcAlldata[num + shift])
                                 {
-                                    num2 = num;
+                                    num2 = num + shift;
                                 }
                                 if (sMB.GetTimingValue(1, 1) == csDDRItem[num])
-                                    this.gpSharedBlock.CommandRate.dwCurrentData = (uint)num;
+                                    this.gpSharedBlock.CommandRate.dwCurrentData = (uint)(num + shift);
                             }
                             this.gpSharedBlock.CommandRate.dwData = (uint)num2;
                         }
@@ -375,17 +376,18 @@ namespace CommandCenter.SharedMemory
                     else if (gpSharedBlock.Channel.SrcAlldata[0] < 6f)
                     {
                         int num2 = 0;
+                        int shift = (MOTHERBOARD_VARIABLE.CPU_Name.Contains("SkyLake") || MOTHERBOARD_VARIABLE.sNBVender.Equals("AMD")) ? 1 : 0;
                         for (num = 0; num < csDDRItem.Count; num++)
                         {
                             // The float value is truncated to int before it is compared with the
                             // BIOS value. For example, 15.0 compares as 15. The last equal index
                             // wins.
-                            if (Class_MSIBIOSDataService.GetTimingValue("tCL", str, ref oversea, 1) == (int)Convert.ToDouble(gpSharedBlock.TCL.SrcAlldata[num]))
+                            if (Class_MSIBIOSDataService.GetTimingValue("tCL", str, ref oversea, 1) == (int)Convert.ToDouble(gpSharedBlock.TCL.SrcAlldata[num + shift]))
                             {
-                                num2 = num;
+                                num2 = num + shift;
                             }
                             if (sMB.GetTimingValue(2, 1) == csDDRItem[num])
-                                gpSharedBlock.TCL.dwCurrentData = (uint)num;
+                                gpSharedBlock.TCL.dwCurrentData = (uint)(num + shift);
                         }
                         gpSharedBlock.TCL.dwData = (uint)num2;
                     }
@@ -470,9 +472,10 @@ namespace CommandCenter.SharedMemory
                         }
                     }
                     Class_LogMessage.WriteLog("SaredMemory-TCL-step5");
-                    // dwGroup is set to 3 unconditionally here, after the AMD check at the top of
-                    // this section.
-                    gpSharedBlock.TCL.dwGroup = 3U;
+                    // dwGroup is set to 3 here unless the AMD check at the top of this section
+                    // cleared it.
+                    if (sMB.SystemInfor(100, 0).IndexOf("AMD").Equals(-1) || (MOTHERBOARD_VARIABLE.sNBVender.Equals("AMD") && AMDSpecial.CheckAODInstall()))
+                        gpSharedBlock.TCL.dwGroup = 3U;
                     gpSharedBlock.TCL.dwID = 37U;
                     // Default index: 0 (the reserved slot) for SkyLake or an AMD sNBVender.
                     // Count-5 when CPU_Name is exactly "HasWell". Count-1 for other names
@@ -563,14 +566,15 @@ namespace CommandCenter.SharedMemory
                     else if (gpSharedBlock.Channel.SrcAlldata[0] < 6f)
                     {
                         int num2 = 0;
+                        int shift = (MOTHERBOARD_VARIABLE.CPU_Name.Contains("SkyLake") || MOTHERBOARD_VARIABLE.sNBVender.Equals("AMD")) ? 1 : 0;
                         for (num = 0; num < csDDRItem.Count; num++)
                         {
-                            if (Class_MSIBIOSDataService.GetTimingValue("tRCD", str, ref oversea, 1) == (int)Convert.ToDouble(gpSharedBlock.TRCD.SrcAlldata[num]))
+                            if (Class_MSIBIOSDataService.GetTimingValue("tRCD", str, ref oversea, 1) == (int)Convert.ToDouble(gpSharedBlock.TRCD.SrcAlldata[num + shift]))
                             {
-                                num2 = num;
+                                num2 = num + shift;
                             }
                             if (sMB.GetTimingValue(3, 1) == csDDRItem[num])
-                                gpSharedBlock.TRCD.dwCurrentData = (uint)num;
+                                gpSharedBlock.TRCD.dwCurrentData = (uint)(num + shift);
                         }
                         gpSharedBlock.TRCD.dwData = (uint)num2;
                     }
@@ -664,7 +668,8 @@ namespace CommandCenter.SharedMemory
                         }
                     }
                     Class_LogMessage.WriteLog("SaredMemory-TRCD-step5");
-                    gpSharedBlock.TRCD.dwGroup = 3U;
+                    if (sMB.SystemInfor(100, 0).IndexOf("AMD").Equals(-1) || (MOTHERBOARD_VARIABLE.sNBVender.Equals("AMD") && AMDSpecial.CheckAODInstall()))
+                        gpSharedBlock.TRCD.dwGroup = 3U;
                     gpSharedBlock.TRCD.dwID = 38U;
                     // Default index: 0 for SkyLake or an AMD sNBVender. Count-5 for CPU_Name
                     // exactly "HasWell". Count-17 for other "HasWell" names. Count-5 otherwise.
@@ -752,14 +757,15 @@ namespace CommandCenter.SharedMemory
                     else if (gpSharedBlock.Channel.SrcAlldata[0] < 6f)
                     {
                         int num2 = 0;
+                        int shift = (MOTHERBOARD_VARIABLE.CPU_Name.Contains("SkyLake") || MOTHERBOARD_VARIABLE.sNBVender.Equals("AMD")) ? 1 : 0;
                         for (num = 0; num < csDDRItem.Count; num++)
                         {
-                            if (Class_MSIBIOSDataService.GetTimingValue("tRP", str, ref oversea, 1) == (int)Convert.ToDouble(gpSharedBlock.TRP.SrcAlldata[num]))
+                            if (Class_MSIBIOSDataService.GetTimingValue("tRP", str, ref oversea, 1) == (int)Convert.ToDouble(gpSharedBlock.TRP.SrcAlldata[num + shift]))
                             {
-                                num2 = num;
+                                num2 = num + shift;
                             }
                             if (sMB.GetTimingValue(6, 1) == csDDRItem[num])
-                                gpSharedBlock.TRP.dwCurrentData = (uint)num;
+                                gpSharedBlock.TRP.dwCurrentData = (uint)(num + shift);
                         }
                         gpSharedBlock.TRP.dwData = (uint)num2;
                     }
@@ -840,7 +846,8 @@ namespace CommandCenter.SharedMemory
                         }
                     }
                     Class_LogMessage.WriteLog("SaredMemory-TRP-step5");
-                    gpSharedBlock.TRP.dwGroup = 3U;
+                    if (sMB.SystemInfor(100, 0).IndexOf("AMD").Equals(-1) || (MOTHERBOARD_VARIABLE.sNBVender.Equals("AMD") && AMDSpecial.CheckAODInstall()))
+                        gpSharedBlock.TRP.dwGroup = 3U;
                     gpSharedBlock.TRP.dwID = 39U;
                     // Same default rule as TRCD: 0, Count-5, Count-17 or Count-5 depending on the
                     // CPU family.
@@ -927,14 +934,15 @@ namespace CommandCenter.SharedMemory
                     else if (gpSharedBlock.Channel.SrcAlldata[0] < 6f)
                     {
                         int num2 = 0;
+                        int shift = (MOTHERBOARD_VARIABLE.CPU_Name.Contains("SkyLake") || MOTHERBOARD_VARIABLE.sNBVender.Equals("AMD")) ? 1 : 0;
                         for (num = 0; num < csDDRItem.Count; num++)
                         {
-                            if (Class_MSIBIOSDataService.GetTimingValue("tRAS", str, ref oversea, 1) == (int)Convert.ToDouble(gpSharedBlock.TRAS.SrcAlldata[num]))
+                            if (Class_MSIBIOSDataService.GetTimingValue("tRAS", str, ref oversea, 1) == (int)Convert.ToDouble(gpSharedBlock.TRAS.SrcAlldata[num + shift]))
                             {
-                                num2 = num;
+                                num2 = num + shift;
                             }
                             if (sMB.GetTimingValue(7, 1) == csDDRItem[num])
-                                gpSharedBlock.TRAS.dwCurrentData = (uint)num;
+                                gpSharedBlock.TRAS.dwCurrentData = (uint)(num + shift);
                         }
                         gpSharedBlock.TRAS.dwData = (uint)num2;
                     }
@@ -1012,7 +1020,8 @@ namespace CommandCenter.SharedMemory
                         }
                     }
                     Class_LogMessage.WriteLog("SaredMemory-TRAS-step5");
-                    gpSharedBlock.TRAS.dwGroup = 3U;
+                    if (sMB.SystemInfor(100, 0).IndexOf("AMD").Equals(-1) || (MOTHERBOARD_VARIABLE.sNBVender.Equals("AMD") && AMDSpecial.CheckAODInstall()))
+                        gpSharedBlock.TRAS.dwGroup = 3U;
                     gpSharedBlock.TRAS.dwID = 40U;
                     // Default index: 0 for SkyLake or an AMD sNBVender. Count-13 for CPU_Name
                     // exactly "HasWell". Count-28 for other "HasWell" names. Count-13 otherwise.
