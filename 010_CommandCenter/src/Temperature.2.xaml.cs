@@ -57,8 +57,9 @@ namespace CommandCenter
             this.F_2.Source = new BitmapImage(new Uri("Pack://application:,,,"  + this.sPath + "Common\\Number_6.png"));
             this.F_3.Source = new BitmapImage(new Uri("Pack://application:,,,"  + this.sPath + "Common\\Number_0.png"));
             this.TS_Timer = new ThreadStart(this.Timer_Timer);
-            // The thread is a foreground thread, so it keeps running for the life of the process.
+            // The thread is a background thread, so it does not keep the process alive on shutdown.
             this.Th_Timer = new Thread(this.TS_Timer);
+            this.Th_Timer.IsBackground = true;
             this.Th_Timer.Start();
         }
 
