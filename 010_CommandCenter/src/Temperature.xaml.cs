@@ -46,6 +46,7 @@ namespace CommandCenter
 
             TS_Timer = new ThreadStart(Timer_Timer);
             Th_Timer = new Thread(TS_Timer);
+            Th_Timer.IsBackground = true;
             Th_Timer.Start();
             Class_LogMessage.WriteLog("Temperature init ok", false);
         }
@@ -56,7 +57,7 @@ namespace CommandCenter
         /// </summary>
         void Timer_Timer()
         {
-            while (true)
+            while (!this.Dispatcher.HasShutdownStarted)
             {
                 
                 try 
