@@ -95,6 +95,7 @@ public partial class Temperature2 : UserControl
             // UI thread runs that queued work.
             TS_Timer = new ThreadStart(Timer_Timer);
             Th_Timer = new Thread(TS_Timer);
+            Th_Timer.IsBackground = true;
             Th_Timer.Start();
             Class_LogMessage.WriteLog("Temperature2 init ok", false);
         }
