@@ -50,8 +50,9 @@ namespace CommandCenter.Toolkit
 
                     this.grad1 = new GradientStop(Color.FromArgb(255, 0xFF, 0x00, 0), 0.0); 
                     this.grad2 = new GradientStop(Color.FromArgb(255, 0x00, 0x00, 0), 1.2);
-                    // The new stops are added to the existing GradientStops collection, so earlier
-                    // stops stay in the brush as well.
+                    // The existing GradientStops collection is cleared before the new stops are
+                    // added, so earlier stops do not stay in the brush.
+                    this.redial.GradientStops.Clear();
                     this.redial.GradientStops.Add(grad1); 
                     this.redial.GradientStops.Add(grad2); 
                     this.border.BorderBrush = redial; 
@@ -64,6 +65,7 @@ namespace CommandCenter.Toolkit
                     p2_1.Fill = new SolidColorBrush(Color.FromArgb(255,0x4D,0x4D,0x4D));
                     p2_2.Fill = new SolidColorBrush(Color.FromArgb(255, 0x6B, 0x6B, 0x6B));  
                     p3.Fill = new SolidColorBrush(Color.FromArgb(255, 0x99, 0x99, 0x99));
+                    this.redial.GradientStops.Clear();
 
                     this.grad1 = new GradientStop(Color.FromArgb(255, 0x00, 0, 0), 0.0); 
                     this.grad2 = new GradientStop(Color.FromArgb(255, 0x00, 0, 0), 1.2); 
@@ -81,6 +83,7 @@ namespace CommandCenter.Toolkit
                     p3.Fill = new SolidColorBrush(Color.FromArgb(255, 0xFF, 0xFF, 0xFF));
 
                     this.grad1 = new GradientStop(Color.FromArgb(255, 0x4D, 0xAF, 0xCF), 0.0); 
+                    this.redial.GradientStops.Clear();
                     // The blue style sets its outer stop at 1.5, a larger offset than the other
                     // styles, so its glow reaches further into the border.
                     this.grad2 = new GradientStop(Color.FromArgb(255, 0x00, 0x00, 0x00), 1.5); 
