@@ -139,8 +139,8 @@ namespace CommandCenter.Toolkit
 
         private void bt_Apply_Click(object sender, RoutedEventArgs e)
         {
-            // Only applies when the choice differs from the BIOS value read at start; itemvalue is
-            // not updated, so Apply again repeats the write.
+            // Only applies when the choice differs from the BIOS value last read or written;
+            // itemvalue is updated after each write.
             if ((rb_En.IsChecked == true && !itemvalue.Equals("Enabled")) // 目前設定與BIOS不同
                 || (rb_Dis.IsChecked == true && !itemvalue.Equals("Disabled")))
             { // 且目前設定為啟用或停用   
@@ -160,6 +160,7 @@ namespace CommandCenter.Toolkit
                     System.Threading.Thread.CurrentThread.Join(100);
                 }
                 Mouse.OverrideCursor = null;
+                itemvalue = rb_En.IsChecked == true ? "Enabled" : "Disabled";
 
                 //重開機
                 MessageBoxDlg dlg1 = new MessageBoxDlg("Please restart your computer to apply these changes.", MOTHERBOARD_VARIABLE.Image_Path, MOTHERBOARD_VARIABLE.image_extension, 0);
@@ -167,6 +168,7 @@ namespace CommandCenter.Toolkit
                 dlg1.ShowDialog();
                 if (dlg1.ReturnValue() == 1)
                 { //Button OK is check.
+                    read_INI.IniWriteValue("USB Speed", "Value", "");
                     DoExitWin(UsbNotification.EWX_REBOOT);
                 }
                 else
