@@ -113,11 +113,12 @@ namespace CommandCenter.Toolkit
         private void bt_Apply_Click(object sender, RoutedEventArgs e)
         {
             // Acts only when the selection differs from itemvalue, which holds the firmware value
-            // read in the constructor.
+            // read in the constructor or the value last written here.
             if ((rb_En.IsChecked == true && !itemvalue.Equals("Enabled")) || (rb_Dis.IsChecked == true && !itemvalue.Equals("Disabled")))
             {
                 Mouse.OverrideCursor = Cursors.Wait;
                 sMB.SetBIOS("USB Speed Optimization", rb_En.IsChecked == true ? "Enabled" : "Disabled", "1");
+                itemvalue = rb_En.IsChecked == true ? "Enabled" : "Disabled";
                 bchange = false;
                 // Retries every 100 ms until the firmware save reports success; the UI thread
                 // waits here under the wait cursor.
