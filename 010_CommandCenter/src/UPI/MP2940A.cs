@@ -48,10 +48,10 @@ namespace CommandCenter.UPI
         {
             Data16 = Class_MSISMBService.WordOfBlockRead2(slv, (int)COMMAND.MP2940A_MFR_VOUT_OVP_REG);
             RegSetting16 = Data16 & 0x7f;
-            OVPVolt = (RegSetting16 - 128) * 40;
+            OVPVolt = (RegSetting16 * 40) - 360;
             if (ivol > OVPVolt)
             {
-                RegSetting16 = ((ivol + 360) / 40) + 128;
+                RegSetting16 = ((ivol + 360) / 40) & 0x7f;
                 Data16 &= 0xff80;
                 Data16 |= RegSetting16;
                 Class_MSISMBService.WordOfBlockWrite2(slv, (int)COMMAND.MP2940A_MFR_VOUT_OVP_REG, Data16);
