@@ -416,6 +416,7 @@ namespace CommandCenter.UPI
             {
                 // Integer division drops any remainder below 500.
                 int LS = ((int)Volt - 152000) / 500;
+                Class_MSISMBService.ByteWrite(slv, (int)uP1618_REG.S_VSET, 0xFF); //255
                 Class_MSISMBService.ByteWrite(slv, (int)uP1618_REG.S_LS1, LS);
                 Class_MSISMBService.ByteWrite(slv, (int)uP1618_REG.S_LS0, LS);
                 Class_MSISMBService.ByteWrite(slv, (int)uP1618_REG.MISC2, _39H | 0x05);
