@@ -455,7 +455,7 @@ namespace CommandCenter.UPI
             
             if (Volt == -1)
             {
-                if ((MISC2 & (byte)COMMAND.ENABLE_GPU_AUTO_VOLTAGE) == 1)
+                if ((MISC2 & (byte)COMMAND.ENABLE_GPU_AUTO_VOLTAGE) != 0)
                     Class_MSISMBService.ByteWrite(slv, (int)uP1618_REG.MISC2, 0x23);  // GPU auto mode off
             }
             else
@@ -465,6 +465,7 @@ namespace CommandCenter.UPI
                 if (Volt > 152000)
                 {
                     int Gap = ((int)Volt - 152000) / 500;
+                    Class_MSISMBService.ByteWrite(slv, (int)uP1618_REG.S_VSET, (int)COMMAND.VGPU_OFFSET_MAX);
                     Class_MSISMBService.ByteWrite(slv, (int)uP1618_REG.S_LS1, Gap);
                     Class_MSISMBService.ByteWrite(slv, (int)uP1618_REG.S_LS0, Gap);
 
