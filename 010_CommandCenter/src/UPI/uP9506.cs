@@ -111,13 +111,15 @@ namespace CommandCenter.UPI
             byte rdata = (byte)Class_MSISMBService.ByteRead(slv, (int)uP9506_REG.Misc1);
             byte wdata = (byte)Class_MSISMBService.ByteRead(slv, (int)uP9506_REG.Misc2);
 
-            // Returns -1 only when Misc1 bits 4 and 6 and Misc2 bit 5 are all clear. Only LCHVID
-            // is read, and VOFS0 is not added.
+            // Returns -1 only when Misc1 bits 4 and 6 and Misc2 bit 5 are all clear. LCHVID
+            // is read, and VOFS0 is added when the Misc2 offset enable is set.
             if (((rdata & (byte)COMMAND.VDAC_And_Offset_En) >> 4 == 0) && ((wdata & (byte)COMMAND.Offset_Enable_Control_En) >> 5 == 0))
                 return -1;    // SVID Mode Only now
 
             byte VSET = (byte)Class_MSISMBService.ByteRead(slv, (int)uP9506_REG.LCHVID);
             long Volt = getSVIDVoltage(VSET);
+            if ((wdata & (byte)COMMAND.Offset_Enable_Control_En) != 0)
+                Volt += 500 * (byte)Class_MSISMBService.ByteRead(slv, (int)uP9506_REG.VOFS0);
 
             return Volt;
         }
@@ -196,6 +198,8 @@ namespace CommandCenter.UPI
 
             byte VSET = (byte)Class_MSISMBService.ByteRead(slv, (int)uP9506_REG.SLCHVID);
             long Volt = getSVIDVoltage(VSET);
+            if ((wdata & (byte)COMMAND.Offset_Enable_Control_En) != 0)
+                Volt += 500 * (byte)Class_MSISMBService.ByteRead(slv, (int)uP9506_REG.SVOFS0);
 
             return Volt;
         }
