@@ -331,9 +331,9 @@ namespace CommandCenter.ViewModels
                     if (packets[i].Item2.Equals("SCTE 104"))
                     {
                         scteTime = packets[i].Item3;
-                        // The stored value is read as Unix seconds, although the source field is
-                        // named in milliseconds. It is shown in local time on a 12-hour clock.
-                        time = DateTimeOffset.FromUnixTimeSeconds((long)scteTime).LocalDateTime.ToString("hh:mm:ss tt");
+                        // The stored value is read as Unix milliseconds, as the source field is
+                        // named. It is shown in local time on a 12-hour clock.
+                        time = DateTimeOffset.FromUnixTimeMilliseconds((long)scteTime).LocalDateTime.ToString("hh:mm:ss tt");
 
                         return time;
                     }
@@ -657,7 +657,7 @@ namespace CommandCenter.ViewModels
 
                     var captures = allUpstreams.Where(m => m is VideoCapture);
                     // Every upstream video capture is collected in the order of the upstream walk.
-                    // The PortIndex sort reads only the first one, and fails on an empty array.
+                    // The PortIndex sort reads only the first one, and places an empty array first.
                     result.videoCapture = new VideoCapture[captures.Count()];
                     int i = 0;
                     foreach(var capture in captures)
@@ -764,7 +764,7 @@ namespace CommandCenter.ViewModels
             switch (statusSort)
             {
                 case StatusSort.PortIndex:
-                    streamSettingsMapping = OutputStreamMapping.OrderBy(e => e.videoCapture[0].PortIndex).ToList();
+                    streamSettingsMapping = OutputStreamMapping.OrderBy(e => e.videoCapture.FirstOrDefault()?.PortIndex).ToList();
                     break;
                 case StatusSort.Protocol:
                     streamSettingsMapping = OutputStreamMapping.OrderBy(e => e.protocol).ToList();
