@@ -47,7 +47,7 @@ namespace CommandCenter.ViewModels
                 if ((object?)audioCaptureModule != value)
                 {
                     audioCaptureModule = value as AudioCapture;
-                    this.EnablePCM = this.audioCaptureModule.Settings.EnablePCMMode;
+                    OnPropertyChanged(nameof(EnablePCM));
                     PortIndex = this.audioCaptureModule.PortIndex + 1;
                 }
             }
