@@ -215,6 +215,7 @@ namespace CommandCenter.ViewModels
 
                     pipelineService.PortInformationChanged(this);
                     OnPropertyChanged();
+                    IsEnabled = value == UserAction.Start;
                 }
             }
         }
