@@ -84,7 +84,7 @@ namespace CommandCenter.ViewModels
             deviceService.AddNewLogo(newLogo);
             // Cleared so the next NewLogoFile read starts a fresh empty entry.
             newLogo = null;
-            OnPropertyChanged("NewLogo");
+            OnPropertyChanged(nameof(NewLogoFile));
         }
 
         public void DeleteLogoFile(IEnumerable<LogoFile> logoNames)
@@ -99,6 +99,7 @@ namespace CommandCenter.ViewModels
 
         public override void Dispose()
         {
+            pipelineService.LogoInformationChanged -= LogoInformationChangedHandler;
             base.Dispose();
         }
 
