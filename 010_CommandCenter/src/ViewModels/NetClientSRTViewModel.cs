@@ -405,7 +405,7 @@ namespace CommandCenter.ViewModels
             }
             else
             {
-                if (settings.UnicastAddress.Equals(string.Empty))
+                if (string.IsNullOrEmpty(settings.UnicastAddress))
                 {
 
                     // Empty unicast addresses are allowed in Listener
