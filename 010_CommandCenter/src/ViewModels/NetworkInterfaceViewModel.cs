@@ -28,9 +28,9 @@ namespace CommandCenter.ViewModels
                 {
                     var selectedItem = this.AvailableInterfaces.FirstOrDefault(m => (int)m.InterfaceID == selectedInterfaceId);
 
-                    // If no interface matches the selected ID, selectedItem is null and this line
-                    // throws.
-                    return selectedItem.Ipv4Address;
+                    // If no interface matches the selected ID, selectedItem is null and an
+                    // empty address is returned.
+                    return selectedItem?.Ipv4Address ?? string.Empty;
                 }
                 else
                 {
