@@ -47,8 +47,6 @@ public class NetworkSettingsViewModel : BaseViewModel, INetworkSettingsViewModel
 
         set
         {
-            // This setter compares against the stored settings value. The other setters compare
-            // against their mirror field.
             if (SettingsObserver.Settings.EthernetInterface1.IPv4Mode != value)
             {
                 SettingsObserver.Settings.EthernetInterface1.IPv4Mode = value;
@@ -64,7 +62,7 @@ public class NetworkSettingsViewModel : BaseViewModel, INetworkSettingsViewModel
 
         set
         {
-            if (!string.Equals(ethInterface1Ipv4Address, value))
+            if (!string.Equals(SettingsObserver.Settings.EthernetInterface1.Ipv4Address, value))
             {
                 SettingsObserver.Settings.EthernetInterface1.Ipv4Address = value;
                 SetValue(ref ethInterface1Ipv4Address, value);
@@ -79,7 +77,7 @@ public class NetworkSettingsViewModel : BaseViewModel, INetworkSettingsViewModel
 
         set
         {
-            if (!string.Equals(ethInterface1Ipv4NetMask, value))
+            if (!string.Equals(SettingsObserver.Settings.EthernetInterface1.Ipv4NetMask, value))
             {
                 SettingsObserver.Settings.EthernetInterface1.Ipv4NetMask = value;
                 SetValue(ref ethInterface1Ipv4NetMask, value);
@@ -94,7 +92,7 @@ public class NetworkSettingsViewModel : BaseViewModel, INetworkSettingsViewModel
 
         set
         {
-            if (!string.Equals(ethInterface1Ipv4Gateway, value))
+            if (!string.Equals(SettingsObserver.Settings.EthernetInterface1.Ipv4Gateway, value))
             {
                 SettingsObserver.Settings.EthernetInterface1.Ipv4Gateway = value;
                 SetValue(ref ethInterface1Ipv4Gateway, value);
@@ -109,7 +107,7 @@ public class NetworkSettingsViewModel : BaseViewModel, INetworkSettingsViewModel
 
         set
         {
-            if (!string.Equals(ethInterface1DnsServers, value))
+            if (!string.Equals(SettingsObserver.Settings.EthernetInterface1.DnsServers, value))
             {
                 SettingsObserver.Settings.EthernetInterface1.DnsServers = value;
                 SetValue(ref ethInterface1DnsServers, value);
@@ -124,7 +122,7 @@ public class NetworkSettingsViewModel : BaseViewModel, INetworkSettingsViewModel
 
         set
         {
-            if (ethInterface1MTU != value)
+            if (SettingsObserver.Settings.EthernetInterface1.Mtu != value)
             {
                 SettingsObserver.Settings.EthernetInterface1.Mtu = value;
                 SetValue(ref ethInterface1MTU, value);
@@ -139,7 +137,7 @@ public class NetworkSettingsViewModel : BaseViewModel, INetworkSettingsViewModel
 
         set
         {
-            if (ethInterface2Ipv4Mode != value)
+            if (SettingsObserver.Settings.EthernetInterface2.IPv4Mode != value)
             {
                 SettingsObserver.Settings.EthernetInterface2.IPv4Mode = value;
                 SetValue(ref ethInterface2Ipv4Mode, value);
@@ -154,7 +152,7 @@ public class NetworkSettingsViewModel : BaseViewModel, INetworkSettingsViewModel
 
         set
         {
-            if (!string.Equals(ethInterface2Ipv4Address, value))
+            if (!string.Equals(SettingsObserver.Settings.EthernetInterface2.Ipv4Address, value))
             {
                 SettingsObserver.Settings.EthernetInterface2.Ipv4Address = value;
                 SetValue(ref ethInterface2Ipv4Address, value);
@@ -169,7 +167,7 @@ public class NetworkSettingsViewModel : BaseViewModel, INetworkSettingsViewModel
 
         set
         {
-            if (!string.Equals(ethInterface2Ipv4NetMask, value))
+            if (!string.Equals(SettingsObserver.Settings.EthernetInterface2.Ipv4NetMask, value))
             {
                 SettingsObserver.Settings.EthernetInterface2.Ipv4NetMask = value;
                 SetValue(ref ethInterface2Ipv4NetMask, value);
@@ -184,7 +182,7 @@ public class NetworkSettingsViewModel : BaseViewModel, INetworkSettingsViewModel
 
         set
         {
-            if (!string.Equals(ethInterface2Ipv4Gateway, value))
+            if (!string.Equals(SettingsObserver.Settings.EthernetInterface2.Ipv4Gateway, value))
             {
                 SettingsObserver.Settings.EthernetInterface2.Ipv4Gateway = value;
                 SetValue(ref ethInterface2Ipv4Gateway, value);
@@ -199,7 +197,7 @@ public class NetworkSettingsViewModel : BaseViewModel, INetworkSettingsViewModel
 
         set
         {
-            if (!string.Equals(ethInterface2DnsServers, value))
+            if (!string.Equals(SettingsObserver.Settings.EthernetInterface2.DnsServers, value))
             {
                 SettingsObserver.Settings.EthernetInterface2.DnsServers = value;
                 SetValue(ref ethInterface2DnsServers, value);
@@ -214,7 +212,7 @@ public class NetworkSettingsViewModel : BaseViewModel, INetworkSettingsViewModel
 
         set
         {
-            if (ethInterface2MTU != value)
+            if (SettingsObserver.Settings.EthernetInterface2.Mtu != value)
             {
                 SettingsObserver.Settings.EthernetInterface2.Mtu = value;
                 SetValue(ref ethInterface2MTU, value);
@@ -291,7 +289,7 @@ public class NetworkSettingsViewModel : BaseViewModel, INetworkSettingsViewModel
                 // A blank gateway is accepted for interface 1 when interface 2 uses DHCP.
                 if (string.IsNullOrWhiteSpace(EthInterface1Ipv4Gateway))
                 {
-                    hasNetworkInvalidSettings = false;
+                    hasNetworkInvalidSettings = invalidPropertyForNetwork != InvalidPropertyForNetwork.None;
                 }
                 else if (!IPV4Address.TryParse(EthInterface1Ipv4Gateway, out gatewayAddress))
                 {
@@ -343,13 +341,13 @@ public class NetworkSettingsViewModel : BaseViewModel, INetworkSettingsViewModel
                     && IPV4Address.TryParse(EthInterface1Ipv4Gateway, out gatewayAddress)
                     && string.IsNullOrWhiteSpace(EthInterface2Ipv4Gateway))
                 {
-                    hasNetworkInvalidSettings = false;
+                    hasNetworkInvalidSettings = invalidPropertyForNetwork != InvalidPropertyForNetwork.None;
                 }
                 else if (!string.IsNullOrWhiteSpace(EthInterface2Ipv4Gateway)
                     && IPV4Address.TryParse(EthInterface2Ipv4Gateway, out gatewayAddress2)
                     && string.IsNullOrWhiteSpace(EthInterface1Ipv4Gateway))
                 {
-                    hasNetworkInvalidSettings = false;
+                    hasNetworkInvalidSettings = invalidPropertyForNetwork != InvalidPropertyForNetwork.None;
                 }
                 else if (IPV4Address.TryParse(EthInterface1Ipv4Gateway, out gatewayAddress)
                     && !IPV4Address.TryParse(EthInterface2Ipv4Gateway, out gatewayAddress2))
@@ -466,7 +464,7 @@ public class NetworkSettingsViewModel : BaseViewModel, INetworkSettingsViewModel
             // A blank gateway is accepted for interface 2 in this combination.
             if (string.IsNullOrWhiteSpace(EthInterface2Ipv4Gateway))
             {
-                hasNetworkInvalidSettings = false;
+                hasNetworkInvalidSettings = invalidPropertyForNetwork != InvalidPropertyForNetwork.None;
             }
             else if (!IPV4Address.TryParse(EthInterface2Ipv4Gateway, out gatewayAddress))
             {
