@@ -505,7 +505,7 @@ namespace CommandCenter.ViewModels
         {
             // Rebinds to the module with the same ModuleID taken from the new working copy. If
             // that module no longer exists, the old binding is kept.
-            var updatedModule = pipelineService.GetModules(typeof(Recorder)).Where(m => m.ModuleID == recorderModule.ModuleID).FirstOrDefault() as Recorder;
+            var updatedModule = recorderModule == null ? null : pipelineService.GetModules(typeof(Recorder)).Where(m => m.ModuleID == recorderModule.ModuleID).FirstOrDefault() as Recorder;
             if (updatedModule != null)
             {
                 RecorderModule = updatedModule;
@@ -725,6 +725,10 @@ namespace CommandCenter.ViewModels
 
         private void HandlePCMInfo(Guid guid, bool isRawCapture)
         {
+            if (recorderModule == null)
+            {
+                return;
+            }
             // Only events from the AVProcessor directly upstream of this recorder are relevant;
             // events for other audio sources are ignored.
             var upper = pipelineService.GetUpstreamModuleOfType<AVProcessor>(recorderModule.ModuleID);
