@@ -134,9 +134,9 @@ namespace CommandCenter.ViewModels
 
         public string GetSelraTiaImageID(string imageName)
         {
-            // This matches on image ID, so a name passed in returns empty unless it happens to
-            // equal an ID. Empty is returned rather than null.
-            string imageId = DockerService.ImagesList.Where(i => i.ID == imageName)?.FirstOrDefault()?.ID;
+            // This matches on image ID or on a part of a repo tag, so a name or an ID may be
+            // passed in. Empty is returned rather than null.
+            string imageId = DockerService.ImagesList.Where(i => i.ID == imageName || (i.RepoTags?.Any(t => t != null && t.Split(':').Contains(imageName)) ?? false))?.FirstOrDefault()?.ID;
 
             if (imageId == null)
             {
@@ -297,7 +297,7 @@ namespace CommandCenter.ViewModels
                 {
                     // Only the first repo tag is checked, and element 1 is the part after the
                     // first ':'. For "repo:txedge" that is "txedge".
-                    string[] imageDescriptionTags = imageDescription.RepoTags?.FirstOrDefault().Split(':');
+                    string[] imageDescriptionTags = imageDescription.RepoTags?.FirstOrDefault()?.Split(':');
                     if (imageDescriptionTags != null && imageDescriptionTags[1] == SelraTiaImageName)
                     {
                         imageDesc = imageDescription;
