@@ -678,8 +678,8 @@ namespace CommandCenter.ViewModels
 
         /// <summary>
         /// Every Streamer&lt;&gt; instance is scanned regardless of its settings type. Only HLS
-        /// ones with a non-null master name equal to this one (compared case-sensitively) count as
-        /// a clash.
+        /// ones outside this master's ladder group with a non-null master name equal to this one
+        /// (compared case-sensitively) count as a clash.
         /// </summary>
         protected bool IsMasterNameAlreadyUsed()
         {
@@ -694,7 +694,7 @@ namespace CommandCenter.ViewModels
                 if (streamerModule.ModuleID != this.StreamerModule.ModuleID)
                 {
                     var thisStreamer = streamerModule as Streamer<HLSSettings>;
-                    if (thisStreamer != null && thisStreamer.Settings.HlsMaster != null && thisStreamer.Settings.HlsMaster.Equals(this.HLSMasterName))
+                    if (thisStreamer != null && thisStreamer.Settings.MasterStreamerModuleID != this.streamerModule.Settings.MasterStreamerModuleID && thisStreamer.Settings.HlsMaster != null && thisStreamer.Settings.HlsMaster.Equals(this.HLSMasterName))
                     {
                         result = true;
                         break;
