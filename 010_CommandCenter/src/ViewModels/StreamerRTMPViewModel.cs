@@ -488,11 +488,11 @@ namespace CommandCenter.ViewModels
             {
                 CredentialsExist = info.AreCredentialsSet;
                 
-                // Counts every RTMP entry whose address equals PushLocation, including this
-                // streamer's own entry when its address matches. A nonzero count is then raised by
-                // one, so a single match already reports multiple streams. For example, one other
-                // stream on the same address gives a count of 1, raised to 2, which sets the flag.
-                int streamsWithSamePushLocation = streamerInfos.Count(c => c.Value.Protocol == StreamingProtocol.RTMP && c.Value.StreamAddress == PushLocation);
+                // Counts every other RTMP entry whose address equals PushLocation, leaving out this
+                // streamer's own entry. A nonzero count is then raised by one for this streamer.
+                // For example, one other stream on the same address gives a count of 1, raised to
+                // 2, which sets the flag.
+                int streamsWithSamePushLocation = streamerInfos.Count(c => c.Key != streamerModule.ModuleID && c.Value.Protocol == StreamingProtocol.RTMP && c.Value.StreamAddress == PushLocation);
                 if(streamsWithSamePushLocation > 0)
                 {
                     // Add one to account for the requesting stream
@@ -512,18 +512,21 @@ namespace CommandCenter.ViewModels
 
             // Takes the first stored entry whose key equals PushLocation and has a value. It
             // writes the backing fields directly, so the UserName and Password setters do not run.
-            // As a result it raises no change notification and sends no update back to the
-            // pipeline service.
+            // As a result it sends no update back to the pipeline service; it raises the change
+            // notifications itself.
             foreach (var key in pipelineService.RtmpCredentials)
             {                    
                 if (PushLocation.Equals(key.Key) && key.Value != null)
                 {
                     userName = key.Value.UserName;
                     password = key.Value.Password;
-                    // Turning authentication on here goes through the property setter, so invalid
-                    // settings are recomputed. If authentication was already on, the setter does
-                    // nothing and no recheck happens.
+                    OnPropertyChanged(nameof(UserName));
+                    OnPropertyChanged(nameof(Password));
+                    // Turning authentication on here goes through the property setter. Invalid
+                    // settings are then recomputed in every case, since the setter does nothing
+                    // when authentication was already on.
                     UseAuthentication = true;
+                    UpdateHasInvalidSettings();
                     return;
                 }
             }
