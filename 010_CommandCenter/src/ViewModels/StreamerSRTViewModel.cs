@@ -1107,9 +1107,8 @@ namespace CommandCenter.ViewModels
                 PopulateTranscodingStreamers();
                 UpdateTranscodingSettings();
 
-                // This uses the method name as the property name, which notifies listeners that
-                // the transcoding choices may have changed.
-                OnPropertyChanged(nameof(StreamerChanged));
+                // This notifies listeners that the transcoding choices may have changed.
+                OnPropertyChanged(nameof(TranscodingInputs));
             }
         }
 
