@@ -120,7 +120,8 @@ namespace CommandCenter.ViewModels
                         // defaults, so a later enable starts from whatever the pipeline then
                         // holds.
                         talkbackInStream = "rtsp://";
-                        talkbackOutStream = "rtsp://";
+                        OnPropertyChanged(nameof(TalkbackInStream));
+                        TalkbackOutStream = "rtsp://";
                         streamerModule = new Streamer<TalkbackStreamSettings>
                         {
                             Settings =
@@ -139,7 +140,7 @@ namespace CommandCenter.ViewModels
                         // module; if none is found, the next line throws.
                         streamerModule = pipelineService.GetModules(typeof(Streamer<TalkbackStreamSettings>)).FirstOrDefault() as Streamer<TalkbackStreamSettings>;
                         SettingsBase = streamerModule.Settings;
-                        talkbackOutStream = string.Format("rtsp://{0}:{1}/S0", informationObserver.GetIpv4Address(this.streamerModule.Settings.NetworkInterface), this.streamerModule.Settings.RTSPPort);
+                        TalkbackOutStream = string.Format("rtsp://{0}:{1}/S0", informationObserver.GetIpv4Address(this.streamerModule.Settings.NetworkInterface), this.streamerModule.Settings.RTSPPort);
                     }
 
                     UpdateHasInvalidSettings();
@@ -219,9 +220,9 @@ namespace CommandCenter.ViewModels
         {
             if (isTalkbackEnabled)
             {
-                // This writes the field directly, so no change notification is raised for
+                // This goes through the property, so a change notification is raised for
                 // TalkbackOutStream.
-                talkbackOutStream = string.Format("rtsp://{0}:{1}/S0", informationObserver.GetIpv4Address(this.streamerModule.Settings.NetworkInterface), this.streamerModule.Settings.RTSPPort);
+                TalkbackOutStream = string.Format("rtsp://{0}:{1}/S0", informationObserver.GetIpv4Address(this.streamerModule.Settings.NetworkInterface), this.streamerModule.Settings.RTSPPort);
             }
         }
 
