@@ -141,7 +141,7 @@ namespace CommandCenter.ViewModels
 						{
 							MasterIpAddress = this.masterIpAddress,
 							IsMaster = this.isMaster,
-							GroupName = this.GroupName,
+							GroupName = this.GetGroupName(fromUpdatedInformation: true),
 							Version = "v1.1"
 						};
 
