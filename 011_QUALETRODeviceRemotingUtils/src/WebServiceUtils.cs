@@ -34,6 +34,7 @@ namespace QUALETRO.Device.Remoting.Utils
                 foreach (IChannel channel in ChannelServices.RegisteredChannels)
                     if (clientChannel.ChannelName == channel.ChannelName)
                         ChannelServices.UnregisterChannel(clientChannel);
+                clientChannel = null;
             }
 
             // Clearing the proxy and the flag makes the next EnsureInitDone fetch a new proxy from
