@@ -118,6 +118,7 @@ namespace PELRAVEL.CommandCenter
             mcchmOCOVEntry.srcGroup = uint.Parse(reader.ReadElementString("group"));
             mcchmOCOVEntry.srcId = uint.Parse(reader.ReadElementString("id"));
             mcchmOCOVEntry.srcDefault = uint.Parse(reader.ReadElementString("default"));
+            reader.ReadEndElement();
         }
 
         XmlSchema IXmlSerializable.GetSchema()
