@@ -115,9 +115,9 @@ namespace QUALETRO.Device
             if (lowLevelFrontEnd.HasMicrophoneInput)
             {
                 MicrophoneCapture microphoneCapture = new MicrophoneCapture {PortIndex = lowLevelFrontEnd.MicrophoneInputPortIndex};
-                // Takes the first supported microphone format, or Unknown when the list is null;
-                // an empty list would throw here.
-                microphoneCapture.Settings.SamplingFormat = lowLevelFrontEnd.SupportedMicrophoneCaptureFormats?[0].ToManaged() ?? AudioSamplingFormat.Unknown;
+                // Takes the first supported microphone format, or Unknown when the list is null
+                // or empty.
+                microphoneCapture.Settings.SamplingFormat = lowLevelFrontEnd.SupportedMicrophoneCaptureFormats?.Select(f => (AudioSamplingFormat?)f.ToManaged()).FirstOrDefault() ?? AudioSamplingFormat.Unknown;
 
                 pipeline.Modules.Add(microphoneCapture);
             }
