@@ -103,7 +103,7 @@ namespace QUALETRO.Device
         void StartLogStatisticsThread()
         {
             // An async lambda on a Thread runs on that thread only until the first await, then
-            // continues on pool threads. An exception rethrown from the loop goes unobserved and
+            // continues on pool threads. An exception rethrown from the loop is logged and
             // ends statistics collection and watchdog resets.
             new Thread(async () =>
             {
@@ -114,6 +114,8 @@ namespace QUALETRO.Device
                 TimeSpan buildExternalStorageTime = TimeSpan.Zero;
                 TimeSpan buildNetworkShareTime = TimeSpan.Zero;
                 TimeSpan before=TimeSpan.Zero, after=TimeSpan.Zero;
+                try
+                {
                 while (!cancelSourceLogStatistics.IsCancellationRequested)
                 {
                     var deviceStatistics = new Statistics();
@@ -213,6 +215,11 @@ namespace QUALETRO.Device
                     catch (NullReferenceException) { } //In case deviceThreadAliveTimer is not yet initialized
                     catch (ObjectDisposedException) { } //In case deviceThreadAliveTimer was disposed
                     catch (OperationCanceledException) { }
+                }
+                }
+                catch (Exception ex)
+                {
+                    Log.Error("Statistics loop stopped :", ex);
                 }
             })
             { Name = "Device/LogStats" }.Start();
