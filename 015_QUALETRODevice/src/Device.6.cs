@@ -315,6 +315,16 @@ namespace QUALETRO.Device
 
 			if (settings.Enable && settings.Mode == RS232Mode.Transparent)
 			{
+				// The forwarding thread ends (closing its port) before a new one starts: a thread
+				// left reading a port closed under it throws when the next data comes.
+				if (rs232Thread != null)
+				{
+					rs232CancelTokenSource?.Cancel();
+					rs232Thread.Join();
+					rs232Thread = null;
+					rs232CancelTokenSource?.Dispose();
+					rs232CancelTokenSource = null;
+				}
 				if (rs232SerialPort?.IsOpen ?? false)
 				{
 					rs232SerialPort.Close();
