@@ -52,7 +52,8 @@ namespace QUALETRO.Device
                 // null and the ?? falls back to the stream credentials alone.
                 rtmpStreamCredentials = rtmpStreamCredentials
                     ?.Concat(extraData?.StreamCredentials)
-                    .ToDictionary(k => k.Key, v => v.Value)
+                    .GroupBy(k => k.Key)
+                    .ToDictionary(g => g.Key, g => g.First().Value)
                     ?? extraData.StreamCredentials;
             }
 
