@@ -89,10 +89,11 @@ namespace QUALETRO.Device
 				// which drive (= which mounted media) the path belongs to?
 				string realFilePath = UnixPath.GetCompleteRealPath (path);
 
-				// Only an exact mount point matches. A file or subfolder inside a mount is
-				// reported as having no drive.
-				if (allDrives.Contains (realFilePath)) {
-					return GetSpecificDriveInfo (realFilePath, out driveInfo, timeout);
+				// The deepest mount point that equals or contains the path is the matching drive.
+				string drivePath = allDrives.Where (d => realFilePath == d || realFilePath.StartsWith (d.TrimEnd ('/') + "/"))
+					.OrderByDescending (d => d.Length).FirstOrDefault ();
+				if (drivePath != null) {
+					return GetSpecificDriveInfo (drivePath, out driveInfo, timeout);
 				} else {
 					Log.Error (String.Concat ("[DriveUtils/GetDriveInfo] \"", realFilePath, "\" : No drive associated with path."));
 				}
@@ -169,7 +170,7 @@ namespace QUALETRO.Device
 				foreach (var line in lines) {
 					string[] items = line.Split(default(char[]), StringSplitOptions.RemoveEmptyEntries);
 					if (items [0].StartsWith ("/") && items [1].Contains ("media"))
-						driveNamesToReturn.Add(items [1]);
+						driveNamesToReturn.Add(items [1].Replace ("\\040", " ").Replace ("\\011", "\t").Replace ("\\012", "\n").Replace ("\\134", "\\"));
 				}
 				allDriveNames = driveNamesToReturn;
 			} catch (Exception ex) {
