@@ -59,11 +59,11 @@ namespace QUALETRO.Device.Menu_Pages
 
                                 if (validIp)
                                 {
-                                    ipAddress = ipTokens[0];
-                                    subnetAddress = ipTokens[1];
-                                    gatewayAddress = ipTokens[2];
+                                    ipAddress = ipTokens[0].Trim();
+                                    subnetAddress = ipTokens[1].Trim();
+                                    gatewayAddress = ipTokens[2].Trim();
                                     if(ipTokens.Length == 4)
-                                        dnsAddresses = ipTokens[3];
+                                        dnsAddresses = ipTokens[3].Trim();
                                     // An MTU that is missing, not a number or rejected by
                                     // IsValidMTU leaves mtu at 0, and that value is still returned
                                     // later.
