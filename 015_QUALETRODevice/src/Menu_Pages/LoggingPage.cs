@@ -146,6 +146,7 @@ namespace QUALETRO.Device.Menu_Pages
             System.ComponentModel.AsyncCompletedEventArgs e, LoggingPage page)
         {
             page.showCheckBox = false;
+            page.isProcessing = false;
             if (page.refreshScreen != null)
             {
                 // "sync" flushes the written archive to the stick before "Copy done" is shown, so
@@ -210,6 +211,7 @@ namespace QUALETRO.Device.Menu_Pages
                             (s, e) => { DownloadCompleted(s, e, this); });
                         // Resets the progress baseline so a second copy redraws from the start.
                         progressInPourcentage = 0;
+                        isProcessing = true;
                         // WebClient with a local file URI does the copy on a background thread and
                         // raises the progress and completion events.
                         client.DownloadFileAsync(new System.Uri(localPackagePath), DevicePaths.Map("/media/storage/") + info.Id + "/" + logPackageName);
