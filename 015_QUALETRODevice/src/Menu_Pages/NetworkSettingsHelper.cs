@@ -43,6 +43,10 @@ namespace QUALETRO.Device.Menu_Pages
             {
                 // remove leading zeros -> "022.001.002.003"
                 var ipSplit = ip.Split('.');
+                if (ipSplit.Length != 4)
+                {
+                    return null;
+                }
                 return int.Parse(ipSplit[0]).ToString() + "." +
                        int.Parse(ipSplit[1]).ToString() + "." +
                        int.Parse(ipSplit[2]).ToString() + "." +
