@@ -123,7 +123,15 @@ namespace QUALETRO.Device.Menu_Pages
             // Called before any change to Pipeline.Modules below.
             deviceSettings.Pipeline.UnfreezeFromSerialization();
 
+            if (netReciever == null)
+            {
+                return false;
+            }
             var pipeElement = deviceSettings.Pipeline.Modules.FirstOrDefault(m => m.ModuleID == netReciever.ModuleID);
+            if (pipeElement == null)
+            {
+                return false;
+            }
             if (rtspStreamer != null)
             {
                 NetReceiver<NetReceiverSettingsRTSP> netReceiver = pipeElement as NetReceiver<NetReceiverSettingsRTSP>;
@@ -312,6 +320,7 @@ namespace QUALETRO.Device.Menu_Pages
                     return reciever.FriendlyName;
                 }
             }
+            netReciever = null;
             return System.Guid.Empty.ToString();
             
         }
