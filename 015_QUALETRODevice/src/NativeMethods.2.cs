@@ -440,7 +440,7 @@ namespace QUALETRO.Device {
                         if (ret && (m_uiSrtKeyLength != 0)) {
                             ret = m_szSrtPassphrase == other.m_szSrtPassphrase;
                         }
-                        if (ret && (m_eSrtMode != Xmsl_SrtMode.XmslSrtConnMode_Pull)) {
+                        if (ret) {
                             ret = m_eSrtMode == other.m_eSrtMode;
                         }
                     }
