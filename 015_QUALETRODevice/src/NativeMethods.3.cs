@@ -477,7 +477,7 @@ namespace QUALETRO.Device
                             result &= m_szSrtPassphrase == xmslNetServerParam.m_szSrtPassphrase;
                         }
 
-                        if (result && m_eSrtMode != Xmsl_SrtMode.XmslSrt_ModeDefault)
+                        if (result)
                         {
                             result &= m_eSrtMode == xmslNetServerParam.m_eSrtMode;
                         }
@@ -843,8 +843,8 @@ namespace QUALETRO.Device
 
                 hashCode = (hashCode << 2 | hashCode >> (32 - 2)) + m_oFrameSize.GetHashCode();
                 hashCode = (hashCode << 2 | hashCode >> (32 - 2)) + m_oPixFmt.GetHashCode() ;
-                hashCode = (hashCode << 2 | hashCode >> (32 - 2)) + m_szDir.GetHashCode();
-                hashCode = (hashCode << 2 | hashCode >> (32 - 2)) + m_szBaseName.GetHashCode();
+                hashCode = (hashCode << 2 | hashCode >> (32 - 2)) + (m_szDir == null ? 0 : m_szDir.GetHashCode());
+                hashCode = (hashCode << 2 | hashCode >> (32 - 2)) + (m_szBaseName == null ? 0 : m_szBaseName.GetHashCode());
                 hashCode = (hashCode << 2 | hashCode >> (32 - 2)) + m_eDateFormat.GetHashCode();
                 hashCode = (hashCode << 2 | hashCode >> (32 - 2)) + m_eFileFormat.GetHashCode();
                 hashCode = (hashCode << 2 | hashCode >> (32 - 2)) + m_uiMaxTimeSecs.GetHashCode();
