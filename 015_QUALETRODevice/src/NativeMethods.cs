@@ -568,7 +568,7 @@ namespace QUALETRO.Device
                 {
                     // Frame rates tie-break only when width and height are both equal.
                     if (value1.m_oFrameSize.m_uiHeight == value2.m_oFrameSize.m_uiHeight)
-                        return (value1.m_oFrameRate.m_uiNumerator / value1.m_oFrameRate.m_uiDenominator < value2.m_oFrameRate.m_uiNumerator / value2.m_oFrameRate.m_uiDenominator);
+                        return (value1.m_oFrameRate < value2.m_oFrameRate);
                     return (value1.m_oFrameSize.m_uiHeight < value2.m_oFrameSize.m_uiHeight);
                 }
                 return (value1.m_oFrameSize.m_uiWidth < value2.m_oFrameSize.m_uiWidth);
@@ -579,7 +579,7 @@ namespace QUALETRO.Device
                 if (value1.m_oFrameSize.m_uiWidth == value2.m_oFrameSize.m_uiWidth)
                 {
                     if (value1.m_oFrameSize.m_uiHeight == value2.m_oFrameSize.m_uiHeight)
-                        return (value1.m_oFrameRate.m_uiNumerator / value1.m_oFrameRate.m_uiDenominator > value2.m_oFrameRate.m_uiNumerator / value2.m_oFrameRate.m_uiDenominator);
+                        return (value1.m_oFrameRate > value2.m_oFrameRate);
                     return (value1.m_oFrameSize.m_uiHeight > value2.m_oFrameSize.m_uiHeight);
                 }
                 return (value1.m_oFrameSize.m_uiWidth > value2.m_oFrameSize.m_uiWidth);
