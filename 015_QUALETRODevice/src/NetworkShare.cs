@@ -173,11 +173,25 @@ namespace QUALETRO.Device
 			Log.Debug($"[NetworkShare/MountNetworkShare] Starting process to mount network folder \"networkPath\" ({networkPath}) inside local folder \"localPath\" ({localPath})...");
 			// A retry happens only when the process ran and returned a non-zero exit code. The
 			// attempts go in this order: default protocol version, then 2.0, then 3.0.
-			if (DeviceHelper.ExecuteProcess("mount", $"{stringBuilder}", ProcessStartType.Sudo, out var _, true, out var consoleError, TimeSpan.FromSeconds(15), out var exitcode) && exitcode != 0)
+			var ran = DeviceHelper.ExecuteProcess("mount", $"{stringBuilder}", ProcessStartType.Sudo, out var _, true, out var consoleError, TimeSpan.FromSeconds(15), out var exitcode);
+			if (!ran)
+			{
+				Log.Error($"[NetworkShare/MountNetworkShare] Mounting process timeout (\"networkPath\" ({networkPath}) inside \"localPath\" ({localPath})).");
+				resultCode			= ResultValue.LowLevelTimeout;
+				errorDescription	= "Timeout";
+			}
+			else if (exitcode != 0)
 			{
 				// Mounting a network share might failed because of a version mismatch, we retry with 2.0 flag.
 				var args = stringBuilder + ",vers=2.0";
-				if (DeviceHelper.ExecuteProcess("mount", $"{args}", ProcessStartType.Sudo, out var _v, true, out var consoleError_v, TimeSpan.FromSeconds(15), out var exitcode_v) && exitcode_v != 0)
+				var ran_v = DeviceHelper.ExecuteProcess("mount", $"{args}", ProcessStartType.Sudo, out var _v, true, out var consoleError_v, TimeSpan.FromSeconds(15), out var exitcode_v);
+				if (!ran_v)
+				{
+					Log.Error($"[NetworkShare/MountNetworkShare] Mounting process timeout (\"networkPath\" ({networkPath}) inside \"localPath\" ({localPath})).");
+					resultCode			= ResultValue.LowLevelTimeout;
+					errorDescription	= "Timeout";
+				}
+				else if (exitcode_v != 0)
 				{
 					// If that didn't work, retry with commonly most used samba server version 3.0 (Mac OS).
 					var args2 = stringBuilder + ",vers=3.0";
@@ -186,12 +200,12 @@ namespace QUALETRO.Device
 						if (exitcode_v2 != 0)
 						{
 							// Check for common error type.
-							if (consoleError.Contains("mount error(2)"))
+							if (consoleError_v2.Contains("mount error(2)"))
 							{
 								resultCode = ResultValue.InvalidParameters;
 								faultyCode = "RemoteStoragePath";
 							}
-							else if (consoleError.Contains("mount error(13)"))
+							else if (consoleError_v2.Contains("mount error(13)"))
 							{
 								resultCode = ResultValue.RecorderAuthenticationPermissionDenied;
 								faultyCode = "RemoteStoragePermission";
@@ -201,9 +215,9 @@ namespace QUALETRO.Device
 								resultCode = ResultValue.RecorderOperationFailed;
 							}
 
-							if (!string.IsNullOrWhiteSpace(consoleError))
+							if (!string.IsNullOrWhiteSpace(consoleError_v2))
 							{
-								errorDescription = consoleError;
+								errorDescription = consoleError_v2;
 							}
 							else
 							{
