@@ -661,7 +661,6 @@ namespace QUALETRO.Device
 
 				if (llRetCode == LowLevelReturnCode.Ok)
 				{
-					this.xmslPreviewData.Compositor.IsConnectedToXWindow = true;
 					// Set only on success, so a failed connect is retried on the next apply.
 					videoCaptureData.IsConnectedToCompositor = true;
 					msg = $"Xmsl_ConnectModule of Local Preview video capture {videoCaptureData.Handle} port index {videoCaptureData.Parameters.m_uiPortIndex} to compositor {this.xmslPreviewData.Compositor.Handle} input port {videoCaptureData.Parameters.m_uiPortIndex} succeeded";
