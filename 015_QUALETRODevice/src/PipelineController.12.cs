@@ -159,7 +159,7 @@ namespace QUALETRO.Device
             }
 
             //Connect the Title drawing to the compositor.
-            if (localPreview.TitlePosition != EncoderLocalPreview.TextPosition.Off)
+            if (localPreview.TitlePosition != EncoderLocalPreview.TextPosition.Off && xmslPreviewData.TitleDrawing.Handle != 0)
             {
                 if (!xmslPreviewData.TitleDrawing.IsConnectedToCompositor || xmslPreviewData.TitleDrawing.Parameters != xmslPreviewData.LastTitleDrawing.Parameters)
                 {
@@ -485,6 +485,7 @@ namespace QUALETRO.Device
                 }
                 // Only as many inputs as grid cells get a location. With six captures, only the
                 // first four are placed.
+                this.drawLocationsByInputPortIndex.Clear();
                 for (int i = 0; i < Math.Min(numTotalPorts, localPreviewNumCol * localPreviewNumRow); i++)
                 {
                     var parameters = this.xmslPreviewData.VideoCaptures[i];
