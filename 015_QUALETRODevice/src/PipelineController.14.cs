@@ -402,11 +402,22 @@ namespace QUALETRO.Device
             {
                 Log.Debug("[PipelineController/RS232] Task canceled...");
             }
+            catch (Exception exception)
+            {
+                Log.Debug("[PipelineController/RS232](EXCEPTION).", exception);
+            }
             finally
             {
                 Log.Debug("[PipelineController/RS232] Task exiting...");
-                serialPort?.WriteLine($"\rRS232 Task exiting...\r");
-                serialPort?.Close();
+                try
+                {
+                    serialPort?.WriteLine($"\rRS232 Task exiting...\r");
+                    serialPort?.Close();
+                }
+                catch (Exception exception)
+                {
+                    Log.Debug("[PipelineController/RS232](EXCEPTION).", exception);
+                }
             }
         }
     }
