@@ -338,8 +338,15 @@ namespace QUALETRO.Device
                                         // These run synchronously on this thread, 0x72 before
                                         // 0x549. Registered callbacks above run on the thread pool
                                         // instead.
-                                        lowLevelFrontEnd.LowLevelCallbacksByResponseId[0x72].Invoke(lowLevelFrontEnd.SessionHandle, reply, (uint)reply.Length);
-                                        lowLevelFrontEnd.LowLevelCallbacksByResponseId[0x549].Invoke(lowLevelFrontEnd.SessionHandle, reply, (uint)reply.Length);
+                                        UnhandledNativeMethods.XmslRsCallback helloCallback;
+                                        if (lowLevelFrontEnd.LowLevelCallbacksByResponseId.TryGetValue(0x72, out helloCallback))
+                                        {
+                                            helloCallback.Invoke(lowLevelFrontEnd.SessionHandle, reply, (uint)reply.Length);
+                                        }
+                                        if (lowLevelFrontEnd.LowLevelCallbacksByResponseId.TryGetValue(0x549, out helloCallback))
+                                        {
+                                            helloCallback.Invoke(lowLevelFrontEnd.SessionHandle, reply, (uint)reply.Length);
+                                        }
                                     }
                                 }
                                 else
