@@ -167,8 +167,8 @@ namespace QUALETRO.Device
                         {
                             Log.Info($"AVProcessor module #{originalModule.ModuleID} to be destroyed - settings have changed");
                         }
-                        int originalNumberOfValidInputs = originalAVProcessor.Ins.Where(m => m == null || m is EmptyVideoSource).Count();
-                        int modifiedNumberOfValidInputs = matchingAVProcessor.Ins.Where(m => m == null || m is EmptyVideoSource).Count();
+                        int originalNumberOfValidInputs = originalAVProcessor.Ins.Where(m => m != null && !(m is EmptyVideoSource)).Count();
+                        int modifiedNumberOfValidInputs = matchingAVProcessor.Ins.Where(m => m != null && !(m is EmptyVideoSource)).Count();
 
                         if ((originalNumberOfValidInputs > 1 || originalAVProcessor.Settings.InputFailSafe) != (modifiedNumberOfValidInputs > 1 || matchingAVProcessor.Settings.InputFailSafe))
                         {
