@@ -570,7 +570,10 @@ namespace QUALETRO.Device
 							}
 							else
 							{
-								recorderFileOpenCountByModuleHandle.Add ( e.ModuleHandle, new Tuple<int,Recorder> ( 1, module ) );
+								if ( e.IsOpening )
+								{
+									recorderFileOpenCountByModuleHandle.Add ( e.ModuleHandle, new Tuple<int,Recorder> ( 1, module ) );
+								}
 
 								shouldFireEvent = true;
 							}
