@@ -525,7 +525,7 @@ namespace QUALETRO.Device
                                     Log.Info(info);
                                     results.Add(new Result(ResultValue.Success, $"{nameof(ConnectPipelineFollowingReference)}", info));
                                 }
-                                else if (!Pipeline.IsAStreamerModule(moduleOut as IModule))
+                                else if (!Pipeline.IsAStreamerModule(moduleOut.Out))
                                 {
                                     var info = $"{moduleOut.Out.GetType().Name} #{moduleOut.Out.ModuleID} is not present in the pipeline to modify but present at output of referenced module {moduleOut.ModuleID} - unable to edit connections!";
                                     Log.Error(info);
