@@ -152,7 +152,8 @@ namespace QUALETRO.Device
                                                 // Drive information is fetched once per recording
                                                 // path in a pass; later recorders on the same path
                                                 // reuse the entry in localPathDriveInfo.
-                                                if (!recordingSpaceNeeded.ContainsKey(recorder.Settings.RecordingPath))
+                                                if (!recordingSpaceNeeded.ContainsKey(recorder.Settings.RecordingPath) &&
+                                                    !localPathDriveInfo.ContainsKey(recordingLocalPath))
                                                 {
                                                     // First of all we need to check if data is not too old.
                                                     var monotonicTimeNow = LowLevelFrontEnd.GetMonotonicTime();
