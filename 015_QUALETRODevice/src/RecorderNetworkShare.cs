@@ -130,7 +130,7 @@ namespace QUALETRO.Device
                     finally
                     {
                         //Unmount.
-                        if (result.IsSuccess)
+                        if (NetworkShare.IsNetworkShareMounted(ValidationFolderLocalPath, out currentNetworkSharePath))
                         {
 
                             Result unmountResult = NetworkShare.UnmountNetworkShare(ValidationFolderLocalPath);
