@@ -91,6 +91,8 @@ namespace QUALETRO.Device
 
         public void Cleanup(List<IModule> activestreamerModules)
         {
+            lock (syncLock)
+            {
             if ((activestreamerModules == null) || (activestreamerModules.Count == 0))
             {
                 credentialsByServerLocation.Clear();
@@ -150,6 +152,7 @@ namespace QUALETRO.Device
                 {
                     Save();
                 }
+            }
             }
         }
         #endregion API
