@@ -72,6 +72,8 @@ namespace QUALETRO.Device
 
         public void Cleanup(List<IModule> activestreamerModules)
         {
+            lock (syncLock)
+            {
             if (activestreamerModules == null || activestreamerModules.Count == 0)
             {
                 credentialsByServerLocation.Clear();
@@ -113,6 +115,7 @@ namespace QUALETRO.Device
             if (streamCredentialsToRemove.Count > 0)
             {
                 Save();
+            }
             }
         }
 
