@@ -205,26 +205,28 @@ namespace QUALETRO.Device
             }
         }
 
-        private async void Listen()
+        private void Listen()
         {
             Log.Info("Starting listen thread.");
             bool isStarted = false;
+            CancellationToken token = tokenSource.Token;
+            NamedPipeReader reader = pipeReader;
 
-            while (!tokenSource.Token.IsCancellationRequested)
+            while (!token.IsCancellationRequested)
             {
                 if (!isStarted)
                 {
-                    pipeReader?.Start();
+                    reader?.Start();
                     isStarted = true;
                 }
                 else
                 {
-                    await Task.Delay(1000);
+                    token.WaitHandle.WaitOne(1000);
                 }
             }
 
             Log.Info("Stopping listen thread.");
-            pipeReader?.Stop();
+            reader?.Stop();
         }
     }
 
