@@ -1435,7 +1435,15 @@ namespace QUALETRO.Device.ServiceInterface
                 }
 
                 // Update new settings
-                response.Result = ApplyNewSettings(context.Settings, settingsExtraData, nameof(SetAnalogAudioInputConnectorsRequest));
+                if (request.PendingChanges)
+                {
+                    DeviceContextHelper.Instance.UpdateTempSettings(context.Settings);
+                    response.Result = new AggregateResult(ResultValue.Success, nameof(SetAnalogAudioInputConnectorsRequest), "Temporary settings update");
+                }
+                else
+                {
+                    response.Result = ApplyNewSettings(context.Settings, settingsExtraData, nameof(SetAnalogAudioInputConnectorsRequest));
+                }
 
                 SetInputMuteRequest setInputMuteRequest = new SetInputMuteRequest();
                 setInputMuteRequest.PortIndex = analogAudio.PortIndex;
