@@ -538,8 +538,11 @@ namespace QUALETRO.Device.ServiceInterface
                                 
                                 // Dictionary.Add throws if two receivers map to the same streamer
                                 // GUID.
-                                response.Statistics.Add(moduleStat2.ModuleID, moduleStat.SrtStatistics.DeepClone() as SrtStatistics);
-                                response.Links.Add(new RestResourceLink() { Rel = "inputStream", Href = "/api/" + request.Version + "/inputStreams/SRT/" + moduleStat2.ModuleID + "/stats" });
+                                if (moduleStat2 != null)
+                                {
+                                    response.Statistics.Add(moduleStat2.ModuleID, moduleStat.SrtStatistics.DeepClone() as SrtStatistics);
+                                    response.Links.Add(new RestResourceLink() { Rel = "inputStream", Href = "/api/" + request.Version + "/inputStreams/SRT/" + moduleStat2.ModuleID + "/stats" });
+                                }
                             }
                         }
                     }
@@ -822,9 +825,10 @@ namespace QUALETRO.Device.ServiceInterface
 
             IModule newModule = null;
             // Missing settings, or settings whose Protocol is not MPEG2TS, give 400. The response
-            // Result is still unset at this point, so it is null when logged.
+            // Result is set to InvalidParameters before it is logged.
             if (request.InputStreamSettings == null || (request.InputStreamSettings.Protocol != StreamingProtocol.MPEG2TS))
             {
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "AddMPEG2TSInputStreamsRequest", "Invalid mpeg2ts  input stream settings in the request.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -918,6 +922,7 @@ namespace QUALETRO.Device.ServiceInterface
             IModule newModule = null;
             if (request.InputStreamSettings == null || (request.InputStreamSettings.Protocol != StreamingProtocol.RTP))
             {
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "AddRTPInputStreamsRequest", "Invalid rtp input stream settings in the request.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, Invalid rtp input stream settings in the request.", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -1006,6 +1011,7 @@ namespace QUALETRO.Device.ServiceInterface
             IModule newModule = null;
             if (request.InputStreamSettings == null || (request.InputStreamSettings.Protocol != StreamingProtocol.RTSP))
             {
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "AddRTSPInputStreamsRequest", "Invalid rtsp  input stream settings in the request.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, Invalid rtsp  input stream settings in the request.", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
@@ -1099,6 +1105,7 @@ namespace QUALETRO.Device.ServiceInterface
             IModule newModule = null;
             if (request.InputStreamSettings == null || (request.InputStreamSettings.Protocol != StreamingProtocol.SRT))
             {
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "AddSRTInputStreamsRequest", "Invalid srt  input stream settings in the request.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, Invalid srt  input stream settings in the request.", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest)
                 {
