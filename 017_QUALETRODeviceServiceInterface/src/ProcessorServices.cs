@@ -405,6 +405,8 @@ namespace QUALETRO.Device.ServiceInterface
             return response;
         }
 
+        [Authenticate]
+        [RequiredPermission("CanApply")]
         public object Put(SetProcessorsInputsRequest request)
         {
             Log.InfoFormat(
@@ -1353,6 +1355,11 @@ namespace QUALETRO.Device.ServiceInterface
 
             //get the matching static conf list by aspect ratio
             var selectedLayout = GetProcessorLayout(layout, processorModule);
+
+            if (selectedLayout == null)
+            {
+                return;
+            }
 
             //let's get the layout index count
             if (selectedLayout.Items.Count < currentConnectedVideoSources.Count)
