@@ -444,8 +444,9 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                 {
                     if (encoder.In.ModuleID == request.ProcessorGUID)
                     {
-                        // Only the module list is changed here. No Disconnect call precedes the
-                        // removal, unlike the replace paths.
+                        // The module is disconnected from the encoder before removal, as in the
+                        // replace paths.
+                        pipeline.Disconnect(encoder, module);
                         pipeline.Modules.Remove(module);
 
                         if (request.PendingChanges)
@@ -474,7 +475,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
             }
 
             // This specific result value from the device maps to 403. It is tested before
-            // InvalidParameter, and every other non-OK value falls through to 200.
+            // InvalidParameter, and every other failure maps to 500.
             if ((int)response.Result.Value == 5010)
             {
                 Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.Forbidden}, Description : {response.Result.Value}, Could not perform the delete operation.", true);
@@ -484,6 +485,11 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
             {
                 Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid parameter(s)." };
+            }
+            else if (!response.Result.IsSuccess)
+            {
+                Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.InternalServerError}, Description : {response.Result.Value}, Unable to delete the recorder from the pipeline.", true);
+                return new HttpResult(response, HttpStatusCode.InternalServerError) { StatusDescription = "Unable to delete the recorder from the pipeline." };
             }
             Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}", false);
             return response;
@@ -718,7 +724,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
             }
             else
             {
-                // Result is still unset when this line runs, so the body has no Result.
+                response.Result = new AggregateResult(ResultValue.InvalidParameters, "SetNetworkShareCredentialsRequest", "Invalid parameter(s).");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, Invalid parameter(s).", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Invalid parameter(s)." };
             }
