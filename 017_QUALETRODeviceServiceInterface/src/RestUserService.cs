@@ -506,7 +506,7 @@ namespace QUALETRO.Device.ServiceInterface
 
                     userAuth = authRepo.CreateUserAuth(ua, password);
 
-                    if (session.UserAuthName?.Equals("defaultAdmin") ?? false)
+                    if (user.IsAdmin && (session.UserAuthName?.Equals("defaultAdmin") ?? false))
                     {
                         // Remove the default admin
                         try
