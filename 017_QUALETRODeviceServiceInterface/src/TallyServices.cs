@@ -258,7 +258,15 @@ namespace QUALETRO.Device.ServiceInterface
 
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, 0, out _).DeepClone() as Information;
 
-            if (request.AuthToken != settings!.TallySettings.Token && settings.TallySettings.IsLiveEnabled)
+            // Outside live mode a caller without the (non-empty) pairing token must be signed in: a
+            // session, or Basic credentials, read as [Authenticate] reads them.
+            bool tokenMatches = request.AuthToken == settings!.TallySettings.Token && (settings.TallySettings.IsLiveEnabled || !string.IsNullOrEmpty(request.AuthToken));
+            if (!tokenMatches && !settings.TallySettings.IsLiveEnabled)
+            {
+                foreach (var provider in HostContext.GetPlugin<AuthFeature>().AuthProviders.OfType<ServiceStack.Auth.IAuthWithRequest>())
+                    provider.PreAuthenticate(Request, Response);
+            }
+            if (!tokenMatches && (settings.TallySettings.IsLiveEnabled || !this.GetSession().IsAuthenticated))
             {
                 response.Result = new AggregateResult(ResultValue.AuthenticationFailed, "Invalid token");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.Unauthorized}, Description : {response.Result.Value}, {response.Result.Details}", true);
