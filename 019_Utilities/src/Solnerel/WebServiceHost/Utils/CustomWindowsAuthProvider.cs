@@ -66,9 +66,9 @@ namespace Solnerel.WebServiceHost.Utils
                 AuthenticationResponse response;
                 lock (LdapLock)
                 {
-                    // Any failure in the directory call, including a lookup error, is turned into
-                    // a 401 that carries the exception text.
-                    try { response = ADHelper.Authenticate(user, pwd, new CustomWindowsAuthProviderRolesAndPermissionsVerifier()); session.IsAuthenticated = response.IsAuthenticated; } catch (Exception ex) { throw HttpError.Unauthorized(ex.ToString()); }
+                    // Any failure in the directory call, including a lookup error, is logged and
+                    // turned into a 401 with a generic message.
+                    try { response = ADHelper.Authenticate(user, pwd, new CustomWindowsAuthProviderRolesAndPermissionsVerifier()); session.IsAuthenticated = response.IsAuthenticated; } catch (Exception ex) { Log.Error("Exception occured during directory authentication.", ex); throw HttpError.Unauthorized(ErrorMessages.WindowsAuthFailed.Localize(authService.Request)); }
                 }
                 if (session != null && session.IsAuthenticated)
                 {
