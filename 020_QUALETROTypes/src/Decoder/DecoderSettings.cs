@@ -73,7 +73,7 @@ namespace QUALETRO.Types.Decoder
 
 		public override int GetHashCode()
 		{
-			return hash;
+			return GetType().GetHashCode();
 		}
 
 		public override string ToString()
