@@ -109,8 +109,8 @@ namespace QUALETRO.Types.Decoder
         }
 
         /// <summary>
-        /// StreamContent matches only when both sides hold the same object or both are null. Two
-        /// items holding separate but identical stream objects are unequal.
+        /// StreamContent matches when both sides are null or the stream contents compare equal. Two
+        /// items holding separate but equal stream objects are equal.
         /// </summary>
         public bool Equals(PlayListItem other)
         {
@@ -135,7 +135,7 @@ namespace QUALETRO.Types.Decoder
             }
 
             // Return true if the fields match:
-            return (ReferenceEquals(this.StreamContent, other.StreamContent))
+            return (object.Equals(this.StreamContent, other.StreamContent))
                 && (this.Duration == other.Duration);
         }
 
