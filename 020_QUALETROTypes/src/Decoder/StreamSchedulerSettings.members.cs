@@ -75,9 +75,9 @@ namespace QUALETRO.Types.Decoder
         }
 
         /// <summary>
-        /// Returns the per-instance counter value, not anything derived from content.
+        /// Returns a value derived from the runtime type, matching what Equals compares.
         /// </summary>
-        public override int GetHashCode() => hash;
+        public override int GetHashCode() => GetType().GetHashCode();
 
         /// <summary>
         /// Returns a <see cref="System.String" /> that represents this instance.
