@@ -74,7 +74,11 @@ namespace VersionApp
 
             foreach(var appUtility in acquireAppUtilities)
             {
-                if(_version[0] == appUtility.Version[0] && string.Compare(_version, appUtility.Version) == -1)
+                Version installedVersion, availableVersion;
+                bool isNewer = Version.TryParse(_version, out installedVersion) && Version.TryParse(appUtility.Version, out availableVersion)
+                    ? installedVersion < availableVersion
+                    : string.Compare(_version, appUtility.Version) == -1;
+                if(_version[0] == appUtility.Version[0] && isNewer)
                 {
                     if(MessageBox.Show(string.Format("A new Command Center version {0} is now available.\nInstall now?", appUtility.Version), "PELRAVEL Command Center", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
