@@ -1,4 +1,7 @@
 using System.Net;
+using CommandCenter.Services;
+using Microsoft.Extensions.DependencyInjection;
+using QUALETRO.Types;
 using Xunit;
 
 namespace Web.Tests
@@ -32,6 +35,34 @@ namespace Web.Tests
 
             Assert.Equal(HttpStatusCode.Redirect, WebUnit.PostLogin(other, WebUnit.AdminName, WebUnit.AdminPassword).StatusCode);
             Assert.Contains(WebUnit.AdminName, other.GetStringAsync("/edge/Users").Result);
+        }
+
+        [Fact]
+        public void ATabOnTheSignInPageOutlivesAChangeOfTheUnitsUsers()
+        {
+            // The tab's services hold no user's credentials; they hear of the unit's user table.
+            using var tab = unit.Circuit();
+            tab.ServiceProvider.GetRequiredService<ILoginService>();
+            using var heard = new ManualResetEventSlim();
+            tab.ServiceProvider.GetRequiredService<IDeviceService>().UserTableUpdate += heard.Set;
+
+            // Another tab adds a user on the unit, then deletes it.
+            using (var circuit = unit.SignIn())
+            {
+                var users = circuit.ServiceProvider.GetRequiredService<IUserManagementService>();
+                users.InitAsync().Wait();
+                users.AddNewUser(new UserEdition { User = new User { Name = "guest", Permissions = { UserPermissions.CanApply } }, Password = "guest123" });
+                Assert.True(WebUnit.Apply(circuit.ServiceProvider).IsSuccess);
+                Assert.True(heard.Wait(TimeSpan.FromSeconds(30)), "the tab did not hear of the new user");
+                users.InitAsync().Wait();
+                users.DeleteUser(users.Users.Single(user => user.Name == "guest"));
+                Assert.True(WebUnit.Apply(circuit.ServiceProvider).IsSuccess);
+            }
+
+            // The web UI still answers.
+            Thread.Sleep(2000);
+            using var session = unit.NewSession();
+            Assert.Equal(HttpStatusCode.OK, session.GetAsync("/edge/Login").Result.StatusCode);
         }
     }
 }

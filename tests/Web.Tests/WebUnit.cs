@@ -118,6 +118,12 @@ namespace Web.Tests
         }
 
         /// <summary>
+        /// A circuit of the web UI (one scope of its services, as one browser tab has) that nobody
+        /// signed in to, as a tab on the sign-in page has.
+        /// </summary>
+        public IServiceScope Circuit() => web.Services.CreateScope();
+
+        /// <summary>
         /// A circuit of the web UI (one scope of its services, as one browser tab has) signed in as
         /// the administrator.
         /// </summary>
