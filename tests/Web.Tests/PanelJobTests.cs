@@ -40,6 +40,15 @@ namespace Web.Tests
         }
 
         [Fact]
+        public void NetworkTheNameServersOfTheFirstInterfaceClearedAreNoneToApply()
+        {
+            ApplyAndReadBack(circuit => circuit.GetRequiredService<INetworkSettingsViewModel>().EthInterface1DnsServers = "9.9.9.9");
+            using var other = unit.SignIn();
+            other.ServiceProvider.GetRequiredService<INetworkSettingsViewModel>().EthInterface1DnsServers = string.Empty;
+            Assert.Equal(string.Empty, other.ServiceProvider.GetRequiredService<ISettingsObserver>().Settings.EthernetInterface1.DnsServers);
+        }
+
+        [Fact]
         public void TransmuxingAnSrtOutputIsTheUnits()
         {
             var settings = ApplyAndReadBack(circuit => circuit.GetRequiredService<IPipelineService>().AddTranscoding(StreamingProtocol.SRT, true));
