@@ -59,5 +59,19 @@ namespace Web.Tests
             Assert.True(selraTia.DeleteSelraTiaContainers().Result);
             Assert.True(WebUnit.Eventually(() => !Runs(docker, "selraTiaEdge-connect")));
         }
+
+        [Fact]
+        public void TechexDockerTheTxEdgeImageIsRemovedOnDelete()
+        {
+            using var circuit = unit.SignIn();
+            var docker = circuit.ServiceProvider.GetRequiredService<IDockerService>();
+            Assert.True(WebUnit.Eventually(() => docker.IsStatusDoneLoading), "the engine was not found");
+            var selraTia = circuit.ServiceProvider.GetRequiredService<ISelraTiaViewModel>();
+
+            Assert.True(selraTia.Pull("txedge", "latest").Result);
+            Assert.True(WebUnit.Eventually(() => docker.ImagesList.Any(image => image.RepoTags?.Contains("txedge:latest") == true)));
+            Assert.True(selraTia.DeleteSelraTiaImages().Result);
+            Assert.True(WebUnit.Eventually(() => !docker.ImagesList.Any(image => image.RepoTags?.Contains("txedge:latest") == true)));
+        }
     }
 }
