@@ -375,12 +375,14 @@ namespace CommandCenter.SharedMemory
 							{
 								bool bMainboard = false;
 								string text13 = this.sMB.GetBIOS("GT Ratio", ref bMainboard);
-								// This BIOS value is parsed, with non-numeric text read as 0, but
-								// it is then overwritten by the CMOS reading on the next lines.
+								// This BIOS value is parsed, with non-numeric text read as 0. The
+								// CMOS reading is used only when the BIOS has no such item, and 0
+								// falls back to the ratio at the default index.
 								double gtRatio;
 								num4 = double.TryParse(text13, out gtRatio) ? (float)gtRatio : 0f;
 								string text14 = "";
-								num4 = this.sMB.getCMOSFunc(2, ref text14, true);
+								if (!bMainboard) num4 = this.sMB.getCMOSFunc(2, ref text14, true);
+								if ((double)num4 == 0.0) num4 = (float)this.sMB.vt.GPURatio[(int)this.sMB.getVolDefault(0)];
 							}
 						}
 						else
