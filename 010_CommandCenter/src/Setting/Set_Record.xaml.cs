@@ -1235,7 +1235,7 @@ namespace CommandCenter.Setting
                     // Data is cast back to the List<Point> the source was built over. If the
                     // source ever wraps another collection type, the as-cast gives null and this
                     // indexer throws.
-                    var nearestPoint = ds[dataFollowChart_3v.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_3v.ClosestPointIndex];
                     // The plotted Y is rounded to three decimals and then inverted. ToString and
                     // float.Parse both use the current culture, so the rounding round-trips
                     // whatever the decimal separator is.
@@ -1261,7 +1261,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_5v.ClosestPointIndex != -1)
                 {
                     var ds = enum_data_5v.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_5v.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_5v.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 14 / realData;
                     current_5v.Content = sVoltData.ToString("#0.0000") + "V";
@@ -1277,7 +1277,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_12v.ClosestPointIndex != -1)
                 {
                     var ds = enum_data_12v.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_12v.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_12v.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 14 / realData;
                     current_12v.Content = sVoltData.ToString("#0.0000") + "V";
@@ -1293,7 +1293,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_vcore.ClosestPointIndex != -1)
                 {
                     var ds = enum_data_vcore.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_vcore.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_vcore.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 14 / realData;
                     current_vcore.Content = sVoltData.ToString("#0.0000") + "V";
@@ -1309,7 +1309,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_cpufan.ClosestPointIndex != -1)
                 {
                     var ds = enum_data_cpufan.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_cpufan.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_cpufan.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     // This uses the same inversion as the voltage rows with a scale of 12000, so
                     // the readout is 12000 × Y rpm. For example, Y = 0.150 gives 1 / 0.150 ≈
@@ -1329,7 +1329,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_cpufan2.ClosestPointIndex != -1)
                 {
                     var ds = enum_data_cpufan2.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_cpufan2.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_cpufan2.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 12000 / realData;
                     current_cpufan2.Content = sVoltData.ToString("#0") + "rpm";
@@ -1345,7 +1345,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_sys1.ClosestPointIndex != -1)
                 {
                     var ds = enum_data_sys1.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_sys1.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_sys1.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 12000 / realData;
                     current_sys1.Content = sVoltData.ToString("#0") + "rpm";
@@ -1361,7 +1361,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_sys2.ClosestPointIndex != -1)
                 {
                     var ds = enum_data_sys2.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_sys2.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_sys2.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 12000 / realData;
                     current_sys2.Content = sVoltData.ToString("#0") + "rpm";
@@ -1377,7 +1377,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_sys3.ClosestPointIndex != -1)
                 {
                     var ds = enum_data_sys3.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_sys3.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_sys3.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 12000 / realData;
                     current_sys3.Content = sVoltData.ToString("#0") + "rpm";
@@ -1393,7 +1393,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_sys4.ClosestPointIndex != -1)
                 {
                     var ds = enum_data_sys4.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_sys4.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_sys4.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 12000 / realData;
                     current_sys4.Content = sVoltData.ToString("#0") + "rpm";
@@ -1409,7 +1409,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_sys5.ClosestPointIndex != -1)
                 {
                     var ds = enum_data_sys5.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_sys5.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_sys5.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 12000 / realData;
                     current_sys5.Content = sVoltData.ToString("#0") + "rpm";
@@ -1425,7 +1425,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_sys6.ClosestPointIndex != -1)
                 {
                     var ds = enum_data_sys6.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_sys6.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_sys6.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 12000 / realData;
                     current_sys6.Content = sVoltData.ToString("#0") + "rpm";
@@ -1441,7 +1441,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_sys7.ClosestPointIndex != -1)
                 {
                     var ds = enum_data_sys7.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_sys7.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_sys7.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 12000 / realData;
                     current_sys7.Content = sVoltData.ToString("#0") + "rpm";
@@ -1457,7 +1457,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_sys8.ClosestPointIndex != -1)
                 {
                     var ds = enum_data_sys8.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_sys8.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_sys8.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 12000 / realData;
                     current_sys8.Content = sVoltData.ToString("#0") + "rpm";
@@ -1473,7 +1473,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_wflow.ClosestPointIndex != -1)
                 {
                     var ds = enum_data_wflow.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_wflow.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_wflow.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 12000 / realData;
                     current_wflow.Content = sVoltData.ToString("#0") + "rpm";
@@ -1490,7 +1490,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_cputemp.ClosestPointIndex != -1)
                     {
                         var ds = enum_data_cputemp.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_cputemp.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_cputemp.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         current_cputem.Content = sVoltData.ToString("#0") + degree;
@@ -1506,7 +1506,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_cputemp2.ClosestPointIndex != -1)
                     {
                         var ds = enum_data_cputemp2.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_cputemp2.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_cputemp2.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         current_cputem2.Content = sVoltData.ToString("#0") + degree;
@@ -1522,7 +1522,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_systemp.ClosestPointIndex != -1)
                     {
                         var ds = enum_data_systemp.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_systemp.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_systemp.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         current_systemp.Content = sVoltData.ToString("#0") + degree;
@@ -1538,7 +1538,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_nbtemp.ClosestPointIndex != -1)
                     {
                         var ds = enum_data_nbtemp.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_nbtemp.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_nbtemp.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         current_nbtemp.Content = sVoltData.ToString("#0") + degree;
@@ -1554,7 +1554,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_systemp2.ClosestPointIndex != -1)
                     {
                         var ds = enum_data_systemp2.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_systemp2.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_systemp2.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         current_systemp2.Content = sVoltData.ToString("#0") + degree;
@@ -1570,7 +1570,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_systemp3.ClosestPointIndex != -1)
                     {
                         var ds = enum_data_systemp3.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_systemp3.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_systemp3.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         current_systemp3.Content = sVoltData.ToString("#0") + degree;
@@ -1586,7 +1586,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_systemp4.ClosestPointIndex != -1)
                     {
                         var ds = enum_data_systemp4.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_systemp4.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_systemp4.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         current_systemp4.Content = sVoltData.ToString("#0") + degree;
@@ -1602,7 +1602,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_systemp5.ClosestPointIndex != -1)
                     {
                         var ds = enum_data_systemp5.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_systemp5.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_systemp5.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         current_systemp5.Content = sVoltData.ToString("#0") + degree;
@@ -1618,7 +1618,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_systemp6.ClosestPointIndex != -1)
                     {
                         var ds = enum_data_systemp6.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_systemp6.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_systemp6.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         current_systemp6.Content = sVoltData.ToString("#0") + degree;
@@ -1634,7 +1634,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_systemp7.ClosestPointIndex != -1)
                     {
                         var ds = enum_data_systemp7.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_systemp7.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_systemp7.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         current_systemp7.Content = sVoltData.ToString("#0") + degree;
@@ -1650,7 +1650,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_systemp8.ClosestPointIndex != -1)
                     {
                         var ds = enum_data_systemp8.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_systemp8.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_systemp8.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         current_systemp8.Content = sVoltData.ToString("#0") + degree;
@@ -1666,7 +1666,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_systemp9.ClosestPointIndex != -1)
                     {
                         var ds = enum_data_systemp9.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_systemp9.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_systemp9.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         current_systemp9.Content = sVoltData.ToString("#0") + degree;
@@ -1682,7 +1682,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_systemp10.ClosestPointIndex != -1)
                     {
                         var ds = enum_data_systemp10.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_systemp10.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_systemp10.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         current_systemp10.Content = sVoltData.ToString("#0") + degree;
@@ -1854,7 +1854,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_history_3v.ClosestPointIndex != -1)
                 {
                     var ds = enum_history_3v.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_history_3v.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_history_3v.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 14 / realData;
                     history_current_3v.Content = sVoltData.ToString("#0.000") + "V";
@@ -1870,7 +1870,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_history_5v.ClosestPointIndex != -1)
                 {
                     var ds = enum_history_5v.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_history_5v.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_history_5v.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     // This row decodes with the same 14 × Y rule as the live 5 V row.
                     double sVoltData = 14 / realData;
@@ -1887,7 +1887,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_history_12v.ClosestPointIndex != -1)
                 {
                     var ds = enum_history_12v.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_history_12v.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_history_12v.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 14 / realData;
                     history_current_12v.Content = sVoltData.ToString("#0.0000") + "V";
@@ -1903,7 +1903,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_history_vcore.ClosestPointIndex != -1)
                 {
                     var ds = enum_history_vcore.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_history_vcore.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_history_vcore.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 14 / realData;
                     history_current_vcore.Content = sVoltData.ToString("#0.0000") + "V";
@@ -1919,7 +1919,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_history_cpufan.ClosestPointIndex != -1)
                 {
                     var ds = enum_history_cpufan.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_history_cpufan.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_history_cpufan.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     // Fan history rows decode with the same 12000 × Y rule as the live fan rows.
                     double sVoltData = 12000 / realData;
@@ -1936,7 +1936,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_history_cpufan2.ClosestPointIndex != -1)
                 {
                     var ds = enum_history_cpufan2.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_history_cpufan2.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_history_cpufan2.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 12000 / realData;
                     history_current_cpufan2.Content = sVoltData.ToString("#0") + "rpm";
@@ -1952,7 +1952,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_history_sys1.ClosestPointIndex != -1)
                 {
                     var ds = enum_history_sys1.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_history_sys1.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_history_sys1.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 12000 / realData;
                     history_current_sys1.Content = sVoltData.ToString("#0") + "rpm";
@@ -1968,7 +1968,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_history_sys2.ClosestPointIndex != -1)
                 {
                     var ds = enum_history_sys2.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_history_sys2.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_history_sys2.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 12000 / realData;
                     history_current_sys2.Content = sVoltData.ToString("#0") + "rpm";
@@ -1984,7 +1984,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_history_sys3.ClosestPointIndex != -1)
                 {
                     var ds = enum_history_sys3.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_history_sys3.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_history_sys3.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 12000 / realData;
                     history_current_sys3.Content = sVoltData.ToString("#0") + "rpm";
@@ -2000,7 +2000,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_history_sys4.ClosestPointIndex != -1)
                 {
                     var ds = enum_history_sys4.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_history_sys4.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_history_sys4.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 12000 / realData;
                     history_current_sys4.Content = sVoltData.ToString("#0") + "rpm";
@@ -2016,7 +2016,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_history_sys5.ClosestPointIndex != -1)
                 {
                     var ds = enum_history_sys5.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_history_sys5.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_history_sys5.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 12000 / realData;
                     history_current_sys5.Content = sVoltData.ToString("#0") + "rpm";
@@ -2032,7 +2032,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_history_sys6.ClosestPointIndex != -1)
                 {
                     var ds = enum_history_sys6.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_history_sys6.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_history_sys6.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 12000 / realData;
                     history_current_sys6.Content = sVoltData.ToString("#0") + "rpm";
@@ -2048,7 +2048,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_history_sys7.ClosestPointIndex != -1)
                 {
                     var ds = enum_history_sys7.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_history_sys7.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_history_sys7.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 12000 / realData;
                     history_current_sys7.Content = sVoltData.ToString("#0") + "rpm";
@@ -2064,7 +2064,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_history_sys8.ClosestPointIndex != -1)
                 {
                     var ds = enum_history_sys8.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_history_sys8.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_history_sys8.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 12000 / realData;
                     history_current_sys8.Content = sVoltData.ToString("#0") + "rpm";
@@ -2080,7 +2080,7 @@ namespace CommandCenter.Setting
                 if (dataFollowChart_history_wflow.ClosestPointIndex != -1)
                 {
                     var ds = enum_history_wflow.Data as List<Point>;
-                    var nearestPoint = ds[dataFollowChart_history_wflow.ClosestPointIndex + 1];
+                    var nearestPoint = ds[dataFollowChart_history_wflow.ClosestPointIndex];
                     double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                     double sVoltData = 12000 / realData;
                     history_current_wflow.Content = sVoltData.ToString("#0") + "rpm";
@@ -2096,7 +2096,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_history_cputemp.ClosestPointIndex != -1)
                     {
                         var ds = enum_history_cputemp.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_history_cputemp.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_history_cputemp.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         history_current_cputem.Content = sVoltData.ToString("#0") + degree;
@@ -2112,7 +2112,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_history_cputemp2.ClosestPointIndex != -1)
                     {
                         var ds = enum_history_cputemp2.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_history_cputemp2.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_history_cputemp2.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         history_current_cputem2.Content = sVoltData.ToString("#0") + degree;
@@ -2128,7 +2128,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_history_systemp.ClosestPointIndex != -1)
                     {
                         var ds = enum_history_systemp.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_history_systemp.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_history_systemp.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         history_current_systemp.Content = sVoltData.ToString("#0") + degree;
@@ -2144,7 +2144,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_history_nbtemp.ClosestPointIndex != -1)
                     {
                         var ds = enum_history_nbtemp.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_history_nbtemp.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_history_nbtemp.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         history_current_nbtemp.Content = sVoltData.ToString("#0") + degree;
@@ -2160,7 +2160,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_history_systemp2.ClosestPointIndex != -1)
                     {
                         var ds = enum_history_systemp2.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_history_systemp2.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_history_systemp2.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         history_current_systemp2.Content = sVoltData.ToString("#0") + degree;
@@ -2176,7 +2176,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_history_systemp3.ClosestPointIndex != -1)
                     {
                         var ds = enum_history_systemp3.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_history_systemp3.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_history_systemp3.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         history_current_systemp3.Content = sVoltData.ToString("#0") + degree;
@@ -2192,7 +2192,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_history_systemp4.ClosestPointIndex != -1)
                     {
                         var ds = enum_history_systemp4.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_history_systemp4.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_history_systemp4.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         history_current_systemp4.Content = sVoltData.ToString("#0") + degree;
@@ -2208,7 +2208,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_history_systemp5.ClosestPointIndex != -1)
                     {
                         var ds = enum_history_systemp5.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_history_systemp5.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_history_systemp5.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         history_current_systemp5.Content = sVoltData.ToString("#0") + degree;
@@ -2224,7 +2224,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_history_systemp6.ClosestPointIndex != -1)
                     {
                         var ds = enum_history_systemp6.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_history_systemp6.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_history_systemp6.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         history_current_systemp6.Content = sVoltData.ToString("#0") + degree;
@@ -2240,7 +2240,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_history_systemp7.ClosestPointIndex != -1)
                     {
                         var ds = enum_history_systemp7.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_history_systemp7.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_history_systemp7.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         history_current_systemp7.Content = sVoltData.ToString("#0") + degree;
@@ -2256,7 +2256,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_history_systemp8.ClosestPointIndex != -1)
                     {
                         var ds = enum_history_systemp8.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_history_systemp8.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_history_systemp8.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         history_current_systemp8.Content = sVoltData.ToString("#0") + degree;
@@ -2272,7 +2272,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_history_systemp9.ClosestPointIndex != -1)
                     {
                         var ds = enum_history_systemp9.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_history_systemp9.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_history_systemp9.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         history_current_systemp9.Content = sVoltData.ToString("#0") + degree;
@@ -2288,7 +2288,7 @@ namespace CommandCenter.Setting
                     if (dataFollowChart_history_systemp10.ClosestPointIndex != -1)
                     {
                         var ds = enum_history_systemp10.Data as List<Point>;
-                        var nearestPoint = ds[dataFollowChart_history_systemp10.ClosestPointIndex + 1];
+                        var nearestPoint = ds[dataFollowChart_history_systemp10.ClosestPointIndex];
                         double realData = 1 / float.Parse(nearestPoint.Y.ToString("#0.000"));
                         double sVoltData = 1 / realData - 2.8;
                         history_current_systemp10.Content = sVoltData.ToString("#0") + degree;
