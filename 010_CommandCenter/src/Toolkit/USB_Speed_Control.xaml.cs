@@ -137,6 +137,7 @@ namespace CommandCenter.Toolkit
                 if (ResetDlg.ReturnValue() == 1)
                 {
                     // Flag 2 is EWX_REBOOT.
+                    read_INI.IniWriteValue("USB Speed", "Value", "");
                     DoExitWin(2);
                 }
                 else
