@@ -40,6 +40,7 @@ namespace CommandCenter
         
         // Update time  --- 2015/07/25
         private DispatcherTimer DT_ShowHW = new DispatcherTimer();
+        private bool bClosed = false;
         //warning notify update  ---2015/07/08
         private int iSumWarning = 0;
 
@@ -148,7 +149,7 @@ namespace CommandCenter
 
             // Turns DPI into a scale factor, e.g. 96 / 0.96 / 100 = 1.0 and 120 / 0.96 / 100 =
             // 1.25.
-            screen_scale = ((double)Uxscale / 0.96) / 100;
+            screen_scale = (Uxscale > 0) ? ((double)Uxscale / 0.96) / 100 : 1;
 
             // At 120 DPI a right edge of 1920 px becomes 1920 / 1.25 = 1536 units.
             double screen_scale_right = screen_right / screen_scale;
@@ -302,6 +303,8 @@ namespace CommandCenter
             // Must run before ShowInfor. Until the file is read every limit is -1, so nothing
             // would be flagged.
             ReadWarningValue();  //read .wr  warning value;
+            // The poll ends when the window closes, whatever closes it.
+            this.Closed += (s, e) => { bClosed = true; DT_ShowHW.Stop(); };
             ShowInfor();
 
             #region Show warning item when start up or updatetime  
@@ -309,7 +312,8 @@ namespace CommandCenter
             // directly.
             DT_ShowHW.Interval = new TimeSpan(0, 0, 0, 2, 500); //2.5s
             DT_ShowHW.Tick += new EventHandler(Timer_ShowHW);
-            DT_ShowHW.Start();
+            if (!bClosed)
+                DT_ShowHW.Start();
             #endregion
 
 
@@ -555,11 +559,13 @@ namespace CommandCenter
                 // Integer Fahrenheit: 37 C gives 333 / 5 = 66, then + 32 = 98, with the fraction
                 // dropped. The F limit is compared against this truncated value.
                 int cpu_F = (cpu_C * 9 / 5) + 32;
+                bool bCpuTempC = false;
                 if (WarningValue[14].CompareTo(-1f) > 0)
                 {
                     if (System.Convert.ToDouble(cpu_C).CompareTo(WarningValue[14]) > 0)
                     {
                         bWarningStatus[(int)WarningNotifyItem.CPUTemp] = true;
+                        bCpuTempC = true;
                         show_items++;
 
 
@@ -567,19 +573,19 @@ namespace CommandCenter
                     else
                         bWarningStatus[(int)WarningNotifyItem.CPUTemp] = false;
                 }
-                // The C and F limits are checked independently. Each one that is exceeded adds to
-                // show_items and rewrites the same CPUTemp flag, so the later F check decides the
-                // flag.
+                // The C and F limits are checked independently. An item over either limit is
+                // flagged and counted once.
                 if (WarningValue[15].CompareTo(-1f) > 0)
                 {
                     if (System.Convert.ToDouble(cpu_F).CompareTo(WarningValue[15]) > 0)
                     {
                         bWarningStatus[(int)WarningNotifyItem.CPUTemp] = true;
-                        show_items++;
+                        if (!bCpuTempC)
+                            show_items++;
 
 
                     }
-                    else
+                    else if (!bCpuTempC)
                         bWarningStatus[(int)WarningNotifyItem.CPUTemp] = false;
                 }
             }
@@ -588,11 +594,13 @@ namespace CommandCenter
             {
                 int sys_C = sMB.getTemp(122, true);
                 int sys_F = sys_C * 9 / 5 + 32;
+                bool bSysTempC = false;
                 if (WarningValue[16].CompareTo(-1f) > 0)
                 {
                     if (System.Convert.ToDouble(sys_C).CompareTo(WarningValue[16]) > 0)
                     {
                         bWarningStatus[(int)WarningNotifyItem.SYSTemp] = true;
+                        bSysTempC = true;
                         show_items++;
 
 
@@ -606,11 +614,12 @@ namespace CommandCenter
                     if (System.Convert.ToDouble(sys_F).CompareTo(WarningValue[17]) > 0)
                     {
                         bWarningStatus[(int)WarningNotifyItem.SYSTemp] = true;
-                        show_items++;
+                        if (!bSysTempC)
+                            show_items++;
 
 
                     }
-                    else
+                    else if (!bSysTempC)
                         bWarningStatus[(int)WarningNotifyItem.SYSTemp] = false;
                 }
             }
