@@ -353,6 +353,57 @@ namespace Device.Tests
             }
         }
 
+        /// <summary>Job 5: transparent RS232 set again at another rate moves the forwarding to the new port settings, and the daemon runs on as data comes.</summary>
+        [Fact]
+        public void TransparentSerialSettingsCanBeChanged()
+        {
+            int master = posix_openpt(2 | 256); // O_RDWR | O_NOCTTY
+            Assert.True(master >= 0 && grantpt(master) == 0 && unlockpt(master) == 0);
+            string link = Path.Combine(fixture.Daemon.Root, "dev/ttyS1");
+            Directory.CreateDirectory(Path.GetDirectoryName(link));
+            Syscall.unlink(link);
+            Assert.Equal(0, Syscall.symlink(Marshal.PtrToStringAnsi(ptsname(master)), link));
+
+            using (var port = new UnixStream(master, true))
+            {
+                // The unit at the other end keeps sending frames.
+                bool sending = true;
+                var sender = new Thread(() =>
+                {
+                    byte[] frame = Encoding.ASCII.GetBytes("x][");
+                    while (Volatile.Read(ref sending))
+                    {
+                        port.Write(frame, 0, frame.Length);
+                        Thread.Sleep(100);
+                    }
+                }) { IsBackground = true };
+                sender.Start();
+                try
+                {
+                    Settings settings = device.GetSettings();
+                    settings.Rs232 = new Rs232Settings() { Enable = true, Mode = RS232Mode.Transparent, BaudRate = RS232BaudRate.Baud115200 };
+                    Apply(settings);
+                    settings = device.GetSettings();
+                    settings.Rs232.BaudRate = RS232BaudRate.Baud9600;
+                    Apply(settings);
+
+                    Thread.Sleep(1000);
+                    Assert.False(fixture.Daemon.Process.HasExited, fixture.Daemon.Output);
+                    Assert.Equal(RS232BaudRate.Baud9600, device.GetSettings().Rs232.BaudRate);
+
+                    settings = device.GetSettings();
+                    settings.Rs232 = new Rs232Settings();
+                    Apply(settings);
+                }
+                finally
+                {
+                    Volatile.Write(ref sending, false);
+                    sender.Join();
+                    Syscall.unlink(link);
+                }
+            }
+        }
+
         /// <summary>Job 6: the daemon measures its removable drive with GetDriveInfo and reports it in its statistics.</summary>
         [Fact]
         public void RemovableDriveSpaceIsMeasuredAndReported()
