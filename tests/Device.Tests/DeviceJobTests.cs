@@ -427,6 +427,32 @@ namespace Device.Tests
             }
         }
 
+        /// <summary>Job 6: a drive whose label holds a space is measured and reported too.</summary>
+        [Fact]
+        public void RemovableDriveWithASpaceInItsLabelIsMeasured()
+        {
+            string drive = Path.Combine(fixture.Daemon.Root, "media/storage/MY KEY");
+            Directory.CreateDirectory(drive);
+            Assert.True(DaemonFixture.Run("mount", $"-t tmpfs -o size={DaemonFixture.DriveSize} /dev/sdv1 \"{drive}\"") == 0, "A tmpfs could not be mounted (the test needs root)");
+            var statistics = new EventSink<StatisticsCreatedEventArgs>(device.StatisticsCreated);
+            try
+            {
+                // The device thread handles the signal with which the system tells of a new drive.
+                device.StartDeviceThread();
+                Syscall.kill(fixture.Daemon.Process.Id, Signum.SIGUSR1);
+                Assert.True(Daemon.WaitFor(() => device.GetInformation().StoragesInformation.Any(s => s.Id == "MY KEY"), Wait));
+                var usage = statistics.WaitFor(e => e.Statistics.StorageUsages.Any(u => u.Label == "MY KEY"), Wait);
+                Assert.True(usage != null, "No usage of the drive:\n" + fixture.Daemon.Output);
+                Assert.Equal(DaemonFixture.DriveSize, usage.Statistics.StorageUsages.Single(u => u.Label == "MY KEY").TotalSize);
+            }
+            finally
+            {
+                statistics.Unregister();
+                DaemonFixture.Run("umount", $"\"{drive}\"");
+                Syscall.kill(fixture.Daemon.Process.Id, Signum.SIGUSR1);
+            }
+        }
+
         /// <summary>Job 6: the time settings set the zone with timedatectl and the NTP server in systemd-timesyncd's drop-in.</summary>
         [Fact]
         public void TimeSettingsSetTheZoneAndTheNtpServer()
