@@ -235,6 +235,63 @@ namespace MenuTest
             Assert.IsTrue(TestMaintenanceMenu());
         }
 
+        /// <summary>
+        /// The web UI replaces SDI 1's receiver while its stream list is on screen; Enter on a
+        /// stream then must not throw on the receiver that is gone.
+        /// </summary>
+        [TestMethod]
+        public void TestSDIOutSourceAfterReceiverReplaced()
+        {
+            Information? boardInfo = new BoardInformationBuilder((SubSystemID)100798507,
+                PinIndex.PinSetupDefault).Information;
+            Pipeline? pipeline = null;
+            SetupBoardForTesting(boardInfo, out pipeline, out mockLowLevel, out mockSettings,
+                out mockDevicePersistantInfo, out mockExternalStorage, out mockDevice);
+            mockSettings.Setup(s => s.DeepClone()).Returns(new Settings { Pipeline = pipeline });
+
+            Streamer<RTSPSettings> streamer = new Streamer<RTSPSettings>();
+            streamer.ModuleID = Guid.NewGuid();
+            streamer.Settings.FriendlyName = "Stream1";
+            streamer.Settings.StreamSourceAddress = "rtsp://192.168.65.215:3049/S0";
+            pipeline.Modules.Add(streamer);
+
+            mockPipelineController = new Mock<PipelineController>(MockBehavior.Strict, pipeline);
+            mockPipelineController.Setup(
+                p => p.GetVideoOutputInfo(It.IsAny<uint>(),
+                It.IsAny<CancellationToken>())).CallBase();
+            mockPipelineController.Setup(p => p.GetListOfInputStreams()).Returns(
+                new List<IInModule>() { streamer });
+
+            MenuFactory menuFactory = new MenuFactory(mockSettings.Object,
+                boardInfo, mockExternalStorage.Object, RefreshScreen,
+                mockDevicePersistantInfo.Object, mockPipelineController.Object,
+                mockLowLevel.Object, mockDevice.Object);
+            rootMenuPage = menuFactory.GenerateMenu(netInterfaceMonitor);
+            currentPage = rootMenuPage;
+
+            ButtonPressed(InterfaceHardwareID.Button5);
+            ButtonPressed(InterfaceHardwareID.Button1);
+            ButtonPressed(InterfaceHardwareID.Button5);
+            Assert.AreEqual("SDI Out Source", currentPage.ScreenInformation[1]);
+            ButtonPressed(InterfaceHardwareID.Button1);
+            ButtonPressed(InterfaceHardwareID.Button1);
+            ButtonPressed(InterfaceHardwareID.Button3);
+            Assert.AreEqual("SDI 1", currentPage.ScreenInformation[0]);
+            Assert.AreEqual("Stream1", currentPage.ScreenInformation[1]);
+
+            var oldReceiver = (QUALETRO.Types.Decoder.NetReceiver<QUALETRO.Types.Decoder.NetReceiverSettingsRTSP>)pipeline.Modules.First();
+            var decoder = oldReceiver.Out;
+            pipeline.Disconnect(oldReceiver, decoder);
+            pipeline.Modules.Remove(oldReceiver);
+            var newReceiver = new QUALETRO.Types.Decoder.NetReceiver<QUALETRO.Types.Decoder.NetReceiverSettingsRTSP>();
+            pipeline.Modules.Add(newReceiver);
+            pipeline.Connect(newReceiver, decoder);
+
+            ButtonPressed(InterfaceHardwareID.Button1);
+            Assert.AreEqual("SDI 1", currentPage.ScreenInformation[0]);
+            Assert.AreSame(decoder, newReceiver.Out);
+        }
+
         private void SetupBoardForTesting(Information boardInfo, out Pipeline pipeline,
             out Mock<LowLevelFrontEnd> mockLowLevenFrontEnd,
             out Mock<IDeviceSettings> mockDeviceSettgins, out Mock<IDevicePersistentInfo> mockDeviceInfo,
