@@ -37,7 +37,7 @@ namespace QUALETRO.Types.Decoder
             if ((object)this == (object)other) return true;
             if (GetType() != other.GetType()) return false;
 
-            return StreamContent == other.StreamContent && Duration == other.Duration;
+            return Equals(StreamContent, other.StreamContent) && Duration == other.Duration;
         }
         public override int GetHashCode()
         {
