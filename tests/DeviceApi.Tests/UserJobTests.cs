@@ -42,4 +42,22 @@ namespace DeviceApi.Tests
             Assert.Equal(HttpStatusCode.NotFound, host.Send(HttpMethod.Get, "/api/v2/users/bob").Status);
         }
     }
+
+    public class DefaultAdminJobTests : IClassFixture<HostOnly>
+    {
+        private readonly HostOnly host;
+
+        public DefaultAdminJobTests(HostOnly host)
+        {
+            this.host = host;
+        }
+
+        [Fact]
+        public void AUserWhoIsNoAdminDoesNotTakeTheDefaultAdminsPlace()
+        {
+            Assert.Equal(HttpStatusCode.Created, host.Send(HttpMethod.Post, "/api/v2/users",
+                "{\"User\":{\"Name\":\"carol\",\"Permissions\":[\"CanApply\"]},\"Password\":\"123456\"}").Status);
+            Assert.Equal(new[] { "carol", "defaultAdmin" }, host.Get("/api/v2/users").ArrayObjects("Users").Select(u => u.Get("Name")).OrderBy(n => n));
+        }
+    }
 }
