@@ -137,6 +137,17 @@ namespace DeviceApi.Tests
         }
 
         [Fact]
+        public void APendingAnalogAudioInputChangeIsKeptApart()
+        {
+            var analog = unit.Get("/api/v2/connectors/input/analogAudio/2").ArrayObjects("Connectors").Single();
+            Assert.Equal(HttpStatusCode.OK, unit.Send(HttpMethod.Put, "/api/v2/connectors/input/analogAudio/2?PendingChanges=true",
+                "{\"Connector\":" + analog.ToJson().Replace("\"IsEnabled\":true", "\"IsEnabled\":false") + "}").Status);
+            var capture = unit.Get("/api/context").Object("Context").Object("Settings").Object("Pipeline").ArrayObjects("Modules")
+                .Single(m => m.Get("__type").StartsWith("QUALETRO.Types.AnalogAudioCapture,"));
+            Assert.Equal("Start", capture.Object("Settings").Get("UserAction"));
+        }
+
+        [Fact]
         public void APreviewedInputsPictureIsWrittenUnderItsPreviewUrl()
         {
             DateTime asked = DateTime.UtcNow.AddSeconds(-1);
