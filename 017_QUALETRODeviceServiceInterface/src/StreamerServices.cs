@@ -2223,8 +2223,9 @@ namespace QUALETRO.Device.ServiceInterface
                 {
                     if (encoder.In.ModuleID == request.ProcessorGUID)
                     {
-                        // Only the module list entry is removed here. Unlike the Put handlers,
-                        // there is no Disconnect call before the removal.
+                        // The module is disconnected from the encoder before removal, as in the
+                        // Put handlers.
+                        pipeline.Disconnect(encoder, module);
                         pipeline.Modules.Remove(module);
 
                         if (request.PendingChanges)
@@ -2261,8 +2262,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
 
             // The Forbidden reply is chosen by the raw numeric result value coming back from the
-            // apply. Any other result that is neither NoMatch nor this value, including failures,
-            // falls through to 200.
+            // apply. Any other failure that is not NoMatch maps to 500.
             if ((int)response.Result.Value == 5010)
             {
                 Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.Forbidden}, Description : {response.Result.Value}, Could not perform the delete operation.", true);
@@ -2272,6 +2272,11 @@ namespace QUALETRO.Device.ServiceInterface
             {
                 Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.NotFound}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.NotFound) { StatusDescription = "Invalid parameter(s)." };
+            }
+            else if (!response.Result.IsSuccess)
+            {
+                Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.InternalServerError}, Description : {response.Result.Value}, Unable to delete the streamer from the pipeline.", true);
+                return new HttpResult(response, HttpStatusCode.InternalServerError) { StatusDescription = "Unable to delete the streamer from the pipeline." };
             }
 
             Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
