@@ -177,7 +177,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
 
             // WICKED_SETTINGS from the device maps to 403 and P_INVALID maps to 404. Every other
-            // result, including other apply failures, falls through to 200.
+            // failure maps to 500.
             if (response.Result.Value == ResultValue.InternalDataIncorrect)
             {
                 Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.Forbidden}, Description : {response.Result.Value}, Could not perform the delete operation.", true);
@@ -193,6 +193,11 @@ namespace QUALETRO.Device.ServiceInterface
                 {
                     StatusDescription = "Invalid parameter(s)."
                 };
+            }
+            else if (!response.Result.IsSuccess)
+            {
+                Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.InternalServerError}, Description : {response.Result.Value}, Unable to delete the input stream from the pipeline.", true);
+                return new HttpResult(response, HttpStatusCode.InternalServerError) { StatusDescription = "Unable to delete the input stream from the pipeline." };
             }
 
             Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}");
