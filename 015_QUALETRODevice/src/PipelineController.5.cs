@@ -236,7 +236,7 @@ namespace QUALETRO.Device
 
         internal Thread StartRS232Thread(CancellationToken cancelToken, SerialPort serialPort)
         {
-            var rs232Thread = new Thread(() =>
+            ThreadStart readLoop = () =>
             {
                 while (true)
                 {
@@ -364,6 +364,18 @@ namespace QUALETRO.Device
                         }
                         break;
                     }
+                }
+            };
+            // A serial read or write error ends the loop instead of the process.
+            var rs232Thread = new Thread(() =>
+            {
+                try
+                {
+                    readLoop();
+                }
+                catch (Exception exception)
+                {
+                    Log.Debug("[PipelineController/RS232](EXCEPTION).", exception);
                 }
             });
             // IsBackground is not set, so this foreground thread keeps the process alive until the
