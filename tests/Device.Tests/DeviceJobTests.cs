@@ -353,18 +353,40 @@ namespace Device.Tests
             }
         }
 
-        /// <summary>Job 5: transparent RS232 set again at another rate moves the forwarding to the new port settings, and the daemon runs on as data comes.</summary>
-        [Fact]
-        public void TransparentSerialSettingsCanBeChanged()
+        /// <summary>The unit's serial port as a new pseudo-terminal; returns the end this test holds.</summary>
+        int OpenSerialPort()
         {
             int master = posix_openpt(2 | 256); // O_RDWR | O_NOCTTY
             Assert.True(master >= 0 && grantpt(master) == 0 && unlockpt(master) == 0);
             string link = Path.Combine(fixture.Daemon.Root, "dev/ttyS1");
             Directory.CreateDirectory(Path.GetDirectoryName(link));
-            Syscall.unlink(link);
+            File.Delete(link);
             Assert.Equal(0, Syscall.symlink(Marshal.PtrToStringAnsi(ptsname(master)), link));
+            return master;
+        }
 
-            using (var port = new UnixStream(master, true))
+        /// <summary>Job 5: the serial console ends, and the daemon runs on, when the other end of the line goes away.</summary>
+        [Fact]
+        public void SerialConsoleEndsWhenItsPortGoesAway()
+        {
+            var port = new UnixStream(OpenSerialPort(), true);
+            Settings settings = device.GetSettings();
+            settings.Rs232 = new Rs232Settings() { Enable = true, Mode = RS232Mode.NotSpecified };
+            Apply(settings);
+            Thread.Sleep(1000);
+            port.Close();
+            Thread.Sleep(3000);
+            Assert.False(fixture.Daemon.Process.HasExited, fixture.Daemon.Output);
+            settings = device.GetSettings();
+            settings.Rs232 = new Rs232Settings();
+            Apply(settings);
+        }
+
+        /// <summary>Job 5: transparent RS232 set again at another rate moves the forwarding to the new port settings, and the daemon runs on as data comes.</summary>
+        [Fact]
+        public void TransparentSerialSettingsCanBeChanged()
+        {
+            using (var port = new UnixStream(OpenSerialPort(), true))
             {
                 // The unit at the other end keeps sending frames.
                 bool sending = true;
@@ -399,7 +421,6 @@ namespace Device.Tests
                 {
                     Volatile.Write(ref sending, false);
                     sender.Join();
-                    Syscall.unlink(link);
                 }
             }
         }
