@@ -425,6 +425,25 @@ namespace Device.Tests
             }
         }
 
+        /// <summary>Job 5: in transparent mode, a routing switcher's hello packet leaves the daemon running.</summary>
+        [Fact]
+        public void TransparentSerialPortTakesARoutingSwitcherHello()
+        {
+            using (var port = new UnixStream(OpenSerialPort(), true))
+            {
+                Settings settings = device.GetSettings();
+                settings.Rs232 = new Rs232Settings() { Enable = true, Mode = RS232Mode.Transparent };
+                Apply(settings);
+                byte[] hello = Encoding.ASCII.GetBytes("[0 764189278/0]72/0][0][");
+                port.Write(hello, 0, hello.Length);
+                Thread.Sleep(3000);
+                Assert.False(fixture.Daemon.Process.HasExited, fixture.Daemon.Output);
+            }
+            Settings off = device.GetSettings();
+            off.Rs232 = new Rs232Settings();
+            Apply(off);
+        }
+
         /// <summary>Job 6: the daemon measures its removable drive with GetDriveInfo and reports it in its statistics.</summary>
         [Fact]
         public void RemovableDriveSpaceIsMeasuredAndReported()
