@@ -99,7 +99,7 @@ namespace QUALETRO.Device
 
         private static string RetrieveLan1IPAddress()
         {
-            string lan1Ip = "127.0.0.1";
+            string lan1Ip = String.Empty;
             do
             {
                 NetworkInterface[] networkInsterfaces = NetworkInterface.GetAllNetworkInterfaces();
