@@ -236,7 +236,7 @@ namespace QUALETRO.Device
 
         internal Thread StartRS232Thread(CancellationToken cancelToken, SerialPort serialPort)
         {
-            var rs232Thread = new Thread(() =>
+            ThreadStart readLoop = () =>
             {
                 while (true)
                 {
@@ -338,8 +338,15 @@ namespace QUALETRO.Device
                                         // These run synchronously on this thread, 0x72 before
                                         // 0x549. Registered callbacks above run on the thread pool
                                         // instead.
-                                        lowLevelFrontEnd.LowLevelCallbacksByResponseId[0x72].Invoke(lowLevelFrontEnd.SessionHandle, reply, (uint)reply.Length);
-                                        lowLevelFrontEnd.LowLevelCallbacksByResponseId[0x549].Invoke(lowLevelFrontEnd.SessionHandle, reply, (uint)reply.Length);
+                                        UnhandledNativeMethods.XmslRsCallback helloCallback;
+                                        if (lowLevelFrontEnd.LowLevelCallbacksByResponseId.TryGetValue(0x72, out helloCallback))
+                                        {
+                                            helloCallback.Invoke(lowLevelFrontEnd.SessionHandle, reply, (uint)reply.Length);
+                                        }
+                                        if (lowLevelFrontEnd.LowLevelCallbacksByResponseId.TryGetValue(0x549, out helloCallback))
+                                        {
+                                            helloCallback.Invoke(lowLevelFrontEnd.SessionHandle, reply, (uint)reply.Length);
+                                        }
                                     }
                                 }
                                 else
@@ -357,6 +364,18 @@ namespace QUALETRO.Device
                         }
                         break;
                     }
+                }
+            };
+            // A serial read or write error ends the loop instead of the process.
+            var rs232Thread = new Thread(() =>
+            {
+                try
+                {
+                    readLoop();
+                }
+                catch (Exception exception)
+                {
+                    Log.Debug("[PipelineController/RS232](EXCEPTION).", exception);
                 }
             });
             // IsBackground is not set, so this foreground thread keeps the process alive until the

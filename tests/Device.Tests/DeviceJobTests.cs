@@ -353,6 +353,97 @@ namespace Device.Tests
             }
         }
 
+        /// <summary>The unit's serial port as a new pseudo-terminal; returns the end this test holds.</summary>
+        int OpenSerialPort()
+        {
+            int master = posix_openpt(2 | 256); // O_RDWR | O_NOCTTY
+            Assert.True(master >= 0 && grantpt(master) == 0 && unlockpt(master) == 0);
+            string link = Path.Combine(fixture.Daemon.Root, "dev/ttyS1");
+            Directory.CreateDirectory(Path.GetDirectoryName(link));
+            File.Delete(link);
+            Assert.Equal(0, Syscall.symlink(Marshal.PtrToStringAnsi(ptsname(master)), link));
+            return master;
+        }
+
+        /// <summary>Job 5: the serial console ends, and the daemon runs on, when the other end of the line goes away.</summary>
+        [Fact]
+        public void SerialConsoleEndsWhenItsPortGoesAway()
+        {
+            var port = new UnixStream(OpenSerialPort(), true);
+            Settings settings = device.GetSettings();
+            settings.Rs232 = new Rs232Settings() { Enable = true, Mode = RS232Mode.NotSpecified };
+            Apply(settings);
+            Thread.Sleep(1000);
+            port.Close();
+            Thread.Sleep(3000);
+            Assert.False(fixture.Daemon.Process.HasExited, fixture.Daemon.Output);
+            settings = device.GetSettings();
+            settings.Rs232 = new Rs232Settings();
+            Apply(settings);
+        }
+
+        /// <summary>Job 5: transparent RS232 set again at another rate moves the forwarding to the new port settings, and the daemon runs on as data comes.</summary>
+        [Fact]
+        public void TransparentSerialSettingsCanBeChanged()
+        {
+            using (var port = new UnixStream(OpenSerialPort(), true))
+            {
+                // The unit at the other end keeps sending frames.
+                bool sending = true;
+                var sender = new Thread(() =>
+                {
+                    byte[] frame = Encoding.ASCII.GetBytes("x][");
+                    while (Volatile.Read(ref sending))
+                    {
+                        port.Write(frame, 0, frame.Length);
+                        Thread.Sleep(100);
+                    }
+                }) { IsBackground = true };
+                sender.Start();
+                try
+                {
+                    Settings settings = device.GetSettings();
+                    settings.Rs232 = new Rs232Settings() { Enable = true, Mode = RS232Mode.Transparent, BaudRate = RS232BaudRate.Baud115200 };
+                    Apply(settings);
+                    settings = device.GetSettings();
+                    settings.Rs232.BaudRate = RS232BaudRate.Baud9600;
+                    Apply(settings);
+
+                    Thread.Sleep(1000);
+                    Assert.False(fixture.Daemon.Process.HasExited, fixture.Daemon.Output);
+                    Assert.Equal(RS232BaudRate.Baud9600, device.GetSettings().Rs232.BaudRate);
+
+                    settings = device.GetSettings();
+                    settings.Rs232 = new Rs232Settings();
+                    Apply(settings);
+                }
+                finally
+                {
+                    Volatile.Write(ref sending, false);
+                    sender.Join();
+                }
+            }
+        }
+
+        /// <summary>Job 5: in transparent mode, a routing switcher's hello packet leaves the daemon running.</summary>
+        [Fact]
+        public void TransparentSerialPortTakesARoutingSwitcherHello()
+        {
+            using (var port = new UnixStream(OpenSerialPort(), true))
+            {
+                Settings settings = device.GetSettings();
+                settings.Rs232 = new Rs232Settings() { Enable = true, Mode = RS232Mode.Transparent };
+                Apply(settings);
+                byte[] hello = Encoding.ASCII.GetBytes("[0 764189278/0]72/0][0][");
+                port.Write(hello, 0, hello.Length);
+                Thread.Sleep(3000);
+                Assert.False(fixture.Daemon.Process.HasExited, fixture.Daemon.Output);
+            }
+            Settings off = device.GetSettings();
+            off.Rs232 = new Rs232Settings();
+            Apply(off);
+        }
+
         /// <summary>Job 6: the daemon measures its removable drive with GetDriveInfo and reports it in its statistics.</summary>
         [Fact]
         public void RemovableDriveSpaceIsMeasuredAndReported()
@@ -373,6 +464,32 @@ namespace Device.Tests
             finally
             {
                 statistics.Unregister();
+            }
+        }
+
+        /// <summary>Job 6: a drive whose label holds a space is measured and reported too.</summary>
+        [Fact]
+        public void RemovableDriveWithASpaceInItsLabelIsMeasured()
+        {
+            string drive = Path.Combine(fixture.Daemon.Root, "media/storage/MY KEY");
+            Directory.CreateDirectory(drive);
+            Assert.True(DaemonFixture.Run("mount", $"-t tmpfs -o size={DaemonFixture.DriveSize} /dev/sdv1 \"{drive}\"") == 0, "A tmpfs could not be mounted (the test needs root)");
+            var statistics = new EventSink<StatisticsCreatedEventArgs>(device.StatisticsCreated);
+            try
+            {
+                // The device thread handles the signal with which the system tells of a new drive.
+                device.StartDeviceThread();
+                Syscall.kill(fixture.Daemon.Process.Id, Signum.SIGUSR1);
+                Assert.True(Daemon.WaitFor(() => device.GetInformation().StoragesInformation.Any(s => s.Id == "MY KEY"), Wait));
+                var usage = statistics.WaitFor(e => e.Statistics.StorageUsages.Any(u => u.Label == "MY KEY"), Wait);
+                Assert.True(usage != null, "No usage of the drive:\n" + fixture.Daemon.Output);
+                Assert.Equal(DaemonFixture.DriveSize, usage.Statistics.StorageUsages.Single(u => u.Label == "MY KEY").TotalSize);
+            }
+            finally
+            {
+                statistics.Unregister();
+                DaemonFixture.Run("umount", $"\"{drive}\"");
+                Syscall.kill(fixture.Daemon.Process.Id, Signum.SIGUSR1);
             }
         }
 
