@@ -1,4 +1,4 @@
-// Another version of two PipelineController.9.cs methods (a thread-based recording scheduler over
+// Another version of two PipelineController methods (a thread-based recording scheduler over
 // SchedulerSettings/RecordingCommand and recorder XamlSettings, and an SRT monitor over
 // ControllablePipeline* calls), none of which exist in this version. The build keeps the
 // PipelineController_XmslChainManagement / _XmslModuleManagement versions; this file stays out of
