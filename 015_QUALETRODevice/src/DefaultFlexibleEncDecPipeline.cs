@@ -35,7 +35,7 @@ namespace QUALETRO.Device
                 localIP = string.Empty;
                 for (int j = 0; j < 4; j++)
                 {
-                    localIP += ((int)(random.Next(254) + 1)).ToString();
+                    localIP += (random.Next(254) + 1).ToString();
                     if (j < 3)
                         localIP += ".";
                 }

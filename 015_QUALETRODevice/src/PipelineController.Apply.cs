@@ -416,7 +416,7 @@ namespace QUALETRO.Device
 				// Processor sources are only cloned into the current pipeline here so their states
 				// are tracked; connection and XMSL creation happen later, once upstream captures
 				// and processors exist.
-				IModule deepClone = (module as IDeepCloneable).DeepClone() as IModule;
+				IModule deepClone = module.DeepClone() as IModule;
 				currentFunctionalPipeline.Modules.Add(deepClone);
 				matchedPipelineModuleByModuleID[module.ModuleID] = deepClone;
 			}

@@ -583,7 +583,7 @@ namespace QUALETRO.Device
             }
             else if (module is AudioCapture && !isAudioEnabledOnDevice)
             {
-                string outstr = $"Xmsl_CreateModule() bypassed because audio  is disabled on device ({module.GetType().Name} {((IModule)module).ModuleID})";
+                string outstr = $"Xmsl_CreateModule() bypassed because audio  is disabled on device ({module.GetType().Name} {module.ModuleID})";
                 return new Result((ResultValue)(-1), nameof(CreateThisCaptureModule), outstr);
             }
 

@@ -88,7 +88,7 @@ namespace QUALETRO.Device
                     System.IO.Directory.CreateDirectory("/tmp/previews");
                     var periodicSnapshot = new PeriodicSnapshot();
                     if (periodicSnapshot.Start(this.lowLevelFrontEnd.SessionHandle, newXmslInstanceHandle, $"/tmp/previews/FullSizeSnapshotOutput{videoOut.PortIndex}.png",
-                        LocalVideoOutSettings.SnapshotFormat, (uint)LocalVideoOutSettings.SnapshotWidth, videoOut.Settings.SnapshotPeriod).IsSuccess)
+                        LocalVideoOutSettings.SnapshotFormat, LocalVideoOutSettings.SnapshotWidth, videoOut.Settings.SnapshotPeriod).IsSuccess)
                     {
                         periodicSnapshotByModuleHandle.Add(newXmslInstanceHandle, periodicSnapshot);
                     }
@@ -116,7 +116,7 @@ namespace QUALETRO.Device
                 return new LowLevelResult(llrc, "CreateThisDecoderModule", err);
             }
 
-            IModule newModule = (module as IDeepCloneable).DeepClone() as IModule;
+            IModule newModule = module.DeepClone() as IModule;
             this.currentFunctionalPipeline.Modules.Add(newModule);
             currentModuleByNewModuleID[module.ModuleID] = newModule;
 

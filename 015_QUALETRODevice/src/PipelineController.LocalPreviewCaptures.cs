@@ -335,7 +335,7 @@ namespace QUALETRO.Device
 			if (userActionSource == UserAction.Start)
 			{
 				// The result is cast to LowLevelReturnCode, unlike the connect and create calls.
-				LowLevelReturnCode llRetCode = (LowLevelReturnCode)NativeMethods.Xmsl_StartSource(this.xmslPreviewData.AudioCapture.Handle);
+				LowLevelReturnCode llRetCode = NativeMethods.Xmsl_StartSource(this.xmslPreviewData.AudioCapture.Handle);
 
 				string msg;
 
@@ -565,7 +565,7 @@ namespace QUALETRO.Device
 			if ((pipelineCaptureModule == null) || (pipelineCaptureModule?.Settings.UserAction == UserAction.Start))
 			{
 				//start the capture module
-				LowLevelReturnCode llRetCode = (LowLevelReturnCode)NativeMethods.Xmsl_StartSource(currentVideoCaptureEntry.Handle);
+				LowLevelReturnCode llRetCode = NativeMethods.Xmsl_StartSource(currentVideoCaptureEntry.Handle);
 
 				string msg;
 

@@ -17,7 +17,7 @@ namespace QUALETRO.Device
 			if (!QUALETRO.Types.Pipeline.IsAStreamerModule(streamerModule))
 			{
 				var message = string.Format("streamerModule parameter must be derived from the Streamer<T> class instead of {0}",
-						((object)streamerModule).GetType().Name);
+						streamerModule.GetType().Name);
 				Log.Error(message);
 				return new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.OperationFailed, nameof(ConvertStreamerParameters), message);
 			}
@@ -101,7 +101,7 @@ namespace QUALETRO.Device
 					default:
 						{
 							string message = string.Format("streamer module specialized on unknown streamer setting type: {0}",
-									((object)streamerModule).GetType().GetGenericArguments()[0].ToString());
+									streamerModule.GetType().GetGenericArguments()[0].ToString());
 							Log.Error(message);
 							result = new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.OperationFailed, nameof(ConvertStreamerParameters), message);
 						}
@@ -242,7 +242,7 @@ namespace QUALETRO.Device
 					break;
 				default:
 					string message = String.Format("Encoder upstream of {0} {1} has its ContentTypeUsed set to an unsupported value: {2}",
-							((object)module).GetType().Name, module.ModuleID, audioVideoCombination);
+							module.GetType().Name, module.ModuleID, audioVideoCombination);
 					Log.Error(message);
 					return new QUALETRO.Types.Result(QUALETRO.Types.ResultValue.OperationFailed, nameof(UpdateModuleAudioVideoUsage), message);
 			}

@@ -32,7 +32,7 @@ namespace QUALETRO.Device
                     }
                     else
                     {
-                        returnResult = new Result((ResultValue)SignedResultValue.OperationBypassed, "CreateXMSLCaptureModuleIfNeeded");
+                        returnResult = new Result(SignedResultValue.OperationBypassed, "CreateXMSLCaptureModuleIfNeeded");
                     }
                 }
                 else
@@ -269,7 +269,7 @@ namespace QUALETRO.Device
                                         // signal info is updated later.
                                         outputAudioParameters = inputSignalInfo.AudioParameters.DeepClone() as AudioParameters;
 
-                                        isAudioCompatible = IsAudioSignalCompatible((int)audioCaptureModule.PortIndex, inputSignalInfo.AudioParameters);
+                                        isAudioCompatible = IsAudioSignalCompatible(audioCaptureModule.PortIndex, inputSignalInfo.AudioParameters);
                                     }
                                 }
                                 else
@@ -294,7 +294,7 @@ namespace QUALETRO.Device
                         moduleParams.m_oParamHdr.m_eType = NativeMethods.Xmsl_ModuleType.Src_AudioCapture;
 
                         // Specify capture sample format
-                        if (lowLevelFrontEnd.AnalogAudioInputPortIndices.Contains((int)inputPortIndex))
+                        if (lowLevelFrontEnd.AnalogAudioInputPortIndices.Contains(inputPortIndex))
                         {
                             moduleParams.m_eFormat = lowLevelFrontEnd.PreferredAnalogInputCaptureFormat;
                         }
