@@ -38,7 +38,7 @@ namespace QUALETRO.Device
             {
                 string outStr = $"{sourcePipelineModule.GetType().Name} is an audio source pipeline module but audio is disabled on the device";
                 Log.Info(outStr, nameof(ConnectDownstreamXMSLModules));
-                return new AggregateResult((ResultValue)(-1), nameof(ConnectDownstreamXMSLModules), outStr);
+                return new AggregateResult(ResultValue.SuccessNoChange, nameof(ConnectDownstreamXMSLModules), outStr);
             }
 
             var audioCapture = sourcePipelineModule as AudioCapture;
@@ -118,14 +118,14 @@ namespace QUALETRO.Device
                 {
                     string outStr = $"Trying to connect {sourcePipelineModule.GetType().Name} #{sourcePipelineModule.ModuleID} to modules downstream of Encoder {encoder.ModuleID}, but the encoder uses only Video. Skipping all connections downstream of this encoder...";
                     Log.Info(outStr, nameof(ConnectDownstreamXMSLModules));
-                    aggregatedResult.Add(new Result((ResultValue)(-1), nameof(ConnectDownstreamXMSLModules), outStr));
+                    aggregatedResult.Add(new Result(ResultValue.SuccessNoChange, nameof(ConnectDownstreamXMSLModules), outStr));
                     continue;
                 }
                 else if (encoder.Settings.ContentTypesUsed == AVCombination.Audio && !Pipeline.IsAnAudioCaptureModule(sourcePipelineModule))
                 {
                     string outStr = $"Trying to connect {sourcePipelineModule.GetType().Name} #{sourcePipelineModule.ModuleID} to modules downstream of Encoder {encoder.ModuleID}, but the encoder uses only Audio. Skipping all connections downstream of this encoder...";
                     Log.Info(outStr, nameof(ConnectDownstreamXMSLModules));
-                    aggregatedResult.Add(new Result((ResultValue)(-1), nameof(ConnectDownstreamXMSLModules), outStr));
+                    aggregatedResult.Add(new Result(ResultValue.SuccessNoChange, nameof(ConnectDownstreamXMSLModules), outStr));
                     continue;
                 }
 
@@ -149,7 +149,7 @@ namespace QUALETRO.Device
                         {
                             string outStr = $"{destinationModule.GetType().Name} #{destinationModule.ModuleID} is stopped - skipping connection.";
                             Log.Info(outStr, nameof(ConnectDownstreamXMSLModules));
-                            aggregatedResult.Add(new Result((ResultValue)(-1), nameof(ConnectDownstreamXMSLModules), outStr));
+                            aggregatedResult.Add(new Result(ResultValue.SuccessNoChange, nameof(ConnectDownstreamXMSLModules), outStr));
                             continue;
                         }
                     }
@@ -179,7 +179,7 @@ namespace QUALETRO.Device
                                     {
                                         string outStr = $"{destinationModule.GetType().Name} #{destinationModule.ModuleID} doesn't expect video - skipping connection.";
                                         Log.Info(outStr, nameof(ConnectDownstreamXMSLModules));
-                                        aggregatedResult.Add(new Result((ResultValue)(-1), nameof(ConnectDownstreamXMSLModules), outStr));
+                                        aggregatedResult.Add(new Result(ResultValue.SuccessNoChange, nameof(ConnectDownstreamXMSLModules), outStr));
                                         continue;
                                     }
                                     var videoSource = sourcePipelineModule as VideoCapture;
@@ -219,7 +219,7 @@ namespace QUALETRO.Device
                     {
                         string outStr = $"{destinationModule.GetType().Name} #{destinationModule.ModuleID} doesn't expect audio - skipping connection.";
                         Log.Info(outStr, nameof(ConnectDownstreamXMSLModules));
-                        aggregatedResult.Add(new Result((ResultValue)(-1), nameof(ConnectDownstreamXMSLModules), outStr));
+                        aggregatedResult.Add(new Result(ResultValue.SuccessNoChange, nameof(ConnectDownstreamXMSLModules), outStr));
                         continue;
                     }
                     // The encoder's audio settings are cloned so that enforcing constraints never
@@ -299,7 +299,7 @@ namespace QUALETRO.Device
                         {
                             string outStr = $"{sourcePipelineModule.GetType().Name} {linkSourceHandle} #{sourcePipelineModule.ModuleID} already connected to {destinationModule.GetType().Name} {destinationModuleData.Handle} on port {destinationInputIndex} (pipeline module #{destinationModule.ModuleID}).";
                             Log.Info(outStr, nameof(ConnectDownstreamXMSLModules));
-                            aggregatedResult.Add(new Result((ResultValue)(-1), nameof(ConnectDownstreamXMSLModules), outStr));
+                            aggregatedResult.Add(new Result(ResultValue.SuccessNoChange, nameof(ConnectDownstreamXMSLModules), outStr));
                         }
                     }
                     else if (destinationModule is Recorder) //Remote recording
@@ -309,19 +309,19 @@ namespace QUALETRO.Device
                         {
                             string logStr = @"XMSL Connection: Recorder not connected because the recorder is not started.";
                             Log.Info(logStr, nameof(ConnectDownstreamXMSLModules));
-                            aggregatedResult.Add(new Result((ResultValue)(-1), nameof(ConnectDownstreamXMSLModules), logStr)); // i.e.nothing to do, recorder not in ACTIVE state
+                            aggregatedResult.Add(new Result(ResultValue.SuccessNoChange, nameof(ConnectDownstreamXMSLModules), logStr)); // i.e.nothing to do, recorder not in ACTIVE state
                         }
                         else if (!IsRecorderFedAtInput(recorder))
                         {
                             string logStr = @"XMSL Connection: Recorder not connected because there is no active capture.";
                             Log.Info(logStr, nameof(ConnectDownstreamXMSLModules));
-                            aggregatedResult.Add(new Result((ResultValue)(-1), nameof(ConnectDownstreamXMSLModules), logStr)); // i.e.nothing to do, no source capture active
+                            aggregatedResult.Add(new Result(ResultValue.SuccessNoChange, nameof(ConnectDownstreamXMSLModules), logStr)); // i.e.nothing to do, no source capture active
                         }
                         else if (recoderIdsNetworkShareToken.ContainsKey(recorder.ModuleID))
                         {
                             string logStr = @"XMSL Connection: Recorder not connected because there is no active capture.";
                             Log.Info(logStr, nameof(ConnectDownstreamXMSLModules));
-                            aggregatedResult.Add(new Result((ResultValue)8, nameof(ConnectDownstreamXMSLModules), logStr));
+                            aggregatedResult.Add(new Result(ResultValue.OperationFailed, nameof(ConnectDownstreamXMSLModules), logStr));
                         }
                         else
                         {
@@ -334,7 +334,7 @@ namespace QUALETRO.Device
                     {
                         string outStr = "XMSL Connection: Streamer not connected because the selected network interface is not available.";
                         Log.Info(outStr, nameof(ConnectDownstreamXMSLModules));
-                        aggregatedResult.Add(new Result((ResultValue)(-1), nameof(ConnectDownstreamXMSLModules), outStr)); // i.e.nothing to do, streamer network interface not available
+                        aggregatedResult.Add(new Result(ResultValue.SuccessNoChange, nameof(ConnectDownstreamXMSLModules), outStr)); // i.e.nothing to do, streamer network interface not available
                     }
                     else
                     {
@@ -584,7 +584,7 @@ namespace QUALETRO.Device
             else if (module is AudioCapture && !isAudioEnabledOnDevice)
             {
                 string outstr = $"Xmsl_CreateModule() bypassed because audio  is disabled on device ({module.GetType().Name} {module.ModuleID})";
-                return new Result((ResultValue)(-1), nameof(CreateThisCaptureModule), outstr);
+                return new Result(ResultValue.SuccessNoChange, nameof(CreateThisCaptureModule), outstr);
             }
 
             // The pipeline and the ID map hold a clone, so the caller's module is never bound to
@@ -624,7 +624,7 @@ namespace QUALETRO.Device
             // entry.
             if (aggregatedResult.Count == 0)
             {
-                aggregatedResult.Add(new Result((ResultValue)(-1), nameof(CreateXMSLCaptureModulesIfNeeded)));
+                aggregatedResult.Add(new Result(ResultValue.SuccessNoChange, nameof(CreateXMSLCaptureModulesIfNeeded)));
             }
 
             if (AggregateResult.AreAllSuccess(aggregatedResult))

@@ -384,7 +384,7 @@ namespace QUALETRO.Device
 			// Only the sync group id is marked active. Its value matches the one used for the
 			// compositor-to-XWindow link.
 			audioLinkParam.m_uiActiveParams = NativeMethods.ModLinkAudioActiveParams.m_bSyncGroupId;
-			audioLinkParam.m_uiSyncGroupId = 42;
+			audioLinkParam.m_uiSyncGroupId = XmslPreviewData.SynchronizationID;
 
 			LowLevelReturnCode llRetCode = NativeMethods.Xmsl_ConnectModule(this.xmslPreviewData.AudioCapture.Handle, this.xmslPreviewData.AudioPlayback.Handle, 0, ref audioLinkParam, IntPtr.Zero);
 
@@ -753,7 +753,7 @@ namespace QUALETRO.Device
 			linkParam.m_oHdr.m_eType = NativeMethods.Xmsl_MediaType.XmslMediaType_Video;
 			linkParam.m_uiActiveParams = NativeMethods.ModLinkVideoActiveParams.m_bSyncGroupId;
 			// Uses the same sync group id as the audio capture-to-playback link.
-			linkParam.m_uiSyncGroupId = 42;
+			linkParam.m_uiSyncGroupId = XmslPreviewData.SynchronizationID;
 
 			// The compositor output connects to input 0 of the XWindow.
 			LowLevelReturnCode llRetCode = NativeMethods.Xmsl_ConnectModule(this.xmslPreviewData.Compositor.Handle, this.xmslPreviewData.XWindow.Handle, 0, ref linkParam, IntPtr.Zero);
