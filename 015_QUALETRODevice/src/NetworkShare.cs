@@ -184,28 +184,28 @@ namespace QUALETRO.Device
 			{
 				// Mounting a network share might failed because of a version mismatch, we retry with 2.0 flag.
 				var args = stringBuilder + ",vers=2.0";
-				var ran_v = DeviceHelper.ExecuteProcess("mount", $"{args}", ProcessStartType.Sudo, out var _v, true, out var consoleError_v, TimeSpan.FromSeconds(15), out var exitcode_v);
-				if (!ran_v)
+				var ranVers2 = DeviceHelper.ExecuteProcess("mount", $"{args}", ProcessStartType.Sudo, out var _, true, out var consoleErrorVers2, TimeSpan.FromSeconds(15), out var exitcodeVers2);
+				if (!ranVers2)
 				{
 					Log.Error($"[NetworkShare/MountNetworkShare] Mounting process timeout (\"networkPath\" ({networkPath}) inside \"localPath\" ({localPath})).");
 					resultCode			= ResultValue.LowLevelTimeout;
 					errorDescription	= "Timeout";
 				}
-				else if (exitcode_v != 0)
+				else if (exitcodeVers2 != 0)
 				{
 					// If that didn't work, retry with commonly most used samba server version 3.0 (Mac OS).
 					var args2 = stringBuilder + ",vers=3.0";
-					if (DeviceHelper.ExecuteProcess("mount", $"{args2}", ProcessStartType.Sudo, out var _v2, true, out var consoleError_v2, TimeSpan.FromSeconds(15), out var exitcode_v2))
+					if (DeviceHelper.ExecuteProcess("mount", $"{args2}", ProcessStartType.Sudo, out var _, true, out var consoleErrorVers3, TimeSpan.FromSeconds(15), out var exitcodeVers3))
 					{
-						if (exitcode_v2 != 0)
+						if (exitcodeVers3 != 0)
 						{
 							// Check for common error type.
-							if (consoleError_v2.Contains("mount error(2)"))
+							if (consoleErrorVers3.Contains("mount error(2)"))
 							{
 								resultCode = ResultValue.InvalidParameters;
 								faultyCode = "RemoteStoragePath";
 							}
-							else if (consoleError_v2.Contains("mount error(13)"))
+							else if (consoleErrorVers3.Contains("mount error(13)"))
 							{
 								resultCode = ResultValue.RecorderAuthenticationPermissionDenied;
 								faultyCode = "RemoteStoragePermission";
@@ -215,13 +215,13 @@ namespace QUALETRO.Device
 								resultCode = ResultValue.RecorderOperationFailed;
 							}
 
-							if (!string.IsNullOrWhiteSpace(consoleError_v2))
+							if (!string.IsNullOrWhiteSpace(consoleErrorVers3))
 							{
-								errorDescription = consoleError_v2;
+								errorDescription = consoleErrorVers3;
 							}
 							else
 							{
-								errorDescription = $"error code {exitcode_v2}";
+								errorDescription = $"error code {exitcodeVers3}";
 							}
 							Log.Error($"[NetworkShare/MountNetworkShare] Mounting \"networkPath\" ({networkPath}) inside \"localPath\" ({localPath}) failed ({resultCode}). Details : {errorDescription}");
 						}

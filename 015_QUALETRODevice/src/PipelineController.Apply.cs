@@ -555,8 +555,8 @@ namespace QUALETRO.Device
 
                     GetUpstreamActiveCaptures(avProcessor, activeUpstreamCaptures, videoCaptures);
                     List<IModule> enabledUpstreamCaptures = new List<IModule>();
-                    List<VideoCapture> videoCaptures2 = new List<VideoCapture>();
-                    GetUpstreamEnabledCaptures(avProcessor, enabledUpstreamCaptures, videoCaptures2);
+                    List<VideoCapture> enabledVideoCaptures = new List<VideoCapture>();
+                    GetUpstreamEnabledCaptures(avProcessor, enabledUpstreamCaptures, enabledVideoCaptures);
 
                     // The drawing source is stopped only when nothing downstream is streaming or
                     // recording; the capture lists gathered above do not affect this decision.

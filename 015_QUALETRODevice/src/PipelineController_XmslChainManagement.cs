@@ -169,17 +169,17 @@ namespace QUALETRO.Device
                                                         {
                                                             var unixPath =
                                                                 recorder.Settings.RecordingPath.Replace("\\", "/");
-                                                            var index1 = Array.FindIndex(this.storageUsages,
+                                                            var storageUsageIndex = Array.FindIndex(this.storageUsages,
                                                                 w => w.Label.Equals(unixPath));
-                                                            if (index1 >= 0)
+                                                            if (storageUsageIndex >= 0)
                                                             {
                                                                 localPathDriveInfo.Add(recordingLocalPath,
                                                                     new DriveUtils.DriveInformation(
-                                                                        (ulong) this.storageUsages[index1]
+                                                                        (ulong) this.storageUsages[storageUsageIndex]
                                                                             .TotalSize,
-                                                                        (ulong) this.storageUsages[index1]
+                                                                        (ulong) this.storageUsages[storageUsageIndex]
                                                                             .AvailableFreeSpace,
-                                                                        (ulong) this.storageUsages[index1]
+                                                                        (ulong) this.storageUsages[storageUsageIndex]
                                                                             .TotalFreeSpace));
                                                             }
                                                             else

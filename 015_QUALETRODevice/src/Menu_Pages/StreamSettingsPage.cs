@@ -256,16 +256,16 @@ namespace QUALETRO.Device.Menu_Pages
         /// </summary>
         private static void GetUpstreamRootModules(IModule module, List<IModule> upstreamRootModules)
         {
-            var module1 = module as IInModule;
-            var module2 = module as IInModules;
+            var inModule = module as IInModule;
+            var inModules = module as IInModules;
 
-            if (module1?.In != null)
+            if (inModule?.In != null)
             {
-                GetUpstreamRootModules(module1.In, upstreamRootModules);
+                GetUpstreamRootModules(inModule.In, upstreamRootModules);
             }
-            else if (module2?.Ins?.Count > 0)
+            else if (inModules?.Ins?.Count > 0)
             {
-                foreach (var mIn in module2.Ins)
+                foreach (var mIn in inModules.Ins)
                 {
                     GetUpstreamRootModules(mIn, upstreamRootModules);
                 }
