@@ -66,7 +66,7 @@ namespace QUALETRO.Device
                 return new Result(ResultValue.InvalidParameters, "CreateThisXMSLCaptureModule", errorMessage);
             }
 
-            // CURA-60020: Do not create audio module if audio is disabled
+            // Do not create audio module if audio is disabled
             if (captureModule is AudioCapture && !isAudioEnabledOnDevice)
             {
                 string errorMessage = string.Format("Xmsl_CreateModule() bypassed because audio  is disabled on device ({0} {1})",
