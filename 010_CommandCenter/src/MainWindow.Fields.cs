@@ -19,7 +19,7 @@ namespace CommandCenter
     public partial class MainWindow : Window
     {
         // Settings of the pages, indexed by MainItem (CurrentSetting), MainWarningItem (WarningValue)
-        // and MainWindowItem (bPressStatus in MainWindow.8.xaml.cs); made in the constructor.
+        // and MainWindowItem (bPressStatus in MainWindow.SaveAndDefault.cs); made in the constructor.
         private float[] CurrentSetting;
         private double[] WarningValue;
         private List<TagPage> l_CurrentPage = new List<TagPage>();

@@ -1,5 +1,5 @@
 // MainWindow's start: the constructor runs the pieces that build the window (InitializeComponent of
-// MainWindow.5.cs, InitMainboard, InitResource, the BuildLayout_*/BuildPage_* builders), starts the
+// MainWindow.FrameAndHandlers.cs, InitMainboard, InitResource, the BuildLayout_*/BuildPage_* builders), starts the
 // timers and workers and opens the tray pipe. SetItemContent and InitMainboard_type are what
 // InitMainboard calls for the board it picks.
 using System;
