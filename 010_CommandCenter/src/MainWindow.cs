@@ -44,7 +44,7 @@ namespace CommandCenter
 		private void LoadFanValue2(bool bsmart)
 		{
 			string strInput = "";
-			string text = "";
+			string valueText = "";
 			if (File.Exists(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\CPU2FanValue.mw"))
 			{
 				StreamReader streamReader = new StreamReader(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\CPU2FanValue.mw", Encoding.Default);
@@ -52,48 +52,48 @@ namespace CommandCenter
 				{
 					if (strInput.IndexOf("CPU2 Manual Mode =") > -1)
 					{
-						text = strInput.Replace("CPU2 Manual Mode =", "").Trim();
-						FanSpeedValue2 = (int)Convert.ToDouble(text);
+						valueText = strInput.Replace("CPU2 Manual Mode =", "").Trim();
+						FanSpeedValue2 = (int)Convert.ToDouble(valueText);
 					}
 					else if (strInput.IndexOf("CPU2 Smart Mode MinSpeed =") > -1)
 					{
-						text = strInput.Replace("CPU2 Smart Mode MinSpeed =", "").Trim();
-						FanMinSpeedValue2 = (int)Convert.ToDouble(text);
+						valueText = strInput.Replace("CPU2 Smart Mode MinSpeed =", "").Trim();
+						FanMinSpeedValue2 = (int)Convert.ToDouble(valueText);
 					}
 					else if (strInput.IndexOf("CPU2 Smart Mode sMinSpeed =") > -1)
 					{
-						text = strInput.Replace("CPU2 Smart Mode sMinSpeed =", "").Trim();
-						FansMinSpeedValue2 = (int)Convert.ToDouble(text);
+						valueText = strInput.Replace("CPU2 Smart Mode sMinSpeed =", "").Trim();
+						FansMinSpeedValue2 = (int)Convert.ToDouble(valueText);
 					}
 					else if (strInput.IndexOf("CPU2 Smart Mode sMaxSpeed =") > -1)
 					{
-						text = strInput.Replace("CPU2 Smart Mode sMaxSpeed =", "").Trim();
-						FansMaxSpeedValue2 = (int)Convert.ToDouble(text);
+						valueText = strInput.Replace("CPU2 Smart Mode sMaxSpeed =", "").Trim();
+						FansMaxSpeedValue2 = (int)Convert.ToDouble(valueText);
 					}
 					else if (strInput.IndexOf("CPU2 Smart Mode MaxSpeed =") > -1)
 					{
-						text = strInput.Replace("CPU2 Smart Mode MaxSpeed =", "").Trim();
-						FanMaxSpeedValue2 = (int)Convert.ToDouble(text);
+						valueText = strInput.Replace("CPU2 Smart Mode MaxSpeed =", "").Trim();
+						FanMaxSpeedValue2 = (int)Convert.ToDouble(valueText);
 					}
 					else if (strInput.IndexOf("CPU2 Smart Mode LowTemp =") > -1)
 					{
-						text = strInput.Replace("CPU2 Smart Mode LowTemp =", "").Trim();
-						FanLowTempValue2 = (int)Convert.ToDouble(text);
+						valueText = strInput.Replace("CPU2 Smart Mode LowTemp =", "").Trim();
+						FanLowTempValue2 = (int)Convert.ToDouble(valueText);
 					}
 					else if (strInput.IndexOf("CPU2 Smart Mode sLowTemp =") > -1)
 					{
-						text = strInput.Replace("CPU2 Smart Mode sLowTemp =", "").Trim();
-						FansLowTempValue2 = (int)Convert.ToDouble(text);
+						valueText = strInput.Replace("CPU2 Smart Mode sLowTemp =", "").Trim();
+						FansLowTempValue2 = (int)Convert.ToDouble(valueText);
 					}
 					else if (strInput.IndexOf("CPU2 Smart Mode sHighTemp =") > -1)
 					{
-						text = strInput.Replace("CPU2 Smart Mode sHighTemp =", "").Trim();
-						FansHighTempValue2 = (int)Convert.ToDouble(text);
+						valueText = strInput.Replace("CPU2 Smart Mode sHighTemp =", "").Trim();
+						FansHighTempValue2 = (int)Convert.ToDouble(valueText);
 					}
 					else if (strInput.IndexOf("CPU2 Smart Mode HighTemp =") > -1)
 					{
-						text = strInput.Replace("CPU2 Smart Mode HighTemp =", "").Trim();
-						FanHighTempValue2 = (int)Convert.ToDouble(text);
+						valueText = strInput.Replace("CPU2 Smart Mode HighTemp =", "").Trim();
+						FanHighTempValue2 = (int)Convert.ToDouble(valueText);
 					}
 				}
 				streamReader.Close();
@@ -160,8 +160,8 @@ namespace CommandCenter
 		private void LoadS3CPU1(Stream st)
 		{
 			string strInput = "";
-			string text = "";
-			string text2 = "";
+			string prefix = "";
+			string valueText = "";
 			// Closing this reader also closes st, so the caller cannot read the stream again
 			// afterwards.
 			StreamReader streamReader = new StreamReader(st, Encoding.Default);
@@ -172,174 +172,174 @@ namespace CommandCenter
 				// contained in a two-digit one would otherwise take that line.
 				if (strInput.IndexOf(MainItemAttribute.GetEnumDescription(MainItem.CoreRaio10)) > -1)
 				{
-					text = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio10):s} = ";
-					text2 = strInput.Replace(text, "");
+					prefix = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio10):s} = ";
+					valueText = strInput.Replace(prefix, "");
 					// CurrentSetting holds core ratios in 0 to 17, base clock in 18, CPU voltage
 					// in 19, DRAM voltages in 20 and 21, and GPU voltage in 22.
-					CurrentSetting[9] = (float)Convert.ToDouble(text2);
+					CurrentSetting[9] = (float)Convert.ToDouble(valueText);
 					cpuFreq.Set_CoreRatioText(9, $"x{CurrentSetting[9].ToString("0.0")}");
 					continue;
 				}
 				if (strInput.IndexOf(MainItemAttribute.GetEnumDescription(MainItem.CoreRaio11)) > -1)
 				{
-					text = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio11):s} = ";
-					text2 = strInput.Replace(text, "");
-					CurrentSetting[10] = (float)Convert.ToDouble(text2);
+					prefix = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio11):s} = ";
+					valueText = strInput.Replace(prefix, "");
+					CurrentSetting[10] = (float)Convert.ToDouble(valueText);
 					cpuFreq.Set_CoreRatioText(10, $"x{CurrentSetting[10].ToString("0.0")}");
 					continue;
 				}
 				if (strInput.IndexOf(MainItemAttribute.GetEnumDescription(MainItem.CoreRaio12)) > -1)
 				{
-					text = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio12):s} = ";
-					text2 = strInput.Replace(text, "");
-					CurrentSetting[11] = (float)Convert.ToDouble(text2);
+					prefix = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio12):s} = ";
+					valueText = strInput.Replace(prefix, "");
+					CurrentSetting[11] = (float)Convert.ToDouble(valueText);
 					cpuFreq.Set_CoreRatioText(11, $"x{CurrentSetting[11].ToString("0.0")}");
 					continue;
 				}
 				if (strInput.IndexOf(MainItemAttribute.GetEnumDescription(MainItem.CoreRaio13)) > -1)
 				{
-					text = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio13):s} = ";
-					text2 = strInput.Replace(text, "");
-					CurrentSetting[12] = (float)Convert.ToDouble(text2);
+					prefix = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio13):s} = ";
+					valueText = strInput.Replace(prefix, "");
+					CurrentSetting[12] = (float)Convert.ToDouble(valueText);
 					cpuFreq.Set_CoreRatioText(12, $"x{CurrentSetting[12].ToString("0.0")}");
 					continue;
 				}
 				if (strInput.IndexOf(MainItemAttribute.GetEnumDescription(MainItem.CoreRaio14)) > -1)
 				{
-					text = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio14):s} = ";
-					text2 = strInput.Replace(text, "");
-					CurrentSetting[13] = (float)Convert.ToDouble(text2);
+					prefix = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio14):s} = ";
+					valueText = strInput.Replace(prefix, "");
+					CurrentSetting[13] = (float)Convert.ToDouble(valueText);
 					cpuFreq.Set_CoreRatioText(13, $"x{CurrentSetting[13].ToString("0.0")}");
 					continue;
 				}
 				if (strInput.IndexOf(MainItemAttribute.GetEnumDescription(MainItem.CoreRaio15)) > -1)
 				{
-					text = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio15):s} = ";
-					text2 = strInput.Replace(text, "");
-					CurrentSetting[14] = (float)Convert.ToDouble(text2);
+					prefix = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio15):s} = ";
+					valueText = strInput.Replace(prefix, "");
+					CurrentSetting[14] = (float)Convert.ToDouble(valueText);
 					cpuFreq.Set_CoreRatioText(14, $"x{CurrentSetting[14].ToString("0.0")}");
 					continue;
 				}
 				if (strInput.IndexOf(MainItemAttribute.GetEnumDescription(MainItem.CoreRaio16)) > -1)
 				{
-					text = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio16):s} = ";
-					text2 = strInput.Replace(text, "");
-					CurrentSetting[15] = (float)Convert.ToDouble(text2);
+					prefix = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio16):s} = ";
+					valueText = strInput.Replace(prefix, "");
+					CurrentSetting[15] = (float)Convert.ToDouble(valueText);
 					cpuFreq.Set_CoreRatioText(15, $"x{CurrentSetting[15].ToString("0.0")}");
 					continue;
 				}
 				if (strInput.IndexOf(MainItemAttribute.GetEnumDescription(MainItem.CoreRaio17)) > -1)
 				{
-					text = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio17):s} = ";
-					text2 = strInput.Replace(text, "");
-					CurrentSetting[16] = (float)Convert.ToDouble(text2);
+					prefix = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio17):s} = ";
+					valueText = strInput.Replace(prefix, "");
+					CurrentSetting[16] = (float)Convert.ToDouble(valueText);
 					cpuFreq.Set_CoreRatioText(16, $"x{CurrentSetting[16].ToString("0.0")}");
 					continue;
 				}
 				if (strInput.IndexOf(MainItemAttribute.GetEnumDescription(MainItem.CoreRaio18)) > -1)
 				{
-					text = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio18):s} = ";
-					text2 = strInput.Replace(text, "");
-					CurrentSetting[17] = (float)Convert.ToDouble(text2);
+					prefix = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio18):s} = ";
+					valueText = strInput.Replace(prefix, "");
+					CurrentSetting[17] = (float)Convert.ToDouble(valueText);
 					cpuFreq.Set_CoreRatioText(17, $"x{CurrentSetting[17].ToString("0.0")}");
 					continue;
 				}
 				if (strInput.IndexOf(MainItemAttribute.GetEnumDescription(MainItem.CoreRaio1)) > -1)
 				{
-					text = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio1):s} = ";
-					text2 = strInput.Replace(text, "");
-					CurrentSetting[0] = (float)Convert.ToDouble(text2);
+					prefix = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio1):s} = ";
+					valueText = strInput.Replace(prefix, "");
+					CurrentSetting[0] = (float)Convert.ToDouble(valueText);
 					cpuFreq.Set_CoreRatioText(0, $"x{CurrentSetting[0].ToString("0.0")}");
 					continue;
 				}
 				if (strInput.IndexOf(MainItemAttribute.GetEnumDescription(MainItem.CoreRaio2)) > -1)
 				{
-					text = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio2):s} = ";
-					text2 = strInput.Replace(text, "");
-					CurrentSetting[1] = (float)Convert.ToDouble(text2);
+					prefix = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio2):s} = ";
+					valueText = strInput.Replace(prefix, "");
+					CurrentSetting[1] = (float)Convert.ToDouble(valueText);
 					cpuFreq.Set_CoreRatioText(1, $"x{CurrentSetting[1].ToString("0.0")}");
 					continue;
 				}
 				if (strInput.IndexOf(MainItemAttribute.GetEnumDescription(MainItem.CoreRaio3)) > -1)
 				{
-					text = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio3):s} = ";
-					text2 = strInput.Replace(text, "");
-					CurrentSetting[2] = (float)Convert.ToDouble(text2);
+					prefix = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio3):s} = ";
+					valueText = strInput.Replace(prefix, "");
+					CurrentSetting[2] = (float)Convert.ToDouble(valueText);
 					cpuFreq.Set_CoreRatioText(2, $"x{CurrentSetting[2].ToString("0.0")}");
 					continue;
 				}
 				if (strInput.IndexOf(MainItemAttribute.GetEnumDescription(MainItem.CoreRaio4)) > -1)
 				{
-					text = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio4):s} = ";
-					text2 = strInput.Replace(text, "");
-					CurrentSetting[3] = (float)Convert.ToDouble(text2);
+					prefix = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio4):s} = ";
+					valueText = strInput.Replace(prefix, "");
+					CurrentSetting[3] = (float)Convert.ToDouble(valueText);
 					cpuFreq.Set_CoreRatioText(3, $"x{CurrentSetting[3].ToString("0.0")}");
 					continue;
 				}
 				if (strInput.IndexOf(MainItemAttribute.GetEnumDescription(MainItem.CoreRaio5)) > -1)
 				{
-					text = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio5):s} = ";
-					text2 = strInput.Replace(text, "");
-					CurrentSetting[4] = (float)Convert.ToDouble(text2);
+					prefix = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio5):s} = ";
+					valueText = strInput.Replace(prefix, "");
+					CurrentSetting[4] = (float)Convert.ToDouble(valueText);
 					cpuFreq.Set_CoreRatioText(4, $"x{CurrentSetting[4].ToString("0.0")}");
 					continue;
 				}
 				if (strInput.IndexOf(MainItemAttribute.GetEnumDescription(MainItem.CoreRaio6)) > -1)
 				{
-					text = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio6):s} = ";
-					text2 = strInput.Replace(text, "");
-					CurrentSetting[5] = (float)Convert.ToDouble(text2);
+					prefix = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio6):s} = ";
+					valueText = strInput.Replace(prefix, "");
+					CurrentSetting[5] = (float)Convert.ToDouble(valueText);
 					cpuFreq.Set_CoreRatioText(5, $"x{CurrentSetting[5].ToString("0.0")}");
 					continue;
 				}
 				if (strInput.IndexOf(MainItemAttribute.GetEnumDescription(MainItem.CoreRaio7)) > -1)
 				{
-					text = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio7):s} = ";
-					text2 = strInput.Replace(text, "");
-					CurrentSetting[6] = (float)Convert.ToDouble(text2);
+					prefix = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio7):s} = ";
+					valueText = strInput.Replace(prefix, "");
+					CurrentSetting[6] = (float)Convert.ToDouble(valueText);
 					cpuFreq.Set_CoreRatioText(6, $"x{CurrentSetting[6].ToString("0.0")}");
 					continue;
 				}
 				if (strInput.IndexOf(MainItemAttribute.GetEnumDescription(MainItem.CoreRaio8)) > -1)
 				{
-					text = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio8):s} = ";
-					text2 = strInput.Replace(text, "");
-					CurrentSetting[7] = (float)Convert.ToDouble(text2);
+					prefix = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio8):s} = ";
+					valueText = strInput.Replace(prefix, "");
+					CurrentSetting[7] = (float)Convert.ToDouble(valueText);
 					cpuFreq.Set_CoreRatioText(7, $"x{CurrentSetting[7].ToString("0.0")}");
 					continue;
 				}
 				if (strInput.IndexOf(MainItemAttribute.GetEnumDescription(MainItem.CoreRaio9)) > -1)
 				{
-					text = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio9):s} = ";
-					text2 = strInput.Replace(text, "");
-					CurrentSetting[8] = (float)Convert.ToDouble(text2);
+					prefix = $"{MainItemAttribute.GetEnumDescription(MainItem.CoreRaio9):s} = ";
+					valueText = strInput.Replace(prefix, "");
+					CurrentSetting[8] = (float)Convert.ToDouble(valueText);
 					cpuFreq.Set_CoreRatioText(8, $"x{CurrentSetting[8].ToString("0.0")}");
 					continue;
 				}
 				if (strInput.IndexOf("Select All = ") > -1)
 				{
-					text2 = strInput.Replace("Select All = ", "");
+					valueText = strInput.Replace("Select All = ", "");
 					// Any positive whole part selects all; "0.5" truncates to 0 and clears it.
-					cpuFreq.bSelectAllChk = (int)Convert.ToDouble(text2) > 0 == true;
+					cpuFreq.bSelectAllChk = (int)Convert.ToDouble(valueText) > 0 == true;
 					continue;
 				}
 				if (strInput.IndexOf($"{MainItemAttribute.GetEnumDescription(MainItem.BaseClock):s} = ") > -1)
 				{
-					text = $"{MainItemAttribute.GetEnumDescription(MainItem.BaseClock):s} = ";
-					text2 = strInput.Replace(text, "");
+					prefix = $"{MainItemAttribute.GetEnumDescription(MainItem.BaseClock):s} = ";
+					valueText = strInput.Replace(prefix, "");
 					int gearBase = 0;
 					string value = scrollnumber_Baseclk.GetValue(ref gearBase);
-					CurrentSetting[18] = (float)Convert.ToDouble(text2);
+					CurrentSetting[18] = (float)Convert.ToDouble(valueText);
 				}
 			}
 			streamReader.Close();
 			if (mb.SystemInfor(5, 0) != "")
 			{
-				int gearBase2 = 0;
-				string value2 = scrollnumber_Baseclk.GetValue(ref gearBase2);
+				int gearBase = 0;
+				string baseClock = scrollnumber_Baseclk.GetValue(ref gearBase);
 				// If setCPUClock returns true, the user is asked to confirm. A reply of 1 calls
 				// DoExitWin(2), and the ratio steps below may never run.
-				if (mb.setCPUClock(Convert.ToDouble(value2), ""))
+				if (mb.setCPUClock(Convert.ToDouble(baseClock), ""))
 				{
 					string message = ((string)FindResource("m_msg20")).Replace("OC Genie", (string)FindResource("m_BaseClock2"));
 					ShowWindow("MessageBoxDlg", message, 0);
@@ -356,88 +356,88 @@ namespace CommandCenter
 				return;
 			}
 			bool flag = false;
-			bool flag2 = false;
-			int gearBase3 = 0;
-			string value3 = scrollnumber_Ratio.GetValue(ref gearBase3);
+			bool hpetAlready = false;
+			int ratioGear = 0;
+			string ratio = scrollnumber_Ratio.GetValue(ref ratioGear);
 			// This starting value is only read inside the AMD block, and there it is always
 			// overwritten, either by the polling loop or by the else branch.
-			bool flag3 = MOTHERBOARD_VARIABLE.CPU_Name.Contains("AM4") || MOTHERBOARD_VARIABLE.CPU_Name.Contains("SP3r2");
+			bool ratioConfirmed = MOTHERBOARD_VARIABLE.CPU_Name.Contains("AM4") || MOTHERBOARD_VARIABLE.CPU_Name.Contains("SP3r2");
 			if (MOTHERBOARD_VARIABLE.sNBVender.Equals("AMD"))
 			{
 				Class.Class_INI class_INI = new Class.Class_INI(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\MSICTL.cfg");
-				string text3 = class_INI.IniReadValue("HPET", "Status");
+				string hpetStatus = class_INI.IniReadValue("HPET", "Status");
 				// The ratio is written and polled only for Raven, for SP3r2, or for ratios of 30.0
 				// and above. Everything else counts as unconfirmed and goes on to the HPET check.
-				if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || MOTHERBOARD_VARIABLE.CPU_Name.Contains("SP3r2") || Convert.ToDouble(value3) >= 30.0)
+				if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || MOTHERBOARD_VARIABLE.CPU_Name.Contains("SP3r2") || Convert.ToDouble(ratio) >= 30.0)
 				{
-					mb.setCPUMutilper((float)Convert.ToDouble(value3), breakccc: false, iskeepEngineSetting: true);
+					mb.setCPUMutilper((float)Convert.ToDouble(ratio), breakccc: false, iskeepEngineSetting: true);
 					// The polling budget grows with core count above 8. Example: 8 cores give 20
 					// polls of 750 ms, about 15 s. 16 cores give 28 polls, about 21 s.
-					int num = 20;
+					int pollCount = 20;
 					if (CoreNo > 8)
 					{
-						num += CoreNo / 2;
+						pollCount += CoreNo / 2;
 					}
-					for (int i = 0; i < num; i++)
+					for (int i = 0; i < pollCount; i++)
 					{
 						Thread.CurrentThread.Join(750);
 						new DoEvents().Do();
-						float cPUsetMutilper = mb.getCPUsetMutilper(showMsg: true);
+						float reportedRatio = mb.getCPUsetMutilper(showMsg: true);
 						// Both sides are cast to float from the same parsed double, so an exact
 						// compare works when the board reports the requested ratio.
-						if (cPUsetMutilper == (float)Convert.ToDouble(value3))
+						if (reportedRatio == (float)Convert.ToDouble(ratio))
 						{
-							flag3 = true;
+							ratioConfirmed = true;
 							break;
 						}
-						flag3 = false;
+						ratioConfirmed = false;
 						// The ratio is written again on polls 5, 10, 15 and so on, not on every
 						// miss.
 						if (i % 5 == 0 && i > 0)
 						{
-							mb.setCPUMutilper((float)Convert.ToDouble(value3), breakccc: false, iskeepEngineSetting: true);
+							mb.setCPUMutilper((float)Convert.ToDouble(ratio), breakccc: false, iskeepEngineSetting: true);
 						}
 					}
 				}
 				else
 				{
-					flag3 = false;
+					ratioConfirmed = false;
 				}
 				// This branch runs whenever the ratio was not confirmed. It sets bHPET to true
 				// unless an "Already" marker is found.
-				if (!flag3 && !flag)
+				if (!ratioConfirmed && !flag)
 				{
-					flag2 = false;
+					hpetAlready = false;
 					bHPET = false;
-					string text4 = "";
-					int num2 = 0;
+					string line = "";
+					int poll = 0;
 					// An empty Status polls HPET.txt and records the result. Status "Already" is
 					// trusted without reading the file. Any other Status reads the file if it is
 					// ready, or otherwise asks the service and polls.
-					if (!string.IsNullOrWhiteSpace(text3))
+					if (!string.IsNullOrWhiteSpace(hpetStatus))
 					{
-						if (!text3.Equals("Already"))
+						if (!hpetStatus.Equals("Already"))
 						{
 							if (File.Exists(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\HPET.txt") && !Class_LogMessage.IsFileLocked(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\HPET.txt"))
 							{
-								StreamReader streamReader2 = new StreamReader(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\HPET.txt", Encoding.Default);
+								StreamReader hpetReader = new StreamReader(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\HPET.txt", Encoding.Default);
 								try
 								{
-									while ((text4 = streamReader2.ReadLine()) != null)
+									while ((line = hpetReader.ReadLine()) != null)
 									{
-										if (text4.Contains("Already"))
+										if (line.Contains("Already"))
 										{
-											flag2 = true;
+											hpetAlready = true;
 											class_INI.IniWriteValue("HPET", "Status", "Already");
 										}
 									}
-									streamReader2.Close();
+									hpetReader.Close();
 								}
 								finally
 								{
-									if (streamReader2 != null)
+									if (hpetReader != null)
 									{
-										((IDisposable)streamReader2).Dispose();
+										hpetReader.Dispose();
 									}
 								}
 								Thread.CurrentThread.Join(100);
@@ -453,28 +453,28 @@ namespace CommandCenter
 									serviceClient.Execute(ServiceCommand.WM_GET_BIOS);
 									Thread.CurrentThread.Join(500);
 								}
-								for (num2 = 0; num2 <= 100; num2++)
+								for (poll = 0; poll <= 100; poll++)
 								{
 									if (File.Exists(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\HPET.txt") && !Class_LogMessage.IsFileLocked(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\HPET.txt"))
 									{
-										StreamReader streamReader3 = new StreamReader(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\HPET.txt", Encoding.Default);
+										StreamReader hpetReader = new StreamReader(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\HPET.txt", Encoding.Default);
 										try
 										{
-											while ((text4 = streamReader3.ReadLine()) != null)
+											while ((line = hpetReader.ReadLine()) != null)
 											{
-												if (text4.Contains("Already"))
+												if (line.Contains("Already"))
 												{
-													flag2 = true;
+													hpetAlready = true;
 													class_INI.IniWriteValue("HPET", "Status", "Already");
 												}
 											}
-											streamReader3.Close();
+											hpetReader.Close();
 										}
 										finally
 										{
-											if (streamReader3 != null)
+											if (hpetReader != null)
 											{
-												((IDisposable)streamReader3).Dispose();
+												hpetReader.Dispose();
 											}
 										}
 										break;
@@ -485,32 +485,32 @@ namespace CommandCenter
 						}
 						else
 						{
-							flag2 = true;
+							hpetAlready = true;
 						}
 					}
 					else
 					{
-						ServiceClient serviceClient2 = new ServiceClient("MSICTL_CC");
-						if (serviceClient2.status == ServiceControllerStatus.Running)
+						ServiceClient serviceClient = new ServiceClient("MSICTL_CC");
+						if (serviceClient.status == ServiceControllerStatus.Running)
 						{
-							serviceClient2.Execute(ServiceCommand.WM_GET_BIOS);
+							serviceClient.Execute(ServiceCommand.WM_GET_BIOS);
 							Thread.CurrentThread.Join(500);
 						}
-						for (num2 = 0; num2 <= 100; num2++)
+						for (poll = 0; poll <= 100; poll++)
 						{
 							if (File.Exists(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\HPET.txt") && !Class_LogMessage.IsFileLocked(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\HPET.txt"))
 							{
-								StreamReader streamReader4 = new StreamReader(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\HPET.txt", Encoding.Default);
+								StreamReader hpetReader = new StreamReader(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\HPET.txt", Encoding.Default);
 								try
 								{
-									while ((text4 = streamReader4.ReadLine()) != null)
+									while ((line = hpetReader.ReadLine()) != null)
 									{
 										// Every line overwrites Status, so the INI keeps the
-										// verdict of the last line. flag2, by contrast, stays true
+										// verdict of the last line. hpetAlready, by contrast, stays true
 										// once any line contains "Already".
-										if (text4.Contains("Already"))
+										if (line.Contains("Already"))
 										{
-											flag2 = true;
+											hpetAlready = true;
 											class_INI.IniWriteValue("HPET", "Status", "Already");
 										}
 										else
@@ -518,13 +518,13 @@ namespace CommandCenter
 											class_INI.IniWriteValue("HPET", "Status", "Reboot");
 										}
 									}
-									streamReader4.Close();
+									hpetReader.Close();
 								}
 								finally
 								{
-									if (streamReader4 != null)
+									if (hpetReader != null)
 									{
-										((IDisposable)streamReader4).Dispose();
+										hpetReader.Dispose();
 									}
 								}
 								break;
@@ -532,7 +532,7 @@ namespace CommandCenter
 							Thread.CurrentThread.Join(100);
 						}
 					}
-					if (!flag2)
+					if (!hpetAlready)
 					{
 						bHPET = true;
 					}
@@ -543,169 +543,169 @@ namespace CommandCenter
 			// engine settings.
 			if (cpuFreq.bSelectAllChk)
 			{
-				Class.Class_INI class_INI2 = new Class.Class_INI(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\PELRAVELComm.cfg");
+				Class.Class_INI comm_INI = new Class.Class_INI(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\PELRAVELComm.cfg");
 				if (MOTHERBOARD_VARIABLE.CPU_Name.Contains("HasWell") || MOTHERBOARD_VARIABLE.CPU_Name.Contains("SkyLake"))
 				{
-					List<float> list = new List<float>();
+					List<float> coreRatios = new List<float>();
 					// CoreNo must stay at 18 or below. Past that, the loop reads the base clock
 					// and voltage entries as core ratios.
 					for (int j = 0; j < CoreNo; j++)
 					{
-						list.Add(CurrentSetting[j]);
+						coreRatios.Add(CurrentSetting[j]);
 					}
-					mb.setCoreCPUMutilper(list);
+					mb.setCoreCPUMutilper(coreRatios);
 					List<string> lstVol = new List<string>();
 					mb.getVolCount(4, ref lstVol);
 				}
 				else
 				{
-					mb.setCPUMutilper((float)Convert.ToDouble(value3), breakccc: true, iskeepEngineSetting: false);
+					mb.setCPUMutilper((float)Convert.ToDouble(ratio), breakccc: true, iskeepEngineSetting: false);
 					for (int k = 0; k < CoreNo; k++)
 					{
 						// The stored per-core ratio is truncated, so 36.5 is kept as 36.
-						CurrentSetting[k] = (int)Convert.ToDouble(value3);
+						CurrentSetting[k] = (int)Convert.ToDouble(ratio);
 					}
 				}
 			}
 			else
 			{
-				List<float> list2 = new List<float>();
+				List<float> coreRatios = new List<float>();
 				for (int l = 0; l < CoreNo; l++)
 				{
-					list2.Add(CurrentSetting[l]);
+					coreRatios.Add(CurrentSetting[l]);
 				}
-				mb.setCoreCPUMutilper(list2);
+				mb.setCoreCPUMutilper(coreRatios);
 			}
 		}
 
 		private void LoadS3CPU3(Stream st)
 		{
 			string strInput = "";
-			string text = "";
-			string text2 = "";
+			string prefix = "";
+			string valueText = "";
 			StreamReader streamReader = new StreamReader(st, Encoding.Default);
 			while ((strInput = streamReader.ReadLine()) != null)
 			{
 				if (strInput.IndexOf($"{MainItemAttribute.GetEnumDescription(MainItem.CPUVol):s} = ") > -1)
 				{
-					text = $"{MainItemAttribute.GetEnumDescription(MainItem.CPUVol):s} = ";
-					text2 = strInput.Replace(text, "");
+					prefix = $"{MainItemAttribute.GetEnumDescription(MainItem.CPUVol):s} = ";
+					valueText = strInput.Replace(prefix, "");
 					// The fractional part of the saved voltage is dropped. When no matching line
 					// exists, CurrentSetting[19] keeps whatever it held before.
-					CurrentSetting[19] = (int)Convert.ToDouble(text2);
+					CurrentSetting[19] = (int)Convert.ToDouble(valueText);
 				}
 			}
 			streamReader.Close();
-			string str = "CPU Core voltage";
-			int num = -1;
+			string railLabel = "CPU Core voltage";
+			int voltSlot = -1;
 			// Voltage rails are found by exact label in slots 6 to 26. If no slot matches, the
 			// saved value is not applied.
 			for (int i = 6; i <= 26; i++)
 			{
-				if (str == mb.SystemInfor(i, 0))
+				if (railLabel == mb.SystemInfor(i, 0))
 				{
-					num = i;
+					voltSlot = i;
 					break;
 				}
 			}
-			if (num != -1)
+			if (voltSlot != -1)
 			{
-				mb.setVol(num, (int)CurrentSetting[19]);
+				mb.setVol(voltSlot, (int)CurrentSetting[19]);
 				List<string> lstVol = new List<string>();
-				mb.getVolCount(num, ref lstVol);
+				mb.getVolCount(voltSlot, ref lstVol);
 			}
 		}
 
 		private void LoadS3DRAM(Stream st)
 		{
 			string strInput = "";
-			string text = "";
-			string text2 = "";
+			string prefix = "";
+			string valueText = "";
 			StreamReader streamReader = new StreamReader(st, Encoding.Default);
 			CurrentSetting[23] = -1f;
 			while ((strInput = streamReader.ReadLine()) != null)
 			{
 				if (strInput.IndexOf($"{MainItemAttribute.GetEnumDescription(MainItem.DRAMVol):s} = ") > -1)
 				{
-					text = $"{MainItemAttribute.GetEnumDescription(MainItem.DRAMVol):s} = ";
-					text2 = strInput.Replace(text, "");
-					CurrentSetting[20] = (int)Convert.ToDouble(text2);
+					prefix = $"{MainItemAttribute.GetEnumDescription(MainItem.DRAMVol):s} = ";
+					valueText = strInput.Replace(prefix, "");
+					CurrentSetting[20] = (int)Convert.ToDouble(valueText);
 				}
 				if (strInput.IndexOf($"{MainItemAttribute.GetEnumDescription(MainItem.DRAMVol2):s} = ") > -1)
 				{
-					text = $"{MainItemAttribute.GetEnumDescription(MainItem.DRAMVol2):s} = ";
-					text2 = strInput.Replace(text, "");
-					CurrentSetting[21] = (int)Convert.ToDouble(text2);
+					prefix = $"{MainItemAttribute.GetEnumDescription(MainItem.DRAMVol2):s} = ";
+					valueText = strInput.Replace(prefix, "");
+					CurrentSetting[21] = (int)Convert.ToDouble(valueText);
 				}
 			}
 			streamReader.Close();
 			// With two DRAM rails, the first saved value goes to CH_A/B and the second to CH_C/D.
 			// Otherwise only the single DRAM voltage is set.
-			string str = MOTHERBOARD_VARIABLE.TwoDRAMVol ? "DRAM CH_A/B (V)" : "DRAM voltage";
+			string railLabel = MOTHERBOARD_VARIABLE.TwoDRAMVol ? "DRAM CH_A/B (V)" : "DRAM voltage";
 			// Zero works as "not found" because the search starts at slot 6.
-			int num = 0;
+			int voltSlot = 0;
 			for (int i = 6; i <= 26; i++)
 			{
-				if (str == mb.SystemInfor(i, 0))
+				if (railLabel == mb.SystemInfor(i, 0))
 				{
-					num = i;
+					voltSlot = i;
 					break;
 				}
 			}
-			if (num > 0)
+			if (voltSlot > 0)
 			{
-				mb.setVol(num, (int)CurrentSetting[20]);
+				mb.setVol(voltSlot, (int)CurrentSetting[20]);
 			}
 			if (!MOTHERBOARD_VARIABLE.TwoDRAMVol)
 			{
 				return;
 			}
-			string str2 = "DRAM CH_C/D (V)";
-			int num2 = 0;
+			string secondRailLabel = "DRAM CH_C/D (V)";
+			int secondVoltSlot = 0;
 			for (int j = 6; j <= 26; j++)
 			{
-				if (str2 == mb.SystemInfor(j, 0))
+				if (secondRailLabel == mb.SystemInfor(j, 0))
 				{
-					num2 = j;
+					secondVoltSlot = j;
 					break;
 				}
 			}
-			if (num2 > 0)
+			if (secondVoltSlot > 0)
 			{
-				mb.setVol(num2, (int)CurrentSetting[21]);
+				mb.setVol(secondVoltSlot, (int)CurrentSetting[21]);
 			}
 		}
 
 		private void LoadS3GPU(Stream st)
 		{
 			string strInput = "";
-			string text = "";
-			string text2 = "";
+			string prefix = "";
+			string valueText = "";
 			StreamReader streamReader = new StreamReader(st, Encoding.Default);
 			CurrentSetting[23] = -1f;
 			while ((strInput = streamReader.ReadLine()) != null)
 			{
 				if (strInput.IndexOf($"{MainItemAttribute.GetEnumDescription(MainItem.GPUVol):s} = ") > -1)
 				{
-					text = $"{MainItemAttribute.GetEnumDescription(MainItem.GPUVol):s} = ";
-					text2 = strInput.Replace(text, "");
-					CurrentSetting[22] = (int)Convert.ToDouble(text2);
+					prefix = $"{MainItemAttribute.GetEnumDescription(MainItem.GPUVol):s} = ";
+					valueText = strInput.Replace(prefix, "");
+					CurrentSetting[22] = (int)Convert.ToDouble(valueText);
 				}
 			}
 			streamReader.Close();
-			string str = "GT voltage";
-			int num = -1;
+			string railLabel = "GT voltage";
+			int voltSlot = -1;
 			for (int i = 6; i <= 26; i++)
 			{
-				if (str == mb.SystemInfor(i, 0))
+				if (railLabel == mb.SystemInfor(i, 0))
 				{
-					num = i;
+					voltSlot = i;
 					break;
 				}
 			}
-			if (num != -1)
+			if (voltSlot != -1)
 			{
-				mb.setVol(num, (int)CurrentSetting[22]);
+				mb.setVol(voltSlot, (int)CurrentSetting[22]);
 				// The advanced voltage view is reset only after a GT voltage was actually set, and
 				// only when that view exists.
 				if (Ad_Voltage != null)
