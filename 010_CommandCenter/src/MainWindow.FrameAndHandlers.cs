@@ -382,8 +382,8 @@ namespace CommandCenter
                     do
                     {
                         comparand = handler;
-                        DelegateMessage value2 = (DelegateMessage)Delegate.Combine(comparand, value);
-                        handler = Interlocked.CompareExchange(ref PipeMessageDelegate, value2, comparand);
+                        DelegateMessage combined = (DelegateMessage)Delegate.Combine(comparand, value);
+                        handler = Interlocked.CompareExchange(ref PipeMessageDelegate, combined, comparand);
                     }
                     while ((object)handler != comparand);
                 }
@@ -396,8 +396,8 @@ namespace CommandCenter
                     do
                     {
                         comparand = handler;
-                        DelegateMessage value2 = (DelegateMessage)Delegate.Remove(comparand, value);
-                        handler = Interlocked.CompareExchange(ref PipeMessageDelegate, value2, comparand);
+                        DelegateMessage remaining = (DelegateMessage)Delegate.Remove(comparand, value);
+                        handler = Interlocked.CompareExchange(ref PipeMessageDelegate, remaining, comparand);
                     }
                     while ((object)handler != comparand);
                 }

@@ -309,11 +309,11 @@ namespace CommandCenter
             // Scans info slots 7 to 23 for the one labelled "GT Voltage". The matching slot number
             // becomes the voltage channel for every later mb call, and it stays -1 when no slot
             // matches.
-            string str = "GT Voltage";
+            string railLabel = "GT Voltage";
             int i = -1;
             for (Byte j = 7; j <= 23; j++)
             {
-                if (str == mb.SystemInfor(j, 0))
+                if (railLabel == mb.SystemInfor(j, 0))
                 {
                     i = j;
                     break;

@@ -33,7 +33,7 @@ namespace CommandCenter
             this.bPressStatus[42] = this.ramdrive.getCommandCenterRegistryKeyValue("RAMDiskStatus");
             // The size list depends on this result. When the check passes, the list follows the
             // machine's memory; otherwise it holds only the single fixed entry.
-            bool flag = ramdrive.Check_RAMDiskInstall();
+            bool ramDiskInstalled = ramdrive.Check_RAMDiskInstall();
             this.canvas_RAMDisk.Width = 468.0;
             this.canvas_RAMDisk.Height = 398.0;
             Image image = new Image();
@@ -144,18 +144,18 @@ namespace CommandCenter
             canvas_RAMDisk.Children.Add(combo_disksize);
             Canvas.SetLeft(combo_disksize, 100);
             Canvas.SetTop(combo_disksize, 164);
-            if (flag)
+            if (ramDiskInstalled)
             {
                 // The total memory comes back as text and is parsed as a double, then truncated to
                 // int. A value that does not parse as a number throws here and stops the rest of
                 // the page from being built.
-                int num = (int)Convert.ToDouble(ramdrive.getTotalMemory());
+                int totalMemory = (int)Convert.ToDouble(ramdrive.getTotalMemory());
                 // Sizes step by TOKEN_ADJUST_PRIVILEGES from that same value up to the total
                 // memory, inclusive. If the total is below one step, the loop adds nothing, and
                 // SelectedIndex 0 below then selects no item.
-                for (int size = TOKEN_ADJUST_PRIVILEGES; size <= num; size = size + TOKEN_ADJUST_PRIVILEGES)
+                for (int size = TOKEN_ADJUST_PRIVILEGES; size <= totalMemory; size = size + TOKEN_ADJUST_PRIVILEGES)
                 {
-                    if (size > num)
+                    if (size > totalMemory)
                         break;
                     combo_disksize.Items.Add(Create_ComboBoxItem(size.ToString()));
                 }
