@@ -536,7 +536,7 @@ namespace CommandCenter
         public partial class PipeServer
         {
             /// <summary>Hands a received message to the PipeMessage subscribers.</summary>
-            private void dzv(string message)
+            private void RaisePipeMessage(string message)
             {
                 DelegateMessage handler = PipeMessageDelegate;
                 if (handler != null) handler(message);

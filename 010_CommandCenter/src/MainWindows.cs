@@ -285,8 +285,8 @@ namespace CommandCenter
                     if (s.IndexOf("\0") > -1)
                         s = s.Remove(s.IndexOf("\0"));
                     // The text is handed on while the pipe is still open, and the pipe is closed
-                    // only after dzv returns.
-                    dzv(s);
+                    // only after RaisePipeMessage returns.
+                    RaisePipeMessage(s);
 
                     // The pipe allows one server instance, so the old stream must be closed before
                     // a new one with the same name is created. Otherwise the constructor throws
