@@ -203,7 +203,7 @@ namespace CommandCenter.Advanced
         private int Load1FanMode()
         {
             string line = "";
-            string text = "";
+            string modeText = "";
             int result = 0;
             try
             {
@@ -214,10 +214,10 @@ namespace CommandCenter.Advanced
                     // is never taken for the mode. Only the first matching line counts.
                     if (line.IndexOf("SYS Mode =") > -1)
                     {
-                        text = line.Replace("SYS Mode =", "").Trim();
+                        modeText = line.Replace("SYS Mode =", "").Trim();
                         // ToInt16 rejects decimals and values outside -32768 to 32767. The
                         // exception sends the method to -1.
-                        result = System.Convert.ToInt16(text);
+                        result = System.Convert.ToInt16(modeText);
                         break;
                     }
                 }
@@ -236,7 +236,7 @@ namespace CommandCenter.Advanced
         private int Load2FanMode()
         {
             string line = "";
-            string text = "";
+            string modeText = "";
             int result = 0;
             try
             {
@@ -245,8 +245,8 @@ namespace CommandCenter.Advanced
                 {
                     if (line.IndexOf("SYS Mode =") > -1)
                     {
-                        text = line.Replace("SYS Mode =", "").Trim();
-                        result = System.Convert.ToInt16(text);
+                        modeText = line.Replace("SYS Mode =", "").Trim();
+                        result = System.Convert.ToInt16(modeText);
                         break;
                     }
                 }
@@ -264,7 +264,7 @@ namespace CommandCenter.Advanced
         private int Load3FanMode()
         {
             string line = "";
-            string text = "";
+            string modeText = "";
             int result = 0;
             try
             {
@@ -273,8 +273,8 @@ namespace CommandCenter.Advanced
                 {
                     if (line.IndexOf("SYS Mode =") > -1)
                     {
-                        text = line.Replace("SYS Mode =", "").Trim();
-                        result = System.Convert.ToInt16(text);
+                        modeText = line.Replace("SYS Mode =", "").Trim();
+                        result = System.Convert.ToInt16(modeText);
                         break;
                     }
                 }
@@ -292,7 +292,7 @@ namespace CommandCenter.Advanced
         private int Load4FanMode()
         {
             string line = "";
-            string text = "";
+            string modeText = "";
             int result = 0;
             try
             {
@@ -301,8 +301,8 @@ namespace CommandCenter.Advanced
                 {
                     if (line.IndexOf("SYS Mode =") > -1)
                     {
-                        text = line.Replace("SYS Mode =", "").Trim();
-                        result = System.Convert.ToInt16(text);
+                        modeText = line.Replace("SYS Mode =", "").Trim();
+                        result = System.Convert.ToInt16(modeText);
                         break;
                     }
                 }
@@ -320,7 +320,7 @@ namespace CommandCenter.Advanced
         private int Load5FanMode()
         {
             string line = "";
-            string text = "";
+            string modeText = "";
             int result = 0;
             try
             {
@@ -329,8 +329,8 @@ namespace CommandCenter.Advanced
                 {
                     if (line.IndexOf("SYS Mode =") > -1)
                     {
-                        text = line.Replace("SYS Mode =", "").Trim();
-                        result = System.Convert.ToInt16(text);
+                        modeText = line.Replace("SYS Mode =", "").Trim();
+                        result = System.Convert.ToInt16(modeText);
                         break;
                     }
                 }
