@@ -211,9 +211,9 @@ namespace CommandCenter.Advanced
                     {
                         try
                         {
-                            object obj = regkey.GetValue("SaveLoadPath");
-                            if (obj != null)
-                                path = (String)obj;
+                            object savedPath = regkey.GetValue("SaveLoadPath");
+                            if (savedPath != null)
+                                path = (String)savedPath;
                         }
                         catch (Exception)
                         {
