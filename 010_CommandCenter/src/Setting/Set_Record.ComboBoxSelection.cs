@@ -1,4 +1,4 @@
-//Filename:Set_Record.xaml.cs
+//Filename:Set_Record.ComboBoxSelection.cs
 
 using System.Windows;
 using System.Drawing;
