@@ -17,7 +17,7 @@ using System.Management;
 namespace CommandCenter.Toolkit
 {
     /// <summary>
-    /// USB_Speed_Control.xaml 的互動邏輯
+    /// USB_Speed_Control.OtherVersion.xaml 的互動邏輯
     /// </summary>
     public partial class USB_Speed_Control : UserControl
     {

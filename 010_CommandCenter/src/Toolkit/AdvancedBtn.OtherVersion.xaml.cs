@@ -9,7 +9,7 @@ using System.Windows.Threading;
 namespace CommandCenter.Toolkit
 {
     /// <summary>
-    /// Interaction logic for AdvancedBtn.xaml
+    /// Interaction logic for AdvancedBtn.OtherVersion.xaml
     /// </summary>
     public partial class AdvancedBtn : UserControl
     {

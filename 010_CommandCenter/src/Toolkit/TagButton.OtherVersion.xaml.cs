@@ -9,7 +9,7 @@ using System.Windows.Input;
 namespace CommandCenter.Toolkit
 {
     /// <summary>
-    /// Tagbutton.xaml 的互動邏輯
+    /// TagButton.OtherVersion.xaml 的互動邏輯
     /// </summary>
     public partial class TagButton : UserControl
     {

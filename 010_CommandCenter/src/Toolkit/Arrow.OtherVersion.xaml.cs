@@ -6,7 +6,7 @@ using System.Windows.Media.Effects;
 namespace CommandCenter.Toolkit
 {
     /// <summary>
-    /// Arrow.xaml 的互動邏輯
+    /// Arrow.OtherVersion.xaml 的互動邏輯
     /// </summary>
     public partial class Arrow : System.Windows.Controls.UserControl
     {
