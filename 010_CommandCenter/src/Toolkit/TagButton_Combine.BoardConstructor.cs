@@ -7,7 +7,7 @@ using System.Windows.Input;
 namespace CommandCenter.Toolkit
 {
     /// <summary>
-    /// Tagbutton_combine.xaml 的互動邏輯
+    /// TagButton_Combine.xaml 的互動邏輯
     /// </summary>
     public partial class TagButton_Combine : UserControl
     {
