@@ -1002,14 +1002,14 @@ namespace CommandCenter
         }
 
         /// <summary>
-        /// Swaps the button image to &lt;path&gt;\&lt;str1&gt;_&lt;str2&gt;&lt;format&gt;, e.g.
+        /// Swaps the button image to &lt;path&gt;\&lt;sButton&gt;_&lt;sAction&gt;&lt;format&gt;, e.g.
         /// SideBar\close_over.png. Every state leaves the image enabled.
         /// </summary>
         private void SetUIBtnStatus(object sender, int iButton, int iStatus)
         {
 
-            string str1 = "";
-            string str2 = "";
+            string sButton = "";
+            string sAction = "";
             string path = "Information";
             string format = ".png";
 
@@ -1021,7 +1021,7 @@ namespace CommandCenter
             switch (iButton)
             {
                 case (int)UIBtn.Exit:
-                    str1 = "close";
+                    sButton = "close";
                     path = "SideBar";
                     format = ".png";
                     break;
@@ -1032,19 +1032,19 @@ namespace CommandCenter
             switch (iStatus)
             {
                 case (int)UIBtnStatus.Default:
-                    str2 = "default";
+                    sAction = "default";
                     btnUI.IsEnabled = true;
                     break;
                 case (int)UIBtnStatus.Over:
-                    str2 = "over";
+                    sAction = "over";
                     btnUI.IsEnabled = true;
                     break;
                 case (int)UIBtnStatus.Down:
-                    str2 = "down";
+                    sAction = "down";
                     btnUI.IsEnabled = true;
                     break;
                 case (int)UIBtnStatus.Disable:
-                    str2 = "disable";
+                    sAction = "disable";
                     btnUI.IsEnabled = true;
                     break;
             }
@@ -1053,7 +1053,7 @@ namespace CommandCenter
             #region 設定各 UI 按鍵的狀態與路徑
             // The file must exist as a resource under this pack path, or building the BitmapImage
             // throws.
-            ImageSource btnImage = new BitmapImage(new Uri("Pack://application:,,," + MOTHERBOARD_VARIABLE.Image_Path + path + "\\" + str1 + "_" + str2 + format));
+            ImageSource btnImage = new BitmapImage(new Uri("Pack://application:,,," + MOTHERBOARD_VARIABLE.Image_Path + path + "\\" + sButton + "_" + sAction + format));
             btnUI.Source = btnImage;
             #endregion
         }
@@ -1083,8 +1083,8 @@ namespace CommandCenter
                     // ReadAllLines returns a new array sized to the file, replacing the 32-entry
                     // one above.
                     readLines = System.IO.File.ReadAllLines("C:\\PELRAVEL\\Command Center\\Warning.wr");
-                    String str1 = "";
-                    String str2 = "";
+                    String keyPrefix = "";
+                    String valueText = "";
                   
                     int index = 0;
                     // Reading stops at the first empty line or after the 32nd line.
@@ -1095,12 +1095,12 @@ namespace CommandCenter
                         // whose name is contained in another.
                         if (readLines[index].IndexOf(WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.L_3V)) > -1)
                         {
-                            str1 = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.L_3V));
-                            str2 = readLines[index].Replace(str1, "").Trim();
+                            keyPrefix = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.L_3V));
+                            valueText = readLines[index].Replace(keyPrefix, "").Trim();
                             // Values of -1 or lower are stored as -1, meaning no limit.
-                            if (Convert.ToDouble(str2).CompareTo(-1f) > 0)
+                            if (Convert.ToDouble(valueText).CompareTo(-1f) > 0)
                             {
-                                WarningValue[0] = Convert.ToDouble(str2);
+                                WarningValue[0] = Convert.ToDouble(valueText);
                             }
                             else
                                 WarningValue[0] = -1f;
@@ -1109,11 +1109,11 @@ namespace CommandCenter
                         if (readLines[index].IndexOf(WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.H_3V)) > -1)
                         {
 
-                            str1 = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.H_3V));
-                            str2 = readLines[index].Replace(str1, "").Trim();
-                            if (Convert.ToDouble(str2).CompareTo(-1f) > 0)
+                            keyPrefix = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.H_3V));
+                            valueText = readLines[index].Replace(keyPrefix, "").Trim();
+                            if (Convert.ToDouble(valueText).CompareTo(-1f) > 0)
                             {
-                                WarningValue[1] = Convert.ToDouble(str2);
+                                WarningValue[1] = Convert.ToDouble(valueText);
                             }
                             else
                                 WarningValue[1] = -1f;
@@ -1121,11 +1121,11 @@ namespace CommandCenter
                         if (readLines[index].IndexOf(WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.L_5V)) > -1)
                         {
 
-                            str1 = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.L_5V));
-                            str2 = readLines[index].Replace(str1, "").Trim();
-                            if (Convert.ToDouble(str2).CompareTo(-1f) > 0)
+                            keyPrefix = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.L_5V));
+                            valueText = readLines[index].Replace(keyPrefix, "").Trim();
+                            if (Convert.ToDouble(valueText).CompareTo(-1f) > 0)
                             {
-                                WarningValue[2] = Convert.ToDouble(str2);
+                                WarningValue[2] = Convert.ToDouble(valueText);
                             }
                             else
                                 WarningValue[2] = -1f;
@@ -1134,11 +1134,11 @@ namespace CommandCenter
                         if (readLines[index].IndexOf(WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.H_5V)) > -1)
                         {
 
-                            str1 = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.H_5V));
-                            str2 = readLines[index].Replace(str1, "").Trim();
-                            if (Convert.ToDouble(str2).CompareTo(-1f) > 0)
+                            keyPrefix = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.H_5V));
+                            valueText = readLines[index].Replace(keyPrefix, "").Trim();
+                            if (Convert.ToDouble(valueText).CompareTo(-1f) > 0)
                             {
-                                WarningValue[3] = Convert.ToDouble(str2);
+                                WarningValue[3] = Convert.ToDouble(valueText);
                             }
                             else
                                 WarningValue[3] = -1f;
@@ -1147,11 +1147,11 @@ namespace CommandCenter
                         if (readLines[index].IndexOf(WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.L_12V)) > -1)
                         {
 
-                            str1 = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.L_12V));
-                            str2 = readLines[index].Replace(str1, "").Trim();
-                            if (Convert.ToDouble(str2).CompareTo(-1f) > 0)
+                            keyPrefix = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.L_12V));
+                            valueText = readLines[index].Replace(keyPrefix, "").Trim();
+                            if (Convert.ToDouble(valueText).CompareTo(-1f) > 0)
                             {
-                                WarningValue[4] = Convert.ToDouble(str2);
+                                WarningValue[4] = Convert.ToDouble(valueText);
                             }
                             else
                                 WarningValue[4] = -1f;
@@ -1159,11 +1159,11 @@ namespace CommandCenter
                         if (readLines[index].IndexOf(WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.H_12V)) > -1)
                         {
 
-                            str1 = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.H_12V));
-                            str2 = readLines[index].Replace(str1, "").Trim();
-                            if (Convert.ToDouble(str2).CompareTo(-1f) > 0)
+                            keyPrefix = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.H_12V));
+                            valueText = readLines[index].Replace(keyPrefix, "").Trim();
+                            if (Convert.ToDouble(valueText).CompareTo(-1f) > 0)
                             {
-                                WarningValue[5] = Convert.ToDouble(str2);
+                                WarningValue[5] = Convert.ToDouble(valueText);
                             }
                             else
                                 WarningValue[5] = -1f;
@@ -1172,11 +1172,11 @@ namespace CommandCenter
                         if (readLines[index].IndexOf(WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.L_VCore)) > -1)
                         {
 
-                            str1 = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.L_VCore));
-                            str2 = readLines[index].Replace(str1, "").Trim();
-                            if (Convert.ToDouble(str2).CompareTo(-1f) > 0)
+                            keyPrefix = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.L_VCore));
+                            valueText = readLines[index].Replace(keyPrefix, "").Trim();
+                            if (Convert.ToDouble(valueText).CompareTo(-1f) > 0)
                             {
-                                WarningValue[6] = Convert.ToDouble(str2);
+                                WarningValue[6] = Convert.ToDouble(valueText);
                             }
                             else
                                 WarningValue[6] = -1f;
@@ -1184,11 +1184,11 @@ namespace CommandCenter
                         if (readLines[index].IndexOf(WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.H_VCore)) > -1)
                         {
 
-                            str1 = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.H_VCore));
-                            str2 = readLines[index].Replace(str1, "").Trim();
-                            if (Convert.ToDouble(str2).CompareTo(-1f) > 0)
+                            keyPrefix = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.H_VCore));
+                            valueText = readLines[index].Replace(keyPrefix, "").Trim();
+                            if (Convert.ToDouble(valueText).CompareTo(-1f) > 0)
                             {
-                                WarningValue[7] = Convert.ToDouble(str2);
+                                WarningValue[7] = Convert.ToDouble(valueText);
                             }
                             else
                                 WarningValue[7] = -1f;
@@ -1200,11 +1200,11 @@ namespace CommandCenter
                             if (readLines[index].IndexOf(WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.CPU_Fan)) > -1)
                             {
 
-                                str1 = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.CPU_Fan));
-                                str2 = readLines[index].Replace(str1, "").Trim();
-                                if (Convert.ToDouble(str2).CompareTo(-1f) > 0)
+                                keyPrefix = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.CPU_Fan));
+                                valueText = readLines[index].Replace(keyPrefix, "").Trim();
+                                if (Convert.ToDouble(valueText).CompareTo(-1f) > 0)
                                 {
-                                    WarningValue[8] = Convert.ToDouble(str2);
+                                    WarningValue[8] = Convert.ToDouble(valueText);
                                 }
                                 else
                                     WarningValue[8] = -1f;
@@ -1215,11 +1215,11 @@ namespace CommandCenter
                             if (readLines[index].IndexOf(WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.Sys1)) > -1)
                             {
 
-                                str1 = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.Sys1));
-                                str2 = readLines[index].Replace(str1, "").Trim();
-                                if (Convert.ToDouble(str2).CompareTo(-1f) > 0)
+                                keyPrefix = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.Sys1));
+                                valueText = readLines[index].Replace(keyPrefix, "").Trim();
+                                if (Convert.ToDouble(valueText).CompareTo(-1f) > 0)
                                 {
-                                    WarningValue[9] = Convert.ToDouble(str2);
+                                    WarningValue[9] = Convert.ToDouble(valueText);
                                 }
                                 else
                                     WarningValue[9] = -1f;
@@ -1230,11 +1230,11 @@ namespace CommandCenter
                             if (readLines[index].IndexOf(WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.Sys2)) > -1)
                             {
 
-                                str1 = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.Sys2));
-                                str2 = readLines[index].Replace(str1, "").Trim();
-                                if (Convert.ToDouble(str2).CompareTo(-1f) > 0)
+                                keyPrefix = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.Sys2));
+                                valueText = readLines[index].Replace(keyPrefix, "").Trim();
+                                if (Convert.ToDouble(valueText).CompareTo(-1f) > 0)
                                 {
-                                    WarningValue[10] = Convert.ToDouble(str2);
+                                    WarningValue[10] = Convert.ToDouble(valueText);
                                 }
                                 else
                                     WarningValue[10] = -1f;
@@ -1245,11 +1245,11 @@ namespace CommandCenter
                             if (readLines[index].IndexOf(WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.Sys3)) > -1)
                             {
 
-                                str1 = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.Sys3));
-                                str2 = readLines[index].Replace(str1, "").Trim();
-                                if (Convert.ToDouble(str2).CompareTo(-1f) > 0)
+                                keyPrefix = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.Sys3));
+                                valueText = readLines[index].Replace(keyPrefix, "").Trim();
+                                if (Convert.ToDouble(valueText).CompareTo(-1f) > 0)
                                 {
-                                    WarningValue[11] = Convert.ToDouble(str2);
+                                    WarningValue[11] = Convert.ToDouble(valueText);
                                 }
                                 else
                                     WarningValue[11] = -1f;
@@ -1260,11 +1260,11 @@ namespace CommandCenter
                             if (readLines[index].IndexOf(WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.Sys4)) > -1)
                             {
 
-                                str1 = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.Sys4));
-                                str2 = readLines[index].Replace(str1, "").Trim();
-                                if (Convert.ToDouble(str2).CompareTo(-1f) > 0)
+                                keyPrefix = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.Sys4));
+                                valueText = readLines[index].Replace(keyPrefix, "").Trim();
+                                if (Convert.ToDouble(valueText).CompareTo(-1f) > 0)
                                 {
-                                    WarningValue[12] = Convert.ToDouble(str2);
+                                    WarningValue[12] = Convert.ToDouble(valueText);
                                 }
                                 else
                                     WarningValue[12] = -1f;
@@ -1275,11 +1275,11 @@ namespace CommandCenter
                             if (readLines[index].IndexOf(WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.Sys5)) > -1)
                             {
 
-                                str1 = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.Sys5));
-                                str2 = readLines[index].Replace(str1, "").Trim();
-                                if (Convert.ToDouble(str2).CompareTo(-1f) > 0)
+                                keyPrefix = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.Sys5));
+                                valueText = readLines[index].Replace(keyPrefix, "").Trim();
+                                if (Convert.ToDouble(valueText).CompareTo(-1f) > 0)
                                 {
-                                    WarningValue[13] = Convert.ToDouble(str2);
+                                    WarningValue[13] = Convert.ToDouble(valueText);
                                 }
                                 else
                                     WarningValue[13] = -1f;
@@ -1291,11 +1291,11 @@ namespace CommandCenter
                         {
                             if (readLines[index].IndexOf(WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.CPU_Temp_C)) > -1)
                             {
-                                str1 = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.CPU_Temp_C));
-                                str2 = readLines[index].Replace(str1, "").Trim();
-                                if (Convert.ToDouble(str2).CompareTo(-1f) > 0)
+                                keyPrefix = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.CPU_Temp_C));
+                                valueText = readLines[index].Replace(keyPrefix, "").Trim();
+                                if (Convert.ToDouble(valueText).CompareTo(-1f) > 0)
                                 {
-                                    WarningValue[14] = Convert.ToDouble(str2);
+                                    WarningValue[14] = Convert.ToDouble(valueText);
                                 }
                                 else
                                     WarningValue[14] = -1f;
@@ -1303,11 +1303,11 @@ namespace CommandCenter
                             }
                             if (readLines[index].IndexOf(WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.CPU_Temp_F)) > -1)
                             {
-                                str1 = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.CPU_Temp_F));
-                                str2 = readLines[index].Replace(str1, "").Trim();
-                                if (Convert.ToDouble(str2).CompareTo(-1f) > 0)
+                                keyPrefix = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.CPU_Temp_F));
+                                valueText = readLines[index].Replace(keyPrefix, "").Trim();
+                                if (Convert.ToDouble(valueText).CompareTo(-1f) > 0)
                                 {
-                                    WarningValue[15] = Convert.ToDouble(str2);
+                                    WarningValue[15] = Convert.ToDouble(valueText);
                                 }
                                 else
                                     WarningValue[15] = -1f;
@@ -1319,11 +1319,11 @@ namespace CommandCenter
                             if (readLines[index].IndexOf(WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.SYS_Temp_C)) > -1)
                             {
 
-                                str1 = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.SYS_Temp_C));
-                                str2 = readLines[index].Replace(str1, "").Trim();
-                                if (Convert.ToDouble(str2).CompareTo(-1f) > 0)
+                                keyPrefix = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.SYS_Temp_C));
+                                valueText = readLines[index].Replace(keyPrefix, "").Trim();
+                                if (Convert.ToDouble(valueText).CompareTo(-1f) > 0)
                                 {
-                                    WarningValue[16] = Convert.ToDouble(str2);
+                                    WarningValue[16] = Convert.ToDouble(valueText);
                                 }
                                 else
                                     WarningValue[16] = -1f;
@@ -1331,11 +1331,11 @@ namespace CommandCenter
                             if (readLines[index].IndexOf(WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.SYS_Temp_F)) > -1)
                             {
 
-                                str1 = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.SYS_Temp_F));
-                                str2 = readLines[index].Replace(str1, "").Trim();
-                                if (Convert.ToDouble(str2).CompareTo(-1f) > 0)
+                                keyPrefix = string.Format("{0:s} = ", WarningNotifyAttribute.GetEnumDescription(WN_WarningItem.SYS_Temp_F));
+                                valueText = readLines[index].Replace(keyPrefix, "").Trim();
+                                if (Convert.ToDouble(valueText).CompareTo(-1f) > 0)
                                 {
-                                    WarningValue[17] = Convert.ToDouble(str2);
+                                    WarningValue[17] = Convert.ToDouble(valueText);
                                 }
                                 else
                                     WarningValue[17] = -1f;
