@@ -9,7 +9,7 @@ namespace CommandCenter.SharedMemory
         /// <summary>
         /// Fills the DRAM timing entries of gpSharedBlock (Channel, Command Rate, TCL, TRCD, TRP,
         /// TRAS, TWCL) in that fixed order, each from its own GetRange call. Later sections depend
-        /// on Channel.SrcAlldata[0] and on str, so Channel must stay first. Any exception is logged
+        /// on Channel.SrcAlldata[0] and on channelSection, so Channel must stay first. Any exception is logged
         /// and ends the method early; bCreateEnd is set only when every section has run, while
         /// binit1end and bCreateDRAMTimingEnd are always set.
         /// </summary>
@@ -30,12 +30,12 @@ namespace CommandCenter.SharedMemory
             }
             try
             {
-                string str = string.Empty;
+                string channelSection = string.Empty;
                 bool oversea = false;
                 this.csDDRItem.Clear();
                 this.bDIMM.Clear();
                 this.sMB.GetTimingRange(0, ref this.csDDRItem, ref this.bDIMM);
-                int num;
+                int i;
                 if (this.csDDRItem.Count > 0)
                 {
                   
@@ -49,8 +49,8 @@ namespace CommandCenter.SharedMemory
                     this.gpSharedBlock.Channel.SrcAlldata = new float[2080];
                     Class_LogMessage.WriteLog("SaredMemory-Channel-step1");
 
-                    num = 0;
-                    for (; num < this.csDDRItem.Count; ++num)
+                    i = 0;
+                    for (; i < this.csDDRItem.Count; ++i)
                     {
                         // Maps each channel label from GetTimingRange to a numeric code. On
                         // SkyLake-X and Cascade Lake-X: "1"→6, "2"→7, "3"→8, anything else→9. On
@@ -59,16 +59,16 @@ namespace CommandCenter.SharedMemory
                         // other label is parsed as a number. Later sections branch on these codes:
                         // below 6 uses the BIOS lookup, and 7 selects read slot 1.
                         if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("SkyLake-X") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Cascade Lake-X"))
-                            this.gpSharedBlock.Channel.SrcAlldata[num] = (this.csDDRItem[num] == "1" ? 6 : (this.csDDRItem[num] == "2" ? 7 : (this.csDDRItem[num] == "3" ? 8 : 9)));
+                            this.gpSharedBlock.Channel.SrcAlldata[i] = (this.csDDRItem[i] == "1" ? 6 : (this.csDDRItem[i] == "2" ? 7 : (this.csDDRItem[i] == "3" ? 8 : 9)));
                         else if (this.sMB.SystemInfor(101, 0) == "X299")
                         {
                             if (MOTHERBOARD_VARIABLE.TwoDRAMVol)
-                                this.gpSharedBlock.Channel.SrcAlldata[num] = this.csDDRItem[num] == "C" ? 8f : (this.csDDRItem[num] == "D" ? 9f : 5f);
+                                this.gpSharedBlock.Channel.SrcAlldata[i] = this.csDDRItem[i] == "C" ? 8f : (this.csDDRItem[i] == "D" ? 9f : 5f);
                             else
-                                this.gpSharedBlock.Channel.SrcAlldata[num] = this.csDDRItem[num] == "A" ? 6f : (this.csDDRItem[num] == "B" ? 7f : 5f);
+                                this.gpSharedBlock.Channel.SrcAlldata[i] = this.csDDRItem[i] == "A" ? 6f : (this.csDDRItem[i] == "B" ? 7f : 5f);
                         }
                         else
-                            this.gpSharedBlock.Channel.SrcAlldata[num] = (float)(this.csDDRItem[num] == "A" ? 6 : (this.csDDRItem[num] == "B" ? 7 : (this.csDDRItem[num] == "AB" ? 10 : (this.csDDRItem[num] == "All" ? 5 : this.StringToDouble(this.csDDRItem[num])))));
+                            this.gpSharedBlock.Channel.SrcAlldata[i] = (float)(this.csDDRItem[i] == "A" ? 6 : (this.csDDRItem[i] == "B" ? 7 : (this.csDDRItem[i] == "AB" ? 10 : (this.csDDRItem[i] == "All" ? 5 : this.StringToDouble(this.csDDRItem[i])))));
                     }
                     // On these CPUs, with more than one channel, one extra code 5 is appended
                     // after the last label and the upper limit is raised so it can be selected.
@@ -84,7 +84,7 @@ namespace CommandCenter.SharedMemory
                     }
                     Class_LogMessage.WriteLog("SaredMemory-Channel-step2");
                     // The first entry is always the selected and current channel. The BIOS key in
-                    // str depends on this.
+                    // channelSection depends on this.
                     this.gpSharedBlock.Channel.dwData = 0U;
                     this.gpSharedBlock.Channel.dwCurrentData = this.gpSharedBlock.Channel.dwData;
                     this.gpSharedBlock.Channel.dwGroup = 3U;
@@ -101,26 +101,26 @@ namespace CommandCenter.SharedMemory
                 // Cascade Lake-X reads: 6→1, 7→2, 8→3, 9→4. Any other code (5, 10 or a parsed
                 // number) stays as its truncated value. Channel.SrcAlldata must already exist
                 // here; Channel.SrcAlldata[0] is read again in every later section.
-                int index1 = (int)this.gpSharedBlock.Channel.SrcAlldata[0];
-                switch (index1)
+                int readSlot = (int)this.gpSharedBlock.Channel.SrcAlldata[0];
+                switch (readSlot)
                 {
                     case 6:
-                        index1 = 1;
+                        readSlot = 1;
                         break;
                     case 7:
-                        index1 = 2;
+                        readSlot = 2;
                         break;
                     case 8:
-                        index1 = 3;
+                        readSlot = 3;
                         break;
                     case 9:
-                        index1 = 4;
+                        readSlot = 4;
                         break;
                 }
                 // Builds the section key for the Class_MSIBIOSDataService lookups from the code at
                 // the selected channel index. For example, a code of 6 gives "Channel 6 DRAM
                 // Configuration". With dwData set to 0 above, this is always the first code.
-                str = string.Format("Channel {0} DRAM Configuration", (int)this.gpSharedBlock.Channel.SrcAlldata[(int)this.gpSharedBlock.Channel.dwData]);
+                channelSection = string.Format("Channel {0} DRAM Configuration", (int)this.gpSharedBlock.Channel.SrcAlldata[(int)this.gpSharedBlock.Channel.dwData]);
                 this.csDDRItem.Clear();
                 this.bDIMM.Clear();
                 // csDDRItem and bDIMM are cleared before each GetRange call so that each section
@@ -152,86 +152,86 @@ namespace CommandCenter.SharedMemory
                             this.gpSharedBlock.CommandRate.SrcAlldata[0] = 0.0f;
                             ++this.gpSharedBlock.CommandRate.dwMaxLimit;
 
-                            num = 0;
-                            for (; num < this.csDDRItem.Count; ++num)
+                            i = 0;
+                            for (; i < this.csDDRItem.Count; ++i)
                             {
-                                this.gpSharedBlock.CommandRate.SrcAlldata[num + 1] =(float) this.StringToDouble(this.csDDRItem[num]);
+                                this.gpSharedBlock.CommandRate.SrcAlldata[i + 1] =(float) this.StringToDouble(this.csDDRItem[i]);
                             }
                         }
                         else
                         {
 
-                            num = 0;
-                            for (; num < this.csDDRItem.Count; ++num)
+                            i = 0;
+                            for (; i < this.csDDRItem.Count; ++i)
                             {
                                 // Unshifted layout: "Auto" is stored as 0, a "T" suffix is
                                 // stripped before parsing ("2T" becomes 2), and the list position
                                 // equals the array index.
-                                if (this.csDDRItem[num].Equals("Auto"))
-                                    this.gpSharedBlock.CommandRate.SrcAlldata[num] = 0.0f;
-                                else if (this.csDDRItem[num].Contains("T"))
+                                if (this.csDDRItem[i].Equals("Auto"))
+                                    this.gpSharedBlock.CommandRate.SrcAlldata[i] = 0.0f;
+                                else if (this.csDDRItem[i].Contains("T"))
                                 {
-                                    string str2 = this.csDDRItem[num].Replace("T", "");
-                                    this.gpSharedBlock.CommandRate.SrcAlldata[num] = (float)this.StringToDouble(str2);
+                                    string digits = this.csDDRItem[i].Replace("T", "");
+                                    this.gpSharedBlock.CommandRate.SrcAlldata[i] = (float)this.StringToDouble(digits);
                                 }
                                 else
-                                    this.gpSharedBlock.CommandRate.SrcAlldata[num] = (float)this.StringToDouble(this.csDDRItem[num]);
+                                    this.gpSharedBlock.CommandRate.SrcAlldata[i] = (float)this.StringToDouble(this.csDDRItem[i]);
                             }
                         }
 
                         Class_LogMessage.WriteLog("SaredMemory-Command Rate-step2");
                         // Channel codes below 6 take the BIOS-data path. dwData becomes the last
-                        // index whose value equals the BIOS value for the channel key in str, or 0
+                        // index whose value equals the BIOS value for the channel key in channelSection, or 0
                         // when none matches, because the loop does not stop at the first hit.
                         // dwCurrentData is set only on an exact string match with
                         // GetTimingValue(1, 1). Without a match it keeps whatever it held before.
                         if (gpSharedBlock.Channel.SrcAlldata[0] < 6f)
                         {
-                            int num2 = 0;
+                            int biosIndex = 0;
                             int shift = MOTHERBOARD_VARIABLE.CPU_Name.Contains("SkyLake") ? 1 : 0;
-                            for (num = 0; num < csDDRItem.Count; num++)
+                            for (i = 0; i < csDDRItem.Count; i++)
                             {
-                                if (Class_MSIBIOSDataService.GetTimingValue("Command Rate", str, ref oversea, 1) == this.gpSharedBlock.CommandRate.SrcAlldata[num + shift])
+                                if (Class_MSIBIOSDataService.GetTimingValue("Command Rate", channelSection, ref oversea, 1) == this.gpSharedBlock.CommandRate.SrcAlldata[i + shift])
                                 {
-                                    num2 = num + shift;
+                                    biosIndex = i + shift;
                                 }
-                                if (sMB.GetTimingValue(1, 1) == csDDRItem[num])
-                                    this.gpSharedBlock.CommandRate.dwCurrentData = (uint)(num + shift);
+                                if (sMB.GetTimingValue(1, 1) == csDDRItem[i])
+                                    this.gpSharedBlock.CommandRate.dwCurrentData = (uint)(i + shift);
                             }
-                            this.gpSharedBlock.CommandRate.dwData = (uint)num2;
+                            this.gpSharedBlock.CommandRate.dwData = (uint)biosIndex;
                         }
                         else
                         {
                             string item;
-                            string str2;
-                            // On SkyLake-X and Cascade Lake-X the read slot is index1.
+                            string timingValue;
+                            // On SkyLake-X and Cascade Lake-X the slot read is readSlot.
                             // dwCurrentData follows GetSetTimingValue and dwData follows
                             // GetTimingValue. Both compare truncated integer values, take the
                             // first match, and add 1 to skip the reserved slot 0. When nothing
                             // matches, the field keeps its previous value.
                             if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("SkyLake-X") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Cascade Lake-X"))
                             {
-                                item = this.sMB.GetSetTimingValue(1, index1, false);
-                                str2 = this.sMB.GetTimingValue(1, index1);
-                                num = 0;
-                                while (num < this.csDDRItem.Count)
+                                item = this.sMB.GetSetTimingValue(1, readSlot, false);
+                                timingValue = this.sMB.GetTimingValue(1, readSlot);
+                                i = 0;
+                                while (i < this.csDDRItem.Count)
                                 {
-                                    if ((int)this.StringToDouble(item) == (int)this.StringToDouble(this.csDDRItem[num]))
+                                    if ((int)this.StringToDouble(item) == (int)this.StringToDouble(this.csDDRItem[i]))
                                     {
-                                        this.gpSharedBlock.CommandRate.dwCurrentData = (uint)(num + 1);
+                                        this.gpSharedBlock.CommandRate.dwCurrentData = (uint)(i + 1);
                                         break;
                                     }
-                                    ++num;
+                                    ++i;
                                 }
-                                num = 0;
-                                while (num < this.csDDRItem.Count)
+                                i = 0;
+                                while (i < this.csDDRItem.Count)
                                 {
-                                    if ((int)this.StringToDouble(str2) == (int)this.StringToDouble(this.csDDRItem[num]))
+                                    if ((int)this.StringToDouble(timingValue) == (int)this.StringToDouble(this.csDDRItem[i]))
                                     {
-                                        this.gpSharedBlock.CommandRate.dwData = (uint)(num + 1);
+                                        this.gpSharedBlock.CommandRate.dwData = (uint)(i + 1);
                                         break;
                                     }
-                                    ++num;
+                                    ++i;
                                 }
                                 Class_LogMessage.WriteLog("SaredMemory-Command Rate-SkyLake-X");
                             }
@@ -240,26 +240,26 @@ namespace CommandCenter.SharedMemory
                                 // Reads slot 1 when the first channel code is 7, otherwise slot 0,
                                 // so codes 6, 8, 9 and 10 all read slot 0.
                                 item = this.sMB.GetSetTimingValue(1, ((int)this.gpSharedBlock.Channel.SrcAlldata[0] == 7) ? 1 : 0, false);
-                                str2 = this.sMB.GetTimingValue(1, ((int)this.gpSharedBlock.Channel.SrcAlldata[0] == 7) ? 1 : 0);
-                                num = 0;
-                                while (num < this.csDDRItem.Count)
+                                timingValue = this.sMB.GetTimingValue(1, ((int)this.gpSharedBlock.Channel.SrcAlldata[0] == 7) ? 1 : 0);
+                                i = 0;
+                                while (i < this.csDDRItem.Count)
                                 {
-                                    if ((int)this.StringToDouble(item) == (int)this.StringToDouble(this.csDDRItem[num]))
+                                    if ((int)this.StringToDouble(item) == (int)this.StringToDouble(this.csDDRItem[i]))
                                     {
-                                        this.gpSharedBlock.CommandRate.dwCurrentData = (uint)(num + 1);
+                                        this.gpSharedBlock.CommandRate.dwCurrentData = (uint)(i + 1);
                                         break;
                                     }
-                                    ++num;
+                                    ++i;
                                 }
-                                num = 0;
-                                while (num < this.csDDRItem.Count)
+                                i = 0;
+                                while (i < this.csDDRItem.Count)
                                 {
-                                    if ((int)this.StringToDouble(str2) == (int)this.StringToDouble(this.csDDRItem[num]))
+                                    if ((int)this.StringToDouble(timingValue) == (int)this.StringToDouble(this.csDDRItem[i]))
                                     {
-                                        this.gpSharedBlock.CommandRate.dwData = (uint)(num + 1);
+                                        this.gpSharedBlock.CommandRate.dwData = (uint)(i + 1);
                                         break;
                                     }
-                                    ++num;
+                                    ++i;
                                 }
                                 Class_LogMessage.WriteLog("SaredMemory-Command Rate-step3");
                             }
@@ -268,17 +268,17 @@ namespace CommandCenter.SharedMemory
                                 // dwData ends at the last matching index. A blank reading forces
                                 // it to 0. dwCurrentData then mirrors dwData, because only one
                                 // value is read on this path.
-                                str2 = this.sMB.GetTimingValue(1, ((int)this.gpSharedBlock.Channel.SrcAlldata[0] == 7) ? 1 : 0);
-                                for (num = 0; num < this.csDDRItem.Count; ++num)
+                                timingValue = this.sMB.GetTimingValue(1, ((int)this.gpSharedBlock.Channel.SrcAlldata[0] == 7) ? 1 : 0);
+                                for (i = 0; i < this.csDDRItem.Count; ++i)
                                 {
-                                    if (string.IsNullOrWhiteSpace(str2))
+                                    if (string.IsNullOrWhiteSpace(timingValue))
                                     {
                                         this.gpSharedBlock.CommandRate.dwData = 0U;
                                     }
                                     else
                                     {
-                                        if ((int)this.StringToDouble(str2) == (int)this.StringToDouble(this.csDDRItem[num]))
-                                            this.gpSharedBlock.CommandRate.dwData = (uint)num;
+                                        if ((int)this.StringToDouble(timingValue) == (int)this.StringToDouble(this.csDDRItem[i]))
+                                            this.gpSharedBlock.CommandRate.dwData = (uint)i;
                                     }
                                 }
                                 Class_LogMessage.WriteLog("SaredMemory-Command Rate-step4");
@@ -329,25 +329,25 @@ namespace CommandCenter.SharedMemory
                         gpSharedBlock.TCL.SrcAlldata[0] = 0.0f;
                         ++gpSharedBlock.TCL.dwMaxLimit;
                       
-                        for (num = 0; num < csDDRItem.Count; num++)
+                        for (i = 0; i < csDDRItem.Count; i++)
                         {
-                            gpSharedBlock.TCL.SrcAlldata[num + 1] = (float)StringToDouble(csDDRItem[num]);
+                            gpSharedBlock.TCL.SrcAlldata[i + 1] = (float)StringToDouble(csDDRItem[i]);
                         }
                     }
                     else
                     {
                       
-                        for (num = 0; num < csDDRItem.Count; num++)
+                        for (i = 0; i < csDDRItem.Count; i++)
                         {
-                            if (csDDRItem[num].Equals("Auto"))
-                                gpSharedBlock.TCL.SrcAlldata[num] = 0.0f;
-                            else if (csDDRItem[num].Contains("T"))
+                            if (csDDRItem[i].Equals("Auto"))
+                                gpSharedBlock.TCL.SrcAlldata[i] = 0.0f;
+                            else if (csDDRItem[i].Contains("T"))
                             {
-                                string str2 = csDDRItem[num].Replace("T", "");
-                                gpSharedBlock.TCL.SrcAlldata[num] = (float)StringToDouble(str2);
+                                string digits = csDDRItem[i].Replace("T", "");
+                                gpSharedBlock.TCL.SrcAlldata[i] = (float)StringToDouble(digits);
                             }
                             else
-                                gpSharedBlock.TCL.SrcAlldata[num] = (float)StringToDouble(csDDRItem[num]);
+                                gpSharedBlock.TCL.SrcAlldata[i] = (float)StringToDouble(csDDRItem[i]);
                         }
                     }
                     Class_LogMessage.WriteLog("SaredMemory-TCL-step2");
@@ -358,16 +358,16 @@ namespace CommandCenter.SharedMemory
                     if (!sMB.SystemInfor(101, 0).IndexOf("X99").Equals(-1))
                     {
                         gpSharedBlock.TCL.dwData = (uint)(csDDRItem.Count - 1);
-                        var str2 = sMB.GetTimingValue(2, (int)gpSharedBlock.Channel.SrcAlldata[0] - 6 + 1);
+                        var timingValue = sMB.GetTimingValue(2, (int)gpSharedBlock.Channel.SrcAlldata[0] - 6 + 1);
                     
-                        for (num = 0; num < csDDRItem.Count; num++)
+                        for (i = 0; i < csDDRItem.Count; i++)
                         {
-                            if (string.IsNullOrWhiteSpace(str2))
+                            if (string.IsNullOrWhiteSpace(timingValue))
                                 gpSharedBlock.TCL.dwData = (uint)(csDDRItem.Count - 1);
                             else
                             {
-                                if ((int)StringToDouble(str2) == (int)StringToDouble(csDDRItem[num]))
-                                    gpSharedBlock.TCL.dwData = (uint)num;
+                                if ((int)StringToDouble(timingValue) == (int)StringToDouble(csDDRItem[i]))
+                                    gpSharedBlock.TCL.dwData = (uint)i;
                             }
                         }
                         Class_LogMessage.WriteLog("SaredMemory-TCL-step3");
@@ -375,51 +375,51 @@ namespace CommandCenter.SharedMemory
                     }
                     else if (gpSharedBlock.Channel.SrcAlldata[0] < 6f)
                     {
-                        int num2 = 0;
+                        int biosIndex = 0;
                         int shift = (MOTHERBOARD_VARIABLE.CPU_Name.Contains("SkyLake") || MOTHERBOARD_VARIABLE.sNBVender.Equals("AMD")) ? 1 : 0;
-                        for (num = 0; num < csDDRItem.Count; num++)
+                        for (i = 0; i < csDDRItem.Count; i++)
                         {
                             // The float value is truncated to int before it is compared with the
                             // BIOS value. For example, 15.0 compares as 15. The last equal index
                             // wins.
-                            if (Class_MSIBIOSDataService.GetTimingValue("tCL", str, ref oversea, 1) == (int)Convert.ToDouble(gpSharedBlock.TCL.SrcAlldata[num + shift]))
+                            if (Class_MSIBIOSDataService.GetTimingValue("tCL", channelSection, ref oversea, 1) == (int)Convert.ToDouble(gpSharedBlock.TCL.SrcAlldata[i + shift]))
                             {
-                                num2 = num + shift;
+                                biosIndex = i + shift;
                             }
-                            if (sMB.GetTimingValue(2, 1) == csDDRItem[num])
-                                gpSharedBlock.TCL.dwCurrentData = (uint)(num + shift);
+                            if (sMB.GetTimingValue(2, 1) == csDDRItem[i])
+                                gpSharedBlock.TCL.dwCurrentData = (uint)(i + shift);
                         }
-                        gpSharedBlock.TCL.dwData = (uint)num2;
+                        gpSharedBlock.TCL.dwData = (uint)biosIndex;
                     }
                     else
                     {
                         string item;
-                        string str2;
+                        string timingValue;
                         if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("SkyLake-X") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Cascade Lake-X"))
                         {
-                            item = sMB.GetSetTimingValue(2, index1, false);
-                            str2 = sMB.GetTimingValue(2, index1);
+                            item = sMB.GetSetTimingValue(2, readSlot, false);
+                            timingValue = sMB.GetTimingValue(2, readSlot);
 
-                            num = 0;
-                            while (num < csDDRItem.Count)
+                            i = 0;
+                            while (i < csDDRItem.Count)
                             {
-                                if ((int)StringToDouble(item) == (int)StringToDouble(csDDRItem[num]))
+                                if ((int)StringToDouble(item) == (int)StringToDouble(csDDRItem[i]))
                                 {
-                                    gpSharedBlock.TCL.dwCurrentData = (uint)(num + 1);
+                                    gpSharedBlock.TCL.dwCurrentData = (uint)(i + 1);
                                     break;
                                 }
-                                ++num;
+                                ++i;
                             }
 
-                            num = 0;
-                            while (num < csDDRItem.Count)
+                            i = 0;
+                            while (i < csDDRItem.Count)
                             {
-                                if ((int)StringToDouble(str2) == (int)StringToDouble(csDDRItem[num]))
+                                if ((int)StringToDouble(timingValue) == (int)StringToDouble(csDDRItem[i]))
                                 {
-                                    gpSharedBlock.TCL.dwData = (uint)(num + 1);
+                                    gpSharedBlock.TCL.dwData = (uint)(i + 1);
                                     break;
                                 }
-                                ++num;
+                                ++i;
                             }
                             Class_LogMessage.WriteLog("SaredMemory-TCL-SkyLake-X");
                         }
@@ -428,44 +428,44 @@ namespace CommandCenter.SharedMemory
                             // The third argument is true only when sNBVender is "AMD". Command
                             // Rate always passes false here.
                             item = sMB.GetSetTimingValue(2, ((int)gpSharedBlock.Channel.SrcAlldata[0] == 7) ? 1 : 0, MOTHERBOARD_VARIABLE.sNBVender.Equals("AMD"));
-                            str2 = sMB.GetTimingValue(2, ((int)gpSharedBlock.Channel.SrcAlldata[0] == 7) ? 1 : 0);
+                            timingValue = sMB.GetTimingValue(2, ((int)gpSharedBlock.Channel.SrcAlldata[0] == 7) ? 1 : 0);
 
-                            num = 0;
-                            while (num < csDDRItem.Count)
+                            i = 0;
+                            while (i < csDDRItem.Count)
                             {
-                                if ((int)StringToDouble(item) == (int)StringToDouble(csDDRItem[num]))
+                                if ((int)StringToDouble(item) == (int)StringToDouble(csDDRItem[i]))
                                 {
-                                    gpSharedBlock.TCL.dwCurrentData = (uint)(num + 1);
+                                    gpSharedBlock.TCL.dwCurrentData = (uint)(i + 1);
                                     break;
                                 }
-                                ++num;
+                                ++i;
                             }
 
-                            num = 0;
-                            while (num < csDDRItem.Count)
+                            i = 0;
+                            while (i < csDDRItem.Count)
                             {
-                                if ((int)StringToDouble(str2) == (int)StringToDouble(csDDRItem[num]))
+                                if ((int)StringToDouble(timingValue) == (int)StringToDouble(csDDRItem[i]))
                                 {
-                                    gpSharedBlock.TCL.dwData = (uint)(num + 1);
+                                    gpSharedBlock.TCL.dwData = (uint)(i + 1);
                                     break;
                                 }
-                                ++num;
+                                ++i;
                             }
                             Class_LogMessage.WriteLog("SaredMemory-TCL-step4");
                         }
                         else
                         {
-                            str2 = sMB.GetTimingValue(2, (int)gpSharedBlock.Channel.SrcAlldata[0] == 7 ? 1 : 0);
-                            for (num = 0; num < csDDRItem.Count; num++)
+                            timingValue = sMB.GetTimingValue(2, (int)gpSharedBlock.Channel.SrcAlldata[0] == 7 ? 1 : 0);
+                            for (i = 0; i < csDDRItem.Count; i++)
                             {
                                 // A blank reading sets dwData to the last entry, Count-1.
                                 // Otherwise the last index with an equal truncated value wins.
-                                if (string.IsNullOrWhiteSpace(str2))
+                                if (string.IsNullOrWhiteSpace(timingValue))
                                     gpSharedBlock.TCL.dwData = (uint)(csDDRItem.Count - 1);
                                 else
                                 {
-                                    if ((int)StringToDouble(str2) == (int)StringToDouble(csDDRItem[num]))
-                                        gpSharedBlock.TCL.dwData = (uint)num;
+                                    if ((int)StringToDouble(timingValue) == (int)StringToDouble(csDDRItem[i]))
+                                        gpSharedBlock.TCL.dwData = (uint)i;
                                 }
                             }
                             gpSharedBlock.TCL.dwCurrentData = gpSharedBlock.TCL.dwData;
@@ -522,24 +522,24 @@ namespace CommandCenter.SharedMemory
                         gpSharedBlock.TRCD.SrcAlldata[0] = 0.0f;
                         ++gpSharedBlock.TRCD.dwMaxLimit;
 
-                        for (num = 0; num < csDDRItem.Count; num++)
+                        for (i = 0; i < csDDRItem.Count; i++)
                         {
-                            gpSharedBlock.TRCD.SrcAlldata[num + 1] = (float)StringToDouble(csDDRItem[num]);
+                            gpSharedBlock.TRCD.SrcAlldata[i + 1] = (float)StringToDouble(csDDRItem[i]);
                         }
                     }
                     else
                     {
-                        for (num = 0; num < csDDRItem.Count; num++)
+                        for (i = 0; i < csDDRItem.Count; i++)
                         {
-                            if (csDDRItem[num].Equals("Auto"))
-                                gpSharedBlock.TRCD.SrcAlldata[num] = 0.0f;
-                            else if (csDDRItem[num].Contains("T"))
+                            if (csDDRItem[i].Equals("Auto"))
+                                gpSharedBlock.TRCD.SrcAlldata[i] = 0.0f;
+                            else if (csDDRItem[i].Contains("T"))
                             {
-                                string str2 = csDDRItem[num].Replace("T", "");
-                                gpSharedBlock.TRCD.SrcAlldata[num] = (float)StringToDouble(str2);
+                                string digits = csDDRItem[i].Replace("T", "");
+                                gpSharedBlock.TRCD.SrcAlldata[i] = (float)StringToDouble(digits);
                             }
                             else
-                                gpSharedBlock.TRCD.SrcAlldata[num] = (float)StringToDouble(csDDRItem[num]);
+                                gpSharedBlock.TRCD.SrcAlldata[i] = (float)StringToDouble(csDDRItem[i]);
                         }
                     }
                     Class_LogMessage.WriteLog("SaredMemory-TRCD-step2");
@@ -548,16 +548,16 @@ namespace CommandCenter.SharedMemory
                         // X99 path: the starting and blank-reading default is Count-17. For
                         // example, Count 30 gives 13. A Count under 17 wraps to a large uint.
                         gpSharedBlock.TRCD.dwData = (uint)(csDDRItem.Count - 17);
-                        string str2 = sMB.GetTimingValue(3, (int)gpSharedBlock.Channel.SrcAlldata[0] - 6 + 1);
+                        string timingValue = sMB.GetTimingValue(3, (int)gpSharedBlock.Channel.SrcAlldata[0] - 6 + 1);
 
-                        for (num = 0; num < csDDRItem.Count; num++)
+                        for (i = 0; i < csDDRItem.Count; i++)
                         {
-                            if (string.IsNullOrWhiteSpace(str2))
+                            if (string.IsNullOrWhiteSpace(timingValue))
                                 gpSharedBlock.TRCD.dwData = (uint)(csDDRItem.Count - 17);
                             else
                             {
-                                if ((int)StringToDouble(str2) == (int)StringToDouble(csDDRItem[num]))
-                                    gpSharedBlock.TRCD.dwData = (uint)num;
+                                if ((int)StringToDouble(timingValue) == (int)StringToDouble(csDDRItem[i]))
+                                    gpSharedBlock.TRCD.dwData = (uint)i;
                             }
                         }
                         Class_LogMessage.WriteLog("SaredMemory-TRCD-step3");
@@ -565,103 +565,103 @@ namespace CommandCenter.SharedMemory
                     }
                     else if (gpSharedBlock.Channel.SrcAlldata[0] < 6f)
                     {
-                        int num2 = 0;
+                        int biosIndex = 0;
                         int shift = (MOTHERBOARD_VARIABLE.CPU_Name.Contains("SkyLake") || MOTHERBOARD_VARIABLE.sNBVender.Equals("AMD")) ? 1 : 0;
-                        for (num = 0; num < csDDRItem.Count; num++)
+                        for (i = 0; i < csDDRItem.Count; i++)
                         {
-                            if (Class_MSIBIOSDataService.GetTimingValue("tRCD", str, ref oversea, 1) == (int)Convert.ToDouble(gpSharedBlock.TRCD.SrcAlldata[num + shift]))
+                            if (Class_MSIBIOSDataService.GetTimingValue("tRCD", channelSection, ref oversea, 1) == (int)Convert.ToDouble(gpSharedBlock.TRCD.SrcAlldata[i + shift]))
                             {
-                                num2 = num + shift;
+                                biosIndex = i + shift;
                             }
-                            if (sMB.GetTimingValue(3, 1) == csDDRItem[num])
-                                gpSharedBlock.TRCD.dwCurrentData = (uint)(num + shift);
+                            if (sMB.GetTimingValue(3, 1) == csDDRItem[i])
+                                gpSharedBlock.TRCD.dwCurrentData = (uint)(i + shift);
                         }
-                        gpSharedBlock.TRCD.dwData = (uint)num2;
+                        gpSharedBlock.TRCD.dwData = (uint)biosIndex;
                     }
                     else
                     {
                         string item;
-                        string str2;
+                        string timingValue;
                         if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("SkyLake-X") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Cascade Lake-X"))
                         {
-                            item = sMB.GetSetTimingValue(3, index1, false);
+                            item = sMB.GetSetTimingValue(3, readSlot, false);
                             // For an AMD sNBVender the reads switch to item 4, slot 0, with the
                             // AMD flag set. This matches the extra GetRange(4) above. The "AMD特殊"
                             // note marks the same special case.
-                            str2 = sMB.GetTimingValue(3, index1);
+                            timingValue = sMB.GetTimingValue(3, readSlot);
                             //AMD特殊
                             if (MOTHERBOARD_VARIABLE.sNBVender.Equals("AMD"))
                             {
                                 item = sMB.GetSetTimingValue(4, 0, true);
-                                str2 = sMB.GetTimingValue(4, 0);
+                                timingValue = sMB.GetTimingValue(4, 0);
                             }
-                            num = 0;
-                            while (num < csDDRItem.Count)
+                            i = 0;
+                            while (i < csDDRItem.Count)
                             {
-                                if ((int)StringToDouble(item) == (int)StringToDouble(csDDRItem[num]))
+                                if ((int)StringToDouble(item) == (int)StringToDouble(csDDRItem[i]))
                                 {
-                                    gpSharedBlock.TRCD.dwCurrentData = (uint)(num + 1);
+                                    gpSharedBlock.TRCD.dwCurrentData = (uint)(i + 1);
                                     break;
                                 }
-                                ++num;
+                                ++i;
                             }
 
-                            num = 0;
-                            while (num < csDDRItem.Count)
+                            i = 0;
+                            while (i < csDDRItem.Count)
                             {
-                                if ((int)StringToDouble(str2) == (int)StringToDouble(csDDRItem[num]))
+                                if ((int)StringToDouble(timingValue) == (int)StringToDouble(csDDRItem[i]))
                                 {
-                                    gpSharedBlock.TRCD.dwData = (uint)(num + 1);
+                                    gpSharedBlock.TRCD.dwData = (uint)(i + 1);
                                     break;
                                 }
-                                ++num;
+                                ++i;
                             }
                             Class_LogMessage.WriteLog("SaredMemory-TRCD-SkyLake-X");
                         }
                         else if (MOTHERBOARD_VARIABLE.CPU_Name.Contains("SkyLake") || MOTHERBOARD_VARIABLE.sNBVender.Equals("AMD"))
                         {
                             item = sMB.GetSetTimingValue(3, ((int)gpSharedBlock.Channel.SrcAlldata[0] == 7) ? 1 : 0, false);
-                            str2 = sMB.GetTimingValue(3, (int)gpSharedBlock.Channel.SrcAlldata[0] == 7 ? 1 : 0);
+                            timingValue = sMB.GetTimingValue(3, (int)gpSharedBlock.Channel.SrcAlldata[0] == 7 ? 1 : 0);
                             //AMD特殊
                             if (MOTHERBOARD_VARIABLE.sNBVender.Equals("AMD"))
                             {
                                 item = sMB.GetSetTimingValue(4, 0, true);
-                                str2 = sMB.GetTimingValue(4, 0);
+                                timingValue = sMB.GetTimingValue(4, 0);
                             }
-                            num = 0;
-                            while (num < csDDRItem.Count)
+                            i = 0;
+                            while (i < csDDRItem.Count)
                             {
-                                if ((int)StringToDouble(item) == (int)StringToDouble(csDDRItem[num]))
+                                if ((int)StringToDouble(item) == (int)StringToDouble(csDDRItem[i]))
                                 {
-                                    gpSharedBlock.TRCD.dwCurrentData = (uint)(num + 1);
+                                    gpSharedBlock.TRCD.dwCurrentData = (uint)(i + 1);
                                     break;
                                 }
-                                ++num;
+                                ++i;
                             }
 
-                            num = 0;
-                            while (num < csDDRItem.Count)
+                            i = 0;
+                            while (i < csDDRItem.Count)
                             {
-                                if ((int)StringToDouble(str2) == (int)StringToDouble(csDDRItem[num]))
+                                if ((int)StringToDouble(timingValue) == (int)StringToDouble(csDDRItem[i]))
                                 {
-                                    gpSharedBlock.TRCD.dwData = (uint)(num + 1);
+                                    gpSharedBlock.TRCD.dwData = (uint)(i + 1);
                                     break;
                                 }
-                                ++num;
+                                ++i;
                             }
                             Class_LogMessage.WriteLog("SaredMemory-TRCD-step4");
                         }
                         else
                         {
-                            str2 = sMB.GetTimingValue(3, (int)gpSharedBlock.Channel.SrcAlldata[0] == 7 ? 1 : 0);
-                            for (num = 0; num < csDDRItem.Count; num++)
+                            timingValue = sMB.GetTimingValue(3, (int)gpSharedBlock.Channel.SrcAlldata[0] == 7 ? 1 : 0);
+                            for (i = 0; i < csDDRItem.Count; i++)
                             {
-                                if (string.IsNullOrWhiteSpace(str2))
+                                if (string.IsNullOrWhiteSpace(timingValue))
                                     gpSharedBlock.TRCD.dwData = (uint)(csDDRItem.Count - 17);
                                 else
                                 {
-                                    if ((int)StringToDouble(str2) == (int)StringToDouble(csDDRItem[num]))
-                                        gpSharedBlock.TRCD.dwData = (uint)num;
+                                    if ((int)StringToDouble(timingValue) == (int)StringToDouble(csDDRItem[i]))
+                                        gpSharedBlock.TRCD.dwData = (uint)i;
                                 }
                             }
                             gpSharedBlock.TRCD.dwCurrentData = gpSharedBlock.TRCD.dwData;
@@ -712,25 +712,25 @@ namespace CommandCenter.SharedMemory
                         gpSharedBlock.TRP.SrcAlldata[0] = 0.0f;
                         ++gpSharedBlock.TRP.dwMaxLimit;
                      
-                        for (num = 0; num < csDDRItem.Count; num++)
+                        for (i = 0; i < csDDRItem.Count; i++)
                         {
-                            gpSharedBlock.TRP.SrcAlldata[num + 1] = (float)StringToDouble(csDDRItem[num]);
+                            gpSharedBlock.TRP.SrcAlldata[i + 1] = (float)StringToDouble(csDDRItem[i]);
                         }
                     }
                     else
                     {
                       
-                        for (num = 0; num < csDDRItem.Count; num++)
+                        for (i = 0; i < csDDRItem.Count; i++)
                         {
-                            if (csDDRItem[num].Equals("Auto"))
-                                gpSharedBlock.TRP.SrcAlldata[num] = 0.0f;
-                            else if (csDDRItem[num].Contains("T"))
+                            if (csDDRItem[i].Equals("Auto"))
+                                gpSharedBlock.TRP.SrcAlldata[i] = 0.0f;
+                            else if (csDDRItem[i].Contains("T"))
                             {
-                                string str2 = csDDRItem[num].Replace("T", "");
-                                gpSharedBlock.TRP.SrcAlldata[num] = (float)StringToDouble(str2);
+                                string digits = csDDRItem[i].Replace("T", "");
+                                gpSharedBlock.TRP.SrcAlldata[i] = (float)StringToDouble(digits);
                             }
                             else
-                                gpSharedBlock.TRP.SrcAlldata[num] = (float)StringToDouble(csDDRItem[num]);
+                                gpSharedBlock.TRP.SrcAlldata[i] = (float)StringToDouble(csDDRItem[i]);
                         }
                     }
                     Class_LogMessage.WriteLog("SaredMemory-TRP-step2");
@@ -739,16 +739,16 @@ namespace CommandCenter.SharedMemory
                         // Same layout and selection rules as TRCD, without the item 4 switch. X99
                         // and blank readings fall back to Count-17.
                         gpSharedBlock.TRP.dwData = (uint)(csDDRItem.Count - 17);
-                        string str2 = sMB.GetTimingValue(6, (int)gpSharedBlock.Channel.SrcAlldata[0] - 6 + 1);
+                        string timingValue = sMB.GetTimingValue(6, (int)gpSharedBlock.Channel.SrcAlldata[0] - 6 + 1);
                      
-                        for (num = 0; num < csDDRItem.Count; num++)
+                        for (i = 0; i < csDDRItem.Count; i++)
                         {
-                            if (string.IsNullOrWhiteSpace(str2))
+                            if (string.IsNullOrWhiteSpace(timingValue))
                                 gpSharedBlock.TRP.dwData = (uint)(csDDRItem.Count - 17);
                             else
                             {
-                                if ((int)StringToDouble(str2) == (int)StringToDouble(csDDRItem[num]))
-                                    gpSharedBlock.TRP.dwData = (uint)num;
+                                if ((int)StringToDouble(timingValue) == (int)StringToDouble(csDDRItem[i]))
+                                    gpSharedBlock.TRP.dwData = (uint)i;
                             }
                         }
                         Class_LogMessage.WriteLog("SaredMemory-TRP-step3");
@@ -756,90 +756,90 @@ namespace CommandCenter.SharedMemory
                     }
                     else if (gpSharedBlock.Channel.SrcAlldata[0] < 6f)
                     {
-                        int num2 = 0;
+                        int biosIndex = 0;
                         int shift = (MOTHERBOARD_VARIABLE.CPU_Name.Contains("SkyLake") || MOTHERBOARD_VARIABLE.sNBVender.Equals("AMD")) ? 1 : 0;
-                        for (num = 0; num < csDDRItem.Count; num++)
+                        for (i = 0; i < csDDRItem.Count; i++)
                         {
-                            if (Class_MSIBIOSDataService.GetTimingValue("tRP", str, ref oversea, 1) == (int)Convert.ToDouble(gpSharedBlock.TRP.SrcAlldata[num + shift]))
+                            if (Class_MSIBIOSDataService.GetTimingValue("tRP", channelSection, ref oversea, 1) == (int)Convert.ToDouble(gpSharedBlock.TRP.SrcAlldata[i + shift]))
                             {
-                                num2 = num + shift;
+                                biosIndex = i + shift;
                             }
-                            if (sMB.GetTimingValue(6, 1) == csDDRItem[num])
-                                gpSharedBlock.TRP.dwCurrentData = (uint)(num + shift);
+                            if (sMB.GetTimingValue(6, 1) == csDDRItem[i])
+                                gpSharedBlock.TRP.dwCurrentData = (uint)(i + shift);
                         }
-                        gpSharedBlock.TRP.dwData = (uint)num2;
+                        gpSharedBlock.TRP.dwData = (uint)biosIndex;
                     }
                     else
                     {
                         string item;
-                        string str2;
+                        string timingValue;
                         if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("SkyLake-X") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Cascade Lake-X"))
                         {
-                            item = sMB.GetSetTimingValue(6, index1, false);
-                            str2 = sMB.GetTimingValue(6, index1);
+                            item = sMB.GetSetTimingValue(6, readSlot, false);
+                            timingValue = sMB.GetTimingValue(6, readSlot);
 
-                            num = 0;
-                            while (num < csDDRItem.Count)
+                            i = 0;
+                            while (i < csDDRItem.Count)
                             {
-                                if ((int)StringToDouble(item) == (int)StringToDouble(csDDRItem[num]))
+                                if ((int)StringToDouble(item) == (int)StringToDouble(csDDRItem[i]))
                                 {
-                                    gpSharedBlock.TRP.dwCurrentData = (uint)(num + 1);
+                                    gpSharedBlock.TRP.dwCurrentData = (uint)(i + 1);
                                     break;
                                 }
-                                ++num;
+                                ++i;
                             }
 
-                            num = 0;
-                            while (num < csDDRItem.Count)
+                            i = 0;
+                            while (i < csDDRItem.Count)
                             {
-                                if ((int)StringToDouble(str2) == (int)StringToDouble(csDDRItem[num]))
+                                if ((int)StringToDouble(timingValue) == (int)StringToDouble(csDDRItem[i]))
                                 {
-                                    gpSharedBlock.TRP.dwData = (uint)(num + 1);
+                                    gpSharedBlock.TRP.dwData = (uint)(i + 1);
                                     break;
                                 }
-                                ++num;
+                                ++i;
                             }
                             Class_LogMessage.WriteLog("SaredMemory-TRP-step4");
                         }
                         else if (MOTHERBOARD_VARIABLE.CPU_Name.Contains("SkyLake") || MOTHERBOARD_VARIABLE.sNBVender.Equals("AMD"))
                         {
                             item = sMB.GetSetTimingValue(6, ((int)gpSharedBlock.Channel.SrcAlldata[0] == 7) ? 1 : 0, MOTHERBOARD_VARIABLE.sNBVender.Equals("AMD"));
-                            str2 = sMB.GetTimingValue(6, ((int)gpSharedBlock.Channel.SrcAlldata[0] == 7) ? 1 : 0);
+                            timingValue = sMB.GetTimingValue(6, ((int)gpSharedBlock.Channel.SrcAlldata[0] == 7) ? 1 : 0);
 
-                            num = 0;
-                            while (num < csDDRItem.Count)
+                            i = 0;
+                            while (i < csDDRItem.Count)
                             {
-                                if ((int)StringToDouble(item) == (int)StringToDouble(csDDRItem[num]))
+                                if ((int)StringToDouble(item) == (int)StringToDouble(csDDRItem[i]))
                                 {
-                                    gpSharedBlock.TRP.dwCurrentData = (uint)(num + 1);
+                                    gpSharedBlock.TRP.dwCurrentData = (uint)(i + 1);
                                     break;
                                 }
-                                ++num;
+                                ++i;
                             }
 
-                            num = 0;
-                            while (num < csDDRItem.Count)
+                            i = 0;
+                            while (i < csDDRItem.Count)
                             {
-                                if ((int)StringToDouble(str2) == (int)StringToDouble(csDDRItem[num]))
+                                if ((int)StringToDouble(timingValue) == (int)StringToDouble(csDDRItem[i]))
                                 {
-                                    gpSharedBlock.TRP.dwData = (uint)(num + 1);
+                                    gpSharedBlock.TRP.dwData = (uint)(i + 1);
                                     break;
                                 }
-                                ++num;
+                                ++i;
                             }
                             Class_LogMessage.WriteLog("SaredMemory-TRP-step4");
                         }
                         else
                         {
-                            str2 = sMB.GetTimingValue(6, (int)gpSharedBlock.Channel.SrcAlldata[0] == 7 ? 1 : 0);
-                            for (num = 0; num < csDDRItem.Count; num++)
+                            timingValue = sMB.GetTimingValue(6, (int)gpSharedBlock.Channel.SrcAlldata[0] == 7 ? 1 : 0);
+                            for (i = 0; i < csDDRItem.Count; i++)
                             {
-                                if (string.IsNullOrWhiteSpace(str2))
+                                if (string.IsNullOrWhiteSpace(timingValue))
                                     gpSharedBlock.TRP.dwData = (uint)(csDDRItem.Count - 17);
                                 else
                                 {
-                                    if ((int)StringToDouble(str2) == (int)StringToDouble(csDDRItem[num]))
-                                        gpSharedBlock.TRP.dwData = (uint)num;
+                                    if ((int)StringToDouble(timingValue) == (int)StringToDouble(csDDRItem[i]))
+                                        gpSharedBlock.TRP.dwData = (uint)i;
                                 }
                             }
                             gpSharedBlock.TRP.dwCurrentData = gpSharedBlock.TRP.dwData;
@@ -889,25 +889,25 @@ namespace CommandCenter.SharedMemory
                         gpSharedBlock.TRAS.SrcAlldata[0] = 0.0f;
                         ++gpSharedBlock.TRAS.dwMaxLimit;
                        
-                        for (num = 0; num < csDDRItem.Count; num++)
+                        for (i = 0; i < csDDRItem.Count; i++)
                         {
-                            gpSharedBlock.TRAS.SrcAlldata[num + 1] = (float)StringToDouble(csDDRItem[num]);
+                            gpSharedBlock.TRAS.SrcAlldata[i + 1] = (float)StringToDouble(csDDRItem[i]);
                         }
                     }
                     else
                     {
                      
-                        for (num = 0; num < csDDRItem.Count; num++)
+                        for (i = 0; i < csDDRItem.Count; i++)
                         {
-                            if (csDDRItem[num].Equals("Auto"))
-                                gpSharedBlock.TRAS.SrcAlldata[num] = 0.0f;
-                            else if (csDDRItem[num].Contains("T"))
+                            if (csDDRItem[i].Equals("Auto"))
+                                gpSharedBlock.TRAS.SrcAlldata[i] = 0.0f;
+                            else if (csDDRItem[i].Contains("T"))
                             {
-                                string str2 = csDDRItem[num].Replace("T", "");
-                                gpSharedBlock.TRAS.SrcAlldata[num] = (float)StringToDouble(str2);
+                                string digits = csDDRItem[i].Replace("T", "");
+                                gpSharedBlock.TRAS.SrcAlldata[i] = (float)StringToDouble(digits);
                             }
                             else
-                                gpSharedBlock.TRAS.SrcAlldata[num] = (float)StringToDouble(csDDRItem[num]);
+                                gpSharedBlock.TRAS.SrcAlldata[i] = (float)StringToDouble(csDDRItem[i]);
                         }
                     }
                     Class_LogMessage.WriteLog("SaredMemory-TRAS-step2");
@@ -916,16 +916,16 @@ namespace CommandCenter.SharedMemory
                         // X99 path: the starting and blank-reading default is Count-28. For
                         // example, Count 40 gives 12. A Count under 28 wraps to a large uint.
                         gpSharedBlock.TRAS.dwData = (uint)(csDDRItem.Count - 28);
-                        string str2 = sMB.GetTimingValue(7, (int)gpSharedBlock.Channel.SrcAlldata[0] - 6 + 1);
+                        string timingValue = sMB.GetTimingValue(7, (int)gpSharedBlock.Channel.SrcAlldata[0] - 6 + 1);
                     
-                        for (num = 0; num < csDDRItem.Count; num++)
+                        for (i = 0; i < csDDRItem.Count; i++)
                         {
-                            if (string.IsNullOrWhiteSpace(str2))
+                            if (string.IsNullOrWhiteSpace(timingValue))
                                 gpSharedBlock.TRAS.dwData = (uint)(csDDRItem.Count - 28);
                             else
                             {
-                                if ((int)StringToDouble(str2) == (int)StringToDouble(csDDRItem[num]))
-                                    gpSharedBlock.TRAS.dwData = (uint)num;
+                                if ((int)StringToDouble(timingValue) == (int)StringToDouble(csDDRItem[i]))
+                                    gpSharedBlock.TRAS.dwData = (uint)i;
                             }
                         }
                         Class_LogMessage.WriteLog("SaredMemory-TRAS-step3");
@@ -933,87 +933,87 @@ namespace CommandCenter.SharedMemory
                     }
                     else if (gpSharedBlock.Channel.SrcAlldata[0] < 6f)
                     {
-                        int num2 = 0;
+                        int biosIndex = 0;
                         int shift = (MOTHERBOARD_VARIABLE.CPU_Name.Contains("SkyLake") || MOTHERBOARD_VARIABLE.sNBVender.Equals("AMD")) ? 1 : 0;
-                        for (num = 0; num < csDDRItem.Count; num++)
+                        for (i = 0; i < csDDRItem.Count; i++)
                         {
-                            if (Class_MSIBIOSDataService.GetTimingValue("tRAS", str, ref oversea, 1) == (int)Convert.ToDouble(gpSharedBlock.TRAS.SrcAlldata[num + shift]))
+                            if (Class_MSIBIOSDataService.GetTimingValue("tRAS", channelSection, ref oversea, 1) == (int)Convert.ToDouble(gpSharedBlock.TRAS.SrcAlldata[i + shift]))
                             {
-                                num2 = num + shift;
+                                biosIndex = i + shift;
                             }
-                            if (sMB.GetTimingValue(7, 1) == csDDRItem[num])
-                                gpSharedBlock.TRAS.dwCurrentData = (uint)(num + shift);
+                            if (sMB.GetTimingValue(7, 1) == csDDRItem[i])
+                                gpSharedBlock.TRAS.dwCurrentData = (uint)(i + shift);
                         }
-                        gpSharedBlock.TRAS.dwData = (uint)num2;
+                        gpSharedBlock.TRAS.dwData = (uint)biosIndex;
                     }
                     else
                     {
                         string item;
-                        string str2;
+                        string timingValue;
                         if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("SkyLake-X") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Cascade Lake-X"))
                         {
-                            item = sMB.GetSetTimingValue(7, index1, false);
-                            str2 = sMB.GetTimingValue(7, index1);
-                            num = 0;
-                            while (num < csDDRItem.Count)
+                            item = sMB.GetSetTimingValue(7, readSlot, false);
+                            timingValue = sMB.GetTimingValue(7, readSlot);
+                            i = 0;
+                            while (i < csDDRItem.Count)
                             {
-                                if ((int)StringToDouble(item) == (int)StringToDouble(csDDRItem[num]))
+                                if ((int)StringToDouble(item) == (int)StringToDouble(csDDRItem[i]))
                                 {
-                                    gpSharedBlock.TRAS.dwCurrentData = (uint)(num + 1);
+                                    gpSharedBlock.TRAS.dwCurrentData = (uint)(i + 1);
                                     break;
                                 }
-                                ++num;
+                                ++i;
                             }
-                            num = 0;
-                            while (num < csDDRItem.Count)
+                            i = 0;
+                            while (i < csDDRItem.Count)
                             {
-                                if ((int)StringToDouble(str2) == (int)StringToDouble(csDDRItem[num]))
+                                if ((int)StringToDouble(timingValue) == (int)StringToDouble(csDDRItem[i]))
                                 {
-                                    gpSharedBlock.TRAS.dwData = (uint)(num + 1);
+                                    gpSharedBlock.TRAS.dwData = (uint)(i + 1);
                                     break;
                                 }
-                                ++num;
+                                ++i;
                             }
                             Class_LogMessage.WriteLog("SaredMemory-TRAS-step4");
                         }
                         else if (MOTHERBOARD_VARIABLE.CPU_Name.Contains("SkyLake") || MOTHERBOARD_VARIABLE.sNBVender.Equals("AMD"))
                         {
                             item = sMB.GetSetTimingValue(7, ((int)gpSharedBlock.Channel.SrcAlldata[0] == 7) ? 1 : 0, MOTHERBOARD_VARIABLE.sNBVender.Equals("AMD"));
-                            str2 = sMB.GetTimingValue(7, ((int)gpSharedBlock.Channel.SrcAlldata[0] == 7) ? 1 : 0);
-                            num = 0;
-                            while (num < csDDRItem.Count)
+                            timingValue = sMB.GetTimingValue(7, ((int)gpSharedBlock.Channel.SrcAlldata[0] == 7) ? 1 : 0);
+                            i = 0;
+                            while (i < csDDRItem.Count)
                             {
-                                if ((int)StringToDouble(item) == (int)StringToDouble(csDDRItem[num]))
+                                if ((int)StringToDouble(item) == (int)StringToDouble(csDDRItem[i]))
                                 {
-                                    gpSharedBlock.TRAS.dwCurrentData = (uint)(num + 1);
+                                    gpSharedBlock.TRAS.dwCurrentData = (uint)(i + 1);
                                     break;
                                 }
-                                ++num;
+                                ++i;
                             }
                             
-                            num = 0;
-                            while (num < csDDRItem.Count)
+                            i = 0;
+                            while (i < csDDRItem.Count)
                             {
-                                if ((int)StringToDouble(str2) == (int)StringToDouble(csDDRItem[num]))
+                                if ((int)StringToDouble(timingValue) == (int)StringToDouble(csDDRItem[i]))
                                 {
-                                    gpSharedBlock.TRAS.dwData = (uint)(num + 1);
+                                    gpSharedBlock.TRAS.dwData = (uint)(i + 1);
                                     break;
                                 }
-                                ++num;
+                                ++i;
                             }
                             Class_LogMessage.WriteLog("SaredMemory-TRAS-step4");
                         }
                         else
                         {
-                            str2 = sMB.GetTimingValue(7, ((int)gpSharedBlock.Channel.SrcAlldata[0] == 7) ? 1 : 0);
-                            for (num = 0; num < csDDRItem.Count; num++)
+                            timingValue = sMB.GetTimingValue(7, ((int)gpSharedBlock.Channel.SrcAlldata[0] == 7) ? 1 : 0);
+                            for (i = 0; i < csDDRItem.Count; i++)
                             {
-                                if (string.IsNullOrWhiteSpace(str2))
+                                if (string.IsNullOrWhiteSpace(timingValue))
                                     gpSharedBlock.TRAS.dwData = (uint)(csDDRItem.Count - 28);
                                 else
                                 {
-                                    if ((int)StringToDouble(str2) == (int)StringToDouble(csDDRItem[num]))
-                                        gpSharedBlock.TRAS.dwData = (uint)num;
+                                    if ((int)StringToDouble(timingValue) == (int)StringToDouble(csDDRItem[i]))
+                                        gpSharedBlock.TRAS.dwData = (uint)i;
                                 }
                             }
                             gpSharedBlock.TRAS.dwCurrentData = gpSharedBlock.TRAS.dwData;
@@ -1060,32 +1060,32 @@ namespace CommandCenter.SharedMemory
                     if (sMB.SystemInfor(100, 0).IndexOf("AMD").Equals(-1))
                     {
                        
-                        for (num = 0; num < csDDRItem.Count; num++)
+                        for (i = 0; i < csDDRItem.Count; i++)
                         {
-                            if (csDDRItem[num].Equals("Auto"))
-                                gpSharedBlock.TWCL.SrcAlldata[num] = 0.0f;
-                            else if (csDDRItem[num].Contains("T"))
+                            if (csDDRItem[i].Equals("Auto"))
+                                gpSharedBlock.TWCL.SrcAlldata[i] = 0.0f;
+                            else if (csDDRItem[i].Contains("T"))
                             {
-                                string str2 = csDDRItem[num].Replace("T", "");
-                                gpSharedBlock.TWCL.SrcAlldata[num] = (float)StringToDouble(str2);
+                                string digits = csDDRItem[i].Replace("T", "");
+                                gpSharedBlock.TWCL.SrcAlldata[i] = (float)StringToDouble(digits);
                             }
                             else
-                                gpSharedBlock.TWCL.SrcAlldata[num] = (float)StringToDouble(csDDRItem[num]);
+                                gpSharedBlock.TWCL.SrcAlldata[i] = (float)StringToDouble(csDDRItem[i]);
                         }
                         Class_LogMessage.WriteLog("SaredMemory-TWCL-step2");
                         if (!sMB.SystemInfor(101, 0).IndexOf("X99").Equals(-1))
                         {
                             gpSharedBlock.TWCL.dwData = (uint)(csDDRItem.Count - 1 - 4);
-                            string str2 = sMB.GetTimingValue(16, (int)gpSharedBlock.Channel.SrcAlldata[0] - 6 + 1);
+                            string timingValue = sMB.GetTimingValue(16, (int)gpSharedBlock.Channel.SrcAlldata[0] - 6 + 1);
                         
-                            for (num = 0; num < csDDRItem.Count; num++)
+                            for (i = 0; i < csDDRItem.Count; i++)
                             {
-                                if (string.IsNullOrWhiteSpace(str2))
+                                if (string.IsNullOrWhiteSpace(timingValue))
                                     gpSharedBlock.TWCL.dwData = (uint)(csDDRItem.Count - 8);
                                 else
                                 {
-                                    if ((int)StringToDouble(str2) == (int)StringToDouble(csDDRItem[num]))
-                                        gpSharedBlock.TWCL.dwData = (uint)num;
+                                    if ((int)StringToDouble(timingValue) == (int)StringToDouble(csDDRItem[i]))
+                                        gpSharedBlock.TWCL.dwData = (uint)i;
                                 }
                             }
                             Class_LogMessage.WriteLog("SaredMemory-TWCL-step3");
@@ -1093,33 +1093,33 @@ namespace CommandCenter.SharedMemory
                         }
                         else if (gpSharedBlock.Channel.SrcAlldata[0] < 6f)
                         {
-                            int num2 = 0;
-                            for (num = 0; num < csDDRItem.Count; num++)
+                            int biosIndex = 0;
+                            for (i = 0; i < csDDRItem.Count; i++)
                             {
-                                if (Class_MSIBIOSDataService.GetTimingValue("tWCL", str, ref oversea, 1) == (int)Convert.ToDouble(gpSharedBlock.TWCL.SrcAlldata[num]))
+                                if (Class_MSIBIOSDataService.GetTimingValue("tWCL", channelSection, ref oversea, 1) == (int)Convert.ToDouble(gpSharedBlock.TWCL.SrcAlldata[i]))
                                 {
-                                    num2 = num;
+                                    biosIndex = i;
                                 }
-                                if (sMB.GetTimingValue(16, 1) == csDDRItem[num])
-                                    gpSharedBlock.TWCL.dwCurrentData = (uint)num;
+                                if (sMB.GetTimingValue(16, 1) == csDDRItem[i])
+                                    gpSharedBlock.TWCL.dwCurrentData = (uint)i;
                             }
-                            gpSharedBlock.TWCL.dwData = (uint)num2;
+                            gpSharedBlock.TWCL.dwData = (uint)biosIndex;
                         }
                         else
                         {
                             // A blank reading sets dwData to Count-8. Otherwise the last index
                             // with an equal truncated value wins, and dwCurrentData mirrors it.
-                            string str2 = sMB.GetTimingValue(16, ((int)gpSharedBlock.Channel.SrcAlldata[0] == 7) ? 1 : 0);
-                            for (num = 0; num < csDDRItem.Count; num++)
+                            string timingValue = sMB.GetTimingValue(16, ((int)gpSharedBlock.Channel.SrcAlldata[0] == 7) ? 1 : 0);
+                            for (i = 0; i < csDDRItem.Count; i++)
                             {
-                                if (string.IsNullOrWhiteSpace(str2))
+                                if (string.IsNullOrWhiteSpace(timingValue))
                                 {
                                     gpSharedBlock.TWCL.dwData = (uint)(csDDRItem.Count - 8);
                                 }
                                 else
                                 {
-                                    if ((int)StringToDouble(str2) == (int)StringToDouble(csDDRItem[num]))
-                                        gpSharedBlock.TWCL.dwData = (uint)num;
+                                    if ((int)StringToDouble(timingValue) == (int)StringToDouble(csDDRItem[i]))
+                                        gpSharedBlock.TWCL.dwData = (uint)i;
                                 }
                             }
                             gpSharedBlock.TWCL.dwCurrentData = gpSharedBlock.TWCL.dwData;
