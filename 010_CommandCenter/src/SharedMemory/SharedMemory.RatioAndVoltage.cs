@@ -28,8 +28,8 @@ namespace CommandCenter.SharedMemory
 				this.gpSharedBlock.OCGenie.SrcAlldata[0] = 0f;
 				this.gpSharedBlock.OCGenie.SrcAlldata[1] = 1f;
 				bool isOCGenie = this.sMB.checkOCGenie(true);
-				string text = "";
-				string text2 = "";
+				string buttonOperation = "";
+				string genieMode = "";
 				string bIOS = "";
 				if (this.sMB.SystemInfor(128, 0) == "AMD")
 				{
@@ -42,10 +42,10 @@ namespace CommandCenter.SharedMemory
 					}
 					else
 					{
-						string text3 = "";
+						string ocGenieSetting = "";
                         bool bMainboard = false;
-                        text3 = this.sMB.GetBIOS("OC Genie", ref bMainboard);
-                        this.gpSharedBlock.OCGenie.dwData = ((text3 == "Enabled") ? 1u : 0u);
+                        ocGenieSetting = this.sMB.GetBIOS("OC Genie", ref bMainboard);
+                        this.gpSharedBlock.OCGenie.dwData = ((ocGenieSetting == "Enabled") ? 1u : 0u);
 						this.gpSharedBlock.OCGenie.dwCurrentData = this.gpSharedBlock.OCGenie.dwData;
 					}
 				}
@@ -53,30 +53,30 @@ namespace CommandCenter.SharedMemory
 				{
 					if (this.sMB.SystemInfor(140, 0) == "")
 					{
-						string text4 = "";
+						string biosValue = "";
                         bool bMainboard = false;
-                        text4 = this.sMB.GetBIOS("OC Genie Button Operation",ref bMainboard);
+                        biosValue = this.sMB.GetBIOS("OC Genie Button Operation",ref bMainboard);
                         // bMainboard reports whether the named BIOS item exists, so the alternate
                         // item name is tried only when the first one is absent.
                         if (bMainboard)
-                            text = text4;
+                            buttonOperation = biosValue;
                         else
-						    text = this.sMB.GetBIOS("OC Genie Function Control", ref bMainboard);
+						    buttonOperation = this.sMB.GetBIOS("OC Genie Function Control", ref bMainboard);
 						// Only when the button-operation setting reads "Disabled" is the mode
 						// switch setting consulted. Any other answer falls back to the live state
 						// read by checkOCGenie.
-						if (text == "Disabled")
+						if (buttonOperation == "Disabled")
 						{
-                            text4 = this.sMB.GetBIOS("BIOS mode for AP", ref bMainboard);
+                            biosValue = this.sMB.GetBIOS("BIOS mode for AP", ref bMainboard);
                             if (bMainboard)
                             {
-                                text2 = text4;
-                                this.gpSharedBlock.OCGenie.dwData = ((text2 == "OCGenieII Mode") ? 1U : 0U);
+                                genieMode = biosValue;
+                                this.gpSharedBlock.OCGenie.dwData = ((genieMode == "OCGenieII Mode") ? 1U : 0U);
                             }
                             else
                             {
-                                text2 = this.sMB.GetBIOS("OC Genie Switch", ref bMainboard);
-                                this.gpSharedBlock.OCGenie.dwData = ((text2 == "Mode 2") ? 1U : 0U);
+                                genieMode = this.sMB.GetBIOS("OC Genie Switch", ref bMainboard);
+                                this.gpSharedBlock.OCGenie.dwData = ((genieMode == "Mode 2") ? 1U : 0U);
                             }
 							this.gpSharedBlock.OCGenie.dwCurrentData = this.gpSharedBlock.OCGenie.dwData;
 						}
@@ -88,15 +88,15 @@ namespace CommandCenter.SharedMemory
 					}
 					else
 					{
-						string text5 = "";
+						string cmosText = "";
 						// When getCMOSFunc returns zero or less, dwData and dwCurrentData keep
 						// whatever they held before.
-						if (this.sMB.getCMOSFunc(5, ref text5, true) > 0)
+						if (this.sMB.getCMOSFunc(5, ref cmosText, true) > 0)
 						{
 							// The CMOS text is parsed as a double and truncated, so "0.5" counts
 							// as off and anything from 1 up counts as on. Non-numeric text throws
 							// a FormatException out of this method.
-							isOCGenie = ((int)Convert.ToDouble(text5) > 0);
+							isOCGenie = ((int)Convert.ToDouble(cmosText) > 0);
 							this.gpSharedBlock.OCGenie.dwData = (isOCGenie ? 1u : 0u);
 							this.gpSharedBlock.OCGenie.dwCurrentData = this.gpSharedBlock.OCGenie.dwData;
 						}
@@ -117,15 +117,15 @@ namespace CommandCenter.SharedMemory
 				// range is 0..119.
 				this.gpSharedBlock.BaseClock.dwMaxLimit = (uint)(this.sMB.vt.FSB.Count - 1);
 				bool bMainboard = false;
-				List<string> list = new List<string>();
-				string text6;
+				List<string> baseClockOptions = new List<string>();
+				string baseClock;
                 string bIOS2;
-                bIOS2 = this.sMB.GetBIOSC(ref list, "CPU Base Clock (MHz)", "Overclocking", ref bMainboard, "", "");
+                bIOS2 = this.sMB.GetBIOSC(ref baseClockOptions, "CPU Base Clock (MHz)", "Overclocking", ref bMainboard, "", "");
                 if (bMainboard)
-                    text6 = bIOS2;
+                    baseClock = bIOS2;
                 else
                 {
-                    text6 = this.sMB.GetBIOSC(ref list, "CPU Base Frequency [10kHz]", "Overclocking", ref bMainboard, "", "");
+                    baseClock = this.sMB.GetBIOSC(ref baseClockOptions, "CPU Base Frequency [10kHz]", "Overclocking", ref bMainboard, "", "");
                 }
 				this.gpSharedBlock.BaseClock.SrcAlldata = new float[2080];
 				// A table longer than 2080 entries would overflow the array. In that case only
@@ -149,14 +149,14 @@ namespace CommandCenter.SharedMemory
 						}
 						if (this.sMB.SystemInfor(129, 0) == "Intel X79 Express" || this.sMB.SystemInfor(129, 0) == "X79")
 						{
-							if (text6 == "Auto")
+							if (baseClock == "Auto")
 							{
 								this.gpSharedBlock.BaseClock.dwData = 0u;
 								this.gpSharedBlock.BaseClock.dwCurrentData = this.gpSharedBlock.BaseClock.dwData;
 							}
 							else
 							{
-								if (Convert.ToDouble(text6).CompareTo((double)this.sMB.vt.FSB[i]) == 0)
+								if (Convert.ToDouble(baseClock).CompareTo((double)this.sMB.vt.FSB[i]) == 0)
 								{
 									this.gpSharedBlock.BaseClock.dwData = (uint)i;
 									this.gpSharedBlock.BaseClock.dwCurrentData = this.gpSharedBlock.BaseClock.dwData;
@@ -177,9 +177,9 @@ namespace CommandCenter.SharedMemory
 							// clock. Both sides are rounded to one decimal before they are
 							// compared, so 100.03 matches a 100.0 entry. When several entries
 							// match, the last one wins.
-							text6 = this.sMB.getCPUClock(false).ToString("0.0");
-							string text7 = this.sMB.vt.FSB[i].ToString("0.0");
-							if (Convert.ToDouble(text6).CompareTo(Convert.ToDouble(text7)) == 0)
+							baseClock = this.sMB.getCPUClock(false).ToString("0.0");
+							string fsbText = this.sMB.vt.FSB[i].ToString("0.0");
+							if (Convert.ToDouble(baseClock).CompareTo(Convert.ToDouble(fsbText)) == 0)
 							{
 								this.gpSharedBlock.BaseClock.dwData = (uint)i;
 								this.gpSharedBlock.BaseClock.dwCurrentData = this.gpSharedBlock.BaseClock.dwData;
@@ -204,59 +204,59 @@ namespace CommandCenter.SharedMemory
 				// ratio minus one. For example, ratio 36 is stored as index 35.
 				this.gpSharedBlock.CPURatio.dwMinLimit = (uint)this.sMB.vt.Multiplier[0] - 1u;
 				this.gpSharedBlock.CPURatio.dwMaxLimit = (uint)(this.sMB.vt.Multiplier[this.sMB.vt.Multiplier.Count - 1] - 1f);
-				List<int> list2 = new List<int>();
+				List<int> turboRatios = new List<int>();
 				if (this.sMB.SystemInfor(128, 0) == "Intel")
 				{
-					// list2 is filled only on Intel. The list2[0] reads below assume it is
+					// turboRatios is filled only on Intel. The turboRatios[0] reads below assume it is
 					// non-empty, which holds only when the call filled it.
-					this.sMB.getCPUMaxTurboRatio_CoreRatioLimit(ref list2, false, true);
+					this.sMB.getCPUMaxTurboRatio_CoreRatioLimit(ref turboRatios, false, true);
 				}
-				double num = this.sMB.getCPUMutilper(true);
-				double num2 = 0.0;
+				double runningRatio = this.sMB.getCPUMutilper(true);
+				double configuredRatio = 0.0;
 				if (!MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell") && !MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell_EP"))
 				{
                     // A set multiplier below the lowest table entry is treated as unset, and the
-                    // first value from list2 is used instead.
-                    num2 = ((this.sMB.getCPUsetMutilper(false) >= this.sMB.vt.Multiplier[0]) ? this.sMB.getCPUsetMutilper(false) : ((list2.Count > 0) ? (double)list2[0] : num));
+                    // first value from turboRatios is used instead.
+                    configuredRatio = ((this.sMB.getCPUsetMutilper(false) >= this.sMB.vt.Multiplier[0]) ? this.sMB.getCPUsetMutilper(false) : ((turboRatios.Count > 0) ? (double)turboRatios[0] : runningRatio));
 				}
 				else
 				{
-					num2 = (double)list2[0];
+					configuredRatio = turboRatios[0];
 				}
-				bool flag = false;
-				string text8 = "";
+				bool ratioInOS = false;
+				string cmosText = "";
 				if (this.sMB.SystemInfor(128, 0) == "Intel")
 				{
-					string text9 = "";
-					string text10 = "";
+					string cpuId = "";
+					string marketName = "";
 					string cpuName = "";
-					this.Class_MSICPUService.getCPUInfo_Name(ref text9, ref text10, ref cpuName);
+					this.Class_MSICPUService.getCPUInfo_Name(ref cpuId, ref marketName, ref cpuName);
 					if (cpuName.IndexOf("Sandy Bridge") != -1)
 					{
-						string text11 = "";
+						string adjustRatioInOS = "";
                         bool bMainboard = false;
-                        text11 = this.sMB.GetBIOS("Adjust CPU Ratio in OS",ref bMainboard);
+                        adjustRatioInOS = this.sMB.GetBIOS("Adjust CPU Ratio in OS",ref bMainboard);
                         if (bMainboard)
                         {
-                            flag = (text11 == "Enabled");
+                            ratioInOS = (adjustRatioInOS == "Enabled");
                         }
                         else
                         {
-                            flag = (this.sMB.getCMOSFunc(1, ref text8, false) > 0);
+                            ratioInOS = (this.sMB.getCMOSFunc(1, ref cmosText, false) > 0);
                         }
 					}
 					else
 					{
-						flag = (this.sMB.getCMOSFunc(1, ref text8, false) > 0);
+						ratioInOS = (this.sMB.getCMOSFunc(1, ref cmosText, false) > 0);
 					}
 					// On non-Haswell Intel parts, if ratio changes are not allowed from the OS,
 					// the current value is forced to the default entry returned by
 					// getVolDefault(5).
 					if (!MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell") && !MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell_EP"))
 					{
-						if (!flag)
+						if (!ratioInOS)
 						{
-							num2 = (double)this.sMB.vt.Multiplier[(int)this.sMB.getVolDefault(5)];
+							configuredRatio = (double)this.sMB.vt.Multiplier[(int)this.sMB.getVolDefault(5)];
 						}
 					}
 				}
@@ -278,21 +278,21 @@ namespace CommandCenter.SharedMemory
 					{
 						if (this.sMB.SystemInfor(128, 0) == "AMD")
 						{
-							List<float> list3 = new List<float>();
-							this.sMB.getDefaultCPUTurboRatio(ref list3);
-							this.gpSharedBlock.CPURatio.dwDefault = (uint)(list3[0] - 1f);
+							List<float> defaultTurboRatios = new List<float>();
+							this.sMB.getDefaultCPUTurboRatio(ref defaultTurboRatios);
+							this.gpSharedBlock.CPURatio.dwDefault = (uint)(defaultTurboRatios[0] - 1f);
 						}
 						else
 						{
-							List<int> list4 = new List<int>();
-							this.sMB.getDefaultCPUTurboRatio(ref list4);
-							this.gpSharedBlock.CPURatio.dwDefault = (uint)(list4[0] - 1);
+							List<int> defaultTurboRatios = new List<int>();
+							this.sMB.getDefaultCPUTurboRatio(ref defaultTurboRatios);
+							this.gpSharedBlock.CPURatio.dwDefault = (uint)(defaultTurboRatios[0] - 1);
 						}
 					}
 					// dwCurrentData holds the configured ratio, while dwData holds the ratio the
 					// CPU is running at now. Both are converted to their index by subtracting one.
-					this.gpSharedBlock.CPURatio.dwCurrentData = (uint)(num2 - 1.0);
-					this.gpSharedBlock.CPURatio.dwData = (uint)(num - 1.0);
+					this.gpSharedBlock.CPURatio.dwCurrentData = (uint)(configuredRatio - 1.0);
+					this.gpSharedBlock.CPURatio.dwData = (uint)(runningRatio - 1.0);
 				}
 				else
 				{
@@ -354,54 +354,54 @@ namespace CommandCenter.SharedMemory
 							this.gpSharedBlock.GPURatio.SrcAlldata[i] = ((this.sMB.vt.GPURatio[i] < 0) ? 0 : this.sMB.vt.GPURatio[i]);
 						}
 						int num3 = 0;
-						float num4 = 0;
+						float gpuRatio = 0;
 						if (this.sMB.SystemInfor(139, 0) == "")
 						{
 							if (MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell"))
 							{
-								List<string> list5 = new List<string>();
-								this.sMB.getVolCount(0, ref list5);
-								string text12 = "";
-								num4 = this.sMB.getCMOSFunc(2, ref text12, true);
+								List<string> gpuRatioItems = new List<string>();
+								this.sMB.getVolCount(0, ref gpuRatioItems);
+								string cmosText = "";
+								gpuRatio = this.sMB.getCMOSFunc(2, ref cmosText, true);
 								// A CMOS reading of 0, or one below the first value returned by
 								// getVolCount, falls back to the ratio at the default index.
-								if ((double)num4 == 0.0)
+								if (gpuRatio == 0.0)
 								{
-									num4 = (float)this.sMB.vt.GPURatio[(int)this.sMB.getVolDefault(0)];
+									gpuRatio = (float)this.sMB.vt.GPURatio[(int)this.sMB.getVolDefault(0)];
 								}
-								num4 = ((num4 < (float)Convert.ToDouble(list5[0])) ? ((float)this.sMB.vt.GPURatio[(int)this.sMB.getVolDefault(0)]) : num4);
+								gpuRatio = ((gpuRatio < (float)Convert.ToDouble(gpuRatioItems[0])) ? ((float)this.sMB.vt.GPURatio[(int)this.sMB.getVolDefault(0)]) : gpuRatio);
 							}
 							else
 							{
 								bool bMainboard = false;
-								string text13 = this.sMB.GetBIOS("GT Ratio", ref bMainboard);
+								string biosGTRatio = this.sMB.GetBIOS("GT Ratio", ref bMainboard);
 								// This BIOS value is parsed, with non-numeric text read as 0. The
 								// CMOS reading is used only when the BIOS has no such item, and 0
 								// falls back to the ratio at the default index.
 								double gtRatio;
-								num4 = double.TryParse(text13, out gtRatio) ? (float)gtRatio : 0f;
-								string text14 = "";
-								if (!bMainboard) num4 = this.sMB.getCMOSFunc(2, ref text14, true);
-								if ((double)num4 == 0.0) num4 = (float)this.sMB.vt.GPURatio[(int)this.sMB.getVolDefault(0)];
+								gpuRatio = double.TryParse(biosGTRatio, out gtRatio) ? (float)gtRatio : 0f;
+								string cmosText = "";
+								if (!bMainboard) gpuRatio = this.sMB.getCMOSFunc(2, ref cmosText, true);
+								if (gpuRatio == 0.0) gpuRatio = (float)this.sMB.vt.GPURatio[(int)this.sMB.getVolDefault(0)];
 							}
 						}
 						else
 						{
-							List<string> list6 = new List<string>();
-							this.sMB.getVolCount(0, ref list6);
-							string text15 = "";
-							num4 = this.sMB.getCMOSFunc(2, ref text15, true);
-							if ((double)num4 == 0.0)
+							List<string> gpuRatioItems = new List<string>();
+							this.sMB.getVolCount(0, ref gpuRatioItems);
+							string cmosText = "";
+							gpuRatio = this.sMB.getCMOSFunc(2, ref cmosText, true);
+							if (gpuRatio == 0.0)
 							{
-								num4 = (float)this.sMB.vt.GPURatio[(int)this.sMB.getVolDefault(0)];
+								gpuRatio = (float)this.sMB.vt.GPURatio[(int)this.sMB.getVolDefault(0)];
 							}
-							num4 = ((num4 < (float)Convert.ToDouble(list6[0])) ? ((float)this.sMB.vt.GPURatio[(int)this.sMB.getVolDefault(0)]) : num4);
+							gpuRatio = ((gpuRatio < (float)Convert.ToDouble(gpuRatioItems[0])) ? ((float)this.sMB.vt.GPURatio[(int)this.sMB.getVolDefault(0)]) : gpuRatio);
 						}
 						// The current index is found by exact float equality with the table value.
 						// If nothing matches, dwData keeps its earlier value.
 						for (int i = 0; i < this.sMB.vt.GPURatio.Count; i++)
 						{
-							if ((double)num4 == (double)this.sMB.vt.GPURatio[i])
+							if ((double)gpuRatio == (double)this.sMB.vt.GPURatio[i])
 							{
 								this.gpSharedBlock.GPURatio.dwData = (uint)i;
 								this.gpSharedBlock.GPURatio.dwCurrentData = this.gpSharedBlock.GPURatio.dwData;
