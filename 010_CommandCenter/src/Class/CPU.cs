@@ -776,7 +776,7 @@ namespace CommandCenter.Class
 
         public int GetCoreNum()
         {
-            int num = 0;
+            int coreCount = 0;
 
             if (bInit)
             {
@@ -788,7 +788,7 @@ namespace CommandCenter.Class
                     {
                         string received = sResponseData.Substring(sResponseData.IndexOf(":", StringComparison.InvariantCultureIgnoreCase)).Replace(" ", string.Empty).Replace(":", "").Replace("}", "");
 
-                        num = Convert.ToInt32(received);
+                        coreCount = Convert.ToInt32(received);
                     }
                     catch (Exception ex)
                     {
@@ -797,7 +797,7 @@ namespace CommandCenter.Class
                 }
             }
 
-            return num;
+            return coreCount;
         }
 
         public bool AM3Plus()

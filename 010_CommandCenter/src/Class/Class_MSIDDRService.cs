@@ -67,7 +67,7 @@ namespace CommandCenter.Class
         //返回某合登錄機碼中的字符串值，如果不能返回指定的默認值。  
         private string GetRegString(string strKeyName, string strValueName, string strDefault = "",RegistryHive hBaseKey = RegistryHive.LocalMachine,bool bIS64 = false)
         {
-            object obj = null;
+            object value = null;
             RegistryView Wow6432Node = (bIS64 == false) ? RegistryView.Default : RegistryView.Registry64;
             RegistryKey OpenBaseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Wow6432Node);
             OpenBaseKey = OpenBaseKey.OpenSubKey(strKeyName);
@@ -75,9 +75,9 @@ namespace CommandCenter.Class
             {
                 try
                 {
-                    obj = OpenBaseKey.GetValue(strValueName);
-                    if (obj != null)
-                        strDefault = (String)obj;
+                    value = OpenBaseKey.GetValue(strValueName);
+                    if (value != null)
+                        strDefault = (String)value;
                     OpenBaseKey.Close();
                 }
                 catch (Exception ex)
@@ -97,7 +97,7 @@ namespace CommandCenter.Class
         /// </summary>
         private int GetRegDWORD(string strKeyName, string strValueName, int dwDefault = 0,RegistryHive hBaseKey = RegistryHive.LocalMachine,bool bIS64 = false)
         {
-            object obj = null;
+            object value = null;
             RegistryView Wow6432Node = (bIS64 == false) ? RegistryView.Default : RegistryView.Registry64;
             RegistryKey OpenBaseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Wow6432Node);
             OpenBaseKey = OpenBaseKey.OpenSubKey(strKeyName);
@@ -105,9 +105,9 @@ namespace CommandCenter.Class
             {
                 try
                 {
-                    obj = OpenBaseKey.GetValue(strValueName);
-                    if (obj != null)
-                        dwDefault = (int)obj;
+                    value = OpenBaseKey.GetValue(strValueName);
+                    if (value != null)
+                        dwDefault = (int)value;
                     OpenBaseKey.Close();
                 }
                 catch (Exception ex)

@@ -1009,72 +1009,72 @@ namespace CommandCenter.Class
         /// </summary>
         public string Type0_BIOSVersion()
         {
-            string str = "";
-            Type0_BIOSVersion(out str);
-            return str;
+            string biosVersion = "";
+            Type0_BIOSVersion(out biosVersion);
+            return biosVersion;
         }
 
         public string Type0_Vendor()
         {
-            string str = "";
-            Type0_Vendor(out str);
-            return str;
+            string vendor = "";
+            Type0_Vendor(out vendor);
+            return vendor;
         }
 
         public string Type0_BIOSReleaseDate()
         {
-            string str = "";
-            Type0_BIOSReleaseDate(out str);
-            return str;
+            string releaseDate = "";
+            Type0_BIOSReleaseDate(out releaseDate);
+            return releaseDate;
         }
 
         public string Type2_ProductName()
         {
-            string str = "";
+            string productName = "";
             try
             {
-                Type2_ProductName(out str);
+                Type2_ProductName(out productName);
             }
             catch
             {
-                str = string.Empty;
+                productName = string.Empty;
             }
-            return str;
+            return productName;
         }
 
         public string Type1_ProductName()
         {
-            string str = "";
-            Type1_ProductName(out str);
-            return str;
+            string productName = "";
+            Type1_ProductName(out productName);
+            return productName;
         }
 
         public string Type2_Version()
         {
-            string str = "";
+            string version = "";
             try
             {
-                Type2_Version(out str);
+                Type2_Version(out version);
             }
             catch
             {
-                str = string.Empty;
+                version = string.Empty;
             }
-            return str;
+            return version;
         }
 
         public string Type2_Manufacturer()
         {
-            string str = "";
-            Type2_Manufacturer(out str);
-            return str;
+            string manufacturer = "";
+            Type2_Manufacturer(out manufacturer);
+            return manufacturer;
         }
 
         public string GetData8F(string skey)
         {
-            string str = "";
-            GetData8F(skey, out str);
-            return str;
+            string data = "";
+            GetData8F(skey, out data);
+            return data;
         }
 
         /// <summary>

@@ -137,7 +137,7 @@ namespace CommandCenter.UPI
         /// </summary>
         public bool CheckSupport(int slv = 0x80, int Domain = 0)
         {
-            bool flag = false;
+            bool supported = false;
             if (Domain == 0)
             {
                 Vout = (int)COMMAND.ISL95858_READ_VOUT_VRA_REG;
@@ -151,8 +151,8 @@ namespace CommandCenter.UPI
             DataV = Class_MSISMBService.ByteRead(slv, Vout);
             DataI = Class_MSISMBService.ByteRead(slv, Iout);
             if (DataV>0 || DataI>0)
-                flag = true;
-            return flag;
+                supported = true;
+            return supported;
         }
     }
 }
