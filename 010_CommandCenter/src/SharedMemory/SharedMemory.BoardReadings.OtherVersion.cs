@@ -18,9 +18,9 @@ namespace CommandCenter.SharedMemory
         /// </summary>
         private void TD_INIT_Other()
 		{
-			// num is passed by ref to getVol. The slot blocks reset it to 0 before each call so
+			// CoreIndex is passed by ref to getVol. The slot blocks reset it to 0 before each call so
 			// one reading does not feed the next.
-			int num = 0;
+			int CoreIndex = 0;
 			// A fixed rail is published only when its reading is above zero, so a zero or negative
 			// reading leaves the entry unwritten. The getter runs twice, once for the test and
 			// once for the stored value, so the stored value can differ from the one tested.
@@ -81,9 +81,9 @@ namespace CommandCenter.SharedMemory
 				// The slot voltages use "%2.3f", a minimum width of 2 with 3 decimals, where the
 				// fixed rails use "%.3f". A reading of 1.2 shows as "1.200" either way.
 				this.gpSharedBlock.HMVol1.szRecommendedFormat = "%2.3f";
-                num = 0;
-				float vol = this.sMB.getVol(42, ref num, false);
-				this.gpSharedBlock.HMVol1.fData = vol;
+                CoreIndex = 0;
+				float reading = this.sMB.getVol(42, ref CoreIndex, false);
+				this.gpSharedBlock.HMVol1.fData = reading;
 				this.gpSharedBlock.HMVol1.dwGroup = 1u;
 				this.gpSharedBlock.HMVol1.dwID = 57u;
 			}
@@ -92,9 +92,9 @@ namespace CommandCenter.SharedMemory
 				this.gpSharedBlock.HMVol2.szSrcName = this.sMB.SystemInfor(43,0);
 				this.gpSharedBlock.HMVol2.szSrcUnits = "V";
 				this.gpSharedBlock.HMVol2.szRecommendedFormat = "%2.3f";
-                num = 0;
-				float vol2 = this.sMB.getVol(43, ref num, false);
-				this.gpSharedBlock.HMVol2.fData = vol2;
+                CoreIndex = 0;
+				float reading = this.sMB.getVol(43, ref CoreIndex, false);
+				this.gpSharedBlock.HMVol2.fData = reading;
 				this.gpSharedBlock.HMVol2.dwGroup = 1u;
 				this.gpSharedBlock.HMVol2.dwID = 58u;
 			}
@@ -103,9 +103,9 @@ namespace CommandCenter.SharedMemory
 				this.gpSharedBlock.HMVol3.szSrcName = this.sMB.SystemInfor(44,0);
 				this.gpSharedBlock.HMVol3.szSrcUnits = "V";
 				this.gpSharedBlock.HMVol3.szRecommendedFormat = "%2.3f";
-                num = 0;
-				float vol3 = this.sMB.getVol(44, ref num, false);
-				this.gpSharedBlock.HMVol3.fData = vol3;
+                CoreIndex = 0;
+				float reading = this.sMB.getVol(44, ref CoreIndex, false);
+				this.gpSharedBlock.HMVol3.fData = reading;
 				this.gpSharedBlock.HMVol3.dwGroup = 1u;
 				this.gpSharedBlock.HMVol3.dwID = 59u;
 			}
@@ -114,9 +114,9 @@ namespace CommandCenter.SharedMemory
 				this.gpSharedBlock.HMVol4.szSrcName = this.sMB.SystemInfor(45,0);
 				this.gpSharedBlock.HMVol4.szSrcUnits = "V";
 				this.gpSharedBlock.HMVol4.szRecommendedFormat = "%2.3f";
-                num = 0;
-				float vol4 = this.sMB.getVol(45, ref num, false);
-				this.gpSharedBlock.HMVol4.fData = vol4;
+                CoreIndex = 0;
+				float reading = this.sMB.getVol(45, ref CoreIndex, false);
+				this.gpSharedBlock.HMVol4.fData = reading;
 				this.gpSharedBlock.HMVol4.dwGroup = 1u;
 				this.gpSharedBlock.HMVol4.dwID = 60u;
 			}
@@ -125,9 +125,9 @@ namespace CommandCenter.SharedMemory
 				this.gpSharedBlock.HMVol5.szSrcName = this.sMB.SystemInfor(46,0);
 				this.gpSharedBlock.HMVol5.szSrcUnits = "V";
 				this.gpSharedBlock.HMVol5.szRecommendedFormat = "%2.3f";
-                num = 0;
-				float vol5 = this.sMB.getVol(46, ref num, false);
-				this.gpSharedBlock.HMVol5.fData = vol5;
+                CoreIndex = 0;
+				float reading = this.sMB.getVol(46, ref CoreIndex, false);
+				this.gpSharedBlock.HMVol5.fData = reading;
 				this.gpSharedBlock.HMVol5.dwGroup = 1u;
 				this.gpSharedBlock.HMVol5.dwID = 61u;
 			}
@@ -136,9 +136,9 @@ namespace CommandCenter.SharedMemory
 				this.gpSharedBlock.HMVol6.szSrcName = this.sMB.SystemInfor(47,0);
 				this.gpSharedBlock.HMVol6.szSrcUnits = "V";
 				this.gpSharedBlock.HMVol6.szRecommendedFormat = "%2.3f";
-                num = 0;
-				float vol6 = this.sMB.getVol(47, ref num, false);
-				this.gpSharedBlock.HMVol6.fData = vol6;
+                CoreIndex = 0;
+				float reading = this.sMB.getVol(47, ref CoreIndex, false);
+				this.gpSharedBlock.HMVol6.fData = reading;
 				this.gpSharedBlock.HMVol6.dwGroup = 1u;
 				this.gpSharedBlock.HMVol6.dwID = 62u;
 			}
@@ -147,9 +147,9 @@ namespace CommandCenter.SharedMemory
 				this.gpSharedBlock.HMVol7.szSrcName = this.sMB.SystemInfor(48,0);
 				this.gpSharedBlock.HMVol7.szSrcUnits = "V";
 				this.gpSharedBlock.HMVol7.szRecommendedFormat = "%2.3f";
-                num = 0;
-				float vol7 = this.sMB.getVol(48, ref num, false);
-				this.gpSharedBlock.HMVol7.fData = vol7;
+                CoreIndex = 0;
+				float reading = this.sMB.getVol(48, ref CoreIndex, false);
+				this.gpSharedBlock.HMVol7.fData = reading;
 				this.gpSharedBlock.HMVol7.dwGroup = 1u;
 				this.gpSharedBlock.HMVol7.dwID = 63u;
 			}
@@ -162,8 +162,8 @@ namespace CommandCenter.SharedMemory
 				this.gpSharedBlock.CPUPLL.szSrcName = this.sMB.SystemInfor(47,0);
 				this.gpSharedBlock.CPUPLL.szSrcUnits = "V";
 				this.gpSharedBlock.CPUPLL.szRecommendedFormat = "%2.3f";
-				float vol2 = this.sMB.getVol(47, ref num, false);
-				this.gpSharedBlock.CPUPLL.fData = vol2;
+				float reading = this.sMB.getVol(47, ref CoreIndex, false);
+				this.gpSharedBlock.CPUPLL.fData = reading;
 				this.gpSharedBlock.CPUPLL.dwGroup = 1u;
 				this.gpSharedBlock.CPUPLL.dwID = 64u;
 			}
@@ -215,7 +215,7 @@ namespace CommandCenter.SharedMemory
 						this.gpSharedBlock.GPUFrequency.szSrcName = "IGPU Frequency";
 						this.gpSharedBlock.GPUFrequency.szSrcUnits = "MHz";
 						this.gpSharedBlock.GPUFrequency.szRecommendedFormat = "%.1f";
-						num = 0;
+						CoreIndex = 0;
 						this.gpSharedBlock.GPUFrequency.fData = 
 							(float)this.sMB.CPU.getGPUFrequency();
 						this.gpSharedBlock.GPUFrequency.dwGroup = 2u;
@@ -225,9 +225,9 @@ namespace CommandCenter.SharedMemory
 					this.gpSharedBlock.GPUFrequency.szSrcName = "IGPU Frequency";
 					this.gpSharedBlock.GPUFrequency.szSrcUnits = "MHz";
 					this.gpSharedBlock.GPUFrequency.szRecommendedFormat = "%.1f";
-					num = 0;
+					CoreIndex = 0;
 					this.gpSharedBlock.GPUFrequency.fData = 
-						(float)this.sMB.getVol(1, ref num, true);
+						(float)this.sMB.getVol(1, ref CoreIndex, true);
 					this.gpSharedBlock.GPUFrequency.dwGroup = 2u;
 					this.gpSharedBlock.GPUFrequency.dwID = 100u;
 				}
