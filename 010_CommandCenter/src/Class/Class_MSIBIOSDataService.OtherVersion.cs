@@ -133,7 +133,7 @@ namespace CommandCenter.Class
         public string GetBIOS(ref List<string> sTiming, string ItemName, ref bool HasItem)
         {
             sTiming.Clear();
-            string str = "";
+            string ret = "";
 
 			int i = 0;
 
@@ -177,7 +177,7 @@ namespace CommandCenter.Class
                 System.Threading.Thread.CurrentThread.Join(100);
                 if (string.IsNullOrWhiteSpace(read_INI.IniReadValue("PELRAVEL_GetBIOS", "REQ")))
                 {
-					str = GetRegString(MSIBIOSData_key, "GetBIOS");
+					ret = GetRegString(MSIBIOSData_key, "GetBIOS");
 					string item_key = MSIBIOSData_key + "\\GetBIOS\\" + ItemName.Trim();
 					// "Totle" is the number of values in the list, stored as values named "0" to
 					// "Totle-1". For example, Totle 3 means the values "0", "1" and "2" are read
@@ -208,13 +208,13 @@ namespace CommandCenter.Class
 			// HasItem is true only when the reply wrote exactly "1". A blank or any other value
 			// gives false.
 			HasItem = read_INI.IniReadValue("PELRAVEL_GetBIOS", "HasItem").Equals("1");
-			return str;
+			return ret;
         }
 
         public string GetBIOSB(ref List<string> sTiming, string ItemName, string strbefore, ref bool HasItem)
         {
             sTiming.Clear();
-            string str = "";
+            string ret = "";
             int i = 0;
 
             read_INI.IniWriteValue("PELRAVEL_GetBIOSB", "HasItem", "");
@@ -249,7 +249,7 @@ namespace CommandCenter.Class
                 System.Threading.Thread.CurrentThread.Join(100);
                 if (string.IsNullOrWhiteSpace(read_INI.IniReadValue("PELRAVEL_GetBIOSB", "REQ")))
                 {
-                    str = GetRegString(MSIBIOSData_key, "GetBIOSB");
+                    ret = GetRegString(MSIBIOSData_key, "GetBIOSB");
                     string item_key = MSIBIOSData_key + "\\GetBIOSB\\" + ItemName.Trim();
                     int j = GetRegDWORD(item_key, "Totle");
                     for (int z = 0; z < j; z++)
@@ -275,13 +275,13 @@ namespace CommandCenter.Class
                 }
             }
             HasItem = read_INI.IniReadValue("PELRAVEL_GetBIOSB", "HasItem").Equals("1");
-            return str;
+            return ret;
         }
 
         public string GetBIOSC(ref List<string> sTiming, string ItemName,  string Title,ref bool HasItem, string number="", string Question="")
         {
             sTiming.Clear();
-            string str = "";
+            string ret = "";
             int i = 0;
 
             read_INI.IniWriteValue("PELRAVEL_GetBIOSC", "HasItem", "");
@@ -321,7 +321,7 @@ namespace CommandCenter.Class
                 System.Threading.Thread.CurrentThread.Join(100);
                 if (string.IsNullOrWhiteSpace(read_INI.IniReadValue("PELRAVEL_GetBIOSC", "REQ")))
                 {
-                    str = GetRegString(MSIBIOSData_key, "GetBIOSC");
+                    ret = GetRegString(MSIBIOSData_key, "GetBIOSC");
                     // ItemName is trimmed both in the request and in this reply key, so the two
                     // always name the same subkey.
                     string item_key = MSIBIOSData_key + "\\GetBIOSC\\" + ItemName.Trim();
@@ -349,13 +349,13 @@ namespace CommandCenter.Class
                 }
             }
             HasItem = read_INI.IniReadValue("PELRAVEL_GetBIOSC", "HasItem").Equals("1");
-            return str;
+            return ret;
         }
 
 
         public int GetTimingValue(string ItemName, string Title)
         {
-            int str = 0;
+            int timing = 0;
             string res = "";
 
             for (; ; )
@@ -377,7 +377,7 @@ namespace CommandCenter.Class
                             // because the service reads them from the file. The result comes from
                             // the "GetTiming" DWORD and is 0 when that value is absent.
                             cli.Execute(ServiceCommand.WM_GET_TIMING_VALUE);
-                            str = GetRegDWORD(MSIBIOSData_key, "GetTiming");
+                            timing = GetRegDWORD(MSIBIOSData_key, "GetTiming");
                             break;
                         }
                         System.Threading.Thread.CurrentThread.Join(100);
@@ -390,7 +390,7 @@ namespace CommandCenter.Class
 
             // The flag is released on every path out of the outer loop.
             LockRead.Class_BIOSData = false;
-            return str;
+            return timing;
         }
 
 

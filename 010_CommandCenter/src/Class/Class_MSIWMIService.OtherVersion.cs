@@ -839,51 +839,51 @@ namespace CommandCenter.Class
         //===========================================
         public string Type0_BIOSVersion()
         {
-            string str = "";
-            Type0_BIOSVersion(out str);
-            return str;
+            string biosVersion = "";
+            Type0_BIOSVersion(out biosVersion);
+            return biosVersion;
         }
 
         public string Type0_Vendor()
         {
-            string str = "";
-            Type0_Vendor(out str);
-            return str;
+            string vendor = "";
+            Type0_Vendor(out vendor);
+            return vendor;
         }
 
         public string Type0_BIOSReleaseDate()
         {
-            string str = "";
-            Type0_BIOSReleaseDate(out str);
-            return str;
+            string releaseDate = "";
+            Type0_BIOSReleaseDate(out releaseDate);
+            return releaseDate;
         }
 
         public string Type2_ProductName()
         {
-            string str = "";
-            Type2_ProductName(out str);
-            return str;
+            string productName = "";
+            Type2_ProductName(out productName);
+            return productName;
         }
 
         public string Type1_ProductName()
         {
-            string str = "";
-            Type1_ProductName(out str);
-            return str;
+            string productName = "";
+            Type1_ProductName(out productName);
+            return productName;
         }
 
         public string Type2_Version()
         {
-            string str = "";
-            Type2_Version(out str);
-            return str;
+            string version = "";
+            Type2_Version(out version);
+            return version;
         }
 
         public string Type2_Manufacturer()
         {
-            string str = "";
-            Type2_Manufacturer(out str);
-            return str;
+            string manufacturer = "";
+            Type2_Manufacturer(out manufacturer);
+            return manufacturer;
         }
  
         //===========================================

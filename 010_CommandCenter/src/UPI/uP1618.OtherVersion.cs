@@ -86,10 +86,10 @@ namespace CommandCenter.UPI
         private string GetFirstDDR(ref string mName)
         {
             int c = mName.IndexOf(";");
-            string str = "";
-            str = mName.Substring(0, mName.IndexOf(";"));
+            string firstName = "";
+            firstName = mName.Substring(0, mName.IndexOf(";"));
             mName = mName.Remove(0, c + 1);
-            return str;
+            return firstName;
         }
 
 
@@ -261,12 +261,12 @@ namespace CommandCenter.UPI
         {
             // Reg.27
             int vid = getVR12VoltReg(Volt)+ offset;
-            string str1 = Class_MSISMBService.ContinuedByteRead(slv, (int)uP1618_REG.MISC2,
+            string values = Class_MSISMBService.ContinuedByteRead(slv, (int)uP1618_REG.MISC2,
                 (int)uP1618_REG.ENABLE,1);
             // ContinuedByteRead returns ';'-separated decimal values. MISC2 is read first, then
             // ENABLE, so the order of these two calls matters.
-            byte _39H = System.Convert.ToByte(GetFirstDDR(ref str1));
-            byte _40H = System.Convert.ToByte(GetFirstDDR(ref str1));
+            byte _39H = System.Convert.ToByte(GetFirstDDR(ref values));
+            byte _40H = System.Convert.ToByte(GetFirstDDR(ref values));
             if (Volt == -1)
             {
                 if ((_39H & (byte)COMMAND.ENABLE_VCORE_AUTO_VOLTAGE) != 0)
