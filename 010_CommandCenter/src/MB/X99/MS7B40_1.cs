@@ -310,23 +310,22 @@ namespace CommandCenter.MB.X99
         /// </summary>
         public override float GetDRAMFrequency(ref double ratio, double blck)
         {
-            uint num3;
-            var address = num3 = 0u;
+            var address = 0u;
             if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("SkyLake") ||
                 MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Cascade Lake"))
             {
-                var num4 = 0;
+                var bus = 0;
                 address = Class_PELRAVELCommService.readPCICFG(0, 2, 8, 0xCCu, false);
                 // Bits 15:8 of the first read become the first argument of the second read.
-                num4 = (int) ((address & 0xFF00) >> 8);
-                address = Class_PELRAVELCommService.readPCICFG(num4, 1, 30, 0x98u, true);
-                var num5 = (int) ((address & 0xF00) >> 8);
+                bus = (int) ((address & 0xFF00) >> 8);
+                address = Class_PELRAVELCommService.readPCICFG(bus, 1, 30, 0x98u, true);
+                var multiplierField = (int) ((address & 0xF00) >> 8);
                 address = address & 0x3F;
                 ratio = (int) address;
                 // The low 6 bits are the ratio, and bits 11:8 choose the multiplier. For example,
                 // ratio 16 at blck 100 gives (16 × 13333 + 5) × 100 / 10000 = 2133 when the field
                 // is 0, and 1600 otherwise. The result is truncated to a whole number.
-                if (num5 == 0)
+                if (multiplierField == 0)
                     address = (uint) Convert.ToDouble(((address*13333) + 5)*blck/10000.0);
                 else
                     address = (uint) Convert.ToDouble((address*0x2710)*blck/10000.0);
@@ -334,17 +333,17 @@ namespace CommandCenter.MB.X99
             else
             {
                 address = (byte) Class_PELRAVELCommService.readMemory(0xFED15E00);
-                var num6 = (byte) Class_PELRAVELCommService.readMemory(0xFED15E01);
-                var num7 = (int) ((address & 0x10) >> 4);
+                var secondByte = (byte) Class_PELRAVELCommService.readMemory(0xFED15E01);
+                var multiplierBit = (int) ((address & 0x10) >> 4);
                 address = address & 15;
                 ratio = (int) address;
                 // Here the ratio is the low nibble, doubled plus the second byte, and bit 4 picks
                 // the multiplier. For example, nibble 8 with a second byte of 0 at blck 100 gives
                 // 2133 when the bit is 0.
-                if (num7 == 0)
-                    address = (uint) Convert.ToDouble((((address*2) + num6)*13333 + 5)*blck/10000.0);
+                if (multiplierBit == 0)
+                    address = (uint) Convert.ToDouble((((address*2) + secondByte)*13333 + 5)*blck/10000.0);
                 else
-                    address = (uint) Convert.ToDouble(((address*2) + num6)*0x2710*blck/10000.0);
+                    address = (uint) Convert.ToDouble(((address*2) + secondByte)*0x2710*blck/10000.0);
             }
             return address;
         }
@@ -360,7 +359,7 @@ namespace CommandCenter.MB.X99
             // cached value is returned.
             pos1 = 0;
             float address = 0;
-            byte num3 = 0;
+            byte smbCode = 0;
             var list = new List<string>();
             var str = "";
             var flag = false;
@@ -402,18 +401,18 @@ namespace CommandCenter.MB.X99
                 case 6:
                     if (bHWAction && (SystemInfor(6, 0) != ""))
                     {
-                        var num4 = (byte) Class_MSISMBService.ByteRead(0xE0, 0xE3);
-                        var num8 = (byte) Class_MSISMBService.ByteRead(0xE0, 0xE5);
-                        var num6 = (byte) ((num8 & 0x80) >> 7);
-                        var num5 = (byte) Class_MSISMBService.ByteRead(0xE0, 0x58);
-                        num5 = (byte) ((num5 & 2) >> 1);
+                        var vidByte = (byte) Class_MSISMBService.ByteRead(0xE0, 0xE3);
+                        var halfStepRegister = (byte) Class_MSISMBService.ByteRead(0xE0, 0xE5);
+                        var halfStepBit = (byte) ((halfStepRegister & 0x80) >> 7);
+                        var stepMode = (byte) Class_MSISMBService.ByteRead(0xE0, 0x58);
+                        stepMode = (byte) ((stepMode & 2) >> 1);
                         // The VID byte times 10, plus 5 if the half-step bit is set, all times
                         // 100, gives table units. For example, byte 100 with the bit set gives
                         // 100500, shown as 1.0050. Step mode 1 doubles both terms.
-                        if (num5 == 0)
-                            m_Vol1 = ((num4*10) + (num6*5))*100;
+                        if (stepMode == 0)
+                            m_Vol1 = ((vidByte*10) + (halfStepBit*5))*100;
                         else
-                            m_Vol1 = ((num4*20) + (num6*10))*100;
+                            m_Vol1 = ((vidByte*20) + (halfStepBit*10))*100;
 
                         // A zero reading becomes 190000 when the CPU name contains SkyLake, a
                         // marker value handled below. Otherwise it becomes -1, the Auto entry.
@@ -444,7 +443,7 @@ namespace CommandCenter.MB.X99
                                 // Rounds up to the table step so the value can match an entry. For
                                 // example, VCCIN 211951 in mode 0 becomes ceil(423.9) × 500 =
                                 // 212000.
-                                if (num5 == 0)
+                                if (stepMode == 0)
                                     m_Vol1 = (int) (Math.Ceiling(Convert.ToDouble(m_Vol1/500.0))*500.0);
                                 else
                                     m_Vol1 = (int) (Math.Ceiling(Convert.ToDouble(m_Vol1/1000.0))*1000.0);
@@ -495,15 +494,15 @@ namespace CommandCenter.MB.X99
                 case 9:
                     if (bHWAction && (SystemInfor(9, 0) != ""))
                     {
-                        var num9 = (byte) Class_MSISMBService.ByteRead(0xEA, 0xE4);
-                        var num8 = (byte) Class_MSISMBService.ByteRead(0xEA, 0xE5);
-                        var num7 = (byte) ((num8 & 0x40) >> 6);
-                        var num10 = (byte) Class_MSISMBService.ByteRead(0xEA, 0x58);
-                        num10 = (byte) (num10 & 1);
-                        if (num10 == 0)
-                            m_Vol4 = ((num9*10) + (num7*5))*100;
+                        var vidByte = (byte) Class_MSISMBService.ByteRead(0xEA, 0xE4);
+                        var halfStepRegister = (byte) Class_MSISMBService.ByteRead(0xEA, 0xE5);
+                        var halfStepBit = (byte) ((halfStepRegister & 0x40) >> 6);
+                        var stepMode = (byte) Class_MSISMBService.ByteRead(0xEA, 0x58);
+                        stepMode = (byte) (stepMode & 1);
+                        if (stepMode == 0)
+                            m_Vol4 = ((vidByte*10) + (halfStepBit*5))*100;
                         else
-                            m_Vol4 = ((num9*20) + (num7*10))*100;
+                            m_Vol4 = ((vidByte*20) + (halfStepBit*10))*100;
                         if (m_Vol4 == 0)
                         {
                             m_Vol4 = -1;
@@ -553,10 +552,10 @@ namespace CommandCenter.MB.X99
                 case 17:
                     if (bHWAction && (SystemInfor(17, 0) != ""))
                     {
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x2A, 3));
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x2A, 3));
                         // IndexOf returns -1 for a byte with no table entry. The bounds check then
                         // leaves m_RefVol1 at its previous value.
-                        pos1 = vt.DDRRefToSMBVal.IndexOf(num3);
+                        pos1 = vt.DDRRefToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < vt.DDRRef.Count()))
                             m_RefVol1 = vt.DDRRef[pos1];
                     }
@@ -565,8 +564,8 @@ namespace CommandCenter.MB.X99
                 case 18:
                     if (bHWAction && (SystemInfor(18, 0) != ""))
                     {
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x28, 3));
-                        pos1 = vt.DDRRef2ToSMBVal.IndexOf(num3);
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x28, 3));
+                        pos1 = vt.DDRRef2ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < vt.DDRRef2.Count()))
                             m_RefVol2 = vt.DDRRef2[pos1];
                     }
@@ -576,10 +575,10 @@ namespace CommandCenter.MB.X99
                     if (bHWAction && (SystemInfor(19, 0) != ""))
                     {
                         if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("KabyLake")) //KabyLake
-                            num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x28, 1));
+                            smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x28, 1));
                         else
-                            num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 2));
-                        pos1 = vt.DDRRef3ToSMBVal.IndexOf(num3);
+                            smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 2));
+                        pos1 = vt.DDRRef3ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < vt.DDRRef3.Count()))
                             m_RefVol3 = vt.DDRRef3[pos1];
                     }
@@ -589,10 +588,10 @@ namespace CommandCenter.MB.X99
                     if (bHWAction && (SystemInfor(20, 0) != ""))
                     {
                         if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("KabyLake")) //KabyLake
-                            num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x28, 2));
+                            smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x28, 2));
                         else
-                            num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 3));
-                        pos1 = vt.DDRRef4ToSMBVal.IndexOf(num3);
+                            smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 3));
+                        pos1 = vt.DDRRef4ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < vt.DDRRef4.Count()))
                             m_RefVol4 = vt.DDRRef4[pos1];
                     }
@@ -617,11 +616,11 @@ namespace CommandCenter.MB.X99
                     if (bHWAction && (SystemInfor(22, 0) != ""))
                     {
                         if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("SkyLake")) //SkyLake
-                            num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x28, 1));
+                            smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x28, 1));
                         else
-                            num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x24, 3));
+                            smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x24, 3));
 
-                        pos1 = vt.DDRRef6ToSMBVal.IndexOf(num3);
+                        pos1 = vt.DDRRef6ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < vt.DDRRef6.Count()))
                             m_RefVol6 = vt.DDRRef6[pos1];
                     }
@@ -631,11 +630,11 @@ namespace CommandCenter.MB.X99
                     if (bHWAction && (SystemInfor(23, 0) != ""))
                     {
                         if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("SkyLake")) //SkyLake
-                            num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x28, 2));
+                            smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x28, 2));
                         else
-                            num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x24, 2));
+                            smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x24, 2));
 
-                        pos1 = vt.DDRRef7ToSMBVal.IndexOf(num3);
+                        pos1 = vt.DDRRef7ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < vt.DDRRef7.Count()))
                             m_RefVol7 = vt.DDRRef7[pos1];
                     }
@@ -644,15 +643,15 @@ namespace CommandCenter.MB.X99
                 case 24:
                     if (bHWAction && (SystemInfor(24, 0) != ""))
                     {
-                        var num4 = (byte) Class_MSISMBService.ByteRead(0xEA, 0xE3);
-                        var num8 = (byte) Class_MSISMBService.ByteRead(0xEA, 0xE5);
-                        var num6 = (byte) ((num8 & 0x80) >> 7);
-                        var num5 = (byte) Class_MSISMBService.ByteRead(0xEA, 0x58);
-                        num5 = (byte) ((num5 & 2) >> 1);
-                        if (num5 == 0)
-                            m_RefVol8 = ((num4*10) + (num6*5))*100;
+                        var vidByte = (byte) Class_MSISMBService.ByteRead(0xEA, 0xE3);
+                        var halfStepRegister = (byte) Class_MSISMBService.ByteRead(0xEA, 0xE5);
+                        var halfStepBit = (byte) ((halfStepRegister & 0x80) >> 7);
+                        var stepMode = (byte) Class_MSISMBService.ByteRead(0xEA, 0x58);
+                        stepMode = (byte) ((stepMode & 2) >> 1);
+                        if (stepMode == 0)
+                            m_RefVol8 = ((vidByte*10) + (halfStepBit*5))*100;
                         else
-                            m_RefVol8 = ((num4*20) + (num6*10))*100;
+                            m_RefVol8 = ((vidByte*20) + (halfStepBit*10))*100;
                         if (m_RefVol8 == 0)
                         {
                             m_RefVol8 = -1;
@@ -678,8 +677,8 @@ namespace CommandCenter.MB.X99
                 case 25:
                     if (bHWAction && (SystemInfor(25, 0) != ""))
                     {
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x24, 1));
-                        pos1 = vt.DDRRef9ToSMBVal.IndexOf(num3);
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x24, 1));
+                        pos1 = vt.DDRRef9ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < vt.DDRRef9.Count()))
                             m_RefVol9 = vt.DDRRef9[pos1];
                     }
@@ -688,12 +687,12 @@ namespace CommandCenter.MB.X99
                 case 26:
                     if (bHWAction && (SystemInfor(26, 0) != ""))
                     {
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x2A, 1));
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x2A, 1));
                         // 0 is not a code in this table. A zero read is shown as 0x80, the same
                         // entry getVolDefault returns.
-                        if (num3 == 0)
-                            num3 = 0x80;
-                        pos1 = vt.DDRRef10ToSMBVal.IndexOf(num3);
+                        if (smbCode == 0)
+                            smbCode = 0x80;
+                        pos1 = vt.DDRRef10ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < vt.DDRRef10.Count()))
                             m_RefVol10 = vt.DDRRef10[pos1];
                     }
@@ -766,15 +765,15 @@ namespace CommandCenter.MB.X99
                 case 43:
                     if (bHWAction && (SystemInfor(43, 0) != ""))
                     {
-                        var num11 = 0;
+                        var retry = 0;
                         do
                         {
                             m_HWVol2 = Class_PELRAVELSuperIOService.hw6_GetVINVoltage(13);
-                            if (num11 > 5)
+                            if (retry > 5)
                             {
                                 break;
                             }
-                            num11++;
+                            retry++;
                         } while (m_HWVol2 <= 0f);
                     }
                     address = m_HWVol2*100f;
@@ -782,15 +781,15 @@ namespace CommandCenter.MB.X99
                 case 44:
                     if (bHWAction && (SystemInfor(44, 0) != ""))
                     {
-                        var num12 = 0;
+                        var retry = 0;
                         do
                         {
                             m_HWVol3 = Class_PELRAVELSuperIOService.hw_GetnVolt(141)*2f;
-                            if (num12 > 5)
+                            if (retry > 5)
                             {
                                 break;
                             }
-                            num12++;
+                            retry++;
                         } while (m_HWVol3 <= 0f);
                     }
                     address = m_HWVol3*100f;
@@ -798,15 +797,15 @@ namespace CommandCenter.MB.X99
                 case 45:
                     if (bHWAction && (SystemInfor(45, 0) != ""))
                     {
-                        var num13 = 0;
+                        var retry = 0;
                         do
                         {
                             m_HWVol4 = Class_PELRAVELSuperIOService.hw_GetnVolt(140)*2f;
-                            if (num13 > 5)
+                            if (retry > 5)
                             {
                                 break;
                             }
-                            num13++;
+                            retry++;
                         } while (m_HWVol4 <= 0f);
                     }
                     address = m_HWVol4*100f;
@@ -814,15 +813,15 @@ namespace CommandCenter.MB.X99
                 case 46:
                     if (bHWAction && (SystemInfor(46, 0) != ""))
                     {
-                        var num14 = 0;
+                        var retry = 0;
                         do
                         {
                             m_HWVol5 = Class_PELRAVELSuperIOService.hw6_GetVINVoltage(14);
-                            if (num14 > 5)
+                            if (retry > 5)
                             {
                                 break;
                             }
-                            num14++;
+                            retry++;
                         } while (m_HWVol5 <= 0f);
                     }
                     address = m_HWVol5*100f;
@@ -830,16 +829,16 @@ namespace CommandCenter.MB.X99
                 case 47:
                     if (bHWAction && (SystemInfor(47, 0) != ""))
                     {
-                        var num15 = 0;
+                        var retry = 0;
                         do
                         {
                             // This channel reads at twice the value, so the reading is halved.
                             m_HWVol6 = Class_PELRAVELSuperIOService.hw6_GetVINVoltage(10)/2f;
-                            if (num15 > 5)
+                            if (retry > 5)
                             {
                                 break;
                             }
-                            num15++;
+                            retry++;
                         } while (m_HWVol6 <= 0f);
                     }
                     address = m_HWVol6*100f;
@@ -847,15 +846,15 @@ namespace CommandCenter.MB.X99
                 case 48:
                     if (bHWAction && (SystemInfor(48, 0) != ""))
                     {
-                        var num16 = 0;
+                        var retry = 0;
                         do
                         {
                             m_HWVol7 = Class_PELRAVELSuperIOService.hw_GetnVolt(134);
-                            if (num16 > 5)
+                            if (retry > 5)
                             {
                                 break;
                             }
-                            num16++;
+                            retry++;
                         } while (m_HWVol7 <= 0f);
                     }
                     address = m_HWVol7*100000f;
@@ -910,17 +909,17 @@ namespace CommandCenter.MB.X99
                     num = vt.Vol1.IndexOf(index);
                     break;
                 case 7:
-                    long num3 = 120000;
+                    long vol2Default = 120000;
                     if (vt.Vol2[0] < 0)
-                        num3 = -1;
-                    num = vt.Vol2.IndexOf(num3);
+                        vol2Default = -1;
+                    num = vt.Vol2.IndexOf(vol2Default);
                     break;
                 case 8:
-                    long num4 = 120000;
+                    long vol3Default = 120000;
                     if (vt.Vol3[0] < 0)
-                        num4 = -1;
+                        vol3Default = -1;
 
-                    num = vt.Vol3.IndexOf(num4);
+                    num = vt.Vol3.IndexOf(vol3Default);
                     break;
                 case 9:
                     long index2 = 100000;
@@ -929,18 +928,18 @@ namespace CommandCenter.MB.X99
                     num = vt.Vol4.IndexOf(index2);
                     break;
                 case 10:
-                    long num5 = 120000;
+                    long vol5Default = 120000;
                     if (vt.Vol5[0] < 0)
-                        num5 = -1;
+                        vol5Default = -1;
 
-                    num = vt.Vol5.IndexOf(num5);
+                    num = vt.Vol5.IndexOf(vol5Default);
                     break;
                 case 11:
-                    long num6 = 120000;
+                    long vol6Default = 120000;
                     if (vt.Vol6[0] < 0)
-                        num6 = -1;
+                        vol6Default = -1;
 
-                    num = vt.Vol6.IndexOf(num6);
+                    num = vt.Vol6.IndexOf(vol6Default);
                     break;
                 case 17:
                     // The defaults for these DDR reference items are the positions of code 0, or
@@ -957,10 +956,10 @@ namespace CommandCenter.MB.X99
                     num = vt.DDRRef4ToSMBVal.IndexOf(0);
                     break;
                 case 21:
-                    long num7 = 100000;
+                    long ref5Default = 100000;
                     if (vt.DDRRef5[0] < 0)
-                        num7 = -1;
-                    num = vt.DDRRef5.IndexOf(num7);
+                        ref5Default = -1;
+                    num = vt.DDRRef5.IndexOf(ref5Default);
                     break;
                 case 22:
                     num = vt.DDRRef6ToSMBVal.IndexOf(0);
@@ -969,11 +968,11 @@ namespace CommandCenter.MB.X99
                     num = vt.DDRRef7ToSMBVal.IndexOf(0);
                     break;
                 case 24:
-                    long num9 = 85000;
+                    long ref8Default = 85000;
                     if (vt.DDRRef8[0] < 0)
-                        num9 = -1;
+                        ref8Default = -1;
 
-                    num = vt.DDRRef8.IndexOf(num9);
+                    num = vt.DDRRef8.IndexOf(ref8Default);
                     break;
                 case 25:
                     num = vt.DDRRef9ToSMBVal.IndexOf(0);
@@ -1064,65 +1063,65 @@ namespace CommandCenter.MB.X99
                     break;
                 case 7:
                     num = vt.Vol2.Count();
-                    for (var num2 = 0; num2 < num; num2++)
+                    for (var i = 0; i < num; i++)
                     {
                         string item;
-                        if (vt.Vol2[num2] == -1)
+                        if (vt.Vol2[i] == -1)
                             item = string.Format((string) System.Windows.Application.Current.FindResource("m_Auto"));
                         else
-                            item = string.Format("{0:0.0000}", vt.Vol2[num2]/100000d);
-                        csItem.Insert(num2, item);
+                            item = string.Format("{0:0.0000}", vt.Vol2[i]/100000d);
+                        csItem.Insert(i, item);
                     }
                     break;
                 case 8:
                     num = vt.Vol3.Count();
-                    for (var num3 = 0; num3 < num; num3++)
+                    for (var i = 0; i < num; i++)
                     {
                         string item;
-                        if (vt.Vol3[num3] == -1)
+                        if (vt.Vol3[i] == -1)
                             item = string.Format((string) System.Windows.Application.Current.FindResource("m_Auto"),
-                                vt.Vol3[num3]/100000d);
+                                vt.Vol3[i]/100000d);
                         else
-                            item = string.Format("{0:0.0000}", vt.Vol3[num3]/100000d);
-                        csItem.Insert(num3, item);
+                            item = string.Format("{0:0.0000}", vt.Vol3[i]/100000d);
+                        csItem.Insert(i, item);
                     }
                     break;
                 case 9:
                     num = vt.Vol4.Count();
-                    for (var num4 = 0; num4 < num; num4++)
+                    for (var i = 0; i < num; i++)
                     {
                         string item;
-                        if (vt.Vol4[num4] == -1)
+                        if (vt.Vol4[i] == -1)
                             item = string.Format((string) System.Windows.Application.Current.FindResource("m_Auto"));
                         else
-                            item = string.Format("{0:0.0000}", vt.Vol4[num4]/100000d);
-                        csItem.Insert(num4, item);
+                            item = string.Format("{0:0.0000}", vt.Vol4[i]/100000d);
+                        csItem.Insert(i, item);
                     }
                     break;
                 case 10:
                     num = vt.Vol5.Count();
-                    for (var num4 = 0; num4 < num; num4++)
+                    for (var i = 0; i < num; i++)
                     {
                         string item;
-                        if (vt.Vol5[num4] == -1)
+                        if (vt.Vol5[i] == -1)
                             item = string.Format((string) System.Windows.Application.Current.FindResource("m_Auto"),
-                                vt.Vol5[num4]/100000d);
+                                vt.Vol5[i]/100000d);
                         else
-                            item = string.Format("{0:0.0000}", vt.Vol5[num4]/100000d);
-                        csItem.Insert(num4, item);
+                            item = string.Format("{0:0.0000}", vt.Vol5[i]/100000d);
+                        csItem.Insert(i, item);
                     }
                     break;
                 case 11:
                     num = vt.Vol6.Count();
-                    for (var num4 = 0; num4 < num; num4++)
+                    for (var i = 0; i < num; i++)
                     {
                         string item;
-                        if (vt.Vol6[num4] == -1)
+                        if (vt.Vol6[i] == -1)
                             item = string.Format((string) System.Windows.Application.Current.FindResource("m_Auto"),
-                                vt.Vol6[num4]/100000d);
+                                vt.Vol6[i]/100000d);
                         else
-                            item = string.Format("{0:0.0000}", vt.Vol6[num4]/100000d);
-                        csItem.Insert(num4, item);
+                            item = string.Format("{0:0.0000}", vt.Vol6[i]/100000d);
+                        csItem.Insert(i, item);
                     }
                     break;
                 case 17:
@@ -1159,58 +1158,58 @@ namespace CommandCenter.MB.X99
                     break;
                 case 21:
                     num = vt.DDRRef5.Count();
-                    for (var num2 = 0; num2 < num; num2++)
+                    for (var i = 0; i < num; i++)
                     {
                         string item;
-                        if (vt.DDRRef5[num2] == -1)
+                        if (vt.DDRRef5[i] == -1)
                             item = string.Format((string) System.Windows.Application.Current.FindResource("m_Auto"));
                         else
-                            item = string.Format("{0:0.0000}", vt.DDRRef5[num2]/100000d);
-                        csItem.Insert(num2, item);
+                            item = string.Format("{0:0.0000}", vt.DDRRef5[i]/100000d);
+                        csItem.Insert(i, item);
                     }
                     break;
                 case 22:
                     num = vt.DDRRef6.Count();
-                    for (var num2 = 0; num2 < num; num2++)
+                    for (var i = 0; i < num; i++)
                     {
-                        var item = string.Format("{0:0.0000}", vt.DDRRef6[num2]/100000d);
-                        csItem.Insert(num2, item);
+                        var item = string.Format("{0:0.0000}", vt.DDRRef6[i]/100000d);
+                        csItem.Insert(i, item);
                     }
                     break;
                 case 23:
                     num = vt.DDRRef7.Count();
-                    for (var num2 = 0; num2 < num; num2++)
+                    for (var i = 0; i < num; i++)
                     {
-                        var item = string.Format("{0:0.0000}", vt.DDRRef7[num2]/100000d);
-                        csItem.Insert(num2, item);
+                        var item = string.Format("{0:0.0000}", vt.DDRRef7[i]/100000d);
+                        csItem.Insert(i, item);
                     }
                     break;
                 case 24:
                     num = vt.DDRRef8.Count();
-                    for (var num2 = 0; num2 < num; num2++)
+                    for (var i = 0; i < num; i++)
                     {
                         string item;
-                        if (vt.DDRRef8[num2] == -1)
+                        if (vt.DDRRef8[i] == -1)
                             item = string.Format((string) System.Windows.Application.Current.FindResource("m_Auto"));
                         else
-                            item = string.Format("{0:0.0000}", vt.DDRRef8[num2]/100000d);
-                        csItem.Insert(num2, item);
+                            item = string.Format("{0:0.0000}", vt.DDRRef8[i]/100000d);
+                        csItem.Insert(i, item);
                     }
                     break;
                 case 25:
                     num = vt.DDRRef9.Count();
-                    for (var num2 = 0; num2 < num; num2++)
+                    for (var i = 0; i < num; i++)
                     {
-                        var item = string.Format("{0:0.0000}", vt.DDRRef9[num2]/100000d);
-                        csItem.Insert(num2, item);
+                        var item = string.Format("{0:0.0000}", vt.DDRRef9[i]/100000d);
+                        csItem.Insert(i, item);
                     }
                     break;
                 case 26:
                     num = vt.DDRRef10.Count();
-                    for (var num2 = 0; num2 < num; num2++)
+                    for (var i = 0; i < num; i++)
                     {
-                        var item = string.Format("{0:0.0000}", vt.DDRRef10[num2]/100000d);
-                        csItem.Insert(num2, item);
+                        var item = string.Format("{0:0.0000}", vt.DDRRef10[i]/100000d);
+                        csItem.Insert(i, item);
                     }
                     break;
                 case 27:
@@ -1221,15 +1220,15 @@ namespace CommandCenter.MB.X99
                 case 32:
                     // All six offset items list VolOffset1. Its values run from 0.0000 to 0.9900.
                     num = vt.VolOffset1.Count();
-                    for (var num2 = 0; num2 < num; num2++)
+                    for (var i = 0; i < num; i++)
                     {
-                        var item = string.Format("{0:0.0000}", vt.VolOffset1[num2]/100000d);
-                        csItem.Insert(num2, item);
+                        var item = string.Format("{0:0.0000}", vt.VolOffset1[i]/100000d);
+                        csItem.Insert(i, item);
                     }
                     break;
                 case 33:
-                    for (var num2 = 0; num2 < csFanThreshold.Count(); num2++)
-                        csItem.Insert(num2, csFanThreshold[num2]);
+                    for (var i = 0; i < csFanThreshold.Count(); i++)
+                        csItem.Insert(i, csFanThreshold[i]);
                     break;
                 case 59:
                 case 60:
@@ -1237,8 +1236,8 @@ namespace CommandCenter.MB.X99
                 case 62:
                 case 63:
                 case 64:
-                    for (var num2 = 0; num2 < csFanCtl.Count(); num2++)
-                        csItem.Insert(num2, csFanCtl[num2]);
+                    for (var i = 0; i < csFanCtl.Count(); i++)
+                        csItem.Insert(i, csFanCtl[i]);
                     break;
             }
             // For items 33 and 59..64, csItem is filled but num stays 0.
@@ -1722,46 +1721,46 @@ namespace CommandCenter.MB.X99
 
         private void buildCoreTable()
         {
-            var num = (byte) Class_MSISMBService.ByteRead(0xE0, 0x58);
-            num = (byte) ((num & 2) >> 1);
+            var stepMode = (byte) Class_MSISMBService.ByteRead(0xE0, 0x58);
+            stepMode = (byte) ((stepMode & 2) >> 1);
             // The step is 500 or 1000 depending on bit 1 of register 0x58 on device 0xE0. The
             // table is built once, while getVol and setVol read the bit again on each call.
-            long num2 = num == 0 ? 500 : 1000;
+            long step = stepMode == 0 ? 500 : 1000;
 
-            long num3 = 60000;
-            long num4 = 210000;
-            long num5 = 0;
-            var num6 = 0;
+            long start = 60000;
+            long end = 210000;
+            long entry = 0;
+            var stepIndex = 0;
             // Entry 0 is -1, meaning Auto, and is shown with the m_Auto label.
             vt.Vol1.Add(-1);
             // The loop stops only when the end value is hit exactly, so (end − start) must be a
             // multiple of the step. With 60000..210000 that holds for both 500 and 1000.
             do
             {
-                num5 = num3 + (num2*num6);
-                vt.Vol1.Add(num5);
-                num6++;
-            } while (num5 != num4);
+                entry = start + (step*stepIndex);
+                vt.Vol1.Add(entry);
+                stepIndex++;
+            } while (entry != end);
         }
 
         private void buildSVIDTable()
         {
-            var num = (byte) Class_MSISMBService.ByteRead(0xE0, 0x58);
-            num = (byte) ((num & 2) >> 1);
-            long num2 = num == 0 ? 500 : 1000;
+            var stepMode = (byte) Class_MSISMBService.ByteRead(0xE0, 0x58);
+            stepMode = (byte) ((stepMode & 2) >> 1);
+            long step = stepMode == 0 ? 500 : 1000;
 
-            long num3 = 120000;
+            long start = 120000;
             // The range matches VCCIN (120000..304000), and the difference 184000 divides by both
             // steps. This table has no Auto entry.
-            long num4 = 304000;
-            long num5 = 0;
-            var num6 = 0;
+            long end = 304000;
+            long entry = 0;
+            var stepIndex = 0;
             do
             {
-                num5 = num3 + (num2*num6);
-                vt.Vol1.Add(num5);
-                num6++;
-            } while (num5 != num4);
+                entry = start + (step*stepIndex);
+                vt.Vol1.Add(entry);
+                stepIndex++;
+            } while (entry != end);
         }
 
         private void buidSVIDMailboxTable()
@@ -1796,18 +1795,18 @@ namespace CommandCenter.MB.X99
             if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("KabyLake")) //KabyLake
                 return;
 
-            long num = 1300;
-            long num2 = 210000;
+            long stepCount = 1300;
+            long end = 210000;
 
 
             vt.Vol2.Add(-1);
             vt.Vol2ToSMBVal.Add(-1);
             // 1301 steps of 100 from 80000 to 210000. i × 130000 / 1300 is exactly 100 × i. The
             // leading -1 pairs with code -1 as Auto.
-            for (var i = 0; i <= num; i++)
+            for (var i = 0; i <= stepCount; i++)
             {
                 vt.Vol2ToSMBVal.Add(i);
-                vt.Vol2.Add(80000 + Math.Abs((i*(num2 - 80000))/num)); //80mv~210mv
+                vt.Vol2.Add(80000 + Math.Abs((i*(end - 80000))/stepCount)); //80mv~210mv
             }
         }
 
@@ -1817,37 +1816,37 @@ namespace CommandCenter.MB.X99
                 return;
 
 
-            long num = 1300;
-            long num2 = 210000;
+            long stepCount = 1300;
+            long end = 210000;
 
             vt.Vol3.Add(-1);
             vt.Vol3ToSMBVal.Add(-1);
-            for (var i = 0; i <= num; i++)
+            for (var i = 0; i <= stepCount; i++)
             {
                 vt.Vol3ToSMBVal.Add(i);
-                vt.Vol3.Add(80000 + Math.Abs((i*(num2 - 80000))/num)); //80mv~210mv
+                vt.Vol3.Add(80000 + Math.Abs((i*(end - 80000))/stepCount)); //80mv~210mv
             }
         }
 
         private void buildVolTable4()
         {
-            var num = (byte) Class_MSISMBService.ByteRead(0xEA, 0x58);
+            var stepMode = (byte) Class_MSISMBService.ByteRead(0xEA, 0x58);
             // Vol4 takes its step from bit 0 of 0xEA/0x58, while buildRefVolTable8 uses bit 1 of
             // the same register.
-            num = (byte) (num & 1);
-            long num2 = num == 0 ? 500 : 1000;
+            stepMode = (byte) (stepMode & 1);
+            long step = stepMode == 0 ? 500 : 1000;
 
-            long num3 = 80000;
-            long num4 = 200000;
-            long num5 = 0;
-            var num6 = 0;
+            long start = 80000;
+            long end = 200000;
+            long entry = 0;
+            var stepIndex = 0;
             vt.Vol4.Add(-1);
             do
             {
-                num5 = num3 + (num2*num6);
-                vt.Vol4.Add(num5);
-                num6++;
-            } while (num5 != num4);
+                entry = start + (step*stepIndex);
+                vt.Vol4.Add(entry);
+                stepIndex++;
+            } while (entry != end);
         }
 
         private void buildVolTable5()
@@ -1855,30 +1854,30 @@ namespace CommandCenter.MB.X99
             if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("KabyLake")) //KabyLake
                 return;
 
-            long num3 = 60000;
-            long num4 = 200000;
-            long num5 = 0;
-            var num6 = 0;
+            long start = 60000;
+            long end = 200000;
+            long entry = 0;
+            var stepIndex = 0;
             do
             {
-                num5 = num3 + (1000*num6);
-                vt.Vol5.Add(num5);
-                num6++;
-            } while (num5 != num4);
+                entry = start + (1000*stepIndex);
+                vt.Vol5.Add(entry);
+                stepIndex++;
+            } while (entry != end);
         }
 
         private void buildVolTable6()
         {
-            long num3 = 60000;
-            long num4 = 200000;
-            long num5 = 0;
-            var num6 = 0;
+            long start = 60000;
+            long end = 200000;
+            long entry = 0;
+            var stepIndex = 0;
             do
             {
-                num5 = num3 + (1000*num6);
-                vt.Vol6.Add(num5);
-                num6++;
-            } while (num5 != num4);
+                entry = start + (1000*stepIndex);
+                vt.Vol6.Add(entry);
+                stepIndex++;
+            } while (entry != end);
         }
 
         private void buildVolOffsetTable1()
@@ -2143,15 +2142,15 @@ namespace CommandCenter.MB.X99
 
         private void buildRefVolTable5()
         {
-            long num = 1300;
-            long num2 = 210000;
+            long stepCount = 1300;
+            long end = 210000;
 
             vt.DDRRef5.Add(-1);
             vt.DDRRef5ToSMBVal.Add(-1);
-            for (var i = 0; i <= num; i++)
+            for (var i = 0; i <= stepCount; i++)
             {
                 vt.DDRRef5ToSMBVal.Add(i);
-                vt.DDRRef5.Add(80000 + Math.Abs((i*(num2 - 80000))/num)); //80mv~210mv
+                vt.DDRRef5.Add(80000 + Math.Abs((i*(end - 80000))/stepCount)); //80mv~210mv
             }
         }
 
@@ -2227,21 +2226,21 @@ namespace CommandCenter.MB.X99
 
         private void buildRefVolTable8()
         {
-            var num = (byte) Class_MSISMBService.ByteRead(0xEA, 0x58);
-            num = (byte) ((num & 2) >> 1);
-            long num2 = num == 0 ? 500 : 1000;
+            var stepMode = (byte) Class_MSISMBService.ByteRead(0xEA, 0x58);
+            stepMode = (byte) ((stepMode & 2) >> 1);
+            long step = stepMode == 0 ? 500 : 1000;
 
-            long num3 = 80000;
-            long num4 = 200000;
-            long num5 = 0;
-            var num6 = 0;
+            long start = 80000;
+            long end = 200000;
+            long entry = 0;
+            var stepIndex = 0;
             vt.DDRRef8.Add(-1);
             do
             {
-                num5 = num3 + (num2*num6);
-                vt.DDRRef8.Add(num5);
-                num6++;
-            } while (num5 != num4);
+                entry = start + (step*stepIndex);
+                vt.DDRRef8.Add(entry);
+                stepIndex++;
+            } while (entry != end);
         }
 
         private void buildRefVolTable9()
@@ -2301,58 +2300,58 @@ namespace CommandCenter.MB.X99
                         // When the CPU name contains SkyLake, the SVID value is written first,
                         // then the VID registers below are written as well.
                         if (MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("SkyLake")) setSVIDVol((int) vt.Vol1[pos]);
-                        var num = (byte) Class_MSISMBService.ByteRead(0xE0, 0x58);
-                        num = (byte) ((num & 2) >> 1);
-                        var num2 = (int) vt.Vol1[pos];
-                        if (num2 > 0)
+                        var stepMode = (byte) Class_MSISMBService.ByteRead(0xE0, 0x58);
+                        stepMode = (byte) ((stepMode & 2) >> 1);
+                        var voltage = (int) vt.Vol1[pos];
+                        if (voltage > 0)
                         {
-                            var flag = false;
+                            var halfStep = false;
                             // Encoding for step mode 0: the value is taken in units of 100, an odd
                             // result sets bit 7 of 0xE5 as the half step, and the rest divided by
                             // 10 goes to 0xE3. For example, 100500 gives 1005, which is odd, so
                             // 1000 remains and 100 is written with bit 7 set. getVol case 6
                             // decodes this back to 100500.
-                            num2 /= 100;
-                            var num3 = (byte) Class_MSISMBService.ByteRead(0xE0, 0xE5);
-                            byte num4 = 0;
-                            if (num == 0)
+                            voltage /= 100;
+                            var halfStepRegister = (byte) Class_MSISMBService.ByteRead(0xE0, 0xE5);
+                            byte vidByte = 0;
+                            if (stepMode == 0)
                             {
-                                flag = (num2%2) == 1;
-                                if (flag)
+                                halfStep = (voltage%2) == 1;
+                                if (halfStep)
                                 {
-                                    num2 -= 5;
-                                    num3 = (byte) (num3 | 0x80);
+                                    voltage -= 5;
+                                    halfStepRegister = (byte) (halfStepRegister | 0x80);
                                 }
                                 else
-                                    num3 = (byte) (num3 & 0x7F);
-                                num4 = (byte) Math.Min(num2/10, 255);
+                                    halfStepRegister = (byte) (halfStepRegister & 0x7F);
+                                vidByte = (byte) Math.Min(voltage/10, 255);
                             }
                             else
                             {
-                                flag = (num2%20) == 10;
-                                if (flag)
+                                halfStep = (voltage%20) == 10;
+                                if (halfStep)
                                 {
-                                    num2 -= 10;
-                                    num3 = (byte) (num3 | 0x80);
+                                    voltage -= 10;
+                                    halfStepRegister = (byte) (halfStepRegister | 0x80);
                                 }
                                 else
-                                    num3 = (byte) (num3 & 0x7F);
-                                num4 = (byte) (num2/20);
+                                    halfStepRegister = (byte) (halfStepRegister & 0x7F);
+                                vidByte = (byte) (voltage/20);
                             }
-                            Class_MSISMBService.ByteWrite(0xE0, 0xE3, num4);
+                            Class_MSISMBService.ByteWrite(0xE0, 0xE3, vidByte);
                             // 0xE5 is read, changed in bit 7 only, and written back, so the other
                             // bits keep their values. Case 9 uses bit 6 of the same register on
                             // device 0xEA, and case 24 uses bit 7 there.
-                            Class_MSISMBService.ByteWrite(0xE0, 0xE5, num3);
+                            Class_MSISMBService.ByteWrite(0xE0, 0xE5, halfStepRegister);
                         }
                         else
                         {
                             // Auto or zero writes 0 to the VID register and clears only the
                             // half-step bit.
-                            var num3 = (byte) Class_MSISMBService.ByteRead(0xE0, 0xE5);
-                            num3 = (byte) (num3 & 0x7F);
+                            var halfStepRegister = (byte) Class_MSISMBService.ByteRead(0xE0, 0xE5);
+                            halfStepRegister = (byte) (halfStepRegister & 0x7F);
                             Class_MSISMBService.ByteWrite(0xE0, 0xE3, 0);
-                            Class_MSISMBService.ByteWrite(0xE0, 0xE5, num3);
+                            Class_MSISMBService.ByteWrite(0xE0, 0xE5, halfStepRegister);
                         }
                     }
                     break;
@@ -2367,52 +2366,52 @@ namespace CommandCenter.MB.X99
                 case 9:
                     if (SystemInfor(9, 0) != "")
                     {
-                        var num5 = (byte) Class_MSISMBService.ByteRead(0xEA, 0x58);
-                        num5 = (byte) (num5 & 1);
-                        var num6 = (int) vt.Vol4[pos];
-                        if (num6 > 0)
+                        var stepMode = (byte) Class_MSISMBService.ByteRead(0xEA, 0x58);
+                        stepMode = (byte) (stepMode & 1);
+                        var voltage = (int) vt.Vol4[pos];
+                        if (voltage > 0)
                         {
                             // Removes the offset getVol case 9 adds. After that, the encoding
                             // matches case 6, but the half step is bit 6 (0x40) of 0xE5 and the
                             // VID goes to 0xE4.
-                            num6 -= MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("SkyLake") ? 2000 : 1000;
-                            var flag = false;
-                            num6 /= 100;
-                            var num3 = (byte) Class_MSISMBService.ByteRead(0xEA, 0xE5);
-                            byte num4 = 0;
-                            if (num5 == 0)
+                            voltage -= MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("SkyLake") ? 2000 : 1000;
+                            var halfStep = false;
+                            voltage /= 100;
+                            var halfStepRegister = (byte) Class_MSISMBService.ByteRead(0xEA, 0xE5);
+                            byte vidByte = 0;
+                            if (stepMode == 0)
                             {
-                                flag = (num6%2) == 1;
-                                if (flag)
+                                halfStep = (voltage%2) == 1;
+                                if (halfStep)
                                 {
-                                    num6 -= 5;
-                                    num3 = (byte) (num3 | 0x40);
+                                    voltage -= 5;
+                                    halfStepRegister = (byte) (halfStepRegister | 0x40);
                                 }
                                 else
-                                    num3 = (byte) (num3 & 0xBF);
-                                num4 = (byte) (num6/10);
+                                    halfStepRegister = (byte) (halfStepRegister & 0xBF);
+                                vidByte = (byte) (voltage/10);
                             }
                             else
                             {
-                                flag = (num6%20) == 10;
-                                if (flag)
+                                halfStep = (voltage%20) == 10;
+                                if (halfStep)
                                 {
-                                    num6 -= 10;
-                                    num3 = (byte) (num3 | 0x40);
+                                    voltage -= 10;
+                                    halfStepRegister = (byte) (halfStepRegister | 0x40);
                                 }
                                 else
-                                    num3 = (byte) (num3 & 0xBF);
-                                num4 = (byte) (num6/20);
+                                    halfStepRegister = (byte) (halfStepRegister & 0xBF);
+                                vidByte = (byte) (voltage/20);
                             }
-                            Class_MSISMBService.ByteWrite(0xEA, 0xE4, num4);
-                            Class_MSISMBService.ByteWrite(0xEA, 0xE5, num3);
+                            Class_MSISMBService.ByteWrite(0xEA, 0xE4, vidByte);
+                            Class_MSISMBService.ByteWrite(0xEA, 0xE5, halfStepRegister);
                         }
                         else
                         {
-                            var num3 = (byte) Class_MSISMBService.ByteRead(0xEA, 0xE5);
-                            num3 = (byte) (num3 & 0xBF);
+                            var halfStepRegister = (byte) Class_MSISMBService.ByteRead(0xEA, 0xE5);
+                            halfStepRegister = (byte) (halfStepRegister & 0xBF);
                             Class_MSISMBService.ByteWrite(0xEA, 0xE4, 0);
-                            Class_MSISMBService.ByteWrite(0xEA, 0xE5, num3);
+                            Class_MSISMBService.ByteWrite(0xEA, 0xE5, halfStepRegister);
                         }
                     }
                     break;
@@ -2563,51 +2562,51 @@ namespace CommandCenter.MB.X99
                 case 24:
                     if (SystemInfor(24, 0) != "")
                     {
-                        var num = (byte) Class_MSISMBService.ByteRead(0xEA, 0x58);
-                        num = (byte) ((num & 2) >> 1);
-                        var num7 = (int) vt.DDRRef8[pos];
-                        if (num7 > 0)
+                        var stepMode = (byte) Class_MSISMBService.ByteRead(0xEA, 0x58);
+                        stepMode = (byte) ((stepMode & 2) >> 1);
+                        var voltage = (int) vt.DDRRef8[pos];
+                        if (voltage > 0)
                         {
                             // Removes the offset getVol case 24 adds. The encoding matches case 6
                             // on device 0xEA: VID in 0xE3, half step in bit 7 of 0xE5.
-                            num7 -= MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("SkyLake") ? 5000 : 3000;
-                            var flag = false;
-                            num7 /= 100;
-                            var num3 = (byte) Class_MSISMBService.ByteRead(0xEA, 0xE5);
-                            byte num4 = 0;
-                            if (num == 0)
+                            voltage -= MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("SkyLake") ? 5000 : 3000;
+                            var halfStep = false;
+                            voltage /= 100;
+                            var halfStepRegister = (byte) Class_MSISMBService.ByteRead(0xEA, 0xE5);
+                            byte vidByte = 0;
+                            if (stepMode == 0)
                             {
-                                flag = (num7%2) == 1;
-                                if (flag)
+                                halfStep = (voltage%2) == 1;
+                                if (halfStep)
                                 {
-                                    num7 -= 5;
-                                    num3 = (byte) (num3 | 0x80);
+                                    voltage -= 5;
+                                    halfStepRegister = (byte) (halfStepRegister | 0x80);
                                 }
                                 else
-                                    num3 = (byte) (num3 & 0x7F);
-                                num4 = (byte) (num7/10);
+                                    halfStepRegister = (byte) (halfStepRegister & 0x7F);
+                                vidByte = (byte) (voltage/10);
                             }
                             else
                             {
-                                flag = (num7%20) == 10;
-                                if (flag)
+                                halfStep = (voltage%20) == 10;
+                                if (halfStep)
                                 {
-                                    num7 -= 10;
-                                    num3 = (byte) (num3 | 0x80);
+                                    voltage -= 10;
+                                    halfStepRegister = (byte) (halfStepRegister | 0x80);
                                 }
                                 else
-                                    num3 = (byte) (num3 & 0x7F);
-                                num4 = (byte) (num7/20);
+                                    halfStepRegister = (byte) (halfStepRegister & 0x7F);
+                                vidByte = (byte) (voltage/20);
                             }
-                            Class_MSISMBService.ByteWrite(0xEA, 0xE3, num4);
-                            Class_MSISMBService.ByteWrite(0xEA, 0xE5, num3);
+                            Class_MSISMBService.ByteWrite(0xEA, 0xE3, vidByte);
+                            Class_MSISMBService.ByteWrite(0xEA, 0xE5, halfStepRegister);
                         }
                         else
                         {
-                            var num3 = (byte) Class_MSISMBService.ByteRead(0xEA, 0xE5);
-                            num3 = (byte) (num3 & 0x7F);
+                            var halfStepRegister = (byte) Class_MSISMBService.ByteRead(0xEA, 0xE5);
+                            halfStepRegister = (byte) (halfStepRegister & 0x7F);
                             Class_MSISMBService.ByteWrite(0xEA, 0xE3, 0);
-                            Class_MSISMBService.ByteWrite(0xEA, 0xE5, num3);
+                            Class_MSISMBService.ByteWrite(0xEA, 0xE5, halfStepRegister);
                         }
                     }
                     break;
@@ -2859,10 +2858,10 @@ namespace CommandCenter.MB.X99
                     str = (strVal >> 7) == 1 ? "1" : "";
                     break;
                 case 0x6e:
-                    var num2 = Convert.ToByte(Class_PELRAVELCommService.get_NewFlag());
+                    var newFlag = Convert.ToByte(Class_PELRAVELCommService.get_NewFlag());
                     // Only bit 6 of the value is tested.
-                    num2 = (byte) (num2 & 0x40);
-                    str = (num2 >> 6) == 1 ? "1" : "";
+                    newFlag = (byte) (newFlag & 0x40);
+                    str = (newFlag >> 6) == 1 ? "1" : "";
                     break;
             }
             return str;
