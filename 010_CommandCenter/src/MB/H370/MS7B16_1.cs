@@ -66,7 +66,7 @@ namespace CommandCenter.MB.H370
             // SystemInfor hides the item, nothing is read, pos1 stays 0 and the cached m_ field is
             // returned.
             float num = 0f;
-            byte num3 = 0;
+            byte smbCode = 0;
 
             List<string> fileContent = new List<string>();
             string param = "";
@@ -174,12 +174,12 @@ namespace CommandCenter.MB.H370
                     {
                         // Vol2ToSMBVal holds 0x80 (105000) but not 0, so a register read of 0 is
                         // treated as code 0x80.
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 2));
-                        if (num3 == 0)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 2));
+                        if (smbCode == 0)
                         {
-                            num3 = 0x80;
+                            smbCode = 0x80;
                         }
-                        pos1 = this.vt.Vol2ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.Vol2ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < this.vt.Vol2.Count()))
                         {
                             m_Vol2 = this.vt.Vol2[pos1];
@@ -193,12 +193,12 @@ namespace CommandCenter.MB.H370
                     {
                         // Vol3ToSMBVal holds 0 (95000) but not 0x80, so a read of 0x80 is mapped
                         // to 0.
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 3));
-                        if (num3 == 0x80)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 3));
+                        if (smbCode == 0x80)
                         {
-                            num3 = 0;
+                            smbCode = 0;
                         }
-                        pos1 = this.vt.Vol3ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.Vol3ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < this.vt.Vol3.Count()))
                         {
                             m_Vol3 = this.vt.Vol3[pos1];
@@ -212,12 +212,12 @@ namespace CommandCenter.MB.H370
                     {
                         // Vol4ToSMBVal holds 0 (100000) but not 0x80, so a read of 0x80 is mapped
                         // to 0.
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 2));
-                        if (num3 == 0x80)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 2));
+                        if (smbCode == 0x80)
                         {
-                            num3 = 0;
+                            smbCode = 0;
                         }
-                        pos1 = this.vt.Vol4ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.Vol4ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < this.vt.Vol4.Count()))
                         {
                             m_Vol4 = this.vt.Vol4[pos1];
@@ -231,12 +231,12 @@ namespace CommandCenter.MB.H370
                     {
                         // Vol5ToSMBVal holds 0 (120000) but not 0x80, so a read of 0x80 is mapped
                         // to 0.
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 3));
-                        if (num3 == 0x80)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 3));
+                        if (smbCode == 0x80)
                         {
-                            num3 = 0;
+                            smbCode = 0;
                         }
-                        pos1 = this.vt.Vol5ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.Vol5ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < this.vt.Vol5.Count()))
                         {
                             m_Vol5 = this.vt.Vol5[pos1];
@@ -250,12 +250,12 @@ namespace CommandCenter.MB.H370
                     {
                         // Vol6ToSMBVal holds 0x80 (120000) but not 0. setVol writes 0 for code
                         // 0x80, so a read of 0 maps back to 0x80.
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 1));
-                        if (num3 == 0)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 1));
+                        if (smbCode == 0)
                         {
-                            num3 = 0x80;
+                            smbCode = 0x80;
                         }
-                        pos1 = this.vt.Vol6ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.Vol6ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < this.vt.Vol6.Count()))
                         {
                             m_Vol6 = this.vt.Vol6[pos1];
@@ -268,12 +268,12 @@ namespace CommandCenter.MB.H370
                     if (bHWAction && SystemInfor((int)SYSTEMINFOR.DDRRef) != "")
                     {
                         // DDRRefToSMBVal holds 0 (250000) but not 0x80.
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(40, 3));
-                        if (num3 == 0x80)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(40, 3));
+                        if (smbCode == 0x80)
                         {
-                            num3 = 0;
+                            smbCode = 0;
                         }
-                        pos1 = this.vt.DDRRefToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.DDRRefToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < this.vt.DDRRef.Count()))
                         {
                             m_RefVol1 = this.vt.DDRRef[pos1];
@@ -287,12 +287,12 @@ namespace CommandCenter.MB.H370
                     {
                         // Code 0x80 in the DDRRef2 table is the entry equal to half the DRAM
                         // voltage at build time, so a read of 0 is treated as that code.
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(40, 1));
-                        if (num3 == 0)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(40, 1));
+                        if (smbCode == 0)
                         {
-                            num3 = 0x80;
+                            smbCode = 0x80;
                         }
-                        pos1 = this.vt.DDRRef2ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.DDRRef2ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < this.vt.DDRRef2.Count()))
                         {
                             m_RefVol2 = this.vt.DDRRef2[pos1];
@@ -306,12 +306,12 @@ namespace CommandCenter.MB.H370
                     {
                         // DDRRef3 is looked up in the DDRRef2 tables, as setVol and getVolDefault
                         // also do for DDRRef3.
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(40, 2));
-                        if (num3 == 0)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(40, 2));
+                        if (smbCode == 0)
                         {
-                            num3 = 0x80;
+                            smbCode = 0x80;
                         }
-                        pos1 = this.vt.DDRRef2ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.DDRRef2ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < this.vt.DDRRef2.Count()))
                         {
                             m_RefVol3 = this.vt.DDRRef2[pos1];
@@ -323,12 +323,12 @@ namespace CommandCenter.MB.H370
                 case (int)SYSTEMINFOR.DDRRef4:
                     if (bHWAction && SystemInfor((int)SYSTEMINFOR.DDRRef4) != "")
                     {
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 1));
-                        if (num3 == 0x80)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 1));
+                        if (smbCode == 0x80)
                         {
-                            num3 = 0;
+                            smbCode = 0;
                         }
-                        pos1 = this.vt.DDRRef4ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.DDRRef4ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < this.vt.DDRRef4.Count()))
                         {
                             m_RefVol4 = this.vt.DDRRef4[pos1];
@@ -387,12 +387,12 @@ namespace CommandCenter.MB.H370
                 case (int)SYSTEMINFOR.DDRRef6:
                     if (bHWAction && SystemInfor((int)SYSTEMINFOR.DDRRef6) != "")
                     {
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 3));
-                        if (num3 == 0x80)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 3));
+                        if (smbCode == 0x80)
                         {
-                            num3 = 0;
+                            smbCode = 0;
                         }
-                        pos1 = this.vt.DDRRef6ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.DDRRef6ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < this.vt.DDRRef6.Count()))
                         {
                             m_RefVol6 = this.vt.DDRRef6[pos1];
@@ -405,12 +405,12 @@ namespace CommandCenter.MB.H370
                     if (bHWAction && SystemInfor((int)SYSTEMINFOR.DDRRef7) != "")
                     {
                         // DDRRef7ToSMBVal holds 0x80 (105000) but not 0.
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 2));
-                        if (num3 == 0)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 2));
+                        if (smbCode == 0)
                         {
-                            num3 = 0x80;
+                            smbCode = 0x80;
                         }
-                        pos1 = this.vt.DDRRef7ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.DDRRef7ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < this.vt.DDRRef7.Count()))
                         {
                             m_RefVol7 = this.vt.DDRRef7[pos1];
@@ -423,12 +423,12 @@ namespace CommandCenter.MB.H370
                     if (bHWAction && SystemInfor((int)SYSTEMINFOR.DDRRef8) != "")
                     {
                         // DDRRef8ToSMBVal holds 0 (105000) but not 0x80.
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x20, 3));
-                        if (num3 == 0x80)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x20, 3));
+                        if (smbCode == 0x80)
                         {
-                            num3 = 0;
+                            smbCode = 0;
                         }
-                        pos1 = this.vt.DDRRef8ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.DDRRef8ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < this.vt.DDRRef8.Count()))
                         {
                             m_RefVol8 = this.vt.DDRRef8[pos1];
@@ -441,12 +441,12 @@ namespace CommandCenter.MB.H370
                     if (bHWAction && SystemInfor((int)SYSTEMINFOR.DDRRef9) != "")
                     {
                         // DDRRef9ToSMBVal holds 0 (95000) but not 0x80.
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 3));
-                        if (num3 == 0x80)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 3));
+                        if (smbCode == 0x80)
                         {
-                            num3 = 0;
+                            smbCode = 0;
                         }
-                        pos1 = this.vt.DDRRef9ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.DDRRef9ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < this.vt.DDRRef9.Count()))
                         {
                             m_RefVol9 = this.vt.DDRRef9[pos1];
@@ -459,12 +459,12 @@ namespace CommandCenter.MB.H370
                     if (bHWAction && SystemInfor((int)SYSTEMINFOR.DDRRef10) != "")
                     {
                         // DDRRef10ToSMBVal holds 0 (330000) but not 0x80.
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 1));
-                        if (num3 == 0x80)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 1));
+                        if (smbCode == 0x80)
                         {
-                            num3 = 0;
+                            smbCode = 0;
                         }
-                        pos1 = this.vt.DDRRef10ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.DDRRef10ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < this.vt.DDRRef10.Count()))
                         {
                             m_RefVol10 = this.vt.DDRRef10[pos1];
@@ -896,8 +896,8 @@ namespace CommandCenter.MB.H370
                     // First throws InvalidOperationException on an empty table. The value passes
                     // through string and double back to an integer.
                     str = (from p in this.vt.Vol1 orderby this.GetVoltageDiscount(136000L, p) select p).First<long>().ToString();
-                    int num2 = (int)Convert.ToDouble(str);
-                    maxIndex = (this.vt.Vol1.IndexOf((long)num2) > -1) ? this.vt.Vol1.IndexOf((long)num2) : 0;
+                    int vol1Limit = (int)Convert.ToDouble(str);
+                    maxIndex = (this.vt.Vol1.IndexOf(vol1Limit) > -1) ? this.vt.Vol1.IndexOf(vol1Limit) : 0;
                     minIndex = 0;
                     break;
 
@@ -914,10 +914,10 @@ namespace CommandCenter.MB.H370
                     break;
 
                 case (int)SYSTEMINFOR.IOVoltage:
-                    int num4 = (int)((from p in this.vt.Vol3 orderby this.GetVoltageDiscount(116000L, p) select p).First<long>());
+                    int vol3Limit = (int)((from p in this.vt.Vol3 orderby this.GetVoltageDiscount(116000L, p) select p).First<long>());
 
-                    if(this.vt.Vol3.IndexOf((long)num4) > -1)
-                        maxIndex = this.vt.Vol3.IndexOf((long)num4);
+                    if(this.vt.Vol3.IndexOf(vol3Limit) > -1)
+                        maxIndex = this.vt.Vol3.IndexOf(vol3Limit);
                     else
                         maxIndex = 0;
 
@@ -925,10 +925,10 @@ namespace CommandCenter.MB.H370
                     break;
 
                 case (int)SYSTEMINFOR.PCHVoltage:
-                    int num5 = (int)((from p in this.vt.Vol4 orderby this.GetVoltageDiscount(131000L, p) select p).First<long>());
+                    int vol4Limit = (int)((from p in this.vt.Vol4 orderby this.GetVoltageDiscount(131000L, p) select p).First<long>());
 
-                    if(this.vt.Vol4.IndexOf((long)num5) > -1)
-                        maxIndex = this.vt.Vol4.IndexOf((long)num5);
+                    if(this.vt.Vol4.IndexOf(vol4Limit) > -1)
+                        maxIndex = this.vt.Vol4.IndexOf(vol4Limit);
                     else
                         maxIndex = 0;
 
@@ -936,10 +936,10 @@ namespace CommandCenter.MB.H370
                     break;
 
                 case (int)SYSTEMINFOR.VCORE_Max:
-                    int num6 = (int)((from p in this.vt.Vol5 orderby this.GetVoltageDiscount(131000L, p) select p).First<long>());
+                    int vol5Limit = (int)((from p in this.vt.Vol5 orderby this.GetVoltageDiscount(131000L, p) select p).First<long>());
 
-                    if(this.vt.Vol5.IndexOf((long)num6) > -1)
-                        maxIndex = this.vt.Vol5.IndexOf((long)num6);
+                    if(this.vt.Vol5.IndexOf(vol5Limit) > -1)
+                        maxIndex = this.vt.Vol5.IndexOf(vol5Limit);
                     else
                         maxIndex = 0;
 
@@ -947,10 +947,10 @@ namespace CommandCenter.MB.H370
                     break;
 
                 case (int)SYSTEMINFOR.DramVoltage:
-                    int num7 = (int)((from p in this.vt.Vol6 orderby this.GetVoltageDiscount(146000L, p) select p).First<long>());
+                    int vol6Limit = (int)((from p in this.vt.Vol6 orderby this.GetVoltageDiscount(146000L, p) select p).First<long>());
 
-                    if(this.vt.Vol6.IndexOf((long)num7) > -1)
-                        maxIndex = this.vt.Vol6.IndexOf((long)num7);
+                    if(this.vt.Vol6.IndexOf(vol6Limit) > -1)
+                        maxIndex = this.vt.Vol6.IndexOf(vol6Limit);
                     else
                         maxIndex = 0;
 
@@ -958,10 +958,10 @@ namespace CommandCenter.MB.H370
                     break;
 
                 case (int)SYSTEMINFOR.DDRRef:
-                    int num8 = (int)((from p in this.vt.DDRRef orderby this.GetVoltageDiscount(281000L, p) select p).First<long>());
+                    int ddrRefLimit = (int)((from p in this.vt.DDRRef orderby this.GetVoltageDiscount(281000L, p) select p).First<long>());
 
-                    if(this.vt.DDRRef.IndexOf((long)num8) > -1)
-                        maxIndex = this.vt.DDRRef.IndexOf((long)num8);
+                    if(this.vt.DDRRef.IndexOf(ddrRefLimit) > -1)
+                        maxIndex = this.vt.DDRRef.IndexOf(ddrRefLimit);
                     else
                         maxIndex = 0;
                     
@@ -970,10 +970,10 @@ namespace CommandCenter.MB.H370
 
                 case (int)SYSTEMINFOR.DDRRef2:
                 case (int)SYSTEMINFOR.DDRRef3:
-                    int num9 = (int)((from p in this.vt.DDRRef2 orderby this.GetVoltageDiscount(81000L, p) select p).First<long>());
+                    int ddrRef2Limit = (int)((from p in this.vt.DDRRef2 orderby this.GetVoltageDiscount(81000L, p) select p).First<long>());
 
-                    if(this.vt.DDRRef2.IndexOf((long)num9) > -1)
-                        maxIndex = this.vt.DDRRef2.IndexOf((long)num9);
+                    if(this.vt.DDRRef2.IndexOf(ddrRef2Limit) > -1)
+                        maxIndex = this.vt.DDRRef2.IndexOf(ddrRef2Limit);
                     else
                         maxIndex = 0;
 
@@ -981,10 +981,10 @@ namespace CommandCenter.MB.H370
                     break;
 
                 case (int)SYSTEMINFOR.DDRRef4:
-                    int num10 = (int)((from p in this.vt.DDRRef4 orderby this.GetVoltageDiscount(131000L, p) select p).First<long>());
+                    int ddrRef4Limit = (int)((from p in this.vt.DDRRef4 orderby this.GetVoltageDiscount(131000L, p) select p).First<long>());
 
-                    if(this.vt.DDRRef4.IndexOf((long)num10) > -1)
-                        maxIndex = this.vt.DDRRef4.IndexOf((long)num10);
+                    if(this.vt.DDRRef4.IndexOf(ddrRef4Limit) > -1)
+                        maxIndex = this.vt.DDRRef4.IndexOf(ddrRef4Limit);
                     else
                         maxIndex = 0;
 
@@ -992,10 +992,10 @@ namespace CommandCenter.MB.H370
                     break;
 
                 case (int)SYSTEMINFOR.DDRRef5:
-                    int num11 = (int)((from p in this.vt.DDRRef5 orderby this.GetVoltageDiscount(136000L, p) select p).First<long>());
+                    int ddrRef5Limit = (int)((from p in this.vt.DDRRef5 orderby this.GetVoltageDiscount(136000L, p) select p).First<long>());
                     
-                    if(this.vt.DDRRef5.IndexOf((long)num11) > -1)
-                        maxIndex = this.vt.DDRRef5.IndexOf((long)num11);
+                    if(this.vt.DDRRef5.IndexOf(ddrRef5Limit) > -1)
+                        maxIndex = this.vt.DDRRef5.IndexOf(ddrRef5Limit);
                     else
                         maxIndex = 0;
 
@@ -1003,10 +1003,10 @@ namespace CommandCenter.MB.H370
                     break;
 
                 case (int)SYSTEMINFOR.DDRRef6:
-                    int num12 = (int)((from p in this.vt.DDRRef6 orderby this.GetVoltageDiscount(131000L, p) select p).First<long>());
+                    int ddrRef6Limit = (int)((from p in this.vt.DDRRef6 orderby this.GetVoltageDiscount(131000L, p) select p).First<long>());
                     
-                    if(this.vt.DDRRef6.IndexOf((long)num12) > -1)
-                        maxIndex = this.vt.DDRRef6.IndexOf((long)num12);
+                    if(this.vt.DDRRef6.IndexOf(ddrRef6Limit) > -1)
+                        maxIndex = this.vt.DDRRef6.IndexOf(ddrRef6Limit);
                     else
                         maxIndex = 0;
 
@@ -1014,10 +1014,10 @@ namespace CommandCenter.MB.H370
                     break;
 
                 case (int)SYSTEMINFOR.DDRRef7:
-                    int num13 = (int)((from p in this.vt.DDRRef7 orderby this.GetVoltageDiscount(121000L, p) select p).First<long>());
+                    int ddrRef7Limit = (int)((from p in this.vt.DDRRef7 orderby this.GetVoltageDiscount(121000L, p) select p).First<long>());
                     
-                    if(this.vt.DDRRef7.IndexOf((long)num13) > -1)
-                        maxIndex = this.vt.DDRRef7.IndexOf((long)num13);
+                    if(this.vt.DDRRef7.IndexOf(ddrRef7Limit) > -1)
+                        maxIndex = this.vt.DDRRef7.IndexOf(ddrRef7Limit);
                     else
                         maxIndex = 0;
 
@@ -1025,10 +1025,10 @@ namespace CommandCenter.MB.H370
                     break;
 
                 case (int)SYSTEMINFOR.DDRRef8:
-                    int num14 = (int)((from p in this.vt.DDRRef8 orderby this.GetVoltageDiscount(131000L, p) select p).First<long>());
+                    int ddrRef8Limit = (int)((from p in this.vt.DDRRef8 orderby this.GetVoltageDiscount(131000L, p) select p).First<long>());
                     
-                    if(this.vt.DDRRef8.IndexOf((long)num14) > -1)
-                        maxIndex = this.vt.DDRRef8.IndexOf((long)num14);
+                    if(this.vt.DDRRef8.IndexOf(ddrRef8Limit) > -1)
+                        maxIndex = this.vt.DDRRef8.IndexOf(ddrRef8Limit);
                     else
                         maxIndex = 0;
 
@@ -1039,10 +1039,10 @@ namespace CommandCenter.MB.H370
                 case (int)SYSTEMINFOR.SAVoltage_Offset:
                     // The offset cases fall back to the last index rather than 0. 5000 is index 50
                     // of VolOffset1.
-                    int num15 = (int)((from p in this.vt.VolOffset1 orderby this.GetVoltageDiscount(0x1388L, p) select p).First<long>());
+                    int volOffset1Limit = (int)((from p in this.vt.VolOffset1 orderby this.GetVoltageDiscount(0x1388L, p) select p).First<long>());
 
-                    if(this.vt.VolOffset1.IndexOf((long)num15) > -1)
-                        maxIndex = this.vt.VolOffset1.IndexOf((long)num15);
+                    if(this.vt.VolOffset1.IndexOf(volOffset1Limit) > -1)
+                        maxIndex = this.vt.VolOffset1.IndexOf(volOffset1Limit);
                     else
                         maxIndex = this.vt.VolOffset1.Count - 1;
                     
@@ -1051,10 +1051,10 @@ namespace CommandCenter.MB.H370
 
                 case (int)SYSTEMINFOR.IOVoltage_Offset:
                     // 10000 is index 100 of VolOffset3.
-                    int num16 = (int)((from p in this.vt.VolOffset3 orderby this.GetVoltageDiscount(0x2710L, p) select p).First<long>());
+                    int volOffset3Limit = (int)((from p in this.vt.VolOffset3 orderby this.GetVoltageDiscount(0x2710L, p) select p).First<long>());
                     
-                    if( this.vt.VolOffset3.IndexOf((long)num16) > -1)
-                        maxIndex = this.vt.VolOffset3.IndexOf((long)num16);
+                    if( this.vt.VolOffset3.IndexOf(volOffset3Limit) > -1)
+                        maxIndex = this.vt.VolOffset3.IndexOf(volOffset3Limit);
 
                     else
                         maxIndex = this.vt.VolOffset3.Count - 1;
@@ -1066,10 +1066,10 @@ namespace CommandCenter.MB.H370
                 case (int)SYSTEMINFOR.VCORE_Max_Offset:
                 case (int)SYSTEMINFOR.DramVoltage_Offset:
                     // 20000 is index 200 of VolOffset4.
-                    int num17 = (int)((from p in this.vt.VolOffset4 orderby this.GetVoltageDiscount(0x4e20L, p) select p).First<long>());
+                    int volOffset4Limit = (int)((from p in this.vt.VolOffset4 orderby this.GetVoltageDiscount(0x4e20L, p) select p).First<long>());
 
-                    if(this.vt.VolOffset4.IndexOf((long)num17) > -1)
-                        maxIndex = this.vt.VolOffset4.IndexOf((long)num17);
+                    if(this.vt.VolOffset4.IndexOf(volOffset4Limit) > -1)
+                        maxIndex = this.vt.VolOffset4.IndexOf(volOffset4Limit);
                     else
                         maxIndex = this.vt.VolOffset4.Count - 1;
                     
@@ -1081,22 +1081,22 @@ namespace CommandCenter.MB.H370
         private void buildVolTable1()
         {
             // Vol1 is -1 followed by 60000 to 152000 in steps of 500, 186 entries in all. The loop
-            // ends only when num3 equals num2 exactly, so num2 - num must stay a multiple of 500
+            // ends only when entry equals end exactly, so end - start must stay a multiple of 500
             // or it never stops.
-            long num = 60000L;
-            long num2 = 152000L;
-            long num3 = 0L;
-            int num4 = 0;
+            long start = 60000L;
+            long end = 152000L;
+            long entry = 0L;
+            int stepIndex = 0;
             // -1 sits at index 0, and getVolDefault picks that entry as the CPUCore default
             // whenever it is present.
             this.vt.Vol1.Add(-1L);
             do
             {
-                num3 = num + (500L * num4);
-                this.vt.Vol1.Add(num3);
-                num4++;
+                entry = start + (500L * stepIndex);
+                this.vt.Vol1.Add(entry);
+                stepIndex++;
             }
-            while (num3 != num2);
+            while (entry != end);
         }
 
         /// <summary>
@@ -1535,19 +1535,19 @@ namespace CommandCenter.MB.H370
         /// </summary>
         private void buildRefVolTable5()
         {
-            long num = 60000L;
-            long num2 = 152000L;
-            long num3 = 0L;
-            int num4 = 0;
+            long start = 60000L;
+            long end = 152000L;
+            long entry = 0L;
+            int stepIndex = 0;
 
             this.vt.DDRRef5.Add(-1L);
             do
             {
-                num3 = num + (500L * num4);
-                this.vt.DDRRef5.Add(num3);
-                num4++;
+                entry = start + (500L * stepIndex);
+                this.vt.DDRRef5.Add(entry);
+                stepIndex++;
             }
-            while (num3 != num2);
+            while (entry != end);
         }
 
         /// <summary>
