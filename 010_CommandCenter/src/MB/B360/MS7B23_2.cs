@@ -158,8 +158,8 @@ namespace CommandCenter.MB.B360
             data = 0;
             var para = new System.Collections.Generic.List<string>();
 
-            string text1 = "";
-            bool found1 = false;
+            string valueText = "";
+            bool found = false;
 
             switch (Vol)
             {
@@ -169,15 +169,15 @@ namespace CommandCenter.MB.B360
                         // The INI Ring value takes precedence over the BIOS setting. A missing
                         // BIOS entry, or one StringToInt cannot convert, gives -1, which is then
                         // looked up in vt.RingRatio like any other ratio.
-                        text1 = read_INI.IniReadValue("VOL", "Ring");
-                        if (string.IsNullOrWhiteSpace(text1))
+                        valueText = read_INI.IniReadValue("VOL", "Ring");
+                        if (string.IsNullOrWhiteSpace(valueText))
                         {
-                            text1 = Class_MSIBIOSDataService.GetBIOS(ref para, "Ring Ratio", ref found1);
-                            if (found1)
+                            valueText = Class_MSIBIOSDataService.GetBIOS(ref para, "Ring Ratio", ref found);
+                            if (found)
                             {
                                 try
                                 {
-                                    retVal = (float)Class_LogMessage.StringToInt(text1);
+                                    retVal = (float)Class_LogMessage.StringToInt(valueText);
                                 }
                                 catch (Exception ex1)
                                 {
@@ -188,7 +188,7 @@ namespace CommandCenter.MB.B360
                                 retVal = -1;
                         }
                         else
-                            retVal = Convert.ToInt16(text1);
+                            retVal = Convert.ToInt16(valueText);
 
                         pos1 = vt.RingRatio.IndexOf(retVal);
                     }
@@ -205,18 +205,18 @@ namespace CommandCenter.MB.B360
                         // the BIOS setting is skipped and the level comes from getVCoreOffset.
                         if (!(read_INI.IniReadValue("VOL", "CPU").Equals("on")))
                         {
-                            text1 = Class_MSIBIOSDataService.GetBIOS(ref para, "CPU Core Voltage", ref found1);
-                            if (found1 == false)
-                                text1 = Class_MSIBIOSDataService.GetBIOSC(ref para, "CPU Core Voltage ", "Overclocking", ref found1, "", "", 1);
+                            valueText = Class_MSIBIOSDataService.GetBIOS(ref para, "CPU Core Voltage", ref found);
+                            if (found == false)
+                                valueText = Class_MSIBIOSDataService.GetBIOSC(ref para, "CPU Core Voltage ", "Overclocking", ref found, "", "", 1);
 
-                            if (found1)
+                            if (found)
                             {
                                 try
                                 {
                                     // The BIOS value is scaled by 100 onto the table scale, so
                                     // 1200 becomes 120000. Zero or a negative value falls back to
                                     // getVCoreOffset.
-                                    int tmp = (int)Class_LogMessage.StringToInt(text1);
+                                    int tmp = (int)Class_LogMessage.StringToInt(valueText);
                                     if (tmp > 0)
                                         m_Vol1 = tmp * 100;
                                     else
@@ -411,15 +411,15 @@ namespace CommandCenter.MB.B360
                         // is skipped and the level comes from getGTOffset.
                         if (!(read_INI.IniReadValue("VOL", "GPU").Equals("on")))
                         {
-                            text1 = Class_MSIBIOSDataService.GetBIOS(ref para, "CPU GT Voltage", ref found1);
-                            if (!found1)
-                                text1 = Class_MSIBIOSDataService.GetBIOSC(ref para, "CPU GT Voltage ", "Overclocking", ref found1, "false", "", 1);
+                            valueText = Class_MSIBIOSDataService.GetBIOS(ref para, "CPU GT Voltage", ref found);
+                            if (!found)
+                                valueText = Class_MSIBIOSDataService.GetBIOSC(ref para, "CPU GT Voltage ", "Overclocking", ref found, "false", "", 1);
 
-                            if (found1)
+                            if (found)
                             {
                                 try
                                 {
-                                    int tmp = (int)Class_LogMessage.StringToInt(text1);
+                                    int tmp = (int)Class_LogMessage.StringToInt(valueText);
                                     if (tmp > 0)
                                         m_RefVol5 = tmp * 100;
                                     else
@@ -901,8 +901,8 @@ namespace CommandCenter.MB.B360
         {
             string text;
 
-            int num;
-            int num2;
+            int vol1Limit;
+            int vol2Limit;
 
             switch (Vtype)
             {
@@ -916,10 +916,10 @@ namespace CommandCenter.MB.B360
                     break;
                 case (int)MS7B23_2.SYSTEMINFOR.CPU_VOL:
                     text = vt.Vol1.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.Vol1_Upper, p)).First() + "";
-                    num = (int)Convert.ToDouble(text);
+                    vol1Limit = (int)Convert.ToDouble(text);
 
-                    if (vt.Vol1.IndexOf((long)num) > -1)
-                        maxIndex = vt.Vol1.IndexOf((long)num);
+                    if (vt.Vol1.IndexOf(vol1Limit) > -1)
+                        maxIndex = vt.Vol1.IndexOf(vol1Limit);
                     else
                         maxIndex = 0;
                     minIndex = 0;
@@ -928,10 +928,10 @@ namespace CommandCenter.MB.B360
                 case (int)MS7B23_2.SYSTEMINFOR.SA_BIAS:
                     // 121000 lies in the upper half of Vol2: codes 45 to 1 fill indices 0 to 44
                     // and 105000 is at index 45, so maxIndex is 61.
-                    num2 = (int)vt.Vol2.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.Vol2_Upper, p)).First();
+                    vol2Limit = (int)vt.Vol2.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.Vol2_Upper, p)).First();
 
-                    if (vt.Vol2.IndexOf((long)num2) > -1)
-                        maxIndex = vt.Vol2.IndexOf((long)num2);
+                    if (vt.Vol2.IndexOf(vol2Limit) > -1)
+                        maxIndex = vt.Vol2.IndexOf(vol2Limit);
                     else
                         maxIndex = 0;
 
@@ -939,50 +939,50 @@ namespace CommandCenter.MB.B360
 
                     break;
                 case (int)MS7B23_2.SYSTEMINFOR.SA_BIAS2:
-                    int num3 = (int)vt.Vol3.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.Vol3_Upper, p)).First();
+                    int vol3Limit = (int)vt.Vol3.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.Vol3_Upper, p)).First();
 
-                    if (vt.Vol3.IndexOf((long)num3) > -1)
-                        maxIndex = vt.Vol3.IndexOf((long)num3);
+                    if (vt.Vol3.IndexOf(vol3Limit) > -1)
+                        maxIndex = vt.Vol3.IndexOf(vol3Limit);
                     else
                         maxIndex = 0;
 
                     minIndex = 0;
                     break;
                 case (int)MS7B23_2.SYSTEMINFOR.PLL_BIAS2_OFFSET:
-                    int num4 = (int)vt.Vol4.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.Vol4_Upper, p)).First();
+                    int vol4Limit = (int)vt.Vol4.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.Vol4_Upper, p)).First();
 
-                    if (vt.Vol4.IndexOf((long)num4) > -1)
-                        maxIndex = vt.Vol4.IndexOf((long)num4);
+                    if (vt.Vol4.IndexOf(vol4Limit) > -1)
+                        maxIndex = vt.Vol4.IndexOf(vol4Limit);
                     else
                         maxIndex = 0;
 
                     minIndex = 0;
                     break;
                 case (int)MS7B23_2.SYSTEMINFOR.CFG_BIAS:
-                    int num5 = (int)vt.Vol5.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.Vol5_Upper, p)).First();
+                    int vol5Limit = (int)vt.Vol5.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.Vol5_Upper, p)).First();
 
-                    if (vt.Vol5.IndexOf((long)num5) > -1)
-                        maxIndex = vt.Vol5.IndexOf((long)num5);
+                    if (vt.Vol5.IndexOf(vol5Limit) > -1)
+                        maxIndex = vt.Vol5.IndexOf(vol5Limit);
                     else
                         maxIndex = 0;
 
                     minIndex = 0;
                     break;
                 case (int)MS7B23_2.SYSTEMINFOR.DRAM_BIAS:
-                    int num6 = (int)vt.Vol6.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.Vol6_Upper, p)).First();
+                    int vol6Limit = (int)vt.Vol6.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.Vol6_Upper, p)).First();
 
-                    if (vt.Vol6.IndexOf((long)num6) > -1)
-                        maxIndex = vt.Vol6.IndexOf((long)num6);
+                    if (vt.Vol6.IndexOf(vol6Limit) > -1)
+                        maxIndex = vt.Vol6.IndexOf(vol6Limit);
                     else
                         maxIndex = 0;
 
                     minIndex = 0;
                     break;
                 case (int)MS7B23_2.SYSTEMINFOR.DDR_VREF:
-                    int num7 = (int)vt.DDRRef.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.RefVol_Upper, p)).First();
+                    int ddrRefLimit = (int)vt.DDRRef.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.RefVol_Upper, p)).First();
 
-                    if (vt.DDRRef.IndexOf((long)num7) > -1)
-                        maxIndex = vt.DDRRef.IndexOf((long)num7);
+                    if (vt.DDRRef.IndexOf(ddrRefLimit) > -1)
+                        maxIndex = vt.DDRRef.IndexOf(ddrRefLimit);
                     else
                         maxIndex = 0;
 
@@ -991,10 +991,10 @@ namespace CommandCenter.MB.B360
                 case (int)MS7B23_2.SYSTEMINFOR.DDR_D_VREF:
                 case (int)MS7B23_2.SYSTEMINFOR.DDR_C_VREF:
 
-                    int num8 = (int)vt.DDRRef2.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.RefVol2_Upper, p)).First();
+                    int ddrRef2Limit = (int)vt.DDRRef2.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.RefVol2_Upper, p)).First();
 
-                    if (vt.DDRRef2.IndexOf((long)num8) > -1)
-                        maxIndex = vt.DDRRef2.IndexOf((long)num8);
+                    if (vt.DDRRef2.IndexOf(ddrRef2Limit) > -1)
+                        maxIndex = vt.DDRRef2.IndexOf(ddrRef2Limit);
                     else
                         maxIndex = 0;
 
@@ -1002,30 +1002,30 @@ namespace CommandCenter.MB.B360
                     minIndex = 0;
                     break;
                 case (int)MS7B23_2.SYSTEMINFOR.DDR_OVER_VREF:
-                    int num9 = (int)vt.DDRRef4.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.RefVol4_Upper, p)).First();
+                    int ddrRef4Limit = (int)vt.DDRRef4.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.RefVol4_Upper, p)).First();
 
-                    if (vt.DDRRef4.IndexOf((long)num9) > -1)
-                        maxIndex = vt.DDRRef4.IndexOf((long)num9);
+                    if (vt.DDRRef4.IndexOf(ddrRef4Limit) > -1)
+                        maxIndex = vt.DDRRef4.IndexOf(ddrRef4Limit);
                     else
                         maxIndex = 0;
 
                     minIndex = 0;
                     break;
                 case (int)MS7B23_2.SYSTEMINFOR.GT_VOL:
-                    int num10 = (int)vt.DDRRef5.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.RefVol5_Upper, p)).First();
+                    int ddrRef5Limit = (int)vt.DDRRef5.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.RefVol5_Upper, p)).First();
 
-                    if (vt.DDRRef5.IndexOf((long)num10) > -1)
-                        maxIndex = vt.DDRRef5.IndexOf((long)num10);
+                    if (vt.DDRRef5.IndexOf(ddrRef5Limit) > -1)
+                        maxIndex = vt.DDRRef5.IndexOf(ddrRef5Limit);
                     else
                         maxIndex = 0;
 
                     minIndex = 0;
                     break;
                 case (int)MS7B23_2.SYSTEMINFOR.SA_BIAS3:
-                    int num11 = (int)vt.DDRRef6.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.RefVol6_Upper, p)).First();
+                    int ddrRef6Limit = (int)vt.DDRRef6.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.RefVol6_Upper, p)).First();
 
-                    if (vt.DDRRef6.IndexOf((long)num11) > -1)
-                        maxIndex = vt.DDRRef6.IndexOf((long)num11);
+                    if (vt.DDRRef6.IndexOf(ddrRef6Limit) > -1)
+                        maxIndex = vt.DDRRef6.IndexOf(ddrRef6Limit);
                     else
                         maxIndex = 0;
 
@@ -1033,20 +1033,20 @@ namespace CommandCenter.MB.B360
                     break;
                 case (int)MS7B23_2.SYSTEMINFOR.PLL_BIAS_OFFSET:
 
-                    int num12 = (int)vt.DDRRef7.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.RefVol7_Upper, p)).First();
+                    int ddrRef7Limit = (int)vt.DDRRef7.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.RefVol7_Upper, p)).First();
 
-                    if (vt.DDRRef7.IndexOf((long)num12) > -1)
-                        maxIndex = vt.DDRRef7.IndexOf((long)num12);
+                    if (vt.DDRRef7.IndexOf(ddrRef7Limit) > -1)
+                        maxIndex = vt.DDRRef7.IndexOf(ddrRef7Limit);
                     else
                         maxIndex = 0;
 
                     minIndex = 0;
                     break;
                 case (int)MS7B23_2.SYSTEMINFOR.PCH_0_95V:
-                    int num13 = (int)vt.DDRRef8.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.RefVol8_Upper, p)).First();
+                    int ddrRef8Limit = (int)vt.DDRRef8.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.RefVol8_Upper, p)).First();
 
-                    if (vt.DDRRef8.IndexOf((long)num13) > -1)
-                        maxIndex = vt.DDRRef8.IndexOf((long)num13);
+                    if (vt.DDRRef8.IndexOf(ddrRef8Limit) > -1)
+                        maxIndex = vt.DDRRef8.IndexOf(ddrRef8Limit);
                     else
                         maxIndex = 0;
 
@@ -1055,20 +1055,20 @@ namespace CommandCenter.MB.B360
                 case (int)MS7B23_2.SYSTEMINFOR.CPU_VOL_OFFSET:
                 case (int)MS7B23_2.SYSTEMINFOR.USER_CPU_VOL_OFFSET:
 
-                    int num16 = (int)vt.VolOffset1.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.VolOffset1_Upper, p)).First();
+                    int volOffset1Limit = (int)vt.VolOffset1.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.VolOffset1_Upper, p)).First();
 
-                    if (vt.VolOffset1.IndexOf((long)num16) > -1)
-                        maxIndex = vt.VolOffset1.IndexOf((long)num16);
+                    if (vt.VolOffset1.IndexOf(volOffset1Limit) > -1)
+                        maxIndex = vt.VolOffset1.IndexOf(volOffset1Limit);
                     else
                         maxIndex = vt.VolOffset1.Count - 1;
 
                     minIndex = 0;
                     break;
                 case (int)MS7B23_2.SYSTEMINFOR.USER_CPU_AVX_VOL_OFFSET:
-                    int num17 = (int)vt.VolOffset3.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.VolOffset3_Upper, p)).First();
+                    int volOffset3Limit = (int)vt.VolOffset3.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.VolOffset3_Upper, p)).First();
 
-                    if (vt.VolOffset3.IndexOf((long)num17) > -1)
-                        maxIndex = vt.VolOffset3.IndexOf((long)num17);
+                    if (vt.VolOffset3.IndexOf(volOffset3Limit) > -1)
+                        maxIndex = vt.VolOffset3.IndexOf(volOffset3Limit);
                     else
                         maxIndex = vt.VolOffset3.Count - 1;
 
@@ -1078,10 +1078,10 @@ namespace CommandCenter.MB.B360
                 case (int)MS7B23_2.SYSTEMINFOR.GT_VOL_OFFSET:
                 case (int)MS7B23_2.SYSTEMINFOR.USER_GT_VOL_OFFSET:
 
-                    int num18 = (int)vt.VolOffset4.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.VolOffset4_Upper, p)).First();
+                    int volOffset4Limit = (int)vt.VolOffset4.OrderBy(p => GetVoltageDiscount((long)(int)MS7B23_2.VOLTAGE_THRESHOLD.VolOffset4_Upper, p)).First();
 
-                    if (vt.VolOffset4.IndexOf((long)num18) > -1)
-                        maxIndex = vt.VolOffset4.IndexOf((long)num18);
+                    if (vt.VolOffset4.IndexOf(volOffset4Limit) > -1)
+                        maxIndex = vt.VolOffset4.IndexOf(volOffset4Limit);
                     else
                         maxIndex = vt.VolOffset4.Count - 1;
 
@@ -1097,20 +1097,20 @@ namespace CommandCenter.MB.B360
         /// </summary>
         private void buildVolTable1()
         {
-            long num = 60000L;
-            long num2 = 152000L;
+            long start = 60000L;
+            long end = 152000L;
             long item = 0L;
-            int num3 = 0;
+            int stepIndex = 0;
             vt.Vol1.Add(-1);
-            // The loop stops only when item equals num2 exactly, so num2 - num must stay a
+            // The loop stops only when item equals end exactly, so end - start must stay a
             // multiple of 500.
             do
             {
-                item = num + 500L * (long)num3;
+                item = start + 500L * stepIndex;
                 vt.Vol1.Add(item);
-                num3++;
+                stepIndex++;
             }
-            while (item != num2);
+            while (item != end);
         }
 
         /// <summary>
@@ -1470,36 +1470,36 @@ namespace CommandCenter.MB.B360
 
             // A DRAM code missing from Vol6ToSMBVal leaves pos at -1, and the level falls back to
             // 60000.
-            long num = (pos >= 0) ? vt.Vol6[pos] / 2 : 60000;
-            long num2 = 1;
-            long num3 = num - 500;
-            long num4 = 128;
-            long num5 = num;
+            long halfDram = (pos >= 0) ? vt.Vol6[pos] / 2 : 60000;
+            long lowestCode = 1;
+            long lowerTop = halfDram - 500;
+            long upperFirstCode = 128;
+            long upperStart = halfDram;
             vt.DDRRef2ToSMBVal.Clear();
             vt.DDRRef2.Clear();
-            // Example with DRAM at 120000: num is 60000, num3 is 59500 and num6 is (59500 - 12000)
+            // Example with DRAM at 120000: halfDram is 60000, lowerTop is 59500 and lowerTopCode is (59500 - 12000)
             // / 500 + 1 = 96. The first loop gives codes 96 down to 1 with 12000 to 59500. The
-            // second loop has num7 = (123500 - 60000) / 500 + 128 = 255 and gives codes 128 to 255
+            // second loop has upperLastCode = (123500 - 60000) / 500 + 128 = 255 and gives codes 128 to 255
             // with 60000 to 123500. All steps are 500.
-            int num6 = (int)((num3 - 12000L) / 500L) + 1;
-            for (int i = num6; i >= (int)num2; i--)
+            int lowerTopCode = (int)((lowerTop - 12000L) / 500L) + 1;
+            for (int i = lowerTopCode; i >= (int)lowestCode; i--)
             {
                 // Codes are capped at 127 so the lower half never sets bit 7. From a DRAM level of
-                // 152000 up, num6 exceeds 127, several entries share code 127, and IndexOf finds
+                // 152000 up, lowerTopCode exceeds 127, several entries share code 127, and IndexOf finds
                 // only the first of them.
                 vt.DDRRef2ToSMBVal.Add((i > 127) ? 127 : i);
-                // Neither divisor can reach zero for any Vol6 level: num6 is at least 36 (DRAM
-                // 60000) and num7 - 128 is at least 27 (DRAM 220000). Every Vol6 level is a
+                // Neither divisor can reach zero for any Vol6 level: lowerTopCode is at least 36 (DRAM
+                // 60000) and upperLastCode - 128 is at least 27 (DRAM 220000). Every Vol6 level is a
                 // multiple of 1000, so each step divides out to exactly 500.
-                vt.DDRRef2.Add(12000L + Math.Abs((long)(i - num6) * (num3 - 12000L) / (num2 - (long)num6)));
+                vt.DDRRef2.Add(12000L + Math.Abs((long)(i - lowerTopCode) * (lowerTop - 12000L) / (lowestCode - (long)lowerTopCode)));
             }
-            int num7 = (int)((123500L - num5) / 500L) + (int)num4;
-            for (int j = (int)num4; j <= num7; j++)
+            int upperLastCode = (int)((123500L - upperStart) / 500L) + (int)upperFirstCode;
+            for (int j = (int)upperFirstCode; j <= upperLastCode; j++)
             {
                 // The last code is capped at 254. With DRAM at 120000, code 254 is therefore
                 // listed for both 123000 and 123500.
                 vt.DDRRef2ToSMBVal.Add((j > 254) ? 254 : j);
-                vt.DDRRef2.Add(num5 + Math.Abs((long)(j - (int)num4) * (123500L - num5) / (num7 - (long)((int)num4))));
+                vt.DDRRef2.Add(upperStart + Math.Abs((long)(j - (int)upperFirstCode) * (123500L - upperStart) / (upperLastCode - (long)((int)upperFirstCode))));
             }
         }
 
@@ -1553,18 +1553,18 @@ namespace CommandCenter.MB.B360
         /// </summary>
         private void buildRefVolTable5()
         {
-            long num = 60000L;
-            long num2 = 152000L;
+            long start = 60000L;
+            long end = 152000L;
             long item = 0L;
-            int num3 = 0;
+            int stepIndex = 0;
             vt.DDRRef5.Add(-1);
             do
             {
-                item = num + 500L * (long)num3;
+                item = start + 500L * stepIndex;
                 vt.DDRRef5.Add(item);
-                num3++;
+                stepIndex++;
             }
-            while (item != num2);
+            while (item != end);
         }
 
         /// <summary>
@@ -2011,10 +2011,10 @@ namespace CommandCenter.MB.B360
                     result = ((bios1 >> 7) == 1) ? "1" : "";
                     break;
                 case (int)SYSTEMINFOR.BIOS_FLAG_2:
-                    int flag2 = Convert.ToByte(Class_PELRAVELCommService.get_NewFlag());
+                    int newFlag = Convert.ToByte(Class_PELRAVELCommService.get_NewFlag());
                     // Tests bit 6 only: 0x40 and 0xC0 give "1", 0x80 gives "".
-                    flag2 &= 0x40;
-                    result = ((flag2 >> 6) == 1) ? "1" : "";
+                    newFlag &= 0x40;
+                    result = ((newFlag >> 6) == 1) ? "1" : "";
                     break;
             }
             return result;
