@@ -19,7 +19,7 @@ namespace CommandCenter.MB.Z170
         {
             pos1 = 0;
             float num = 0f;
-            byte num2 = 0;
+            byte smbCode = 0;
             List<string> init = new List<string>();
             string s = "";
             bool flag = false;
@@ -30,8 +30,8 @@ namespace CommandCenter.MB.Z170
                     {
                         float ringsetMutilper = this.getRingsetMutilper(true);
                         // A ring ratio of 0 or 83 is looked up as the -1 entry.
-                        float num4 = ((ringsetMutilper == 0f) || (ringsetMutilper == 83f)) ? -1f : ringsetMutilper;
-                        pos1 = base.vt.RingRatio.IndexOf(num4);
+                        float ringRatio = ((ringsetMutilper == 0f) || (ringsetMutilper == 83f)) ? -1f : ringsetMutilper;
+                        pos1 = base.vt.RingRatio.IndexOf(ringRatio);
                     }
                     num = (float) pos1;
                     break;
@@ -51,8 +51,8 @@ namespace CommandCenter.MB.Z170
                                     // A positive BIOS value is scaled by 100, so 1200 becomes
                                     // 120000. Zero or less falls back to getVCoreOffset, and a
                                     // parse failure falls back to the regulator.
-                                    int num5 = (int) Class_LogMessage.StringToInt(s);
-                                    this.m_Vol1 = (num5 > 0) ? (num5 * 100) : this.getVCoreOffset();
+                                    int biosValue = (int) Class_LogMessage.StringToInt(s);
+                                    this.m_Vol1 = (biosValue > 0) ? (biosValue * 100) : this.getVCoreOffset();
                                 }
                                 catch (Exception)
                                 {
@@ -79,12 +79,12 @@ namespace CommandCenter.MB.Z170
                         // In this table 0x80 stands for the setting the register also reports as
                         // 0. Only 0x80 is listed, so a read of 0 is mapped to it before the
                         // lookup.
-                        num2 = Convert.ToByte(Class_MSISMBService.ByteRead(0x20, 1));
-                        if (num2 == 0)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x20, 1));
+                        if (smbCode == 0)
                         {
-                            num2 = 0x80;
+                            smbCode = 0x80;
                         }
-                        pos1 = base.vt.Vol2ToSMBVal.IndexOf(num2);
+                        pos1 = base.vt.Vol2ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < base.vt.Vol2.Count<long>()))
                         {
                             this.m_Vol2 = base.vt.Vol2[pos1];
@@ -98,12 +98,12 @@ namespace CommandCenter.MB.Z170
                     {
                         // This table lists code 0 for that shared setting, so a read of 0x80 is
                         // mapped to 0.
-                        num2 = Convert.ToByte(Class_MSISMBService.ByteRead(0x20, 2));
-                        if (num2 == 0x80)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x20, 2));
+                        if (smbCode == 0x80)
                         {
-                            num2 = 0;
+                            smbCode = 0;
                         }
-                        pos1 = base.vt.Vol3ToSMBVal.IndexOf(num2);
+                        pos1 = base.vt.Vol3ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < base.vt.Vol3.Count<long>()))
                         {
                             this.m_Vol3 = base.vt.Vol3[pos1];
@@ -115,12 +115,12 @@ namespace CommandCenter.MB.Z170
                 case 9:
                     if (bHWAction && (SystemInfor(9, 0) != ""))
                     {
-                        num2 = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 2));
-                        if (num2 == 0x80)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 2));
+                        if (smbCode == 0x80)
                         {
-                            num2 = 0;
+                            smbCode = 0;
                         }
-                        pos1 = base.vt.Vol4ToSMBVal.IndexOf(num2);
+                        pos1 = base.vt.Vol4ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < base.vt.Vol4.Count<long>()))
                         {
                             this.m_Vol4 = base.vt.Vol4[pos1];
@@ -132,12 +132,12 @@ namespace CommandCenter.MB.Z170
                 case 10:
                     if (bHWAction && (SystemInfor(10, 0) != ""))
                     {
-                        num2 = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 3));
-                        if (num2 == 0x80)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 3));
+                        if (smbCode == 0x80)
                         {
-                            num2 = 0;
+                            smbCode = 0;
                         }
-                        pos1 = base.vt.Vol5ToSMBVal.IndexOf(num2);
+                        pos1 = base.vt.Vol5ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < base.vt.Vol5.Count<long>()))
                         {
                             this.m_Vol5 = base.vt.Vol5[pos1];
@@ -149,12 +149,12 @@ namespace CommandCenter.MB.Z170
                 case 11:
                     if (bHWAction && (SystemInfor(11, 0) != ""))
                     {
-                        num2 = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 1));
-                        if (num2 == 0)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 1));
+                        if (smbCode == 0)
                         {
-                            num2 = 0x80;
+                            smbCode = 0x80;
                         }
-                        pos1 = base.vt.Vol6ToSMBVal.IndexOf(num2);
+                        pos1 = base.vt.Vol6ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < base.vt.Vol6.Count<long>()))
                         {
                             this.m_Vol6 = base.vt.Vol6[pos1];
@@ -166,12 +166,12 @@ namespace CommandCenter.MB.Z170
                 case 13:
                     if (bHWAction && (SystemInfor(13, 0) != ""))
                     {
-                        num2 = Convert.ToByte(Class_MSISMBService.ByteRead(40, 3));
-                        if (num2 == 0x80)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(40, 3));
+                        if (smbCode == 0x80)
                         {
-                            num2 = 0;
+                            smbCode = 0;
                         }
-                        pos1 = base.vt.DDRRefToSMBVal.IndexOf(num2);
+                        pos1 = base.vt.DDRRefToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < base.vt.DDRRef.Count<long>()))
                         {
                             this.m_RefVol1 = base.vt.DDRRef[pos1];
@@ -183,12 +183,12 @@ namespace CommandCenter.MB.Z170
                 case 14:
                     if (bHWAction && (SystemInfor(14, 0) != ""))
                     {
-                        num2 = Convert.ToByte(Class_MSISMBService.ByteRead(0x28, 1));
-                        if (num2 == 0)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x28, 1));
+                        if (smbCode == 0)
                         {
-                            num2 = 0x80;
+                            smbCode = 0x80;
                         }
-                        pos1 = base.vt.DDRRef2ToSMBVal.IndexOf(num2);
+                        pos1 = base.vt.DDRRef2ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < base.vt.DDRRef2.Count<long>()))
                         {
                             this.m_RefVol2 = base.vt.DDRRef2[pos1];
@@ -200,14 +200,14 @@ namespace CommandCenter.MB.Z170
                 case 15:
                     if (bHWAction && (SystemInfor(15, 0) != ""))
                     {
-                        num2 = Convert.ToByte(Class_MSISMBService.ByteRead(0x28, 2));
-                        if (num2 == 0)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x28, 2));
+                        if (smbCode == 0)
                         {
-                            num2 = 0x80;
+                            smbCode = 0x80;
                         }
                         // Item 15 reads register 2 of the same device but shares the DDRRef2
                         // tables with item 14.
-                        pos1 = base.vt.DDRRef2ToSMBVal.IndexOf(num2);
+                        pos1 = base.vt.DDRRef2ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < base.vt.DDRRef2.Count<long>()))
                         {
                             this.m_RefVol3 = base.vt.DDRRef2[pos1];
@@ -219,12 +219,12 @@ namespace CommandCenter.MB.Z170
                 case 16:
                     if (bHWAction && (SystemInfor(0x10, 0) != ""))
                     {
-                        num2 = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 1));
-                        if (num2 == 0x80)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 1));
+                        if (smbCode == 0x80)
                         {
-                            num2 = 0;
+                            smbCode = 0;
                         }
-                        pos1 = base.vt.DDRRef4ToSMBVal.IndexOf(num2);
+                        pos1 = base.vt.DDRRef4ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < base.vt.DDRRef4.Count<long>()))
                         {
                             this.m_RefVol4 = base.vt.DDRRef4[pos1];
@@ -248,12 +248,12 @@ namespace CommandCenter.MB.Z170
                 case 18:
                     if (bHWAction && (SystemInfor(0x12, 0) != ""))
                     {
-                        num2 = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 3));
-                        if (num2 == 0x80)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 3));
+                        if (smbCode == 0x80)
                         {
-                            num2 = 0;
+                            smbCode = 0;
                         }
-                        pos1 = base.vt.DDRRef6ToSMBVal.IndexOf(num2);
+                        pos1 = base.vt.DDRRef6ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < base.vt.DDRRef6.Count<long>()))
                         {
                             this.m_RefVol6 = base.vt.DDRRef6[pos1];
@@ -265,12 +265,12 @@ namespace CommandCenter.MB.Z170
                 case 19:
                     if (bHWAction && (SystemInfor(0x13, 0) != ""))
                     {
-                        num2 = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 2));
-                        if (num2 == 0)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 2));
+                        if (smbCode == 0)
                         {
-                            num2 = 0x80;
+                            smbCode = 0x80;
                         }
-                        pos1 = base.vt.DDRRef7ToSMBVal.IndexOf(num2);
+                        pos1 = base.vt.DDRRef7ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < base.vt.DDRRef7.Count<long>()))
                         {
                             this.m_RefVol7 = base.vt.DDRRef7[pos1];
@@ -282,12 +282,12 @@ namespace CommandCenter.MB.Z170
                 case 20:
                     if (bHWAction && (SystemInfor(20, 0) != ""))
                     {
-                        num2 = Convert.ToByte(Class_MSISMBService.ByteRead(0x20, 3));
-                        if (num2 == 0x80)
+                        smbCode = Convert.ToByte(Class_MSISMBService.ByteRead(0x20, 3));
+                        if (smbCode == 0x80)
                         {
-                            num2 = 0;
+                            smbCode = 0;
                         }
-                        pos1 = base.vt.DDRRef8ToSMBVal.IndexOf(num2);
+                        pos1 = base.vt.DDRRef8ToSMBVal.IndexOf(smbCode);
                         if ((pos1 >= 0) && (pos1 < base.vt.DDRRef8.Count<long>()))
                         {
                             this.m_RefVol8 = base.vt.DDRRef8[pos1];
@@ -365,18 +365,18 @@ namespace CommandCenter.MB.Z170
                 case 0x27:
                     if (bHWAction && (SystemInfor(0x27, 0) != ""))
                     {
-                        int num6 = 0;
+                        int retry = 0;
                         // Repeats the read while it is zero or negative, for at most seven reads.
                         // A non-positive value from the last read is kept.
                         do
                         {
                             // Readings from channels 0x8d and 0x80 are doubled before use.
                             this.m_HWVol2 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x8d) * 2f;
-                            if (num6 > 5)
+                            if (retry > 5)
                             {
                                 break;
                             }
-                            num6++;
+                            retry++;
                         }
                         while (this.m_HWVol2 <= 0f);
                     }
@@ -386,15 +386,15 @@ namespace CommandCenter.MB.Z170
                 case 40:
                     if (bHWAction && (SystemInfor(40, 0) != ""))
                     {
-                        int num7 = 0;
+                        int retry = 0;
                         do
                         {
                             this.m_HWVol3 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x86);
-                            if (num7 > 5)
+                            if (retry > 5)
                             {
                                 break;
                             }
-                            num7++;
+                            retry++;
                         }
                         while (this.m_HWVol3 <= 0f);
                     }
@@ -404,15 +404,15 @@ namespace CommandCenter.MB.Z170
                 case 0x29:
                     if (bHWAction && (SystemInfor(0x29, 0) != ""))
                     {
-                        int num8 = 0;
+                        int retry = 0;
                         do
                         {
                             this.m_HWVol4 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x8a);
-                            if (num8 > 5)
+                            if (retry > 5)
                             {
                                 break;
                             }
-                            num8++;
+                            retry++;
                         }
                         while (this.m_HWVol4 <= 0f);
                     }
@@ -422,15 +422,15 @@ namespace CommandCenter.MB.Z170
                 case 0x2a:
                     if (bHWAction && (SystemInfor(0x2a, 0) != ""))
                     {
-                        int num9 = 0;
+                        int retry = 0;
                         do
                         {
                             this.m_HWVol5 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x80) * 2f;
-                            if (num9 > 5)
+                            if (retry > 5)
                             {
                                 break;
                             }
-                            num9++;
+                            retry++;
                         }
                         while (this.m_HWVol5 <= 0f);
                     }
@@ -440,17 +440,17 @@ namespace CommandCenter.MB.Z170
                 case 0x2b:
                     if (bHWAction && (SystemInfor(0x2b, 0) != ""))
                     {
-                        int num10 = 0;
+                        int retry = 0;
                         do
                         {
                             // Items 40, 0x2b and 0x2c all read channel 0x86 but keep separate
                             // cached values.
                             this.m_HWVol6 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x86);
-                            if (num10 > 5)
+                            if (retry > 5)
                             {
                                 break;
                             }
-                            num10++;
+                            retry++;
                         }
                         while (this.m_HWVol6 <= 0f);
                     }
@@ -460,15 +460,15 @@ namespace CommandCenter.MB.Z170
                 case 0x2c:
                     if (bHWAction && (SystemInfor(0x2c, 0) != ""))
                     {
-                        int num11 = 0;
+                        int retry = 0;
                         do
                         {
                             this.m_HWVol7 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x86);
-                            if (num11 > 5)
+                            if (retry > 5)
                             {
                                 break;
                             }
-                            num11++;
+                            retry++;
                         }
                         while (this.m_HWVol7 <= 0f);
                     }
