@@ -431,10 +431,10 @@ namespace CommandCenter.MB.Z97
         {
             int num = 0;
             num = this.Class_PELRAVELCommService.readMemory(0xfed15e00);
-            int num2 = (num & 0x10) >> 4;
+            int referenceBit = (num & 0x10) >> 4;
             num &= 15;
             ratio = (double) num;
-            if (num2 == 0)
+            if (referenceBit == 0)
             {
                 // 0x3415 is 13333, so each ratio step adds about 133.33 times blck/100.
                 num = (int) Convert.ToDouble((double) ((((num * 2) * 0x3415) + 5) * blck / 10000.0));
@@ -1001,8 +1001,8 @@ namespace CommandCenter.MB.Z97
                     count = this.vt.Multiplier.Count<float>();
                     for (int k = 0; k < count; k++)
                     {
-                        string str2 = string.Format("{0:0.0}", this.vt.Multiplier[k]);
-                        csItem.Insert(k, str2);
+                        string strItem = string.Format("{0:0.0}", this.vt.Multiplier[k]);
+                        csItem.Insert(k, strItem);
                     }
                     break;
 
@@ -1010,88 +1010,88 @@ namespace CommandCenter.MB.Z97
                     count = this.vt.FSB.Count<float>();
                     for (int n = 0; n < count; n++)
                     {
-                        string str3 = string.Format("{0:0.0}", this.vt.FSB[n]);
-                        csItem.Insert(n, str3);
+                        string strItem = string.Format("{0:0.0}", this.vt.FSB[n]);
+                        csItem.Insert(n, strItem);
                     }
                     break;
 
                 case 7:
                     count = this.vt.Vol1.Count<long>();
-                    for (int num5 = 0; num5 < count; num5++)
+                    for (int i = 0; i < count; i++)
                     {
-                        string str4 = "";
+                        string strItem = "";
                         // -1 in the voltage tables is the Auto entry. Other values are 1e-5 V, so
                         // 120000 prints as "1.2000".
-                        if (this.vt.Vol1[num5] == -1L)
+                        if (this.vt.Vol1[i] == -1L)
                         {
-                            str4 = string.Format("Auto", ((double)this.vt.Vol1[num5]) / 100000.0);
+                            strItem = string.Format("Auto", this.vt.Vol1[i] / 100000.0);
                         }
                         else
                         {
-                            str4 = string.Format("{0:0.0000}", ((double)this.vt.Vol1[num5]) / 100000.0);
+                            strItem = string.Format("{0:0.0000}", this.vt.Vol1[i] / 100000.0);
                         }
-                        csItem.Insert(num5, str4);
+                        csItem.Insert(i, strItem);
                     }
                     break;
 
                 case 8:
                     count = this.vt.Vol2.Count<long>();
-                    for (int num6 = 0; num6 < count; num6++)
+                    for (int i = 0; i < count; i++)
                     {
-                        string str5 = "";
-                        if (this.vt.Vol2[num6] == -1L)
+                        string strItem = "";
+                        if (this.vt.Vol2[i] == -1L)
                         {
-                            str5 = string.Format("Auto", ((double)this.vt.Vol2[num6]) / 100000.0);
+                            strItem = string.Format("Auto", this.vt.Vol2[i] / 100000.0);
                         }
                         else
                         {
-                            str5 = string.Format("{0:0.0000}", ((double)this.vt.Vol2[num6]) / 100000.0);
+                            strItem = string.Format("{0:0.0000}", this.vt.Vol2[i] / 100000.0);
                         }
-                        csItem.Insert(num6, str5);
+                        csItem.Insert(i, strItem);
                     }
                     break;
 
                 case 9:
                     count = this.vt.Vol3.Count<long>();
-                    for (int num7 = 0; num7 < count; num7++)
+                    for (int i = 0; i < count; i++)
                     {
-                        string str6 = "";
-                        if (this.vt.Vol3[num7] == -1L)
+                        string strItem = "";
+                        if (this.vt.Vol3[i] == -1L)
                         {
-                            str6 = string.Format("Auto", ((double)this.vt.Vol3[num7]) / 100000.0);
+                            strItem = string.Format("Auto", this.vt.Vol3[i] / 100000.0);
                         }
                         else
                         {
-                            str6 = string.Format("{0:0.0000}", ((double)this.vt.Vol3[num7]) / 100000.0);
+                            strItem = string.Format("{0:0.0000}", this.vt.Vol3[i] / 100000.0);
                         }
-                        csItem.Insert(num7, str6);
+                        csItem.Insert(i, strItem);
                     }
                     break;
 
                 case 10:
                     count = this.vt.Vol4.Count<long>();
-                    for (int num8 = 0; num8 < count; num8++)
+                    for (int i = 0; i < count; i++)
                     {
-                        string str7 = string.Format("{0:0.0000}", ((double)this.vt.Vol4[num8]) / 100000.0);
-                        csItem.Insert(num8, str7);
+                        string strItem = string.Format("{0:0.0000}", this.vt.Vol4[i] / 100000.0);
+                        csItem.Insert(i, strItem);
                     }
                     break;
 
                 case 11:
                     count = this.vt.Vol5.Count<long>();
-                    for (int num9 = 0; num9 < count; num9++)
+                    for (int i = 0; i < count; i++)
                     {
-                        string str8 = string.Format("{0:0.0000}", ((double)this.vt.Vol5[num9]) / 100000.0);
-                        csItem.Insert(num9, str8);
+                        string strItem = string.Format("{0:0.0000}", this.vt.Vol5[i] / 100000.0);
+                        csItem.Insert(i, strItem);
                     }
                     break;
 
                 case 12:
                     count = this.vt.Vol6.Count<long>();
-                    for (int num10 = 0; num10 < count; num10++)
+                    for (int i = 0; i < count; i++)
                     {
-                        string str9 = string.Format("{0:0.0000}", ((double)this.vt.Vol6[num10]) / 100000.0);
-                        csItem.Insert(num10, str9);
+                        string strItem = string.Format("{0:0.0000}", this.vt.Vol6[i] / 100000.0);
+                        csItem.Insert(i, strItem);
                     }
                     break;
 
@@ -1100,45 +1100,45 @@ namespace CommandCenter.MB.Z97
                 case 0x10:
                 case 0x11:
                     count = this.vt.DDRRef.Count<long>();
-                    for (int num11 = 0; num11 < count; num11++)
+                    for (int i = 0; i < count; i++)
                     {
-                        string str10 = string.Format("{0:0.0000}", ((double)this.vt.DDRRef[num11]) / 100000.0);
-                        csItem.Insert(num11, str10);
+                        string strItem = string.Format("{0:0.0000}", this.vt.DDRRef[i] / 100000.0);
+                        csItem.Insert(i, strItem);
                     }
                     break;
 
                 case 0x12:
                     count = this.vt.DDRRef5.Count<long>();
-                    for (int num12 = 0; num12 < count; num12++)
+                    for (int i = 0; i < count; i++)
                     {
-                        string str11 = "";
-                        if (this.vt.DDRRef5[num12] == -1L)
+                        string strItem = "";
+                        if (this.vt.DDRRef5[i] == -1L)
                         {
-                            str11 = string.Format("Auto", ((double)this.vt.DDRRef5[num12]) / 100000.0);
+                            strItem = string.Format("Auto", this.vt.DDRRef5[i] / 100000.0);
                         }
                         else
                         {
-                            str11 = string.Format("{0:0.0000}", ((double)this.vt.DDRRef5[num12]) / 100000.0);
+                            strItem = string.Format("{0:0.0000}", this.vt.DDRRef5[i] / 100000.0);
                         }
-                        csItem.Insert(num12, str11);
+                        csItem.Insert(i, strItem);
                     }
                     break;
 
                 case 0x13:
                     count = this.vt.DDRRef6.Count<long>();
-                    for (int num13 = 0; num13 < count; num13++)
+                    for (int i = 0; i < count; i++)
                     {
-                        string str12 = string.Format("{0:0.0000}", ((double)this.vt.DDRRef6[num13]) / 100000.0);
-                        csItem.Insert(num13, str12);
+                        string strItem = string.Format("{0:0.0000}", this.vt.DDRRef6[i] / 100000.0);
+                        csItem.Insert(i, strItem);
                     }
                     break;
 
                 case 20:
                     count = this.vt.DDRRef7.Count<long>();
-                    for (int num14 = 0; num14 < count; num14++)
+                    for (int i = 0; i < count; i++)
                     {
-                        string str13 = string.Format("{0:0.0000}", ((double)this.vt.DDRRef7[num14]) / 100000.0);
-                        csItem.Insert(num14, str13);
+                        string strItem = string.Format("{0:0.0000}", this.vt.DDRRef7[i] / 100000.0);
+                        csItem.Insert(i, strItem);
                     }
                     break;
 
@@ -1151,24 +1151,24 @@ namespace CommandCenter.MB.Z97
                     // All six offset ids show the VolOffset1 list. The six tables are built
                     // identically (0 to 99000 in steps of 100), so their content matches.
                     count = this.vt.VolOffset1.Count<long>();
-                    for (int num15 = 0; num15 < count; num15++)
+                    for (int i = 0; i < count; i++)
                     {
-                        string str14 = string.Format("{0:0.0000}", ((double)this.vt.VolOffset1[num15]) / 100000.0);
-                        csItem.Insert(num15, str14);
+                        string strItem = string.Format("{0:0.0000}", this.vt.VolOffset1[i] / 100000.0);
+                        csItem.Insert(i, strItem);
                     }
                     break;
 
                 case 30:
-                    for (int num16 = 0; num16 < this.csFanThreshold.Count<string>(); num16++)
+                    for (int i = 0; i < this.csFanThreshold.Count<string>(); i++)
                     {
-                        csItem.Insert(num16, this.csFanThreshold[num16]);
+                        csItem.Insert(i, this.csFanThreshold[i]);
                     }
                     break;
 
                 case 60:
-                    for (int num17 = 0; num17 < this.csPhase1.Count<string>(); num17++)
+                    for (int i = 0; i < this.csPhase1.Count<string>(); i++)
                     {
-                        csItem.Insert(num17, this.csPhase1[num17]);
+                        csItem.Insert(i, this.csPhase1[i]);
                     }
                     break;
 
@@ -1177,9 +1177,9 @@ namespace CommandCenter.MB.Z97
                 case 0x3f:
                 case 0x40:
                 case 0x41:
-                    for (int num18 = 0; num18 < this.csPhase2To6.Count<string>(); num18++)
+                    for (int i = 0; i < this.csPhase2To6.Count<string>(); i++)
                     {
-                        csItem.Insert(num18, this.csPhase2To6[num18]);
+                        csItem.Insert(i, this.csPhase2To6[i]);
                     }
                     break;
 
@@ -1189,9 +1189,9 @@ namespace CommandCenter.MB.Z97
                 case 0x38:
                 case 0x39:
                 case 0x3a:
-                    for (int num19 = 0; num19 < this.csFanCtl.Count; num19++)
+                    for (int i = 0; i < this.csFanCtl.Count; i++)
                     {
-                        csItem.Insert(num19, this.csFanCtl[num19]);
+                        csItem.Insert(i, this.csFanCtl[i]);
                     }
                     break;
             }
