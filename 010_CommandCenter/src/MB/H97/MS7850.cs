@@ -2624,71 +2624,71 @@ namespace CommandCenter.MB.H97
         public override bool GetFanMode(int Fan)
         {
             int value = 0;
-            int class2 = 0;
-            int num5 = 0;
-            int num6 = 0;
-            int num7 = 0;
-            int num8 = 0;
+            int register24 = 0;
+            int speedPoint1 = 0;
+            int speedPoint2 = 0;
+            int speedPoint3 = 0;
+            int speedPoint4 = 0;
             switch (Fan)
             {
                 case (int)SYSTEMINFOR.HWMItemsValue_53_CPUFan1Control:
-                    num5 = Class_PELRAVELSuperIOService.hw_getnFanMode(2, 0x27);
-                    num6 = Class_PELRAVELSuperIOService.hw_getnFanMode(2, 40);
-                    num7 = Class_PELRAVELSuperIOService.hw_getnFanMode(2, 0x29);//41
-                    num8 = Class_PELRAVELSuperIOService.hw_getnFanMode(2, 0x2a);//42
+                    speedPoint1 = Class_PELRAVELSuperIOService.hw_getnFanMode(2, 0x27);
+                    speedPoint2 = Class_PELRAVELSuperIOService.hw_getnFanMode(2, 40);
+                    speedPoint3 = Class_PELRAVELSuperIOService.hw_getnFanMode(2, 0x29);//41
+                    speedPoint4 = Class_PELRAVELSuperIOService.hw_getnFanMode(2, 0x2a);//42
                     // Four identical speed points describe a flat curve, which is reported as
                     // false.
-                    if ((num5 == num6) && (num6 == num7) && (num7 == num8))
+                    if ((speedPoint1 == speedPoint2) && (speedPoint2 == speedPoint3) && (speedPoint3 == speedPoint4))
                     {
                         return false;
                     }
                     break;
                 case (int)SYSTEMINFOR.HWMItemsValue_54_CPUFan2Control:
-                    num5 = Class_PELRAVELSuperIOService.hw_getnFanMode(1, 39);
-                    num6 = Class_PELRAVELSuperIOService.hw_getnFanMode(1, 40);
-                    num7 = Class_PELRAVELSuperIOService.hw_getnFanMode(1, 0x29);//41
-                    num8 = Class_PELRAVELSuperIOService.hw_getnFanMode(1, 0x2a);//42
-                    if ((num5 == num6) && (num6 == num7) && (num7 == num8))
+                    speedPoint1 = Class_PELRAVELSuperIOService.hw_getnFanMode(1, 39);
+                    speedPoint2 = Class_PELRAVELSuperIOService.hw_getnFanMode(1, 40);
+                    speedPoint3 = Class_PELRAVELSuperIOService.hw_getnFanMode(1, 0x29);//41
+                    speedPoint4 = Class_PELRAVELSuperIOService.hw_getnFanMode(1, 0x2a);//42
+                    if ((speedPoint1 == speedPoint2) && (speedPoint2 == speedPoint3) && (speedPoint3 == speedPoint4))
                     {
                         return false;
                     }
                     break;
                 case (int)SYSTEMINFOR.HWMItemsValue_55_SYSFan1Control:
-                    num5 = Class_PELRAVELSuperIOService.hw_getnFanMode(3, 0x27);
-                    num6 = Class_PELRAVELSuperIOService.hw_getnFanMode(3, 40);
-                    num7 = Class_PELRAVELSuperIOService.hw_getnFanMode(3, 0x29);//41
-                    num8 = Class_PELRAVELSuperIOService.hw_getnFanMode(3, 0x2a);//42
-                    if ((num5 == num6) && (num6 == num7) && (num7 == num8))
+                    speedPoint1 = Class_PELRAVELSuperIOService.hw_getnFanMode(3, 0x27);
+                    speedPoint2 = Class_PELRAVELSuperIOService.hw_getnFanMode(3, 40);
+                    speedPoint3 = Class_PELRAVELSuperIOService.hw_getnFanMode(3, 0x29);//41
+                    speedPoint4 = Class_PELRAVELSuperIOService.hw_getnFanMode(3, 0x2a);//42
+                    if ((speedPoint1 == speedPoint2) && (speedPoint2 == speedPoint3) && (speedPoint3 == speedPoint4))
                     {
                         return false;
                     }
                     break;
                 case (int)SYSTEMINFOR.HWMItemsValue_56_SYSFan2Control:
-                    num5 = Class_PELRAVELSuperIOService.hw_getnFanMode(8, 0x27);
-                    num6 = Class_PELRAVELSuperIOService.hw_getnFanMode(8, 40);
-                    num7 = Class_PELRAVELSuperIOService.hw_getnFanMode(8, 0x29);//41
-                    num8 = Class_PELRAVELSuperIOService.hw_getnFanMode(8, 0x2a);//42
-                    if ((num5 == num6) && (num6 == num7) && (num7 == num8))
+                    speedPoint1 = Class_PELRAVELSuperIOService.hw_getnFanMode(8, 0x27);
+                    speedPoint2 = Class_PELRAVELSuperIOService.hw_getnFanMode(8, 40);
+                    speedPoint3 = Class_PELRAVELSuperIOService.hw_getnFanMode(8, 0x29);//41
+                    speedPoint4 = Class_PELRAVELSuperIOService.hw_getnFanMode(8, 0x2a);//42
+                    if ((speedPoint1 == speedPoint2) && (speedPoint2 == speedPoint3) && (speedPoint3 == speedPoint4))
                     {
                         return false;
                     }
                     break;
                 case (int)SYSTEMINFOR.HWMItemsValue_57_SYSFan3Control:
-                    num5 = Class_PELRAVELSuperIOService.hw_getnFanMode(9, 0x27);
-                    num6 = Class_PELRAVELSuperIOService.hw_getnFanMode(9, 40);
-                    num7 = Class_PELRAVELSuperIOService.hw_getnFanMode(9, 0x29);//41
-                    num8 = Class_PELRAVELSuperIOService.hw_getnFanMode(9, 0x2a);//42
-                    if ((num5 == num6) && (num6 == num7) && (num7 == num8))
+                    speedPoint1 = Class_PELRAVELSuperIOService.hw_getnFanMode(9, 0x27);
+                    speedPoint2 = Class_PELRAVELSuperIOService.hw_getnFanMode(9, 40);
+                    speedPoint3 = Class_PELRAVELSuperIOService.hw_getnFanMode(9, 0x29);//41
+                    speedPoint4 = Class_PELRAVELSuperIOService.hw_getnFanMode(9, 0x2a);//42
+                    if ((speedPoint1 == speedPoint2) && (speedPoint2 == speedPoint3) && (speedPoint3 == speedPoint4))
                     {
                         return false;
                     }
                     break;
                 case (int)SYSTEMINFOR.HWMItemsValue_58_SYSFan4Control:
                     value = Class_PELRAVELSuperIOService.hw_getnFanMode(1, 2);
-                    class2 = Class_PELRAVELSuperIOService.hw_getnFanMode(1, 0x24);
+                    register24 = Class_PELRAVELSuperIOService.hw_getnFanMode(1, 0x24);
                     // For this fan, false means the mode register's high nibble is zero or
                     // register 0x24 is below 40.
-                    if ((value & 240) == 0 || class2 < 40)
+                    if ((value & 240) == 0 || register24 < 40)
                     {
                         return false;
                     }
@@ -2700,67 +2700,67 @@ namespace CommandCenter.MB.H97
         public override bool GetDefaultFanMode(int Fan)
         {
             int value = 0;
-            int class2 = 0;
-            int num5 = 0;
-            int num6 = 0;
-            int num7 = 0;
-            int num8 = 0;
+            int register24 = 0;
+            int speedPoint1 = 0;
+            int speedPoint2 = 0;
+            int speedPoint3 = 0;
+            int speedPoint4 = 0;
             switch (Fan)
             {
                 case (int)SYSTEMINFOR.HWMItemsValue_53_CPUFan1Control:
-                    num5 = DefaultValue[10];
-                    num6 = DefaultValue[11];
-                    num7 = DefaultValue[12];
-                    num8 = DefaultValue[13];
-                    if ((num5 == num6) && (num6 == num7) && (num7 == num8))
+                    speedPoint1 = DefaultValue[10];
+                    speedPoint2 = DefaultValue[11];
+                    speedPoint3 = DefaultValue[12];
+                    speedPoint4 = DefaultValue[13];
+                    if ((speedPoint1 == speedPoint2) && (speedPoint2 == speedPoint3) && (speedPoint3 == speedPoint4))
                     {
                         return false;
                     }
                     break;
                 case (int)SYSTEMINFOR.HWMItemsValue_54_CPUFan2Control:
-                    num5 = DefaultValue[1];
-                    num6 = DefaultValue[2];
-                    num7 = DefaultValue[3];
-                    num8 = DefaultValue[4];
-                    if ((num5 == num6) && (num6 == num7) && (num7 == num8))
+                    speedPoint1 = DefaultValue[1];
+                    speedPoint2 = DefaultValue[2];
+                    speedPoint3 = DefaultValue[3];
+                    speedPoint4 = DefaultValue[4];
+                    if ((speedPoint1 == speedPoint2) && (speedPoint2 == speedPoint3) && (speedPoint3 == speedPoint4))
                     {
                         return false;
                     }
                     break;
                 case (int)SYSTEMINFOR.HWMItemsValue_55_SYSFan1Control:
-                    num5 = DefaultValue[0x13];
-                    num6 = DefaultValue[20];
-                    num7 = DefaultValue[0x15];
-                    num8 = DefaultValue[0x16];
-                    if ((num5 == num6) && (num6 == num7) && (num7 == num8))
+                    speedPoint1 = DefaultValue[0x13];
+                    speedPoint2 = DefaultValue[20];
+                    speedPoint3 = DefaultValue[0x15];
+                    speedPoint4 = DefaultValue[0x16];
+                    if ((speedPoint1 == speedPoint2) && (speedPoint2 == speedPoint3) && (speedPoint3 == speedPoint4))
                     {
                         return false;
                     }
                     break;
                 case (int)SYSTEMINFOR.HWMItemsValue_56_SYSFan2Control:
-                    num5 = DefaultValue[28];
-                    num6 = DefaultValue[0x1d];
-                    num7 = DefaultValue[30];
-                    num8 = DefaultValue[0x1f];
-                    if ((num5 == num6) && (num6 == num7) && (num7 == num8))
+                    speedPoint1 = DefaultValue[28];
+                    speedPoint2 = DefaultValue[0x1d];
+                    speedPoint3 = DefaultValue[30];
+                    speedPoint4 = DefaultValue[0x1f];
+                    if ((speedPoint1 == speedPoint2) && (speedPoint2 == speedPoint3) && (speedPoint3 == speedPoint4))
                     {
                         return false;
                     }
                     break;
                 case (int)SYSTEMINFOR.HWMItemsValue_57_SYSFan3Control:
-                    num5 = DefaultValue[0x25];
-                    num6 = DefaultValue[0x26];
-                    num7 = DefaultValue[0x27];
-                    num8 = DefaultValue[40];
-                    if ((num5 == num6) && (num6 == num7) && (num7 == num8))
+                    speedPoint1 = DefaultValue[0x25];
+                    speedPoint2 = DefaultValue[0x26];
+                    speedPoint3 = DefaultValue[0x27];
+                    speedPoint4 = DefaultValue[40];
+                    if ((speedPoint1 == speedPoint2) && (speedPoint2 == speedPoint3) && (speedPoint3 == speedPoint4))
                     {
                         return false;
                     }
                     break;
                 case (int)SYSTEMINFOR.HWMItemsValue_58_SYSFan4Control:
                     value = DefaultValue[0];
-                    class2 = DefaultValue[8];
-                    if ((value & 240) == 0 || class2 < 40)
+                    register24 = DefaultValue[8];
+                    if ((value & 240) == 0 || register24 < 40)
                     {
                         return false;
                     }
