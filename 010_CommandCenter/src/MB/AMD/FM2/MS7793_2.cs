@@ -3056,10 +3056,10 @@ namespace CommandCenter.MB.AMD.FM2
                     int bit3 = 7;
                     int bit4 = 1;
                     cmos = Convert.ToByte(Class_PELRAVELCommService.readCMOS(0x72, 0xEC));
-                    BitArray flag1 = new BitArray(new byte[] { cmos });
-                    bool bits=flag1[bit4];
+                    BitArray cmosBits = new BitArray(new byte[] { cmos });
+                    bool bits=cmosBits[bit4];
                     sFunc = bits?"1":"0";
-                    iFunc = (flag1[bit3]) ? (byte)1 : (byte)0;
+                    iFunc = (cmosBits[bit3]) ? (byte)1 : (byte)0;
                     break;
             }
             return iFunc;
@@ -3132,14 +3132,14 @@ namespace CommandCenter.MB.AMD.FM2
                     int bit14 = 6;
                     test = (byte)Class_PELRAVELCommService.readCMOS(0x72, 0xE5);
 
-                    BitArray flag1 = new BitArray(new byte[] { test});
+                    BitArray gpuVoltBits = new BitArray(new byte[] { test});
                     // If bit 6 is already set, the change is skipped and the byte is left
                     // untouched.
-                    if (flag1[bit14])
+                    if (gpuVoltBits[bit14])
                         return;
-                    flag1[bit6] = (ValueToSet > 0 ? true : false);
+                    gpuVoltBits[bit6] = (ValueToSet > 0 ? true : false);
                     buffer = new int[1];
-                    flag1.CopyTo(buffer, 0);
+                    gpuVoltBits.CopyTo(buffer, 0);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xE5, buffer[0]);
 
                     break;
@@ -3150,15 +3150,15 @@ namespace CommandCenter.MB.AMD.FM2
                     int bit15 = 6;
                     test = (byte)Class_PELRAVELCommService.readCMOS(0x72, 0xEC);
 
-                    BitArray flag2 = new BitArray(new byte[] { test});
+                    BitArray loadLineBits = new BitArray(new byte[] { test});
                     // Bit 1 carries the requested load-line setting. Bit 2 is always set, and bits
                     // 0 and 6 are always cleared.
-                    flag2[bit9] = false;
-                    flag2[bit10] = ((ValueToSet > 0 ? 1 : 0) == 1);
-                    flag2[bit12] = true;
-                    flag2[bit15] = false;
+                    loadLineBits[bit9] = false;
+                    loadLineBits[bit10] = ((ValueToSet > 0 ? 1 : 0) == 1);
+                    loadLineBits[bit12] = true;
+                    loadLineBits[bit15] = false;
                     buffer = new int[1];
-                    flag2.CopyTo(buffer, 0);
+                    loadLineBits.CopyTo(buffer, 0);
                     Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, buffer[0]);
                     Class_PELRAVELCommService.writeIOPort(0xB2, 0x86);
 
