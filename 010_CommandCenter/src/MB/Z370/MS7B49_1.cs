@@ -1432,13 +1432,13 @@ namespace CommandCenter.MB.Z370
             // The divisor (i - max1) is zero when max1 is 1, which needs k below 13000; Vol6
             // entries from 60000 up keep k at 30000 or more.
             int max1 = (int)((j - 12000) / 500) + 1;
-            int num1 = max1;
-            for (; num1 >= i; num1--)
+            int lowerCode = max1;
+            for (; lowerCode >= i; lowerCode--)
             {
                 // Lower codes are capped at 127, so this half never reaches the 128 code that
                 // marks k.
-                vt.DDRRef2ToSMBVal.Add(num1 > 127 ? (127) : (num1));
-                vt.DDRRef2.Add(12000 + Math.Abs(((num1 - max1) * (j - 12000)) / (i - max1)));
+                vt.DDRRef2ToSMBVal.Add(lowerCode > 127 ? (127) : (lowerCode));
+                vt.DDRRef2.Add(12000 + Math.Abs(((lowerCode - max1) * (j - 12000)) / (i - max1)));
             }
 
             // Highest upper code is (123500 - k) / 500 + 128, e.g. 255 when k is 60000 and 195
@@ -1446,13 +1446,13 @@ namespace CommandCenter.MB.Z370
             // 123500.
             var max = (int)((123500 - k) / 500) + (int)m;
 
-            int num2 = (int)m;
-            for (; num2 <= max; num2++)
+            int upperCode = (int)m;
+            for (; upperCode <= max; upperCode++)
             {
                 // Whenever max passes 254, every code from 254 up is stored as 254. A read of 254
                 // then resolves through IndexOf to the first of those entries.
-                vt.DDRRef2ToSMBVal.Add(num2 > 254 ? 254 : num2);
-                vt.DDRRef2.Add(k + Math.Abs(((num2 - m) * (123500 - k)) / (max - m)));
+                vt.DDRRef2ToSMBVal.Add(upperCode > 254 ? 254 : upperCode);
+                vt.DDRRef2.Add(k + Math.Abs(((upperCode - m) * (123500 - k)) / (max - m)));
             }
         }
 
