@@ -1405,37 +1405,37 @@ namespace CommandCenter.MB.AM4
         private void buildVolTable3()
         {
             long mid1 = 20;
-            long num1 = 1;
+            long end1 = 1;
             long min1 = 85000;
             long max1 = 104000;
 
             long mid2 = 0x80;
-            long num2 = 0xAD;
+            long end2 = 0xAD;
             long min2 = 105000;
             long max2 = 150000;
 
             if ((MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Raven") || MOTHERBOARD_VARIABLE.CPU_Real_Name.Contains("Picasso")))
             {
                 mid1 = 5;
-                num1 = 0x01;
+                end1 = 0x01;
                 min1 = 85000;
                 max1 = 89000;
 
                 mid2 = 0x80;
-                num2 = 128 + 60;
+                end2 = 128 + 60;
                 min2 = 90000;
                 max2 = 150000;
             }
 
-            for (int i = (int)mid1; i >= num1; i--)
+            for (int i = (int)mid1; i >= end1; i--)
             {
                 vt.Vol3ToSMBVal.Add(i);
-                vt.Vol3.Add(min1 + Math.Abs(((i - mid1) * (max1 - min1)) / (num1 - mid1)));
+                vt.Vol3.Add(min1 + Math.Abs(((i - mid1) * (max1 - min1)) / (end1 - mid1)));
             }
-            for (int i = (int)mid2; i <= num2; i++)
+            for (int i = (int)mid2; i <= end2; i++)
             {
                 vt.Vol3ToSMBVal.Add(i);
-                vt.Vol3.Add(min2 + Math.Abs(((i - mid2) * (max2 - min2)) / (num2 - mid2)));
+                vt.Vol3.Add(min2 + Math.Abs(((i - mid2) * (max2 - min2)) / (end2 - mid2)));
             }
         }
 
