@@ -2972,8 +2972,7 @@ namespace CommandCenter.MB.Z97
                 case 5: int bit11 = 7; int bit12 = 1;
                                     byte ct5 = Convert.ToByte(Class_PELRAVELCommService.readCMOS(0x72, 0xEC));
                                     BitArray bits5 = new BitArray(new byte[] { ct5 });
-                                    bool b2 = bits5[bit12];
-                                    sFunc = b2 == true ? "1" : "0";
+                                    sFunc = bits5[bit12] == true ? "1" : "0";
                                     result = bits5[bit11] == true ? (byte)1 : (byte)0;
                                     break;
             }
@@ -3039,9 +3038,9 @@ namespace CommandCenter.MB.Z97
                                     ct = (byte)Class_PELRAVELCommService.readCMOS(0x72, 0xEC);
                                     BitArray bits17 = new BitArray(new byte[] { ct });
                                     bits17[bit18] = true;
-                                    int[] array5 = new int[1];
-                                    bits17.CopyTo(array5, 0);
-                                    Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, array5[0]);
+                                    int[] bits17Buffer = new int[1];
+                                    bits17.CopyTo(bits17Buffer, 0);
+                                    Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, bits17Buffer[0]);
                                     Class_PELRAVELCommService.writeIOPort(0xB2, 0x86); break;
                 // Clears bits 0 and 6, sets bits 2 and 4, and sets bits 1 and 5 only when
                 // ValueToSet is above 0.
@@ -3054,9 +3053,9 @@ namespace CommandCenter.MB.Z97
                                     bits18[bit22] = true;
                                     bits18[bit23] = ValueToSet > 0 ? true : false;
                                     bits18[bit24] = false;
-                                    int[] array6 = new int[1];
-                                    bits18.CopyTo(array6, 0);
-                                    Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, array6[0]);
+                                    int[] bits18Buffer = new int[1];
+                                    bits18.CopyTo(bits18Buffer, 0);
+                                    Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, bits18Buffer[0]);
                                     Class_PELRAVELCommService.writeIOPort(0xB2, 0x86); break;
             }
         }
