@@ -3630,9 +3630,9 @@ namespace CommandCenter.MB.H97
                     // Sets only bit 4 of byte 0xEC. CopyTo packs the eight bits into the low byte
                     // of the int.
                     bitArray2.Set(testbit2, true);
-                    int[] array2 = new int[1];
-                    bitArray2.CopyTo(array2, 0);
-                    Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, array2[0]);
+                    int[] bitArray2Buffer = new int[1];
+                    bitArray2.CopyTo(bitArray2Buffer, 0);
+                    Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, bitArray2Buffer[0]);
                     Class_PELRAVELCommService.writeIOPort(0xB2, 0x86);
                     break;
                 case 5:
@@ -3654,9 +3654,9 @@ namespace CommandCenter.MB.H97
                     bitArray6.Set(testbit4, ValueToSet > 0);
                     bitArray6.Set(testbit5, false);
 
-                    int[] array23 = new int[1];
-                    bitArray6.CopyTo(array23, 0);
-                    Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, array23[0]);
+                    int[] bitArray6Buffer = new int[1];
+                    bitArray6.CopyTo(bitArray6Buffer, 0);
+                    Class_PELRAVELCommService.writeCMOS(0x72, 0xEC, bitArray6Buffer[0]);
                     Class_PELRAVELCommService.writeIOPort(0xB2, 0x86);
                     break;
             }
