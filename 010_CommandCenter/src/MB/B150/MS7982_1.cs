@@ -2135,15 +2135,15 @@ namespace CommandCenter.MB.B150
                     sSystemInfor = "Realtek";
                     break;
                 case (int)SYSTEMINFOR.NewBios:
-                    byte flag81 = Convert.ToByte(Class_PELRAVELCommService.get_NewBios());
+                    byte newBios = Convert.ToByte(Class_PELRAVELCommService.get_NewBios());
                     // Only bit 7 decides: values from 0x80 upward give "1".
-                    sSystemInfor = ((flag81 >> 7) == 1) ? "1" : "";
+                    sSystemInfor = ((newBios >> 7) == 1) ? "1" : "";
                     break;
                 case (int)SYSTEMINFOR.NewFlage:
-                    byte flag80 = Convert.ToByte(Class_PELRAVELCommService.get_NewFlag());
+                    byte newFlag = Convert.ToByte(Class_PELRAVELCommService.get_NewFlag());
                     // Bit 6 alone decides: after masking with 0x40, the shift leaves 1 or 0.
-                    flag80 = (byte)(flag80 & 0x40);
-                    sSystemInfor = ((flag80 >> 6) == 1) ? "1" : "";
+                    newFlag = (byte)(newFlag & 0x40);
+                    sSystemInfor = ((newFlag >> 6) == 1) ? "1" : "";
                     break;
             }
             return sSystemInfor;
