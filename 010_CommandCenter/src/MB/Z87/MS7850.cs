@@ -238,14 +238,14 @@ namespace CommandCenter.MB.Z87
         /// </summary>
         private void buildRefVolTable5()
         {
-            long num2 = 0x514L;
-            long num3 = 0x33450L;
+            long lastCode = 0x514L;
+            long maxVoltage = 0x33450L;
             this.vt.DDRRef5.Add(-1L);
             this.vt.DDRRef5ToSMBVal.Add(-1);
-            for (int num = 0; num <= num2; num++)
+            for (int code = 0; code <= lastCode; code++)
             {
-                this.vt.DDRRef5ToSMBVal.Add(num);
-                this.vt.DDRRef5.Add(0x13880L + ((long) Math.Abs((long) ((num * (num3 - 0x13880L)) / num2))));
+                this.vt.DDRRef5ToSMBVal.Add(code);
+                this.vt.DDRRef5.Add(0x13880L + Math.Abs((code * (maxVoltage - 0x13880L)) / lastCode));
             }
         }
 
@@ -441,27 +441,27 @@ namespace CommandCenter.MB.Z87
         /// </summary>
         private void buildVolTable2()
         {
-            long num2 = 1300L;
-            long num3 = 210000L;
+            long lastCode = 1300L;
+            long maxVoltage = 210000L;
             this.vt.Vol2.Add(-1L);
             this.vt.Vol2ToSMBVal.Add(-1);
-            for (int num = 0; num <= num2; num++)
+            for (int code = 0; code <= lastCode; code++)
             {
-                this.vt.Vol2ToSMBVal.Add(num);
-                this.vt.Vol2.Add(80000L + Math.Abs((long) ((num * (num3 - 80000L)) / num2)));
+                this.vt.Vol2ToSMBVal.Add(code);
+                this.vt.Vol2.Add(80000L + Math.Abs((code * (maxVoltage - 80000L)) / lastCode));
             }
         }
 
         private void buildVolTable3()
         {
-            long num2 = 1300L;
-            long num3 = 210000L;
+            long lastCode = 1300L;
+            long maxVoltage = 210000L;
             this.vt.Vol3.Add(-1L);
             this.vt.Vol3ToSMBVal.Add(-1);
-            for (int num = 0; num <= num2; num++)
+            for (int code = 0; code <= lastCode; code++)
             {
-                this.vt.Vol3ToSMBVal.Add(num);
-                this.vt.Vol3.Add(80000L + Math.Abs((long) ((num * (num3 - 80000L)) / num2)));
+                this.vt.Vol3ToSMBVal.Add(code);
+                this.vt.Vol3.Add(80000L + Math.Abs((code * (maxVoltage - 80000L)) / lastCode));
             }
         }
 
@@ -580,8 +580,8 @@ namespace CommandCenter.MB.Z87
         public override string FanControlPosToValue(int pos)
         {
             string str = "";
-            int num = 100 - (pos * 25);
-            str = string.Format("{0}", num);
+            int percent = 100 - (pos * 25);
+            str = string.Format("{0}", percent);
             return (str + " %");
         }
 
@@ -594,10 +594,10 @@ namespace CommandCenter.MB.Z87
                 {
                     int index = 5;
                     // Bit 5 of CMOS byte 0xEC, read through port 0x72.
-                    byte item = Convert.ToByte(this.Class_PELRAVELCommService.readCMOS(0x72, 0xec));
-                    BitArray array4 = new BitArray(new byte[] { item });
-                    int num5 = array4[index] ? 1 : 0;
-                    num = array4[index] ? ((byte) 1) : ((byte) 0);
+                    byte cmosByte = Convert.ToByte(this.Class_PELRAVELCommService.readCMOS(0x72, 0xec));
+                    BitArray bits = new BitArray(new byte[] { cmosByte });
+                    int bitValue = bits[index] ? 1 : 0;
+                    num = bits[index] ? ((byte) 1) : ((byte) 0);
                     break;
                 }
                 case 1:
@@ -605,12 +605,12 @@ namespace CommandCenter.MB.Z87
                     int index = 4;
                     // Bit 4 of CMOS byte 0xEC, extracted by expanding the byte to one array entry
                     // per bit (LSB first).
-                    byte num9 = Convert.ToByte(this.Class_PELRAVELCommService.readCMOS(0x72, 0xec));
-                    BitArray array = new BitArray(new byte[] { num9 });
+                    byte cmosByte = Convert.ToByte(this.Class_PELRAVELCommService.readCMOS(0x72, 0xec));
+                    BitArray array = new BitArray(new byte[] { cmosByte });
                     bool[] values = new bool[array.Count];
                     array.CopyTo(values, 0);
-                    byte[] buffer2 = (from bit in values select bit ? ((byte) 1) : ((byte) 0)).ToArray<byte>();
-                    num = buffer2[index];
+                    byte[] bitBytes = (from bit in values select bit ? ((byte) 1) : ((byte) 0)).ToArray<byte>();
+                    num = bitBytes[index];
                     break;
                 }
                 case 2:
@@ -619,13 +619,13 @@ namespace CommandCenter.MB.Z87
                     // The low 6 bits of CMOS byte 0xED hold the value. The two top bits are the
                     // flags that setCMOSFunc case 2 sets.
                     num = (byte) (num & 0x3f);
-                    string str = "";
-                    string str2 = "";
-                    string str3 = "";
-                    this.Class_MSICPUService.getCPUInfo_Name(ref str, ref str2, ref str3);
+                    string cpuId = "";
+                    string marketName = "";
+                    string cpuName = "";
+                    this.Class_MSICPUService.getCPUInfo_Name(ref cpuId, ref marketName, ref cpuName);
                     // For a CPU model reported as "2600K", values at or below 0x1B are raised to
                     // 0x1B.
-                    if ((str2.ToUpper() == "2600K") && (num <= 0x1b))
+                    if ((marketName.ToUpper() == "2600K") && (num <= 0x1b))
                     {
                         num = 0x1b;
                     }
@@ -633,12 +633,11 @@ namespace CommandCenter.MB.Z87
                 }
                 case 3:
                 {
-                    int num10 = 6;
                     sFunc = this.vt.PLLOverride[0];
-                    byte num12 = Convert.ToByte(this.Class_PELRAVELCommService.readCMOS(0x72, 0xd8));
+                    byte cmosByte = Convert.ToByte(this.Class_PELRAVELCommService.readCMOS(0x72, 0xd8));
                     // The top two bits of CMOS byte 0xD8 index PLLOverride (0 Auto, 1 Disabled, 2
                     // Enabled). A value of 3 is out of range and leaves "Auto".
-                    num = (byte) (num12 >> num10);
+                    num = (byte) (cmosByte >> 6);
                     if (num < this.vt.PLLOverride.Count<string>())
                     {
                         sFunc = this.vt.PLLOverride[num];
@@ -648,13 +647,11 @@ namespace CommandCenter.MB.Z87
                 case 5:
                 {
                     int index = 7;
-                    int num7 = 1;
-                    byte num8 = Convert.ToByte(this.Class_PELRAVELCommService.readCMOS(0x72, 0xec));
-                    BitArray array3 = new BitArray(new byte[] { num8 });
+                    byte cmosByte = Convert.ToByte(this.Class_PELRAVELCommService.readCMOS(0x72, 0xec));
+                    BitArray bits = new BitArray(new byte[] { cmosByte });
                     // sFunc reports bit 1, while the return value reports bit 7 of the same byte.
-                    bool flag2 = array3[num7];
-                    sFunc = flag2 ? "1" : "0";
-                    num = array3[index] ? ((byte) 1) : ((byte) 0);
+                    sFunc = bits[1] ? "1" : "0";
+                    num = bits[index] ? ((byte) 1) : ((byte) 0);
                     break;
                 }
             }
@@ -671,16 +668,16 @@ namespace CommandCenter.MB.Z87
         /// </summary>
         public int getgetDrMOSTemp(byte MOSTemp)
         {
-            double num;
+            double temperature;
             if (MOSTemp < 0x80)
             {
-                num = ((-0.0013 * (MOSTemp * MOSTemp)) + (0.8832 * MOSTemp)) + 60.623;
+                temperature = ((-0.0013 * (MOSTemp * MOSTemp)) + (0.8832 * MOSTemp)) + 60.623;
             }
             else
             {
-                num = ((-0.0029 * (MOSTemp * MOSTemp)) - (0.1207 * MOSTemp)) + 111.63;
+                temperature = ((-0.0029 * (MOSTemp * MOSTemp)) - (0.1207 * MOSTemp)) + 111.63;
             }
-            return (int) num;
+            return (int) temperature;
         }
 
         public override void getWarningLevel(int Vtype, ref int minIndex, ref int maxIndex)
@@ -700,10 +697,10 @@ namespace CommandCenter.MB.Z87
                     // OrderBy is stable, so on a tie the earlier entry wins. First throws if the
                     // table is empty, so the table must be built before this call.
                     Func<long, int> keySelector = p => this.GetVoltageDiscount(230000L, p);
-                    int num26 = (int) this.vt.Vol1.OrderBy<long, int>(keySelector).First<long>();
-                    if (this.vt.Vol1.IndexOf((long) num26) > -1)
+                    int nearest = (int) this.vt.Vol1.OrderBy<long, int>(keySelector).First<long>();
+                    if (this.vt.Vol1.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.Vol1.IndexOf((long) num26);
+                        maxIndex = this.vt.Vol1.IndexOf(nearest);
                     }
                     else
                     {
@@ -714,11 +711,11 @@ namespace CommandCenter.MB.Z87
                 }
                 case 8:
                 {
-                    Func<long, int> func = p => this.GetVoltageDiscount(130000L, p);
-                    int num27 = (int) this.vt.Vol2.OrderBy<long, int>(func).First<long>();
-                    if (this.vt.Vol2.IndexOf((long) num27) > -1)
+                    Func<long, int> keySelector = p => this.GetVoltageDiscount(130000L, p);
+                    int nearest = (int) this.vt.Vol2.OrderBy<long, int>(keySelector).First<long>();
+                    if (this.vt.Vol2.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.Vol2.IndexOf((long) num27);
+                        maxIndex = this.vt.Vol2.IndexOf(nearest);
                     }
                     else
                     {
@@ -729,11 +726,11 @@ namespace CommandCenter.MB.Z87
                 }
                 case 9:
                 {
-                    Func<long, int> func2 = p => this.GetVoltageDiscount(120000L, p);
-                    int num28 = (int) this.vt.Vol3.OrderBy<long, int>(func2).First<long>();
-                    if (this.vt.Vol3.IndexOf((long) num28) > -1)
+                    Func<long, int> keySelector = p => this.GetVoltageDiscount(120000L, p);
+                    int nearest = (int) this.vt.Vol3.OrderBy<long, int>(keySelector).First<long>();
+                    if (this.vt.Vol3.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.Vol3.IndexOf((long) num28);
+                        maxIndex = this.vt.Vol3.IndexOf(nearest);
                     }
                     else
                     {
@@ -744,11 +741,11 @@ namespace CommandCenter.MB.Z87
                 }
                 case 10:
                 {
-                    Func<long, int> func3 = p => this.GetVoltageDiscount(130000L, p);
-                    int num29 = (int) this.vt.Vol4.OrderBy<long, int>(func3).First<long>();
-                    if (this.vt.Vol4.IndexOf((long) num29) > -1)
+                    Func<long, int> keySelector = p => this.GetVoltageDiscount(130000L, p);
+                    int nearest = (int) this.vt.Vol4.OrderBy<long, int>(keySelector).First<long>();
+                    if (this.vt.Vol4.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.Vol4.IndexOf((long) num29);
+                        maxIndex = this.vt.Vol4.IndexOf(nearest);
                     }
                     else
                     {
@@ -759,11 +756,11 @@ namespace CommandCenter.MB.Z87
                 }
                 case 11:
                 {
-                    Func<long, int> func4 = p => this.GetVoltageDiscount(180000L, p);
-                    int num30 = (int) this.vt.Vol5.OrderBy<long, int>(func4).First<long>();
-                    if (this.vt.Vol5.IndexOf((long) num30) > -1)
+                    Func<long, int> keySelector = p => this.GetVoltageDiscount(180000L, p);
+                    int nearest = (int) this.vt.Vol5.OrderBy<long, int>(keySelector).First<long>();
+                    if (this.vt.Vol5.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.Vol5.IndexOf((long) num30);
+                        maxIndex = this.vt.Vol5.IndexOf(nearest);
                     }
                     else
                     {
@@ -774,11 +771,11 @@ namespace CommandCenter.MB.Z87
                 }
                 case 12:
                 {
-                    Func<long, int> func5 = p => this.GetVoltageDiscount(180000L, p);
-                    int num31 = (int) this.vt.Vol6.OrderBy<long, int>(func5).First<long>();
-                    if (this.vt.Vol6.IndexOf((long) num31) > -1)
+                    Func<long, int> keySelector = p => this.GetVoltageDiscount(180000L, p);
+                    int nearest = (int) this.vt.Vol6.OrderBy<long, int>(keySelector).First<long>();
+                    if (this.vt.Vol6.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.Vol6.IndexOf((long) num31);
+                        maxIndex = this.vt.Vol6.IndexOf(nearest);
                     }
                     else
                     {
@@ -792,11 +789,11 @@ namespace CommandCenter.MB.Z87
                 case 16:
                 case 17:
                 {
-                    Func<long, int> func6 = p => this.GetVoltageDiscount(80000L, p);
-                    int num32 = (int) this.vt.DDRRef.OrderBy<long, int>(func6).First<long>();
-                    if (this.vt.DDRRef.IndexOf((long) num32) > -1)
+                    Func<long, int> keySelector = p => this.GetVoltageDiscount(80000L, p);
+                    int nearest = (int) this.vt.DDRRef.OrderBy<long, int>(keySelector).First<long>();
+                    if (this.vt.DDRRef.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.DDRRef.IndexOf((long) num32);
+                        maxIndex = this.vt.DDRRef.IndexOf(nearest);
                     }
                     else
                     {
@@ -807,11 +804,11 @@ namespace CommandCenter.MB.Z87
                 }
                 case 18:
                 {
-                    Func<long, int> func7 = p => this.GetVoltageDiscount(120000L, p);
-                    int num33 = (int) this.vt.DDRRef5.OrderBy<long, int>(func7).First<long>();
-                    if (this.vt.DDRRef5.IndexOf((long) num33) > -1)
+                    Func<long, int> keySelector = p => this.GetVoltageDiscount(120000L, p);
+                    int nearest = (int) this.vt.DDRRef5.OrderBy<long, int>(keySelector).First<long>();
+                    if (this.vt.DDRRef5.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.DDRRef5.IndexOf((long) num33);
+                        maxIndex = this.vt.DDRRef5.IndexOf(nearest);
                     }
                     else
                     {
@@ -823,11 +820,11 @@ namespace CommandCenter.MB.Z87
                 case 24:
                 case 25:
                 {
-                    Func<long, int> func8 = p => this.GetVoltageDiscount(5000L, p);
-                    int num34 = (int) this.vt.VolOffset1.OrderBy<long, int>(func8).First<long>();
-                    if (this.vt.VolOffset1.IndexOf((long) num34) > -1)
+                    Func<long, int> keySelector = p => this.GetVoltageDiscount(5000L, p);
+                    int nearest = (int) this.vt.VolOffset1.OrderBy<long, int>(keySelector).First<long>();
+                    if (this.vt.VolOffset1.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.VolOffset1.IndexOf((long) num34);
+                        maxIndex = this.vt.VolOffset1.IndexOf(nearest);
                     }
                     else
                     {
@@ -840,11 +837,11 @@ namespace CommandCenter.MB.Z87
                 }
                 case 26:
                 {
-                    Func<long, int> func9 = p => this.GetVoltageDiscount(10000L, p);
-                    int num35 = (int) this.vt.VolOffset3.OrderBy<long, int>(func9).First<long>();
-                    if (this.vt.VolOffset3.IndexOf((long) num35) > -1)
+                    Func<long, int> keySelector = p => this.GetVoltageDiscount(10000L, p);
+                    int nearest = (int) this.vt.VolOffset3.OrderBy<long, int>(keySelector).First<long>();
+                    if (this.vt.VolOffset3.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.VolOffset3.IndexOf((long) num35);
+                        maxIndex = this.vt.VolOffset3.IndexOf(nearest);
                     }
                     else
                     {
@@ -857,11 +854,11 @@ namespace CommandCenter.MB.Z87
                 case 28:
                 case 29:
                 {
-                    Func<long, int> func10 = p => this.GetVoltageDiscount(20000L, p);
-                    int num36 = (int) this.vt.VolOffset4.OrderBy<long, int>(func10).First<long>();
-                    if (this.vt.VolOffset4.IndexOf((long) num36) > -1)
+                    Func<long, int> keySelector = p => this.GetVoltageDiscount(20000L, p);
+                    int nearest = (int) this.vt.VolOffset4.OrderBy<long, int>(keySelector).First<long>();
+                    if (this.vt.VolOffset4.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.VolOffset4.IndexOf((long) num36);
+                        maxIndex = this.vt.VolOffset4.IndexOf(nearest);
                     }
                     else
                     {
@@ -875,55 +872,55 @@ namespace CommandCenter.MB.Z87
 
         public override bool IsWarningLevel(int pos, int Vtype)
         {
-            bool flag = false;
+            bool isWarning = false;
             switch (Vtype)
             {
                 case 6:
                     if ((this.vt.FSB[pos] > 103f) || (this.vt.FSB[pos] < 97f))
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
 
                 case 7:
                     if (this.vt.Vol1[pos] >= 230000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
 
                 case 8:
                     if (this.vt.Vol2[pos] >= 130000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
 
                 case 9:
                     if (this.vt.Vol3[pos] >= 120000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
 
                 case 10:
                     if (this.vt.Vol4[pos] >= 130000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
 
                 case 11:
                     if (this.vt.Vol5[pos] >= 180000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
 
                 case 12:
                     if (this.vt.Vol6[pos] >= 180000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
 
@@ -933,19 +930,19 @@ namespace CommandCenter.MB.Z87
                 case 17:
                     if (this.vt.DDRRef[pos] >= 80000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
 
                 case 18:
                     if (this.vt.DDRRef5[pos] >= 120000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
 
                 case 19:
-                    flag = false;
+                    isWarning = false;
                     break;
 
                 case 24:
@@ -954,14 +951,14 @@ namespace CommandCenter.MB.Z87
                     // VolOffset1. Both tables are built identically.
                     if (this.vt.VolOffset2[pos] >= 0x1388L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
 
                 case 26:
                     if (this.vt.VolOffset3[pos] >= 0x2710L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
 
@@ -970,16 +967,16 @@ namespace CommandCenter.MB.Z87
                 case 29:
                     if (this.vt.VolOffset4[pos] >= 0x4e20L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
             }
-            return flag;
+            return isWarning;
         }
 
         public override int getPhase(int Phase, ref string sPhase, bool bHWAction = false)
         {
-            int num = 0;
+            int phaseValue = 0;
             switch (Phase)
             {
                 case 60:
@@ -987,67 +984,67 @@ namespace CommandCenter.MB.Z87
                     {
                         this.m_Phase1 = this.getPhase1();
                     }
-                    num = this.m_Phase1;
+                    phaseValue = this.m_Phase1;
                     // The low nibble of the phase value is the phase count, and bit 4 is the
                     // non-auto flag from getPhase1.
-                    sPhase = Convert.ToString((int) (num & 15)) + " phase";
-                    return num;
+                    sPhase = Convert.ToString(phaseValue & 15) + " phase";
+                    return phaseValue;
 
                 case 0x3d:
                     if (bHWAction && (this.SystemInfor(0x3d, 0) != ""))
                     {
                         this.m_Phase2 = this.getPhase2();
                     }
-                    num = this.m_Phase2;
+                    phaseValue = this.m_Phase2;
                     // The upper nibble of the cached value indexes csPhase2To6 ("Auto",
                     // "Disable").
-                    sPhase = this.csPhase2To6[num >> 4];
-                    return num;
+                    sPhase = this.csPhase2To6[phaseValue >> 4];
+                    return phaseValue;
 
                 case 0x3e:
                     if (bHWAction && (this.SystemInfor(0x3e, 0) != ""))
                     {
                         this.m_Phase3 = this.getPhase3();
                     }
-                    num = this.m_Phase3;
-                    sPhase = this.csPhase2To6[num >> 4];
-                    return num;
+                    phaseValue = this.m_Phase3;
+                    sPhase = this.csPhase2To6[phaseValue >> 4];
+                    return phaseValue;
 
                 case 0x3f:
                     if (bHWAction && (this.SystemInfor(0x3f, 0) != ""))
                     {
                         this.m_Phase4 = this.getPhase4();
                     }
-                    num = this.m_Phase4;
-                    sPhase = this.csPhase2To6[num >> 4];
-                    return num;
+                    phaseValue = this.m_Phase4;
+                    sPhase = this.csPhase2To6[phaseValue >> 4];
+                    return phaseValue;
 
                 case 0x40:
                     if (bHWAction && (this.SystemInfor(0x40, 0) != ""))
                     {
                         this.m_Phase5 = this.getPhase5();
                     }
-                    num = this.m_Phase5;
-                    sPhase = this.csPhase2To6[num >> 4];
-                    return num;
+                    phaseValue = this.m_Phase5;
+                    sPhase = this.csPhase2To6[phaseValue >> 4];
+                    return phaseValue;
 
                 case 0x41:
                     if (bHWAction && (this.SystemInfor(0x41, 0) != ""))
                     {
                         this.m_Phase6 = this.getPhase6();
                     }
-                    num = this.m_Phase6;
-                    sPhase = this.csPhase2To6[num >> 4];
-                    return num;
+                    phaseValue = this.m_Phase6;
+                    sPhase = this.csPhase2To6[phaseValue >> 4];
+                    return phaseValue;
 
                 case 0x87:
-                    // Only the first phase label enables this query. num is 0 here, so a hardware
+                    // Only the first phase label enables this query. phaseValue is 0 here, so a hardware
                     // query always yields m_svid 0 and "Auto".
                     if (!bHWAction || !((this.SystemInfor(60, 0) == "CPU Phase Mode") || (this.SystemInfor(60, 0) == "CPU Phase")))
                     {
                         break;
                     }
-                    switch (num)
+                    switch (phaseValue)
                     {
                         case 0:
                             this.m_svid = 0;
@@ -1131,13 +1128,13 @@ namespace CommandCenter.MB.Z87
         /// </summary>
         private int getPhase1()
         {
-            int num = ((this.checkCPUAutoPhase() ? 0 : 1) << 4) & 0xff;
-            int num2 = 2;
-            int num3 = this.Class_PELRAVELSuperIOService.hw_getGPIO(7, 5);
-            int num4 = this.Class_PELRAVELSuperIOService.hw_getGPIO(7, 6);
-            int num5 = this.Class_PELRAVELSuperIOService.hw_getGPIO(7, 7);
-            num2 += ((num3 + num4) + num5);
-            return (num + num2);
+            int autoOffBit = ((this.checkCPUAutoPhase() ? 0 : 1) << 4) & 0xff;
+            int phaseCount = 2;
+            int gpio75 = this.Class_PELRAVELSuperIOService.hw_getGPIO(7, 5);
+            int gpio76 = this.Class_PELRAVELSuperIOService.hw_getGPIO(7, 6);
+            int gpio77 = this.Class_PELRAVELSuperIOService.hw_getGPIO(7, 7);
+            phaseCount += ((gpio75 + gpio76) + gpio77);
+            return (autoOffBit + phaseCount);
         }
 
         /// <summary>
@@ -1169,23 +1166,23 @@ namespace CommandCenter.MB.Z87
 
         /// <summary>
         /// Output current is clamped to 90 when it exceeds 100, but only efficiency feeds the
-        /// result. Integer division 2 / num3 gives 2 for num3 = 1, 1 for 2, and 0 otherwise.
+        /// result. Integer division 2 / randomValue gives 2 for randomValue = 1, 1 for 2, and 0 otherwise.
         /// </summary>
         public override double getPowerSaving(bool bHWAction = false)
         {
-            int num = (int) this.getIout(bHWAction);
-            if (num > 100)
+            int outputCurrent = (int) this.getIout(bHWAction);
+            if (outputCurrent > 100)
             {
-                num = 90;
+                outputCurrent = 90;
             }
-            double num2 = this.getEfficiency(bHWAction);
+            double efficiency = this.getEfficiency(bHWAction);
             Random random = new Random();
-            int num3 = random.Next(1, 10);
-            if (num2 < 0.0)
+            int randomValue = random.Next(1, 10);
+            if (efficiency < 0.0)
             {
-                num2 = 2 / num3;
+                efficiency = 2 / randomValue;
             }
-            return num2;
+            return efficiency;
         }
 
         public override string getPowerSavingValue()
@@ -1199,30 +1196,30 @@ namespace CommandCenter.MB.Z87
         /// </summary>
         private int GetVoltageDiscount(long a, long b)
         {
-            int num = ((int) a) - ((int) b);
-            double d = Math.Pow((double) num, 2.0);
-            double num2 = Math.Sqrt(d);
-            return (int) num2;
+            int difference = ((int) a) - ((int) b);
+            double squared = Math.Pow(difference, 2.0);
+            double distance = Math.Sqrt(squared);
+            return (int) distance;
         }
 
         public override float getVol(int Vol, ref int pos1, bool bHWAction = false)
         {
             float num = 0f;
-            byte num2 = 0;
+            byte smbValue = 0;
             pos1 = 0;
             switch (Vol)
             {
                 case 1:
                     if (bHWAction && (this.SystemInfor(1, 0) != ""))
                     {
-                        int num3 = 0;
+                        int gpuRatio = 0;
                         // A fixed physical address holds the GPU ratio. Frequency is the ratio
                         // times half the CPU clock, scaled by 100000 so the final divide by 100000
                         // yields MHz.
-                        num3 = this.Class_PELRAVELCommService.readMemory(4275132745u);
+                        gpuRatio = this.Class_PELRAVELCommService.readMemory(4275132745u);
                         // getCPUClock ignores its argument, so both calls return the same reading.
-                        double num4 = (this.getCPUClock(true) == 0.0) ? 100.0 : this.getCPUClock(false);
-                        this.m_GPUFrequency = num3 * ((float) (num4 / 2.0)) * 100000f;
+                        double cpuClock = (this.getCPUClock(true) == 0.0) ? 100.0 : this.getCPUClock(false);
+                        this.m_GPUFrequency = gpuRatio * ((float) (cpuClock / 2.0)) * 100000f;
                     }
                     num = this.m_GPUFrequency;
                     break;
@@ -1230,9 +1227,9 @@ namespace CommandCenter.MB.Z87
                 case 0:
                     if (bHWAction && (this.SystemInfor(1, 0) != ""))
                     {
-                        int num5 = 0;
-                        num5 = this.Class_PELRAVELCommService.readMemory(4275132745u);
-                        pos1 = this.vt.GPURatio.IndexOf(num5);
+                        int gpuRatio = 0;
+                        gpuRatio = this.Class_PELRAVELCommService.readMemory(4275132745u);
+                        pos1 = this.vt.GPURatio.IndexOf(gpuRatio);
                     }
                     num = pos1;
                     break;
@@ -1240,9 +1237,9 @@ namespace CommandCenter.MB.Z87
                 case 4:
                     if (bHWAction && (this.SystemInfor(4, 0) != ""))
                     {
-                        float a = this.getRingsetMutilper(true);
-                        float num7 = ((a == 0f) || (a == 80f)) ? -1f : a;
-                        pos1 = this.vt.RingRatio.IndexOf(num7);
+                        float currentRatio = this.getRingsetMutilper(true);
+                        float ringRatio = ((currentRatio == 0f) || (currentRatio == 80f)) ? -1f : currentRatio;
+                        pos1 = this.vt.RingRatio.IndexOf(ringRatio);
                     }
                     num = pos1;
                     break;
@@ -1293,14 +1290,14 @@ namespace CommandCenter.MB.Z87
                 case 10:
                     if (bHWAction && (this.SystemInfor(10, 0) != ""))
                     {
-                        num2 = Convert.ToByte(this.Class_MSISMBService.ByteRead(0x20, 1));
+                        smbValue = Convert.ToByte(this.Class_MSISMBService.ByteRead(0x20, 1));
                         // SMB code 0x40 is absent from every table and is treated as code 0. For
                         // any other unlisted code, IndexOf gives -1 and the cached value is kept.
-                        if (num2 == 0x40)
+                        if (smbValue == 0x40)
                         {
-                            num2 = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.Vol4ToSMBVal.IndexOf(num2);
+                        pos1 = this.vt.Vol4ToSMBVal.IndexOf(smbValue);
                         if ((pos1 >= 0) && (pos1 < this.vt.Vol4.Count<long>()))
                         {
                             this.m_Vol4 = this.vt.Vol4[pos1];
@@ -1312,12 +1309,12 @@ namespace CommandCenter.MB.Z87
                 case 11:
                     if (bHWAction && (this.SystemInfor(11, 0) != ""))
                     {
-                        num2 = Convert.ToByte(this.Class_MSISMBService.ByteRead(0x20, 2));
-                        if (num2 == 0x40)
+                        smbValue = Convert.ToByte(this.Class_MSISMBService.ByteRead(0x20, 2));
+                        if (smbValue == 0x40)
                         {
-                            num2 = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.Vol5ToSMBVal.IndexOf(num2);
+                        pos1 = this.vt.Vol5ToSMBVal.IndexOf(smbValue);
                         if ((pos1 >= 0) && (pos1 < this.vt.Vol5.Count<long>()))
                         {
                             this.m_Vol5 = this.vt.Vol5[pos1];
@@ -1329,12 +1326,12 @@ namespace CommandCenter.MB.Z87
                 case 12:
                     if (bHWAction && (this.SystemInfor(12, 0) != ""))
                     {
-                        num2 = Convert.ToByte(this.Class_MSISMBService.ByteRead(0x26, 1));
-                        if (num2 == 0x40)
+                        smbValue = Convert.ToByte(this.Class_MSISMBService.ByteRead(0x26, 1));
+                        if (smbValue == 0x40)
                         {
-                            num2 = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.Vol6ToSMBVal.IndexOf(num2);
+                        pos1 = this.vt.Vol6ToSMBVal.IndexOf(smbValue);
                         if ((pos1 >= 0) && (pos1 < this.vt.Vol6.Count<long>()))
                         {
                             this.m_Vol6 = this.vt.Vol6[pos1];
@@ -1346,12 +1343,12 @@ namespace CommandCenter.MB.Z87
                 case 14:
                     if (bHWAction && (this.SystemInfor(14, 0) != ""))
                     {
-                        num2 = Convert.ToByte(this.Class_MSISMBService.ByteRead(0x26, 2));
-                        if (num2 == 0x40)
+                        smbValue = Convert.ToByte(this.Class_MSISMBService.ByteRead(0x26, 2));
+                        if (smbValue == 0x40)
                         {
-                            num2 = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.DDRRefToSMBVal.IndexOf(num2);
+                        pos1 = this.vt.DDRRefToSMBVal.IndexOf(smbValue);
                         if ((pos1 >= 0) && (pos1 < this.vt.DDRRef.Count<long>()))
                         {
                             this.m_RefVol1 = this.vt.DDRRef[pos1];
@@ -1363,12 +1360,12 @@ namespace CommandCenter.MB.Z87
                 case 15:
                     if (bHWAction && (this.SystemInfor(15, 0) != ""))
                     {
-                        num2 = Convert.ToByte(this.Class_MSISMBService.ByteRead(0x26, 3));
-                        if (num2 == 0x40)
+                        smbValue = Convert.ToByte(this.Class_MSISMBService.ByteRead(0x26, 3));
+                        if (smbValue == 0x40)
                         {
-                            num2 = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.DDRRefToSMBVal.IndexOf(num2);
+                        pos1 = this.vt.DDRRefToSMBVal.IndexOf(smbValue);
                         if ((pos1 >= 0) && (pos1 < this.vt.DDRRef.Count<long>()))
                         {
                             this.m_RefVol2 = this.vt.DDRRef[pos1];
@@ -1380,12 +1377,12 @@ namespace CommandCenter.MB.Z87
                 case 16:
                     if (bHWAction && (this.SystemInfor(0x10, 0) != ""))
                     {
-                        num2 = Convert.ToByte(this.Class_MSISMBService.ByteRead(40, 1));
-                        if (num2 == 0x40)
+                        smbValue = Convert.ToByte(this.Class_MSISMBService.ByteRead(40, 1));
+                        if (smbValue == 0x40)
                         {
-                            num2 = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.DDRRefToSMBVal.IndexOf(num2);
+                        pos1 = this.vt.DDRRefToSMBVal.IndexOf(smbValue);
                         if ((pos1 >= 0) && (pos1 < this.vt.DDRRef.Count<long>()))
                         {
                             this.m_RefVol3 = this.vt.DDRRef[pos1];
@@ -1397,12 +1394,12 @@ namespace CommandCenter.MB.Z87
                 case 17:
                     if (bHWAction && (this.SystemInfor(0x11, 0) != ""))
                     {
-                        num2 = Convert.ToByte(this.Class_MSISMBService.ByteRead(40, 2));
-                        if (num2 == 0x40)
+                        smbValue = Convert.ToByte(this.Class_MSISMBService.ByteRead(40, 2));
+                        if (smbValue == 0x40)
                         {
-                            num2 = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.DDRRefToSMBVal.IndexOf(num2);
+                        pos1 = this.vt.DDRRefToSMBVal.IndexOf(smbValue);
                         if ((pos1 >= 0) && (pos1 < this.vt.DDRRef.Count<long>()))
                         {
                             this.m_RefVol4 = this.vt.DDRRef[pos1];
@@ -1429,12 +1426,12 @@ namespace CommandCenter.MB.Z87
                     {
                         // Bus and slave 0xFF is the unused marker in DEVICE_SLAVE_ADDRESS
                         // (REFVOL6).
-                        num2 = Convert.ToByte(this.Class_MSISMBService.ByteRead(0xff, 0xff));
-                        if (num2 == 0x40)
+                        smbValue = Convert.ToByte(this.Class_MSISMBService.ByteRead(0xff, 0xff));
+                        if (smbValue == 0x40)
                         {
-                            num2 = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.DDRRefToSMBVal.IndexOf(num2);
+                        pos1 = this.vt.DDRRefToSMBVal.IndexOf(smbValue);
                         if ((pos1 >= 0) && (pos1 < this.vt.DDRRef.Count<long>()))
                         {
                             this.m_RefVol6 = this.vt.DDRRef[pos1];
@@ -1512,7 +1509,7 @@ namespace CommandCenter.MB.Z87
                 case 40:
                     if (bHWAction && (this.SystemInfor(40, 0) != ""))
                     {
-                        int num8 = 0;
+                        int retries = 0;
                         // The sensor is retried up to 7 reads until it gives a positive value. A
                         // persistent 0 stays 0.
                         do
@@ -1520,11 +1517,11 @@ namespace CommandCenter.MB.Z87
                             // The doubling undoes the board's divider on this input. The same
                             // applies at 0x80.
                             this.m_HWVol2 = this.Class_PELRAVELSuperIOService.hw_GetnVolt(0x8d) * 2f;
-                            if (num8 > 5)
+                            if (retries > 5)
                             {
                                 break;
                             }
-                            num8++;
+                            retries++;
                         }
                         while (this.m_HWVol2 <= 0f);
                     }
@@ -1534,15 +1531,15 @@ namespace CommandCenter.MB.Z87
                 case 41:
                     if (bHWAction && (this.SystemInfor(0x29, 0) != ""))
                     {
-                        int num9 = 0;
+                        int retries = 0;
                         do
                         {
                             this.m_HWVol3 = this.Class_PELRAVELSuperIOService.hw_GetnVolt(140);
-                            if (num9 > 5)
+                            if (retries > 5)
                             {
                                 break;
                             }
-                            num9++;
+                            retries++;
                         }
                         while (this.m_HWVol3 <= 0f);
                     }
@@ -1552,15 +1549,15 @@ namespace CommandCenter.MB.Z87
                 case 42:
                     if (bHWAction && (this.SystemInfor(0x2a, 0) != ""))
                     {
-                        int num10 = 0;
+                        int retries = 0;
                         do
                         {
                             this.m_HWVol4 = this.Class_PELRAVELSuperIOService.hw_GetnVolt(0x85);
-                            if (num10 > 5)
+                            if (retries > 5)
                             {
                                 break;
                             }
-                            num10++;
+                            retries++;
                         }
                         while (this.m_HWVol4 <= 0f);
                     }
@@ -1570,15 +1567,15 @@ namespace CommandCenter.MB.Z87
                 case 43:
                     if (bHWAction && (this.SystemInfor(0x2b, 0) != ""))
                     {
-                        int num11 = 0;
+                        int retries = 0;
                         do
                         {
                             this.m_HWVol5 = this.Class_PELRAVELSuperIOService.hw_GetnVolt(0x80) * 2f;
-                            if (num11 > 5)
+                            if (retries > 5)
                             {
                                 break;
                             }
-                            num11++;
+                            retries++;
                         }
                         while (this.m_HWVol5 <= 0f);
                     }
@@ -1588,15 +1585,15 @@ namespace CommandCenter.MB.Z87
                 case 44:
                     if (bHWAction && (this.SystemInfor(0x2c, 0) != ""))
                     {
-                        int num12 = 0;
+                        int retries = 0;
                         do
                         {
                             this.m_HWVol6 = this.Class_PELRAVELSuperIOService.hw_GetnVolt(0x8e);
-                            if (num12 > 5)
+                            if (retries > 5)
                             {
                                 break;
                             }
-                            num12++;
+                            retries++;
                         }
                         while (this.m_HWVol6 <= 0f);
                     }
@@ -1606,15 +1603,15 @@ namespace CommandCenter.MB.Z87
                 case 45:
                     if (bHWAction && (this.SystemInfor(0x2d, 0) != ""))
                     {
-                        int num13 = 0;
+                        int retries = 0;
                         do
                         {
                             this.m_HWVol7 = this.Class_PELRAVELSuperIOService.hw_GetnVolt(0x86);
-                            if (num13 > 5)
+                            if (retries > 5)
                             {
                                 break;
                             }
-                            num13++;
+                            retries++;
                         }
                         while (this.m_HWVol7 <= 0f);
                     }
@@ -1628,39 +1625,39 @@ namespace CommandCenter.MB.Z87
 
         public override double getVolDefault(int Vol)
         {
-            double num = -1.0;
+            double selectedIndex = -1.0;
             switch (Vol)
             {
                 case 4:
                 {
-                    float num2 = this.getDefaultRingMutilper();
+                    float ringRatio = this.getDefaultRingMutilper();
                     // 0 and 80 both mean "Auto" for the ring ratio and map to index 0.
-                    if ((((int) num2) == 0) || (((int) num2) == 80))
+                    if ((((int) ringRatio) == 0) || (((int) ringRatio) == 80))
                     {
-                        num = 0.0;
+                        selectedIndex = 0.0;
                     }
                     else
                     {
-                        num = this.vt.RingRatio.IndexOf((float) ((int) num2));
+                        selectedIndex = this.vt.RingRatio.IndexOf((float) ((int) ringRatio));
                     }
                     break;
                 }
                 case 5:
                 {
-                    int num3 = 0;
-                    int num4 = 0;
-                    this.Class_MSICPUService.getCPUMaxMinNonTurboRatio(ref num3, ref num4);
+                    int maxRatio = 0;
+                    int minRatio = 0;
+                    this.Class_MSICPUService.getCPUMaxMinNonTurboRatio(ref maxRatio, ref minRatio);
                     // The default CPU ratio is the maximum non-turbo ratio. The result is -1 when
                     // that ratio is not in the table.
-                    num = this.vt.Multiplier.IndexOf((float) num3);
+                    selectedIndex = this.vt.Multiplier.IndexOf((float) maxRatio);
                     break;
                 }
                 case 0:
                     if (this.SystemInfor(1, 0) != "")
                     {
-                        int num5 = 0;
-                        num5 = this.Class_PELRAVELCommService.readMemory(4275132824u);
-                        num = Convert.ToDouble(this.vt.GPURatio.IndexOf(num5));
+                        int gpuRatio = 0;
+                        gpuRatio = this.Class_PELRAVELCommService.readMemory(4275132824u);
+                        selectedIndex = Convert.ToDouble(this.vt.GPURatio.IndexOf(gpuRatio));
                     }
                     break;
 
@@ -1668,44 +1665,44 @@ namespace CommandCenter.MB.Z87
                 {
                     // The default is 1.8 V (180000). The -1 check switches to the "Auto" slot for
                     // tables that start with it, which Vol1 never does.
-                    long num6 = 180000L;
+                    long defaultVoltage = 180000L;
                     if (this.vt.Vol1[0] < 0L)
                     {
-                        num6 = -1L;
+                        defaultVoltage = -1L;
                     }
-                    num = this.vt.Vol1.IndexOf(num6);
+                    selectedIndex = this.vt.Vol1.IndexOf(defaultVoltage);
                     break;
                 }
                 case 8:
                 {
-                    long num7 = 120000L;
+                    long defaultVoltage = 120000L;
                     if (this.vt.Vol2[0] < 0L)
                     {
-                        num7 = -1L;
+                        defaultVoltage = -1L;
                     }
-                    num = this.vt.Vol2.IndexOf(num7);
+                    selectedIndex = this.vt.Vol2.IndexOf(defaultVoltage);
                     break;
                 }
                 case 9:
                 {
-                    long num8 = 120000L;
+                    long defaultVoltage = 120000L;
                     if (this.vt.Vol3[0] < 0L)
                     {
-                        num8 = -1L;
+                        defaultVoltage = -1L;
                     }
-                    num = this.vt.Vol3.IndexOf(num8);
+                    selectedIndex = this.vt.Vol3.IndexOf(defaultVoltage);
                     break;
                 }
                 case 10:
-                    num = this.vt.Vol4ToSMBVal.IndexOf(0);
+                    selectedIndex = this.vt.Vol4ToSMBVal.IndexOf(0);
                     break;
 
                 case 11:
-                    num = this.vt.Vol5ToSMBVal.IndexOf(0);
+                    selectedIndex = this.vt.Vol5ToSMBVal.IndexOf(0);
                     break;
 
                 case 12:
-                    num = this.vt.Vol6ToSMBVal.IndexOf(0);
+                    selectedIndex = this.vt.Vol6ToSMBVal.IndexOf(0);
                     break;
 
                 case 14:
@@ -1713,17 +1710,17 @@ namespace CommandCenter.MB.Z87
                 case 16:
                 case 17:
                 case 19:
-                    num = this.vt.DDRRefToSMBVal.IndexOf(0);
+                    selectedIndex = this.vt.DDRRefToSMBVal.IndexOf(0);
                     break;
 
                 case 18:
                 {
-                    long num9 = 100000L;
+                    long defaultVoltage = 100000L;
                     if (this.vt.DDRRef5[0] < 0L)
                     {
-                        num9 = -1L;
+                        defaultVoltage = -1L;
                     }
-                    num = this.vt.DDRRef5.IndexOf(num9);
+                    selectedIndex = this.vt.DDRRef5.IndexOf(defaultVoltage);
                     break;
                 }
                 case 24:
@@ -1733,10 +1730,10 @@ namespace CommandCenter.MB.Z87
                 case 28:
                 case 29:
                     // Default offset is the 0 entry, which is index 0 in every offset table.
-                    num = this.vt.VolOffset2.IndexOf(0L);
+                    selectedIndex = this.vt.VolOffset2.IndexOf(0L);
                     break;
             }
-            return num;
+            return selectedIndex;
         }
 
         public override double getVout(bool bHWAction = false) => 
@@ -1744,155 +1741,155 @@ namespace CommandCenter.MB.Z87
 
         public override int getVolCount(int Vol, ref List<string> csItem)
         {
-            int num = 0;
+            int count = 0;
             csItem.Clear();
             switch (Vol)
             {
                 case 0:
                 {
-                    num = this.vt.GPURatio.Count<int>();
-                    for (int i = 0; i < num; i++)
+                    count = this.vt.GPURatio.Count<int>();
+                    for (int i = 0; i < count; i++)
                     {
                         string item = string.Format("{0:0.0}", this.vt.GPURatio[i]);
                         csItem.Insert(i, item);
                     }
-                    return num;
+                    return count;
                 }
                 case 3:
                 {
-                    int num3 = 0;
-                    while (num3 < this.vt.PLLOverride.Count<string>())
+                    int pllIndex = 0;
+                    while (pllIndex < this.vt.PLLOverride.Count<string>())
                     {
-                        csItem.Insert(num3, this.vt.PLLOverride[num3]);
-                        num3++;
+                        csItem.Insert(pllIndex, this.vt.PLLOverride[pllIndex]);
+                        pllIndex++;
                     }
                     // For list-only ids the method returns 0 even though csItem is filled. Callers
                     // must use csItem.Count.
-                    return num;
+                    return count;
                 }
                 case 4:
                 {
-                    num = this.vt.RingRatio.Count<float>();
-                    for (int j = 0; j < num; j++)
+                    count = this.vt.RingRatio.Count<float>();
+                    for (int j = 0; j < count; j++)
                     {
-                        string str2;
+                        string ringText;
                         if (this.vt.RingRatio[j] == -1f)
                         {
-                            str2 = "Auto";
+                            ringText = "Auto";
                         }
                         else
                         {
-                            str2 = string.Format("{0:0.0}", this.vt.RingRatio[j]);
+                            ringText = string.Format("{0:0.0}", this.vt.RingRatio[j]);
                         }
-                        csItem.Insert(j, str2);
+                        csItem.Insert(j, ringText);
                     }
-                    return num;
+                    return count;
                 }
                 case 5:
                 {
-                    num = this.vt.Multiplier.Count<float>();
-                    for (int k = 0; k < num; k++)
+                    count = this.vt.Multiplier.Count<float>();
+                    for (int k = 0; k < count; k++)
                     {
-                        string str3 = string.Format("{0:0.0}", this.vt.Multiplier[k]);
-                        csItem.Insert(k, str3);
+                        string multiplierText = string.Format("{0:0.0}", this.vt.Multiplier[k]);
+                        csItem.Insert(k, multiplierText);
                     }
-                    return num;
+                    return count;
                 }
                 case 6:
                 {
-                    num = this.vt.FSB.Count<float>();
-                    for (int m = 0; m < num; m++)
+                    count = this.vt.FSB.Count<float>();
+                    for (int m = 0; m < count; m++)
                     {
-                        string str4 = string.Format("{0:0.0}", this.vt.FSB[m]);
-                        csItem.Insert(m, str4);
+                        string fsbText = string.Format("{0:0.0}", this.vt.FSB[m]);
+                        csItem.Insert(m, fsbText);
                     }
-                    return num;
+                    return count;
                 }
                 case 7:
                 {
-                    num = this.vt.Vol1.Count<long>();
-                    for (int n = 0; n < num; n++)
+                    count = this.vt.Vol1.Count<long>();
+                    for (int n = 0; n < count; n++)
                     {
-                        string str5;
+                        string vol1Text;
                         if (this.vt.Vol1[n] == -1L)
                         {
                             // Passes a value with no placeholder, so the text is always exactly
                             // "Auto".
-                            str5 = string.Format("Auto", ((double) this.vt.Vol1[n]) / 100000.0);
+                            vol1Text = string.Format("Auto", ((double) this.vt.Vol1[n]) / 100000.0);
                         }
                         else
                         {
-                            str5 = string.Format("{0:0.0000}", ((double) this.vt.Vol1[n]) / 100000.0);
+                            vol1Text = string.Format("{0:0.0000}", ((double) this.vt.Vol1[n]) / 100000.0);
                         }
-                        csItem.Insert(n, str5);
+                        csItem.Insert(n, vol1Text);
                     }
-                    return num;
+                    return count;
                 }
                 case 8:
                 {
-                    num = this.vt.Vol2.Count<long>();
-                    for (int num18 = 0; num18 < num; num18++)
+                    count = this.vt.Vol2.Count<long>();
+                    for (int vol2Index = 0; vol2Index < count; vol2Index++)
                     {
-                        string str6;
-                        if (this.vt.Vol2[num18] == -1L)
+                        string vol2Text;
+                        if (this.vt.Vol2[vol2Index] == -1L)
                         {
-                            str6 = string.Format("Auto", ((double) this.vt.Vol2[num18]) / 100000.0);
+                            vol2Text = string.Format("Auto", ((double) this.vt.Vol2[vol2Index]) / 100000.0);
                         }
                         else
                         {
-                            str6 = string.Format("{0:0.0000}", ((double) this.vt.Vol2[num18]) / 100000.0);
+                            vol2Text = string.Format("{0:0.0000}", ((double) this.vt.Vol2[vol2Index]) / 100000.0);
                         }
-                        csItem.Insert(num18, str6);
+                        csItem.Insert(vol2Index, vol2Text);
                     }
-                    return num;
+                    return count;
                 }
                 case 9:
                 {
-                    num = this.vt.Vol3.Count<long>();
-                    for (int num19 = 0; num19 < num; num19++)
+                    count = this.vt.Vol3.Count<long>();
+                    for (int vol3Index = 0; vol3Index < count; vol3Index++)
                     {
-                        string str7;
-                        if (this.vt.Vol3[num19] == -1L)
+                        string vol3Text;
+                        if (this.vt.Vol3[vol3Index] == -1L)
                         {
-                            str7 = string.Format("Auto", ((double) this.vt.Vol3[num19]) / 100000.0);
+                            vol3Text = string.Format("Auto", ((double) this.vt.Vol3[vol3Index]) / 100000.0);
                         }
                         else
                         {
-                            str7 = string.Format("{0:0.0000}", ((double) this.vt.Vol3[num19]) / 100000.0);
+                            vol3Text = string.Format("{0:0.0000}", ((double) this.vt.Vol3[vol3Index]) / 100000.0);
                         }
-                        csItem.Insert(num19, str7);
+                        csItem.Insert(vol3Index, vol3Text);
                     }
-                    return num;
+                    return count;
                 }
                 case 10:
                 {
-                    num = this.vt.Vol4.Count<long>();
-                    for (int num20 = 0; num20 < num; num20++)
+                    count = this.vt.Vol4.Count<long>();
+                    for (int vol4Index = 0; vol4Index < count; vol4Index++)
                     {
-                        string str8 = string.Format("{0:0.0000}", ((double) this.vt.Vol4[num20]) / 100000.0);
-                        csItem.Insert(num20, str8);
+                        string vol4Text = string.Format("{0:0.0000}", ((double) this.vt.Vol4[vol4Index]) / 100000.0);
+                        csItem.Insert(vol4Index, vol4Text);
                     }
-                    return num;
+                    return count;
                 }
                 case 11:
                 {
-                    num = this.vt.Vol5.Count<long>();
-                    for (int num21 = 0; num21 < num; num21++)
+                    count = this.vt.Vol5.Count<long>();
+                    for (int vol5Index = 0; vol5Index < count; vol5Index++)
                     {
-                        string str9 = string.Format("{0:0.0000}", ((double) this.vt.Vol5[num21]) / 100000.0);
-                        csItem.Insert(num21, str9);
+                        string vol5Text = string.Format("{0:0.0000}", ((double) this.vt.Vol5[vol5Index]) / 100000.0);
+                        csItem.Insert(vol5Index, vol5Text);
                     }
-                    return num;
+                    return count;
                 }
                 case 12:
                 {
-                    num = this.vt.Vol6.Count<long>();
-                    for (int num22 = 0; num22 < num; num22++)
+                    count = this.vt.Vol6.Count<long>();
+                    for (int vol6Index = 0; vol6Index < count; vol6Index++)
                     {
-                        string str10 = string.Format("{0:0.0000}", ((double) this.vt.Vol6[num22]) / 100000.0);
-                        csItem.Insert(num22, str10);
+                        string vol6Text = string.Format("{0:0.0000}", ((double) this.vt.Vol6[vol6Index]) / 100000.0);
+                        csItem.Insert(vol6Index, vol6Text);
                     }
-                    return num;
+                    return count;
                 }
                 case 14:
                 case 15:
@@ -1900,31 +1897,31 @@ namespace CommandCenter.MB.Z87
                 case 17:
                 case 19:
                 {
-                    num = this.vt.DDRRef.Count<long>();
-                    for (int num23 = 0; num23 < num; num23++)
+                    count = this.vt.DDRRef.Count<long>();
+                    for (int ddrRefIndex = 0; ddrRefIndex < count; ddrRefIndex++)
                     {
-                        string str11 = string.Format("{0:0.0000}", ((double) this.vt.DDRRef[num23]) / 100000.0);
-                        csItem.Insert(num23, str11);
+                        string ddrRefText = string.Format("{0:0.0000}", ((double) this.vt.DDRRef[ddrRefIndex]) / 100000.0);
+                        csItem.Insert(ddrRefIndex, ddrRefText);
                     }
-                    return num;
+                    return count;
                 }
                 case 18:
                 {
-                    num = this.vt.DDRRef5.Count<long>();
-                    for (int num24 = 0; num24 < num; num24++)
+                    count = this.vt.DDRRef5.Count<long>();
+                    for (int ddrRef5Index = 0; ddrRef5Index < count; ddrRef5Index++)
                     {
-                        string str12;
-                        if (this.vt.DDRRef5[num24] == -1L)
+                        string ddrRef5Text;
+                        if (this.vt.DDRRef5[ddrRef5Index] == -1L)
                         {
-                            str12 = "Auto";
+                            ddrRef5Text = "Auto";
                         }
                         else
                         {
-                            str12 = string.Format("{0:0.0000}", ((double) this.vt.DDRRef5[num24]) / 100000.0);
+                            ddrRef5Text = string.Format("{0:0.0000}", ((double) this.vt.DDRRef5[ddrRef5Index]) / 100000.0);
                         }
-                        csItem.Insert(num24, str12);
+                        csItem.Insert(ddrRef5Index, ddrRef5Text);
                     }
-                    return num;
+                    return count;
                 }
                 case 24:
                 case 25:
@@ -1933,33 +1930,33 @@ namespace CommandCenter.MB.Z87
                 case 28:
                 case 29:
                 {
-                    num = this.vt.VolOffset1.Count<long>();
-                    for (int num25 = 0; num25 < num; num25++)
+                    count = this.vt.VolOffset1.Count<long>();
+                    for (int offsetIndex = 0; offsetIndex < count; offsetIndex++)
                     {
-                        string str13 = string.Format("{0:0.0000}", ((double) this.vt.VolOffset1[num25]) / 100000.0);
-                        csItem.Insert(num25, str13);
+                        string offsetText = string.Format("{0:0.0000}", ((double) this.vt.VolOffset1[offsetIndex]) / 100000.0);
+                        csItem.Insert(offsetIndex, offsetText);
                     }
-                    return num;
+                    return count;
                 }
                 case 30:
                 {
-                    int num26 = 0;
-                    while (num26 < this.csFanThreshold.Count<string>())
+                    int thresholdIndex = 0;
+                    while (thresholdIndex < this.csFanThreshold.Count<string>())
                     {
-                        csItem.Insert(num26, this.csFanThreshold[num26]);
-                        num26++;
+                        csItem.Insert(thresholdIndex, this.csFanThreshold[thresholdIndex]);
+                        thresholdIndex++;
                     }
-                    return num;
+                    return count;
                 }
                 case 60:
                 {
-                    int num27 = 0;
-                    while (num27 < this.csPhase1.Count<string>())
+                    int phase1Index = 0;
+                    while (phase1Index < this.csPhase1.Count<string>())
                     {
-                        csItem.Insert(num27, this.csPhase1[num27]);
-                        num27++;
+                        csItem.Insert(phase1Index, this.csPhase1[phase1Index]);
+                        phase1Index++;
                     }
-                    return num;
+                    return count;
                 }
                 case 0x3d:
                 case 0x3e:
@@ -1967,13 +1964,13 @@ namespace CommandCenter.MB.Z87
                 case 0x40:
                 case 0x41:
                 {
-                    int num28 = 0;
-                    while (num28 < this.csPhase2To6.Count<string>())
+                    int phaseIndex = 0;
+                    while (phaseIndex < this.csPhase2To6.Count<string>())
                     {
-                        csItem.Insert(num28, this.csPhase2To6[num28]);
-                        num28++;
+                        csItem.Insert(phaseIndex, this.csPhase2To6[phaseIndex]);
+                        phaseIndex++;
                     }
-                    return num;
+                    return count;
                 }
                 case 0x35:
                 case 0x36:
@@ -1982,16 +1979,16 @@ namespace CommandCenter.MB.Z87
                 case 0x39:
                 case 0x3a:
                 {
-                    int num29 = 0;
-                    while (num29 < this.csFanCtl.Count<string>())
+                    int fanCtlIndex = 0;
+                    while (fanCtlIndex < this.csFanCtl.Count<string>())
                     {
-                        csItem.Insert(num29, this.csFanCtl[num29]);
-                        num29++;
+                        csItem.Insert(fanCtlIndex, this.csFanCtl[fanCtlIndex]);
+                        fanCtlIndex++;
                     }
-                    return num;
+                    return count;
                 }
             }
-            return num;
+            return count;
         }
 
         public override string GetBIOS(string ItemName, ref bool HasItem) => 
@@ -2008,95 +2005,95 @@ namespace CommandCenter.MB.Z87
 
         public override List<double> GetCurrentCoreFrequency(int iCoreNo)
         {
-            List<double> list = new List<double>();
-            list = this.Class_PELRAVELClockService.GetCurrentCoreFrequency(iCoreNo);
+            List<double> coreFrequencies = new List<double>();
+            coreFrequencies = this.Class_PELRAVELClockService.GetCurrentCoreFrequency(iCoreNo);
             // The fallback builds frequencies from the turbo ratio limits when the clock service
             // gives nothing or a negative first value. It adds one entry per core up to iCoreNo,
             // except entry 5, which depends on the ratio list length.
-            if ((list.Count == 0) || (list[0] < 0.0))
+            if ((coreFrequencies.Count == 0) || (coreFrequencies[0] < 0.0))
             {
-                list.Clear();
+                coreFrequencies.Clear();
                 this.TurboRatio.Clear();
                 this.getCPUMaxTurboRatio_CoreRatioLimit(ref this.TurboRatio, false, true);
                 if (iCoreNo > 0)
                 {
-                    list.Add(this.TurboRatio[0] * this.getCPUClock(true));
+                    coreFrequencies.Add(this.TurboRatio[0] * this.getCPUClock(true));
                 }
                 if (iCoreNo > 1)
                 {
-                    list.Add(this.TurboRatio[1] * this.getCPUClock(false));
+                    coreFrequencies.Add(this.TurboRatio[1] * this.getCPUClock(false));
                 }
                 if (iCoreNo > 2)
                 {
-                    list.Add(this.TurboRatio[2] * this.getCPUClock(false));
+                    coreFrequencies.Add(this.TurboRatio[2] * this.getCPUClock(false));
                 }
                 if (iCoreNo > 3)
                 {
-                    list.Add(this.TurboRatio[3] * this.getCPUClock(false));
+                    coreFrequencies.Add(this.TurboRatio[3] * this.getCPUClock(false));
                 }
                 if (iCoreNo > 4)
                 {
-                    list.Add(this.TurboRatio[4] * this.getCPUClock(false));
+                    coreFrequencies.Add(this.TurboRatio[4] * this.getCPUClock(false));
                 }
                 if (this.TurboRatio.Count > 5)
                 {
-                    list.Add(this.TurboRatio[5] * this.getCPUClock(false));
+                    coreFrequencies.Add(this.TurboRatio[5] * this.getCPUClock(false));
                 }
                 if (iCoreNo > 6)
                 {
-                    list.Add(this.TurboRatio[6] * this.getCPUClock(false));
+                    coreFrequencies.Add(this.TurboRatio[6] * this.getCPUClock(false));
                 }
                 if (iCoreNo > 7)
                 {
-                    list.Add(this.TurboRatio[7] * this.getCPUClock(false));
+                    coreFrequencies.Add(this.TurboRatio[7] * this.getCPUClock(false));
                 }
             }
-            return list;
+            return coreFrequencies;
         }
 
         public override List<double> GetCurrentCoreRatio(int iCoreNo)
         {
-            List<double> list = new List<double>();
-            list = this.Class_PELRAVELClockService.GetCurrentCoreRatio(iCoreNo);
-            if ((list.Count == 0) || (list[0] < 0.0))
+            List<double> coreRatios = new List<double>();
+            coreRatios = this.Class_PELRAVELClockService.GetCurrentCoreRatio(iCoreNo);
+            if ((coreRatios.Count == 0) || (coreRatios[0] < 0.0))
             {
-                list.Clear();
+                coreRatios.Clear();
                 this.TurboRatio.Clear();
                 this.getCPUMaxTurboRatio_CoreRatioLimit(ref this.TurboRatio, false, true);
                 if (iCoreNo > 0)
                 {
-                    list.Add(this.TurboRatio[0]);
+                    coreRatios.Add(this.TurboRatio[0]);
                 }
                 if (iCoreNo > 1)
                 {
-                    list.Add(this.TurboRatio[1]);
+                    coreRatios.Add(this.TurboRatio[1]);
                 }
                 if (iCoreNo > 2)
                 {
-                    list.Add(this.TurboRatio[2]);
+                    coreRatios.Add(this.TurboRatio[2]);
                 }
                 if (iCoreNo > 3)
                 {
-                    list.Add(this.TurboRatio[3]);
+                    coreRatios.Add(this.TurboRatio[3]);
                 }
                 if (iCoreNo > 4)
                 {
-                    list.Add(this.TurboRatio[4]);
+                    coreRatios.Add(this.TurboRatio[4]);
                 }
                 if (this.TurboRatio.Count > 5)
                 {
-                    list.Add(this.TurboRatio[5]);
+                    coreRatios.Add(this.TurboRatio[5]);
                 }
                 if (iCoreNo > 6)
                 {
-                    list.Add(this.TurboRatio[6]);
+                    coreRatios.Add(this.TurboRatio[6]);
                 }
                 if (iCoreNo > 7)
                 {
-                    list.Add(this.TurboRatio[7]);
+                    coreRatios.Add(this.TurboRatio[7]);
                 }
             }
-            return list;
+            return coreRatios;
         }
 
         public override double GetCurrentFrequency() => 
@@ -2106,10 +2103,10 @@ namespace CommandCenter.MB.Z87
         {
             int num = 0;
             num = this.Class_PELRAVELCommService.readMemory(4275133952u);
-            int num2 = (num & 0x10) >> 4;
+            int referenceBit = (num & 0x10) >> 4;
             num &= 15;
             ratio = num;
-            if (num2 == 0)
+            if (referenceBit == 0)
             {
                 // Bit 4 selects the reference: 0 uses 133.33 and 1 uses 100. For example, ratio 8
                 // with blck 100 gives (16 * 13333 + 5) * 100 / 10000 = 2133 when bit 4 is 0, and
@@ -2155,61 +2152,61 @@ namespace CommandCenter.MB.Z87
 
         public override void getDefaultFanTempControl(int FanControl, ref int MinSpeed, ref int MaxSpeed, ref int LowTemp, ref int HighTemp, bool HW2 = false)
         {
-            byte num = 0;
+            byte dutyByte = 0;
             switch (FanControl)
             {
                 case 0x35:
-                    num = (byte) this.DefaultValue[10];
+                    dutyByte = (byte) this.DefaultValue[10];
                     // Duty byte to percent with rounding: 255 gives 100, 191 gives 75, and 127
                     // gives 50.
-                    MinSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
-                    num = (byte) this.DefaultValue[13];
-                    MaxSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
+                    MinSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
+                    dutyByte = (byte) this.DefaultValue[13];
+                    MaxSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
                     LowTemp = (byte) this.DefaultValue[15];
                     HighTemp = (byte) this.DefaultValue[0x11];
                     return;
 
                 case 0x36:
-                    num = (byte) this.DefaultValue[1];
-                    MinSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
-                    num = (byte) this.DefaultValue[4];
-                    MaxSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
+                    dutyByte = (byte) this.DefaultValue[1];
+                    MinSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
+                    dutyByte = (byte) this.DefaultValue[4];
+                    MaxSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
                     LowTemp = (byte) this.DefaultValue[6];
                     HighTemp = (byte) this.DefaultValue[8];
                     return;
 
                 case 0x37:
-                    num = (byte) this.DefaultValue[0x13];
-                    MinSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
-                    num = (byte) this.DefaultValue[0x16];
-                    MaxSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
+                    dutyByte = (byte) this.DefaultValue[0x13];
+                    MinSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
+                    dutyByte = (byte) this.DefaultValue[0x16];
+                    MaxSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
                     LowTemp = (byte) this.DefaultValue[0x18];
                     HighTemp = (byte) this.DefaultValue[0x1a];
                     return;
 
                 case 0x38:
-                    num = (byte) this.DefaultValue[0x25];
-                    MinSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
-                    num = (byte) this.DefaultValue[40];
-                    MaxSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
+                    dutyByte = (byte) this.DefaultValue[0x25];
+                    MinSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
+                    dutyByte = (byte) this.DefaultValue[40];
+                    MaxSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
                     LowTemp = (byte) this.DefaultValue[0x2a];
                     HighTemp = (byte) this.DefaultValue[0x2c];
                     return;
 
                 case 0x39:
-                    num = (byte) this.DefaultValue[0x13];
-                    MinSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
-                    num = (byte) this.DefaultValue[0x16];
-                    MaxSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
+                    dutyByte = (byte) this.DefaultValue[0x13];
+                    MinSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
+                    dutyByte = (byte) this.DefaultValue[0x16];
+                    MaxSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
                     LowTemp = (byte) this.DefaultValue[0x18];
                     HighTemp = (byte) this.DefaultValue[0x1a];
                     return;
 
                 case 0x3a:
-                    num = (byte) this.DefaultValue[1];
-                    MinSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
-                    num = (byte) this.DefaultValue[4];
-                    MaxSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
+                    dutyByte = (byte) this.DefaultValue[1];
+                    MinSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
+                    dutyByte = (byte) this.DefaultValue[4];
+                    MaxSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
                     LowTemp = (byte) this.DefaultValue[6];
                     HighTemp = (byte) this.DefaultValue[8];
                     return;
@@ -2218,64 +2215,64 @@ namespace CommandCenter.MB.Z87
 
         public override string getPowerCardAmpValue()
         {
-            double num = 0.0;
-            double num2 = 0.0;
-            double num3 = 0.0;
-            double num4 = 0.0;
-            num = this.getPowerCardValue(0x20);
-            num2 = this.getPowerCardValue(0x21);
-            num3 = this.getPowerCardValue(0x22);
+            double current3V3 = 0.0;
+            double current5V = 0.0;
+            double current12V = 0.0;
+            double totalCurrent = 0.0;
+            current3V3 = this.getPowerCardValue(0x20);
+            current5V = this.getPowerCardValue(0x21);
+            current12V = this.getPowerCardValue(0x22);
             // Each rail has its own linear conversion of the ×8 scaled reading. Since
             // getPowerCardValue is 0, the sum is 1 + 0 + (−80.832 / 88.9467 + 1), about 1.09 A.
-            num = (num * 8.0) / 54.214 + 1.0;
-            num2 = (num2 * 8.0) / 52.56959;
-            num3 = ((num3 * 8.0) - 80.832) / 88.9467 + 1.0;
-            num4 = (num + num2) + num3;
-            return string.Format("{0:00.00} A", num4);
+            current3V3 = (current3V3 * 8.0) / 54.214 + 1.0;
+            current5V = (current5V * 8.0) / 52.56959;
+            current12V = ((current12V * 8.0) - 80.832) / 88.9467 + 1.0;
+            totalCurrent = (current3V3 + current5V) + current12V;
+            return string.Format("{0:00.00} A", totalCurrent);
         }
 
         public override string getPowerCardWattValue()
         {
-            double num = 0.0;
-            double num2 = 0.0;
-            double num3 = 0.0;
-            double num4 = 0.0;
-            num = this.getPowerCardValue(0x20);
-            num2 = this.getPowerCardValue(0x21);
-            num3 = this.getPowerCardValue(0x22);
-            num = ((num * 8.0) / 54.214 + 1.0) * 3.3;
-            num2 = (num2 * 8.0) / 52.56959 * 5.0;
-            num3 = (((num3 * 8.0) - 80.832) / 88.9467 + 1.0) * 12.0;
-            num4 = (num + num2) + num3;
-            return string.Format("{0:00.00} W", num4);
+            double power3V3 = 0.0;
+            double power5V = 0.0;
+            double power12V = 0.0;
+            double totalPower = 0.0;
+            power3V3 = this.getPowerCardValue(0x20);
+            power5V = this.getPowerCardValue(0x21);
+            power12V = this.getPowerCardValue(0x22);
+            power3V3 = ((power3V3 * 8.0) / 54.214 + 1.0) * 3.3;
+            power5V = (power5V * 8.0) / 52.56959 * 5.0;
+            power12V = (((power12V * 8.0) - 80.832) / 88.9467 + 1.0) * 12.0;
+            totalPower = (power3V3 + power5V) + power12V;
+            return string.Format("{0:00.00} W", totalPower);
         }
 
         public override string getPowerCardWattValue(int pw)
         {
-            double num = 0.0;
-            num = this.getPowerCardValue(pw);
-            if (num > 0.0)
+            double power = 0.0;
+            power = this.getPowerCardValue(pw);
+            if (power > 0.0)
             {
                 switch (pw)
                 {
                     case 0x20:
-                        num = ((num * 8.0) / 54.214 + 1.0) * 3.3;
+                        power = ((power * 8.0) / 54.214 + 1.0) * 3.3;
                         break;
 
                     case 0x21:
-                        num = (num * 8.0) / 52.56959 * 5.0;
+                        power = (power * 8.0) / 52.56959 * 5.0;
                         break;
 
                     case 0x22:
-                        num = (((num * 8.0) - 80.832) / 88.9467 + 1.0) * 12.0;
+                        power = (((power * 8.0) - 80.832) / 88.9467 + 1.0) * 12.0;
                         break;
                 }
             }
             else
             {
-                num = 0.0;
+                power = 0.0;
             }
-            return string.Format("{0:00.00} W", num);
+            return string.Format("{0:00.00} W", power);
         }
 
         public override void getAutoFan(int FanControl, ref int MinSpeed, ref int MaxSpeed)
@@ -2313,15 +2310,15 @@ namespace CommandCenter.MB.Z87
 
         public override int getCPUFan(bool bHWAction = false)
         {
-            int num = 0;
+            int fanSpeed = 0;
             if (!this.bsetFanControl && (bHWAction && (this.SystemInfor(0x35, 0) != "")))
             {
-                num = (int) this.Class_PELRAVELSuperIOService.hw_GetnFanSpeed(0xc2);
+                fanSpeed = (int) this.Class_PELRAVELSuperIOService.hw_GetnFanSpeed(0xc2);
                 // Readings at or above 0x4474 (17524 rpm) are discarded and the previous value is
                 // kept. No read happens while setFanControl or setFanTempControl is running.
-                if (num < 0x4474)
+                if (fanSpeed < 0x4474)
                 {
-                    this.m_CPUFan = num;
+                    this.m_CPUFan = fanSpeed;
                 }
             }
             return this.m_CPUFan;
@@ -2329,13 +2326,13 @@ namespace CommandCenter.MB.Z87
 
         public override int getCPUFan2(bool bHWAction = false)
         {
-            int num = 0;
+            int fanSpeed = 0;
             if (!this.bsetFanControl && (bHWAction && (this.SystemInfor(0x36, 0) != "")))
             {
-                num = (int) this.Class_PELRAVELSuperIOService.hw_GetnFanSpeed(0xc0);
-                if (num < 0x4474)
+                fanSpeed = (int) this.Class_PELRAVELSuperIOService.hw_GetnFanSpeed(0xc0);
+                if (fanSpeed < 0x4474)
                 {
-                    this.m_CPUFan2 = num;
+                    this.m_CPUFan2 = fanSpeed;
                 }
             }
             return this.m_CPUFan2;
@@ -2343,13 +2340,13 @@ namespace CommandCenter.MB.Z87
 
         public override int getSYSFan1(bool bHWAction = false)
         {
-            int num = 0;
+            int fanSpeed = 0;
             if (!this.bsetFanControl && (bHWAction && (this.SystemInfor(0x37, 0) != "")))
             {
-                num = (int) this.Class_PELRAVELSuperIOService.hw_GetnFanSpeed(0xc4);
-                if (num < 0x4474)
+                fanSpeed = (int) this.Class_PELRAVELSuperIOService.hw_GetnFanSpeed(0xc4);
+                if (fanSpeed < 0x4474)
                 {
-                    this.m_SYSFan1 = num;
+                    this.m_SYSFan1 = fanSpeed;
                 }
             }
             return this.m_SYSFan1;
@@ -2357,13 +2354,13 @@ namespace CommandCenter.MB.Z87
 
         public override int getSYSFan2(bool bHWAction = false)
         {
-            int num = 0;
+            int fanSpeed = 0;
             if (!this.bsetFanControl && (bHWAction && (this.SystemInfor(0x38, 0) != "")))
             {
-                num = (int) this.Class_PELRAVELSuperIOService.hw_GetnFanSpeed(0xc8);
-                if (num < 0x4474)
+                fanSpeed = (int) this.Class_PELRAVELSuperIOService.hw_GetnFanSpeed(0xc8);
+                if (fanSpeed < 0x4474)
                 {
-                    this.m_SYSFan2 = num;
+                    this.m_SYSFan2 = fanSpeed;
                 }
             }
             return this.m_SYSFan2;
@@ -2371,13 +2368,13 @@ namespace CommandCenter.MB.Z87
 
         public override int getSYSFan3(bool bHWAction = false)
         {
-            int num = 0;
+            int fanSpeed = 0;
             if (!this.bsetFanControl && (bHWAction && (this.SystemInfor(0x39, 0) != "")))
             {
-                num = (int) this.Class_PELRAVELSuperIOService.hw_GetnFanSpeed(0xc4);
-                if (num < 0x4474)
+                fanSpeed = (int) this.Class_PELRAVELSuperIOService.hw_GetnFanSpeed(0xc4);
+                if (fanSpeed < 0x4474)
                 {
-                    this.m_SYSFan3 = num;
+                    this.m_SYSFan3 = fanSpeed;
                 }
             }
             return this.m_SYSFan3;
@@ -2408,9 +2405,9 @@ namespace CommandCenter.MB.Z87
 
         public override uint getCPUMaxTurboRatio_CoreRatioLimit(ref List<int> TurboRatioLimit, bool bIsP67 = true, bool bHWAction = false)
         {
-            int num = 0;
-            this.Class_MSICPUService.getCPUMaxTurboRatio(this.m_CoreNo, ref num, ref TurboRatioLimit, bHWAction);
-            return (uint) num;
+            int maxTurboRatio = 0;
+            this.Class_MSICPUService.getCPUMaxTurboRatio(this.m_CoreNo, ref maxTurboRatio, ref TurboRatioLimit, bHWAction);
+            return (uint) maxTurboRatio;
         }
 
         public override float getCPUsetMutilper(bool bHWAction = false)
@@ -2424,35 +2421,35 @@ namespace CommandCenter.MB.Z87
 
         public override double getCPUClock(bool bHWAction = false)
         {
-            double num = 0.0;
-            num = this.Class_PELRAVELClockService.GetClockValue();
-            return num;
+            double clock = 0.0;
+            clock = this.Class_PELRAVELClockService.GetClockValue();
+            return clock;
         }
 
         public override int getCPUCoreFreq()
         {
-            int num = ((int) this.getCPUClock(false)) * ((int) this.getCPUMutilper(false));
-            return num;
+            int coreFreq = ((int) this.getCPUClock(false)) * ((int) this.getCPUMutilper(false));
+            return coreFreq;
         }
 
         public override void getDCPUlimit(ref List<float> value)
         {
-            float num = 0f;
-            int num2 = 0;
-            int num3 = 0;
-            this.getCPUCoreAndThreadNumber(ref num2, ref num3, false);
-            for (int i = 0; i < num2; i++)
+            float ratioLimit = 0f;
+            int coreCount = 0;
+            int threadCount = 0;
+            this.getCPUCoreAndThreadNumber(ref coreCount, ref threadCount, false);
+            for (int i = 0; i < coreCount; i++)
             {
-                this.Class_MSICPUService.GetDefaultValue($"Core{(i + 1)}Raiolimit", ref num);
-                value.Add(num);
+                this.Class_MSICPUService.GetDefaultValue($"Core{(i + 1)}Raiolimit", ref ratioLimit);
+                value.Add(ratioLimit);
             }
         }
 
         public override float getDefaultCPUMutilper()
         {
-            float num = 0f;
-            this.Class_MSICPUService.GetDefaultValue("GetCPUsetMutilper", ref num);
-            return num;
+            float ratio = 0f;
+            this.Class_MSICPUService.GetDefaultValue("GetCPUsetMutilper", ref ratio);
+            return ratio;
         }
 
         public override void getCPUCoreAndThreadNumber(ref int CoreNo, ref int ThreadNo, bool bHWAction = false)
@@ -2469,29 +2466,29 @@ namespace CommandCenter.MB.Z87
 
         public override float getDefaultRingMutilper()
         {
-            float num = 0f;
-            this.Class_MSICPUService.GetDefaultValue("GetRingsetMutilper", ref num);
-            return num;
+            float ratio = 0f;
+            this.Class_MSICPUService.GetDefaultValue("GetRingsetMutilper", ref ratio);
+            return ratio;
         }
 
         public override float getDMailboxCPUMutilper()
         {
-            float num = 0f;
-            this.Class_MSICPUService.GetDefaultValue("MailBoxData_CPURatio", ref num);
-            return num;
+            float ratio = 0f;
+            this.Class_MSICPUService.GetDefaultValue("MailBoxData_CPURatio", ref ratio);
+            return ratio;
         }
 
         public override double getEfficiency(bool bHWAction = false)
         {
-            double num = 0.0;
-            double num2 = this.getPin(bHWAction);
-            double num3 = this.getPout(bHWAction);
-            num = (num3 / num2) * 100.0;
-            if (num > 100.0)
+            double efficiency = 0.0;
+            double inputPower = this.getPin(bHWAction);
+            double outputPower = this.getPout(bHWAction);
+            efficiency = (outputPower / inputPower) * 100.0;
+            if (efficiency > 100.0)
             {
-                num = 90.0;
+                efficiency = 90.0;
             }
-            return Math.Max(num, 0.0);
+            return Math.Max(efficiency, 0.0);
         }
 
         public override string getEfficiencyValue()
@@ -2539,61 +2536,61 @@ namespace CommandCenter.MB.Z87
 
         public override bool GetDefaultFanMode(int Fan)
         {
-            int num = 0;
-            int num2 = 0;
+            int modeByte = 0;
+            int highTemp = 0;
             switch (Fan)
             {
                 case 0x35:
-                    num = this.DefaultValue[9];
-                    num2 = this.DefaultValue[0x11];
+                    modeByte = this.DefaultValue[9];
+                    highTemp = this.DefaultValue[0x11];
                     // A fan counts as in smart mode only when the high nibble of the mode byte is
                     // nonzero and the high temperature is at least 40 (0x28).
-                    if (((num & 0xf0) == 0) || (num2 < 0x28))
+                    if (((modeByte & 0xf0) == 0) || (highTemp < 0x28))
                     {
                         return false;
                     }
                     break;
 
                 case 0x36:
-                    num = this.DefaultValue[0];
-                    num2 = this.DefaultValue[8];
-                    if (((num & 0xf0) == 0) || (num2 < 0x28))
+                    modeByte = this.DefaultValue[0];
+                    highTemp = this.DefaultValue[8];
+                    if (((modeByte & 0xf0) == 0) || (highTemp < 0x28))
                     {
                         return false;
                     }
                     break;
 
                 case 0x37:
-                    num = this.DefaultValue[0x12];
-                    num2 = this.DefaultValue[0x1a];
-                    if (((num & 0xf0) == 0) || (num2 < 0x28))
+                    modeByte = this.DefaultValue[0x12];
+                    highTemp = this.DefaultValue[0x1a];
+                    if (((modeByte & 0xf0) == 0) || (highTemp < 0x28))
                     {
                         return false;
                     }
                     break;
 
                 case 0x38:
-                    num = this.DefaultValue[0x24];
-                    num2 = this.DefaultValue[0x2c];
-                    if (((num & 0xf0) == 0) || (num2 < 0x28))
+                    modeByte = this.DefaultValue[0x24];
+                    highTemp = this.DefaultValue[0x2c];
+                    if (((modeByte & 0xf0) == 0) || (highTemp < 0x28))
                     {
                         return false;
                     }
                     break;
 
                 case 0x39:
-                    num = this.DefaultValue[0x12];
-                    num2 = this.DefaultValue[0x1a];
-                    if (((num & 0xf0) == 0) || (num2 < 0x28))
+                    modeByte = this.DefaultValue[0x12];
+                    highTemp = this.DefaultValue[0x1a];
+                    if (((modeByte & 0xf0) == 0) || (highTemp < 0x28))
                     {
                         return false;
                     }
                     break;
 
                 case 0x3a:
-                    num = this.DefaultValue[0];
-                    num2 = this.DefaultValue[8];
-                    if (((num & 0xf0) == 0) || (num2 < 0x28))
+                    modeByte = this.DefaultValue[0];
+                    highTemp = this.DefaultValue[8];
+                    if (((modeByte & 0xf0) == 0) || (highTemp < 0x28))
                     {
                         return false;
                     }
@@ -2604,59 +2601,59 @@ namespace CommandCenter.MB.Z87
 
         public override bool GetFanMode(int Fan)
         {
-            int num = 0;
-            int num2 = 0;
+            int modeByte = 0;
+            int highTemp = 0;
             switch (Fan)
             {
                 case 0x35:
-                    num = this.Class_PELRAVELSuperIOService.hw_getnFanMode(2, 2);
-                    num2 = this.Class_PELRAVELSuperIOService.hw_getnFanMode(2, 0x24);
-                    if (((num & 0xf0) == 0) || (num2 < 0x28))
+                    modeByte = this.Class_PELRAVELSuperIOService.hw_getnFanMode(2, 2);
+                    highTemp = this.Class_PELRAVELSuperIOService.hw_getnFanMode(2, 0x24);
+                    if (((modeByte & 0xf0) == 0) || (highTemp < 0x28))
                     {
                         return false;
                     }
                     break;
 
                 case 0x36:
-                    num = this.Class_PELRAVELSuperIOService.hw_getnFanMode(1, 2);
-                    num2 = this.Class_PELRAVELSuperIOService.hw_getnFanMode(1, 0x24);
-                    if (((num & 0xf0) == 0) || (num2 < 0x28))
+                    modeByte = this.Class_PELRAVELSuperIOService.hw_getnFanMode(1, 2);
+                    highTemp = this.Class_PELRAVELSuperIOService.hw_getnFanMode(1, 0x24);
+                    if (((modeByte & 0xf0) == 0) || (highTemp < 0x28))
                     {
                         return false;
                     }
                     break;
 
                 case 0x37:
-                    num = this.Class_PELRAVELSuperIOService.hw_getnFanMode(3, 2);
-                    num2 = this.Class_PELRAVELSuperIOService.hw_getnFanMode(3, 0x24);
-                    if (((num & 0xf0) == 0) || (num2 < 0x28))
+                    modeByte = this.Class_PELRAVELSuperIOService.hw_getnFanMode(3, 2);
+                    highTemp = this.Class_PELRAVELSuperIOService.hw_getnFanMode(3, 0x24);
+                    if (((modeByte & 0xf0) == 0) || (highTemp < 0x28))
                     {
                         return false;
                     }
                     break;
 
                 case 0x38:
-                    num = this.Class_PELRAVELSuperIOService.hw_getnFanMode(9, 2);
-                    num2 = this.Class_PELRAVELSuperIOService.hw_getnFanMode(9, 0x24);
-                    if (((num & 0xf0) == 0) || (num2 < 0x28))
+                    modeByte = this.Class_PELRAVELSuperIOService.hw_getnFanMode(9, 2);
+                    highTemp = this.Class_PELRAVELSuperIOService.hw_getnFanMode(9, 0x24);
+                    if (((modeByte & 0xf0) == 0) || (highTemp < 0x28))
                     {
                         return false;
                     }
                     break;
 
                 case 0x39:
-                    num = this.Class_PELRAVELSuperIOService.hw_getnFanMode(3, 2);
-                    num2 = this.Class_PELRAVELSuperIOService.hw_getnFanMode(3, 0x24);
-                    if (((num & 0xf0) == 0) || (num2 < 0x28))
+                    modeByte = this.Class_PELRAVELSuperIOService.hw_getnFanMode(3, 2);
+                    highTemp = this.Class_PELRAVELSuperIOService.hw_getnFanMode(3, 0x24);
+                    if (((modeByte & 0xf0) == 0) || (highTemp < 0x28))
                     {
                         return false;
                     }
                     break;
 
                 case 0x3a:
-                    num = this.Class_PELRAVELSuperIOService.hw_getnFanMode(1, 2);
-                    num2 = this.Class_PELRAVELSuperIOService.hw_getnFanMode(1, 0x24);
-                    if (((num & 0xf0) == 0) || (num2 < 0x28))
+                    modeByte = this.Class_PELRAVELSuperIOService.hw_getnFanMode(1, 2);
+                    highTemp = this.Class_PELRAVELSuperIOService.hw_getnFanMode(1, 0x24);
+                    if (((modeByte & 0xf0) == 0) || (highTemp < 0x28))
                     {
                         return false;
                     }
@@ -2671,59 +2668,59 @@ namespace CommandCenter.MB.Z87
             {
                 Thread.CurrentThread.Join(50);
             }
-            byte num = 0;
+            byte dutyByte = 0;
             switch (FanControl)
             {
                 case 0x35:
-                    num = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(2, 0x27);
-                    MinSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
-                    num = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(2, 0x2a);
-                    MaxSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
+                    dutyByte = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(2, 0x27);
+                    MinSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
+                    dutyByte = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(2, 0x2a);
+                    MaxSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
                     LowTemp = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(2, 0x22);
                     HighTemp = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(2, 0x24);
                     return;
 
                 case 0x36:
-                    num = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(1, 0x27);
-                    MinSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
-                    num = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(1, 0x2a);
-                    MaxSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
+                    dutyByte = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(1, 0x27);
+                    MinSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
+                    dutyByte = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(1, 0x2a);
+                    MaxSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
                     LowTemp = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(1, 0x22);
                     HighTemp = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(1, 0x24);
                     return;
 
                 case 0x37:
-                    num = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(3, 0x27);
-                    MinSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
-                    num = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(3, 0x2a);
-                    MaxSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
+                    dutyByte = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(3, 0x27);
+                    MinSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
+                    dutyByte = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(3, 0x2a);
+                    MaxSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
                     LowTemp = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(3, 0x22);
                     HighTemp = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(3, 0x24);
                     return;
 
                 case 0x38:
-                    num = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(9, 0x27);
-                    MinSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
-                    num = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(9, 0x2a);
-                    MaxSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
+                    dutyByte = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(9, 0x27);
+                    MinSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
+                    dutyByte = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(9, 0x2a);
+                    MaxSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
                     LowTemp = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(9, 0x22);
                     HighTemp = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(9, 0x24);
                     return;
 
                 case 0x39:
-                    num = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(3, 0x27);
-                    MinSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
-                    num = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(3, 0x2a);
-                    MaxSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
+                    dutyByte = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(3, 0x27);
+                    MinSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
+                    dutyByte = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(3, 0x2a);
+                    MaxSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
                     LowTemp = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(3, 0x22);
                     HighTemp = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(3, 0x24);
                     return;
 
                 case 0x3a:
-                    num = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(1, 0x27);
-                    MinSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
-                    num = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(1, 0x2a);
-                    MaxSpeed = (int) ((((num / 255f) * 1000f) + 5f) / 10f);
+                    dutyByte = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(1, 0x27);
+                    MinSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
+                    dutyByte = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(1, 0x2a);
+                    MaxSpeed = (int) ((((dutyByte / 255f) * 1000f) + 5f) / 10f);
                     LowTemp = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(1, 0x22);
                     HighTemp = (byte) this.Class_PELRAVELSuperIOService.hw_getnFanMode(1, 0x24);
                     return;
@@ -2737,12 +2734,12 @@ namespace CommandCenter.MB.Z87
         {
             if (bHWAction)
             {
-                uint num = 0;
+                uint highDword = 0;
                 // Mailbox request 0x80000110 through MSR 0x150. The reply's low byte is the GT
                 // ratio.
                 this.Class_PELRAVELCommService.writeMSR(0x150, 0, 0x80000110);
-                uint num2 = this.Class_PELRAVELCommService.readMSR(0x150, ref num);
-                this.m_GTMutilper = (float) (num2 & 0xff);
+                uint ratioReply = this.Class_PELRAVELCommService.readMSR(0x150, ref highDword);
+                this.m_GTMutilper = (float) (ratioReply & 0xff);
             }
             return this.m_GTMutilper;
         }
@@ -2794,8 +2791,8 @@ namespace CommandCenter.MB.Z87
             {
                 num = mailBoxData;
             }
-            double num2 = Convert.ToDouble((double) num) / 1024.0;
-            num = (int) (((num2 * 10000.0) + 5.0) / 10.0);
+            double volts = Convert.ToDouble((double) num) / 1024.0;
+            num = (int) (((volts * 10000.0) + 5.0) / 10.0);
             return (num * 100L);
         }
 
@@ -2812,8 +2809,8 @@ namespace CommandCenter.MB.Z87
             num = (mailBoxData == 0) ? -1 : ((mailBoxData < 819) ? 819 : ((mailBoxData > 1843) ? 1843 : mailBoxData));
             if (num >= 0L)
             {
-                double num2 = Convert.ToDouble((double) num) / 1024.0;
-                num = (int) (((num2 * 10000.0) + 5.0) / 10.0);
+                double volts = Convert.ToDouble((double) num) / 1024.0;
+                num = (int) (((volts * 10000.0) + 5.0) / 10.0);
             }
             return (num >= 0L) ? (num * 100L) : num;
         }
@@ -2826,8 +2823,8 @@ namespace CommandCenter.MB.Z87
             num = (mailBoxData == 0) ? -1 : ((mailBoxData < 819) ? 819 : ((mailBoxData > 1843) ? 1843 : mailBoxData));
             if (num >= 0L)
             {
-                double num2 = Convert.ToDouble((double) num) / 1024.0;
-                num = (int) (((num2 * 10000.0) + 5.0) / 10.0);
+                double volts = Convert.ToDouble((double) num) / 1024.0;
+                num = (int) (((volts * 10000.0) + 5.0) / 10.0);
             }
             return (num >= 0L) ? (num * 100L) : num;
         }
@@ -2840,8 +2837,8 @@ namespace CommandCenter.MB.Z87
             num = (mailBoxData == 0) ? -1 : ((mailBoxData < 819) ? 819 : ((mailBoxData > 1843) ? 1843 : mailBoxData));
             if (num >= 0L)
             {
-                double num2 = Convert.ToDouble((double) num) / 1024.0;
-                num = (int) (((num2 * 10000.0) + 5.0) / 10.0);
+                double volts = Convert.ToDouble((double) num) / 1024.0;
+                num = (int) (((volts * 10000.0) + 5.0) / 10.0);
             }
             return (num >= 0L) ? (num * 100L) : num;
         }
@@ -2854,8 +2851,8 @@ namespace CommandCenter.MB.Z87
             num = mailBoxData;
             if (num >= 0L)
             {
-                double num2 = Convert.ToDouble((double) num) / 1024.0;
-                num = (int) (((num2 * 10000.0) + 5.0) / 10.0);
+                double volts = Convert.ToDouble((double) num) / 1024.0;
+                num = (int) (((volts * 10000.0) + 5.0) / 10.0);
             }
             // Only non-negative mailbox values are converted. A negative value is only multiplied
             // by 100.
@@ -2864,7 +2861,7 @@ namespace CommandCenter.MB.Z87
 
         public override int getTemp(int Temp, bool bHWAction = false)
         {
-            int num = 0;
+            int tempValue = 0;
             switch (Temp)
             {
                 case 0x79:
@@ -2878,29 +2875,29 @@ namespace CommandCenter.MB.Z87
                             this.m_CPUTemp = this.Class_MSICPUService.getCPUCoreTempTjmax() - this.Class_MSICPUService.getCPUCoreTemp();
                         }
                     }
-                    num = this.m_CPUTemp;
+                    tempValue = this.m_CPUTemp;
                     break;
 
                 case 0x7a:
                     if (bHWAction && (this.SystemInfor(0x7a, 0) != ""))
                     {
-                        num = this.Class_PELRAVELSuperIOService.hw_GetnVolt(0x90);
+                        tempValue = this.Class_PELRAVELSuperIOService.hw_GetnVolt(0x90);
                         // A reading of 255 keeps the previous value.
-                        this.m_SYSTemp = (num < 0xff) ? num : this.m_SYSTemp;
+                        this.m_SYSTemp = (tempValue < 0xff) ? tempValue : this.m_SYSTemp;
                     }
-                    num = this.m_SYSTemp;
+                    tempValue = this.m_SYSTemp;
                     break;
 
                 case 0x7b:
-                    num = 0;
+                    tempValue = 0;
                     break;
 
                 case 0x7c:
-                    num = this.Class_MSICPUService.getCPUCoreTemp();
+                    tempValue = this.Class_MSICPUService.getCPUCoreTemp();
                     break;
 
                 case 0x7d:
-                    num = this.Class_MSICPUService.getCPUCoreTempTjmax();
+                    tempValue = this.Class_MSICPUService.getCPUCoreTempTjmax();
                     break;
 
                 case 0x5b:
@@ -2909,7 +2906,7 @@ namespace CommandCenter.MB.Z87
                         // MOS temperatures are fixed numbers here, not hardware reads.
                         this.m_MOSTemp1 = 20;
                     }
-                    num = this.m_MOSTemp1;
+                    tempValue = this.m_MOSTemp1;
                     break;
 
                 case 0x5c:
@@ -2917,7 +2914,7 @@ namespace CommandCenter.MB.Z87
                     {
                         this.m_MOSTemp2 = 25;
                     }
-                    num = this.m_MOSTemp2;
+                    tempValue = this.m_MOSTemp2;
                     break;
 
                 case 0x5d:
@@ -2925,7 +2922,7 @@ namespace CommandCenter.MB.Z87
                     {
                         this.m_MOSTemp3 = 30;
                     }
-                    num = this.m_MOSTemp3;
+                    tempValue = this.m_MOSTemp3;
                     break;
 
                 case 0x5e:
@@ -2933,7 +2930,7 @@ namespace CommandCenter.MB.Z87
                     {
                         this.m_MOSTemp4 = 35;
                     }
-                    num = this.m_MOSTemp4;
+                    tempValue = this.m_MOSTemp4;
                     break;
 
                 case 0x5f:
@@ -2941,7 +2938,7 @@ namespace CommandCenter.MB.Z87
                     {
                         this.m_MOSTemp5 = 40;
                     }
-                    num = this.m_MOSTemp5;
+                    tempValue = this.m_MOSTemp5;
                     break;
 
                 case 0x60:
@@ -2949,7 +2946,7 @@ namespace CommandCenter.MB.Z87
                     {
                         this.m_MOSTemp6 = 45;
                     }
-                    num = this.m_MOSTemp6;
+                    tempValue = this.m_MOSTemp6;
                     break;
 
                 case 0x61:
@@ -2957,7 +2954,7 @@ namespace CommandCenter.MB.Z87
                     {
                         this.m_MOSTemp7 = 50;
                     }
-                    num = this.m_MOSTemp7;
+                    tempValue = this.m_MOSTemp7;
                     break;
 
                 case 0x62:
@@ -2965,7 +2962,7 @@ namespace CommandCenter.MB.Z87
                     {
                         this.m_MOSTemp8 = 55;
                     }
-                    num = this.m_MOSTemp8;
+                    tempValue = this.m_MOSTemp8;
                     break;
 
                 case 0x63:
@@ -2973,7 +2970,7 @@ namespace CommandCenter.MB.Z87
                     {
                         this.m_MOSTemp9 = 60;
                     }
-                    num = this.m_MOSTemp9;
+                    tempValue = this.m_MOSTemp9;
                     break;
 
                 case 100:
@@ -2981,10 +2978,10 @@ namespace CommandCenter.MB.Z87
                     {
                         this.m_MOSTemp10 = 65;
                     }
-                    num = this.m_MOSTemp10;
+                    tempValue = this.m_MOSTemp10;
                     break;
             }
-            return num;
+            return tempValue;
         }
 
         /// <summary>
@@ -3050,15 +3047,15 @@ namespace CommandCenter.MB.Z87
         {
             if (bHWAction)
             {
-                int num = 0;
+                int retries = 0;
                 do
                 {
                     this.m_CPUSensorVolt = this.Class_PELRAVELSuperIOService.hw_GetnVolt(0x8a) / 1000f;
-                    if (num > 5)
+                    if (retries > 5)
                     {
                         break;
                     }
-                    num++;
+                    retries++;
                 }
                 while (this.m_CPUSensorVolt <= 0f);
             }
@@ -3069,17 +3066,17 @@ namespace CommandCenter.MB.Z87
         {
             if (bHWAction)
             {
-                int num = 0;
+                int retries = 0;
                 do
                 {
                     // Each rail applies its own divider factor: 2 for 3.3 V, 5 for 5 V, and 11 for
                     // 12 V.
                     this.m_33SensorVolt = (this.Class_PELRAVELSuperIOService.hw_GetnVolt(0x83) / 1000f) * 2f;
-                    if (num > 5)
+                    if (retries > 5)
                     {
                         break;
                     }
-                    num++;
+                    retries++;
                 }
                 while (this.m_33SensorVolt <= 0f);
             }
@@ -3090,15 +3087,15 @@ namespace CommandCenter.MB.Z87
         {
             if (bHWAction)
             {
-                int num = 0;
+                int retries = 0;
                 do
                 {
                     this.m_5SensorVolt = (this.Class_PELRAVELSuperIOService.hw_GetnVolt(0x81) / 1000f) * 5f;
-                    if (num > 5)
+                    if (retries > 5)
                     {
                         break;
                     }
-                    num++;
+                    retries++;
                 }
                 while (this.m_5SensorVolt <= 0f);
             }
@@ -3109,15 +3106,15 @@ namespace CommandCenter.MB.Z87
         {
             if (bHWAction)
             {
-                int num = 0;
+                int retries = 0;
                 do
                 {
                     this.m_12SensorVolt = (this.Class_PELRAVELSuperIOService.hw_GetnVolt(0x84) / 1000f) * 11f;
-                    if (num > 5)
+                    if (retries > 5)
                     {
                         break;
                     }
-                    num++;
+                    retries++;
                 }
                 while (this.m_12SensorVolt <= 0f);
             }
@@ -3179,14 +3176,14 @@ namespace CommandCenter.MB.Z87
 
         public override void setCPUMutilperMailbox(float value)
         {
-            uint num = 0;
-            uint num2 = 0;
+            uint mailboxValue = 0;
+            uint highDword = 0;
             // Mailbox read (0x80000010) followed by write (0x80000011) of the same value with the
             // low byte cleared. The value argument is not used.
             this.Class_PELRAVELCommService.writeMSR(0x150, 0, 0x80000010);
-            num = this.Class_PELRAVELCommService.readMSR(0x150, ref num2);
-            num &= Convert.ToUInt32(0xffffff00);
-            this.Class_PELRAVELCommService.writeMSR(0x150, num, 0x80000011);
+            mailboxValue = this.Class_PELRAVELCommService.readMSR(0x150, ref highDword);
+            mailboxValue &= Convert.ToUInt32(0xffffff00);
+            this.Class_PELRAVELCommService.writeMSR(0x150, mailboxValue, 0x80000011);
         }
 
         public override void setCPUlimit(List<int> CurrentCoreRatio)
@@ -3199,35 +3196,35 @@ namespace CommandCenter.MB.Z87
             // This flag makes the fan readers skip hardware and makes the fan getters wait. It is
             // cleared only when the method returns normally.
             this.bsetFanControl = true;
-            int num = 0;
-            int num2 = 0;
+            int speedPercent = 0;
+            int dutyByte = 0;
             // pos selects both a percentage and a duty byte: 0 is 100 %/0xFF, 1 is 75 %/0xBF, 2 is
             // 50 %/0x7F, and 3 is 25 %/0x3F. Any other value gives 50 %.
             switch (pos)
             {
                 case 0:
-                    num = 100;
-                    num2 = 0xff;
+                    speedPercent = 100;
+                    dutyByte = 0xff;
                     break;
 
                 case 1:
-                    num = 75;
-                    num2 = 0xbf;
+                    speedPercent = 75;
+                    dutyByte = 0xbf;
                     break;
 
                 case 2:
-                    num = 50;
-                    num2 = 0x7f;
+                    speedPercent = 50;
+                    dutyByte = 0x7f;
                     break;
 
                 case 3:
-                    num = 25;
-                    num2 = 0x3f;
+                    speedPercent = 25;
+                    dutyByte = 0x3f;
                     break;
 
                 default:
-                    num = 50;
-                    num2 = 0x7f;
+                    speedPercent = 50;
+                    dutyByte = 0x7f;
                     break;
             }
             switch (Fan)
@@ -3236,50 +3233,50 @@ namespace CommandCenter.MB.Z87
                     this.Class_PELRAVELSuperIOService.hw_setnFanMode(2, 2, 0x42);
                     this.Class_PELRAVELSuperIOService.hw_setnFanMode(2, 0x35, 0);
                     this.Class_PELRAVELSuperIOService.hw_setnFanMode(2, 0x36, 1);
-                    this.Class_PELRAVELSuperIOService.hw_setnFanMode(2, 0x37, num2);
+                    this.Class_PELRAVELSuperIOService.hw_setnFanMode(2, 0x37, dutyByte);
                     // Min and max speed are equal, and all three temperature points are 0x20, so
                     // the curve is flat at the chosen duty.
-                    this.Class_PELRAVELSuperIOService.hw_setFanTempControl(2, num, num, 0x20, 0x20, 0x20, 0x79);
+                    this.Class_PELRAVELSuperIOService.hw_setFanTempControl(2, speedPercent, speedPercent, 0x20, 0x20, 0x20, 0x79);
                     break;
 
                 case 0x36:
                     this.Class_PELRAVELSuperIOService.hw_setnFanMode(1, 2, 0x42);
                     this.Class_PELRAVELSuperIOService.hw_setnFanMode(1, 0x35, 0);
                     this.Class_PELRAVELSuperIOService.hw_setnFanMode(1, 0x36, 1);
-                    this.Class_PELRAVELSuperIOService.hw_setnFanMode(1, 0x37, num2);
-                    this.Class_PELRAVELSuperIOService.hw_setFanTempControl(1, num, num, 0x20, 0x20, 0x20, 0x79);
+                    this.Class_PELRAVELSuperIOService.hw_setnFanMode(1, 0x37, dutyByte);
+                    this.Class_PELRAVELSuperIOService.hw_setFanTempControl(1, speedPercent, speedPercent, 0x20, 0x20, 0x20, 0x79);
                     break;
 
                 case 0x37:
                     this.Class_PELRAVELSuperIOService.hw_setnFanMode(3, 2, 0x40);
                     this.Class_PELRAVELSuperIOService.hw_setnFanMode(3, 0x35, 0);
                     this.Class_PELRAVELSuperIOService.hw_setnFanMode(3, 0x36, 1);
-                    this.Class_PELRAVELSuperIOService.hw_setnFanMode(3, 0x37, num2);
-                    this.Class_PELRAVELSuperIOService.hw_setFanTempControl(3, num, num, 0x20, 0x20, 0x20, 0x77);
+                    this.Class_PELRAVELSuperIOService.hw_setnFanMode(3, 0x37, dutyByte);
+                    this.Class_PELRAVELSuperIOService.hw_setFanTempControl(3, speedPercent, speedPercent, 0x20, 0x20, 0x20, 0x77);
                     break;
 
                 case 0x38:
                     this.Class_PELRAVELSuperIOService.hw_setnFanMode(9, 2, 0x40);
                     this.Class_PELRAVELSuperIOService.hw_setnFanMode(9, 0x35, 0);
                     this.Class_PELRAVELSuperIOService.hw_setnFanMode(9, 0x36, 1);
-                    this.Class_PELRAVELSuperIOService.hw_setnFanMode(9, 0x37, num2);
-                    this.Class_PELRAVELSuperIOService.hw_setFanTempControl(9, num, num, 0x20, 0x20, 0x20, 0x77);
+                    this.Class_PELRAVELSuperIOService.hw_setnFanMode(9, 0x37, dutyByte);
+                    this.Class_PELRAVELSuperIOService.hw_setFanTempControl(9, speedPercent, speedPercent, 0x20, 0x20, 0x20, 0x77);
                     break;
 
                 case 0x39:
                     this.Class_PELRAVELSuperIOService.hw_setnFanMode(3, 2, 0x40);
                     this.Class_PELRAVELSuperIOService.hw_setnFanMode(3, 0x35, 0);
                     this.Class_PELRAVELSuperIOService.hw_setnFanMode(3, 0x36, 1);
-                    this.Class_PELRAVELSuperIOService.hw_setnFanMode(3, 0x37, num2);
-                    this.Class_PELRAVELSuperIOService.hw_setFanTempControl(3, num, num, 0x20, 0x20, 0x20, 0x77);
+                    this.Class_PELRAVELSuperIOService.hw_setnFanMode(3, 0x37, dutyByte);
+                    this.Class_PELRAVELSuperIOService.hw_setFanTempControl(3, speedPercent, speedPercent, 0x20, 0x20, 0x20, 0x77);
                     break;
 
                 case 0x3a:
                     this.Class_PELRAVELSuperIOService.hw_setnFanMode(1, 2, 0x40);
                     this.Class_PELRAVELSuperIOService.hw_setnFanMode(1, 0x35, 0);
                     this.Class_PELRAVELSuperIOService.hw_setnFanMode(1, 0x36, 1);
-                    this.Class_PELRAVELSuperIOService.hw_setnFanMode(1, 0x37, num2);
-                    this.Class_PELRAVELSuperIOService.hw_setFanTempControl(1, num, num, 0x20, 0x20, 0x20, 0x77);
+                    this.Class_PELRAVELSuperIOService.hw_setnFanMode(1, 0x37, dutyByte);
+                    this.Class_PELRAVELSuperIOService.hw_setFanTempControl(1, speedPercent, speedPercent, 0x20, 0x20, 0x20, 0x77);
                     break;
             }
             this.bsetFanControl = false;
@@ -3562,39 +3559,37 @@ namespace CommandCenter.MB.Z87
                     // are expanded one per byte, reversed on little-endian machines, and packed
                     // back into one byte value.
                     int index = (this.SystemInfor(0x81, 0).ToUpper() == "P67") ? 1 : 3;
-                    int num2 = 2;
-                    byte num3 = (byte) this.Class_PELRAVELCommService.readCMOS(0x72, 0xe7);
-                    BitArray array = new BitArray(new byte[] { num3 });
+                    byte cmosByte = (byte) this.Class_PELRAVELCommService.readCMOS(0x72, 0xe7);
+                    BitArray array = new BitArray(new byte[] { cmosByte });
                     bool[] values = new bool[array.Count];
                     array.CopyTo(values, 0);
                     byte[] bytes = (from bit in values select bit ? ((byte) 1) : ((byte) 0)).ToArray<byte>();
                     bytes[index] = ValueToSet;
-                    bytes[num2] = 1;
+                    bytes[2] = 1;
                     if (BitConverter.IsLittleEndian)
                     {
                         Array.Reverse(bytes);
                     }
-                    int num4 = bytes.Aggregate(0, (acc, bit) => (acc << 1) | bit);
-                    this.Class_PELRAVELCommService.writeCMOS(0x72, 0xe7, num4);
+                    int newValue = bytes.Aggregate(0, (acc, bit) => (acc << 1) | bit);
+                    this.Class_PELRAVELCommService.writeCMOS(0x72, 0xe7, newValue);
                     break;
                 }
                 case 1:
                 {
                     int index = 4;
-                    int num2 = 5;
-                    byte num3 = (byte) this.Class_PELRAVELCommService.readCMOS(0x72, 0xec);
-                    BitArray array = new BitArray(new byte[] { num3 });
+                    byte cmosByte = (byte) this.Class_PELRAVELCommService.readCMOS(0x72, 0xec);
+                    BitArray array = new BitArray(new byte[] { cmosByte });
                     bool[] values = new bool[array.Count];
                     array.CopyTo(values, 0);
                     byte[] bytes = (from bit in values select bit ? ((byte) 1) : ((byte) 0)).ToArray<byte>();
                     bytes[index] = ValueToSet;
-                    bytes[num2] = 1;
+                    bytes[5] = 1;
                     if (BitConverter.IsLittleEndian)
                     {
                         Array.Reverse(bytes);
                     }
-                    int num4 = bytes.Aggregate(0, (acc, bit) => (acc << 1) | bit);
-                    this.Class_PELRAVELCommService.writeCMOS(0x72, 0xec, num4);
+                    int newValue = bytes.Aggregate(0, (acc, bit) => (acc << 1) | bit);
+                    this.Class_PELRAVELCommService.writeCMOS(0x72, 0xec, newValue);
                     // Cases 1, 2, 4 and 5 write 0x86 to I/O port 0xB2 after the CMOS write. Cases
                     // 0 and 3 do not.
                     this.Class_PELRAVELCommService.writeIOPort(0xb2, 0x86);
@@ -3602,59 +3597,56 @@ namespace CommandCenter.MB.Z87
                 }
                 case 2:
                 {
-                    int num5 = 7;
-                    int num6 = (int) Convert.ToDouble(ValueToSet);
+                    int newValue = (int) Convert.ToDouble(ValueToSet);
                     // Bits 7 and 6 are always set on top of ValueToSet, so ValueToSet should fit
                     // in the low 6 bits read by getCMOSFunc case 2.
-                    num6 |= 1 << num5;
-                    int num7 = 6;
-                    num6 |= 1 << num7;
-                    this.Class_PELRAVELCommService.writeCMOS(0x72, 0xed, num6);
+                    newValue |= 1 << 7;
+                    newValue |= 1 << 6;
+                    this.Class_PELRAVELCommService.writeCMOS(0x72, 0xed, newValue);
                     this.Class_PELRAVELCommService.writeIOPort(0xb2, 0x86);
                     break;
                 }
                 case 3:
                 {
-                    int num8 = 6;
-                    byte num9 = (byte) this.Class_PELRAVELCommService.readCMOS(0x72, 0xd8);
-                    num9 = (byte) (num9 & 0x3f);
-                    int num10 = (int) Convert.ToDouble(ValueToSet);
+                    byte keptBits = (byte) this.Class_PELRAVELCommService.readCMOS(0x72, 0xd8);
+                    keptBits = (byte) (keptBits & 0x3f);
+                    int newValue = (int) Convert.ToDouble(ValueToSet);
                     // ValueToSet goes into bits 6 and 7, the low 6 bits are kept, and bit 0 is
                     // forced on.
-                    num10 = (num10 << num8) | num9;
-                    num10 |= 1;
-                    this.Class_PELRAVELCommService.writeCMOS(0x72, 0xd8, num10);
+                    newValue = (newValue << 6) | keptBits;
+                    newValue |= 1;
+                    this.Class_PELRAVELCommService.writeCMOS(0x72, 0xd8, newValue);
                     break;
                 }
                 case 4:
                 {
                     int index = 4;
-                    byte num11 = (byte) this.Class_PELRAVELCommService.readCMOS(0x72, 0xec);
-                    BitArray array2 = new BitArray(new byte[] { num11 });
-                    array2[index] = true;
-                    int[] numArray = new int[1];
+                    byte cmosByte = (byte) this.Class_PELRAVELCommService.readCMOS(0x72, 0xec);
+                    BitArray cmosBits = new BitArray(new byte[] { cmosByte });
+                    cmosBits[index] = true;
+                    int[] packed = new int[1];
                     // BitArray.CopyTo into int[] packs bit i into bit i of the int, so only the
                     // changed bits differ from the byte read.
-                    array2.CopyTo(numArray, 0);
-                    this.Class_PELRAVELCommService.writeCMOS(0x72, 0xec, numArray[0]);
+                    cmosBits.CopyTo(packed, 0);
+                    this.Class_PELRAVELCommService.writeCMOS(0x72, 0xec, packed[0]);
                     this.Class_PELRAVELCommService.writeIOPort(0xb2, 0x86);
                     break;
                 }
                 case 5:
                 {
-                    byte num12 = (byte) this.Class_PELRAVELCommService.readCMOS(0x72, 0xec);
-                    BitArray array3 = new BitArray(new byte[] { num12 });
-                    array3[0] = false;
+                    byte cmosByte = (byte) this.Class_PELRAVELCommService.readCMOS(0x72, 0xec);
+                    BitArray cmosBits = new BitArray(new byte[] { cmosByte });
+                    cmosBits[0] = false;
                     // Bits 1 and 5 follow ValueToSet. Bits 2 and 4 are set, bits 0 and 6 are
                     // cleared, and bits 3 and 7 are kept.
-                    array3[1] = ValueToSet > 0;
-                    array3[2] = true;
-                    array3[4] = true;
-                    array3[5] = ValueToSet > 0;
-                    array3[6] = false;
-                    int[] numArray2 = new int[1];
-                    array3.CopyTo(numArray2, 0);
-                    this.Class_PELRAVELCommService.writeCMOS(0x72, 0xec, numArray2[0]);
+                    cmosBits[1] = ValueToSet > 0;
+                    cmosBits[2] = true;
+                    cmosBits[4] = true;
+                    cmosBits[5] = ValueToSet > 0;
+                    cmosBits[6] = false;
+                    int[] packed = new int[1];
+                    cmosBits.CopyTo(packed, 0);
+                    this.Class_PELRAVELCommService.writeCMOS(0x72, 0xec, packed[0]);
                     this.Class_PELRAVELCommService.writeIOPort(0xb2, 0x86);
                     break;
                 }
