@@ -21,8 +21,8 @@ namespace CommandCenter.MB.H310
         /// </summary>
         public MS7C09_1()
         {
-            int num;
-            int num2;
+            int fanMode5d;
+            int fanMode5e;
             this.read_INI = new Class_INI(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\MSICTL.cfg");
             // The upper bound of Parallel.For is exclusive, so buildTable runs for item codes 0
             // through 31 on pool threads. No order is kept between items.
@@ -33,12 +33,12 @@ namespace CommandCenter.MB.H310
             });
             // This is a read-modify-write of fan mode registers 0x5d and 0x5e on bank 0. Masking
             // with 0xf7 clears only bit 3 and keeps the other seven bits as they were read.
-            num = Class_PELRAVELSuperIOService.hw_getnFanMode(0, 0x5d);
-            num2 = Class_PELRAVELSuperIOService.hw_getnFanMode(0, 0x5e);
-            num &= 0xf7;
-            num2 &= 0xf7;
-            Class_PELRAVELSuperIOService.hw_setnFanMode(0, 0x5d, num);
-            Class_PELRAVELSuperIOService.hw_setnFanMode(0, 0x5e, num2);
+            fanMode5d = Class_PELRAVELSuperIOService.hw_getnFanMode(0, 0x5d);
+            fanMode5e = Class_PELRAVELSuperIOService.hw_getnFanMode(0, 0x5e);
+            fanMode5d &= 0xf7;
+            fanMode5e &= 0xf7;
+            Class_PELRAVELSuperIOService.hw_setnFanMode(0, 0x5d, fanMode5d);
+            Class_PELRAVELSuperIOService.hw_setnFanMode(0, 0x5e, fanMode5e);
             // These are board-specific sensor and fan register settings. nCPUtemp2 is the register
             // that getTemp reads for the CPU socket item (0x5d).
             this.nCPUtemp2 = 0x92;
@@ -56,7 +56,7 @@ namespace CommandCenter.MB.H310
         /// </summary>
         public override int getTemp(int Temp, bool bHWAction = false)
         {
-            int num = 0;
+            int tempValue = 0;
             switch (Temp)
             {
                 case 0x51:
@@ -86,51 +86,51 @@ namespace CommandCenter.MB.H310
                 case 0x52:
                     if (bHWAction && (this.SystemInfor(0x52, 0) != ""))
                     {
-                        num = Class_PELRAVELSuperIOService.hw7_GetTemperature(0);
+                        tempValue = Class_PELRAVELSuperIOService.hw7_GetTemperature(0);
                         // Readings of 0xff or more keep the previous cached value, so one bad read
                         // does not replace the shown temperature. Unlike on the CPU sensors, 0 is
                         // accepted here.
-                        this.m_SYSTemp = (num < 0xff) ? num : this.m_SYSTemp;
+                        this.m_SYSTemp = (tempValue < 0xff) ? tempValue : this.m_SYSTemp;
                     }
                     return this.m_SYSTemp;
 
                 case 0x53:
                     if (bHWAction && (this.SystemInfor(0x53, 0) != ""))
                     {
-                        num = Class_PELRAVELSuperIOService.hw_GetnVolt(this.nNBtemp);
-                        this.m_NBTemp = (num < 0xff) ? num : this.m_NBTemp;
+                        tempValue = Class_PELRAVELSuperIOService.hw_GetnVolt(this.nNBtemp);
+                        this.m_NBTemp = (tempValue < 0xff) ? tempValue : this.m_NBTemp;
                     }
                     return this.m_NBTemp;
 
                 case 0x54:
                     if (bHWAction && (this.SystemInfor(0x54, 0) != ""))
                     {
-                        num = Class_PELRAVELSuperIOService.hw_GetnVolt(this.nSystemp2);
-                        this.m_SYSTemp2 = (num < 0xff) ? num : this.m_SYSTemp2;
+                        tempValue = Class_PELRAVELSuperIOService.hw_GetnVolt(this.nSystemp2);
+                        this.m_SYSTemp2 = (tempValue < 0xff) ? tempValue : this.m_SYSTemp2;
                     }
                     return this.m_SYSTemp2;
 
                 case 0x55:
                     if (bHWAction && (this.SystemInfor(0x55, 0) != ""))
                     {
-                        num = Class_PELRAVELSuperIOService.hw_GetnVolt(this.nSystemp3);
-                        this.m_SYSTemp3 = (num < 0xff) ? num : this.m_SYSTemp3;
+                        tempValue = Class_PELRAVELSuperIOService.hw_GetnVolt(this.nSystemp3);
+                        this.m_SYSTemp3 = (tempValue < 0xff) ? tempValue : this.m_SYSTemp3;
                     }
                     return this.m_SYSTemp3;
 
                 case 0x56:
                     if (bHWAction && (this.SystemInfor(0x56, 0) != ""))
                     {
-                        num = Class_PELRAVELSuperIOService.hw_GetnVolt(this.nSystemp4);
-                        this.m_SYSTemp4 = (num < 0xff) ? num : this.m_SYSTemp4;
+                        tempValue = Class_PELRAVELSuperIOService.hw_GetnVolt(this.nSystemp4);
+                        this.m_SYSTemp4 = (tempValue < 0xff) ? tempValue : this.m_SYSTemp4;
                     }
                     return this.m_SYSTemp4;
 
                 case 0x57:
                     if (bHWAction && (this.SystemInfor(0x57, 0) != ""))
                     {
-                        num = Class_PELRAVELSuperIOService.hw_GetnVolt(this.nSystemp5);
-                        this.m_SYSTemp5 = (num < 0xff) ? num : this.m_SYSTemp5;
+                        tempValue = Class_PELRAVELSuperIOService.hw_GetnVolt(this.nSystemp5);
+                        this.m_SYSTemp5 = (tempValue < 0xff) ? tempValue : this.m_SYSTemp5;
                     }
                     return this.m_SYSTemp5;
 
@@ -142,7 +142,7 @@ namespace CommandCenter.MB.H310
                 case 0x5f:
                     return Class_MSICPUService.getCPUCoreTempTjmax();
             }
-            return num;
+            return tempValue;
         }
 
         /// <summary>
@@ -154,7 +154,7 @@ namespace CommandCenter.MB.H310
         {
             pos1 = 0;
             float num = 0f;
-            byte num2 = 0;
+            byte smbValue = 0;
             List<string> values = new List<string>();
             string strName = "";
             bool bResult = false;
@@ -216,12 +216,12 @@ namespace CommandCenter.MB.H310
                                 {
                                     try
                                     {
-                                        int num3 = (int) Class_LogMessage.StringToInt(strName);
+                                        int biosValue = (int) Class_LogMessage.StringToInt(strName);
                                         // BIOS values are scaled by 100 into list units: 1200
                                         // becomes 120000, which is returned as 1.2. Zero or
                                         // negative values are not used, and getVCoreOffset is read
                                         // instead.
-                                        this.m_Vol1 = (num3 > 0) ? (num3 * 100) : this.getVCoreOffset();
+                                        this.m_Vol1 = (biosValue > 0) ? (biosValue * 100) : this.getVCoreOffset();
                                     }
                                     catch (Exception)
                                     {
@@ -268,14 +268,14 @@ namespace CommandCenter.MB.H310
                     {
                         if (!(!bHWAction || (this.SystemInfor(8, 0) == "")))
                         {
-                            num2 = Convert.ToByte(Class_MSISMBService.ByteRead(0x20, 2));
+                            smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(0x20, 2));
                             // The list holds code 0 but not 0x80, so a raw 0x80 is read as 0. An
                             // unmatched code leaves pos1 at -1 and keeps the cached value.
-                            if (num2 == 0x80)
+                            if (smbValue == 0x80)
                             {
-                                num2 = 0;
+                                smbValue = 0;
                             }
-                            pos1 = vt.Vol3ToSMBVal.IndexOf((int)num2);
+                            pos1 = vt.Vol3ToSMBVal.IndexOf(smbValue);
                             if ((pos1 >= 0) && (pos1 < vt.Vol3.Count<long>()))
                             {
                                 this.m_Vol3 = vt.Vol3[pos1];
@@ -288,12 +288,12 @@ namespace CommandCenter.MB.H310
                     {
                         if (!(!bHWAction || (this.SystemInfor(9, 0) == "")))
                         {
-                            num2 = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 2));
-                            if (num2 == 0x80)
+                            smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 2));
+                            if (smbValue == 0x80)
                             {
-                                num2 = 0;
+                                smbValue = 0;
                             }
-                            pos1 = vt.Vol4ToSMBVal.IndexOf((int)num2);
+                            pos1 = vt.Vol4ToSMBVal.IndexOf(smbValue);
                             if ((pos1 >= 0) && (pos1 < vt.Vol4.Count<long>()))
                             {
                                 this.m_Vol4 = vt.Vol4[pos1];
@@ -306,12 +306,12 @@ namespace CommandCenter.MB.H310
                     {
                         if (!(!bHWAction || (this.SystemInfor(10, 0) == "")))
                         {
-                            num2 = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 3));
-                            if (num2 == 0x80)
+                            smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 3));
+                            if (smbValue == 0x80)
                             {
-                                num2 = 0;
+                                smbValue = 0;
                             }
-                            pos1 = vt.Vol5ToSMBVal.IndexOf((int)num2);
+                            pos1 = vt.Vol5ToSMBVal.IndexOf(smbValue);
                             if ((pos1 >= 0) && (pos1 < vt.Vol5.Count<long>()))
                             {
                                 this.m_Vol5 = vt.Vol5[pos1];
@@ -324,12 +324,12 @@ namespace CommandCenter.MB.H310
                     {
                         if (!(!bHWAction || (this.SystemInfor(11, 0) == "")))
                         {
-                            num2 = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 1));
-                            if (num2 == 0x80)
+                            smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 1));
+                            if (smbValue == 0x80)
                             {
-                                num2 = 0;
+                                smbValue = 0;
                             }
-                            pos1 = vt.Vol6ToSMBVal.IndexOf((int)num2);
+                            pos1 = vt.Vol6ToSMBVal.IndexOf(smbValue);
                             if ((pos1 >= 0) && (pos1 < vt.Vol6.Count<long>()))
                             {
                                 this.m_Vol6 = vt.Vol6[pos1];
@@ -342,12 +342,12 @@ namespace CommandCenter.MB.H310
                     {
                         if (!(!bHWAction || (this.SystemInfor(0x11, 0) == "")))
                         {
-                            num2 = Convert.ToByte(Class_MSISMBService.ByteRead(40, 3));
-                            if (num2 == 0x80)
+                            smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(40, 3));
+                            if (smbValue == 0x80)
                             {
-                                num2 = 0;
+                                smbValue = 0;
                             }
-                            pos1 = vt.DDRRefToSMBVal.IndexOf((int)num2);
+                            pos1 = vt.DDRRefToSMBVal.IndexOf(smbValue);
                             if ((pos1 >= 0) && (pos1 < vt.DDRRef.Count<long>()))
                             {
                                 this.m_RefVol1 = vt.DDRRef[pos1];
@@ -360,15 +360,15 @@ namespace CommandCenter.MB.H310
                     {
                         if (!(!bHWAction || (this.SystemInfor(0x12, 0) == "")))
                         {
-                            num2 = Convert.ToByte(Class_MSISMBService.ByteRead(40, 1));
+                            smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(40, 1));
                             // These lists hold code 0x80 but not 0, so here a raw 0 is read as
                             // 0x80. This is the reverse of the other SMBus items, and it matches
                             // setVol, which sends 0x80 as 0.
-                            if (num2 == 0)
+                            if (smbValue == 0)
                             {
-                                num2 = 0x80;
+                                smbValue = 0x80;
                             }
-                            pos1 = vt.DDRRef2ToSMBVal.IndexOf((int)num2);
+                            pos1 = vt.DDRRef2ToSMBVal.IndexOf(smbValue);
                             if ((pos1 >= 0) && (pos1 < vt.DDRRef2.Count<long>()))
                             {
                                 this.m_RefVol2 = vt.DDRRef2[pos1];
@@ -381,12 +381,12 @@ namespace CommandCenter.MB.H310
                     {
                         if (!(!bHWAction || (this.SystemInfor(0x13, 0) == "")))
                         {
-                            num2 = Convert.ToByte(Class_MSISMBService.ByteRead(40, 2));
-                            if (num2 == 0)
+                            smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(40, 2));
+                            if (smbValue == 0)
                             {
-                                num2 = 0x80;
+                                smbValue = 0x80;
                             }
-                            pos1 = vt.DDRRef2ToSMBVal.IndexOf((int)num2);
+                            pos1 = vt.DDRRef2ToSMBVal.IndexOf(smbValue);
                             if ((pos1 >= 0) && (pos1 < vt.DDRRef2.Count<long>()))
                             {
                                 this.m_RefVol3 = vt.DDRRef2[pos1];
@@ -399,12 +399,12 @@ namespace CommandCenter.MB.H310
                     {
                         if (!(!bHWAction || (this.SystemInfor(20, 0) == "")))
                         {
-                            num2 = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 1));
-                            if (num2 == 0x80)
+                            smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 1));
+                            if (smbValue == 0x80)
                             {
-                                num2 = 0;
+                                smbValue = 0;
                             }
-                            pos1 = vt.DDRRef4ToSMBVal.IndexOf((int)num2);
+                            pos1 = vt.DDRRef4ToSMBVal.IndexOf(smbValue);
                             if ((pos1 >= 0) && (pos1 < vt.DDRRef4.Count<long>()))
                             {
                                 this.m_RefVol4 = vt.DDRRef4[pos1];
@@ -428,11 +428,11 @@ namespace CommandCenter.MB.H310
                                 {
                                     try
                                     {
-                                        int num3 = (int) Class_LogMessage.StringToInt(strName);
+                                        int biosValue = (int) Class_LogMessage.StringToInt(strName);
                                         // This uses the same scaling as the core voltage: a BIOS
                                         // value of 1000 becomes 100000. Zero or negative values
                                         // fall back to getGTOffset.
-                                        this.m_RefVol5 = (num3 > 0) ? (num3 * 100) : this.getGTOffset();
+                                        this.m_RefVol5 = (biosValue > 0) ? (biosValue * 100) : this.getGTOffset();
                                     }
                                     catch (Exception)
                                     {
@@ -461,12 +461,12 @@ namespace CommandCenter.MB.H310
                     {
                         if (!(!bHWAction || (this.SystemInfor(0x16, 0) == "")))
                         {
-                            num2 = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 3));
-                            if (num2 == 0x80)
+                            smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 3));
+                            if (smbValue == 0x80)
                             {
-                                num2 = 0;
+                                smbValue = 0;
                             }
-                            pos1 = vt.DDRRef6ToSMBVal.IndexOf((int)num2);
+                            pos1 = vt.DDRRef6ToSMBVal.IndexOf(smbValue);
                             if ((pos1 >= 0) && (pos1 < vt.DDRRef6.Count<long>()))
                             {
                                 this.m_RefVol6 = vt.DDRRef6[pos1];
@@ -479,12 +479,12 @@ namespace CommandCenter.MB.H310
                     {
                         if (!(!bHWAction || (this.SystemInfor(0x17, 0) == "")))
                         {
-                            num2 = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 2));
-                            if (num2 == 0)
+                            smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 2));
+                            if (smbValue == 0)
                             {
-                                num2 = 0x80;
+                                smbValue = 0x80;
                             }
-                            pos1 = vt.DDRRef7ToSMBVal.IndexOf((int)num2);
+                            pos1 = vt.DDRRef7ToSMBVal.IndexOf(smbValue);
                             if ((pos1 >= 0) && (pos1 < vt.DDRRef7.Count<long>()))
                             {
                                 this.m_RefVol7 = vt.DDRRef7[pos1];
@@ -497,12 +497,12 @@ namespace CommandCenter.MB.H310
                     {
                         if (!(!bHWAction || (this.SystemInfor(0x18, 0) == "")))
                         {
-                            num2 = Convert.ToByte(Class_MSISMBService.ByteRead(0x20, 3));
-                            if (num2 == 0x80)
+                            smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(0x20, 3));
+                            if (smbValue == 0x80)
                             {
-                                num2 = 0;
+                                smbValue = 0;
                             }
-                            pos1 = vt.DDRRef8ToSMBVal.IndexOf((int)num2);
+                            pos1 = vt.DDRRef8ToSMBVal.IndexOf(smbValue);
                             if ((pos1 >= 0) && (pos1 < vt.DDRRef8.Count<long>()))
                             {
                                 this.m_RefVol8 = vt.DDRRef8[pos1];
@@ -515,12 +515,12 @@ namespace CommandCenter.MB.H310
                     {
                         if (!(!bHWAction || (this.SystemInfor(0x19, 0) == "")))
                         {
-                            num2 = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 3));
-                            if (num2 == 0x80)
+                            smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 3));
+                            if (smbValue == 0x80)
                             {
-                                num2 = 0;
+                                smbValue = 0;
                             }
-                            pos1 = vt.DDRRef9ToSMBVal.IndexOf((int)num2);
+                            pos1 = vt.DDRRef9ToSMBVal.IndexOf(smbValue);
                             if ((pos1 >= 0) && (pos1 < vt.DDRRef9.Count<long>()))
                             {
                                 this.m_RefVol9 = vt.DDRRef9[pos1];
@@ -533,12 +533,12 @@ namespace CommandCenter.MB.H310
                     {
                         if (!(!bHWAction || (this.SystemInfor(0x1a, 0) == "")))
                         {
-                            num2 = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 1));
-                            if (num2 == 0x80)
+                            smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 1));
+                            if (smbValue == 0x80)
                             {
-                                num2 = 0;
+                                smbValue = 0;
                             }
-                            pos1 = vt.DDRRef10ToSMBVal.IndexOf((int)num2);
+                            pos1 = vt.DDRRef10ToSMBVal.IndexOf(smbValue);
                             if ((pos1 >= 0) && (pos1 < vt.DDRRef10.Count<long>()))
                             {
                                 this.m_RefVol10 = vt.DDRRef10[pos1];
@@ -627,7 +627,7 @@ namespace CommandCenter.MB.H310
                     {
                         if (bHWAction && (this.SystemInfor(0x2b, 0) != ""))
                         {
-                            int num4 = 0;
+                            int retries = 0;
                             // The sensor is reread while the value is 0 or below, for at most
                             // seven reads (counter values 0 through 6). If every read fails, the
                             // last non-positive value is kept and returned.
@@ -636,11 +636,11 @@ namespace CommandCenter.MB.H310
                                 // This input is doubled before scaling, so a reading of 600 is
                                 // returned as 1.2.
                                 this.m_HWVol2 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x8d) * 2f;
-                                if (num4 > 5)
+                                if (retries > 5)
                                 {
                                     break;
                                 }
-                                num4++;
+                                retries++;
                             }
                             while (this.m_HWVol2 <= 0f);
                         }
@@ -651,15 +651,15 @@ namespace CommandCenter.MB.H310
                     {
                         if (bHWAction && (this.SystemInfor(0x2c, 0) != ""))
                         {
-                            int num5 = 0;
+                            int retries = 0;
                             do
                             {
                                 this.m_HWVol3 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x86);
-                                if (num5 > 5)
+                                if (retries > 5)
                                 {
                                     break;
                                 }
-                                num5++;
+                                retries++;
                             }
                             while (this.m_HWVol3 <= 0f);
                         }
@@ -670,15 +670,15 @@ namespace CommandCenter.MB.H310
                     {
                         if (bHWAction && (this.SystemInfor(0x2d, 0) != ""))
                         {
-                            int num6 = 0;
+                            int retries = 0;
                             do
                             {
                                 this.m_HWVol4 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x8a);
-                                if (num6 > 5)
+                                if (retries > 5)
                                 {
                                     break;
                                 }
-                                num6++;
+                                retries++;
                             }
                             while (this.m_HWVol4 <= 0f);
                         }
@@ -689,15 +689,15 @@ namespace CommandCenter.MB.H310
                     {
                         if (bHWAction && (this.SystemInfor(0x2e, 0) != ""))
                         {
-                            int num7 = 0;
+                            int retries = 0;
                             do
                             {
                                 this.m_HWVol5 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x8c);
-                                if (num7 > 5)
+                                if (retries > 5)
                                 {
                                     break;
                                 }
-                                num7++;
+                                retries++;
                             }
                             while (this.m_HWVol5 <= 0f);
                         }
@@ -708,15 +708,15 @@ namespace CommandCenter.MB.H310
                     {
                         if (bHWAction && (this.SystemInfor(0x2f, 0) != ""))
                         {
-                            int num8 = 0;
+                            int retries = 0;
                             do
                             {
                                 this.m_HWVol6 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x86);
-                                if (num8 > 5)
+                                if (retries > 5)
                                 {
                                     break;
                                 }
-                                num8++;
+                                retries++;
                             }
                             while (this.m_HWVol6 <= 0f);
                         }
@@ -727,15 +727,15 @@ namespace CommandCenter.MB.H310
                     {
                         if (bHWAction && (this.SystemInfor(0x30, 0) != ""))
                         {
-                            int num9 = 0;
+                            int retries = 0;
                             do
                             {
                                 this.m_HWVol7 = Class_PELRAVELSuperIOService.hw_GetnVolt(0x86);
-                                if (num9 > 5)
+                                if (retries > 5)
                                 {
                                     break;
                                 }
-                                num9++;
+                                retries++;
                             }
                             while (this.m_HWVol7 <= 0f);
                         }
@@ -771,8 +771,8 @@ namespace CommandCenter.MB.H310
                     {
                         // The raw value read from this physical address is looked up as an entry
                         // in the GPU ratio list.
-                        int num4 = Class_PELRAVELCommService.readMemory(0xfed15998);
-                        selectedIndex = Convert.ToDouble(this.vt.GPURatio.IndexOf(num4));
+                        int gpuRatio = Class_PELRAVELCommService.readMemory(0xfed15998);
+                        selectedIndex = Convert.ToDouble(this.vt.GPURatio.IndexOf(gpuRatio));
                     }
                     break;
 
@@ -782,24 +782,24 @@ namespace CommandCenter.MB.H310
                         // negative entry, in which case the -1 entry is the default.
                         // buildVolTable1 always puts -1 first, so this yields index 0. Vol1[0]
                         // throws if the list is empty.
-                        long num5 = 120000L;
+                        long defaultVoltage = 120000L;
                         if (this.vt.Vol1[0] < 0L)
                         {
-                            num5 = -1L;
+                            defaultVoltage = -1L;
                         }
-                        selectedIndex = this.vt.Vol1.IndexOf(num5);
+                        selectedIndex = this.vt.Vol1.IndexOf(defaultVoltage);
                         break;
                     }
 
                 case 0x7:
                     {
                         // Vol2 starts at 60000 in steps of 1000, so 105000 is at index 45.
-                        long num6 = 105000L;
+                        long defaultVoltage = 105000L;
                         if (this.vt.Vol2[0] < 0L)
                         {
-                            num6 = -1L;
+                            defaultVoltage = -1L;
                         }
-                        selectedIndex = this.vt.Vol2.IndexOf(num6);
+                        selectedIndex = this.vt.Vol2.IndexOf(defaultVoltage);
                         break;
                     }
 
@@ -838,12 +838,12 @@ namespace CommandCenter.MB.H310
 
                 case 0x15:
                     {
-                        long num7 = 100000L;
+                        long defaultVoltage = 100000L;
                         if (this.vt.DDRRef5[0] < 0L)
                         {
-                            num7 = -1L;
+                            defaultVoltage = -1L;
                         }
-                        selectedIndex = this.vt.DDRRef5.IndexOf(num7);
+                        selectedIndex = this.vt.DDRRef5.IndexOf(defaultVoltage);
                         break;
                     }
 
@@ -890,92 +890,92 @@ namespace CommandCenter.MB.H310
         /// </summary>
         public override bool IsWarningLevel(int pos, int Vtype)
         {
-            bool flag = false;
+            bool isWarning = false;
             switch (Vtype)
             {
                 case 5:
                     if ((this.vt.FSB[pos] > 103f) || (this.vt.FSB[pos] < 97f))
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
                 case 6:
                     if (this.vt.Vol1[pos] >= 136000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
                 case 7:
                     if (this.vt.Vol2[pos] >= 121000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
                 case 8:
                     if (this.vt.Vol3[pos] >= 116000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
                 case 9:
                     if (this.vt.Vol4[pos] >= 131000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
                 case 10:
                     if (this.vt.Vol5[pos] >= 131000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
                 case 11:
                     if (this.vt.Vol6[pos] >= 146000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
                 case 0x11:
                     if (this.vt.DDRRef[pos] >= 281000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
                 case 0x12:
                 case 0x13:
                     if (this.vt.DDRRef2[pos] >= 81000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
                 case 20:
                     if (this.vt.DDRRef4[pos] >= 131000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
                 case 0x15:
                     if (this.vt.DDRRef5[pos] >= 136000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
                 case 0x16:
                     if (this.vt.DDRRef6[pos] >= 131000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
                 case 0x17:
                     if (this.vt.DDRRef7[pos] >= 121000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
                 case 0x18:
                     if (this.vt.DDRRef8[pos] >= 131000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
                 case 0x1b:
@@ -984,13 +984,13 @@ namespace CommandCenter.MB.H310
                     // lists are identical, so the limit of 5000 falls at index 50 in both.
                     if (this.vt.VolOffset2[pos] >= 0x1388L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
                 case 0x1d:
                     if (this.vt.VolOffset3[pos] >= 10000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
                 case 30:
@@ -998,11 +998,11 @@ namespace CommandCenter.MB.H310
                 case 0x20:
                     if (this.vt.VolOffset4[pos] >= 0x4e20L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
                     break;
             }
-            return flag;
+            return isWarning;
         }
 
         /// <summary>
@@ -1022,12 +1022,12 @@ namespace CommandCenter.MB.H310
 
                 case 6:
                     {
-                        int num;
-                        string str = this.vt.Vol1.OrderBy<long, int>(p => GetVoltageDiscount(136000L, p)).First<long>().ToString();
-                        num = (int)Convert.ToDouble(str);
-                        if (this.vt.Vol1.IndexOf((long)num) > -1)
+                        int nearestVol1;
+                        string nearestText = this.vt.Vol1.OrderBy<long, int>(p => GetVoltageDiscount(136000L, p)).First<long>().ToString();
+                        nearestVol1 = (int)Convert.ToDouble(nearestText);
+                        if (this.vt.Vol1.IndexOf(nearestVol1) > -1)
                         {
-                            maxIndex = this.vt.Vol1.IndexOf((long)num);
+                            maxIndex = this.vt.Vol1.IndexOf(nearestVol1);
                         }
                         else
                         {
@@ -1037,11 +1037,11 @@ namespace CommandCenter.MB.H310
                         return;
                     }
                 case 7:
-                    int num2;
-                    num2 = (int)this.vt.Vol2.OrderBy<long, int>(p => GetVoltageDiscount(121000L, p)).First<long>();
-                    if (this.vt.Vol2.IndexOf((long)num2) > -1)
+                    int nearestVol2;
+                    nearestVol2 = (int)this.vt.Vol2.OrderBy<long, int>(p => GetVoltageDiscount(121000L, p)).First<long>();
+                    if (this.vt.Vol2.IndexOf(nearestVol2) > -1)
                     {
-                        maxIndex = this.vt.Vol2.IndexOf((long)num2);
+                        maxIndex = this.vt.Vol2.IndexOf(nearestVol2);
                     }
                     else
                     {
@@ -1052,11 +1052,11 @@ namespace CommandCenter.MB.H310
 
 
                 case 8:
-                    int num3;
-                    num3 = (int)this.vt.Vol3.OrderBy<long, int>(p => GetVoltageDiscount(116000L, p)).First<long>();
-                    if (this.vt.Vol3.IndexOf((long)num3) > -1)
+                    int nearestVol3;
+                    nearestVol3 = (int)this.vt.Vol3.OrderBy<long, int>(p => GetVoltageDiscount(116000L, p)).First<long>();
+                    if (this.vt.Vol3.IndexOf(nearestVol3) > -1)
                     {
-                        maxIndex = this.vt.Vol3.IndexOf((long)num3);
+                        maxIndex = this.vt.Vol3.IndexOf(nearestVol3);
                     }
                     else
                     {
@@ -1065,11 +1065,11 @@ namespace CommandCenter.MB.H310
                     minIndex = 0;
                     return;
                 case 9:
-                    int num4;
-                    num4 = (int)this.vt.Vol4.OrderBy<long, int>(p => GetVoltageDiscount(131000L, p)).First<long>();
-                    if (this.vt.Vol4.IndexOf((long)num4) > -1)
+                    int nearestVol4;
+                    nearestVol4 = (int)this.vt.Vol4.OrderBy<long, int>(p => GetVoltageDiscount(131000L, p)).First<long>();
+                    if (this.vt.Vol4.IndexOf(nearestVol4) > -1)
                     {
-                        maxIndex = this.vt.Vol4.IndexOf((long)num4);
+                        maxIndex = this.vt.Vol4.IndexOf(nearestVol4);
                     }
                     else
                     {
@@ -1079,11 +1079,11 @@ namespace CommandCenter.MB.H310
                     return;
 
                 case 10:
-                    int num5;
-                    num5 = (int)this.vt.Vol5.OrderBy<long, int>(p => GetVoltageDiscount(131000L, p)).First<long>();
-                    if (this.vt.Vol5.IndexOf((long)num5) > -1)
+                    int nearestVol5;
+                    nearestVol5 = (int)this.vt.Vol5.OrderBy<long, int>(p => GetVoltageDiscount(131000L, p)).First<long>();
+                    if (this.vt.Vol5.IndexOf(nearestVol5) > -1)
                     {
-                        maxIndex = this.vt.Vol5.IndexOf((long)num5);
+                        maxIndex = this.vt.Vol5.IndexOf(nearestVol5);
                     }
                     else
                     {
@@ -1093,11 +1093,11 @@ namespace CommandCenter.MB.H310
                     return;
 
                 case 11:
-                    int num6;
-                    num6 = (int)this.vt.Vol6.OrderBy<long, int>(p => GetVoltageDiscount(146000L, p)).First<long>();
-                    if (this.vt.Vol6.IndexOf((long)num6) > -1)
+                    int nearestVol6;
+                    nearestVol6 = (int)this.vt.Vol6.OrderBy<long, int>(p => GetVoltageDiscount(146000L, p)).First<long>();
+                    if (this.vt.Vol6.IndexOf(nearestVol6) > -1)
                     {
-                        maxIndex = this.vt.Vol6.IndexOf((long)num6);
+                        maxIndex = this.vt.Vol6.IndexOf(nearestVol6);
                     }
                     else
                     {
@@ -1107,11 +1107,11 @@ namespace CommandCenter.MB.H310
                     return;
 
                 case 0x11:
-                    int num7;
-                    num7 = (int)this.vt.DDRRef.OrderBy<long, int>(p => GetVoltageDiscount(281000L, p)).First<long>();
-                    if (this.vt.DDRRef.IndexOf((long)num7) > -1)
+                    int nearestDDRRef;
+                    nearestDDRRef = (int)this.vt.DDRRef.OrderBy<long, int>(p => GetVoltageDiscount(281000L, p)).First<long>();
+                    if (this.vt.DDRRef.IndexOf(nearestDDRRef) > -1)
                     {
-                        maxIndex = this.vt.DDRRef.IndexOf((long)num7);
+                        maxIndex = this.vt.DDRRef.IndexOf(nearestDDRRef);
                     }
                     else
                     {
@@ -1122,11 +1122,11 @@ namespace CommandCenter.MB.H310
 
                 case 0x12:
                 case 0x13:
-                    int num8;
-                    num8 = (int)this.vt.DDRRef2.OrderBy<long, int>(p => GetVoltageDiscount(81000L, p)).First<long>();
-                    if (this.vt.DDRRef2.IndexOf((long)num8) > -1)
+                    int nearestDDRRef2;
+                    nearestDDRRef2 = (int)this.vt.DDRRef2.OrderBy<long, int>(p => GetVoltageDiscount(81000L, p)).First<long>();
+                    if (this.vt.DDRRef2.IndexOf(nearestDDRRef2) > -1)
                     {
-                        maxIndex = this.vt.DDRRef2.IndexOf((long)num8);
+                        maxIndex = this.vt.DDRRef2.IndexOf(nearestDDRRef2);
                     }
                     else
                     {
@@ -1136,11 +1136,11 @@ namespace CommandCenter.MB.H310
                     return;
 
                 case 20:
-                    int num9;
-                    num9 = (int)this.vt.DDRRef4.OrderBy<long, int>(p => GetVoltageDiscount(131000L, p)).First<long>();
-                    if (this.vt.DDRRef4.IndexOf((long)num9) > -1)
+                    int nearestDDRRef4;
+                    nearestDDRRef4 = (int)this.vt.DDRRef4.OrderBy<long, int>(p => GetVoltageDiscount(131000L, p)).First<long>();
+                    if (this.vt.DDRRef4.IndexOf(nearestDDRRef4) > -1)
                     {
-                        maxIndex = this.vt.DDRRef4.IndexOf((long)num9);
+                        maxIndex = this.vt.DDRRef4.IndexOf(nearestDDRRef4);
                     }
                     else
                     {
@@ -1150,11 +1150,11 @@ namespace CommandCenter.MB.H310
                     return;
 
                 case 0x15:
-                    int num10;
-                    num10 = (int)this.vt.DDRRef5.OrderBy<long, int>(p => GetVoltageDiscount(136000L, p)).First<long>();
-                    if (this.vt.DDRRef5.IndexOf((long)num10) > -1)
+                    int nearestDDRRef5;
+                    nearestDDRRef5 = (int)this.vt.DDRRef5.OrderBy<long, int>(p => GetVoltageDiscount(136000L, p)).First<long>();
+                    if (this.vt.DDRRef5.IndexOf(nearestDDRRef5) > -1)
                     {
-                        maxIndex = this.vt.DDRRef5.IndexOf((long)num10);
+                        maxIndex = this.vt.DDRRef5.IndexOf(nearestDDRRef5);
                     }
                     else
                     {
@@ -1164,11 +1164,11 @@ namespace CommandCenter.MB.H310
                     return;
 
                 case 0x16:
-                    int num11;
-                    num11 = (int)this.vt.DDRRef6.OrderBy<long, int>(p => GetVoltageDiscount(131000L, p)).First<long>();
-                    if (this.vt.DDRRef6.IndexOf((long)num11) > -1)
+                    int nearestDDRRef6;
+                    nearestDDRRef6 = (int)this.vt.DDRRef6.OrderBy<long, int>(p => GetVoltageDiscount(131000L, p)).First<long>();
+                    if (this.vt.DDRRef6.IndexOf(nearestDDRRef6) > -1)
                     {
-                        maxIndex = this.vt.DDRRef6.IndexOf((long)num11);
+                        maxIndex = this.vt.DDRRef6.IndexOf(nearestDDRRef6);
                     }
                     else
                     {
@@ -1178,11 +1178,11 @@ namespace CommandCenter.MB.H310
                     return;
 
                 case 0x17:
-                    int num12;
-                    num12 = (int)this.vt.DDRRef7.OrderBy<long, int>(p => GetVoltageDiscount(121000L, p)).First<long>();
-                    if (this.vt.DDRRef7.IndexOf((long)num12) > -1)
+                    int nearestDDRRef7;
+                    nearestDDRRef7 = (int)this.vt.DDRRef7.OrderBy<long, int>(p => GetVoltageDiscount(121000L, p)).First<long>();
+                    if (this.vt.DDRRef7.IndexOf(nearestDDRRef7) > -1)
                     {
-                        maxIndex = this.vt.DDRRef7.IndexOf((long)num12);
+                        maxIndex = this.vt.DDRRef7.IndexOf(nearestDDRRef7);
                     }
                     else
                     {
@@ -1192,11 +1192,11 @@ namespace CommandCenter.MB.H310
                     return;
 
                 case 0x18:
-                    int num13;
-                    num13 = (int)this.vt.DDRRef8.OrderBy<long, int>(p => GetVoltageDiscount(131000L, p)).First<long>();
-                    if (this.vt.DDRRef8.IndexOf((long)num13) > -1)
+                    int nearestDDRRef8;
+                    nearestDDRRef8 = (int)this.vt.DDRRef8.OrderBy<long, int>(p => GetVoltageDiscount(131000L, p)).First<long>();
+                    if (this.vt.DDRRef8.IndexOf(nearestDDRRef8) > -1)
                     {
-                        maxIndex = this.vt.DDRRef8.IndexOf((long)num13);
+                        maxIndex = this.vt.DDRRef8.IndexOf(nearestDDRRef8);
                     }
                     else
                     {
@@ -1207,13 +1207,13 @@ namespace CommandCenter.MB.H310
 
                 case 0x1b:
                 case 0x1c:
-                    int num14;
+                    int nearestVolOffset1;
                     // With entries every 100, the limit of 5000 lands at index 50. The limits of
                     // 10000 and 20000 below land at index 100 and 200.
-                    num14 = (int)this.vt.VolOffset1.OrderBy<long, int>(p => GetVoltageDiscount(0x1388L, p)).First<long>();
-                    if (this.vt.VolOffset1.IndexOf((long)num14) > -1)
+                    nearestVolOffset1 = (int)this.vt.VolOffset1.OrderBy<long, int>(p => GetVoltageDiscount(0x1388L, p)).First<long>();
+                    if (this.vt.VolOffset1.IndexOf(nearestVolOffset1) > -1)
                     {
-                        maxIndex = this.vt.VolOffset1.IndexOf((long)num14);
+                        maxIndex = this.vt.VolOffset1.IndexOf(nearestVolOffset1);
                     }
                     else
                     {
@@ -1223,11 +1223,11 @@ namespace CommandCenter.MB.H310
                     return;
 
                 case 0x1d:
-                    int num15;
-                    num15 = (int)this.vt.VolOffset3.OrderBy<long, int>(p => GetVoltageDiscount(10000L, p)).First<long>();
-                    if (this.vt.VolOffset3.IndexOf((long)num15) > -1)
+                    int nearestVolOffset3;
+                    nearestVolOffset3 = (int)this.vt.VolOffset3.OrderBy<long, int>(p => GetVoltageDiscount(10000L, p)).First<long>();
+                    if (this.vt.VolOffset3.IndexOf(nearestVolOffset3) > -1)
                     {
-                        maxIndex = this.vt.VolOffset3.IndexOf((long)num15);
+                        maxIndex = this.vt.VolOffset3.IndexOf(nearestVolOffset3);
                     }
                     else
                     {
@@ -1239,11 +1239,11 @@ namespace CommandCenter.MB.H310
                 case 30:
                 case 0x1f:
                 case 0x20:
-                    int num16;
-                    num16 = (int)this.vt.VolOffset4.OrderBy<long, int>(p => GetVoltageDiscount(0x4e20L, p)).First<long>();
-                    if (this.vt.VolOffset4.IndexOf((long)num16) > -1)
+                    int nearestVolOffset4;
+                    nearestVolOffset4 = (int)this.vt.VolOffset4.OrderBy<long, int>(p => GetVoltageDiscount(0x4e20L, p)).First<long>();
+                    if (this.vt.VolOffset4.IndexOf(nearestVolOffset4) > -1)
                     {
-                        maxIndex = this.vt.VolOffset4.IndexOf((long)num16);
+                        maxIndex = this.vt.VolOffset4.IndexOf(nearestVolOffset4);
                     }
                     else
                     {
@@ -1256,23 +1256,23 @@ namespace CommandCenter.MB.H310
 
         /// <summary>
         /// The list is -1 first, then 60000 to 152000 in steps of 500, for 186 entries. The loop
-        /// stops only when num4 equals num2 exactly, so the end value must be the start plus a
+        /// stops only when entry equals endValue exactly, so the end value must be the start plus a
         /// whole number of steps, or the loop never ends.
         /// </summary>
         private void buildVolTable1()
         {
-            int num = 0xea60;
-            int num2 = 152000;
-            long num4 = 0L;
-            int num3 = 0;
+            int startValue = 0xea60;
+            int endValue = 152000;
+            long entry = 0L;
+            int stepIndex = 0;
             this.vt.Vol1.Add(-1L);
             do
             {
-                num4 = num + (500 * num3);
-                this.vt.Vol1.Add(num4);
-                num3++;
+                entry = startValue + (500 * stepIndex);
+                this.vt.Vol1.Add(entry);
+                stepIndex++;
             }
-            while (((int)num4) != num2);
+            while (((int)entry) != endValue);
         }
 
         /// <summary>
@@ -1281,17 +1281,17 @@ namespace CommandCenter.MB.H310
         /// </summary>
         private void buildVolTable2()
         {
-            int num = 0xea60;
-            int num2 = 0x30d40;
-            long num4 = 0L;
-            int num3 = 0;
+            int startValue = 0xea60;
+            int endValue = 0x30d40;
+            long entry = 0L;
+            int stepIndex = 0;
             do
             {
-                num4 = num + (0x3e8 * num3);
-                this.vt.Vol2.Add(num4);
-                num3++;
+                entry = startValue + (0x3e8 * stepIndex);
+                this.vt.Vol2.Add(entry);
+                stepIndex++;
             }
-            while (((int)num4) != num2);
+            while (((int)entry) != endValue);
         }
 
         /// <summary>
@@ -1651,12 +1651,12 @@ namespace CommandCenter.MB.H310
         /// </summary>
         private void buildRefVolTable()
         {
-            int num = 0xfe;
-            while (num >= 0x81)
+            int code = 0xfe;
+            while (code >= 0x81)
             {
-                this.vt.DDRRefToSMBVal.Add(num);
-                this.vt.DDRRef.Add(124000 + Math.Abs((int)((((num - 0xfe) * 0x1e848) / -125) / 1)));
-                num--;
+                this.vt.DDRRefToSMBVal.Add(code);
+                this.vt.DDRRef.Add(124000 + Math.Abs((int)((((code - 0xfe) * 0x1e848) / -125) / 1)));
+                code--;
             }
             for (int i = 0; i <= 0x7f; i++)
             {
@@ -1680,39 +1680,39 @@ namespace CommandCenter.MB.H310
             this.getVol(11, ref vol, true);
             // The centre point is half the DRAM entry, or 60000 when no entry matched. With DRAM
             // at 120000, the centre is 60000.
-            long num2 = (vol >= 0) ? (this.vt.Vol6[vol] / 2L) : 0xea60L;
-            long num3 = 1L;
-            long num4 = num2 - 500L;
-            long num5 = 0x80L;
-            long num6 = num2;
+            long centreVoltage = (vol >= 0) ? (this.vt.Vol6[vol] / 2L) : 0xea60L;
+            long lowerEndCode = 1L;
+            long lowerTop = centreVoltage - 500L;
+            long upperStartCode = 0x80L;
+            long upperStart = centreVoltage;
             this.vt.DDRRef2ToSMBVal.Clear();
             this.vt.DDRRef2.Clear();
-            // This is the number of 500-wide steps below the centre, down to 12000. With num4 =
+            // This is the number of 500-wide steps below the centre, down to 12000. With lowerTop =
             // 59500: (59500 - 12000) / 500 + 1 = 96, so codes 96 down to 1 map to 12000 up to
-            // 59500. The divisor below, num3 - num, is zero when num is 1, which happens once the
+            // 59500. The divisor below, lowerEndCode - lowerStartCode, is zero when lowerStartCode is 1, which happens once the
             // centre drops below 13000.
-            int num = (int)((((num4 - 0x2ee0L) / 500L)) + 1L);
-            for (long j = num; j >= num3; j -= 1L)
+            int lowerStartCode = (int)((((lowerTop - 0x2ee0L) / 500L)) + 1L);
+            for (long j = lowerStartCode; j >= lowerEndCode; j -= 1L)
             {
                 // Codes above 0x7f are clamped to 0x7f. With a centre of 76000 or more, several
                 // entries share code 0x7f, and IndexOf on the code list finds only the first of
                 // them.
                 this.vt.DDRRef2ToSMBVal.Add((((int)j) > 0x7f) ? 0x7f : ((int)j));
-                // This is a linear map from code num (12000) to code 1 (num4). With num = 96, each
+                // This is a linear map from code lowerStartCode (12000) to code 1 (lowerTop). With lowerStartCode = 96, each
                 // step is 47500 / 95 = 500.
-                this.vt.DDRRef2.Add(0x2ee0 + Math.Abs((int)((((((int)j) - num) * (num4 - 0x2ee0L)) / (num3 - ((long)num))) / 1L)));
+                this.vt.DDRRef2.Add(0x2ee0 + Math.Abs((int)((((((int)j) - lowerStartCode) * (lowerTop - 0x2ee0L)) / (lowerEndCode - lowerStartCode)) / 1L)));
             }
             // The upper run starts at code 0x80 for the centre itself and ends at 123500. With the
             // centre at 60000: (123500 - 60000) / 500 + 128 = 255, so codes 0x80 to 0xff cover
-            // 60000 to 123500 in steps of 500. num7 - num5 is zero whenever the centre lies
-            // strictly within 500 of 123500. The loop is empty once num7 falls below 0x80.
-            int num7 = (int)((((123500L - num6) / 500L)) + num5);
-            for (long j = num5; j <= num7; j += 1L)
+            // 60000 to 123500 in steps of 500. upperEndCode - upperStartCode is zero whenever the centre lies
+            // strictly within 500 of 123500. The loop is empty once upperEndCode falls below 0x80.
+            int upperEndCode = (int)((((123500L - upperStart) / 500L)) + upperStartCode);
+            for (long j = upperStartCode; j <= upperEndCode; j += 1L)
             {
-                // Code 0xff is clamped to 0xfe, so when num7 reaches 255 the top two entries share
+                // Code 0xff is clamped to 0xfe, so when upperEndCode reaches 255 the top two entries share
                 // code 0xfe.
                 this.vt.DDRRef2ToSMBVal.Add((((int)j) > 0xfe) ? 0xfe : ((int)j));
-                this.vt.DDRRef2.Add(num6 + Math.Abs((int)((((((int)j) - num5) * (123500L - num6)) / (num7 - num5)) / 1L)));
+                this.vt.DDRRef2.Add(upperStart + Math.Abs((int)((((((int)j) - upperStartCode) * (123500L - upperStart)) / (upperEndCode - upperStartCode)) / 1L)));
             }
         }
 
@@ -1759,18 +1759,18 @@ namespace CommandCenter.MB.H310
         /// </summary>
         private void buildRefVolTable5()
         {
-            int num = 0xea60;
-            int num2 = 152000;
-            long num4 = 0L;
-            int num3 = 0;
+            int startValue = 0xea60;
+            int endValue = 152000;
+            long entry = 0L;
+            int stepIndex = 0;
             this.vt.DDRRef5.Add(-1L);
             do
             {
-                num4 = num + (500 * num3);
-                this.vt.DDRRef5.Add(num4);
-                num3++;
+                entry = startValue + (500 * stepIndex);
+                this.vt.DDRRef5.Add(entry);
+                stepIndex++;
             }
-            while (((int)num4) != num2);
+            while (((int)entry) != endValue);
         }
 
         private void buildRefVolTable6()
@@ -1917,25 +1917,25 @@ namespace CommandCenter.MB.H310
                     {
                         // Stepping needs the current position, so the DRAM register is read first
                         // through getVol(11).
-                        int num = 0;
-                        this.getVol(11, ref num, true);
-                        if (num < 0)
-                            num = pos;
-                        if (!(pos < num))
+                        int currentIndex = 0;
+                        this.getVol(11, ref currentIndex, true);
+                        if (currentIndex < 0)
+                            currentIndex = pos;
+                        if (!(pos < currentIndex))
                         {
                             // This moves the DRAM voltage toward pos by at most five list entries
                             // per SMBus write. Vol6 entries are 1000 apart, so each write moves at
                             // most 5000. For example, going from index 20 to 32 writes 25, then
-                            // 30, then 32. If the current reading matched no entry, num is -1,
+                            // 30, then 32. If the current reading matched no entry, currentIndex is -1,
                             // and pos is then written directly.
                             do
                             {
                                 // The next index is capped at five entries past the current one,
                                 // and pos is taken once it is within reach.
-                                num = (pos > (num + 5)) ? (num + 5) : pos;
-                                Class_MSISMBService.ByteWrite(0x26, 1, (this.vt.Vol6ToSMBVal[num] == 0x80) ? 0 : this.vt.Vol6ToSMBVal[num]);
+                                currentIndex = (pos > (currentIndex + 5)) ? (currentIndex + 5) : pos;
+                                Class_MSISMBService.ByteWrite(0x26, 1, (this.vt.Vol6ToSMBVal[currentIndex] == 0x80) ? 0 : this.vt.Vol6ToSMBVal[currentIndex]);
                             }
-                            while (pos != num);
+                            while (pos != currentIndex);
                         }
                         else
                         {
@@ -1943,10 +1943,10 @@ namespace CommandCenter.MB.H310
                             // to 20 writes 27, then 22, then 20.
                             do
                             {
-                                num = (pos < (num - 5)) ? (num - 5) : pos;
-                                Class_MSISMBService.ByteWrite(0x26, 1, (this.vt.Vol6ToSMBVal[num] == 0x80) ? 0 : this.vt.Vol6ToSMBVal[num]);
+                                currentIndex = (pos < (currentIndex - 5)) ? (currentIndex - 5) : pos;
+                                Class_MSISMBService.ByteWrite(0x26, 1, (this.vt.Vol6ToSMBVal[currentIndex] == 0x80) ? 0 : this.vt.Vol6ToSMBVal[currentIndex]);
                             }
-                            while (pos != num);
+                            while (pos != currentIndex);
                         }
                     }
                     break;
@@ -2335,9 +2335,9 @@ namespace CommandCenter.MB.H310
                     break;
 
                 case 0x6e:
-                    int num;
-                    num = Convert.ToByte(Class_PELRAVELCommService.get_NewFlag());
-                    str = ((num & 0x40) >> 6) == 1 ? "1" : "";
+                    int newFlag;
+                    newFlag = Convert.ToByte(Class_PELRAVELCommService.get_NewFlag());
+                    str = ((newFlag & 0x40) >> 6) == 1 ? "1" : "";
                     break;
             }
             return str;
