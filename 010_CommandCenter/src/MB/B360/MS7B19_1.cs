@@ -35,11 +35,11 @@ namespace CommandCenter.MB.B360
         {
             float num = 0f;
             pos1 = 0;
-            float num2 = 0f;
-            byte num3 = 0;
+            float ringRatio = 0f;
+            byte smbValue = 0;
             List<string> items = new List<string>();
             string bIOS = "";
-            bool flag = false;
+            bool biosFound = false;
             switch (Vol)
             {
                 case 3:
@@ -50,30 +50,30 @@ namespace CommandCenter.MB.B360
                         bIOS = this.read_INI.IniReadValue("VOL", "Ring");
                         if (string.IsNullOrWhiteSpace(bIOS))
                         {
-                            bIOS = Class_MSIBIOSDataService.GetBIOS(ref items, "Ring Ratio", ref flag);
-                            if (flag)
+                            bIOS = Class_MSIBIOSDataService.GetBIOS(ref items, "Ring Ratio", ref biosFound);
+                            if (biosFound)
                             {
                                 try
                                 {
-                                    num2 = (float) Class_LogMessage.StringToInt(bIOS);
+                                    ringRatio = (float) Class_LogMessage.StringToInt(bIOS);
                                 }
                                 catch (Exception)
                                 {
-                                    num2 = -1f;
+                                    ringRatio = -1f;
                                 }
                             }
                             else
                             {
-                                num2 = -1f;
+                                ringRatio = -1f;
                             }
                         }
                         else
                         {
                             // This conversion is outside the try block, so a non-numeric saved
                             // entry throws out of getVol.
-                            num2 = Convert.ToInt16(bIOS);
+                            ringRatio = Convert.ToInt16(bIOS);
                         }
-                        pos1 = this.vt.RingRatio.IndexOf(num2);
+                        pos1 = this.vt.RingRatio.IndexOf(ringRatio);
                     }
                     // This item returns its table position, not a ratio, passed through the same
                     // division as the voltages. With a -1 failure marker that is not in RingRatio,
@@ -88,23 +88,23 @@ namespace CommandCenter.MB.B360
                         // the value comes from getVCoreOffset instead of the firmware setting.
                         if (!this.read_INI.IniReadValue("VOL", "CPU").Equals("on"))
                         {
-                            int num5;
-                            bIOS = Class_MSIBIOSDataService.GetBIOS(ref items, "CPU Core Voltage", ref flag);
-                            if (!flag)
+                            int biosValue;
+                            bIOS = Class_MSIBIOSDataService.GetBIOS(ref items, "CPU Core Voltage", ref biosFound);
+                            if (!biosFound)
                             {
                                 // Second lookup, used when the plain name is not found. The name
                                 // is passed with its trailing space as it stands.
-                                bIOS = Class_MSIBIOSDataService.GetBIOSC(ref items, "CPU Core Voltage ", "Overclocking", ref flag, "", "", 1);
+                                bIOS = Class_MSIBIOSDataService.GetBIOSC(ref items, "CPU Core Voltage ", "Overclocking", ref biosFound, "", "", 1);
                             }
-                            if (flag)
+                            if (biosFound)
                             {
                                 try
                                 {
-                                    num5 = (int) Class_LogMessage.StringToInt(bIOS);
+                                    biosValue = (int) Class_LogMessage.StringToInt(bIOS);
                                     // The firmware value is 100 times coarser than the table, so
                                     // 1350 becomes 135000. Zero, a negative value or a parse
                                     // failure falls back to getVCoreOffset.
-                                    this.m_Vol1 = (num5 > 0) ? (num5 * 100) : this.getVCoreOffset();
+                                    this.m_Vol1 = (biosValue > 0) ? (biosValue * 100) : this.getVCoreOffset();
                                 }
                                 catch (Exception)
                                 {
@@ -140,12 +140,12 @@ namespace CommandCenter.MB.B360
                     {
                         // For this item the table holds 0x80 as its base step and no code 0. A
                         // read of 0 is therefore folded onto 0x80 before the lookup.
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x20, 1));
-                        if (num3 == 0)
+                        smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(0x20, 1));
+                        if (smbValue == 0)
                         {
-                            num3 = 0x80;
+                            smbValue = 0x80;
                         }
-                        pos1 = this.vt.Vol2ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.Vol2ToSMBVal.IndexOf(smbValue);
                         if ((pos1 < this.vt.Vol2.Count()) && (pos1 >= 0))
                         {
                             this.m_Vol2 = this.vt.Vol2[pos1];
@@ -159,12 +159,12 @@ namespace CommandCenter.MB.B360
                     {
                         // For this item the table holds code 0 as its base step and no 0x80. A
                         // read of 0x80 is therefore folded onto 0 before the lookup.
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x20, 2));
-                        if (num3 == 0x80)
+                        smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(0x20, 2));
+                        if (smbValue == 0x80)
                         {
-                            num3 = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.Vol3ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.Vol3ToSMBVal.IndexOf(smbValue);
                         if ((pos1 < this.vt.Vol3.Count()) && (pos1 >= 0))
                         {
                             this.m_Vol3 = this.vt.Vol3[pos1];
@@ -176,12 +176,12 @@ namespace CommandCenter.MB.B360
                 case 9:
                     if (bHWAction && (SystemInfor(9, 0) != ""))
                     {
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 2));
-                        if (num3 == 0x80)
+                        smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 2));
+                        if (smbValue == 0x80)
                         {
-                            num3 = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.Vol4ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.Vol4ToSMBVal.IndexOf(smbValue);
                         if ((pos1 < this.vt.Vol4.Count()) && (pos1 >= 0))
                         {
                             this.m_Vol4 = this.vt.Vol4[pos1];
@@ -193,12 +193,12 @@ namespace CommandCenter.MB.B360
                 case 10:
                     if (bHWAction && (SystemInfor(10, 0) != ""))
                     {
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 3));
-                        if (num3 == 0x80)
+                        smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 3));
+                        if (smbValue == 0x80)
                         {
-                            num3 = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.Vol5ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.Vol5ToSMBVal.IndexOf(smbValue);
                         if ((pos1 < this.vt.Vol5.Count()) && (pos1 >= 0))
                         {
                             this.m_Vol5 = this.vt.Vol5[pos1];
@@ -211,12 +211,12 @@ namespace CommandCenter.MB.B360
                     if (bHWAction && (SystemInfor(11, 0) != ""))
                     {
                         // Same device and register as item 0x1a, which reads and writes it too.
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 1));
-                        if (num3 == 0x80)
+                        smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 1));
+                        if (smbValue == 0x80)
                         {
-                            num3 = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.Vol6ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.Vol6ToSMBVal.IndexOf(smbValue);
                         if ((pos1 < this.vt.Vol6.Count()) && (pos1 >= 0))
                         {
                             this.m_Vol6 = this.vt.Vol6[pos1];
@@ -228,12 +228,12 @@ namespace CommandCenter.MB.B360
                 case 0x11:
                     if (bHWAction && (SystemInfor(0x11, 0) != ""))
                     {
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(40, 3));
-                        if (num3 == 0x80)
+                        smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(40, 3));
+                        if (smbValue == 0x80)
                         {
-                            num3 = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.DDRRefToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.DDRRefToSMBVal.IndexOf(smbValue);
                         if ((pos1 < this.vt.DDRRef.Count()) && (pos1 >= 0))
                         {
                             this.m_RefVol1 = this.vt.DDRRef[pos1];
@@ -247,12 +247,12 @@ namespace CommandCenter.MB.B360
                     {
                         // Same folding of 0 onto 0x80 as item 7, since DDRRef2 has 0x80 at its
                         // midpoint and no code 0.
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(40, 1));
-                        if (num3 == 0)
+                        smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(40, 1));
+                        if (smbValue == 0)
                         {
-                            num3 = 0x80;
+                            smbValue = 0x80;
                         }
-                        pos1 = this.vt.DDRRef2ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.DDRRef2ToSMBVal.IndexOf(smbValue);
                         if ((pos1 < this.vt.DDRRef2.Count()) && (pos1 >= 0))
                         {
                             this.m_RefVol2 = this.vt.DDRRef2[pos1];
@@ -264,13 +264,13 @@ namespace CommandCenter.MB.B360
                 case 0x13:
                     if (bHWAction && (SystemInfor(0x13, 0) != ""))
                     {
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(40, 2));
-                        if (num3 == 0)
+                        smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(40, 2));
+                        if (smbValue == 0)
                         {
-                            num3 = 0x80;
+                            smbValue = 0x80;
                         }
                         // Reads into the DDRRef2 tables that item 0x12 also uses.
-                        pos1 = this.vt.DDRRef2ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.DDRRef2ToSMBVal.IndexOf(smbValue);
                         if ((pos1 < this.vt.DDRRef2.Count()) && (pos1 >= 0))
                         {
                             this.m_RefVol3 = this.vt.DDRRef2[pos1];
@@ -282,12 +282,12 @@ namespace CommandCenter.MB.B360
                 case 20:
                     if (bHWAction && (SystemInfor(20, 0) != ""))
                     {
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 1));
-                        if (num3 == 0x80)
+                        smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 1));
+                        if (smbValue == 0x80)
                         {
-                            num3 = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.DDRRef4ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.DDRRef4ToSMBVal.IndexOf(smbValue);
                         if ((pos1 < this.vt.DDRRef4.Count()) && (pos1 >= 0))
                         {
                             this.m_RefVol4 = this.vt.DDRRef4[pos1];
@@ -303,18 +303,18 @@ namespace CommandCenter.MB.B360
                         // comes from getGTOffset.
                         if (!this.read_INI.IniReadValue("VOL", "GPU").Equals("on"))
                         {
-                            int num6;
-                            bIOS = Class_MSIBIOSDataService.GetBIOS(ref items, "CPU GT Voltage", ref flag);
-                            if (!flag)
+                            int biosValue;
+                            bIOS = Class_MSIBIOSDataService.GetBIOS(ref items, "CPU GT Voltage", ref biosFound);
+                            if (!biosFound)
                             {
-                                bIOS = Class_MSIBIOSDataService.GetBIOSC(ref items, "CPU GT Voltage ", "Overclocking", ref flag, "false", "", 1);
+                                bIOS = Class_MSIBIOSDataService.GetBIOSC(ref items, "CPU GT Voltage ", "Overclocking", ref biosFound, "false", "", 1);
                             }
-                            if (flag)
+                            if (biosFound)
                             {
                                 try
                                 {
-                                    num6 = (int) Class_LogMessage.StringToInt(bIOS);
-                                    this.m_RefVol5 = (num6 > 0) ? (num6 * 100) : this.getGTOffset();
+                                    biosValue = (int) Class_LogMessage.StringToInt(bIOS);
+                                    this.m_RefVol5 = (biosValue > 0) ? (biosValue * 100) : this.getGTOffset();
                                 }
                                 catch (Exception)
                                 {
@@ -342,12 +342,12 @@ namespace CommandCenter.MB.B360
                 case 0x16:
                     if (bHWAction && (SystemInfor(0x16, 0) != ""))
                     {
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 3));
-                        if (num3 == 0x80)
+                        smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 3));
+                        if (smbValue == 0x80)
                         {
-                            num3 = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.DDRRef6ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.DDRRef6ToSMBVal.IndexOf(smbValue);
                         if ((pos1 < this.vt.DDRRef6.Count()) && (pos1 >= 0))
                         {
                             this.m_RefVol6 = this.vt.DDRRef6[pos1];
@@ -359,12 +359,12 @@ namespace CommandCenter.MB.B360
                 case 0x17:
                     if (bHWAction && (SystemInfor(0x17, 0) != ""))
                     {
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 2));
-                        if (num3 == 0)
+                        smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 2));
+                        if (smbValue == 0)
                         {
-                            num3 = 0x80;
+                            smbValue = 0x80;
                         }
-                        pos1 = this.vt.DDRRef7ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.DDRRef7ToSMBVal.IndexOf(smbValue);
                         if ((pos1 < this.vt.DDRRef7.Count()) && (pos1 >= 0))
                         {
                             this.m_RefVol7 = this.vt.DDRRef7[pos1];
@@ -376,12 +376,12 @@ namespace CommandCenter.MB.B360
                 case 0x18:
                     if (bHWAction && (SystemInfor(0x18, 0) != ""))
                     {
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x20, 3));
-                        if (num3 == 0x80)
+                        smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(0x20, 3));
+                        if (smbValue == 0x80)
                         {
-                            num3 = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.DDRRef8ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.DDRRef8ToSMBVal.IndexOf(smbValue);
                         if ((pos1 < this.vt.DDRRef8.Count()) && (pos1 >= 0))
                         {
                             this.m_RefVol8 = this.vt.DDRRef8[pos1];
@@ -394,12 +394,12 @@ namespace CommandCenter.MB.B360
                     if (bHWAction && (SystemInfor(0x19, 0) != ""))
                     {
                         // Same device and register as item 0x16.
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 3));
-                        if (num3 == 0x80)
+                        smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(0x2a, 3));
+                        if (smbValue == 0x80)
                         {
-                            num3 = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.DDRRef9ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.DDRRef9ToSMBVal.IndexOf(smbValue);
                         if ((pos1 < this.vt.DDRRef9.Count()) && (pos1 >= 0))
                         {
                             this.m_RefVol9 = this.vt.DDRRef9[pos1];
@@ -411,12 +411,12 @@ namespace CommandCenter.MB.B360
                 case 0x1a:
                     if (bHWAction && (SystemInfor(0x1a, 0) != ""))
                     {
-                        num3 = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 1));
-                        if (num3 == 0x80)
+                        smbValue = Convert.ToByte(Class_MSISMBService.ByteRead(0x26, 1));
+                        if (smbValue == 0x80)
                         {
-                            num3 = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.DDRRef10ToSMBVal.IndexOf(num3);
+                        pos1 = this.vt.DDRRef10ToSMBVal.IndexOf(smbValue);
                         if ((pos1 < this.vt.DDRRef10.Count()) && (pos1 >= 0))
                         {
                             this.m_RefVol10 = this.vt.DDRRef10[pos1];
@@ -592,7 +592,7 @@ namespace CommandCenter.MB.B360
         /// </summary>
         public override double getVolDefault(int Vol)
         {
-            double a = -1.0;
+            double selectedIndex = -1.0;
             switch (Vol)
             {
                 case 3:
@@ -600,35 +600,35 @@ namespace CommandCenter.MB.B360
 
                 case 4:
                 {
-                    int num2 = 0;
-                    int num3 = 0;
+                    int maxRatio = 0;
+                    int minRatio = 0;
                     // Only the first of the two ratios is used for the lookup. IndexOf gives -1 if
                     // that ratio is missing from Multiplier.
-                    Class_MSICPUService.getCPUMaxMinNonTurboRatio(ref num2, ref num3);
-                    return (double) this.vt.Multiplier.IndexOf((float) num2);
+                    Class_MSICPUService.getCPUMaxMinNonTurboRatio(ref maxRatio, ref minRatio);
+                    return this.vt.Multiplier.IndexOf((float) maxRatio);
                 }
                 case 0:
                     // SystemInfor(1) always returns "1", so the memory read always runs. A value
                     // not found in GPURatio gives -1.
                     if (SystemInfor(1, 0) != "")
                     {
-                        int num4 = 0;
-                        num4 = Class_PELRAVELCommService.readMemory(0xfed15998);
-                        a = Convert.ToDouble(this.vt.GPURatio.IndexOf(num4));
+                        int gpuRatio = 0;
+                        gpuRatio = Class_PELRAVELCommService.readMemory(0xfed15998);
+                        selectedIndex = Convert.ToDouble(this.vt.GPURatio.IndexOf(gpuRatio));
                     }
-                    return a;
+                    return selectedIndex;
 
                 case 6:
                 {
                     // buildVolTable1 puts -1 at the front, so once the table is built this
                     // resolves to the -1 entry at position 0. 120000 is looked up only for a table
                     // that starts otherwise. The same holds for DDRRef5 below.
-                    long num6 = 0x1d4c0L;
+                    long defaultVoltage = 0x1d4c0L;
                     if (this.vt.Vol1[0] < 0L)
                     {
-                        num6 = -1L;
+                        defaultVoltage = -1L;
                     }
-                    return (double) this.vt.Vol1.IndexOf(num6);
+                    return this.vt.Vol1.IndexOf(defaultVoltage);
                 }
                 case 7:
                     // Code 0x80 is the base step of Vol2, at position 45 (105000).
@@ -662,12 +662,12 @@ namespace CommandCenter.MB.B360
 
                 case 0x15:
                 {
-                    long num12 = 0x186a0L;
+                    long defaultVoltage = 0x186a0L;
                     if (this.vt.DDRRef5[0] < 0L)
                     {
-                        num12 = -1L;
+                        defaultVoltage = -1L;
                     }
-                    return (double) this.vt.DDRRef5.IndexOf(num12);
+                    return this.vt.DDRRef5.IndexOf(defaultVoltage);
                 }
                 case 0x16:
                     return (double) this.vt.DDRRef6ToSMBVal.IndexOf(0);
@@ -694,7 +694,7 @@ namespace CommandCenter.MB.B360
                     // VolOffset2 is the default for every offset item.
                     return (double) this.vt.VolOffset2.IndexOf(0L);
             }
-            return a;
+            return selectedIndex;
         }
 
         /// <summary>
@@ -704,7 +704,7 @@ namespace CommandCenter.MB.B360
         /// </summary>
         public override bool IsWarningLevel(int pos, int Vtype)
         {
-            bool flag = false;
+            bool isWarning = false;
             switch (Vtype)
             {
                 case 5:
@@ -714,99 +714,99 @@ namespace CommandCenter.MB.B360
                     {
                         return true;
                     }
-                    return flag;
+                    return isWarning;
 
                 case 6:
                     if (this.vt.Vol1[pos] >= 136000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
-                    return flag;
+                    return isWarning;
 
                 case 7:
                     if (this.vt.Vol2[pos] >= 121000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
-                    return flag;
+                    return isWarning;
 
                 case 8:
                     if (this.vt.Vol3[pos] >= 116000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
-                    return flag;
+                    return isWarning;
 
                 case 9:
                     if (this.vt.Vol4[pos] >= 131000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
-                    return flag;
+                    return isWarning;
 
                 case 10:
                     if (this.vt.Vol5[pos] >= 131000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
-                    return flag;
+                    return isWarning;
 
                 case 11:
                     if (this.vt.Vol6[pos] >= 146000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
-                    return flag;
+                    return isWarning;
 
                 case 0x11:
                     if (this.vt.DDRRef[pos] >= 281000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
-                    return flag;
+                    return isWarning;
 
                 case 0x12:
                 case 0x13:
                     if (this.vt.DDRRef2[pos] >= 81000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
-                    return flag;
+                    return isWarning;
 
                 case 20:
                     if (this.vt.DDRRef4[pos] >= 131000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
-                    return flag;
+                    return isWarning;
 
                 case 0x15:
                     if (this.vt.DDRRef5[pos] >= 136000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
-                    return flag;
+                    return isWarning;
 
                 case 0x16:
                     if (this.vt.DDRRef6[pos] >= 131000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
-                    return flag;
+                    return isWarning;
 
                 case 0x17:
                     if (this.vt.DDRRef7[pos] >= 121000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
-                    return flag;
+                    return isWarning;
 
                 case 0x18:
                     if (this.vt.DDRRef8[pos] >= 131000L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
-                    return flag;
+                    return isWarning;
 
                 case 0x1b:
                 case 0x1c:
@@ -814,17 +814,17 @@ namespace CommandCenter.MB.B360
                     // answer for items 0x1b and 0x1c. 5000 is position 50.
                     if (this.vt.VolOffset2[pos] >= 0x1388L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
-                    return flag;
+                    return isWarning;
 
                 case 0x1d:
                     // 10000 is position 100.
                     if (this.vt.VolOffset3[pos] >= 0x2710L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
-                    return flag;
+                    return isWarning;
 
                 case 30:
                 case 0x1f:
@@ -832,11 +832,11 @@ namespace CommandCenter.MB.B360
                     // 20000 is position 200.
                     if (this.vt.VolOffset4[pos] >= 0x4e20L)
                     {
-                        flag = true;
+                        isWarning = true;
                     }
-                    return flag;
+                    return isWarning;
             }
-            return flag;
+            return isWarning;
         }
 
         /// <summary>
@@ -859,11 +859,11 @@ namespace CommandCenter.MB.B360
                     // The round trip through string and double gives the same value as the int
                     // casts below. For Vol1 the 136000 limit lands at position 153: the -1 entry
                     // plus (136000 - 60000) / 500 steps.
-                    string s = this.vt.Vol1.OrderBy<long, int>(p => base.GetVoltageDiscount(136000L, p)).First<long>().ToString();
-                    int index = (int) Convert.ToDouble(s);
-                    if (this.vt.Vol1.IndexOf((long) index) > -1)
+                    string nearestText = this.vt.Vol1.OrderBy<long, int>(p => base.GetVoltageDiscount(136000L, p)).First<long>().ToString();
+                    int nearest = (int) Convert.ToDouble(nearestText);
+                    if (this.vt.Vol1.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.Vol1.IndexOf((long) index);
+                        maxIndex = this.vt.Vol1.IndexOf(nearest);
                     }
                     else
                     {
@@ -875,10 +875,10 @@ namespace CommandCenter.MB.B360
                 case 7:
                 {
                     // 121000 is code 0x90 in Vol2, at position 61.
-                    int num3 = (int) this.vt.Vol2.OrderBy<long, int>(p => base.GetVoltageDiscount(121000L, p)).First<long>();
-                    if (this.vt.Vol2.IndexOf((long) num3) > -1)
+                    int nearest = (int) this.vt.Vol2.OrderBy<long, int>(p => base.GetVoltageDiscount(121000L, p)).First<long>();
+                    if (this.vt.Vol2.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.Vol2.IndexOf((long) num3);
+                        maxIndex = this.vt.Vol2.IndexOf(nearest);
                     }
                     else
                     {
@@ -889,10 +889,10 @@ namespace CommandCenter.MB.B360
                 }
                 case 8:
                 {
-                    int num4 = (int) this.vt.Vol3.OrderBy<long, int>(p => base.GetVoltageDiscount(116000L, p)).First<long>();
-                    if (this.vt.Vol3.IndexOf((long) num4) > -1)
+                    int nearest = (int) this.vt.Vol3.OrderBy<long, int>(p => base.GetVoltageDiscount(116000L, p)).First<long>();
+                    if (this.vt.Vol3.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.Vol3.IndexOf((long) num4);
+                        maxIndex = this.vt.Vol3.IndexOf(nearest);
                     }
                     else
                     {
@@ -903,10 +903,10 @@ namespace CommandCenter.MB.B360
                 }
                 case 9:
                 {
-                    int num5 = (int) this.vt.Vol4.OrderBy<long, int>(p => base.GetVoltageDiscount(131000L, p)).First<long>();
-                    if (this.vt.Vol4.IndexOf((long) num5) > -1)
+                    int nearest = (int) this.vt.Vol4.OrderBy<long, int>(p => base.GetVoltageDiscount(131000L, p)).First<long>();
+                    if (this.vt.Vol4.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.Vol4.IndexOf((long) num5);
+                        maxIndex = this.vt.Vol4.IndexOf(nearest);
                     }
                     else
                     {
@@ -917,10 +917,10 @@ namespace CommandCenter.MB.B360
                 }
                 case 10:
                 {
-                    int num6 = (int) this.vt.Vol5.OrderBy<long, int>(p => base.GetVoltageDiscount(131000L, p)).First<long>();
-                    if (this.vt.Vol5.IndexOf((long) num6) > -1)
+                    int nearest = (int) this.vt.Vol5.OrderBy<long, int>(p => base.GetVoltageDiscount(131000L, p)).First<long>();
+                    if (this.vt.Vol5.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.Vol5.IndexOf((long) num6);
+                        maxIndex = this.vt.Vol5.IndexOf(nearest);
                     }
                     else
                     {
@@ -931,10 +931,10 @@ namespace CommandCenter.MB.B360
                 }
                 case 11:
                 {
-                    int num7 = (int) this.vt.Vol6.OrderBy<long, int>(p => base.GetVoltageDiscount(146000L, p)).First<long>();
-                    if (this.vt.Vol6.IndexOf((long) num7) > -1)
+                    int nearest = (int) this.vt.Vol6.OrderBy<long, int>(p => base.GetVoltageDiscount(146000L, p)).First<long>();
+                    if (this.vt.Vol6.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.Vol6.IndexOf((long) num7);
+                        maxIndex = this.vt.Vol6.IndexOf(nearest);
                     }
                     else
                     {
@@ -945,10 +945,10 @@ namespace CommandCenter.MB.B360
                 }
                 case 0x11:
                 {
-                    int num8 = (int) this.vt.DDRRef.OrderBy<long, int>(p => base.GetVoltageDiscount(281000L, p)).First<long>();
-                    if (this.vt.DDRRef.IndexOf((long) num8) > -1)
+                    int nearest = (int) this.vt.DDRRef.OrderBy<long, int>(p => base.GetVoltageDiscount(281000L, p)).First<long>();
+                    if (this.vt.DDRRef.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.DDRRef.IndexOf((long) num8);
+                        maxIndex = this.vt.DDRRef.IndexOf(nearest);
                     }
                     else
                     {
@@ -960,10 +960,10 @@ namespace CommandCenter.MB.B360
                 case 0x12:
                 case 0x13:
                 {
-                    int num9 = (int) this.vt.DDRRef2.OrderBy<long, int>(p => base.GetVoltageDiscount(81000L, p)).First<long>();
-                    if (this.vt.DDRRef2.IndexOf((long) num9) > -1)
+                    int nearest = (int) this.vt.DDRRef2.OrderBy<long, int>(p => base.GetVoltageDiscount(81000L, p)).First<long>();
+                    if (this.vt.DDRRef2.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.DDRRef2.IndexOf((long) num9);
+                        maxIndex = this.vt.DDRRef2.IndexOf(nearest);
                     }
                     else
                     {
@@ -974,10 +974,10 @@ namespace CommandCenter.MB.B360
                 }
                 case 20:
                 {
-                    int num10 = (int) this.vt.DDRRef4.OrderBy<long, int>(p => base.GetVoltageDiscount(131000L, p)).First<long>();
-                    if (this.vt.DDRRef4.IndexOf((long) num10) > -1)
+                    int nearest = (int) this.vt.DDRRef4.OrderBy<long, int>(p => base.GetVoltageDiscount(131000L, p)).First<long>();
+                    if (this.vt.DDRRef4.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.DDRRef4.IndexOf((long) num10);
+                        maxIndex = this.vt.DDRRef4.IndexOf(nearest);
                     }
                     else
                     {
@@ -988,10 +988,10 @@ namespace CommandCenter.MB.B360
                 }
                 case 0x15:
                 {
-                    int num11 = (int) this.vt.DDRRef5.OrderBy<long, int>(p => base.GetVoltageDiscount(136000L, p)).First<long>();
-                    if (this.vt.DDRRef5.IndexOf((long) num11) > -1)
+                    int nearest = (int) this.vt.DDRRef5.OrderBy<long, int>(p => base.GetVoltageDiscount(136000L, p)).First<long>();
+                    if (this.vt.DDRRef5.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.DDRRef5.IndexOf((long) num11);
+                        maxIndex = this.vt.DDRRef5.IndexOf(nearest);
                     }
                     else
                     {
@@ -1002,10 +1002,10 @@ namespace CommandCenter.MB.B360
                 }
                 case 0x16:
                 {
-                    int num12 = (int) this.vt.DDRRef6.OrderBy<long, int>(p => base.GetVoltageDiscount(131000L, p)).First<long>();
-                    if (this.vt.DDRRef6.IndexOf((long) num12) > -1)
+                    int nearest = (int) this.vt.DDRRef6.OrderBy<long, int>(p => base.GetVoltageDiscount(131000L, p)).First<long>();
+                    if (this.vt.DDRRef6.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.DDRRef6.IndexOf((long) num12);
+                        maxIndex = this.vt.DDRRef6.IndexOf(nearest);
                     }
                     else
                     {
@@ -1016,10 +1016,10 @@ namespace CommandCenter.MB.B360
                 }
                 case 0x17:
                 {
-                    int num13 = (int) this.vt.DDRRef7.OrderBy<long, int>(p => base.GetVoltageDiscount(121000L, p)).First<long>();
-                    if (this.vt.DDRRef7.IndexOf((long) num13) > -1)
+                    int nearest = (int) this.vt.DDRRef7.OrderBy<long, int>(p => base.GetVoltageDiscount(121000L, p)).First<long>();
+                    if (this.vt.DDRRef7.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.DDRRef7.IndexOf((long) num13);
+                        maxIndex = this.vt.DDRRef7.IndexOf(nearest);
                     }
                     else
                     {
@@ -1030,10 +1030,10 @@ namespace CommandCenter.MB.B360
                 }
                 case 0x18:
                 {
-                    int num14 = (int) this.vt.DDRRef8.OrderBy<long, int>(p => base.GetVoltageDiscount(131000L, p)).First<long>();
-                    if (this.vt.DDRRef8.IndexOf((long) num14) > -1)
+                    int nearest = (int) this.vt.DDRRef8.OrderBy<long, int>(p => base.GetVoltageDiscount(131000L, p)).First<long>();
+                    if (this.vt.DDRRef8.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.DDRRef8.IndexOf((long) num14);
+                        maxIndex = this.vt.DDRRef8.IndexOf(nearest);
                     }
                     else
                     {
@@ -1047,10 +1047,10 @@ namespace CommandCenter.MB.B360
                 {
                     // 5000 lands at position 50. If the value is not found, maxIndex falls to the
                     // last position here instead of 0 as it does for the voltages.
-                    int num15 = (int) this.vt.VolOffset1.OrderBy<long, int>(p => base.GetVoltageDiscount(0x1388L, p)).First<long>();
-                    if (this.vt.VolOffset1.IndexOf((long) num15) > -1)
+                    int nearest = (int) this.vt.VolOffset1.OrderBy<long, int>(p => base.GetVoltageDiscount(0x1388L, p)).First<long>();
+                    if (this.vt.VolOffset1.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.VolOffset1.IndexOf((long) num15);
+                        maxIndex = this.vt.VolOffset1.IndexOf(nearest);
                     }
                     else
                     {
@@ -1061,10 +1061,10 @@ namespace CommandCenter.MB.B360
                 }
                 case 0x1d:
                 {
-                    int num16 = (int) this.vt.VolOffset3.OrderBy<long, int>(p => base.GetVoltageDiscount(0x2710L, p)).First<long>();
-                    if (this.vt.VolOffset3.IndexOf((long) num16) > -1)
+                    int nearest = (int) this.vt.VolOffset3.OrderBy<long, int>(p => base.GetVoltageDiscount(0x2710L, p)).First<long>();
+                    if (this.vt.VolOffset3.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.VolOffset3.IndexOf((long) num16);
+                        maxIndex = this.vt.VolOffset3.IndexOf(nearest);
                     }
                     else
                     {
@@ -1077,10 +1077,10 @@ namespace CommandCenter.MB.B360
                 case 0x1f:
                 case 0x20:
                 {
-                    int num17 = (int) this.vt.VolOffset4.OrderBy<long, int>(p => base.GetVoltageDiscount(0x4e20L, p)).First<long>();
-                    if (this.vt.VolOffset4.IndexOf((long) num17) > -1)
+                    int nearest = (int) this.vt.VolOffset4.OrderBy<long, int>(p => base.GetVoltageDiscount(0x4e20L, p)).First<long>();
+                    if (this.vt.VolOffset4.IndexOf(nearest) > -1)
                     {
-                        maxIndex = this.vt.VolOffset4.IndexOf((long) num17);
+                        maxIndex = this.vt.VolOffset4.IndexOf(nearest);
                     }
                     else
                     {
@@ -1099,18 +1099,18 @@ namespace CommandCenter.MB.B360
         /// </summary>
         private void buildVolTable1()
         {
-            long num = 0xea60L;
-            long num2 = 152000L;
+            long startValue = 0xea60L;
+            long endValue = 152000L;
             long item = 0L;
-            int num4 = 0;
+            int stepIndex = 0;
             this.vt.Vol1.Add(-1L);
             do
             {
-                item = num + (500L * num4);
+                item = startValue + (500L * stepIndex);
                 this.vt.Vol1.Add(item);
-                num4++;
+                stepIndex++;
             }
-            while (item != num2);
+            while (item != endValue);
         }
 
         /// <summary>
@@ -1531,34 +1531,34 @@ namespace CommandCenter.MB.B360
             // Reads the live DRAM position through the Vol6 tables, so this table depends on them.
             // If the current code is not found, volVal is -1 and the midpoint falls back to 60000.
             getVol(11, ref volVal, true);
-            long num2 = (volVal >= 0) ? (this.vt.Vol6[volVal] / 2L) : 0xea60L;
-            long num3 = 1L;
-            long num4 = num2 - 0x1f4L;
-            long num5 = 0x80L;
-            long num6 = num2;
+            long centreVoltage = (volVal >= 0) ? (this.vt.Vol6[volVal] / 2L) : 0xea60L;
+            long lowerEndCode = 1L;
+            long lowerTop = centreVoltage - 0x1f4L;
+            long upperStartCode = 0x80L;
+            long upperStart = centreVoltage;
             // Cleared first so that a rebuild replaces the previous layout instead of appending a
             // second one after it.
             this.vt.DDRRef2ToSMBVal.Clear();
             this.vt.DDRRef2.Clear();
             // Counts the 500 steps from 12000 up to just below the midpoint, plus one. Vol6 spans
             // 60000 to 220000, so the midpoint stays within 30000 to 110000. Because of that,
-            // neither num3 - num7 here nor num9 - num5 below can become zero.
-            int num7 = (int) ((num4 - 0x2ee0L) / 500L) + 1;
-            for (int i = num7; i >= num3; i--)
+            // neither lowerEndCode - lowerStartCode here nor upperEndCode - upperStartCode below can become zero.
+            int lowerStartCode = (int) ((lowerTop - 0x2ee0L) / 500L) + 1;
+            for (int i = lowerStartCode; i >= lowerEndCode; i--)
             {
                 // Codes are capped at 0x7f here and at 0xfe below. Past a cap several entries
                 // share one code, and reading back with IndexOf returns the first of them. With a
                 // 60000 midpoint, j = 254 and j = 255 both map to code 0xfe.
                 this.vt.DDRRef2ToSMBVal.Add((i > 0x7f) ? 0x7f : i);
-                this.vt.DDRRef2.Add(0x2ee0L + Math.Abs((long) ((((i - num7) * (num4 - 0x2ee0L)) / (num3 - num7)))));
+                this.vt.DDRRef2.Add(0x2ee0L + Math.Abs(((i - lowerStartCode) * (lowerTop - 0x2ee0L)) / (lowerEndCode - lowerStartCode)));
             }
             // The upper half starts at code 0x80, which holds the midpoint itself, and climbs to
             // 123500.
-            int num9 = (int) ((123500L - num6) / 500L) + ((int) num5);
-            for (int j = (int) num5; j <= num9; j++)
+            int upperEndCode = (int) ((123500L - upperStart) / 500L) + ((int) upperStartCode);
+            for (int j = (int) upperStartCode; j <= upperEndCode; j++)
             {
                 this.vt.DDRRef2ToSMBVal.Add((j > 0xfe) ? 0xfe : j);
-                this.vt.DDRRef2.Add(num6 + Math.Abs((long) ((((j - num5) * (123500L - num6)) / (num9 - num5)))));
+                this.vt.DDRRef2.Add(upperStart + Math.Abs(((j - upperStartCode) * (123500L - upperStart)) / (upperEndCode - upperStartCode)));
             }
         }
 
@@ -1612,18 +1612,18 @@ namespace CommandCenter.MB.B360
         /// </summary>
         private void buildRefVolTable5()
         {
-            long num = 0xea60L;
-            long num2 = 152000L;
+            long startValue = 0xea60L;
+            long endValue = 152000L;
             long item = 0L;
-            int num4 = 0;
+            int stepIndex = 0;
             this.vt.DDRRef5.Add(-1L);
             do
             {
-                item = num + (500L * num4);
+                item = startValue + (500L * stepIndex);
                 this.vt.DDRRef5.Add(item);
-                num4++;
+                stepIndex++;
             }
-            while (item != num2);
+            while (item != endValue);
         }
 
         /// <summary>
@@ -2098,19 +2098,19 @@ namespace CommandCenter.MB.B360
 
                 case 0x6F:
                 {
-                    byte num = Convert.ToByte(Class_PELRAVELCommService.get_NewBios());
+                    byte newBios = Convert.ToByte(Class_PELRAVELCommService.get_NewBios());
                     // A set top bit gives "1". Convert.ToByte throws for a value outside the byte
                     // range.
-                    str = num >> 7 == 1 ? "1" : "";
+                    str = newBios >> 7 == 1 ? "1" : "";
                     break;
                 }
 
                 case 0x6E:
                 {
-                    byte num = Convert.ToByte(Class_PELRAVELCommService.get_NewFlag());
+                    byte newFlag = Convert.ToByte(Class_PELRAVELCommService.get_NewFlag());
                     // Only bit 6 is kept, so a set bit becomes 1 after the shift by 6.
-                    num = (byte)(num & 0x40);
-                    str = num >> 6 == 1 ? "1" : "";
+                    newFlag = (byte)(newFlag & 0x40);
+                    str = newFlag >> 6 == 1 ? "1" : "";
                     break;
                 }
             }
