@@ -914,7 +914,7 @@ namespace CommandCenter.MB.H310
         public override void getWarningLevel(int Vtype, ref int minIndex, ref int maxIndex)
         {            
             string str;
-            int str1, str2, str3, str4, str5, str6, str7, str8, str9, str10, str11, str12, str13, str14, str15;
+            int nearestVol1, nearestVol2, nearestVol3, nearestVol4, nearestVol5, nearestVol6, nearestRefVol, nearestRefVol2, nearestRefVol3, nearestRefVol4, nearestRefVol5, nearestRefVol6, nearestRefVol7, nearestRefVol8, nearestOffset;
             bool bRes = true;
 
             switch (Vtype)
@@ -928,9 +928,9 @@ namespace CommandCenter.MB.H310
                 case 6:
                     bRes = true;
                     str = vt.Vol1.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol1_Upper, p)).First().ToString();
-                    str1 = (int)Convert.ToDouble(str);
-                    if (vt.Vol1.IndexOf(str1) > -1)
-                        maxIndex = vt.Vol1.IndexOf(str1);
+                    nearestVol1 = (int)Convert.ToDouble(str);
+                    if (vt.Vol1.IndexOf(nearestVol1) > -1)
+                        maxIndex = vt.Vol1.IndexOf(nearestVol1);
                     else
                         maxIndex = 0;
                     bRes = false;
@@ -938,9 +938,9 @@ namespace CommandCenter.MB.H310
                     break;
                 case 7:
                     bRes = true;
-                    str2 = (int)vt.Vol2.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol2_Upper, p)).First();
-                    if (vt.Vol2.IndexOf(str2) > -1)
-                        maxIndex = vt.Vol2.IndexOf(str2);
+                    nearestVol2 = (int)vt.Vol2.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol2_Upper, p)).First();
+                    if (vt.Vol2.IndexOf(nearestVol2) > -1)
+                        maxIndex = vt.Vol2.IndexOf(nearestVol2);
                     else
                         maxIndex = 0;
 
@@ -949,9 +949,9 @@ namespace CommandCenter.MB.H310
                     break;
                 case 8:
                     bRes = true;
-                    str3 = (int)vt.Vol3.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol3_Upper, p)).First();
-                    if (vt.Vol3.IndexOf(str3) > -1)
-                        maxIndex = vt.Vol3.IndexOf(str3);
+                    nearestVol3 = (int)vt.Vol3.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol3_Upper, p)).First();
+                    if (vt.Vol3.IndexOf(nearestVol3) > -1)
+                        maxIndex = vt.Vol3.IndexOf(nearestVol3);
                     else
                         maxIndex = 0;
 
@@ -960,9 +960,9 @@ namespace CommandCenter.MB.H310
                     break;
                 case 9:
                     bRes = true;
-                    str4 = (int)vt.Vol4.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol4_Upper, p)).First();
-                    if (vt.Vol4.IndexOf(str4) > -1)
-                        maxIndex = vt.Vol4.IndexOf(str4);
+                    nearestVol4 = (int)vt.Vol4.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol4_Upper, p)).First();
+                    if (vt.Vol4.IndexOf(nearestVol4) > -1)
+                        maxIndex = vt.Vol4.IndexOf(nearestVol4);
                     else
                         maxIndex = 0;
 
@@ -971,9 +971,9 @@ namespace CommandCenter.MB.H310
                     break;
                 case 10:
                     bRes = true;
-                    str5 = (int)vt.Vol5.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol5_Upper, p)).First();
-                    if (vt.Vol5.IndexOf(str5) > -1)
-                        maxIndex = vt.Vol5.IndexOf(str5);
+                    nearestVol5 = (int)vt.Vol5.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol5_Upper, p)).First();
+                    if (vt.Vol5.IndexOf(nearestVol5) > -1)
+                        maxIndex = vt.Vol5.IndexOf(nearestVol5);
                     else
                         maxIndex = 0;
 
@@ -982,9 +982,9 @@ namespace CommandCenter.MB.H310
                     break;
                 case 11:
                     bRes = true;
-                    str6 = (int)vt.Vol6.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol6_Upper, p)).First();
-                    if (vt.Vol6.IndexOf(str6) > -1)
-                        maxIndex = vt.Vol6.IndexOf(str6);
+                    nearestVol6 = (int)vt.Vol6.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol6_Upper, p)).First();
+                    if (vt.Vol6.IndexOf(nearestVol6) > -1)
+                        maxIndex = vt.Vol6.IndexOf(nearestVol6);
                     else
                         maxIndex = 0;
 
@@ -993,9 +993,9 @@ namespace CommandCenter.MB.H310
                     break;
                 case 17:
                     bRes = true;
-                    str7 = (int)vt.DDRRef.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol_Upper, p)).First();
-                    if (vt.DDRRef.IndexOf(str7) > -1)
-                        maxIndex = vt.DDRRef.IndexOf(str7);
+                    nearestRefVol = (int)vt.DDRRef.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol_Upper, p)).First();
+                    if (vt.DDRRef.IndexOf(nearestRefVol) > -1)
+                        maxIndex = vt.DDRRef.IndexOf(nearestRefVol);
                     else
                         maxIndex = 0;
 
@@ -1004,9 +1004,9 @@ namespace CommandCenter.MB.H310
                     break;
                 case 18:
                     bRes = true;
-                    str8 = (int)vt.DDRRef2.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol2_Upper, p)).First();
-                    if (vt.DDRRef2.IndexOf(str8) > -1)
-                        maxIndex = vt.DDRRef2.IndexOf(str8);
+                    nearestRefVol2 = (int)vt.DDRRef2.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol2_Upper, p)).First();
+                    if (vt.DDRRef2.IndexOf(nearestRefVol2) > -1)
+                        maxIndex = vt.DDRRef2.IndexOf(nearestRefVol2);
                     else
                         maxIndex = 0;
 
@@ -1015,9 +1015,9 @@ namespace CommandCenter.MB.H310
                     break;
                 case 19:
                     bRes = true;
-                    str9 = (int)vt.DDRRef2.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol3_Upper, p)).First();
-                    if (vt.DDRRef2.IndexOf(str9) > -1)
-                        maxIndex = vt.DDRRef2.IndexOf(str9);
+                    nearestRefVol3 = (int)vt.DDRRef2.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol3_Upper, p)).First();
+                    if (vt.DDRRef2.IndexOf(nearestRefVol3) > -1)
+                        maxIndex = vt.DDRRef2.IndexOf(nearestRefVol3);
                     else
                         maxIndex = 0;
 
@@ -1026,9 +1026,9 @@ namespace CommandCenter.MB.H310
                     break;
                 case 20:
                     bRes = true;
-                    str10 = (int)vt.DDRRef4.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol4_Upper, p)).First();
-                    if (vt.DDRRef4.IndexOf(str10) > -1)
-                        maxIndex = vt.DDRRef4.IndexOf(str10);
+                    nearestRefVol4 = (int)vt.DDRRef4.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol4_Upper, p)).First();
+                    if (vt.DDRRef4.IndexOf(nearestRefVol4) > -1)
+                        maxIndex = vt.DDRRef4.IndexOf(nearestRefVol4);
                     else
                         maxIndex = 0;
 
@@ -1037,9 +1037,9 @@ namespace CommandCenter.MB.H310
                     break;
                 case 21:
                     bRes = true;
-                    str11 = (int)vt.DDRRef5.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol5_Upper, p)).First();
-                    if (vt.DDRRef5.IndexOf(str11) > -1)
-                        maxIndex = vt.DDRRef5.IndexOf(str11);
+                    nearestRefVol5 = (int)vt.DDRRef5.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol5_Upper, p)).First();
+                    if (vt.DDRRef5.IndexOf(nearestRefVol5) > -1)
+                        maxIndex = vt.DDRRef5.IndexOf(nearestRefVol5);
                     else
                         maxIndex = 0;
 
@@ -1048,9 +1048,9 @@ namespace CommandCenter.MB.H310
                     break;
                 case 22:
                     bRes = true;
-                    str12 = (int)vt.DDRRef6.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol6_Upper, p)).First();
-                    if (vt.DDRRef6.IndexOf(str12) > -1)
-                        maxIndex = vt.DDRRef6.IndexOf(str12);
+                    nearestRefVol6 = (int)vt.DDRRef6.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol6_Upper, p)).First();
+                    if (vt.DDRRef6.IndexOf(nearestRefVol6) > -1)
+                        maxIndex = vt.DDRRef6.IndexOf(nearestRefVol6);
                     else
                         maxIndex = 0;
 
@@ -1059,9 +1059,9 @@ namespace CommandCenter.MB.H310
                     break;
                 case 23:
                     bRes = true;
-                    str13 = (int)vt.DDRRef7.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol7_Upper, p)).First();
-                    if (vt.DDRRef7.IndexOf(str13) > -1)
-                        maxIndex = vt.DDRRef7.IndexOf(str13);
+                    nearestRefVol7 = (int)vt.DDRRef7.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol7_Upper, p)).First();
+                    if (vt.DDRRef7.IndexOf(nearestRefVol7) > -1)
+                        maxIndex = vt.DDRRef7.IndexOf(nearestRefVol7);
                     else
                         maxIndex = 0;
 
@@ -1070,9 +1070,9 @@ namespace CommandCenter.MB.H310
                     break;
                 case 24:
                     bRes = true;
-                    str14 = (int)vt.DDRRef8.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol8_Upper, p)).First();
-                    if (vt.DDRRef8.IndexOf(str14) > -1)
-                        maxIndex = vt.DDRRef8.IndexOf(str14);
+                    nearestRefVol8 = (int)vt.DDRRef8.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol8_Upper, p)).First();
+                    if (vt.DDRRef8.IndexOf(nearestRefVol8) > -1)
+                        maxIndex = vt.DDRRef8.IndexOf(nearestRefVol8);
                     else
                         maxIndex = 0;
 
@@ -1083,9 +1083,9 @@ namespace CommandCenter.MB.H310
                 case 28:
                     bRes = true;
                     // In a 0..99000 list with steps of 100, the limit of 5000 sits at index 50.
-                    str15 = (int)vt.VolOffset1.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.VolOffset1_Upper, p)).First();
-                    if (vt.VolOffset1.IndexOf(str15) > -1)
-                        maxIndex = vt.VolOffset1.IndexOf(str15);
+                    nearestOffset = (int)vt.VolOffset1.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.VolOffset1_Upper, p)).First();
+                    if (vt.VolOffset1.IndexOf(nearestOffset) > -1)
+                        maxIndex = vt.VolOffset1.IndexOf(nearestOffset);
                     else
                         maxIndex = vt.VolOffset1.Count - 1;
 
@@ -1094,9 +1094,9 @@ namespace CommandCenter.MB.H310
                     break;
                 case 29:
                     bRes = true;
-                    str15 = (int)vt.VolOffset3.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.VolOffset3_Upper, p)).First();
-                    if (vt.VolOffset3.IndexOf(str15) > -1)
-                        maxIndex = vt.VolOffset3.IndexOf(str15);
+                    nearestOffset = (int)vt.VolOffset3.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.VolOffset3_Upper, p)).First();
+                    if (vt.VolOffset3.IndexOf(nearestOffset) > -1)
+                        maxIndex = vt.VolOffset3.IndexOf(nearestOffset);
                     else
                         maxIndex = vt.VolOffset3.Count - 1;
 
@@ -1107,9 +1107,9 @@ namespace CommandCenter.MB.H310
                 case 31:
                 case 32:
                     bRes = true;
-                    str15 = (int)vt.VolOffset4.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.VolOffset4_Upper, p)).First();
-                    if (vt.VolOffset4.IndexOf(str15) > -1)
-                        maxIndex = vt.VolOffset4.IndexOf(str15);
+                    nearestOffset = (int)vt.VolOffset4.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.VolOffset4_Upper, p)).First();
+                    if (vt.VolOffset4.IndexOf(nearestOffset) > -1)
+                        maxIndex = vt.VolOffset4.IndexOf(nearestOffset);
                     else
                         maxIndex = vt.VolOffset4.Count - 1;
 
