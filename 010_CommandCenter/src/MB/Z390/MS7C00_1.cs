@@ -755,9 +755,9 @@ namespace CommandCenter.MB.Z390
                         bool firstNum = true;
                         // The nearest entry passes through string and double back to int. Vol1
                         // values stay far inside the int range, so IndexOf still finds the entry.
-                        var num1 = vt.Vol1.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol1_Upper, p)).First().ToString();
-                        int num = (int)Convert.ToDouble(num1);
-                        maxIndex = vt.Vol1.IndexOf(num) > -1 ? vt.Vol1.IndexOf(num) : 0;
+                        var nearestText = vt.Vol1.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol1_Upper, p)).First().ToString();
+                        int nearest = (int)Convert.ToDouble(nearestText);
+                        maxIndex = vt.Vol1.IndexOf(nearest) > -1 ? vt.Vol1.IndexOf(nearest) : 0;
                         firstNum = false;
                         minIndex = 0;
                     }
@@ -765,8 +765,8 @@ namespace CommandCenter.MB.Z390
                 case (int)VOLTAGE_SEGMENT.VOL7:
                     {
                         bool firstNum = true;
-                        var num = vt.Vol2.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol2_Upper, p)).First();
-                        maxIndex = vt.Vol2.IndexOf(num) > -1 ? vt.Vol2.IndexOf(num) : 0;
+                        var nearest = vt.Vol2.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol2_Upper, p)).First();
+                        maxIndex = vt.Vol2.IndexOf(nearest) > -1 ? vt.Vol2.IndexOf(nearest) : 0;
                         firstNum = false;
                         minIndex = 0;
                     }
@@ -774,8 +774,8 @@ namespace CommandCenter.MB.Z390
                 case (int)VOLTAGE_SEGMENT.VOL8:
                     {
                         bool firstNum = true;
-                        var num = vt.Vol3.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol3_Upper, p)).First();
-                        maxIndex = vt.Vol3.IndexOf(num) > -1 ? vt.Vol3.IndexOf(num) : 0;
+                        var nearest = vt.Vol3.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol3_Upper, p)).First();
+                        maxIndex = vt.Vol3.IndexOf(nearest) > -1 ? vt.Vol3.IndexOf(nearest) : 0;
                         firstNum = false;
                         minIndex = 0;
                     }
@@ -783,8 +783,8 @@ namespace CommandCenter.MB.Z390
                 case (int)VOLTAGE_SEGMENT.VOL9:
                     {
                         bool firstNum = true;
-                        var num = vt.Vol4.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol4_Upper, p)).First();
-                        maxIndex = vt.Vol4.IndexOf(num) > -1 ? vt.Vol4.IndexOf(num) : 0;
+                        var nearest = vt.Vol4.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol4_Upper, p)).First();
+                        maxIndex = vt.Vol4.IndexOf(nearest) > -1 ? vt.Vol4.IndexOf(nearest) : 0;
                         firstNum = false;
                         minIndex = 0;
                     }
@@ -792,8 +792,8 @@ namespace CommandCenter.MB.Z390
                 case (int)VOLTAGE_SEGMENT.VOL10:
                     {
                         bool firstNum = true;
-                        var num = vt.Vol5.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol5_Upper, p)).First();
-                        maxIndex = vt.Vol5.IndexOf(num) > -1 ? vt.Vol5.IndexOf(num) : 0;
+                        var nearest = vt.Vol5.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol5_Upper, p)).First();
+                        maxIndex = vt.Vol5.IndexOf(nearest) > -1 ? vt.Vol5.IndexOf(nearest) : 0;
                         firstNum = false;
                         minIndex = 0;
                     }
@@ -801,8 +801,8 @@ namespace CommandCenter.MB.Z390
                 case (int)VOLTAGE_SEGMENT.VOL11:
                     {
                         bool firstNum = true;
-                        var num = vt.Vol6.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol6_Upper, p)).First();
-                        maxIndex = vt.Vol6.IndexOf(num) > -1 ? vt.Vol6.IndexOf(num) : 0;
+                        var nearest = vt.Vol6.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.Vol6_Upper, p)).First();
+                        maxIndex = vt.Vol6.IndexOf(nearest) > -1 ? vt.Vol6.IndexOf(nearest) : 0;
                         firstNum = false;
                         minIndex = 0;
                     }
@@ -810,8 +810,8 @@ namespace CommandCenter.MB.Z390
                 case (int)VOLTAGE_SEGMENT.REFVOL_1:
                     {
                         bool firstNum = true;
-                        var num = vt.DDRRef.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol_Upper, p)).First();
-                        maxIndex = vt.DDRRef.IndexOf(num) > -1 ? vt.DDRRef.IndexOf(num) : 0;
+                        var nearest = vt.DDRRef.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol_Upper, p)).First();
+                        maxIndex = vt.DDRRef.IndexOf(nearest) > -1 ? vt.DDRRef.IndexOf(nearest) : 0;
                         firstNum = false;
                         minIndex = 0;
                     }
@@ -820,8 +820,8 @@ namespace CommandCenter.MB.Z390
                 case (int)VOLTAGE_SEGMENT.REFVOL_3:
                     {
                         bool firstNum = true;
-                        var num = vt.DDRRef2.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol2_Upper, p)).First();
-                        maxIndex = vt.DDRRef2.IndexOf(num) > -1 ? vt.DDRRef2.IndexOf(num) : 0;
+                        var nearest = vt.DDRRef2.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol2_Upper, p)).First();
+                        maxIndex = vt.DDRRef2.IndexOf(nearest) > -1 ? vt.DDRRef2.IndexOf(nearest) : 0;
                         firstNum = false;
                         minIndex = 0;
                     }
@@ -829,8 +829,8 @@ namespace CommandCenter.MB.Z390
                 case (int)VOLTAGE_SEGMENT.REFVOL_4:
                     {
                         bool firstNum = true;
-                        var num = vt.DDRRef4.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol4_Upper, p)).First();
-                        maxIndex = vt.DDRRef4.IndexOf(num) > -1 ? vt.DDRRef4.IndexOf(num) : 0;
+                        var nearest = vt.DDRRef4.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol4_Upper, p)).First();
+                        maxIndex = vt.DDRRef4.IndexOf(nearest) > -1 ? vt.DDRRef4.IndexOf(nearest) : 0;
                         firstNum = false;
                         minIndex = 0;
                     }
@@ -838,8 +838,8 @@ namespace CommandCenter.MB.Z390
                 case (int)VOLTAGE_SEGMENT.REFVOL_5:
                     {
                         bool firstNum = true;
-                        var num = vt.DDRRef5.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol5_Upper, p)).First();
-                        maxIndex = vt.DDRRef5.IndexOf(num) > -1 ? vt.DDRRef5.IndexOf(num) : 0;
+                        var nearest = vt.DDRRef5.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol5_Upper, p)).First();
+                        maxIndex = vt.DDRRef5.IndexOf(nearest) > -1 ? vt.DDRRef5.IndexOf(nearest) : 0;
                         firstNum = false;
                         minIndex = 0;
                     }
@@ -847,8 +847,8 @@ namespace CommandCenter.MB.Z390
                 case (int)VOLTAGE_SEGMENT.REFVOL_6:
                     {
                         bool firstNum = true;
-                        var num = vt.DDRRef6.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol6_Upper, p)).First();
-                        maxIndex = vt.DDRRef6.IndexOf(num) > -1 ? vt.DDRRef6.IndexOf(num) : 0;
+                        var nearest = vt.DDRRef6.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol6_Upper, p)).First();
+                        maxIndex = vt.DDRRef6.IndexOf(nearest) > -1 ? vt.DDRRef6.IndexOf(nearest) : 0;
                         firstNum = false;
                         minIndex = 0;
                     }
@@ -856,8 +856,8 @@ namespace CommandCenter.MB.Z390
                 case (int)VOLTAGE_SEGMENT.REFVOL_7:
                     {
                         bool firstNum = true;
-                        var num = vt.DDRRef7.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol7_Upper, p)).First();
-                        maxIndex = vt.DDRRef7.IndexOf(num) > -1 ? vt.DDRRef7.IndexOf(num) : 0;
+                        var nearest = vt.DDRRef7.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol7_Upper, p)).First();
+                        maxIndex = vt.DDRRef7.IndexOf(nearest) > -1 ? vt.DDRRef7.IndexOf(nearest) : 0;
                         firstNum = false;
                         minIndex = 0;
                     }
@@ -865,8 +865,8 @@ namespace CommandCenter.MB.Z390
                 case (int)VOLTAGE_SEGMENT.REFVOL_8:
                     {
                         bool firstNum = true;
-                        var num = vt.DDRRef8.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol8_Upper, p)).First();
-                        maxIndex = vt.DDRRef8.IndexOf(num) > -1 ? vt.DDRRef8.IndexOf(num) : 0;
+                        var nearest = vt.DDRRef8.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.RefVol8_Upper, p)).First();
+                        maxIndex = vt.DDRRef8.IndexOf(nearest) > -1 ? vt.DDRRef8.IndexOf(nearest) : 0;
                         firstNum = false;
                         minIndex = 0;
                     }
@@ -878,8 +878,8 @@ namespace CommandCenter.MB.Z390
                         // VOLOFFSET_1 and _2 use VolOffset1 and VolOffset1_Upper here, while
                         // IsWarningLevel uses VolOffset2. The layouts and both limits are equal,
                         // so 5000 lands at index 50 in either.
-                        var num = vt.VolOffset1.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.VolOffset1_Upper, p)).First();
-                        maxIndex = vt.VolOffset1.IndexOf(num) > -1 ? vt.VolOffset1.IndexOf(num) : vt.VolOffset1.Count() - 1;
+                        var nearest = vt.VolOffset1.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.VolOffset1_Upper, p)).First();
+                        maxIndex = vt.VolOffset1.IndexOf(nearest) > -1 ? vt.VolOffset1.IndexOf(nearest) : vt.VolOffset1.Count() - 1;
                         firstNum = false;
                         minIndex = 0;
                     }
@@ -887,8 +887,8 @@ namespace CommandCenter.MB.Z390
                 case (int)VOLTAGE_SEGMENT.VOLOFFSET_3:
                     {
                         bool firstNum = true;
-                        var num = vt.VolOffset3.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.VolOffset3_Upper, p)).First();
-                        maxIndex = vt.VolOffset3.IndexOf(num) > -1 ? vt.VolOffset3.IndexOf(num) : vt.VolOffset3.Count() - 1;
+                        var nearest = vt.VolOffset3.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.VolOffset3_Upper, p)).First();
+                        maxIndex = vt.VolOffset3.IndexOf(nearest) > -1 ? vt.VolOffset3.IndexOf(nearest) : vt.VolOffset3.Count() - 1;
                         firstNum = false;
                         minIndex = 0;
                     }
@@ -899,8 +899,8 @@ namespace CommandCenter.MB.Z390
                     {
                         bool firstNum = true;
                         // VolOffset4_Upper (20000) lands at index 200.
-                        var num = vt.VolOffset4.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.VolOffset4_Upper, p)).First();
-                        maxIndex = vt.VolOffset4.IndexOf(num) > -1 ? vt.VolOffset4.IndexOf(num) : vt.VolOffset4.Count() - 1;
+                        var nearest = vt.VolOffset4.OrderBy(p => GetVoltageDiscount((int)VOLTAGE_THRESHOLD.VolOffset4_Upper, p)).First();
+                        maxIndex = vt.VolOffset4.IndexOf(nearest) > -1 ? vt.VolOffset4.IndexOf(nearest) : vt.VolOffset4.Count() - 1;
                         firstNum = false;
                         minIndex = 0;
                     }
