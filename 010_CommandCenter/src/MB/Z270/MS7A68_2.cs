@@ -139,10 +139,10 @@ namespace CommandCenter.MB.Z270
         {
             float result = 0f;
             pos1 = 0;
-            byte b = 0;
-            List<string> list = new List<string>();
+            byte smbValue = 0;
+            List<string> biosValues = new List<string>();
             string s = "";
-            bool flag = false;
+            bool biosFound = false;
             switch (Vol)
             {
                 case 3:
@@ -153,8 +153,8 @@ namespace CommandCenter.MB.Z270
                         s = read_INI.IniReadValue("VOL", "Ring");
                         if (string.IsNullOrWhiteSpace(s))
                         {
-                            s = Class_MSIBIOSDataService.GetBIOS(ref list, "Ring Ratio", ref flag);
-                            if (flag)
+                            s = Class_MSIBIOSDataService.GetBIOS(ref biosValues, "Ring Ratio", ref biosFound);
+                            if (biosFound)
                             {
                                 try
                                 {
@@ -210,12 +210,12 @@ namespace CommandCenter.MB.Z270
                         // This register never holds a code of 0 in the Vol2 table; a read of 0
                         // stands for code 128, which setVol writes out as 0. Example: 0 -> 128 ->
                         // position 45 -> 105000, which is 1.05 after the final division.
-                        b = System.Convert.ToByte(Class_MSISMBService.ByteRead(32, 1));
-                        if (b == 0)
+                        smbValue = System.Convert.ToByte(Class_MSISMBService.ByteRead(32, 1));
+                        if (smbValue == 0)
                         {
-                            b = 128;
+                            smbValue = 128;
                         }
-                        pos1 = this.vt.Vol2ToSMBVal.IndexOf((int)b);
+                        pos1 = this.vt.Vol2ToSMBVal.IndexOf(smbValue);
                         if (pos1 >= 0 && pos1 < this.vt.Vol2.Count<long>())
                         {
                             this.m_Vol2 = this.vt.Vol2[pos1];
@@ -228,12 +228,12 @@ namespace CommandCenter.MB.Z270
                     {
                         // This table holds code 0 but not 128, so a read of 128 is folded onto 0.
                         // Both land on the 95000 entry.
-                        b = System.Convert.ToByte(Class_MSISMBService.ByteRead(32, 2));
-                        if (b == 128)
+                        smbValue = System.Convert.ToByte(Class_MSISMBService.ByteRead(32, 2));
+                        if (smbValue == 128)
                         {
-                            b = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.Vol3ToSMBVal.IndexOf((int)b);
+                        pos1 = this.vt.Vol3ToSMBVal.IndexOf(smbValue);
                         if (pos1 >= 0 && pos1 < this.vt.Vol3.Count<long>())
                         {
                             this.m_Vol3 = this.vt.Vol3[pos1];
@@ -244,12 +244,12 @@ namespace CommandCenter.MB.Z270
                 case 9:
                     if (bHWAction && this.SystemInfor(9, 0) != "")
                     {
-                        b = System.Convert.ToByte(Class_MSISMBService.ByteRead(42, 2));
-                        if (b == 128)
+                        smbValue = System.Convert.ToByte(Class_MSISMBService.ByteRead(42, 2));
+                        if (smbValue == 128)
                         {
-                            b = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.Vol4ToSMBVal.IndexOf((int)b);
+                        pos1 = this.vt.Vol4ToSMBVal.IndexOf(smbValue);
                         if (pos1 >= 0 && pos1 < this.vt.Vol4.Count<long>())
                         {
                             this.m_Vol4 = this.vt.Vol4[pos1];
@@ -260,12 +260,12 @@ namespace CommandCenter.MB.Z270
                 case 10:
                     if (bHWAction && this.SystemInfor(10, 0) != "")
                     {
-                        b = System.Convert.ToByte(Class_MSISMBService.ByteRead(38, 3));
-                        if (b == 128)
+                        smbValue = System.Convert.ToByte(Class_MSISMBService.ByteRead(38, 3));
+                        if (smbValue == 128)
                         {
-                            b = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.Vol5ToSMBVal.IndexOf((int)b);
+                        pos1 = this.vt.Vol5ToSMBVal.IndexOf(smbValue);
                         if (pos1 >= 0 && pos1 < this.vt.Vol5.Count<long>())
                         {
                             this.m_Vol5 = this.vt.Vol5[pos1];
@@ -278,12 +278,12 @@ namespace CommandCenter.MB.Z270
                     {
                         // A read of 0 stands for code 128, matching setVol. Example: 0 -> 128 ->
                         // position 60 -> 120000.
-                        b = System.Convert.ToByte(Class_MSISMBService.ByteRead(38, 1));
-                        if (b == 0)
+                        smbValue = System.Convert.ToByte(Class_MSISMBService.ByteRead(38, 1));
+                        if (smbValue == 0)
                         {
-                            b = 128;
+                            smbValue = 128;
                         }
-                        pos1 = this.vt.Vol6ToSMBVal.IndexOf((int)b);
+                        pos1 = this.vt.Vol6ToSMBVal.IndexOf(smbValue);
                         if (pos1 >= 0 && pos1 < this.vt.Vol6.Count<long>())
                         {
                             this.m_Vol6 = this.vt.Vol6[pos1];
@@ -294,12 +294,12 @@ namespace CommandCenter.MB.Z270
                 case 17:
                     if (bHWAction && this.SystemInfor(17, 0) != "")
                     {
-                        b = System.Convert.ToByte(Class_MSISMBService.ByteRead(40, 3));
-                        if (b == 128)
+                        smbValue = System.Convert.ToByte(Class_MSISMBService.ByteRead(40, 3));
+                        if (smbValue == 128)
                         {
-                            b = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.DDRRefToSMBVal.IndexOf((int)b);
+                        pos1 = this.vt.DDRRefToSMBVal.IndexOf(smbValue);
                         if (pos1 >= 0 && pos1 < this.vt.DDRRef.Count<long>())
                         {
                             this.m_RefVol1 = this.vt.DDRRef[pos1];
@@ -310,12 +310,12 @@ namespace CommandCenter.MB.Z270
                 case 18:
                     if (bHWAction && this.SystemInfor(18, 0) != "")
                     {
-                        b = System.Convert.ToByte(Class_MSISMBService.ByteRead(40, 1));
-                        if (b == 0)
+                        smbValue = System.Convert.ToByte(Class_MSISMBService.ByteRead(40, 1));
+                        if (smbValue == 0)
                         {
-                            b = 128;
+                            smbValue = 128;
                         }
-                        pos1 = this.vt.DDRRef2ToSMBVal.IndexOf((int)b);
+                        pos1 = this.vt.DDRRef2ToSMBVal.IndexOf(smbValue);
                         if (pos1 >= 0 && pos1 < this.vt.DDRRef2.Count<long>())
                         {
                             this.m_RefVol2 = this.vt.DDRRef2[pos1];
@@ -326,12 +326,12 @@ namespace CommandCenter.MB.Z270
                 case 19:
                     if (bHWAction && this.SystemInfor(19, 0) != "")
                     {
-                        b = System.Convert.ToByte(Class_MSISMBService.ByteRead(40, 2));
-                        if (b == 0)
+                        smbValue = System.Convert.ToByte(Class_MSISMBService.ByteRead(40, 2));
+                        if (smbValue == 0)
                         {
-                            b = 128;
+                            smbValue = 128;
                         }
-                        pos1 = this.vt.DDRRef2ToSMBVal.IndexOf((int)b);
+                        pos1 = this.vt.DDRRef2ToSMBVal.IndexOf(smbValue);
                         if (pos1 >= 0 && pos1 < this.vt.DDRRef2.Count<long>())
                         {
                             this.m_RefVol3 = this.vt.DDRRef2[pos1];
@@ -342,12 +342,12 @@ namespace CommandCenter.MB.Z270
                 case 20:
                     if (bHWAction && this.SystemInfor(20, 0) != "")
                     {
-                        b = System.Convert.ToByte(Class_MSISMBService.ByteRead(42, 1));
-                        if (b == 128)
+                        smbValue = System.Convert.ToByte(Class_MSISMBService.ByteRead(42, 1));
+                        if (smbValue == 128)
                         {
-                            b = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.DDRRef4ToSMBVal.IndexOf((int)b);
+                        pos1 = this.vt.DDRRef4ToSMBVal.IndexOf(smbValue);
                         if (pos1 >= 0 && pos1 < this.vt.DDRRef4.Count<long>())
                         {
                             this.m_RefVol4 = this.vt.DDRRef4[pos1];
@@ -370,12 +370,12 @@ namespace CommandCenter.MB.Z270
                 case 22:
                     if (bHWAction && this.SystemInfor(22, 0) != "")
                     {
-                        b = System.Convert.ToByte(Class_MSISMBService.ByteRead(42, 3));
-                        if (b == 128)
+                        smbValue = System.Convert.ToByte(Class_MSISMBService.ByteRead(42, 3));
+                        if (smbValue == 128)
                         {
-                            b = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.DDRRef6ToSMBVal.IndexOf((int)b);
+                        pos1 = this.vt.DDRRef6ToSMBVal.IndexOf(smbValue);
                         if (pos1 >= 0 && pos1 < this.vt.DDRRef6.Count<long>())
                         {
                             this.m_RefVol6 = this.vt.DDRRef6[pos1];
@@ -386,12 +386,12 @@ namespace CommandCenter.MB.Z270
                 case 23:
                     if (bHWAction && this.SystemInfor(23, 0) != "")
                     {
-                        b = System.Convert.ToByte(Class_MSISMBService.ByteRead(38, 2));
-                        if (b == 0)
+                        smbValue = System.Convert.ToByte(Class_MSISMBService.ByteRead(38, 2));
+                        if (smbValue == 0)
                         {
-                            b = 128;
+                            smbValue = 128;
                         }
-                        pos1 = this.vt.DDRRef7ToSMBVal.IndexOf((int)b);
+                        pos1 = this.vt.DDRRef7ToSMBVal.IndexOf(smbValue);
                         if (pos1 >= 0 && pos1 < this.vt.DDRRef7.Count<long>())
                         {
                             this.m_RefVol7 = this.vt.DDRRef7[pos1];
@@ -402,12 +402,12 @@ namespace CommandCenter.MB.Z270
                 case 24:
                     if (bHWAction && this.SystemInfor(24, 0) != "")
                     {
-                        b = System.Convert.ToByte(Class_MSISMBService.ByteRead(32, 3));
-                        if (b == 128)
+                        smbValue = System.Convert.ToByte(Class_MSISMBService.ByteRead(32, 3));
+                        if (smbValue == 128)
                         {
-                            b = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.DDRRef8ToSMBVal.IndexOf((int)b);
+                        pos1 = this.vt.DDRRef8ToSMBVal.IndexOf(smbValue);
                         if (pos1 >= 0 && pos1 < this.vt.DDRRef8.Count<long>())
                         {
                             this.m_RefVol8 = this.vt.DDRRef8[pos1];
@@ -418,12 +418,12 @@ namespace CommandCenter.MB.Z270
                 case 25:
                     if (bHWAction && this.SystemInfor(25, 0) != "")
                     {
-                        b = System.Convert.ToByte(Class_MSISMBService.ByteRead(42, 3));
-                        if (b == 128)
+                        smbValue = System.Convert.ToByte(Class_MSISMBService.ByteRead(42, 3));
+                        if (smbValue == 128)
                         {
-                            b = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.DDRRef9ToSMBVal.IndexOf((int)b);
+                        pos1 = this.vt.DDRRef9ToSMBVal.IndexOf(smbValue);
                         if (pos1 >= 0 && pos1 < this.vt.DDRRef9.Count<long>())
                         {
                             this.m_RefVol9 = this.vt.DDRRef9[pos1];
@@ -434,12 +434,12 @@ namespace CommandCenter.MB.Z270
                 case 26:
                     if (bHWAction && this.SystemInfor(26, 0) != "")
                     {
-                        b = System.Convert.ToByte(Class_MSISMBService.ByteRead(38, 1));
-                        if (b == 128)
+                        smbValue = System.Convert.ToByte(Class_MSISMBService.ByteRead(38, 1));
+                        if (smbValue == 128)
                         {
-                            b = 0;
+                            smbValue = 0;
                         }
-                        pos1 = this.vt.DDRRef10ToSMBVal.IndexOf((int)b);
+                        pos1 = this.vt.DDRRef10ToSMBVal.IndexOf(smbValue);
                         if (pos1 >= 0 && pos1 < this.vt.DDRRef10.Count<long>())
                         {
                             this.m_RefVol10 = this.vt.DDRRef10[pos1];
@@ -510,19 +510,19 @@ namespace CommandCenter.MB.Z270
                 case 43:
                     if (bHWAction && this.SystemInfor(43, 0) != "")
                     {
-                        int num = 0;
+                        int retries = 0;
                         // The read repeats while the reading is zero or negative, up to seven
-                        // reads in all (num 0..6). The last reading is kept even if it is still
+                        // reads in all (retries 0..6). The last reading is kept even if it is still
                         // not positive.
                         do
                         {
                             // The reading is doubled before the positive check and before caching.
                             this.m_HWVol2 = Class_PELRAVELSuperIOService.hw_GetnVolt(141) * 2f;
-                            if (num > 5)
+                            if (retries > 5)
                             {
                                 break;
                             }
-                            num++;
+                            retries++;
                         }
                         while (this.m_HWVol2 <= 0f);
                     }
@@ -531,15 +531,15 @@ namespace CommandCenter.MB.Z270
                 case 44:
                     if (bHWAction && this.SystemInfor(44, 0) != "")
                     {
-                        int num = 0;
+                        int retries = 0;
                         do
                         {
                             this.m_HWVol3 = Class_PELRAVELSuperIOService.hw_GetnVolt(134);
-                            if (num > 5)
+                            if (retries > 5)
                             {
                                 break;
                             }
-                            num++;
+                            retries++;
                         }
                         while (this.m_HWVol3 <= 0f);
                     }
@@ -548,15 +548,15 @@ namespace CommandCenter.MB.Z270
                 case 45:
                     if (bHWAction && this.SystemInfor(45, 0) != "")
                     {
-                        int num = 0;
+                        int retries = 0;
                         do
                         {
                             this.m_HWVol4 = Class_PELRAVELSuperIOService.hw_GetnVolt(138);
-                            if (num > 5)
+                            if (retries > 5)
                             {
                                 break;
                             }
-                            num++;
+                            retries++;
                         }
                         while (this.m_HWVol4 <= 0f);
                     }
@@ -565,15 +565,15 @@ namespace CommandCenter.MB.Z270
                 case 46:
                     if (bHWAction && this.SystemInfor(46, 0) != "")
                     {
-                        int num = 0;
+                        int retries = 0;
                         do
                         {
                             this.m_HWVol5 = Class_PELRAVELSuperIOService.hw_GetnVolt(140);
-                            if (num > 5)
+                            if (retries > 5)
                             {
                                 break;
                             }
-                            num++;
+                            retries++;
                         }
                         while (this.m_HWVol5 <= 0f);
                     }
@@ -582,15 +582,15 @@ namespace CommandCenter.MB.Z270
                 case 47:
                     if (bHWAction && this.SystemInfor(47, 0) != "")
                     {
-                        int num = 0;
+                        int retries = 0;
                         do
                         {
                             this.m_HWVol6 = Class_PELRAVELSuperIOService.hw_GetnVolt(134);
-                            if (num > 5)
+                            if (retries > 5)
                             {
                                 break;
                             }
-                            num++;
+                            retries++;
                         }
                         while (this.m_HWVol6 <= 0f);
                     }
@@ -599,15 +599,15 @@ namespace CommandCenter.MB.Z270
                 case 48:
                     if (bHWAction && this.SystemInfor(48, 0) != "")
                     {
-                        int num = 0;
+                        int retries = 0;
                         do
                         {
                             this.m_HWVol7 = Class_PELRAVELSuperIOService.hw_GetnVolt(134);
-                            if (num > 5)
+                            if (retries > 5)
                             {
                                 break;
                             }
-                            num++;
+                            retries++;
                         }
                         while (this.m_HWVol7 <= 0f);
                     }
@@ -633,10 +633,10 @@ namespace CommandCenter.MB.Z270
                     break;
                 case 4:
                     {
-                        int num = 0;
-                        int num2 = 0;
-                        Class_MSICPUService.getCPUMaxMinNonTurboRatio(ref num, ref num2);
-                        result = (double)this.vt.Multiplier.IndexOf((float)num);
+                        int maxRatio = 0;
+                        int minRatio = 0;
+                        Class_MSICPUService.getCPUMaxMinNonTurboRatio(ref maxRatio, ref minRatio);
+                        result = (double)this.vt.Multiplier.IndexOf((float)maxRatio);
                         break;
                     }
                 case 0:
@@ -687,14 +687,14 @@ namespace CommandCenter.MB.Z270
                     break;
                 case 21:
                     {
-                        long value2 = 100000L;
+                        long defaultVoltage = 100000L;
                         // Same rule as Vol1: the -1 entry at index 0 makes that position the
                         // default.
                         if (this.vt.DDRRef5[0] < 0L)
                         {
-                            value2 = -1L;
+                            defaultVoltage = -1L;
                         }
-                        result = (double)this.vt.DDRRef5.IndexOf(value2);
+                        result = (double)this.vt.DDRRef5.IndexOf(defaultVoltage);
                         break;
                     }
                 case 22:
@@ -865,11 +865,11 @@ namespace CommandCenter.MB.Z270
                     break;
                 case 6:
                     {
-                        string s = this.vt.Vol1.OrderBy(new Func<long, int>(p => GetVoltageDiscount(136000L, p))).First<long>().ToString();
-                        int num = (int)System.Convert.ToDouble(s);
-                        if (this.vt.Vol1.IndexOf((long)num) > -1)
+                        string nearestText = this.vt.Vol1.OrderBy(new Func<long, int>(p => GetVoltageDiscount(136000L, p))).First<long>().ToString();
+                        int nearest = (int)System.Convert.ToDouble(nearestText);
+                        if (this.vt.Vol1.IndexOf(nearest) > -1)
                         {
-                            maxIndex = this.vt.Vol1.IndexOf((long)num);
+                            maxIndex = this.vt.Vol1.IndexOf(nearest);
                         }
                         else
                         {
@@ -882,10 +882,10 @@ namespace CommandCenter.MB.Z270
                     }
                 case 7:
                     {
-                        int num = (int)this.vt.Vol2.OrderBy(new Func<long, int>(p => GetVoltageDiscount(121000L, p))).First<long>();
-                        if (this.vt.Vol2.IndexOf((long)num) > -1)
+                        int nearest = (int)this.vt.Vol2.OrderBy(new Func<long, int>(p => GetVoltageDiscount(121000L, p))).First<long>();
+                        if (this.vt.Vol2.IndexOf(nearest) > -1)
                         {
-                            maxIndex = this.vt.Vol2.IndexOf((long)num);
+                            maxIndex = this.vt.Vol2.IndexOf(nearest);
                         }
                         else
                         {
@@ -896,10 +896,10 @@ namespace CommandCenter.MB.Z270
                     }
                 case 8:
                     {
-                        int num2 = (int)this.vt.Vol3.OrderBy(new Func<long, int>(p => GetVoltageDiscount(116000L, p))).First<long>();
-                        if (this.vt.Vol3.IndexOf((long)num2) > -1)
+                        int nearest = (int)this.vt.Vol3.OrderBy(new Func<long, int>(p => GetVoltageDiscount(116000L, p))).First<long>();
+                        if (this.vt.Vol3.IndexOf(nearest) > -1)
                         {
-                            maxIndex = this.vt.Vol3.IndexOf((long)num2);
+                            maxIndex = this.vt.Vol3.IndexOf(nearest);
                         }
                         else
                         {
@@ -910,10 +910,10 @@ namespace CommandCenter.MB.Z270
                     }
                 case 9:
                     {
-                        int num3 = (int)this.vt.Vol4.OrderBy(new Func<long, int>(p => GetVoltageDiscount(131000L, p))).First<long>();
-                        if (this.vt.Vol4.IndexOf((long)num3) > -1)
+                        int nearest = (int)this.vt.Vol4.OrderBy(new Func<long, int>(p => GetVoltageDiscount(131000L, p))).First<long>();
+                        if (this.vt.Vol4.IndexOf(nearest) > -1)
                         {
-                            maxIndex = this.vt.Vol4.IndexOf((long)num3);
+                            maxIndex = this.vt.Vol4.IndexOf(nearest);
                         }
                         else
                         {
@@ -924,10 +924,10 @@ namespace CommandCenter.MB.Z270
                     }
                 case 10:
                     {
-                        int num4 = (int)this.vt.Vol5.OrderBy(new Func<long, int>(p => GetVoltageDiscount(131000L, p))).First<long>();
-                        if (this.vt.Vol5.IndexOf((long)num4) > -1)
+                        int nearest = (int)this.vt.Vol5.OrderBy(new Func<long, int>(p => GetVoltageDiscount(131000L, p))).First<long>();
+                        if (this.vt.Vol5.IndexOf(nearest) > -1)
                         {
-                            maxIndex = this.vt.Vol5.IndexOf((long)num4);
+                            maxIndex = this.vt.Vol5.IndexOf(nearest);
                         }
                         else
                         {
@@ -938,10 +938,10 @@ namespace CommandCenter.MB.Z270
                     }
                 case 11:
                     {
-                        int num5 = (int)this.vt.Vol6.OrderBy(new Func<long, int>(p => GetVoltageDiscount(141000L, p))).First<long>();
-                        if (this.vt.Vol6.IndexOf((long)num5) > -1)
+                        int nearest = (int)this.vt.Vol6.OrderBy(new Func<long, int>(p => GetVoltageDiscount(141000L, p))).First<long>();
+                        if (this.vt.Vol6.IndexOf(nearest) > -1)
                         {
-                            maxIndex = this.vt.Vol6.IndexOf((long)num5);
+                            maxIndex = this.vt.Vol6.IndexOf(nearest);
                         }
                         else
                         {
@@ -952,10 +952,10 @@ namespace CommandCenter.MB.Z270
                     }
                 case 17:
                     {
-                        int num6 = (int)this.vt.DDRRef.OrderBy(new Func<long, int>(p => GetVoltageDiscount(281000L, p))).First<long>();
-                        if (this.vt.DDRRef.IndexOf((long)num6) > -1)
+                        int nearest = (int)this.vt.DDRRef.OrderBy(new Func<long, int>(p => GetVoltageDiscount(281000L, p))).First<long>();
+                        if (this.vt.DDRRef.IndexOf(nearest) > -1)
                         {
-                            maxIndex = this.vt.DDRRef.IndexOf((long)num6);
+                            maxIndex = this.vt.DDRRef.IndexOf(nearest);
                         }
                         else
                         {
@@ -967,10 +967,10 @@ namespace CommandCenter.MB.Z270
                 case 18:
                 case 19:
                     {
-                        int num7 = (int)this.vt.DDRRef2.OrderBy(new Func<long, int>(p => GetVoltageDiscount(81000L, p))).First<long>();
-                        if (this.vt.DDRRef2.IndexOf((long)num7) > -1)
+                        int nearest = (int)this.vt.DDRRef2.OrderBy(new Func<long, int>(p => GetVoltageDiscount(81000L, p))).First<long>();
+                        if (this.vt.DDRRef2.IndexOf(nearest) > -1)
                         {
-                            maxIndex = this.vt.DDRRef2.IndexOf((long)num7);
+                            maxIndex = this.vt.DDRRef2.IndexOf(nearest);
                         }
                         else
                         {
@@ -981,10 +981,10 @@ namespace CommandCenter.MB.Z270
                     }
                 case 20:
                     {
-                        int num8 = (int)this.vt.DDRRef4.OrderBy(new Func<long, int>(p => GetVoltageDiscount(131000L, p))).First<long>();
-                        if (this.vt.DDRRef4.IndexOf((long)num8) > -1)
+                        int nearest = (int)this.vt.DDRRef4.OrderBy(new Func<long, int>(p => GetVoltageDiscount(131000L, p))).First<long>();
+                        if (this.vt.DDRRef4.IndexOf(nearest) > -1)
                         {
-                            maxIndex = this.vt.DDRRef4.IndexOf((long)num8);
+                            maxIndex = this.vt.DDRRef4.IndexOf(nearest);
                         }
                         else
                         {
@@ -995,10 +995,10 @@ namespace CommandCenter.MB.Z270
                     }
                 case 21:
                     {
-                        int num9 = (int)this.vt.DDRRef5.OrderBy(new Func<long, int>(p => GetVoltageDiscount(136000L, p))).First<long>();
-                        if (this.vt.DDRRef5.IndexOf((long)num9) > -1)
+                        int nearest = (int)this.vt.DDRRef5.OrderBy(new Func<long, int>(p => GetVoltageDiscount(136000L, p))).First<long>();
+                        if (this.vt.DDRRef5.IndexOf(nearest) > -1)
                         {
-                            maxIndex = this.vt.DDRRef5.IndexOf((long)num9);
+                            maxIndex = this.vt.DDRRef5.IndexOf(nearest);
                         }
                         else
                         {
@@ -1009,10 +1009,10 @@ namespace CommandCenter.MB.Z270
                     }
                 case 22:
                     {
-                        int num10 = (int)this.vt.DDRRef6.OrderBy(new Func<long, int>(p => GetVoltageDiscount(131000L, p))).First<long>();
-                        if (this.vt.DDRRef6.IndexOf((long)num10) > -1)
+                        int nearest = (int)this.vt.DDRRef6.OrderBy(new Func<long, int>(p => GetVoltageDiscount(131000L, p))).First<long>();
+                        if (this.vt.DDRRef6.IndexOf(nearest) > -1)
                         {
-                            maxIndex = this.vt.DDRRef6.IndexOf((long)num10);
+                            maxIndex = this.vt.DDRRef6.IndexOf(nearest);
                         }
                         else
                         {
@@ -1023,10 +1023,10 @@ namespace CommandCenter.MB.Z270
                     }
                 case 23:
                     {
-                        int num11 = (int)this.vt.DDRRef7.OrderBy(new Func<long, int>(p => GetVoltageDiscount(121000L, p))).First<long>();
-                        if (this.vt.DDRRef7.IndexOf((long)num11) > -1)
+                        int nearest = (int)this.vt.DDRRef7.OrderBy(new Func<long, int>(p => GetVoltageDiscount(121000L, p))).First<long>();
+                        if (this.vt.DDRRef7.IndexOf(nearest) > -1)
                         {
-                            maxIndex = this.vt.DDRRef7.IndexOf((long)num11);
+                            maxIndex = this.vt.DDRRef7.IndexOf(nearest);
                         }
                         else
                         {
@@ -1037,10 +1037,10 @@ namespace CommandCenter.MB.Z270
                     }
                 case 24:
                     {
-                        int num12 = (int)this.vt.DDRRef8.OrderBy(new Func<long, int>(p => GetVoltageDiscount(131000L, p))).First<long>();
-                        if (this.vt.DDRRef8.IndexOf((long)num12) > -1)
+                        int nearest = (int)this.vt.DDRRef8.OrderBy(new Func<long, int>(p => GetVoltageDiscount(131000L, p))).First<long>();
+                        if (this.vt.DDRRef8.IndexOf(nearest) > -1)
                         {
-                            maxIndex = this.vt.DDRRef8.IndexOf((long)num12);
+                            maxIndex = this.vt.DDRRef8.IndexOf(nearest);
                         }
                         else
                         {
@@ -1054,10 +1054,10 @@ namespace CommandCenter.MB.Z270
                     {
                         // Items 27 and 28 use VolOffset1 here while IsWarningLevel uses
                         // VolOffset2; the two tables are built identically.
-                        int num13 = (int)this.vt.VolOffset1.OrderBy(new Func<long, int>(p => GetVoltageDiscount(5000L, p))).First<long>();
-                        if (this.vt.VolOffset1.IndexOf((long)num13) > -1)
+                        int nearest = (int)this.vt.VolOffset1.OrderBy(new Func<long, int>(p => GetVoltageDiscount(5000L, p))).First<long>();
+                        if (this.vt.VolOffset1.IndexOf(nearest) > -1)
                         {
-                            maxIndex = this.vt.VolOffset1.IndexOf((long)num13);
+                            maxIndex = this.vt.VolOffset1.IndexOf(nearest);
                         }
                         else
                         {
@@ -1068,10 +1068,10 @@ namespace CommandCenter.MB.Z270
                     }
                 case 29:
                     {
-                        int num14 = (int)this.vt.VolOffset3.OrderBy(new Func<long, int>(p => GetVoltageDiscount(10000L, p))).First<long>();
-                        if (this.vt.VolOffset3.IndexOf((long)num14) > -1)
+                        int nearest = (int)this.vt.VolOffset3.OrderBy(new Func<long, int>(p => GetVoltageDiscount(10000L, p))).First<long>();
+                        if (this.vt.VolOffset3.IndexOf(nearest) > -1)
                         {
-                            maxIndex = this.vt.VolOffset3.IndexOf((long)num14);
+                            maxIndex = this.vt.VolOffset3.IndexOf(nearest);
                         }
                         else
                         {
@@ -1084,10 +1084,10 @@ namespace CommandCenter.MB.Z270
                 case 31:
                 case 32:
                     {
-                        int num15 = (int)this.vt.VolOffset4.OrderBy(new Func<long, int>(p => GetVoltageDiscount(20000L, p))).First<long>();
-                        if (this.vt.VolOffset4.IndexOf((long)num15) > -1)
+                        int nearest = (int)this.vt.VolOffset4.OrderBy(new Func<long, int>(p => GetVoltageDiscount(20000L, p))).First<long>();
+                        if (this.vt.VolOffset4.IndexOf(nearest) > -1)
                         {
-                            maxIndex = this.vt.VolOffset4.IndexOf((long)num15);
+                            maxIndex = this.vt.VolOffset4.IndexOf(nearest);
                         }
                         else
                         {
@@ -1106,17 +1106,17 @@ namespace CommandCenter.MB.Z270
         private void buildVolTable1()
         {
             long value = 60000L;
-            long num = 152000L;
-            long value2 = 0L;
-            int num2 = 0;
+            long endValue = 152000L;
+            long entry = 0L;
+            int stepIndex = 0;
             this.vt.Vol1.Add(-1L);
             do
             {
-                value2 = value + 500L * (long)num2;
-                this.vt.Vol1.Add(value2);
-                num2++;
+                entry = value + 500L * stepIndex;
+                this.vt.Vol1.Add(entry);
+                stepIndex++;
             }
-            while (value2 != num);
+            while (entry != endValue);
         }
 
         /// <summary>
@@ -1499,42 +1499,42 @@ namespace CommandCenter.MB.Z270
         /// </summary>
         private void buildRefVolTable2()
         {
-            int num = 0;
-            this.getVol(11, ref num, true);
+            int dramIndex = 0;
+            this.getVol(11, ref dramIndex, true);
             // A position of -1 means the DRAM register code was not found in vt.Vol6ToSMBVal; the
             // midpoint then falls back to 60000. With vt.Vol6 between 60000 and 220000, the half
             // lies between 30000 and 110000, so neither divisor below reaches zero.
-            long num2 = (num >= 0) ? (this.vt.Vol6[num] / 2L) : 60000L;
-            long num3 = 1L;
-            long num4 = num2 - 500L;
-            long num5 = 128L;
-            long num6 = num2;
+            long centreVoltage = (dramIndex >= 0) ? (this.vt.Vol6[dramIndex] / 2L) : 60000L;
+            long lowerEndCode = 1L;
+            long lowerTop = centreVoltage - 500L;
+            long upperStartCode = 128L;
+            long upperStart = centreVoltage;
             // Clearing first lets this table be rebuilt for a new DRAM voltage instead of
             // appending a second copy.
             this.vt.DDRRef2ToSMBVal.Clear();
             this.vt.DDRRef2.Clear();
             // This is the number of 500-unit steps from 12000 up to just below the midpoint, plus
             // one. It gives the highest lower-range code. Example: (59500 - 12000) / 500 + 1 = 96.
-            int num7 = (int)((num4 - 12000L) / 500L) + 1;
-            int result = num7;
-            while ((long)result >= num3)
+            int lowerStartCode = (int)((lowerTop - 12000L) / 500L) + 1;
+            int result = lowerStartCode;
+            while (result >= lowerEndCode)
             {
                 // Codes above 127 are clamped. Clamped entries share a code, and IndexOf in getVol
                 // then returns only the first of them.
                 this.vt.DDRRef2ToSMBVal.Add((result > 127) ? 127 : result);
-                this.vt.DDRRef2.Add(12000L + (long)Math.Abs((result - num7) * (num4 - 12000L) / (num3 - (long)num7)));
+                this.vt.DDRRef2.Add(12000L + Math.Abs((result - lowerStartCode) * (lowerTop - 12000L) / (lowerEndCode - lowerStartCode)));
                 result--;
             }
             // This is the highest upper-range code: the number of 500-unit steps from the midpoint
             // to 123500, offset by 128. Example: (123500 - 60000) / 500 + 128 = 255.
-            int num8 = (int)((123500L - num6) / 500L) + (int)num5;
-            result = (int)num5;
-            while (result <= num8)
+            int upperEndCode = (int)((123500L - upperStart) / 500L) + (int)upperStartCode;
+            result = (int)upperStartCode;
+            while (result <= upperEndCode)
             {
                 // Codes above 254 are clamped to 254, so with a low midpoint several top entries
                 // share code 254.
                 this.vt.DDRRef2ToSMBVal.Add((result > 254) ? 254 : result);
-                this.vt.DDRRef2.Add(num6 + (long)Math.Abs((result - (int)num5) * (123500L - num6) / (long)(num8 - (int)num5)));
+                this.vt.DDRRef2.Add(upperStart + Math.Abs((result - (int)upperStartCode) * (123500L - upperStart) / (long)(upperEndCode - (int)upperStartCode)));
                 result++;
             }
         }
@@ -1589,17 +1589,17 @@ namespace CommandCenter.MB.Z270
         private void buildRefVolTable5()
         {
             long value = 60000L;
-            long num = 215500L;
-            long value2 = 0L;
-            int num2 = 0;
+            long endValue = 215500L;
+            long entry = 0L;
+            int stepIndex = 0;
             this.vt.DDRRef5.Add(-1L);
             do
             {
-                value2 = value + 500L * (long)num2;
-                this.vt.DDRRef5.Add(value2);
-                num2++;
+                entry = value + 500L * stepIndex;
+                this.vt.DDRRef5.Add(entry);
+                stepIndex++;
             }
-            while (value2 != num);
+            while (entry != endValue);
         }
 
         private void buildRefVolTable6()
@@ -1820,8 +1820,8 @@ namespace CommandCenter.MB.Z270
                 case 21:
                     if (this.SystemInfor(21, 0) != "")
                     {
-                        int value2 = (int)this.vt.DDRRef5[pos];
-                        this.up9506.setVccGT(138, value2);
+                        int gtVoltage = (int)this.vt.DDRRef5[pos];
+                        this.up9506.setVccGT(138, gtVoltage);
                     }
                     break;
                 case 22:
@@ -2058,16 +2058,16 @@ namespace CommandCenter.MB.Z270
                     {
                         // Only bit 6 of the flag byte matters. Convert.ToByte throws if the value
                         // exceeds 255.
-                        byte b = System.Convert.ToByte(Class_PELRAVELCommService.get_NewFlag());
-                        b &= 64;
-                        result = ((b >> 6 == 1) ? "1" : "");
+                        byte newFlag = System.Convert.ToByte(Class_PELRAVELCommService.get_NewFlag());
+                        newFlag &= 64;
+                        result = ((newFlag >> 6 == 1) ? "1" : "");
                         break;
                     }
                 case 111:
                     {
-                        byte b = System.Convert.ToByte(Class_PELRAVELCommService.get_NewBios());
+                        byte newBios = System.Convert.ToByte(Class_PELRAVELCommService.get_NewBios());
                         // Only the top bit of the BIOS byte matters.
-                        result = (((int)(b >> 7) == 1) ? "1" : "");
+                        result = ((newBios >> 7 == 1) ? "1" : "");
                         break;
                     }
             }
