@@ -172,13 +172,13 @@ namespace CommandCenter.MB.Z170
                 case (int)SYSTEMINFOR.GFX_FREQ:
                     if (bHWAction && SystemInfor((int)SYSTEMINFOR.GFX_FREQ) != "")
                     {
-                        float num = getRingsetMutilper(true);
+                        float currentRatio = getRingsetMutilper(true);
                         // A current ratio of 0 or 83 is looked up as -1 in RingRatio, so both land
                         // on the same entry. Any other ratio must match a list entry exactly, or
                         // pos1 is -1.
-                        float num2 =(( 0.0f == num || num == 83.0)  ? -1.0f : num );
+                        float ringRatio =(( 0.0f == currentRatio || currentRatio == 83.0)  ? -1.0f : currentRatio );
 
-                        pos1 = vt.RingRatio.IndexOf(num2);
+                        pos1 = vt.RingRatio.IndexOf(ringRatio);
                     }
                     volume = pos1;
                     break;
