@@ -131,18 +131,18 @@ namespace CommandCenter.MB.Z170
             pos1 = 0;
             float result = 0f;
             byte var_1d = 0;
-            List<string> list = new List<string>();
+            List<string> biosValues = new List<string>();
             string Bios = "";
-            bool flag = false;
+            bool biosFound = false;
             switch (Vol)
             {
                 case 3:
                     if (bHWAction && this.SystemInfor(3, 0) != "")
                     {
-                        float num3 = this.getRingsetMutilper(true);
+                        float currentRatio = this.getRingsetMutilper(true);
                         // A ratio of 0 or 83 is looked up as -1, so both map to the same position.
-                        float num = (num3 == 0f || num3 == 83f) ? -1f : num3;
-                        pos1 = this.vt.RingRatio.IndexOf(num);
+                        float ringRatio = (currentRatio == 0f || currentRatio == 83f) ? -1f : currentRatio;
+                        pos1 = this.vt.RingRatio.IndexOf(ringRatio);
                     }
                     result = (float)pos1;
                     break;
@@ -156,8 +156,8 @@ namespace CommandCenter.MB.Z170
                         {
                             // The setting name is passed exactly as written, trailing space
                             // included.
-                            Bios = Class_MSIBIOSDataService.GetBIOSC(ref list, "CPU Core Voltage ", "Overclocking", ref flag, "false", "", 1);
-                            if (flag)
+                            Bios = Class_MSIBIOSDataService.GetBIOSC(ref biosValues, "CPU Core Voltage ", "Overclocking", ref biosFound, "false", "", 1);
+                            if (biosFound)
                             {
                                 try
                                 {
@@ -460,8 +460,8 @@ namespace CommandCenter.MB.Z170
                 case 39:
                     if (bHWAction && this.SystemInfor(39, 0) != "")
                     {
-                        int num = 0;
-                        // Reads up to seven times, with num 0 through 6. It stops early at the
+                        int retries = 0;
+                        // Reads up to seven times, with retries 0 through 6. It stops early at the
                         // first reading above zero. If all readings are zero or less, the last one
                         // is kept.
                         do
@@ -469,11 +469,11 @@ namespace CommandCenter.MB.Z170
                             // This channel's reading is doubled before it is stored. Channel 128
                             // in case 42 is doubled too.
                             this.m_HWVol2 = 2f * Class_PELRAVELSuperIOService.hw_GetnVolt(141);
-                            if (num > 5)
+                            if (retries > 5)
                             {
                                 break;
                             }
-                            num++;
+                            retries++;
                         }
                         while (this.m_HWVol2 <= 0f);
                     }
@@ -482,15 +482,15 @@ namespace CommandCenter.MB.Z170
                 case 40:
                     if (bHWAction && this.SystemInfor(40, 0) != "")
                     {
-                        int num = 0;
+                        int retries = 0;
                         do
                         {
                             this.m_HWVol3 = Class_PELRAVELSuperIOService.hw_GetnVolt(134);
-                            if (num > 5)
+                            if (retries > 5)
                             {
                                 break;
                             }
-                            num++;
+                            retries++;
                         }
                         while (this.m_HWVol3 <= 0f);
                     }
@@ -499,15 +499,15 @@ namespace CommandCenter.MB.Z170
                 case 41:
                     if (bHWAction && this.SystemInfor(41, 0) != "")
                     {
-                        int num = 0;
+                        int retries = 0;
                         do
                         {
                             this.m_HWVol4 = Class_PELRAVELSuperIOService.hw_GetnVolt(138);
-                            if (num > 5)
+                            if (retries > 5)
                             {
                                 break;
                             }
-                            num++;
+                            retries++;
                         }
                         while (this.m_HWVol4 <= 0f);
                     }
@@ -516,15 +516,15 @@ namespace CommandCenter.MB.Z170
                 case 42:
                     if (bHWAction && this.SystemInfor(42, 0) != "")
                     {
-                        int num = 0;
+                        int retries = 0;
                         do
                         {
                             this.m_HWVol5 = 2f * Class_PELRAVELSuperIOService.hw_GetnVolt(128);
-                            if (num > 5)
+                            if (retries > 5)
                             {
                                 break;
                             }
-                            num++;
+                            retries++;
                         }
                         while (this.m_HWVol5 <= 0f);
                     }
@@ -533,15 +533,15 @@ namespace CommandCenter.MB.Z170
                 case 43:
                     if (bHWAction && this.SystemInfor(43, 0) != "")
                     {
-                        int num = 0;
+                        int retries = 0;
                         do
                         {
                             this.m_HWVol6 = Class_PELRAVELSuperIOService.hw_GetnVolt(134);
-                            if (num > 5)
+                            if (retries > 5)
                             {
                                 break;
                             }
-                            num++;
+                            retries++;
                         }
                         while (this.m_HWVol6 <= 0f);
                     }
@@ -550,15 +550,15 @@ namespace CommandCenter.MB.Z170
                 case 44:
                     if (bHWAction && this.SystemInfor(44, 0) != "")
                     {
-                        int num = 0;
+                        int retries = 0;
                         do
                         {
                             this.m_HWVol7 = Class_PELRAVELSuperIOService.hw_GetnVolt(134);
-                            if (num > 5)
+                            if (retries > 5)
                             {
                                 break;
                             }
-                            num++;
+                            retries++;
                         }
                         while (this.m_HWVol7 <= 0f);
                     }
@@ -604,11 +604,11 @@ namespace CommandCenter.MB.Z170
                 case 0:
                     if (this.SystemInfor(1) != "")
                     {
-                        int num = 0;
+                        int gpuRatio = 0;
                         // The raw word read from this physical address is looked up in GPURatio. A
                         // value not in the table gives -1.
-                        num = Class_PELRAVELCommService.readMemory(0xFED15998u);
-                        result = Convert.ToDouble(vt.GPURatio.IndexOf(num));
+                        gpuRatio = Class_PELRAVELCommService.readMemory(0xFED15998u);
+                        result = Convert.ToDouble(vt.GPURatio.IndexOf(gpuRatio));
 
                         break;
                     }
