@@ -13,8 +13,8 @@ namespace CommandCenter.MB.H310
         public MS7B28_1()
         {
             //檢查關鍵元件
-            int num;
-            int num2;
+            int sysFanMode1;
+            int sysFanMode2;
             read_INI = new Class_INI(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\MSICTL.cfg");
             // Builds the tables for SYSTEMINFOR values 0 to 31 concurrently and in no fixed order.
             // An item whose enum value is 32 or more never gets a table here. The tables are built
@@ -25,13 +25,13 @@ namespace CommandCenter.MB.H310
                 buildTable(i);
             });
 
-            num = Class_PELRAVELSuperIOService.hw_getnFanMode(0, 93);
-            num2 = Class_PELRAVELSuperIOService.hw_getnFanMode(0, 94);
+            sysFanMode1 = Class_PELRAVELSuperIOService.hw_getnFanMode(0, 93);
+            sysFanMode2 = Class_PELRAVELSuperIOService.hw_getnFanMode(0, 94);
             //sysFanSpeedCtrlMode1, sysFanSpeedCtrlMode2
-            num &= 0xF7;
-            num2 &= 0xF7;
-            Class_PELRAVELSuperIOService.hw_setnFanMode(0, 93, (num));
-            Class_PELRAVELSuperIOService.hw_setnFanMode(0, 94, (num2));
+            sysFanMode1 &= 0xF7;
+            sysFanMode2 &= 0xF7;
+            Class_PELRAVELSuperIOService.hw_setnFanMode(0, 93, (sysFanMode1));
+            Class_PELRAVELSuperIOService.hw_setnFanMode(0, 94, (sysFanMode2));
 
             // These override the sensor selectors set in the base class. getTemp reads CPU_TEMP2
             // through nCPUtemp2.
