@@ -304,10 +304,10 @@ namespace QUALETRO.Device.ServiceInterface
 
             var response = new GetTallyStatusResponse();
 
-            var jalvotecInformation = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out _);
-            Dictionary<uint, bool>? gpioState = jalvotecInformation.GPIOState;
+            var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out _);
+            Dictionary<uint, bool>? gpioState = information.GPIOState;
 
-            bool isDecoder = jalvotecInformation.SubsystemID == 0x0602102B;
+            bool isDecoder = information.SubsystemID == 0x0602102B;
             var decoderInputOffset = isDecoder ? 46 : 40;
             var decoderInputCount = isDecoder ? 8 : 4;
         
