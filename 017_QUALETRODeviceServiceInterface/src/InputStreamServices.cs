@@ -38,7 +38,7 @@ namespace QUALETRO.Device.ServiceInterface
             // The same gate appears in every handler. It matches one SubsystemID on pin A only,
             // and the other SubsystemID on any pin, and answers 400 with
             // API_NOT_SUPPORTED_ON_DEVICE.
-            if (((information.SubsystemID == 0x0600102B) && (information.PinIndex == PinIndex.PinSetupDefault)) || (information.SubsystemID == 0x0601102B))
+            if (((information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit) && (information.PinIndex == PinIndex.PinSetupDefault)) || (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit))
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, "GetInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  { response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -111,7 +111,7 @@ namespace QUALETRO.Device.ServiceInterface
             SettingsExtraData extraData = new SettingsExtraData();
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
 
-            if (((information.SubsystemID == 0x0600102B) && (information.PinIndex == PinIndex.PinSetupDefault)) || (information.SubsystemID == 0x0601102B))
+            if (((information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit) && (information.PinIndex == PinIndex.PinSetupDefault)) || (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit))
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, "DeleteInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [DELETE {request.ToDeleteUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -216,7 +216,7 @@ namespace QUALETRO.Device.ServiceInterface
             Context ctx = new Context();
 
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit || (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit && information.PinIndex == PinIndex.PinSetupDefault))
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, "GetRTSPInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -330,7 +330,7 @@ namespace QUALETRO.Device.ServiceInterface
             Context ctx = new Context();
 
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit || (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit && information.PinIndex == PinIndex.PinSetupDefault))
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, "GetSRTInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -436,7 +436,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
 
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit || (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit && information.PinIndex == PinIndex.PinSetupDefault))
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, "GetSRTInputStreamStatsRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -593,7 +593,7 @@ namespace QUALETRO.Device.ServiceInterface
             Context ctx = new Context();
 
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit || (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit && information.PinIndex == PinIndex.PinSetupDefault))
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, "GetMPEG2TSInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -698,7 +698,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
 
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit || (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit && information.PinIndex == PinIndex.PinSetupDefault))
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, "GetRTPInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [GET {request.ToGetUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -803,7 +803,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
 
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit || (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit && information.PinIndex == PinIndex.PinSetupDefault))
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, "AddMPEG2TSInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -902,7 +902,7 @@ namespace QUALETRO.Device.ServiceInterface
             AddRTPInputStreamsResponse response = new AddRTPInputStreamsResponse();
 
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit || (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit && information.PinIndex == PinIndex.PinSetupDefault))
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, "AddRTPInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -991,7 +991,7 @@ namespace QUALETRO.Device.ServiceInterface
             AddRTSPInputStreamsResponse response = new AddRTSPInputStreamsResponse();
 
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit || (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit && information.PinIndex == PinIndex.PinSetupDefault))
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, "AddRTSPInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -1083,7 +1083,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
 
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit || (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit && information.PinIndex == PinIndex.PinSetupDefault))
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, "AddSRTInputStreamsRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -1189,7 +1189,7 @@ namespace QUALETRO.Device.ServiceInterface
             SetMPEG2TSInputStreamResponse response = new SetMPEG2TSInputStreamResponse();
             Context ctx = new Context();
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit || (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit && information.PinIndex == PinIndex.PinSetupDefault))
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, "SetMPEG2TSInputStreamRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -1292,7 +1292,7 @@ namespace QUALETRO.Device.ServiceInterface
             Context ctx = new Context();
 
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit || (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit && information.PinIndex == PinIndex.PinSetupDefault))
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, "SetRTPInputStreamRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -1387,7 +1387,7 @@ namespace QUALETRO.Device.ServiceInterface
             SetRTSPInputStreamResponse response = new SetRTSPInputStreamResponse();
             Context ctx = new Context();
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit || (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit && information.PinIndex == PinIndex.PinSetupDefault))
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, "SetRTSPInputStreamRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -1487,7 +1487,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out long bootedInformationCount).DeepClone() as Information;
 
-            if (information.SubsystemID == 0x0601102B || (information.SubsystemID == 0x0600102B && information.PinIndex == PinIndex.PinSetupDefault))
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit || (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit && information.PinIndex == PinIndex.PinSetupDefault))
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, "SetSRTInputStreamRequest", "API Not supported on an encoder 8bits or 10bits device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);

@@ -27,7 +27,7 @@ namespace QUALETRO.Device.ServiceInterface
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
             // Every handler refuses requests on the decoder subsystem with 400 before reading any
             // settings.
-            if (information.SubsystemID == 0x0602102B)    // Decoder 
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)    // Decoder 
             {
                 response.Result = new AggregateResult(ResultValue.OperationFailed, "GetStreamersRequest",
                                    "API Not supported on a decoder device.");
@@ -128,7 +128,7 @@ namespace QUALETRO.Device.ServiceInterface
             var context = new Context();
 
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
-            if (information.SubsystemID == 0x0602102B)    // Decoder 
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)    // Decoder 
             {
                 response.Result = new AggregateResult(ResultValue.OperationFailed, "GetRTSPStreamersRequest",
                                    "API Not supported on a decoder device.");
@@ -283,7 +283,7 @@ namespace QUALETRO.Device.ServiceInterface
             var context = new Context();
 
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
-            if (information.SubsystemID == 0x0602102B)    // Decoder 
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)    // Decoder 
             {
                 response.Result = new AggregateResult(ResultValue.OperationFailed, "GetRTMPStreamersRequest",
                                    "API Not supported on a decoder device.");
@@ -425,7 +425,7 @@ namespace QUALETRO.Device.ServiceInterface
             var context = new Context();
 
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
-            if (information.SubsystemID == 0x0602102B)    // Decoder 
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)    // Decoder 
             {
                 response.Result = new AggregateResult(ResultValue.OperationFailed, "GetMPEG2TSStreamersRequest",
                                    "API Not supported on a decoder device.");
@@ -568,7 +568,7 @@ namespace QUALETRO.Device.ServiceInterface
             var context = new Context();
 
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
-            if (information.SubsystemID == 0x0602102B)    // Decoder 
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)    // Decoder 
             {
                 response.Result = new AggregateResult(ResultValue.OperationFailed, "GetRTPStreamersRequest",
                                    "API Not supported on a decoder device.");
@@ -710,7 +710,7 @@ namespace QUALETRO.Device.ServiceInterface
             var context = new Context();
 
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
-            if (information.SubsystemID == 0x0602102B)    // Decoder 
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)    // Decoder 
             {
                 response.Result = new AggregateResult(ResultValue.OperationFailed, "GetSRTStreamersRequest",
                                    "API Not supported on a decoder device.");
@@ -852,7 +852,7 @@ namespace QUALETRO.Device.ServiceInterface
             var context = new Context();
 
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
-            if (information.SubsystemID == 0x0602102B)    // Decoder 
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)    // Decoder 
             {
                 response.Result = new AggregateResult(ResultValue.OperationFailed, "GetSRTStreamerStatsRequest",
                                    "API Not supported on a decoder device.");
@@ -1019,7 +1019,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             var response = new AddRTSPStreamersResponse();
             var information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
-            if (information.SubsystemID == 0x0602102B) // Decoder 
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder) // Decoder 
             {
                 response.Result = new AggregateResult(ResultValue.OperationFailed, "AddRTSPStreamersRequest",
                                         "API Not supported on a decoder device.");
@@ -1161,7 +1161,7 @@ namespace QUALETRO.Device.ServiceInterface
             var context = new Context();
             var extraData = new SettingsExtraData();
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
-            if (information.SubsystemID == 0x0602102B) // Decoder 
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder) // Decoder 
             {
                 response.Result = new AggregateResult(ResultValue.OperationFailed, "AddRTMPStreamersRequest",
                                         "API Not supported on a decoder device.");
@@ -1284,7 +1284,7 @@ namespace QUALETRO.Device.ServiceInterface
             var context = new Context();
             var extraData = new SettingsExtraData();
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
-            if (information.SubsystemID == 0x0602102B)  // Decoder 
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)  // Decoder 
             {
                 response.Result = new AggregateResult(ResultValue.OperationFailed, "AddMPEG2TSStreamersRequest",
                                         "API Not supported on a decoder device.");
@@ -1398,7 +1398,7 @@ namespace QUALETRO.Device.ServiceInterface
             var context = new Context();
             var extraData = new SettingsExtraData();
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
-            if (information.SubsystemID == 0x0602102B) // Decoder 
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder) // Decoder 
             {
                 response.Result = new AggregateResult(ResultValue.OperationFailed, "AddRTPStreamersRequest",
                                         "API Not supported on a decoder device.");
@@ -1521,7 +1521,7 @@ namespace QUALETRO.Device.ServiceInterface
             var context = new Context();
             var extraData = new SettingsExtraData();
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
-            if (information.SubsystemID == 0x0602102B) // Decoder 
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder) // Decoder 
             {
                 response.Result = new AggregateResult(ResultValue.OperationFailed, "AddSRTStreamersRequest",
                                         "API Not supported on a decoder device.");
@@ -1647,7 +1647,7 @@ namespace QUALETRO.Device.ServiceInterface
             var context = new Context();
 
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
-            if (information.SubsystemID == 0x0602102B) // Decoder 
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder) // Decoder 
             {
                 response.Result = new AggregateResult(ResultValue.OperationFailed, "SetRTSPStreamerRequest",
                                         "API Not supported on a decoder device.");
@@ -1758,7 +1758,7 @@ namespace QUALETRO.Device.ServiceInterface
             var context = new Context();
 
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
-            if (information.SubsystemID == 0x0602102B) // Decoder 
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder) // Decoder 
             {
                 response.Result = new AggregateResult(ResultValue.OperationFailed, "SetRTMPStreamerRequest",
                                         "API Not supported on a decoder device.");
@@ -1859,7 +1859,7 @@ namespace QUALETRO.Device.ServiceInterface
             var context = new Context();
 
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
-            if (information.SubsystemID == 0x0602102B) // Decoder 
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder) // Decoder 
             {
                 response.Result = new AggregateResult(ResultValue.OperationFailed, "SetMPEG2TSStreamerRequest",
                                         "API Not supported on a decoder device.");
@@ -1964,7 +1964,7 @@ namespace QUALETRO.Device.ServiceInterface
             var context = new Context();
 
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
-            if (information.SubsystemID == 0x0602102B) // Decoder 
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder) // Decoder 
             {
                 response.Result = new AggregateResult(ResultValue.OperationFailed, "SetRTPStreamerRequest",
                                         "API Not supported on a decoder device.");
@@ -2064,7 +2064,7 @@ namespace QUALETRO.Device.ServiceInterface
             var response = new SetSRTStreamerResponse();
             var context = new Context();
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
-            if (information.SubsystemID == 0x0602102B) // Decoder 
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder) // Decoder 
             {
                 response.Result = new AggregateResult(ResultValue.OperationFailed, "SetSRTStreamerRequest",
                                         "API Not supported on a decoder device.");
@@ -2193,7 +2193,7 @@ namespace QUALETRO.Device.ServiceInterface
             var context = new Context();
             var extraData = new SettingsExtraData();
             Information information = DeviceContextHelper.Instance.GetInformation(0, 0, out var informationTimeStamp).DeepClone() as Information;
-            if (information.SubsystemID == 0x0602102B) // Decoder 
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder) // Decoder 
             {
                 response.Result = new AggregateResult(ResultValue.OperationFailed, "DeleteStreamersRequest",
                                         "API Not supported on a decoder device.");

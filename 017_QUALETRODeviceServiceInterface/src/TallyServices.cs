@@ -74,13 +74,13 @@ namespace QUALETRO.Device.ServiceInterface
                     return new HttpResult(response, HttpStatusCode.BadRequest);
             }
 
-            if (information.SubsystemID == 0x0602102B && request.DeviceType == "Decoder")
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder && request.DeviceType == "Decoder")
             {
                 response.Result = new AggregateResult(ResultValue.OperationFailed, "Cannot pair two decoders together.");
 
                 Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest);
-            } else if ((information.SubsystemID == 0x0600102B || information.SubsystemID == 0x0601102B) && request.DeviceType == "Encoder")
+            } else if ((information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit || information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit) && request.DeviceType == "Encoder")
             {
                 response.Result = new AggregateResult(ResultValue.OperationFailed, "Cannot pair two encoders together.");
 
@@ -274,7 +274,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             
             var minIndex = 0;
-            var maxIndex = information!.SubsystemID == 0x0602102B ? 3 : 7;
+            var maxIndex = information!.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder ? 3 : 7;
             if (request.Index < minIndex ||
                 request.Index > maxIndex)
             {
@@ -307,7 +307,7 @@ namespace QUALETRO.Device.ServiceInterface
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out _);
             Dictionary<uint, bool>? gpioState = information.GPIOState;
 
-            bool isDecoder = information.SubsystemID == 0x0602102B;
+            bool isDecoder = information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder;
             var decoderInputOffset = isDecoder ? 46 : 40;
             var decoderInputCount = isDecoder ? 8 : 4;
         

@@ -53,7 +53,7 @@ public class DecoderGenlockComponent:ComponentBase, IDisposable
         builder.CloseElement();
 
         // If using an external genlock reference (1 (GenLockIn1), 2 (GenlockIn2), 3 (Reference In))
-        if (informationObserver.SubsystemID == 0x0600_102B && (informationObserver.PinIndex == PinIndex.PinSetupTwoTwo || informationObserver.PinIndex == PinIndex.PinSetupThreeOne || informationObserver.PinIndex == PinIndex.PinSetupThreeOneGenlockIn))
+        if (informationObserver.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit && (informationObserver.PinIndex == PinIndex.PinSetupTwoTwo || informationObserver.PinIndex == PinIndex.PinSetupThreeOne || informationObserver.PinIndex == PinIndex.PinSetupThreeOneGenlockIn))
         {
             builder.OpenElement(8, "select");
             builder.AddAttribute(9, "name", "GenlockSource");

@@ -100,15 +100,15 @@ namespace QUALETRO.WebServiceModel
             switch (info.SubsystemID)
             {
                 // Two different subsystem IDs both map to Encoder.
-                case 0x0600102B:
-                case 0x0601102B:
+                case (int)UnitSubSystemID.MonarchEdgeEncoder10Bit:
+                case (int)UnitSubSystemID.MonarchEdgeEncoder8Bit:
                     DeviceType = DeviceType.Encoder;
                     break;
-                case 0x0602102B:
+                case (int)UnitSubSystemID.MonarchEdgeDecoder:
                     DeviceType = DeviceType.Decoder;
                     break;
                 // Only this ID reports both roles at once.
-                case 0x0603102B: // Dual encoder/decoder support
+                case (int)UnitSubSystemID.MonarchEdgeEncoderDecoder: // Dual encoder/decoder support
                     DeviceType = DeviceType.EncoderAndDecoder;
                     break;
                 default:
