@@ -37,7 +37,7 @@ namespace CommandCenter.Pages
 
         private Shared.ApplyModal applyModal { get; set; }
 
-        private bool marde => selraTiaViewModel.EnableSelraTia;
+        private bool SelraTiaEnabled => selraTiaViewModel.EnableSelraTia;
         private string Error = string.Empty;
 
         /// <summary>
