@@ -478,8 +478,8 @@ namespace QUALETRO.Device.ServiceInterface
                                 // Statistics are recorded against the receiver module. Each one is
                                 // mapped back to its streamer so it can be compared with the
                                 // requested GUID.
-                                var mod2 = pipeline.GetModule(moduleStat.ModuleID);
-                                var moduleStatisticsStreamer = NetReceiverHelper.GetCorrespondingStreamerModule(mod2, pipeline);
+                                var receiverModule = pipeline.GetModule(moduleStat.ModuleID);
+                                var moduleStatisticsStreamer = NetReceiverHelper.GetCorrespondingStreamerModule(receiverModule, pipeline);
                                 if ((moduleStatisticsStreamer != null) && moduleStatisticsStreamer.ModuleID.Equals(request.InputStreamGUID))
                                 {
                                     // A zero Handle is skipped as having no live SRT link. The
@@ -539,14 +539,14 @@ namespace QUALETRO.Device.ServiceInterface
                         {
                             if (moduleStat.SrtStatistics.Handle != 0)
                             {
-                                var moduleStat2 = NetReceiverHelper.GetCorrespondingStreamerModule(pipeline.GetModule(moduleStat.ModuleID), pipeline);
+                                var moduleStatisticsStreamer = NetReceiverHelper.GetCorrespondingStreamerModule(pipeline.GetModule(moduleStat.ModuleID), pipeline);
                                 
                                 // Dictionary.Add throws if two receivers map to the same streamer
                                 // GUID.
-                                if (moduleStat2 != null)
+                                if (moduleStatisticsStreamer != null)
                                 {
-                                    response.Statistics.Add(moduleStat2.ModuleID, moduleStat.SrtStatistics.DeepClone() as SrtStatistics);
-                                    response.Links.Add(new RestResourceLink() { Rel = "inputStream", Href = "/api/" + request.Version + "/inputStreams/SRT/" + moduleStat2.ModuleID + "/stats" });
+                                    response.Statistics.Add(moduleStatisticsStreamer.ModuleID, moduleStat.SrtStatistics.DeepClone() as SrtStatistics);
+                                    response.Links.Add(new RestResourceLink() { Rel = "inputStream", Href = "/api/" + request.Version + "/inputStreams/SRT/" + moduleStatisticsStreamer.ModuleID + "/stats" });
                                 }
                             }
                         }
