@@ -95,7 +95,7 @@ public class StatusPaginator: ComponentBase, IDisposable
                 __builder.AddAttribute(6, "class", "page-item");
                 __builder.OpenElement(7, "a");
                 __builder.AddAttribute(8, "class", "page-link user-select-none");
-                __builder.AddAttribute<MouseEventArgs>(9, "onclick", EventCallback.Factory.Create<MouseEventArgs>((object) this, () => 
+                __builder.AddAttribute<MouseEventArgs>(9, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => 
                     {
                         // Steps back one page of four, e.g. from start 8 to start 4.
                         ChangeOutputPage(ViewModel.OutputStartIndex - 4);
@@ -123,7 +123,7 @@ public class StatusPaginator: ComponentBase, IDisposable
                     __builder.AddAttribute(13, "aria-current", "page");
                     __builder.OpenElement(14, "a");
                     __builder.AddAttribute(15, "class", "page-link user-select-none");
-                    __builder.AddAttribute<MouseEventArgs>(16, "onclick", EventCallback.Factory.Create<MouseEventArgs>((object) this, () => 
+                    __builder.AddAttribute<MouseEventArgs>(16, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => 
                         {
                             ChangeOutputPage(toto);
                             return;
@@ -138,7 +138,7 @@ public class StatusPaginator: ComponentBase, IDisposable
                     __builder.AddAttribute(19, "class", "page-item");
                     __builder.OpenElement(20, "a");
                     __builder.AddAttribute(21, "class", "page-link user-select-none");
-                    __builder.AddAttribute<MouseEventArgs>(22, "onclick", EventCallback.Factory.Create<MouseEventArgs>((object) this, () => 
+                    __builder.AddAttribute<MouseEventArgs>(22, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => 
                         {
                             ChangeOutputPage(toto);
                             return;
@@ -156,7 +156,7 @@ public class StatusPaginator: ComponentBase, IDisposable
                 __builder.AddAttribute(25, "class", "page-item");
                 __builder.OpenElement(26, "a");
                 __builder.AddAttribute(27, "class", "page-link user-select-none");
-                __builder.AddAttribute<MouseEventArgs>(28, "onclick", EventCallback.Factory.Create<MouseEventArgs>((object) this, () => 
+                __builder.AddAttribute<MouseEventArgs>(28, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => 
                     {
                         ChangeOutputPage(ViewModel.OutputStartIndex + 4);
                         return;
@@ -183,7 +183,7 @@ public class StatusPaginator: ComponentBase, IDisposable
                 __builder.AddAttribute(33, "class", "page-item");
                 __builder.OpenElement(34, "a");
                 __builder.AddAttribute(35, "class", "page-link user-select-none");
-                __builder.AddAttribute<MouseEventArgs>(36, "onclick", EventCallback.Factory.Create<MouseEventArgs>((object) this, () => 
+                __builder.AddAttribute<MouseEventArgs>(36, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => 
                     {
                         ChangeInputPage(ViewModel.InputStartIndex - 4);
                         return;
@@ -204,7 +204,7 @@ public class StatusPaginator: ComponentBase, IDisposable
                     __builder.AddAttribute(40, "aria-current", "page");
                     __builder.OpenElement(41, "a");
                     __builder.AddAttribute(42, "class", "page-link user-select-none");
-                    __builder.AddAttribute<MouseEventArgs>(43, "onclick", EventCallback.Factory.Create<MouseEventArgs>((object) this, () => 
+                    __builder.AddAttribute<MouseEventArgs>(43, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => 
                         {
                             ChangeInputPage(toto);
                             return;
@@ -219,7 +219,7 @@ public class StatusPaginator: ComponentBase, IDisposable
                     __builder.AddAttribute(46, "class", "page-item");
                     __builder.OpenElement(47, "a");
                     __builder.AddAttribute(48, "class", "page-link user-select-none");
-                    __builder.AddAttribute<MouseEventArgs>(49, "onclick", EventCallback.Factory.Create<MouseEventArgs>((object) this, () => 
+                    __builder.AddAttribute<MouseEventArgs>(49, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => 
                         {
                             ChangeInputPage(toto);
                             return;
@@ -235,7 +235,7 @@ public class StatusPaginator: ComponentBase, IDisposable
                 __builder.AddAttribute(52, "class", "page-item");
                 __builder.OpenElement(53, "a");
                 __builder.AddAttribute(54, "class", "page-link user-select-none");
-                __builder.AddAttribute<MouseEventArgs>(55, "onclick", EventCallback.Factory.Create<MouseEventArgs>((object) this, () => 
+                __builder.AddAttribute<MouseEventArgs>(55, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => 
                     {
                         ChangeInputPage(ViewModel.InputStartIndex + 4);
                         return;

@@ -91,7 +91,7 @@ namespace CommandCenter.Pages
         {
             __builder.OpenElement(0, "div");
             __builder.AddAttribute(1, "class", ExtraCss + " p-2 m-2 shadow border rounded-3 " + ComponentClass);
-            __builder.AddAttribute<MouseEventArgs>(2, "onclick", EventCallback.Factory.Create<MouseEventArgs>((object) this, ComponentSelected));
+            __builder.AddAttribute<MouseEventArgs>(2, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ComponentSelected));
             // Keeps a click that selects this card from also reaching the onclick handlers of
             // enclosing elements.
             __builder.AddEventStopPropagationAttribute(3, "onclick", true);
@@ -116,7 +116,7 @@ namespace CommandCenter.Pages
             __builder.AddAttribute(17, "type", "button");
             __builder.AddAttribute(18, "class", "delete-button");
             __builder.AddAttribute(19, "aria-label", "Close");
-            __builder.AddAttribute<MouseEventArgs>(20, "onclick", EventCallback.Factory.Create<MouseEventArgs>((object) this, OnClose));
+            __builder.AddAttribute<MouseEventArgs>(20, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnClose));
             // Blazor omits a boolean attribute when it is false, so the button is enabled whenever
             // IsAlone is false.
             __builder.AddAttribute(21, "disabled", IsAlone);

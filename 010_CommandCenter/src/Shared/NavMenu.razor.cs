@@ -42,7 +42,7 @@ namespace CommandCenter.Shared
                 __builder.AddAttribute(4, "class", "nav-item");
                 __builder.OpenComponent<NavLink>(5);
                 __builder.AddAttribute(6, "class", "nav-link");
-                __builder.AddAttribute(7, "href", string.Format("{0}/Encode/Video", (object)this.ProxySubpath));
+                __builder.AddAttribute(7, "href", string.Format("{0}/Encode/Video", this.ProxySubpath));
                 // Prefix matching keeps Encode highlighted on its sub-pages. Links without Match
                 // use the default, which needs the whole URL to match.
                 __builder.AddAttribute(8, "Match", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<NavLinkMatch>(NavLinkMatch.Prefix));
@@ -63,7 +63,7 @@ namespace CommandCenter.Shared
                 __builder.AddAttribute(13, "class", "nav-item");
                 __builder.OpenComponent<NavLink>(14);
                 __builder.AddAttribute(15, "class", "nav-link");
-                __builder.AddAttribute(16, "href", string.Format("{0}/Decode", (object)this.ProxySubpath));
+                __builder.AddAttribute(16, "href", string.Format("{0}/Decode", this.ProxySubpath));
                 __builder.AddAttribute(17, "Match", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<NavLinkMatch>(NavLinkMatch.Prefix));
                 __builder.AddAttribute(18, "ChildContent", (RenderFragment)((__builder2) =>
                 {
@@ -80,7 +80,7 @@ namespace CommandCenter.Shared
             __builder.AddAttribute(22, "class", "nav-item");
             __builder.OpenComponent<NavLink>(23);
             __builder.AddAttribute(24, "class", "nav-link");
-            __builder.AddAttribute(25, "href", string.Format("{0}/Transmuxing", (object)this.ProxySubpath));
+            __builder.AddAttribute(25, "href", string.Format("{0}/Transmuxing", this.ProxySubpath));
             __builder.AddAttribute(26, "Match", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<NavLinkMatch>(NavLinkMatch.Prefix));
             __builder.AddAttribute(27, "ChildContent", (RenderFragment)((__builder2) =>
             {
@@ -96,7 +96,7 @@ namespace CommandCenter.Shared
             __builder.AddAttribute(32, "class", "nav-item");
             __builder.OpenComponent<NavLink>(33);
             __builder.AddAttribute(34, "class", "nav-link");
-            __builder.AddAttribute(35, "href", string.Format("{0}/Network", (object)this.ProxySubpath));
+            __builder.AddAttribute(35, "href", string.Format("{0}/Network", this.ProxySubpath));
             __builder.AddAttribute(36, "ChildContent", (RenderFragment)((__builder2) =>
             {
                 __builder2.AddMarkupContent(37, "<span aria-hidden=\"true\"></span> ");
@@ -111,7 +111,7 @@ namespace CommandCenter.Shared
             __builder.AddAttribute(41, "class", "nav-item");
             __builder.OpenComponent<NavLink>(42);
             __builder.AddAttribute(43, "class", "nav-link");
-            __builder.AddAttribute(44, "href", string.Format("{0}/Tally", (object)this.ProxySubpath));
+            __builder.AddAttribute(44, "href", string.Format("{0}/Tally", this.ProxySubpath));
             __builder.AddAttribute(45, "ChildContent", (RenderFragment)((__builder2) =>
             {
                 __builder2.AddMarkupContent(46, "<span aria-hidden=\"true\"></span>  ");
@@ -131,7 +131,7 @@ namespace CommandCenter.Shared
                 __builder.AddAttribute(49, "class", "nav-item");
                 __builder.OpenComponent<NavLink>(50);
                 __builder.AddAttribute(51, "class", "nav-link");
-                __builder.AddAttribute(52, "href", string.Format("{0}/Genlock", (object)this.ProxySubpath));
+                __builder.AddAttribute(52, "href", string.Format("{0}/Genlock", this.ProxySubpath));
                 __builder.AddAttribute(53, "ChildContent", (RenderFragment)((__builder2) =>
                 {
                     __builder2.AddMarkupContent(54, "<span aria-hidden=\"true\"></span> ");
@@ -146,7 +146,7 @@ namespace CommandCenter.Shared
             __builder.AddAttribute(57, "class", "nav-item");
             __builder.OpenComponent<NavLink>(58);
             __builder.AddAttribute(59, "class", "nav-link");
-            __builder.AddAttribute(60, "href", string.Format("{0}/LocalPreview", (object)this.ProxySubpath));
+            __builder.AddAttribute(60, "href", string.Format("{0}/LocalPreview", this.ProxySubpath));
             __builder.AddAttribute(61, "ChildContent", (RenderFragment)((__builder2) =>
             {
                 __builder2.AddMarkupContent(62, "<span aria-hidden=\"true\"></span> ");
@@ -161,7 +161,7 @@ namespace CommandCenter.Shared
             __builder.AddAttribute(66, "class", "nav-item");
             __builder.OpenComponent<NavLink>(67);
             __builder.AddAttribute(68, "class", "nav-link");
-            __builder.AddAttribute(69, "href", string.Format("{0}/time", (object)this.ProxySubpath));
+            __builder.AddAttribute(69, "href", string.Format("{0}/time", this.ProxySubpath));
             __builder.AddAttribute(70, "ChildContent", (RenderFragment)((__builder2) =>
             {
                 __builder2.AddMarkupContent(71, "<span aria-hidden=\"true\"></span> ");
@@ -176,7 +176,7 @@ namespace CommandCenter.Shared
             __builder.AddAttribute(75, "class", "nav-item");
             __builder.OpenComponent<NavLink>(76);
             __builder.AddAttribute(77, "class", "nav-link");
-            __builder.AddAttribute(78, "href", string.Format("{0}/Config", (object)this.ProxySubpath));
+            __builder.AddAttribute(78, "href", string.Format("{0}/Config", this.ProxySubpath));
             __builder.AddAttribute(79, "ChildContent", (RenderFragment)((__builder2) =>
             {
                 __builder2.AddMarkupContent(80, "<span aria-hidden=\"true\"></span> ");
@@ -198,7 +198,7 @@ namespace CommandCenter.Shared
                     __builder2.AddAttribute(86, "class", "nav-item");
                     __builder2.OpenComponent<NavLink>(87);
                     __builder2.AddAttribute(88, "class", "nav-link");
-                    __builder2.AddAttribute(89, "href", string.Format("{0}/Logs", (object)this.ProxySubpath));
+                    __builder2.AddAttribute(89, "href", string.Format("{0}/Logs", this.ProxySubpath));
                     __builder2.AddAttribute(90, "ChildContent", (RenderFragment)((__builder3) =>
                     {
                         __builder3.AddMarkupContent(91, "<span aria-hidden=\"true\"></span> ");
@@ -217,7 +217,7 @@ namespace CommandCenter.Shared
                 __builder.AddAttribute(94, "class", "nav-item");
                 __builder.OpenComponent<NavLink>(95);
                 __builder.AddAttribute(96, "class", "nav-link");
-                __builder.AddAttribute(97, "href", string.Format("{0}/SyncGroup", (object)this.ProxySubpath));
+                __builder.AddAttribute(97, "href", string.Format("{0}/SyncGroup", this.ProxySubpath));
                 __builder.AddAttribute(98, "Match", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<NavLinkMatch>(NavLinkMatch.Prefix));
                 __builder.AddAttribute(99, "ChildContent", (RenderFragment)((__builder2) =>
                 {
@@ -238,7 +238,7 @@ namespace CommandCenter.Shared
                     __builder2.AddAttribute(113, "class", "nav-item");
                     __builder2.OpenComponent<NavLink>(114);
                     __builder2.AddAttribute(115, "class", "nav-link");
-                    __builder2.AddAttribute(116, "href", string.Format("{0}/Users", (object)this.ProxySubpath));
+                    __builder2.AddAttribute(116, "href", string.Format("{0}/Users", this.ProxySubpath));
                     __builder2.AddAttribute(117, "ChildContent", (RenderFragment)((__builder3) =>
                     {
                         __builder3.AddMarkupContent(118, "<span aria-hidden=\"true\"></span> ");
@@ -261,7 +261,7 @@ namespace CommandCenter.Shared
                     __builder2.AddAttribute(124, "class", "nav-item");
                     __builder2.OpenComponent<NavLink>(125);
                     __builder2.AddAttribute(126, "class", "nav-link");
-                    __builder2.AddAttribute(127, "href", string.Format("{0}/SrtStats", (object)this.ProxySubpath));
+                    __builder2.AddAttribute(127, "href", string.Format("{0}/SrtStats", this.ProxySubpath));
                     __builder2.AddAttribute(128, "ChildContent", (RenderFragment)((__builder3) =>
                     {
                         __builder3.AddMarkupContent(129, "<span aria-hidden=\"true\"></span> ");
@@ -296,7 +296,7 @@ namespace CommandCenter.Shared
                                 __builder2.AddAttribute(134, "class", "nav-item");
                                 __builder2.OpenComponent<NavLink>(135);
                                 __builder2.AddAttribute(136, "class", "nav-link");
-                                __builder2.AddAttribute(137, "href", string.Format("{0}/docker", (object)this.ProxySubpath));
+                                __builder2.AddAttribute(137, "href", string.Format("{0}/docker", this.ProxySubpath));
                                 __builder2.AddAttribute(138, "ChildContent", (RenderFragment)((__builder3) =>
                                 {
                                     __builder3.AddMarkupContent(139, "<span aria-hidden=\"true\"></span> ");
@@ -321,7 +321,7 @@ namespace CommandCenter.Shared
                                 __builder2.AddAttribute(144, "class", "nav-item");
                                 __builder2.OpenComponent<NavLink>(145);
                                 __builder2.AddAttribute(146, "class", "nav-link");
-                                __builder2.AddAttribute(147, "href", string.Format("{0}/techexdocker", (object)this.ProxySubpath));
+                                __builder2.AddAttribute(147, "href", string.Format("{0}/techexdocker", this.ProxySubpath));
                                 __builder2.AddAttribute(148, "ChildContent", (RenderFragment)((__builder3) =>
                                 {
                                     __builder3.AddMarkupContent(149, "<span aria-hidden=\"true\"></span> ");
@@ -347,7 +347,7 @@ namespace CommandCenter.Shared
                     __builder2.AddAttribute(154, "class", "nav-item");
                     __builder2.OpenComponent<NavLink>(155);
                     __builder2.AddAttribute(156, "class", "nav-link");
-                    __builder2.AddAttribute(157, "href", string.Format("{0}/About", (object)this.ProxySubpath));
+                    __builder2.AddAttribute(157, "href", string.Format("{0}/About", this.ProxySubpath));
                     __builder2.AddAttribute(158, "ChildContent", (RenderFragment)((__builder3) =>
                     {
                         __builder3.AddMarkupContent(159, "<span aria-hidden=\"true\"></span> ");
@@ -373,7 +373,7 @@ namespace CommandCenter.Shared
                         __builder2.AddAttribute(164, "class", "nav-item");
                         __builder2.OpenComponent<NavLink>(165);
                         __builder2.AddAttribute(166, "class", "nav-link");
-                        __builder2.AddAttribute(167, "href", string.Format("{0}/Updater", (object)this.ProxySubpath));
+                        __builder2.AddAttribute(167, "href", string.Format("{0}/Updater", this.ProxySubpath));
                         __builder2.AddAttribute(168, "ChildContent", (RenderFragment)((__builder3) =>
                         {
                             __builder3.AddMarkupContent(169, "<span aria-hidden=\"true\"></span> ");
@@ -415,7 +415,7 @@ namespace CommandCenter.Shared
             __builder.AddAttribute(184, "class", "nav-item");
             __builder.OpenComponent<NavLink>(185);
             __builder.AddAttribute(186, "class", "nav-link");
-            __builder.AddAttribute(187, "href", string.Format("{0}/AdvancedStatus", (object)this.ProxySubpath));
+            __builder.AddAttribute(187, "href", string.Format("{0}/AdvancedStatus", this.ProxySubpath));
             __builder.AddAttribute(188, "ChildContent", (RenderFragment)((__builder2) =>
             {
                 __builder2.AddMarkupContent(189, "<span aria-hidden=\"true\"></span> ");
@@ -427,7 +427,7 @@ namespace CommandCenter.Shared
                 __builder2.AddAttribute(195, "title", "Open in new window");
                 // The icon sits inside the NavLink, so one click both triggers the link and opens
                 // the new tab.
-                __builder2.AddAttribute<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(196, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>((object)this, new System.Func<System.Threading.Tasks.Task>(this.NavigateToNewTab)));
+                __builder2.AddAttribute<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(196, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, new System.Func<System.Threading.Tasks.Task>(this.NavigateToNewTab)));
                 __builder2.CloseElement();
             }
             ));
@@ -467,7 +467,7 @@ namespace CommandCenter.Shared
                 __builder.AddAttribute(214, "class", "btn btn-primary");
                 // The click runs RebootAsync, which opens and awaits the confirmation dialog
                 // itself.
-                __builder.AddAttribute(215, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>((object)this, new System.Func<System.Threading.Tasks.Task>(this.RebootAsync)));
+                __builder.AddAttribute(215, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, new System.Func<System.Threading.Tasks.Task>(this.RebootAsync)));
                 __builder.AddAttribute(216, "data-toggle", "modal");
                 __builder.AddAttribute(217, "data-target", "#ApplyModalNetwork");
                 __builder.AddContent(218, (string)this.sharedLocalizer.GetLocalizedHtmlString("RebootButton"));
@@ -497,7 +497,7 @@ namespace CommandCenter.Shared
             __builder.AddAttribute(233, "class", "visible-always status-icon");
             __builder.AddAttribute(234, "src", "edge/img/box-arrow-up-right.svg");
             __builder.AddAttribute(235, "title", "Open in new window");
-            __builder.AddAttribute(236, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>((object)this, new System.Func<System.Threading.Tasks.Task>(this.NavigateToNewTab)));
+            __builder.AddAttribute(236, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, new System.Func<System.Threading.Tasks.Task>(this.NavigateToNewTab)));
             __builder.CloseElement();
             __builder.AddMarkupContent(237, "\r\n            ");
             __builder.OpenElement(238, "h5");
