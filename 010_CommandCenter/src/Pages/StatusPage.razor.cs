@@ -113,9 +113,9 @@ public class StatusPaginator: ComponentBase, IDisposable
                 // A for-loop variable is shared across iterations, so each click lambda needs its
                 // own copy. Without it, every button would jump to the value i holds after the
                 // loop.
-                int toto = i;
+                int pageStart = i;
                 // Page labels are 1-based, e.g. start 8 gives 8 / 4 + 1 = 3.
-                int roro = toto / 4 + 1;
+                int pageNumber = pageStart / 4 + 1;
                 if (ViewModel.OutputStartIndex == i)
                 {
                     __builder.OpenElement(11, "li");
@@ -125,10 +125,10 @@ public class StatusPaginator: ComponentBase, IDisposable
                     __builder.AddAttribute(15, "class", "page-link user-select-none");
                     __builder.AddAttribute<MouseEventArgs>(16, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => 
                         {
-                            ChangeOutputPage(toto);
+                            ChangeOutputPage(pageStart);
                             return;
                         }));
-                    __builder.AddContent(17, roro);
+                    __builder.AddContent(17, pageNumber);
                     __builder.CloseElement();
                     __builder.CloseElement();
                 }
@@ -140,10 +140,10 @@ public class StatusPaginator: ComponentBase, IDisposable
                     __builder.AddAttribute(21, "class", "page-link user-select-none");
                     __builder.AddAttribute<MouseEventArgs>(22, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => 
                         {
-                            ChangeOutputPage(toto);
+                            ChangeOutputPage(pageStart);
                             return;
                         }));
-                    __builder.AddContent(23, roro);
+                    __builder.AddContent(23, pageNumber);
                     __builder.CloseElement();
                     __builder.CloseElement();
                 }
@@ -195,8 +195,8 @@ public class StatusPaginator: ComponentBase, IDisposable
             for (int i = 0; i < ViewModel.InputStreamMapping.Count; i += 4)
             {
                 // Copied for the same capture reason as in the output loop.
-                int toto = i;
-                int roro = toto / 4 + 1;
+                int pageStart = i;
+                int pageNumber = pageStart / 4 + 1;
                 if (ViewModel.InputStartIndex == i)
                 {
                     __builder.OpenElement(38, "li");
@@ -206,10 +206,10 @@ public class StatusPaginator: ComponentBase, IDisposable
                     __builder.AddAttribute(42, "class", "page-link user-select-none");
                     __builder.AddAttribute<MouseEventArgs>(43, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => 
                         {
-                            ChangeInputPage(toto);
+                            ChangeInputPage(pageStart);
                             return;
                         }));
-                    __builder.AddContent(44, roro);
+                    __builder.AddContent(44, pageNumber);
                     __builder.CloseElement();
                     __builder.CloseElement();
                 }
@@ -221,10 +221,10 @@ public class StatusPaginator: ComponentBase, IDisposable
                     __builder.AddAttribute(48, "class", "page-link user-select-none");
                     __builder.AddAttribute<MouseEventArgs>(49, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => 
                         {
-                            ChangeInputPage(toto);
+                            ChangeInputPage(pageStart);
                             return;
                         }));
-                    __builder.AddContent(50, roro);
+                    __builder.AddContent(50, pageNumber);
                     __builder.CloseElement();
                     __builder.CloseElement();
                 }
