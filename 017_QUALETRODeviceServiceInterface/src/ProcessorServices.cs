@@ -960,7 +960,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             ctx.Info = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.SettingsMark, out bootMark)
                 .DeepClone() as Information;
-            bool test = ctx.Info.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit;
+            bool is8bitEncoder = ctx.Info.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit;
 
             if (request.PendingChanges)
             {
@@ -986,7 +986,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
 
             //if the XT2 is configured to do 8bit processing, an error must be sent
-            if (request.Processor?.ProcessorInfo?.Settings.PixelFormat != PixelFormat.YUV420_8bits && test)
+            if (request.Processor?.ProcessorInfo?.Settings.PixelFormat != PixelFormat.YUV420_8bits && is8bitEncoder)
             {
                 string details =
                     $"Cannot do {request.Processor.ProcessorInfo.Settings.PixelFormat} with a 8bit encoder.";
