@@ -185,7 +185,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             // On this subsystem with a non-zero PinIndex a genlock input at port 0 is listed even
             // though the device information lists none.
-            if (context.Info.SubsystemID == 100667435 && context.Info.PinIndex != 0)
+            if (context.Info.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit && context.Info.PinIndex != 0)
             {
                 response.GenlockInputIndex.Add(0);
                 response.Links.Add(new RestResourceLink
@@ -306,7 +306,7 @@ namespace QUALETRO.Device.ServiceInterface
             }
             // On this subsystem with a non-zero PinIndex the entry at port 0 replaces any genlock
             // input found above. With several genlock inputs only the last is kept.
-            if (context.Info.SubsystemID == 100667435 && context.Info.PinIndex != 0)
+            if (context.Info.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit && context.Info.PinIndex != 0)
             {
                 response.GenlockInputSettings = new GenlockInputInformation()
                 {
@@ -617,7 +617,7 @@ namespace QUALETRO.Device.ServiceInterface
             context.Info = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out var infoMark);
             // Display port connectors are refused on this subsystem, per the "decoder device"
             // message.
-            if (context.Info.SubsystemID == 100798507)
+            if (context.Info.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, nameof(GetDisplayPortConnectorsResponse), "API Not supported on a decoder device.");
 
@@ -695,7 +695,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             // Get information
             context.Info = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out var infoMark);
-            if (context.Info.SubsystemID == 100798507)
+            if (context.Info.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, nameof(GetAnalogAudioInputConnectorsResponse), "API Not supported on a decoder device.");
 
@@ -772,7 +772,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             // Get information
             context.Info = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out var infoMark);
-            if (context.Info.SubsystemID == 100798507)
+            if (context.Info.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, nameof(GetAnalogAudioOutputConnectorsResponse), "API Not supported on a decoder device.");
 
@@ -862,10 +862,10 @@ namespace QUALETRO.Device.ServiceInterface
             }
             // The genlock input can be changed only on these subsystems. UseExternal is written
             // only for the first two. The third qualifies only when PinIndex is non-zero.
-            if (information.SubsystemID == 100798507 || information.SubsystemID == 100864043 ||
-                (information.SubsystemID == 100667435 && information.PinIndex != 0))
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder || information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoderDecoder ||
+                (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit && information.PinIndex != 0))
             {
-                if (information.SubsystemID == 100798507 || information.SubsystemID == 100864043)
+                if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder || information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoderDecoder)
                 {
                     settings.GenlockSettings.UseExternal = request.UseExternal;
                 }
@@ -1270,7 +1270,7 @@ namespace QUALETRO.Device.ServiceInterface
             // Get information
             var information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out var infoMark).DeepClone() as Information;
 
-            if (information.SubsystemID == 100798507)
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, nameof(SetDisplayPortConnectorsRequest), "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
@@ -1369,7 +1369,7 @@ namespace QUALETRO.Device.ServiceInterface
             response.Result = new AggregateResult();
             Context context = new Context();
             Information information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out var infoMark).DeepClone() as Information;
-            if (information.SubsystemID == 100798507)
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, nameof(SetAnalogAudioInputConnectorsRequest), "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);
@@ -1497,7 +1497,7 @@ namespace QUALETRO.Device.ServiceInterface
             response.Result = new AggregateResult();
             var context = new Context();
             Information information = DeviceContextHelper.Instance.GetInformation(request.BootMark, request.InfoMark, out var infoMark).DeepClone() as Information;
-            if (information.SubsystemID == 100798507)
+            if (information.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)
             {
                 response.Result = new AggregateResult(ResultValue.OperationInvalid, nameof(SetAnalogAudioInputConnectorsRequest), "API Not supported on a decoder device.");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", isErrorMessage: true);

@@ -141,7 +141,7 @@ namespace CommandCenter.Pages
 
             // This subsystem ID opens the page on the outputs tab; any other ID opens the inputs
             // tab. The value is a class suffix added to the tab button and pane.
-            if (informationObserver.SubsystemID == 100798507)
+            if (informationObserver.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)
                 DecoderActive = "active show";
             else
                 EncoderActive = "active show";

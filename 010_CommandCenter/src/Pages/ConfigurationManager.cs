@@ -1492,7 +1492,7 @@ namespace CommandCenter.Pages
 #line 218 "ConfigurationManager.razor"
             // The connector layout section is rendered only when the device reports this
             // SubSystemID.
-            if (deviceService.SubSystemID == 100667435)
+            if (deviceService.SubSystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit)
             {
 
 #line default

@@ -153,13 +153,13 @@ namespace CommandCenter.Pages{
             builder.AddAttribute(70, "class", "row");
             // The heading appears only for these two subsystem IDs. Any other ID leaves this row
             // empty, but the outputs are still listed.
-            if (deviceService.SubSystemID == 100798507)
+            if (deviceService.SubSystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)
             {
                 builder.OpenElement(71, "h2");
                 builder.AddContent(72, (string)SharedLocalizer.GetLocalizedHtmlString("SDIOutputTitle"));
                 builder.CloseElement();
             }
-            else if (deviceService.SubSystemID == 100864043)
+            else if (deviceService.SubSystemID == (int)UnitSubSystemID.MonarchEdgeEncoderDecoder)
             {
                 builder.OpenElement(73, "h2");
                 builder.AddContent(74, (string)SharedLocalizer.GetLocalizedHtmlString("SDIOutputTitleS1"));

@@ -47,7 +47,7 @@ namespace CommandCenter.Pages
             base.OnAfterRender(firstRender);
             // Devices with this subsystem ID go to decoder settings; all others go to encoder
             // video settings.
-            if (deviceService.SubSystemID == 100798507) 
+            if (deviceService.SubSystemID == (int)UnitSubSystemID.MonarchEdgeDecoder) 
             {
                 string redirectPath = $"{navManager.Uri}/Decode";
                 navManager.NavigateTo(redirectPath, false, false);

@@ -210,7 +210,7 @@ namespace CommandCenter.Services
 
                 // For this subsystem the table key is the base ID plus the selected pin index,
                 // e.g. pin index 2 looks up 100667437.
-                if (SubsystemID == 100667435)
+                if (SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit)
                 {
                     subSystemId += GetSelectedIOConfig();
                 }

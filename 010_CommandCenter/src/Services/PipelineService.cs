@@ -1028,7 +1028,7 @@ namespace CommandCenter.Services
             encoder.Settings.MasterEncoderModuleID = encoder.ModuleID;
             // This 8-bit 4:2:0 sub-system always gets the High profile. Otherwise 10-bit 4:2:2 and
             // 4:4:4 formats get the High 4:2:2 profile.
-            if (deviceService.SubSystemID == 100732971)
+            if (deviceService.SubSystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit)
             {
                 encoder.Settings.Video.Profile = VideoEncodingProfile.High;
             }

@@ -279,7 +279,7 @@ namespace CommandCenter.ViewModels
             get
             {
                 // This subsystem supports only 8bit 420 and Illegal Input Format might be requested in case other format supplied
-                if (deviceService.SubSystemID == 100732971) return StaticAvailablePixelFormats8Bit420Only;
+                if (deviceService.SubSystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit) return StaticAvailablePixelFormats8Bit420Only;
                 return StaticAvailablePixelFormats;
             }
         }
@@ -294,7 +294,7 @@ namespace CommandCenter.ViewModels
             get
             {
                 // This subsystem supports only 8bit 420 and Illegal Input Format might be requested in case other format supplied
-                if (deviceService.SubSystemID == 100732971) return StaticAvailableVideoEncodingModes8Bit420Only;
+                if (deviceService.SubSystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit) return StaticAvailableVideoEncodingModes8Bit420Only;
                 return  StaticAvailableVideoEncodingProfiles;
             }
         }

@@ -440,7 +440,7 @@ namespace CommandCenter.ViewModels
                     var newModule = new GenericIOPort(module, sourceInfo.PortIndex, SettingsObserver.GetConnectorName(sourceInfo.PortIndex, sourceInfo.Type, QUALETRO.Types.ConnectorsDirection.Input), informationObserver.IsSignalPresent(sourceInfo.PortIndex, sourceInfo.Type, QUALETRO.Types.AVCombination.Audio, QUALETRO.Types.ConnectorsDirection.Input));
                     audioSources.Add(newModule);
                 }
-                else if (sourceInfo.Type == QUALETRO.Types.ConnectorsType.AnalogAudio && sourceInfo.IsEnabled && informationObserver.SubsystemID != 100798507)
+                else if (sourceInfo.Type == QUALETRO.Types.ConnectorsType.AnalogAudio && sourceInfo.IsEnabled && informationObserver.SubsystemID != (int)UnitSubSystemID.MonarchEdgeDecoder)
                 {
                     var module              = pipelineService.GetModules(typeof(QUALETRO.Types.AnalogAudioCapture)).FirstOrDefault(m => ((QUALETRO.Types.AnalogAudioCapture)m).PortIndex == sourceInfo.PortIndex);
                     // Analog captures are only offered as sources when set to passthrough.

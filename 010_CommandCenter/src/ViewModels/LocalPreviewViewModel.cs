@@ -147,7 +147,7 @@ namespace CommandCenter.ViewModels
             {
                 // One subsystem ID gets a quartered layout with encoder live sources instead of
                 // full screen inputs; the value is compared as it stands.
-                if (deviceService.SubSystemID == 100864043)
+                if (deviceService.SubSystemID == (int)UnitSubSystemID.MonarchEdgeEncoderDecoder)
                     localPreviewSettings.PreviewMode = EncoderLocalPreview.Mode.SplitScreenWithAudioUnavailable;
                 else
                     localPreviewSettings.PreviewMode = EncoderLocalPreview.Mode.MultiviewCycle;

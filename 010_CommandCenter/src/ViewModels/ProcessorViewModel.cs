@@ -220,7 +220,7 @@ namespace CommandCenter.ViewModels
             get
             {
                 // 8 bit half canvas subsystem cannot display 4:2:2
-                return deviceService.SubSystemID == 100732971 ? StaticAvailablePixelFormats8Bit420Only : StaticAvailablePixelFormats;
+                return deviceService.SubSystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit ? StaticAvailablePixelFormats8Bit420Only : StaticAvailablePixelFormats;
             }
         }
         #endregion Properties (public)
