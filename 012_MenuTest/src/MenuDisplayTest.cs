@@ -52,7 +52,7 @@ namespace MenuTest
         {
             VideoInputInfo vi = (VideoInputInfo)inputInfo;
 
-            Information? boardInfo = new BoardInformationBuilder((SubSystemID)100667435, 
+            Information? boardInfo = new BoardInformationBuilder(SubSystemID.MonarchEdgeEncoder10Bit, 
                 PinIndex.PinSetupDefault).Information;
             Assert.IsNotNull(boardInfo);
 
@@ -111,7 +111,7 @@ namespace MenuTest
         {
             VideoInputInfo vi = (VideoInputInfo)inputInfo;
 
-            Information? boardInfo = new BoardInformationBuilder((SubSystemID)100864043,
+            Information? boardInfo = new BoardInformationBuilder(SubSystemID.MonarchEdgeEncoderDecoder,
                 PinIndex.PinSetupDefault).Information;
             Assert.IsNotNull(boardInfo);
 
@@ -173,7 +173,7 @@ namespace MenuTest
         [TestMethod]
         public void TestRootMenuDecoder()
         {
-            Information? boardInfo = new BoardInformationBuilder((SubSystemID)100798507,
+            Information? boardInfo = new BoardInformationBuilder(SubSystemID.MonarchEdgeDecoder,
                 PinIndex.PinSetupDefault).Information;
             Assert.IsNotNull(boardInfo);
 
@@ -242,7 +242,7 @@ namespace MenuTest
         [TestMethod]
         public void TestSDIOutSourceAfterReceiverReplaced()
         {
-            Information? boardInfo = new BoardInformationBuilder((SubSystemID)100798507,
+            Information? boardInfo = new BoardInformationBuilder(SubSystemID.MonarchEdgeDecoder,
                 PinIndex.PinSetupDefault).Information;
             Pipeline? pipeline = null;
             SetupBoardForTesting(boardInfo, out pipeline, out mockLowLevel, out mockSettings,
@@ -314,22 +314,22 @@ namespace MenuTest
 
             // The pipeline type is chosen from the subsystem ID. An ID that matches none of these
             // branches leaves the pipeline null, and the assert below fails.
-            if (boardInfo.SubsystemID == (uint)100798507)
+            if (boardInfo.SubsystemID == (uint)SubSystemID.MonarchEdgeDecoder)
             {
                 pipeline = DefaultFlexibleDecoderPipeline.Create(
                      boardInfo.InputsInformation, boardInfo.OutputsInformation, mockLowLevenFrontEnd.Object);
             }
-            else if (boardInfo.SubsystemID == (uint)100667435)
+            else if (boardInfo.SubsystemID == (uint)SubSystemID.MonarchEdgeEncoder10Bit)
             {
                 pipeline = DefaultFlexible10BitPipeline.Create(
                     boardInfo.InputsInformation, boardInfo.OutputsInformation, mockLowLevenFrontEnd.Object);
             }
-            else if (boardInfo.SubsystemID == (uint)100732971)
+            else if (boardInfo.SubsystemID == (uint)SubSystemID.MonarchEdgeEncoder8Bit)
             {
                 pipeline = DefaultFlexiblePipeline.Create(
                     boardInfo.InputsInformation, boardInfo.OutputsInformation, mockLowLevenFrontEnd.Object);
             }
-            else if (boardInfo.SubsystemID == (uint)100864043)
+            else if (boardInfo.SubsystemID == (uint)SubSystemID.MonarchEdgeEncoderDecoder)
             {
                 pipeline = DefaultFlexibleEncDecPipeline.Create(
                     boardInfo.InputsInformation, boardInfo.OutputsInformation, mockLowLevenFrontEnd.Object);
@@ -402,19 +402,19 @@ namespace MenuTest
             ButtonPressed(InterfaceHardwareID.Button1);
             Assert.AreEqual(
                 "Matrox Monarch EDGE", currentPage.GetActiveChildInformation()[0]);
-            if (boardInfo.SubsystemID == (uint)100732971)
+            if (boardInfo.SubsystemID == (uint)SubSystemID.MonarchEdgeEncoder8Bit)
             {
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[1], "8 bit Encoder");
             }
-            else if (boardInfo.SubsystemID == (uint)100667435)
+            else if (boardInfo.SubsystemID == (uint)SubSystemID.MonarchEdgeEncoder10Bit)
             {
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[1], "10 bit Encoder");
             }
-            else if (boardInfo.SubsystemID == (uint)100798507)
+            else if (boardInfo.SubsystemID == (uint)SubSystemID.MonarchEdgeDecoder)
             {
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[1], "Decoder");
             }
-            else if (boardInfo.SubsystemID == (uint)100864043)
+            else if (boardInfo.SubsystemID == (uint)SubSystemID.MonarchEdgeEncoderDecoder)
             {
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[1], "Encoder/Decoder");
             }
@@ -452,7 +452,7 @@ namespace MenuTest
             // Encoder boards list four inputs, the decoder lists four SDI outputs, and the
             // encoder/decoder lists one of each before the temperature page. The 1920x1080@60Hz
             // text comes from the mocked VideoInputInfo.
-            if (boardInfo.SubsystemID == (uint)100732971 || boardInfo.SubsystemID == (uint)100667435)
+            if (boardInfo.SubsystemID == (uint)SubSystemID.MonarchEdgeEncoder8Bit || boardInfo.SubsystemID == (uint)SubSystemID.MonarchEdgeEncoder10Bit)
             {
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[0], "Input #1:");
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[1], "1920x1080@60Hz | No Audio | Disabled.");
@@ -471,7 +471,7 @@ namespace MenuTest
 
                 ButtonPressed(InterfaceHardwareID.Button5);
             }
-            else if (boardInfo.SubsystemID == (uint)100798507)
+            else if (boardInfo.SubsystemID == (uint)SubSystemID.MonarchEdgeDecoder)
             {
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[0], "SDI Output 1");
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[1], "Output Resolution on SDI : 1 is 1080P60");
@@ -490,7 +490,7 @@ namespace MenuTest
 
                 ButtonPressed(InterfaceHardwareID.Button5);
             }
-            else if (boardInfo.SubsystemID == (uint)100864043)
+            else if (boardInfo.SubsystemID == (uint)SubSystemID.MonarchEdgeEncoderDecoder)
             {
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[0], "Input #1:");
                 Assert.AreEqual(currentPage.GetActiveChildInformation()[1], "1920x1080@60Hz | No Audio | Disabled.");
@@ -595,7 +595,7 @@ namespace MenuTest
 
         int GetNumberOfSDIConnector(Information boardInfo)
         {
-            if (boardInfo.SubsystemID == (uint)100798507) // Decoder
+            if (boardInfo.SubsystemID == (uint)SubSystemID.MonarchEdgeDecoder) // Decoder
             {
                 return boardInfo.OutputsInformation.Where(o => o.Type == ConnectorsType.Sdi).Count();
             }
