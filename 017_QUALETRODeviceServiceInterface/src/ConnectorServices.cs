@@ -2147,7 +2147,7 @@ namespace QUALETRO.Device.ServiceInterface
                 srtNetReceiver.Settings.BasePort = srtStreamer.Settings.BasePort;
                 // The enum value is cast to its integer and then to uint, so its numeric value is
                 // sent as the key length.
-                srtNetReceiver.Settings.EncryptionKeyLength = (uint)(int)srtStreamer.Settings.Encryption; // Need to send 0, 16, 24, or 32
+                srtNetReceiver.Settings.EncryptionKeyLength = (uint)srtStreamer.Settings.Encryption; // Need to send 0, 16, 24, or 32
                 srtNetReceiver.Settings.Passphrase = srtStreamer.Settings.Passphrase;
                 srtNetReceiver.Settings.SrtMode = srtStreamer.Settings.SrtMode;
                 srtNetReceiver.Settings.Latency = srtStreamer.Settings.Latency;

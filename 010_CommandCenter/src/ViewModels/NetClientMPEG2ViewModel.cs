@@ -140,7 +140,7 @@ namespace CommandCenter.ViewModels
             NetworkInterfaceId netInterfaceId = streamerModule.Settings.NetworkInterface;
 
             string unicastAddress = (netInterfaceId != NetworkInterfaceId.Local) ?
-                informationObserver.EthernetInterfaceInformation[(uint)(int)streamerModule.Settings.NetworkInterface]?.Ipv4Address : "127.0.0.1";
+                informationObserver.EthernetInterfaceInformation[(uint)streamerModule.Settings.NetworkInterface]?.Ipv4Address : "127.0.0.1";
             StreamerModule.Settings.UnicastAddress = unicastAddress;
 
             pipelineService.StreamerInformationChanged(StreamerModule);

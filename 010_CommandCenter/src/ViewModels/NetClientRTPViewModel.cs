@@ -138,7 +138,7 @@ namespace CommandCenter.ViewModels
         {
             // Unlike the MPEG2 model there is no loopback case; the address comes from the
             // interface table and is null if the entry is missing.
-            StreamerModule.Settings.UnicastAddress = informationObserver.EthernetInterfaceInformation[(uint)(int)streamerModule.Settings.NetworkInterface]?.Ipv4Address;
+            StreamerModule.Settings.UnicastAddress = informationObserver.EthernetInterfaceInformation[(uint)streamerModule.Settings.NetworkInterface]?.Ipv4Address;
 
             pipelineService.StreamerInformationChanged(StreamerModule);
         }
