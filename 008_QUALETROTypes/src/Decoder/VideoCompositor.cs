@@ -77,12 +77,12 @@ namespace QUALETRO.Types.Decoder
         #region == Diagnostic ToString =============================================
         public override string ToString()
         {
-            var decoderdecoderIDs = FormatIDsFromModuleCollection(Ins);
+            var inputIDs = FormatIDsFromModuleCollection(Ins);
             var outV2ID = Out?.ModuleID.ToString() ?? "None";
             // Ins can be null if it is assigned or deserialized that way, so the count falls back
             // to 0.
             return base.ToString() + string.Format(System.Globalization.CultureInfo.InvariantCulture,
-                ", {0} Inputs: {1}, Output: {2} ", Ins?.Count ?? 0, decoderdecoderIDs, outV2ID);
+                ", {0} Inputs: {1}, Output: {2} ", Ins?.Count ?? 0, inputIDs, outV2ID);
         }
         #endregion == Diagnostic ==
 
