@@ -392,9 +392,9 @@ namespace CommandCenter.Pages
 
                 // Fetch the hardware info for this stream
                 foreach (var streamer in pipelineService.StreamersRTSP) {
-                    bool isClientIsClient = currentStats.ModuleStatistics[moduleIndex].ModuleType == "NetClient";
+                    bool isNetClient = currentStats.ModuleStatistics[moduleIndex].ModuleType == "NetClient";
 
-                    if ((streamer.ModuleID.ToString("N") == streamInfo.FriendlyName) && isClientIsClient) {
+                    if ((streamer.ModuleID.ToString("N") == streamInfo.FriendlyName) && isNetClient) {
                         return false;
                     }            
 
