@@ -6,6 +6,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using System.Threading.Tasks;
 using CommandCenter.Services;
+using QUALETRO.Types;
 
 
 namespace CommandCenter.Pages
@@ -41,13 +42,13 @@ namespace CommandCenter.Pages
             __builder.AddAttribute(3, "class", "mx-4 my-2");
             // Only these SubSystemID values get a heading. Any other device renders the capture
             // row with no title.
-            if (deviceService.SubSystemID == 100732971 || deviceService.SubSystemID == 100667435)
+            if (deviceService.SubSystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit || deviceService.SubSystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit)
             {
                 __builder.OpenElement(4, "h2");
                 __builder.AddContent(5, (string)SharedLocalizer.GetLocalizedHtmlString("IOE4"));
                 __builder.CloseElement();
             }
-            else if (deviceService.SubSystemID == 100864043)
+            else if (deviceService.SubSystemID == (int)UnitSubSystemID.MonarchEdgeEncoderDecoder)
             {
                 __builder.OpenElement(6, "h2");
                 __builder.AddContent(7, (string)SharedLocalizer.GetLocalizedHtmlString("IOS1"));

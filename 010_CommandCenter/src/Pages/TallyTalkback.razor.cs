@@ -4,6 +4,7 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Routing;
 using System.Net.NetworkInformation;
+using QUALETRO.Types;
 
 namespace CommandCenter.Pages
 {
@@ -29,7 +30,7 @@ namespace CommandCenter.Pages
             builder.CloseComponent();
 
             // Decoder units get their own tally page, all others the encoder one
-            if (deviceService.SubSystemID == 100798507)
+            if (deviceService.SubSystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)
             {
                 builder.OpenComponent<DecoderTally>(3);
                 builder.CloseComponent();

@@ -9,6 +9,7 @@ using TallaBex;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using QUALETRO.Types;
 
 namespace CommandCenter.Shared
 {
@@ -123,8 +124,8 @@ namespace CommandCenter.Shared
 
             // One SubSystemID always shows Genlock. A second one shows it only when the pin index
             // is Right, Left or Middle. Every other device omits the link.
-            if (deviceService.SubSystemID == 100732971 ||
-            (deviceService.SubSystemID == 100667435 && (this.informationObserver.PinIndex == QUALETRO.Types.PinIndex.PinSetupTwoTwo ||
+            if (deviceService.SubSystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit ||
+            (deviceService.SubSystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit && (this.informationObserver.PinIndex == QUALETRO.Types.PinIndex.PinSetupTwoTwo ||
             this.informationObserver.PinIndex == QUALETRO.Types.PinIndex.PinSetupThreeOne || this.informationObserver.PinIndex == QUALETRO.Types.PinIndex.PinSetupThreeOneGenlockIn)))
             {
                 __builder.OpenElement(48, "li");
@@ -211,7 +212,7 @@ namespace CommandCenter.Shared
             }));
             __builder.CloseComponent();
             // SyncGroup is listed for every SubSystemID except this one.
-            if (deviceService.SubSystemID != 100798507)
+            if (deviceService.SubSystemID != (int)UnitSubSystemID.MonarchEdgeDecoder)
             {
                 __builder.OpenElement(93, "li");
                 __builder.AddAttribute(94, "class", "nav-item");

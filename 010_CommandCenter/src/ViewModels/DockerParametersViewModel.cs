@@ -7,6 +7,7 @@ using CommandCenter.Services;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using QUALETRO.Types;
 
 namespace CommandCenter.ViewModels
 {
@@ -99,10 +100,10 @@ namespace CommandCenter.ViewModels
             // Unrecognised subsystem IDs yield "matroxMonarchUnknown" instead of throwing.
             switch (informationObserver.SubsystemID)
             {
-                case 100732971: return "matroxMonarchEdgeE4_8Bit";
-                case 100667435: return "matroxMonarchEdgeE4_10Bit";
-                case 100798507: return "matroxMonarchEdgeD4";
-                case 100864043: return "matroxMonarchEdgeS1";
+                case (int)UnitSubSystemID.MonarchEdgeEncoder8Bit: return "matroxMonarchEdgeE4_8Bit";
+                case (int)UnitSubSystemID.MonarchEdgeEncoder10Bit: return "matroxMonarchEdgeE4_10Bit";
+                case (int)UnitSubSystemID.MonarchEdgeDecoder: return "matroxMonarchEdgeD4";
+                case (int)UnitSubSystemID.MonarchEdgeEncoderDecoder: return "matroxMonarchEdgeS1";
                 default: return "matroxMonarchUnknown";
             }
         }

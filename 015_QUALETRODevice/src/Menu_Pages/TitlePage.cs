@@ -33,19 +33,19 @@ namespace QUALETRO.Device.Menu_Pages
 
             // An unrecognised SubsystemID leaves line 1 unchanged here, unlike RefreshInformation,
             // which clears it first.
-            if (deviceInfo.SubsystemID == 100732971)
+            if (deviceInfo.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit)
             {
                 ScreenInformation[1] = "8 bit Encoder";
             }
-            else if (deviceInfo.SubsystemID == 100667435)
+            else if (deviceInfo.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit)
             {
                 ScreenInformation[1] = "10 bit Encoder";
             }
-            else if (deviceInfo.SubsystemID == 100798507)
+            else if (deviceInfo.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)
             {
                 ScreenInformation[1] = "Decoder";
             }
-            else if (deviceInfo.SubsystemID == 100864043)
+            else if (deviceInfo.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoderDecoder)
             {
                 ScreenInformation[1] = "Encoder/Decoder";
             }
@@ -58,19 +58,19 @@ namespace QUALETRO.Device.Menu_Pages
             // label.
             ScreenInformation[1] = string.Empty;
 
-            if (deviceInfo.SubsystemID == 100732971)
+            if (deviceInfo.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder8Bit)
             {
                 ScreenInformation[1] = "8 bit Encoder";
             }
-            else if (deviceInfo.SubsystemID == 100667435)
+            else if (deviceInfo.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoder10Bit)
             {
                 ScreenInformation[1] = "10 bit Encoder";
             }
-            else if (deviceInfo.SubsystemID == 100798507)
+            else if (deviceInfo.SubsystemID == (int)UnitSubSystemID.MonarchEdgeDecoder)
             {
                 ScreenInformation[1] = "Decoder";
             }
-            else if (deviceInfo.SubsystemID == 100864043)
+            else if (deviceInfo.SubsystemID == (int)UnitSubSystemID.MonarchEdgeEncoderDecoder)
             {
                 ScreenInformation[1] = "Encoder/Decoder";
             }
