@@ -146,14 +146,11 @@ namespace CommandCenter
             Canvas.SetTop(combo_disksize, 164);
             if (ramDiskInstalled)
             {
-                // The total memory comes back as text and is parsed as a double, then truncated to
-                // int. A value that does not parse as a number throws here and stops the rest of
-                // the page from being built.
+                // The total memory (MB, a double) is truncated to int.
                 int totalMemory = (int)Convert.ToDouble(ramdrive.getTotalMemory());
-                // Sizes step by TOKEN_ADJUST_PRIVILEGES from that same value up to the total
-                // memory, inclusive. If the total is below one step, the loop adds nothing, and
-                // SelectedIndex 0 below then selects no item.
-                for (int size = TOKEN_ADJUST_PRIVILEGES; size <= totalMemory; size = size + TOKEN_ADJUST_PRIVILEGES)
+                // Sizes step by 32 from 32 up to the total memory, inclusive. If the total is below
+                // one step, the loop adds nothing, and SelectedIndex 0 below then selects no item.
+                for (int size = 32; size <= totalMemory; size = size + 32)
                 {
                     if (size > totalMemory)
                         break;

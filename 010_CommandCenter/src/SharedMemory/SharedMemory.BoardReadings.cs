@@ -604,9 +604,7 @@ namespace CommandCenter.SharedMemory
                     gpSharedBlock.CPUCoreFrequency_30.dwGroup = 2;
                     gpSharedBlock.CPUCoreFrequency_30.dwID = 98;
                 }
-                // The run of thresholds needs this constant to equal 32, so that core 31 is filled
-                // exactly when 32 or more cores are reported.
-                if (CPUCore >= TOKEN_ADJUST_PRIVILEGES)
+                if (CPUCore >= 32)
                 {
                     gpSharedBlock.CPUCoreFrequency_31.szSrcName = "CPU Core 31 Frequency";
                     gpSharedBlock.CPUCoreFrequency_31.szSrcUnits = "MHz";
