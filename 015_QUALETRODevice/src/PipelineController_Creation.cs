@@ -32,7 +32,7 @@ namespace QUALETRO.Device
                     }
                     else
                     {
-                        returnResult = new Result((ResultValue)SignedResultValue.OperationBypassed, "CreateXMSLCaptureModuleIfNeeded");
+                        returnResult = new Result(SignedResultValue.OperationBypassed, "CreateXMSLCaptureModuleIfNeeded");
                     }
                 }
                 else
@@ -66,7 +66,7 @@ namespace QUALETRO.Device
                 return new Result(ResultValue.InvalidParameters, "CreateThisXMSLCaptureModule", errorMessage);
             }
 
-            // CURA-60020: Do not create audio module if audio is disabled
+            // Do not create audio module if audio is disabled
             if (captureModule is AudioCapture && !isAudioEnabledOnDevice)
             {
                 string errorMessage = string.Format("Xmsl_CreateModule() bypassed because audio  is disabled on device ({0} {1})",
@@ -269,7 +269,7 @@ namespace QUALETRO.Device
                                         // signal info is updated later.
                                         outputAudioParameters = inputSignalInfo.AudioParameters.DeepClone() as AudioParameters;
 
-                                        isAudioCompatible = IsAudioSignalCompatible((int)audioCaptureModule.PortIndex, inputSignalInfo.AudioParameters);
+                                        isAudioCompatible = IsAudioSignalCompatible(audioCaptureModule.PortIndex, inputSignalInfo.AudioParameters);
                                     }
                                 }
                                 else
@@ -294,7 +294,7 @@ namespace QUALETRO.Device
                         moduleParams.m_oParamHdr.m_eType = NativeMethods.Xmsl_ModuleType.Src_AudioCapture;
 
                         // Specify capture sample format
-                        if (lowLevelFrontEnd.AnalogAudioInputPortIndices.Contains((int)inputPortIndex))
+                        if (lowLevelFrontEnd.AnalogAudioInputPortIndices.Contains(inputPortIndex))
                         {
                             moduleParams.m_eFormat = lowLevelFrontEnd.PreferredAnalogInputCaptureFormat;
                         }

@@ -95,7 +95,7 @@ public class StatusPaginator: ComponentBase, IDisposable
                 __builder.AddAttribute(6, "class", "page-item");
                 __builder.OpenElement(7, "a");
                 __builder.AddAttribute(8, "class", "page-link user-select-none");
-                __builder.AddAttribute<MouseEventArgs>(9, "onclick", EventCallback.Factory.Create<MouseEventArgs>((object) this, () => 
+                __builder.AddAttribute<MouseEventArgs>(9, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => 
                     {
                         // Steps back one page of four, e.g. from start 8 to start 4.
                         ChangeOutputPage(ViewModel.OutputStartIndex - 4);
@@ -113,9 +113,9 @@ public class StatusPaginator: ComponentBase, IDisposable
                 // A for-loop variable is shared across iterations, so each click lambda needs its
                 // own copy. Without it, every button would jump to the value i holds after the
                 // loop.
-                int toto = i;
+                int pageStart = i;
                 // Page labels are 1-based, e.g. start 8 gives 8 / 4 + 1 = 3.
-                int roro = toto / 4 + 1;
+                int pageNumber = pageStart / 4 + 1;
                 if (ViewModel.OutputStartIndex == i)
                 {
                     __builder.OpenElement(11, "li");
@@ -123,12 +123,12 @@ public class StatusPaginator: ComponentBase, IDisposable
                     __builder.AddAttribute(13, "aria-current", "page");
                     __builder.OpenElement(14, "a");
                     __builder.AddAttribute(15, "class", "page-link user-select-none");
-                    __builder.AddAttribute<MouseEventArgs>(16, "onclick", EventCallback.Factory.Create<MouseEventArgs>((object) this, () => 
+                    __builder.AddAttribute<MouseEventArgs>(16, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => 
                         {
-                            ChangeOutputPage(toto);
+                            ChangeOutputPage(pageStart);
                             return;
                         }));
-                    __builder.AddContent(17, roro);
+                    __builder.AddContent(17, pageNumber);
                     __builder.CloseElement();
                     __builder.CloseElement();
                 }
@@ -138,12 +138,12 @@ public class StatusPaginator: ComponentBase, IDisposable
                     __builder.AddAttribute(19, "class", "page-item");
                     __builder.OpenElement(20, "a");
                     __builder.AddAttribute(21, "class", "page-link user-select-none");
-                    __builder.AddAttribute<MouseEventArgs>(22, "onclick", EventCallback.Factory.Create<MouseEventArgs>((object) this, () => 
+                    __builder.AddAttribute<MouseEventArgs>(22, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => 
                         {
-                            ChangeOutputPage(toto);
+                            ChangeOutputPage(pageStart);
                             return;
                         }));
-                    __builder.AddContent(23, roro);
+                    __builder.AddContent(23, pageNumber);
                     __builder.CloseElement();
                     __builder.CloseElement();
                 }
@@ -156,7 +156,7 @@ public class StatusPaginator: ComponentBase, IDisposable
                 __builder.AddAttribute(25, "class", "page-item");
                 __builder.OpenElement(26, "a");
                 __builder.AddAttribute(27, "class", "page-link user-select-none");
-                __builder.AddAttribute<MouseEventArgs>(28, "onclick", EventCallback.Factory.Create<MouseEventArgs>((object) this, () => 
+                __builder.AddAttribute<MouseEventArgs>(28, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => 
                     {
                         ChangeOutputPage(ViewModel.OutputStartIndex + 4);
                         return;
@@ -183,7 +183,7 @@ public class StatusPaginator: ComponentBase, IDisposable
                 __builder.AddAttribute(33, "class", "page-item");
                 __builder.OpenElement(34, "a");
                 __builder.AddAttribute(35, "class", "page-link user-select-none");
-                __builder.AddAttribute<MouseEventArgs>(36, "onclick", EventCallback.Factory.Create<MouseEventArgs>((object) this, () => 
+                __builder.AddAttribute<MouseEventArgs>(36, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => 
                     {
                         ChangeInputPage(ViewModel.InputStartIndex - 4);
                         return;
@@ -195,8 +195,8 @@ public class StatusPaginator: ComponentBase, IDisposable
             for (int i = 0; i < ViewModel.InputStreamMapping.Count; i += 4)
             {
                 // Copied for the same capture reason as in the output loop.
-                int toto = i;
-                int roro = toto / 4 + 1;
+                int pageStart = i;
+                int pageNumber = pageStart / 4 + 1;
                 if (ViewModel.InputStartIndex == i)
                 {
                     __builder.OpenElement(38, "li");
@@ -204,12 +204,12 @@ public class StatusPaginator: ComponentBase, IDisposable
                     __builder.AddAttribute(40, "aria-current", "page");
                     __builder.OpenElement(41, "a");
                     __builder.AddAttribute(42, "class", "page-link user-select-none");
-                    __builder.AddAttribute<MouseEventArgs>(43, "onclick", EventCallback.Factory.Create<MouseEventArgs>((object) this, () => 
+                    __builder.AddAttribute<MouseEventArgs>(43, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => 
                         {
-                            ChangeInputPage(toto);
+                            ChangeInputPage(pageStart);
                             return;
                         }));
-                    __builder.AddContent(44, roro);
+                    __builder.AddContent(44, pageNumber);
                     __builder.CloseElement();
                     __builder.CloseElement();
                 }
@@ -219,12 +219,12 @@ public class StatusPaginator: ComponentBase, IDisposable
                     __builder.AddAttribute(46, "class", "page-item");
                     __builder.OpenElement(47, "a");
                     __builder.AddAttribute(48, "class", "page-link user-select-none");
-                    __builder.AddAttribute<MouseEventArgs>(49, "onclick", EventCallback.Factory.Create<MouseEventArgs>((object) this, () => 
+                    __builder.AddAttribute<MouseEventArgs>(49, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => 
                         {
-                            ChangeInputPage(toto);
+                            ChangeInputPage(pageStart);
                             return;
                         }));
-                    __builder.AddContent(50, roro);
+                    __builder.AddContent(50, pageNumber);
                     __builder.CloseElement();
                     __builder.CloseElement();
                 }
@@ -235,7 +235,7 @@ public class StatusPaginator: ComponentBase, IDisposable
                 __builder.AddAttribute(52, "class", "page-item");
                 __builder.OpenElement(53, "a");
                 __builder.AddAttribute(54, "class", "page-link user-select-none");
-                __builder.AddAttribute<MouseEventArgs>(55, "onclick", EventCallback.Factory.Create<MouseEventArgs>((object) this, () => 
+                __builder.AddAttribute<MouseEventArgs>(55, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => 
                     {
                         ChangeInputPage(ViewModel.InputStartIndex + 4);
                         return;

@@ -1,69 +1,80 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Effects;
-
 namespace CommandCenter.Toolkit
 {
     /// <summary>
     /// Arrow.xaml 的互動邏輯
     /// </summary>
-    public partial class Arrow : System.Windows.Controls.UserControl
+    public partial class Arrow : UserControl
     {
-        bool bLeft = false;
+        Boolean bLeft = false;
         /// <summary>
-        /// True shows polygon p1 and false shows p2; Hidden rather than Collapsed keeps the unused
-        /// polygon's layout space.
+        /// _bLeft chooses which chevron is shown. p1 points left and p2 points right, and only one
+        /// of them is ever visible.
         /// </summary>
-        public Arrow(bool _bLeft)
+        public Arrow(Boolean _bLeft)
         {
-            this.InitializeComponent();
+          
+            InitializeComponent();
             bLeft = _bLeft;
-            p1.Visibility = bLeft ? System.Windows.Visibility.Visible : System.Windows.Visibility.Hidden;
-            p2.Visibility = bLeft ? System.Windows.Visibility.Hidden : System.Windows.Visibility.Visible;
-            // A transparent brush, unlike no brush, makes the whole control area respond to hit
-            // testing.
+            if (bLeft == true)
+            {
+                this.p1.Visibility = System.Windows.Visibility.Visible;
+                this.p2.Visibility = System.Windows.Visibility.Hidden;
+            }
+            else
+            {
+                this.p1.Visibility = System.Windows.Visibility.Hidden;
+                this.p2.Visibility = System.Windows.Visibility.Visible;
+            }
+            // A transparent background makes the whole 20x20 area respond to the mouse, not just
+            // the drawn shapes.
             this.Background = Brushes.Transparent;
         }
 
-        /// <summary>
-        /// Each state method sets the same border fill, arrow fills and effect, so they can run in
-        /// any order and fully replace the previous look. A zero-radius blur draws no blur.
-        /// </summary>
         public void ArrowMouseEnter()
         {
+            // A radius of 0 gives no visible blur. The effect is set so each state applies the
+            // same kind of effect to both polygons.
             BlurEffect blur = new BlurEffect();
-            blur.Radius = 0;
+            blur.Radius = 0;//模糊半徑  
             blur.KernelType = KernelType.Box;
-            border.Fill = new SolidColorBrush(Color.FromArgb(255, 142, 142, 142));
+            border.Fill = new SolidColorBrush(Color.FromArgb(255, 0x8E, 0x8E, 0x8E));
             p1.Effect = blur;
-            p1.Fill = new SolidColorBrush(Color.FromArgb(255, 104, 104, 104));
-            p2.Fill = new SolidColorBrush(Color.FromArgb(255, 104, 104, 104));
+            p1.Fill = new SolidColorBrush(Color.FromArgb(255, 0x68, 0x68, 0x68));
+            p2.Fill = new SolidColorBrush(Color.FromArgb(255, 0x68, 0x68, 0x68));
             p2.Effect = blur;
         }
 
         public void ArrowMouseDown()
         {
             BlurEffect blur = new BlurEffect();
-            blur.Radius = 0;
+            blur.Radius = 0;//模糊半徑  
             blur.KernelType = KernelType.Box;
-            border.Fill = new SolidColorBrush(Color.FromArgb(255, 229, 229, 229));
+            // When pressed, a light background with dark arrows inverts the hover look.
+            border.Fill = new SolidColorBrush(Color.FromArgb(255, 0xE5, 0xE5, 0xE5));
             p1.Effect = blur;
-            p1.Fill = new SolidColorBrush(Color.FromArgb(255, 39, 39, 39));
-            p2.Fill = new SolidColorBrush(Color.FromArgb(255, 39, 39, 39));
+            p1.Fill = new SolidColorBrush(Color.FromArgb(255, 0x27, 0x27, 0x27));
+            p2.Fill = new SolidColorBrush(Color.FromArgb(255, 0x27, 0x27, 0x27));
             p2.Effect = blur;
         }
 
         public void ArrowMouseLeave()
         {
             BlurEffect blur = new BlurEffect();
-            blur.Radius = 0;
+            blur.Radius = 0;//模糊半徑  
             blur.KernelType = KernelType.Box;
-            border.Fill = new SolidColorBrush(Color.FromArgb(255, 10, 10, 10));
+            // These colours match the defaults in the XAML, so leaving restores the idle
+            // appearance.
+            border.Fill = new SolidColorBrush(Color.FromArgb(255, 0x0A, 0x0A, 0x0A));
             p1.Effect = blur;
-            p1.Fill = new SolidColorBrush(Color.FromArgb(255, 60, 60, 60));
-            p2.Fill = new SolidColorBrush(Color.FromArgb(255, 60, 60, 60));
+            p1.Fill = new SolidColorBrush(Color.FromArgb(255, 0x3C, 0x3C, 0x3C));
+            p2.Fill = new SolidColorBrush(Color.FromArgb(255, 0x3C, 0x3C, 0x3C));
             p2.Effect = blur;
         }
+
     }
 }

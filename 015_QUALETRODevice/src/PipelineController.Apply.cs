@@ -416,7 +416,7 @@ namespace QUALETRO.Device
 				// Processor sources are only cloned into the current pipeline here so their states
 				// are tracked; connection and XMSL creation happen later, once upstream captures
 				// and processors exist.
-				IModule deepClone = (module as IDeepCloneable).DeepClone() as IModule;
+				IModule deepClone = module.DeepClone() as IModule;
 				currentFunctionalPipeline.Modules.Add(deepClone);
 				matchedPipelineModuleByModuleID[module.ModuleID] = deepClone;
 			}
@@ -555,8 +555,8 @@ namespace QUALETRO.Device
 
                     GetUpstreamActiveCaptures(avProcessor, activeUpstreamCaptures, videoCaptures);
                     List<IModule> enabledUpstreamCaptures = new List<IModule>();
-                    List<VideoCapture> videoCaptures2 = new List<VideoCapture>();
-                    GetUpstreamEnabledCaptures(avProcessor, enabledUpstreamCaptures, videoCaptures2);
+                    List<VideoCapture> enabledVideoCaptures = new List<VideoCapture>();
+                    GetUpstreamEnabledCaptures(avProcessor, enabledUpstreamCaptures, enabledVideoCaptures);
 
                     // The drawing source is stopped only when nothing downstream is streaming or
                     // recording; the capture lists gathered above do not affect this decision.
