@@ -242,7 +242,7 @@ namespace QUALETRO.Types
             hashCode = (hashCode << 2 | hashCode >> 30) + IsTranscodingOutput.GetHashCode();
             hashCode = (hashCode << 2 | hashCode >> 30) + IsTranscoding.GetHashCode();
             hashCode = (hashCode << 2 | hashCode >> 30) + EnableCustomPIDs.GetHashCode();
-            hashCode = (hashCode << 2 | hashCode >> 30) + (CustomPids?.GetHashCode() ?? 0);
+            hashCode = (hashCode << 2 | hashCode >> 30) + (EnableCustomPIDs ? CustomPids?.GetHashCode() ?? 0 : 0);
             hashCode = (hashCode << 2 | hashCode >> 30) + EnableCustomService.GetHashCode();
             // Gated the same way as in Equals, so names left over from a disabled custom service
             // do not change the hash.

@@ -34,6 +34,16 @@ public class EqualityTests
     }
 
     [Fact]
+    public void TransportStreamSettingsHashAlikeWhateverTheDisabledCustomPids()
+    {
+        var first = new MPEG2TSSettings { RoutingScheme = RoutingScheme.Unicast, StreamSourceAddress = null };
+        var second = new MPEG2TSSettings { RoutingScheme = RoutingScheme.Unicast, StreamSourceAddress = null, CustomPids = new CustomPids { FirstAudioTrackPid = 300 } };
+
+        Assert.True(first == second);
+        Assert.Equal(first.GetHashCode(), second.GetHashCode());
+    }
+
+    [Fact]
     public void SettingsFileLeavesOutEthernetInterfaces()
     {
         var settings = new Settings { EthernetInterface1 = new EthernetInterface() };
