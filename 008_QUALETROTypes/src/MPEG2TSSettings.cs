@@ -323,7 +323,7 @@ namespace QUALETRO.Types
                 result += ", Latency = " + Latency.ToString();
                 if (Encryption != AES.NoAES)
                 {
-                    result += ", Passphrase = " + Passphrase;
+                    result += ", Passphrase = ****";
                 }
             }
             if (EnableCustomService)

@@ -44,6 +44,15 @@ public class EqualityTests
     }
 
     [Fact]
+    public void TransportStreamSettingsTextHidesThePassphrase()
+    {
+        var settings = new MPEG2TSSettings { EnableSRT = true, Encryption = AES.AES128, Passphrase = "my-secret-phrase" };
+
+        Assert.DoesNotContain("my-secret-phrase", settings.ToString());
+        Assert.Contains(", Passphrase = ****", settings.ToString());
+    }
+
+    [Fact]
     public void SettingsFileLeavesOutEthernetInterfaces()
     {
         var settings = new Settings { EthernetInterface1 = new EthernetInterface() };
