@@ -129,8 +129,7 @@ namespace CommandCenter.MB.AM4
         }
 
         /// <summary>
-        /// Set under thisLock once the Vol4 lists are filled. buildRefVolTable2 also tests it
-        /// before building Vol4.
+        /// Set under thisLock once the Vol4 lists are being filled, so they fill only once.
         /// </summary>
         bool bBuildVol4 = false;
         private object thisLock = new object();
@@ -1750,10 +1749,9 @@ namespace CommandCenter.MB.AM4
             #region Up
             int buk = 0;
             // buildTable runs the tables in parallel, so the Vol4 table may not exist yet when
-            // this method needs getVol. buildVolTable4 repeats this flag test under its lock, so
-            // the table is filled once whichever thread gets there first.
-            if (!this.bBuildVol4)
-                this.buildVolTable4();
+            // this method needs getVol. buildVolTable4 tests its flag under its lock, so the
+            // table is filled once whichever thread gets there first.
+            this.buildVolTable4();
             // Reads the DRAM regulator code during construction. buk becomes that code's index in
             // Vol4, or -1 when the code is not in Vol4ToSMBVal. The VREF table therefore follows
             // the DRAM voltage present at startup.
