@@ -1573,7 +1573,7 @@ namespace CommandCenter.MB.SP3r2
 
         /// <summary>
         /// Three callers can reach this: buildTable for VDDIO_MEM_S3, buildRefVolTable2 and
-        /// buildRefVolTable6. The first two can run on separate Parallel.For threads in the
+        /// buildRefVolTable6. All three can run on separate Parallel.For threads in the
         /// constructor. The lock plus bBuildVol6 fill Vol6 once instead of appending a second copy.
         /// </summary>
         private void buildVolTable6()
@@ -1799,8 +1799,7 @@ namespace CommandCenter.MB.SP3r2
         private void buildRefVolTable2()
         {
             int vol6Pos = 0;
-            if(!bBuildVol6)
-                buildVolTable6();
+            buildVolTable6();
             getVol((int)SYSTEMINFOR.VDDIO_MEM_S3, ref vol6Pos , true);
             // Takes half of the current VDDIO_MEM_S3 entry, for example 121000 / 2 = 60500. If the
             // reading is not a table entry (position -1), the midpoint falls back to 60000.
@@ -1888,8 +1887,7 @@ namespace CommandCenter.MB.SP3r2
         private void buildRefVolTable6()
         {
             int vol6Pos = 0;
-            if (!bBuildVol6)
-                buildVolTable6();
+            buildVolTable6();
             getVol((int)SYSTEMINFOR.VDDIO_MEM_S3, ref vol6Pos , true);
             // Half of the current VDDIO_MEM_S3 entry, or 60000 when the reading is not in Vol6. An
             // example is worked at buildRefVolTable2.
