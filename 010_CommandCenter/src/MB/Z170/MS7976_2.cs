@@ -12,7 +12,7 @@ namespace CommandCenter.MB.Z170
     class MS7976_2 : Mainboard
     {
         /// <summary>
-        /// Set once Vol6 has been filled. It is set and re-checked under thisLock in
+        /// Set as Vol6 starts to fill. It is checked and set under thisLock in
         /// buildVolTable6.
         /// </summary>
         bool bBuildVol6 = false;
@@ -1424,8 +1424,7 @@ namespace CommandCenter.MB.Z170
 
             // Vol6 is indexed below. During the parallel build the DRAM case may not have run yet,
             // and buildVolTable6's lock and flag keep Vol6 from being filled twice.
-            if (bBuildVol6 == false)
-                buildVolTable6();
+            buildVolTable6();
 
             // Reads the live DRAM voltage, so building this table touches the hardware. val is the
             // Vol6 index matched to the reading.
