@@ -27,8 +27,7 @@ namespace CommandCenter.MB.Z370
         /// </summary>
         bool bGP80 = false;
         /// <summary>
-        /// Set under thisLock when Vol6 is filled. buildRefVolTable2 checks it to decide whether to
-        /// build Vol6 first.
+        /// Set under thisLock when Vol6 is filled, so buildVolTable6 fills it only once.
         /// </summary>
         bool bBuildVol6 = false;
         /// <summary>
@@ -1602,8 +1601,8 @@ namespace CommandCenter.MB.Z370
         {
             int dramIndex = 0;
             // This runs under Parallel.For from buildTable and also from setVol, so Vol6 may not
-            // be built yet. buildVolTable6 rechecks the flag under the lock.
-            if (!bBuildVol6) buildVolTable6();
+            // be built yet. buildVolTable6 checks the flag under the lock.
+            buildVolTable6();
             getVol((int)INFORMATION_ITEM.VOL_DRAM, ref dramIndex, true);
 
             // An index of -1 from getVol falls back to 60000. Example: DRAM 120000 gives halfDram
