@@ -1491,8 +1491,7 @@ namespace CommandCenter.MB.AM4
             // Adjust DDR Vddp value follow DRAM voltage
             int Vol = 0;
             // CPU VDD may not have been built yet, because pool threads run in no fixed order.
-            if (bBuildVol4 == false)
-                buildVolTable4();
+            buildVolTable4();
             // This reads hardware. Vol receives the CPU VDD table index, or -1 when the code read
             // back is not in the code list.
             getVol((int)Mainboard.SYSTEMINFOR.SI_CPUVDD, ref Vol, true);

@@ -1908,9 +1908,8 @@ namespace CommandCenter.MB.AM4
         {            
             // This table needs Vol4 before it can look up the DRAM voltage. It may run on another
             // thread at the same time as the DRAM_voltage case of buildTable, so buildVolTable4
-            // takes the lock and checks the flag again itself.
-            if (!bBuildVol4)
-                this.buildVolTable4();
+            // takes the lock and checks the flag itself.
+            this.buildVolTable4();
 
             int Vpos = 0;
             // Reads the DRAM voltage from hardware, and does so even while the constructor is

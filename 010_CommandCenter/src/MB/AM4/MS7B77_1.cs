@@ -1621,8 +1621,7 @@ namespace CommandCenter.MB.AM4
         {
             int pos_temp = 0;
 
-            if (!bBuildVol4)
-                buildVolTable4();
+            buildVolTable4();
 
             // This needs Vol4 and Vol4ToSMBVal already filled, because the position read here
             // indexes Vol4. That is why buildVolTable4 is called just above.

@@ -1677,8 +1677,7 @@ namespace CommandCenter.MB.AM4
         private void buildRefVolTable2()
         {
             int cur_val = 0;
-            if (!bBuildVol4)
-                buildVolTable4();
+            buildVolTable4();
             getVol((int)Class.SELECT_ITEM.DRAM_VOLT, ref cur_val, true);
 
             // If the DRAM code reads back as 121000, startVol is 60500. If the code read is not in

@@ -1716,10 +1716,9 @@ namespace CommandCenter.MB.AM4
         {
             int pos = 0;
             // VOL4 and REFVOL2 are built on parallel threads, and Vol4 must be filled before it is
-            // indexed below. buildVolTable4 checks the flag again under its lock, so the table is
+            // indexed below. buildVolTable4 checks the flag under its lock, so the table is
             // filled once whichever thread gets there first.
-            if (!bBuildVol4)
-                buildVolTable4();
+            buildVolTable4();
             // Reads the DRAM voltage register through getVol, which also refreshes m_Vol4. A
             // register code not found in Vol4ToSMBVal gives pos -1 and the fallback midpoint of
             // 60000 (0.6 V).

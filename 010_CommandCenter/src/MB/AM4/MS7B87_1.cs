@@ -16,8 +16,7 @@ namespace CommandCenter.MB.AM4
     internal class MS7B87_1 : Mainboard
     {
         /// <summary>
-        /// Set once the DRAM lists are filled. buildVolTable4 checks and sets it inside the lock;
-        /// the check in buildRefVolTable2 only saves a call.
+        /// Set once the DRAM lists are filled. buildVolTable4 checks and sets it inside the lock.
         /// </summary>
         private bool bBuildVol4;
         private string GPUEngine = "";
@@ -1625,9 +1624,8 @@ namespace CommandCenter.MB.AM4
         {
             var Vol4 = 0;
             // buildTable runs on several threads, so the DRAM table may not exist yet.
-            // buildVolTable4 repeats the flag check under the lock, so the lists are filled only
-            // once.
-            if(!bBuildVol4) buildVolTable4();
+            // buildVolTable4 checks the flag under the lock, so the lists are filled only once.
+            buildVolTable4();
             getVol(cMbCmd.VOL_DRAMVoltage, ref Vol4, true);
             // If the read-back code has no entry, the position is -1 and the centre falls back to
             // 60000. Halving is integer: 121000 gives 60500.

@@ -1700,7 +1700,7 @@ namespace CommandCenter.MB.AM4
             // Tables are built on parallel threads in no fixed order, so this table builds the
             // DRAM voltage table itself if that iteration has not run yet. buildVolTable4 adds its
             // entries only once, whichever caller gets there first.
-            if (!bBuildVol4) buildVolTable4();
+            buildVolTable4();
             // Reads the current DRAM setting from the regulator so that this table can be centred
             // on it. a receives the table position, or -1 when the register value is not in the
             // table.

@@ -1351,7 +1351,7 @@ namespace CommandCenter.MB.SP3r2
         void buildRefVolTable2()
         {
             int iPrev = 0;
-            if (!bBuildVol6) buildVolTable6();
+            buildVolTable6();
             // This is a live read. It also updates m_Vol6, and iPrev comes back as the Vol6 index,
             // or -1 when the reading matched no entry.
             getVol(11, ref iPrev, true);
@@ -1439,7 +1439,7 @@ namespace CommandCenter.MB.SP3r2
         void buildRefVolTable6()
         {
             int iPrev = 0;
-            if (!bBuildVol6) buildVolTable6();
+            buildVolTable6();
             getVol(11, ref iPrev, true);
             long lowerLimit = (iPrev >= 0) ? vt.Vol6[iPrev] / 2 : 600 * 100;
             long uStep = 1;

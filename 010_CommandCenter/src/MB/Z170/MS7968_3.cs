@@ -1154,8 +1154,7 @@ namespace CommandCenter.MB.Z170
             // The live DRAM read below ranks Vol6 and calls First(), which throws on an empty
             // list. Vol6 therefore has to exist first, even while the constructor builds tables on
             // parallel workers.
-            if (bBuildVol6 == false)
-                buildVolTable6();
+            buildVolTable6();
             getVol((int)SYSTEMINFOR.DRAM_Voltage, ref iDRAMV, true);
             // With no DRAM position the midpoint falls back to 60000. Since Vol6 starts at 60000,
             // the midpoint is at least 30000. That keeps is2 at 36 or more and iEnd above 128, so

@@ -1545,10 +1545,8 @@ namespace CommandCenter.MB.Z170
         {
             int index = 0;
             // getVol below picks a Vol6 entry with First(), which throws on an empty sequence, so
-            // Vol6 must be filled before the read. buildVolTable6 checks the flag again under its
-            // lock.
-            if (!bBuildVol6)
-                buildVolTable6();
+            // Vol6 must be filled before the read. buildVolTable6 checks the flag under its lock.
+            buildVolTable6();
 
             // This is a hardware read. When it runs from the constructor, the list follows the
             // DRAM voltage found at startup.

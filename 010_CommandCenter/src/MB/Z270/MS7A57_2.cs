@@ -1296,8 +1296,7 @@ namespace CommandCenter.MB.Z270
         private void buildRefVolTable2()
         {
             int pos = 0;
-            if (!bBuildVol6)
-                this.buildVolTable6();
+            this.buildVolTable6();
             getVol(11, ref pos, true);
             // A failed snap (-1) falls back to a 60000 midpoint.
             long default_val = pos>=0?vt.Vol6[pos]/2:60000;

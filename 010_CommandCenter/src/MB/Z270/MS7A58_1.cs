@@ -1410,8 +1410,7 @@ namespace CommandCenter.MB.Z270
             int iPos = 0;
             // Vol6 must exist before its entries are read. buildVolTable6 runs its body only once,
             // so this call does nothing when the parallel DRAMVOL builder got there first.
-            if (!bBuildVol6)
-                buildVolTable6();
+            buildVolTable6();
             // This reads the DRAM voltage from hardware. It happens during construction and again
             // after each DRAM change.
             getVol((int)SYSTEMINFOR.DRAMVOL, ref iPos, true);
@@ -2356,8 +2355,7 @@ namespace CommandCenter.MB.Z270
         /// </summary>
         private bool bGP80 = false;
         /// <summary>
-        /// Read and written only under thisLock in buildVolTable6, apart from the check in
-        /// buildRefVolTable2.
+        /// Read and written only under thisLock in buildVolTable6.
         /// </summary>
         private bool bBuildVol6 = false;
         private object thisLock = new object();

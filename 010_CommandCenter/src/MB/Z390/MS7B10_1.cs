@@ -1845,10 +1845,9 @@ namespace CommandCenter.MB.Z390
         {
             int _val = 0;
             // In the constructor this runs as its own parallel iteration, possibly before or
-            // alongside the DRAM_V one. buildVolTable6 re-checks its flag under thisLock, so Vol6
+            // alongside the DRAM_V one. buildVolTable6 checks its flag under thisLock, so Vol6
             // is filled exactly once whichever call gets there first.
-            if (!bBuildVol6)
-                buildVolTable6();
+            buildVolTable6();
             // Reads the live DRAM voltage from the regulator; _val receives its Vol6 index.
             this.getVol((int)VOLTAGEINFO.DRAM_V, ref _val, true);
 
