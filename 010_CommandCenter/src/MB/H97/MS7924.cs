@@ -277,6 +277,7 @@ namespace CommandCenter.MB.H97
             // SystemInfor(129) returns sMB, so the board vendor string has to be set before this
             // call.
             ddrtiming = new DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, this.SystemInfor(129), 4);
+            uP1618 = new UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
             
             // Builds the tables for item IDs 0 to 60 in parallel. Parallel.For excludes the end
             // value. Each ID fills a different list, except 53 and 54, which share csFanCtl and
