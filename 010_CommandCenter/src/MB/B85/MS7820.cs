@@ -269,6 +269,7 @@ namespace CommandCenter.MB.B85
 
             CPU = new CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService,Class_MSICPUService);
             ddrtiming = new DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService,Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)SYSTEMINFOR.MS7820_BOARD2), 2, false);
+            uP1618 = new uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             // Builds every value table in parallel, once for each SYSTEMINFOR id up to and including
             // MS7820_DRMOS_STATE1. Each id fills its own list. The tables must exist before any

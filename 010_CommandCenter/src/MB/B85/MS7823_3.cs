@@ -249,6 +249,7 @@ namespace CommandCenter.MB.B85
 
             CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
             ddrtiming = new CommandCenter.DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((Int32)SYSTEMINFOR.NBMODEL), 0x04, false);
+            uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             // Builds every per-item list for SYSTEMINFOR indices 0..60 in parallel. Each index
             // fills a different list, so the calls do not share a list. A new item that writes to

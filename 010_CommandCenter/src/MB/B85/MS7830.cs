@@ -281,6 +281,7 @@ namespace CommandCenter.MB.B85
             this.CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
 
             ddrtiming = new DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)Mainboard.SYSTEMINFOR.MOTHER_BOARD),4, false);
+            uP1618 = new uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
             // Builds every option table up to CPU_OVERRIDE_PHASE2 in parallel. Each index fills
             // its own list, but PHASE2 and the other SYSTEMINFOR values past it are excluded by
             // the upper bound, so csPhase2To6 is never filled here.

@@ -275,6 +275,7 @@ namespace CommandCenter.MB.B85
                 Class_PELRAVELSuperIOService,
                 Class_MSIBIOSDataService,
                 SystemInfor((int)SYSTEMINFOR.CHIPSET), 2, false);
+            uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             // Builds tables 0..60 concurrently. Each id fills its own list, so the order in which
             // ids run does not matter. All tables are complete when Parallel.For returns, before

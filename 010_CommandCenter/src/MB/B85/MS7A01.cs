@@ -244,6 +244,7 @@ namespace CommandCenter.MB.B85
                     SystemInfor((int)SYSTEMINFOR.Processor),
                     2,
                     false);
+            uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             // The tables up to Phase1 are built in parallel. Each index writes its own lists, but
             // the fan lists are built here too, so this loop must finish before any getter runs.

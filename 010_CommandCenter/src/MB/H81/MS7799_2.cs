@@ -288,6 +288,7 @@ namespace CommandCenter.MB.H81
             // The DDR timing helper receives the series string from SystemInfor(129) ("H81"), so
             // SystemInfor must stay callable before the tables below exist.
             ddrtiming                    = new DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor(129), 2, false);
+            uP1618 = new uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             int min = 0;
             int max = 60;

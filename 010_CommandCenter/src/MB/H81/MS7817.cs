@@ -286,6 +286,7 @@ namespace CommandCenter.MB.H81
 
             CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
             ddrtiming = new DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)SYSTEMINFOR.BIOS_CHIPSET_TYPE), 2, false);
+            uP1618 = new uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             // The tables are built concurrently. Each index fills its own lists, so no two
             // iterations add to the same list. The upper bound is exclusive, so one is added

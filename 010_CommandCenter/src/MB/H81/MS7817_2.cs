@@ -261,6 +261,7 @@ namespace CommandCenter.MB.H81
             this.CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
 
             ddrtiming = new CommandCenter.DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, this.SystemInfor((int)SYSTEMINFOR.PH_MS_CHIPSET), 2, false);
+            uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
             // Builds the 61 value tables in parallel. Parallel.For returns only after every
             // buildTable call has finished, so the VTT scan below already sees filled tables.
             Parallel.For(0, 61, (int i) => { Class_LogMessage.WriteLog(string.Format("Motherboard-{0}", ((SYSTEMINFOR)i).ToString()), false); buildTable(i); });

@@ -261,6 +261,7 @@ namespace CommandCenter.MB.H81
             Class_MSIDDRService = new CommandCenter.Class.Class_MSIDDRService();
             this.CPU = new HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
             ddrtiming = new DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)SYSTEMINFOR.SYSTEM_TOPOLOGY), 2, false);
+            uP1618 = new uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
             /// <summary>
             /// build volt table
             /// </summary> 

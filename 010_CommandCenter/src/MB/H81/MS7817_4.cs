@@ -196,6 +196,7 @@ namespace CommandCenter.MB.H81
             CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
 
             ddrtiming = new DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)SYSTEMINFOR.MBChipset), 2);
+            uP1618 = new uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             // Builds every selection table for SYSTEMINFOR values below PhaseLimit2to6, in
             // parallel. Each buildTable case writes only its own list, so cases must not share a

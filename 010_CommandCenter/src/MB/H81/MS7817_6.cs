@@ -251,6 +251,7 @@ namespace CommandCenter.MB.H81
             Class_MSIDDRService = new Class.Class_MSIDDRService();
             CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
             ddrtiming = new CommandCenter.DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, (string)SystemInfor((int)SYSTEMINFOR.PLATFORM), 2, false);
+            uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             #region BuildTable
             // Builds one table per SYSTEMINFOR index up to PHASE_FUNC1, in parallel. Each index

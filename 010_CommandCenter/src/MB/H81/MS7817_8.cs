@@ -233,6 +233,7 @@ namespace CommandCenter.MB.H81
             CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
             ddrtiming = new DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService,
                 SystemInfor((int)Mainboard.SYSTEMINFOR.PLATFORM_CHIPSET, 0), 2, false);
+            uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             // Tables are built in parallel for every SYSTEMINFOR value below PHASE2. Each case
             // fills its own list, so no two iterations share a list. PHASE2 and later values are

@@ -314,6 +314,7 @@ namespace CommandCenter.MB.H81
             CPU = new CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
             ddrtiming = new DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService,
                  this.SystemInfor((int)SYSTEMINFOR.SYSINFO_NB_CHIPSET), 2, false);
+            uP1618 = new UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             // Builds every selectable-value table for indices 0..60 at once. Each index touches
             // its own vt lists, which is what lets them fill in parallel. Parallel.For returns

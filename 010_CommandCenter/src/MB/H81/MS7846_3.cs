@@ -283,6 +283,7 @@ namespace CommandCenter.MB.H81
             // The third-from-last argument is the label for SystemInfor index 129, read before any
             // table is built.
             ddrtiming = new DDR.Timing.DDRTIMING(this.Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor(129), 2, false);
+            uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             // Builds the selection tables for SYSTEMINFOR ids 0..60 in parallel. In buildTable
             // each id touches only its own list, so the builds do not share a list. Tables for ids

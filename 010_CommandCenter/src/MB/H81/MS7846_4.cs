@@ -290,6 +290,7 @@ namespace CommandCenter.MB.H81
 
 
             ddrtiming = new DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)SYSTEMINFOR.CHIPSET_FIELD), 0x02, false);
+            uP1618 = new uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
             // Builds every option table in parallel, one index per SYSTEMINFOR value below
             // RCOMP_FIELD. Each index fills a different list, except DRAMREF_FIELD6, which alone
             // fills the DDRRef table shared by FIELD7 to FIELD9 and FIELD11. Keep it that way so

@@ -266,6 +266,7 @@ namespace CommandCenter.MB.H81
             Class_MSIDDRService = new Class_MSIDDRService();
             CPU = new CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
             ddrtiming = new DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)SYSTEMINFOR.HW_CPUChipset), 2);
+            uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
             // All table builders run in parallel for ids 0..60, each case filling its own list.
             // Any new case that touches a list shared with another id must account for this.
             Parallel.For(0, 61, i =>

@@ -331,6 +331,7 @@ namespace CommandCenter.MB.H81
 
             ddrtiming = new DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService,
                   SystemInfor((int)SYSTEMINFOR.CHIPSET), 2, false);
+            uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
 
             // Tables for item indices 0..60 are built concurrently. buildTable must only touch the
@@ -3381,8 +3382,7 @@ namespace CommandCenter.MB.H81
         public override bool checkCPUAutoPhase()
         {
 
-            // uP1618 is never assigned in this class, so this call depends on it being set
-            // elsewhere.
+            // uP1618 is created in the constructor.
             return this.uP1618.checkCPUAutoPhase((byte)DEVICE_SLAVE_ADDRESS.CPU_PHASE, apsconfig);
         }
 

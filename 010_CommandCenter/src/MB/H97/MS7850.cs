@@ -174,6 +174,7 @@ namespace CommandCenter.MB.H97
             Class_MSIDDRService = new Class_MSIDDRService();
 			CPU = new HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
 			ddrtiming = new DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor(0x81, 0), 0x04, false);
+			uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             // Builds every item table 0 to 0x3c in parallel. Each index fills its own vt list, so
             // no two iterations write the same list. Parallel.For returns only after all

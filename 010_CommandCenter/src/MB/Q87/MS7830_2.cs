@@ -366,6 +366,7 @@ namespace CommandCenter.MB.Q87
             // DDR timing takes the board name from SystemInfor, which for this board always
             // returns "Q87".
             ddrtiming = new DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)Mainboard.SYSTEMINFOR.STATUS_BAR_MB), 4, false);
+            uP1618 = new UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
             #endregion
 
             // Each SYSTEMINFOR index from 0 to 60 builds its own table. The indexes run in

@@ -296,6 +296,7 @@ namespace CommandCenter.MB.X99
                         8,
                         false
                         );
+            uP1618 = new uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
             pv3203 = new PV3203(Class_MSISMBService);
 
             /*Vol表建立*/

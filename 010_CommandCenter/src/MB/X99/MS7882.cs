@@ -247,6 +247,7 @@ namespace CommandCenter.MB.X99
 
             ddrtiming = new DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService,
                                                     Class_MSIBIOSDataService, SystemInfor((int)SYSTEMINFOR.INFOR_CPU), 8, false);
+            uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             pv3203 = new UPI.PV3203(Class_MSISMBService);
 

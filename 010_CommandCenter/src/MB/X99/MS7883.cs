@@ -163,6 +163,7 @@ namespace CommandCenter.MB.X99
             this.CPU = new HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
 
             this.ddrtiming = new DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)SYSTEMINFOR.Chipset), 8, false);
+            this.uP1618 = new uP1618(this.Class_MSISMBService, this.Class_PELRAVELSuperIOService);
             this.pv3203 = new PV3203(Class_MSISMBService);
 
             int start = 0;

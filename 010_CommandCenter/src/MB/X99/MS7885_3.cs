@@ -279,6 +279,7 @@ namespace CommandCenter.MB.X99
             this.CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
 
             ddrtiming = new DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)SYSTEMINFOR.CHIPSET), 8, false);
+            uP1618 = new UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
             pv3203 = new UPI.PV3203(Class_MSISMBService);
 
             // SYSTEMINFOR values 0..60 are covered. Each index fills its own option table, and

@@ -254,6 +254,7 @@ namespace CommandCenter.MB.X99
             Class_MSIDDRService = new Class_MSIDDRService();
             CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
             ddrtiming = new DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)INFORMATION.SYSModel, 0), 8, false);
+            uP1618 = new uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             pv3203 = new PV3203(Class_MSISMBService);
 

@@ -296,6 +296,7 @@ namespace CommandCenter.MB.X99
             this.CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
 
             this.ddrtiming = new CommandCenter.DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)SYSTEMINFOR.MotherBoardChipset), 8, false);
+            this.uP1618 = new CommandCenter.UPI.uP1618(this.Class_MSISMBService, this.Class_PELRAVELSuperIOService);
 
             pv3203 = new CommandCenter.UPI.PV3203(Class_MSISMBService);
             int fromInclusive = 0;

@@ -234,6 +234,7 @@ namespace CommandCenter.MB.Z87
             this.CPU = new CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
            
             ddrtiming = new DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)SYSTEMINFOR.MB_CHIP_SET, 0), 4, false);
+            uP1618 = new UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
             // Builds all choice tables in parallel, one SYSTEMINFOR index per iteration. The VTT
             // scan below reads these tables, so it must stay after this call.
             Parallel.For(0, 61, i =>

@@ -241,6 +241,7 @@ namespace CommandCenter.MB.Z87
             // created before the Parallel.For loop.
             this.CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
             this.ddrtiming = new DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)SYSTEMINFOR.KEYBOARD_CHIPSET), 4);
+            this.uP1618 = new uP1618(this.Class_MSISMBService, this.Class_PELRAVELSuperIOService);
             // The voltage and ratio tables are built in parallel, one item per index. Each index
             // writes to its own vt list, except that the two fan-control items both add to
             // csFanCtl. The upper bound is exclusive, so DRMOS_PWR_MUTLIPHASE_PHASE1 itself is not

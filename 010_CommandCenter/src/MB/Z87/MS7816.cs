@@ -211,6 +211,7 @@ namespace CommandCenter.MB.Z87
             Class_MSIDDRService = new CommandCenter.Class.Class_MSIDDRService();
             CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
             ddrtiming = new CommandCenter.DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)SYSTEMINFOR.SYSINFO_Chipset), 4, false);
+            uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
 
             // Parallel tasks introduced in .NET Framework 4

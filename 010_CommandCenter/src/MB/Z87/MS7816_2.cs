@@ -337,6 +337,7 @@ namespace CommandCenter.MB.Z87
                                         (Class_PELRAVELSuperIOService)Class_PELRAVELSuperIOService, 
                                         (Class_MSIBIOSDataService)Class_MSIBIOSDataService,
                                         SystemInfor((int)SYSTEMINFOR.MB_NAME), 4, false);
+            uP1618 = new uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
             #endregion
 
             /* VOLTAGE_TABLE Part*/

@@ -289,6 +289,7 @@ namespace CommandCenter.MB.Z87
             Class_MSIDDRService = new Class_MSIDDRService();
             CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
             ddrtiming = new DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)Mainboard.SYSTEMINFOR.PLATFORM), (int)TimingSlotCount.Slot_4, false);
+            uP1618 = new uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             /************************/
             /*build Voltage Table */

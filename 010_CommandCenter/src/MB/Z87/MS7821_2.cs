@@ -185,6 +185,7 @@ namespace CommandCenter.MB.Z87
       Class_MSIDDRService = new CommandCenter.Class.Class_MSIDDRService();
       CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
       ddrtiming = new CommandCenter.DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)Mainboard.SYSTEMINFOR.MB), 4, false);
+      uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
       /*建立vt.XX表*/
       int j = 0;

@@ -300,6 +300,7 @@ namespace CommandCenter.MB.Z87
                 SystemInfor((int)SYSTEMINFOR.CHIPSET, 0),
                 4,
                 false);
+            uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             // Builds the tables for SYSTEMINFOR 0..60 in parallel. Each index fills only the lists
             // of its own case, so no two iterations touch the same list. Items outside 0..60 get

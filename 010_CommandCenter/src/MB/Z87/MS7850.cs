@@ -139,6 +139,7 @@ namespace CommandCenter.MB.Z87
             this.Class_MSIDDRService = new CommandCenter.Class.Class_MSIDDRService();
             this.CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(base.Class_PELRAVELCommService, this.Class_MSICPUService);
             this.ddrtiming = new CommandCenter.DDR.Timing.DDRTIMING(base.Class_PELRAVELCommService, this.Class_MSISMBService, this.Class_PELRAVELSuperIOService, this.Class_MSIBIOSDataService, this.SystemInfor(0x81, 0), 4, false);
+            this.uP1618 = new CommandCenter.UPI.uP1618(this.Class_MSISMBService, this.Class_PELRAVELSuperIOService);
             // The exclusive upper bound 0x3d means ids 0 through 60 are built here. Each id fills
             // a different list, except 0x35 and 0x36, which share csFanCtl and fill it once under
             // a lock.

@@ -231,6 +231,7 @@ namespace CommandCenter.MB.Z87
 
             CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
             ddrtiming = new DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)INFOR.DDR_MBID), (int)CURRENTBOARD.HASWELL, false);
+            uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             // Builds the option tables in parallel, one INFOR index per iteration. Each index
             // fills its own list, except FAN1_CONTROL and FAN2_CONTROL, which share csFanCtl and

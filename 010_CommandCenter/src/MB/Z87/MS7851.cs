@@ -239,6 +239,7 @@ namespace CommandCenter.MB.Z87
             // be set before this line.
             this.ddrtiming = new DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService,
                 this.SystemInfor((int)Mainboard.SYSTEMINFOR.MB, 0), DDR.Timing.DDR_TYPE.DDR3, false);
+            this.uP1618 = new CommandCenter.UPI.uP1618(this.Class_MSISMBService, this.Class_PELRAVELSuperIOService);
 
             // Tables for every id from 0 through Phase1 are built on worker threads. Each id fills
             // its own lists, and ids with no case in buildTable do nothing.

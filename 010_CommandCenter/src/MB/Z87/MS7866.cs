@@ -263,6 +263,7 @@ namespace CommandCenter.MB.Z87
             CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(this.Class_PELRAVELCommService, this.Class_MSICPUService);
 
             ddrtiming = new CommandCenter.DDR.Timing.DDRTIMING(this.Class_PELRAVELCommService, this.Class_MSISMBService, this.Class_PELRAVELSuperIOService, this.Class_MSIBIOSDataService, this.SystemInfor((int)CommandCenter.MB.Mainboard.SYSTEMINFOR.MB_CHIPSET_NAME), 4, false);
+            uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             // Indices 0..60 are walked as SYSTEMINFOR values; buildTable ignores any index it has
             // no case for.

@@ -325,6 +325,7 @@ namespace CommandCenter.MB.Z97
             CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
 
             ddrtiming = new DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)SYSTEMINFOR.CHIPSET_Z97_SERIES, 0), 4, false);
+            uP1618 = new UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             int ii = 0;
             // Parallel.For's upper bound is exclusive, so every SYSTEMINFOR value from 0 up to but

@@ -150,6 +150,7 @@ namespace CommandCenter.MB.Z97
             CPU = new CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
             ddrtiming = new DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService
                 , SystemInfor((int)SYSTEMINFOR.Chipset), 0x4, false);
+            uP1618 = new uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
             //initial value table
             Action<int> task = delegate(int i) { Class_LogMessage.WriteLog("Motherboard-" + ((SYSTEMINFOR)i).ToString(),false); buildTable(i); };
             // Builds the value table for each SYSTEMINFOR index from 0 to 60 on worker threads.

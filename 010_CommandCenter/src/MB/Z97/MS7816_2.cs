@@ -217,6 +217,7 @@ namespace CommandCenter.MB.Z97
             // must exist before the Parallel.For below.
             CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
             ddrtiming = new CommandCenter.DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, this.SystemInfor(129), 4, false);
+            uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
             // Builds every table index from 0 to 60 concurrently. Each index writes to its own
             // list, except 53 and 54, which share csFanCtl and fill it once under a lock. Indices
             // that buildTable does not handle do nothing.

@@ -122,6 +122,7 @@ namespace CommandCenter.MB.Z97
             // The link/channel mode label from SystemInfor is passed to the timing helper. Range
             // building is left to DelayLoading.
             this.ddrtiming = new CommandCenter.DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)SYSTEMINFOR.LINKCHANNELMODE), (int)Mainboard.MainboardItem.MOTHERBOARD_MAINBOARD_DDR_TIMING_DIC_UMOP, false);
+            this.uP1618 = new UPI.uP1618(this.Class_MSISMBService, this.Class_PELRAVELSuperIOService);
             // Table ids run contiguously from GPU_RATIO. The end is PCH_SENSOR_TEMP + 2 because
             // Parallel.For excludes its upper bound, so PCH_SENSOR_TEMP and the id after it are
             // included.

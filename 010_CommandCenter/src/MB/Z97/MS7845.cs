@@ -302,6 +302,7 @@ namespace CommandCenter.MB.Z97
             Class_MSIDDRService = new Class_MSIDDRService();
             CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
             ddrtiming = new DDRTIMING(this.Class_PELRAVELCommService, this.Class_MSISMBService, this.Class_PELRAVELSuperIOService, this.Class_MSIBIOSDataService, this.SystemInfor((int)SYSTEMINFOR.INFO129, 0), 4, false);
+            uP1618 = new UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             // Each buildTable case fills its own list, so the cases run in parallel. A new case
             // must not share a list with another case, or the adds will race. The upper bound is

@@ -323,6 +323,7 @@ namespace CommandCenter.MB.Z97
 
             CPU = new CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
             ddrtiming = new DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)SYSTEMINFOR.BOARD), 2, false);
+            uP1618 = new UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             //Create Voltage List
             int StartInt = (int)SYSTEMINFOR.GT_Ratio;

@@ -271,6 +271,7 @@ namespace CommandCenter.MB.Z97
             // SystemInfor(0x81) is "Z97" here, which tells the timing object the chipset.
             ddrtiming = new DDRTIMING(this.Class_PELRAVELCommService, this.Class_MSISMBService, this.Class_PELRAVELSuperIOService,
                 this.Class_MSIBIOSDataService, SystemInfor(0x81, 0), 4, false);
+            uP1618 = new UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             pv3203 = new PV3203(this.Class_MSISMBService);
 

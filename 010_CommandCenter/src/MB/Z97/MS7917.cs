@@ -320,6 +320,7 @@ namespace CommandCenter.MB.Z97
             this.CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(this.Class_PELRAVELCommService, this.Class_MSICPUService);
 
             this.ddrtiming = new CommandCenter.DDR.Timing.DDRTIMING(this.Class_PELRAVELCommService, this.Class_MSISMBService,  this.Class_PELRAVELSuperIOService, this.Class_MSIBIOSDataService, SystemInfor((int)SYSTEMINFOR.CPU), 4,false);         
+            this.uP1618 = new CommandCenter.UPI.uP1618(this.Class_MSISMBService, this.Class_PELRAVELSuperIOService);
 
             // Builds each table for SYSTEMINFOR values 0 to 60 in parallel, one buildTable call
             // per value. The tables must exist before the VTT scan below and before any getVol,

@@ -219,6 +219,7 @@ namespace CommandCenter.MB.Z97
             // The chipset label comes from SystemInfor(129), and the trailing comment lists which
             // label values go with which graphics type.
             ddrtiming = new DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, this.SystemInfor(129, 0), 4, false); //VGA:Intel(128,130),NVIDIA(129,131)
+            uP1618 = new uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
             //Parallel
             int s = (int)0;
             // The end index is exclusive, so buildTable runs for 0..60 in parallel and 61 and

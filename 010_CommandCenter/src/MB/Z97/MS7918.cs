@@ -255,6 +255,7 @@ namespace CommandCenter.MB.Z97
             // The DDR timing helper gets the chipset name through SystemInfor(0x81), so sMB must
             // be set first.
             this.ddrtiming = new DDRTIMING(base.Class_PELRAVELCommService, this.Class_MSISMBService, this.Class_PELRAVELSuperIOService, this.Class_MSIBIOSDataService, this.SystemInfor(0x81, 0), 4, false);
+            this.uP1618 = new uP1618(this.Class_MSISMBService, this.Class_PELRAVELSuperIOService);
             // Tables are built concurrently, one index per worker, for ids 0 to 60. Each id fills
             // its own lists, except 0x35 and 0x36, which share csFanCtl and fill it once under a
             // lock. The build order is not fixed.

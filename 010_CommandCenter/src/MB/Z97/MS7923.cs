@@ -292,6 +292,7 @@ namespace CommandCenter.MB.Z97
             Class_MSIDDRService = new CommandCenter.Class.Class_MSIDDRService();
             this.CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
             ddrtiming = new DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor(129, 0), 4, false);
+            uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             // Builds tables for items 0 to 60 in parallel. This has to finish before the VTT
             // search below, because getVol reads these tables.

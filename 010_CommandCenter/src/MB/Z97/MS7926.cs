@@ -294,6 +294,7 @@ namespace CommandCenter.MB.Z97
             Class_MSIDDRService = new Class.Class_MSIDDRService();
             CPU = new CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
             ddrtiming = new DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor(129), 0x04, false);
+            uP1618 = new UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
             // Table codes 0x00 to 0x3C are built concurrently. Each code fills its own lists,
             // except that FanCtl_CPU1 and FanCtl_CPU2 both add to csFanCtl.
