@@ -109,9 +109,8 @@ namespace CommandCenter.Class
         /// </summary>
         private void Request(string Section, ServiceCommand Command, params KeyValuePair<string, long>[] Values)
         {
-            while (LockRead.Class_CPU)
+            while (!LockRead.Take(ref LockRead.Class_CPU))
                 Thread.CurrentThread.Join(50);
-            LockRead.Class_CPU = true;
             foreach (KeyValuePair<string, long> item in Values)
                 read_INI.IniWriteValue(Section, item.Key, string.Format("{0:X}", item.Value));
             read_INI.IniWriteValue(Section, "REQ", "on");

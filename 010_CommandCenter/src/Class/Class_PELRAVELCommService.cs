@@ -243,13 +243,12 @@ namespace CommandCenter.Class
         public int readCMOS(int Index, int Data)
         {
             int dwIndex = 0;
-            // Busy-waits in 50 ms steps until the Comm lock is free. The check and the set are
-            // separate steps, so two threads can both see the lock as free.
+            // Busy-waits in 50 ms steps until the Comm lock is free. Take tests and sets it in one
+            // step, so only one thread gets it.
             while (true)
             {
-                if (LockRead.Class_Comm == false)
+                if (LockRead.Take(ref LockRead.Class_Comm))
                 {
-                    LockRead.Class_Comm = true;
                     read_INI.IniWriteValue("readCMOS", "Index", string.Format("{0:X}", Index));        // _Set_HW
                     // The result is stored under the registry value named by Data in hex, so Data
                     // is both the parameter and the key used to read it back.
@@ -272,9 +271,8 @@ namespace CommandCenter.Class
         {
             while (true)
             {
-                if (LockRead.Class_Comm == false)
+                if (LockRead.Take(ref LockRead.Class_Comm))
                 {
-                    LockRead.Class_Comm = true;
                     read_INI.IniWriteValue("writeCMOS", "Result", string.Format("{0:X}", Result));        // _Set_Result
                     read_INI.IniWriteValue("writeCMOS", "Data", string.Format("{0:X}", Data));        // _Set_Data
                     read_INI.IniWriteValue("writeCMOS", "Index", string.Format("{0:X}", Index));        // _Set_Data
@@ -298,9 +296,8 @@ namespace CommandCenter.Class
             int dwIndex = 0;
             while (true)
             {
-                if (LockRead.Class_Comm == false)
+                if (LockRead.Take(ref LockRead.Class_Comm))
                 {
-                    LockRead.Class_Comm = true;
                     read_INI.IniWriteValue("readMEM", "ADDR", string.Format("{0:X}", address));        // _Set_Address
                     ServiceClient myClaClient = new ServiceClient("MSICOMM_CC");
                     myClaClient.Execute(ServiceCommand.WM_GET_BIOS);//BIOS ECON Memory 4Bytes
@@ -329,9 +326,8 @@ namespace CommandCenter.Class
             {
                 // MSR calls use a separate lock and service, so an MSR call and a Comm call can
                 // run at the same time.
-                if (LockRead.Class_CPU == false)
+                if (LockRead.Take(ref LockRead.Class_CPU))
                 {
-                    LockRead.Class_CPU = true;
                     read_INI.IniWriteValue("readMSR", "ADDR", string.Format("{0:X}", ADDR));        // _Set_ADDR
                     read_INI.IniWriteValue("readMSR", "REQ", "on");        // _Set_ON
                     ServiceClient myClaClient = new ServiceClient("MSICPU_CC");
@@ -359,9 +355,8 @@ namespace CommandCenter.Class
             int iData = 0;
             while (true)
             {
-                if (LockRead.Class_Comm == false)
+                if (LockRead.Take(ref LockRead.Class_Comm))
                 {
-                    LockRead.Class_Comm = true;
                     read_INI.IniWriteValue("readIOPort", "PORT", string.Format("{0:X}", iPort));        // _Set_PORT
                     ServiceClient myClaClient = new ServiceClient("MSICOMM_CC");
                     myClaClient.Execute(ServiceCommand.WM_SET_BIOSC);//BIOS ECON Read Port
@@ -386,9 +381,8 @@ namespace CommandCenter.Class
         {
             while (true)
             {
-                if (LockRead.Class_Comm == false)
+                if (LockRead.Take(ref LockRead.Class_Comm))
                 {
-                    LockRead.Class_Comm = true;
                     read_INI.IniWriteValue("writeIOPort", "PORT", string.Format("{0:X}", iPort));        // _Set_PORT
                     read_INI.IniWriteValue("writeIOPort", "DATA", string.Format("{0:X}", iData));        // _Set_DATA
                     ServiceClient myClaClient = new ServiceClient("MSICOMM_CC");
@@ -411,9 +405,8 @@ namespace CommandCenter.Class
             uint iData = 0;
             while (true)
             {
-                if (LockRead.Class_Comm == false)
+                if (LockRead.Take(ref LockRead.Class_Comm))
                 {
-                    LockRead.Class_Comm = true;
                     read_INI.IniWriteValue("readIOPortByDWORD", "PORT", string.Format("{0:X}", iPort));        // _Set_PORT
                     ServiceClient myClaClient = new ServiceClient("MSICOMM_CC");
                     myClaClient.Execute(ServiceCommand.WM_SET_BIOSG);//BIOS ECON Read DWORD Port
@@ -436,9 +429,8 @@ namespace CommandCenter.Class
         {
             while (true)
             {
-                if (LockRead.Class_Comm == false)
+                if (LockRead.Take(ref LockRead.Class_Comm))
                 {
-                    LockRead.Class_Comm = true;
                     read_INI.IniWriteValue("writeIOPortByDWORD", "PORT", string.Format("{0:X}", iPort));        // _Set_PORT
                     read_INI.IniWriteValue("writeIOPortByDWORD", "DATA", string.Format("{0:X}", iData));        // _Set_DATA
                     ServiceClient myClaClient = new ServiceClient("MSICOMM_CC");
@@ -462,9 +454,8 @@ namespace CommandCenter.Class
         {
             while (true)
             {
-                if (LockRead.Class_CPU == false)
+                if (LockRead.Take(ref LockRead.Class_CPU))
                 {
-                    LockRead.Class_CPU = true;
                     read_INI.IniWriteValue("writeMSR", "ADDR", string.Format("{0:X}", ADDR));        // _Set_HW
                     read_INI.IniWriteValue("writeMSR", "EAX", string.Format("{0:X}", EAX));        // _Set_Result
                     read_INI.IniWriteValue("writeMSR", "EDX", string.Format("{0:X}", EDX));        // _Set_Data
@@ -493,9 +484,8 @@ namespace CommandCenter.Class
         {
             while (true)
             {
-                if (LockRead.Class_Comm == false)
+                if (LockRead.Take(ref LockRead.Class_Comm))
                 {
-                    LockRead.Class_Comm = true;
                     read_INI.IniWriteValue("writePCICFG", "BUS", string.Format("{0:X}", iBus));        // _Set_Bus
                     read_INI.IniWriteValue("writePCICFG", "FUNC", string.Format("{0:X}", iFunc));        // _Set_FUNC
                     read_INI.IniWriteValue("writePCICFG", "DEV", string.Format("{0:X}", iDev));        // _Set_Dev
@@ -525,9 +515,8 @@ namespace CommandCenter.Class
             uint iData = 0;
             while (true)
             {
-                if (LockRead.Class_Comm == false)
+                if (LockRead.Take(ref LockRead.Class_Comm))
                 {
-                    LockRead.Class_Comm = true;
                     read_INI.IniWriteValue("readPCICFG", "BUS", string.Format("{0:X}", iBus));        // _Set_Bus
                     read_INI.IniWriteValue("readPCICFG", "FUNC", string.Format("{0:X}", iFunc));        // _Set_FUNC
                     read_INI.IniWriteValue("readPCICFG", "DEV", string.Format("{0:X}", iDev));        // _Set_Dev

@@ -573,9 +573,8 @@ namespace CommandCenter.Class
             Class.Class_INI read_config = new Class.Class_INI("C:\\PELRAVEL\\Command Center\\PELRAVELComm.cfg");
             while (true)
             {
-                if (LockRead.Class_Comm == false)
+                if (LockRead.Take(ref LockRead.Class_Comm))
                 {
-                    LockRead.Class_Comm = true;
                     read_config.IniWriteValue("writeReg", "Type", sType);
                     read_config.IniWriteValue("writeReg", "BaseKey", sBaseKey);
                     read_config.IniWriteValue("writeReg", "KeyName", sKeyName);
@@ -640,9 +639,8 @@ namespace CommandCenter.Class
             Class.Class_INI read_config = new Class.Class_INI("C:\\PELRAVEL\\Command Center\\PELRAVELComm.cfg");
             while (true)
             {
-                if (LockRead.Class_Comm == false)
+                if (LockRead.Take(ref LockRead.Class_Comm))
                 {
-                    LockRead.Class_Comm = true;
 
                     read_config.IniWriteValue("writeContinueReg", "Count", sCount);
                     ServiceClient svc_client = new ServiceClient("MSICOMM_CC");
@@ -669,9 +667,8 @@ namespace CommandCenter.Class
             Class.Class_INI read_config = new Class.Class_INI("C:\\PELRAVEL\\Command Center\\PELRAVELComm.cfg");
             while (true)
             {
-                if (LockRead.Class_Comm == false)
+                if (LockRead.Take(ref LockRead.Class_Comm))
                 {
-                    LockRead.Class_Comm = true;
                     read_config.IniWriteValue("RunDelFile", "FilePath", sFilePath);
                     read_config.IniWriteValue("RunDelFile", "FileName", sFileName);
                     read_config.IniWriteValue("RunDelFile", "Para", sParameter);
@@ -693,9 +690,8 @@ namespace CommandCenter.Class
             Class.Class_INI read_config = new Class.Class_INI("C:\\PELRAVEL\\Command Center\\PELRAVELComm.cfg");
             while (true)
             {
-                if (LockRead.Class_Comm == false)
+                if (LockRead.Take(ref LockRead.Class_Comm))
                 {
-                    LockRead.Class_Comm = true;
                     read_config.IniWriteValue("RunDelFile", "FilePath", sFilePath);
                     read_config.IniWriteValue("RunDelFile", "FileName", sFileName);
                     read_config.IniWriteValue("RunDelFile", "Action", "DEL");
@@ -716,9 +712,8 @@ namespace CommandCenter.Class
             Class.Class_INI read_config = new Class.Class_INI("C:\\PELRAVEL\\Command Center\\PELRAVELComm.cfg");
             while (true)
             {
-                if (LockRead.Class_Comm == false)
+                if (LockRead.Take(ref LockRead.Class_Comm))
                 {
-                    LockRead.Class_Comm = true;
                     read_config.IniWriteValue("RAMDiskStatus", "Command", scommand);
                     ServiceClient svc_client = new ServiceClient("MSICOMM_CC");
                     svc_client.Execute(CommandCenter.Common.ServiceCommand.WM_RAMDISK_STATUS);

@@ -400,9 +400,8 @@ namespace CommandCenter.Information
                 // time. The flag is cleared after the loop exits.
                 while (true)
                 {
-                    if (!LockRead.Class_Comm)
+                    if (LockRead.Take(ref LockRead.Class_Comm))
                     {
-                        LockRead.Class_Comm = true;
                         try
                         {
                             Common.ServiceClient Client = new Common.ServiceClient("MSICOMM_CC");

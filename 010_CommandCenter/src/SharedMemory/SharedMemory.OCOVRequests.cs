@@ -63,9 +63,8 @@ namespace CommandCenter.SharedMemory
                         string HostPath = read_INI.IniReadValue("PATH", "RemotePath");
                         while (true)
                         {
-                            if (LockRead.Class_Comm == false)
+                            if (LockRead.Take(ref LockRead.Class_Comm))
                             {
-                                LockRead.Class_Comm = true;
                                 ServiceClient serviceClient = new ServiceClient("MSICOMM_CC");
                                 serviceClient.Execute(ServiceCommand.WM_WRITE_BIOS);
                                 readline = read_INI.IniReadValue("RemoteID", "ID");
