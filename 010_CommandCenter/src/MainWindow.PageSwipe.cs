@@ -212,14 +212,6 @@ namespace CommandCenter
         {
             DT_AnimationOtherFreq.Start();
 
-            // Fan-mode timers run only on the CPU pages.
-            if (CurrentPage == TagPage.CPU1 || CurrentPage == TagPage.CPU2)
-            {
-                DT_SmartFanMode.Start();
-                DT_AutoFanStart.Start();
-            }
-
-
             if (tTemperature != null) tTemperature.StopTimer(false);
 
             if (bPressStatus[2])
@@ -251,6 +243,12 @@ namespace CommandCenter
                 }
 
             }
+            // Fan-mode timers run only on the CPU pages, so the test is on the page just entered.
+            if (CurrentPage == TagPage.CPU1 || CurrentPage == TagPage.CPU2)
+            {
+                DT_SmartFanMode.Start();
+                DT_AutoFanStart.Start();
+            }
             // Stopping the storyboard releases its hold on Canvas.Left; without it, the SetLeft
             // call that follows would be overridden by the animated value.
             sboard.Stop();
@@ -265,12 +263,6 @@ namespace CommandCenter
         private void sboardLeft_Completed(object sender, EventArgs e)
         {
             DT_AnimationOtherFreq.Start();
-
-            if (CurrentPage == TagPage.CPU1 || CurrentPage == TagPage.CPU2)
-            {
-                DT_SmartFanMode.Start();
-                DT_AutoFanStart.Start();
-            }
 
             if (tTemperature != null) tTemperature.StopTimer(false);
 
@@ -289,6 +281,11 @@ namespace CommandCenter
                 tagButton_combine.SetPress(CurrentPage);
                 pagebar.SelectPage(CurrentPage == TagPage.OCGenie ? l_CurrentPage.IndexOf(CurrentPage) : l_CurrentPage.IndexOf(CurrentPage) + 1);
                 ChangePageIconForExpansion(CurrentPage);
+            }
+            if (CurrentPage == TagPage.CPU1 || CurrentPage == TagPage.CPU2)
+            {
+                DT_SmartFanMode.Start();
+                DT_AutoFanStart.Start();
             }
             sboard.Stop();
             Canvas.SetLeft(wrapPanel_MainPages, -l_CurrentPage.IndexOf(CurrentPage) * (canvas_MainPage.ActualWidth / 2));

@@ -26,12 +26,6 @@ namespace CommandCenter
     {
         private void sboardRight_Completed(object sender, EventArgs e)
         {
-    	if ( CurrentPage == TagPage.Home || CurrentPage == TagPage.CPU2 ) {
-    		DT_AnimationOtherFreq.Start();
-    		DT_SmartFanMode.Start();
-    		DT_AutoFanStart.Start();
-    	}
-
             if (string.IsNullOrWhiteSpace(mb.SystemInfor(Constant.System_Infor_Entry.Is_Support_Health_Detective_Item_Found, 0)))
             {
                 if (tTemperature != null) tTemperature.StopTimer(false);
@@ -87,6 +81,12 @@ namespace CommandCenter
                 ChangePageIconForExpansion(CurrentPage);
             }
 
+    	if ( CurrentPage == TagPage.Home || CurrentPage == TagPage.CPU2 ) {
+    		DT_AnimationOtherFreq.Start();
+    		DT_SmartFanMode.Start();
+    		DT_AutoFanStart.Start();
+    	}
+
             // Stopping the storyboard drops the animated offset, so Left is set to the new page's
             // rest position right after.
             sboard.Stop();
@@ -105,12 +105,6 @@ namespace CommandCenter
             apply_combine.SetDefault_Disable(false);
             apply_combine.SetLoad_Disable(false);
             apply_combine.SetSave_Disable(false);
-
-    	if ( CurrentPage == TagPage.Home || CurrentPage == TagPage.CPU2 ) {
-    		DT_AnimationOtherFreq.Start();
-    		DT_SmartFanMode.Start();
-    		DT_AutoFanStart.Start();
-    	}
 
             if (string.IsNullOrWhiteSpace(mb.SystemInfor(Constant.System_Infor_Entry.Is_Support_Health_Detective_Item_Found, 0)))
             {
@@ -139,6 +133,12 @@ namespace CommandCenter
 
                 ChangePageIconForExpansion(CurrentPage);
             }
+
+    	if ( CurrentPage == TagPage.Home || CurrentPage == TagPage.CPU2 ) {
+    		DT_AnimationOtherFreq.Start();
+    		DT_SmartFanMode.Start();
+    		DT_AutoFanStart.Start();
+    	}
 
             sboard.Stop();
 
