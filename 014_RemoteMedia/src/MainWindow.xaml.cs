@@ -117,6 +117,11 @@ namespace RemoteMedia
                             this.Run_Media = true;
                             this.StartMedia();
                         }
+                        else if (DT_Diff.TotalSeconds >= 2)
+                        {
+                            // The stamp has gone stale, so the next fresh one launches again.
+                            this.Run_Media = false;
+                        }
                     }
                     catch (System.FormatException)
                     {
@@ -154,7 +159,6 @@ namespace RemoteMedia
                 {
                     WinExec("\"" + MediaPlayer + "\"", 3);
                 }
-                this.Run_Media = false;
                 return true;
             }
             catch (Exception)
