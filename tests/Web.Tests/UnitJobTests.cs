@@ -292,6 +292,32 @@ namespace Web.Tests
         }
 
         [Fact]
+        public void RecordANetworkShareAddedOnTheUnitStaysThroughAnotherTabsApply()
+        {
+            const string share = "//127.0.0.1/records";
+            using (var circuit = unit.SignIn())
+            {
+                // The recorder settings' share form: a share that takes guests, then Add.
+                var shares = circuit.ServiceProvider.GetRequiredService<INetworkShareViewModel>();
+                shares.NewShare.Id = share;
+                shares.AddNewNetworkShare();
+                Assert.True(WebUnit.Apply(circuit.ServiceProvider).IsSuccess);
+            }
+            Func<bool> unitHasTheShare = () => UnitContext().GetProperty("Info").GetProperty("StoragesInformation").EnumerateArray()
+                .Any(storage => storage.GetProperty("Id").GetString() == share);
+            Assert.True(WebUnit.Eventually(unitHasTheShare), "the unit has no share");
+
+            // Another tab has the share from the unit's storage report, and applies.
+            using (var circuit = unit.SignIn())
+            {
+                var pipeline = circuit.ServiceProvider.GetRequiredService<IPipelineService>();
+                Assert.True(WebUnit.Eventually(() => pipeline.RecorderDestinations.Any(destination => destination.Id == share)), "the tab has no share");
+                Assert.True(WebUnit.Apply(circuit.ServiceProvider).IsSuccess);
+            }
+            Assert.True(unitHasTheShare(), "the unit lost the share");
+        }
+
+        [Fact]
         public void SyncGroupBecomingTheGroupsMasterIsKeptByTheUnit()
         {
             using var circuit = unit.SignIn();

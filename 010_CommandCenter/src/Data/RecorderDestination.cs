@@ -110,7 +110,7 @@ namespace CommandCenter.Data
 
         public RecorderDestination(StorageInformation information)
         {
-            if (type == StorageType.Network)
+            if (information.Type == StorageType.Network)
             {
                 referenceNetworkCredentialsInfo = new NetworkCredentialsInfoBase
                 {
@@ -118,7 +118,7 @@ namespace CommandCenter.Data
                     IsCredentialsEdited = false,
                     IsCredentialsNeeded = this.CredentialsSet,
                     IsMarkedForDeletion = false,
-                    NetworkPath =this.Id
+                    NetworkPath = information.Id
                 };
             }
 
