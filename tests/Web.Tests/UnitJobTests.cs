@@ -1,4 +1,5 @@
 using System.Net;
+using System.Reflection;
 using System.Text.Json;
 using CommandCenter.Data;
 using BandwidthChart = CommandCenter.Pages.BandwidthChart;
@@ -218,6 +219,43 @@ namespace Web.Tests
             // The clock stand-in keeps the time it was asked to set.
             string timeSet = Path.Combine(unit.Root, "var/lib/timedatectl/time");
             Assert.True(WebUnit.Eventually(() => File.Exists(timeSet) && File.ReadAllText(timeSet).StartsWith("2031-05-0")), "no time was set");
+        }
+
+        [Fact]
+        public void TimeAZonePickedThenDroppedWithCurrentLeavesTheUnitsZoneToApply()
+        {
+            using var circuit = unit.SignIn();
+            var settingsObserver = circuit.ServiceProvider.GetRequiredService<ISettingsObserver>();
+            DeviceTimeZone zone = settingsObserver.Settings.TimeSettings.TimeZone;
+            DeviceTimeZone picked = zone == DeviceTimeZone.Europe_Paris ? DeviceTimeZone.Asia_Tokyo : DeviceTimeZone.Europe_Paris;
+
+            // The Time page as the browser has it; its choices are what its radio buttons and zone list set.
+            var navigation = (IHostEnvironmentNavigationManager)circuit.ServiceProvider.GetRequiredService<NavigationManager>();
+            navigation.Initialize(unit.Address.ToString(), new Uri(unit.Address, "edge/time").ToString());
+            CommandCenter.Pages.DateTime page = null;
+            using var renderer = new HtmlRenderer(circuit.ServiceProvider, NullLoggerFactory.Instance);
+            RenderFragment timePage = builder =>
+            {
+                builder.OpenComponent<CommandCenter.Pages.DateTime>(0);
+                builder.AddComponentReferenceCapture(1, component => page = (CommandCenter.Pages.DateTime)component);
+                builder.CloseComponent();
+            };
+            renderer.Dispatcher.InvokeAsync(() => renderer.RenderComponentAsync<CascadingValue<int>>(ParameterView.FromDictionary(
+                new Dictionary<string, object> { ["Value"] = 0, ["ChildContent"] = timePage }))).Wait();
+            var timeMode = typeof(CommandCenter.Pages.DateTime).GetProperty("SelectedTimeMode", BindingFlags.NonPublic | BindingFlags.Instance);
+            var timeZone = typeof(CommandCenter.Pages.DateTime).GetProperty("SelectedTimezone", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            // Sync, a new zone, then Current to drop the edits; and once more.
+            for (int pass = 0; pass < 2; pass++)
+            {
+                renderer.Dispatcher.InvokeAsync(() =>
+                {
+                    timeMode.SetValue(page, DateTimeSource.NTP);
+                    timeZone.SetValue(page, picked);
+                    timeMode.SetValue(page, DateTimeSource.Current);
+                }).Wait();
+                Assert.Equal(zone, settingsObserver.Settings.TimeSettings.TimeZone);
+            }
         }
 
         [Fact]

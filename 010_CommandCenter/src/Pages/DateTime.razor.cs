@@ -127,7 +127,7 @@ namespace CommandCenter.Pages
             deviceService.ContextChanged += UpdateInformation;
             // Snapshot of the applied settings. Device context changes replace it through
             // UpdateInformation.
-            appliedSettings = settingsObserver.Settings.TimeSettings;
+            appliedSettings = settingsObserver.Settings.TimeSettings.DeepClone() as TimeSettings;
             await base.OnInitializedAsync();
         }
 
@@ -520,8 +520,8 @@ namespace CommandCenter.Pages
         private void ResetTimeSettingsChanges()
         {
             // Replaces the whole pending TimeSettings object, time zone and NTP fields included,
-            // with the applied one.
-            settingsObserver.Settings.TimeSettings = appliedSettings;
+            // with a copy of the applied one.
+            settingsObserver.Settings.TimeSettings = appliedSettings.DeepClone() as TimeSettings;
         }
 
         #endregion // Actions
