@@ -208,6 +208,49 @@ namespace Web.Tests
         }
 
         [Fact]
+        public void ConfigASavedConfigurationSelectedWithoutItsNetworkKeepsItsOwnNetworkForTheNextSelect()
+        {
+            using var circuit = unit.SignIn();
+            var settingsObserver = circuit.ServiceProvider.GetRequiredService<ISettingsObserver>();
+            var configurations = circuit.ServiceProvider.GetRequiredService<IConfigurationService<Configuration>>();
+
+            // The Config page as the browser has it: it loads the saved configurations.
+            var navigation = (IHostEnvironmentNavigationManager)circuit.ServiceProvider.GetRequiredService<NavigationManager>();
+            navigation.Initialize(unit.Address.ToString(), new Uri(unit.Address, "edge/config").ToString());
+            CommandCenter.Pages.ConfigurationManager page = null;
+            using var renderer = new HtmlRenderer(circuit.ServiceProvider, NullLoggerFactory.Instance);
+            RenderFragment configPage = builder =>
+            {
+                builder.OpenComponent<CommandCenter.Pages.ConfigurationManager>(0);
+                builder.AddComponentReferenceCapture(1, component => page = (CommandCenter.Pages.ConfigurationManager)component);
+                builder.CloseComponent();
+            };
+            renderer.Dispatcher.InvokeAsync(() => renderer.RenderComponentAsync<CascadingValue<int>>(ParameterView.FromDictionary(
+                new Dictionary<string, object> { ["Value"] = 0, ["ChildContent"] = configPage }))).Wait();
+            Assert.True(configurations.Save("lan2 as saved").Result.IsSuccess);
+            try
+            {
+                int savedMtu = settingsObserver.Settings.EthernetInterface2.Mtu;
+                // The Network page changes the second interface's MTU.
+                circuit.ServiceProvider.GetRequiredService<INetworkSettingsViewModel>().EthInterface2MTU = savedMtu - 100;
+
+                // The select dialog: the configuration, its Network box unchecked, Select; then again with the box checked.
+                typeof(CommandCenter.Pages.ConfigurationManager).GetField("selectedConfig", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(page, "lan2 as saved");
+                var networkChecked = typeof(CommandCenter.Pages.ConfigurationManager).GetField("isNetworkChecked", BindingFlags.NonPublic | BindingFlags.Instance);
+                networkChecked.SetValue(page, false);
+                renderer.Dispatcher.InvokeAsync(() => page.SelectConfiguration()).Wait();
+                Assert.Equal(savedMtu - 100, settingsObserver.Settings.EthernetInterface2.Mtu);
+                networkChecked.SetValue(page, true);
+                renderer.Dispatcher.InvokeAsync(() => page.SelectConfiguration()).Wait();
+                Assert.Equal(savedMtu, settingsObserver.Settings.EthernetInterface2.Mtu);
+            }
+            finally
+            {
+                configurations.Delete("lan2 as saved").Wait();
+            }
+        }
+
+        [Fact]
         public void TimeASpecificTimeIsSetOnTheUnitWithTheApply()
         {
             using var circuit = unit.SignIn();

@@ -1850,7 +1850,7 @@ namespace CommandCenter.Pages
         public void SelectConfiguration(bool defaulSettings = false)
         {
             var currentSettings = settingsObserver.Settings;
-            var selectedSettings = defaulSettings ? deviceService.DeviceDefaultSettings : configurationService.UserDefined.Find(e => e.Name == selectedConfig).SavedSettings;
+            var selectedSettings = (defaulSettings ? deviceService.DeviceDefaultSettings : configurationService.UserDefined.Find(e => e.Name == selectedConfig).SavedSettings).DeepClone() as Settings;
 
             if (defaulSettings)
             {
