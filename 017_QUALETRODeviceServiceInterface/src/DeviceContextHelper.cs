@@ -123,16 +123,24 @@ namespace QUALETRO.Device.ServiceInterface
 					// from the dead link cannot reach this object twice after reconnecting.
 					Detach();
 					Remoting.Utils.WebServiceUtils.ResetRemoting();
-					if(Attach())
+					try
 					{
-						// Rebuilding the cache raises every cached mark by one, so clients with
-						// the old marks receive fresh info and settings after a reconnect.
-						InitDeviceCache();
-						// (re)start device server
-						StartDeviceProcessingThread();
+						if(Attach())
+						{
+							// Rebuilding the cache raises every cached mark by one, so clients with
+							// the old marks receive fresh info and settings after a reconnect.
+							InitDeviceCache();
+							// (re)start device server
+							StartDeviceProcessingThread();
+						}
+						else
+							statisticsReceivedTimer.Change(IncomingStatisticsTimeout, 0);
 					}
-					else
+					catch(System.Runtime.Remoting.RemotingException)
+					{
+						// the server dropped during the attach: try again after the timeout
 						statisticsReceivedTimer.Change(IncomingStatisticsTimeout, 0);
+					}
 				}, null, IncomingStatisticsTimeout, 0);
 			
 			//Register Event Channel\\

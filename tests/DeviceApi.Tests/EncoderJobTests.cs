@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Net;
 using System.Net.Http;
 using ServiceStack;
@@ -225,6 +226,41 @@ namespace DeviceApi.Tests
             var body = unit.Send(HttpMethod.Post, "/api/usb/USBKEY/eject", "{}").Body;
             Assert.Equal("OperationInvalid", body.Object("Result").Get("Value"));
             Assert.Equal("No drive USBKEY", body.Object("Result").Get("Details"));
+        }
+    }
+
+    /// <summary>The device API host started before its daemon, which then drops and starts again.</summary>
+    public class DaemonRestartJobTests : IClassFixture<HostOnly>
+    {
+        private readonly HostOnly host;
+
+        public DaemonRestartJobTests(HostOnly host)
+        {
+            this.host = host;
+        }
+
+        [Fact]
+        public void TheHostOutlivesADaemonDroppingWhileItAttachesAndAttachesToTheNextStart()
+        {
+            // The host tries to attach every 5 seconds. The daemon is killed just after the host has
+            // connected to its channel (the socket in the temp folder other than the host's event
+            // channel), while the host subscribes to its events and reads its context.
+            Process device = host.StartDevice();
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromMinutes(2) && !File.ReadLines("/proc/net/unix")
+                .Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                .Any(f => f.Length == 8 && f[5] == "03" && f[7].StartsWith(host.TempFolder + "/") && !f[7].Contains("DeviceContextHelperChannel")))
+                Thread.Sleep(1);
+            Thread.Sleep(20);
+            device.Kill();
+            Thread.Sleep(7000);
+            Assert.False(host.ApiHost.HasExited, "The device API host ended");
+
+            host.StartDevice();
+            List<JsonObject> statistics = null;
+            for (int attempt = 0; attempt < 600 && !(statistics?.Count > 0); attempt++, Thread.Sleep(100))
+                statistics = host.Get("/api/v2/statistics").ArrayObjects("DeviceStatistics");
+            Assert.NotEmpty(statistics);
         }
     }
 }

@@ -63,6 +63,7 @@ namespace DeviceApi.Tests
             listener.Stop();
             Start(OutputOf("017_QUALETRODeviceServiceInterface/Host"), "QUALETRO.Device.WebServiceHost.exe",
                 e => e["QUALETRO_DEVICE_API_PORT"] = BaseUrl.Substring(BaseUrl.LastIndexOf(':') + 1));
+            ApiHost = processes[0];
 
             // The host answers once it has the unit's context from the daemon.
             string readyPath = startDevice ? "/api/context" : "/api/v2/users";
@@ -95,6 +96,9 @@ namespace DeviceApi.Tests
         public string TempFolder => Path.Combine(Root, "t");
 
         public string BaseUrl { get; }
+
+        /// <summary>The device API host's process.</summary>
+        public Process ApiHost { get; }
 
         /// <summary>The board stand-in's state, as it wrote it last.</summary>
         public string[] BoardState => File.Exists(Path.Combine(Root, "xmsl.state")) ? File.ReadAllLines(Path.Combine(Root, "xmsl.state")) : new string[0];
@@ -134,6 +138,18 @@ namespace DeviceApi.Tests
             process.BeginOutputReadLine();
             process.BeginErrorReadLine();
             processes.Insert(0, process);
+        }
+
+        /// <summary>Starts the device daemon on the board stand-in, as the constructor does (later than the host, for a host-only unit).</summary>
+        public Process StartDevice()
+        {
+            string device = OutputOf("015_QUALETRODevice");
+            Start(device, "QUALETRODevice.exe", e =>
+            {
+                e["LD_LIBRARY_PATH"] = device;
+                e["XMSL_STATE_FILE"] = Path.Combine(Root, "xmsl.state");
+            });
+            return processes[0];
         }
 
         /// <summary>Sends the request with the given basic credentials (none when user is null).</summary>
