@@ -587,6 +587,10 @@ namespace QUALETRO.Device.ServiceInterface
 		{
 			if(Remoting.Utils.WebServiceUtils.EnsureInitDone())
 			{
+				// This flag is set before the registrations, so Detach also undoes an attach that a
+				// dropped server cut short; it skips the unregister calls when nothing was attached.
+				serverEventAttached = true;
+
 				//attach info changed event
 				serverEvents.InfoChanged += InfoChangedEventHandler;
 				Remoting.Utils.WebServiceUtils.RemoteDevice.InfoChanged.Register(
@@ -607,9 +611,6 @@ namespace QUALETRO.Device.ServiceInterface
 				Remoting.Utils.WebServiceUtils.RemoteDevice.LogChanged.Register(
 					serverEvents.LogChangedEventHandler);
 
-				// This flag is set only after all four registrations succeed; Detach relies on it
-				// to skip the unregister calls when nothing was attached.
-				serverEventAttached = true;
 				return true;
 			}
 			return false;
