@@ -174,6 +174,25 @@ namespace QUALETRO.Device
 
                 NativeMethods.Xmsl_DrawSolidRectangle(drawingData.Handle, ref textRect, ref foregroundTileColor);
 
+                // Border is opaque black. The fill set below is black at alpha 0x7f, about half
+                // transparent.
+                NativeMethods.Xmsl_ArgbPixel roundedRectBorder = new NativeMethods.Xmsl_ArgbPixel();
+
+                roundedRectBorder.Alpha = 0xff;
+                roundedRectBorder.Red = 0;
+                roundedRectBorder.Green = 0;
+                roundedRectBorder.Blue = 0;
+
+                NativeMethods.Xmsl_ArgbPixel roundedRectColor = new NativeMethods.Xmsl_ArgbPixel();
+
+                roundedRectColor.Alpha = 0x7f;
+                roundedRectColor.Red = 0;
+                roundedRectColor.Green = 0;
+                roundedRectColor.Blue = 0;
+
+                // This is drawn over the same textRect as the tile, before the text, so it stays under it.
+                NativeMethods.Xmsl_DrawSolidRectangleEx(drawingData.Handle, ref textRect, ref roundedRectColor, ref roundedRectBorder);
+
                 NativeMethods.Xmsl_Pos textScreenPos = new NativeMethods.Xmsl_Pos();
                 // textOffset from Xmsl_GetTextSize moves the glyph origin inside the tile. The sum
                 // is clamped to zero so it never goes off the top-left corner.
@@ -202,26 +221,6 @@ namespace QUALETRO.Device
                     drawingData.Parameters.m_oFrameSize.m_uiWidth = 
                         paddingLeftRight * 2u + paddingTopBottom * 2u + textSize.m_uiWidth;
                 }
-
-
-                // Border is opaque black. The fill set below is black at alpha 0x7f, about half
-                // transparent.
-                NativeMethods.Xmsl_ArgbPixel roundedRectBorder = new NativeMethods.Xmsl_ArgbPixel();
-
-                roundedRectBorder.Alpha = 0xff;
-                roundedRectBorder.Red = 0;
-                roundedRectBorder.Green = 0;
-                roundedRectBorder.Blue = 0;
-
-                NativeMethods.Xmsl_ArgbPixel roundedRectColor = new NativeMethods.Xmsl_ArgbPixel();
-
-                roundedRectColor.Alpha = 0x7f;
-                roundedRectColor.Red = 0;
-                roundedRectColor.Green = 0;
-                roundedRectColor.Blue = 0;
-
-                // This is drawn last, over the same textRect as the tile.
-                NativeMethods.Xmsl_DrawSolidRectangleEx(drawingData.Handle, ref textRect, ref roundedRectColor, ref roundedRectBorder);
             }
         }
 
