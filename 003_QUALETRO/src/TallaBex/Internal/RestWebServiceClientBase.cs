@@ -98,11 +98,10 @@ namespace TallaBex.Internal
                 }
             }
 
-            if (sslPolicyErrors.HasFlag(SslPolicyErrors.RemoteCertificateNameMismatch)
-                || (!remoteCertificateChainErrorsImplemented && sslPolicyErrors.HasFlag(SslPolicyErrors.RemoteCertificateChainErrors)))
+            if (!remoteCertificateChainErrorsImplemented && sslPolicyErrors.HasFlag(SslPolicyErrors.RemoteCertificateChainErrors))
             {
-                // Allow name mismatch (which happens frequently on early devices)
-                // and fallback to errors (not flags fully implemented) for backwards compatibility
+                // Fallback to errors (not flags fully implemented) for backwards compatibility;
+                // a name mismatch alone (a trusted certificate of another host) is refused
                 return true;
             }
 
