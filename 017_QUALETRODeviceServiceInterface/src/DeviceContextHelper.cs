@@ -123,16 +123,24 @@ namespace QUALETRO.Device.ServiceInterface
 					// from the dead link cannot reach this object twice after reconnecting.
 					Detach();
 					Remoting.Utils.WebServiceUtils.ResetRemoting();
-					if(Attach())
+					try
 					{
-						// Rebuilding the cache raises every cached mark by one, so clients with
-						// the old marks receive fresh info and settings after a reconnect.
-						InitDeviceCache();
-						// (re)start device server
-						StartDeviceProcessingThread();
+						if(Attach())
+						{
+							// Rebuilding the cache raises every cached mark by one, so clients with
+							// the old marks receive fresh info and settings after a reconnect.
+							InitDeviceCache();
+							// (re)start device server
+							StartDeviceProcessingThread();
+						}
+						else
+							statisticsReceivedTimer.Change(IncomingStatisticsTimeout, 0);
 					}
-					else
+					catch(System.Runtime.Remoting.RemotingException)
+					{
+						// the server dropped during the attach: try again after the timeout
 						statisticsReceivedTimer.Change(IncomingStatisticsTimeout, 0);
+					}
 				}, null, IncomingStatisticsTimeout, 0);
 			
 			//Register Event Channel\\
@@ -579,6 +587,10 @@ namespace QUALETRO.Device.ServiceInterface
 		{
 			if(Remoting.Utils.WebServiceUtils.EnsureInitDone())
 			{
+				// This flag is set before the registrations, so Detach also undoes an attach that a
+				// dropped server cut short; it skips the unregister calls when nothing was attached.
+				serverEventAttached = true;
+
 				//attach info changed event
 				serverEvents.InfoChanged += InfoChangedEventHandler;
 				Remoting.Utils.WebServiceUtils.RemoteDevice.InfoChanged.Register(
@@ -599,9 +611,6 @@ namespace QUALETRO.Device.ServiceInterface
 				Remoting.Utils.WebServiceUtils.RemoteDevice.LogChanged.Register(
 					serverEvents.LogChangedEventHandler);
 
-				// This flag is set only after all four registrations succeed; Detach relies on it
-				// to skip the unregister calls when nothing was attached.
-				serverEventAttached = true;
 				return true;
 			}
 			return false;

@@ -1,4 +1,5 @@
 using System.Net;
+using System.Reflection;
 using System.Text.Json;
 using CommandCenter.Data;
 using BandwidthChart = CommandCenter.Pages.BandwidthChart;
@@ -207,6 +208,49 @@ namespace Web.Tests
         }
 
         [Fact]
+        public void ConfigASavedConfigurationSelectedWithoutItsNetworkKeepsItsOwnNetworkForTheNextSelect()
+        {
+            using var circuit = unit.SignIn();
+            var settingsObserver = circuit.ServiceProvider.GetRequiredService<ISettingsObserver>();
+            var configurations = circuit.ServiceProvider.GetRequiredService<IConfigurationService<Configuration>>();
+
+            // The Config page as the browser has it: it loads the saved configurations.
+            var navigation = (IHostEnvironmentNavigationManager)circuit.ServiceProvider.GetRequiredService<NavigationManager>();
+            navigation.Initialize(unit.Address.ToString(), new Uri(unit.Address, "edge/config").ToString());
+            CommandCenter.Pages.ConfigurationManager page = null;
+            using var renderer = new HtmlRenderer(circuit.ServiceProvider, NullLoggerFactory.Instance);
+            RenderFragment configPage = builder =>
+            {
+                builder.OpenComponent<CommandCenter.Pages.ConfigurationManager>(0);
+                builder.AddComponentReferenceCapture(1, component => page = (CommandCenter.Pages.ConfigurationManager)component);
+                builder.CloseComponent();
+            };
+            renderer.Dispatcher.InvokeAsync(() => renderer.RenderComponentAsync<CascadingValue<int>>(ParameterView.FromDictionary(
+                new Dictionary<string, object> { ["Value"] = 0, ["ChildContent"] = configPage }))).Wait();
+            Assert.True(configurations.Save("lan2 as saved").Result.IsSuccess);
+            try
+            {
+                int savedMtu = settingsObserver.Settings.EthernetInterface2.Mtu;
+                // The Network page changes the second interface's MTU.
+                circuit.ServiceProvider.GetRequiredService<INetworkSettingsViewModel>().EthInterface2MTU = savedMtu - 100;
+
+                // The select dialog: the configuration, its Network box unchecked, Select; then again with the box checked.
+                typeof(CommandCenter.Pages.ConfigurationManager).GetField("selectedConfig", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(page, "lan2 as saved");
+                var networkChecked = typeof(CommandCenter.Pages.ConfigurationManager).GetField("isNetworkChecked", BindingFlags.NonPublic | BindingFlags.Instance);
+                networkChecked.SetValue(page, false);
+                renderer.Dispatcher.InvokeAsync(() => page.SelectConfiguration()).Wait();
+                Assert.Equal(savedMtu - 100, settingsObserver.Settings.EthernetInterface2.Mtu);
+                networkChecked.SetValue(page, true);
+                renderer.Dispatcher.InvokeAsync(() => page.SelectConfiguration()).Wait();
+                Assert.Equal(savedMtu, settingsObserver.Settings.EthernetInterface2.Mtu);
+            }
+            finally
+            {
+                configurations.Delete("lan2 as saved").Wait();
+            }
+        }
+
+        [Fact]
         public void TimeASpecificTimeIsSetOnTheUnitWithTheApply()
         {
             using var circuit = unit.SignIn();
@@ -218,6 +262,43 @@ namespace Web.Tests
             // The clock stand-in keeps the time it was asked to set.
             string timeSet = Path.Combine(unit.Root, "var/lib/timedatectl/time");
             Assert.True(WebUnit.Eventually(() => File.Exists(timeSet) && File.ReadAllText(timeSet).StartsWith("2031-05-0")), "no time was set");
+        }
+
+        [Fact]
+        public void TimeAZonePickedThenDroppedWithCurrentLeavesTheUnitsZoneToApply()
+        {
+            using var circuit = unit.SignIn();
+            var settingsObserver = circuit.ServiceProvider.GetRequiredService<ISettingsObserver>();
+            DeviceTimeZone zone = settingsObserver.Settings.TimeSettings.TimeZone;
+            DeviceTimeZone picked = zone == DeviceTimeZone.Europe_Paris ? DeviceTimeZone.Asia_Tokyo : DeviceTimeZone.Europe_Paris;
+
+            // The Time page as the browser has it; its choices are what its radio buttons and zone list set.
+            var navigation = (IHostEnvironmentNavigationManager)circuit.ServiceProvider.GetRequiredService<NavigationManager>();
+            navigation.Initialize(unit.Address.ToString(), new Uri(unit.Address, "edge/time").ToString());
+            CommandCenter.Pages.DateTime page = null;
+            using var renderer = new HtmlRenderer(circuit.ServiceProvider, NullLoggerFactory.Instance);
+            RenderFragment timePage = builder =>
+            {
+                builder.OpenComponent<CommandCenter.Pages.DateTime>(0);
+                builder.AddComponentReferenceCapture(1, component => page = (CommandCenter.Pages.DateTime)component);
+                builder.CloseComponent();
+            };
+            renderer.Dispatcher.InvokeAsync(() => renderer.RenderComponentAsync<CascadingValue<int>>(ParameterView.FromDictionary(
+                new Dictionary<string, object> { ["Value"] = 0, ["ChildContent"] = timePage }))).Wait();
+            var timeMode = typeof(CommandCenter.Pages.DateTime).GetProperty("SelectedTimeMode", BindingFlags.NonPublic | BindingFlags.Instance);
+            var timeZone = typeof(CommandCenter.Pages.DateTime).GetProperty("SelectedTimezone", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            // Sync, a new zone, then Current to drop the edits; and once more.
+            for (int pass = 0; pass < 2; pass++)
+            {
+                renderer.Dispatcher.InvokeAsync(() =>
+                {
+                    timeMode.SetValue(page, DateTimeSource.NTP);
+                    timeZone.SetValue(page, picked);
+                    timeMode.SetValue(page, DateTimeSource.Current);
+                }).Wait();
+                Assert.Equal(zone, settingsObserver.Settings.TimeSettings.TimeZone);
+            }
         }
 
         [Fact]
@@ -289,6 +370,32 @@ namespace Web.Tests
             Thread.Sleep(1000);
             File.AppendAllText(SrtStatsHelper.SrtStatsFilePath, line);
             Assert.True(WebUnit.Eventually(() => chart.chartData.Count > 1, 10), "the chart stopped plotting");
+        }
+
+        [Fact]
+        public void RecordANetworkShareAddedOnTheUnitStaysThroughAnotherTabsApply()
+        {
+            const string share = "//127.0.0.1/records";
+            using (var circuit = unit.SignIn())
+            {
+                // The recorder settings' share form: a share that takes guests, then Add.
+                var shares = circuit.ServiceProvider.GetRequiredService<INetworkShareViewModel>();
+                shares.NewShare.Id = share;
+                shares.AddNewNetworkShare();
+                Assert.True(WebUnit.Apply(circuit.ServiceProvider).IsSuccess);
+            }
+            Func<bool> unitHasTheShare = () => UnitContext().GetProperty("Info").GetProperty("StoragesInformation").EnumerateArray()
+                .Any(storage => storage.GetProperty("Id").GetString() == share);
+            Assert.True(WebUnit.Eventually(unitHasTheShare), "the unit has no share");
+
+            // Another tab has the share from the unit's storage report, and applies.
+            using (var circuit = unit.SignIn())
+            {
+                var pipeline = circuit.ServiceProvider.GetRequiredService<IPipelineService>();
+                Assert.True(WebUnit.Eventually(() => pipeline.RecorderDestinations.Any(destination => destination.Id == share)), "the tab has no share");
+                Assert.True(WebUnit.Apply(circuit.ServiceProvider).IsSuccess);
+            }
+            Assert.True(unitHasTheShare(), "the unit lost the share");
         }
 
         [Fact]
