@@ -1295,10 +1295,9 @@ namespace CommandCenter
             {
                 int tPos = 0;
                 // Vol6 must exist before the DRAM voltage can be read back and indexed.
-                // buildVolTable6 checks the flag again under thisLock, because the constructor's
+                // buildVolTable6 checks the flag under thisLock, because the constructor's
                 // AUX6 iteration may be building the table at the same moment.
-                if (!bBuildVol6)
-                    buildVolTable6();
+                buildVolTable6();
                 getVol((int)SYSTEMINFOR.VOL_AUXVOLTAGE6, ref tPos, true);
                 // Half of the DRAM setting becomes the midpoint; for example, DRAM 120000 gives
                 // tValue 60000. The 60000 fallback applies only when tPos is negative.

@@ -1366,9 +1366,9 @@ namespace CommandCenter.MB.Z270
         {
             int curIndex = 0;
             // The DRAM table is needed to turn the hardware reading into a voltage. buildVolTable6
-            // rechecks the flag under its lock, so a concurrent build from the constructor does
-            // not append a second range.
-            if (!bBuildVol6) buildVolTable6();
+            // checks the flag under its lock, so a concurrent build from the constructor does
+            // not append a second range, and this call waits until the table is filled.
+            buildVolTable6();
             // This reads the DRAM rail from hardware, and curIndex receives its row in vt.Vol6.
             // The literal 11 has to be the id of the DRAM voltage setting for that row to mean
             // anything.
