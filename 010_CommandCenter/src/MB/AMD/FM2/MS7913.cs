@@ -311,6 +311,7 @@ namespace CommandCenter.MB.AMD.FM2
             buildPhaseLimit();
             buildPhaseConfig();
             Class_PELRAVELSuperIOService.hw_getDefaultValue(ref DefaultValue);
+            Class_PELRAVELSuperIOService.hw1_getDefaultValue(ref hw1DefaultValue);
         }
 
         public override void DelayLoading()
