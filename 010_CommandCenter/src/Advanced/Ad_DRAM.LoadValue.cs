@@ -77,15 +77,15 @@ namespace CommandCenter.Advanced
                             strValue = strValue.Replace("T", "");
                             strValue = strValue.Trim();
                         }
-                        this.CurrentSetting[2] = int.TryParse(strValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strValue);
+                        this.CurrentSetting[1] = int.TryParse(strValue, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out i) ? i : (int)Convert.ToDouble(strValue);
                         // Skips the remaining key tests for this line once CommandRate has
                         // matched; no other block does this.
                         continue;
                     }
                 }
 
-                // TCL is read on every board and CPU. Its value also goes to CurrentSetting[2],
-                // the same slot CommandRate uses.
+                // TCL is read on every board and CPU. Its value goes to CurrentSetting[2], the
+                // slot the save writes as TCL.
                 if (strLine.IndexOf("TCL =") > -1)
                 {
                     strValue = strLine.Replace("TCL =", "").Trim();
