@@ -500,7 +500,7 @@ namespace CommandCenter.Advanced
                 if (reg_Login.GetValue("Login") != null)
                 {
                     sLogin = reg_Login.GetValue("Login").ToString();
-                    if (sLogin != null || sLogin == "") IsLogin = true;
+                    if (sLogin != null && sLogin != "") IsLogin = true;
                 }
             }
             return IsLogin;
