@@ -328,20 +328,27 @@ namespace CommandCenter.Class
                 // run at the same time.
                 if (LockRead.Take(ref LockRead.Class_CPU))
                 {
-                    read_INI.IniWriteValue("readMSR", "ADDR", string.Format("{0:X}", ADDR));        // _Set_ADDR
-                    read_INI.IniWriteValue("readMSR", "REQ", "on");        // _Set_ON
-                    ServiceClient myClaClient = new ServiceClient("MSICPU_CC");
-                    myClaClient.Execute(ServiceCommand.WM_GET_BIOS);//BIOS ECON MSR 8Bytes
-                    // The MSR result is split into two registry values named "<addr>_EAX" and
-                    // "<addr>_ECX", for example "1AD_EAX" and "1AD_ECX".
-                    iData = (uint)GetRegDWORD(PELRAVELMsr_key, string.Format("{0:X}_EAX", ADDR));//_Get_EAX
-                    i_ECX = (uint)GetRegDWORD(PELRAVELMsr_key, string.Format("{0:X}_ECX", ADDR));//_Get_ECX
+                    // No watchdog clears the CPU flag, so it is released even when the request throws.
+                    try
+                    {
+                        read_INI.IniWriteValue("readMSR", "ADDR", string.Format("{0:X}", ADDR));        // _Set_ADDR
+                        read_INI.IniWriteValue("readMSR", "REQ", "on");        // _Set_ON
+                        ServiceClient myClaClient = new ServiceClient("MSICPU_CC");
+                        myClaClient.Execute(ServiceCommand.WM_GET_BIOS);//BIOS ECON MSR 8Bytes
+                        // The MSR result is split into two registry values named "<addr>_EAX" and
+                        // "<addr>_ECX", for example "1AD_EAX" and "1AD_ECX".
+                        iData = (uint)GetRegDWORD(PELRAVELMsr_key, string.Format("{0:X}_EAX", ADDR));//_Get_EAX
+                        i_ECX = (uint)GetRegDWORD(PELRAVELMsr_key, string.Format("{0:X}_ECX", ADDR));//_Get_ECX
+                    }
+                    finally
+                    {
+                        LockRead.Class_CPU = false;
+                    }
                     break;
                 }
                 else
                     Thread.CurrentThread.Join(50);
             }
-            LockRead.Class_CPU = false;
             return iData;
         }
 
@@ -456,19 +463,25 @@ namespace CommandCenter.Class
             {
                 if (LockRead.Take(ref LockRead.Class_CPU))
                 {
-                    read_INI.IniWriteValue("writeMSR", "ADDR", string.Format("{0:X}", ADDR));        // _Set_HW
-                    read_INI.IniWriteValue("writeMSR", "EAX", string.Format("{0:X}", EAX));        // _Set_Result
-                    read_INI.IniWriteValue("writeMSR", "EDX", string.Format("{0:X}", EDX));        // _Set_Data
-                    ServiceClient myClaClient = new ServiceClient("MSICPU_CC");
-                    // The same command value is also used by readPCICFG; the service it goes to
-                    // (MSICPU_CC here, MSICOMM_CC there) decides the meaning.
-                    myClaClient.Execute(ServiceCommand.WM_STOP_SERVICE_MSG);//BIOS ECON MSR 1Byte
+                    try
+                    {
+                        read_INI.IniWriteValue("writeMSR", "ADDR", string.Format("{0:X}", ADDR));        // _Set_HW
+                        read_INI.IniWriteValue("writeMSR", "EAX", string.Format("{0:X}", EAX));        // _Set_Result
+                        read_INI.IniWriteValue("writeMSR", "EDX", string.Format("{0:X}", EDX));        // _Set_Data
+                        ServiceClient myClaClient = new ServiceClient("MSICPU_CC");
+                        // The same command value is also used by readPCICFG; the service it goes to
+                        // (MSICPU_CC here, MSICOMM_CC there) decides the meaning.
+                        myClaClient.Execute(ServiceCommand.WM_STOP_SERVICE_MSG);//BIOS ECON MSR 1Byte
+                    }
+                    finally
+                    {
+                        LockRead.Class_CPU = false;
+                    }
                     break;
                 }
                 else
                     Thread.CurrentThread.Join(50);
             }
-            LockRead.Class_CPU = false;
         }
 
         /// <summary>
