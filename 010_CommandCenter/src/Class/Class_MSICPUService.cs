@@ -105,18 +105,27 @@ namespace CommandCenter.Class
 
         /// <summary>
         /// Waits for the shared CPU busy flag, writes the request (section values in hex, REQ = "on")
-        /// and signals the service. The caller reads the answer and clears the flag.
+        /// and signals the service. The caller reads the answer and clears the flag; a request that
+        /// throws clears it here.
         /// </summary>
         private void Request(string Section, ServiceCommand Command, params KeyValuePair<string, long>[] Values)
         {
             while (!LockRead.Take(ref LockRead.Class_CPU))
                 Thread.CurrentThread.Join(50);
-            foreach (KeyValuePair<string, long> item in Values)
-                read_INI.IniWriteValue(Section, item.Key, string.Format("{0:X}", item.Value));
-            read_INI.IniWriteValue(Section, "REQ", "on");
-            ServiceClient cli = new ServiceClient("MSICPU_CC");
-            if (cli.status == System.ServiceProcess.ServiceControllerStatus.Running)
-                cli.Execute(Command);
+            try
+            {
+                foreach (KeyValuePair<string, long> item in Values)
+                    read_INI.IniWriteValue(Section, item.Key, string.Format("{0:X}", item.Value));
+                read_INI.IniWriteValue(Section, "REQ", "on");
+                ServiceClient cli = new ServiceClient("MSICPU_CC");
+                if (cli.status == System.ServiceProcess.ServiceControllerStatus.Running)
+                    cli.Execute(Command);
+            }
+            catch
+            {
+                LockRead.Class_CPU = false;
+                throw;
+            }
         }
 
         private static KeyValuePair<string, long> V(string Key, long Value)
