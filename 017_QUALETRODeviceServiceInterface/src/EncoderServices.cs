@@ -71,9 +71,9 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (request.EncoderGUID != Guid.Empty)
             {
-                // The encoder is looked up across the whole pipeline, not only among this
-                // processor's children. Any module with this ID is then cast to Encoder.
-                var encoder = pipeline.Modules.FirstOrDefault(m => m.ModuleID == request.EncoderGUID);
+                // Only an Encoder whose input is this processor is found, so any other module or
+                // another processor's encoder gives 404.
+                var encoder = pipeline.Modules.FirstOrDefault(m => m.ModuleID == request.EncoderGUID && (m as Encoder)?.In?.ModuleID == request.ProcessorGUID);
                 if (encoder != null)
                 {
                     var addEncoder = new Encoders();

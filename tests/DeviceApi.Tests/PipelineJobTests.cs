@@ -84,6 +84,9 @@ namespace DeviceApi.Tests
             string id = added.Object("Encoder").Get("EncoderGUID");
             var encoder = unit.Get(encoders + "/" + id).ArrayObjects("Encoders").Single();
             Assert.Contains("\"TargetBitrate\":8000", encoder.ToJson());
+            // Neither another module nor another processor's encoder is an encoder of this processor.
+            Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, encoders + "/" + processor).Status);
+            Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, encoders + "/" + AddProcessor().Encoder).Status);
 
             AssertSuccess(unit.Send(HttpMethod.Put, encoders + "/" + id, "{\"Encoder\":" + encoder.ToJson().Replace("\"TargetBitrate\":8000", "\"TargetBitrate\":4000") + "}").Body);
             Assert.Contains("\"TargetBitrate\":4000", unit.Get(encoders + "/" + id).ArrayObjects("Encoders").Single().ToJson());
