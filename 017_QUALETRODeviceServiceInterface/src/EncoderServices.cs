@@ -151,7 +151,7 @@ namespace QUALETRO.Device.ServiceInterface
             // below.
             var is8bit = context.Info.SubsystemID == (uint)UnitSubSystemID.MonarchEdgeEncoder8Bit;
 
-            if (request.EncoderSettings == null)
+            if (request.EncoderSettings?.Video == null)
             {
             response.Result = new AggregateResult(ResultValue.InvalidParameters, "AddEncodersRequest", "Invalid encoder settings in the request.");
             Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);

@@ -79,6 +79,8 @@ namespace DeviceApi.Tests
             string processor = AddProcessor().Processor;
             string encoders = $"/api/v2/processors/{processor}/encoders";
 
+            // Settings without their video section are refused.
+            Assert.Equal(HttpStatusCode.BadRequest, unit.Send(HttpMethod.Post, encoders, "{\"EncoderSettings\":{\"Video\":null}}").Status);
             var (status, added) = unit.Send(HttpMethod.Post, encoders, "{\"EncoderSettings\":{\"Video\":{\"TargetBitrate\":8000}}}");
             Assert.Equal(HttpStatusCode.Created, status);
             string id = added.Object("Encoder").Get("EncoderGUID");
