@@ -327,8 +327,8 @@ namespace QUALETRO.Device.ServiceInterface
             }
             var settingExtraData = new SettingsExtraData();
 
-            // A null Encoder, EncoderInfo or Settings gives 400 before the pipeline is touched.
-            if (request.Encoder?.EncoderInfo?.Settings == null)
+            // A null Encoder, EncoderInfo, Settings or Video gives 400 before the pipeline is touched.
+            if (request.Encoder?.EncoderInfo?.Settings?.Video == null)
             {
                 response.Result = new AggregateResult(ResultValue.InvalidParameters, "SetEncoderRequest", "The encoder to modify is invalid");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);

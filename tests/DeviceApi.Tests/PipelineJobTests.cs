@@ -79,7 +79,7 @@ namespace DeviceApi.Tests
             string processor = AddProcessor().Processor;
             string encoders = $"/api/v2/processors/{processor}/encoders";
 
-            // Settings without their video section are refused.
+            // Settings without their video section are refused, on adding and on setting.
             Assert.Equal(HttpStatusCode.BadRequest, unit.Send(HttpMethod.Post, encoders, "{\"EncoderSettings\":{\"Video\":null}}").Status);
             var (status, added) = unit.Send(HttpMethod.Post, encoders, "{\"EncoderSettings\":{\"Video\":{\"TargetBitrate\":8000}}}");
             Assert.Equal(HttpStatusCode.Created, status);
@@ -90,6 +90,7 @@ namespace DeviceApi.Tests
             Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, encoders + "/" + processor).Status);
             Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, encoders + "/" + AddProcessor().Encoder).Status);
 
+            Assert.Equal(HttpStatusCode.BadRequest, unit.Send(HttpMethod.Put, encoders + "/" + id + "?PendingChanges=true", "{\"Encoder\":{\"EncoderInfo\":{\"Settings\":{\"Video\":null}}}}").Status);
             AssertSuccess(unit.Send(HttpMethod.Put, encoders + "/" + id, "{\"Encoder\":" + encoder.ToJson().Replace("\"TargetBitrate\":8000", "\"TargetBitrate\":4000") + "}").Body);
             Assert.Contains("\"TargetBitrate\":4000", unit.Get(encoders + "/" + id).ArrayObjects("Encoders").Single().ToJson());
 
