@@ -283,7 +283,7 @@ namespace QUALETRO.Types
             {
                 hashCode = (hashCode << 2 | hashCode >> 30) + Encryption.GetHashCode();
                 hashCode = (hashCode << 2 | hashCode >> 30) + Latency.GetHashCode();
-                hashCode = (hashCode << 2 | hashCode >> 30) + (Encryption != AES.NoAES ? Passphrase.GetHashCode() : 0);
+                hashCode = (hashCode << 2 | hashCode >> 30) + (Encryption != AES.NoAES ? Passphrase?.GetHashCode() ?? 0 : 0);
             }
             return hashCode;
         }

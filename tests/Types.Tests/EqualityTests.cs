@@ -18,6 +18,7 @@ public class EqualityTests
         new HLSSettings().GetHashCode();
 
         new NetReceiverSettingsSRT { Passphrase = null, SrtStreamID = null }.GetHashCode();
+        new MPEG2TSSettings { EnableSRT = true, Encryption = AES.AES128 }.GetHashCode();
 
         Assert.True(new Information { InputCount = 2 } == new Information { InputCount = 2 });
     }
