@@ -24,10 +24,7 @@ namespace QUALETRO.Device.Remoting.Types
 		[DataMember]
 		public string HDCPVersion { get; set; }
 
-		/// <summary>
-		/// This has no [DataMember], so the data contract serializer neither sends nor receives it
-		/// and receivers see null.
-		/// </summary>
+		[DataMember]
 		public PrivateHDCPStreamIDType StreamIDType { get; set; }
 	}
 	[Serializable]
