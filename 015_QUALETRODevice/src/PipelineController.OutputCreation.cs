@@ -464,6 +464,11 @@ namespace QUALETRO.Device
                                                    out driveInfo,
                                                    DriveUtils.GetDriveInfoDefaultTimeout ) )
                     {
+                        if ( recorderNetworkShareToken != int.MinValue )
+                        {
+                            this.recoderIdsNetworkShareToken.Remove( recorderModule.ModuleID );
+                            this.recorderNetworkShare.Unmount( recorderNetworkShareToken );
+                        }
                         return new LowLevelResult( LowLevelReturnCode.Fail,
                                                    "CreateThisXMSLRecorderModule",
                                                    $"Unable to retrieve drive information from path {recordingPath}" );
@@ -476,6 +481,11 @@ namespace QUALETRO.Device
                     if ( driveInfo.AvailableFreeSpace < availableFreeSpaceForXMinutesRecordingNeeded )
                     {
                         LCDDisplayer.ForceTextToLCD( this.lowLevelFrontEnd.SessionHandle, "Error on recorder", "Disk full" );
+                        if ( recorderNetworkShareToken != int.MinValue )
+                        {
+                            this.recoderIdsNetworkShareToken.Remove( recorderModule.ModuleID );
+                            this.recorderNetworkShare.Unmount( recorderNetworkShareToken );
+                        }
                         return new LowLevelResult( LowLevelReturnCode.FailNotEnoughMemory,
                                                    "CreateThisXMSLRecorderModule",
                                                    "Xmsl_CreateModule() not called because the storage does not have enough space to record." );

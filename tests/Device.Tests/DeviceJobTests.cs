@@ -550,6 +550,39 @@ namespace Device.Tests
             Apply(device.GetSettings(), extraData);
         }
 
+        /// <summary>Job 6: a recorder refused for a share without room to record unmounts it, and starts once the room is there.</summary>
+        [Fact]
+        public void RecorderRefusedOnAFullShareStartsOnceItHasRoom()
+        {
+            const string share = "//127.0.0.1/full";
+            string shareFolder = Path.Combine(fixture.Daemon.Root, "srv/smb/127.0.0.1/full");
+            Directory.CreateDirectory(shareFolder);
+            File.WriteAllText(shareFolder + ".users", "recorder:secret\n");
+            Assert.True(DaemonFixture.Run("mount", $"-t tmpfs -o size={DaemonFixture.DriveSize} full {shareFolder}") == 0, "A tmpfs could not be mounted (the test needs root)");
+            var extraData = new SettingsExtraData();
+            extraData.NetworkShareCredentials.Add(share, new Credentials { UserName = "recorder", Password = "secret" });
+            Settings settings = device.GetSettings();
+            settings.Pipeline = EncoderPipeline(0, "fulltest", out _);
+            var recorder = new Recorder();
+            recorder.Settings.RecordingPath = share;
+            recorder.Settings.FileNamePrefix = "full";
+            recorder.Settings.UserAction = UserAction.Start;
+            settings.Pipeline.Modules.Add(recorder);
+            settings.Pipeline.Connect(settings.Pipeline.Modules.OfType<Encoder>().Single(), recorder);
+
+            Assert.False(device.SetSettings(settings, extraData, "tester", "127.0.0.1").Item1.IsSuccess);
+            Assert.DoesNotContain(File.ReadAllLines("/proc/mounts"), l => l.StartsWith(share + " "));
+            // With room on the share, the daemon's next try starts the recorder.
+            Assert.True(Daemon.WaitFor(() => DaemonFixture.Run("umount", shareFolder) == 0, Wait));
+            Assert.True(Daemon.WaitFor(() => Directory.GetFiles(shareFolder, "full_*.mp4").Length == 1, Wait), fixture.Daemon.Output);
+
+            settings.Pipeline = new Pipeline();
+            Apply(settings);
+            Assert.True(Daemon.WaitFor(() => !File.ReadAllLines("/proc/mounts").Any(l => l.StartsWith(share + " ")), Wait), fixture.Daemon.Output);
+            extraData.NetworkShareCredentials[share] = new Credentials();
+            Apply(device.GetSettings(), extraData);
+        }
+
         /// <summary>Job 6: credentials for a recording share whose host does not resolve are kept, and the share is reported unreachable.</summary>
         [Fact]
         public void UnreachableRecordingShareIsReported()
