@@ -608,7 +608,9 @@ namespace QUALETRO.Device
             ResultValue outResultValue = ResultValue.Success;
             // SetUserAction works on a deep clone so that currentFunctionalPipeline is not changed
             // until the whole pipeline has been re-applied. If the module is not found or apply is
-            // skipped, the live pipeline stays untouched.
+            // skipped, the live pipeline stays untouched. The lock is held from the clone through
+            // the apply, so no other pipeline change can land in between and be undone.
+            using var pipelineLock = this.pipelineChangeAsyncLock.Lock();    // Avoid concurrent modifications.
             QUALETRO.Types.Pipeline pipeline = this.currentFunctionalPipeline.DeepClone() as QUALETRO.Types.Pipeline;
 
             // Look for the module in the pipeline and change the indicated user action on it.
@@ -689,18 +691,12 @@ namespace QUALETRO.Device
             // Apply the change in the device.
             if (found == true)
             {
-                // The clone is taken before this lock is acquired. A concurrent ApplyChangesAsync
-                // that completes in between can therefore be overwritten by this older snapshot
-                // with one user action changed.
-                using (this.pipelineChangeAsyncLock.Lock())    // Avoid concurrent modifications.
-                {
-                    // Applying this way, we avoid using pipelinePassedToApply, which would result in stopping
-                    // other units and sensors that are "Start", if they depend on the entire pipeline application to start (or stop).
-                    // Note: MarkApplyChangesComplete() schedules the recorder on start and stop, accordingly
-                    this.ApplyChangesInternal(pipeline, this.localPreviewPassedToApply, null, null,
-                        true, this.isRecordingSupported, this.disableRecording,
-                        this.ethernetInterface1, this.ethernetInterface2);
-                }
+                // Applying this way, we avoid using pipelinePassedToApply, which would result in stopping
+                // other units and sensors that are "Start", if they depend on the entire pipeline application to start (or stop).
+                // Note: MarkApplyChangesComplete() schedules the recorder on start and stop, accordingly
+                this.ApplyChangesInternal(pipeline, this.localPreviewPassedToApply, null, null,
+                    true, this.isRecordingSupported, this.disableRecording,
+                    this.ethernetInterface1, this.ethernetInterface2);
 
                 // Forward accepted changes.
                 this.UpdateSettingsChangedAutonomously?.Invoke(this, new UpdatePipelineEventArgs(pipeline));
