@@ -151,7 +151,8 @@ namespace QUALETRO.Device.ServiceInterface
             // below.
             var is8bit = context.Info.SubsystemID == (uint)UnitSubSystemID.MonarchEdgeEncoder8Bit;
 
-            if (request.EncoderSettings?.Video == null)
+            // Without Video, a non-8-bit unit gives 400 here; an 8-bit unit refuses it below.
+            if (request.EncoderSettings == null || (request.EncoderSettings.Video == null && !is8bit))
             {
             response.Result = new AggregateResult(ResultValue.InvalidParameters, "AddEncodersRequest", "Invalid encoder settings in the request.");
             Log.InfoFormat($"[API] [POST {request.ToPostUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
@@ -327,8 +328,9 @@ namespace QUALETRO.Device.ServiceInterface
             }
             var settingExtraData = new SettingsExtraData();
 
-            // A null Encoder, EncoderInfo, Settings or Video gives 400 before the pipeline is touched.
-            if (request.Encoder?.EncoderInfo?.Settings?.Video == null)
+            // A null Encoder, EncoderInfo or Settings gives 400 before the pipeline is touched, and
+            // so does a null Video on a non-8-bit unit (an 8-bit unit refuses it below).
+            if (request.Encoder?.EncoderInfo?.Settings == null || (request.Encoder.EncoderInfo.Settings.Video == null && !is8bit))
             {
                 response.Result = new AggregateResult(ResultValue.InvalidParameters, "SetEncoderRequest", "The encoder to modify is invalid");
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, {response.Result.Details}", true);
