@@ -79,12 +79,18 @@ namespace DeviceApi.Tests
             string processor = AddProcessor().Processor;
             string encoders = $"/api/v2/processors/{processor}/encoders";
 
+            // Settings without their video section are refused, on adding and on setting.
+            Assert.Equal(HttpStatusCode.BadRequest, unit.Send(HttpMethod.Post, encoders, "{\"EncoderSettings\":{\"Video\":null}}").Status);
             var (status, added) = unit.Send(HttpMethod.Post, encoders, "{\"EncoderSettings\":{\"Video\":{\"TargetBitrate\":8000}}}");
             Assert.Equal(HttpStatusCode.Created, status);
             string id = added.Object("Encoder").Get("EncoderGUID");
             var encoder = unit.Get(encoders + "/" + id).ArrayObjects("Encoders").Single();
             Assert.Contains("\"TargetBitrate\":8000", encoder.ToJson());
+            // Neither another module nor another processor's encoder is an encoder of this processor.
+            Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, encoders + "/" + processor).Status);
+            Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, encoders + "/" + AddProcessor().Encoder).Status);
 
+            Assert.Equal(HttpStatusCode.BadRequest, unit.Send(HttpMethod.Put, encoders + "/" + id + "?PendingChanges=true", "{\"Encoder\":{\"EncoderInfo\":{\"Settings\":{\"Video\":null}}}}").Status);
             AssertSuccess(unit.Send(HttpMethod.Put, encoders + "/" + id, "{\"Encoder\":" + encoder.ToJson().Replace("\"TargetBitrate\":8000", "\"TargetBitrate\":4000") + "}").Body);
             Assert.Contains("\"TargetBitrate\":4000", unit.Get(encoders + "/" + id).ArrayObjects("Encoders").Single().ToJson());
 
