@@ -176,7 +176,8 @@ namespace QUALETRO.Device.ServiceInterface
 			{
 				if (Remoting.Utils.WebServiceUtils.EnsureInitDone())
 				{
-					// handlers the timer or an earlier call attached are detached first, so they are not added twice
+					// Handlers that the timer or an earlier call attached are detached first, so they are not
+					// added twice.
 					Detach();
 					Attach();
 					
