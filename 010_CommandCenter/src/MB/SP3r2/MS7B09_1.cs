@@ -112,7 +112,7 @@ namespace CommandCenter.MB.SP3r2
         private bool bBuildVol6 = false;
 
         /// <summary>
-        /// Tables are built before ir35201 is created and before newDRAM is read.
+        /// newDRAM is read before the tables are built; ir35201 is created after them.
         /// </summary>
         public MS7B09_1()
         {
@@ -124,6 +124,12 @@ namespace CommandCenter.MB.SP3r2
                 Class_LogMessage.WriteLog(string.Format("Motherboard check table : {0}", ((SYSTEMINFOR)VolType).ToString()), false);
                 buildTable(VolType);
             };
+
+            // Presence check on SMBus device 0x2C (44, the same as VOL5_2_SLV). Any word strictly
+            // between 0 and 0xFFFF counts as present. newDRAM then steers the DRAM CH_A/B and
+            // CH_C/D regulator accesses to the _2 addresses.
+            int SMBValue = Class_MSISMBService.WordOfBlockRead2(0x2C, 0x21);
+            newDRAM = SMBValue > 0 && SMBValue < 0xFFFF;
 
             // Runs buildTable for every item code 0..31 concurrently and blocks until all have
             // finished. If any call throws, the exceptions come out of this constructor wrapped in
@@ -138,12 +144,6 @@ namespace CommandCenter.MB.SP3r2
             nSystemp2 = 148;
 
             MOTHERBOARD_VARIABLE.TwoDRAMVol = true;
-
-            // Presence check on SMBus device 0x2C (44, the same as VOL5_2_SLV). Any word strictly
-            // between 0 and 0xFFFF counts as present. newDRAM then steers the DRAM CH_A/B and
-            // CH_C/D regulator accesses to the _2 addresses.
-            int SMBValue = Class_MSISMBService.WordOfBlockRead2(0x2C, 0x21);
-            newDRAM = SMBValue > 0 && SMBValue < 0xFFFF;
         }
 
         public override float GetDRAMFrequency(ref double ratio, double blck)
@@ -1544,7 +1544,7 @@ namespace CommandCenter.MB.SP3r2
 
         /// <summary>
         /// Picks the _2 regulator addresses for the DRAM CH_A/B and CH_C/D voltages. It is assigned
-        /// in the constructor after the tables are built.
+        /// in the constructor before the tables are built.
         /// </summary>
         private bool newDRAM = false;
         private void buildVolTable5()

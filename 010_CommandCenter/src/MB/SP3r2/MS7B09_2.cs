@@ -36,6 +36,10 @@ namespace CommandCenter.MB.SP3r2
             };
 
             read_INI = new Class_INI(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\MSICTL.cfg");
+            // Probes offset 0x21 on device 0x2C, the VOL5_2_SLV address. A reply of 0 or 0xFFFF
+            // counts as absent and keeps the DRAM regulators on VOL5_SLV and VOL6_SLV.
+            iValC6 = Class_MSISMBService.WordOfBlockRead2(0x2C, 0x21);
+            newDRAM = ((iValC6 > 0) && (iValC6 < 0xffff));
             // Runs buildTable for item numbers 0 to 31 on pool threads, in no fixed order. Only
             // numbers with a case in buildTable build anything. Each list is filled by its own
             // builder, except Vol6, which is guarded by thisLock.
@@ -45,10 +49,6 @@ namespace CommandCenter.MB.SP3r2
             nNBtemp = 146;
             nSystemp2 = 148;
             MOTHERBOARD_VARIABLE.TwoDRAMVol = true;
-            // Probes offset 0x21 on device 0x2C, the VOL5_2_SLV address. A reply of 0 or 0xFFFF
-            // counts as absent and keeps the DRAM regulators on VOL5_SLV and VOL6_SLV.
-            iValC6 = Class_MSISMBService.WordOfBlockRead2(0x2C, 0x21);
-            newDRAM = ((iValC6 > 0) && (iValC6 < 0xffff));
         }
 
         /// <summary>
