@@ -1331,7 +1331,7 @@ namespace CommandCenter.SharedMemory
                                                     gpSharedBlock_1.dwStatus = 3;
                                                 }
                                             }
-                                            if (MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell"))
+                                            else if (MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell"))
                                             {
                                                 SetDRAMTiming(2, (Int32)Convert.ToDouble(csDDRItem[(Int32)gpSharedBlock_1.OCOVSetting[37]]), (Int32)gpSharedBlock.Channel.SrcAlldata[(Int32)gpSharedBlock.Channel.dwCurrentData]);
                                                 gpSharedBlock.TCL.dwData = (uint)gpSharedBlock_1.OCOVSetting[37];
@@ -1392,7 +1392,7 @@ namespace CommandCenter.SharedMemory
                                                     gpSharedBlock_1.dwStatus = 3;
                                                 }
                                             }
-                                            if (MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell"))
+                                            else if (MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell"))
                                             {
                                                 SetDRAMTiming(3, (Int32)Convert.ToDouble(csDDRItem[(Int32)gpSharedBlock_1.OCOVSetting[38]]), (Int32)gpSharedBlock.Channel.SrcAlldata[(Int32)gpSharedBlock.Channel.dwCurrentData]);
                                                 gpSharedBlock.TRCD.dwData = (uint)gpSharedBlock_1.OCOVSetting[38];
@@ -1453,7 +1453,7 @@ namespace CommandCenter.SharedMemory
                                                     gpSharedBlock_1.dwStatus = 3;
                                                 }
                                             }
-                                            if (MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell"))
+                                            else if (MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell"))
                                             {
                                                 SetDRAMTiming(6, (Int32)Convert.ToDouble(csDDRItem[(Int32)gpSharedBlock_1.OCOVSetting[39]]), (Int32)gpSharedBlock.Channel.SrcAlldata[(Int32)gpSharedBlock.Channel.dwCurrentData]);
                                                 gpSharedBlock.TRP.dwData = (uint)gpSharedBlock_1.OCOVSetting[39];
@@ -1515,7 +1515,7 @@ namespace CommandCenter.SharedMemory
                                                     gpSharedBlock_1.dwStatus = 3;
                                                 }
                                             }
-                                            if (MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell"))
+                                            else if (MOTHERBOARD_VARIABLE.CPU_Name.Equals("HasWell"))
                                             {
                                                 SetDRAMTiming(7, (Int32)Convert.ToDouble(csDDRItem[(Int32)gpSharedBlock_1.OCOVSetting[40]]), (Int32)gpSharedBlock.Channel.SrcAlldata[(Int32)gpSharedBlock.Channel.dwCurrentData]);
                                                 gpSharedBlock.TRAS.dwData = (uint)gpSharedBlock_1.OCOVSetting[40];
