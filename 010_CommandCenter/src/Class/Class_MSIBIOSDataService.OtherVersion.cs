@@ -146,7 +146,8 @@ namespace CommandCenter.Class
 			// Claim step. Each pass waits until the service has set "Create" to "OK", then writes
 			// the request once REQ or ItemName is blank. After seven "OK" passes with the slot
 			// still busy (i > 5), REQ is cleared so a later pass can claim it. Each pass sleeps
-			// 100 ms, and this loop only ends once the request is written.
+			// 100 ms, and this loop ends once the request is written or after seven passes
+			// without "OK".
 			for (; ; )
             {
 				strRes = GetRegString(MSIBIOSData_key, "Create");
@@ -164,6 +165,13 @@ namespace CommandCenter.Class
 					}
 					i++;
 				}
+                else if (i++ > 5)
+                {
+                    // Create has not read "OK" for seven polls (about 700 ms), as when the
+                    // service is absent: give up with the same empty answer as a reply timeout.
+                    HasItem = false;
+                    return ret;
+                }
                 System.Threading.Thread.CurrentThread.Join(100);
             }
 
@@ -239,6 +247,11 @@ namespace CommandCenter.Class
                     }
                     i++;
                 }
+                else if (i++ > 5)
+                {
+                    HasItem = false;
+                    return ret;
+                }
                 System.Threading.Thread.CurrentThread.Join(100);
             }
 
@@ -311,6 +324,11 @@ namespace CommandCenter.Class
                     }
                     i++;
                 }
+                else if (i++ > 5)
+                {
+                    HasItem = false;
+                    return ret;
+                }
                 System.Threading.Thread.CurrentThread.Join(100);
             }
 
@@ -356,6 +374,7 @@ namespace CommandCenter.Class
         public int GetTimingValue(string ItemName, string Title)
         {
             int timing = 0;
+            int i = 0;
             string res = "";
 
             for (; ; )
@@ -380,6 +399,9 @@ namespace CommandCenter.Class
                             timing = GetRegDWORD(MSIBIOSData_key, "GetTiming");
                             break;
                         }
+                        // As in GetBIOS, seven polls without "OK" give up and return 0.
+                        else if (i++ > 5)
+                            break;
                         System.Threading.Thread.CurrentThread.Join(100);
 
                     }

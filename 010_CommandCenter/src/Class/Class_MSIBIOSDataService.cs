@@ -143,8 +143,8 @@ namespace CommandCenter.Class
             read_INI.IniWriteValue("PELRAVEL_GetBIOS", "HasItem", "");
 
             String retCreate = "";
-            // This loop only exits after posting a request, which needs Create to read "OK". It
-            // has no retry limit, so the call blocks until the service reports Create.
+            // This loop exits after posting a request, which needs Create to read "OK", or after
+            // seven polls without "OK".
             while (true)
             {
                 retCreate = GetRegString(MSIBIOSData_key, "Create", "");
@@ -167,6 +167,13 @@ namespace CommandCenter.Class
                     }
 
                     iCount++;
+                }
+                else if (iCount++ > 5)
+                {
+                    // Create has not read "OK" for seven polls (about 700 ms), as when the
+                    // service is absent: give up with the same empty answer as a reply timeout.
+                    HasItem = false;
+                    return ret;
                 }
                 Thread.CurrentThread.Join(100);
             }
@@ -247,6 +254,11 @@ namespace CommandCenter.Class
 
                     iCount++;
                 }
+                else if (iCount++ > 5)
+                {
+                    HasItem = false;
+                    return ret;
+                }
                 Thread.CurrentThread.Join(100);
             }
 
@@ -324,6 +336,11 @@ namespace CommandCenter.Class
 
                     iCount++;
                 }
+                else if (iCount++ > 5)
+                {
+                    HasItem = false;
+                    return ret;
+                }
                 Thread.CurrentThread.Join(100);
             }
 
@@ -396,6 +413,11 @@ namespace CommandCenter.Class
 
                     iCount++;
                 }
+                else if (iCount++ > 5)
+                {
+                    HasItem = false;
+                    return ret;
+                }
                 Thread.CurrentThread.Join(100);
             }
 
@@ -455,6 +477,7 @@ namespace CommandCenter.Class
             lock (LockRead.Class_BIOSData)
             {
                 iFreq = 0;
+                int iCount = 0;
                 String retCreate = "";
                 bOK = false;
                 while (true)
@@ -476,6 +499,9 @@ namespace CommandCenter.Class
                         bOK = read_INI.IniReadValue("PELRAVEL_GetTiming", "OK").Equals("true");
                         break;
                     }
+                    // As in GetBIOS, seven polls without "OK" give up and return 0 with bOK false.
+                    if (iCount++ > 5)
+                        break;
 
                     Thread.CurrentThread.Join(100);
                 }
