@@ -282,10 +282,10 @@ namespace CommandCenter.MB.B85
 
             ddrtiming = new DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)Mainboard.SYSTEMINFOR.MOTHER_BOARD),4, false);
             uP1618 = new uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
-            // Builds every option table up to CPU_OVERRIDE_PHASE2 in parallel. Each index fills
-            // its own list, but PHASE2 and the other SYSTEMINFOR values past it are excluded by
-            // the upper bound, so csPhase2To6 is never filled here.
-            Parallel.For(0, (int)SYSTEMINFOR.CPU_OVERRIDE_PHASE2, i =>
+            // Builds every option table up to CPU_FAN_CTL in parallel. Each index fills its own
+            // list, and the upper bound is exclusive, so one is added to it so that
+            // CPU_OVERRIDE_PHASE2 and CPU_FAN_CTL are built too.
+            Parallel.For(0, (int)SYSTEMINFOR.CPU_FAN_CTL + 1, i =>
             {
                 Class_LogMessage.WriteLog(string.Format("Motherboard-{0}", ((Mainboard.SYSTEMINFOR)i).ToString()));
 
