@@ -2390,9 +2390,9 @@ namespace CommandCenter.MB.H81
         public override string FanControlPosToValue(int pos)
         {
             string s = "";
-            // pos 0 gives 50, pos 2 gives 100, pos 3 gives 125, so the label order differs from
-            // the setFanControl order.
-            int speed = 100 - (2 - pos) * 25;
+            // pos 0 gives 100, pos 1 gives 75, pos 2 gives 50, pos 3 gives 25, the same order as
+            // setFanControl and csFanCtl.
+            int speed = 100 - pos * 25;
             s = string.Format("{0}", speed);
             s += " %";
             return s;
