@@ -2285,9 +2285,9 @@ namespace CommandCenter.MB.B85
         public override string FanControlPosToValue(int pos)
         {
             string result = "";
-            // Position 0 gives 50 %, 1 gives 75 % and 2 gives 100 %. This is the reverse order of
-            // the positions used by setFanControl.
-            int value = 100 - (2 - pos) * 25;
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            int value = 100 - pos * 25;
             result = string.Format("{0}", value);
             result += " %";
             return result;

@@ -2359,13 +2359,13 @@ namespace CommandCenter.MB.B85
         }
 
         /// <summary>
-        /// Example: pos 0 gives 50 %, 1 gives 75 %, 2 gives 100 % and 3 gives 125 %. This is a
-        /// different mapping from setFanControl's pos-to-percent table.
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(Int32 pos)
         {
             string value = "";
-            int number = 100 - (2 - pos) * 25;
+            int number = 100 - pos * 25;
             value = string.Format("{0}", number);
             value += " %";
             return value;

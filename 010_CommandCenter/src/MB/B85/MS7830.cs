@@ -2263,13 +2263,13 @@ namespace CommandCenter.MB.B85
         }
 
         /// <summary>
-        /// pos 2 gives "100 %", pos 1 "75 %" and pos 0 "50 %". This runs opposite to the order of
-        /// csFanCtl.
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(int pos)
         {
             string szVal = "";
-            int iVal = 100 - (2 - pos) * 25;
+            int iVal = 100 - pos * 25;
             szVal = string.Format("{0}", iVal);
             szVal += " %";
             return szVal;

@@ -2390,13 +2390,14 @@ namespace CommandCenter.MB.B85
         }
 
         /// <summary>
-        /// pos 0 gives "50 %", 1 gives "75 %", 2 gives "100 %"; higher pos values exceed 100.
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(int pos)
         {
             string value = "";
 
-            int val = 100 - (2 - pos) * 25;
+            int val = 100 - pos * 25;
 
             value = string.Format("{0}", val);
 

@@ -2200,8 +2200,9 @@ namespace CommandCenter.MB.B85
         public override string FanControlPosToValue(int pos)
         {
             string value = "";
-            // Position 0 gives 100 - 2 * 25 = 50, and position 2 gives 100.
-            int val = 100 - ((2 - pos) * 25);
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            int val = 100 - (pos * 25);
             value = string.Format("{0}", val);
             value += " %";
             return value;

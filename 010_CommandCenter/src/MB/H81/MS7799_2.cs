@@ -2420,9 +2420,9 @@ namespace CommandCenter.MB.H81
         {
             string result = "";
 
-            // Maps pos to 100 - (2-pos)*25: pos 0 gives "50 %", pos 1 "75 %", pos 2 "100 %", pos 3
-            // "125 %".
-            int duty = 100 - (2 - pos) * 25;
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            int duty = 100 - pos * 25;
             result = string.Format("{0}", duty);
             result += " %";
 

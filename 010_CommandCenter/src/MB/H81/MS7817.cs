@@ -2304,9 +2304,9 @@ namespace CommandCenter.MB.H81
         public override string FanControlPosToValue(int pos)
         {
             string sValue = "";
-            // This gives 50 % for pos 0, 75 % for pos 1 and 100 % for pos 2, using 100-(2-pos)*25.
-            // pos 3 gives 125 %.
-            int _value = 100 - ((2 - pos) * 25);
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            int _value = 100 - (pos * 25);
             sValue = string.Format("{0}", _value);
             sValue += " %";
             return sValue;

@@ -2247,8 +2247,9 @@ namespace CommandCenter.MB.H81
         public override string FanControlPosToValue(int pos)
         {
             string val = "";
-            // Example: pos 2 gives 100 and pos 0 gives 50.
-            int tmp = 100 - ((2 - pos) * 25);
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            int tmp = 100 - (pos * 25);
             val = string.Format("{0}", tmp);
             val += " %";
             return val;

@@ -2255,13 +2255,13 @@ namespace CommandCenter.MB.H81
         }
 
         /// <summary>
-        /// Turns pos into 100 - (2 - pos) * 25 percent: pos 0 gives 50 %, pos 1 gives 75 %, pos 2
-        /// gives 100 %.
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(int pos)
         {
             string t_s = "";
-            var value = 100 - ((2 - pos) * 25);
+            var value = 100 - (pos * 25);
             t_s = String.Format("{0}", value);
             t_s += " %";
             return t_s;

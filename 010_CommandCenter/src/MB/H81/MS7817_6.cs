@@ -2332,9 +2332,9 @@ namespace CommandCenter.MB.H81
         public override string FanControlPosToValue(int pos)
         {
             string value = "";
-            // Maps pos to 100 - (2-pos)*25: pos 0 gives 50, 1 gives 75, 2 gives 100, 3 gives 125.
-            // Every branch below formats the same number.
-            int tmp = 100 - ((2 - pos) * 25);
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl. Every branch below formats the same number.
+            int tmp = 100 - (pos * 25);
             if (tmp == 75)
             {
                 value = string.Format("{0}", tmp);

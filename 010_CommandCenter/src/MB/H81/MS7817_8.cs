@@ -2206,8 +2206,9 @@ namespace CommandCenter.MB.H81
         public override string FanControlPosToValue(int pos)
         {
             string sResult = "";
-            // Position 2 gives 100 %, 1 gives 75 %, and 0 gives 50 %. Each position is 25 points.
-            int iTemp = 100 - ((2 - pos) * 25);
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            int iTemp = 100 - (pos * 25);
             sResult = string.Format("{0}", iTemp);
             sResult += " %";
             return sResult;

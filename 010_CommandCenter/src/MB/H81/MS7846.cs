@@ -2643,14 +2643,14 @@ namespace CommandCenter.MB.H81
                 
         #region public string FanControlPosToValue(int pos)
         /// <summary>
-        /// Label for a duty position: 100 - (2 - pos)*25, so pos 0 gives "50 %", pos 2 gives "100
-        /// %" and pos 4 gives "150 %".
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(int pos)
         {
             string result = "";
 
-            int tp=100-(2-pos)*25;
+            int tp=100-pos*25;
 
             result=String.Format("{0}",tp);
             result += " %";

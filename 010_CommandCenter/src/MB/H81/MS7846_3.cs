@@ -2481,13 +2481,13 @@ namespace CommandCenter.MB.H81
         }
 
         /// <summary>
-        /// Maps positions to 100 − (2 − pos)·25: position 0 gives "50 %", 1 gives "75 %", 2 gives
-        /// "100 %" and 3 gives "125 %".
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(int pos)
         {
             string strTemp = "";
-            int temp = 100 - (2 - pos) * 25;
+            int temp = 100 - pos * 25;
             strTemp = String.Format("{0}", temp);
             strTemp += " %";
             return strTemp;

@@ -2486,7 +2486,7 @@ namespace CommandCenter.MB.H81
         public override string FanControlPosToValue(int pos)
         {
             string ret = "";
-            int index = 100 - (2 - pos) * 25;
+            int index = 100 - pos * 25;
             ret = string.Format("{0}", index);
             ret += " %";
             return ret;

@@ -2359,9 +2359,9 @@ namespace CommandCenter.MB.H81
         public override string FanControlPosToValue(int pos)
         {
             string value = "";
-            // The result is 100-(2-pos)*25: pos 0 gives "50 %", pos 2 gives "100 %" and pos 3
-            // gives "125 %". This differs from the order used by setFanControl.
-            int CPUFanSpeed = 100-(2-pos) * 25;
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            int CPUFanSpeed = 100-pos * 25;
             value = string.Format("{0}", CPUFanSpeed);
             value += " %";
             return value;

@@ -2604,9 +2604,9 @@ namespace CommandCenter.MB.H81
         public override string FanControlPosToValue(int pos)
         {
             string strResult = "";
-            // pos 2 gives 100 %, pos 1 gives 75 % and pos 0 gives 50 %. This scale does not match
-            // the order used in setFanControl, where pos 0 is 100 %.
-            int result = 100 - ((2 - pos) * 25);
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            int result = 100 - (pos * 25);
             strResult = string.Format("{0}", result);
             strResult += " %";
             return strResult;

@@ -2371,9 +2371,9 @@ namespace CommandCenter.MB.H97
         public override string FanControlPosToValue(int pos)
         {
             string str = "";
-            // The position maps to 100 − (2 − pos) × 25. Example: pos 0 gives "50 %" and pos 2
-            // gives "100 %".
-            int val = 100 - ((2 - pos) * 0x19);
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            int val = 100 - (pos * 0x19);
 
             str = string.Format("{0}", val);
             str += " %";

@@ -2501,9 +2501,9 @@ namespace CommandCenter.MB.H97
         public override string FanControlPosToValue(int pos)
         {
             string item = "";
-            // pos 0 gives "50 %", pos 1 gives "75 %", pos 2 gives "100 %". Each step is 25
-            // percent.
-            int dItem = 100 - ((2-pos) * 25);
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            int dItem = 100 - (pos * 25);
             item = string.Format("{0}", dItem);
             item += " %";
             return item;

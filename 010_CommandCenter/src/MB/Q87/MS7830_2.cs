@@ -2462,13 +2462,14 @@ namespace CommandCenter.MB.Q87
             bsetFanControl = false;
         }
         /// <summary>
-        /// Computed as 100-(2-pos)*25, so pos 0 gives "50 %", 1 gives "75 %" and 2 gives "100 %".
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(Int32 pos)
         {
 
             string s = "";
-            Int32 temp = 100 - (2 - pos) * 25;
+            Int32 temp = 100 - pos * 25;
             s = string.Format("{0}", temp);
             s += " %";
             return s;

@@ -2069,12 +2069,12 @@ namespace CommandCenter.MB.X79
         }
 
         /// <summary>
-        /// pos 0, 1, 2 and 3 map to 50, 75, 100 and 125 %.
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(int pos)
         {
             string str = "";
-            int a = 100-(2 - pos) * 25;
+            int a = 100-pos * 25;
             str = String.Format("{0}", a);
             str += " %";
             return str;

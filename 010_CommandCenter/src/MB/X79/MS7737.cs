@@ -2059,8 +2059,8 @@ namespace CommandCenter.MB.X79
         public override string FanControlPosToValue(int pos)
         {
             string FanControl = "";
-            // pos 0 → "50 %", 1 → "75 %", 2 → "100 %".
-            int value = 100 - (2 - pos) * 25;
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as csFanCtl.
+            int value = 100 - pos * 25;
             FanControl =string.Format("{0}",value);
             FanControl += " %";
             return FanControl;

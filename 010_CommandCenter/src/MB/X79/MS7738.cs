@@ -2137,12 +2137,12 @@ namespace CommandCenter.MB.X79
         }
 
         /// <summary>
-        /// pos 0, 1 and 2 map to 50 %, 75 % and 100 %. pos 3 would give 125 %.
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(int pos)
         {
             string str = "";
-            int Value = 100 - ((2 - pos) * 25);
+            int Value = 100 - (pos * 25);
             str = string.Format("{0}", Value);
             str += " %";
             return str;

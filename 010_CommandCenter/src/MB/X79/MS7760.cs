@@ -2016,13 +2016,12 @@ namespace CommandCenter.MB.X79
         }
 
         /// <summary>
-        /// Maps a position to a percentage in 25% steps, with 2 at 100%. For example, 0 gives "50
-        /// %" and 1 gives "75 %".
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(int pos)
         {
             string value = "";
-            int Percent = 100 - (2 - pos) * 25;
+            int Percent = 100 - pos * 25;
             value = string.Format("{0}", Percent);
             value += " %";
             return value;

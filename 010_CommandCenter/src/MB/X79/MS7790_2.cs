@@ -2136,9 +2136,8 @@ namespace CommandCenter.MB.X79
         public override string FanControlPosToValue(int pos)
         {
             string value = "";
-            // Position to percent: 50 + 25 * pos. For example, pos 0 gives "50 %" and pos 2 gives
-            // "100 %".
-            int i = (2 - pos) * 25;
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as csFanCtl.
+            int i = pos * 25;
             i = 100 - i;
             value = String.Format("{0}", i);
             value += " %";

@@ -2661,13 +2661,13 @@ namespace CommandCenter.MB.X99
         }
 
         /// <summary>
-        /// Gives 100 - (2 - pos) * 25, so pos 0 gives 50 %, pos 2 gives 100 % and pos 3 gives 125
-        /// %.
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(int pos)
         {
             string ret = "";
-            int speedValue = 100 - (2 - pos) * 25;
+            int speedValue = 100 - pos * 25;
             ret = string.Format("{0}", speedValue);
             ret += " " + "%";
             return ret;

@@ -2660,9 +2660,9 @@ namespace CommandCenter.MB.X99
         public override string FanControlPosToValue(int pos)
         {
             string val="";
-            // Position 2 maps to 100 %, and each step down subtracts 25. For example, pos 0 gives
-            // 50 %.
-            int index = 100 - ((2-pos) * 25);
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            int index = 100 - (pos * 25);
             val = string.Format("{0}", index);
             val += " %";
             return val;

@@ -2339,7 +2339,7 @@ namespace CommandCenter.MB.X99
         public override string FanControlPosToValue(int pos)
         {
             string str = "";
-            int Value = 100 - ((2 - pos) * 25);
+            int Value = 100 - (pos * 25);
             str = string.Format("{0}", Value);
             str += " %";
             return str;

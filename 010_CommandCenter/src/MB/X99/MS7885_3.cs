@@ -2483,8 +2483,9 @@ namespace CommandCenter.MB.X99
         public override string FanControlPosToValue(int pos)
         {
             string focontrol = "";
-            // For example, pos 0 gives "50 %", 1 gives "75 %" and 2 gives "100 %".
-            int value = 100 - (2 - pos) * 25;
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            int value = 100 - pos * 25;
             focontrol = String.Format("{0}", value);
 
             focontrol += " %";

@@ -2557,12 +2557,13 @@ namespace CommandCenter.MB.X99
         }
 
         /// <summary>
-        /// Example: pos 0 -&gt; 50 %, 1 -&gt; 75 %, 2 -&gt; 100 %, 3 -&gt; 125 %.
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(int pos)
         {
             string sCalueOutput = "";
-            int percent = 100 - ((2 - pos) * 25);
+            int percent = 100 - (pos * 25);
             sCalueOutput = string.Format("{0}", percent);
             sCalueOutput += " %";
             return sCalueOutput;

@@ -2848,13 +2848,13 @@ namespace CommandCenter.MB.X99
         }
 
         /// <summary>
-        /// Maps position 0 to 50, 1 to 75, 2 to 100 and 3 to 125. This is not the same order as
-        /// setFanControl.
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(int pos)
         {
             string str = "";
-            int iVal = 100 - ((2 - pos) * 25);
+            int iVal = 100 - (pos * 25);
             str = string.Format("{0}", iVal);
             str += " %";
             return str;

@@ -2333,12 +2333,13 @@ namespace CommandCenter.MB.Z87
         }
 
         /// <summary>
-        /// Gives 100 - (2 - pos) * 25: pos 0 is 50 %, 1 is 75 %, 2 is 100 %, 3 is 125 %.
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(int pos)
         {
             string value = "";
-            int val = 100 - ((2 - pos) * 25);
+            int val = 100 - (pos * 25);
             value = string.Format("{0}", val);
             value += " %";
             return value;

@@ -2145,13 +2145,13 @@ namespace CommandCenter.MB.Z87
             bsetFanControl = false; 
         }
         /// <summary>
-        /// Converts a list position to a percentage. For example, pos 0 gives 100 - 2*25 = 50 %.
-        /// This is not the same order as csFanCtl.
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(int pos)
         {
             string result = "";
-            int value = 100 - (2 - pos) * 25;
+            int value = 100 - pos * 25;
             result = string.Format("{0}", value);
             result += " %";
             return result;

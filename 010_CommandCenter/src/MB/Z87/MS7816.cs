@@ -2366,9 +2366,9 @@ namespace CommandCenter.MB.Z87
 
             int Percent = 0;
             
-            // Maps position to 100 - (2 - pos) * 25: pos 0 is 50 %, pos 1 is 75 %, pos 2 is 100 %,
-            // pos 3 is 125 %.
-            Percent = 100 - ((2 - pos) * 25);
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            Percent = 100 - (pos * 25);
 
             valor = string.Format("{0}", Percent);
             valor += " %";

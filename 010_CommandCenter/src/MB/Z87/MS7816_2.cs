@@ -2665,8 +2665,8 @@ namespace CommandCenter.MB.Z87
         public override string FanControlPosToValue(int pos)
         {
             string s = "";
-            // pos 0 gives 50 %, 1 gives 75 %, 2 gives 100 %.
-            int val = 100 - ((2 - pos) * 25);
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as csFanCtl.
+            int val = 100 - (pos * 25);
             s = string.Format("{0}", val);
             s += " %";
             return s;

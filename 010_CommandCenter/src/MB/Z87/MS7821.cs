@@ -2541,8 +2541,9 @@ namespace CommandCenter.MB.Z87
         public override string FanControlPosToValue(int pos)
         {
             string value = "";
-            // Example: pos 2 gives 100 - 0*25 = 100 %, and pos 1 gives 75 %.
-            int temp = 100 - ((2 - pos) * 25);
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            int temp = 100 - (pos * 25);
             value = String.Format("{0}", temp);
             value += " %";
             return value;

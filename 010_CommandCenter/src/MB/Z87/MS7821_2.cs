@@ -2506,12 +2506,13 @@ namespace CommandCenter.MB.Z87
     }
 
     /// <summary>
-    /// Example: pos 0 gives 50 %, pos 1 gives 75 %, pos 2 gives 100 %.
+    /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+    /// setFanControl and csFanCtl.
     /// </summary>
     public override string FanControlPosToValue(int pos)
     {
       string temp = "";
-      int iTemp = 100 - ((2 - pos) * 25);
+      int iTemp = 100 - (pos * 25);
       temp = String.Format("{0}",iTemp);
       temp += " %";
       return temp;

@@ -2750,13 +2750,14 @@ namespace CommandCenter.MB.Z87
         }
 
         /// <summary>
-        /// Maps pos to 100 - (2-pos)*25: 0 gives "50 %", 1 "75 %", 2 "100 %", 3 "125 %".
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(int pos)
         {
             string result = "";
 
-            int setting = (100 - ((2 - pos) * 25));
+            int setting = (100 - (pos * 25));
 
             result = (string.Format("{0}", setting));
 

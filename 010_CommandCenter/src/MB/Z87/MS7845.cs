@@ -2609,8 +2609,9 @@ namespace CommandCenter.MB.Z87
         public override string FanControlPosToValue(int pos)
         {
             string val = "";
-            // Position 2 gives 100 %, 1 gives 75 %, 0 gives 50 %.
-            int value = 100 - ((2-pos) * 25);
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            int value = 100 - (pos * 25);
             val = string.Format("{0}", value);
             val += " %";
             return val;

@@ -2434,12 +2434,13 @@ namespace CommandCenter.MB.Z87
         }
 
         /// <summary>
-        /// Example: pos 0 gives 50, pos 1 gives 75, pos 2 gives 100.
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(int pos)
         {
             string str = "";
-            int value = 100 - (2 - pos) * 25;
+            int value = 100 - pos * 25;
 
             str = string.Format("{0}", value);
             str += " %";

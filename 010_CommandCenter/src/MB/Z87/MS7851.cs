@@ -2327,13 +2327,13 @@ namespace CommandCenter.MB.Z87
         }
 
         /// <summary>
-        /// Gives 100-(2-pos)*25. For example, pos 0 -&gt; "50 %", pos 2 -&gt; "100 %", pos 3 -&gt;
-        /// "125 %".
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(int pos)
         {
             string szTemp = "";
-            int i = 100 - ((2 - pos) * 25);
+            int i = 100 - (pos * 25);
             szTemp = string.Format("{0}", i);
             szTemp += " %";
             return szTemp;

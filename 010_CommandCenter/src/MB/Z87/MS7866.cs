@@ -2852,12 +2852,13 @@ namespace CommandCenter.MB.Z87
 
 
         /// <summary>
-        /// Maps pos to 100 - (2 - pos) * 25; e.g. pos 0 -&gt; "50 %", pos 2 -&gt; "100 %".
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(int pos)
         {
             string result = "";
-            int value = 100 - ((2 - pos) * 25);
+            int value = 100 - (pos * 25);
             result = string.Format("{0}", value);
             result += " %";
             return result;

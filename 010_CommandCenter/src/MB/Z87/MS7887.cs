@@ -2753,8 +2753,9 @@ namespace CommandCenter.MB.Z87
         public override string FanControlPosToValue(int pos)
         {
             string iValue = "";
-            // Example: pos 0 gives 50, pos 1 gives 75, pos 2 gives 100, pos 3 gives 125.
-            int iPercent = 100 - (2 - pos) * 25;
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            int iPercent = 100 - pos * 25;
             iValue = string.Format("{0}", iPercent);
             iValue += " %";
             return iValue;

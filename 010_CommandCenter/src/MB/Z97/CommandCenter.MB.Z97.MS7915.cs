@@ -2889,9 +2889,9 @@ namespace CommandCenter.MB.Z97
         public override string FanControlPosToValue(int pos)
         {
             string sValue = "";
-            // This does not match the position table used by setFanControl. Example: pos 0 gives
-            // 100 - 2*25 = 50 "%" and pos 2 gives 100.
-            int iControl = 100 - (2 - pos) * 25;
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            int iControl = 100 - pos * 25;
             sValue = string.Format("{0}", iControl);
             sValue += " %";
             return sValue;

@@ -2508,9 +2508,9 @@ namespace CommandCenter.MB.Z97
         public override string FanControlPosToValue(int pos)
         {
             string Value = "";
-            // Maps position to 100 - (2 - pos) * 25: pos 0 gives 50, pos 1 gives 75, pos 2 gives
-            // 100 and pos 3 gives 125.
-            int value = 100 - (2 - pos) * 25;
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            int value = 100 - pos * 25;
             Value = String.Format("{0}", value);
             Value += " %";
 

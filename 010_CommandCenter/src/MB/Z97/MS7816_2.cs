@@ -2648,14 +2648,15 @@ namespace CommandCenter.MB.Z97
             bsetFanControl = false;
         }
         /// <summary>
-        /// Example: pos 2 gives "100 %", pos 0 gives "50 %", and pos 4 gives "150 %".
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(int pos)
         {
             string Value = "";
             int fanspeed = 0;
 
-            fanspeed = 100 - ((2 - pos) * 25);
+            fanspeed = 100 - (pos * 25);
 
             Value = String.Format("{0}", fanspeed);
             Value += " %";

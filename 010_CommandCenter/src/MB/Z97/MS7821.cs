@@ -2043,13 +2043,13 @@ namespace CommandCenter.MB.Z97
             bsetFanControl = false;
         }
         /// <summary>
-        /// Gives 100 - (2 - pos) * 25 followed by " %". pos 2 gives "100 %", and pos 0 gives "50
-        /// %".
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(int pos)
         {
             string value = "";
-            int cpu = 100 - (2 - pos) * 25;
+            int cpu = 100 - pos * 25;
             value = string.Format("{0}", cpu);
             value += " %";
             return value;

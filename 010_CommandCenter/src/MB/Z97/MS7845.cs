@@ -2617,8 +2617,9 @@ namespace CommandCenter.MB.Z97
         public override string FanControlPosToValue(int pos)
         {
             string str = "";
-            // Example: pos 0 gives "50 %" and pos 2 gives "100 %".
-            int i = 100 - (2 - pos) * 25;
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            int i = 100 - pos * 25;
             str = string.Format("{0}", i);
             str = str + " %";
             return str;

@@ -2608,9 +2608,9 @@ namespace CommandCenter.MB.Z97
         public override string FanControlPosToValue(int pos)
         {
             string sItem = "";
-            // Example: position 2 gives 100, position 1 gives 75, position 0 gives 50, and
-            // position 3 gives 125.
-            int num = 100 - (2 - pos) * 25;
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            int num = 100 - pos * 25;
             sItem = string.Format("{0}", num);
             sItem += " %";
             return sItem;

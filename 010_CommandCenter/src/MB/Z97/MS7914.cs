@@ -2477,8 +2477,9 @@ namespace CommandCenter.MB.Z97
         public override string FanControlPosToValue(int pos)
         {
             string retnstr = "";
-            // pos 0 gives 100 - 2 * 25 = 50, pos 1 gives 75, and pos 2 gives 100.
-            int v = (100 - (2 - pos) * 25);
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            int v = (100 - pos * 25);
             retnstr = string.Format("{0}", v);
             retnstr += " %";
             return retnstr;

@@ -2667,8 +2667,9 @@ namespace CommandCenter.MB.Z97
         public override string FanControlPosToValue(int pos)
         {
             string value = "";
-            // Example: pos 0 gives "50 %", pos 1 "75 %", pos 2 "100 %".
-            int FanCtlValue = 100 - (((2 - pos)) * 25);// 這邊要根據INDEX做修改
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            int FanCtlValue = 100 - ((pos) * 25);// 這邊要根據INDEX做修改
             value = String.Format("{0}", FanCtlValue);
 
             //convert

@@ -2510,8 +2510,9 @@ namespace CommandCenter.MB.Z97
         public override string FanControlPosToValue(int pos)
         {
             string str = "";
-            // Position 2 gives 100%, 1 gives 75%, 0 gives 50%, and each step is 25%.
-            int fantemp1 = 100 - (2 - pos) * 25;
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            int fantemp1 = 100 - pos * 25;
             str = string.Format("{0}", fantemp1);
             str += " %";
             return str;

@@ -2862,7 +2862,7 @@ namespace CommandCenter.MB.Z97
         public override string FanControlPosToValue(int pos)
         {
             string strVal = "";
-            int x = 100 - (((2 - pos) * 100) / 4);
+            int x = 100 - ((pos * 100) / 4);
             strVal = string.Format("{0}", x);
             strVal = strVal + " %";
             return strVal;

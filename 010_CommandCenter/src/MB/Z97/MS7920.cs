@@ -2809,9 +2809,9 @@ namespace CommandCenter.MB.Z97
         public override string FanControlPosToValue(int pos)
         {
             string value = "";
-            // Position 2 gives 100 %, and each step down gives 25 % less. For example position 0
-            // gives 50 %.
-            int _ctlstep = 100 - (2 - pos) * 25;
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+            // setFanControl and csFanCtl.
+            int _ctlstep = 100 - pos * 25;
             value = String.Format("{0}", _ctlstep);
             value += " %";
             return value;

@@ -2514,13 +2514,13 @@ namespace CommandCenter.MB.Z97
         }
 
         /// <summary>
-        /// Formats 100 - (2 - pos) * 25 as a percent string. pos 0 gives "50 %", pos 1 gives "75 %"
-        /// and pos 2 gives "100 %".
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(int pos)
         {
             string str = "";
-            int i = 100 - (2 - pos) * 25;
+            int i = 100 - pos * 25;
             str = string.Format("{0}", i);
             str += " %";
             return str;

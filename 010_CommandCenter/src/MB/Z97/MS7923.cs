@@ -2160,7 +2160,7 @@ namespace CommandCenter.MB.Z97
 
         public override string FanControlPosToValue(int pos)
         {
-            int percent = 100 - (2 - pos) * 25;
+            int percent = 100 - pos * 25;
             return string.Format("{0}", percent) + " %";
         }
 

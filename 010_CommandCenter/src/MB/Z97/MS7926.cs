@@ -2683,12 +2683,13 @@ namespace CommandCenter.MB.Z97
         }
 
         /// <summary>
-        /// 100 - (2 - pos) x 25: pos 0 gives "50 %", pos 2 gives "100 %".
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(Int32 pos)
         {
             string rValue = "";
-            Int32 value = 100 - (2 - pos) * 25;
+            Int32 value = 100 - pos * 25;
             rValue = string.Format("{0}", value);
             rValue += " %";
             return rValue;

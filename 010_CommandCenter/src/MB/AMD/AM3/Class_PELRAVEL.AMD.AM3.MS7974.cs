@@ -1761,9 +1761,8 @@ namespace CommandCenter.MB.AMD.AM3
         public override string FanControlPosToValue(int pos)
         {
             string reStr = "";
-            // Positions map linearly to 25% steps: 0 -> 50 %, 1 -> 75 %, 2 -> 100 %. Position 4
-            // would give 150 %, so callers are expected to stay within 0..2.
-            int re = 100 - ((2 - pos) * 25);
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as csFanCtl.
+            int re = 100 - (pos * 25);
             reStr = string.Format("{0}", re);
             reStr += " %";
             return reStr;

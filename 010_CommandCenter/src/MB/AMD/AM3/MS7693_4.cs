@@ -1806,8 +1806,7 @@ namespace CommandCenter.MB.AMD.AM3
                     }
                     break;
                 case (int)Const.Oc.CPUFAN:
-                    // The order matches FanControlPosToValue only for some positions. See that
-                    // method for the position-to-percent numbers.
+                    // The order matches FanControlPosToValue: position 0 is 100 and position 3 is 25.
                     csFanCtl.Add("100");
                     csFanCtl.Add("75");
                     csFanCtl.Add("50");
@@ -2004,9 +2003,8 @@ namespace CommandCenter.MB.AMD.AM3
             string sValue = "";
             int value;
 
-            // Percent = 100 - (2 - pos) * 25: pos 2 gives 100 %, 1 gives 75 %, 0 gives 50 %, and 3
-            // gives 125 %.
-            value = 100 - (2 - pos) * 25;
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as csFanCtl.
+            value = 100 - pos * 25;
             sValue = string.Format("{0}", value);
             sValue += " %";
 

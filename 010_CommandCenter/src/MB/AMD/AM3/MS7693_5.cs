@@ -1859,7 +1859,7 @@ namespace CommandCenter.MB.AMD.AM3
         public override string FanControlPosToValue(int pos)
         {
             string result = "";
-            int temp = 100 - ((2 - pos) * 25);
+            int temp = 100 - (pos * 25);
             result = string.Format("{0}", temp);
             result += " %";
             return result;

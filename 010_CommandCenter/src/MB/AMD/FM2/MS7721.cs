@@ -1936,9 +1936,8 @@ namespace CommandCenter.MB.AMD.FM2
         public override string FanControlPosToValue(int pos)
         {
             string csTemp = "";
-            // The position maps to a duty percentage. Example: pos 2 gives 100 %, and pos 0 gives
-            // 50 %.
-            int iTemp = 100 - (2 - pos) * 25;
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as csFanCtl.
+            int iTemp = 100 - pos * 25;
             csTemp = string.Format("{0}", iTemp);
             csTemp += " %";
 

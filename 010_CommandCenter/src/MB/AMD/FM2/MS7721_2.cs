@@ -2113,9 +2113,8 @@ namespace CommandCenter.MB.AMD.FM2
         public override string FanControlPosToValue(int pos)
         {
             string val = "";
-            // pos 2 gives 100 %, and each step below takes 25 off. Example: pos 0 gives 50 %, pos
-            // -1 gives 25 %.
-            int value = (100 - (2 - pos) * 25);
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as csFanCtl.
+            int value = (100 - pos * 25);
             val = String.Format("{0}", value);
             val += " %";
             return val;

@@ -2116,12 +2116,12 @@ namespace CommandCenter.MB.AMD.FM2
         }
 
         /// <summary>
-        /// Maps a position to a percentage: pos 0 gives 50 %, 1 gives 75 %, and 2 gives 100 %.
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(int pos)
         {
             string sValue = "";
-            int val = 100 - ((2 - pos) * 25);
+            int val = 100 - (pos * 25);
             sValue = String.Format("{0}", val);
             sValue += " %";
             return sValue;

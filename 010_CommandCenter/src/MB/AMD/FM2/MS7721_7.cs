@@ -1837,9 +1837,8 @@ namespace CommandCenter.MB.AMD.FM2
         {
             string ret = "";
 
-            // Maps csFanCtl positions to percentages. Position 2 gives 100, 1 gives 75, 0 gives 50
-            // and -1 gives 25.
-            int iSpeed = 100 - (2 - pos) * 25;
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as csFanCtl.
+            int iSpeed = 100 - pos * 25;
             ret = String.Format("{0}", iSpeed);
             ret += " %";
             return ret;

@@ -2298,9 +2298,8 @@ namespace CommandCenter.MB.AMD.FM2
         {
             string sInfo = "";
 
-            // Position to percent: pos 0 is 50 %, 1 is 75 %, 2 is 100 %. Positions above 2 give
-            // more than 100.
-            int tmp = 100 - (2 - pos) * 25;
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as csFanCtl.
+            int tmp = 100 - pos * 25;
 
             sInfo = String.Format("{0}", tmp);
             sInfo += " %";

@@ -2180,10 +2180,8 @@ namespace CommandCenter.MB.AMD.FM2
         {
             string ssfan = "";
 
-            // The position is mapped to a duty in 25 % steps around position 2, which is 100 %.
-            // For example, pos 0 gives 50 %, pos 1 gives 75 %, and pos 3 gives 125 %, since the
-            // value is not clamped.
-            int fanValue = 100 - (2 - pos) * 25;
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as csFanCtl.
+            int fanValue = 100 - pos * 25;
             ssfan = String.Format("{0}", fanValue);
             ssfan += " %";
             return ssfan;

@@ -1800,8 +1800,8 @@ namespace CommandCenter.MB.AMD.FM2
         public override string FanControlPosToValue(int pos)
         {
             string sz = "";
-            // pos 0, 1 and 2 map to 50, 75 and 100 %.
-            int iVolue = (100 - (2 - pos) * 25);
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as csFanCtl.
+            int iVolue = (100 - pos * 25);
             sz = string.Format("{0}", iVolue);
             sz += " %";
             return sz;

@@ -2010,8 +2010,8 @@ namespace CommandCenter.MB.AMD.FM2
         public override string FanControlPosToValue(int pos)
         {
             string str = "";
-            // pos 0 gives 50 %, 1 gives 75 %, 2 gives 100 % and 3 gives 125 %.
-            int imin = 100 - ((2 - pos) * 25);
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as csFanCtl.
+            int imin = 100 - (pos * 25);
             str = String.Format("{0}", imin) + " %";
             return str;
         }

@@ -1889,9 +1889,8 @@ namespace CommandCenter.MB.AMD.FM2
         public override string FanControlPosToValue(int pos)
         {
             string csDisplay = "";
-            // Example values: position 0 gives 50 %, position 1 gives 75 %, and position 2 gives
-            // 100 %.
-            int Val = 100 - ((2 - pos) * 25);
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as csFanCtl.
+            int Val = 100 - (pos * 25);
             csDisplay = String.Format("{0}", Val);
             csDisplay += " %";
             return csDisplay;

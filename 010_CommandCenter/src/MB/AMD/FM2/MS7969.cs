@@ -1924,8 +1924,8 @@ namespace CommandCenter.MB.AMD.FM2
         public override string FanControlPosToValue(Int32 pos)
         {
             string sTemp = "";
-            // Position 0 gives 50 %, 1 gives 75 %, 2 gives 100 %.
-            int val = 100 - (2 - pos) * 25;
+            // pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as csFanCtl.
+            int val = 100 - pos * 25;
             sTemp = String.Format("{0}", val);
             sTemp +=" %";
             return sTemp;
