@@ -1298,12 +1298,11 @@ namespace CommandCenter.ViewModels
 
         protected void UpdateEncoderInformation(Dictionary<Guid, EncoderInformation> encoderInfos)
         {
-            if (encoderInfos is null) return;
+            if (encoderInfos is null || encoderModule is null) return;
 
             EncoderInformation info;
-            // Requires encoderModule to be set when the event fires. When this encoder has no
-            // entry, only the override flags are cleared; the override values keep their last
-            // contents.
+            // When this encoder has no entry, only the override flags are cleared; the override
+            // values keep their last contents.
             if (encoderInfos.TryGetValue(encoderModule.ModuleID, out info))
             {
                 IsAudioBitrateOverriden = info.IsAudioBitrateOverridden;
