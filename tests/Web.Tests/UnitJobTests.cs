@@ -97,6 +97,22 @@ namespace Web.Tests
         }
 
         [Fact]
+        public void EncodeAnEncodingNotYetGivenItsEncoderTakesTheEncoderInformationAndPCMNotices()
+        {
+            using var circuit = unit.SignIn();
+            var pipeline = circuit.ServiceProvider.GetRequiredService<IPipelineService>();
+            pipeline.AddProcessor();
+            // The Encode page's view model before the page hands it an encoder (it keeps none while the encoder has no input).
+            var encoder = circuit.ServiceProvider.GetRequiredService<IEncoderViewModel>();
+            var observer = circuit.ServiceProvider.GetRequiredService<IInformationObserver>();
+            var encoderInformationChanged = (Action<Dictionary<Guid, EncoderInformation>>)observer.GetType()
+                .GetField(nameof(IInformationObserver.EncoderInformationChanged), BindingFlags.NonPublic | BindingFlags.Instance).GetValue(observer);
+            encoderInformationChanged(new Dictionary<Guid, EncoderInformation>());
+            pipeline.NotifyModulePCMState(pipeline.GetModules(typeof(AVProcessor)).Last().ModuleID, true);
+            Assert.Null(encoder.EncoderModule);
+        }
+
+        [Fact]
         public void UsersAUserAddedInTheTableExistsOnTheUnitAndSignsInUntilDeleted()
         {
             using (var circuit = unit.SignIn())

@@ -1694,7 +1694,8 @@ namespace CommandCenter.ViewModels
         private void HandlePCMInfo(Guid guid, bool isRawCapture)
         {
             // Compares against the AVProcessor upstream of this encoder, so PCM notifications for
-            // other pipelines are ignored. Requires encoderModule to be set.
+            // other pipelines are ignored. Without an encoder yet, there is nothing to compare.
+            if (encoderModule is null) return;
             Guid AVProcessorModId = pipelineService.GetUpstreamModuleOfType<AVProcessor>(encoderModule.ModuleID);
             if (guid == AVProcessorModId)
             {
