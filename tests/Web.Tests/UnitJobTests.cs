@@ -113,6 +113,28 @@ namespace Web.Tests
         }
 
         [Fact]
+        public void EncodeAnHLSStreamerEditedAfterApplyIsDirtyUntilItsEditIsUndone()
+        {
+            using var circuit = unit.SignIn();
+            var pipeline = circuit.ServiceProvider.GetRequiredService<IPipelineService>();
+            pipeline.AddProcessor();
+            pipeline.AddStreamer(pipeline.GetModules(typeof(Encoder)).Cast<Encoder>().Last(), StreamingProtocol.HLS);
+            var streamer = pipeline.GetModules(typeof(Streamer<HLSSettings>)).Cast<Streamer<HLSSettings>>().Last();
+            // Served on any interface from the loopback address (the test's unit has no address on its first LAN).
+            (streamer.Settings.NetworkInterface, streamer.Settings.StreamSourceAddress) = (NetworkInterfaceId.NetworkInterfaceAny, "127.0.0.1");
+            var result = WebUnit.Apply(circuit.ServiceProvider);
+            Assert.True(result.IsSuccess, result.ToString());
+
+            var hls = (StreamerHLSViewModel)circuit.ServiceProvider.GetRequiredService<IStreamerHLSViewModel>();
+            hls.StreamerModule = streamer;
+            string master = hls.HLSMasterName;
+            hls.HLSMasterName = master + "2";
+            Assert.True(hls.AreLocalSettingsDirty);
+            hls.HLSMasterName = master;
+            Assert.False(hls.AreLocalSettingsDirty);
+        }
+
+        [Fact]
         public void UsersAUserAddedInTheTableExistsOnTheUnitAndSignsInUntilDeleted()
         {
             using (var circuit = unit.SignIn())

@@ -729,9 +729,9 @@ namespace CommandCenter.ViewModels
 
         protected void UpdateAreSettingsDirty()
         {
-            // This compares the module's settings with themselves, so the result is true only when
-            // the module is not an HLS streamer.
-            this.AreLocalSettingsDirty = this.StreamerModule is Streamer<HLSSettings> == false || this.streamerModule.Settings != this.StreamerModule?.Settings;
+            // Compares the module's settings with those last applied; a module not yet applied, or
+            // no HLS streamer at all, counts as dirty.
+            this.AreLocalSettingsDirty = this.StreamerModule is Streamer<HLSSettings> == false || this.streamerModule.Settings != (this.pipelineService.GetReferenceModuleByID(this.streamerModule.ModuleID) as Streamer<HLSSettings>)?.Settings;
         }
 
         /// <summary>
