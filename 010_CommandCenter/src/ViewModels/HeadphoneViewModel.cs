@@ -392,10 +392,10 @@ namespace CommandCenter.ViewModels
 
             if (info is AnalogAudioCaptureViewModel)
             {
-                var sourceInfo  = informationObserver.InputInformation.FirstOrDefault(m => m.Type == QUALETRO.Types.ConnectorsType.AnalogAudio);
+                var sourceInfo  = informationObserver.InputInformation.FirstOrDefault(m => m.Type == QUALETRO.Types.ConnectorsType.AnalogAudio && m.PortIndex == ((AnalogAudioCapture)info.Module).PortIndex);
                 if (info.IsEnabled)
                 {
-                    // If no analog input information exists, sourceInfo is null and this throws.
+                    // If this analog input has no information, sourceInfo is null and this throws.
                     var module              = pipelineService.GetModules(typeof(QUALETRO.Types.AnalogAudioCapture)).FirstOrDefault(m => ((QUALETRO.Types.AnalogAudioCapture)m).PortIndex == sourceInfo.PortIndex);
                     var countOfVideoModules = pipelineService.GetModules(typeof(QUALETRO.Types.VideoCapture)).Count;
                     // The connector name uses the index relative to the video inputs, e.g. port 5
