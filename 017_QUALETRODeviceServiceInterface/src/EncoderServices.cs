@@ -366,7 +366,7 @@ namespace QUALETRO.Device.ServiceInterface
                 var inModule = encoder as IInModule;
                 // The encoder's input must be the AVProcessor named in the route. Otherwise the
                 // result is MissingParameters, which is answered with 404.
-                var processor = inModule.In as AVProcessor;
+                var processor = inModule?.In as AVProcessor;
                 
                 // The body is cloned so the pipeline does not hold the request object. An empty
                 // MasterEncoderModuleID is set to the replacement's own ID.

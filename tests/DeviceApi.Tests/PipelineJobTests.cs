@@ -90,6 +90,8 @@ namespace DeviceApi.Tests
             Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, encoders + "/" + processor).Status);
             Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, encoders + "/" + AddProcessor().Encoder).Status);
 
+            // A route naming the processor, a module of several inputs, names no encoder.
+            Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Put, encoders + "/" + processor, "{\"Encoder\":" + encoder.ToJson() + "}").Status);
             Assert.Equal(HttpStatusCode.BadRequest, unit.Send(HttpMethod.Put, encoders + "/" + id + "?PendingChanges=true", "{\"Encoder\":{\"EncoderInfo\":{\"Settings\":{\"Video\":null}}}}").Status);
             AssertSuccess(unit.Send(HttpMethod.Put, encoders + "/" + id, "{\"Encoder\":" + encoder.ToJson().Replace("\"TargetBitrate\":8000", "\"TargetBitrate\":4000") + "}").Body);
             Assert.Contains("\"TargetBitrate\":4000", unit.Get(encoders + "/" + id).ArrayObjects("Encoders").Single().ToJson());
