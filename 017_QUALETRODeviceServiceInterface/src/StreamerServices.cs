@@ -1685,7 +1685,7 @@ namespace QUALETRO.Device.ServiceInterface
                 // The streamer must hang directly off the named encoder, and that encoder must
                 // hang off the named processor. Either mismatch is reported as NoMatch, which
                 // becomes 404.
-                if ((streamer as IInModule).In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
+                if ((streamer as IInModule)?.In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
                 {
                     if (encoder.In.ModuleID == request.ProcessorGUID)
                     {
@@ -1792,7 +1792,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (streamer is not null && request.Stream.StreamerInfo is not null)
             {
-                if ((streamer as IInModule).In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
+                if ((streamer as IInModule)?.In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
                 {
                     if (encoder.In.ModuleID == request.ProcessorGUID)
                     {
@@ -1893,7 +1893,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (streamer is not null && request.Stream.StreamerInfo is not null)
             {
-                if ((streamer as IInModule).In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
+                if ((streamer as IInModule)?.In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
                 {
                     if (encoder.In.ModuleID == request.ProcessorGUID)
                     {
@@ -1998,7 +1998,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (streamer is not null && request.Stream.StreamerInfo is not null)
             {
-                if ((streamer as IInModule).In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
+                if ((streamer as IInModule)?.In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
                 {
                     if (encoder.In.ModuleID == request.ProcessorGUID)
                     {
@@ -2102,7 +2102,7 @@ namespace QUALETRO.Device.ServiceInterface
             // The module is not checked to be an SRT streamer here.
             if (module is not null && request.Stream.StreamerInfo is not null)
             {
-                if ((module as IInModule).In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
+                if ((module as IInModule)?.In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
                 {
                     if (encoder.In.ModuleID == request.ProcessorGUID)
                     {
@@ -2219,7 +2219,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (module is not null)
             {
-                if ((module as IInModule).In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
+                if ((module as IInModule)?.In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
                 {
                     if (encoder.In.ModuleID == request.ProcessorGUID)
                     {

@@ -114,6 +114,9 @@ namespace DeviceApi.Tests
                 ["rtp"] = "\"BasePort\":18000",
                 ["srt"] = "\"BasePort\":19000",
             };
+            // A route naming the processor, a module of several inputs, names no streamer.
+            Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Put, $"{streamers}/rtsp/{processor}", "{\"Stream\":{\"StreamerInfo\":{\"FriendlyName\":\"x\"}}}").Status);
+            Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Delete, $"{streamers}/{processor}").Status);
             foreach (var protocol in settings)
             {
                 var (status, added) = unit.Send(HttpMethod.Post, $"{streamers}/{protocol.Key}",
