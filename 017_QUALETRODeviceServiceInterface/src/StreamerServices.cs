@@ -2128,13 +2128,14 @@ namespace QUALETRO.Device.ServiceInterface
                         }
                         else
                         {
-                            // streamerModified is the module as it was before this request, and
+                            // streamerModified is the module as it was before this request (null
+                            // when it was not an SRT streamer, so it had no encryption), and
                             // streamer is its replacement. When encryption goes from on to off, a
                             // null entry is sent for the ID so the stored credential for it is
                             // dropped. When encryption is on, the new passphrase is moved out as
                             // in Add. In this case the dictionary key is always the same ID,
                             // because the replacement keeps it.
-                            if (streamerModified.Settings.Encryption != AES.NoAES && streamer.Settings.Encryption == AES.NoAES)
+                            if (streamerModified != null && streamerModified.Settings.Encryption != AES.NoAES && streamer.Settings.Encryption == AES.NoAES)
                             {
                                 extraData.RtmpStreamCredentials.Add(streamer.ModuleID.ToString(), null);
                             }

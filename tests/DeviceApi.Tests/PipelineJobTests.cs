@@ -157,6 +157,9 @@ namespace DeviceApi.Tests
             Assert.Equal(HttpStatusCode.BadRequest, unit.Send(HttpMethod.Get, $"{streamers}/srt/{rtsp}/stats").Status);
             Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, $"{streamers}/srt/{Guid.NewGuid():N}/stats").Status);
             Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, $"{streamers}/rtsp/{Guid.NewGuid():N}").Status);
+
+            // An SRT update of the RTSP streamer replaces it, as the other protocols' updates do.
+            Assert.Equal(HttpStatusCode.OK, unit.Send(HttpMethod.Put, $"{streamers}/srt/{rtsp}", "{\"Stream\":{\"StreamerInfo\":{\"FriendlyName\":\"srt-rtsp\",\"BasePort\":19300}}}").Status);
         }
 
         [Fact]
