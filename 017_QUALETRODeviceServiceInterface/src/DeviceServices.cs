@@ -229,10 +229,12 @@ namespace QUALETRO.Device.ServiceInterface
                     // ExternalProcessException as ExecutionError. Neither is logged, and the
                     // exception text goes back in the result.
                     result = new Result(ResultValue.OperationInvalid, "TimeRequest", e.ToString());
+                    retry = false;
                 }
                 catch (ExternalProcessException e)
                 {
                     result = new Result(ResultValue.OperationFailed, "TimeRequest", e.ToString());
+                    retry = false;
                 }
                 catch (System.Runtime.Remoting.RemotingException remEx)
                 {
@@ -296,10 +298,12 @@ namespace QUALETRO.Device.ServiceInterface
                 }
                 catch (InvalidOperationException e) {
                     result = new Result(ResultValue.OperationInvalid, "SetInputGainRequest", e.ToString());
+                    retry = false;
                 }
                 catch (ExternalProcessException e)
                 {
                     result = new Result(ResultValue.OperationFailed, "SetInputGainRequest", e.ToString());
+                    retry = false;
                 }
                 catch (System.Runtime.Remoting.RemotingException remEx)
                 {
@@ -360,10 +364,12 @@ namespace QUALETRO.Device.ServiceInterface
                 catch (InvalidOperationException e)
                 {
                     result = new Result(ResultValue.OperationInvalid, "SetInputMuteRequest", e.ToString());
+                    retry = false;
                 }
                 catch (ExternalProcessException e)
                 {
                     result = new Result(ResultValue.OperationFailed, "SetInputMuteRequest", e.ToString());
+                    retry = false;
                 }
                 catch (System.Runtime.Remoting.RemotingException remEx)
                 {
@@ -423,10 +429,12 @@ namespace QUALETRO.Device.ServiceInterface
                 catch (InvalidOperationException e)
                 {
                     result = new Result(ResultValue.OperationInvalid, "SetOutputVolumeRequest", e.ToString());
+                    retry = false;
                 }
                 catch (ExternalProcessException e)
                 {
                     result = new Result(ResultValue.OperationFailed, "SetOutputVolumeRequest", e.ToString());
+                    retry = false;
                 }
                 catch (System.Runtime.Remoting.RemotingException remEx)
                 {
@@ -488,10 +496,12 @@ namespace QUALETRO.Device.ServiceInterface
                 catch (InvalidOperationException e)
                 {
                     result = new Result(ResultValue.OperationInvalid, "SetOutputMuteRequest", e.ToString());
+                    retry = false;
                 }
                 catch (ExternalProcessException e)
                 {
                     result = new Result(ResultValue.OperationFailed, "SetOutputMuteRequest", e.ToString());
+                    retry = false;
                 }
                 catch (System.Runtime.Remoting.RemotingException remEx)
                 {
@@ -545,10 +555,12 @@ namespace QUALETRO.Device.ServiceInterface
                 catch (InvalidOperationException e)
                 {
                     response.Result = new Result(ResultValue.OperationInvalid, "SetUserActionRequest", e.ToString());
+                    retry = false;
                 }
                 catch (ExternalProcessException e)
                 {
                     response.Result = new Result(ResultValue.OperationFailed, "SetUserActionRequest", e.ToString());
+                    retry = false;
                 }
                 catch (System.Runtime.Remoting.RemotingException remEx)
                 {
@@ -608,10 +620,12 @@ namespace QUALETRO.Device.ServiceInterface
                 catch (InvalidOperationException e)
                 {
                     response.Result = new Result(ResultValue.OperationInvalid, "GetUserActionStartedRequest", e.ToString());
+                    retry = false;
                 }
                 catch (ExternalProcessException e)
                 {
                     response.Result = new Result(ResultValue.OperationFailed, "GetUserActionStartedRequest", e.ToString());
+                    retry = false;
                 }
                 catch (System.Runtime.Remoting.RemotingException remEx)
                 {
@@ -666,10 +680,12 @@ namespace QUALETRO.Device.ServiceInterface
                 catch (InvalidOperationException e)
                 {
                     response.Result = new Result(ResultValue.OperationInvalid, "GetUserActionStoppedRequest", e.ToString());
+                    retry = false;
                 }
                 catch (ExternalProcessException e)
                 {
                     response.Result = new Result(ResultValue.OperationFailed, "GetUserActionStoppedRequest", e.ToString());
+                    retry = false;
                 }
                 catch (System.Runtime.Remoting.RemotingException remEx)
                 {
@@ -726,10 +742,12 @@ namespace QUALETRO.Device.ServiceInterface
                 catch (InvalidOperationException e)
                 {
                     response.Result = new Result(ResultValue.OperationInvalid, "GetUserActionModuleIDRequest", e.ToString());
+                    retry = false;
                 }
                 catch (ExternalProcessException e)
                 {
                     response.Result = new Result(ResultValue.OperationFailed, "GetUserActionModuleIDRequest", e.ToString());
+                    retry = false;
                 }
                 catch (System.Runtime.Remoting.RemotingException remEx)
                 {
@@ -782,10 +800,12 @@ namespace QUALETRO.Device.ServiceInterface
                 catch (InvalidOperationException e)
                 {
                     Log.Error("Invalid Operation Exception occured while handling GetStartableModulesInfoRequest", e);
+                    retry = false;
                 }
                 catch (ExternalProcessException e)
                 {
                     Log.Error("External Process Exception occured while handling GetStartableModulesInfoRequest", e);
+                    retry = false;
                 }
                 catch (System.Runtime.Remoting.RemotingException remEx)
                 {
@@ -847,10 +867,12 @@ namespace QUALETRO.Device.ServiceInterface
                 catch (InvalidOperationException e)
                 {
                     result = new Result(ResultValue.OperationInvalid, "EjectRequest", e.ToString());
+                    retry = false;
                 }
                 catch (ExternalProcessException e)
                 {
                     result = new Result(ResultValue.OperationFailed, "EjectRequest", e.ToString());
+                    retry = false;
                 }
                 catch (System.Runtime.Remoting.RemotingException remEx)
                 {
