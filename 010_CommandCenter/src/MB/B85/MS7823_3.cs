@@ -251,10 +251,11 @@ namespace CommandCenter.MB.B85
             ddrtiming = new CommandCenter.DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((Int32)SYSTEMINFOR.NBMODEL), 0x04, false);
             uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
-            // Builds every per-item list for SYSTEMINFOR indices 0..60 in parallel. Each index
-            // fills a different list, so the calls do not share a list. A new item that writes to
-            // a list used by another index would need its own guard.
-            System.Threading.Tasks.Parallel.For(0, 61, i =>
+            // Builds every per-item list for SYSTEMINFOR indices up to and including PLL, the
+            // highest BuildTable case, in parallel. Each index fills a different list, so the
+            // calls do not share a list. A new item that writes to a list used by another index
+            // would need its own guard.
+            System.Threading.Tasks.Parallel.For(0, (Int32)SYSTEMINFOR.PLL + 1, i =>
             {
                 Class_LogMessage.WriteLog(string.Format("Motherboard-{0}", ((SYSTEMINFOR)i).ToString()), false);
                 BuildTable(i);
