@@ -267,9 +267,10 @@ namespace CommandCenter.MB.H81
             CPU = new CPU.Intel.HaswellCPU.HaswellCPU(Class_PELRAVELCommService, Class_MSICPUService);
             ddrtiming = new DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)SYSTEMINFOR.HW_CPUChipset), 2);
             uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
-            // All table builders run in parallel for ids 0..60, each case filling its own list.
-            // Any new case that touches a list shared with another id must account for this.
-            Parallel.For(0, 61, i =>
+            // All table builders run in parallel for ids up to and including OC_GTVCore003, the
+            // highest buildTable case, each case filling its own list. Any new case that touches
+            // a list shared with another id must account for this.
+            Parallel.For(0, (int)SYSTEMINFOR.OC_GTVCore003 + 1, i =>
             {
                 Class_LogMessage.WriteLog(string.Format("Motherboard-{0}", ((SYSTEMINFOR)i).ToString()));
                 buildTable(i);
