@@ -285,10 +285,10 @@ namespace CommandCenter.MB.H81
             ddrtiming = new DDR.Timing.DDRTIMING(this.Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor(129), 2, false);
             uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
-            // Builds the selection tables for SYSTEMINFOR ids 0..60 in parallel. In buildTable
-            // each id touches only its own list, so the builds do not share a list. Tables for ids
-            // outside 0..60 are never built here.
-            Parallel.For(0, 61, i =>
+            // Builds the selection tables for SYSTEMINFOR ids up to and including FSBVol, the
+            // highest buildTable case, in parallel. In buildTable each id touches only its own
+            // list, so the builds do not share a list.
+            Parallel.For(0, (int)Mainboard.SYSTEMINFOR.FSBVol + 1, i =>
                 {
                     Class_LogMessage.WriteLog(string.Format("Motherboard-{0}", ((Mainboard.SYSTEMINFOR)i).ToString()), false);
                     buildTable(i);
