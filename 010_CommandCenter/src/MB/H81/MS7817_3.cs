@@ -265,7 +265,7 @@ namespace CommandCenter.MB.H81
             /// <summary>
             /// build volt table
             /// </summary> 
-            Parallel.For(0, 61, i => { Class_LogMessage.WriteLog(String.Format("Motherboard-{0}", ((SYSTEMINFOR)i).ToString()), false); buildTable(i); });
+            Parallel.For(0, (int)SYSTEMINFOR.NCT6791_FAN_THRESHOLD + 1, i => { Class_LogMessage.WriteLog(String.Format("Motherboard-{0}", ((SYSTEMINFOR)i).ToString()), false); buildTable(i); });
             // Finds the voltage whose label contains "VTT" among ids 7..12 and keeps its current
             // index so runGPMode can reapply it.
             for (int i = 7; i <= 12; i++)
