@@ -244,7 +244,7 @@ namespace CommandCenter.MB.Z97
             ddrtiming = new CommandCenter.DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)Mainboard.SYSTEMINFOR.CHIPSETVER), 4, false);
             uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
-            Parallel.For(0, 61, (i) =>
+            Parallel.For(0, (int)Mainboard.SYSTEMINFOR.VDRAM + 1, (i) =>
             {
                 Class_LogMessage.WriteLog(string.Format("Motherboard-{0}", ((Mainboard.SYSTEMINFOR)i).ToString()), false);
                 buildTable(i);
