@@ -304,10 +304,11 @@ namespace CommandCenter.MB.Z97
             ddrtiming = new DDRTIMING(this.Class_PELRAVELCommService, this.Class_MSISMBService, this.Class_PELRAVELSuperIOService, this.Class_MSIBIOSDataService, this.SystemInfor((int)SYSTEMINFOR.INFO129, 0), 4, false);
             uP1618 = new UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
-            // Each buildTable case fills its own list, so the cases run in parallel. A new case
-            // must not share a list with another case, or the adds will race. The upper bound is
-            // exclusive.
-            Parallel.For(0, (int)SYSTEMINFOR.INFO61, (i) =>
+            // Each buildTable case fills its own list, so the cases run in parallel, except INFO53
+            // and INFO54, which both add to csFanCtl, so their adds can race. A new case must not
+            // share a list with another case. The upper bound is exclusive, so one is added to
+            // INFO3, the highest buildTable case, so that every case is built.
+            Parallel.For(0, (int)SYSTEMINFOR.INFO3 + 1, (i) =>
             {
                 Class_LogMessage.WriteLog(String.Format("Motherboard-{0}", ((SYSTEMINFOR)i).ToString()), false);
 
