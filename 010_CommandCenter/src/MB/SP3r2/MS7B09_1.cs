@@ -118,7 +118,7 @@ namespace CommandCenter.MB.SP3r2
         {
             read_INI = new Class_INI(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\MSICTL.cfg");
 
-            int loopCount = 32;
+            int loopCount = (int)SYSTEMINFOR.FAN_1B_CONTROL + 1;
             Action<int> action = delegate (int VolType)
             {
                 Class_LogMessage.WriteLog(string.Format("Motherboard check table : {0}", ((SYSTEMINFOR)VolType).ToString()), false);
@@ -131,10 +131,12 @@ namespace CommandCenter.MB.SP3r2
             int SMBValue = Class_MSISMBService.WordOfBlockRead2(0x2C, 0x21);
             newDRAM = SMBValue > 0 && SMBValue < 0xFFFF;
 
-            // Runs buildTable for every item code 0..31 concurrently and blocks until all have
-            // finished. If any call throws, the exceptions come out of this constructor wrapped in
-            // an AggregateException. Each table list is written by a single iteration, except
-            // Vol6, which is guarded by thisLock.
+            // Runs buildTable for every item code up to and including FAN_1B_CONTROL, the highest
+            // case that builds a table, concurrently and blocks until all have finished. If any
+            // call throws, the exceptions come out of this constructor wrapped in an
+            // AggregateException. Each table list is written by a single iteration, except Vol6,
+            // which is guarded by thisLock, and csFanCtl, which FAN_1A_CONTROL and FAN_1B_CONTROL
+            // both add to without a lock.
             Parallel.For(0, loopCount, action);
 
             ir35201 = new IR35201(Class_MSISMBService);
