@@ -296,9 +296,10 @@ namespace CommandCenter.MB.Z97
             ddrtiming = new DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor(129), 0x04, false);
             uP1618 = new UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
-            // Table codes 0x00 to 0x3C are built concurrently. Each code fills its own lists,
-            // except that FanCtl_CPU1 and FanCtl_CPU2 both add to csFanCtl.
-            Int32 start = 0x00, stop = 0x3D;
+            // Table codes VOLTABLE.RefVol4, the first member, to VOLTABLE.RefVol10, the highest
+            // buildTable case, are built concurrently. Each code fills its own lists, except that
+            // FanCtl_CPU1 and FanCtl_CPU2 both add to csFanCtl.
+            Int32 start = (Int32)VOLTABLE.RefVol4, stop = (Int32)VOLTABLE.RefVol10 + 1;
 
             System.Action<int> actiontask = delegate(int i)
             {
