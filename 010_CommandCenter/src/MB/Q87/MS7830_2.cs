@@ -369,10 +369,11 @@ namespace CommandCenter.MB.Q87
             uP1618 = new UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
             #endregion
 
-            // Each SYSTEMINFOR index from 0 to 60 builds its own table. The indexes run in
-            // parallel, so one buildTable case must not touch another case's list.
+            // Each SYSTEMINFOR index from 0 up to and including VOLTAGE_DDRPHYEX_CHD_VREFDQ, the
+            // highest buildTable case, builds its own table. The indexes run in parallel, so one
+            // buildTable case must not touch another case's list.
             Int32 i = 0;
-            Int32 count = 61;
+            Int32 count = (Int32)SYSTEMINFOR.VOLTAGE_DDRPHYEX_CHD_VREFDQ + 1;
             System.Action<int> buildAc = (ii) =>
             {
                 Class_LogMessage.WriteLog(String.Format("Motherboard-{0}", (SYSTEMINFOR)ii), false);
