@@ -189,10 +189,10 @@ namespace CommandCenter.MB.Z87
 
       /*建立vt.XX表*/
       int j = 0;
-      // The upper bound is exclusive, so SYSTEMINFOR indices 0 through 60 are each passed to
-      // buildTable once. Parallel.For returns only after every index has finished, so the tables
-      // are complete before the VTT search below.
-      int c = 61;
+      // The upper bound is exclusive, so SYSTEMINFOR indices 0 through Voltage7, the highest
+      // buildTable case, are each passed to buildTable once. Parallel.For returns only after
+      // every index has finished, so the tables are complete before the VTT search below.
+      int c = (int)Mainboard.SYSTEMINFOR.Voltage7 + 1;
       Parallel.For(j, c,
         (System.Int32 i) =>
         {
@@ -2193,8 +2193,8 @@ namespace CommandCenter.MB.Z87
     }
 
     /// <summary>
-    /// Called in parallel for indices 0-60. Every case fills a different list, except the two
-    /// fan-control cases, which both append to csFanCtl. The Count checks skip tables that are
+    /// Called in parallel for indices 0 to Voltage7. Every case fills a different list, except the
+    /// two fan-control cases, which both append to csFanCtl. The Count checks skip tables that are
     /// already built.
     /// </summary>
     private void buildTable(int Vol)
