@@ -140,10 +140,10 @@ namespace CommandCenter.MB.Z87
             this.CPU = new CommandCenter.CPU.Intel.HaswellCPU.HaswellCPU(base.Class_PELRAVELCommService, this.Class_MSICPUService);
             this.ddrtiming = new CommandCenter.DDR.Timing.DDRTIMING(base.Class_PELRAVELCommService, this.Class_MSISMBService, this.Class_PELRAVELSuperIOService, this.Class_MSIBIOSDataService, this.SystemInfor(0x81, 0), 4, false);
             this.uP1618 = new CommandCenter.UPI.uP1618(this.Class_MSISMBService, this.Class_PELRAVELSuperIOService);
-            // The exclusive upper bound 0x3d means ids 0 through 60 are built here. Each id fills
-            // a different list, except 0x35 and 0x36, which share csFanCtl and fill it once under
-            // a lock.
-            Parallel.For(0, 0x3d, j =>
+            // The upper bound is exclusive, so one is added to 0x3d, the highest buildTable case,
+            // and ids 0 through 0x3d are built here. Each id fills a different list, except 0x35
+            // and 0x36, which share csFanCtl and fill it once under a lock.
+            Parallel.For(0, 0x3d + 1, j =>
             {
                 Class_LogMessage.WriteLog("Motherboard-" + Enum.ToObject(typeof(Mainboard.SYSTEMINFOR), j).ToString(), false);
                 this.buildTable(j);
