@@ -187,9 +187,10 @@ namespace CommandCenter.MB.X99
         /// </summary>
         public MS7B40_1()
         {
-            // Builds tables 0..31 concurrently, so the order in which they fill is not fixed. Each
-            // index writes its own lists.
-            Parallel.For(0, 32, i =>
+            // Builds tables 0..60 concurrently, so the order in which they fill is not fixed. The
+            // upper bound is exclusive, so one is added to 60, the highest buildTable case. Each
+            // index writes its own lists, except 59 and 60, which both add to csFanCtl.
+            Parallel.For(0, 60 + 1, i =>
             {
                 Class_LogMessage.WriteLog(
                     string.Format("Motherboard check table : {0}", ((SYSTEMINFOR) i)),
