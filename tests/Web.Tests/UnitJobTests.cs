@@ -47,8 +47,23 @@ namespace Web.Tests
                 pipeline.AddProcessor();
                 pipeline.AddStreamer(pipeline.GetModules(typeof(Encoder)).Cast<Encoder>().Single(), StreamingProtocol.RTP);
                 streamer = pipeline.Pipeline.Modules.Last().ModuleID;
+                pipeline.AddStreamer(pipeline.GetModules(typeof(Encoder)).Cast<Encoder>().Single(), StreamingProtocol.HLS);
+                var hlsStreamer = pipeline.GetModules(typeof(Streamer<HLSSettings>)).Cast<Streamer<HLSSettings>>().Single();
+                // Served on any interface from the loopback address (the test's unit has no address on its first LAN).
+                (hlsStreamer.Settings.NetworkInterface, hlsStreamer.Settings.StreamSourceAddress) = (NetworkInterfaceId.NetworkInterfaceAny, "127.0.0.1");
                 var result = WebUnit.Apply(circuit.ServiceProvider);
                 Assert.True(result.IsSuccess, result.ToString());
+
+                // An HLS streamer edited after the apply is dirty until its edit is undone.
+                var hls = (StreamerHLSViewModel)circuit.ServiceProvider.GetRequiredService<IStreamerHLSViewModel>();
+                hls.StreamerModule = hlsStreamer;
+                string master = hls.HLSMasterName;
+                hls.HLSMasterName = master + "2";
+                Assert.True(hls.AreLocalSettingsDirty);
+                hls.HLSMasterName = master;
+                Assert.False(hls.AreLocalSettingsDirty);
+                pipeline.RemoveModule(pipeline.GetModules(typeof(Streamer<HLSSettings>)).Single());
+                Assert.True(WebUnit.Apply(circuit.ServiceProvider).IsSuccess);
             }
 
             // Another circuit opens the editor on the unit's pipeline with the streamer in it.
@@ -110,28 +125,6 @@ namespace Web.Tests
             encoderInformationChanged(new Dictionary<Guid, EncoderInformation>());
             pipeline.NotifyModulePCMState(pipeline.GetModules(typeof(AVProcessor)).Last().ModuleID, true);
             Assert.Null(encoder.EncoderModule);
-        }
-
-        [Fact]
-        public void EncodeAnHLSStreamerEditedAfterApplyIsDirtyUntilItsEditIsUndone()
-        {
-            using var circuit = unit.SignIn();
-            var pipeline = circuit.ServiceProvider.GetRequiredService<IPipelineService>();
-            pipeline.AddProcessor();
-            pipeline.AddStreamer(pipeline.GetModules(typeof(Encoder)).Cast<Encoder>().Last(), StreamingProtocol.HLS);
-            var streamer = pipeline.GetModules(typeof(Streamer<HLSSettings>)).Cast<Streamer<HLSSettings>>().Last();
-            // Served on any interface from the loopback address (the test's unit has no address on its first LAN).
-            (streamer.Settings.NetworkInterface, streamer.Settings.StreamSourceAddress) = (NetworkInterfaceId.NetworkInterfaceAny, "127.0.0.1");
-            var result = WebUnit.Apply(circuit.ServiceProvider);
-            Assert.True(result.IsSuccess, result.ToString());
-
-            var hls = (StreamerHLSViewModel)circuit.ServiceProvider.GetRequiredService<IStreamerHLSViewModel>();
-            hls.StreamerModule = streamer;
-            string master = hls.HLSMasterName;
-            hls.HLSMasterName = master + "2";
-            Assert.True(hls.AreLocalSettingsDirty);
-            hls.HLSMasterName = master;
-            Assert.False(hls.AreLocalSettingsDirty);
         }
 
         [Fact]
