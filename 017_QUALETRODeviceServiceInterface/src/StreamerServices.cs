@@ -1685,7 +1685,7 @@ namespace QUALETRO.Device.ServiceInterface
                 // The streamer must hang directly off the named encoder, and that encoder must
                 // hang off the named processor. Either mismatch is reported as NoMatch, which
                 // becomes 404.
-                if ((streamer as IInModule).In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
+                if ((streamer as IInModule)?.In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
                 {
                     if (encoder.In.ModuleID == request.ProcessorGUID)
                     {
@@ -1792,7 +1792,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (streamer is not null && request.Stream.StreamerInfo is not null)
             {
-                if ((streamer as IInModule).In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
+                if ((streamer as IInModule)?.In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
                 {
                     if (encoder.In.ModuleID == request.ProcessorGUID)
                     {
@@ -1893,7 +1893,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (streamer is not null && request.Stream.StreamerInfo is not null)
             {
-                if ((streamer as IInModule).In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
+                if ((streamer as IInModule)?.In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
                 {
                     if (encoder.In.ModuleID == request.ProcessorGUID)
                     {
@@ -1998,7 +1998,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (streamer is not null && request.Stream.StreamerInfo is not null)
             {
-                if ((streamer as IInModule).In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
+                if ((streamer as IInModule)?.In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
                 {
                     if (encoder.In.ModuleID == request.ProcessorGUID)
                     {
@@ -2102,7 +2102,7 @@ namespace QUALETRO.Device.ServiceInterface
             // The module is not checked to be an SRT streamer here.
             if (module is not null && request.Stream.StreamerInfo is not null)
             {
-                if ((module as IInModule).In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
+                if ((module as IInModule)?.In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
                 {
                     if (encoder.In.ModuleID == request.ProcessorGUID)
                     {
@@ -2128,13 +2128,14 @@ namespace QUALETRO.Device.ServiceInterface
                         }
                         else
                         {
-                            // streamerModified is the module as it was before this request, and
+                            // streamerModified is the module as it was before this request (null
+                            // when it was not an SRT streamer, so it had no encryption), and
                             // streamer is its replacement. When encryption goes from on to off, a
                             // null entry is sent for the ID so the stored credential for it is
                             // dropped. When encryption is on, the new passphrase is moved out as
                             // in Add. In this case the dictionary key is always the same ID,
                             // because the replacement keeps it.
-                            if (streamerModified.Settings.Encryption != AES.NoAES && streamer.Settings.Encryption == AES.NoAES)
+                            if (streamerModified != null && streamerModified.Settings.Encryption != AES.NoAES && streamer.Settings.Encryption == AES.NoAES)
                             {
                                 extraData.RtmpStreamCredentials.Add(streamer.ModuleID.ToString(), null);
                             }
@@ -2219,7 +2220,7 @@ namespace QUALETRO.Device.ServiceInterface
 
             if (module is not null)
             {
-                if ((module as IInModule).In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
+                if ((module as IInModule)?.In is Encoder encoder && encoder.ModuleID == request.EncoderGUID)
                 {
                     if (encoder.In.ModuleID == request.ProcessorGUID)
                     {

@@ -90,6 +90,8 @@ namespace DeviceApi.Tests
             Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, encoders + "/" + processor).Status);
             Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, encoders + "/" + AddProcessor().Encoder).Status);
 
+            // A route naming the processor, a module of several inputs, names no encoder.
+            Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Put, encoders + "/" + processor, "{\"Encoder\":" + encoder.ToJson() + "}").Status);
             Assert.Equal(HttpStatusCode.BadRequest, unit.Send(HttpMethod.Put, encoders + "/" + id + "?PendingChanges=true", "{\"Encoder\":{\"EncoderInfo\":{\"Settings\":{\"Video\":null}}}}").Status);
             AssertSuccess(unit.Send(HttpMethod.Put, encoders + "/" + id, "{\"Encoder\":" + encoder.ToJson().Replace("\"TargetBitrate\":8000", "\"TargetBitrate\":4000") + "}").Body);
             Assert.Contains("\"TargetBitrate\":4000", unit.Get(encoders + "/" + id).ArrayObjects("Encoders").Single().ToJson());
@@ -112,6 +114,9 @@ namespace DeviceApi.Tests
                 ["rtp"] = "\"BasePort\":18000",
                 ["srt"] = "\"BasePort\":19000",
             };
+            // A route naming the processor, a module of several inputs, names no streamer.
+            Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Put, $"{streamers}/rtsp/{processor}", "{\"Stream\":{\"StreamerInfo\":{\"FriendlyName\":\"x\"}}}").Status);
+            Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Delete, $"{streamers}/{processor}").Status);
             foreach (var protocol in settings)
             {
                 var (status, added) = unit.Send(HttpMethod.Post, $"{streamers}/{protocol.Key}",
@@ -152,6 +157,9 @@ namespace DeviceApi.Tests
             Assert.Equal(HttpStatusCode.BadRequest, unit.Send(HttpMethod.Get, $"{streamers}/srt/{rtsp}/stats").Status);
             Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, $"{streamers}/srt/{Guid.NewGuid():N}/stats").Status);
             Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, $"{streamers}/rtsp/{Guid.NewGuid():N}").Status);
+
+            // An SRT update of the RTSP streamer replaces it, as the other protocols' updates do.
+            Assert.Equal(HttpStatusCode.OK, unit.Send(HttpMethod.Put, $"{streamers}/srt/{rtsp}", "{\"Stream\":{\"StreamerInfo\":{\"FriendlyName\":\"srt-rtsp\",\"BasePort\":19300}}}").Status);
         }
 
         [Fact]

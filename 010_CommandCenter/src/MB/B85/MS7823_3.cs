@@ -251,10 +251,11 @@ namespace CommandCenter.MB.B85
             ddrtiming = new CommandCenter.DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((Int32)SYSTEMINFOR.NBMODEL), 0x04, false);
             uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
-            // Builds every per-item list for SYSTEMINFOR indices 0..60 in parallel. Each index
-            // fills a different list, so the calls do not share a list. A new item that writes to
-            // a list used by another index would need its own guard.
-            System.Threading.Tasks.Parallel.For(0, 61, i =>
+            // Builds every per-item list for SYSTEMINFOR indices up to and including PLL, the
+            // highest BuildTable case, in parallel. Each index fills a different list, so the
+            // calls do not share a list. A new item that writes to a list used by another index
+            // would need its own guard.
+            System.Threading.Tasks.Parallel.For(0, (Int32)SYSTEMINFOR.PLL + 1, i =>
             {
                 Class_LogMessage.WriteLog(string.Format("Motherboard-{0}", ((SYSTEMINFOR)i).ToString()), false);
                 BuildTable(i);
@@ -2359,13 +2360,13 @@ namespace CommandCenter.MB.B85
         }
 
         /// <summary>
-        /// Example: pos 0 gives 50 %, 1 gives 75 %, 2 gives 100 % and 3 gives 125 %. This is a
-        /// different mapping from setFanControl's pos-to-percent table.
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(Int32 pos)
         {
             string value = "";
-            int number = 100 - (2 - pos) * 25;
+            int number = 100 - pos * 25;
             value = string.Format("{0}", number);
             value += " %";
             return value;

@@ -285,10 +285,10 @@ namespace CommandCenter.MB.H81
             ddrtiming = new DDR.Timing.DDRTIMING(this.Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor(129), 2, false);
             uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
-            // Builds the selection tables for SYSTEMINFOR ids 0..60 in parallel. In buildTable
-            // each id touches only its own list, so the builds do not share a list. Tables for ids
-            // outside 0..60 are never built here.
-            Parallel.For(0, 61, i =>
+            // Builds the selection tables for SYSTEMINFOR ids up to and including FSBVol, the
+            // highest buildTable case, in parallel. In buildTable each id touches only its own
+            // list, so the builds do not share a list.
+            Parallel.For(0, (int)Mainboard.SYSTEMINFOR.FSBVol + 1, i =>
                 {
                     Class_LogMessage.WriteLog(string.Format("Motherboard-{0}", ((Mainboard.SYSTEMINFOR)i).ToString()), false);
                     buildTable(i);
@@ -2481,13 +2481,13 @@ namespace CommandCenter.MB.H81
         }
 
         /// <summary>
-        /// Maps positions to 100 − (2 − pos)·25: position 0 gives "50 %", 1 gives "75 %", 2 gives
-        /// "100 %" and 3 gives "125 %".
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(int pos)
         {
             string strTemp = "";
-            int temp = 100 - (2 - pos) * 25;
+            int temp = 100 - pos * 25;
             strTemp = String.Format("{0}", temp);
             strTemp += " %";
             return strTemp;

@@ -369,10 +369,11 @@ namespace CommandCenter.MB.Q87
             uP1618 = new UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
             #endregion
 
-            // Each SYSTEMINFOR index from 0 to 60 builds its own table. The indexes run in
-            // parallel, so one buildTable case must not touch another case's list.
+            // Each SYSTEMINFOR index from 0 up to and including VOLTAGE_DDRPHYEX_CHD_VREFDQ, the
+            // highest buildTable case, builds its own table. The indexes run in parallel, so one
+            // buildTable case must not touch another case's list.
             Int32 i = 0;
-            Int32 count = 61;
+            Int32 count = (Int32)SYSTEMINFOR.VOLTAGE_DDRPHYEX_CHD_VREFDQ + 1;
             System.Action<int> buildAc = (ii) =>
             {
                 Class_LogMessage.WriteLog(String.Format("Motherboard-{0}", (SYSTEMINFOR)ii), false);
@@ -2462,13 +2463,14 @@ namespace CommandCenter.MB.Q87
             bsetFanControl = false;
         }
         /// <summary>
-        /// Computed as 100-(2-pos)*25, so pos 0 gives "50 %", 1 gives "75 %" and 2 gives "100 %".
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(Int32 pos)
         {
 
             string s = "";
-            Int32 temp = 100 - (2 - pos) * 25;
+            Int32 temp = 100 - pos * 25;
             s = string.Format("{0}", temp);
             s += " %";
             return s;

@@ -112,23 +112,31 @@ namespace CommandCenter.MB.SP3r2
         private bool bBuildVol6 = false;
 
         /// <summary>
-        /// Tables are built before ir35201 is created and before newDRAM is read.
+        /// newDRAM is read before the tables are built; ir35201 is created after them.
         /// </summary>
         public MS7B09_1()
         {
             read_INI = new Class_INI(MOTHERBOARD_VARIABLE.strWindir + "PELRAVEL\\Command Center\\MSICTL.cfg");
 
-            int loopCount = 32;
+            int loopCount = (int)SYSTEMINFOR.FAN_1B_CONTROL + 1;
             Action<int> action = delegate (int VolType)
             {
                 Class_LogMessage.WriteLog(string.Format("Motherboard check table : {0}", ((SYSTEMINFOR)VolType).ToString()), false);
                 buildTable(VolType);
             };
 
-            // Runs buildTable for every item code 0..31 concurrently and blocks until all have
-            // finished. If any call throws, the exceptions come out of this constructor wrapped in
-            // an AggregateException. Each table list is written by a single iteration, except
-            // Vol6, which is guarded by thisLock.
+            // Presence check on SMBus device 0x2C (44, the same as VOL5_2_SLV). Any word strictly
+            // between 0 and 0xFFFF counts as present. newDRAM then steers the DRAM CH_A/B and
+            // CH_C/D regulator accesses to the _2 addresses.
+            int SMBValue = Class_MSISMBService.WordOfBlockRead2(0x2C, 0x21);
+            newDRAM = SMBValue > 0 && SMBValue < 0xFFFF;
+
+            // Runs buildTable for every item code up to and including FAN_1B_CONTROL, the highest
+            // case that builds a table, concurrently and blocks until all have finished. If any
+            // call throws, the exceptions come out of this constructor wrapped in an
+            // AggregateException. Each table list is written by a single iteration, except Vol6,
+            // which is guarded by thisLock, and csFanCtl, which FAN_1A_CONTROL and FAN_1B_CONTROL
+            // both add to without a lock.
             Parallel.For(0, loopCount, action);
 
             ir35201 = new IR35201(Class_MSISMBService);
@@ -138,12 +146,6 @@ namespace CommandCenter.MB.SP3r2
             nSystemp2 = 148;
 
             MOTHERBOARD_VARIABLE.TwoDRAMVol = true;
-
-            // Presence check on SMBus device 0x2C (44, the same as VOL5_2_SLV). Any word strictly
-            // between 0 and 0xFFFF counts as present. newDRAM then steers the DRAM CH_A/B and
-            // CH_C/D regulator accesses to the _2 addresses.
-            int SMBValue = Class_MSISMBService.WordOfBlockRead2(0x2C, 0x21);
-            newDRAM = SMBValue > 0 && SMBValue < 0xFFFF;
         }
 
         public override float GetDRAMFrequency(ref double ratio, double blck)
@@ -1544,7 +1546,7 @@ namespace CommandCenter.MB.SP3r2
 
         /// <summary>
         /// Picks the _2 regulator addresses for the DRAM CH_A/B and CH_C/D voltages. It is assigned
-        /// in the constructor after the tables are built.
+        /// in the constructor before the tables are built.
         /// </summary>
         private bool newDRAM = false;
         private void buildVolTable5()

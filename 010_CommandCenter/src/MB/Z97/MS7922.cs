@@ -244,7 +244,7 @@ namespace CommandCenter.MB.Z97
             ddrtiming = new CommandCenter.DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor((int)Mainboard.SYSTEMINFOR.CHIPSETVER), 4, false);
             uP1618 = new CommandCenter.UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
-            Parallel.For(0, 61, (i) =>
+            Parallel.For(0, (int)Mainboard.SYSTEMINFOR.VDRAM + 1, (i) =>
             {
                 Class_LogMessage.WriteLog(string.Format("Motherboard-{0}", ((Mainboard.SYSTEMINFOR)i).ToString()), false);
                 buildTable(i);
@@ -2514,13 +2514,13 @@ namespace CommandCenter.MB.Z97
         }
 
         /// <summary>
-        /// Formats 100 - (2 - pos) * 25 as a percent string. pos 0 gives "50 %", pos 1 gives "75 %"
-        /// and pos 2 gives "100 %".
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(int pos)
         {
             string str = "";
-            int i = 100 - (2 - pos) * 25;
+            int i = 100 - pos * 25;
             str = string.Format("{0}", i);
             str += " %";
             return str;

@@ -296,9 +296,10 @@ namespace CommandCenter.MB.Z97
             ddrtiming = new DDR.Timing.DDRTIMING(Class_PELRAVELCommService, Class_MSISMBService, Class_PELRAVELSuperIOService, Class_MSIBIOSDataService, SystemInfor(129), 0x04, false);
             uP1618 = new UPI.uP1618(Class_MSISMBService, Class_PELRAVELSuperIOService);
 
-            // Table codes 0x00 to 0x3C are built concurrently. Each code fills its own lists,
-            // except that FanCtl_CPU1 and FanCtl_CPU2 both add to csFanCtl.
-            Int32 start = 0x00, stop = 0x3D;
+            // Table codes VOLTABLE.RefVol4, the first member, to VOLTABLE.RefVol10, the highest
+            // buildTable case, are built concurrently. Each code fills its own lists, except that
+            // FanCtl_CPU1 and FanCtl_CPU2 both add to csFanCtl.
+            Int32 start = (Int32)VOLTABLE.RefVol4, stop = (Int32)VOLTABLE.RefVol10 + 1;
 
             System.Action<int> actiontask = delegate(int i)
             {
@@ -2683,12 +2684,13 @@ namespace CommandCenter.MB.Z97
         }
 
         /// <summary>
-        /// 100 - (2 - pos) x 25: pos 0 gives "50 %", pos 2 gives "100 %".
+        /// pos 0 gives 100 %, 1 gives 75 %, 2 gives 50 % and 3 gives 25 %, the same order as
+        /// setFanControl and csFanCtl.
         /// </summary>
         public override string FanControlPosToValue(Int32 pos)
         {
             string rValue = "";
-            Int32 value = 100 - (2 - pos) * 25;
+            Int32 value = 100 - pos * 25;
             rValue = string.Format("{0}", value);
             rValue += " %";
             return rValue;
