@@ -728,8 +728,12 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                 Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.BadRequest}, Description : {response.Result.Value}, Invalid parameter(s).", true);
                 return new HttpResult(response, HttpStatusCode.BadRequest) { StatusDescription = "Invalid parameter(s)." };
             }
-            // The response is 200 whatever ApplyNewSettings returned, and a device refusal is
-            // visible only in Result.
+            // A device refusal (an unreachable share, credentials the share refuses) gives 500.
+            if (!response.Result.IsSuccess)
+            {
+                Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.InternalServerError}, Description : {response.Result.Value}, Unable to set the network share credentials.", true);
+                return new HttpResult(response, HttpStatusCode.InternalServerError) { StatusDescription = "Unable to set the network share credentials." };
+            }
             Log.InfoFormat($"[API] [PUT {request.ToPutUrl()}] -  {response.GetType().Name}: {HttpStatusCode.OK}, Description : {response.Result.Value}", false);
             return response;
         }
