@@ -85,7 +85,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                         // is the given encoder, and encoder input is the given processor. If the
                         // encoder GUID matches no module, encoder?.ModuleID is null, and a Guid
                         // compared with null is never equal, so the chain fails.
-                        if ((module as IInModule).In.ModuleID == encoder?.ModuleID && (encoder as IInModule)?.In.ModuleID == processor?.ModuleID)
+                        if ((module as IInModule)?.In.ModuleID == encoder?.ModuleID && (encoder as IInModule)?.In.ModuleID == processor?.ModuleID)
                         {
                             if (module is Recorder)
                             {
@@ -108,11 +108,11 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                             // Picks the most specific message. Both links wrong reports both
                             // GUIDs, and otherwise only the broken link is named. The status is
                             // 404 in every case.
-                            if ((module as IInModule).In.ModuleID != encoder?.ModuleID && (encoder as IInModule)?.In.ModuleID != processor?.ModuleID)
+                            if ((module as IInModule)?.In.ModuleID != encoder?.ModuleID && (encoder as IInModule)?.In.ModuleID != processor?.ModuleID)
                             {
                                 response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetRecorderResponse", "Invalid or missing encoder and processor GUID.");
                             }
-                            else if ((module as IInModule).In.ModuleID != encoder?.ModuleID)
+                            else if ((module as IInModule)?.In.ModuleID != encoder?.ModuleID)
                             {
                                 response.Result = new AggregateResult(ResultValue.InvalidParameters, "GetRecorderResponse", "Invalid or missing encoder GUID.");
                             }
@@ -142,7 +142,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                     var encoders = pipeline.Modules.Where(m => m.ModuleID == request.EncoderGUID);
                     foreach (var encoder in encoders)
                     {
-                        if ((encoder as IInModule).In.ModuleID == request.ProcessorGUID)
+                        if ((encoder as IInModule)?.In.ModuleID == request.ProcessorGUID)
                         {
                             // Only direct outputs of the encoder that are Recorder modules are
                             // listed. Other module types on the same outputs are skipped.
@@ -341,7 +341,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
             {
                 IInModule inModule = module as IInModule;
                 // A recorder whose input is not an Encoder is treated like a wrong encoder GUID.
-                var encoder = inModule.In as Encoder;
+                var encoder = inModule?.In as Encoder;
                 if (encoder != null && encoder.ModuleID == request.EncoderGUID)
                 {
                     if (encoder.In.ModuleID == request.ProcessorGUID)
@@ -439,7 +439,7 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
             if (module != null)
             {
                 IInModule inModule = module as IInModule;
-                var encoder = inModule.In as Encoder;
+                var encoder = inModule?.In as Encoder;
                 if (encoder != null && encoder.ModuleID == request.EncoderGUID)
                 {
                     if (encoder.In.ModuleID == request.ProcessorGUID)
