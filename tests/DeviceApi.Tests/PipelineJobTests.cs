@@ -201,6 +201,14 @@ namespace DeviceApi.Tests
             Assert.Equal(HttpStatusCode.Created, status);
             string id = added.Object("Recorder").Get("ModuleID");
             Assert.Equal("rec", unit.Get(recorders + "/" + id).ArrayObjects("Recorders").Single().Object("Settings").Get("FileNamePrefix"));
+            // A route naming the processor as the recorder or the encoder finds no recorder.
+            Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Get, recorders + "/" + processor).Status);
+            Assert.Equal(HttpStatusCode.NotFound, unit.Send(HttpMethod.Delete, recorders + "/" + processor).Status);
+            Assert.Empty(unit.Get($"/api/v2/processors/{processor}/encoders/{processor}/recorders").ArrayObjects("Recorders"));
+            // A recording share the device cannot reach is refused with an error status; credentials without a user name forget it.
+            const string share = "{\"Path\":\"//share.invalid/recordings\",\"Credentials\":";
+            Assert.Equal(HttpStatusCode.InternalServerError, unit.Send(HttpMethod.Put, "/api/v2/networkshare", share + "{\"UserName\":\"recorder\",\"Password\":\"secret\"}}").Status);
+            AssertSuccess(unit.Send(HttpMethod.Put, "/api/v2/networkshare", share + "{}}").Body);
 
             AssertSuccess(unit.Send(HttpMethod.Put, recorders + "/" + id + "/start", "{}").Body);
             // The board's file writer is created on the drive and fed by the running capture of the processor's input.
