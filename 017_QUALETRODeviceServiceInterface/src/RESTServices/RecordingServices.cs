@@ -83,8 +83,9 @@ namespace QUALETRO.Device.ServiceInterface.RESTServices
                         var encoder = pipeline.Modules.FirstOrDefault(m => m.ModuleID == request.EncoderGUID);
                         // A recorder is returned only when the full chain matches: recorder input
                         // is the given encoder, and encoder input is the given processor. If the
-                        // encoder GUID matches no module, encoder?.ModuleID is null, and a Guid
-                        // compared with null is never equal, so the chain fails.
+                        // encoder GUID matches no module, encoder?.ModuleID is null and the chain
+                        // fails, unless the module has no input either; such a module is no
+                        // recorder, so it is refused below.
                         if ((module as IInModule)?.In.ModuleID == encoder?.ModuleID && (encoder as IInModule)?.In.ModuleID == processor?.ModuleID)
                         {
                             if (module is Recorder)
